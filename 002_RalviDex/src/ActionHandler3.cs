@@ -1,0 +1,24 @@
+using System;
+
+internal sealed class ActionHandler3 : IPageMapper
+{
+    private readonly ISettingsProvider settings;
+
+    public ActionHandler3(ISettingsProvider settings)
+    {
+        if (settings == null)
+        {
+            throw new ArgumentNullException(StringLookup.GetString(-1399413034));
+        }
+        this.settings = settings;
+    }
+
+    /// <summary>
+    /// Both arguments are ignored; every mapped record opens whatever target the settings title
+    /// holds at call time.
+    /// </summary>
+    public void MapRecord(INodeBase node, MenuNode menu)
+    {
+        ProcessHelper.OpenTarget(settings.GetTitle());
+    }
+}

@@ -1,0 +1,21 @@
+internal sealed class BindingRegistration : ViewPresenterBase<IEditorView, IPageStatistics>, IBindable5, IPresenterBinding<IEditorView, IPageStatistics>, IBindingSource<IEditorView, IPageStatistics> {
+    public BindingRegistration(IEditorView view, IPageStatistics statistics, ViewContext context) : base(view, statistics, context) {
+        // The two item lists take their options from the first and second counts of the
+        // statistics.
+        BindingExtensions2.BindOptions(GetFirst().GetItemSource(), GetSecond().GetFirstCount());
+        BindingExtensions2.BindOptions(GetFirst().GetItemTarget(), GetSecond().GetSecondCount());
+        BindingExtensions.BindEditor(GetFirst().GetColumns(), GetSecond().GetTotal());
+        // The summary is cast to TextBinding, so a statistics object whose summary is another type
+        // throws here.
+        BindingExtensions.BindEditor(GetFirst().GetHeaders(), (TextBinding)GetSecond().GetSummary());
+    }
+
+    /// <summary>
+    /// All bindings are made in the constructor, so there is nothing left to initialize.
+    /// </summary>
+    protected override void OnInitialize() {
+    }
+
+    protected override void DetachHandlers() {
+    }
+}

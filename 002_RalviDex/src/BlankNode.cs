@@ -1,0 +1,29 @@
+internal sealed class BlankNode : MenuNode
+{
+    /// <summary>
+    /// The node has no icon, cannot be expanded and applies to every node.
+    /// </summary>
+    public BlankNode() : base(StringLookup.GetString(-1399655953))
+    {
+    }
+
+    public override bool IsAvailableFor(INodeBase node)
+    {
+        return true;
+    }
+
+    public override bool CanExpand
+    {
+        get { return false; }
+    }
+
+    public override System.Drawing.Image Icon
+    {
+        get { return null; }
+    }
+
+    public override string Title
+    {
+        get { return StringLookup.GetString(-1399655943); }
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using System.Windows.Forms;
+
+/// <summary>
+/// Copies the text for the selected named entry to the clipboard.
+/// </summary>
+internal sealed class ClipboardCopyHandler : IPageMapper
+{
+  private readonly IErrorLogger errorLogger;
+
+  public ClipboardCopyHandler(IErrorLogger errorLogger)
+  {
+    this.errorLogger = errorLogger;
+  }
+
+  public void MapRecord(INodeBase indexForm, MenuNode indexEntry)
+  {
+    // Entries that are not NamedItem are ignored silently.
+    if (!(indexEntry is NamedItem item))
+      return;
+    try
+    {
+      Clipboard.SetText(indexForm.GetText(item.GetLabel()));
+    }
+    catch (Exception ex)
+    {
+      this.errorLogger.ShowError(ex.Message);
+    }
+  }
+}

@@ -1,0 +1,20 @@
+/// <summary>
+/// All bindings are made once, in the constructor; only the selection is bound again in PushToView.
+/// </summary>
+internal sealed class CompareController : BindingBase<IJob, IMetricSource>, IController, IHandlePair<IJob, IMetricSource>
+{
+    public CompareController(IJob job, IMetricSource metrics)
+        : base(job, metrics)
+    {
+        BindingExtensions.BindEditor(GetFirst().GetTitle(), GetSecond().GetMetricRows());
+        // The cast throws InvalidCastException if the metric state is not a TextBinding.
+        BindingExtensions.BindEditor(GetFirst().GetFooter(), (TextBinding)GetSecond().GetMetricState());
+        BindingExtensions2.BindOptions(GetFirst().GetEntries(), GetSecond().GetMetricCount());
+        StateComparer.CompareStates(GetFirst().GetStatus(), GetSecond().GetMetricPhase());
+    }
+
+    protected override void PushToView()
+    {
+        BindingExtensions.BindEditor(GetFirst().GetSelection(), GetSecond().GetMetricValue());
+    }
+}

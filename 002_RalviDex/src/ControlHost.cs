@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+
+internal sealed class ControlHost : ControlAdapter, ButtonSet, IPageFlags
+{
+    public ControlHost(Control control) : base(control) { }
+    
+    protected override void ApplyEnabledState(bool enabled) { }
+
+    protected override bool ReadEnabledState() { return false; }
+}

@@ -1,0 +1,230 @@
+#nullable disable
+
+using DevExpress.XtraBars;
+using DevExpress.XtraTreeList.Nodes;
+
+/// <summary>
+/// Presenter that keeps a page editor (first) and its form view (second) in sync; every handler,
+/// binding and view callback attached in the constructor must have a matching detach in
+/// DetachHandlers.
+/// </summary>
+internal abstract class ControllerBase<T0, T1> : ViewPresenterBase<T0, T1>, IModelBinding<T0, T1>, IPresenterBinding<T0, T1>, IBindingSource<T0, T1>
+    where T0 : class, IPageEditor
+    where T1 : class, IFormView
+{
+    protected ControllerBase(T0 pageEditor, T1 databaseViewer, ViewContext goToCollectionEventPoster)
+        : base(pageEditor, databaseViewer, goToCollectionEventPoster)
+    {
+        // Model events are subscribed before the command and editor bindings so view updates
+        // pushed during binding reach an already wired presenter.
+        GetFirst().AddOperationStarted(HandleOperationStarted);
+        GetFirst().AddCompleted(HandleCompleted);
+        GetFirst().AddErrorRaised(HandleErrorRaised);
+        GetFirst().AddResultFound(HandleResultFound);
+        GetFirst().AddProgressChanged(HandleProgressChanged);
+        GetFirst().__nb4c423c7ed20deaa85a4967c(HandleContentChanged);
+        GetFirst().__nbaa38ecbab75eeca10ef5385(HandleItemAdded);
+        GetFirst().AddItemDeleted(HandleItemDeleted);
+        GetFirst().__nf6f590e17e3535144baec5d6(HandleIndexChanged);
+        GetFirst().AddEndMarkerAdded(HandleEndMarkerAdded);
+        GetFirst().__na52dec05e5cbedbc77b1d4be(HandleEntryAdded);
+        GetFirst().AddEntryRemoved(HandleEntryRemoved);
+        GetFirst().AddItemRenamed(HandleItemRenamed);
+        GetFirst().AddCleared(HandleCleared);
+        // Each command is bound to one view control; DetachHandlers releases the same thirteen
+        // commands, so adding a binding here needs a release there too.
+        BindingExtensions2.BindOptions(GetFirst().SaveCommand(), GetSecond().GetFirstField());
+        BindingExtensions2.BindOptions(GetFirst().ReplaceCommand(), GetSecond().GetSecondField());
+        BindingExtensions2.BindOptions(GetFirst().__n7eefe1cad266005cadf399b2(), GetSecond().GetThirdField());
+        BindingExtensions2.BindOptions(GetFirst().StopCommand(), GetSecond().__n40b9f1bf5ddedbfe1b381103());
+        BindingExtensions2.BindOptions(GetFirst().FindPreviousCommand(), GetSecond().GetFifthField());
+        BindingExtensions2.BindOptions(GetFirst().ReloadCommand(), GetSecond().GetSixthField());
+        BindingExtensions2.BindOptions(GetFirst().__nedbf6137791a1e4c5ea9db6c(), GetSecond().GetSeventhField());
+        BindingExtensions2.BindOptions(GetFirst().SaveAsCommand(), GetSecond().GetEighthField());
+        BindingExtensions2.BindOptions(GetFirst().NewItemCommand(), GetSecond().GetNinthField());
+        BindingExtensions2.BindOptions(GetFirst().DeleteCommand(), GetSecond().GetTenthField());
+        BindingExtensions2.BindOptions(GetFirst().RevertCommand(), GetSecond().__na1299151efcad9a0aaf21ab5());
+        BindingExtensions2.BindOptions(GetFirst().AddEntryCommand(), GetSecond().GetEleventhField());
+        BindingExtensions2.BindOptions(GetFirst().RemoveEntryCommand(), GetSecond().GetTwelfthField());
+        // Editor values are bound to view labels, buttons and the timer; these five are also
+        // released on detach.
+        BindingExtensions.BindEditor(GetFirst().__n01eadd3658ff23d665e6780b(), GetSecond().GetFirstLabel());
+        BindingExtensions.BindEditor(GetFirst().__naca1bec39493534fce63f4c4(), GetSecond().GetFirstButton());
+        BindingExtensions.BindEditor(GetFirst().StatusField(), GetSecond().GetSecondLabel());
+        BindingExtensions.BindEditor(GetFirst().LockedFlag(), GetSecond().GetSecondButton());
+        BindingExtensions.BindEditor(GetFirst().MessageField(), GetSecond().GetTimer());
+        // View callbacks flow back into the editor, the reverse direction of the model events
+        // above.
+        GetSecond().AddLoadHandler(HandleViewLoad);
+        GetSecond().AddCountHandler(HandleViewCountChanged);
+        GetSecond().__n96a2fa9f826dec16b768c20c(HandleViewSubmit);
+        GetSecond().AddRangeHandler(HandleViewRangeChanged);
+        GetSecond().AddUpdateHandler(HandleViewUpdate);
+        GetSecond().AddResetHandler(HandleViewReset);
+        // The view limit starts from the editor's stored tab width; DetachHandlers writes the
+        // view's count back into it, so the value round-trips across attach and detach.
+        GetSecond().SetLimit(GetFirst().TabWidth());
+    }
+
+    private void HandleEndMarkerAdded(int depth)
+    {
+        GetSecond().SetDepth(depth);
+    }
+
+    private void HandleCleared()
+    {
+        // Cleared and OnInitialize both reset the view from the editor's display name and item
+        // limit, so a clear leaves the view in its initial state.
+        GetSecond().SetOffset(GetFirst().DisplayName(), GetFirst().MaxItems());
+    }
+
+    private void HandleEntryAdded(int index, string name, string value)
+    {
+        GetSecond().SetCell(index, name, value);
+    }
+
+    private void HandleEntryRemoved(int index)
+    {
+        GetSecond().SetIndex(index);
+    }
+
+    private void HandleViewRangeChanged(int line, int start, int end)
+    {
+        GetFirst().SetCaretRange(line, start, end);
+    }
+
+    private void HandleViewSubmit(string text, int line, int start, int end)
+    {
+        GetFirst().SetSearchRange(text, line, start, end);
+    }
+
+    private void HandleViewUpdate(int index)
+    {
+        GetFirst().RemoveItem(index);
+    }
+
+    private void HandleItemDeleted(int index)
+    {
+        GetSecond().SetHeight(index);
+    }
+
+    private void HandleContentChanged()
+    {
+        GetSecond().__nf741652fbdcf754feba502f4(GetFirst().CurrentText());
+    }
+
+    private void HandleItemRenamed(int index, string name, bool flag)
+    {
+        GetSecond().SetRow(index, name, flag);
+    }
+
+    private void HandleViewCountChanged(int index)
+    {
+        GetFirst().SelectedIndex(index);
+    }
+
+    private void HandleViewLoad(string text)
+    {
+        GetFirst().CurrentText(text);
+    }
+
+    private void HandleViewReset(int index)
+    {
+        GetFirst().OpenEntry(index);
+    }
+
+    private void HandleIndexChanged()
+    {
+        GetSecond().SetWidth(GetFirst().SelectedIndex());
+    }
+
+    private void HandleItemAdded(int index, string name, string value, bool flag)
+    {
+        GetSecond().SetColumn(index, name, value, flag);
+    }
+
+    private void HandleResultFound(string message)
+    {
+        GetSecond().SetMessage(message);
+    }
+
+    private void HandleProgressChanged(string name, int count)
+    {
+        GetSecond().SetItem(name, count);
+    }
+
+    private void HandleErrorRaised(string message)
+    {
+        GetSecond().SetHint(message);
+    }
+
+    /// <summary>
+    /// Runs once the bindings exist, giving the view its starting offset.
+    /// </summary>
+    protected override void OnInitialize()
+    {
+        GetSecond().SetOffset(GetFirst().DisplayName(), GetFirst().MaxItems());
+    }
+
+    /// <summary>
+    /// Releases everything the constructor attached so the editor no longer holds references to
+    /// this presenter or its view.
+    /// </summary>
+    protected override void DetachHandlers()
+    {
+        GetFirst().RemoveOperationStarted(HandleOperationStarted);
+        GetFirst().RemoveCompleted(HandleCompleted);
+        GetFirst().RemoveErrorRaised(HandleErrorRaised);
+        GetFirst().RemoveResultFound(HandleResultFound);
+        GetFirst().RemoveProgressChanged(HandleProgressChanged);
+        GetFirst().RemoveContentChanged(HandleContentChanged);
+        GetFirst().RemoveItemAdded(HandleItemAdded);
+        GetFirst().__n588b9bc653254c3b9b16ceee(HandleItemDeleted);
+        GetFirst().RemoveIndexChanged(HandleIndexChanged);
+        GetFirst().__nf89a4b34fa637a16f141ebfe(HandleEndMarkerAdded);
+        GetFirst().RemoveEntryAdded(HandleEntryAdded);
+        GetFirst().__n72a732fefa14fe91552b7852(HandleEntryRemoved);
+        GetFirst().__nb8b0e330f6838bf4eeed4f84(HandleItemRenamed);
+        GetFirst().RemoveCleared(HandleCleared);
+        GetFirst().SaveCommand().__n79355b03f59a17013efe2978();
+        GetFirst().ReplaceCommand().__n79355b03f59a17013efe2978();
+        GetFirst().__n7eefe1cad266005cadf399b2().__n79355b03f59a17013efe2978();
+        GetFirst().StopCommand().__n79355b03f59a17013efe2978();
+        GetFirst().FindPreviousCommand().__n79355b03f59a17013efe2978();
+        GetFirst().ReloadCommand().__n79355b03f59a17013efe2978();
+        GetFirst().__nedbf6137791a1e4c5ea9db6c().__n79355b03f59a17013efe2978();
+        GetFirst().SaveAsCommand().__n79355b03f59a17013efe2978();
+        GetFirst().NewItemCommand().__n79355b03f59a17013efe2978();
+        GetFirst().DeleteCommand().__n79355b03f59a17013efe2978();
+        GetFirst().RevertCommand().__n79355b03f59a17013efe2978();
+        GetFirst().AddEntryCommand().__n79355b03f59a17013efe2978();
+        GetFirst().RemoveEntryCommand().__n79355b03f59a17013efe2978();
+        GetFirst().__n01eadd3658ff23d665e6780b().__n79355b03f59a17013efe2978();
+        GetFirst().__naca1bec39493534fce63f4c4().__n79355b03f59a17013efe2978();
+        GetFirst().StatusField().__n79355b03f59a17013efe2978();
+        GetFirst().LockedFlag().__n79355b03f59a17013efe2978();
+        GetFirst().MessageField().__n79355b03f59a17013efe2978();
+        GetSecond().RemoveLoadHandler(HandleViewLoad);
+        GetSecond().RemoveSubmitHandler(HandleViewSubmit);
+        GetSecond().RemoveRangeHandler(HandleViewRangeChanged);
+        GetSecond().RemoveCountHandler(HandleViewCountChanged);
+        GetSecond().RemoveUpdateHandler(HandleViewUpdate);
+        GetSecond().RemoveResetHandler(HandleViewReset);
+        // Saves the view's current count into the editor before the presenter lets go of the view.
+        GetFirst().TabWidth(GetSecond().GetCount());
+    }
+
+    private void HandleOperationStarted(string path)
+    {
+        GetSecond().SetTitle2(path);
+    }
+
+    /// <summary>
+    /// The interval is set before Start so the timer's first tick uses the editor's value.
+    /// </summary>
+    private void HandleCompleted()
+    {
+        GetSecond().SetInterval(GetFirst().__neab07b66d2682522ca34a736());
+        GetSecond().Start();
+    }
+}

@@ -1,0 +1,16 @@
+internal sealed class DefaultItem : MenuNode
+{
+    public DefaultItem()
+          : base(StringLookup.GetString(-1399657802))
+    {
+    }
+
+    /// <summary>
+    /// Offered for every node, whatever its kind or state.
+    /// </summary>
+    public override bool IsAvailableFor(INodeBase node) => true;
+
+    public override System.Drawing.Image Icon => ImageResources4.LoadBitmap21();
+
+    public override string Title => StringLookup.GetString(-1399684956);
+}

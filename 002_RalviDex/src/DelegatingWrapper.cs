@@ -1,0 +1,14 @@
+using System;
+
+/// <summary>
+/// Holds a required converter registry; null is rejected when constructed.
+/// </summary>
+internal sealed class DelegatingWrapper : IPageIndexer {
+    private readonly IConverterRegistry converterRegistry;
+
+    public DelegatingWrapper(IConverterRegistry registry) {
+        if (registry == null)
+            throw new ArgumentNullException(StringLookup.GetString(-1399413469));
+        converterRegistry = registry;
+    }
+}

@@ -1,0 +1,40 @@
+using System.Windows.Forms;
+using MongoDB.Driver;
+using Esprima.Utils;
+
+internal sealed class DetailsPresenter : BindingBase<IUserInfo, IPageSettings>, IDetailsPresenter, IHandlePair<IUserInfo, IPageSettings>
+{
+	public DetailsPresenter(IUserInfo model, IPageSettings view)
+		: base(model, view)
+	{
+		GetSecond().KeyInput.AddValueChanged(new ResultHandler3<string>(OnKeyInputChanged));
+	}
+
+	protected override void PushToView()
+	{
+		UpdateView();
+	}
+
+	private void ApplyKeyInput()
+	{
+		// Writing the key and then refreshing the view also reloads the other fields from the
+		// model.
+		GetFirst().SetUserName(GetSecond().KeyInput.GetValue());
+		UpdateView();
+	}
+
+	private void UpdateView()
+	{
+		// Setting the key field may raise its value-changed event again, which calls back into
+		// ApplyKeyInput.
+		GetSecond().KeyInput.SetValue(GetFirst().GetUserName());
+		GetSecond().ProductNameInput.SetValue(GetFirst().GetUserDisplayName());
+		GetSecond().GetDetailsInput().SetValue(GetFirst().GetUserDetails());
+		GetSecond().GetActiveFlags().SetEnabled(GetFirst().IsUserActive());
+	}
+
+	private void OnKeyInputChanged(IValueHolder<string> holder)
+	{
+		ApplyKeyInput();
+	}
+}

@@ -1,0 +1,15 @@
+using MongoDB.Bson;
+using System;
+
+/// <summary>
+/// Clonable base that writes itself into a BsonDocument and creates its reader.
+/// </summary>
+internal abstract class DocumentBase : DocumentBase2, System.ICloneable
+{
+    public abstract object Clone();
+    internal abstract void WriteTo(BsonDocument document);
+    internal abstract IndexCollection CreateReader();
+    protected DocumentBase(string name) : base(name)
+    {
+    }
+}

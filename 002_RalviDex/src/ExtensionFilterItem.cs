@@ -1,0 +1,37 @@
+internal sealed class ExtensionFilterItem : MenuNode
+{
+	private readonly bool appendSuffix;
+
+	/// <summary>
+	/// appendSuffix decides whether the title gets a suffix.
+	/// </summary>
+	internal ExtensionFilterItem(bool appendSuffix) : base("LevelVolume")
+	{
+		this.appendSuffix = appendSuffix;
+	}
+
+	/// <summary>
+	/// Offered only for nodes that resolve to a document node and are editable.
+	/// </summary>
+	public override bool IsAvailableFor(INodeBase node)
+	{
+		IUserStore userStore = ElementHelpers.AsDocumentNode(node);
+		return userStore != null && userStore.IsEditable();
+	}
+
+	public override System.Drawing.Image Icon
+	{
+		get
+		{
+			return ImageResources.LoadBitmap39();
+		}
+	}
+
+	public override string Title
+	{
+		get
+		{
+			return MenuNode.WithSuffix("AccessoryVolume", appendSuffix);
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using System;
+
+internal sealed class ForwardingHandler : IPageMapper {
+    private readonly CommandBase command;
+
+    public ForwardingHandler(CommandBase command) {
+        this.command = command ?? throw new ArgumentNullException(StringLookup.GetString(-1399414468));
+    }
+
+    public void MapRecord(INodeBase node, MenuNode menuNode) {
+        command.Execute((IPageReader)node);
+    }
+}

@@ -1,0 +1,35 @@
+using MongoDB.Bson;
+using MongoDB.Driver;
+using SolbeDex.MongoDB.Common;
+using System.Collections.Generic;
+
+#nullable enable
+
+/// <summary>
+/// Document panel with field and sort name lists, paging, and a thread count.
+/// </summary>
+internal interface IDocumentPanel : ISettingsView2 {
+    void SetFields( IEnumerable<ItemRecord> data );
+    void SetFieldNames( IEnumerable<string> names );
+    void SetSortNames( IEnumerable<string> names );
+    IColumnView GetFirstButton();
+    IColumnView GetSecondButton();
+    /// <summary>
+    /// The thread count is an int, and the contract sets no range for it.
+    /// </summary>
+    int GetThreadsCount();
+    void SetThreadsCount( int value );
+    TextBinding GetFirstPanel();
+    CheckBinding GetBackupCollections_Exclude();
+    CheckBinding GetSecondGridView();
+    TextBinding GetSecondPanel();
+    IColumnView GetFirstLabel();
+    IColumnView GetSecondLabel();
+    IColumnView GetThirdLabel();
+    bool IsPaged();
+    void SetPaged( bool value );
+    void AddPageChangedHandler( ResetHandler3 handler );
+    void RemovePageChangedHandler( ResetHandler3 handler );
+    void AddSortHandler( PageCountHandler handler );
+    void RemoveSortHandler( PageCountHandler handler );
+}

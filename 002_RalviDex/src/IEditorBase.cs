@@ -1,0 +1,32 @@
+using MongoDB.Bson;
+using MongoDB.Driver;
+using SolbeDex.MongoDB;
+
+#nullable enable
+
+/// <summary>
+/// Editor view. Bind attaches it to one document tab, and the getters expose observable fields.
+/// </summary>
+internal interface IEditorBase : IPageActions {
+    void Bind(IDocumentEntry documentTab);
+    TextObservable GetNameText();
+    BoolSetting GetTitleLabel();
+    TextObservable GetPathText();
+    TextObservable GetMoveRequiredFields_SortRules();
+    BoolSetting GetHostLabel();
+    BoolSetting GetPortLabel();
+    TextObservable GetUserText();
+    TextObservable GetMoveRequiredFields_If_ValueFields();
+    ObservableValues GetFirstOption();
+    ObservableValues GetMoveMenu_Move();
+    TextObservable GetFirstValue();
+    TextObservable GetSecondValue();
+    ObservableValues GetThirdOption();
+    IntegerValue GetDetailsText();
+    StateNotifier GetSelectedItem();
+    IColumnInfo GetSelection();
+    bool IsEnabled();
+    bool IsVisible();
+    bool IsReadOnly();
+    bool IsDirty();
+}

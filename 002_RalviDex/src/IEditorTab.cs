@@ -1,0 +1,6 @@
+internal interface IEditorTab : IFormLayout
+{
+    void SetTitle(string title);
+    TextBinding TextBinding();
+    CheckBinding CheckBinding();
+}

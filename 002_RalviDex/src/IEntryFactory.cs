@@ -1,0 +1,7 @@
+/// <summary>
+/// Each call creates a new toolbar view.
+/// </summary>
+internal interface IEntryFactory
+{
+	IToolbarView CreateToolbar();
+}

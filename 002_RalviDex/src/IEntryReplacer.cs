@@ -1,0 +1,9 @@
+/// <summary>
+/// Inserts a document, or drops one by name only when it exists.
+/// </summary>
+internal interface IEntryReplacer
+{
+	void InsertDocument(CollectionOptions options);
+
+	void DropIfExists(string name);
+}

@@ -1,0 +1,4 @@
+internal interface IExportService
+{
+    void Subscribe(IDocumentEntry entry, bool includeAll, string path);
+}

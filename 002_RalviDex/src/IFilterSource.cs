@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+#nullable enable
+
+/// <summary>
+/// Returns filters for a title. The handler receives the result sets.
+/// </summary>
+internal interface IFilterSource {
+    IList<ScanState> GetFilters( string title, ResultSetHandler handler );
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+internal interface IItemLookup
+{
+    IEnumerable<ScriptDocument> LoadNodes();
+    /// <summary>
+    /// Finds a single script document by name.
+    /// </summary>
+    ScriptDocument FindNode(string name);
+}

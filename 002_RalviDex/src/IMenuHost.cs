@@ -1,0 +1,4 @@
+internal interface IMenuHost
+{
+    IToolbarView GetModel();
+}

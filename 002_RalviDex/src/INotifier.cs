@@ -1,0 +1,7 @@
+/// <summary>
+/// Minimal notification sink that shows a message or refreshes.
+/// </summary>
+internal interface INotifier {
+    void ShowMessage(string message);
+    void Refresh();
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Replaces the whole item list in one call.
+/// </summary>
+internal interface IPageCollectionBase
+{
+	void SetItems(INodeBase[] items);
+}

@@ -1,0 +1,32 @@
+/// <summary>
+/// Tracks the open documents. The Get methods return the view commands that act on them.
+/// </summary>
+internal interface IPageEvents
+{
+	void AddDocument(ISettingsView2 view);
+
+	void ActivateDocument2(ISettingsView2 view);
+
+	void RemoveDocument(ISettingsView2 view);
+
+	void CloseDocument(ISettingsView2 view);
+
+	IColumnView GetAddCommand();
+
+	IColumnView GetRemoveCommand();
+
+	IColumnView GetEditCommand();
+
+	IColumnView GetCloseCommand();
+
+	/// <summary>
+	/// Handlers added here run when a document is closing.
+	/// </summary>
+	void AddDocumentClosingHandler(ConnectionHandler handler);
+
+	void RemoveDocumentClosingHandler(ConnectionHandler handler);
+
+	void AddItemHandler(ItemHandler4 handler);
+
+	void RemoveItemHandler(ItemHandler4 handler);
+}

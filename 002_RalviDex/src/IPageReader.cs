@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// GetTypedItems is meant to be called after Read has loaded the named page.
+/// </summary>
+internal interface IPageReader : INodeBase
+{
+	void Read(string name);
+
+	IEnumerable<INodeCollection> GetTypedItems();
+}

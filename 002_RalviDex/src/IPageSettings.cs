@@ -1,0 +1,11 @@
+/// <summary>
+/// The get_ prefixes make these plain methods. They are not properties.
+/// </summary>
+internal interface IPageSettings : IFormLayout
+{
+	TextBinding get_KeyInput();
+
+	TextBinding get_ProductNameInput();
+
+	TextBinding get_UserNameInput();
+}

@@ -1,0 +1,7 @@
+internal interface IRefreshable
+{
+    /// <summary>
+    /// Reapplies the current theme to the control.
+    /// </summary>
+    void ApplyTheme();
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Role selector. Its handler receives the selector and the new index.
+/// </summary>
+internal interface IRoleSelector : TextBinding, IValueHolder<string>, IPageFlags {
+    void AddRoleChangedHandler(RoleChangedHandler handler);
+    void RemoveRoleChangedHandler(RoleChangedHandler handler);
+}

@@ -1,0 +1,9 @@
+using MongoDB.Bson;
+
+/// <summary>
+/// Adds one field name and value to the filter being built.
+/// </summary>
+internal interface IValueSetter
+{
+	void AddFilterField(string name, BsonValue value);
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Visitor over bindable nodes.
+/// </summary>
+internal interface IVisitor
+{
+    void Visit(IBindable6 node);
+}

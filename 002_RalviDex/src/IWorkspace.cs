@@ -1,0 +1,9 @@
+/// <summary>
+/// Groups a model and a view; PushState is the way to push the model's state into the view.
+/// </summary>
+internal interface IWorkspace
+{
+    void PushState();
+    IServerView Model();
+    IPageView View();
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Callback that receives an integer index.
+/// </summary>
+internal delegate void IndexHandler(int index);

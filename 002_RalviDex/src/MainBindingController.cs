@@ -1,0 +1,39 @@
+/// <summary>
+/// Connects the browser's lists and names to the catalog's editors; name and label bindings are
+/// made in the constructor, but most data sources wait until OnInitialize.
+/// </summary>
+internal sealed class MainBindingController : Presenter<IStoreBrowser, IPageCatalog2>, IBindingHost2, IControllerHost<IStoreBrowser, IPageCatalog2>, IPresenterBinding<IStoreBrowser, IPageCatalog2>, IBindingSource<IStoreBrowser, IPageCatalog2> {
+    public MainBindingController(IStoreBrowser browser, IPageCatalog2 catalog, ViewContext context) : base(browser, catalog, context) {
+        // This is the only schema editor whose data source is set in the constructor; the other
+        // three and the first catalog get theirs after base initialization.
+        BindingExtensions.BindEditor(GetFirst().GetTertiaryNames(), (TextBinding)GetSecond().GetThirdSchema());
+        GetSecond().GetThirdSchema().SetDataSource(GetFirst().GetTertiaryList());
+        BindingExtensions.BindEditor(GetFirst().GetPrimaryNames(), (TextBinding)GetSecond().GetFirstSchema());
+        BindingExtensions.BindEditor(GetFirst().GetSecondaryNames(), (TextBinding)GetSecond().GetSecondSchema());
+        BindingExtensions.BindEditor(GetFirst().GetQuaternaryNames(), (TextBinding)GetSecond().GetFourthSchema());
+        BindingExtensions.BindEditor(GetFirst().GetFirstLabel(), GetSecond().GetFirstTable());
+        BindingExtensions.BindEditor(GetFirst().GetSecondLabel(), GetSecond().GetSecondTable());
+        BindingExtensions.BindEditor(GetFirst().GetThirdLabel(), GetSecond().GetThirdTable());
+        BindingExtensions.BindEditor(GetFirst().GetFourthLabel(), GetSecond().GetFourthTable());
+        BindingExtensions.BindEditor(GetFirst().GetFifthLabel(), GetSecond().GetFifthTable());
+        BindingExtensions.BindEditor(GetFirst().GetSixthLabel(), GetSecond().GetSixthTable());
+        BindingExtensions.BindEditor(GetFirst().GetSeventhLabel(), GetSecond().GetSeventhTable());
+        BindingExtensions.BindEditor(GetFirst().GetEighthLabel(), GetSecond().GetEighthTable());
+        BindingExtensions.BindEditor(GetFirst().GetNinthNames(), (TextBinding)GetSecond().GetView());
+        BindingExtensions.BindEditor(GetFirst().GetNinthLabel(), GetSecond().GetNinthTable());
+        BindingExtensions.BindEditor(GetFirst().GetTenthNames(), (TextBinding)GetSecond().GetFirstCatalog());
+        BindingExtensions.BindEditor(GetFirst().GetFirstHandle(), GetSecond().GetFirstHandleEditor());
+        BindingExtensions.BindEditor(GetFirst().GetSecondHandle(), GetSecond().GetSecondHandleEditor());
+        BindingExtensions.BindEditor(GetFirst().GetFirstCaption(), GetSecond().GetCaptionEditor());
+        BindingExtensions.BindEditor(GetFirst().GetSecondCaption(), GetSecond().GetEleventhTable());
+    }
+
+    protected override void OnInitialize() {
+        // Base initialization runs first so the views exist before their data sources are set.
+        base.OnInitialize();
+        GetSecond().GetFirstSchema().SetDataSource(GetFirst().GetPrimaryList());
+        GetSecond().GetSecondSchema().SetDataSource(GetFirst().GetSecondaryList());
+        GetSecond().GetFourthSchema().SetDataSource(GetFirst().GetQuaternaryList());
+        GetSecond().GetFirstCatalog().SetDataSource(GetFirst().GetTenthList());
+    }
+}

@@ -1,0 +1,92 @@
+using System;
+
+internal sealed class MongoCommandService : IEntryReplacer
+{
+	private readonly IMongoStore store;
+
+	/// <summary>
+	/// The store is required; a null store fails here instead of on the first command.
+	/// </summary>
+	internal MongoCommandService(IMongoStore store)
+	{
+		if (store == null)
+		{
+			throw new ArgumentNullException("uta");
+		}
+
+		this.store = store;
+	}
+
+	public void InsertDocument(CollectionOptions options)
+	{
+		var commandBuilder = new CollectionCommandBuilder
+		(
+			store.GetServer()
+		);
+
+		MongoDB.Bson.BsonDocument commandOptions = commandBuilder.BuildOptions(options);
+		store.RunCommandDocument
+		(
+			"dropDatabase",
+			options.GetCollectionName(),
+			commandOptions
+		);
+	}
+
+	/// <summary>
+	/// Sends the user name as the source and qualifies the target with the store name, e.g. store
+	/// "app" and target "logs" give "app.logs".
+	/// </summary>
+	public void GrantUserRole(IUserEditor user, string targetName, bool dropTarget)
+	{
+		MongoDB.Bson.BsonDocument command = new MongoDB.Bson.BsonDocument
+		{
+			{ "renameCollection", (MongoDB.Bson.BsonValue) new MongoDB.Bson.BsonString(user.GetUserName()) },
+			{ "to", (MongoDB.Bson.BsonValue) new MongoDB.Bson.BsonString(store.GetName() + "." + targetName) },
+			{ "dropTarget", (MongoDB.Bson.BsonValue) new MongoDB.Bson.BsonBoolean(dropTarget) }
+		};
+
+		// Runs on the user's parent database, not through the store.
+		user.GetParent().GetDatabase().RunCommand(command);
+	}
+
+	/// <summary>
+	/// A command failure with exactly this error message is swallowed; any other command failure is
+	/// rethrown.
+	/// </summary>
+	public void DropIfExists(string version)
+	{
+		try
+		{
+			store.RunCommandString
+			(
+				"setFeatureCompatibilityVersion",
+				version
+			);
+		}
+		catch (MongoDB.Driver.MongoCommandException exception)
+		{
+			if (exception.ErrorMessage == "Manually stop setting FCV version")
+			{
+				return;
+			}
+
+			throw;
+		}
+	}
+
+	/// <summary>
+	/// The mode and level are converted to their names before being put into the command document.
+	/// </summary>
+	public void SendCreateIndex(IUserEditor user, MongoDB.Bson.BsonDocument index, ValidationMode mode, LogLevel3 level)
+	{
+		MongoDB.Bson.BsonDocument command = new MongoDB.Bson.BsonDocument
+		{
+			{ "reIndex", (MongoDB.Bson.BsonValue) new MongoDB.Bson.BsonString(user.GetTooltip()) },
+			{ "index", (MongoDB.Bson.BsonValue) index },
+			{ "clusterKey", (MongoDB.Bson.BsonValue) LevelConverter.GetLevelName(mode) },
+			{ "unique", (MongoDB.Bson.BsonValue) SeverityLabels.SeverityToLabel(level) }
+		};
+		store.RunDocument(command);
+	}
+}

@@ -1,0 +1,18 @@
+#nullable enable
+
+internal sealed class NamedItem : MenuNode
+{
+    private readonly string name;
+
+    /// <summary>
+    /// Keeps the given name for GetLabel; the base receives a fixed looked-up string, not this
+    /// name.
+    /// </summary>
+    public NamedItem(string nameP)
+          : base(StringLookup.GetString(-1399655189)) => this.name = nameP;
+
+    public string GetLabel() => this.name;
+
+    public override string Title => StringLookup.GetString(-1399655409);
+    public override System.Drawing.Image Icon => ImageResources4.LoadBitmap04();
+}

@@ -1,0 +1,7 @@
+internal sealed class NamedReference : DocumentBase2
+{
+    internal NamedReference(string nameP)
+          : base(nameP)
+    {
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+
+/// <summary>
+/// Holds only the converter registry, which is required and must not be null.
+/// </summary>
+internal sealed class NavigatorHandler : IPageMapper
+{
+    private readonly IConverterRegistry m_converters;
+
+    public NavigatorHandler(IConverterRegistry converters)
+    {
+        if (converters == null)
+        {
+            throw new ArgumentNullException(StringLookup.GetString(-1399414824));
+        }
+        m_converters = converters;
+    }
+}

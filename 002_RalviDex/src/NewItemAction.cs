@@ -1,0 +1,32 @@
+internal sealed class NewItemAction : MenuNode
+{
+    internal NewItemAction() : base(StringLookup.GetString(-1399424591))
+    {
+    }
+
+    /// <summary>
+    /// Visible for every node, whatever its kind.
+    /// </summary>
+    public override bool IsVisibleFor(INodeBase node)
+    {
+        return true;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    public override System.Drawing.Image Icon()
+    {
+        return ImageResources.LoadBitmap70();
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    public override string Title()
+    {
+        return StringLookup.GetString(-1399424576);
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    public override KeyCommand Shortcut()
+    {
+        return KeyCommand.CtrlN;
+    }
+}

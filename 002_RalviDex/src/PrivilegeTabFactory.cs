@@ -1,0 +1,155 @@
+/// <summary>
+/// Builds the menu layout. Items receive the settings flag at construction, so the menu reflects
+/// the flag only at the time it is built.
+/// </summary>
+internal sealed class PrivilegeTabFactory : ChannelHostBase
+{
+  private readonly ISettingsProvider settings;
+
+  public PrivilegeTabFactory(
+    IStorageService storageService,
+    IDocumentCollectionEditor documentCollectionEditor,
+    IDocumentTree documentTree,
+    ISettingsProvider settings,
+    IConverterRegistry converterRegistry)
+    : base(storageService, documentCollectionEditor, documentTree, settings, converterRegistry)
+  {
+    this.settings = settings;
+    // Must run before CreateComponentHandle, since items may read settings through ItemFactory.
+    ItemFactory.SetSource(this.settings);
+  }
+
+  public override ItemList CreateComponentHandle()
+  {
+    string firstGroupTitle = StringLookup.GetString(-1399708695);
+    // Slots 3 to 7 are filled below so that chosen items can be marked selected first; the
+    // positions fix the display order.
+    MenuNode[] firstGroupItems = new MenuNode[8]
+    {
+      (MenuNode) new DefaultLabelRule(),
+      (MenuNode) new StartupException(),
+      (MenuNode) new NamedTarget(),
+      null,
+      null,
+      null,
+      null,
+      null
+    };
+    PlaceholderView placeholderView = new PlaceholderView();
+    placeholderView.SetSelected(true);
+    firstGroupItems[3] = (MenuNode) placeholderView;
+    ImageDescriptor imageDescriptor = new ImageDescriptor();
+    imageDescriptor.SetSelected(true);
+    firstGroupItems[4] = (MenuNode) imageDescriptor;
+    firstGroupItems[5] = (MenuNode) new ToolDescriptor();
+    firstGroupItems[6] = (MenuNode) new ImageDescriptor2();
+    CustomToolTemplate customToolTemplate = new CustomToolTemplate();
+    customToolTemplate.SetSelected(true);
+    firstGroupItems[7] = (MenuNode) customToolTemplate;
+    ItemGroup firstGroup = new ItemGroup(firstGroupTitle, firstGroupItems);
+    ItemGroup secondGroup = new ItemGroup(StringLookup.GetString(-1399707284), new MenuNode[7]
+    {
+      (MenuNode) new SecondaryCommand(),
+      (MenuNode) new NewItemAction(),
+      (MenuNode) new NewItemAction2(),
+      (MenuNode) new NewFileCommand2(),
+      (MenuNode) new NewItemCommand2(),
+      (MenuNode) new NewItemCommand(),
+      (MenuNode) new NewDocumentItem()
+    });
+    string thirdGroupTitle = StringLookup.GetString(-1399657579);
+    MenuNode[] thirdGroupItems = new MenuNode[11];
+    thirdGroupItems[0] = (MenuNode) new SaveShortcutItem();
+    thirdGroupItems[1] = (MenuNode) new StaticImageItem();
+    thirdGroupItems[2] = (MenuNode) new IconTitleItem();
+    thirdGroupItems[3] = (MenuNode) new ToggleAction(this.settings.IsEnabled());
+    thirdGroupItems[4] = (MenuNode) new ConditionalItem(this.settings.IsEnabled());
+    thirdGroupItems[5] = (MenuNode) new ContentFilter(this.settings.IsEnabled());
+    thirdGroupItems[6] = (MenuNode) new ImageLinkItem(this.settings.IsEnabled());
+    thirdGroupItems[7] = (MenuNode) new ConditionalPlaceholderView(this.settings.IsEnabled());
+    thirdGroupItems[8] = (MenuNode) new AllFilter(this.settings.IsEnabled());
+    ViewModeAction viewModeAction = new ViewModeAction(this.settings.IsEnabled());
+    viewModeAction.SetSelected(true);
+    thirdGroupItems[9] = (MenuNode) viewModeAction;
+    thirdGroupItems[10] = (MenuNode) new BooleanFilter(this.settings.IsEnabled());
+    ItemGroup thirdGroup = new ItemGroup(thirdGroupTitle, thirdGroupItems);
+    MenuNode[] stageItems = new MenuNode[4]
+    {
+      (MenuNode) new ExtensionFilterItem(this.settings.IsEnabled()),
+      (MenuNode) new BooleanOptionItem(this.settings.IsEnabled()),
+      null,
+      null
+    };
+    FeatureDescriptor featureDescriptor = new FeatureDescriptor();
+    featureDescriptor.SetSelected(true);
+    stageItems[2] = (MenuNode) featureDescriptor;
+    ShellFileFilter shellFileFilter = new ShellFileFilter(this.settings.IsEnabled());
+    shellFileFilter.SetSelected(true);
+    stageItems[3] = (MenuNode) shellFileFilter;
+    PipelineStage stage = new PipelineStage(stageItems);
+    string historyGroupTitle = StringLookup.GetString(-1399655124);
+    MenuNode[] historyItems = new MenuNode[3]
+    {
+      (MenuNode) new HistoryPanel(),
+      null,
+      null
+    };
+    PlaceholderKind placeholderKind = new PlaceholderKind();
+    placeholderKind.SetSelected(true);
+    historyItems[1] = (MenuNode) placeholderKind;
+    historyItems[2] = (MenuNode) new EmptyAction();
+    ItemGroup historyGroup = new ItemGroup(historyGroupTitle, historyItems);
+    ItemGroup defaultGroup = new ItemGroup(StringLookup.GetString(-1399602446), new MenuNode[1]
+    {
+      (MenuNode) new DefaultItem()
+    });
+    string lastGroupTitle = StringLookup.GetString(-1399672770);
+    MenuNode[] lastGroupItems = new MenuNode[4]
+    {
+      null,
+      null,
+      (MenuNode) new DefaultToolProvider(),
+      (MenuNode) new NullEntry()
+    };
+    GridPanel gridPanel = new GridPanel();
+    gridPanel.SetSelected(true);
+    lastGroupItems[0] = (MenuNode) gridPanel;
+    NamedItem2 namedItem = new NamedItem2(this.GetContextFactory().GetDisplayName());
+    namedItem.SetSelected(true);
+    lastGroupItems[1] = (MenuNode) namedItem;
+    ItemGroup lastGroup = new ItemGroup(lastGroupTitle, lastGroupItems);
+    // When the settings flag is on, one item is added here; when it is off, two different items
+    // are added instead. Either way, these come before the trailing items.
+    if (this.settings.IsEnabled())
+    {
+      lastGroup.GetChildren().Add((MenuNode) new PlaceholderItem());
+    }
+    else
+    {
+      lastGroup.GetChildren().Add((MenuNode) new BlankItemKind());
+      lastGroup.GetChildren().Add((MenuNode) new PluginDescriptor());
+    }
+    ItemList lastGroupChildren = lastGroup.GetChildren();
+    MenuNode[] trailingItems = new MenuNode[2]
+    {
+      (MenuNode) new BlankNode(),
+      null
+    };
+    NotesPanel notesPanel = new NotesPanel();
+    notesPanel.SetSelected(true);
+    trailingItems[1] = (MenuNode) notesPanel;
+    // Trailing items are appended after the conditional ones, so they always end the last group.
+    lastGroupChildren.AddRange((System.Collections.Generic.IEnumerable<MenuNode>) trailingItems);
+    // The top-level order of the seven groups is the on-screen order.
+    return new ItemList(new MenuNode[7]
+    {
+      (MenuNode) firstGroup,
+      (MenuNode) secondGroup,
+      (MenuNode) thirdGroup,
+      (MenuNode) stage,
+      (MenuNode) historyGroup,
+      (MenuNode) defaultGroup,
+      (MenuNode) lastGroup
+    });
+  }
+}

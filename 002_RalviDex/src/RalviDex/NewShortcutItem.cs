@@ -1,0 +1,39 @@
+using System.Drawing;
+
+namespace RalviDex
+{
+	internal sealed class NewShortcutItem : MenuNode
+	{
+		internal NewShortcutItem()
+			: base(StringLookup.GetString(-1399413447))
+		{
+		}
+
+		public override Image Icon
+		{
+			get
+			{
+				return ImageResources.LoadBitmap44();
+			}
+		}
+
+		public override string Title
+		{
+			get
+			{
+				return StringLookup.GetString(-1399413419);
+			}
+		}
+
+		/// <summary>
+		/// Bound to Ctrl+N.
+		/// </summary>
+		public override KeyCommand Shortcut
+		{
+			get
+			{
+				return KeyCommand.CtrlN;
+			}
+		}
+	}
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+namespace RalviDex;
+/// <summary>
+/// Tracks pending panels; the counter resets to zero once the last one is released.
+/// </summary>
+internal sealed class PendingItemList : IPageWriter
+{
+    private readonly IConverterRegistry converterRegistry;
+    private readonly IDocumentTree documentTree;
+    private readonly List<IDataNode> pendingNodes;
+    private int counter;
+    public PendingItemList(IConverterRegistry registry, IDocumentTree tree)
+    {
+        if (registry == null)
+        {
+            throw new ArgumentNullException("var_SettingsControlFactory");
+        }
+        if (tree == null)
+        {
+            throw new ArgumentNullException("var_ToolWindowPanelCollection");
+        }
+        converterRegistry = registry;
+        documentTree = tree;
+        pendingNodes = new List<IDataNode>();
+        counter = 0;
+    }
+    private void OnNodeReleased(IDataNode node)
+    {
+        node.RemoveValidation(OnNodeReleased);
+        // The counter goes back to 0 only after the final pending panel is gone.
+        pendingNodes.Remove(node);
+        if (pendingNodes.Count == 0)
+        {
+            counter = 0;
+        }
+    }
+}

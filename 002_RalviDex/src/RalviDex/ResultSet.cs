@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+namespace RalviDex;
+/// <summary>
+/// The rows are copied into a new list at construction, so later changes to the source sequence are
+/// not seen.
+/// </summary>
+internal sealed class ResultSet
+{
+    private CollectionOptions schema;
+    private IList<QueryState> rows;
+    internal ResultSet(CollectionOptions options, IEnumerable<QueryState> states)
+    {
+        SetSchema(options);
+        SetRows(new List<QueryState>(states));
+    }
+    internal CollectionOptions GetSchema()
+    {
+        return schema;
+    }
+    private void SetSchema(CollectionOptions value)
+    {
+        schema = value;
+    }
+    internal IList<QueryState> GetRows()
+    {
+        return rows;
+    }
+    private void SetRows(IList<QueryState> value)
+    {
+        rows = value;
+    }
+}

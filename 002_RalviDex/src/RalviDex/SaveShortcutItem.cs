@@ -1,0 +1,39 @@
+using System.Drawing;
+
+namespace RalviDex
+{
+	internal sealed class SaveShortcutItem : MenuNode
+	{
+		internal SaveShortcutItem()
+			: base(StringLookup.GetString(-1399749444))
+		{
+		}
+
+		public override Image Icon
+		{
+			get
+			{
+				return ImageResources.LoadBitmap67();
+			}
+		}
+
+		public override string Title
+		{
+			get
+			{
+				return StringLookup.GetString(-1399749444);
+			}
+		}
+
+		/// <summary>
+		/// Bound to Ctrl+S.
+		/// </summary>
+		public override KeyCommand Shortcut
+		{
+			get
+			{
+				return KeyCommand.CtrlS;
+			}
+		}
+	}
+}

@@ -1,0 +1,80 @@
+using System.Collections.Generic;
+
+sealed class RecordEditor : ViewPresenterBase<IFilterEditor, IUsageDisplay>, IViewPresenter, IPresenterBinding<IFilterEditor, IUsageDisplay>, IBindingSource<IFilterEditor, IUsageDisplay>
+{
+    public RecordEditor(IFilterEditor view, IUsageDisplay display, ViewContext context) : base(view, display, context)
+    {
+        // Each binding ties one view property to one display option for the presenter's lifetime.
+        BindingExtensions2.BindOptions(view.StopCommand, GetSecond().GetStopOption());
+        BindingExtensions2.BindOptions(view.RunCommand, GetSecond().GetFilterText());
+        BindingExtensions.BindEditor(view.SelectedCollectionName, GetSecond().GetSortOrder());
+        BindingExtensions.BindEditor(view.SelectedDocuments, GetSecond().GetSelectedRows());
+        BindingExtensions.BindEditor(view.IsTextMode, GetSecond().GetChangedRows());
+        BindingExtensions.BindEditor(view.IsJsonMode, GetSecond().GetInsertedRows());
+        BindingExtensions.BindEditor(view.IsBinaryMode, GetSecond().GetDeletedRows());
+        BindingExtensions.BindEditor(view.PageSize, GetSecond().GetPageSize());
+        BindingExtensions.BindEditor(view.IsInteractive, GetSecond().GetRowCount());
+    }
+
+    protected override void OnInitialize()
+    {
+        GetFirst().AddStarted(new SignalHandler(OnStarted));
+        GetFirst().AddFinished(new CompletedHandler(OnFinished));
+        GetFirst().AddProgressChanged(new IntHandler2(OnProgressChanged));
+    }
+
+    /// <summary>
+    /// Delegates built from the same method and target compare equal, so these new instances remove
+    /// the handlers added in OnInitialize.
+    /// </summary>
+    protected override void DetachHandlers()
+    {
+        GetFirst().RemoveStarted(new SignalHandler(OnStarted));
+        GetFirst().RemoveFinished(new CompletedHandler(OnFinished));
+        GetFirst().RemoveProgressChanged(new IntHandler2(OnProgressChanged));
+    }
+
+    private void OnProgressChanged(int value)
+    {
+        GetSecond().SetLimit(value);
+    }
+
+    private void OnStarted()
+    {
+        GetSecond().BeginLoading();
+    }
+
+    private void OnFinished()
+    {
+        IReadOnlyList<SegmentGroup> groups;
+        // Any nonempty status message counts as a failure and shows no groups, only the message.
+        if (GetFirst().StatusMessage != string.Empty)
+            groups = new List<SegmentGroup>();
+        else
+            groups = (IReadOnlyList<SegmentGroup>)BuildGroups(GetFirst().Result, GetFirst().Result.GetRevision());
+        GetSecond().SetColumns(groups, GetFirst().StatusMessage);
+    }
+
+    /// <summary>
+    /// Recursively maps each EntryGroup to a SegmentGroup, keeping order and nesting child groups
+    /// under their parent.
+    /// </summary>
+    private IList<SegmentGroup> BuildGroups(ItemCollection3 collection, int revision)
+    {
+        var result = new List<SegmentGroup>();
+        foreach (EntryGroup group in collection.GetItems())
+        {
+            var segment = new SegmentGroup(group.GetName(), group.GetPriority(), revision);
+            result.Add(segment);
+            foreach (ItemState item in group.GetItems())
+            {
+                var entry = new ISortable(item.GetItemName(), item.GetIndex(), revision);
+                segment.GetEntries().Add(entry);
+            }
+            // Groups without a root keep their entries only and get no children.
+            if (group.HasRoot())
+                segment.SetChildren(BuildGroups(group.GetRoot(), revision));
+        }
+        return result;
+    }
+}

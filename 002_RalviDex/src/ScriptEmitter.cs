@@ -1,0 +1,28 @@
+using System;
+
+internal sealed partial class ScriptEmitter : IUserRoleEditor
+{
+    private readonly IConverterRegistry converters;
+    private readonly IDocumentTree documentTree;
+
+    /// <summary>
+    /// Both dependencies are required; a null throws ArgumentNullException.
+    /// </summary>
+    public ScriptEmitter(IConverterRegistry converters, IDocumentTree documentTree)
+    {
+      if (converters == null)
+        throw new ArgumentNullException(StringLookup.GetString(-1399412953));
+      if (documentTree == null)
+        throw new ArgumentNullException(StringLookup.GetString(-1399412950));
+      this.converters = converters;
+      this.documentTree = documentTree;
+    }
+
+    /// <summary>
+    /// Removing a role is done by assigning a null user to the entry.
+    /// </summary>
+    public void RemoveUserRole(IDocumentEntry entry)
+    {
+      AssignUser(entry, null);
+    }
+}

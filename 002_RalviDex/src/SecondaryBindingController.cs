@@ -1,0 +1,14 @@
+internal sealed class SecondaryBindingController : BindingBase<IPageCommands, ILogWriter>, IBindingPresenter, IHandlePair<IPageCommands, ILogWriter> {
+    public SecondaryBindingController(IPageCommands commands, ILogWriter logWriter) : base(commands, logWriter) {
+    }
+
+    /// <summary>
+    /// Sends four values from the page commands to the log writer, each at its own level.
+    /// </summary>
+    protected override void PushToView() {
+        GetSecond().LogWarning(GetFirst().GetCaption());
+        GetSecond().LogDebug(GetFirst().GetConfigPath());
+        GetSecond().LogInfo(GetFirst().GetStatus());
+        GetSecond().LogError(GetFirst().GetConfigName());
+    }
+}

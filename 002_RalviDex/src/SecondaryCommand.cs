@@ -1,0 +1,28 @@
+using System.Drawing;
+
+#nullable disable
+/// <summary>
+/// Menu command visible for every node, with no shortcut.
+/// </summary>
+internal sealed class SecondaryCommand : MenuNode
+{
+  internal SecondaryCommand()
+    : base(StringLookup.GetString(-1399424772))
+  {
+  }
+
+  public override bool IsVisibleFor(INodeBase node)
+  {
+    return true;
+  }
+
+  public override Image Icon()
+  {
+    return ImageResources.LoadBitmap08();
+  }
+
+  public override string Title()
+  {
+    return StringLookup.GetString(-1399425010);
+  }
+}

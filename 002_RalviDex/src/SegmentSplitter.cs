@@ -1,0 +1,116 @@
+using Be.Windows.Forms;
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// Splits script text into statement spans using the token stream of a fixed rule set.
+/// </summary>
+internal sealed class SegmentSplitter
+{
+    private string text;
+
+    public SegmentSplitter()
+    {
+    }
+
+    /// <summary>
+    /// Null input is rejected. The source is kept in a field because span text is later cut from it
+    /// by offset.
+    /// </summary>
+    internal System.Collections.Generic.IList<TokenSpan> Split(string source)
+    {
+        text = source ?? throw new System.ArgumentNullException(StringLookup.GetString(-1399774641));
+        return Split();
+    }
+
+    /// <summary>
+    /// Tokens of the five skipped kinds never reach a span. All other tokens build up until an end
+    /// token closes the current statement.
+    /// </summary>
+    private System.Collections.Generic.List<TokenSpan> Split()
+    {
+        System.Collections.Generic.List<TokenSpan> results = new System.Collections.Generic.List<TokenSpan>();
+
+        Tokenizer parser = CreateTokenizer();
+
+        System.Collections.Generic.List<NamedItem3> pending = new System.Collections.Generic.List<NamedItem3>();
+
+        NamedItem3 token = parser.NextToken();
+
+        while (token != null)
+        {
+            if (!((object)token is TextTag) &&
+                !((object)token is NotificationException) &&
+                !((object)token is MessageException) &&
+                !((object)token is TextNamedItem) &&
+                !((object)token is TextToken))
+            {
+                pending.Add(token);
+
+                if ((object)token is EofToken)
+                {
+                    // finish the ongoing token
+                    if (pending.Count != 0 && (object)pending[0] != (object)token)
+                    {
+                        results.Add(CreateSpan(pending));
+                    }
+
+                    pending.Clear();
+                }
+            }
+
+            token = parser.NextToken();
+        }
+
+        // Text after the last end token still becomes a span, so input without a final terminator
+        // is not lost.
+        if (pending.Count != 0)
+            results.Add(CreateSpan(pending));
+
+        return results;
+    }
+
+    /// <summary>
+    /// The rules are passed in this order. The tokenizer is given them as an ordered list, so
+    /// changing the order can change which rule claims a piece of text.
+    /// </summary>
+    private Tokenizer CreateTokenizer()
+    {
+        return new Tokenizer(new MatchRule2[]
+        {
+            new RegexMatchRule(),
+            new PatternTokenRule(),
+            new RegexTokenizer(),
+            new QuotedStringRule(),
+            new QuotedStringMatcher(),
+            new NumberTokenizer(),
+            new RegexRuleSet(),
+            new SecondPatternRule(),
+            new PrimaryTokenRule()
+        }, text, false);
+    }
+
+    private TokenSpan CreateSpan(System.Collections.Generic.List<NamedItem3> tokens)
+    {
+        NamedItem3 first = tokens[0];
+        NamedItem3 last = tokens[tokens.Count - 1];
+
+        // Inclusive end offset. For example, if the first token starts at offset 10 and the last
+        // starts at 20 with a 3-character name, the end is 22 and the span text is 13 characters
+        // long.
+        int endOffset = last.GetOwner().eit() + last.GetName().Length - 1;
+
+        string spanText = text.Substring(first.GetOwner().eit(), endOffset - first.GetOwner().eit() + 1);
+
+        TokenSpan span = new TokenSpan();
+
+        span.SetTokenText(spanText);
+        span.SetStartOffset(first.GetOwner().eit());
+        span.SetEndOffset(first.GetOwner().eiu() - 1);
+        span.SetStartLine(first.GetOwner().eiv() - 1);
+        span.SetStartColumn(last.GetOwner().eiu() - 1);
+        span.SetEndLine(last.GetOwner().eiv() - 1 + last.GetName().Length - 1);
+
+        return span;
+    }
+}

@@ -1,0 +1,27 @@
+/// <summary>
+/// Command whose name shows how many document entries are selected.
+/// </summary>
+internal sealed class SelectionCountCommand : ItemHolder<IDocumentEntry>
+{
+    internal SelectionCountCommand(string name) : base(StringLookup.GetString(-1399416229))
+    {
+        SetName(StringLookup.GetString(-1399654726) + name + StringLookup.GetString(-1399416208));
+    }
+
+    public override void SetSelection(INodeBase[] nodes)
+    {
+        base.SetSelection(nodes);
+        // The item count is read after the base call, so it reflects the new selection.
+        System.Runtime.CompilerServices.DefaultInterpolatedStringHandler text = new System.Runtime.CompilerServices.DefaultInterpolatedStringHandler(26, 1);
+        text.AppendLiteral(StringLookup.GetString(-1399598815));
+        text.AppendFormatted<int>(GetItems().Length);
+        text.AppendLiteral(StringLookup.GetString(-1399415935));
+        SetName(text.ToStringAndClear());
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    public override System.Drawing.Image Icon()
+    {
+        return ImageResources.LoadBitmap09();
+    }
+}

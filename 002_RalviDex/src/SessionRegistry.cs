@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+
+internal sealed class SessionRegistry : IRowSink
+{
+    private readonly IConverterRegistry converterRegistry;
+    private readonly IDocumentTree documentTree;
+
+    public SessionRegistry(IConverterRegistry converters, IDocumentTree tree)
+    {
+        if (converters == null)
+        {
+            throw new ArgumentNullException(StringLookup.GetString(-1399413578));
+        }
+        if (tree == null)
+        {
+            throw new ArgumentNullException(StringLookup.GetString(-1399413575));
+        }
+        converterRegistry = converters;
+        documentTree = tree;
+    }
+
+    /// <summary>
+    /// Static, so every registry instance shares these entries.
+    /// </summary>
+    private static readonly Dictionary<IUserStore, IDataNode> nodesByStore = new Dictionary<IUserStore, IDataNode>();
+
+    private void HandleNodeRemoved(IDataNode node)
+    {
+        IDataNode target = node;
+        // A new delegate over the same instance and method compares equal to the one added
+        // earlier, so this detaches this registry's handler and the node stops calling back.
+        target.RemoveValidation(new ViewHandler(HandleNodeRemoved));
+        // Only the first store mapped to this node is found and removed.
+        IUserStore store = nodesByStore.Cast<KeyValuePair<IUserStore, IDataNode>>().Where(entry => entry.Value == target).Select(entry => entry.Key).FirstOrDefault();
+        nodesByStore.Remove(store);
+    }
+}

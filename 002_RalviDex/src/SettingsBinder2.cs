@@ -1,0 +1,83 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Keeps the schema reader (first) and the role editor (second) in step in both directions.
+/// </summary>
+internal sealed class SettingsBinder2 : ViewPresenterBase<ISchemaReader, IRoleEditor>, CommandSource, IPresenterBinding<ISchemaReader, IRoleEditor>, IBindingSource<ISchemaReader, IRoleEditor>
+{
+    public SettingsBinder2(ISchemaReader reader, IRoleEditor editor, ViewContext context) : base(reader, editor, context)
+    {
+        // The reader's save notification re-pushes connection, index and role data into the
+        // editor.
+        GetFirst().AddConfigEntry(new SaveHandler(OnSaved));
+
+        // Each records source is paired with its own editor; swapping a pair would show one list's
+        // data in another's control.
+        BindingExtensions2.BindOptions(GetFirst().GetPrimaryRecords(), GetSecond().GetPrimaryEditor());
+        BindingExtensions2.BindOptions(GetFirst().GetSecondaryRecords(), GetSecond().GetSecondaryEditor());
+        BindingExtensions2.BindOptions(GetFirst().GetTertiaryRecords(), GetSecond().GetTertiaryEditor());
+        BindingExtensions2.BindOptions(GetFirst().GetQuaternaryRecords(), GetSecond().GetQuaternaryEditor());
+
+        BindingExtensions.BindEditor(GetFirst().GetLeadingRows(), GetSecond().GetLeadingEditor());
+        BindingExtensions.BindEditor(GetFirst().GetTrailingRows(), GetSecond().GetTrailingEditor());
+        BindingExtensions.BindEditor(GetFirst().GetMiddleRows(), GetSecond().GetMiddleEditor());
+        // These two editors are cast to TextBinding; the cast throws if the editor returns a
+        // different type.
+        BindingExtensions.BindEditor(GetFirst().GetSpanRows(), (TextBinding)GetSecond().GetSpanEditor());
+        BindingExtensions.BindEditor(GetFirst().GetOffsetRows(), (TextBinding)GetSecond().GetOffsetEditor());
+
+        // Role edits flow back to the reader, while role lookups and schema checks are answered
+        // from the reader.
+        GetSecond().AddRolesChangedHandler(new ChangedHandler(OnRolesChanged));
+        GetSecond().AddRolesLookup(new RolesLookupHandler(TryGetRoles));
+        GetSecond().AddSchemaFilter(new PageFilterPredicate(HasSchema));
+    }
+
+    private bool TryGetRoles(string name, out IReadOnlyList<string> roles)
+    {
+        return GetFirst().TryGetNames(name, out roles);
+    }
+
+    private bool HasSchema(string name)
+    {
+        return GetFirst().HasSchema(name);
+    }
+
+    private void OnSaved()
+    {
+        Refresh();
+    }
+
+    private void OnRolesChanged()
+    {
+        GetFirst().SetRoleNames(GetSecond().GetRoleNames());
+    }
+
+    protected override void OnInitialize()
+    {
+        Refresh();
+    }
+
+    /// <summary>
+    /// Handlers are removed by building new delegates over the same methods; delegate equality
+    /// makes these match the ones added in the constructor.
+    /// </summary>
+    protected override void DetachHandlers()
+    {
+        GetFirst().RemoveConfigEntry(new SaveHandler(OnSaved));
+        GetSecond().RemoveRolesChangedHandler(new ChangedHandler(OnRolesChanged));
+        GetSecond().RemoveRolesLookup(new RolesLookupHandler(TryGetRoles));
+        GetSecond().RemoveSchemaFilter(new PageFilterPredicate(HasSchema));
+    }
+
+    /// <summary>
+    /// Copies reader state into the editor; it runs on initialize and after every save.
+    /// </summary>
+    private void Refresh()
+    {
+        GetSecond().SetConnectionInfo(GetFirst().GetConnectionInfo());
+        GetSecond().SetIndexNames(GetFirst().GetIndexNamesList());
+        GetSecond().SetDatabaseRoles(GetFirst().GetDatabaseRoles());
+        GetSecond().SetRoleNames(GetFirst().GetRoleNames());
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+
+internal sealed class SettingsHolder : IPlainTextSink
+{
+    private readonly IConverterRegistry converters;
+
+    /// <summary>
+    /// A null registry is refused up front, so the stored converters field is never null
+    /// afterwards.
+    /// </summary>
+    public SettingsHolder(IConverterRegistry converters)
+    {
+        if (converters == null)
+        {
+            throw new ArgumentNullException(StringLookup.GetString(-1399426199));
+        }
+        this.converters = converters;
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+
+/// <summary>
+/// Holds the registry only; null is rejected at construction.
+/// </summary>
+internal sealed class SourceHandler : IStartable
+{
+    private readonly IConverterRegistry converterRegistry;
+
+    public SourceHandler(IConverterRegistry converterRegistry)
+    {
+        if (converterRegistry == null)
+        {
+            throw new ArgumentNullException(nameof(converterRegistry));
+        }
+        this.converterRegistry = converterRegistry;
+    }
+}

@@ -1,0 +1,7 @@
+internal sealed class StandardSection : NamedItem3
+{
+    public StandardSection()
+          : base(StringLookup.GetString(-1399676694))
+    {
+    }
+}

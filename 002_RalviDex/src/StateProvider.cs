@@ -1,0 +1,18 @@
+using System;
+
+internal sealed partial class StateProvider : ICommandDispatcher
+{
+    private readonly IConverterRegistry _converterRegistry;
+
+    /// <summary>
+    /// A null registry is rejected here so later calls need no null check.
+    /// </summary>
+    public StateProvider(IConverterRegistry converterRegistry)
+    {
+        if (converterRegistry == null)
+        {
+            throw new ArgumentNullException(StringLookup.GetString(-1399412809));
+        }
+        _converterRegistry = converterRegistry;
+    }
+}

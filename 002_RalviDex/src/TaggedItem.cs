@@ -1,0 +1,33 @@
+/// <summary>
+/// Aggregate function carrying an extra tag string, starting empty, that takes part in equality and
+/// copying.
+/// </summary>
+internal sealed class TaggedItem : DocumentBase2
+{
+    private string tagValue;
+
+    public TaggedItem(string aggregateFunctionName) : base(aggregateFunctionName)
+    {
+        SetTagValue(string.Empty);
+    }
+    public override bool IsSameAs(DocumentBase2 otherAggregateFunction)
+    {
+        // Throws InvalidCastException if compared or copied with any other subclass.
+        TaggedItem other = (TaggedItem)otherAggregateFunction;
+        return base.IsSameAs(otherAggregateFunction) && GetTagValue() == other.GetTagValue();
+    }
+    public override void CopyFrom(DocumentBase2 otherAggregateFunction)
+    {
+        base.CopyFrom(otherAggregateFunction);
+        TaggedItem other = (TaggedItem)otherAggregateFunction;
+        SetTagValue(other.GetTagValue());
+    }
+    internal string GetTagValue()
+    {
+        return tagValue;
+    }
+    internal void SetTagValue(string value)
+    {
+        tagValue = value;
+    }
+}

@@ -1,0 +1,40 @@
+/// <summary>
+/// A timeout where -1 means none.
+/// </summary>
+internal sealed class TimeoutSetting
+{
+    private double _timeoutValue;
+
+    #region Construtores
+
+    /// <summary>
+    ///     Inicializes a new instance of the <see cref="TimeoutSetting" /> class.
+    /// </summary>
+    internal TimeoutSetting() => SetTimeout( -1 );
+
+    #endregion Construtores
+
+    #region Métodos
+
+    internal double GetTimeout() => _timeoutValue;
+
+    internal void SetTimeout( double value ) => _timeoutValue = value;
+
+    /// <summary>
+    /// Any value above -1 counts as a timeout, including 0.
+    /// </summary>
+    internal bool HasTimeout() => this.GetTimeout() > -1;
+
+    /// <summary>
+    /// Passing true doesn't restore a value; the timeout must be set again.
+    /// </summary>
+    internal void SetEnabled( bool value )
+    {
+        if( value == false )
+        {
+            this.SetTimeout( -1 );
+        }
+    }
+
+    #endregion Métodos
+}

@@ -1,0 +1,40 @@
+/// <summary>
+/// Connects the privilege editor's fields to the view's buttons and lists, and keeps ranges and
+/// role names in sync.
+/// </summary>
+internal sealed class PropertyBinding : BindingBase<IPrivilegeEditor2, IWorkspaceView>, IPropertyBinding, IHandlePair<IPrivilegeEditor2, IWorkspaceView> {
+    public PropertyBinding(IPrivilegeEditor2 editor, IWorkspaceView view) : base(editor, view) {
+        BindingExtensions.BindEditor(editor.GetReadLabel(), GetSecond().GetPrimaryButton());
+        BindingExtensions.BindEditor(editor.GetWriteLabel(), GetSecond().GetSecondaryButton());
+        BindingExtensions.BindEditor(editor.GetAdminLabel(), GetSecond().GetTertiaryButton());
+        // The primary list is cast to TextBinding; a view whose list is another type throws here.
+        BindingExtensions.BindEditor(editor.GetName(), (TextBinding)GetSecond().GetPrimaryList());
+        BindingExtensions.BindEditor(editor.GetRoleLabel(), GetSecond().GetSecondaryList());
+    }
+
+    protected override void PushToView() {
+        GetSecond().SetItems(GetFirst().GetAvailableItems());
+        GetSecond().SetSelectedItems(GetFirst().GetSelectedItems());
+        GetSecond().SetRange(GetFirst().GetDatabaseNamesList(), GetFirst().GetCollectionNamesList());
+        // Subscribes on every push; OnBeforeResync unsubscribes first, so handlers do not pile up
+        // across resyncs.
+        GetFirst().AddPrivilegeHandler(new ChangeHandler(RefreshRange));
+        GetSecond().AddSubscriber(new DoneCallback(ApplyRoleNames));
+    }
+
+    protected override void OnBeforeResync() {
+        base.OnBeforeResync();
+        // A new delegate over the same method and target compares equal, so this removal finds the
+        // one added in PushToView.
+        GetFirst().RemovePrivilegeHandler(new ChangeHandler(RefreshRange));
+        GetSecond().RemoveSubscriber(new DoneCallback(ApplyRoleNames));
+    }
+
+    private void RefreshRange() {
+        GetSecond().SetRange(GetFirst().GetDatabaseNamesList(), GetFirst().GetCollectionNamesList());
+    }
+
+    private void ApplyRoleNames() {
+        GetFirst().SetRoleNames(GetSecond().GetNames());
+    }
+}

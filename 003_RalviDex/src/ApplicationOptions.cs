@@ -1,0 +1,172 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// The version is passed to Deserialize. Data written before version 2 has no InitialFolders
+/// section.
+/// </summary>
+[OptionsVersion(5)]
+internal class ApplicationOptions : BaseRecord
+{
+	private ShellOptions shellOptions;
+
+	private ViewSettings tableEditorOptions;
+
+	private InitialFolderOptions initialFolders;
+
+	private UtilityToolSettings mongoDumpRestoreOptions;
+
+	private readonly ServerOptionsSettings operationMonitorOptions;
+
+	private readonly List<ConnectionSettings3> servers;
+
+	private readonly List<string> recentHosts;
+
+	private readonly List<ItemDescriptor> recentWindows;
+
+	public ApplicationOptions() : base(new ExplorerSettings(), new DefaultEditorSettings())
+	{
+		servers = new List<ConnectionSettings3>();
+		SetShellOptions(new ShellOptions());
+		SetTableEditorOptions(new ViewSettings());
+		SetInitialFolders(new InitialFolderOptions());
+		SetMongoDumpRestoreOptions(new UtilityToolSettings());
+		recentHosts = new List<string>();
+		recentWindows = new List<ItemDescriptor>();
+		operationMonitorOptions = new ServerOptionsSettings();
+	}
+
+	public override void Reset()
+	{
+		base.Reset();
+		GetShellOptions().Reset();
+	}
+
+	/// <summary>
+	/// New hosts go to the front of the list. Empty strings and duplicates are ignored, so each
+	/// host appears at most once.
+	/// </summary>
+	public void AddRecentHost(string host)
+	{
+		if (!(host == string.Empty) && recentHosts.IndexOf(host) == -1)
+		{
+			recentHosts.Insert(0, host);
+		}
+	}
+
+	public ICollection<ConnectionSettings3> GetServers()
+	{
+		return this.servers;
+	}
+
+	public void SetServers(ICollection<ConnectionSettings3> value)
+	{
+		servers.Clear();
+		servers.AddRange(value);
+	}
+
+	public ShellOptions GetShellOptions()
+	{
+		return shellOptions;
+	}
+
+	private void SetShellOptions(ShellOptions value)
+	{
+		shellOptions = value;
+	}
+
+	public ViewSettings GetTableEditorOptions()
+	{
+		return tableEditorOptions;
+	}
+
+	private void SetTableEditorOptions(ViewSettings value)
+	{
+		tableEditorOptions = value;
+	}
+
+	public InitialFolderOptions GetInitialFolders()
+	{
+		return initialFolders;
+	}
+
+	private void SetInitialFolders(InitialFolderOptions value)
+	{
+		initialFolders = value;
+	}
+
+	public UtilityToolSettings GetMongoDumpRestoreOptions()
+	{
+		return mongoDumpRestoreOptions;
+	}
+
+	private void SetMongoDumpRestoreOptions(UtilityToolSettings value)
+	{
+		mongoDumpRestoreOptions = value;
+	}
+
+	public ExplorerSettings GetAppSettings()
+	{
+		return (ExplorerSettings)this.GetExplorerSettings();
+	}
+
+	public IList<string> GetRecentHosts()
+	{
+		return this.recentHosts;
+	}
+
+	public void SetRecentHosts(IList<string> value)
+	{
+		recentHosts.Clear();
+		recentHosts.AddRange(value);
+	}
+
+	public List<ItemDescriptor> GetRecentWindows()
+	{
+		return this.recentWindows;
+	}
+
+	public ServerOptionsSettings GetOperationMonitorOptions()
+	{
+		return operationMonitorOptions;
+	}
+
+	/// <summary>
+	/// Writes sections under named keys. Deserialize must read the same names; renaming a key loses
+	/// that section from existing files.
+	/// </summary>
+	public override void Serialize(IOptionsWriter writer)
+	{
+		base.Serialize(writer);
+		writer.WriteList("servers", servers);
+		writer.WriteObject("TableEditorOptions", GetTableEditorOptions());
+		writer.WriteObject("InitialFolders", GetInitialFolders());
+		writer.WriteObject("ShellOptions", GetShellOptions());
+		writer.WriteObject("MongoDumpRestoreOptions", GetMongoDumpRestoreOptions());
+		writer.WriteStrings("RecentHosts", recentHosts);
+		writer.WriteList("RecentWindows", recentWindows);
+		writer.WriteObject("OperationMonitorOptions", GetOperationMonitorOptions());
+	}
+
+	public override void Deserialize(IOptionsReader reader, int version)
+	{
+		base.Deserialize(reader, version);
+		reader.ReadList(servers, "servers");
+		reader.ReadObject(GetTableEditorOptions(), "TableEditorOptions", false);
+		if (version >= 2)
+		{
+			reader.ReadObject(GetInitialFolders(), "InitialFolders", false);
+		}
+		reader.ReadObject(GetShellOptions(), "ShellOptions", false);
+		reader.ReadObject(GetMongoDumpRestoreOptions(), "MongoDumpRestoreOptions", false);
+		reader.ReadStrings(recentHosts, "RecentHosts");
+		// An empty recent-host list is seeded with localhost, so the host list is never empty
+		// after loading.
+		if (recentHosts.Count == 0)
+		{
+			recentHosts.Add("localhost");
+		}
+		reader.ReadList(recentWindows, "RecentWindows");
+		reader.ReadObject(GetOperationMonitorOptions(), "OperationMonitorOptions", false);
+	}
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Fixed-text token for '@', built by AtTokenRule.
+/// </summary>
+public class AtToken : ConnectionScheme
+{
+	public AtToken() : base("@")
+	{
+	}
+}

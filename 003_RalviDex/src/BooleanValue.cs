@@ -1,0 +1,14 @@
+/// <summary>
+/// Bool holder. The parameterless form keeps the default false.
+/// </summary>
+internal class BooleanValue : ValueHolder<bool>
+{
+    public BooleanValue()
+    {
+    }
+
+    public BooleanValue(bool value)
+    {
+        SetCurrent(value);
+    }
+}

@@ -1,0 +1,7 @@
+internal class CloseBraceToken : Token
+{
+	public CloseBraceToken()
+		: base("}")
+	{
+	}
+}

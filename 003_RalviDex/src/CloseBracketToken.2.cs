@@ -1,0 +1,10 @@
+/// <summary>
+/// Token for "]", which closes a bracket-quoted name in SQL.
+/// </summary>
+internal class CloseBracketToken : Token
+{
+	public CloseBracketToken()
+		: base("]")
+	{
+	}
+}

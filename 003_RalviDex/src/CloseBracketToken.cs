@@ -1,0 +1,9 @@
+/// <summary>
+/// Fixed-text token for ']', built by CloseBracketTokenRule.
+/// </summary>
+public class CloseBracketToken : ConnectionScheme
+{
+	public CloseBracketToken() : base("]")
+	{
+	}
+}

@@ -1,0 +1,105 @@
+using MongoDB.Bson;
+using System;
+
+
+/// <summary>
+/// Turns collection settings into shell scripts and into the options document for "create", leaving
+/// out options the connected server version cannot accept.
+/// </summary>
+class CollectionScriptBuilder
+{
+    private readonly ServerVersion serverVersion;
+    internal CollectionScriptBuilder(ServerVersion version)
+    {
+        if (version == null)
+        {
+            throw new ArgumentNullException("serverVersion");
+        }
+        serverVersion = version;
+    }
+    internal string CreateScript(CollectionInfo collection, CollectionAction action)
+    {
+        switch (action)
+        {
+            default:
+                // Any action not listed here is rejected instead of producing an empty script.
+                throw new ArgumentOutOfRangeException("scriptType", action, null);
+            case CollectionAction.Create:
+                return BuildCreateScript(collection);
+            case CollectionAction.Drop:
+                return string.Format("db.{0}.drop()", collection.Name());
+            case CollectionAction.Stats:
+                return string.Format("db.{0}.stats()", collection.Name());
+            case CollectionAction.Find:
+                return string.Format("db.{0}.find({{}})", collection.Name());
+            case CollectionAction.Rename:
+                // The target name is a literal placeholder that the user edits before running the
+                // script.
+                return string.Format("db.{0}.renameCollection(\"newname\")", collection.Name());
+        }
+    }
+    /// <summary>
+    /// Only non-default settings are written, so an all-default collection yields an empty document
+    /// and a plain "create".
+    /// </summary>
+    internal BsonDocument BuildOptions(CollectionInfo collection)
+    {
+        BsonDocument bsonDocument = new BsonDocument();
+        if (collection.IsCapped())
+        {
+            bsonDocument.Add("capped", true);
+            // Size and max are written only inside the capped branch, so a non-capped collection
+            // never carries them.
+            if (collection.HasSize())
+            {
+                bsonDocument.Add("size", collection.Size());
+            }
+            if (collection.HasMaxDocuments())
+            {
+                bsonDocument.Add("max", collection.MaxDocuments());
+            }
+        }
+        if (!collection.AutoIndexId())
+        {
+            // Only false is written, because true is the server default.
+            bsonDocument.Add("autoIndexId", collection.AutoIndexId());
+        }
+        if (collection.NoPadding())
+        {
+            bsonDocument.Add("noPadding", true);
+        }
+        // A null or empty storage engine document is left out, so servers without per-collection
+        // engine settings get no such key.
+        if (serverVersion.SupportsStorageEngine() && collection.StorageEngine() != null && collection.StorageEngine().ElementCount != 0)
+        {
+            bsonDocument.Add("storageEngine", collection.StorageEngine());
+        }
+        // Level and action go out only with a non-empty validator; with no validator they are
+        // dropped.
+        if (serverVersion.SupportsValidation() && collection.Validator().ElementCount != 0)
+        {
+            bsonDocument.Add("validator", collection.Validator());
+            bsonDocument.Add("validationLevel", ValidationLevelMapper.ToName(collection.ValidationLevel()));
+            bsonDocument.Add("validationAction", ValidationActionMapper.ToName(collection.ValidationAction()));
+        }
+        if (serverVersion.SupportsCollation() && !collection.Collation().IsEmptyLocale())
+        {
+            bsonDocument.Add("collation", collection.Collation().ToBsonDocument());
+        }
+        return bsonDocument;
+    }
+    private string BuildCreateScript(CollectionInfo collection)
+    {
+        BsonDocument bsonDocument = BuildOptions(collection);
+        string text = string.Empty;
+        // With no options the script stays "db.createCollection(name)" with no trailing comma.
+        if (bsonDocument.ElementCount != 0)
+        {
+            BsonConverter converter = new BsonConverter();
+            converter.SetIndented(true);
+            BsonConverter jsonConverter = converter;
+            text = string.Format(",\r\n{0}", jsonConverter.DocumentToJson(bsonDocument));
+        }
+        return string.Format("db.createCollection({0}{1})", DatabaseNameHelper.QuoteName(collection.Name()), text);
+    }
+}

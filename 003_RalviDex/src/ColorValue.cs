@@ -1,0 +1,17 @@
+using System.Drawing;
+
+public class ColorValue : ObservableValue<Color>
+{
+    /// <summary>
+    /// Passes Color.Black to the base when no colour is given.
+    /// </summary>
+    public ColorValue()
+    {
+        base.imethod_2(Color.Black);
+    }
+
+    public ColorValue(Color value)
+    {
+        base.imethod_2(value);
+    }
+}

@@ -1,0 +1,36 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+internal class ColoredItem : CompletionItem
+{
+   private Color color;
+
+   /// <summary>
+   /// Starts from the base item's colour, so an item built without a colour looks like an ordinary
+   /// one.
+   /// </summary>
+   public ColoredItem(string text)
+     : base(text)
+   {
+      this.color = base.vmethod_9();
+   }
+
+   public ColoredItem(string text, int imageIndex, Color color)
+     : base(text, imageIndex)
+   {
+      this.color = color;
+   }
+
+   /// <summary>
+   /// Colour overrides read and write this field, not the base item's storage.
+   /// </summary>
+   public override Color vmethod_9()
+   {
+      return this.color;
+   }
+
+   public override void vmethod_10(Color value)
+   {
+      this.color = value;
+   }
+}

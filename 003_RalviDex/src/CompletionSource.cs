@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+
+/// <summary>
+/// Supplies completion entries for the script editor: the current collection names, then stored
+/// procedure names, then shared shell keywords and functions, then collection members when the
+/// prefix names a known collection.
+/// </summary>
+internal class CompletionSource : IEntrySource
+{
+    private readonly List<string> tableNames;
+    private readonly List<string> procedureNames;
+    private static readonly object syncRoot = new object();
+    private static IList<CompletionItem> keywordItems;
+
+    public CompletionSource()
+    {
+        this.tableNames = new List<string>();
+        this.procedureNames = new List<string>();
+    }
+
+    /// <summary>
+    /// The enumeration is lazy, so the name lists are read as the caller iterates; replacing them
+    /// mid-iteration throws from the List enumerator.
+    /// </summary>
+    public IEnumerator<CompletionItem> Enumerate(string prefix)
+    {
+        foreach (string tableName in this.tableNames)
+        {
+            yield return new TableCompletionItem(tableName);
+        }
+        foreach (string procedureName in this.procedureNames)
+        {
+            ProcedureItem procedureItem = new ProcedureItem(procedureName)
+            {
+                int_0 = -1
+            };
+            procedureItem.SetColor(Palette.GetProcedureColor());
+            yield return procedureItem;
+        }
+        CompletionSource.EnsureKeywordItems();
+        foreach (CompletionItem keywordItem in CompletionSource.keywordItems)
+        {
+            yield return keywordItem;
+        }
+        // Members are offered only after "db.<collection>.", matched case-insensitively; prefix
+        // must not be null.
+        if (!prefix.StartsWith("db.", StringComparison.InvariantCultureIgnoreCase))
+        {
+            yield break;
+        }
+        string[] parts = prefix.Split(new char[]
+        {
+            '.'
+        });
+        // "db.users" splits into two parts and stops here, because there is no member segment yet.
+        if (parts.Length < 3)
+        {
+            yield break;
+        }
+        // Inner segments are rejoined so dotted names work: "db.a.b.fi" gives collection "a.b" and
+        // member prefix "fi".
+        string collectionName = parts[1];
+        for (int i = 2; i < parts.Length - 1; i++)
+        {
+            collectionName = collectionName + "." + parts[i];
+        }
+        bool found = false;
+        foreach (string tableName in this.tableNames)
+        {
+            if (string.Compare(tableName, collectionName, StringComparison.InvariantCultureIgnoreCase) == 0)
+            {
+                found = true;
+                break;
+            }
+        }
+        if (!found)
+        {
+            yield break;
+        }
+        string memberPrefix = parts[parts.Length - 1];
+        KeywordInfo[] members = Keywords.smethod_4();
+        for (int i = 0; i < members.Length; i++)
+        {
+            KeywordInfo member = members[i];
+            // An empty member prefix, as in "db.users.", lists every member; otherwise a
+            // case-insensitive substring match is used.
+            if (memberPrefix == string.Empty || member.method_2().ToLowerInvariant().Contains(memberPrefix.ToLowerInvariant()))
+            {
+                KeywordItem memberItem = new KeywordItem("", member.method_2());
+                memberItem.vmethod_4(member.method_4());
+                memberItem.vmethod_6(member.method_6());
+                memberItem.int_0 = Palette.GetDefaultKind();
+                memberItem.SetColor(Palette.GetMemberColor());
+                yield return memberItem;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Replaces the list rather than merging, so duplicates in the input are kept as given.
+    /// </summary>
+    internal void SetTableNames(IEnumerable<string> names)
+    {
+        this.tableNames.Clear();
+        this.tableNames.AddRange(names);
+    }
+
+    internal void SetProcedureNames(IEnumerable<string> names)
+    {
+        this.procedureNames.Clear();
+        this.procedureNames.AddRange(names);
+    }
+
+    /// <summary>
+    /// Keyword items are built once and shared by every instance; the lock stops two threads from
+    /// both filling the list. The field is assigned before filling, so a reader outside the lock
+    /// may see a partly filled list.
+    /// </summary>
+    private static void EnsureKeywordItems()
+    {
+        object obj = CompletionSource.syncRoot;
+        lock (obj)
+        {
+            if (CompletionSource.keywordItems != null)
+            {
+                return;
+            }
+            CompletionSource.keywordItems = new List<CompletionItem>();
+            CompletionSource.AddKeywords(CompletionSource.keywordItems, Keywords.smethod_0());
+            CompletionSource.AddKeywords(CompletionSource.keywordItems, Keywords.smethod_1());
+            CompletionSource.AddKeywords(CompletionSource.keywordItems, Keywords.smethod_2());
+            CompletionSource.AddKeywords(CompletionSource.keywordItems, Keywords.smethod_3());
+            CompletionSource.AddProcedures(CompletionSource.keywordItems, Keywords.smethod_5(), Palette.GetKeywordColor(), -1);
+            CompletionSource.AddProcedures(CompletionSource.keywordItems, Keywords.smethod_6(), Palette.GetFunctionColor(), -1);
+            CompletionSource.AddProcedures(CompletionSource.keywordItems, Keywords.smethod_7(), Palette.GetFunctionColor(), -1);
+            CompletionSource.AddProcedures(CompletionSource.keywordItems, Keywords.smethod_8(), Palette.GetFunctionColor(), -1);
+        }
+    }
+
+    private static void AddKeywords(ICollection<CompletionItem> items, IEnumerable<KeywordInfo> keywords)
+    {
+        foreach (KeywordInfo current in keywords)
+        {
+            KeywordItem item = new KeywordItem(current.method_0(), current.method_2());
+            item.vmethod_4(current.method_4());
+            item.vmethod_6(current.method_6());
+            item.int_0 = Palette.GetDefaultKind();
+            item.SetColor(Palette.GetMemberColor());
+            items.Add(item);
+        }
+    }
+
+    /// <summary>
+    /// Keyword-derived procedures are entered here with priority -1, the same value given to user
+    /// procedures in Enumerate.
+    /// </summary>
+    private static void AddProcedures(ICollection<CompletionItem> items, IEnumerable<KeywordInfo> keywords, Color color, int priority = -1)
+    {
+        foreach (KeywordInfo current in keywords)
+        {
+            ProcedureItem item = new ProcedureItem(current.method_2());
+            item.vmethod_4(current.method_4());
+            item.vmethod_6(current.method_6());
+            item.int_0 = priority;
+            item.SetColor(color);
+            items.Add(item);
+        }
+    }
+}

@@ -1,0 +1,385 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+
+public partial class CopyCollectionsForm : BaseChildForm, ITagList, IWidget
+{
+    #region Constructor & Consts
+
+    public CopyCollectionsForm()
+    {
+        InitializeComponent(); 
+    }
+
+    public CopyCollectionsForm(
+        IControlFactory form)
+        : this()
+    {
+        Layout = form.CreateBarItem(bbExecute);
+        Preview = form.CreateBarItem(bbAbort);
+        Badges = form.CreateComboEdit(edDestHost, null);
+        Markers = form.CreateComboEdit(edDestDatabase, null);
+        Highlights = form.CreateComboEdit(edCollectionsCopyMode, null);
+        Annotations = form.CreateComboEdit(edDocumentsCopyMode, laDocumentsCopyMode);
+        Progress = form.CreateSpinEdit(edBatchSize, laBatchSize);
+        Timeline = form.CreateSpinEdit(edThreadCount, laThreadCount1);
+        Items = form.CreateCheckEdit(edCopyDocuments, null);
+        ShowProperties(false);
+    }
+
+    #endregion
+
+    #region Public methods
+
+    /// <summary>
+    /// Rebuilds the available list in input order; item click events stay disabled during the
+    /// rebuild and are re-enabled even if enumeration throws.
+    /// </summary>
+    public void AddTags(IEnumerable<string> collections) {
+        edCollections.DisableItemsClicked();
+        try {
+            edCollections.DeleteAllItems();
+            int listeIndex = 0;
+            foreach (string collection in collections) {
+                edCollections.AddItem(collection,0,listeIndex++);
+            }
+        }
+        finally {
+            edCollections.EnableItemsClicked();
+        }
+    }
+
+    /// <summary>
+    /// Creates one progress row per collection, keyed by name, and switches to the log view.
+    /// SetTagItems looks rows up in tableNodes, so this must run first. A duplicate name replaces
+    /// the dictionary entry, leaving the earlier row stuck at "Waiting".
+    /// </summary>
+    public void RemoveTags(IEnumerable<string> collections) {
+        tableNodes = new Dictionary<string, TreeListNode>();
+        tlLog.BeginUnboundLoad();
+        try {
+            tlLog.ClearNodes();
+            foreach (string name in collections) {
+                TreeListNode node = tlLog.AppendNode(null, null);
+                node.SetValue(tlLogName, name);
+                node.SetValue(tlLogStatus, "Waiting");
+                tableNodes[name] = node;
+            }                
+            // ShowProperties(true) reads Items.Value, so the copy-documents binding must already
+            // be set by the constructor.
+            ShowProperties(true);
+            edMessages.Logger.Clear();
+        }
+        finally {
+            tlLog.EndUnboundLoad();
+        }
+    }
+
+    /// <summary>
+    /// Shows Back again, since ShowProperties(false) hides it.
+    /// </summary>
+    public void ClearTags() {
+        bbBackToProperties.Visibility = BarItemVisibility.Always;            
+    }
+
+    /// <summary>
+    /// Routes each message: Recursive ones go to the log as errors; ones with neither alias nor
+    /// range go to the log as a warning, or as plain text when Overwrite is set; the rest update
+    /// the row named by Path. Messages for unknown paths are dropped.
+    /// </summary>
+    public void SetTagItems(IEnumerable<ResourceRequest> messages) {            
+        tlLog.BeginUpdate();
+        edMessages.Logger.BeginUpdate();
+        TreeListNode node = null;
+        try {
+            foreach (ResourceRequest message in messages) {
+                if (message.Recursive) {
+                    edMessages.AppendError(message.Name + "\r\n");
+                    edMessages.ScrollToEnd();
+                }
+                else if (!message.HasAlias && !message.HasRange) {
+                    if (!message.Overwrite)
+                        edMessages.AppendWarning(message.Name + "\r\n");
+                    else
+                        edMessages.Append(message.Name + "\r\n");
+                    edMessages.ScrollToEnd();
+                }                    
+                else {
+                    TreeListNode collectionNode;
+                    if (tableNodes.TryGetValue(message.Path, out collectionNode)) {
+                        if (message.HasAlias) {
+                            collectionNode.SetValue(tlLogStatus, message.Alias);
+                            if (message.Alias == "Copying") {
+                                // Only the last row switched to "Copying" in this batch is
+                                // focused, after the update block has closed.
+                                node = collectionNode;
+                            }
+                        }
+                        if (message.HasRange) {
+                            collectionNode.SetValue(tlLogProgress, message.RangeStart);
+                            // A negative RangeEnd means no total was sent, so the previous count
+                            // is kept.
+                            if (message.RangeEnd >= 0) {
+                                collectionNode.SetValue(tlLogDocumentsCount, message.RangeEnd);
+                            }
+                        }                                
+                    }
+                }
+            }
+        }
+        finally {
+            edMessages.Logger.EndUpdate();
+            tlLog.EndUpdate();
+        }
+
+        if (node != null) tlLog.SetFocusedNode(node);
+    }
+
+    public ICheckBinding GetAuxiliaryBinding() {
+        return auxiliaryBinding;
+    }
+
+    #endregion
+
+    #region Properties
+
+    public IEnumerable<string> TagNames {
+        get {
+            foreach (string item in edCollections.GetChecked())
+            {
+                yield return item;
+            }
+        }
+        set {
+            // The counter keeps edCollections_ItemsChanged from raising Cleared while items are
+            // selected here. A counter rather than a flag allows nested suppression.
+            suppressEvents++;
+            edCollections.DisableItemsClicked();
+            try {
+                foreach (string name in value) {
+                    edCollections.SelectItem(name);
+                }
+            }
+            finally {
+                edCollections.EnableItemsClicked();
+                suppressEvents--;
+            }
+        }
+    }
+
+    public new ITextEdit Layout {
+        get { return executeButton; }
+        private set { executeButton = value; }
+    }
+
+    public ITextEdit Preview {
+        get { return stopButton; }
+        private set { stopButton = value; }
+    }
+
+    public IComboEdit Badges {
+        get { return destHost; }
+        private set { destHost = value; }
+    }
+
+    public IComboEdit Markers {
+        get { return destDatabase; }
+        private set { destDatabase = value; }
+    }
+
+    public ICheckBinding Items {
+        get { return copyDocuments; }
+        private set { copyDocuments = value; }
+    }
+
+    public IComboEdit Highlights {
+        get { return collectionsCopyMode; }
+        private set { collectionsCopyMode = value; }
+    }
+
+    public IComboEdit Annotations {
+        get { return documentsCopyMode; }
+        private set { documentsCopyMode = value; }
+    }
+
+    public INumericBinding Progress {
+        get { return batchSize; }
+        private set { batchSize = value; }
+    }
+
+    public INumericBinding Timeline {
+        get { return threadCount; }
+        private set { threadCount = value; }
+    }
+    #endregion
+
+    #region Private methods
+
+    /// <summary>
+    /// The database list is rebuilt on every popup. DoEvents lets the wait cursor paint before the
+    /// blocking request. On error the list stays empty.
+    /// </summary>
+    private void edDestDatabase_QueryPopUp(object sender, CancelEventArgs e) {
+        edDestDatabase.Properties.Items.Clear();
+
+        Cursor = System.Windows.Forms.Cursors.WaitCursor;
+        Application.DoEvents();
+
+        try {
+            string error;
+            IEnumerable<string> dbNames;    
+            databaseListRequested(out dbNames, out error);
+            if (!string.IsNullOrEmpty(error)) {
+                new ErrorDialogService().LogMessage("Unable to retrieve databases.\r\n" + error);
+                return;
+            }
+
+            foreach (string name in dbNames) {
+                edDestDatabase.Properties.Items.Add(name);
+            }
+        }
+        finally {
+            Cursor = Cursors.Default;
+        }
+    }
+
+    private void edCollections_ItemsChanged(string name) {
+        // Cleared fires only for user changes to the selection.
+        if (suppressEvents == 0 && cleared != null) {
+            cleared();
+        }
+    }
+
+    private void bbBackToProperties_ItemClick(object sender, ItemClickEventArgs e) {
+        ShowProperties(false);
+    }
+
+    #endregion
+
+    #region Drawing
+    /// <summary>
+    /// Draws the progress cell as a green bar proportional to processed/total, with the text on
+    /// top. Both columns must hold boxed longs, because unboxing any other type throws.
+    /// </summary>
+    private void tlLog_CustomDrawNodeCell(object sender, CustomDrawNodeCellEventArgs e) {
+        if (e.Column != tlLogProgress) return;
+
+        long documentsCount = 0;
+        object value = e.Node.GetValue(tlLogDocumentsCount);
+        if (value != null) documentsCount = (long)value;
+
+        long progress = 0;
+        value = e.Node.GetValue(tlLogProgress);
+        if (value != null) progress = (long)value;
+
+        int decorPart;
+        // Multiplying before dividing keeps precision: a width of 170, 250 processed and 1000
+        // total gives (170*250)/1000 = 42 pixels.
+        if (progress > 0 && documentsCount > 0) 
+            decorPart = (int)((e.Bounds.Width * progress) / documentsCount);
+        else
+            decorPart = 0;
+
+        if (decorPart > 0) {
+            SolidBrush brush = new SolidBrush(Color.Green);                
+            Rectangle rect = new Rectangle(e.Bounds.X, e.Bounds.Y, decorPart, e.Bounds.Height); 
+            e.Graphics.FillRectangle(brush, rect);
+        }
+
+        SolidBrush brush2 = new SolidBrush(Color.White);
+        Rectangle rect2 = new Rectangle(e.Bounds.X + decorPart, e.Bounds.Y,  e.Bounds.Width - decorPart, e.Bounds.Height);
+        e.Graphics.FillRectangle(brush2, rect2);
+        Brush db = Brushes.Black;
+        e.Graphics.DrawString(e.CellText, e.Appearance.Font, db, e.Bounds, e.Appearance.GetStringFormat());            
+        // Stops the tree list from also drawing the cell its default way.
+        e.Handled = true;
+    }
+    #endregion
+
+    #region Overrides
+    protected override int GetHelpTopicId() {
+        return 190;
+    }
+
+    protected override BarManager[] GetBarManagers() {
+        return new BarManager[] { barManager };
+    }
+
+    protected override Image GetIcon() {
+        return ImageResources.GetCopyCollectionsIcon();
+    }
+
+    #endregion
+
+    #region Private methods
+
+    private void ShowProperties(bool show) {
+        if (show) {
+            paLog.Visible = true;
+            paMain.Visible = false;
+            // Count and progress columns appear only when documents are copied.
+            tlLogDocumentsCount.Visible = Items.Value;
+            tlLogProgress.Visible = Items.Value;
+        }
+        else {
+            paLog.Visible = false;
+            paMain.Visible = true;
+            // Back is hidden while the settings panel is visible; ClearTags shows it again.
+            bbBackToProperties.Visibility = BarItemVisibility.Never;
+        }
+    }
+    #endregion    
+
+    #region Fields & Properties declarations
+
+    private ITextEdit executeButton;
+    private ITextEdit stopButton;
+    private IComboEdit destHost;
+    private IComboEdit destDatabase;
+    private ICheckBinding copyDocuments;
+    private IComboEdit collectionsCopyMode;
+    private IComboEdit documentsCopyMode;
+    private INumericBinding batchSize;
+    private INumericBinding threadCount;
+    private ICheckBinding auxiliaryBinding;
+    private int suppressEvents = 0;
+    private Dictionary<string, TreeListNode> tableNodes;
+    private DatabaseListRequestHandler databaseListRequested;
+    private ClearedHandler2 cleared;
+
+    #endregion    
+
+    #region ITagList Members
+
+    public event DatabaseListRequestHandler Selected
+    {
+        add
+        {
+            databaseListRequested += value;
+        }
+        remove
+        {
+            databaseListRequested -= value;
+        }
+    }
+
+    public event ClearedHandler2 Cleared
+    {
+        add
+        {
+            cleared += value;
+        }
+        remove
+        {
+            cleared -= value;
+        }
+    }
+
+    #endregion
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+internal class DatabaseDropper : IEntityBatchWriter
+{
+	private readonly IDatabaseSession2 workareaModel;
+
+	private readonly IDiContainer diContainer;
+
+	public DatabaseDropper(IDatabaseSession2 workareaModel, IDiContainer diContainer)
+	{
+		if (workareaModel == null)
+		{
+			throw new ArgumentNullException("workareaModel");
+		}
+		if (diContainer == null)
+		{
+			throw new ArgumentNullException("diContainer");
+		}
+		this.workareaModel = workareaModel;
+		this.diContainer = diContainer;
+	}
+
+	/// <summary>
+	/// The input is materialized once so the prompt count and the loop see the same items.
+	/// </summary>
+	public void WriteEntities(IEnumerable<IDatabaseSession> databases)
+	{
+		IDatabaseSession[] array = databases.ToArray<IDatabaseSession>();
+		// With one database the prompt names it; any other count, including zero, shows the
+		// number.
+		if (this.diContainer.imethod_4<IValueParser>().IsValid((array.Length == 1) ? string.Format("Are you sure you want to drop '{0}' database?", array[0].Title) : string.Format("Are you sure you want to drop {0} databases?", array.Length)))
+		{
+			IDatabaseSession[] toDrop = array;
+			for (int i = 0; i < toDrop.Length; i++)
+			{
+				IDatabaseSession database = toDrop[i];
+				// A failed drop is logged and the remaining databases are still processed.
+				try
+				{
+					this.workareaModel.RemoveEntry(database);
+				}
+				catch (Exception ex)
+				{
+					this.diContainer.imethod_4<ILogger>().LogError(ex);
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+
+class DetailsForwarder : IEntityUpdater
+{
+    private readonly IDiContainer _diContainer;
+
+    public DetailsForwarder(IDiContainer diContainer)
+    {
+        if (diContainer == null)
+        {
+            throw new ArgumentNullException("diContainer");
+        }
+        this._diContainer = diContainer;
+    }
+
+    /// <summary>
+    /// Fetches the service anew on each call and only forwards the collection store.
+    /// </summary>
+    public void Update(ICollectionStore collectionStore)
+    {
+        this._diContainer.imethod_4<IDetailsService>().imethod_0().imethod_10(collectionStore);
+    }
+}

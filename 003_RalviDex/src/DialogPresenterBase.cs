@@ -1,0 +1,46 @@
+internal class DialogPresenterBase<T, U> : WindowPresenterBase<T, U>, IPresenter<T, U>, ILoadablePresenter<T, U>, IPairSource<T, U> where T : class, IEntityEvents where U : class, ITimedOperation {
+	public DialogPresenterBase(T first, U second, IBindingSource windowManagerPresenter) : base(first, second, windowManagerPresenter) {
+		First.AddSavingHandler(new RefreshHandler(OnStarted));
+		First.AddSavedHandler(new FinishedHandler(OnFinished));
+		First.AddDeletedHandler(new OutputHandler(OnOutput));
+		First.AddLoadedHandler(new LogHandler(OnLog));
+		ControlBinder.BindView(First.GetSavingEvent(), Second.Start);
+		ControlBinder.BindView(First.GetSavedEvent(), Second.End);
+		ControlBinder.BindView(First.GetDeletedEvent(), Second.Current);
+	}
+	
+	protected override void CreateBindings() {
+	}
+	
+	protected override void RebindViews() {
+		// New delegate instances still detach the constructor's handlers, since removal compares
+		// target and method.
+		First.RemoveSavingHandler(new RefreshHandler(OnStarted));
+		First.RemoveSavedHandler(new FinishedHandler(OnFinished));
+		First.RemoveDeletedHandler(new OutputHandler(OnOutput));
+		First.RemoveLoadedHandler(new LogHandler(OnLog));
+	}
+	
+	/// <summary>
+	/// Loaded events reach WriteLine, while Deleted events reach Write.
+	/// </summary>
+	private void OnLog(string text) {
+		Second.WriteLine(text);
+	}
+	
+	private void OnOutput(string text) {
+		Second.Write(text);
+	}
+	
+	private void OnStarted() {
+		Second.Begin();
+	}
+	
+	/// <summary>
+	/// The model's timeout goes to the view's Delay before Finish is called.
+	/// </summary>
+	private void OnFinished() {
+		Second.Delay(First.GetTimeout());
+		Second.Finish();
+	}
+}

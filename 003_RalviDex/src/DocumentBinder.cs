@@ -1,0 +1,198 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+/// <summary>
+/// Ties the import grid model to its panel: ten editor bindings, four commands, seven model events
+/// and two view events. Every subscription made in the constructor is dropped in OnReverting.
+/// </summary>
+internal class DocumentBinder : WindowPresenterBase<IGridView, IPanelContent>, ICloseablePresenter<IGridView, IPanelContent>, IPairedSource<IGridView, IPanelContent>, IDocumentPresenter
+{
+    public DocumentBinder(IGridView subject, IPanelContent provider, IBinder2 binder) : base(subject, provider, binder)
+    {
+        BindingExtensions.BindTo(Subject.Left, Provider.Leading);
+        BindingExtensions.BindTo(Subject.Right, Provider.Trailing);
+        BindingExtensions.BindTo(Subject.Bottom, Provider.Spacer);
+        BindingExtensions.BindTo(Subject.Top, Provider.Center);
+        BindingExtensions2.BindTextEditor(Subject.Headers, Provider.Content);
+        BindingExtensions2.BindTextEditor(Subject.Rows, Provider.Lower);
+        BindingExtensions2.BindTextEditor(Subject.Footers, Provider.Upper);
+        BindingExtensions2.BindTextEditor(Subject.Cells, Provider.Middle);
+        BindingExtensions2.BindIntegerEditor(Subject.Style, Provider.Anchor);
+        BindingExtensions2.BindBoolEditor(Subject.Format, Provider.Hint);
+        BindingExtensions2.BindTextEditor(Subject.Border, Provider.Inner);
+        BindingExtensions2.BindBoolEditor(Subject.Padding, Provider.Outer);
+        BindingExtensions2.BindTextEditor(Subject.Margin, Provider.Wrapper);
+        BindingExtensions2.BindBoolEditor(Subject.Spacing, Provider.Base);
+        BindingExtensions2.BindTextEditor(Subject.Shadow, Provider.Extra);
+        // Items are filled before the binding so the bound text can match an entry in the list.
+        Provider.Overlay.Items = Subject.Captions;
+        BindingExtensions2.BindTextEditor(Subject.Fill, Provider.Overlay);
+        // Each handler added here has a matching removal in OnReverting; adding an event means
+        // adding both.
+        Subject.Resized(OnPageChanged);
+        Subject.Clicked(OnMatrixChanged);
+        Subject.Hovered(OnColumnsLoaded);
+        Subject.Focused(OnColumnInserted);
+        Subject.Scrolled(OnCleared);
+        Subject.Dropped(OnItemShown);
+        Subject.Toggled(OnItemHidden);
+        Provider.Opened(OnFileKindChanged);
+        Provider.Closed(OnFieldEdited);
+    }
+
+    protected override void OnApplying()
+    {
+        // The page is set before the item lists, so the layout exists when its editors are filled.
+        Provider.SetLayout(ToImportPage(Subject.Alignment));
+        Provider.Lower.Items = Subject.HeaderNames;
+        Provider.Upper.Items = Subject.FooterNames;
+        Provider.Middle.Items = Subject.CellNames;
+        Provider.Inner.Items = Subject.Tags2;
+        Provider.Mode = ToFileKind(Subject.Orientation);
+    }
+
+    protected override void OnReverting()
+    {
+        Subject.Resized2(OnPageChanged);
+        Subject.Clicked2(OnMatrixChanged);
+        Subject.Hovered2(OnColumnsLoaded);
+        Subject.Focused2(OnColumnInserted);
+        Subject.Scrolled2(OnCleared);
+        Subject.Dropped2(OnItemShown);
+        Subject.Toggled2(OnItemHidden);
+        Provider.Opened2(OnFileKindChanged);
+        Provider.Closed2(OnFieldEdited);
+    }
+
+    private void OnPageChanged()
+    {
+        ImportPage modelPage = ToImportPage(Subject.Alignment);
+        Provider.SetLayout(modelPage);
+        // Only the UserDefined page needs extra data (its Notes list). The other known pages need
+        // nothing, and an unknown page throws.
+        switch (modelPage)
+        {
+            case ImportPage.UserDefined:
+                Provider.Extra.Items = Subject.Notes;
+                break;
+            default:
+                throw new ArgumentOutOfRangeException();
+            case ImportPage.Database:
+            case ImportPage.Collection:
+            case ImportPage.Document:
+            case ImportPage.Import:
+            case ImportPage.View:
+                break;
+        }
+    }
+
+    private void OnMatrixChanged()
+    {
+        Provider.LoadMatrix(Subject.Matrix);
+    }
+
+    private void OnColumnsLoaded()
+    {
+        Provider.LoadLabels(Subject.Labels);
+        Provider.LoadItems(ToCsvFields(Subject.Columns));
+        Provider.LoadGrid(Subject.Grid);
+    }
+
+    private void OnColumnInserted(int index, FieldDefinition field)
+    {
+        // Rebuilds the field as a CSV definition using the same three values, so the view never
+        // holds the model's own object.
+        Provider.InsertItem(index, new CsvFieldDefinition(field.FieldName, field.FieldType, field.IsNullable));
+    }
+
+    /// <summary>
+    /// Keeps order and count: three fields in give three CSV fields at the same indexes. A null
+    /// list throws.
+    /// </summary>
+    private static List<CsvFieldDefinition> ToCsvFields(IList<FieldDefinition> fields)
+    {
+        return fields.Select(field => new CsvFieldDefinition(field.FieldName, field.FieldType, field.IsNullable)).ToList();
+    }
+
+    private void OnCleared()
+    {
+        Provider.Clear();
+    }
+
+    private void OnItemHidden(string name)
+    {
+        Provider.Hide(name);
+    }
+
+    private void OnItemShown(string name, bool flag)
+    {
+        Provider.Show(name, flag);
+    }
+
+    private void OnFileKindChanged()
+    {
+        // Writing Orientation back to the model converts through the same two-value mapping that
+        // OnApplying uses in the other direction.
+        Subject.Orientation = ToStorageKind(Provider.Mode);
+    }
+
+    private void OnFieldEdited(int index, CsvFieldDefinition field)
+    {
+        Subject.SetColumn(index, new FieldDefinition(field.FieldName, field.FieldType, field.IsNullable));
+    }
+
+    /// <summary>
+    /// One-to-one mapping from model page to view page; any unlisted value throws.
+    /// </summary>
+    private static ImportPage ToImportPage(PageKind page)
+    {
+        switch (page)
+        {
+            case PageKind.Database:
+                return ImportPage.Database;
+            case PageKind.Collection:
+                return ImportPage.Collection;
+            case PageKind.Document:
+                return ImportPage.Document;
+            case PageKind.Import:
+                return ImportPage.Import;
+            case PageKind.View:
+                return ImportPage.View;
+            case PageKind.UserDefined:
+                return ImportPage.UserDefined;
+            default:
+                throw new ArgumentOutOfRangeException("modelPage", page, null);
+        }
+    }
+
+    /// <summary>
+    /// Only SET and UM are supported in both directions; a new kind has to be added to this method
+    /// and to ToStorageKind.
+    /// </summary>
+    private FileKind ToFileKind(StorageKind kind)
+    {
+        switch (kind)
+        {
+            case StorageKind.SET:
+                return FileKind.SET;
+            case StorageKind.UM:
+                return FileKind.UM;
+            default:
+                throw new ArgumentOutOfRangeException("fileType", kind, null);
+        }
+    }
+
+    private StorageKind ToStorageKind(FileKind kind)
+    {
+        switch (kind)
+        {
+            case FileKind.SET:
+                return StorageKind.SET;
+            case FileKind.UM:
+                return StorageKind.UM;
+            default:
+                throw new ArgumentOutOfRangeException("fileType", kind, null);
+        }
+    }
+}

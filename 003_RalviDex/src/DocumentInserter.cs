@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+
+internal class DocumentInserter : IIdCollector
+{
+	private readonly IDiContainer diContainer;
+
+	public DocumentInserter(IDiContainer diContainer)
+	{
+		if (diContainer == null)
+		{
+			throw new ArgumentNullException("diContainer");
+		}
+		this.diContainer = diContainer;
+	}
+
+    /// <summary>
+    /// The ids are read from the store after imethod_10 has run for this session and collection.
+    /// </summary>
+    public void CollectIds(IDatabaseSession session, string collectionName, 
+        out IEnumerable<MongoDB.Bson.BsonObjectId> ids)
+	{
+		IDocumentStore store = this.diContainer.imethod_4<IDocumentStore>();
+		store.imethod_0().imethod_10(session, collectionName);
+		ids = store.imethod_0().imethod_24();
+	}
+}

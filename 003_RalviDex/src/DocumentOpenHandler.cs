@@ -1,0 +1,39 @@
+using System;
+
+internal class DocumentOpenHandler : IActionHandler
+{
+	public DocumentOpenHandler(IDiContainer diContainer, IHierarchyNode windowManager)
+	{
+		if (diContainer == null)
+		{
+			throw new ArgumentNullException("diContainer");
+		}
+		if (windowManager == null)
+		{
+			throw new ArgumentNullException("windowManager");
+		}
+		this.diContainer = diContainer;
+		this.windowManager = windowManager;
+	}
+
+	public void Handle(IItem model, ActionContext context)
+	{
+		IMongoRepository repository = NodeExtensions.GetDatabase(model);
+		if (repository.Server.Connection.IsArbitration())
+		{
+			IViewModel viewModel = this.diContainer.GetInstance<IViewModel>();
+			viewModel.Item.AddResultHandler(new DocumentResultHandler(delegate(IDocumentNode x)
+			{
+				AttachmentHelper.Attach(x, viewModel.Item);
+			}));
+			viewModel.Item.SetModel(repository);
+			this.windowManager.SetParent(viewModel.Item);
+			return;
+		}
+		this.diContainer.GetInstance<IDocumentViewer>().Begin(repository);
+	}
+
+	private readonly IDiContainer diContainer;
+
+	private readonly IHierarchyNode windowManager;
+}

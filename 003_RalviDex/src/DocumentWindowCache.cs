@@ -1,0 +1,63 @@
+using System;
+using System.Collections;
+using System.Linq;
+using System.Collections.Generic;
+
+/// <summary>
+/// Keeps one document window per session in this instance only, unlike the static tables elsewhere.
+/// </summary>
+class DocumentWindowCache : IEntityChecker
+{
+    private readonly IDiContainer _diContainer;
+    private readonly IPageNavigator _windowManager;
+    private readonly Hashtable _windowManagerTable;
+
+    public DocumentWindowCache(IDiContainer diContainer, IPageNavigator windowManagerModel)
+    {
+        if (diContainer == null)
+        {
+            throw new ArgumentNullException("diContainer");
+        }
+        if (windowManagerModel == null)
+        {
+            throw new ArgumentNullException("windowManagerModel");
+        }
+        this._diContainer = diContainer;
+        this._windowManager = windowManagerModel;
+        this._windowManagerTable = new Hashtable();
+    }
+
+    /// <summary>
+    /// An existing entry is reused only if it is an IMenuButton. The title defaults to empty.
+    /// </summary>
+    public void Check(IDatabaseSession session, string title = "")
+    {
+        if (this._windowManagerTable[session] is IMenuButton windowManagerModel)
+        {
+            this._windowManager.SetCurrentPage(windowManagerModel);
+            return;
+        }
+
+        IDocumentWindowFactory wrapper = _diContainer.imethod_4<IDocumentWindowFactory>();
+        // The window's menu is written before the window is stored and shown.
+        _diContainer.imethod_4<IRecordWriter>().WriteRecord(wrapper.imethod_0().Menu(), wrapper.imethod_1().imethod_23());
+        _windowManagerTable.Add(session, wrapper.imethod_0());
+        wrapper.imethod_0().add_Clicked(new ClickedHandler2(OnWindowClosed));
+        wrapper.imethod_0().ConfigureOwner(session, title);
+        this._windowManager.SetCurrentPage(wrapper.imethod_0());
+    }
+    private void OnWindowClosed(IColorSource window)
+    {
+        // This instance-method delegate matches the one added in Check, because target and method
+        // are the same.
+        window.remove_Clicked(new ClickedHandler2(OnWindowClosed));
+
+        // Finds the session by window identity. The session is the key, so a direct lookup is not
+        // possible.
+        IDatabaseSession session = _windowManagerTable.Cast<DictionaryEntry>()
+            .Where(entry => entry.Value == (object)window)
+            .Select(entry => (IDatabaseSession)entry.Key)
+            .FirstOrDefault();
+        _windowManagerTable.Remove(session);
+    }
+}

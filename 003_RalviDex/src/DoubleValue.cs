@@ -1,0 +1,15 @@
+public class DoubleValue : ObservableValue<double>
+{
+    /// <summary>
+    /// Passes 0 to the base, the same as DoubleValue(0).
+    /// </summary>
+    public DoubleValue()
+    {
+        base.imethod_2(0);
+    }
+
+    public DoubleValue(double value)
+    {
+        base.imethod_2(value);
+    }
+}

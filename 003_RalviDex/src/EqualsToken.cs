@@ -1,0 +1,9 @@
+/// <summary>
+/// Fixed-text token for '=', built by EqualsTokenRule.
+/// </summary>
+public class EqualsToken : ConnectionScheme
+{
+	public EqualsToken() : base("=")
+	{
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+
+class FilterExecutor : IEntityNamer
+{
+    private readonly IDiContainer _diContainer;
+
+    public FilterExecutor(IDiContainer diContainer)
+    {
+        if (diContainer == null)
+        {
+            throw new ArgumentNullException("diContainer");
+        }
+        this._diContainer = diContainer;
+    }
+
+    /// <summary>
+    /// The service is fetched from the container on every call and nothing is cached here.
+    /// </summary>
+    public void AssignName(ICollectionStore collectionStore, string name)
+    {
+        this._diContainer.imethod_4<IEventSource2>().imethod_0().imethod_12(collectionStore, name);
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Confirmation list showing the names of items to be dropped.
+/// </summary>
+internal interface IAssetList : IAccessible
+{
+	void SetNames(IEnumerable<string> names);
+}

@@ -1,0 +1,11 @@
+/// <summary>
+/// AddClass takes raw FunctionProperties. SetClass and UpdateClass act on an existing IDocumentRef.
+/// </summary>
+internal interface IClassSink
+{
+	void AddClass(FunctionProperties function);
+
+	void SetClass(IDocumentRef document);
+
+	void UpdateClass(IDocumentRef document, FunctionProperties function);
+}

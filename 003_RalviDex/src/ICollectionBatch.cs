@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Group item that takes a sequence of collection stores and reports their names.
+/// </summary>
+internal interface ICollectionBatch : IGroupedItems
+{
+	void AssignCollections(IEnumerable<ICollectionStore> collections);
+
+	IEnumerable<string> CollectionNames();
+}

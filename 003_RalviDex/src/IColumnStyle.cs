@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Column styling loaded from an entity. All other members are read-only.
+/// </summary>
+internal interface IColumnStyle : IGroupedItems
+{
+	void LoadFrom(IDocumentEntity entity);
+
+	IEnumerable<string> Columns();
+
+	ColorBrush Filter();
+
+	ColorBrush Sort();
+
+	IntValue Brush();
+
+	BoolSetting Font();
+
+	IntValue Pen();
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Text command value that also raises a committed notification.
+/// </summary>
+internal interface ICommittable : IValueChangedArgs<string>, ITextBinding, IBarCommand {
+    void AddCommittedHandler(CommittedHandler handler);
+    void RemoveCommittedHandler(CommittedHandler handler);
+}

@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Contract for a dialog window: file methods take whole arrays of names, and its bars and lists
+/// are reached only through binding interfaces.
+/// </summary>
+internal interface IDialogForm : ICommandProvider
+{
+    void OpenFiles(string[] files);
+
+    void CloseFiles(string[] files);
+
+    void RenameFile(string name);
+
+    IActivatable Toolbar { get; }
+
+    IActivatable StatusBar { get; }
+
+    IActivatable Menu { get; }
+
+    ITextBinding Explorer { get; }
+
+    ITextBinding Editor { get; }
+
+    ICheckBinding TabStrip { get; }
+
+    INumericBinding BookmarkList { get; }
+
+    List<DbRole> BookmarkItems { get; set; }
+
+    List<Privilege> Errors { get; set; }
+
+    event FilterHandler2 SelectionChanged;
+
+    event OptionsHandler DocumentClosed;
+
+    event RoleLookupCallback TextChanged;
+
+    event CollectionsLookup KeyPressed;
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Tree node for one replica member, with a link to its server.
+/// </summary>
+internal interface IEntityNode : IItem, IParentRef
+{
+	[System.Runtime.CompilerServices.SpecialName]
+	ReplicaMember GetMember();
+}

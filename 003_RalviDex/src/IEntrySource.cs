@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+public interface IEntrySource
+{
+	/// <summary>
+	/// Returns an enumerator, not a sequence, so each call gives a single pass over entries for the
+	/// text.
+	/// </summary>
+	IEnumerator<AutocompleteItem> EnumerateEntries(string text);
+}

@@ -1,0 +1,49 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Stored-file browser for one repository; the Can methods let callers enable commands before
+/// invoking them.
+/// </summary>
+internal interface IFileEntry : IStyledControl
+{
+	/// <summary>
+	/// Load must precede the file operations, which act on the repository and name given here.
+	/// </summary>
+	void Load(IMongoRepository repository, string name);
+
+	void Refresh();
+
+	void Upload();
+
+	void Download();
+
+	void Delete();
+
+	void Open();
+
+	bool CanRefresh();
+
+	bool CanUpload();
+
+	bool CanDownload();
+
+	bool CanDelete();
+
+	bool CanOpen();
+
+	string GetFilter();
+
+	void SetFilter(string filter);
+
+	IEnumerable<FileItem> GetFiles();
+
+	string GetSelectedFile();
+
+	void SetSelectedFile(string fileName);
+
+	IEnumerable<string> GetRecentFilters();
+
+	void AddSelectionChanged(FileSelectionChangedHandler handler);
+
+	void RemoveSelectionChanged(FileSelectionChangedHandler handler);
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Saves and loads settings; the version passed to LoadSettings lets a reader handle settings
+/// written in older formats.
+/// </summary>
+internal interface IItemVisitor
+{
+	void SaveSettings(IOptionsWriter writer);
+
+	void LoadSettings(IOptionsReader reader, int version);
+}

@@ -1,0 +1,10 @@
+using System.Runtime.CompilerServices;
+
+/// <summary>
+/// Reports its IDocumentEntity container. IMappingEntry and IBatchEntry both extend it.
+/// </summary>
+internal interface IKeyedItem
+{
+	[SpecialName]
+	IDocumentEntity Container();
+}

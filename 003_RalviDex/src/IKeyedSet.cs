@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// View for the role-based user editor.
+/// </summary>
+internal interface IKeyedSet : ICommandProvider
+{
+	void SetDbNames(string[] names);
+
+	void SetUserName(string userName);
+
+	IActivatable ApplyItem();
+
+	IActivatable CancelItem();
+
+	IActivatable ShowCommandItem();
+
+	ITextBinding NameBinding();
+
+	ITextBinding PasswordBinding();
+
+	ITextBinding ConfirmPasswordBinding();
+
+	IScriptEditorBinding CustomDataBinding();
+
+	List<DbRole> Roles();
+
+	void LoadRoles(List<DbRole> roles);
+
+	void AddRolesChanged(RolesChangedHandler handler);
+
+	void RemoveRolesChanged(RolesChangedHandler handler);
+
+	/// <summary>
+	/// Raised to request database names while the user types.
+	/// </summary>
+	void AddDbLookup(DbLookupHandler handler);
+
+	void RemoveDbLookup(DbLookupHandler handler);
+}

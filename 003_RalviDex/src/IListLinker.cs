@@ -1,0 +1,9 @@
+/// <summary>
+/// Adds and deletes indexes.
+/// </summary>
+internal interface IListLinker
+{
+	void Add(IndexInfo index);
+
+	void Delete(IListNode node);
+}

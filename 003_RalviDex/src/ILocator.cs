@@ -1,0 +1,7 @@
+/// <summary>
+/// Accessible locator that searches by text and exposes a target command.
+/// </summary>
+internal interface ILocator : IAccessible {
+    void Locate(string text);
+    IActivatable Target();
+}

@@ -1,0 +1,7 @@
+public interface IModelWriter
+{
+	/// <summary>
+	/// Takes ConnectionOptions as its only input.
+	/// </summary>
+	void WriteModel(ConnectionOptions options);
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Single getter that returns the name as a plain string.
+/// </summary>
+public interface INamedItem
+{
+	string GetName();
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Gives the owning database session. ICollectionStore and IStorageProvider both inherit it.
+/// </summary>
+internal interface IOwned
+{
+	IDatabaseSession Owner();
+}

@@ -1,0 +1,14 @@
+/// <summary>
+/// Paints a tree node: creates a loader, refreshes, and loads children through it.
+/// </summary>
+internal interface IPaintHandler
+{
+	IMessageRouter CreateLoader();
+
+	void Refresh();
+
+	void LoadChildren(IMessageRouter router);
+
+	[System.Runtime.CompilerServices.SpecialName]
+	bool GetIsOpen();
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Creates a query notifier and lists child item settings through it.
+/// </summary>
+internal interface IPaintSource
+{
+	IEventNotifier CreateQuery();
+
+	System.Collections.Generic.IEnumerable<ItemSetting> QueryChildren(IEventNotifier notifier);
+}

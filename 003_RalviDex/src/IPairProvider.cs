@@ -1,0 +1,7 @@
+/// <summary>
+/// Lists all database references.
+/// </summary>
+internal interface IPairProvider
+{
+	System.Collections.Generic.IEnumerable<DatabaseRef> GetAll();
+}

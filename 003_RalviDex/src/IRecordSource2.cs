@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+internal interface IRecordSource2
+{
+	/// <summary>
+	/// Read-side counterpart of IRecordSink that yields UserBase items.
+	/// </summary>
+	IEnumerable<UserBase> GetRecords();
+}

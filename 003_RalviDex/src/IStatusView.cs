@@ -1,0 +1,23 @@
+using MongoDB.Bson;
+
+internal interface IStatusView : ICommandProvider
+{
+    IActivatable Outline { get; }
+
+    IActivatable Sections { get; }
+
+    IActivatable Summary { get; }
+
+    void SetWrap(bool wrap);
+
+    void SetTitle(string title);
+
+    /// <summary>
+    /// Import takes names and documents as two separate arrays.
+    /// </summary>
+    void Import(string[] names, BsonDocument[] documents);
+
+    string FileName { get; set; }
+
+    event DetailsChangedHandler FileSaved;
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// User list built from the given document nodes.
+/// </summary>
+internal interface ITagCollection : IRequestPipeline
+{
+	void Load(IEnumerable<IDocumentNode> nodes);
+
+	IEnumerable<string> UserNames();
+}

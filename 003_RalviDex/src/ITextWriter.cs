@@ -1,0 +1,7 @@
+public interface ITextWriter
+{
+	/// <summary>
+	/// Single-method sink for a plain string.
+	/// </summary>
+	void WriteText(string text);
+}

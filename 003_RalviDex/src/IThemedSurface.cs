@@ -1,0 +1,13 @@
+/// <summary>
+/// Surface whose style is applied from a server passed in at each call.
+/// </summary>
+internal interface IThemedSurface : IStyledControl
+{
+    void ApplyStyle(IServer server);
+
+    string Theme { get; }
+
+    event StringHandler LineChanged;
+
+    event StringArgHandler LineRemoved;
+}

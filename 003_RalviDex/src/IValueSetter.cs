@@ -1,0 +1,9 @@
+/// <summary>
+/// Two setters: one takes a name and an IndexModel, the other a store and a name.
+/// </summary>
+internal interface IValueSetter
+{
+	void SetValue(string name, IndexModel index);
+
+	void SetValueName(ICollectionStore collection, string name);
+}

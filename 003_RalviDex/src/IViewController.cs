@@ -1,0 +1,68 @@
+/// <summary>
+/// Controller for visibility, mode, selection, search and sort, exposing many panel and range
+/// bindings.
+/// </summary>
+internal interface IViewController {
+    void Reset();
+    void Undo();
+    void SetVisible(bool visible);
+    void SetMode(ViewMode2 mode);
+    void Show(string name);
+    void Toggle(string name, bool state);
+    void Hide(string name);
+    void Select();
+    void Deselect();
+    /// <summary>
+    /// Item selection works on name sequences, while Select and Deselect take no argument.
+    /// </summary>
+    void SelectItems(System.Collections.Generic.IEnumerable<string> items);
+    void DeselectItems(System.Collections.Generic.IEnumerable<string> items);
+    void Search(string text);
+    /// <summary>
+    /// Sort reads the current order and SetSort changes it.
+    /// </summary>
+    SortOrder2 Sort();
+    void SetSort(SortOrder2 order);
+    /// <summary>
+    /// The panels are activatable commands and the ranges are taggable text values.
+    /// </summary>
+    IActivatable PrimaryPanel();
+    IActivatable SecondaryPanel();
+    IActivatable TertiaryPanel();
+    IActivatable QuaternaryPanel();
+    ICommittable Summary();
+    ICheckBinding Detail();
+    ICheckBinding Extra();
+    ITaggable TopRange();
+    ITaggable MiddleRange();
+    ITaggable BottomRange();
+    ICheckBinding LeftPanel();
+    ITaggable CenterRange();
+    ITaggable InnerRange();
+    ITaggable OuterRange();
+    ICheckBinding NorthPanel();
+    ICheckBinding SouthPanel();
+    ITaggable EastRange();
+    ITaggable WestRange();
+    ITaggable CornerRange();
+    ICheckBinding HeaderPanel();
+    ITaggable FooterRange();
+    ITaggable BannerRange();
+    ICheckBinding CaptionPanel();
+    ICheckBinding SubtitlePanel();
+    ICheckBinding LabelPanel();
+    ICheckBinding BadgePanel();
+    ITaggable Tooltip();
+    ITaggable Hint();
+    ITextBinding Source();
+    IActivatable Target();
+    /// <summary>
+    /// Selection, sorting and searching each have their own delegate type and paired add/remove.
+    /// </summary>
+    void AddSelectionHandler(SelectionHandler2 handler);
+    void RemoveSelectionHandler(SelectionHandler2 handler);
+    void AddSortingHandler(SortingHandler handler);
+    void RemoveSortingHandler(SortingHandler handler);
+    void AddSearchingHandler(SearchingHandler handler);
+    void RemoveSearchingHandler(SearchingHandler handler);
+}

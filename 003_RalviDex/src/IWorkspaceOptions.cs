@@ -1,0 +1,85 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Paged query view; the presenter drives paging through the page and query requests.
+/// </summary>
+internal interface IWorkspaceOptions : ICommandProvider
+{
+	void Activate();
+
+	void Deactivate();
+
+	void Reset();
+
+	void ShowMessage(string message);
+
+	void SetKeywords(IEnumerable<string> keywords);
+
+	void SetRecentQueries(ICollection<string> queries);
+
+	DisplayMode GetViewMode();
+
+	void SetViewMode(DisplayMode viewMode);
+
+	IActivatable GetRunButton();
+
+	ITextBinding GetQueryEditor();
+
+	ITextBinding GetProjectionEditor();
+
+	ITextBinding GetSortEditor();
+
+	ICollationEditor GetCollationEditor();
+
+	IBatchWriter GetDataEditor();
+
+	INumericBinding GetPageSizeBinding();
+
+	IActivatable GetFirstPageButton();
+
+	IActivatable GetPreviousPageButton();
+
+	IActivatable GetNextPageButton();
+
+	IControlBinding GetPageNumberBinding();
+
+	ITextBinding GetSkipEditor();
+
+	ITextBinding GetHintEditor();
+
+	ITextBinding GetStatusEditor();
+
+	IActivatable GetLastPageButton();
+
+	IActivatable GetExportButton();
+
+	IControlBinding GetCountBinding();
+
+	IActivatable GetImportButton();
+
+	IActivatable GetClearButton();
+
+	/// <summary>
+	/// The current page here is whatever the view displays, which the presenter keeps in step with
+	/// its own page index.
+	/// </summary>
+	int GetCurrentPage();
+
+	void SetCurrentPage(int page);
+
+	bool IsQueryPanelVisible();
+
+	void SetQueryPanelVisible(bool visible);
+
+	/// <summary>
+	/// PageRequested signals navigation and QueryRequested signals a new run; each Add needs a
+	/// matching Remove.
+	/// </summary>
+	void AddPageRequested(PageRequestedHandler handler);
+
+	void RemovePageRequested(PageRequestedHandler handler);
+
+	void AddQueryRequested(QueryRequestedHandler handler);
+
+	void RemoveQueryRequested(QueryRequestedHandler handler);
+}

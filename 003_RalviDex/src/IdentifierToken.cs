@@ -1,0 +1,6 @@
+internal class IdentifierToken : Token
+{
+	public IdentifierToken(string val) : base(val)
+	{
+	}
+}

@@ -1,0 +1,22 @@
+using System;
+
+/// <summary>
+/// Forwards the selected item to the import action and ignores the context.
+/// </summary>
+internal class ImportSqlDatabaseCommand2 : IActionHandler
+{
+    private readonly IImportSqlDatabaseAction importSqlDatabaseAction;
+    public ImportSqlDatabaseCommand2(IImportSqlDatabaseAction importSqlDatabaseAction)
+    {
+        if (importSqlDatabaseAction == null)
+        {
+            throw new ArgumentNullException("importSqlDatabaseAction");
+        }
+        this.importSqlDatabaseAction = importSqlDatabaseAction;
+    }
+
+    public void Execute(IItem item, ActionContext context)
+    {
+        this.importSqlDatabaseAction.Execute(item);
+    }
+}

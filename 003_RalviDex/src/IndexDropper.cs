@@ -1,0 +1,35 @@
+using System;
+
+internal class IndexDropper : IEntityMapper
+{
+	private readonly IDiContainer diContainer;
+
+	public IndexDropper(IDiContainer diContainer)
+	{
+		if (diContainer == null)
+		{
+			throw new ArgumentNullException("diContainer");
+		}
+		this.diContainer = diContainer;
+	}
+
+	/// <summary>
+	/// Declining the prompt leaves the index untouched.
+	/// </summary>
+	public void MapEntity(ICollectionStore store, IRecordEntry index)
+	{
+		if (!this.diContainer.imethod_4<IValueParser>().IsValid(string.Format("Do you really want to drop index '{0}'?", index.String_0)))
+		{
+			return;
+		}
+		// Failures are logged and not rethrown to the caller.
+		try
+		{
+			store.SetCollectionName(index.String_0);
+		}
+		catch (Exception ex)
+		{
+			this.diContainer.imethod_4<ILogger>().LogError(ex);
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+
+class ItemDisplayForwarder : IEntityRemover
+{
+    private readonly IDiContainer _diContainer;
+
+    public ItemDisplayForwarder(IDiContainer diContainer)
+    {
+        if (diContainer == null)
+        {
+            throw new ArgumentNullException("diContainer");
+        }
+        this._diContainer = diContainer;
+    }
+
+    /// <summary>
+    /// Forwards to the service fetched on each call and keeps no state.
+    /// </summary>
+    public void Remove(ICollectionStore collectionStore)
+    {
+        this._diContainer.imethod_4<IItemDisplayService>().imethod_0().imethod_10(collectionStore);
+    }
+}

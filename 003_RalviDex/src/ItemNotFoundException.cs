@@ -1,0 +1,12 @@
+using System;
+
+/// <summary>
+/// The item must be non-null, because its Title goes into the message.
+/// </summary>
+public class ItemNotFoundException : Exception
+{
+	public ItemNotFoundException(ITreeNode item)
+		: base($"Item '{item.Title}' doesn't exist in the collection.")
+	{
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+
+internal class ItemRefresher : IEntityLocator
+{
+	private readonly IDiContainer diContainer;
+
+	public ItemRefresher(IDiContainer diContainer)
+	{
+		if (diContainer == null)
+		{
+			throw new ArgumentNullException("diContainer");
+		}
+		this.diContainer = diContainer;
+	}
+
+	/// <summary>
+	/// The presenter is resolved on each call.
+	/// </summary>
+	public void LocateEntity(IDatabaseSession session)
+	{
+		this.diContainer.imethod_4<IHeaderPresenter>().imethod_0().imethod_10(session);
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+
+internal class ItemRemover : IEntityDetacher
+{
+	private readonly IDiContainer diContainer;
+
+	public ItemRemover(IDiContainer diContainer)
+	{
+		if (diContainer == null)
+		{
+			throw new ArgumentNullException("diContainer");
+		}
+		this.diContainer = diContainer;
+	}
+
+	/// <summary>
+	/// The service is resolved on each call.
+	/// </summary>
+	public void Detach(IDatabaseSession session)
+	{
+		this.diContainer.imethod_4<IItemRemovalService>().imethod_0().imethod_10(session);
+	}
+}

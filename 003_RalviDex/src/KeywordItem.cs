@@ -1,0 +1,68 @@
+using System;
+using System.Drawing;
+
+internal class KeywordItem : CompletionItem
+{
+    private Color color;
+    private string enteredObjectName;
+    private readonly string methodName;
+    private readonly string objectName;
+
+    /// <summary>
+    /// Shown as "name()" with sort order -1. The color starts as the base value, Transparent.
+    /// </summary>
+    internal KeywordItem(string objectName, string methodName) : base(methodName, -1, methodName + "()")
+    {
+        this.objectName = objectName;
+        this.methodName = methodName;
+        color = base.GetColor();
+    }
+
+    public override MatchKind GetMatchType(string fragment)
+    {
+        // Splits at the last dot: "db.getColl" gives object "db" and typed text "getColl". An
+        // empty objectName accepts any object.
+        int length = fragment.LastIndexOf('.');
+        if (length == -1)
+        {
+            return MatchKind.Hidden;
+        }
+        // Stored for GetText, which is only meaningful after this has run. Before that the object
+        // part is empty.
+        enteredObjectName = fragment.Substring(0, length);
+        if ((objectName != string.Empty) && (string.Compare(enteredObjectName, objectName, StringComparison.InvariantCultureIgnoreCase) != 0))
+        {
+            return MatchKind.Hidden;
+        }
+        string text = fragment.Substring(length + 1);
+        if (text == string.Empty)
+        {
+            return MatchKind.Visible;
+        }
+        // A prefix match is shown and selected, while a substring match is only shown.
+        if (methodName.StartsWith(text, StringComparison.InvariantCultureIgnoreCase))
+        {
+            return MatchKind.VisibleAndSelected;
+        }
+        if (methodName.ToLowerInvariant().Contains(text.ToLowerInvariant()))
+        {
+            return MatchKind.Visible;
+        }
+        return MatchKind.Hidden;
+    }
+
+    public override string GetText()
+    {
+        return enteredObjectName + "." + methodName + "()";
+    }
+
+    public override Color GetColor()
+    {
+        return color;
+    }
+
+    public override void SetColor(Color value)
+    {
+        color = value;
+    }
+}

@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using MongoDB.Bson;
+using MongoDB.Driver;
+
+/// <summary>
+/// Runs a filtered, projected and sorted find against one collection. The collection comes from the
+/// store when one was given, otherwise from the handle.
+/// </summary>
+class MongoDocumentQuery : IDocumentSource
+{
+    private readonly BsonDocument _filterDocument;
+    private readonly BsonDocument _fieldsDocument;
+    private readonly BsonDocument _sortDocument;
+    private readonly ICollectionStore _collectionStore;
+    private readonly ICollectionHandle _collectionHandle;
+    private List<string> _listFields;
+
+    internal MongoDocumentQuery(ICollectionStore collectionStore)
+    {
+        this._collectionStore = collectionStore;
+    }
+    internal MongoDocumentQuery(ICollectionHandle collectionHandle)
+    {
+        this._collectionHandle = collectionHandle;
+    }
+
+    public MongoDocumentQuery(ICollectionStore collectionStore, BsonDocument filterDocument, BsonDocument fieldsDocument, BsonDocument sortDocument) : this(collectionStore)
+    {
+        this._filterDocument = filterDocument;
+        this._fieldsDocument = fieldsDocument;
+        this._sortDocument = sortDocument;
+    }
+    public MongoDocumentQuery(ICollectionHandle collectionHandle, BsonDocument filterDocument, BsonDocument fieldsDocument, BsonDocument sortDocument) : this(collectionHandle)
+    {
+        this._filterDocument = filterDocument;
+        this._fieldsDocument = fieldsDocument;
+        this._sortDocument = sortDocument;
+    }
+    public IEnumerable<BsonDocument> GetDocuments()
+    {
+        // -1 means no limit, because ExecuteSync only applies a limit greater than zero.
+        return this.ExecuteSync(-1);
+    }
+    private IEnumerable<BsonDocument> ExecuteSync(int limit)
+    {
+        var mongoCollection = this._collectionStore != null ? this._collectionStore.GetCollection() : this._collectionHandle.GetCollection();
+        // A null filter returns every document in the collection.
+        var mongoCursor = this._filterDocument != (BsonDocument)null ? mongoCollection.Find((IMongoQuery)new QueryDocument((IEnumerable<BsonElement>)this._filterDocument)) : mongoCollection.FindAll();
+        if (this._fieldsDocument != (BsonDocument)null)
+        {
+            mongoCursor = mongoCursor.SetFields((IMongoFields)new FieldsDocument((IEnumerable<BsonElement>)this._fieldsDocument));
+        }
+        if (this._sortDocument != (BsonDocument)null)
+        {
+            mongoCursor = mongoCursor.SetSortOrder((IMongoSortBy)new SortByDocument((IEnumerable<BsonElement>)this._sortDocument));
+        }
+        // Zero or a negative limit leaves the cursor unlimited.
+        if (limit > 0)
+        {
+            mongoCursor = mongoCursor.SetLimit(limit);
+        }
+        // The legacy cursor is lazy, so the query runs only when the caller enumerates it.
+        return mongoCursor;
+    }
+
+    public async Task<IEnumerable<string>> GetDocumentNamesAsync()
+    {
+        // Runs on a pool thread because the fallback path below reads up to 1000 documents.
+        return await Task<IEnumerable<string>>.Factory.StartNew(this.CollectFieldNames);
+    }
+
+    public void SetDocumentNames(IEnumerable<string> fields)
+    {
+        this._listFields = new List<string>(fields);
+    }
+    /// <summary>
+    /// Infers the column names. An inclusion-only projection gives its own field names, with _id
+    /// first. Otherwise it samples up to 1000 documents, drops the excluded fields, and appends any
+    /// included fields the sample lacked.
+    /// </summary>
+    private IEnumerable<string> CollectFieldNames()
+    {
+        List<string> list1 = new List<string>();
+        List<string> list2 = new List<string>();
+        if (this._fieldsDocument != (BsonDocument)null)
+        {
+            foreach (BsonElement bsonElement in this._fieldsDocument)
+            {
+                // Only Boolean false and Int32 0 count as exclusions. Any other value, such as
+                // Int64 0 or 1, counts as an inclusion.
+                if (bsonElement.Value.IsBoolean && !bsonElement.Value.AsBoolean || bsonElement.Value.IsInt32 && bsonElement.Value.AsInt32 == 0)
+                {
+                    list2.Add(bsonElement.Name);
+                }
+                else
+                {
+                    list1.Add(bsonElement.Name);
+                }
+            }
+            if (list2.Count == 0)
+            {
+                if (!list1.Contains("_id"))
+                {
+                    // The server returns _id unless it is excluded, so {name:1, age:1} yields
+                    // [_id, name, age].
+                    list1.Insert(0, "_id");
+                }
+                return (IEnumerable<string>)list1;
+            }
+        }
+        List<string> list3 = new List<string>((IEnumerable<string>)BsonConverter.GetFieldPaths((IEnumerable<BsonDocument>)this.ExecuteSync(1000), 3000));
+        foreach (string str in list2)
+        {
+            list3.Remove(str);
+        }
+        foreach (string str in list1)
+        {
+            // Included fields the sample never contained go at the end, without duplicates.
+            if (!list3.Contains(str))
+            {
+                list3.Add(str);
+            }
+        }
+        return (IEnumerable<string>)list3;
+    }
+}

@@ -1,0 +1,114 @@
+using System;
+using System.Data;
+using System.Drawing;
+
+internal class MongoImportHandler : IDataAccess
+{
+    readonly IWorkspace workspace;
+
+    IMongoRepository repository;
+    IDatabaseEngine dbEngine;
+
+    public MongoImportHandler(IWorkspace workareaModel)
+    {
+        if (workareaModel == null) throw new ArgumentNullException("workareaModel");
+
+        workspace = workareaModel;
+    }
+
+    /// <summary>
+    /// Setup which database server
+    /// </summary>
+    public void Attach(IItem database)
+    {
+        if (database == null) throw new ArgumentNullException("database");
+
+        repository = (IMongoRepository)database;
+        dbEngine = repository.Interface189_0.imethod_21(repository.String_0);
+    }
+
+    /// <summary>
+    /// Escape the collection name
+    /// </summary>
+    public string GetSafeName(string name)
+    {
+        return DatabaseNameHelper.smethod_2(name);
+    }
+
+    public bool CollectionExists(string name)
+    {
+        return dbEngine.imethod_1(name);
+    }
+
+    public void DropCollection(string name)
+    {
+        dbEngine.imethod_2(name);
+    }
+
+    public IDataResultSet CreateTableWriter(string destTableName, DataTable tableSchema)
+    {
+        CollectionInfo collectionInfo = new CollectionInfo(destTableName);
+        CollectionCommands commands = new CollectionCommands(dbEngine);
+        commands.CreateCollection(collectionInfo);
+
+        return new MongoBulkWriter(repository.Interface189_0.imethod_21(repository.String_0), destTableName, tableSchema);
+    }
+
+    public void SaveCollection(IDataResultSet resultSet)
+    {
+        MongoBulkWriter writer = (MongoBulkWriter)resultSet;
+        IMongoStore store = repository.Collections.method_4(writer.DestTableName());
+
+        if (store == null)
+        {
+            workspace.imethod_26(repository, writer.DestTableName());
+        }
+        else
+        {
+            workspace.ApplyChange(new ItemSetting(store, ItemMode.const_2));
+        }
+    }
+
+    #region GU Only Properties
+
+    /// <summary>
+    /// Get the DB color
+    /// </summary>
+    [System.Runtime.CompilerServices.SpecialName]
+    public Color? CollectionColor()
+    {
+        return repository?.Interface189_0?.Class385_0?.method_7();
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    public string Label()
+    {
+        return workspace.GetOptions().method_37().method_4();
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    public void CollectionTitle(string value)
+    {
+        workspace.GetOptions().method_37().method_5(value);
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    public string CollectionNotes()
+    {
+        return workspace.GetOptions().method_37().method_6();
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    public void CollectionNotes(string value)
+    {
+        workspace.GetOptions().method_37().method_7(value);
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    public string ItemKind()
+    {
+        return @"collection";
+    }
+
+    #endregion
+}

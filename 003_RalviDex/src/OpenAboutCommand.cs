@@ -1,0 +1,23 @@
+using System;
+
+/// <summary>
+/// Resumes the progress tracker; the item and context are unused.
+/// </summary>
+internal class OpenAboutCommand : IActionHandler
+{
+    private readonly IDiContainer diContainer;
+    public OpenAboutCommand(IDiContainer diContainer)
+    {
+        if (diContainer == null)
+        {
+            throw new ArgumentNullException("diContainer");
+        }
+        this.diContainer = diContainer;
+    }
+
+    public void Execute(IItem item, ActionContext context)
+    {
+        IProgressTracker tracker = this.diContainer.Resolve<IProgressTracker>();
+        tracker.Resume();
+    }
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Token for "[", which opens a bracket-quoted name in SQL.
+/// </summary>
+internal class OpenBracketToken : Token
+{
+	public OpenBracketToken()
+		: base("[")
+	{
+	}
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Fixed-text token for '[', built by OpenBracketTokenRule.
+/// </summary>
+public class OpenBracketToken : ConnectionScheme
+{
+	public OpenBracketToken() : base("[")
+	{
+	}
+}

@@ -1,0 +1,8 @@
+internal class OpenHelpCommand : IActionHandler
+{
+    public void Execute(IItem item, ActionContext context)
+    {
+        // Opens help topic 580 with no owner window.
+        HelpLauncher.ShowTopicHelp(null, 580);
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Fixed-text token for '(', built by OpenParenTokenRule.
+/// </summary>
+public class OpenParenToken : ConnectionScheme
+{
+	public OpenParenToken() : base("(")
+	{
+	}
+}

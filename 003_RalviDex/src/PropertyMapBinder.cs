@@ -1,0 +1,27 @@
+/// <summary>
+/// Binds the connect dialog's two commands and two text editors once, at construction; apply and
+/// revert have nothing extra to do.
+/// </summary>
+internal class PropertyMapBinder : WindowPresenterBase<IConnectModel, IFunctionEditView>, ICloseablePresenter<IConnectModel, IFunctionEditView>, IPairedSource<IConnectModel, IFunctionEditView>, IConnectPresenter
+{
+    public PropertyMapBinder(IConnectModel subject, IFunctionEditView provider, IBinder2 binder) : base(subject, provider, binder)
+    {
+        // Command bindings come before the editor bindings, so both buttons are wired before any
+        // text is pushed into the editors.
+        BindingExtensions.BindTo(Subject.ConnectCommand, Provider.ConnectButton);
+        BindingExtensions.BindTo(Subject.CancelCommand, Provider.CancelButton);
+        BindingExtensions2.BindTextEditor(Subject.ServerName, Provider.ServerEditor);
+        BindingExtensions2.BindTextEditor(Subject.ConnectionString, Provider.ConnectionStringEditor);
+    }
+
+    /// <summary>
+    /// Left empty because every field is already bound live in the constructor.
+    /// </summary>
+    protected override void OnApplying()
+    {
+    }
+
+    protected override void OnReverting()
+    {
+    }
+}

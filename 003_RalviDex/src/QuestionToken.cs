@@ -1,0 +1,9 @@
+/// <summary>
+/// Fixed-text token for '?', built by QuestionTokenRule.
+/// </summary>
+public class QuestionToken : ConnectionScheme
+{
+	public QuestionToken() : base("?")
+	{
+	}
+}

@@ -1,0 +1,88 @@
+using System;
+using System.Drawing;
+namespace RalviDex.Class
+{
+    /// <summary>
+    /// Tree node for a GridFS bucket. Its menu depends on whether the bucket's collections exist.
+    /// </summary>
+    internal class GridFsBucketNode : DatabaseScopedNode, ISession2, IItem, IBindable2
+    {
+        private GridFsBucketInfo session;
+        private static Bitmap iconBitmap;
+        internal GridFsBucketNode(GridFsBucketInfo properties, IMongoRepository repository) : base("gridfsbucket", repository)
+        {
+            if (properties == null)
+            {
+                throw new ArgumentNullException("properties");
+            }
+            this.SetSession(properties);
+        }
+        public bool IsOpen()
+        {
+            // True only when both collections named by the bucket are absent from the database's
+            // collection list.
+            return this.GetDatabase().Collections.method_4(this.Session().method_3()) == null && this.GetDatabase().Collections.method_4(this.Session().method_4()) == null;
+        }
+        public GridFsBucketInfo Session()
+        {
+            return this.session;
+        }
+        private void SetSession(GridFsBucketInfo session)
+        {
+            this.session = session;
+        }
+        public override string Title
+        {
+            get
+            {
+                return this.Session().method_1();
+            }
+        }
+        public override Image Icon
+        {
+            get
+            {
+                // One icon bitmap is loaded once and shared by every node of this type.
+                if (GridFsBucketNode.iconBitmap == null)
+                {
+                    GridFsBucketNode.iconBitmap = ResourceImages.GetGridFsIcon();
+                }
+                return GridFsBucketNode.iconBitmap;
+            }
+        }
+        public override EntityBase GetScriptObject()
+        {
+            return this.Session();
+        }
+        protected override ItemCollection3 GetItems()
+        {
+            ItemCollection3 items = new ItemCollection3();
+            items.Add(new CollapseItem
+            {
+                Boolean_0 = true
+            });
+            if (!this.IsOpen())
+            {
+                // This action is offered only when the bucket's collections exist.
+                items.Add(new Class46(this.Title));
+            }
+            items.Add(new DisconnectCommand
+            {
+                Boolean_0 = true
+            });
+            items.Add(new RefreshCommand());
+            items.Add(new ExpandFeature
+            {
+                Boolean_0 = true
+            });
+            items.Add(new EditItem
+            {
+                Boolean_0 = true,
+                Boolean_1 = true
+            });
+            items.Add(new ListCommand());
+            items.Add(new ExportCommand());
+            return items;
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using MongoDB.Bson;
+using System;
+
+internal class RoleScriptBuilder
+{
+    /// <summary>
+    /// Create puts the role name inside the document; Update and Drop pass it as a separate quoted
+    /// string argument.
+    /// </summary>
+    internal string BuildScript(DatabaseRef role, ScriptType scriptType)
+    {
+        BsonConverter converter = new BsonConverter();
+        switch (scriptType)
+        {
+            case ScriptType.Create:
+            {
+                BsonDocument document = new BsonDocument {
+                    { 
+                        "role",
+                        role.Name()
+                    }
+                };
+                // "role" is added first so it leads the generated document, before fields written
+                // by the role.
+                role.WriteTo(document);
+                return string.Format("db.createRole({0})", converter.ToJson(document));
+            }
+            case ScriptType.Update:
+            {
+                BsonDocument updateDocument = new BsonDocument();
+                role.WriteTo(updateDocument);
+                return string.Format("db.updateRole({0}, {1})", DatabaseNameHelper.ToJsString(role.Name()), converter.ToJson(updateDocument));
+            }
+            case ScriptType.Drop:
+                return string.Format("db.dropRole({0})", DatabaseNameHelper.ToJsString(role.Name()));
+        }
+        // Any script type other than Create, Update or Drop throws.
+        throw new ArgumentOutOfRangeException("scriptType", scriptType, null);
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+
+/// <summary>
+/// Runs the report from the main window, ignoring the item and context.
+/// </summary>
+internal class RunReportCommand : IActionHandler
+{
+    private readonly IDiContainer diContainer;
+    public RunReportCommand(IDiContainer diContainer)
+    {
+        if (diContainer == null)
+        {
+            throw new ArgumentNullException("diContainer");
+        }
+        this.diContainer = diContainer;
+    }
+
+    public void Execute(IItem item, ActionContext context)
+    {
+        IMainWindowService mainWindowService = this.diContainer.Resolve<IMainWindowService>();
+        mainWindowService.MainWindow().RunReport();
+    }
+}

@@ -1,0 +1,16 @@
+using System.Windows.Forms;
+
+public class ScriptCommandForm : ShowCommandForm
+{
+	public ScriptCommandForm(IControlFactory viewControlFactory, Form owner) : base(viewControlFactory, owner)
+	{
+	}
+
+	/// <summary>
+	/// Supplies the editor that SetLinkText in the base form requires.
+	/// </summary>
+	protected override ScriptEditorControlBase CreateEditorControl()
+	{
+		return new ScriptEditorControl();
+	}
+}

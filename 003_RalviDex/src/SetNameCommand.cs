@@ -1,0 +1,23 @@
+using System;
+
+/// <summary>
+/// Writing text sets the name on the current target rather than logging it.
+/// </summary>
+internal class SetNameCommand : ILogger
+{
+    private readonly IDiContainer diContainer;
+    public SetNameCommand(IDiContainer diContainer)
+    {
+        if (diContainer == null)
+        {
+            throw new ArgumentNullException("diContainer");
+        }
+        this.diContainer = diContainer;
+    }
+
+    public void Write(string text)
+    {
+        INameTargetService service = diContainer.Resolve<INameTargetService>();
+        service.Target().SetName(text);
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+internal class ShellException : Exception
+{
+	internal ShellException(string message) : base(message)
+	{
+	}
+}

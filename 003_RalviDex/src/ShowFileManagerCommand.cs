@@ -1,0 +1,37 @@
+using System;
+using MongoDB.Bson;
+using MongoDB.Driver;
+
+internal class ShowFileManagerCommand : IEntityMover
+{
+	#region Fields
+
+	private readonly IEntityFinder fileManagerAction;
+
+	#endregion
+
+	#region Construction
+
+	public ShowFileManagerCommand(IEntityFinder fileManagerAction)
+	{
+		if (fileManagerAction == null)
+			throw new ArgumentNullException("fileManagerAction");
+
+		this.fileManagerAction = fileManagerAction;
+	}
+
+	#endregion
+
+	#region Methods
+
+	public void Execute(ITreeNode node, MenuCommand context)
+	{
+		var databaseNode = NodeHelper.AsDatabaseNode(node);
+		// Nodes without storage pass an empty collection name.
+		var collectionName = node is IStorageProvider ? ((IStorageProvider)node).Storage().GetName() : string.Empty;
+
+		fileManagerAction.FindEntity(databaseNode, collectionName);
+	}
+
+	#endregion
+}

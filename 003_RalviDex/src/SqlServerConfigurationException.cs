@@ -1,0 +1,7 @@
+/// <summary>
+/// Thrown when a required SQL Server setting is empty.
+/// </summary>
+internal class SqlServerConfigurationException : System.Exception {
+    public SqlServerConfigurationException(string message) : base(message) {
+    }
+}

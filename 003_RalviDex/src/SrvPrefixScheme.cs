@@ -1,0 +1,6 @@
+internal class SrvPrefixScheme : ConnectionScheme
+{
+    public SrvPrefixScheme() : base("mongodb+srv://")
+    {
+    }
+}

@@ -1,0 +1,57 @@
+using System.Drawing;
+
+/// <summary>
+/// Explorer folder node titled "Roles", created under the name "roles".
+/// </summary>
+internal class FunctionsFolder : DatabaseScopedNode
+{
+	internal FunctionsFolder(IMongoRepository repository) : base("roles", repository)
+	{
+	}
+
+	protected override ItemCollection3 CreateChildren()
+	{
+		return new ItemCollection3(new ActionContext[]
+		{
+			new ExportItem(),
+			new DisconnectCommand
+			{
+				BeginGroup = true
+			},
+			new RefreshCommand(),
+			new ExpandFeature
+			{
+				BeginGroup = true
+			},
+			new ListCommand
+			{
+				BeginGroup = true
+			},
+			new EditItem(),
+			new ExportCommand()
+		});
+	}
+
+	public override string Title
+	{
+		get
+		{
+			return "Roles";
+		}
+	}
+
+	public override Image Icon
+	{
+		get
+		{
+			// The icon is loaded once and then shared by all instances through the static field.
+			if (cachedIcon == null)
+			{
+				cachedIcon = ResourceImages.GetRolesFolderIcon();
+			}
+			return cachedIcon;
+		}
+	}
+
+	private static Bitmap cachedIcon;
+}

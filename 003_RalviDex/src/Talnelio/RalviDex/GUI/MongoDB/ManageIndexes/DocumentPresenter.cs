@@ -1,0 +1,176 @@
+using System;
+using System.Collections.Generic;
+
+using Talnelio.Custom.Structures;
+using Talnelio.RalviDex.Domain.MongoDB.Indexes;
+using Talnelio.RalviDex.GUI.MongoDB.Notification;
+
+using MongoDB.Bson;
+using MongoDB.Driver;
+
+namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
+{
+    /// <summary>
+    /// Binds the document viewer to the query model and forwards document and field edits from the
+    /// view to the model.
+    /// </summary>
+    internal class DocumentPresenter : IBinder
+    {
+        private IQueryExecutor model;
+        private IBatchWriter view;
+        
+        /// <summary>
+        /// Both arguments must be non-null; they are stored for Unbind and for every handler.
+        /// </summary>
+        public void Bind(IQueryExecutor model, IBatchWriter view)
+        {
+            if (model == null)
+            {
+                throw new System.ArgumentNullException("model");
+            }
+
+            if (view == null)
+            {
+                throw new System.ArgumentNullException("view");
+            }
+
+            this.model = model;
+            this.view = view;
+
+            this.model.AddQueryStarted(new QueryStartedHandler(this.OnQueryStarted));
+            this.model.AddQueryFailed(new QueryFailedHandler(this.OnQueryFailed));
+            this.model.AddDocumentsLoaded(new DocumentsLoadedHandler(this.OnDocumentsLoaded));
+            this.model.AddPagingChanged(new PagingChangedHandler(this.OnPagingChanged));
+
+            BindingExtensions2.BindLabelEditor(this.model.TitleText(), this.view.Writer());
+            BindingExtensions2.BindLabelEditor(this.model.StatusText(), this.view.Reader());
+            BindingExtensions.BindTo(this.model.PrimaryCommand(), this.view.Outbox());
+            BindingExtensions.BindTo(this.model.SecondaryCommand(), this.view.Inbox());
+            this.view.AddProgress(new DocumentInsertHandler(this.OnInsertDocument));
+            this.view.AddCompleted(new DocumentUpdateHandler(this.OnUpdateDocument));
+            this.view.AddError(new DocumentsDeleteHandler(this.OnDeleteDocuments));
+            this.view.AddCancelled(new FieldModifyHandler(this.OnModifyField));
+            this.view.AddStarted(new FieldSetHandler(this.OnSetField));
+            this.view.AddStopped(new FieldRemoveHandler(this.OnRemoveField));
+        }
+        
+        /// <summary>
+        /// Only the model handlers are removed; calling this before Bind fails because the model
+        /// field is still null.
+        /// </summary>
+        public void Unbind()
+        {
+            this.model.RemoveQueryStarted(new QueryStartedHandler(this.OnQueryStarted));
+            this.model.RemoveQueryFailed(new QueryFailedHandler(this.OnQueryFailed));
+            this.model.RemoveDocumentsLoaded(new DocumentsLoadedHandler(this.OnDocumentsLoaded));
+            this.model.RemovePagingChanged(new PagingChangedHandler(this.OnPagingChanged));
+        }
+        
+        private void OnDocumentsLoaded(IEnumerable<BsonDocument> documents)
+        {
+            this.view.InsertMany(documents);
+        }
+        
+        private void OnQueryFailed(string message)
+        {
+            this.view.Stop();
+        }
+
+        /// <summary>
+        /// Resets the view, then applies column layout, paging, verbosity, selected fields and
+        /// editability from the model in that order.
+        /// </summary>
+        private void OnQueryStarted()
+        {
+            this.view.Start();
+            ViewData viewData = new ViewData();
+            viewData.SetShowTypeColumn(this.model.ShowTypeColumn());
+            viewData.SetShowValueColumn(this.model.ShowValueColumn());
+            viewData.SetFieldColumnWidth(this.model.FieldColumnWidth());
+            viewData.SetValueColumnWidth(this.model.ValueColumnWidth());
+            viewData.SetTypeColumnWidth(this.model.TypeColumnWidth());
+            viewData.SetExpandLevel(this.model.ExpandLevel());
+            viewData.SetTargetKind(DocumentPresenter.ToTargetKind(this.model.SortOrder()));
+            this.view.Apply(viewData);
+            // Paging is configured again on every paging change, not only at query start.
+            this.view.Configure(this.model.CollectionName(), this.model.PageSize());
+            this.view.SetVerbose(this.model.IsVerbose());
+            this.view.Select(this.model.SelectedFields());
+            this.view.SetEnabled(this.model.IsEditable());
+        }
+
+        private void OnPagingChanged()
+        {
+            this.view.Configure(this.model.CollectionName(), this.model.PageSize());
+        }
+
+        /// <summary>
+        /// Maps the sort order one to one; any value outside the three cases throws.
+        /// </summary>
+        private static TargetKind ToTargetKind(FieldOrder order)
+        {
+            switch (order)
+            {
+                case FieldOrder.Natural:
+                    return TargetKind.Natural;
+                case FieldOrder.Ascending:
+                    return TargetKind.Ascending;
+                case FieldOrder.Descending:
+                    return TargetKind.Descending;
+                default:
+                    throw new ArgumentOutOfRangeException("value", order, null);
+            }
+        }
+
+        /// <summary>
+        /// Maps the field edit mode one to one; an unknown mode throws before the model is called.
+        /// </summary>
+        private static ModeKind ToModeKind(RemoveMode mode)
+        {
+            switch (mode)
+            {
+                case RemoveMode.Default:
+                    return ModeKind.Default;
+                case RemoveMode.Compact:
+                    return ModeKind.Compact;
+                case RemoveMode.Expanded:
+                    return ModeKind.Expanded;
+                default:
+                    throw new ArgumentOutOfRangeException("value", mode, null);
+            }
+        }
+        
+        private void OnInsertDocument(BsonDocument document)
+        {
+            this.model.InsertDocument(document);
+        }
+
+        private void OnUpdateDocument(BsonDocument document)
+        {
+            this.model.UpdateDocument(document);
+        }
+
+        private void OnDeleteDocuments(IEnumerable<BsonValue> ids)
+        {
+            this.model.DeleteDocuments(ids);
+        }
+
+        /// <summary>
+        /// Returns the document the model gives back after the field change.
+        /// </summary>
+        private BsonDocument OnModifyField(BsonValue id, string fieldName, BsonValue value, RemoveMode mode)
+        {
+            return this.model.ModifyField(id, fieldName, value, DocumentPresenter.ToModeKind(mode));
+        }
+        
+        private void OnSetField(BsonValue id, string fieldName, BsonValue value)
+        {
+            this.model.SetField(id, fieldName, value);
+        }
+
+        private void OnRemoveField(BsonValue id, string fieldName, bool flag, RemoveMode mode)
+        {
+            this.model.RemoveField(id, fieldName, flag, DocumentPresenter.ToModeKind(mode));
+        }
+    }
+}

@@ -1,0 +1,112 @@
+using System.Windows.Forms;
+
+using Talnelio.ApplicationUtilities.Extensions;
+using Talnelio.Custom.Structures;
+using Talnelio.Domain.Encryption;
+using Talnelio.RalviDex.Domain.MongoDB.Data;
+using Talnelio.RalviDex.GUI.MongoDB.Data.CollectionCreation;
+using Talnelio.Library.Innovative_Solutions;
+
+namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
+{
+    /// <summary>
+    /// Edits a user account: binds text and flag editors by hand, resubscribing on each view update
+    /// and unsubscribing on reset.
+    /// </summary>
+    internal class ToolbarBinding : PresenterBase<IUserAccount, IFilterOptions>, IPairedSource<IUserAccount, IFilterOptions>, IToolbarBinding
+    {
+        public ToolbarBinding(IUserAccount model, IFilterOptions view) : base(model, view)
+        {
+        }
+        
+        /// <summary>
+        /// The role-user check must give the same answer here as it did in UpdateView, or the role
+        /// editors' handlers are left attached.
+        /// </summary>
+        protected override void OnReset()
+        {
+            base.OnReset();
+            base.Provider().UserNameBinding().RemoveValueChanged(new ValueChangedHandler2<string>(this.OnTextValueChanged));
+            base.Provider().PasswordBinding().RemoveValueChanged(new ValueChangedHandler2<string>(this.OnTextValueChanged));
+            base.Provider().ConfirmPasswordBinding().RemoveValueChanged(new ValueChangedHandler2<string>(this.OnTextValueChanged));
+            if (base.Subject().IsRoleUser())
+            {
+                base.Provider().UsePasswordBinding().RemoveValueChanged(new ValueChangedHandler2<bool>(this.OnBoolValueChanged));
+                base.Provider().UseUserSourceBinding().RemoveValueChanged(new ValueChangedHandler2<bool>(this.OnBoolValueChanged));
+                base.Provider().UserSourceBinding().RemoveValueChanged(new ValueChangedHandler2<string>(this.OnTextValueChanged));
+            }
+            base.Provider().SaveButton().RemoveActivatedHandler(new ActivatedHandler(this.OnSaveActivated));
+        }
+        
+        protected override void UpdateView()
+        {
+            base.Provider().SetUserSourceMode(base.Subject().IsRoleUser());
+            base.Provider().SetEditMode(base.Subject().IsEditing());
+            // Handlers are attached before values are loaded, so LoadValues may raise them and
+            // write the loaded values back into the model.
+            base.Provider().UserNameBinding().AddValueChanged(new ValueChangedHandler2<string>(this.OnTextValueChanged));
+            base.Provider().PasswordBinding().AddValueChanged(new ValueChangedHandler2<string>(this.OnTextValueChanged));
+            base.Provider().ConfirmPasswordBinding().AddValueChanged(new ValueChangedHandler2<string>(this.OnTextValueChanged));
+            if (base.Subject().IsRoleUser())
+            {
+                base.Provider().UsePasswordBinding().AddValueChanged(new ValueChangedHandler2<bool>(this.OnBoolValueChanged));
+                base.Provider().UseUserSourceBinding().AddValueChanged(new ValueChangedHandler2<bool>(this.OnBoolValueChanged));
+                base.Provider().UserSourceBinding().AddValueChanged(new ValueChangedHandler2<string>(this.OnTextValueChanged));
+                // Roles are loaded only for role users, before the selected roles are set in
+                // LoadValues.
+                base.Provider().LoadRoles(base.Subject().RoleNames());
+            }
+            base.Provider().SaveButton().AddActivatedHandler(new ActivatedHandler(this.OnSaveActivated));
+            this.LoadValues();
+        }
+
+        /// <summary>
+        /// Saving first pushes every editor value into the model, so the save sees the latest edits
+        /// even if no change event has fired.
+        /// </summary>
+        private void OnSaveActivated(IActivatable sender, ref bool cancel)
+        {
+            this.OnTextValueChanged(null);
+        }
+        
+        /// <summary>
+        /// Every field is reread on any change, so one handler serves all editors; the argument is
+        /// ignored and may be null.
+        /// </summary>
+        private void OnTextValueChanged(IValueChangedArgs<string> args)
+        {
+            base.Subject().SetUserName(base.Provider().UserNameBinding().GetValue());
+            base.Subject().SetPassword(base.Provider().PasswordBinding().GetValue());
+            base.Subject().SetConfirmPassword(base.Provider().ConfirmPasswordBinding().GetValue());
+            base.Subject().SetUseCustomRoles(base.Provider().ReadOnlyBinding().GetValue());
+            base.Subject().SetHasCustomRoleName(base.Provider().UseUserSourceBinding().GetValue());
+            base.Subject().SetCustomRoleName(base.Provider().UserSourceBinding().GetValue());
+            base.Subject().SetSelectedRoles(base.Provider().SelectedRoles());
+            this.UpdateSaveState();
+        }
+        
+        private void OnBoolValueChanged(IValueChangedArgs<bool> args)
+        {
+            this.OnTextValueChanged(null);
+        }
+        
+        private void UpdateSaveState()
+        {
+            base.Provider().SaveButton().SetEnabled(base.Subject().CanSave());
+        }
+        
+        private void LoadValues()
+        {
+            base.Provider().UserNameBinding().SetValue(base.Subject().UserName());
+            base.Provider().PasswordBinding().SetValue(base.Subject().Password());
+            base.Provider().ConfirmPasswordBinding().SetValue(base.Subject().ConfirmPassword());
+            base.Provider().ReadOnlyBinding().SetValue(base.Subject().UseCustomRoles());
+            // The two option editors get opposite values, so exactly one of them is selected.
+            base.Provider().UsePasswordBinding().SetValue(!base.Subject().HasCustomRoleName());
+            base.Provider().UseUserSourceBinding().SetValue(base.Subject().HasCustomRoleName());
+            base.Provider().UserSourceBinding().SetValue(base.Subject().CustomRoleName());
+            base.Provider().SelectedRoles(base.Subject().SelectedRoles());
+            this.UpdateSaveState();
+        }
+    }
+}
