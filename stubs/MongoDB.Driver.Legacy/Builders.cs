@@ -41,6 +41,11 @@ namespace MongoDB.Driver.Builders
 			return Add("$unset", name, 1);
 		}
 
+		public UpdateBuilder Push(string name, BsonValue value)
+		{
+			return Add("$push", name, value);
+		}
+
 		public UpdateBuilder Pull(string name, BsonValue value)
 		{
 			return Add("$pull", name, value);

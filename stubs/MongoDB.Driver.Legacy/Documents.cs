@@ -41,6 +41,7 @@ namespace MongoDB.Driver
 		public FieldsDocument() { }
 		public FieldsDocument(BsonDocument document) : base(document) { }
 		public FieldsDocument(string name, BsonValue value) : base(name, value) { }
+		public FieldsDocument(IEnumerable<BsonElement> elements) : base(elements) { }
 	}
 
 	public class SortByDocument : BsonDocument, IMongoSortBy
@@ -48,6 +49,7 @@ namespace MongoDB.Driver
 		public SortByDocument() { }
 		public SortByDocument(BsonDocument document) : base(document) { }
 		public SortByDocument(string name, BsonValue value) : base(name, value) { }
+		public SortByDocument(IEnumerable<BsonElement> elements) : base(elements) { }
 	}
 
 	public class IndexKeysDocument : BsonDocument, IMongoIndexKeys

@@ -200,6 +200,11 @@ namespace MongoDB.Driver
 			return Find(query).SetLimit(-1).FirstOrDefault();
 		}
 
+		public TDefaultDocument FindOneById(BsonValue id)
+		{
+			return FindOne(new QueryDocument("_id", id));
+		}
+
 		// The driver gives a BsonDocument without _id a new ObjectId, as the legacy Insert did.
 		public WriteConcernResult Insert(TDefaultDocument document)
 		{
