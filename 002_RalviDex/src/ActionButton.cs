@@ -7,7 +7,7 @@ using DevExpress.XtraEditors;
 /// Toolbar button adapter in which a click runs the veto handlers and then the change handlers. The
 /// enabled state is never applied or read.
 /// </summary>
-internal sealed class ActionButton : ControlAdapter, IColumnView, IPageFlags
+internal sealed class ActionButton : ControlAdapter2, IColumnView, IPageFlags
 {
 	private VetoHandler vetoHandler;
 

@@ -9,9 +9,9 @@ internal sealed class ActionQueue : StatefulBase, IUserNamesEditor, IPageActions
 {
     private List<IUserEditor> _users;
     private readonly IStorageService _storage;
-    private readonly IErrorLogger _errorLogger;
+    private readonly IErrorLogger2 _errorLogger;
 
-    public ActionQueue(IStorageService storage, IErrorLogger errorLogger)
+    public ActionQueue(IStorageService storage, IErrorLogger2 errorLogger)
     {
         if (storage == null)
         {

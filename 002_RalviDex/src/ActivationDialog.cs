@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
-internal sealed class ActivationDialog : ConfirmationDialog2, IPageSettings, IFormLayout
+internal sealed class ActivationDialog : ConfirmationDialog2, IPageSettings3, IFormLayout
 {
     private IContainer components;
 

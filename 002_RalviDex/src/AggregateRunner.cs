@@ -154,7 +154,7 @@ internal sealed class AggregateRunner
             runner.progress?.Invoke(StringLookup.GetString(-1399672818));
 
             runner.progress?.Invoke(string.Concat(StringLookup.GetString(-1399418482), runner.sourceCollection, StringLookup.GetString(-1399418438)));
-            NamedItemCollection<IDatabaseAware> users = collection.GetUsers();
+            NamedItemCollection2<IDatabaseAware> users = collection.GetUsers();
             runner.progress?.Invoke(StringLookup.GetString(-1399672818));
 
             runner.progress?.Invoke(string.Concat(StringLookup.GetString(-1399418408), runner.targetCollection, StringLookup.GetString(-1399768289)));

@@ -25,7 +25,7 @@ internal sealed class AllFilter : MenuNode
 
     public override Image Icon()
     {
-        return ImageResources.LoadBitmap32();
+        return ImageResources7.LoadBitmap32();
     }
 
     public override string Title()

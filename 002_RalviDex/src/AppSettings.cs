@@ -7,7 +7,7 @@ using System.IO;
 [Priority(5)]
 internal sealed class AppSettings : IRowSink2
 {
-    private readonly ItemCollection<PersistentState> _providers;
+    private readonly ItemCollection4<PersistentState> _providers;
     private readonly IList<string> _scanPaths;
     private bool _enabled;
     private bool _verbose;
@@ -24,7 +24,7 @@ internal sealed class AppSettings : IRowSink2
     /// </summary>
     public AppSettings()
     {
-        _providers = new ItemCollection<PersistentState>();
+        _providers = new ItemCollection4<PersistentState>();
         _scanPaths = new List<string>();
         SetFontFamily("Segoe UI");
         SetFontSize(10);
@@ -37,7 +37,7 @@ internal sealed class AppSettings : IRowSink2
     /// enabled is forced off. Before 5, compact is forced off. Before 3, scan paths come from the
     /// defaults.
     /// </summary>
-    public void WriteRowSpan(IConfigReader nReader, int nVersion)
+    public void WriteRowSpan(IConfigReader2 nReader, int nVersion)
     {
         GetProviders().WriteRowSpan(nReader, nVersion);
 
@@ -112,7 +112,7 @@ internal sealed class AppSettings : IRowSink2
             }
         }
     }
-    public ItemCollection<PersistentState> GetProviders()
+    public ItemCollection4<PersistentState> GetProviders()
     {
         return _providers;
     }

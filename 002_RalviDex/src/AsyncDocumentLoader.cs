@@ -11,7 +11,7 @@ internal sealed class AsyncDocumentLoader : IIndexView
   private readonly BoolSetting      mPrimaryFlag;
   private readonly BoolSetting      mSecondaryFlag;
   private readonly StateNotifier    mLoadCommand;
-  private readonly IDocumentBatch   mResultSink;
+  private readonly IDocumentBatch2   mResultSink;
   private IUserEditor               mSource;
   private volatile bool             mLoading;
   private volatile bool             mCancelled;
@@ -19,7 +19,7 @@ internal sealed class AsyncDocumentLoader : IIndexView
   public event Completed            Refreshed;
   public event ExpressionFlagHandler Completed;
 
-  public AsyncDocumentLoader(IDocumentBatch aResultSink)
+  public AsyncDocumentLoader(IDocumentBatch2 aResultSink)
   {
     mResultSink     = aResultSink ?? throw new ArgumentNullException(StringLookup.GetString(-1399417145));
     mPrimaryFlag    = new BoolSetting(false);
@@ -98,7 +98,7 @@ internal sealed class AsyncDocumentLoader : IIndexView
   }
 
 
-  public IDocumentBatch             ResultSink()
+  public IDocumentBatch2             ResultSink()
   {
     return mResultSink;
   }

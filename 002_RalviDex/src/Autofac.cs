@@ -241,8 +241,8 @@ internal class ThemedForm : Form
 				ThemedForm.ThemeControl((Control)obj, true);
 			}
 		}
-		IRefreshable refreshable;
-		if (null != (refreshable = (control as IRefreshable)))
+		IRefreshable4 refreshable;
+		if (null != (refreshable = (control as IRefreshable4)))
 		{
 			refreshable.ApplyTheme();
 		}
@@ -464,9 +464,9 @@ internal sealed class HostHolder : IPageMapper
 	private readonly IConverterRegistry registry;
 }
 
-internal sealed class MainPresenter : RequiredPair<IPageArchive, IConnectionPanel>, IShell, IBindingSource<IPageArchive, IConnectionPanel>
+internal sealed class MainPresenter2 : RequiredPair<IPageArchive, IConnectionPanel>, IShell, IBindingSource<IPageArchive, IConnectionPanel>
 {
-	public MainPresenter(IPageArchive model, IConnectionPanel view) : base(model, view)
+	public MainPresenter2(IPageArchive model, IConnectionPanel view) : base(model, view)
 	{
 		// The base constructor has already received the pair before these checks run, so a null
 		// still throws before any handler is attached.
@@ -483,48 +483,48 @@ internal sealed class MainPresenter : RequiredPair<IPageArchive, IConnectionPane
 		this.GetFirst().AddOpenHandler(new ResourceCallback(this.OnArchiveStep));
 		this.GetFirst().AddCloseHandler(new StatusHandler(this.OnLoginChanged));
 		this.GetFirst().AddIndexHandler(new NameHandler2(this.OnHostChanged));
-		BindingExtensions2.BindOptions(this.GetFirst().GetFirstPath(), this.GetSecond().GetFirstList());
-		BindingExtensions2.BindOptions(this.GetFirst().GetSecondPath(), this.GetSecond().GetSecondList());
-		BindingExtensions2.BindOptions(this.GetFirst().GetFourthPath(), this.GetSecond().GetFourthList());
-		BindingExtensions2.BindOptions(this.GetFirst().GetThirdPath(), this.GetSecond().GetThirdList());
-		BindingExtensions.BindEditor(this.GetFirst().GetFirstItem(), (TextBinding)this.GetSecond().GetRoleSelector());
-		BindingExtensions.BindEditor(this.GetFirst().GetFirstName(), this.GetSecond().GetHostBox());
-		BindingExtensions.BindEditor(this.GetFirst().GetSecondName(), this.GetSecond().GetPortBox());
-		BindingExtensions.BindEditor(this.GetFirst().GetSecondItem(), (TextBinding)this.GetSecond().GetFirstField());
-		BindingExtensions.BindEditor(this.GetFirst().GetThirdItem(), (TextBinding)this.GetSecond().GetSecondField());
+		BindingExtensions22.BindOptions(this.GetFirst().GetFirstPath(), this.GetSecond().GetFirstList());
+		BindingExtensions22.BindOptions(this.GetFirst().GetSecondPath(), this.GetSecond().GetSecondList());
+		BindingExtensions22.BindOptions(this.GetFirst().GetFourthPath(), this.GetSecond().GetFourthList());
+		BindingExtensions22.BindOptions(this.GetFirst().GetThirdPath(), this.GetSecond().GetThirdList());
+		BindingExtensions3.BindEditor(this.GetFirst().GetFirstItem(), (TextBinding)this.GetSecond().GetRoleSelector());
+		BindingExtensions3.BindEditor(this.GetFirst().GetFirstName(), this.GetSecond().GetHostBox());
+		BindingExtensions3.BindEditor(this.GetFirst().GetSecondName(), this.GetSecond().GetPortBox());
+		BindingExtensions3.BindEditor(this.GetFirst().GetSecondItem(), (TextBinding)this.GetSecond().GetFirstField());
+		BindingExtensions3.BindEditor(this.GetFirst().GetThirdItem(), (TextBinding)this.GetSecond().GetSecondField());
 		// Each choice field is bound first and then given its item list. The lists shown in the
 		// dropdowns come only from these SetItems calls.
 		this.GetSecond().GetSecondField().SetItems(this.GetFirst().GetNames());
-		BindingExtensions.BindEditor(this.GetFirst().GetFourthItem(), (TextBinding)this.GetSecond().GetThirdField());
+		BindingExtensions3.BindEditor(this.GetFirst().GetFourthItem(), (TextBinding)this.GetSecond().GetThirdField());
 		this.GetSecond().GetThirdField().SetItems(this.GetFirst().GetTags());
-		BindingExtensions.BindEditor(this.GetFirst().GetThirdName(), this.GetSecond().GetUserBox());
-		BindingExtensions.BindEditor(this.GetFirst().GetFifthItem(), (TextBinding)this.GetSecond().GetFourthField());
-		BindingExtensions.BindEditor(this.GetFirst().GetSixthItem(), (TextBinding)this.GetSecond().GetFifthField());
+		BindingExtensions3.BindEditor(this.GetFirst().GetThirdName(), this.GetSecond().GetUserBox());
+		BindingExtensions3.BindEditor(this.GetFirst().GetFifthItem(), (TextBinding)this.GetSecond().GetFourthField());
+		BindingExtensions3.BindEditor(this.GetFirst().GetSixthItem(), (TextBinding)this.GetSecond().GetFifthField());
 		this.GetSecond().GetFifthField().SetItems(this.GetFirst().GetNames());
-		BindingExtensions.BindEditor(this.GetFirst().GetSeventhItem(), (TextBinding)this.GetSecond().GetSixthField());
+		BindingExtensions3.BindEditor(this.GetFirst().GetSeventhItem(), (TextBinding)this.GetSecond().GetSixthField());
 		this.GetSecond().GetSixthField().SetItems(this.GetFirst().GetTags());
-		BindingExtensions.BindEditor(this.GetFirst().GetFourthName(), this.GetSecond().GetPasswordBox());
-		BindingExtensions.BindEditor(this.GetFirst().GetFifthName(), this.GetSecond().GetDatabaseBox());
-		BindingExtensions.BindEditor(this.GetFirst().GetEighthItem(), (TextBinding)this.GetSecond().GetSeventhField());
-		BindingExtensions.BindEditor(this.GetFirst().GetNinthItem(), (TextBinding)this.GetSecond().GetEighthField());
+		BindingExtensions3.BindEditor(this.GetFirst().GetFourthName(), this.GetSecond().GetPasswordBox());
+		BindingExtensions3.BindEditor(this.GetFirst().GetFifthName(), this.GetSecond().GetDatabaseBox());
+		BindingExtensions3.BindEditor(this.GetFirst().GetEighthItem(), (TextBinding)this.GetSecond().GetSeventhField());
+		BindingExtensions3.BindEditor(this.GetFirst().GetNinthItem(), (TextBinding)this.GetSecond().GetEighthField());
 		this.GetSecond().GetEighthField().SetItems(this.GetFirst().GetFirstList());
-		BindingExtensions.BindEditor(this.GetFirst().GetTenthItem(), (TextBinding)this.GetSecond().GetNinthField());
+		BindingExtensions3.BindEditor(this.GetFirst().GetTenthItem(), (TextBinding)this.GetSecond().GetNinthField());
 		this.GetSecond().GetNinthField().SetItems(this.GetFirst().GetSecondList());
-		BindingExtensions.BindEditor(this.GetFirst().GetSixthName(), this.GetSecond().GetStatusBox());
-		BindingExtensions.BindEditor(this.GetFirst().GetEleventhItem(), (TextBinding)this.GetSecond().GetTenthField());
+		BindingExtensions3.BindEditor(this.GetFirst().GetSixthName(), this.GetSecond().GetStatusBox());
+		BindingExtensions3.BindEditor(this.GetFirst().GetEleventhItem(), (TextBinding)this.GetSecond().GetTenthField());
 		this.GetSecond().GetTenthField().SetItems(this.GetFirst().GetNames());
-		BindingExtensions.BindEditor(this.GetFirst().GetTwelfthItem(), (TextBinding)this.GetSecond().GetEleventhField());
+		BindingExtensions3.BindEditor(this.GetFirst().GetTwelfthItem(), (TextBinding)this.GetSecond().GetEleventhField());
 		this.GetSecond().GetEleventhField().SetItems(this.GetFirst().GetTags());
-		BindingExtensions.BindEditor(this.GetFirst().GetSeventhName(), this.GetSecond().GetListBox());
-		BindingExtensions.BindEditor(this.GetFirst().GetEighthName(), this.GetSecond().GetFilterBox());
-		BindingExtensions.BindEditor(this.GetFirst().GetNinthName(), this.GetSecond().GetOptionBox());
-		BindingExtensions.BindEditor(this.GetFirst().GetTenthName(), this.GetSecond().GetTreeBox());
-		BindingExtensions.BindEditor(this.GetFirst().GetThirteenthItem(), (TextBinding)this.GetSecond().GetTwelfthField());
+		BindingExtensions3.BindEditor(this.GetFirst().GetSeventhName(), this.GetSecond().GetListBox());
+		BindingExtensions3.BindEditor(this.GetFirst().GetEighthName(), this.GetSecond().GetFilterBox());
+		BindingExtensions3.BindEditor(this.GetFirst().GetNinthName(), this.GetSecond().GetOptionBox());
+		BindingExtensions3.BindEditor(this.GetFirst().GetTenthName(), this.GetSecond().GetTreeBox());
+		BindingExtensions3.BindEditor(this.GetFirst().GetThirteenthItem(), (TextBinding)this.GetSecond().GetTwelfthField());
 		this.GetSecond().GetTwelfthField().SetItems(this.GetFirst().GetNames());
-		BindingExtensions.BindEditor(this.GetFirst().GetFourteenthItem(), (TextBinding)this.GetSecond().GetThirteenthField());
+		BindingExtensions3.BindEditor(this.GetFirst().GetFourteenthItem(), (TextBinding)this.GetSecond().GetThirteenthField());
 		this.GetSecond().GetThirteenthField().SetItems(this.GetFirst().GetTags());
-		BindingExtensions.BindEditor(this.GetFirst().GetFifteenthItem(), this.GetSecond().GetToolbar());
-		BindingExtensions2.BindOptions(this.GetFirst().GetStreamPath(), this.GetSecond().GetMainList());
+		BindingExtensions3.BindEditor(this.GetFirst().GetFifteenthItem(), this.GetSecond().GetToolbar());
+		BindingExtensions22.BindOptions(this.GetFirst().GetStreamPath(), this.GetSecond().GetMainList());
 		this.GetFirst().AddHandler(new NameHandler3(this.OnMessage));
 		this.GetSecond().AddConnectHandler(new MessageHandler4(this.OnNameEntered));
 		this.GetSecond().AddRefreshHandler(new NameHandler(this.OnTagEntered));

@@ -13,14 +13,14 @@ internal sealed class BackgroundImportTask : IBrowserPanel
     private DetailCallback progressHandler;
     private CompletionHandler completedHandler;
     private readonly DocumentProcessorBase processor;
-    private readonly IDocumentSource source;
+    private readonly IDocumentSource2 source;
     private bool running;
     private int count;
     private bool cancelled;
     private BackgroundWorker worker;
     private DateTime lastReport;
 
-    internal BackgroundImportTask(DocumentProcessorBase backupDataProcessor, IDocumentSource databaseBackuper)
+    internal BackgroundImportTask(DocumentProcessorBase backupDataProcessor, IDocumentSource2 databaseBackuper)
     {
         processor = backupDataProcessor;
         source = databaseBackuper;

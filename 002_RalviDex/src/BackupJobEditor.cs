@@ -72,7 +72,7 @@ internal sealed class BackupJobEditor : StatefulBase, IFilterView, IPageActions
     /// <summary>
     /// Логгер.
     /// </summary>
-    private readonly IErrorLogger errorLogger;
+    private readonly IErrorLogger2 errorLogger;
 
     /// <summary>
     /// Приёмник текста.
@@ -105,7 +105,7 @@ internal sealed class BackupJobEditor : StatefulBase, IFilterView, IPageActions
     /// <param name="as">Редактор документов.</param>
     /// <param name="by">Логгер.</param>
     /// <param name="do">Приёмник текста.</param>
-    public BackupJobEditor(IStorageService a, IDocumentCollectionEditor @as, IErrorLogger by, IPlainTextSink @do)
+    public BackupJobEditor(IStorageService a, IDocumentCollectionEditor @as, IErrorLogger2 by, IPlainTextSink @do)
     {
         // All four services are required. Both the save command and ApplyChanges call into them
         // without further null checks.

@@ -9,11 +9,11 @@ internal sealed class BatchExportTask : StatefulBase, IPageNameList, IPageAction
 {
    private readonly IStorageService storageService;
 
-   private readonly IErrorLogger errorLogger;
+   private readonly IErrorLogger2 errorLogger;
 
    private List<IGridNodeView> items;
 
-   public BatchExportTask(IStorageService storageService, IErrorLogger errorLogger)
+   public BatchExportTask(IStorageService storageService, IErrorLogger2 errorLogger)
    {
       if (storageService == null)
       {

@@ -37,7 +37,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
     private CancellationTokenSource cancellationSource;
     private readonly object syncRoot = new object();
 
-    public BatchRunner2(IStorageService storage, IConnectionSettings connectionSettings, IPageSettings2 pageSettings, IPageTextWriter textWriter, IPageDocumentStore documentStore, IConverterRegistry converters, IValueReader valueReader, IErrorLogger errorLogger, ISchemaLookup schemaLookup, ISettingsProvider settingsProvider, IPageInfo pageInfo, IRenameable renameable, IErrorReporter2 errorReporter)
+    public BatchRunner2(IStorageService storage, IConnectionSettings connectionSettings, IPageSettings2 pageSettings, IPageTextWriter textWriter, IPageDocumentStore documentStore, IConverterRegistry converters, IValueReader valueReader, IErrorLogger2 errorLogger, ISchemaLookup schemaLookup, ISettingsProvider settingsProvider, IPageInfo pageInfo, IRenameable2 renameable, IErrorReporter2 errorReporter)
         : base(storage, connectionSettings, pageSettings, textWriter, valueReader, errorLogger, schemaLookup, pageInfo, renameable)
     {
         // Every dependency except textWriter is required; a null argument fails construction here
@@ -301,7 +301,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
             ReportError(ex, StringLookup.GetString(-1399403502), string.Empty);
             // Lines are zero-based inside the parser, so 1 is added for display; a parser line of
             // 4 is shown as line 5.
-            string message = StringLookup.GetString(-1399400693) + TextHelpers.IntToInvariantString(ex.GetLine() + 1) + StringLookup.GetString(-1399715818) + ex.Message;
+            string message = StringLookup.GetString(-1399400693) + TextHelpers2.IntToInvariantString(ex.GetLine() + 1) + StringLookup.GetString(-1399715818) + ex.Message;
             RaiseResultFound(message + Environment.NewLine);
             // A negative line means there is no location, so no progress marker is placed.
             if (ex.GetLine() >= 0)
@@ -313,7 +313,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         catch (ScriptParseException ex)
         {
             ReportError(ex, StringLookup.GetString(-1399403474), string.Empty);
-            string message = StringLookup.GetString(-1399403451) + TextHelpers.IntToInvariantString(ex.GetLine() + 1) + StringLookup.GetString(-1399715818) + ex.Message;
+            string message = StringLookup.GetString(-1399403451) + TextHelpers2.IntToInvariantString(ex.GetLine() + 1) + StringLookup.GetString(-1399715818) + ex.Message;
             RaiseResultFound(message + Environment.NewLine);
             if (ex.GetLine() >= 0)
             {
@@ -345,7 +345,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         documentStore.Clear();
         MongoCollectionWriter writer = new MongoCollectionWriter(documentEntry);
         writer.AddDocumentAddedHandler(OnDocumentsProcessed);
-        DocumentSource source = null;
+        DocumentSource2 source = null;
         try
         {
             try
@@ -425,7 +425,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
             // out; positions are shown one-based.
             if (statement.GetPosition() != -1)
             {
-                builder.Append(TextHelpers.IntToInvariantString(statement.GetPosition() + 1) + StringLookup.GetString(-1399684180) + TextHelpers.IntToInvariantString(statement.GetEndIndex() + 1) + StringLookup.GetString(-1399676288));
+                builder.Append(TextHelpers2.IntToInvariantString(statement.GetPosition() + 1) + StringLookup.GetString(-1399684180) + TextHelpers2.IntToInvariantString(statement.GetEndIndex() + 1) + StringLookup.GetString(-1399676288));
             }
         }
         return builder.ToString();
@@ -433,7 +433,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
 
     private void WriteElapsed(long ticks, bool single)
     {
-        string text = single ? StringLookup.GetString(-1399666916) + TextHelpers.FormatTicks(ticks) : StringLookup.GetString(-1399676288) + TextHelpers.FormatTicks(ticks);
+        string text = single ? StringLookup.GetString(-1399666916) + TextHelpers2.FormatTicks(ticks) : StringLookup.GetString(-1399676288) + TextHelpers2.FormatTicks(ticks);
         if (documentsProcessed != 0L)
         {
             text = text + $"{StringLookup.GetString(-1399670167)}{documentsProcessed}{StringLookup.GetString(-1399403394)}";
@@ -463,7 +463,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         string message = ex.Message;
         if (statement.GetPosition() != -1)
         {
-            builder.Append(StringLookup.GetString(-1399402274) + TextHelpers.IntToInvariantString(statement.GetPosition() + 1) + StringLookup.GetString(-1399715818));
+            builder.Append(StringLookup.GetString(-1399402274) + TextHelpers2.IntToInvariantString(statement.GetPosition() + 1) + StringLookup.GetString(-1399715818));
             RaiseProgress(message, statement.GetPosition());
         }
         else

@@ -11,7 +11,7 @@ internal sealed class BatchRunner3 : StatefulBase, IDataLoader, IPageActions
 
     private List<ICollectionHandle> Collections;
     private readonly IStorageService StorageService;
-    private readonly IErrorLogger ErrorLogger;
+    private readonly IErrorLogger2 ErrorLogger;
 
     #endregion
 
@@ -20,7 +20,7 @@ internal sealed class BatchRunner3 : StatefulBase, IDataLoader, IPageActions
     /// <summary>
     /// Initializes instance.
     /// </summary>
-    public BatchRunner3(IStorageService storageService, IErrorLogger errorLogger)
+    public BatchRunner3(IStorageService storageService, IErrorLogger2 errorLogger)
     {
         if (storageService == null) throw new ArgumentNullException(StringLookup.GetString(-1399420985));
         if (errorLogger == null) throw new ArgumentNullException(StringLookup.GetString(-1399420982));

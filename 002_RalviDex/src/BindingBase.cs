@@ -22,8 +22,8 @@ internal abstract class BindingBase<T1, T2> : IHandlePair<T1, T2>
         this.ExportSender.AddReadyHandler(this.OnActionToInit);
         this.ExportSender.AddCompletedHandler(this.OnActionIndexChanged);
         this.DataSource.AddListener(this.ReUpdateIfNotReEntered);
-        BindingExtensions2.BindOptions(this.GetFirst().PrimaryStage(), this.GetSecond().GetState());
-        BindingExtensions2.BindOptions(this.GetFirst().SecondaryStage(), this.GetSecond().GetMode());
+        BindingExtensions22.BindOptions(this.GetFirst().PrimaryStage(), this.GetSecond().GetState());
+        BindingExtensions22.BindOptions(this.GetFirst().SecondaryStage(), this.GetSecond().GetMode());
     }
     /// <summary>
     /// The out flag is always set to true after CompleteLoad.

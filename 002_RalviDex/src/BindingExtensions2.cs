@@ -1,4 +1,4 @@
-internal static class BindingExtensions2
+internal static class BindingExtensions22
 {
     /// <summary>
     /// Copies the current state first, then keeps the target in sync. Any change in the view calls

@@ -2,12 +2,12 @@ internal sealed class BindingRegistration : ViewPresenterBase<IEditorView, IPage
     public BindingRegistration(IEditorView view, IPageStatistics statistics, ViewContext context) : base(view, statistics, context) {
         // The two item lists take their options from the first and second counts of the
         // statistics.
-        BindingExtensions2.BindOptions(GetFirst().GetItemSource(), GetSecond().GetFirstCount());
-        BindingExtensions2.BindOptions(GetFirst().GetItemTarget(), GetSecond().GetSecondCount());
-        BindingExtensions.BindEditor(GetFirst().GetColumns(), GetSecond().GetTotal());
+        BindingExtensions22.BindOptions(GetFirst().GetItemSource(), GetSecond().GetFirstCount());
+        BindingExtensions22.BindOptions(GetFirst().GetItemTarget(), GetSecond().GetSecondCount());
+        BindingExtensions3.BindEditor(GetFirst().GetColumns(), GetSecond().GetTotal());
         // The summary is cast to TextBinding, so a statistics object whose summary is another type
         // throws here.
-        BindingExtensions.BindEditor(GetFirst().GetHeaders(), (TextBinding)GetSecond().GetSummary());
+        BindingExtensions3.BindEditor(GetFirst().GetHeaders(), (TextBinding)GetSecond().GetSummary());
     }
 
     /// <summary>

@@ -18,7 +18,7 @@ internal sealed class BooleanFilter : MenuNode
 
     public override global::System.Drawing.Image GetImage()
     {
-        return ImageResources.LoadBitmap37();
+        return ImageResources7.LoadBitmap37();
     }
 
     public override string Title()

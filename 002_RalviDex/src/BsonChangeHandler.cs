@@ -7,9 +7,9 @@ using System;
 /// </summary>
 internal sealed class BsonChangeHandler : IItemFilter
 {
-    private readonly IMongoStore store;
+    private readonly IMongoStore2 store;
 
-    internal BsonChangeHandler(IMongoStore store)
+    internal BsonChangeHandler(IMongoStore2 store)
     {
         if (store == null)
         {

@@ -4,9 +4,9 @@ using MongoDB.Bson;
 
 internal sealed class BsonNodeReader : IItemLookup
 {
-    private readonly IMongoStore store;
+    private readonly IMongoStore2 store;
 
-    internal BsonNodeReader(IMongoStore mongoStore)
+    internal BsonNodeReader(IMongoStore2 mongoStore)
     {
         if (mongoStore == null)
         {

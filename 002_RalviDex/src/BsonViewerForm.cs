@@ -16,7 +16,7 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using MongoDB.Bson;
 
-internal sealed partial class BsonViewerForm : PlaceholderPanel, IDocumentEditor
+internal sealed partial class BsonViewerForm : PlaceholderPanel, IDocumentEditor4
 {
 	private int _documentIndex;
 

@@ -21,12 +21,12 @@ internal sealed class BulkWriteJob {
     /// <summary>
     /// Helper mongo
     /// </summary>
-    private readonly IMongoStore source;
+    private readonly IMongoStore2 source;
 
     /// <summary>
     /// helper del motor
     /// </summary>
-    private readonly IMongoStore target;
+    private readonly IMongoStore2 target;
 
     /// <summary>
     /// limpia la colleccion
@@ -74,7 +74,7 @@ internal sealed class BulkWriteJob {
     /// <summary>
     /// Ctor primario
     /// </summary>
-    internal BulkWriteJob(IMongoStore source, IMongoStore target, bool dropExisting, bool merge, int batchSize, bool copyData) {
+    internal BulkWriteJob(IMongoStore2 source, IMongoStore2 target, bool dropExisting, bool merge, int batchSize, bool copyData) {
         this.source = source ?? throw new ArgumentNullException(StringLookup.GetString(-1399420162));
         this.target = target ?? throw new ArgumentNullException(StringLookup.GetString(-1399420415));
         this.dropExisting = dropExisting;

@@ -7,7 +7,7 @@ using System.Threading;
 /// <summary>
 /// Wraps a ButtonEdit and raises RoleChanged with the index of the button clicked.
 /// </summary>
-internal sealed class ButtonEditPicker : EditBinding<string>, IRoleSelector, TextBinding, IValueHolder<string>, IPageFlags
+internal sealed class ButtonEditPicker : EditBinding<string>, IRoleSelector, TextBinding, IValueHolder4<string>, IPageFlags
 {
   private RoleChangedHandler roleChanged;
 

@@ -18,25 +18,25 @@ internal sealed class CachePresenter : BindingBase<IEditorPane, IPageStore>, IVi
 		this.GetFirst().AddHideHandler(new SimpleHandler2(OnHide));
 		this.GetFirst().AddIndexHandler(new IndexHandler2(OnIndexChanged));
 		this.GetFirst().AddValidateHandler(new StringSequenceHandler(OnValidate));
-		BindingExtensions2.BindOptions(this.GetFirst().GetOpenButton(), this.GetSecond().Handle());
-		BindingExtensions2.BindOptions(this.GetFirst().GetSaveButton(), this.GetSecond().OwnerHandle());
-		BindingExtensions.BindEditor(this.GetFirst().GetTitleLabel(), this.GetSecond().NameBinding());
-		BindingExtensions.BindEditor(this.GetFirst().GetBodyPanel(), this.GetSecond().SkipHiddenBinding());
-		BindingExtensions.BindEditor(this.GetFirst().GetScanOnSaveEditor(), this.GetSecond().ScanOnSaveBinding());
-		BindingExtensions.BindEditor(this.GetFirst().GetSidePanel(), this.GetSecond().SidePanelBinding());
+		BindingExtensions22.BindOptions(this.GetFirst().GetOpenButton(), this.GetSecond().Handle());
+		BindingExtensions22.BindOptions(this.GetFirst().GetSaveButton(), this.GetSecond().OwnerHandle());
+		BindingExtensions3.BindEditor(this.GetFirst().GetTitleLabel(), this.GetSecond().NameBinding());
+		BindingExtensions3.BindEditor(this.GetFirst().GetBodyPanel(), this.GetSecond().SkipHiddenBinding());
+		BindingExtensions3.BindEditor(this.GetFirst().GetScanOnSaveEditor(), this.GetSecond().ScanOnSaveBinding());
+		BindingExtensions3.BindEditor(this.GetFirst().GetSidePanel(), this.GetSecond().SidePanelBinding());
 		// These three bindings are cast to TextBinding because the editor overload needs it.
-		BindingExtensions.BindEditor(this.GetFirst().GetFirstField(), (TextBinding)this.GetSecond().ListBinding());
-		BindingExtensions.BindEditor(this.GetFirst().GetShowHintsEditor(), this.GetSecond().ShowHintsBinding());
-		BindingExtensions.BindEditor(this.GetFirst().GetThirdField(), this.GetSecond().TitleBinding());
-		BindingExtensions.BindEditor(this.GetFirst().GetSecondField(), this.GetSecond().PathBinding());
-		BindingExtensions.BindEditor(this.GetFirst().GetFourthField(), (TextBinding)this.GetSecond().BodyBinding());
-		BindingExtensions.BindEditor(this.GetFirst().GetFifthField(), this.GetSecond().SourceBinding());
-		BindingExtensions.BindEditor(this.GetFirst().GetSixthField(), this.GetSecond().CodeBinding());
-		BindingExtensions.BindEditor(this.GetFirst().GetSeventhField(), this.GetSecond().SuffixBinding());
-		BindingExtensions.BindEditor(this.GetFirst().GetEighthField(), this.GetSecond().ExtensionBinding());
-		BindingExtensions.BindEditor(this.GetFirst().GetPanel(), this.GetSecond().EnableLoggingBinding());
-		BindingExtensions.BindEditor(this.GetFirst().GetGrid(), this.GetSecond().LimitBinding());
-		BindingExtensions.BindEditor(this.GetFirst().GetNinthField(), (TextBinding)this.GetSecond().IncludeListBinding());
+		BindingExtensions3.BindEditor(this.GetFirst().GetFirstField(), (TextBinding)this.GetSecond().ListBinding());
+		BindingExtensions3.BindEditor(this.GetFirst().GetShowHintsEditor(), this.GetSecond().ShowHintsBinding());
+		BindingExtensions3.BindEditor(this.GetFirst().GetThirdField(), this.GetSecond().TitleBinding());
+		BindingExtensions3.BindEditor(this.GetFirst().GetSecondField(), this.GetSecond().PathBinding());
+		BindingExtensions3.BindEditor(this.GetFirst().GetFourthField(), (TextBinding)this.GetSecond().BodyBinding());
+		BindingExtensions3.BindEditor(this.GetFirst().GetFifthField(), this.GetSecond().SourceBinding());
+		BindingExtensions3.BindEditor(this.GetFirst().GetSixthField(), this.GetSecond().CodeBinding());
+		BindingExtensions3.BindEditor(this.GetFirst().GetSeventhField(), this.GetSecond().SuffixBinding());
+		BindingExtensions3.BindEditor(this.GetFirst().GetEighthField(), this.GetSecond().ExtensionBinding());
+		BindingExtensions3.BindEditor(this.GetFirst().GetPanel(), this.GetSecond().EnableLoggingBinding());
+		BindingExtensions3.BindEditor(this.GetFirst().GetGrid(), this.GetSecond().LimitBinding());
+		BindingExtensions3.BindEditor(this.GetFirst().GetNinthField(), (TextBinding)this.GetSecond().IncludeListBinding());
 	}
 
 	private void OnValidate(IEnumerable<string> eulaIds)

@@ -345,7 +345,7 @@ internal sealed class CacheSettingsView : ManagedUserControl, IScriptRunner, ISe
 		return fieldPages3;
 	}
 
-	public IDocumentEditor GetScriptContext()
+	public IDocumentEditor4 GetScriptContext()
 	{
 		return bsonViewer;
 	}

@@ -121,8 +121,8 @@ internal sealed class ChartPanel : PlaceholderPanel
       return this.SingleLineSeries(singleLineData);
     if (source is ChartOptions seriesData)
       return this.LinesSeries(seriesData);
-    if (source is ThemeSettings)
-      return this.PercentageSeries((ThemeSettings) source);
+    if (source is ThemeSettings2)
+      return this.PercentageSeries((ThemeSettings2) source);
     if (source is PaletteSettings)
       return this.StackedSeries((PaletteSettings) source);
     // Only these four settings types can be charted; any other source stops BindSource.
@@ -176,7 +176,7 @@ internal sealed class ChartPanel : PlaceholderPanel
     return isrvList.ToArray();
   }
 
-  private ISeriesView[] PercentageSeries(ThemeSettings seriesData)
+  private ISeriesView[] PercentageSeries(ThemeSettings2 seriesData)
   {
     List<ISeriesView> isrvList = new List<ISeriesView>();
     for (int index1 = 0; index1 < seriesData.GetLevel(); ++index1)

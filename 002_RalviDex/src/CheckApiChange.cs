@@ -261,7 +261,7 @@ internal sealed class RecordCountCommand : ItemHolder<IGridNodeView>
 	}
 	public override System.Drawing.Image Icon()
 	{
-		return ImageResources.LoadBitmap52();
+		return ImageResources7.LoadBitmap52();
 	}
 
 	public override KeyCommand Shortcut()

@@ -9,7 +9,7 @@ using System.Drawing.Drawing2D;
 /// <summary>
 /// Binds a CheckEdit, with an optional label, to a bool value through the shared edit-binding base.
 /// </summary>
-internal sealed class CheckEditWrapper : EditBinding<bool>, CheckBinding, IValueHolder<bool>, IPageFlags
+internal sealed class CheckEditWrapper : EditBinding<bool>, CheckBinding, IValueHolder4<bool>, IPageFlags
 {
     #region Constructors
 

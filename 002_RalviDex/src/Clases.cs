@@ -21,7 +21,7 @@ internal sealed class NamedValueBuilder : FunctionCallHandler
     }
 }
 
-internal abstract class BarEditItemBinding<T> : IValueHolder<T>, IPageFlags
+internal abstract class BarEditItemBinding<T> : IValueHolder4<T>, IPageFlags
 {
     private VisibilityChangedHandler m_manejadorVisibilidad;
     private ResultHandler3<T> m_invocadorEvento;
@@ -143,7 +143,7 @@ internal sealed class ProjectScriptBuilder : IRetryPolicy
     private readonly bool m_colección;
     private readonly List<DocumentQuery> m_colecciones;
     private readonly List<SnapshotRecord> m_roles;
-    private ExportSettings m_declaraciones;
+    private ExportSettings2 m_declaraciones;
 
     internal ProjectScriptBuilder (ViewSettings conexion, bool base_, bool colección)
     {
@@ -154,9 +154,9 @@ internal sealed class ProjectScriptBuilder : IRetryPolicy
         m_bases = new List<NamedReference>();
         m_colecciones = new List<DocumentQuery>();
         m_roles = new List<SnapshotRecord>();
-        m_declaraciones = new ExportSettings();
+        m_declaraciones = new ExportSettings2();
 
-        ConnectionSettingsMapper.ApplyConnectionSettings (conexion.Options, m_consulta);
+        ConnectionSettingsMapper2.ApplyConnectionSettings (conexion.Options, m_consulta);
         // An empty placeholder after the settings are applied is replaced by a fixed default.
         if (m_consulta.GetPlaceholder() == string.Empty)
             m_consulta.SetPlaceholder(StringLookup.GetString(-1399710014));
@@ -298,7 +298,7 @@ internal sealed class ProjectScriptBuilder : IRetryPolicy
 
     internal IEnumerable<SnapshotRecord> GetKeys() => m_roles;
 
-    internal ExportSettings GetMetadata() => m_declaraciones;
+    internal ExportSettings2 GetMetadata() => m_declaraciones;
 }
 
 internal sealed class EventDispatcher : IPageMapper
@@ -506,7 +506,7 @@ internal static class UpdateStatementMapper
             {
                 // The multi-part column name is joined into one field name, and the SQL value is
                 // converted to BSON.
-                NamedValue valor = new NamedValue(SqlNameHelper.JoinIdentifiersSkippingMatch(asignacion.Column.MultiPartIdentifier, string.Empty), ScalarExpressionExtensions.ToBsonValue(asignacion.NewValue));
+                NamedValue2 valor = new NamedValue2(SqlNameHelper.JoinIdentifiersSkippingMatch(asignacion.Column.MultiPartIdentifier, string.Empty), ScalarExpressionExtensions.ToBsonValue(asignacion.NewValue));
                 consulta.GetSortFields().Add(valor);
             }
             else
@@ -528,11 +528,11 @@ internal abstract class DualSourceBinding<T0, T1> : BindingBase<T0, T1>, IViewBi
     protected DualSourceBinding (T0 vista, T1 resultado) : base(vista, resultado)
     {
         GetFirst().AddApplyHandler(new NotifyHandler2(ApplyViewValues));
-        BindingExtensions.BindEditor(GetFirst().GetFirstPanel(), resultado.MainOption());
-        BindingExtensions.BindEditor(GetFirst().GetSecondPanel(), resultado.ExtraOption());
-        BindingExtensions.BindEditor(GetFirst().GetFirstLabel(), GetSecond().FirstComboValue());
-        BindingExtensions.BindEditor(GetFirst().GetSecondLabel(), GetSecond().SecondComboValue());
-        BindingExtensions.BindEditor(GetFirst().GetThirdPanel(), GetSecond().ListOption());
+        BindingExtensions3.BindEditor(GetFirst().GetFirstPanel(), resultado.MainOption());
+        BindingExtensions3.BindEditor(GetFirst().GetSecondPanel(), resultado.ExtraOption());
+        BindingExtensions3.BindEditor(GetFirst().GetFirstLabel(), GetSecond().FirstComboValue());
+        BindingExtensions3.BindEditor(GetFirst().GetSecondLabel(), GetSecond().SecondComboValue());
+        BindingExtensions3.BindEditor(GetFirst().GetThirdPanel(), GetSecond().ListOption());
     }
 
     protected override void PushToView()

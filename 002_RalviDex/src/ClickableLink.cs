@@ -2,7 +2,7 @@
 /// Adapts a hyperlink label to a text-free column view: a click raises change notifications, and
 /// text and enabled state are fixed.
 /// </summary>
-internal sealed class ClickableLink : ControlAdapter, IColumnView, IPageFlags
+internal sealed class ClickableLink : ControlAdapter2, IColumnView, IPageFlags
 {
     #region Fields
 

@@ -6,17 +6,17 @@ using System.Windows.Forms;
 /// </summary>
 internal sealed class ClipboardCopyHandler : IPageMapper
 {
-  private readonly IErrorLogger errorLogger;
+  private readonly IErrorLogger2 errorLogger;
 
-  public ClipboardCopyHandler(IErrorLogger errorLogger)
+  public ClipboardCopyHandler(IErrorLogger2 errorLogger)
   {
     this.errorLogger = errorLogger;
   }
 
   public void MapRecord(INodeBase indexForm, MenuNode indexEntry)
   {
-    // Entries that are not NamedItem are ignored silently.
-    if (!(indexEntry is NamedItem item))
+    // Entries that are not NamedItem8 are ignored silently.
+    if (!(indexEntry is NamedItem8 item))
       return;
     try
     {

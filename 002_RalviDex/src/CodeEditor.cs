@@ -7,7 +7,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-internal class CodeEditor : PlaceholderPanel, IRefreshable
+internal class CodeEditor : PlaceholderPanel, IRefreshable4
 {
 	internal sealed class LineMarker
 	{

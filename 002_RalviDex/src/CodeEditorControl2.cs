@@ -15,7 +15,7 @@ using FastColoredTextBoxNS;
 /// matches into clickable links, marks a line span in the left margin, and can view a bound file
 /// instead of in-memory text.
 /// </summary>
-internal sealed class CodeEditorControl2 : PlaceholderPanel, IRefreshable
+internal sealed class CodeEditorControl2 : PlaceholderPanel, IRefreshable4
 {
     #region Members
 

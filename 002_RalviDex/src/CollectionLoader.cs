@@ -24,7 +24,7 @@ internal sealed class CollectionLoader: IRetryPolicy
 
     private readonly bool loadFlag;
 
-    private IMongoStore store;
+    private IMongoStore2 store;
 
     private IPageDetails details;
 
@@ -48,7 +48,7 @@ internal sealed class CollectionLoader: IRetryPolicy
         SetLoading(true);
         try {
             details = new MongoConnector();
-            ConnectionSettingsMapper.ApplyConnectionSettings(connectionSettings, details);
+            ConnectionSettingsMapper2.ApplyConnectionSettings(connectionSettings, details);
             if (details.GetPlaceholder() == string.Empty) {
                 details.SetPlaceholder(databaseName);
             }
@@ -144,7 +144,7 @@ internal sealed class CollectionLoader: IRetryPolicy
     }
 
 
-    internal IMongoStore GetCollection()
+    internal IMongoStore2 GetCollection()
     {
         return store;
     }

@@ -4,11 +4,11 @@ using System.Linq;
 
 internal sealed class CollectionNameProvider : StatefulBase, IPermissionSet, IPageActions {
     private IReadOnlyList<string> deniedPermissions;
-    private readonly IErrorLogger errorLogger;
+    private readonly IErrorLogger2 errorLogger;
     private List<string> permissions;
     private bool applied;
 
-    public CollectionNameProvider(IErrorLogger logger) {
+    public CollectionNameProvider(IErrorLogger2 logger) {
         if (logger == null)
             throw new ArgumentNullException(StringLookup.GetString(-1399401947));
         errorLogger = logger;

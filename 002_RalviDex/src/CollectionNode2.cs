@@ -37,7 +37,7 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 
 	private readonly bool nodeOption2;
 
-	private ExportSettings exportSettings;
+	private ExportSettings2 exportSettings;
 
 	private bool isOpen;
 
@@ -45,21 +45,21 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 
 	private ProjectScriptBuilder builder;
 
-	private IMongoStore defaultStore;
+	private IMongoStore2 defaultStore;
 
-	private IMongoStore adminStore;
+	private IMongoStore2 adminStore;
 
 	private readonly SourceNode2 databaseNode;
 
-	private readonly NamedItemCollection<IDocumentEntry> databases;
+	private readonly NamedItemCollection2<IDocumentEntry> databases;
 
 	private readonly OperationTask queryNode;
 
-	private readonly NamedItemCollection<INodeView2> queries;
+	private readonly NamedItemCollection2<INodeView2> queries;
 
 	private readonly ItemDescriptor snapshotNode;
 
-	private readonly NamedItemCollection<ISessionContext> snapshots;
+	private readonly NamedItemCollection2<ISessionContext> snapshots;
 
 	private static Bitmap openImage;
 
@@ -84,12 +84,12 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 		nodeOption2 = option2;
 		nodeOption3 = option3;
 		databaseNode = new SourceNode2(this);
-		databases = new NamedItemCollection<IDocumentEntry>();
+		databases = new NamedItemCollection2<IDocumentEntry>();
 		queryNode = new OperationTask(this);
-		queries = new NamedItemCollection<INodeView2>();
+		queries = new NamedItemCollection2<INodeView2>();
 		snapshotNode = new ItemDescriptor(this);
-		snapshots = new NamedItemCollection<ISessionContext>();
-		exportSettings = new ExportSettings();
+		snapshots = new NamedItemCollection2<ISessionContext>();
+		exportSettings = new ExportSettings2();
 		UpdateState();
 	}
 
@@ -288,7 +288,7 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 		return GetAdminStore().RunDocument(command);
 	}
 
-	public IMongoStore GetStore(string name)
+	public IMongoStore2 GetStore(string name)
 	{
 		return details.GetStore(name);
 	}
@@ -357,7 +357,7 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 	}
 
 	[SpecialName]
-	public ExportSettings GetSettings()
+	public ExportSettings2 GetSettings()
 	{
 		return exportSettings;
 	}
@@ -369,19 +369,19 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 	}
 
 	[SpecialName]
-	public NamedItemCollection<IDocumentEntry> GetUsers()
+	public NamedItemCollection2<IDocumentEntry> GetUsers()
 	{
 		return databases;
 	}
 
 	[SpecialName]
-	public NamedItemCollection<INodeView2> GetRoles()
+	public NamedItemCollection2<INodeView2> GetRoles()
 	{
 		return queries;
 	}
 
 	[SpecialName]
-	public NamedItemCollection<ISessionContext> GetCollections()
+	public NamedItemCollection2<ISessionContext> GetCollections()
 	{
 		return snapshots;
 	}
@@ -389,7 +389,7 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 	/// <summary>
 	/// Cached until Reset clears it while connected.
 	/// </summary>
-	private IMongoStore GetDefaultStore()
+	private IMongoStore2 GetDefaultStore()
 	{
 		if (defaultStore != null) {
 			return defaultStore;
@@ -398,7 +398,7 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 		return defaultStore;
 	}
 
-	private IMongoStore GetAdminStore()
+	private IMongoStore2 GetAdminStore()
 	{
 		if (adminStore != null) {
 			return adminStore;
@@ -539,9 +539,9 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 	{
 		if (isOpen) {
 			// Images are loaded lazily once and shared by all instances.
-			return openImage ?? (openImage = ImageResources.LoadBitmap57());
+			return openImage ?? (openImage = ImageResources7.LoadBitmap57());
 		}
-		return closedImage ?? (closedImage = ImageResources.LoadBitmap56());
+		return closedImage ?? (closedImage = ImageResources7.LoadBitmap56());
 	}
 
 	[SpecialName]

@@ -3,7 +3,7 @@
 /// </summary>
 internal sealed class CollectionNode3 : OwnedItemBase, ICollectionHandle, INodeBase, IPageEntryProvider, IIndexProvider
 {
-    internal CollectionNode3(IMongoStore store, ScriptDocument collectionInfo, IDocumentEntry entry) : base(StringLookup.GetString(-1399657193), entry)
+    internal CollectionNode3(IMongoStore2 store, ScriptDocument collectionInfo, IDocumentEntry entry) : base(StringLookup.GetString(-1399657193), entry)
     {
         if (store == null)
         {
@@ -30,7 +30,7 @@ internal sealed class CollectionNode3 : OwnedItemBase, ICollectionHandle, INodeB
     public override System.Drawing.Image GetImage()
     {
         // The bitmap is static and is shared by all nodes once it is loaded.
-        return image ?? (image = ImageResources.LoadBitmap80());
+        return image ?? (image = ImageResources7.LoadBitmap80());
     }
 
     public override DocumentBase2 GetMenu()
@@ -151,6 +151,6 @@ internal sealed class CollectionNode3 : OwnedItemBase, ICollectionHandle, INodeB
     }
 
     private readonly ScriptDocument collectionInfo;
-    private readonly IMongoStore store;
+    private readonly IMongoStore2 store;
     private static System.Drawing.Bitmap image;
 }

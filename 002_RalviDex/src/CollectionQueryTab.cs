@@ -51,7 +51,7 @@ internal sealed class CollectionQueryTab : CommandBase2, IPageTable, IDataNode
 
     private int order;
 
-    private RefreshHandler? historyChanged;
+    private RefreshHandler6? historyChanged;
 
     private ExitHandler4? viewModeChanged;
 
@@ -63,7 +63,7 @@ internal sealed class CollectionQueryTab : CommandBase2, IPageTable, IDataNode
 
     private ICollectionHandle collection;
 
-    public CollectionQueryTab(IStorageService a, IPageDocumentStore @as, IErrorLogger by, Dispatcher @do, IRefreshable3 @if, IPlainTextSink @in)
+    public CollectionQueryTab(IStorageService a, IPageDocumentStore @as, IErrorLogger2 by, Dispatcher @do, IRefreshable3 @if, IPlainTextSink @in)
     {
         bool flag = a == null;
 
@@ -137,7 +137,7 @@ internal sealed class CollectionQueryTab : CommandBase2, IPageTable, IDataNode
         this.simpleModeCommand = new StateNotifier(new PageEndHandler(this.OnSimpleMode));
         this.modeText = new TextObservable();
         this.SetLoaded(true);
-        this.history = new List<ConnectionSettings3>();
+        this.history = new List<ConnectionSettings32>();
         this.fieldNames = new SortedList<string, string>();
         this.viewMode = ViewMode.Properties;
     }
@@ -169,7 +169,7 @@ internal sealed class CollectionQueryTab : CommandBase2, IPageTable, IDataNode
     /// </summary>
     public void SetDepth(int a)
     {
-        ConnectionSettings3 settings = this.history[a];
+        ConnectionSettings32 settings = this.history[a];
         this.GetFifthRow().SetValue(settings.GetHost());
         this.GetSixthRow().SetValue(settings.GetDatabase());
         this.GetSeventhRow().SetValue(settings.GetCollection());
@@ -495,7 +495,7 @@ internal sealed class CollectionQueryTab : CommandBase2, IPageTable, IDataNode
             // The history is kept most-recent-first and holds no duplicates. If the current query
             // is already at index 0, nothing changes and no history event is raised. If it is
             // found elsewhere, it is moved to the front.
-            int num = this.history.FindIndex(new Predicate<ConnectionSettings3>(this.MatchesCurrentQuery));
+            int num = this.history.FindIndex(new Predicate<ConnectionSettings32>(this.MatchesCurrentQuery));
             bool flag3 = num != 0;
 
             if (flag3)
@@ -507,7 +507,7 @@ internal sealed class CollectionQueryTab : CommandBase2, IPageTable, IDataNode
                     this.history.RemoveAt(num);
                 }
 
-                ConnectionSettings3 settings = new ConnectionSettings3();
+                ConnectionSettings32 settings = new ConnectionSettings32();
                 settings.SetHost(this.GetFifthRow().GetValue());
                 settings.SetDatabase(this.GetSixthRow().GetValue());
                 settings.SetCollection(this.GetSeventhRow().GetValue());
@@ -1022,30 +1022,30 @@ internal sealed class CollectionQueryTab : CommandBase2, IPageTable, IDataNode
     /// These add and remove methods use a lock-free compare-and-swap loop, so subscribers can
     /// change from any thread without losing an update.
     /// </summary>
-    public void AddHandler(RefreshHandler value)
+    public void AddHandler(RefreshHandler6 value)
     {
-        RefreshHandler? handler = this.historyChanged;
-        RefreshHandler? handler2;
+        RefreshHandler6? handler = this.historyChanged;
+        RefreshHandler6? handler2;
 
         do
         {
             handler2 = handler;
-            RefreshHandler handler3 = (RefreshHandler)Delegate.Combine(handler2, value);
-            handler = Interlocked.CompareExchange<RefreshHandler?>(ref this.historyChanged, handler3, handler2);
+            RefreshHandler6 handler3 = (RefreshHandler6)Delegate.Combine(handler2, value);
+            handler = Interlocked.CompareExchange<RefreshHandler6?>(ref this.historyChanged, handler3, handler2);
         }
         while (handler != handler2);
     }
 
-    public void RemoveHandler(RefreshHandler value)
+    public void RemoveHandler(RefreshHandler6 value)
     {
-        RefreshHandler? handler = this.historyChanged;
-        RefreshHandler? handler2;
+        RefreshHandler6? handler = this.historyChanged;
+        RefreshHandler6? handler2;
 
         do
         {
             handler2 = handler;
-            RefreshHandler? handler3 = (RefreshHandler?)Delegate.Remove(handler2, value);
-            handler = Interlocked.CompareExchange<RefreshHandler?>(ref this.historyChanged, handler3, handler2);
+            RefreshHandler6? handler3 = (RefreshHandler6?)Delegate.Remove(handler2, value);
+            handler = Interlocked.CompareExchange<RefreshHandler6?>(ref this.historyChanged, handler3, handler2);
         }
         while (handler != handler2);
     }
@@ -1148,7 +1148,7 @@ internal sealed class CollectionQueryTab : CommandBase2, IPageTable, IDataNode
     /// Two queries count as the same when filter, projection, sort and page size all match exactly
     /// as text and number.
     /// </summary>
-    private bool MatchesCurrentQuery(ConnectionSettings3 a)
+    private bool MatchesCurrentQuery(ConnectionSettings32 a)
     {
         return a.GetHost() == this.GetFifthRow().GetValue() && a.GetDatabase() == this.GetSixthRow().GetValue() && a.GetCollection() == this.GetSeventhRow().GetValue() && a.GetTimeoutSeconds() == this.GetRowCount().GetValue();
     }
@@ -1159,7 +1159,7 @@ internal sealed class CollectionQueryTab : CommandBase2, IPageTable, IDataNode
 
     private readonly IPageDocumentStore documentStore;
 
-    private readonly IErrorLogger errorLogger;
+    private readonly IErrorLogger2 errorLogger;
 
     private readonly Dispatcher dispatcher;
 
@@ -1183,7 +1183,7 @@ internal sealed class CollectionQueryTab : CommandBase2, IPageTable, IDataNode
 
     private BackgroundWorker? worker;
 
-    private readonly List<ConnectionSettings3> history;
+    private readonly List<ConnectionSettings32> history;
 
     private readonly SortedList<string, string> fieldNames;
 }

@@ -151,7 +151,7 @@ internal sealed partial class ColorCodedPanel : ManagedUserControl, IPriorityIte
         faultsOptions.SetThreshold(0.05);
         // The plotted value is scaled by one million before byte formatting, and the cast drops
         // any fraction. For example, 1.5 becomes 1,500,000 bytes, and 0.0000004 becomes 0.
-        faultsOptions.SetParent(value => TextHelpers.FormatByteSize((long)(value * 1e+06)));
+        faultsOptions.SetParent(value => TextHelpers2.FormatByteSize((long)(value * 1e+06)));
         _axisFaults.BindSource(faultsOptions);
 
         var readsBrush = new BrushSettings();
@@ -167,7 +167,7 @@ internal sealed partial class ColorCodedPanel : ManagedUserControl, IPriorityIte
         writesOptions.SetLabels(new string[] { StringLookup.GetString(-1399728048), StringLookup.GetString(-1399728014) });
         writesOptions.SetThreshold(0.05);
         // The cast truncates toward zero, so 2.9 is shown as the count 2.
-        writesOptions.SetParent(value => TextHelpers.FormatCountAbbreviated((long)value));
+        writesOptions.SetParent(value => TextHelpers2.FormatCountAbbreviated((long)value));
         _axisWrites.BindSource(writesOptions);
     }
 

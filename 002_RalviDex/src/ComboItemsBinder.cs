@@ -1,6 +1,6 @@
 using DevExpress.XtraEditors;
 
-internal sealed class ComboItemsBinder : EditBinding<string>, IFieldList, TextBinding, IValueHolder<string>, IPageFlags
+internal sealed class ComboItemsBinder : EditBinding<string>, IFieldList, TextBinding, IValueHolder4<string>, IPageFlags
 {
     private readonly ComboBoxEdit comboBox;
 

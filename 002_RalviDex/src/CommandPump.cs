@@ -209,7 +209,7 @@ internal sealed class CommandPump
 
         try
         {
-            ItemInfo r = this.ExpRequester.ProcessItem(exportResult, this.CancelTok);
+            ItemInfo3 r = this.ExpRequester.ProcessItem(exportResult, this.CancelTok);
             if (r.GetFlag())
             {
                 this.ErrorRows++;

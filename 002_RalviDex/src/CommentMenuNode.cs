@@ -14,7 +14,7 @@ internal sealed class CommentMenuNode : MenuNode
     [System.Runtime.CompilerServices.SpecialName]
     public override System.Drawing.Image __nedb8fa9430ae5f0c724a5f06()
     {
-        return ImageResources.LoadBitmap46();
+        return ImageResources7.LoadBitmap46();
     }
 
     [System.Runtime.CompilerServices.SpecialName]

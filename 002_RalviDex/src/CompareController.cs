@@ -6,15 +6,15 @@ internal sealed class CompareController : BindingBase<IJob, IMetricSource>, ICon
     public CompareController(IJob job, IMetricSource metrics)
         : base(job, metrics)
     {
-        BindingExtensions.BindEditor(GetFirst().GetTitle(), GetSecond().GetMetricRows());
+        BindingExtensions3.BindEditor(GetFirst().GetTitle(), GetSecond().GetMetricRows());
         // The cast throws InvalidCastException if the metric state is not a TextBinding.
-        BindingExtensions.BindEditor(GetFirst().GetFooter(), (TextBinding)GetSecond().GetMetricState());
-        BindingExtensions2.BindOptions(GetFirst().GetEntries(), GetSecond().GetMetricCount());
+        BindingExtensions3.BindEditor(GetFirst().GetFooter(), (TextBinding)GetSecond().GetMetricState());
+        BindingExtensions22.BindOptions(GetFirst().GetEntries(), GetSecond().GetMetricCount());
         StateComparer.CompareStates(GetFirst().GetStatus(), GetSecond().GetMetricPhase());
     }
 
     protected override void PushToView()
     {
-        BindingExtensions.BindEditor(GetFirst().GetSelection(), GetSecond().GetMetricValue());
+        BindingExtensions3.BindEditor(GetFirst().GetSelection(), GetSecond().GetMetricValue());
     }
 }

@@ -27,7 +27,7 @@ internal sealed class CompositeWriter : StatefulBase2
         SecondWriter().WriteRowSource(formLanguage);
     }
 
-    public override void WriteRowSpan(IConfigReader xSplitter, int resultCount)
+    public override void WriteRowSpan(IConfigReader2 xSplitter, int resultCount)
     {
         base.WriteRowSpan(xSplitter, resultCount);
         FirstWriter().WriteRowSpan(xSplitter, resultCount);

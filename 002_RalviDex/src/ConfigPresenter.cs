@@ -5,33 +5,33 @@ using System;
 /// the constructor, initial values are copied to the builder in OnInitialize, and count and loaded
 /// are written back to the view when handlers are detached.
 /// </summary>
-sealed class ConfigPresenter : ViewPresenterBase<IPageTable, ITableBuilder>, IPresenter, IPresenterBinding<IPageTable, ITableBuilder>, IBindingSource<IPageTable, ITableBuilder>
+sealed class ConfigPresenter3 : ViewPresenterBase<IPageTable, ITableBuilder>, IPresenter, IPresenterBinding<IPageTable, ITableBuilder>, IBindingSource<IPageTable, ITableBuilder>
 {
-    public ConfigPresenter(IPageTable view, ITableBuilder builder, ViewContext context) : base(view, builder, context)
+    public ConfigPresenter3(IPageTable view, ITableBuilder builder, ViewContext context) : base(view, builder, context)
     {
         GetFirst().AddCellHandler(new ConfirmHandler(OnReset));
         GetFirst().AddLoadHandler(new TextHandler3(OnNameChanged));
         GetFirst().AddRowHandler(new ExitHandler4(OnStorageChanged));
-        GetFirst().AddHandler(new RefreshHandler(OnRefresh));
+        GetFirst().AddHandler(new RefreshHandler6(OnRefresh));
 
-        BindingExtensions2.BindOptions(GetFirst().GetFirstColumn(), GetSecond().GetBuildCount());
-        BindingExtensions2.BindOptions(GetFirst().GetSecondColumn(), GetSecond().GetBuildWidth());
-        BindingExtensions.BindEditor(GetFirst().GetRowCount(), GetSecond().GetBuildSelection());
-        BindingExtensions2.BindOptions(GetFirst().GetThirdColumn(), GetSecond().GetBuildHeight());
-        BindingExtensions2.BindOptions(GetFirst().GetFourthColumn(), GetSecond().GetBuildDepth());
-        BindingExtensions.BindEditor(GetFirst().GetFirstRow(), GetSecond().GetBuildSortOrder());
-        BindingExtensions2.BindOptions(GetFirst().GetFifthColumn(), GetSecond().GetBuildRankCount());
-        BindingExtensions2.BindOptions(GetFirst().GetSixthColumn(), GetSecond().GetBuildGroupCount());
-        BindingExtensions.BindEditor(GetFirst().GetSecondRow(), GetSecond().GetBuildRows());
-        BindingExtensions.BindEditor(GetFirst().GetThirdRow(), GetSecond().GetBuildBlock());
-        BindingExtensions.BindEditor(GetFirst().GetFourthRow(), GetSecond().GetBuildState());
+        BindingExtensions22.BindOptions(GetFirst().GetFirstColumn(), GetSecond().GetBuildCount());
+        BindingExtensions22.BindOptions(GetFirst().GetSecondColumn(), GetSecond().GetBuildWidth());
+        BindingExtensions3.BindEditor(GetFirst().GetRowCount(), GetSecond().GetBuildSelection());
+        BindingExtensions22.BindOptions(GetFirst().GetThirdColumn(), GetSecond().GetBuildHeight());
+        BindingExtensions22.BindOptions(GetFirst().GetFourthColumn(), GetSecond().GetBuildDepth());
+        BindingExtensions3.BindEditor(GetFirst().GetFirstRow(), GetSecond().GetBuildSortOrder());
+        BindingExtensions22.BindOptions(GetFirst().GetFifthColumn(), GetSecond().GetBuildRankCount());
+        BindingExtensions22.BindOptions(GetFirst().GetSixthColumn(), GetSecond().GetBuildGroupCount());
+        BindingExtensions3.BindEditor(GetFirst().GetSecondRow(), GetSecond().GetBuildRows());
+        BindingExtensions3.BindEditor(GetFirst().GetThirdRow(), GetSecond().GetBuildBlock());
+        BindingExtensions3.BindEditor(GetFirst().GetFourthRow(), GetSecond().GetBuildState());
         StateComparer.CompareStates(GetFirst().GetPolicy(), GetSecond().GetBuildPhase());
-        BindingExtensions.BindEditor(GetFirst().GetFifthRow(), GetSecond().GetBuildLeft());
-        BindingExtensions.BindEditor(GetFirst().GetSixthRow(), GetSecond().GetBuildRight());
-        BindingExtensions.BindEditor(GetFirst().GetSeventhRow(), GetSecond().GetBuildTop());
-        BindingExtensions2.BindOptions(GetFirst().GetSeventhColumn(), GetSecond().GetBuildBottom());
-        BindingExtensions2.BindOptions(GetFirst().GetEighthColumn(), GetSecond().GetBuildMargin());
-        BindingExtensions.BindEditor(GetFirst().GetEighthRow(), GetSecond().GetBuildFilterOrder());
+        BindingExtensions3.BindEditor(GetFirst().GetFifthRow(), GetSecond().GetBuildLeft());
+        BindingExtensions3.BindEditor(GetFirst().GetSixthRow(), GetSecond().GetBuildRight());
+        BindingExtensions3.BindEditor(GetFirst().GetSeventhRow(), GetSecond().GetBuildTop());
+        BindingExtensions22.BindOptions(GetFirst().GetSeventhColumn(), GetSecond().GetBuildBottom());
+        BindingExtensions22.BindOptions(GetFirst().GetEighthColumn(), GetSecond().GetBuildMargin());
+        BindingExtensions3.BindEditor(GetFirst().GetEighthRow(), GetSecond().GetBuildFilterOrder());
 
         GetSecond().AddBuildExtension(new IntHandler(OnDepthChanged));
         GetSecond().AddBuildBinding(new EmptyHandler(OnKindChanged));
@@ -122,7 +122,7 @@ sealed class ConfigPresenter : ViewPresenterBase<IPageTable, ITableBuilder>, IPr
         GetFirst().RemoveCellHandler(new ConfirmHandler(OnReset));
         GetFirst().RemoveLoadHandler(new TextHandler3(OnNameChanged));
         GetFirst().RemoveRowHandler(new ExitHandler4(OnStorageChanged));
-        GetFirst().RemoveHandler(new RefreshHandler(OnRefresh));
+        GetFirst().RemoveHandler(new RefreshHandler6(OnRefresh));
 
         GetSecond().RemoveBuildExtension(new IntHandler(OnDepthChanged));
         GetSecond().RemoveBuildBinding(new EmptyHandler(OnKindChanged));

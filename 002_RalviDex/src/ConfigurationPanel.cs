@@ -513,7 +513,7 @@ internal sealed class ConfigurationPanel : ManagedUserControl, IPageCatalogWrite
     public void SetName(string name)
     {
         this.checkEdit_confirm.Properties.Caption = StringLookup.GetString(-1399661093) + name + StringLookup.GetString(-1399661069);
-        this.title_mapping.SetTitle(StringLookup.GetString(-1399661061) + TextHelpers.CapitalizeFirst(name) + StringLookup.GetString(-1399661302));
+        this.title_mapping.SetTitle(StringLookup.GetString(-1399661061) + TextHelpers2.CapitalizeFirst(name) + StringLookup.GetString(-1399661302));
         this.title_mapping.SetMessageText(StringLookup.GetString(-1399661281) + name + StringLookup.GetString(-1399661263));
         this.column_mapping_value.Caption = StringLookup.GetString(-1399661240) + name + StringLookup.GetString(-1399661221);
     }

@@ -56,7 +56,7 @@ internal sealed partial class ConnectionEditor : StatefulBase, IDatabaseView, IP
     private readonly IDocumentCollectionEditor collectionEditor;
     private readonly IConverterRegistry converters;
     private readonly ISettingsProvider settingsProvider;
-    private readonly IRenameable renamer;
+    private readonly IRenameable2 renamer;
     private readonly IPageTextWriter textWriter;
     private readonly ISchemaLookup schemaLookup;
     private ViewSettings settings;
@@ -74,7 +74,7 @@ internal sealed partial class ConnectionEditor : StatefulBase, IDatabaseView, IP
     private bool secureChosen;
     private bool updatingSecure;
     private Color defaultColor = SystemColors.WindowText;
-    public ConnectionEditor(IStorageService storage, IDocumentCollectionEditor collectionEditor, IConverterRegistry converters, ISettingsProvider settingsProvider, IRenameable renamer, IPageTextWriter textWriter, ISchemaLookup schemaLookup) {
+    public ConnectionEditor(IStorageService storage, IDocumentCollectionEditor collectionEditor, IConverterRegistry converters, ISettingsProvider settingsProvider, IRenameable2 renamer, IPageTextWriter textWriter, ISchemaLookup schemaLookup) {
         this.storage = storage ?? throw new ArgumentNullException(nameof(storage));
         this.collectionEditor = collectionEditor ?? throw new ArgumentNullException(nameof(collectionEditor));
         this.converters = converters ?? throw new ArgumentNullException(nameof(converters));

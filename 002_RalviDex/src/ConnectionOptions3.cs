@@ -47,7 +47,7 @@ internal sealed class ConnectionOptions3 : IRowSink2
     /// Version 1 data stored only a left offset; a positive offset becomes a fixed layout, while
     /// zero keeps the default settings. From version 2 on, the full nested settings are read.
     /// </summary>
-    public void WriteRowSpan(IConfigReader reader, int version)
+    public void WriteRowSpan(IConfigReader2 reader, int version)
     {
         IsDefault2 = reader.GetBool(StringLookup.GetString(-1399679604), false);
         Label2 = reader.GetString(StringLookup.GetString(-1399679588), string.Empty, false);

@@ -18,16 +18,16 @@ internal sealed class ConnectionPresenter :
         // Nothing here disposes them.
         _ = new SourceBinder(GetFirst().PrimaryTargetAccess(), model.GetCursor());
         _ = new ListSynchronizer(GetFirst().SecondaryTargetAccess(), model.GetStore());
-        BindingExtensions2.BindOptions(GetFirst().StopEnabled(), GetSecond().GetThirdIndex());
-        BindingExtensions2.BindOptions(GetFirst().ResumeEnabled(), GetSecond().GetFourthIndex());
-        BindingExtensions2.BindOptions(GetFirst().SaveEnabled(), GetSecond().GetFirstIndex());
-        BindingExtensions2.BindOptions(GetFirst().RestartEnabled(), GetSecond().GetSecondIndex());
-        BindingExtensions.BindEditor(GetFirst().PrimaryEnabled(), GetSecond().GetFirstTable());
-        BindingExtensions.BindEditor(GetFirst().SecondaryEnabled(), GetSecond().GetSecondTable());
-        BindingExtensions.BindEditor(GetFirst().ParallelismEnabled(), GetSecond().GetFourthTable());
-        BindingExtensions.BindEditor(GetFirst().ThreadLimitValue(), GetSecond().GetFirstStore());
-        BindingExtensions.BindEditor(GetFirst().TimeoutValue(), GetSecond().GetThirdTable());
-        BindingExtensions.BindEditor(GetFirst().RetryEnabledValue(), GetSecond().GetFifthTable());
+        BindingExtensions22.BindOptions(GetFirst().StopEnabled(), GetSecond().GetThirdIndex());
+        BindingExtensions22.BindOptions(GetFirst().ResumeEnabled(), GetSecond().GetFourthIndex());
+        BindingExtensions22.BindOptions(GetFirst().SaveEnabled(), GetSecond().GetFirstIndex());
+        BindingExtensions22.BindOptions(GetFirst().RestartEnabled(), GetSecond().GetSecondIndex());
+        BindingExtensions3.BindEditor(GetFirst().PrimaryEnabled(), GetSecond().GetFirstTable());
+        BindingExtensions3.BindEditor(GetFirst().SecondaryEnabled(), GetSecond().GetSecondTable());
+        BindingExtensions3.BindEditor(GetFirst().ParallelismEnabled(), GetSecond().GetFourthTable());
+        BindingExtensions3.BindEditor(GetFirst().ThreadLimitValue(), GetSecond().GetFirstStore());
+        BindingExtensions3.BindEditor(GetFirst().TimeoutValue(), GetSecond().GetThirdTable());
+        BindingExtensions3.BindEditor(GetFirst().RetryEnabledValue(), GetSecond().GetFifthTable());
         // Removal in DetachHandlers passes new delegate instances. This works because C# delegates
         // compare equal when their target and method match.
         GetFirst().AddResetHandler(new ResetHandler2(___onReset));

@@ -7,7 +7,7 @@ using System.Drawing;
 /// gaps with the constructor defaults.
 /// </summary>
 [Priority(8)]
-internal sealed class ConnectionSettings2 : IRowSink2
+internal sealed class ConnectionSettings22 : IRowSink2
 {
 	private ConnectionKind kind;
 
@@ -81,7 +81,7 @@ internal sealed class ConnectionSettings2 : IRowSink2
 
 	private readonly IList<Node> nodes;
 
-	public ConnectionSettings2()
+	public ConnectionSettings22()
 	{
 		SetKind(ConnectionKind.Standalone);
 		nodes = new List<Node>();
@@ -581,7 +581,7 @@ internal sealed class ConnectionSettings2 : IRowSink2
 	/// name and description keep their defaults, below 7 the tag stays empty and below 2 no aliases
 	/// are read.
 	/// </summary>
-	public void WriteRowSpan(IConfigReader reader, int version)
+	public void WriteRowSpan(IConfigReader2 reader, int version)
 	{
 		if (version >= 4)
 		{

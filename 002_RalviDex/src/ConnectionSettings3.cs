@@ -3,7 +3,7 @@
 /// lookup string, with a 100 second timeout and no retries.
 /// </summary>
 [Priority(1)]
-internal sealed class ConnectionSettings3 : IRowSink2
+internal sealed class ConnectionSettings32 : IRowSink2
 {
     private string host;
     private string database;
@@ -11,7 +11,7 @@ internal sealed class ConnectionSettings3 : IRowSink2
     private int timeoutSeconds;
     private int retryCount;
 
-    public ConnectionSettings3()
+    public ConnectionSettings32()
     {
         this.SetHost(StringLookup.GetString(-1399676256));
         this.SetDatabase(StringLookup.GetString(-1399676256));
@@ -37,7 +37,7 @@ internal sealed class ConnectionSettings3 : IRowSink2
     /// Each read falls back to the current field value, so a missing key keeps the default or
     /// previously loaded setting. The span argument is not used.
     /// </summary>
-    public void WriteRowSpan(IConfigReader reader, int span)
+    public void WriteRowSpan(IConfigReader2 reader, int span)
     {
         this.SetHost(reader.GetString(StringLookup.GetString(-1399708281), this.GetHost(), false));
         this.SetDatabase(reader.GetString(StringLookup.GetString(-1399712868), this.GetDatabase(), false));

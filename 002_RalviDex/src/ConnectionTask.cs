@@ -16,7 +16,7 @@ internal sealed class ConnectionTask : StatefulBase, IConnectionItem, IPageActio
     private TextObservable Label;
     private readonly IStorageService StorageService;
     private readonly IDocumentCollectionEditor CollectionEditor;
-    private readonly IErrorLogger ErrorLogger;
+    private readonly IErrorLogger2 ErrorLogger;
     private IUserStore UserStore;
 
     #endregion
@@ -26,7 +26,7 @@ internal sealed class ConnectionTask : StatefulBase, IConnectionItem, IPageActio
     /// <summary>
     /// Initializes instance.
     /// </summary>
-    public ConnectionTask(IStorageService storageService, IDocumentCollectionEditor collectionEditor, IErrorLogger errorLogger)
+    public ConnectionTask(IStorageService storageService, IDocumentCollectionEditor collectionEditor, IErrorLogger2 errorLogger)
     {
         if (storageService == null) throw new ArgumentNullException(StringLookup.GetString(-1399417858));
         if (collectionEditor == null) throw new ArgumentNullException(StringLookup.GetString(-1399418111));

@@ -131,7 +131,7 @@ internal sealed class ConsoleSession
       if (line.Length == 0)
         return;
       this.buffer?.AddLine(line);
-      this.outputHandler?.Invoke(TextHelpers.CountOccurrences(line));
+      this.outputHandler?.Invoke(TextHelpers2.CountOccurrences(line));
     }
   }
 
@@ -257,7 +257,7 @@ internal sealed class ConsoleSession
         return;
       }
       this.buffer?.AddLine(aLine);
-      this.outputHandler?.Invoke(TextHelpers.CountOccurrences(aLine));
+      this.outputHandler?.Invoke(TextHelpers2.CountOccurrences(aLine));
     }
   }
 

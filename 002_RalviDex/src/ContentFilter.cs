@@ -20,7 +20,7 @@ internal sealed class ContentFilter : MenuNode
 
     public override Image GetImage()
     {
-        return ImageResources.LoadBitmap54();
+        return ImageResources7.LoadBitmap54();
     }
 
     /// <summary>

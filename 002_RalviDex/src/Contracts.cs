@@ -59,7 +59,7 @@ internal enum AuthMechanism : int
 
 internal delegate void StateChangedHandler();
 
-internal interface CommandBase
+internal interface CommandBase3
 {
     void Initialize();
     void Attach(IPageReader reader);
@@ -418,7 +418,7 @@ internal interface Dispatcher
     /// handle.
     /// </summary>
     void Dispatch(ICollectionHandle collection, BsonDocument filter, BsonDocument projection, BsonDocument sort, int skip, int limit);
-    void Dispatch(IDocumentSource source);
+    void Dispatch(IDocumentSource2 source);
     string GetServerName();
     void SetServerName(string name);
 }
@@ -456,7 +456,7 @@ internal interface ProfileModel : IDataNode
     IEnumerable<string> GetIndexKeys();
     TextObservable GetIndexCollation();
     TextObservable GetIndexWeights();
-    IDocumentBatch GetIndexOptions();
+    IDocumentBatch2 GetIndexOptions();
     void BuildIndex();
     void DropIndex();
     string GetServerName();
@@ -686,7 +686,7 @@ internal interface IIndexEditor : ISettingsView2
     bool IsSidePanelVisible();
     void SetSidePanelState(bool visible);
     IColumnView AddIndexItemValue();
-    IDocumentEditor IndexService();
+    IDocumentEditor4 IndexService();
     ICursorSession ResultPanelProperty();
     void AddContentRequested(EntryEventHandler handler);
     void RemoveContentRequested(EntryEventHandler handler);

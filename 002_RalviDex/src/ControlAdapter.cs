@@ -6,7 +6,7 @@ using System.Windows.Forms;
 /// Wraps a control; subclasses define the "locked" state while enabled, visible and caption map
 /// straight onto the control.
 /// </summary>
-internal abstract class ControlAdapter : IPageFlags
+internal abstract class ControlAdapter2 : IPageFlags
 {
   private VisibilityChangedHandler visibilityChanged;
   private readonly Control control;
@@ -15,7 +15,7 @@ internal abstract class ControlAdapter : IPageFlags
 
   protected abstract bool ReadEnabledState();
 
-  protected ControlAdapter(Control control)
+  protected ControlAdapter2(Control control)
   {
     if (control == null)
       throw new ArgumentNullException(StringLookup.GetString(-1399709674));

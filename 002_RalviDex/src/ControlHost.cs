@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
-internal sealed class ControlHost : ControlAdapter, ButtonSet, IPageFlags
+internal sealed class ControlHost : ControlAdapter2, ButtonSet, IPageFlags
 {
     public ControlHost(Control control) : base(control) { }
     

@@ -33,26 +33,26 @@ internal abstract class ControllerBase<T0, T1> : ViewPresenterBase<T0, T1>, IMod
         GetFirst().AddCleared(HandleCleared);
         // Each command is bound to one view control; DetachHandlers releases the same thirteen
         // commands, so adding a binding here needs a release there too.
-        BindingExtensions2.BindOptions(GetFirst().SaveCommand(), GetSecond().GetFirstField());
-        BindingExtensions2.BindOptions(GetFirst().ReplaceCommand(), GetSecond().GetSecondField());
-        BindingExtensions2.BindOptions(GetFirst().__n7eefe1cad266005cadf399b2(), GetSecond().GetThirdField());
-        BindingExtensions2.BindOptions(GetFirst().StopCommand(), GetSecond().__n40b9f1bf5ddedbfe1b381103());
-        BindingExtensions2.BindOptions(GetFirst().FindPreviousCommand(), GetSecond().GetFifthField());
-        BindingExtensions2.BindOptions(GetFirst().ReloadCommand(), GetSecond().GetSixthField());
-        BindingExtensions2.BindOptions(GetFirst().__nedbf6137791a1e4c5ea9db6c(), GetSecond().GetSeventhField());
-        BindingExtensions2.BindOptions(GetFirst().SaveAsCommand(), GetSecond().GetEighthField());
-        BindingExtensions2.BindOptions(GetFirst().NewItemCommand(), GetSecond().GetNinthField());
-        BindingExtensions2.BindOptions(GetFirst().DeleteCommand(), GetSecond().GetTenthField());
-        BindingExtensions2.BindOptions(GetFirst().RevertCommand(), GetSecond().__na1299151efcad9a0aaf21ab5());
-        BindingExtensions2.BindOptions(GetFirst().AddEntryCommand(), GetSecond().GetEleventhField());
-        BindingExtensions2.BindOptions(GetFirst().RemoveEntryCommand(), GetSecond().GetTwelfthField());
+        BindingExtensions22.BindOptions(GetFirst().SaveCommand(), GetSecond().GetFirstField());
+        BindingExtensions22.BindOptions(GetFirst().ReplaceCommand(), GetSecond().GetSecondField());
+        BindingExtensions22.BindOptions(GetFirst().__n7eefe1cad266005cadf399b2(), GetSecond().GetThirdField());
+        BindingExtensions22.BindOptions(GetFirst().StopCommand(), GetSecond().__n40b9f1bf5ddedbfe1b381103());
+        BindingExtensions22.BindOptions(GetFirst().FindPreviousCommand(), GetSecond().GetFifthField());
+        BindingExtensions22.BindOptions(GetFirst().ReloadCommand(), GetSecond().GetSixthField());
+        BindingExtensions22.BindOptions(GetFirst().__nedbf6137791a1e4c5ea9db6c(), GetSecond().GetSeventhField());
+        BindingExtensions22.BindOptions(GetFirst().SaveAsCommand(), GetSecond().GetEighthField());
+        BindingExtensions22.BindOptions(GetFirst().NewItemCommand3(), GetSecond().GetNinthField());
+        BindingExtensions22.BindOptions(GetFirst().DeleteCommand(), GetSecond().GetTenthField());
+        BindingExtensions22.BindOptions(GetFirst().RevertCommand(), GetSecond().__na1299151efcad9a0aaf21ab5());
+        BindingExtensions22.BindOptions(GetFirst().AddEntryCommand(), GetSecond().GetEleventhField());
+        BindingExtensions22.BindOptions(GetFirst().RemoveEntryCommand(), GetSecond().GetTwelfthField());
         // Editor values are bound to view labels, buttons and the timer; these five are also
         // released on detach.
-        BindingExtensions.BindEditor(GetFirst().__n01eadd3658ff23d665e6780b(), GetSecond().GetFirstLabel());
-        BindingExtensions.BindEditor(GetFirst().__naca1bec39493534fce63f4c4(), GetSecond().GetFirstButton());
-        BindingExtensions.BindEditor(GetFirst().StatusField(), GetSecond().GetSecondLabel());
-        BindingExtensions.BindEditor(GetFirst().LockedFlag(), GetSecond().GetSecondButton());
-        BindingExtensions.BindEditor(GetFirst().MessageField(), GetSecond().GetTimer());
+        BindingExtensions3.BindEditor(GetFirst().__n01eadd3658ff23d665e6780b(), GetSecond().GetFirstLabel());
+        BindingExtensions3.BindEditor(GetFirst().__naca1bec39493534fce63f4c4(), GetSecond().GetFirstButton());
+        BindingExtensions3.BindEditor(GetFirst().StatusField(), GetSecond().GetSecondLabel());
+        BindingExtensions3.BindEditor(GetFirst().LockedFlag(), GetSecond().GetSecondButton());
+        BindingExtensions3.BindEditor(GetFirst().MessageField(), GetSecond().GetTimer());
         // View callbacks flow back into the editor, the reverse direction of the model events
         // above.
         GetSecond().AddLoadHandler(HandleViewLoad);
@@ -194,7 +194,7 @@ internal abstract class ControllerBase<T0, T1> : ViewPresenterBase<T0, T1>, IMod
         GetFirst().ReloadCommand().__n79355b03f59a17013efe2978();
         GetFirst().__nedbf6137791a1e4c5ea9db6c().__n79355b03f59a17013efe2978();
         GetFirst().SaveAsCommand().__n79355b03f59a17013efe2978();
-        GetFirst().NewItemCommand().__n79355b03f59a17013efe2978();
+        GetFirst().NewItemCommand3().__n79355b03f59a17013efe2978();
         GetFirst().DeleteCommand().__n79355b03f59a17013efe2978();
         GetFirst().RevertCommand().__n79355b03f59a17013efe2978();
         GetFirst().AddEntryCommand().__n79355b03f59a17013efe2978();

@@ -15,8 +15,8 @@ internal sealed class CredentialsPresenter :
   {
     this.GetFirst().AddProgressUpdated(new TripleCallback(this.OnProgressUpdated));
     this.GetFirst().AddStatusChanged(new NamedFlagHandler(this.OnStatusChanged));
-    BindingExtensions2.BindOptions(this.GetFirst().StartCommand(), this.GetSecond().GetFirstColumn());
-    BindingExtensions2.BindOptions(this.GetFirst().StopCommand(), this.GetSecond().GetSecondColumn());
+    BindingExtensions22.BindOptions(this.GetFirst().StartCommand(), this.GetSecond().GetFirstColumn());
+    BindingExtensions22.BindOptions(this.GetFirst().StopCommand(), this.GetSecond().GetSecondColumn());
   }
 
   private void OnStatusChanged(string name, bool flag) => this.GetSecond().SetFlag(name, flag);

@@ -117,7 +117,7 @@ internal sealed class CsvImporter : DocumentMapping {
         for (int i = 0; i < fields.Count; i++) {
             // Columns that are not locked are read but left out of the document.
             if (this.GetColumns()[i].IsLocked()) {
-                string value = TextHelpers.Unquote(fields[i], GetQuoteChar());
+                string value = TextHelpers2.Unquote(fields[i], GetQuoteChar());
                 MongoDB.Bson.BsonValue bsonValue;
                 // An empty field is either left out or stored as null, depending on skipEmpty.
                 if (value == string.Empty) {

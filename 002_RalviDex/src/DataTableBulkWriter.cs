@@ -17,7 +17,7 @@ internal sealed class DataTableBulkWriter : IRowCounter
     private int _goodCount;
     private readonly string collectionNameValue;
     private readonly DataTable columnsValue;
-    private readonly IMongoStore nosqlServerReferenceValue;
+    private readonly IMongoStore2 nosqlServerReferenceValue;
     private List<Type> tableTypeValue;
     private List<string> tableColumnsName;
     private int bufferSize;
@@ -28,7 +28,7 @@ internal sealed class DataTableBulkWriter : IRowCounter
 
     #region Constructors
 
-    internal DataTableBulkWriter( IMongoStore connection, string collectionName, DataTable columns )
+    internal DataTableBulkWriter( IMongoStore2 connection, string collectionName, DataTable columns )
     {
         if( connection == null )
         {

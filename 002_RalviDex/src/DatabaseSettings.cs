@@ -9,7 +9,7 @@ using System.Windows.Forms;
 /// Holds the SQL Server connection settings as observable fields. Every field change goes through
 /// OnSettingChanged, which re-syncs the credential fields and then raises the completed handlers.
 /// </summary>
-internal sealed class DatabaseSettings : IConnectionEditor
+internal sealed class DatabaseSettings : IConnectionEditor2
 {
     public DatabaseSettings()
     {

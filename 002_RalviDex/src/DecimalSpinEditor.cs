@@ -6,7 +6,7 @@ using DevExpress.XtraEditors.Repository;
 /// Binds a bar item to a decimal value; the item must carry a spin-edit repository item, or
 /// construction throws.
 /// </summary>
-internal sealed class DecimalSpinEditor : BarEditItemBinding<decimal>, SpinBinding, IValueHolder<decimal>, IPageFlags
+internal sealed class DecimalSpinEditor : BarEditItemBinding<decimal>, SpinBinding, IValueHolder4<decimal>, IPageFlags
 {
     public DecimalSpinEditor(BarEditItem item) : base(item)
     {

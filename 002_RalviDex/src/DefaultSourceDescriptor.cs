@@ -9,7 +9,7 @@ internal sealed class DefaultSourceDescriptor : MenuNode
 
     public override global::System.Drawing.Image GetImage()
     {
-        return ImageResources.LoadBitmap14();
+        return ImageResources7.LoadBitmap14();
     }
 
     public override string Title()

@@ -11,7 +11,7 @@ internal delegate void ActionHandler();
 
 internal delegate void TextFlagHandler(string text, bool flag);
 
-internal delegate void RefreshHandler();
+internal delegate void RefreshHandler6();
 
 internal delegate void TextPairFlagHandler(string first, string second, bool flag);
 

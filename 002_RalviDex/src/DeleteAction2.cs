@@ -18,7 +18,7 @@ internal sealed class DeleteAction2 : ItemHolder<ICollectionHandle>
 
     public override System.Drawing.Image Icon
     {
-        get { return ImageResources.LoadBitmap82(); }
+        get { return ImageResources7.LoadBitmap82(); }
     }
 
     public override KeyCommand Shortcut

@@ -14,7 +14,7 @@ internal sealed class DeleteActionItem : MenuNode
 
 	public override Image GetImage()
 	{
-		return ImageResources.LoadBitmap45();
+		return ImageResources7.LoadBitmap45();
 	}
 
 	public override string Title()

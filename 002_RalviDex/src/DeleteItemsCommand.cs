@@ -23,7 +23,7 @@ internal sealed class DeleteItemsCommand : ItemHolder<IBindable6>
     [System.Runtime.CompilerServices.SpecialName]
     public override System.Drawing.Image Icon()
     {
-        return ImageResources.LoadBitmap21();
+        return ImageResources7.LoadBitmap21();
     }
 
     [System.Runtime.CompilerServices.SpecialName]

@@ -5,10 +5,10 @@ using System.Linq;
 internal sealed class DeletionJob : StatefulBase, SourceNode, IPageActions
 {
     private readonly IStorageService _storage;
-    private readonly IErrorLogger _logger;
+    private readonly IErrorLogger2 _logger;
     private List<IBindable6> _items;
 
-    public DeletionJob(IStorageService storage, IErrorLogger logger)
+    public DeletionJob(IStorageService storage, IErrorLogger2 logger)
     {
         if (storage == null)
         {

@@ -2,9 +2,9 @@ using System.Windows.Forms;
 using MongoDB.Driver;
 using Esprima.Utils;
 
-internal sealed class DetailsPresenter : BindingBase<IUserInfo, IPageSettings>, IDetailsPresenter, IHandlePair<IUserInfo, IPageSettings>
+internal sealed class DetailsPresenter2 : BindingBase<IUserInfo, IPageSettings3>, IDetailsPresenter, IHandlePair<IUserInfo, IPageSettings3>
 {
-	public DetailsPresenter(IUserInfo model, IPageSettings view)
+	public DetailsPresenter2(IUserInfo model, IPageSettings3 view)
 		: base(model, view)
 	{
 		GetSecond().KeyInput.AddValueChanged(new ResultHandler3<string>(OnKeyInputChanged));
@@ -33,7 +33,7 @@ internal sealed class DetailsPresenter : BindingBase<IUserInfo, IPageSettings>, 
 		GetSecond().GetActiveFlags().SetEnabled(GetFirst().IsUserActive());
 	}
 
-	private void OnKeyInputChanged(IValueHolder<string> holder)
+	private void OnKeyInputChanged(IValueHolder4<string> holder)
 	{
 		ApplyKeyInput();
 	}

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-internal sealed class ConfirmationDialog : PlaceholderPanel
+internal sealed class ConfirmationDialog4 : PlaceholderPanel
 {
 	#region 变量
 
@@ -16,7 +16,7 @@ internal sealed class ConfirmationDialog : PlaceholderPanel
 	public DevExpress.XtraEditors.SimpleButton OkButton;
 	#endregion
 
-	public ConfirmationDialog()
+	public ConfirmationDialog4()
 	{
 		//
 		// Required for Windows Form Designer support
@@ -66,7 +66,7 @@ internal sealed class ConfirmationDialog : PlaceholderPanel
 	/// </summary>
 	private void InitializeComponent()
 	{
-		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ConfirmationDialog));
+		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ConfirmationDialog4));
         this.HelpButton = new DevExpress.XtraEditors.SimpleButton();
         this.CancelButton = new DevExpress.XtraEditors.SimpleButton();
         this.OkButton = new DevExpress.XtraEditors.SimpleButton();
@@ -89,7 +89,7 @@ internal sealed class ConfirmationDialog : PlaceholderPanel
         this.OkButton.DialogResult = System.Windows.Forms.DialogResult.OK;
         this.OkButton.Name = "upgradeButton";
         // 
-        // ConfirmationDialog
+        // ConfirmationDialog4
         // 
         resources.ApplyResources(this, "$this");
         this.Controls.Add(this.HelpButton);

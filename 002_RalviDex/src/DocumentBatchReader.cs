@@ -6,7 +6,7 @@ using MongoDB.Bson;
 /// Wraps an in-memory sequence of documents as a document source; the sequence is stored as given
 /// and enumerated again on each use.
 /// </summary>
-internal sealed class DocumentBatchReader : IDocumentSource
+internal sealed class DocumentBatchReader : IDocumentSource2
 {
     private readonly IEnumerable<BsonDocument> _enumerable;
 

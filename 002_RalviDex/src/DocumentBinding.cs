@@ -29,7 +29,7 @@ internal sealed class DocumentBinding : BindingBase<IEndpointSource, IBeginSourc
     this.GetSecond().GetPrimaryList().SetValue(this.GetFirst().GetEndpoint());
   }
 
-     private void  OnValueChanged(IValueHolder<string> value)
+     private void  OnValueChanged(IValueHolder4<string> value)
   {
     this.ApplyEndpoint();
   }

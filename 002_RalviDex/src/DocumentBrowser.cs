@@ -20,7 +20,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-internal sealed class DocumentBrowser : PlaceholderPanel, ICursorSession, IDisposable, IRefreshable
+internal sealed class DocumentBrowser : PlaceholderPanel, ICursorSession, IDisposable, IRefreshable4
 {
     private DocumentHandler4 contentChangedHandler;
     private DocumentHandler2 previewHandler;
@@ -159,14 +159,14 @@ internal sealed class DocumentBrowser : PlaceholderPanel, ICursorSession, IDispo
         barManager.SetPopupContextMenu(treeList, popupMenu);
         barManager.SetPopupContextMenu(gridControl, popupMenu);
         PrimaryItemHandle = new BarStaticItemAdapter(statusItem);
-        ActionItem = new BarItemAdapter(actionButton, false);
+        ActionItem = new BarItemAdapter2(actionButton, false);
         SecondaryItemHandle = new BarStaticItemAdapter(timeItem);
-        SettingsItem = new BarItemAdapter(settingsButton, false);
-        PreviousNavItem = new BarItemAdapter(fieldNameButton, false);
-        NextNavItem = new BarItemAdapter(fieldValueButton, false);
+        SettingsItem = new BarItemAdapter2(settingsButton, false);
+        PreviousNavItem = new BarItemAdapter2(fieldNameButton, false);
+        NextNavItem = new BarItemAdapter2(fieldValueButton, false);
         EditorItem = new DecimalSpinEditor(pageSizeItem);
-        AddItem = new BarItemAdapter(addItemButton, false);
-        RemoveItem = new BarItemAdapter(removeItemButton, false);
+        AddItem = new BarItemAdapter2(addItemButton, false);
+        RemoveItem = new BarItemAdapter2(removeItemButton, false);
         viewMode = CursorMode.Tree;
         isFirstOptions = true;
         documents = new LinkedList<TreeRowModel>();
@@ -467,7 +467,7 @@ internal sealed class DocumentBrowser : PlaceholderPanel, ICursorSession, IDispo
         {
             if (!row.IsNull(i) && table.Columns[i].DataType == typeof(string))
             {
-                lines = Math.Max(lines, TextHelpers.CountOccurrences((string)row[i]));
+                lines = Math.Max(lines, TextHelpers2.CountOccurrences((string)row[i]));
             }
         }
         // Column 0 holds the list node itself. Focus, selection and copy all map a grid row back
@@ -532,7 +532,7 @@ internal sealed class DocumentBrowser : PlaceholderPanel, ICursorSession, IDispo
         // The id is added to the caption only when it is present and is not the empty ObjectId.
         if (id != null && id != (BsonValue)ObjectId.Empty)
         {
-            caption = caption + StringLookup.GetString(-1399599083) + TextHelpers.FlattenLineBreaks(converter.FormatValue(id)) + StringLookup.GetString(-1399599078);
+            caption = caption + StringLookup.GetString(-1399599083) + TextHelpers2.FlattenLineBreaks(converter.FormatValue(id)) + StringLookup.GetString(-1399599078);
         }
         treeNode.SetValue(keyColumn, caption);
         treeNode.SetValue(valueColumn, string.Empty);
@@ -767,7 +767,7 @@ internal sealed class DocumentBrowser : PlaceholderPanel, ICursorSession, IDispo
         formatter.SetIndent(false);
         formatter.SetObjectIdJson(true);
         formatter.SetTimestampAsJson(true);
-        return TextHelpers.Truncate(formatter.FormatValue(value, false), 25);
+        return TextHelpers2.Truncate(formatter.FormatValue(value, false), 25);
     }
 
     private void UpdateCaptions(NodeKind focusedKind, string focusedKey, string parentKey, int selectedCount, string selectedKey, NodeKind selectedKind)
@@ -921,7 +921,7 @@ internal sealed class DocumentBrowser : PlaceholderPanel, ICursorSession, IDispo
         string caption = string.Empty;
         if (currentDocument != null && currentDocument.Value.HasValue())
         {
-            caption = string.Format(StringLookup.GetString(-1399598726), TextHelpers.Truncate(converter.FormatValue(currentDocument.Value.FindValue()), 40));
+            caption = string.Format(StringLookup.GetString(-1399598726), TextHelpers2.Truncate(converter.FormatValue(currentDocument.Value.FindValue()), 40));
         }
         currentDocumentItem.Caption = caption;
     }

@@ -18,7 +18,7 @@ internal sealed class DocumentBrowser2 : IPageDocumentStore
  
 	private IPathReceiver collection; 
  
-	private IValueSetter filter; 
+	private IValueSetter2 filter; 
  
 	private IntegerValue pageSizeValue; 
  
@@ -606,12 +606,12 @@ internal sealed class DocumentBrowser2 : IPageDocumentStore
 		collection = value; 
 	} 
  
-	public IValueSetter GetFilter() 
+	public IValueSetter2 GetFilter() 
 	{ 
 		return filter; 
 	} 
  
-	public void SetFilter(IValueSetter value) 
+	public void SetFilter(IValueSetter2 value) 
 	{ 
 		filter = value; 
 	} 

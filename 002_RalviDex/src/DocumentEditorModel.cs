@@ -51,7 +51,7 @@ internal sealed class DocumentEditorModel : StatefulBase, IEditorPane, IPageActi
 
     private bool isRunning;
 
-    private readonly IErrorLogger errorLogger;
+    private readonly IErrorLogger2 errorLogger;
 
     private readonly IPlainTextSink textSink;
 
@@ -69,7 +69,7 @@ internal sealed class DocumentEditorModel : StatefulBase, IEditorPane, IPageActi
     /// Change handlers are added only to the fields whose values affect UpdateControls. These are
     /// the name, the unique option, the keys and the expiry toggle.
     /// </summary>
-    public DocumentEditorModel(IErrorLogger errorLogger, IPlainTextSink textSink)
+    public DocumentEditorModel(IErrorLogger2 errorLogger, IPlainTextSink textSink)
     {
         if (errorLogger == null)
         {
@@ -175,7 +175,7 @@ internal sealed class DocumentEditorModel : StatefulBase, IEditorPane, IPageActi
     /// </summary>
     protected override bool CanRefresh()
     {
-        NamedItemCollection<IDatabaseAware> items;
+        NamedItemCollection2<IDatabaseAware> items;
         try
         {
             items = editor.GetUsers();
@@ -884,7 +884,7 @@ internal sealed class ConnectionParameters
     }
 }
 
-internal static class LogLevelConverter
+internal static class LogLevelConverter2
 {
     internal static string ToText(LogLevel2 value)
     {

@@ -6,7 +6,7 @@ using MongoDB.Bson;
 /// <summary>
 /// Fonte de documents da sessão
 /// </summary>
-internal sealed class DocumentFeed : IDocumentBatch, IDocumentSource
+internal sealed class DocumentFeed : IDocumentBatch2, IDocumentSource2
 {
     /// <summary>
     /// Informa se está habilitado

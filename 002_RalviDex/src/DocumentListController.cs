@@ -20,9 +20,9 @@ internal sealed class DocumentListController : LogMonitorBase, IItemListView, IP
 
     private readonly ISettingsProvider settings;
 
-    private readonly IRenameable renamer;
+    private readonly IRenameable2 renamer;
 
-    public DocumentListController(IStorageService host, IPageTextWriter writer, IErrorLogger logger, ISettingsProvider settings, IRenameable renamer) : base(host, writer, logger)
+    public DocumentListController(IStorageService host, IPageTextWriter writer, IErrorLogger2 logger, ISettingsProvider settings, IRenameable2 renamer) : base(host, writer, logger)
     {
         if (settings == null)
         {

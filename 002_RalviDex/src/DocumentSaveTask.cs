@@ -15,7 +15,7 @@ internal sealed class DocumentSaveTask : StatefulBase, IStatsProvider, IPageActi
 
    private readonly IStorageService storageService;
 
-   private readonly IErrorLogger errorLogger;
+   private readonly IErrorLogger2 errorLogger;
 
    private INodeView2 node;
 
@@ -27,7 +27,7 @@ internal sealed class DocumentSaveTask : StatefulBase, IStatsProvider, IPageActi
    /// Each null argument is rejected by name before anything is assigned, so a half-built task is
    /// never used.
    /// </summary>
-   public DocumentSaveTask(IStorageService storageService, IErrorLogger errorLogger)
+   public DocumentSaveTask(IStorageService storageService, IErrorLogger2 errorLogger)
    {
       if (storageService == null)
       {

@@ -2,14 +2,14 @@
 /// Holds either a list of documents or a source string. Each constructor sets one and rejects null;
 /// the other stays at its default.
 /// </summary>
-internal sealed class DocumentSource
+internal sealed class DocumentSource2
 {
-    internal DocumentSource(System.Collections.Generic.List<MongoDB.Bson.BsonDocument> documents)
+    internal DocumentSource2(System.Collections.Generic.List<MongoDB.Bson.BsonDocument> documents)
     {
         SetDocuments(documents ?? throw new System.ArgumentNullException(StringLookup.GetString(-1399404355)));
     }
 
-    internal DocumentSource(string source)
+    internal DocumentSource2(string source)
     {
         SetSource(source ?? throw new System.ArgumentNullException(StringLookup.GetString(-1399404352)));
     }

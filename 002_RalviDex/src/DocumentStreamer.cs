@@ -30,16 +30,16 @@ internal sealed class DocumentStreamer
         m_order = monitor;
     }
 
-    internal Task<ItemCollection3> StreamAsync(CancellationToken cancellationToken)
+    internal Task<ItemCollection32> StreamAsync(CancellationToken cancellationToken)
     {
         // The scan runs on a pool thread, and the token is passed both to Task.Run and to the
         // loop.
         return Task.Run(() => ScanDocuments(cancellationToken), cancellationToken);
     }
 
-    private ItemCollection3 ScanDocuments(CancellationToken cancellationToken)
+    private ItemCollection32 ScanDocuments(CancellationToken cancellationToken)
     {
-        ItemCollection3 result = new ItemCollection3();
+        ItemCollection32 result = new ItemCollection32();
         int documentsScanned = 0;
         foreach (BsonDocument bsonDocument in GetDocuments())
         {
@@ -96,21 +96,21 @@ internal sealed class DocumentStreamer
     /// <summary>
     /// Increments the field count, then the count for the value's type within that field.
     /// </summary>
-    private void CountElement(ItemCollection3 target, BsonElement bsonElement)
+    private void CountElement(ItemCollection32 target, BsonElement bsonElement)
     {
         int count;
         EntryGroup group = target.GetOrAddItem(bsonElement.Name);
         count = group.GetPriority();
         group.SetPriority(count + 1);
         BsonKind bsonKind = BsonTypeMapper.FromBsonType(bsonElement.Value.BsonType);
-        ItemState state = group.GetOrAddItem(bsonKind);
+        ItemState2 state = group.GetOrAddItem(bsonKind);
         count = state.GetIndex();
         state.SetIndex(count + 1);
         // Sub-documents keep their own collection whose revision counts how many times the field
         // held a document, so nested counts are relative to that number.
         if (bsonKind == BsonKind.Document)
         {
-            ItemCollection3 subCollection = group.GetOrCreateRoot();
+            ItemCollection32 subCollection = group.GetOrCreateRoot();
             count = subCollection.GetRevision();
             subCollection.SetRevision(count + 1);
             foreach (BsonElement element in bsonElement.Value.AsBsonDocument)

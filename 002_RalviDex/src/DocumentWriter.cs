@@ -2,9 +2,9 @@ using MongoDB.Bson;
 
 internal sealed class DocumentWriter : IDialogHost
 {
-    private readonly IMongoStore store;
+    private readonly IMongoStore2 store;
 
-    internal DocumentWriter(IMongoStore store)
+    internal DocumentWriter(IMongoStore2 store)
     {
         if (store == null)
         {

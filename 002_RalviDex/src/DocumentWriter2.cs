@@ -24,7 +24,7 @@ internal sealed class DocumentWriter2 : IPageSink
         // The page index is only advanced if the command does not throw.
         mStore.ExecuteCommand(tCommand);
 
-        ExportSettings tSettings = mStore.GetSettings();
+        ExportSettings2 tSettings = mStore.GetSettings();
         // Example: index 4 becomes 5 after a successful write.
         int tPageIndex = tSettings.GetPageIndex();
         tSettings.SetPageIndex(tPageIndex + 1);
@@ -46,7 +46,7 @@ internal sealed class DocumentWriter2 : IPageSink
             if (!IsExpectedEndOfStream(ex)) { throw; }
         }
 
-        ExportSettings tSettings = mStore.GetSettings();
+        ExportSettings2 tSettings = mStore.GetSettings();
         int tPageIndex = tSettings.GetPageIndex();
         tSettings.SetPageIndex(tPageIndex + 1);
     }
@@ -66,7 +66,7 @@ internal sealed class DocumentWriter2 : IPageSink
             if (!IsExpectedEndOfStream(ex)) { throw; }
         }
 
-        ExportSettings tSettings = mStore.GetSettings();
+        ExportSettings2 tSettings = mStore.GetSettings();
         int tPageIndex = tSettings.GetPageIndex();
         tSettings.SetPageIndex(tPageIndex + 1);
     }

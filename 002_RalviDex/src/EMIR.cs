@@ -201,11 +201,11 @@ internal sealed class ContextHolder : IEntryFactory
 /// </summary>
 internal sealed class ExprKindChecker
 {
-    private readonly ServerVersion serverVersion;
+    private readonly ServerVersion2 serverVersion;
 
     private readonly ExprKind kind;
 
-    public ExprKindChecker(ServerVersion version, ExprKind exprKind)
+    public ExprKindChecker(ServerVersion2 version, ExprKind exprKind)
     {
         serverVersion = version ?? throw new ArgumentNullException(StringLookup.GetString(-1399410743));
         kind = exprKind;
@@ -283,7 +283,7 @@ internal sealed class ExprKindChecker
         return true;
     }
 
-    public ServerVersion Info()
+    public ServerVersion2 Info()
     {
         return serverVersion;
     }

@@ -8,7 +8,7 @@ using System.Threading;
 /// Binds a DevExpress editor, plus an optional label, to a typed value and raises valueChanged only
 /// for user edits.
 /// </summary>
-internal abstract class EditBinding<T0> : ControlAdapter, IValueHolder<T0>, IPageFlags
+internal abstract class EditBinding<T0> : ControlAdapter2, IValueHolder4<T0>, IPageFlags
 {
    private ResultHandler3<T0> valueChanged;
 

@@ -15,7 +15,7 @@ internal abstract class EditorSettingsBase : StatefulBase, IConfigView, IPageAct
     /// <summary>
     /// All three dependencies are required, and a null throws before any field is set.
     /// </summary>
-    protected EditorSettingsBase(INodeView nodeView, ISettingsProvider settingsProvider, IErrorLogger errorLogger)
+    protected EditorSettingsBase(INodeView nodeView, ISettingsProvider settingsProvider, IErrorLogger2 errorLogger)
     {
         if (nodeView == null)
         {
@@ -229,7 +229,7 @@ internal abstract class EditorSettingsBase : StatefulBase, IConfigView, IPageAct
 
     private readonly ISettingsProvider settingsProvider;
 
-    private readonly IErrorLogger errorLogger;
+    private readonly IErrorLogger2 errorLogger;
 
     private bool wasEnabled;
 }

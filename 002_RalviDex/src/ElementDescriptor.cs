@@ -24,15 +24,15 @@ internal sealed class ElementDescriptor
     /// Numeric values are stored as invariant-culture text, so the result does not depend on the
     /// user's locale.
     /// </summary>
-    public ElementDescriptor(string name, int value, string kind = "property") : this(name, TextHelpers.IntToInvariantString(value), kind)
+    public ElementDescriptor(string name, int value, string kind = "property") : this(name, TextHelpers2.IntToInvariantString(value), kind)
     {
     }
 
-    public ElementDescriptor(string name, long value, string kind = "property") : this(name, TextHelpers.LongToInvariantString(value), kind)
+    public ElementDescriptor(string name, long value, string kind = "property") : this(name, TextHelpers2.LongToInvariantString(value), kind)
     {
     }
 
-    public ElementDescriptor(string name, double value, string kind = "property") : this(name, TextHelpers.DoubleToInvariantString(value), kind)
+    public ElementDescriptor(string name, double value, string kind = "property") : this(name, TextHelpers2.DoubleToInvariantString(value), kind)
     {
     }
 

@@ -8,9 +8,9 @@ internal sealed class EntryGroup
 {
     string Name;
     int Priority;
-    List<ItemState> Items;
-    ItemCollection3 Root;
-    List<ItemState> Extras;
+    List<ItemState2> Items;
+    ItemCollection32 Root;
+    List<ItemState2> Extras;
 
     /// <summary>
     /// Empty or null names are rejected.
@@ -23,20 +23,20 @@ internal sealed class EntryGroup
         }
 
         SetName(a);
-        SetItems(new List<ItemState>());
+        SetItems(new List<ItemState2>());
     }
 
     /// <summary>
     /// Keeps at most one state per value, compared with ==. Repeat calls return the existing state
     /// instead of adding another.
     /// </summary>
-    internal ItemState GetOrAddItem(BsonKind a)
+    internal ItemState2 GetOrAddItem(BsonKind a)
     {
-        ItemState result = GetItems().Find(p => p.GetItem() == a);
+        ItemState2 result = GetItems().Find(p => p.GetItem() == a);
 
         if (result == null)
         {
-            result = new ItemState(a);
+            result = new ItemState2(a);
             GetItems().Add(result);
         }
         return result;
@@ -45,11 +45,11 @@ internal sealed class EntryGroup
     /// <summary>
     /// Creates the root lazily. After that, every call returns the same instance.
     /// </summary>
-    internal ItemCollection3 GetOrCreateRoot()
+    internal ItemCollection32 GetOrCreateRoot()
     {
         if (GetRoot() == null)
         {
-            SetRoot(new ItemCollection3());
+            SetRoot(new ItemCollection32());
         }
         return GetRoot();
     }
@@ -72,11 +72,11 @@ internal sealed class EntryGroup
         Priority = value;
     }
 
-    internal List<ItemState> GetItems()
+    internal List<ItemState2> GetItems()
     {
         return Items;
     }
-    private void SetItems(List<ItemState> value)
+    private void SetItems(List<ItemState2> value)
     {
         Items = value;
     }
@@ -85,11 +85,11 @@ internal sealed class EntryGroup
     {
         return GetRoot() != null;
     }
-    internal ItemCollection3 GetRoot()
+    internal ItemCollection32 GetRoot()
     {
         return Root;
     }
-    private void SetRoot(ItemCollection3 value)
+    private void SetRoot(ItemCollection32 value)
     {
         Root = value;
     }
@@ -98,7 +98,7 @@ internal sealed class EntryGroup
     {
         return GetExtras() != null;
     }
-    internal List<ItemState> GetExtras()
+    internal List<ItemState2> GetExtras()
     {
         return Extras;
     }

@@ -69,7 +69,7 @@ internal sealed class EntryRepository : IEntryListProvider
         routerAddress = match.Groups[3].Value;
         // int.MinValue serves as the failure marker, so an endpoint whose port is literally that
         // value is rejected too.
-        port = TextHelpers.ParseIntOrDefault(match.Groups[4].Value, int.MinValue);
+        port = TextHelpers2.ParseIntOrDefault(match.Groups[4].Value, int.MinValue);
         if (port == int.MinValue)
         {
             throw new FormatException(StringLookup.GetString(-1399448314) + endpoint + StringLookup.GetString(-1399676314));

@@ -7,9 +7,9 @@ using System;
 internal sealed class ErrorLoggingInterceptor : IPageMapper
 {
   private readonly INodeView nodeView;
-  private readonly IErrorLogger errorLogger;
+  private readonly IErrorLogger2 errorLogger;
 
-  public ErrorLoggingInterceptor(INodeView nodeView, IErrorLogger errorLogger)
+  public ErrorLoggingInterceptor(INodeView nodeView, IErrorLogger2 errorLogger)
   {
     this.nodeView = nodeView != null ? nodeView : throw new ArgumentNullException(StringLookup.GetString(-1399413119));
     this.errorLogger = errorLogger != null ? errorLogger : throw new ArgumentNullException(StringLookup.GetString(-1399413100));

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Linq;
 
-internal sealed class EventUnsubscriber : IItemWriter
+internal sealed class EventUnsubscriber : IItemWriter2
 {
   private readonly IConverterRegistry registry;
   private readonly IDocumentTree documentTree;

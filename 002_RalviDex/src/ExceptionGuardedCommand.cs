@@ -6,15 +6,15 @@ using System;
 /// Add, rename and remove commands for items in a node view; any exception from the view is shown
 /// to the user rather than propagated.
 /// </summary>
-internal sealed class ExceptionGuardedCommand : CommandBase
+internal sealed class ExceptionGuardedCommand : CommandBase3
 {
     private readonly IValueReader valueReader;
     private readonly INodeView nodeView;
     private readonly ISchemaLookup schemaLookup;
-    private readonly IErrorLogger errorLogger;
+    private readonly IErrorLogger2 errorLogger;
     private readonly IDocumentCollectionEditor collectionEditor;
 
-    public ExceptionGuardedCommand(INodeView nodeView, IDocumentCollectionEditor collectionEditor, IValueReader valueReader, ISchemaLookup schemaLookup, IErrorLogger errorLogger)
+    public ExceptionGuardedCommand(INodeView nodeView, IDocumentCollectionEditor collectionEditor, IValueReader valueReader, ISchemaLookup schemaLookup, IErrorLogger2 errorLogger)
     {
         this.nodeView = nodeView != null ? nodeView : throw new ArgumentNullException(StringLookup.GetString(-1399414241));
         this.valueReader = valueReader ?? throw new ArgumentNullException(StringLookup.GetString(-1399414238));

@@ -79,17 +79,17 @@ internal sealed class ExportController : IPageArchive
 
     private NameHandler2 _errorReported;
 
-    private IDocumentSource _source;
+    private IDocumentSource2 _source;
 
     private readonly IHostEnvironment _host;
 
     private readonly IPageSettings2 _settings;
 
-    private readonly IErrorLogger _errorLogger;
+    private readonly IErrorLogger2 _errorLogger;
 
     private readonly IPageInfo _pageInfo;
 
-    private readonly IRenameable _renameable;
+    private readonly IRenameable2 _renameable;
 
     private ExportFormat3 _format;
 
@@ -115,7 +115,7 @@ internal sealed class ExportController : IPageArchive
 
     private bool _isLoading;
 
-    public ExportController(IHostEnvironment host, IPageSettings2 settings, IErrorLogger errorLogger, IPageInfo pageInfo, IRenameable renameable)
+    public ExportController(IHostEnvironment host, IPageSettings2 settings, IErrorLogger2 errorLogger, IPageInfo pageInfo, IRenameable2 renameable)
     {
         if (pageInfo == null)
         {
@@ -185,7 +185,7 @@ internal sealed class ExportController : IPageArchive
     /// This binds the wizard to a source and fills the defaults. An empty path gets a default file
     /// name, and a bare file name is placed under the host's directory.
     /// </summary>
-    public void AddEntry(IDocumentSource source, string path)
+    public void AddEntry(IDocumentSource2 source, string path)
     {
         // While the page reports itself active this only shows a notice and still goes on to load
         // the source.

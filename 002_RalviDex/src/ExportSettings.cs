@@ -4,7 +4,7 @@
 /// Plain holder for export view state. Tree and label start non-null; the page values default to
 /// zero.
 /// </summary>
-internal sealed class ExportSettings
+internal sealed class ExportSettings2
 {
   private ProductVersion tree  = new ProductVersion();
   private string label = string.Empty;

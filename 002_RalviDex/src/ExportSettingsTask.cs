@@ -44,11 +44,11 @@ internal sealed class ExportSettingsTask : StatefulBase, IEditorBase, IPageActio
 
    private readonly IDocumentCollectionEditor collectionEditor;
 
-   private readonly IErrorLogger errorLogger;
+   private readonly IErrorLogger2 errorLogger;
 
    private readonly IPlainTextSink textSink;
 
-   public ExportSettingsTask(IStorageService storageService, IDocumentCollectionEditor collectionEditor, IErrorLogger errorLogger, IPlainTextSink textSink)
+   public ExportSettingsTask(IStorageService storageService, IDocumentCollectionEditor collectionEditor, IErrorLogger2 errorLogger, IPlainTextSink textSink)
    {
       if (storageService == null)
       {

@@ -23,7 +23,7 @@ internal sealed class ExtensionFilterItem : MenuNode
 	{
 		get
 		{
-			return ImageResources.LoadBitmap39();
+			return ImageResources7.LoadBitmap39();
 		}
 	}
 

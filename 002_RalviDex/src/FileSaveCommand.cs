@@ -5,9 +5,9 @@ internal sealed class FileSaveCommand : IFlushable
     // References
     private readonly INodeView m_View;
     private readonly IPageSettings2 m_Settings;
-    private readonly IErrorLogger m_ErrorLogger;
+    private readonly IErrorLogger2 m_ErrorLogger;
 
-    public FileSaveCommand(INodeView view, IPageSettings2 settings, IErrorLogger errorLogger)
+    public FileSaveCommand(INodeView view, IPageSettings2 settings, IErrorLogger2 errorLogger)
     {
         if (view == null) { throw new ArgumentNullException(StringLookup.GetString(-1399413963)); }
         if (settings == null) { throw new ArgumentNullException(StringLookup.GetString(-1399413960)); }

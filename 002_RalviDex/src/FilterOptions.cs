@@ -22,7 +22,7 @@ internal sealed class FilterOptions : StatefulBase2
         setter.SetIntFlag(StringLookup.GetString(-1399684401), GetLimit(), false);
     }
 
-    public override void WriteRowSpan(IConfigReader reader, int version)
+    public override void WriteRowSpan(IConfigReader2 reader, int version)
     {
         base.WriteRowSpan(reader, version);
         // Each current value is passed as the fallback, so a key missing from older data keeps the

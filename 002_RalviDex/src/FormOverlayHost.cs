@@ -5,7 +5,7 @@ using System.Windows.Forms;
 /// Shows a progress message over the owner form and removes it again; only one dialog is tracked at
 /// a time.
 /// </summary>
-internal sealed class FormOverlayHost : INotifier
+internal sealed class FormOverlayHost : INotifier2
 {
     private readonly Form owner;
     private MessageDialog3 dialog;

@@ -1,9 +1,9 @@
 using System;
 
 internal sealed class ForwardingHandler : IPageMapper {
-    private readonly CommandBase command;
+    private readonly CommandBase3 command;
 
-    public ForwardingHandler(CommandBase command) {
+    public ForwardingHandler(CommandBase3 command) {
         this.command = command ?? throw new ArgumentNullException(StringLookup.GetString(-1399414468));
     }
 

@@ -356,7 +356,7 @@ internal sealed class ActionMenuItem : OwnedItemBase, IFolderView, INodeBase, IP
 		// concurrent first calls may each load one.
 		if (cachedImage == null)
 		{
-			cachedImage = ImageResources.LoadBitmap75();
+			cachedImage = ImageResources7.LoadBitmap75();
 		}
 
 		return cachedImage;
@@ -371,7 +371,7 @@ internal sealed class ActionMenuItem : OwnedItemBase, IFolderView, INodeBase, IP
 	{
 		ItemList items = new ItemList();
 
-		items.Add(new NewItemCommand());
+		items.Add(new NewItemCommand3());
 
 		// The status row is only shown when the cluster reader reports support, and it is pinned
 		// when shown.
@@ -1077,7 +1077,7 @@ internal sealed class StaticImageItem : MenuNode
 
 	public override Image GetImage()
 	{
-		return ImageResources.LoadBitmap68();
+		return ImageResources7.LoadBitmap68();
 	}
 
 	public override string Title()

@@ -29,9 +29,9 @@ internal sealed class HistoryViewModel : CommandBase2, IQueryResult, IDataNode
     private readonly IStorageService storage;
     private readonly IRefreshable3 refreshable;
     private readonly ISchemaLookup schemaLookup;
-    private readonly IErrorLogger logger;
+    private readonly IErrorLogger2 logger;
     private readonly ISettingsProvider settings;
-    private readonly IRenameable renameable;
+    private readonly IRenameable2 renameable;
     private readonly List<ImportStatus> entries;
     private int selectedIndex;
     private volatile bool loading;
@@ -50,7 +50,7 @@ internal sealed class HistoryViewModel : CommandBase2, IQueryResult, IDataNode
         internal Exception error;
     }
 
-    public HistoryViewModel(IStorageService storageService, IRefreshable3 refresher, ISchemaLookup lookup, IErrorLogger errorLogger, ISettingsProvider settingsProvider, IRenameable renameTarget)
+    public HistoryViewModel(IStorageService storageService, IRefreshable3 refresher, ISchemaLookup lookup, IErrorLogger2 errorLogger, ISettingsProvider settingsProvider, IRenameable2 renameTarget)
     {
         if (storageService == null)
         {

@@ -1,4 +1,4 @@
-internal interface IChangeNotifier
+internal interface IChangeNotifier2
 {
     /// <summary>
     /// Two ways to attach the same model; AttachTyped is the typed variant.

@@ -83,7 +83,7 @@ internal interface IColumnEditor : IDataNode
     /// </summary>
     void SetSelectedIndex(TableEditorIndex index);
     IPageDocumentStore Session();
-    IDocumentBatch Workspace();
+    IDocumentBatch2 Workspace();
     string CollectionName();
     IEnumerable<string> ColumnNames();
     /// <summary>

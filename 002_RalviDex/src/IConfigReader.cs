@@ -6,7 +6,7 @@ using System.Drawing;
 /// Settings are looked up by name. Most getters take a default value for use when the name is
 /// absent.
 /// </summary>
-internal interface IConfigReader
+internal interface IConfigReader2
 {
 	void ReadNested(IRowSink2 target, string name, bool option);
 

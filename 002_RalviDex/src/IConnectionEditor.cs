@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 /// <summary>
 /// Connection editor. Unlike the other contracts, it returns a System.Data.SqlClient connection.
 /// </summary>
-internal interface IConnectionEditor {
+internal interface IConnectionEditor2 {
     void Refresh();
     IEnumerable<string> GetStoredConnectionList();
     IEnumerable<string> GetDatabaseNameList();

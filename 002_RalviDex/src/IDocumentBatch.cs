@@ -6,7 +6,7 @@ using MongoDB.Driver;
 /// Contract for a batch of BSON documents with an on/off switch, readiness and connection state,
 /// and change subscriptions.
 /// </summary>
-internal interface IDocumentBatch
+internal interface IDocumentBatch2
 {
     void AddDocuments(IList<BsonDocument> documents);
     void Flush();

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using MongoDB.Bson;
 
-internal interface IDocumentEditor
+internal interface IDocumentEditor4
 {
     void ApplySettings(ExportOptions2 options);
     void SetFont(string fontName, int fontSize);

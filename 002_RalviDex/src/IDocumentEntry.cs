@@ -18,7 +18,7 @@ internal interface IDocumentEntry : INodeBase, Account, IFieldProvider, IIndexPr
 
 	BsonDocument GetStats();
 
-	IUserEditor RegisterDocument(CollectionOptions options, NamedItemCollection<IDatabaseAware> items);
+	IUserEditor RegisterDocument(CollectionOptions options, NamedItemCollection2<IDatabaseAware> items);
 
 	void RemoveDocumentEntry(IUserEditor editor);
 
@@ -115,15 +115,15 @@ internal interface IDocumentEntry : INodeBase, Account, IFieldProvider, IIndexPr
 	/// <summary>
 	/// Each getter returns the named collection of one kind of child node.
 	/// </summary>
-	NamedItemCollection<IUserEditor> GetDocuments();
+	NamedItemCollection2<IUserEditor> GetDocuments();
 
-	NamedItemCollection<BindingNode> GetBindings();
+	NamedItemCollection2<BindingNode> GetBindings();
 
-	NamedItemCollection<IFolderView> GetTriggers();
+	NamedItemCollection2<IFolderView> GetTriggers();
 
-	NamedItemCollection<IGridNodeView> GetViews();
+	NamedItemCollection2<IGridNodeView> GetViews();
 
-	NamedItemCollection<IBindable6> GetRules();
+	NamedItemCollection2<IBindable6> GetRules();
 
-	NamedItemCollection<ICollectionHandle> GetFunctions();
+	NamedItemCollection2<ICollectionHandle> GetFunctions();
 }

@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Confirm returns the user's choice. The ShowError overloads only display and return nothing.
 /// </summary>
-internal interface IErrorLogger
+internal interface IErrorLogger2
 {
 	void ShowError(Exception exception);
 

@@ -16,7 +16,7 @@ internal interface IFilterEditor : IDataNode
     BoolSetting IsJsonMode();
     BoolSetting IsBinaryMode();
     BoolSetting IsInteractive();
-    ItemCollection3 Results();
+    ItemCollection32 Results();
     string StatusMessage();
     void AddStarted(SignalHandler handler);
     void RemoveStarted(SignalHandler handler);

@@ -5,6 +5,6 @@ using System.Collections.Generic;
 /// <summary>
 /// Returns filters for a title. The handler receives the result sets.
 /// </summary>
-internal interface IFilterSource {
+internal interface IFilterSource2 {
     IList<ScanState> GetFilters( string title, ResultSetHandler handler );
 }

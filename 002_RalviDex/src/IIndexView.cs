@@ -8,7 +8,7 @@ internal interface IIndexView
     BoolSetting PrimaryFlag();
     BoolSetting SecondaryFlag();
     StateNotifier LoadCommand();
-    IDocumentBatch ResultSink();
+    IDocumentBatch2 ResultSink();
     bool IsBusy();
     /// <summary>
     /// Event accessors written as add_ and remove_ methods, so a subscriber must call remove_ to

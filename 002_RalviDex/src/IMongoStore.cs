@@ -8,7 +8,7 @@ using System.IO;
 /// <summary>
 /// Contract for a single MongoDB database. Collections are addressed by name string.
 /// </summary>
-internal interface IMongoStore {
+internal interface IMongoStore2 {
     IMongoCollection<BsonDocument> GetCollection(string collection);
     /// <summary>
     /// Typed variant of GetCollection. T is the driver's document type for that collection.
@@ -36,7 +36,7 @@ internal interface IMongoStore {
     /// owned by the caller.
     /// </summary>
     void UploadFile(string collection, BsonValue objectId, Stream stream);
-    IMongoStore GetDatabaseStore();
+    IMongoStore2 GetDatabaseStore();
     string GetName();
     ProductVersion GetServer();
     bool IsOpen();

@@ -25,7 +25,7 @@ internal interface INodeView : ISchemaProvider
     void AssignSource(INodeCollection source, string name);
     TrialStateBase Host();
     IEnumerable<INodeCollection> Sources();
-    NamedItemCollection<IPageReader> Items();
+    NamedItemCollection2<IPageReader> Items();
     void AddChangedHandler(EntryCallback handler);
     void RemoveChangedHandler(EntryCallback handler);
     void AddStateChangedHandler(CloseHandler handler);

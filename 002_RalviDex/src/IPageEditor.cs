@@ -57,7 +57,7 @@ internal interface IPageEditor : IDataNode
 
 	IEditorState SaveAsCommand();
 
-	IEditorState NewItemCommand();
+	IEditorState NewItemCommand3();
 
 	IEditorState DeleteCommand();
 

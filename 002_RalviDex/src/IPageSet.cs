@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// A text binding that also keeps a list of items and filters.
 /// </summary>
-internal interface IPageSet : TextBinding, IValueHolder<string>, IPageFlags
+internal interface IPageSet : TextBinding, IValueHolder4<string>, IPageFlags
 {
 	void SetPrimaryFilters(IEnumerable<string> filters);
 

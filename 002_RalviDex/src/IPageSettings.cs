@@ -1,7 +1,7 @@
 /// <summary>
 /// The get_ prefixes make these plain methods. They are not properties.
 /// </summary>
-internal interface IPageSettings : IFormLayout
+internal interface IPageSettings3 : IFormLayout
 {
 	TextBinding get_KeyInput();
 

@@ -2,7 +2,7 @@
 /// Query editor contract; get_ and set_ methods take the place of properties for the actions, views
 /// and splitter.
 /// </summary>
-internal interface IQueryEditor : ISettingsView2
+internal interface IQueryEditor3 : ISettingsView2
 {
     void StartLoading();
     void ShowPage(string title, string text, bool activate);
@@ -16,5 +16,5 @@ internal interface IQueryEditor : ISettingsView2
     TextBinding get_EditorView();
     int get_SplitterPosition();
     void set_SplitterPosition(int position);
-    IDocumentEditor get_Viewer();
+    IDocumentEditor4 get_Viewer();
 }

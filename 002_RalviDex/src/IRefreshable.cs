@@ -1,4 +1,4 @@
-internal interface IRefreshable
+internal interface IRefreshable4
 {
     /// <summary>
     /// Reapplies the current theme to the control.

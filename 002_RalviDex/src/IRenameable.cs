@@ -1,4 +1,4 @@
-internal interface IRenameable
+internal interface IRenameable2
 {
     /// <summary>
     /// Renames the object to the given name.

@@ -1,7 +1,7 @@
 /// <summary>
 /// Role selector. Its handler receives the selector and the new index.
 /// </summary>
-internal interface IRoleSelector : TextBinding, IValueHolder<string>, IPageFlags {
+internal interface IRoleSelector : TextBinding, IValueHolder4<string>, IPageFlags {
     void AddRoleChangedHandler(RoleChangedHandler handler);
     void RemoveRoleChangedHandler(RoleChangedHandler handler);
 }

@@ -24,7 +24,7 @@ internal sealed class DocumentEditor : CommandBase2, IEditorView, IDataNode
 
 	private readonly IStorageService storageService;
 
-	private readonly IErrorLogger errorLogger;
+	private readonly IErrorLogger2 errorLogger;
 
 	private readonly ISchemaLookup schemaLookup;
 
@@ -32,7 +32,7 @@ internal sealed class DocumentEditor : CommandBase2, IEditorView, IDataNode
 
 	private bool isModified;
 
-	public DocumentEditor(IStorageService storageService, IErrorLogger errorLogger, ISchemaLookup schemaLookup)
+	public DocumentEditor(IStorageService storageService, IErrorLogger2 errorLogger, ISchemaLookup schemaLookup)
 	{
 		if (storageService == null)
 		{

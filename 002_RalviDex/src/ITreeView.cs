@@ -20,7 +20,7 @@ internal interface ITreeView : IDataNode
     BoolSetting PrimaryEnabled();
     BoolSetting SecondaryEnabled();
     RawState State();
-    IConnectionEditor PrimaryTargetAccess();
+    IConnectionEditor2 PrimaryTargetAccess();
     IItemSource2 SecondaryTargetAccess();
     IEnumerable<string> Keys();
     IEnumerable<string> Names();

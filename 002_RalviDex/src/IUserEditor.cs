@@ -17,9 +17,9 @@ internal interface IUserEditor : INodeBase, IPageEntryProvider {
 
     IMongoCollection<BsonDocument> GetCollection();
 
-    NamedItemCollection<IDatabaseAware> GetUsers();
+    NamedItemCollection2<IDatabaseAware> GetUsers();
 
-    Task<NamedItemCollection<IDatabaseAware>> GetUsersAsync();
+    Task<NamedItemCollection2<IDatabaseAware>> GetUsersAsync();
 
     void SetUserName( string name );
     IDatabaseAware LoadUser( QueryState condition );

@@ -32,7 +32,7 @@ internal interface IUserStore : INodeCollection, INodeBase, Account, IFieldProvi
     BsonDocument RunCommand(BsonDocument command);
     BsonDocument RunAdminCommand(BsonDocument command);
 
-    IMongoStore OpenStore(string connection);
+    IMongoStore2 OpenStore(string connection);
     string ExecuteQuery(ExprKindChecker checker, ProductVersion version);
 
     bool IsConnected();
@@ -42,13 +42,13 @@ internal interface IUserStore : INodeCollection, INodeBase, Account, IFieldProvi
 
     ViewSettings GetConnection();
 
-    ExportSettings GetSettings();
+    ExportSettings2 GetSettings();
 
     ProductVersion GetLogger();
 
-    NamedItemCollection<IDocumentEntry> GetUsers();
+    NamedItemCollection2<IDocumentEntry> GetUsers();
 
-    NamedItemCollection<INodeView2> GetRoles();
+    NamedItemCollection2<INodeView2> GetRoles();
 
-    NamedItemCollection<ISessionContext> GetCollections();
+    NamedItemCollection2<ISessionContext> GetCollections();
 }

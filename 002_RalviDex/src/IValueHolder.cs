@@ -1,7 +1,7 @@
 /// <summary>
 /// Holds one value; subscribers added with AddValueChanged are told when SetValue changes it.
 /// </summary>
-internal interface IValueHolder<T0> : IPageFlags
+internal interface IValueHolder4<T0> : IPageFlags
 {
     void Reset();
     T0 GetValue();

@@ -1,7 +1,7 @@
 /// <summary>
 /// Groups a model and a view; PushState is the way to push the model's state into the view.
 /// </summary>
-internal interface IWorkspace
+internal interface IWorkspace2
 {
     void PushState();
     IServerView Model();

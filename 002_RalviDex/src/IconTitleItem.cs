@@ -18,7 +18,7 @@ using System.Windows.Forms;
 /// </summary>
 internal sealed class IconTitleItem : MenuNode
 {
-    [System.Runtime.CompilerServices.SpecialName] public override Image GetImage() { return ImageResources.LoadBitmap15(); }
+    [System.Runtime.CompilerServices.SpecialName] public override Image GetImage() { return ImageResources7.LoadBitmap15(); }
     [System.Runtime.CompilerServices.SpecialName] public override string Title() { return StringLookup.GetString(-1399416540); }
 
     internal IconTitleItem() : base(StringLookup.GetString(-1399416566)) { }

@@ -5,6 +5,6 @@ internal static class IdentifierHelper
 {
     public static string QuoteIdentifier(string identifier)
     {
-        return TextHelpers.QuoteWith(identifier, '`');
+        return TextHelpers2.QuoteWith(identifier, '`');
     }
 }

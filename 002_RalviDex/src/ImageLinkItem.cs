@@ -14,7 +14,7 @@ internal sealed class ImageLinkItem : MenuNode
 
     public override System.Drawing.Image GetImage()
     {
-        return ImageResources.LoadBitmap05();
+        return ImageResources7.LoadBitmap05();
     }
 
     public override string Title()

@@ -22,7 +22,7 @@ internal sealed class ImportPresenter : StatefulBase, IRowSource, IPageActions
 
     private readonly LicenseKeyParser _licenseKeyParser;
 
-    private readonly IErrorLogger _errorLogger;
+    private readonly IErrorLogger2 _errorLogger;
 
     private readonly IPageTextWriter _pageTextWriter;
 
@@ -34,7 +34,7 @@ internal sealed class ImportPresenter : StatefulBase, IRowSource, IPageActions
                            ISettingsProvider settingsProvider,
                            UsageLimit usageLimit,
                            LicenseKeyParser licenseKeyParser,
-                           IErrorLogger errorLogger,
+                           IErrorLogger2 errorLogger,
                            IPageTextWriter pageTextWriter)
     {
         if (nodeView == null)

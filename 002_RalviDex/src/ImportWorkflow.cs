@@ -15,7 +15,7 @@ using System.Threading.Tasks;
 /// </summary>
 internal sealed class ImportWorkflow : CommandBase2, IWizardPage, IDataNode
 {
-    public ImportWorkflow(IStorageService storage, IErrorLogger errorLogger, IPageTextWriter textWriter, ISchemaLookup schemaLookup, ISettingsProvider settings, IRenameable renameable)
+    public ImportWorkflow(IStorageService storage, IErrorLogger2 errorLogger, IPageTextWriter textWriter, ISchemaLookup schemaLookup, ISettingsProvider settings, IRenameable2 renameable)
     {
         if (storage == null) throw new ArgumentNullException(nameof (storage));
         if (errorLogger == null) throw new ArgumentNullException(nameof (errorLogger));
@@ -560,7 +560,7 @@ internal sealed class ImportWorkflow : CommandBase2, IWizardPage, IDataNode
     {
         if (GetAddress().GetValue() != "Default")
             return encodings[GetAddress().GetValue()].GetEncoding();
-        return TextHelpers.DetectEncoding(GetServerName().GetValue());
+        return TextHelpers2.DetectEncoding(GetServerName().GetValue());
     }
 
     /// <summary>
@@ -700,7 +700,7 @@ internal sealed class ImportWorkflow : CommandBase2, IWizardPage, IDataNode
     {
         if (GetJsonEncodingName().GetValue() != "Default")
             return encodings[GetJsonEncodingName().GetValue()].GetEncoding();
-        return TextHelpers.DetectEncoding(GetServerName().GetValue());
+        return TextHelpers2.DetectEncoding(GetServerName().GetValue());
     }
 
     /// <summary>
@@ -1171,7 +1171,7 @@ internal sealed class ImportWorkflow : CommandBase2, IWizardPage, IDataNode
 
     private readonly IStorageService storage;
 
-    private readonly IErrorLogger errorLogger;
+    private readonly IErrorLogger2 errorLogger;
 
     private readonly IPageTextWriter textWriter;
 
@@ -1179,7 +1179,7 @@ internal sealed class ImportWorkflow : CommandBase2, IWizardPage, IDataNode
 
     private readonly ISettingsProvider settings;
 
-    private readonly IRenameable renameable;
+    private readonly IRenameable2 renameable;
 
     private PageSourceKind step;
 

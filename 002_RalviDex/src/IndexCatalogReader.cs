@@ -5,9 +5,9 @@ using System.Collections.Generic;
 internal sealed class IndexCatalogReader : IEntryCollection
 {
     // Fields
-    private readonly IMongoStore m_Store;
+    private readonly IMongoStore2 m_Store;
 
-    internal IndexCatalogReader(IMongoStore argument)
+    internal IndexCatalogReader(IMongoStore2 argument)
     {
         if (argument == null)
         {

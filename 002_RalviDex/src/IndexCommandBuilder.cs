@@ -92,7 +92,7 @@ internal sealed class IndexCommandBuilder
 			BsonDocument filterExpression = new BsonDocument(StringConsts.INDEX_PARTIAL_FILTER_EXPRESSION_KEY, node.GetParameters().GetBsonDocument());
 			// The filter text is indented by two levels so it lines up inside the enclosing braces
 			// of the generated command.
-			string indexPartialFilterExpression = TextHelpers.IndentLines(settings.FormatValue(filterExpression), 2);
+			string indexPartialFilterExpression = TextHelpers2.IndentLines(settings.FormatValue(filterExpression), 2);
 			result = result + StringConsts.CREATE_STADARD_INDEXES_FOR_STR_MIDDLE_PART_WITH_BRACE + indexPartialFilterExpression;
 		}
 		// The closing part is appended on both paths, with or without the partial filter.

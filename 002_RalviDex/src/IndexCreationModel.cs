@@ -140,7 +140,7 @@ internal sealed partial class IndexCreationModel : StatefulBase, IPageOptions2, 
         public IUserStore index;
         public BsonDocument document;
         public string errorMessage;
-        public INotifier cancelToken;
+        public INotifier2 cancelToken;
         public IndexCreationModel owner;
 
         /// <summary>

@@ -8,9 +8,9 @@ using MongoDB.Driver;
 /// </summary>
 internal sealed class IndexCreator : IndexWriterBase
 {
-    private readonly IMongoStore store;
+    private readonly IMongoStore2 store;
 
-    internal IndexCreator(IMongoStore store)
+    internal IndexCreator(IMongoStore2 store)
     {
         this.store = store ?? throw new ArgumentNullException(nameof(store));
     }

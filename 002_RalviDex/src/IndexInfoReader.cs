@@ -5,9 +5,9 @@ using System.Runtime.CompilerServices;
 /// </summary>
 internal sealed class IndexInfoReader : IRecordProvider
 {
-    private readonly IMongoStore store;
+    private readonly IMongoStore2 store;
 
-    internal IndexInfoReader(IMongoStore store)
+    internal IndexInfoReader(IMongoStore2 store)
     {
         if (store == null)
             throw new System.ArgumentNullException(StringLookup.GetString(-1399450741));

@@ -271,8 +271,8 @@ internal interface IPageDocumentStore
     bool IsValid();
     IPathReceiver GetCollection();
     void SetCollection(IPathReceiver value);
-    IValueSetter GetFilter();
-    void SetFilter(IValueSetter value);
+    IValueSetter2 GetFilter();
+    void SetFilter(IValueSetter2 value);
     void AddCompleteHandler(PageCompletedHandler e);
     void RemoveCompleteHandler(PageCompletedHandler e);
     void AddErrorHandler(BatchHandler e);
@@ -453,8 +453,8 @@ internal interface IPageTable : IDataNode
     ViewMode GetStorage();
     void SetStorage(ViewMode value);
     IPageDocumentStore GetDocumentStore();
-    void AddHandler(RefreshHandler e);
-    void RemoveHandler(RefreshHandler e);
+    void AddHandler(RefreshHandler6 e);
+    void RemoveHandler(RefreshHandler6 e);
     void AddRowHandler(ExitHandler4 e);
     void RemoveRowHandler(ExitHandler4 e);
     void AddCellHandler(ConfirmHandler e);
@@ -533,7 +533,7 @@ internal delegate void PageBatchHandler(IEnumerable<BsonValue> values);
 /// </summary>
 internal interface IPageArchive
 {
-    void AddEntry(IDocumentSource source, string databaseName);
+    void AddEntry(IDocumentSource2 source, string databaseName);
     void Close();
     void SetName(string value);
     void SetTag(string value);
@@ -798,11 +798,11 @@ internal interface IPageDetails
     /// <summary>
     /// The store is looked up by key here and by name in GetItem; both return the same store type.
     /// </summary>
-    IMongoStore GetStore(string key);
+    IMongoStore2 GetStore(string key);
     bool HasOption(string name);
-    IMongoStore GetFirstItem();
-    IMongoStore GetSecondItem();
-    IMongoStore GetItem(string name2);
+    IMongoStore2 GetFirstItem();
+    IMongoStore2 GetSecondItem();
+    IMongoStore2 GetItem(string name2);
     void RemoveItem(string name3);
     /// <summary>
     /// Two overloads build a document either from two strings or from an existing document.

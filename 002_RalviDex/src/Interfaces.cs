@@ -169,7 +169,7 @@ internal interface IGridNodeView : INodeBase, IPageEntryProvider
 
 internal interface ICommandHandler
 {
-	void Execute( IDocumentBatch batch, IDocumentEditor editor );
+	void Execute( IDocumentBatch2 batch, IDocumentEditor4 editor );
 }
 
 internal interface ISelectionSink : IFormLayout
@@ -253,7 +253,7 @@ internal interface IEditorPane : IPageActions
 	void RemoveValidateHandler( StringSequenceHandler handler );
 }
 
-internal interface IFilterSink : IFormLayout
+internal interface IFilterSink2 : IFormLayout
 {
 	void SetFilters( IEnumerable<string> filters );
 }
@@ -270,12 +270,12 @@ internal interface IFolderView : INodeBase, IPageEntryProvider
 	DocumentBase GetRootNode();
 }
 
-internal interface IStartable
+public interface IStartable
 {
 	void Start();
 }
 
-internal interface ITableView : IDataNode
+internal interface ITableView2 : IDataNode
 {
 	void Bind( IDocumentEntry entry, string name );
 
@@ -751,7 +751,7 @@ internal interface IOptionsView : IFormLayout
 	ButtonPanelBase GetProgress();
 }
 
-internal interface ITextProvider : ISettingsProvider
+internal interface ITextProvider2 : ISettingsProvider
 {
 	string GetFirstText();
 
@@ -841,7 +841,7 @@ internal interface IToolbarView
 /// Combines text binding, a string value and flags, so one list control can be used through any of
 /// those contracts.
 /// </summary>
-internal interface IFieldList : TextBinding, IValueHolder<string>, IPageFlags
+internal interface IFieldList : TextBinding, IValueHolder4<string>, IPageFlags
 {
 	void SetItems( IEnumerable<string> items );
 }
@@ -884,7 +884,7 @@ internal interface ITextItemWriter
 	void WriteItem( IDocumentEntry entry, string text );
 }
 
-internal interface IItemWriter
+internal interface IItemWriter2
 {
 	void WriteItem( ICollectionHandle collection );
 }

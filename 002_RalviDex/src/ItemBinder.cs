@@ -21,9 +21,9 @@ internal sealed class ItemBinder : IPageSaver
         // The cursor is held in a small object so that the Completed handler can reach it.
         ItemBinder.CallbackTarget callback = new ItemBinder.CallbackTarget();
         callback.Target = cursor;
-        BindingExtensions.BindEditor(view.PrimaryFlag(), callback.Target.GetCursorState());
-        BindingExtensions.BindEditor(view.SecondaryFlag(), callback.Target.GetCursorMode());
-        BindingExtensions2.BindOptions(view.LoadCommand(), callback.Target.GetCursorCount());
+        BindingExtensions3.BindEditor(view.PrimaryFlag(), callback.Target.GetCursorState());
+        BindingExtensions3.BindEditor(view.SecondaryFlag(), callback.Target.GetCursorMode());
+        BindingExtensions22.BindOptions(view.LoadCommand(), callback.Target.GetCursorCount());
         commandHandler.Execute(view.ResultSink(), callback.Target.GetCursorInfo());
         // Both handlers stay subscribed for the life of the view, keeping the cursor alive.
         view.Refreshed += new Completed(callback.Target.MoveFirst);

@@ -9,10 +9,10 @@ internal sealed class ItemBindingList : Presenter<IItemListView, IRoleView>, IVi
 {
     public ItemBindingList(IItemListView view, IRoleView model, ViewContext context) : base(view, model, context)
     {
-        BindingExtensions.BindEditor(this.GetFirst().GetDocumentSource(), this.GetSecond().GetRoleTree());
-        BindingExtensions.BindEditor(this.GetFirst().GetDocumentPath(), this.GetSecond().GetRoleList());
-        BindingExtensions.BindEditor(this.GetFirst().GetDocumentMeta(), this.GetSecond().GetRoleEditor());
-        BindingExtensions.BindEditor(this.GetFirst().GetDocumentValue(), this.GetSecond().GetRoleBadge());
+        BindingExtensions3.BindEditor(this.GetFirst().GetDocumentSource(), this.GetSecond().GetRoleTree());
+        BindingExtensions3.BindEditor(this.GetFirst().GetDocumentPath(), this.GetSecond().GetRoleList());
+        BindingExtensions3.BindEditor(this.GetFirst().GetDocumentMeta(), this.GetSecond().GetRoleEditor());
+        BindingExtensions3.BindEditor(this.GetFirst().GetDocumentValue(), this.GetSecond().GetRoleBadge());
         this.GetFirst().AddDocumentHandler(new StartHandler2(this.OnDocumentsChanged));
     }
 

@@ -5,11 +5,11 @@ using System.Collections.Generic;
 /// Item list keyed by primary text plus secondary text; an empty secondary text marks the entry for
 /// the primary text alone.
 /// </summary>
-internal sealed class ItemCollection<T> : IRowSink2, IEnumerable<T> where T : StatefulBase2, new()
+internal sealed class ItemCollection4<T> : IRowSink2, IEnumerable<T> where T : StatefulBase2, new()
 {
   private readonly List<T> items;
 
-  public ItemCollection()
+  public ItemCollection4()
   {
     items = new List<T>();
   }
@@ -89,7 +89,7 @@ internal sealed class ItemCollection<T> : IRowSink2, IEnumerable<T> where T : St
     setter.WriteList<T>("docs", items);
   }
 
-  public void WriteRowSpan(IConfigReader reader, int version)
+  public void WriteRowSpan(IConfigReader2 reader, int version)
   {
     reader.ReadObjectList<T>(items, "docs");
   }

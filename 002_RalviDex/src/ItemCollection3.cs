@@ -1,7 +1,7 @@
 /// <summary>
 /// Groups entries by name and carries a revision number that callers set themselves.
 /// </summary>
-internal sealed class ItemCollection3
+internal sealed class ItemCollection32
 {
     private int revision;
     private System.Collections.Generic.List<EntryGroup> items = new System.Collections.Generic.List<EntryGroup>();

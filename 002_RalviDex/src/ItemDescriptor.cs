@@ -62,7 +62,7 @@ internal sealed class ItemDescriptor : CachedNodeBase, IPageValueSource
     {
         if (cachedImage == null)
         {
-            cachedImage = ImageResources.LoadBitmap66();
+            cachedImage = ImageResources7.LoadBitmap66();
         }
         return cachedImage;
     }

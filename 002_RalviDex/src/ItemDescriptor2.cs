@@ -40,7 +40,7 @@ internal sealed class ItemDescriptor2 : CachedNodeBase, ISessionContext, INodeBa
         // the cache.
         if (imageCache == null)
         {
-            imageCache = ImageResources.LoadBitmap62();
+            imageCache = ImageResources7.LoadBitmap62();
         }
         return imageCache;
     }

@@ -4,13 +4,13 @@ using System;
 /// Immutable pair of a name and an array flag; setters are private, so values are fixed at
 /// construction.
 /// </summary>
-internal sealed class ItemInfo
+internal sealed class ItemInfo3
 {
     private bool isArrayOrArrayItem;
 
     private string name;
 
-    public ItemInfo(string name, bool isArrayOrArrayItem)
+    public ItemInfo3(string name, bool isArrayOrArrayItem)
     {
         // Name must not be null; the flag has no restriction.
         if (name == null)

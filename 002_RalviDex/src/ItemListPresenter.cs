@@ -6,28 +6,28 @@ using DevExpress.LookAndFeel;
 /// <summary>
 /// Presents a collection's index list and sends add and remove requests to the model.
 /// </summary>
-internal sealed class ItemListPresenter : ViewPresenterBase<IPageIndexSet, IPanelView>, IItemListPresenter, IPresenterBinding<IPageIndexSet, IPanelView>, IBindingSource<IPageIndexSet, IPanelView>
+internal sealed class ItemListPresenter3 : ViewPresenterBase<IPageIndexSet, IPanelView>, IItemListPresenter, IPresenterBinding<IPageIndexSet, IPanelView>, IBindingSource<IPageIndexSet, IPanelView>
 {
 	private readonly Dictionary<LegendItem, LegendEntry> entriesByItem;
 
-	public ItemListPresenter(IPageIndexSet model, IPanelView view, ViewContext context)
+	public ItemListPresenter3(IPageIndexSet model, IPanelView view, ViewContext context)
 		: base(model, view, context)
 	{
 		// Handlers are attached here and removed in DetachHandlers; each binding below has a
 		// matching ClearBindings there.
 		GetFirst().AddHandler(new TextHandler(OnTextChanged));
 		GetFirst().AddChangeHandler(new ExitHandler2(OnChanged));
-		BindingExtensions2.BindOptions(GetFirst().GetFirstKey(), GetSecond().GetTopButton());
-		BindingExtensions2.BindOptions(GetFirst().GetSecondKey(), GetSecond().GetLeftButton());
-		BindingExtensions2.BindOptions(GetFirst().GetThirdKey(), GetSecond().GetBottomButton());
-		BindingExtensions2.BindOptions(GetFirst().GetFourthKey(), GetSecond().GetRightButton());
-		BindingExtensions2.BindOptions(GetFirst().GetFifthKey(), GetSecond().GetCancelButton());
-		BindingExtensions.BindEditor(GetFirst().GetFirstValue(), GetSecond().GetHeaderPanel());
-		BindingExtensions.BindEditor(GetFirst().GetSecondValue(), GetSecond().GetBodyPanel());
-		BindingExtensions.BindEditor(GetFirst().GetThirdValue(), GetSecond().GetFooterPanel());
-		BindingExtensions.BindEditor(GetFirst().GetFirstOrder(), GetSecond().GetOkList());
-		BindingExtensions.BindEditor(GetFirst().GetSecondOrder(), GetSecond().GetCancelList());
-		BindingExtensions2.BindOptions(GetFirst().GetName(), GetSecond().GetCloseButton());
+		BindingExtensions22.BindOptions(GetFirst().GetFirstKey(), GetSecond().GetTopButton());
+		BindingExtensions22.BindOptions(GetFirst().GetSecondKey(), GetSecond().GetLeftButton());
+		BindingExtensions22.BindOptions(GetFirst().GetThirdKey(), GetSecond().GetBottomButton());
+		BindingExtensions22.BindOptions(GetFirst().GetFourthKey(), GetSecond().GetRightButton());
+		BindingExtensions22.BindOptions(GetFirst().GetFifthKey(), GetSecond().GetCancelButton());
+		BindingExtensions3.BindEditor(GetFirst().GetFirstValue(), GetSecond().GetHeaderPanel());
+		BindingExtensions3.BindEditor(GetFirst().GetSecondValue(), GetSecond().GetBodyPanel());
+		BindingExtensions3.BindEditor(GetFirst().GetThirdValue(), GetSecond().GetFooterPanel());
+		BindingExtensions3.BindEditor(GetFirst().GetFirstOrder(), GetSecond().GetOkList());
+		BindingExtensions3.BindEditor(GetFirst().GetSecondOrder(), GetSecond().GetCancelList());
+		BindingExtensions22.BindOptions(GetFirst().GetName(), GetSecond().GetCloseButton());
 		GetSecond().AddItemClicked(new ItemHandler3(OnItemAdded));
 		GetSecond().AddValueChanged(new PageItemHandler(OnItemRemoved));
 		entriesByItem = new Dictionary<LegendItem, LegendEntry>();

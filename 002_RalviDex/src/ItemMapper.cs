@@ -11,8 +11,8 @@ internal sealed class ItemMapper : BindingBase<SourceModel, IPaginator>, IMapDef
 	/// </summary>
 	protected override void PushToView()
 	{
-		BindingExtensions2.BindOptions(GetFirst().GetResultHandler(), GetSecond().PrimaryButtonBinding());
-		BindingExtensions2.BindOptions(GetFirst().GetErrorHandler(), GetSecond().SecondaryButtonBinding());
+		BindingExtensions22.BindOptions(GetFirst().GetResultHandler(), GetSecond().PrimaryButtonBinding());
+		BindingExtensions22.BindOptions(GetFirst().GetErrorHandler(), GetSecond().SecondaryButtonBinding());
 		GetSecond().SetTitle(GetFirst().GetQueryText());
 		GetSecond().SetDetail(GetFirst().GetResultText());
 		GetSecond().SetProgress(GetFirst().GetColumnCount(), GetFirst().GetRowCount());

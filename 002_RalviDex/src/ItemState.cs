@@ -1,10 +1,10 @@
-internal sealed class ItemState
+internal sealed class ItemState2
 {
     private BsonKind kind;
 
     private int index;
 
-    public ItemState(BsonKind kind)
+    public ItemState2(BsonKind kind)
     {
         SetItem(kind);
     }

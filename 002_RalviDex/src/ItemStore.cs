@@ -20,7 +20,7 @@ internal sealed class ItemStore : StatefulBase2
     aOwner.WriteList<ReportOptions>(StringLookup.GetString(-1399712952), this.items);
   }
 
-  public override void WriteRowSpan(IConfigReader aOwner, int aVersion)
+  public override void WriteRowSpan(IConfigReader2 aOwner, int aVersion)
   {
     base.WriteRowSpan(aOwner, aVersion);
     aOwner.ReadObjectList<ReportOptions>(this.items, StringLookup.GetString(-1399712952));

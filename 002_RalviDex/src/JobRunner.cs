@@ -11,7 +11,7 @@ internal sealed class JobRunner : StatefulBase, IMetaSource, IPageActions
 {
     private readonly IEditorState metaState;
     private readonly ISettingsProvider settingsProvider;
-    private readonly IErrorLogger errorLogger;
+    private readonly IErrorLogger2 errorLogger;
     private readonly StringBuilder log;
     private string resultMessage;
     private string connectionInfo;
@@ -22,7 +22,7 @@ internal sealed class JobRunner : StatefulBase, IMetaSource, IPageActions
     private event StringBoolHandler MessageLogged;
     private event TextHandler2 Finished;
 
-    public JobRunner(IStorageService storageService, ISettingsProvider settingsProvider, IErrorLogger errorLogger)
+    public JobRunner(IStorageService storageService, ISettingsProvider settingsProvider, IErrorLogger2 errorLogger)
     {
         this.settingsProvider = settingsProvider ?? throw new ArgumentNullException(StringLookup.GetString(-1399406570));
         this.errorLogger = errorLogger ?? throw new ArgumentNullException(StringLookup.GetString(-1399406567));
@@ -137,7 +137,7 @@ internal sealed class JobRunner : StatefulBase, IMetaSource, IPageActions
                 {
                     LogInfo(StringLookup.GetString(-1399406293) + connection.GetFragment() + StringLookup.GetString(-1399768289));
                     var connector = new MongoConnector();
-                    ConnectionSettingsMapper.ApplyConnectionSettings(connection, connector);
+                    ConnectionSettingsMapper2.ApplyConnectionSettings(connection, connector);
                     // An empty value is replaced before SRV resolution.
                     if (connector.GetPlaceholder() == string.Empty)
                     {

@@ -18,7 +18,7 @@ sealed class NewItemAction2 : MenuNode
         var entry = ElementHelpers.AsElementNode(node);
         return entry != null && entry.IsPrivileged() && entry.GetClusterSettings().GetCapabilities().CanCreate();
     }
-    public override Image Image => ImageResources.LoadBitmap81();
+    public override Image Image => ImageResources7.LoadBitmap81();
     public override string Title => "Connection\\Connect";
     public override KeyCommand Shortcut => KeyCommand.CtrlN;
 }
@@ -36,7 +36,7 @@ sealed class ViewModeAction : MenuNode
     {
         return true;
     }
-    public override Image Image => ImageResources.LoadBitmap36();
+    public override Image Image => ImageResources7.LoadBitmap36();
     /// <summary>
     /// When ascending is true, WithSuffix appends a marker to the title; otherwise the plain title
     /// is used.

@@ -14,7 +14,7 @@ internal sealed class LabelledItem : MenuNode
     this.value = value;
   }
 
-  public override Image GetImage() => ImageResources.LoadBitmap04();
+  public override Image GetImage() => ImageResources7.LoadBitmap04();
 
   /// <summary>
   /// The value may be null; string.Format then leaves that slot empty.

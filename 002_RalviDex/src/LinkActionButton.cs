@@ -5,7 +5,7 @@ using System.Windows.Forms;
 /// <summary>
 /// Link label adapter whose click raises a cancelable event followed by a change notification.
 /// </summary>
-internal sealed class LinkActionButton : ControlAdapter, IColumnView, IPageFlags
+internal sealed class LinkActionButton : ControlAdapter2, IColumnView, IPageFlags
 {
     #region vpcs
 

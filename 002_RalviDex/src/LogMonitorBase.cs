@@ -25,7 +25,7 @@ internal abstract class LogMonitorBase : CommandBase2, IPageCollectionView, IDat
     private ReadyHandler readyHandler;
     private TextHandler4 outputHandler;
     private StringActionHandler errorHandler;
-    private ServerVersion serverVersion = ServerVersion.Version4_0_0Legacy();
+    private ServerVersion2 serverVersion = ServerVersion2.Version4_0_0Legacy();
     protected readonly IPageTextWriter messageService;
     /// <summary>
     /// Output and error lines are buffered here under syncRoot and handed to the handlers by
@@ -33,14 +33,14 @@ internal abstract class LogMonitorBase : CommandBase2, IPageCollectionView, IDat
     /// </summary>
     private readonly System.Collections.Generic.List<TextReport> reports = new System.Collections.Generic.List<TextReport>();
     private readonly object syncRoot = new object();
-    private readonly IErrorLogger errorLogger;
+    private readonly IErrorLogger2 errorLogger;
     private volatile bool running;
     private volatile bool stopping;
     private ProcessRunner process;
     private DateTime startTime;
     private int threadId;
 
-    protected LogMonitorBase(IStorageService storage, IPageTextWriter writer, IErrorLogger logger)
+    protected LogMonitorBase(IStorageService storage, IPageTextWriter writer, IErrorLogger2 logger)
     {
         if (storage == null)
         {
@@ -171,7 +171,7 @@ internal abstract class LogMonitorBase : CommandBase2, IPageCollectionView, IDat
 
     protected static string Normalize(string text)
     {
-        return TextHelpers.QuoteDouble(TextHelpers.TrimTrailingSlashes(text.Trim()));
+        return TextHelpers2.QuoteDouble(TextHelpers2.TrimTrailingSlashes(text.Trim()));
     }
 
     /// <summary>
@@ -413,10 +413,10 @@ internal abstract class LogMonitorBase : CommandBase2, IPageCollectionView, IDat
             runner.Kill();
         }
 
-        ServerVersion version = ServerVersion.Parse(collector.output.ToString());
+        ServerVersion2 version = ServerVersion2.Parse(collector.output.ToString());
         // Text that cannot be parsed falls back to the legacy 4.0.0 default, the same as the
         // initial value.
-        this.serverVersion = (version ?? ServerVersion.Version4_0_0Legacy());
+        this.serverVersion = (version ?? ServerVersion2.Version4_0_0Legacy());
     }
 
     public bool IsRunning()

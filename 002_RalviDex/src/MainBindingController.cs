@@ -6,26 +6,26 @@ internal sealed class MainBindingController : Presenter<IStoreBrowser, IPageCata
     public MainBindingController(IStoreBrowser browser, IPageCatalog2 catalog, ViewContext context) : base(browser, catalog, context) {
         // This is the only schema editor whose data source is set in the constructor; the other
         // three and the first catalog get theirs after base initialization.
-        BindingExtensions.BindEditor(GetFirst().GetTertiaryNames(), (TextBinding)GetSecond().GetThirdSchema());
+        BindingExtensions3.BindEditor(GetFirst().GetTertiaryNames(), (TextBinding)GetSecond().GetThirdSchema());
         GetSecond().GetThirdSchema().SetDataSource(GetFirst().GetTertiaryList());
-        BindingExtensions.BindEditor(GetFirst().GetPrimaryNames(), (TextBinding)GetSecond().GetFirstSchema());
-        BindingExtensions.BindEditor(GetFirst().GetSecondaryNames(), (TextBinding)GetSecond().GetSecondSchema());
-        BindingExtensions.BindEditor(GetFirst().GetQuaternaryNames(), (TextBinding)GetSecond().GetFourthSchema());
-        BindingExtensions.BindEditor(GetFirst().GetFirstLabel(), GetSecond().GetFirstTable());
-        BindingExtensions.BindEditor(GetFirst().GetSecondLabel(), GetSecond().GetSecondTable());
-        BindingExtensions.BindEditor(GetFirst().GetThirdLabel(), GetSecond().GetThirdTable());
-        BindingExtensions.BindEditor(GetFirst().GetFourthLabel(), GetSecond().GetFourthTable());
-        BindingExtensions.BindEditor(GetFirst().GetFifthLabel(), GetSecond().GetFifthTable());
-        BindingExtensions.BindEditor(GetFirst().GetSixthLabel(), GetSecond().GetSixthTable());
-        BindingExtensions.BindEditor(GetFirst().GetSeventhLabel(), GetSecond().GetSeventhTable());
-        BindingExtensions.BindEditor(GetFirst().GetEighthLabel(), GetSecond().GetEighthTable());
-        BindingExtensions.BindEditor(GetFirst().GetNinthNames(), (TextBinding)GetSecond().GetView());
-        BindingExtensions.BindEditor(GetFirst().GetNinthLabel(), GetSecond().GetNinthTable());
-        BindingExtensions.BindEditor(GetFirst().GetTenthNames(), (TextBinding)GetSecond().GetFirstCatalog());
-        BindingExtensions.BindEditor(GetFirst().GetFirstHandle(), GetSecond().GetFirstHandleEditor());
-        BindingExtensions.BindEditor(GetFirst().GetSecondHandle(), GetSecond().GetSecondHandleEditor());
-        BindingExtensions.BindEditor(GetFirst().GetFirstCaption(), GetSecond().GetCaptionEditor());
-        BindingExtensions.BindEditor(GetFirst().GetSecondCaption(), GetSecond().GetEleventhTable());
+        BindingExtensions3.BindEditor(GetFirst().GetPrimaryNames(), (TextBinding)GetSecond().GetFirstSchema());
+        BindingExtensions3.BindEditor(GetFirst().GetSecondaryNames(), (TextBinding)GetSecond().GetSecondSchema());
+        BindingExtensions3.BindEditor(GetFirst().GetQuaternaryNames(), (TextBinding)GetSecond().GetFourthSchema());
+        BindingExtensions3.BindEditor(GetFirst().GetFirstLabel(), GetSecond().GetFirstTable());
+        BindingExtensions3.BindEditor(GetFirst().GetSecondLabel(), GetSecond().GetSecondTable());
+        BindingExtensions3.BindEditor(GetFirst().GetThirdLabel(), GetSecond().GetThirdTable());
+        BindingExtensions3.BindEditor(GetFirst().GetFourthLabel(), GetSecond().GetFourthTable());
+        BindingExtensions3.BindEditor(GetFirst().GetFifthLabel(), GetSecond().GetFifthTable());
+        BindingExtensions3.BindEditor(GetFirst().GetSixthLabel(), GetSecond().GetSixthTable());
+        BindingExtensions3.BindEditor(GetFirst().GetSeventhLabel(), GetSecond().GetSeventhTable());
+        BindingExtensions3.BindEditor(GetFirst().GetEighthLabel(), GetSecond().GetEighthTable());
+        BindingExtensions3.BindEditor(GetFirst().GetNinthNames(), (TextBinding)GetSecond().GetView());
+        BindingExtensions3.BindEditor(GetFirst().GetNinthLabel(), GetSecond().GetNinthTable());
+        BindingExtensions3.BindEditor(GetFirst().GetTenthNames(), (TextBinding)GetSecond().GetFirstCatalog());
+        BindingExtensions3.BindEditor(GetFirst().GetFirstHandle(), GetSecond().GetFirstHandleEditor());
+        BindingExtensions3.BindEditor(GetFirst().GetSecondHandle(), GetSecond().GetSecondHandleEditor());
+        BindingExtensions3.BindEditor(GetFirst().GetFirstCaption(), GetSecond().GetCaptionEditor());
+        BindingExtensions3.BindEditor(GetFirst().GetSecondCaption(), GetSecond().GetEleventhTable());
     }
 
     protected override void OnInitialize() {

@@ -57,7 +57,7 @@ internal class ManagedUserControl : UserControl, ISettingsView2 {
 	void ISettingsView2.SetTag(object parent) {
 		Dock = DockStyle.Fill;
 		ThemedForm.ApplyStyle(this, true);
-		(this as IRefreshable)?.ApplyTheme();
+		(this as IRefreshable4)?.ApplyTheme();
 		Parent = (Control)parent;
 	}
 

@@ -30,13 +30,13 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
     private string FileName;
     private PageRecordHandler StatusChanged;
 
-    private readonly IDocumentBatch DocumentBatch;
-    private readonly IChangeNotifier ChangeNotifier;
+    private readonly IDocumentBatch2 DocumentBatch;
+    private readonly IChangeNotifier2 ChangeNotifier;
     private readonly IPageSettings2 SaveDialog;
     private readonly IConnectionSettings OpenDialog;
     private readonly IEntryFactory EntryFactory;
     private readonly ISettingsProvider SettingsProvider;
-    private readonly IRenameable MessageSink;
+    private readonly IRenameable2 MessageSink;
     private readonly IStorageService StorageService;
 
     private IDocumentEntry Database;
@@ -53,13 +53,13 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
     /// </summary>
     public MapReducePanel(
         IStorageService     storageService,
-        IDocumentBatch      documentBatch,
-        IChangeNotifier     changeNotifier,
+        IDocumentBatch2      documentBatch,
+        IChangeNotifier2     changeNotifier,
         IPageSettings2      saveDialog,
         IConnectionSettings openDialog,
         IEntryFactory       entryFactory,
         ISettingsProvider   settingsProvider,
-        IRenameable         messageSink
+        IRenameable2         messageSink
     )
     {
         if (storageService == null) throw new ArgumentNullException(nameof(storageService));
@@ -256,7 +256,7 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
     /// <summary>
     /// Gets the batch that receives the query results.
     /// </summary>
-    public IDocumentBatch GetIndexOptions()
+    public IDocumentBatch2 GetIndexOptions()
     {
         return DocumentBatch;
     }

@@ -12,6 +12,6 @@ internal sealed class MappingApplier : BindingBase<IStatusBar, IPageCatalog>, IV
     {
         // Content is shown before the commands are bound to the presenter.
         this.GetSecond().ShowContent(this.GetFirst().GetText());
-        BindingExtensions2.BindOptions(this.GetFirst().CopyCommand(), this.GetSecond().GetPresenter());
+        BindingExtensions22.BindOptions(this.GetFirst().CopyCommand(), this.GetSecond().GetPresenter());
     }
 }

@@ -13,7 +13,7 @@ internal sealed class MenuItemAction : MenuNode
     [System.Runtime.CompilerServices.SpecialName]
     public override System.Drawing.Image AccessImage()
     {
-        return ImageResources.LoadBitmap65();
+        return ImageResources7.LoadBitmap65();
     }
 
     [System.Runtime.CompilerServices.SpecialName]

@@ -51,7 +51,7 @@ internal sealed class Message2 : IRowSink2
     /// The span argument is ignored. Code defaults to 0 and title to an empty string when absent,
     /// but body has no default supplied.
     /// </summary>
-    public void WriteRowSpan(IConfigReader reader, int span)
+    public void WriteRowSpan(IConfigReader2 reader, int span)
     {
         SetCode(reader.GetInt32(StringLookup.GetString(-1399710211), 0));
         SetBody(reader.GetString(StringLookup.GetString(-1399710458), false));

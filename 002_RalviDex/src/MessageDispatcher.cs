@@ -49,7 +49,7 @@ internal sealed partial class MessageDispatcher : Dispatcher
 	/// Explicit interface overload; it uses the stored server name as the label instead of a
 	/// tooltip.
 	/// </summary>
-	void Dispatcher.QueryTemplateCollection(IDocumentSource source)
+	void Dispatcher.QueryTemplateCollection(IDocumentSource2 source)
 	{
 		Dispatch(source, GetServerName());
 	}

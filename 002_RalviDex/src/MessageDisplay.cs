@@ -5,7 +5,7 @@ using System.Windows.Forms;
 /// Every dialog is owned by Form.ActiveForm, which is null when no form of the application has
 /// focus.
 /// </summary>
-internal sealed class MessageDisplay : IErrorLogger
+internal sealed class MessageDisplay : IErrorLogger2
 {
     /// <summary>
     /// Visualizza un errore in una finestra dedicata.

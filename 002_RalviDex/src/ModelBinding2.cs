@@ -6,7 +6,7 @@ using System.Linq;
 
 internal abstract partial class ModelBinding2<T0> : INodeView, ISchemaProvider where T0 : TrialStateBase
 {
-    private readonly NamedItemCollection<IPageReader> _items;
+    private readonly NamedItemCollection2<IPageReader> _items;
     private readonly IConverterRegistry _registry;
     private readonly IDocumentCollectionEditor _context;
     private EntryCallback _changed;
@@ -25,7 +25,7 @@ internal abstract partial class ModelBinding2<T0> : INodeView, ISchemaProvider w
         this._tree = tree ?? throw new ArgumentNullException(StringLookup.GetString(-1399657696));
         this._store = store ?? throw new ArgumentNullException(StringLookup.GetString(-1399657685));
         this._registry = registry ?? throw new ArgumentNullException(StringLookup.GetString(-1399657666));
-        this._items = new NamedItemCollection<IPageReader>();
+        this._items = new NamedItemCollection2<IPageReader>();
         // The most recently constructed binding replaces any earlier one in this static field,
         // shared per closed generic type.
         ModelBinding2<T0>._instance = this;
@@ -295,7 +295,7 @@ internal abstract partial class ModelBinding2<T0> : INodeView, ISchemaProvider w
         return this._model;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public NamedItemCollection<IPageReader> Items()
+    public NamedItemCollection2<IPageReader> Items()
     {
         return this._items;
     }

@@ -60,7 +60,7 @@ internal sealed class ModelSyncBinding : BindingBase<IPageOptions2, IPageRecordS
     /// Each change handler copies the new value back and then recomputes enabled state, since it
     /// may depend on that value.
     /// </summary>
-    private void OnPathChanged(IValueHolder<string> sender)
+    private void OnPathChanged(IValueHolder4<string> sender)
     {
         GetFirst().SetPath(
             GetSecond().GetPath().GetValue()
@@ -69,7 +69,7 @@ internal sealed class ModelSyncBinding : BindingBase<IPageOptions2, IPageRecordS
         UpdateEnabledState();
     }
 
-    private void OnKeyChanged(IValueHolder<string> sender)
+    private void OnKeyChanged(IValueHolder4<string> sender)
     {
         GetFirst().SetKey(
             GetSecond().GetKey().GetValue()
@@ -78,7 +78,7 @@ internal sealed class ModelSyncBinding : BindingBase<IPageOptions2, IPageRecordS
         UpdateEnabledState();
     }
 
-    private void OnVisibleChanged(IValueHolder<bool> sender)
+    private void OnVisibleChanged(IValueHolder4<bool> sender)
     {
         GetFirst().SetVisible(
             GetSecond().IsVisible().GetValue()

@@ -20,7 +20,7 @@ internal sealed class MongoCollectionWriter
 	/// Runs a find and returns either the count as text (when a count is requested) or the matched
 	/// documents.
 	/// </summary>
-	private async Task<DocumentSource> ExecuteQuery(QueryRequest2 findInfo, IMongoCollection<BsonDocument> collection, CancellationToken cancellationToken)
+	private async Task<DocumentSource2> ExecuteQuery(QueryRequest2 findInfo, IMongoCollection<BsonDocument> collection, CancellationToken cancellationToken)
 	{
 		IFindFluent<BsonDocument, BsonDocument> val;
 		if (findInfo.GetFilter() != (BsonDocument)null)
@@ -52,7 +52,7 @@ internal sealed class MongoCollectionWriter
 		if (findInfo.GetWithCount())
 		{
 			count = await val.CountDocumentsAsync(cancellationToken);
-			return new DocumentSource(TextHelpers.LongToInvariantString(count));
+			return new DocumentSource2(TextHelpers2.LongToInvariantString(count));
 		}
 		// Documents arrive one at a time, so progress can be reported while the find is still
 		// running.
@@ -71,10 +71,10 @@ internal sealed class MongoCollectionWriter
 				pageTotalCallback(totalCount);
 			}
 		}, cancellationToken);
-		return new DocumentSource(documents);
+		return new DocumentSource2(documents);
 	}
 
-	private async Task<DocumentSource> ExecuteUpdate(QueryRequest updateInfo, IMongoCollection<BsonDocument> collection, CancellationToken cancellationToken)
+	private async Task<DocumentSource2> ExecuteUpdate(QueryRequest updateInfo, IMongoCollection<BsonDocument> collection, CancellationToken cancellationToken)
 	{
 		BsonDocument filter = updateInfo.GetFilterDocument();
 		// A null filter becomes an empty filter, so every document in the collection is updated.
@@ -82,11 +82,11 @@ internal sealed class MongoCollectionWriter
 		FilterDefinition<BsonDocument> val = filterDefinition;
 		UpdateDefinitionBuilder<BsonDocument> val2 = new UpdateDefinitionBuilder<BsonDocument>();
 		UpdateDefinition<BsonDocument> val3 = null;
-		using (IEnumerator<NamedValue> enumerator = updateInfo.GetSortFields().GetEnumerator())
+		using (IEnumerator<NamedValue2> enumerator = updateInfo.GetSortFields().GetEnumerator())
 		{
 			while (enumerator.MoveNext())
 			{
-				NamedValue current = enumerator.Current;
+				NamedValue2 current = enumerator.Current;
 				// Each field becomes a $set on the same update; the first field starts the
 				// definition and later ones chain onto it.
 				val3 = ((val3 != null) ? (UpdateDefinitionExtensions.Set<BsonDocument, BsonValue>(val3, (FieldDefinition<BsonDocument, BsonValue>)current.GetName(), current.GetValue())) : (val2.Set<BsonValue>((FieldDefinition<BsonDocument, BsonValue>)current.GetName(), current.GetValue())));
@@ -102,10 +102,10 @@ internal sealed class MongoCollectionWriter
 			string text = ((val5.ModifiedCount != 1) ? $"{val5.ModifiedCount} documents updated" : $"{val5.ModifiedCount} document updated");
 			message = text;
 		}
-		return new DocumentSource(message);
+		return new DocumentSource2(message);
 	}
 
-	private async Task<DocumentSource> ExecuteDelete(DocumentHolder deleteInfo, IMongoCollection<BsonDocument> collection, CancellationToken cancellationToken)
+	private async Task<DocumentSource2> ExecuteDelete(DocumentHolder deleteInfo, IMongoCollection<BsonDocument> collection, CancellationToken cancellationToken)
 	{
 		BsonDocument filter = deleteInfo.GetDocument();
 		// A null filter becomes an empty filter, so every document in the collection is removed.
@@ -113,12 +113,12 @@ internal sealed class MongoCollectionWriter
 		DeleteResult val = await collection.DeleteManyAsync(filterDefinition, cancellationToken);
 		if (val.DeletedCount != 1)
 		{
-			return new DocumentSource($"{val.DeletedCount} documents removed");
+			return new DocumentSource2($"{val.DeletedCount} documents removed");
 		}
-		return new DocumentSource($"{val.DeletedCount} document removed");
+		return new DocumentSource2($"{val.DeletedCount} document removed");
 	}
 
-	private async Task<DocumentSource> ExecuteInsert(QueryBatch insertInfo, IMongoCollection<BsonDocument> collection, CancellationToken cancellationToken)
+	private async Task<DocumentSource2> ExecuteInsert(QueryBatch insertInfo, IMongoCollection<BsonDocument> collection, CancellationToken cancellationToken)
 	{
 		List<BsonDocument> val = new List<BsonDocument>(insertInfo.GetDocuments().Count);
 		foreach (BsonDocument document in insertInfo.GetDocuments())
@@ -128,7 +128,7 @@ internal sealed class MongoCollectionWriter
 			val.Add((BsonDocument)document.Clone());
 		}
 		await collection.InsertManyAsync(val, (InsertManyOptions)null, cancellationToken);
-		return new DocumentSource(string.Empty);
+		return new DocumentSource2(string.Empty);
 	}
 
 	/// <summary>

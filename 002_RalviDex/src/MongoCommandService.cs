@@ -2,12 +2,12 @@ using System;
 
 internal sealed class MongoCommandService : IEntryReplacer
 {
-	private readonly IMongoStore store;
+	private readonly IMongoStore2 store;
 
 	/// <summary>
 	/// The store is required; a null store fails here instead of on the first command.
 	/// </summary>
-	internal MongoCommandService(IMongoStore store)
+	internal MongoCommandService(IMongoStore2 store)
 	{
 		if (store == null)
 		{

@@ -395,7 +395,7 @@ internal sealed class MongoConnector : IPageDetails
 		return list;
 	}
 
-	public IMongoStore GetDatabase(string databaseName)
+	public IMongoStore2 GetDatabase(string databaseName)
 	{
 		EnsureConnected();
 		return new MongoStore(mongoClient.GetDatabase(databaseName), databaseName, this);
@@ -406,19 +406,19 @@ internal sealed class MongoConnector : IPageDetails
 		return GetOptions().Any(current => current == databaseName);
 	}
 
-	public IMongoStore GetFirstItem()
+	public IMongoStore2 GetFirstItem()
 	{
 		EnsureConnected();
 		return new MongoStore(mongoClient.GetDatabase("admin"), "admin", this);
 	}
 
-	public IMongoStore GetSecondItem()
+	public IMongoStore2 GetSecondItem()
 	{
 		EnsureConnected();
 		return new MongoStore(mongoClient.GetDatabase("local"), "local", this);
 	}
 
-	public IMongoStore GetItem(string dbName)
+	public IMongoStore2 GetItem(string dbName)
 	{
 		IList<string> list = new List<string>();
 		try

@@ -150,7 +150,7 @@ internal sealed class DefaultToolPalette : OwnedItemBase, IIndexProvider
             // The icon is loaded once and shared by all instances; the check is not synchronized.
             if (cachedIcon == null)
             {
-                cachedIcon = ImageResources.LoadBitmap53();
+                cachedIcon = ImageResources7.LoadBitmap53();
             }
 
             return cachedIcon;
@@ -176,7 +176,7 @@ internal sealed class UserRolesEditor : CommandBase2, ISchemaReader, IDataNode
     private IDocumentEntry entry;
     private readonly IStorageService storageService;
     private readonly IQueryFilter queryFilter;
-    private readonly IErrorLogger errorLogger;
+    private readonly IErrorLogger2 errorLogger;
     private readonly ISchemaLookup schemaLookup;
     private readonly IPlainTextSink textSink;
     private IFolderView folder;
@@ -185,7 +185,7 @@ internal sealed class UserRolesEditor : CommandBase2, ISchemaReader, IDataNode
     private List<SolbeDex.MongoDB.Common.DatabaseRoles> databaseRoles;
     private List<string> roleNames;
 
-    public UserRolesEditor(IStorageService storageService, IQueryFilter queryFilter, IErrorLogger errorLogger,
+    public UserRolesEditor(IStorageService storageService, IQueryFilter queryFilter, IErrorLogger2 errorLogger,
         ISchemaLookup schemaLookup, IPlainTextSink textSink)
     {
         if (storageService == null)
@@ -862,7 +862,7 @@ sealed class BooleanOptionItem : MenuNode
 
     public override Image Icon
     {
-        get { return ImageResources.LoadBitmap42(); }
+        get { return ImageResources7.LoadBitmap42(); }
     }
 
     public override string Title

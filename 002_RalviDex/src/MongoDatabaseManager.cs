@@ -42,7 +42,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// <summary>
 	/// DBの親となるクラス
 	/// </summary>
-	private readonly IMongoStore _database;
+	private readonly IMongoStore2 _database;
 
 	/// <summary>
 	/// 表示用アイコン
@@ -80,7 +80,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// <param name="config">コレクション設定情報</param>
 	/// <param name="parent_node">親Node</param>
 	/// <exception cref="ArgumentNullException">nullが渡された時</exception>
-	internal MongoCollectionStore(IMongoStore database, CollectionOptions config, IDocumentEntry parent_node)
+	internal MongoCollectionStore(IMongoStore2 database, CollectionOptions config, IDocumentEntry parent_node)
 		: base(StringLookup.GetString(-1399394434), parent_node)
 	{
 		// Both dependencies are checked up front because nearly every member dereferences them.
@@ -108,7 +108,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	public override Image GetIcon()
 	{
 		// The icon is static, so it is loaded once and shared by every collection node.
-		_icon ??= ImageResources.LoadBitmap69();
+		_icon ??= ImageResources7.LoadBitmap69();
 		return _icon;
 	}
 
@@ -264,12 +264,12 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// <summary>
 	/// インデックス一覧を取得します
 	/// </summary>
-	public NamedItemCollection<IDatabaseAware> GetUsers()
+	public NamedItemCollection2<IDatabaseAware> GetUsers()
 	{
 		var reader = new IndexInfoReader(_database);
 		IEnumerable<QueryState> entries = reader.ReadEntries(this);
 
-		var users = new NamedItemCollection<IDatabaseAware>();
+		var users = new NamedItemCollection2<IDatabaseAware>();
 		foreach (QueryState entry in entries)
 		{
 			users.AddItem(new LogoItem(entry));
@@ -281,7 +281,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// <summary>
 	/// インデックス一覧を非同期に取得します
 	/// </summary>
-	public Task<NamedItemCollection<IDatabaseAware>> GetUsersAsync()
+	public Task<NamedItemCollection2<IDatabaseAware>> GetUsersAsync()
 	{
 		return Task.Factory.StartNew(() => GetUsers());
 	}
@@ -510,7 +510,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 			// The text after the last separator must parse as an integer of zero or more.
 			// Non-numeric text maps to -1 and is rejected the same way as a negative index, so no
 			// update is sent.
-			if (TextHelpers.ParseIntOrDefault(key.Substring(separator + 1), -1) < 0)
+			if (TextHelpers2.ParseIntOrDefault(key.Substring(separator + 1), -1) < 0)
 			{
 				throw new CacheException(StringLookup.GetString(-1399669951) + key + StringLookup.GetString(-1399452171));
 			}
@@ -584,17 +584,17 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 
 		if (statsdocument.TryGetValue(StringLookup.GetString(-1399593498), out BsonValue size))
 		{
-			text.AppendFormat(StringLookup.GetString(-1399452299), TextHelpers.FormatByteSize(BsonConverter.ToInt64(size)));
+			text.AppendFormat(StringLookup.GetString(-1399452299), TextHelpers2.FormatByteSize(BsonConverter.ToInt64(size)));
 		}
 
 		if (statsdocument.TryGetValue(StringLookup.GetString(-1399455094), out BsonValue storagesize))
 		{
-			text.AppendFormat(StringLookup.GetString(-1399455077), TextHelpers.FormatByteSize(BsonConverter.ToInt64(storagesize)));
+			text.AppendFormat(StringLookup.GetString(-1399455077), TextHelpers2.FormatByteSize(BsonConverter.ToInt64(storagesize)));
 		}
 
 		if (statsdocument.TryGetValue(StringLookup.GetString(-1399609949), out BsonValue indexsize))
 		{
-			text.AppendFormat(StringLookup.GetString(-1399455036), TextHelpers.FormatByteSize(BsonConverter.ToInt64(indexsize)));
+			text.AppendFormat(StringLookup.GetString(-1399455036), TextHelpers2.FormatByteSize(BsonConverter.ToInt64(indexsize)));
 		}
 
 		return text.ToString();
@@ -696,17 +696,17 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 
 		if (statsdocument.TryGetValue(StringLookup.GetString(-1399593498), out BsonValue size))
 		{
-			descriptors.Add(new ElementDescriptor(StringLookup.GetString(-1399454782), TextHelpers.FormatByteSize(BsonConverter.ToInt64(size)), StringLookup.GetString(-1399657130)));
+			descriptors.Add(new ElementDescriptor(StringLookup.GetString(-1399454782), TextHelpers2.FormatByteSize(BsonConverter.ToInt64(size)), StringLookup.GetString(-1399657130)));
 		}
 
 		if (statsdocument.TryGetValue(StringLookup.GetString(-1399455094), out BsonValue storagesize))
 		{
-			descriptors.Add(new ElementDescriptor(StringLookup.GetString(-1399454760), TextHelpers.FormatByteSize(BsonConverter.ToInt64(storagesize)), StringLookup.GetString(-1399657130)));
+			descriptors.Add(new ElementDescriptor(StringLookup.GetString(-1399454760), TextHelpers2.FormatByteSize(BsonConverter.ToInt64(storagesize)), StringLookup.GetString(-1399657130)));
 		}
 
 		if (statsdocument.TryGetValue(StringLookup.GetString(-1399609949), out BsonValue indexsize))
 		{
-			descriptors.Add(new ElementDescriptor(StringLookup.GetString(-1399454730), TextHelpers.FormatByteSize(BsonConverter.ToInt64(indexsize)), StringLookup.GetString(-1399657130)));
+			descriptors.Add(new ElementDescriptor(StringLookup.GetString(-1399454730), TextHelpers2.FormatByteSize(BsonConverter.ToInt64(indexsize)), StringLookup.GetString(-1399657130)));
 		}
 
 		return descriptors;

@@ -4,9 +4,9 @@ using MongoDB.Driver;
 
 internal sealed class MongoDocumentWriter : IDocumentHandler
 {
-    private readonly IMongoStore _store;
+    private readonly IMongoStore2 _store;
 
-    internal MongoDocumentWriter(IMongoStore store)
+    internal MongoDocumentWriter(IMongoStore2 store)
     {
         if (store == null)
         {

@@ -13,7 +13,7 @@ using System.Threading.Tasks;
 /// <summary>
 /// The Documents Query Client.
 /// </summary>
-internal sealed class MongoFieldLoader : IDocumentSource
+internal sealed class MongoFieldLoader : IDocumentSource2
 {
     /// <summary>
     /// The list of fields when enumerating the document's fields.

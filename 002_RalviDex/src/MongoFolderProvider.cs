@@ -4,8 +4,8 @@ using MongoDB.Bson;
 using MongoDB.Driver;
 internal sealed class MongoFolderProvider : IEntryLookup
 {
-    private readonly IMongoStore store;
-    internal MongoFolderProvider(IMongoStore store)
+    private readonly IMongoStore2 store;
+    internal MongoFolderProvider(IMongoStore2 store)
     {
         this.store = store ?? throw new ArgumentNullException(StringLookup.GetString(-1399450851));
     }

@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 
 internal sealed class MongoQuerySource : CommandBase2, IIndexNode, IDataNode
 {
-    public MongoQuerySource(IStorageService storage, ISchemaLookup schemaLookup, IPageTextWriter pageWriter, IDocumentBatch documents, ISettingsProvider settings, IRenameable renameable)
+    public MongoQuerySource(IStorageService storage, ISchemaLookup schemaLookup, IPageTextWriter pageWriter, IDocumentBatch2 documents, ISettingsProvider settings, IRenameable2 renameable)
     {
         if (storage == null)
         {
@@ -329,7 +329,7 @@ internal sealed class MongoQuerySource : CommandBase2, IIndexNode, IDataNode
         _indexTotal = total;
     }
 
-    public IDocumentBatch GetIndexInfo()
+    public IDocumentBatch2 GetIndexInfo()
     {
         return _documents;
     }
@@ -445,11 +445,11 @@ internal sealed class MongoQuerySource : CommandBase2, IIndexNode, IDataNode
 
     private readonly IPageTextWriter _pageWriter;
 
-    private readonly IDocumentBatch _documents;
+    private readonly IDocumentBatch2 _documents;
 
     private readonly ISettingsProvider _settings;
 
-    private readonly IRenameable _renameable;
+    private readonly IRenameable2 _renameable;
 
     private string _userName;
 }

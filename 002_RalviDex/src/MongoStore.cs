@@ -5,7 +5,7 @@ using MongoDB.Bson;
 using MongoDB.Driver;
 using MongoDB.Driver.GridFS;
 
-internal sealed class MongoStore : IMongoStore
+internal sealed class MongoStore : IMongoStore2
 {
 	private string name;
 
@@ -164,7 +164,7 @@ internal sealed class MongoStore : IMongoStore
 		return new GridFSBucket(database, gridFSBucketOptions);
 	}
 
-	public IMongoStore GetDatabaseStore()
+	public IMongoStore2 GetDatabaseStore()
 	{
 		return details.GetSecondItem();
 	}

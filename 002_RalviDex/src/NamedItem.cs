@@ -1,6 +1,6 @@
 #nullable enable
 
-internal sealed class NamedItem : MenuNode
+internal sealed class NamedItem8 : MenuNode
 {
     private readonly string name;
 
@@ -8,7 +8,7 @@ internal sealed class NamedItem : MenuNode
     /// Keeps the given name for GetLabel; the base receives a fixed looked-up string, not this
     /// name.
     /// </summary>
-    public NamedItem(string nameP)
+    public NamedItem8(string nameP)
           : base(StringLookup.GetString(-1399655189)) => this.name = nameP;
 
     public string GetLabel() => this.name;

@@ -5,24 +5,24 @@ using System.Linq;
 using MongoDB.Bson;
 
 /// <summary>
-/// NamedItemCollection&lt;T&gt; is RalviDex's typed collection.
+/// NamedItemCollection2&lt;T&gt; is RalviDex's typed collection.
 /// It works similarly to the System.Collections.Generic.List&lt;T&gt; typed collection,
 /// but includes additional methods specifically for working with named nodes,
 /// such as searching by name.
 /// </summary>
 /// <typeparam name="T">
-/// In NamedItemCollection&lt;T&gt;, <c>T</c> must be a type of object that implements the <see cref="INodeBase"/>
-/// interface. This is to ensure that the objects that the NamedItemCollection&lt;T&gt; contains
+/// In NamedItemCollection2&lt;T&gt;, <c>T</c> must be a type of object that implements the <see cref="INodeBase"/>
+/// interface. This is to ensure that the objects that the NamedItemCollection2&lt;T&gt; contains
 /// can mesh with RalviDex's data structures appropriately.
 /// </typeparam>
-internal sealed class NamedItemCollection<T> : IEnumerable<T> where T : class, INodeBase
+internal sealed class NamedItemCollection2<T> : IEnumerable<T> where T : class, INodeBase
 {
     ///////////////////////////////////////////////////////////////////
     // ============================ DATA =========================== //
     /////////////////////////////////////////////////////////////////
 
     /// <summary>
-    /// Holds all elements of this NamedItemCollection&lt;T&gt;.
+    /// Holds all elements of this NamedItemCollection2&lt;T&gt;.
     /// </summary>
     private readonly List<T> m_ItemList;
 
@@ -32,9 +32,9 @@ internal sealed class NamedItemCollection<T> : IEnumerable<T> where T : class, I
     ///////////////////////////////////////////////////////////////////////
 
     /// <summary>
-    /// Constructs an empty NamedItemCollection&lt;T&gt;.
+    /// Constructs an empty NamedItemCollection2&lt;T&gt;.
     /// </summary>
-    public NamedItemCollection()
+    public NamedItemCollection2()
     {
         // The list keeps insertion order until SortItems is called, and it may hold several items
         // with the same tooltip.
@@ -69,7 +69,7 @@ internal sealed class NamedItemCollection<T> : IEnumerable<T> where T : class, I
     }
 
     /// <summary>
-    /// Adds the specified object to the NamedItemCollection&lt;T&gt;.
+    /// Adds the specified object to the NamedItemCollection2&lt;T&gt;.
     /// </summary>
     /// <param name="item"></param>
     public void AddItem(T item)
@@ -78,7 +78,7 @@ internal sealed class NamedItemCollection<T> : IEnumerable<T> where T : class, I
     }
 
     /// <summary>
-    /// Adds the entire specified collection to the NamedItemCollection&lt;T&gt;.
+    /// Adds the entire specified collection to the NamedItemCollection2&lt;T&gt;.
     /// </summary>
     /// <param name="collection"></param>
     public void AddRange(IEnumerable<T> collection)
@@ -90,7 +90,7 @@ internal sealed class NamedItemCollection<T> : IEnumerable<T> where T : class, I
     }
 
     /// <summary>
-    /// Removes the first occurrence of the specified object from the NamedItemCollection&lt;T&gt;.
+    /// Removes the first occurrence of the specified object from the NamedItemCollection2&lt;T&gt;.
     /// </summary>
     /// <param name="item"></param>
     public void RemoveItem(T item)
@@ -111,7 +111,7 @@ internal sealed class NamedItemCollection<T> : IEnumerable<T> where T : class, I
     }
 
     /// <summary>
-    /// Clears all elements from the NamedItemCollection&lt;T&gt;.
+    /// Clears all elements from the NamedItemCollection2&lt;T&gt;.
     /// </summary>
     public void ClearItems()
     {
@@ -119,7 +119,7 @@ internal sealed class NamedItemCollection<T> : IEnumerable<T> where T : class, I
     }
 
     /// <summary>
-    /// Returns the first element in the NamedItemCollection&lt;T&gt; with the specified Name.
+    /// Returns the first element in the NamedItemCollection2&lt;T&gt; with the specified Name.
     /// </summary>
     /// <returns></returns>
     public T FindByName(string desiredName)
@@ -130,7 +130,7 @@ internal sealed class NamedItemCollection<T> : IEnumerable<T> where T : class, I
     }
 
     /// <summary>
-    /// Returns the first element in the NamedItemCollection&lt;T&gt; with the specified display name and Name.
+    /// Returns the first element in the NamedItemCollection2&lt;T&gt; with the specified display name and Name.
     /// </summary>
     /// <returns></returns>
     public T FindByNameAndType(string displayName, string instanceName)
@@ -141,7 +141,7 @@ internal sealed class NamedItemCollection<T> : IEnumerable<T> where T : class, I
     }
 
     /// <summary>
-    /// Searches through the NamedItemCollection&lt;T&gt; starting at the first element,
+    /// Searches through the NamedItemCollection2&lt;T&gt; starting at the first element,
     /// and returns the zero-based index of the first occurrence of the given element.
     /// </summary>
     /// <param name="item"></param>
@@ -152,7 +152,7 @@ internal sealed class NamedItemCollection<T> : IEnumerable<T> where T : class, I
     }
 
     /// <summary>
-    /// Sorts the elements of the NamedItemCollection&lt;T&gt; using NameComparer2.
+    /// Sorts the elements of the NamedItemCollection2&lt;T&gt; using NameComparer2.
     /// </summary>
     public void SortItems()
     {
@@ -160,7 +160,7 @@ internal sealed class NamedItemCollection<T> : IEnumerable<T> where T : class, I
     }
 
     /// <summary>
-    /// Generates a unique name for a potential element in the NamedItemCollection&lt;T&gt;.
+    /// Generates a unique name for a potential element in the NamedItemCollection2&lt;T&gt;.
     /// </summary>
     /// <param name="nameWithoutNumber">Minus any numbers, what would the new entity's name be?</param>
     /// <param name="nameWithIndex">Should the name end with (0)? Will you eventually add another element with the same nameWithoutNumber?</param>
@@ -186,8 +186,8 @@ internal sealed class NamedItemCollection<T> : IEnumerable<T> where T : class, I
     }
 
     /// <summary>
-    /// Calculates an IList of differences between this NamedItemCollection&lt;T&gt; and the specified list,
-    /// and performs required modifications to this NamedItemCollection&lt;T&gt; to sync it to the specified list.
+    /// Calculates an IList of differences between this NamedItemCollection2&lt;T&gt; and the specified list,
+    /// and performs required modifications to this NamedItemCollection2&lt;T&gt; to sync it to the specified list.
     /// Returns an ICollection of the calculated differences.
     /// </summary>
     /// <typeparam name="TProperties"></typeparam>
@@ -244,7 +244,7 @@ internal sealed class NamedItemCollection<T> : IEnumerable<T> where T : class, I
     }
 
     /// <summary>
-    /// Returns a new IEnumerable&lt;string&gt;, a list of the names of the elements in this NamedItemCollection&lt;T&gt;.
+    /// Returns a new IEnumerable&lt;string&gt;, a list of the names of the elements in this NamedItemCollection2&lt;T&gt;.
     /// </summary>
     /// <returns></returns>
     public IEnumerable<string> GetNames()
@@ -260,7 +260,7 @@ internal sealed class NamedItemCollection<T> : IEnumerable<T> where T : class, I
     /////////////////////////////////////////////////////////////////
 
     /// <summary>
-    /// How many elements does this NamedItemCollection&lt;T&gt; have?
+    /// How many elements does this NamedItemCollection2&lt;T&gt; have?
     /// </summary>
     public int GetCount()
     {
@@ -268,7 +268,7 @@ internal sealed class NamedItemCollection<T> : IEnumerable<T> where T : class, I
     }
 
     /// <summary>
-    /// Gets the element at the specified index in the NamedItemCollection&lt;T&gt;.
+    /// Gets the element at the specified index in the NamedItemCollection2&lt;T&gt;.
     /// </summary>
     [System.Runtime.CompilerServices.IndexerName("Item")]
     public T this[int index]

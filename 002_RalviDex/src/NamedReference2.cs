@@ -58,7 +58,7 @@ sealed class NamedReference2 : IRowSink2
     /// storedVersion is the format version of the saved data, not the version field read on the
     /// previous line.
     /// </summary>
-    public void WriteRowSpan(IConfigReader reader, int storedVersion)
+    public void WriteRowSpan(IConfigReader2 reader, int storedVersion)
     {
         SetVersion(reader.GetInt(StringLookup.GetString( -1399710211), 0));
         SetName(reader.GetString(StringLookup.GetString( -1399710455), string.Empty, false));

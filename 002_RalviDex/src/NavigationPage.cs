@@ -9,7 +9,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 
-internal class NavigationPage : ManagedUserControl, IPanelView, ISettingsView2, IRefreshable
+internal class NavigationPage : ManagedUserControl, IPanelView, ISettingsView2, IRefreshable4
 {
     #region property
 

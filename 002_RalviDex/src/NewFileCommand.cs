@@ -11,7 +11,7 @@ sealed class NewFileCommand : MenuNode
 
     public override Image GetImage()
     {
-        return ImageResources.LoadBitmap63();
+        return ImageResources7.LoadBitmap63();
     }
 
     public override string Title()

@@ -16,7 +16,7 @@ internal sealed class NewFileCommand2 : MenuNode
 	public override System.Drawing.Image GetImage()
 	{
 		// A new image is loaded on each call; nothing is cached here.
-		return ImageResources.LoadBitmap24();
+		return ImageResources7.LoadBitmap24();
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]

@@ -15,7 +15,7 @@ internal sealed class NewItemAction : MenuNode
     [System.Runtime.CompilerServices.SpecialName]
     public override System.Drawing.Image Icon()
     {
-        return ImageResources.LoadBitmap70();
+        return ImageResources7.LoadBitmap70();
     }
 
     [System.Runtime.CompilerServices.SpecialName]

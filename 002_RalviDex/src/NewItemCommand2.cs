@@ -18,7 +18,7 @@ internal sealed class NewItemCommand2 : MenuNode
 
   public override Image Icon()
   {
-    return ImageResources.LoadBitmap17();
+    return ImageResources7.LoadBitmap17();
   }
 
   public override string Title()

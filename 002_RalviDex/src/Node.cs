@@ -69,7 +69,7 @@ internal sealed class Node : IRowSink2
     /// Mirrors WriteRowSource branch for branch; fields in untaken branches keep their current
     /// values rather than being reset.
     /// </summary>
-    public void WriteRowSpan(IConfigReader reader, int version)
+    public void WriteRowSpan(IConfigReader2 reader, int version)
     {
         SetHost(reader.GetString(StringLookup.GetString(-1399711444), false));
         SetPort(reader.__nc5bde275e2016d6d09befa45(StringLookup.GetString(-1399711433)));

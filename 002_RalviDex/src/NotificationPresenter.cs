@@ -1,21 +1,21 @@
 internal sealed class NotificationPresenter :
-    ViewPresenterBase<IIndexNode, IQueryEditor>,
+    ViewPresenterBase<IIndexNode, IQueryEditor3>,
     INotificationView,
-    IPresenterBinding<IIndexNode, IQueryEditor>,
-    IBindingSource<IIndexNode, IQueryEditor>
+    IPresenterBinding<IIndexNode, IQueryEditor3>,
+    IBindingSource<IIndexNode, IQueryEditor3>
 {
     /// <summary>
     /// Binds the index node's actions and panes to the query editor, and routes its events to
     /// editor calls.
     /// </summary>
-    public NotificationPresenter(IIndexNode control, IQueryEditor model, ViewContext layout) :
+    public NotificationPresenter(IIndexNode control, IQueryEditor3 model, ViewContext layout) :
         base(control, model, layout)
     {
-        BindingExtensions2.BindOptions(GetFirst().GetIndexAction(), GetSecond().RefreshAction);
-        BindingExtensions2.BindOptions(GetFirst().GetIndexBlock(), GetSecond().CancelAction);
-        BindingExtensions2.BindOptions(GetFirst().GetIndexState(), GetSecond().RunAction);
-        BindingExtensions.BindEditor(GetFirst().GetIndexLeft(), GetSecond().EditorView);
-        BindingExtensions.BindEditor(GetFirst().GetIndexRight(), GetSecond().ResultsView);
+        BindingExtensions22.BindOptions(GetFirst().GetIndexAction(), GetSecond().RefreshAction);
+        BindingExtensions22.BindOptions(GetFirst().GetIndexBlock(), GetSecond().CancelAction);
+        BindingExtensions22.BindOptions(GetFirst().GetIndexState(), GetSecond().RunAction);
+        BindingExtensions3.BindEditor(GetFirst().GetIndexLeft(), GetSecond().EditorView);
+        BindingExtensions3.BindEditor(GetFirst().GetIndexRight(), GetSecond().ResultsView);
         GetFirst().AddIndexSource(new StartHandler3(___onStarted));
         GetFirst().AddIndexSink(new TextPairFlagHandler(___onShowPage));
         GetFirst().AddOpenCallback(new OpenCallback(___onOpened));

@@ -8,7 +8,7 @@ using FastColoredTextBoxNS;
 /// Console-style output view; the two styles colour primary and secondary text, and the theme can
 /// swap their brushes later.
 /// </summary>
-internal sealed class OutputEditorPanel : PlaceholderPanel, IRefreshable
+internal sealed class OutputEditorPanel : PlaceholderPanel, IRefreshable4
 {
     private readonly TextStyle _infoStyle;
 

@@ -46,7 +46,7 @@ internal sealed class PageItemProvider : OwnedItemBase, BindingNode, INodeBase, 
     public override Image GetImage()
     {
         // One bitmap is loaded lazily and shared by every instance of this node type.
-        return imageCache ?? (imageCache = ImageResources.LoadBitmap23());
+        return imageCache ?? (imageCache = ImageResources7.LoadBitmap23());
     }
 
     public override DocumentBase2 GetMenu()

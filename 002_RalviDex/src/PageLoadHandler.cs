@@ -2,9 +2,9 @@ using System;
 
 internal sealed class PageLoadHandler : IPageMapper
 {
-  private readonly CommandBase owner;
+  private readonly CommandBase3 owner;
 
-  public PageLoadHandler(CommandBase owner) => this.owner = owner ?? throw new ArgumentNullException(StringLookup.GetString(-1399414487));
+  public PageLoadHandler(CommandBase3 owner) => this.owner = owner ?? throw new ArgumentNullException(StringLookup.GetString(-1399414487));
 
   /// <summary>
   /// The node is cast without a check, so a node that is not an IPageReader throws

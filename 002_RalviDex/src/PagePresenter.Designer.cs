@@ -2,17 +2,17 @@ internal sealed class PagePresenter : Presenter<IItemSource, IPageQuery>, IConfi
 {
     public PagePresenter(IItemSource model, IPageQuery view, ViewContext controller) : base(model, view, controller)
     {
-        BindingExtensions.BindEditor(GetFirst().GetIndexes(), (TextBinding)GetSecond().GetFolderPathBinding());
+        BindingExtensions3.BindEditor(GetFirst().GetIndexes(), (TextBinding)GetSecond().GetFolderPathBinding());
         GetSecond().GetFolderPathBinding().__nfed1b2a3e77228ec6af58f05(GetFirst().GetNames());
 
-        BindingExtensions.BindEditor(GetFirst().GetFilters(), (TextBinding)GetSecond().GetFormatBinding());
-        BindingExtensions.BindEditor(GetFirst().GetFieldOptions(), GetSecond().GetOptionThreeBinding());
-        BindingExtensions.BindEditor(GetFirst().GetFieldMeta(), GetSecond().__n20c383e5d32ad4deba91b16b());
-        BindingExtensions.BindEditor(GetFirst().GetField(), GetSecond().GetOptionOneBinding());
-        BindingExtensions.BindEditor(GetFirst().GetSortField(), GetSecond().GetOptionFourBinding());
-        BindingExtensions.BindEditor(GetFirst().__n991beda1d1323ccc6999e6ca(), (TextBinding)GetSecond().GetPageBinding());
-        BindingExtensions.BindEditor(GetFirst().GetAlias2(), GetSecond().GetOptionFiveBinding());
-        BindingExtensions.BindEditor(GetFirst().__nebaa56e2dedd959889f941b9(), GetSecond().__nebaa56e2dedd959889f941b9());
+        BindingExtensions3.BindEditor(GetFirst().GetFilters(), (TextBinding)GetSecond().GetFormatBinding());
+        BindingExtensions3.BindEditor(GetFirst().GetFieldOptions(), GetSecond().GetOptionThreeBinding());
+        BindingExtensions3.BindEditor(GetFirst().GetFieldMeta(), GetSecond().__n20c383e5d32ad4deba91b16b());
+        BindingExtensions3.BindEditor(GetFirst().GetField(), GetSecond().GetOptionOneBinding());
+        BindingExtensions3.BindEditor(GetFirst().GetSortField(), GetSecond().GetOptionFourBinding());
+        BindingExtensions3.BindEditor(GetFirst().__n991beda1d1323ccc6999e6ca(), (TextBinding)GetSecond().GetPageBinding());
+        BindingExtensions3.BindEditor(GetFirst().GetAlias2(), GetSecond().GetOptionFiveBinding());
+        BindingExtensions3.BindEditor(GetFirst().__nebaa56e2dedd959889f941b9(), GetSecond().__nebaa56e2dedd959889f941b9());
 
         GetSecond().AddPathChanged(new PathHandler(OnPathChanged));
         GetSecond().AddMessageRaised(new TextCallback(OnMessageRaised));

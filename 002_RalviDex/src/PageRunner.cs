@@ -7,10 +7,10 @@ using System;
 internal sealed class PageRunner : StatefulBase, IEditorView2, IPageActions
 {
     private readonly IStorageService storage;
-    private readonly IErrorLogger errorLogger;
+    private readonly IErrorLogger2 errorLogger;
     private BindingNode node;
 
-    public PageRunner(IStorageService storage, IErrorLogger errorLogger)
+    public PageRunner(IStorageService storage, IErrorLogger2 errorLogger)
     {
         if (storage == null)
         {

@@ -30,7 +30,7 @@ internal sealed class PageSyncJob : CommandBase2, ISortEditor, IDataNode
     private bool replicationFinished;
 
     private readonly IStorageService storageService;
-    private readonly IErrorLogger errorLogger;
+    private readonly IErrorLogger2 errorLogger;
 
     private ISessionContext session;
 
@@ -61,7 +61,7 @@ internal sealed class PageSyncJob : CommandBase2, ISortEditor, IDataNode
         "отправляя новую конфигурацию контейнеру"
     };
 
-    public PageSyncJob(IStorageService storageService, IErrorLogger errorLogger)
+    public PageSyncJob(IStorageService storageService, IErrorLogger2 errorLogger)
     {
         if (storageService == null)
         {

@@ -12,8 +12,8 @@ internal sealed class PairBinding: BindingBase<IEditorHost, IEditorTab>, IViewBi
     public PairBinding(IEditorHost host, IEditorTab tab)
         : base(host, tab)
     {
-        BindingExtensions.BindEditor(GetFirst().GetSchema(), GetSecond().TextBinding());
-        BindingExtensions.BindEditor(GetFirst().GetStatus(), GetSecond().CheckBinding());
+        BindingExtensions3.BindEditor(GetFirst().GetSchema(), GetSecond().TextBinding());
+        BindingExtensions3.BindEditor(GetFirst().GetStatus(), GetSecond().CheckBinding());
     }
 
 

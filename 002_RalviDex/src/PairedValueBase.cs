@@ -15,7 +15,7 @@ internal abstract class PairedValueBase : MenuNode
 	{
 		SetPrimaryValue(primary);
 		// An empty encoded value is stored as is; any other is title-cased first.
-		SetEncodedValue((encoded != string.Empty) ? TextHelpers.ToTitleCase(encoded) : string.Empty);
+		SetEncodedValue((encoded != string.Empty) ? TextHelpers2.ToTitleCase(encoded) : string.Empty);
 	}
 
 	protected string GetPrimaryValue()

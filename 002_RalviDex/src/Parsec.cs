@@ -37,12 +37,12 @@ internal sealed class ListSynchronizer : SyncBase
         _documentation = doc;
         // Each list from the item source is bound to its own editor on the page store, so tables,
         // schema, views, procedures, triggers and functions stay in sync separately.
-        BindingExtensions.BindEditor(idb.GetTables(), (TextBinding)doc.GetPrimary());
-        BindingExtensions.BindEditor(idb.GetTableSchema(), doc.GetCache());
-        BindingExtensions.BindEditor(idb.GetViews(), doc.GetName());
-        BindingExtensions.BindEditor(idb.GetProcedures(), doc.GetLabel());
-        BindingExtensions.BindEditor(idb.GetTriggers(), doc.GetDetail());
-        BindingExtensions.BindEditor(idb.GetFunctions(), (TextBinding)doc.GetOwner());
+        BindingExtensions3.BindEditor(idb.GetTables(), (TextBinding)doc.GetPrimary());
+        BindingExtensions3.BindEditor(idb.GetTableSchema(), doc.GetCache());
+        BindingExtensions3.BindEditor(idb.GetViews(), doc.GetName());
+        BindingExtensions3.BindEditor(idb.GetProcedures(), doc.GetLabel());
+        BindingExtensions3.BindEditor(idb.GetTriggers(), doc.GetDetail());
+        BindingExtensions3.BindEditor(idb.GetFunctions(), (TextBinding)doc.GetOwner());
         // On the table event both subscriptions are dropped, so this synchronizer stops serving
         // the page store after that.
         idb.AddTableHandler(new VoidHandler(Detach));

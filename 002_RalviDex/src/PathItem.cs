@@ -32,7 +32,7 @@ internal sealed class PathItem : MenuNode
 
     public override Image GetImage()
     {
-        return ImageResources.LoadBitmap51();
+        return ImageResources7.LoadBitmap51();
     }
 
     public override string Title()

@@ -4,7 +4,7 @@
 /// </summary>
 internal sealed class PathRunner : StatefulBase, IEndpointSource, IPageActions
 {
-    public PathRunner(IStorageService storageService, IDocumentCollectionEditor editor, IErrorLogger errorLogger)
+    public PathRunner(IStorageService storageService, IDocumentCollectionEditor editor, IErrorLogger2 errorLogger)
     {
         if (storageService == null)
         {
@@ -81,5 +81,5 @@ internal sealed class PathRunner : StatefulBase, IEndpointSource, IPageActions
     private IUserStore userStore;
     private readonly IStorageService storageService;
     private readonly IDocumentCollectionEditor editor;
-    private readonly IErrorLogger errorLogger;
+    private readonly IErrorLogger2 errorLogger;
 }

@@ -93,7 +93,7 @@ internal sealed class PemCertificateLoader
     /// </summary>
     private static string ExtractPemBlocks(string fileName)
     {
-        var lines = TextHelpers.SplitLines(System.IO.File.ReadAllText(fileName, System.Text.Encoding.ASCII));
+        var lines = TextHelpers2.SplitLines(System.IO.File.ReadAllText(fileName, System.Text.Encoding.ASCII));
         int depth;
         var builder = new System.Text.StringBuilder();
         depth = 0;

@@ -32,7 +32,7 @@ internal sealed class PersistedSettings : IRowSink2
     /// <summary>Reads the settings from the reader.</summary>
     /// <param name="reader">The reader.</param>
     /// <param name="version">The stored version.</param>
-    public void WriteRowSpan(IConfigReader reader, int version)
+    public void WriteRowSpan(IConfigReader2 reader, int version)
     {
         // Each value falls back to the current field when its key is missing, so defaults set
         // before loading are kept.

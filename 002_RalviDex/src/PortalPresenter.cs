@@ -4,9 +4,9 @@ using System.Collections.Generic;
 /// Relays controller events to the view and binds controller state to view adapters for the life of
 /// the presenter.
 /// </summary>
-internal sealed class ProfilePresenter : ControllerBase<IPageController, ICollectionView>, IViewBindable, IModelBinding<IPageController, ICollectionView>, IPresenterBinding<IPageController, ICollectionView>, IBindingSource<IPageController, ICollectionView>
+internal sealed class ProfilePresenter3 : ControllerBase<IPageController, ICollectionView>, IViewBindable, IModelBinding<IPageController, ICollectionView>, IPresenterBinding<IPageController, ICollectionView>, IBindingSource<IPageController, ICollectionView>
 {
-	public ProfilePresenter(IPageController controller, ICollectionView view, ViewContext context) : base(controller, view, context)
+	public ProfilePresenter3(IPageController controller, ICollectionView view, ViewContext context) : base(controller, view, context)
 	{
 		GetFirst().AddRefreshed(new PageResetHandler(OnRefreshed));
 		GetFirst().AddProgressChanged(new LevelCallback(OnProgressChanged));
@@ -17,14 +17,14 @@ internal sealed class ProfilePresenter : ControllerBase<IPageController, ICollec
 		GetFirst().AddInfoRaised(new StringNotifyHandler(OnInfoRaised));
 		// These pairings match each controller pane to one view adapter; swapping an argument ties
 		// a pane to the wrong control.
-		BindingExtensions2.BindOptions(GetFirst().StopCommand(), GetSecond().PrimaryButtonAdapter());
-		BindingExtensions2.BindOptions(GetFirst().ResultsPane(), GetSecond().ToolsMenuAdapter());
-		BindingExtensions2.BindOptions(GetFirst().StatusPane(), GetSecond().ThirdItemAdapter());
-		BindingExtensions2.BindOptions(GetFirst().ErrorPane(), GetSecond().SecondItemAdapter());
-		BindingExtensions2.BindOptions(GetFirst().ToolbarPane(), GetSecond().FirstItemAdapter());
-		BindingExtensions.BindEditor(GetFirst().PreferenceStore(), GetSecond().CheckBoxAdapter());
-		BindingExtensions.BindEditor(GetFirst().ReportCache(), GetSecond().FilterBoxAdapter());
-		BindingExtensions.BindEditor(GetFirst().ContextPreferences(), GetSecond().OptionCheckAdapter());
+		BindingExtensions22.BindOptions(GetFirst().StopCommand(), GetSecond().PrimaryButtonAdapter());
+		BindingExtensions22.BindOptions(GetFirst().ResultsPane(), GetSecond().ToolsMenuAdapter());
+		BindingExtensions22.BindOptions(GetFirst().StatusPane(), GetSecond().ThirdItemAdapter());
+		BindingExtensions22.BindOptions(GetFirst().ErrorPane(), GetSecond().SecondItemAdapter());
+		BindingExtensions22.BindOptions(GetFirst().ToolbarPane(), GetSecond().FirstItemAdapter());
+		BindingExtensions3.BindEditor(GetFirst().PreferenceStore(), GetSecond().CheckBoxAdapter());
+		BindingExtensions3.BindEditor(GetFirst().ReportCache(), GetSecond().FilterBoxAdapter());
+		BindingExtensions3.BindEditor(GetFirst().ContextPreferences(), GetSecond().OptionCheckAdapter());
 		GetSecond().AddPageSourceHandler(new GroupProvider(FindCompletions));
 	}
 
@@ -102,11 +102,11 @@ internal sealed class ProfilePresenter : ControllerBase<IPageController, ICollec
 /// <summary>
 /// Links two field columns to the session's source and target for as long as the presenter lives.
 /// </summary>
-internal sealed class DetailPresenter : RequiredPair<IPageFieldSet, IPageSession>, IDetailContract, IPresenterBinding<IPageFieldSet, IPageSession>, IBindingSource<IPageFieldSet, IPageSession>
+internal sealed class DetailPresenter3 : RequiredPair<IPageFieldSet, IPageSession>, IDetailContract, IPresenterBinding<IPageFieldSet, IPageSession>, IBindingSource<IPageFieldSet, IPageSession>
 {
-	public DetailPresenter(IPageFieldSet fields, IPageSession session) : base(fields, session)
+	public DetailPresenter3(IPageFieldSet fields, IPageSession session) : base(fields, session)
 	{
-		BindingExtensions2.BindOptions(GetFirst().GetFirstColumn(), GetSecond().GetSource());
-		BindingExtensions2.BindOptions(GetFirst().GetSecondColumn(), GetSecond().GetTarget());
+		BindingExtensions22.BindOptions(GetFirst().GetFirstColumn(), GetSecond().GetSource());
+		BindingExtensions22.BindOptions(GetFirst().GetSecondColumn(), GetSecond().GetTarget());
 	}
 }

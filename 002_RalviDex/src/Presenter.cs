@@ -14,9 +14,9 @@ class Presenter<T0, T1> : ViewPresenterBase<T0, T1>, IControllerHost<T0, T1>, IP
         GetFirst().AddSorter(new ReadyHandler(OnStop));
         GetFirst().AddProjection(new TextHandler4(OnLabelChanged));
         GetFirst().AddIndex(new StringActionHandler(OnTagChanged));
-        BindingExtensions2.BindOptions(GetFirst().GetFirstCursor(), GetSecond().GetFirstTime());
-        BindingExtensions2.BindOptions(GetFirst().GetSecondCursor(), GetSecond().GetSecondTime());
-        BindingExtensions2.BindOptions(GetFirst().GetThirdCursor(), GetSecond().GetThirdTime());
+        BindingExtensions22.BindOptions(GetFirst().GetFirstCursor(), GetSecond().GetFirstTime());
+        BindingExtensions22.BindOptions(GetFirst().GetSecondCursor(), GetSecond().GetSecondTime());
+        BindingExtensions22.BindOptions(GetFirst().GetThirdCursor(), GetSecond().GetThirdTime());
     }
 
     #endregion

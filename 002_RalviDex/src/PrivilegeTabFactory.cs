@@ -54,7 +54,7 @@ internal sealed class PrivilegeTabFactory : ChannelHostBase
       (MenuNode) new NewItemAction2(),
       (MenuNode) new NewFileCommand2(),
       (MenuNode) new NewItemCommand2(),
-      (MenuNode) new NewItemCommand(),
+      (MenuNode) new NewItemCommand3(),
       (MenuNode) new NewDocumentItem()
     });
     string thirdGroupTitle = StringLookup.GetString(-1399657579);

@@ -55,7 +55,7 @@ internal sealed class ProductVersion
       suffix = string.Empty;
     else
       return (ProductVersion) null;
-    ProductVersion version = new ProductVersion(TextHelpers.ParseIntOrDefault(parts[0], 0), TextHelpers.ParseIntOrDefault(parts[1], 0), TextHelpers.ParseIntOrDefault(parts[2], 0), isPreview, suffix);
+    ProductVersion version = new ProductVersion(TextHelpers2.ParseIntOrDefault(parts[0], 0), TextHelpers2.ParseIntOrDefault(parts[1], 0), TextHelpers2.ParseIntOrDefault(parts[2], 0), isPreview, suffix);
     return version.Major() <= 0 ? (ProductVersion) null : version;
   }
 

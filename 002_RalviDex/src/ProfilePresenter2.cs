@@ -16,24 +16,24 @@ internal sealed class ProfilePresenter2 : ViewPresenterBase<ProfileModel, IScrip
 		// Changes to the script state and the script rows trigger index rebuilds on the model.
 		GetSecond().GetScriptState().AddChangeHandler(new ValueChangedCallback(btnExplore_Click));
 		GetSecond().GetScriptRows().AddChangeHandler(new ValueChangedCallback(btnText_Click));
-		BindingExtensions2.BindOptions(GetFirst().GetIndexes(), GetSecond().GetScriptCount());
-		BindingExtensions.BindEditor(GetFirst().GetIndexName(), (TextBinding)GetSecond().GetScriptMode());
-		BindingExtensions.BindEditor(GetFirst().GetIndexDefinition(), GetSecond().GetScriptPhase());
-		BindingExtensions.BindEditor(GetFirst().GetIndexStats(), GetSecond().GetScriptKind());
-		BindingExtensions.BindEditor(GetFirst().GetIndexPartial(), (TextBinding)GetSecond().GetScriptValue());
-		BindingExtensions.BindEditor(GetFirst().GetIndexCollation(), GetSecond().GetScriptBlock());
-		BindingExtensions.BindEditor(GetFirst().GetIndexWeights(), GetSecond().GetScriptBounds());
-		BindingExtensions.BindEditor(GetFirst().GetIndexCodeD(), (TextBinding)GetSecond().GetScriptCodeD());
+		BindingExtensions22.BindOptions(GetFirst().GetIndexes(), GetSecond().GetScriptCount());
+		BindingExtensions3.BindEditor(GetFirst().GetIndexName(), (TextBinding)GetSecond().GetScriptMode());
+		BindingExtensions3.BindEditor(GetFirst().GetIndexDefinition(), GetSecond().GetScriptPhase());
+		BindingExtensions3.BindEditor(GetFirst().GetIndexStats(), GetSecond().GetScriptKind());
+		BindingExtensions3.BindEditor(GetFirst().GetIndexPartial(), (TextBinding)GetSecond().GetScriptValue());
+		BindingExtensions3.BindEditor(GetFirst().GetIndexCollation(), GetSecond().GetScriptBlock());
+		BindingExtensions3.BindEditor(GetFirst().GetIndexWeights(), GetSecond().GetScriptBounds());
+		BindingExtensions3.BindEditor(GetFirst().GetIndexCodeD(), (TextBinding)GetSecond().GetScriptCodeD());
 		GetSecond().GetScriptCodeD().SetColumnSource(GetFirst().GetIndexFields());
-		BindingExtensions.BindEditor(GetFirst().GetIndexCodeE(), (TextBinding)GetSecond().GetScriptCodeE());
+		BindingExtensions3.BindEditor(GetFirst().GetIndexCodeE(), (TextBinding)GetSecond().GetScriptCodeE());
 		GetSecond().GetScriptCodeE().SetColumnSource(GetFirst().GetIndexFields());
-		BindingExtensions.BindEditor(GetFirst().GetIndexBackground(), (TextBinding)GetSecond().GetScriptCodeF());
+		BindingExtensions3.BindEditor(GetFirst().GetIndexBackground(), (TextBinding)GetSecond().GetScriptCodeF());
 		GetSecond().GetScriptCodeF().SetColumnSource(GetFirst().GetIndexFields());
-		BindingExtensions.BindEditor(GetFirst().GetIndexCodeA(), (TextBinding)GetSecond().GetScriptCodeA());
+		BindingExtensions3.BindEditor(GetFirst().GetIndexCodeA(), (TextBinding)GetSecond().GetScriptCodeA());
 		GetSecond().GetScriptCodeA().SetColumnSource(GetFirst().GetIndexFields());
-		BindingExtensions.BindEditor(GetFirst().GetIndexUnique(), (TextBinding)GetSecond().GetScriptCodeB());
+		BindingExtensions3.BindEditor(GetFirst().GetIndexUnique(), (TextBinding)GetSecond().GetScriptCodeB());
 		GetSecond().GetScriptCodeB().SetColumnSource(GetFirst().GetIndexFields());
-		BindingExtensions.BindEditor(GetFirst().GetIndexSparse(), (TextBinding)GetSecond().GetScriptCodeC());
+		BindingExtensions3.BindEditor(GetFirst().GetIndexSparse(), (TextBinding)GetSecond().GetScriptCodeC());
 		GetSecond().GetScriptCodeC().SetColumnSource(GetFirst().GetIndexFields());
 	}
 

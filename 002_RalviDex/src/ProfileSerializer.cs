@@ -3,7 +3,7 @@
 /// name.
 /// </summary>
 [Priority(1)]
-internal sealed class ProfileSerializer : IChangeNotifier, IRowSink2
+internal sealed class ProfileSerializer : IChangeNotifier2, IRowSink2
 {
     private ProfileModel model;
 
@@ -52,7 +52,7 @@ internal sealed class ProfileSerializer : IChangeNotifier, IRowSink2
     /// <summary>
     /// The version is ignored, so every saved version is read with the same key set.
     /// </summary>
-    public void WriteRowSpan(IConfigReader reader, int version)
+    public void WriteRowSpan(IConfigReader2 reader, int version)
     {
         model.GetIndexName().SetValue(reader.GetString(StringLookup.GetString(-1399708566), false));
         model.GetIndexFields().SetValue(reader.GetString(StringLookup.GetString(-1399395892), false));

@@ -4,7 +4,7 @@ internal sealed class ProfileSettings2 : IRowSink2 {
 
     private readonly RecentList secondaryStore;
 
-    private readonly ItemCollection<CompositeWriter> items;
+    private readonly ItemCollection4<CompositeWriter> items;
 
     private string primaryPath;
 
@@ -19,7 +19,7 @@ internal sealed class ProfileSettings2 : IRowSink2 {
         SetPrimaryPath(string.Empty);
         SetSecondaryPath(string.Empty);
         SetTertiaryPath(string.Empty);
-        items = new ItemCollection<CompositeWriter>();
+        items = new ItemCollection4<CompositeWriter>();
         secondaryStore = new RecentList(StringLookup.GetString(-1399711019));
         // Initial session count. WriteRowSpan keeps the current value when the stored key is
         // absent.
@@ -41,7 +41,7 @@ internal sealed class ProfileSettings2 : IRowSink2 {
     /// The primary store is read first so that an empty result can be seeded before the other
     /// sections load.
     /// </summary>
-    public void WriteRowSpan(IConfigReader reader, int version) {
+    public void WriteRowSpan(IConfigReader2 reader, int version) {
         GetPrimaryStore().WriteRowSpan(reader, version);
         // An empty recent list falls back to the user's application data folder, so it never stays
         // empty after loading.
@@ -87,7 +87,7 @@ internal sealed class ProfileSettings2 : IRowSink2 {
         return secondaryStore;
     }
 
-    public ItemCollection<CompositeWriter> GetItems() {
+    public ItemCollection4<CompositeWriter> GetItems() {
         return items;
     }
 

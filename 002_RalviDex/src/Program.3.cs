@@ -43,8 +43,8 @@ static class Program
       // The container registers itself as an instance. Any type that asks for IConverterRegistry
       // gets this same container and can resolve further types later.
       container.Register<IConverterRegistry>(container);
-      container.RegisterSingletonType<ITextProvider, EnabledOption>();
-      container.RegisterSingletonType<ISettingsProvider, ITextProvider>();
+      container.RegisterSingletonType<ITextProvider2, EnabledOption>();
+      container.RegisterSingletonType<ISettingsProvider, ITextProvider2>();
       container.RegisterType<IPageInfo, DisplayNameProvider>();
       container.RegisterType<IErrorReporter2, ErrorReporter>();
       container.RegisterType<IMetaSource, JobRunner>();
@@ -58,7 +58,7 @@ static class Program
       container.RegisterNamedType<IPageMapper, NoOpHandler>(StringLookup.GetString(-1399672770));
       container.RegisterType<IPageCommandsBase, UpdateChecker>();
       container.RegisterType<IBrowserView, BrowserForm2>();
-      container.RegisterType<IStatusView, StatusPresenter>();
+      container.RegisterType<IStatusView, StatusPresenter2>();
       container.RegisterNamedType<IPageMapper, QueryHandler>(StringLookup.GetString(-1399655953));
       // Unlike most entries, this store is registered through RegisterSingletonType, so all
       // consumers of the configuration go through one ChecksummedFileStore<AppConfiguration>
@@ -69,26 +69,26 @@ static class Program
       container.RegisterType<IMenuHost, ModelPresenter>();
       container.RegisterSingletonType<IEntryFactory, ContextHolder>();
       container.RegisterSingletonType<IDocumentTree, PlaybackQueue>();
-      container.RegisterSingletonType<ViewContext, SelectionPresenter>();
+      container.RegisterSingletonType<ViewContext, SelectionPresenter3>();
       container.RegisterSingletonType<IPageColorProvider, CommandRouter>();
       container.RegisterSingletonType<IDocumentCollectionEditor, TreeSelectionModel>();
       container.RegisterSingletonType<IStorageService, ProjectStore>();
       container.RegisterType<INodeView, IStorageService>();
       container.RegisterSingletonType<IPageMetadata, QueryResultsViewModel>();
-      container.RegisterType<IErrorLogger, MessageDisplay>();
+      container.RegisterType<IErrorLogger2, MessageDisplay>();
       container.RegisterType<IPageTextWriter, MessageDialogService>();
       container.RegisterType<ISessionCommands, NotificationDialog>();
       container.RegisterType<ISchemaLookup, FormStateProvider>();
       container.RegisterType<IValueReader, DialogService>();
       container.RegisterSingletonType<IServerView, PrivilegeTabFactory>();
       container.RegisterSingletonType<IPageView, MainForm>();
-      container.RegisterSingletonType<IWorkspace, SessionPresenter>();
+      container.RegisterSingletonType<IWorkspace2, SessionPresenter>();
       container.RegisterSingletonType<DialogContext, ControlFactory>();
       container.RegisterNamedType<IPageMapper, RefreshHandler3>(StringLookup.GetString(-1399655986));
       container.RegisterNamedType<IPageMapper, ForwardingHandler>(StringLookup.GetString(-1399654860));
       container.RegisterNamedType<IPageMapper, PageLoadHandler>(StringLookup.GetString(-1399654737));
       container.RegisterNamedType<IPageMapper, ErrorLoggingInterceptor>(StringLookup.GetString(-1399655367));
-      container.RegisterType<CommandBase, ExceptionGuardedCommand>();
+      container.RegisterType<CommandBase3, ExceptionGuardedCommand>();
       container.RegisterType<IDatabaseBrowser, QueryRunner>();
       container.RegisterType<IViewHost, ConfigurationView>();
       container.RegisterType<ISettingsPage, SettingsBinding2>();
@@ -115,7 +115,7 @@ static class Program
       container.RegisterType<Dispatcher, MessageDispatcher>();
       container.RegisterType<IPageArchive, ExportController>();
       container.RegisterType<IConnectionPanel, ScanOptionsDialog>();
-      container.RegisterType<IShell, MainPresenter>();
+      container.RegisterType<IShell, MainPresenter2>();
       container.RegisterType<IHostEnvironment, SettingsAdapter>();
       container.RegisterNamedType<IPageMapper, ContextHolder2>(StringLookup.GetString(-1399657854));
       container.RegisterType<IDatabaseView, ConnectionEditor>();
@@ -157,7 +157,7 @@ static class Program
       container.RegisterType<IValueSource, AboutDialog2>();
       container.RegisterType<IBindable7, BoundViewModel>();
       container.RegisterType<SourceModel, LicenseStatusPresenter>();
-      container.RegisterType<IPaginator, ProgressForm>();
+      container.RegisterType<IPaginator, ProgressForm2>();
       container.RegisterType<IMapDefinition, ItemMapper>();
       container.RegisterNamedType<IPageMapper, PaObserver>(StringLookup.GetString(-1399654439));
       container.RegisterType<IRowSource, ImportPresenter>();
@@ -167,7 +167,7 @@ static class Program
       container.RegisterType<IPageCommands, StatusReporter2>();
       container.RegisterType<ILogWriter, AboutDialog>();
       container.RegisterType<IBindingPresenter, SecondaryBindingController>();
-      container.RegisterType<IRenameable, PaHolder>();
+      container.RegisterType<IRenameable2, PaHolder>();
       container.RegisterNamedType<IPageMapper, ArgumentGuard>(StringLookup.GetString(-1399655124));
       container.RegisterNamedType<IPageMapper, ProviderHolder2>(StringLookup.GetString(-1399654623));
       container.RegisterNamedType<IPageMapper, DatabaseContext>(StringLookup.GetString(-1399654536));
@@ -180,7 +180,7 @@ static class Program
       container.RegisterNamedType<IPageMapper, SessionProvider>(StringLookup.GetString(-1399657802));
       container.RegisterType<IPageIndexSet, StatusItemView>();
       container.RegisterType<IPanelView, ThemedPanel>();
-      container.RegisterType<zt, ItemListPresenter>();
+      container.RegisterType<zt, ItemListPresenter3>();
       container.RegisterSingletonType<IArgumentBinder, SessionIndex>();
       container.RegisterNamedType<IPageMapper, ItemPersistenceHandler>(StringLookup.GetString(-1399416566));
       container.RegisterType<IPageSchema, bua>();
@@ -189,7 +189,7 @@ static class Program
       container.RegisterSingletonType<IAccessor, HandlerRegistry>();
       container.RegisterNamedType<IPageMapper, MessageHandler2>(StringLookup.GetString(-1399769999));
       container.RegisterType<IIndexNode, MongoQuerySource>();
-      container.RegisterType<IQueryEditor, QueryResultsPanel>();
+      container.RegisterType<IQueryEditor3, QueryResultsPanel>();
       container.RegisterType<INotificationView, NotificationPresenter>();
       container.RegisterSingletonType<IDocumentEditor3, SubscriptionTracker>();
       container.RegisterNamedType<IPageMapper, ProviderHolder>(StringLookup.GetString(-1399424715));
@@ -198,7 +198,7 @@ static class Program
       container.RegisterType<IViewBinding, ListPresenter>();
       container.RegisterSingletonType<IItemNamer, ServiceBinder>();
       container.RegisterNamedType<IPageMapper, EntryMarkHandler>(StringLookup.GetString(-1399416147));
-      container.RegisterType<ITableView, SyncSession>();
+      container.RegisterType<ITableView2, SyncSession>();
       container.RegisterType<IDocumentEditor22, ExplorerPanel>();
       container.RegisterType<asw, StoreBinder>();
       container.RegisterSingletonType<IConnectionBinder, ActivityFilter>();
@@ -214,7 +214,7 @@ static class Program
       container.RegisterType<bok, SettingsBinding>();
       container.RegisterType<IPageDocumentStore, DocumentBrowser2>();
       container.RegisterType<IRequestProcessor, DocumentCollectionBinder>();
-      container.RegisterType<IDocumentBatch, DocumentFeed>();
+      container.RegisterType<IDocumentBatch2, DocumentFeed>();
       container.RegisterType<ICommandHandler, QueryHandler2>();
       container.RegisterSingletonType<IAcceptor, cid>();
       container.RegisterType<IColumnEditor, TableEditor>();
@@ -228,7 +228,7 @@ static class Program
       container.RegisterType<IPageCursor, DocumentEditorForm>();
       container.RegisterType<IConnectionSession, ScopeSelectionDialog>();
       container.RegisterType<ISchemaReader, UserRolesEditor>();
-      container.RegisterType<IRoleEditor, DatabaseRolesView>();
+      container.RegisterType<IRoleEditor3, DatabaseRolesView>();
       container.RegisterType<CommandSource, SettingsBinder2>();
       container.RegisterNamedType<IPageMapper, ItemEventForwarder>(StringLookup.GetString(-1399416416));
       container.RegisterNamedType<IPageMapper, EventRouter>(StringLookup.GetString(-1399424537));
@@ -242,19 +242,19 @@ static class Program
       container.RegisterType<IWorkspaceView, cjg>();
       container.RegisterType<bbu, PropertyBinding>();
       container.RegisterType<IColumnSource, ActionQueueRunner>();
-      container.RegisterType<IFilterSink, SummaryDialog>();
+      container.RegisterType<IFilterSink2, SummaryDialog>();
       container.RegisterType<IViewModelBinding, ViewModelBinder>();
       container.RegisterNamedType<IPageMapper, ContextAwareCommand>(StringLookup.GetString(-1399416697));
       container.RegisterSingletonType<IPageWriter, PendingItemList>();
       container.RegisterType<ProfileModel, MapReducePanel>();
       container.RegisterType<IScriptRunner, CacheSettingsView>();
       container.RegisterType<IView2, ProfilePresenter2>();
-      container.RegisterType<IChangeNotifier, ProfileSerializer>();
+      container.RegisterType<IChangeNotifier2, ProfileSerializer>();
       container.RegisterNamedType<IPageMapper, RecordHandler>(StringLookup.GetString(-1399415122));
       container.RegisterSingletonType<IObjectIdExporter, SourceHolder>();
       container.RegisterType<IImportJob, FileImporter>();
       container.RegisterType<IPageQueryBase, PathOptionsForm>();
-      container.RegisterType<IViewPresenter, SettingsPresenter>();
+      container.RegisterType<IViewPresenter, SettingsPresenter2>();
       container.RegisterType<IEditorView, DocumentEditor>();
       container.RegisterType<IPageStatistics, ToolbarForm>();
       container.RegisterType<IBindable5, BindingRegistration>();
@@ -278,7 +278,7 @@ static class Program
       container.RegisterSingletonType<IRowCopier, SubscriptionRegistry4>();
       container.RegisterType<IPageController, QueryConsoleSession>();
       container.RegisterType<ICollectionView, DocumentPanel>();
-      container.RegisterType<IViewBindable, ProfilePresenter>();
+      container.RegisterType<IViewBindable, ProfilePresenter3>();
       container.RegisterNamedType<IPageMapper, SelectionHandler>(StringLookup.GetString(-1399749444));
       container.RegisterSingletonType<IExportService, SubscriptionRegistry2>();
       container.RegisterType<IDocumentView, BatchRunner2>();
@@ -295,7 +295,7 @@ static class Program
       container.RegisterNamedType<IPageMapper, ModelWriter>(StringLookup.GetString(-1399424772));
       container.RegisterType<IBatchAdder, DataSourceHandler>();
       container.RegisterNamedType<IPageMapper, DocumentHandler3>(StringLookup.GetString(-1399416229));
-      container.RegisterType<INotifier, FormOverlayHost>();
+      container.RegisterType<INotifier2, FormOverlayHost>();
       container.RegisterType<IColumnFormatter, ContextWrapper>();
       container.RegisterType<IBinder, SshConnectTask>();
       container.RegisterType<IConnectionSettings, OpenFileDialogAdapter>();
@@ -303,8 +303,8 @@ static class Program
       container.RegisterNamedType<IPageMapper, HostedPresenter>(StringLookup.GetString(-1399424942));
       container.RegisterType<IPageBinder2, cjr>();
       container.RegisterType<IUserInfo, ScriptQueryCommand>();
-      container.RegisterType<IPageSettings, ActivationDialog>();
-      container.RegisterType<ccy, DetailsPresenter>();
+      container.RegisterType<IPageSettings3, ActivationDialog>();
+      container.RegisterType<ccy, DetailsPresenter2>();
       container.RegisterNamedType<IPageMapper, ConfigurationHolder>(StringLookup.GetString(-1399415845));
       container.RegisterType<IDocumentHost, lb>();
       container.RegisterType<IEditorView2, PageRunner>();
@@ -339,7 +339,7 @@ static class Program
       container.RegisterType<IBindable, RecordViewBinding>();
       container.RegisterType<IConnectionItem, ConnectionTask>();
       container.RegisterType<ISettingsView, SettingsDialog3>();
-      container.RegisterType<abq, PropertyBinder>();
+      container.RegisterType<abq, PropertyBinder2>();
       container.RegisterNamedType<IPageMapper, PaRelay>(StringLookup.GetString(-1399413392));
       container.RegisterType<ISortEditor, PageSyncJob>();
       container.RegisterType<IPageBuilder2, StepProgressForm>();
@@ -353,10 +353,10 @@ static class Program
       container.RegisterType<IDataLoader, BatchRunner3>();
       container.RegisterType<ISelectionSink, ResultDialog>();
       container.RegisterType<IApplyable, ApplyCommand>();
-      container.RegisterSingletonType<IItemWriter, EventUnsubscriber>();
+      container.RegisterSingletonType<IItemWriter2, EventUnsubscriber>();
       container.RegisterType<IPageTable, CollectionQueryTab>();
       container.RegisterType<ITableBuilder, PageCacheView>();
-      container.RegisterType<anh, ConfigPresenter>();
+      container.RegisterType<anh, ConfigPresenter3>();
       container.RegisterNamedType<IPageMapper, ClipboardCopyHandler>(StringLookup.GetString(-1399655189));
       container.RegisterNamedType<IPageMapper, OpenItemCommand>(StringLookup.GetString(-1399415164));
       container.RegisterType<IStatusBar, ClipboardCopyPage>();

@@ -11,20 +11,20 @@ internal sealed class ProjectPresenter : ViewPresenterBase<IPageSchema, IPageRep
 	{
 		GetFirst().AddHandler(new AanHandler(this.OnActionRequested));
 		GetSecond().AddHandler(new ItemCallback(this.OnItemChanged));
-		BindingExtensions2.BindOptions(GetFirst().GetFirstField(), GetSecond().GetFifthIndex());
-		BindingExtensions2.BindOptions(GetFirst().GetSecondField(), GetSecond().GetSixthIndex());
-		BindingExtensions2.BindOptions(GetFirst().GetThirdField(), GetSecond().GetFirstIndex());
-		BindingExtensions2.BindOptions(GetFirst().GetFourthField(), GetSecond().GetSecondIndex());
-		BindingExtensions2.BindOptions(GetFirst().GetFifthField(), GetSecond().GetThirdIndex());
-		BindingExtensions2.BindOptions(GetFirst().GetSixthField(), GetSecond().GetFourthIndex());
-		BindingExtensions.BindEditor(GetFirst().GetRoot(), GetSecond().GetPrimaryStore());
+		BindingExtensions22.BindOptions(GetFirst().GetFirstField(), GetSecond().GetFifthIndex());
+		BindingExtensions22.BindOptions(GetFirst().GetSecondField(), GetSecond().GetSixthIndex());
+		BindingExtensions22.BindOptions(GetFirst().GetThirdField(), GetSecond().GetFirstIndex());
+		BindingExtensions22.BindOptions(GetFirst().GetFourthField(), GetSecond().GetSecondIndex());
+		BindingExtensions22.BindOptions(GetFirst().GetFifthField(), GetSecond().GetThirdIndex());
+		BindingExtensions22.BindOptions(GetFirst().GetSixthField(), GetSecond().GetFourthIndex());
+		BindingExtensions3.BindEditor(GetFirst().GetRoot(), GetSecond().GetPrimaryStore());
 		// These bind through the constructor argument, the same object GetFirst returns, and are
 		// unbound in DetachHandlers like the rest.
-		BindingExtensions.BindEditor(_schema.GetReadStore(), GetSecond().GetReadStore());
-		BindingExtensions.BindEditor(_schema.GetWriteStore(), GetSecond().GetWriteStore());
-		BindingExtensions.BindEditor(_schema.GetFirstCollection(), GetSecond().GetFirstCollection());
-		BindingExtensions.BindEditor(_schema.GetSecondCollection(), GetSecond().GetSecondCollection());
-		BindingExtensions2.BindOptions(_schema.GetSeventhField(), GetSecond().GetLogIndex());
+		BindingExtensions3.BindEditor(_schema.GetReadStore(), GetSecond().GetReadStore());
+		BindingExtensions3.BindEditor(_schema.GetWriteStore(), GetSecond().GetWriteStore());
+		BindingExtensions3.BindEditor(_schema.GetFirstCollection(), GetSecond().GetFirstCollection());
+		BindingExtensions3.BindEditor(_schema.GetSecondCollection(), GetSecond().GetSecondCollection());
+		BindingExtensions22.BindOptions(_schema.GetSeventhField(), GetSecond().GetLogIndex());
 	}
 
 	private void OnItemChanged(DataItem _item)

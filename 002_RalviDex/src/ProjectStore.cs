@@ -7,13 +7,13 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
 {
     private readonly IDocumentTree documentTree;
 
-    private readonly NamedItemCollection<IUserStore> stores;
+    private readonly NamedItemCollection2<IUserStore> stores;
 
     public ProjectStore(IEntryStore<AppConfiguration> entryStoreP, IDocumentCollectionEditor editorP, IDocumentTree documentTreeP, IConverterRegistry convertersP)
           : base(editorP, documentTreeP, entryStoreP, convertersP)
     {
         this.documentTree = documentTreeP ?? throw new ArgumentNullException(StringLookup.GetString(-1399446753));
-        this.stores = new NamedItemCollection<IUserStore>();
+        this.stores = new NamedItemCollection2<IUserStore>();
     }
 
     /// <summary>
@@ -36,7 +36,7 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
     {
         // The field pairings are not one-to-one by name (for example tunnel host goes to
         // UserName); SaveTo uses the same pairings, so any change must be made in both methods.
-        foreach (ConnectionSettings2 connection in configurationP.GetConnections())
+        foreach (ConnectionSettings22 connection in configurationP.GetConnections())
         {
             ViewSettings view = new ViewSettings();
             ConnectionSettings7 settings = view.Options;
@@ -152,7 +152,7 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
             if (!store.GetConnection().GetCollapsed())
             {
                 ConnectionSettings7 settings = store.GetConnection().Options;
-                ConnectionSettings2 connection = new ConnectionSettings2();
+                ConnectionSettings22 connection = new ConnectionSettings22();
                 connection.SetKind(ToKind(settings.GetMode()));
                 connection.SetDatabase(MongoRoleNames.RoleToDbName(settings.ProxyKind));
                 connection.SetCollection(settings.Endpoint);

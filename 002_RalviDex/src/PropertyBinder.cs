@@ -2,16 +2,16 @@
 /// Two-way binding between a connection item's controls and a settings view, set up once in the
 /// constructor.
 /// </summary>
-internal sealed class PropertyBinder : BindingBase<IConnectionItem, ISettingsView>, abq, IHandlePair<IConnectionItem, ISettingsView>
+internal sealed class PropertyBinder2 : BindingBase<IConnectionItem, ISettingsView>, abq, IHandlePair<IConnectionItem, ISettingsView>
 {
-    public PropertyBinder(IConnectionItem item, ISettingsView view) : base(item, view)
+    public PropertyBinder2(IConnectionItem item, ISettingsView view) : base(item, view)
     {
-        BindingExtensions.BindEditor(this.GetFirst().__n5891b1b962f1e61bc6c6bebb(), this.GetSecond().GetDocumentFirst());
-        BindingExtensions.BindEditor(this.GetFirst().GetSecondBox(), this.GetSecond().GetDocumentPrevious());
-        BindingExtensions.BindEditor(this.GetFirst().GetThirdBox(), this.GetSecond().GetDocumentNext());
-        BindingExtensions.BindEditor(this.GetFirst().__n82f01cece6b28a9b072e8016(), this.GetSecond().__n81f0dd1045dade57320c5b95());
-        BindingExtensions.BindEditor(this.GetFirst().GetFirstLabelText(), this.GetSecond().GetDocumentAt());
-        BindingExtensions.BindEditor(this.GetFirst().GetSecondMenu(), this.GetSecond().GetDocumentIndex());
+        BindingExtensions3.BindEditor(this.GetFirst().__n5891b1b962f1e61bc6c6bebb(), this.GetSecond().GetDocumentFirst());
+        BindingExtensions3.BindEditor(this.GetFirst().GetSecondBox(), this.GetSecond().GetDocumentPrevious());
+        BindingExtensions3.BindEditor(this.GetFirst().GetThirdBox(), this.GetSecond().GetDocumentNext());
+        BindingExtensions3.BindEditor(this.GetFirst().__n82f01cece6b28a9b072e8016(), this.GetSecond().__n81f0dd1045dade57320c5b95());
+        BindingExtensions3.BindEditor(this.GetFirst().GetFirstLabelText(), this.GetSecond().GetDocumentAt());
+        BindingExtensions3.BindEditor(this.GetFirst().GetSecondMenu(), this.GetSecond().GetDocumentIndex());
     }
 
     /// <summary>

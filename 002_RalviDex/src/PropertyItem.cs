@@ -47,7 +47,7 @@ internal sealed class PropertyItem: OwnedItemBase, IBindable6, INodeBase, IPageE
 	[SpecialName]
 	public override Image GetImage()
 	{
-		return image ?? (image = ImageResources.LoadBitmap18());
+		return image ?? (image = ImageResources7.LoadBitmap18());
 	}
 
 	public override DocumentBase2 GetMenu()

@@ -45,7 +45,7 @@ internal sealed class ProviderNode : OwnedItemBase, IIndexProvider
 	[System.Runtime.CompilerServices.SpecialName]
 	public override System.Drawing.Image GetImage()
 	{
-		return cachedImage ?? (cachedImage = ImageResources.LoadBitmap84())
+		return cachedImage ?? (cachedImage = ImageResources7.LoadBitmap84())
 			;
 	}
 }

@@ -40,7 +40,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 	public event FlagsHandler ItemChanged;
 	public event IntPairHandler ItemStarting;
 
-	public QueryConsoleSession(IStorageService storage, IConnectionSettings connectionSettings, IPageSettings2 pageSettings, IPageTextWriter textWriter, IPageDocumentStore documentStore, IConverterRegistry converters, IValueReader valueReader, IErrorLogger errorLogger, ISchemaLookup schemaLookup, ISettingsProvider settingsProvider, IPageInfo pageInfo, IRenameable renameable, IErrorReporter2 errorReporter)
+	public QueryConsoleSession(IStorageService storage, IConnectionSettings connectionSettings, IPageSettings2 pageSettings, IPageTextWriter textWriter, IPageDocumentStore documentStore, IConverterRegistry converters, IValueReader valueReader, IErrorLogger2 errorLogger, ISchemaLookup schemaLookup, ISettingsProvider settingsProvider, IPageInfo pageInfo, IRenameable2 renameable, IErrorReporter2 errorReporter)
 		: base(storage, connectionSettings, pageSettings, textWriter, valueReader, errorLogger, schemaLookup, pageInfo, renameable)
 	{
 		mStorage = storage ?? throw new ArgumentNullException(StringLookup.GetString(-1399402222));
@@ -262,7 +262,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 				{
 					try
 					{
-						Commands.Add(new AuthenticationInfo(StringLookup.GetString(-1399400465) + TextHelpers.QuoteDouble(PathUtil.NormalizeSlashes(ScriptPath)) + StringLookup.GetString(-1399400461), StringLookup.GetString(-1399400700) + System.IO.Path.GetFileName(ScriptPath) + StringLookup.GetString(-1399655142), false));
+						Commands.Add(new AuthenticationInfo(StringLookup.GetString(-1399400465) + TextHelpers2.QuoteDouble(PathUtil.NormalizeSlashes(ScriptPath)) + StringLookup.GetString(-1399400461), StringLookup.GetString(-1399400700) + System.IO.Path.GetFileName(ScriptPath) + StringLookup.GetString(-1399655142), false));
 					}
 					catch(ArgumentException)
 					{
@@ -381,7 +381,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 			// Error lines get the same anchor shift. One is added for display: an anchor at line
 			// 10 and a parse error at line 2 give line 12, shown as 13.
 			ErrorLine = IsFindAll && AnchorRange().GetStartLine() != -1 ? EPosition.GetLine() + AnchorRange().GetStartLine() : EPosition.GetLine();
-			ErrorMsg = StringLookup.GetString(-1399400693) + TextHelpers.IntToInvariantString(ErrorLine + 1) + StringLookup.GetString(-1399715818) + EPosition.GetFileName();
+			ErrorMsg = StringLookup.GetString(-1399400693) + TextHelpers2.IntToInvariantString(ErrorLine + 1) + StringLookup.GetString(-1399715818) + EPosition.GetFileName();
 			RaiseResultFound(ErrorMsg);
 			RaiseProgress(ErrorMsg, ErrorLine);
 			Result = false;
@@ -400,7 +400,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		return new CommandPump(FileReader, FileWriter, LockedFlag.GetValue(), new TaskRunner(new SourceTextSpan()), this);
 	}
 
-	public ItemInfo ProcessItem(ScanState Sqlcommand, CancellationToken cancellationToken)
+	public ItemInfo3 ProcessItem(ScanState Sqlcommand, CancellationToken cancellationToken)
 	{
 		// The counter is incremented first, so the 0-based index passed on is
 		// mExecuteFilePartCount - 1.
@@ -420,7 +420,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 			mExecuteFileWriter.Write(WriteLog);
 			mExecuteFileFileSize += WriteLog.Length;
 		}
-		return new ItemInfo(string.Empty, ExecTask.Result.IsPromptDetected());
+		return new ItemInfo3(string.Empty, ExecTask.Result.IsPromptDetected());
 	}
 
 	protected override void OnFinished()
@@ -513,8 +513,8 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		{
 			SB.Append($"{StringLookup.GetString(-1399400657)}{Command + 1}");
 			if(Sqlcommand.GetPosition() != -1)
-				SB.Append(StringLookup.GetString(-1399676288) + TextHelpers.IntToInvariantString(Sqlcommand.GetPosition() + 1) + StringLookup.GetString(-1399684180) + TextHelpers.IntToInvariantString(Sqlcommand.GetEndIndex() + 1));
-			SB.AppendLine(StringLookup.GetString(-1399676288) + TextHelpers.FormatTicks(ExecutionTicks));
+				SB.Append(StringLookup.GetString(-1399676288) + TextHelpers2.IntToInvariantString(Sqlcommand.GetPosition() + 1) + StringLookup.GetString(-1399684180) + TextHelpers2.IntToInvariantString(Sqlcommand.GetEndIndex() + 1));
+			SB.AppendLine(StringLookup.GetString(-1399676288) + TextHelpers2.FormatTicks(ExecutionTicks));
 		}
 		if(ExecuteRes.IsPromptDetected())
 		{
@@ -597,11 +597,11 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		ConnectionSettings7 Settings = Store.GetConnection().Settings;
 		RequestContext Context;
 		if(Store.GetLogger().UsesAlternateShell())
-			Context = new RequestContext(System.IO.Path.Combine(StringLookup.GetString(-1399400646), StringLookup.GetString(-1399400626)), new SessionIdentifier(), ServerVersion.Version200_3_9());
+			Context = new RequestContext(System.IO.Path.Combine(StringLookup.GetString(-1399400646), StringLookup.GetString(-1399400626)), new SessionIdentifier(), ServerVersion2.Version200_3_9());
 		else if(Settings.ProxyKind == MongoRole.Sharded || Settings.ProxyKind == MongoRole.Replica)
-			Context = new RequestContext(System.IO.Path.Combine(StringLookup.GetString(-1399400609), StringLookup.GetString(-1399400596)), new KeyResolver(), ServerVersion.Version4_2_0());
+			Context = new RequestContext(System.IO.Path.Combine(StringLookup.GetString(-1399400609), StringLookup.GetString(-1399400596)), new KeyResolver(), ServerVersion2.Version4_2_0());
 		else
-			Context = new RequestContext(System.IO.Path.Combine(StringLookup.GetString(-1399400589), StringLookup.GetString(-1399401337)), new StatementFormatter(), ServerVersion.Version4_0_0());
+			Context = new RequestContext(System.IO.Path.Combine(StringLookup.GetString(-1399400589), StringLookup.GetString(-1399401337)), new StatementFormatter(), ServerVersion2.Version4_0_0());
 		// The shell path chosen above is relative and is resolved against the application base
 		// directory.
 		Context.SetName(System.IO.Path.Combine(ProcessHelper.GetBaseDirectory(), Context.GetName()));

@@ -18,7 +18,7 @@ internal sealed class QueryExecutor : CommandBase2, IFilterEditor, IDataNode
     private readonly IStorageService mStorage;
     private readonly ISchemaLookup mSchemaLookup;
     private readonly ISettingsProvider mSettings;
-    private readonly IRenameable mRenameable;
+    private readonly IRenameable2 mRenameable;
 
     #region Background Task Fields
 
@@ -42,7 +42,7 @@ internal sealed class QueryExecutor : CommandBase2, IFilterEditor, IDataNode
     // Constructors
     //------------------------------------------------------------------------------------------------------------------------
 
-    public QueryExecutor(IStorageService storage, ISchemaLookup schemaLookup, ISettingsProvider settings, IRenameable renameable)
+    public QueryExecutor(IStorageService storage, ISchemaLookup schemaLookup, ISettingsProvider settings, IRenameable2 renameable)
     {
         if (storage == null) { throw new ArgumentNullException(StringLookup.GetString(-1399399056)); }
         if (schemaLookup == null) { throw new ArgumentNullException(StringLookup.GetString(-1399399045)); }
@@ -107,7 +107,7 @@ internal sealed class QueryExecutor : CommandBase2, IFilterEditor, IDataNode
 
     public BoolSetting IsInteractive { get; private set; }
 
-    public ItemCollection3 Results { get; private set; }
+    public ItemCollection32 Results { get; private set; }
 
     public string StatusMessage { get; private set; }
 
@@ -306,7 +306,7 @@ internal sealed class QueryExecutor : CommandBase2, IFilterEditor, IDataNode
                 tStreamer = new DocumentStreamer(tCollection, Delay.GetValue(), IsInteractive.GetValue(), GetOutputFormat());
                 tStreamer.AddProgress(new PageIndexHandler(OnProgress));
 
-                ItemCollection3 tResults = await tStreamer.StreamAsync(mCancellation.Token);
+                ItemCollection32 tResults = await tStreamer.StreamAsync(mCancellation.Token);
 
                 Results = tResults;
                 // Reports the final count once, since the throttle may have suppressed the last

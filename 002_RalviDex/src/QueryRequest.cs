@@ -11,7 +11,7 @@ internal sealed class QueryRequest : NamedItem4
     /// Stays null until SetFilterDocument is called.
     /// </summary>
     private BsonDocument _filterDocument;
-    private readonly IList<NamedValue> _sortFields = new List<NamedValue>();
+    private readonly IList<NamedValue2> _sortFields = new List<NamedValue2>();
 
     public QueryRequest()
     {
@@ -27,7 +27,7 @@ internal sealed class QueryRequest : NamedItem4
         _filterDocument = value;
     }
 
-    public IList<NamedValue> GetSortFields()
+    public IList<NamedValue2> GetSortFields()
     {
         return _sortFields;
     }

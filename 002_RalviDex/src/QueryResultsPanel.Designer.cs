@@ -1,4 +1,4 @@
-sealed class QueryResultsPanel : ManagedUserControl, IQueryEditor, ISettingsView2 {
+sealed class QueryResultsPanel : ManagedUserControl, IQueryEditor3, ISettingsView2 {
     private readonly IColumnView refreshAction;
 
     private readonly IColumnView secondaryAction;
@@ -264,7 +264,7 @@ sealed class QueryResultsPanel : ManagedUserControl, IQueryEditor, ISettingsView
         set { pendingSplitterPosition = value; }
     }
 
-    public IDocumentEditor Viewer {
+    public IDocumentEditor4 Viewer {
         get { return viewer; }
     }
 

@@ -21,7 +21,7 @@ internal sealed class QueryRunner : CommandBase2, IDatabaseBrowser, IDataNode
     private readonly IStorageService storage;
     private readonly ISchemaLookup lookup;
     private readonly ISettingsProvider settings;
-    private readonly IRenameable renamer;
+    private readonly IRenameable2 renamer;
     private bool isDisposed;
     private volatile bool isRunning;
     private volatile bool isCancelled;
@@ -31,7 +31,7 @@ internal sealed class QueryRunner : CommandBase2, IDatabaseBrowser, IDataNode
     private event DiscardHandler QueryFinished;
     private event TextFlagHandler MessageLogged;
 
-    public QueryRunner(IStorageService storage, ISchemaLookup lookup, ISettingsProvider settings, IRenameable renamer)
+    public QueryRunner(IStorageService storage, ISchemaLookup lookup, ISettingsProvider settings, IRenameable2 renamer)
     {
         if (storage == null)
         {

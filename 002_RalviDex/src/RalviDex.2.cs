@@ -450,9 +450,9 @@ internal sealed class ItemCollection2 : ItemGroup
 
 internal sealed class QueryHandler2 : ICommandHandler
 {
-	private IDocumentBatch _model;
+	private IDocumentBatch2 _model;
 
-	private IDocumentEditor _view;
+	private IDocumentEditor4 _view;
 
 	public QueryHandler2()
 	{
@@ -462,7 +462,7 @@ internal sealed class QueryHandler2 : ICommandHandler
 	/// Both arguments are required. The options are bound once, then the handlers are attached, so
 	/// the first Opened event meets a view that already has its options.
 	/// </summary>
-	public void Execute(IDocumentBatch dataGroupModel, IDocumentEditor dataGroupView)
+	public void Execute(IDocumentBatch2 dataGroupModel, IDocumentEditor4 dataGroupView)
 	{
 		if (dataGroupModel == null)
 		{
@@ -474,7 +474,7 @@ internal sealed class QueryHandler2 : ICommandHandler
 		}
 		_model = dataGroupModel;
 		_view = dataGroupView;
-		BindingExtensions2.BindOptions(_model.GetOptions(), _view.GetColumnView());
+		BindingExtensions22.BindOptions(_model.GetOptions(), _view.GetColumnView());
 		_model.Attach(new ChangeObserver(GenerateColumnHeaders));
 		_model.AddResetHandler(new ResetAllHandler(HandleDataGroupModelSortOptionsChange));
 	}
@@ -489,7 +489,7 @@ internal sealed class QueryHandler2 : ICommandHandler
 		{
 		case ResultKind.Opened:
 		{
-			IDocumentEditor view = _view;
+			IDocumentEditor4 view = _view;
 			ExportOptions2 options = new ExportOptions2();
 			options.SetTrimValues(_model.IsReady());
 			options.SetWriteBom(_model.IsClosed());

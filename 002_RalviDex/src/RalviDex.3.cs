@@ -2,7 +2,7 @@
 /// Adapts a DevExpress bar item to IColumnView: Caption is the name, Hint is the text, and a click
 /// acts as Clear.
 /// </summary>
-internal sealed class BarItemAdapter : IColumnView, IPageFlags {
+internal sealed class BarItemAdapter2 : IColumnView, IPageFlags {
     private VisibilityChangedHandler visibilityChanged;
 
     private VetoHandler vetoHandlers;
@@ -13,7 +13,7 @@ internal sealed class BarItemAdapter : IColumnView, IPageFlags {
 
     private readonly bool hideWhenDisabled;
 
-    public BarItemAdapter(DevExpress.XtraBars.BarItem item, bool hideWhenDisabled = false) {
+    public BarItemAdapter2(DevExpress.XtraBars.BarItem item, bool hideWhenDisabled = false) {
         if (item == null) {
             throw new System.ArgumentNullException(StringLookup.GetString(-1399705450));
         }
@@ -338,7 +338,7 @@ internal sealed class ScopeSelectionDialog : ConfirmationDialog2, IConnectionSes
     }
 }
 
-internal static class ConnectionSettingsMapper {
+internal static class ConnectionSettingsMapper2 {
     /// <summary>
     /// Copies a saved profile into the form. Standalone and shard-router modes use only
     /// PrimaryEntry, a replica set adds every member, and SRV mode uses the fragment text. An
@@ -505,7 +505,7 @@ internal sealed class BatchOptions : IRowSink2 {
 
     private bool enabled;
 
-    private ItemCollection<ViewOptions> entries;
+    private ItemCollection4<ViewOptions2> entries;
 
     /// <summary>
     /// Defaults are a batch size of 100 with batching off and an empty entry list.
@@ -513,7 +513,7 @@ internal sealed class BatchOptions : IRowSink2 {
     public BatchOptions() {
         SetBatchSize(100);
         SetEnabled(false);
-        SetEntries(new ItemCollection<ViewOptions>());
+        SetEntries(new ItemCollection4<ViewOptions2>());
     }
 
     public void WriteRowSource(IParameterSetter writer) {
@@ -522,7 +522,7 @@ internal sealed class BatchOptions : IRowSink2 {
         GetEntries().WriteRowSource(writer);
     }
 
-    public void WriteRowSpan(IConfigReader reader, int version) {
+    public void WriteRowSpan(IConfigReader2 reader, int version) {
         // A missing batch size keeps the current value, which is 100 on a new instance. A missing
         // enabled flag always reads as false.
         SetBatchSize(reader.GetInt(StringLookup.GetString(-1399708210), GetBatchSize()));
@@ -553,11 +553,11 @@ internal sealed class BatchOptions : IRowSink2 {
         enabled = value;
     }
 
-    public ItemCollection<ViewOptions> GetEntries() {
+    public ItemCollection4<ViewOptions2> GetEntries() {
         return entries;
     }
 
-    private void SetEntries(ItemCollection<ViewOptions> value) {
+    private void SetEntries(ItemCollection4<ViewOptions2> value) {
         entries = value;
     }
 }
@@ -575,17 +575,17 @@ internal sealed class PollOptions : IRowSink2 {
 
     public void WriteRowSource(IParameterSetter writer) {
         writer.SetIntFlag(StringLookup.GetString(-1399710287), GetDelay(), false);
-        writer.SetStringFlag(StringLookup.GetString(-1399710258), LogLevelConverter.ToText(GetReadMode()), false);
+        writer.SetStringFlag(StringLookup.GetString(-1399710258), LogLevelConverter2.ToText(GetReadMode()), false);
     }
 
-    public void WriteRowSpan(IConfigReader reader, int version) {
+    public void WriteRowSpan(IConfigReader2 reader, int version) {
         // A missing delay keeps the current value, which is 1000 on a new instance.
         SetDelay(reader.GetInt(StringLookup.GetString(-1399710287), GetDelay()));
         // An empty or missing read mode keeps the current mode, Balanced by default, instead of
         // being parsed.
         string mode = reader.GetString(StringLookup.GetString(-1399710258), string.Empty, false);
         if (mode != string.Empty) {
-            SetReadMode(LogLevelConverter.FromText(mode));
+            SetReadMode(LogLevelConverter2.FromText(mode));
         }
     }
 
@@ -642,7 +642,7 @@ internal sealed class IconPageItem : OwnedItemBase, IIndexProvider {
 
     public override System.Drawing.Image GetImage() {
         // The bitmap is loaded on the first call and then shared by every instance of this class.
-        return cachedImage ?? (cachedImage = ImageResources.LoadBitmap28());
+        return cachedImage ?? (cachedImage = ImageResources7.LoadBitmap28());
     }
 
     public override string GetTooltip() {

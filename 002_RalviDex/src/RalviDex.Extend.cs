@@ -5,7 +5,7 @@ using MongoDB.Bson;
 /// <summary>
 /// A document source holding exactly one document.
 /// </summary>
-internal sealed class DocumentBatch2 : IDocumentSource {
+internal sealed class DocumentBatch2 : IDocumentSource2 {
     private readonly BsonDocument document;
 
     internal DocumentBatch2(BsonDocument document) {

@@ -517,7 +517,7 @@ internal class TabbedDialog : FixedSizeDialog
 /// Converts between version strings and Version instances, where missing or unreadable parts count
 /// as zero.
 /// </summary>
-internal static class VersionParser
+internal static class VersionParser2
 {
     /// <summary>
     ///     Parses the specified version.

@@ -5,15 +5,15 @@ sealed class RecordEditor : ViewPresenterBase<IFilterEditor, IUsageDisplay>, IVi
     public RecordEditor(IFilterEditor view, IUsageDisplay display, ViewContext context) : base(view, display, context)
     {
         // Each binding ties one view property to one display option for the presenter's lifetime.
-        BindingExtensions2.BindOptions(view.StopCommand, GetSecond().GetStopOption());
-        BindingExtensions2.BindOptions(view.RunCommand, GetSecond().GetFilterText());
-        BindingExtensions.BindEditor(view.SelectedCollectionName, GetSecond().GetSortOrder());
-        BindingExtensions.BindEditor(view.SelectedDocuments, GetSecond().GetSelectedRows());
-        BindingExtensions.BindEditor(view.IsTextMode, GetSecond().GetChangedRows());
-        BindingExtensions.BindEditor(view.IsJsonMode, GetSecond().GetInsertedRows());
-        BindingExtensions.BindEditor(view.IsBinaryMode, GetSecond().GetDeletedRows());
-        BindingExtensions.BindEditor(view.PageSize, GetSecond().GetPageSize());
-        BindingExtensions.BindEditor(view.IsInteractive, GetSecond().GetRowCount());
+        BindingExtensions22.BindOptions(view.StopCommand, GetSecond().GetStopOption());
+        BindingExtensions22.BindOptions(view.RunCommand, GetSecond().GetFilterText());
+        BindingExtensions3.BindEditor(view.SelectedCollectionName, GetSecond().GetSortOrder());
+        BindingExtensions3.BindEditor(view.SelectedDocuments, GetSecond().GetSelectedRows());
+        BindingExtensions3.BindEditor(view.IsTextMode, GetSecond().GetChangedRows());
+        BindingExtensions3.BindEditor(view.IsJsonMode, GetSecond().GetInsertedRows());
+        BindingExtensions3.BindEditor(view.IsBinaryMode, GetSecond().GetDeletedRows());
+        BindingExtensions3.BindEditor(view.PageSize, GetSecond().GetPageSize());
+        BindingExtensions3.BindEditor(view.IsInteractive, GetSecond().GetRowCount());
     }
 
     protected override void OnInitialize()
@@ -59,14 +59,14 @@ sealed class RecordEditor : ViewPresenterBase<IFilterEditor, IUsageDisplay>, IVi
     /// Recursively maps each EntryGroup to a SegmentGroup, keeping order and nesting child groups
     /// under their parent.
     /// </summary>
-    private IList<SegmentGroup> BuildGroups(ItemCollection3 collection, int revision)
+    private IList<SegmentGroup> BuildGroups(ItemCollection32 collection, int revision)
     {
         var result = new List<SegmentGroup>();
         foreach (EntryGroup group in collection.GetItems())
         {
             var segment = new SegmentGroup(group.GetName(), group.GetPriority(), revision);
             result.Add(segment);
-            foreach (ItemState item in group.GetItems())
+            foreach (ItemState2 item in group.GetItems())
             {
                 var entry = new ISortable(item.GetItemName(), item.GetIndex(), revision);
                 segment.GetEntries().Add(entry);

@@ -8,9 +8,9 @@ using MongoDB.Bson;
 /// </summary>
 internal sealed class RecordViewBinding : BindingBase<IStatsProvider, IBindableView>, IBindable, IHandlePair<IStatsProvider, IBindableView> {
 	public RecordViewBinding(IStatsProvider model, IBindableView data) : base(model, data) {
-		BindingExtensions.BindEditor(GetFirst().GetScopeRows(), GetSecond().LoadFirst());
-		BindingExtensions.BindEditor(GetFirst().GetScopeSpan(), GetSecond().LoadNext());
-		BindingExtensions.BindEditor(GetFirst().GetScopeBounds(), GetSecond().LoadPrevious());
+		BindingExtensions3.BindEditor(GetFirst().GetScopeRows(), GetSecond().LoadFirst());
+		BindingExtensions3.BindEditor(GetFirst().GetScopeSpan(), GetSecond().LoadNext());
+		BindingExtensions3.BindEditor(GetFirst().GetScopeBounds(), GetSecond().LoadPrevious());
 	}
 
 	/// <summary>

@@ -5,9 +5,9 @@ using System;
 /// </summary>
 internal sealed class RefreshHandler3 : IPageMapper
 {
-    private readonly CommandBase _command;
+    private readonly CommandBase3 _command;
 
-    public RefreshHandler3(CommandBase command)
+    public RefreshHandler3(CommandBase3 command)
     {
         _command = command ?? throw new ArgumentNullException(StringLookup.GetString(-1399414520));
     }

@@ -7,6 +7,6 @@ internal sealed class RegexMatchRule : TextPatternMatcher
 
     protected override NamedItem3 CreateResult(System.Text.RegularExpressions.Match match)
     {
-        return new MessageException(match.Value);
+        return new MessageException2(match.Value);
     }
 }

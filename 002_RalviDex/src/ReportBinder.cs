@@ -9,16 +9,16 @@ internal sealed class ReportBinder : BindingBase<IFilterView, IPageBatch>, IBind
 	{
 		// Each binding pairs one view property with one editor; the fields cleared in
 		// OnBeforeResync must match this list.
-		BindingExtensions.BindEditor(GetFirst().GetDatabaseName(), GetSecond().SourceSelector());
-		BindingExtensions.BindEditor(GetFirst().GetCollectionName(), GetSecond().CollectionSelector());
-		BindingExtensions.BindEditor(GetFirst().GetTimeoutSeconds(), GetSecond().RetryCount());
-		BindingExtensions.BindEditor(GetFirst().GetEncryptionEnabled(), GetSecond().FirstOptionCheck());
-		BindingExtensions.BindEditor(GetFirst().GetVerifyServer(), GetSecond().SecondOptionCheck());
-		BindingExtensions.BindEditor(GetFirst().GetSkipValidation(), GetSecond().ThirdOptionCheck());
-		BindingExtensions.BindEditor(GetFirst().GetRetryCount(), GetSecond().RetryCountEdit());
-		BindingExtensions.BindEditor(GetFirst().GetParallelism(), GetSecond().ParallelismEdit());
-		BindingExtensions.BindEditor(GetFirst().GetFolderPath(), GetSecond().ScriptMemo());
-		BindingExtensions2.BindOptions(GetFirst().GetSaveCommand(), GetSecond().BrowseButton());
+		BindingExtensions3.BindEditor(GetFirst().GetDatabaseName(), GetSecond().SourceSelector());
+		BindingExtensions3.BindEditor(GetFirst().GetCollectionName(), GetSecond().CollectionSelector());
+		BindingExtensions3.BindEditor(GetFirst().GetTimeoutSeconds(), GetSecond().RetryCount());
+		BindingExtensions3.BindEditor(GetFirst().GetEncryptionEnabled(), GetSecond().FirstOptionCheck());
+		BindingExtensions3.BindEditor(GetFirst().GetVerifyServer(), GetSecond().SecondOptionCheck());
+		BindingExtensions3.BindEditor(GetFirst().GetSkipValidation(), GetSecond().ThirdOptionCheck());
+		BindingExtensions3.BindEditor(GetFirst().GetRetryCount(), GetSecond().RetryCountEdit());
+		BindingExtensions3.BindEditor(GetFirst().GetParallelism(), GetSecond().ParallelismEdit());
+		BindingExtensions3.BindEditor(GetFirst().GetFolderPath(), GetSecond().ScriptMemo());
+		BindingExtensions22.BindOptions(GetFirst().GetSaveCommand(), GetSecond().BrowseButton());
 	}
 
 	protected override void PushToView()

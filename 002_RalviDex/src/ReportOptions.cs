@@ -18,7 +18,7 @@ internal sealed class ReportOptions : IRowSink2
         Height = 0;
         Order = 0;
         IsVisible = true;
-        Entries = new List<ConnectionSettings3>();
+        Entries = new List<ConnectionSettings32>();
         Mode = ConfigSection.Properties;
     }
 
@@ -45,7 +45,7 @@ internal sealed class ReportOptions : IRowSink2
     /// <summary>
     /// Read-only so the list instance stays the same; reading fills it in place.
     /// </summary>
-    public List<ConnectionSettings3> Entries { get; }
+    public List<ConnectionSettings32> Entries { get; }
 
     public int Order { get; set; }
 
@@ -59,7 +59,7 @@ internal sealed class ReportOptions : IRowSink2
         setter.SetStringFlag(StringLookup.GetString(-1399708277), Caption, false);
         setter.SetIntFlag(StringLookup.GetString(-1399712851), Order, false);
         setter.SetBool(StringLookup.GetString(-1399712826), IsVisible);
-        setter.WriteList<ConnectionSettings3>(StringLookup.GetString(-1399712813), Entries);
+        setter.WriteList<ConnectionSettings32>(StringLookup.GetString(-1399712813), Entries);
         // Mode is stored by its tab name instead of its number, so the text must be parsable by
         // TryParseTab when read back.
         setter.SetStringFlag(StringLookup.GetString(-1399712785), PanelTabConverter.ToTabName(Mode), false);
@@ -67,7 +67,7 @@ internal sealed class ReportOptions : IRowSink2
         setter.SetIntFlag(StringLookup.GetString(-1399713015), Height, false);
     }
 
-    public void WriteRowSpan(IConfigReader reader, int version)
+    public void WriteRowSpan(IConfigReader2 reader, int version)
     {
         // Title is the only value read without a default from the current value.
         Title = reader.GetString(StringLookup.GetString(-1399708566), false);
@@ -80,7 +80,7 @@ internal sealed class ReportOptions : IRowSink2
         IsVisible = reader.GetBool(StringLookup.GetString(-1399712826), IsVisible);
         // Entries are loaded into the existing list; whether old items are cleared first depends
         // on the reader.
-        reader.ReadObjectList<ConnectionSettings3>(Entries, StringLookup.GetString(-1399712813));
+        reader.ReadObjectList<ConnectionSettings32>(Entries, StringLookup.GetString(-1399712813));
         Width = reader.GetInt(StringLookup.GetString(-1399712776), Width);
         Height = reader.GetInt(StringLookup.GetString(-1399713015), Height);
         string mode = reader.GetString(StringLookup.GetString(-1399712785), string.Empty, false);

@@ -12,7 +12,7 @@ internal sealed class RequestContext
 
     private readonly DescriptorBase repository;
 
-    private readonly ServerVersion logger;
+    private readonly ServerVersion2 logger;
 
     /// <summary>
     /// Etichetta.
@@ -23,7 +23,7 @@ internal sealed class RequestContext
     /// Inizializza la classe.
     /// </summary>
     /// <param name="contextName">Nome.</param>
-    internal RequestContext(string contextName, DescriptorBase descriptor, ServerVersion version)
+    internal RequestContext(string contextName, DescriptorBase descriptor, ServerVersion2 version)
     {
         // All three arguments are required, so a null throws before the object exists. Afterwards
         // SetName and SetTag accept null, and the tag stays null until it is set.
@@ -47,7 +47,7 @@ internal sealed class RequestContext
     internal DescriptorBase GetRepository() =>
         repository;
 
-    internal ServerVersion GetLogger() =>
+    internal ServerVersion2 GetLogger() =>
         logger;
 
     /// <summary>

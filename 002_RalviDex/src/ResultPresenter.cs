@@ -9,11 +9,11 @@ internal sealed class ResultPresenter : ViewPresenterBase<IRoleEditorView, IList
 		// Each handler added here is removed in DetachHandlers with a delegate on the same method;
 		// both lists must stay in step.
 		GetFirst().AddRefreshHandler(new ResetCallback(OnRefresh));
-		BindingExtensions2.BindOptions(GetFirst().RefreshCommand(), GetSecond().GetFirstButton());
-		BindingExtensions2.BindOptions(GetFirst().SaveCommand(), GetSecond().GetSecondButton());
-		BindingExtensions2.BindOptions(GetFirst().RevertCommand(), GetSecond().GetThirdButton());
-		BindingExtensions2.BindOptions(GetFirst().CopyCommand(), GetSecond().GetFourthButton());
-		BindingExtensions.BindEditor(GetFirst().NameText(), GetSecond().GetTree());
+		BindingExtensions22.BindOptions(GetFirst().RefreshCommand(), GetSecond().GetFirstButton());
+		BindingExtensions22.BindOptions(GetFirst().SaveCommand(), GetSecond().GetSecondButton());
+		BindingExtensions22.BindOptions(GetFirst().RevertCommand(), GetSecond().GetThirdButton());
+		BindingExtensions22.BindOptions(GetFirst().CopyCommand(), GetSecond().GetFourthButton());
+		BindingExtensions3.BindEditor(GetFirst().NameText(), GetSecond().GetTree());
 		GetSecond().AddSelectHandler(new TryGetValuesHandler(OnTryGetRoles));
 		GetSecond().AddOpenHandler(new StringHandler(OnRemoveRoles));
 		GetSecond().AddTryGetHandler(new TryGetHandler(OnTryAddPrivilege));

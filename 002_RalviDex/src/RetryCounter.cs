@@ -16,7 +16,7 @@ internal class RetryCounter : IRowSink2
         setter.SetIntFlag(StringLookup.GetString(-1399684401), Count(), false);
     }
 
-    public virtual void WriteRowSpan(IConfigReader reader, int version)
+    public virtual void WriteRowSpan(IConfigReader2 reader, int version)
     {
         // The current count is passed as the fallback, so a missing key leaves the value
         // unchanged.

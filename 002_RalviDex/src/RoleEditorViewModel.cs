@@ -21,7 +21,7 @@ internal sealed class RoleEditorViewModel : CommandBase2, IRoleEditorView, IData
 	private readonly IStorageService storage;
 	private readonly IQueryFilter queryFilter;
 	private readonly IPrivilegeEditor privilegeEditor;
-	private readonly IErrorLogger errorLogger;
+	private readonly IErrorLogger2 errorLogger;
 	private readonly ISchemaLookup schemaLookup;
 	private readonly IPlainTextSink textSink;
 	private IGridNodeView view;
@@ -30,7 +30,7 @@ internal sealed class RoleEditorViewModel : CommandBase2, IRoleEditorView, IData
 	private readonly ScanPosition scanPosition;
 	private readonly System.Collections.Generic.List<SolbeDex.MongoDB.Common.RoleEditorDBRole> databaseRoles;
 
-	public RoleEditorViewModel(IStorageService mainWindow, IQueryFilter roleEngine, IPrivilegeEditor moduleRoleEditorDB, IErrorLogger messageService,
+	public RoleEditorViewModel(IStorageService mainWindow, IQueryFilter roleEngine, IPrivilegeEditor moduleRoleEditorDB, IErrorLogger2 messageService,
 		ISchemaLookup confirmationService, IPlainTextSink infoService)
 	{
 		if (mainWindow == null)

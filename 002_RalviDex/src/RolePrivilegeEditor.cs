@@ -16,7 +16,7 @@ internal sealed class RolePrivilegeEditor : StatefulBase, IPrivilegeEditor2, IPa
   private readonly BoolSetting clusterResource;
   private readonly BoolSetting anyResource;
   private ChangeHandler changed;
-  private readonly IErrorLogger errorLogger;
+  private readonly IErrorLogger2 errorLogger;
   private IDocumentEntry documentEntry;
   private List<string> collectionActions;
   private List<string> databaseActions;
@@ -27,7 +27,7 @@ internal sealed class RolePrivilegeEditor : StatefulBase, IPrivilegeEditor2, IPa
   private string savedDatabaseName;
   private string savedCollectionName;
 
-  public RolePrivilegeEditor(IErrorLogger errorLogger)
+  public RolePrivilegeEditor(IErrorLogger2 errorLogger)
   {
     if (errorLogger == null)
       throw new ArgumentNullException(StringLookup.GetString(-1399399845));

@@ -49,6 +49,6 @@ internal sealed class RootItem : OwnedItemBase, IIndexProvider
     public override Image Icon()
     {
         // Loaded once and shared by all root items.
-        return documentImage ?? (documentImage = ImageResources.LoadBitmap02());
+        return documentImage ?? (documentImage = ImageResources7.LoadBitmap02());
     }
 }

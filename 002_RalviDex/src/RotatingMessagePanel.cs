@@ -7,7 +7,7 @@ using DevExpress.XtraEditors;
 /// Panel showing a title and the selected message.
 /// </summary>
 [ToolboxItem(true)]
-internal sealed class RotatingMessagePanel : PlaceholderPanel, IRefreshable
+internal sealed class RotatingMessagePanel : PlaceholderPanel, IRefreshable4
 {
     private StringCollection _items;
     private int _selectedIndex;

@@ -6,7 +6,7 @@ using System.Drawing;
 /// </summary>
 internal sealed class RowCountFooter : ItemHolder<IFolderView>
 {
-    [System.Runtime.CompilerServices.SpecialName] public override Image GetImage() { return ImageResources.LoadBitmap77(); }
+    [System.Runtime.CompilerServices.SpecialName] public override Image GetImage() { return ImageResources7.LoadBitmap77(); }
     public override void SetNodes(INodeBase[] nodes)
     {
         base.SetNodes(nodes);

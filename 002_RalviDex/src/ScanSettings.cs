@@ -38,7 +38,7 @@ internal sealed class ScanSettings : StatefulBase2
     /// <summary>
     /// Existing title and limit serve as fallbacks when the stored settings lack those keys.
     /// </summary>
-    public override void WriteRowSpan(IConfigReader reader, int version)
+    public override void WriteRowSpan(IConfigReader2 reader, int version)
     {
         base.WriteRowSpan(reader, version);
         reader.ReadObjectList<NamedReference2>(this.items, StringLookup.GetString(-1399713145));

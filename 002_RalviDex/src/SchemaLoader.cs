@@ -3,7 +3,7 @@
 /// </summary>
 internal sealed class SchemaLoader : IRegistry
 {
-    private readonly IMongoStore store;
+    private readonly IMongoStore2 store;
     private readonly bool sortResults;
     private FlagHandler2 progressHandler;
     private readonly System.Collections.Generic.List<CollectionOptions> tables;
@@ -13,7 +13,7 @@ internal sealed class SchemaLoader : IRegistry
     private readonly System.Collections.Generic.List<TaggedItem> scripts;
     private readonly System.Collections.Generic.List<ScriptDocument> features;
 
-    internal SchemaLoader(IMongoStore store, bool sortResults)
+    internal SchemaLoader(IMongoStore2 store, bool sortResults)
     {
         this.store = store;
         this.sortResults = sortResults;

@@ -3,9 +3,9 @@
 /// </summary>
 internal sealed class ScriptCollectionReader : IPageGroupSource
 {
-    private readonly IMongoStore store;
+    private readonly IMongoStore2 store;
 
-    internal ScriptCollectionReader(IMongoStore store)
+    internal ScriptCollectionReader(IMongoStore2 store)
     {
         if (store == null) {
             throw new System.ArgumentNullException(StringLookup.GetString(-1399442421));

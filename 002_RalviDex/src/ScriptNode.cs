@@ -47,7 +47,7 @@ internal sealed class ScriptNode : OwnedItemBase, IGridNodeView, INodeBase, IPag
     {
         if (icon == null)
         {
-            icon = ImageResources.LoadBitmap49();
+            icon = ImageResources7.LoadBitmap49();
         }
 
         return icon;

@@ -8,8 +8,8 @@ sealed class ScriptQueryCommand : StatefulBase, IUserInfo, IPageActions
     private IDocumentEntry entry;
     private readonly IStorageService storageService;
     private readonly IDocumentCollectionEditor collectionEditor;
-    private readonly IErrorLogger errorLogger;
-    public ScriptQueryCommand(IStorageService storage, IDocumentCollectionEditor editor, IErrorLogger logger)
+    private readonly IErrorLogger2 errorLogger;
+    public ScriptQueryCommand(IStorageService storage, IDocumentCollectionEditor editor, IErrorLogger2 logger)
     {
         if(storage == null)
         {

@@ -2,11 +2,11 @@
 /// Holds a connection and its options together; both are fixed at construction because the setters
 /// are private.
 /// </summary>
-internal sealed class ScriptSession
+internal sealed class ScriptSession2
 {
     private wg connection;
     private IDataNode options;
-    public ScriptSession(wg connection, IDataNode options) {
+    public ScriptSession2(wg connection, IDataNode options) {
         SetConnection(connection);
         SetOptions(options);
     }

@@ -17,7 +17,7 @@ internal sealed class SearchSettings : IRowSink2
     private SortMode m_sortOrderMode;
     private string m_fontFamily;
     private int m_fontSize;
-    private ItemCollection<ItemStore> m_collectionCache;
+    private ItemCollection4<ItemStore> m_collectionCache;
     private ClosedHandler2 m_fontChanged;
 
     /// <summary>
@@ -30,7 +30,7 @@ internal sealed class SearchSettings : IRowSink2
         SetRecentMode(ConfigSection.UseRecent);
         SetFromDate(0);
         SetToDate(0);
-        SetDataStore(new ItemCollection<ItemStore>());
+        SetDataStore(new ItemCollection4<ItemStore>());
         SetFormatKind(RuntimeKind.Native);
         SetRowLimit(10);
         SetTimeZoneKind(TimeKind.Utc);
@@ -72,7 +72,7 @@ internal sealed class SearchSettings : IRowSink2
     /// Each read falls back to the current value when a key is missing, except ValueFormat and
     /// QuoteNames, which fall back to an empty string and false.
     /// </summary>
-    public void WriteRowSpan(IConfigReader preferences, int version)
+    public void WriteRowSpan(IConfigReader2 preferences, int version)
     {
         SetMaxResults(preferences.GetInt32("MaxDocumentsToShow", GetMaxResults()));
         SetIncludeHeader(preferences.GetBool("ShowElementType", GetIncludeHeader()));
@@ -334,12 +334,12 @@ internal sealed class SearchSettings : IRowSink2
         m_fontSize = value;
     }
 
-    public ItemCollection<ItemStore> GetDataStore()
+    public ItemCollection4<ItemStore> GetDataStore()
     {
         return m_collectionCache;
     }
 
-    private void SetDataStore(ItemCollection<ItemStore> value)
+    private void SetDataStore(ItemCollection4<ItemStore> value)
     {
         m_collectionCache = value;
     }

@@ -18,7 +18,7 @@ internal sealed class SecondaryCommand : MenuNode
 
   public override Image Icon()
   {
-    return ImageResources.LoadBitmap08();
+    return ImageResources7.LoadBitmap08();
   }
 
   public override string Title()

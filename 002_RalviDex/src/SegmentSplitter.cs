@@ -41,7 +41,7 @@ internal sealed class SegmentSplitter
         {
             if (!((object)token is TextTag) &&
                 !((object)token is NotificationException) &&
-                !((object)token is MessageException) &&
+                !((object)token is MessageException2) &&
                 !((object)token is TextNamedItem) &&
                 !((object)token is TextToken))
             {

@@ -18,8 +18,8 @@ internal sealed class SelectedItemsEditor : LogMonitorBase, IItemSource, IPageCo
     private readonly List<string> selectedItems;
     private int currentIndex;
     private readonly ISettingsProvider settingsProvider;
-    private readonly IRenameable renameable;
-    public SelectedItemsEditor(IStorageService storageService, IPageTextWriter textWriter, IErrorLogger errorLogger, ISettingsProvider settingsProvider, IRenameable renameable) : base(storageService, textWriter, errorLogger)
+    private readonly IRenameable2 renameable;
+    public SelectedItemsEditor(IStorageService storageService, IPageTextWriter textWriter, IErrorLogger2 errorLogger, ISettingsProvider settingsProvider, IRenameable2 renameable) : base(storageService, textWriter, errorLogger)
     {
         if (settingsProvider == null)
         {

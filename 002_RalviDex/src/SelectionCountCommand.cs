@@ -22,6 +22,6 @@ internal sealed class SelectionCountCommand : ItemHolder<IDocumentEntry>
     [System.Runtime.CompilerServices.SpecialName]
     public override System.Drawing.Image Icon()
     {
-        return ImageResources.LoadBitmap09();
+        return ImageResources7.LoadBitmap09();
     }
 }

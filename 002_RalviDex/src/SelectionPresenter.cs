@@ -6,21 +6,21 @@ using System.Linq;
 /// Keeps each tree node paired with its settings view so tree focus and document activation follow
 /// each other.
 /// </summary>
-internal sealed class SelectionPresenter : ViewContext
+internal sealed class SelectionPresenter3 : ViewContext
 {
 	private readonly IDocumentTree _tree;
 	private readonly IPageEvents _events;
 	private readonly Hashtable _nodeMap;
-	private static SelectionPresenter _instance;
+	private static SelectionPresenter3 _instance;
 
-	public SelectionPresenter(IDocumentTree tree, IPageEvents events)
+	public SelectionPresenter3(IDocumentTree tree, IPageEvents events)
 	{
 		_tree = tree ?? throw new ArgumentNullException(StringLookup.GetString(-1399658195));
 		_events = events ?? throw new ArgumentNullException(StringLookup.GetString(-1399658192));
 		// The most recently built presenter replaces any earlier one in the static field.
 		_instance = this;
 		_tree.AddColumnMap(new CancelHandler2(OnFocusedNodeChanged));
-		BindingExtensions2.BindOptions(_tree.GetNodeCount(), _events.GetColumnView());
+		BindingExtensions22.BindOptions(_tree.GetNodeCount(), _events.GetColumnView());
 		_events.GetAddCommand().AddChangeHandler(new ValueChangedCallback(OnAddCommand));
 		_events.GetRemoveCommand().AddChangeHandler(new ValueChangedCallback(OnRemoveCommand));
 		_events.GetEditCommand().AddChangeHandler(new ValueChangedCallback(OnEditCommand));

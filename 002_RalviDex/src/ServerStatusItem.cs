@@ -50,7 +50,7 @@ internal sealed class ServerStatusItem : CachedNodeBase, INodeView2, INodeBase, 
             case ValueKind.Rollback:
                 if (_onlineImage == null)
                 {
-                    _onlineImage = ImageResources.LoadBitmap57();
+                    _onlineImage = ImageResources7.LoadBitmap57();
                 }
 
                 return _onlineImage;
@@ -59,7 +59,7 @@ internal sealed class ServerStatusItem : CachedNodeBase, INodeView2, INodeBase, 
             case ValueKind.Removed:
                 if (_offlineImage == null)
                 {
-                    _offlineImage = ImageResources.LoadBitmap56();
+                    _offlineImage = ImageResources7.LoadBitmap56();
                 }
 
                 return _offlineImage;

@@ -15,7 +15,7 @@ internal sealed class ServerStatusMonitor : CommandBase2, IFilterNode, IDataNode
     private ErrorCallback errorOccurred;
     private readonly IStorageService storageService;
     private readonly ISettingsProvider settingsProvider;
-    private readonly IRenameable notifier;
+    private readonly IRenameable2 notifier;
     private IUserStore userStore;
     private readonly List<PerformanceSample> pendingSamples;
     private int errorCount;
@@ -24,7 +24,7 @@ internal sealed class ServerStatusMonitor : CommandBase2, IFilterNode, IDataNode
     private readonly System.Threading.Tasks.TaskScheduler uiScheduler;
     private System.Threading.CancellationTokenSource cancellation;
 
-    public ServerStatusMonitor(IStorageService storageService, ISettingsProvider settingsProvider, IRenameable notifier)
+    public ServerStatusMonitor(IStorageService storageService, ISettingsProvider settingsProvider, IRenameable2 notifier)
     {
         if (storageService == null)
             throw new ArgumentNullException(StringLookup.GetString(-1399397117));

@@ -55,10 +55,10 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
     private readonly IPageSettings2 pageSettings;
     private readonly IPageTextWriter textWriter;
     private readonly IValueReader valueReader;
-    private readonly IErrorLogger errorLogger;
+    private readonly IErrorLogger2 errorLogger;
     private readonly ISchemaLookup schemaLookup;
     private readonly IPageInfo pageInfo;
-    private readonly IRenameable renameable;
+    private readonly IRenameable2 renameable;
     /// <summary>
     /// Marked volatile because the pump may finish on another thread and reset it through
     /// FinishOperation, while UpdateCommands and CanEdit read it.
@@ -89,7 +89,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
     public abstract string DisplayName();
     public abstract int MaxItems();
 
-    protected SessionBase(INodeView nodeView, IConnectionSettings connectionSettings, IPageSettings2 pageSettings, IPageTextWriter textWriter, IValueReader valueReader, IErrorLogger errorLogger, ISchemaLookup schemaLookup, IPageInfo pageInfo, IRenameable renameable)
+    protected SessionBase(INodeView nodeView, IConnectionSettings connectionSettings, IPageSettings2 pageSettings, IPageTextWriter textWriter, IValueReader valueReader, IErrorLogger2 errorLogger, ISchemaLookup schemaLookup, IPageInfo pageInfo, IRenameable2 renameable)
     {
         if (nodeView == null) { throw new ArgumentNullException(StringLookup.GetString(-1399682639)); }
         if (connectionSettings == null) { throw new ArgumentNullException(StringLookup.GetString(-1399682620)); }
@@ -367,7 +367,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
         ReloadCommand().Deactivate();
         SaveFileCommand().Deactivate();
         SaveAsCommand().Deactivate();
-        NewItemCommand().Deactivate();
+        NewItemCommand3().Deactivate();
         DeleteCommand().Deactivate();
         RevertCommand().Deactivate();
         AddEntryCommand().Deactivate();
@@ -532,7 +532,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
                 atColumn = match;
                 break;
             }
-            if (ReferenceEquals(atLine, ScanState.Empty) && match.GetPosition() <= CaretRange().GetY() && match.GetPosition() + TextHelpers.CountOccurrences(match.GetSourceName()) - 1 >= CaretRange().GetY())
+            if (ReferenceEquals(atLine, ScanState.Empty) && match.GetPosition() <= CaretRange().GetY() && match.GetPosition() + TextHelpers2.CountOccurrences(match.GetSourceName()) - 1 >= CaretRange().GetY())
             {
                 atLine = match;
             }
@@ -973,7 +973,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
         stopCommand = command;
     }
 
-    public IEditorState NewItemCommand()
+    public IEditorState NewItemCommand3()
     {
         return newItemCommand;
     }

@@ -4,7 +4,7 @@ using System;
 /// Connects a server model to a page view; handlers are attached here and detached only when the
 /// host closes.
 /// </summary>
-internal sealed class SessionPresenter : IWorkspace
+internal sealed class SessionPresenter : IWorkspace2
 {
     private readonly IServerView server;
     private readonly IPageView view;

@@ -22,45 +22,45 @@ internal sealed class SettingsBinder : DualSourceBinding<IReportSource, IPageBui
         // The footer items must be set before its value so that the value can match one of them.
         GetSecond().GetPageFooter().SetItems(GetFirst().GetTags());
         GetSecond().GetPageFooter().SetValue(GetFirst().GetTitle());
-        BindingExtensions.BindEditor(GetFirst().GetStatus(), GetSecond().GetPageStatus());
+        BindingExtensions3.BindEditor(GetFirst().GetStatus(), GetSecond().GetPageStatus());
         GetSecond().GetPageOption().SetValue(GetFirst().GetOptions().GetViewSettings().GetPrimaryOption());
-        BindingExtensions.BindEditor(GetFirst().GetInputRows(), GetSecond().GetPageInputRows());
-        BindingExtensions.BindEditor(GetFirst().GetOutputRows(), GetSecond().GetPageOutputRows());
-        BindingExtensions.BindEditor(GetFirst().GetErrorRows(), GetSecond().GetPageErrorRows());
+        BindingExtensions3.BindEditor(GetFirst().GetInputRows(), GetSecond().GetPageInputRows());
+        BindingExtensions3.BindEditor(GetFirst().GetOutputRows(), GetSecond().GetPageOutputRows());
+        BindingExtensions3.BindEditor(GetFirst().GetErrorRows(), GetSecond().GetPageErrorRows());
         GetSecond().GetPageHeight().SetValue(GetFirst().GetOptions().GetViewSettings().GetSecondaryOption());
         GetSecond().GetPageDepth().SetValue(GetFirst().GetOptions().GetViewSettings().GetTertiaryOption());
-        BindingExtensions.BindEditor(GetFirst().GetNotes(), GetSecond().GetPageNotes());
-        BindingExtensions.BindEditor(GetFirst().GetTopOffset(), GetSecond().GetPageTop());
-        BindingExtensions.BindEditor(GetFirst().GetBottomOffset(), GetSecond().GetPageBottom());
-        BindingExtensions.BindEditor(GetFirst().GetMargin(), GetSecond().GetPageMargin());
-        BindingExtensions.BindEditor(GetFirst().GetQueryText(), (TextBinding)GetSecond().GetPageQueryText());
+        BindingExtensions3.BindEditor(GetFirst().GetNotes(), GetSecond().GetPageNotes());
+        BindingExtensions3.BindEditor(GetFirst().GetTopOffset(), GetSecond().GetPageTop());
+        BindingExtensions3.BindEditor(GetFirst().GetBottomOffset(), GetSecond().GetPageBottom());
+        BindingExtensions3.BindEditor(GetFirst().GetMargin(), GetSecond().GetPageMargin());
+        BindingExtensions3.BindEditor(GetFirst().GetQueryText(), (TextBinding)GetSecond().GetPageQueryText());
         // Each list is filled before it is bound, so the bound value can be found among the items.
         GetSecond().GetPageHeaderRows().SetItems(GetFirst().GetHeaderNames());
-        BindingExtensions.BindEditor(GetFirst().GetHeaderRows(), (TextBinding)GetSecond().GetPageHeaderRows());
+        BindingExtensions3.BindEditor(GetFirst().GetHeaderRows(), (TextBinding)GetSecond().GetPageHeaderRows());
         GetSecond().GetPageColumnRows().SetItems(GetFirst().GetColumnNames());
-        BindingExtensions.BindEditor(GetFirst().GetColumnRows(), (TextBinding)GetSecond().GetPageColumnRows());
-        BindingExtensions.BindEditor(GetFirst().GetPhase(), GetSecond().GetPagePhase());
-        BindingExtensions.BindEditor(GetFirst().GetKind(), GetSecond().GetPageKind());
+        BindingExtensions3.BindEditor(GetFirst().GetColumnRows(), (TextBinding)GetSecond().GetPageColumnRows());
+        BindingExtensions3.BindEditor(GetFirst().GetPhase(), GetSecond().GetPagePhase());
+        BindingExtensions3.BindEditor(GetFirst().GetKind(), GetSecond().GetPageKind());
         GetSecond().GetPageIndexRows().SetItems(GetFirst().GetIndexNames());
-        BindingExtensions.BindEditor(GetFirst().GetIndexRows(), (TextBinding)GetSecond().GetPageIndexRows());
-        BindingExtensions.BindEditor(GetFirst().GetWidth(), GetSecond().GetPageWidthValue());
-        BindingExtensions.BindEditor(GetFirst().GetHeight(), GetSecond().GetPageHeightValue());
-        BindingExtensions.BindEditor(GetFirst().GetOrder(), GetSecond().GetPageOrder());
-        BindingExtensions.BindEditor(GetFirst().GetState(), GetSecond().GetPageState());
-        BindingExtensions.BindEditor(GetFirst().GetMode(), GetSecond().GetPageMode());
+        BindingExtensions3.BindEditor(GetFirst().GetIndexRows(), (TextBinding)GetSecond().GetPageIndexRows());
+        BindingExtensions3.BindEditor(GetFirst().GetWidth(), GetSecond().GetPageWidthValue());
+        BindingExtensions3.BindEditor(GetFirst().GetHeight(), GetSecond().GetPageHeightValue());
+        BindingExtensions3.BindEditor(GetFirst().GetOrder(), GetSecond().GetPageOrder());
+        BindingExtensions3.BindEditor(GetFirst().GetState(), GetSecond().GetPageState());
+        BindingExtensions3.BindEditor(GetFirst().GetMode(), GetSecond().GetPageMode());
         GetSecond().SetPageNames(GetFirst().GetLabels());
         GetSecond().SetPageDescription(GetFirst().GetDescription());
-        BindingExtensions2.BindOptions(GetFirst().GetPrimaryData(), GetSecond().GetPageCount());
-        BindingExtensions2.BindOptions(GetFirst().GetSecondaryData(), GetSecond().GetPageTotal());
-        BindingExtensions.BindEditor(GetFirst().GetSpacing(), GetSecond().GetPageSpacing());
-        BindingExtensions.BindEditor(GetFirst().GetLeftOffset(), GetSecond().GetPageLeft());
+        BindingExtensions22.BindOptions(GetFirst().GetPrimaryData(), GetSecond().GetPageCount());
+        BindingExtensions22.BindOptions(GetFirst().GetSecondaryData(), GetSecond().GetPageTotal());
+        BindingExtensions3.BindEditor(GetFirst().GetSpacing(), GetSecond().GetPageSpacing());
+        BindingExtensions3.BindEditor(GetFirst().GetLeftOffset(), GetSecond().GetPageLeft());
         // These four subscriptions are removed in OnBeforeResync with matching delegates; add new
         // ones to both places.
         GetFirst().AddValidatorRule(new StartHandler4(OnSourceDescriptionChanged));
         GetFirst().AddMessageCallback(new MessageCallback(OnSourceTitleChanged));
         GetFirst().AddFilterDef(new StringAction(OnSourceCaptionChanged));
         GetSecond().AddSchemaEvent(new ClosingHandler(OnPageDescriptionChanged));
-        BindingExtensions.BindEditor(GetFirst().GetContainer(), GetSecond().GetPageContainer());
+        BindingExtensions3.BindEditor(GetFirst().GetContainer(), GetSecond().GetPageContainer());
     }
 
     private void OnPageDescriptionChanged()

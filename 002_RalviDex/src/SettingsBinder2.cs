@@ -3,9 +3,9 @@ using System.Collections.Generic;
 /// <summary>
 /// Keeps the schema reader (first) and the role editor (second) in step in both directions.
 /// </summary>
-internal sealed class SettingsBinder2 : ViewPresenterBase<ISchemaReader, IRoleEditor>, CommandSource, IPresenterBinding<ISchemaReader, IRoleEditor>, IBindingSource<ISchemaReader, IRoleEditor>
+internal sealed class SettingsBinder2 : ViewPresenterBase<ISchemaReader, IRoleEditor3>, CommandSource, IPresenterBinding<ISchemaReader, IRoleEditor3>, IBindingSource<ISchemaReader, IRoleEditor3>
 {
-    public SettingsBinder2(ISchemaReader reader, IRoleEditor editor, ViewContext context) : base(reader, editor, context)
+    public SettingsBinder2(ISchemaReader reader, IRoleEditor3 editor, ViewContext context) : base(reader, editor, context)
     {
         // The reader's save notification re-pushes connection, index and role data into the
         // editor.
@@ -13,18 +13,18 @@ internal sealed class SettingsBinder2 : ViewPresenterBase<ISchemaReader, IRoleEd
 
         // Each records source is paired with its own editor; swapping a pair would show one list's
         // data in another's control.
-        BindingExtensions2.BindOptions(GetFirst().GetPrimaryRecords(), GetSecond().GetPrimaryEditor());
-        BindingExtensions2.BindOptions(GetFirst().GetSecondaryRecords(), GetSecond().GetSecondaryEditor());
-        BindingExtensions2.BindOptions(GetFirst().GetTertiaryRecords(), GetSecond().GetTertiaryEditor());
-        BindingExtensions2.BindOptions(GetFirst().GetQuaternaryRecords(), GetSecond().GetQuaternaryEditor());
+        BindingExtensions22.BindOptions(GetFirst().GetPrimaryRecords(), GetSecond().GetPrimaryEditor());
+        BindingExtensions22.BindOptions(GetFirst().GetSecondaryRecords(), GetSecond().GetSecondaryEditor());
+        BindingExtensions22.BindOptions(GetFirst().GetTertiaryRecords(), GetSecond().GetTertiaryEditor());
+        BindingExtensions22.BindOptions(GetFirst().GetQuaternaryRecords(), GetSecond().GetQuaternaryEditor());
 
-        BindingExtensions.BindEditor(GetFirst().GetLeadingRows(), GetSecond().GetLeadingEditor());
-        BindingExtensions.BindEditor(GetFirst().GetTrailingRows(), GetSecond().GetTrailingEditor());
-        BindingExtensions.BindEditor(GetFirst().GetMiddleRows(), GetSecond().GetMiddleEditor());
+        BindingExtensions3.BindEditor(GetFirst().GetLeadingRows(), GetSecond().GetLeadingEditor());
+        BindingExtensions3.BindEditor(GetFirst().GetTrailingRows(), GetSecond().GetTrailingEditor());
+        BindingExtensions3.BindEditor(GetFirst().GetMiddleRows(), GetSecond().GetMiddleEditor());
         // These two editors are cast to TextBinding; the cast throws if the editor returns a
         // different type.
-        BindingExtensions.BindEditor(GetFirst().GetSpanRows(), (TextBinding)GetSecond().GetSpanEditor());
-        BindingExtensions.BindEditor(GetFirst().GetOffsetRows(), (TextBinding)GetSecond().GetOffsetEditor());
+        BindingExtensions3.BindEditor(GetFirst().GetSpanRows(), (TextBinding)GetSecond().GetSpanEditor());
+        BindingExtensions3.BindEditor(GetFirst().GetOffsetRows(), (TextBinding)GetSecond().GetOffsetEditor());
 
         // Role edits flow back to the reader, while role lookups and schema checks are answered
         // from the reader.

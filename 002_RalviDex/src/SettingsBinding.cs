@@ -10,26 +10,26 @@ internal sealed class SettingsBinding : ViewPresenterBase<IWizardPage, IDataView
 {
     public SettingsBinding(IWizardPage page, IDataView view, ViewContext context) : base(page, view, context)
     {
-        BindingExtensions2.BindOptions(this.GetFirst().GetHosts(), this.GetSecond().GetFirstList());
-        BindingExtensions2.BindOptions(this.GetFirst().GetPorts(), this.GetSecond().GetSecondList());
-        BindingExtensions2.BindOptions(this.GetFirst().GetRoles(), this.GetSecond().GetFourthList());
-        BindingExtensions2.BindOptions(this.GetFirst().GetCollections(), this.GetSecond().GetThirdList());
-        BindingExtensions.BindEditor(this.GetFirst().GetServerName(), this.GetSecond().GetHeaderView());
-        BindingExtensions.BindEditor(this.GetFirst().GetServerType(), this.GetSecond().GetFirstButton());
-        BindingExtensions.BindEditor(this.GetFirst().GetAddress(), this.GetSecond().GetSecondButton());
-        BindingExtensions.BindEditor(this.GetFirst().GetEndpointField(), this.GetSecond().GetEndpointField());
-        BindingExtensions.BindEditor(this.GetFirst().GetFilePath(), this.GetSecond().GetFilePath());
-        BindingExtensions.BindEditor(this.GetFirst().GetDatabase(), this.GetSecond().GetLink());
-        BindingExtensions.BindEditor(this.GetFirst().GetResultSet(), this.GetSecond().GetFirstInput());
-        BindingExtensions.BindEditor(this.GetFirst().GetParameterField(), this.GetSecond().GetParameterField());
-        BindingExtensions.BindEditor(this.GetFirst().GetTimeout(), this.GetSecond().GetLabel());
-        BindingExtensions.BindEditor(this.GetFirst().GetSchema(), this.GetSecond().GetFooterView());
-        BindingExtensions.BindEditor(this.GetFirst().GetIndexName(), this.GetSecond().GetHint());
-        BindingExtensions.BindEditor(this.GetFirst().GetIndexKey(), this.GetSecond().GetFirstStatus());
+        BindingExtensions22.BindOptions(this.GetFirst().GetHosts(), this.GetSecond().GetFirstList());
+        BindingExtensions22.BindOptions(this.GetFirst().GetPorts(), this.GetSecond().GetSecondList());
+        BindingExtensions22.BindOptions(this.GetFirst().GetRoles(), this.GetSecond().GetFourthList());
+        BindingExtensions22.BindOptions(this.GetFirst().GetCollections(), this.GetSecond().GetThirdList());
+        BindingExtensions3.BindEditor(this.GetFirst().GetServerName(), this.GetSecond().GetHeaderView());
+        BindingExtensions3.BindEditor(this.GetFirst().GetServerType(), this.GetSecond().GetFirstButton());
+        BindingExtensions3.BindEditor(this.GetFirst().GetAddress(), this.GetSecond().GetSecondButton());
+        BindingExtensions3.BindEditor(this.GetFirst().GetEndpointField(), this.GetSecond().GetEndpointField());
+        BindingExtensions3.BindEditor(this.GetFirst().GetFilePath(), this.GetSecond().GetFilePath());
+        BindingExtensions3.BindEditor(this.GetFirst().GetDatabase(), this.GetSecond().GetLink());
+        BindingExtensions3.BindEditor(this.GetFirst().GetResultSet(), this.GetSecond().GetFirstInput());
+        BindingExtensions3.BindEditor(this.GetFirst().GetParameterField(), this.GetSecond().GetParameterField());
+        BindingExtensions3.BindEditor(this.GetFirst().GetTimeout(), this.GetSecond().GetLabel());
+        BindingExtensions3.BindEditor(this.GetFirst().GetSchema(), this.GetSecond().GetFooterView());
+        BindingExtensions3.BindEditor(this.GetFirst().GetIndexName(), this.GetSecond().GetHint());
+        BindingExtensions3.BindEditor(this.GetFirst().GetIndexKey(), this.GetSecond().GetFirstStatus());
         // Options are supplied before binding the index field editor, so the bound value can match
         // an available option.
         this.GetSecond().GetIndexField().SetOptions(this.GetFirst().GetIndexNames());
-        BindingExtensions.BindEditor(this.GetFirst().GetIndexField(), this.GetSecond().GetIndexField());
+        BindingExtensions3.BindEditor(this.GetFirst().GetIndexField(), this.GetSecond().GetIndexField());
         this.GetFirst().AddStateChangedHandler(this.OnPageChanged);
         this.GetFirst().AddCompletedHandler(this.OnReloaded);
         this.GetFirst().AddErrorHandler(this.OnErrorRaised);

@@ -6,14 +6,14 @@ internal sealed class SettingsBinding2 : ViewPresenterBase<IDatabaseBrowser, IVi
 {
     public SettingsBinding2(IDatabaseBrowser view, IViewHost host, ViewContext context) : base(view, host, context)
     {
-        BindingExtensions2.BindOptions(view.GetTabs(), GetSecond().GetUserName());
-        BindingExtensions2.BindOptions(view.GetPages(), GetSecond().GetPassword());
-        BindingExtensions.BindEditor(view.GetFilter(), GetSecond().GetFilterValue());
-        BindingExtensions.BindEditor(view.GetLabel2(), GetSecond().GetMechanism());
-        BindingExtensions.BindEditor(view.GetSelectionEditor(), GetSecond().GetSelectedRows());
-        BindingExtensions.BindEditor(view.GetFooterText(), GetSecond().GetEditedRows());
-        BindingExtensions.BindEditor(view.GetBodyText(), GetSecond().GetDeletedRows());
-        BindingExtensions.BindEditor(view.GetPageSizeEditor(), GetSecond().GetPageSize());
+        BindingExtensions22.BindOptions(view.GetTabs(), GetSecond().GetUserName());
+        BindingExtensions22.BindOptions(view.GetPages(), GetSecond().GetPassword());
+        BindingExtensions3.BindEditor(view.GetFilter(), GetSecond().GetFilterValue());
+        BindingExtensions3.BindEditor(view.GetLabel2(), GetSecond().GetMechanism());
+        BindingExtensions3.BindEditor(view.GetSelectionEditor(), GetSecond().GetSelectedRows());
+        BindingExtensions3.BindEditor(view.GetFooterText(), GetSecond().GetEditedRows());
+        BindingExtensions3.BindEditor(view.GetBodyText(), GetSecond().GetDeletedRows());
+        BindingExtensions3.BindEditor(view.GetPageSizeEditor(), GetSecond().GetPageSize());
     }
 
     protected override void OnInitialize()

@@ -3,9 +3,9 @@ using System;
 /// <summary>
 /// Presenter.
 /// </summary>
-internal sealed class SettingsPresenter : BindingBase<IImportJob, IPageQueryBase>, IViewPresenter, IHandlePair<IImportJob, IPageQueryBase>
+internal sealed class SettingsPresenter2 : BindingBase<IImportJob, IPageQueryBase>, IViewPresenter, IHandlePair<IImportJob, IPageQueryBase>
 {
-    public SettingsPresenter(IImportJob job, IPageQueryBase page) : base(job, page)
+    public SettingsPresenter2(IImportJob job, IPageQueryBase page) : base(job, page)
     {
         // The handlers are attached before any PushToView. Because of this, the SetValue calls in
         // control_preference_object_to_ui also raise these events and write the page state back
@@ -16,7 +16,7 @@ internal sealed class SettingsPresenter : BindingBase<IImportJob, IPageQueryBase
         GetSecond().FolderPathBinding().AddValueChanged(new ResultHandler3<string>(folder_path_changed));
         GetSecond().NameBinding().AddValueChanged(new ResultHandler3<string>(name_changed));
         GetSecond().FormatBinding().AddValueChanged(new ResultHandler3<string>(value => control_value_changed()));
-        BindingExtensions.BindEditor(GetFirst().GetDocument(), GetSecond().OptionCheckBinding());
+        BindingExtensions3.BindEditor(GetFirst().GetDocument(), GetSecond().OptionCheckBinding());
     }
 
     protected override void PushToView()
@@ -90,27 +90,27 @@ internal sealed class SettingsPresenter : BindingBase<IImportJob, IPageQueryBase
 
     #endregion
 
-    private void first_check_changed(IValueHolder<bool> value)
+    private void first_check_changed(IValueHolder4<bool> value)
     {
         control_value_changed();
     }
 
-    private void second_check_changed(IValueHolder<bool> value)
+    private void second_check_changed(IValueHolder4<bool> value)
     {
         control_value_changed();
     }
 
-    private void file_path_changed(IValueHolder<string> value)
+    private void file_path_changed(IValueHolder4<string> value)
     {
         control_value_changed();
     }
 
-    private void folder_path_changed(IValueHolder<string> value)
+    private void folder_path_changed(IValueHolder4<string> value)
     {
         control_value_changed();
     }
 
-    private void name_changed(IValueHolder<string> value)
+    private void name_changed(IValueHolder4<string> value)
     {
         control_value_changed();
     }

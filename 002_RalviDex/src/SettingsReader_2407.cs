@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 
-internal sealed partial class SettingsReader : IConfigReader
+internal sealed partial class SettingsReader : IConfigReader2
 {
 	private readonly ReaderBase reader;
 

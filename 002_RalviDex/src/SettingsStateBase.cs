@@ -23,7 +23,7 @@ internal abstract class SettingsStateBase : IRowSink2 {
 	/// A missing mode value reads as false, so it loads as Off even though the constructor default
 	/// is On.
 	/// </summary>
-	public virtual void WriteRowSpan(IConfigReader reader, int span) {
+	public virtual void WriteRowSpan(IConfigReader2 reader, int span) {
 		SetIsEnabled(reader.GetBool(StringLookup.GetString(-1399677267), false));
 		bool isOn = reader.GetBool(StringLookup.GetString(-1399677243), false);
 		SetMode(isOn ? ToggleMode.On : ToggleMode.Off);

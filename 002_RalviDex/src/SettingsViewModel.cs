@@ -40,7 +40,7 @@ internal sealed class SettingsViewModel : EditorSettingsBase,
     private StringAction mFilterDef;
     private StartHandler4 mValidatorRule;
     private readonly IStorageService mStorageService;
-    private readonly IErrorLogger mErrorLogger;
+    private readonly IErrorLogger2 mErrorLogger;
     private readonly IConnectionSettings mConnectionSettings;
     private DataSourceRef mSource;
     private string mDescription;
@@ -48,7 +48,7 @@ internal sealed class SettingsViewModel : EditorSettingsBase,
     public SettingsViewModel(
         IStorageService storageService,
         ISettingsProvider settingsProvider,
-        IErrorLogger errorLogger,
+        IErrorLogger2 errorLogger,
         IConnectionSettings connectionSettings)
         : base(storageService, settingsProvider, errorLogger)
     {

@@ -21,7 +21,7 @@ internal sealed class ShellFileFilter : MenuNode
         IUserStore store = ElementHelpers.AsDocumentNode(node);
         return store != null && store.IsEnabled();
     }
-    public override Image Icon => ImageResources.LoadBitmap38();
+    public override Image Icon => ImageResources7.LoadBitmap38();
     /// <summary>
     /// The flag decides whether the title is shown with a suffix.
     /// </summary>

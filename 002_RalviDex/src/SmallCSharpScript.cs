@@ -33,9 +33,9 @@ internal sealed class RegexValidatorRule : TextPatternMatcher
 	}
 }
 
-internal sealed class NewItemCommand : MenuNode
+internal sealed class NewItemCommand3 : MenuNode
 {
-	internal NewItemCommand()
+	internal NewItemCommand3()
 		: base(StringLookup.GetString(-1399424537))
 	{
 	}
@@ -48,7 +48,7 @@ internal sealed class NewItemCommand : MenuNode
 	}
 	public override Image Icon()
 	{
-		return ImageResources.LoadBitmap76();
+		return ImageResources7.LoadBitmap76();
 	}
 	public override string Title()
 	{
@@ -70,7 +70,7 @@ internal sealed class FormattedCommand : MenuNode
 	}
 	public override Image Icon()
 	{
-		return ImageResources.LoadBitmap13();
+		return ImageResources7.LoadBitmap13();
 	}
 	public override string Title()
 	{
@@ -124,12 +124,12 @@ internal sealed class FileImportAction : IPageRefresher
 	private readonly INodeView nodeView;
 	private readonly IConnectionSettings settings;
 	private readonly IPageTextWriter textWriter;
-	private readonly IErrorLogger errorLogger;
+	private readonly IErrorLogger2 errorLogger;
 	/// <summary>
 	/// All four collaborators are required, and the constructor rejects null before any field is
 	/// set.
 	/// </summary>
-	public FileImportAction(INodeView view, IConnectionSettings connectionSettings, IPageTextWriter writer, IErrorLogger logger)
+	public FileImportAction(INodeView view, IConnectionSettings connectionSettings, IPageTextWriter writer, IErrorLogger2 logger)
 	{
 		if (view == null)
 		{
@@ -191,18 +191,18 @@ internal sealed class FileImportAction : IPageRefresher
 [Priority(1)]
 internal sealed class ExportOptions : IRowSink2
 {
-	private readonly ItemCollection<ScanSettings> items;
+	private readonly ItemCollection4<ScanSettings> items;
 	private bool includeHeader;
 	private bool includeFooter;
 	private int pageSize;
 	public ExportOptions()
 	{
-		items = new ItemCollection<ScanSettings>();
+		items = new ItemCollection4<ScanSettings>();
 		// The header defaults to on, while the footer stays false and the page size stays 0 until
 		// a reader supplies values.
 		SetIncludeHeader(true);
 	}
-	public void WriteRowSpan(IConfigReader reader, int indent)
+	public void WriteRowSpan(IConfigReader2 reader, int indent)
 	{
 		// The item store is read before the scalar flags. WriteRowSource writes in the same order,
 		// and both methods use the same keys.
@@ -228,7 +228,7 @@ internal sealed class ExportOptions : IRowSink2
 	{
 		Store().RenameKey(oldKey, newKey);
 	}
-	public ItemCollection<ScanSettings> Store()
+	public ItemCollection4<ScanSettings> Store()
 	{
 		return items;
 	}

@@ -7,10 +7,10 @@ using System.Collections.Generic;
 /// </summary>
 internal sealed class SourceBinder : BinderBase
 {
-    private readonly IConnectionEditor connectionEditor;
+    private readonly IConnectionEditor2 connectionEditor;
     private readonly IFieldSet fieldSet;
 
-    public SourceBinder(IConnectionEditor outerFormPageController, IFieldSet formPageController)
+    public SourceBinder(IConnectionEditor2 outerFormPageController, IFieldSet formPageController)
     {
         if (outerFormPageController == null)
         {
@@ -23,13 +23,13 @@ internal sealed class SourceBinder : BinderBase
         // Fields are assigned before handlers are registered because the handlers read them.
         connectionEditor = outerFormPageController;
         fieldSet = formPageController;
-        BindingExtensions.BindEditor(outerFormPageController.GetServerBox(), (TextBinding)formPageController.GetFieldName());
-        BindingExtensions.BindEditor(outerFormPageController.GetFirstItemBox(), formPageController.GetFieldSpan());
-        BindingExtensions.BindEditor(outerFormPageController.GetSecondItemBox(), formPageController.GetFieldValue());
-        BindingExtensions.BindEditor(outerFormPageController.GetThirdPanel(), formPageController.GetFieldBlock());
-        BindingExtensions.BindEditor(outerFormPageController.GetFourthPanel(), formPageController.GetFieldState());
-        BindingExtensions.BindEditor(outerFormPageController.GetDatabaseBar(), formPageController.GetFieldMode());
-        BindingExtensions.BindEditor(outerFormPageController.GetFooterPanel(), (TextBinding)formPageController.GetFieldText());
+        BindingExtensions3.BindEditor(outerFormPageController.GetServerBox(), (TextBinding)formPageController.GetFieldName());
+        BindingExtensions3.BindEditor(outerFormPageController.GetFirstItemBox(), formPageController.GetFieldSpan());
+        BindingExtensions3.BindEditor(outerFormPageController.GetSecondItemBox(), formPageController.GetFieldValue());
+        BindingExtensions3.BindEditor(outerFormPageController.GetThirdPanel(), formPageController.GetFieldBlock());
+        BindingExtensions3.BindEditor(outerFormPageController.GetFourthPanel(), formPageController.GetFieldState());
+        BindingExtensions3.BindEditor(outerFormPageController.GetDatabaseBar(), formPageController.GetFieldMode());
+        BindingExtensions3.BindEditor(outerFormPageController.GetFooterPanel(), (TextBinding)formPageController.GetFieldText());
         // Detach runs on the editor's result and unregisters all three handlers, so the binder
         // stops serving names afterwards.
         outerFormPageController.AddResultHandler(Detach);

@@ -80,7 +80,7 @@ internal sealed class SourceNode2 : CachedNodeBase, IPageValueSource, IIndexProv
     {
         if (icon == null)
         {
-            icon = ImageResources.LoadBitmap10();
+            icon = ImageResources7.LoadBitmap10();
         }
 
         return icon;

@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 
-internal sealed class SourceTextSpan : IFilterSource
+internal sealed class SourceTextSpan : IFilterSource2
 {
     private string[] lines;
 

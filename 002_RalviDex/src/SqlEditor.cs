@@ -5,7 +5,7 @@ using FastColoredTextBoxNS;
 /// <summary>
 /// SQL editor with themed highlighting and autocomplete shown after a short pause.
 /// </summary>
-internal sealed class SqlEditor : CodeEditor, IRefreshable
+internal sealed class SqlEditor : CodeEditor, IRefreshable4
 {
     private ThemedSyntaxHighlighter highlighter;
     private WordListAutocompleteProvider autocompleteProvider;

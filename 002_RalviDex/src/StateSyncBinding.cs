@@ -25,27 +25,27 @@ internal sealed class StateSyncBinding : BindingBase<IConnectionOption, ICommand
 
         // Each option part is paired with its own command bar binding; swapping the pairs would
         // cross the editors.
-        BindingExtensions.BindEditor(
+        BindingExtensions3.BindEditor(
             GetFirst().GetOptionBox(),
             GetSecond().FirstBinding()
         );
 
-        BindingExtensions.BindEditor(
+        BindingExtensions3.BindEditor(
             GetFirst().GetOptionPanel(),
             GetSecond().SecondBinding()
         );
 
-        BindingExtensions.BindEditor(
+        BindingExtensions3.BindEditor(
             GetFirst().GetOptionLabel(),
             GetSecond().ThirdBinding()
         );
 
-        BindingExtensions.BindEditor(
+        BindingExtensions3.BindEditor(
             GetFirst().GetOptionHint(),
             GetSecond().FourthBinding()
         );
 
-        BindingExtensions2.BindOptions(
+        BindingExtensions22.BindOptions(
             GetFirst().GetOptionSource(),
             GetSecond().GetState()
         );

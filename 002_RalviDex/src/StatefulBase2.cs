@@ -32,7 +32,7 @@ internal abstract class StatefulBase2 : IRowSink2
 		setter.SetStringFlags(StringLookup.GetString(-1399677319), GetSecondaryText(), true, false);
 	} // WriteRowSource
 
-	public virtual void WriteRowSpan(IConfigReader reader, int index)
+	public virtual void WriteRowSpan(IConfigReader2 reader, int index)
 	{
 		//  Restore simple/local properties, fields and variables
 		primaryText = reader.GetString(StringLookup.GetString(-1399677324), false);

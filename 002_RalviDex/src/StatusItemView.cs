@@ -21,7 +21,7 @@ internal sealed class StatusItemView : RemoteConfigSyncBase
 
     protected override string GetCaption()
     {
-        return settingsProvider.IsEnabled() ? ImageResources.LoadString01() : ImageResources.LoadString02();
+        return settingsProvider.IsEnabled() ? ImageResources7.LoadString01() : ImageResources7.LoadString02();
     }
 
     protected override string GetTitle2()

@@ -2,12 +2,12 @@
 /// Opens the browser view on the tag the command page currently holds, each time it reports an
 /// update.
 /// </summary>
-internal sealed class StatusPresenter :
+internal sealed class StatusPresenter2 :
     BindingBase<IPageCommandsBase, IBrowserView>,
     IStatusView,
     IHandlePair<IPageCommandsBase, IBrowserView>
 {
-    public StatusPresenter(IPageCommandsBase control, IBrowserView model) :
+    public StatusPresenter2(IPageCommandsBase control, IBrowserView model) :
         base(control, model)
     {
         control.AddUpdateListener(new BeginHandler(___onUpdate));

@@ -5,24 +5,24 @@ using System.Collections.Generic;
 /// Presenter that ties a table view to a document editor, binds their paired controls and relays
 /// change events in both directions.
 /// </summary>
-internal sealed class StoreBinder : ViewPresenterBase<ITableView, IDocumentEditor22>, IPresenter, IPresenterBinding<ITableView, IDocumentEditor22>,
-    IBindingSource<ITableView, IDocumentEditor22>
+internal sealed class StoreBinder : ViewPresenterBase<ITableView2, IDocumentEditor22>, IPresenter, IPresenterBinding<ITableView2, IDocumentEditor22>,
+    IBindingSource<ITableView2, IDocumentEditor22>
 {
-    public StoreBinder(ITableView view, IDocumentEditor22 editor, ViewContext context) : base(view, editor, context)
+    public StoreBinder(ITableView2 view, IDocumentEditor22 editor, ViewContext context) : base(view, editor, context)
     {
         // The add and remove buttons are bound one-to-one to the editor's first and second
         // buttons.
-        BindingExtensions2.BindOptions(GetFirst().GetAddButton(), GetSecond().GetFirstButton());
-        BindingExtensions2.BindOptions(GetFirst().GetRemoveButton(), GetSecond().GetSecondButton());
-        BindingExtensions.BindEditor(GetFirst().GetFirstPanel(), (TextBinding)GetSecond().GetFirstTextBox());
-        BindingExtensions.BindEditor(GetFirst().GetSecondPanel(), (TextBinding)GetSecond().GetSecondTextBox());
+        BindingExtensions22.BindOptions(GetFirst().GetAddButton(), GetSecond().GetFirstButton());
+        BindingExtensions22.BindOptions(GetFirst().GetRemoveButton(), GetSecond().GetSecondButton());
+        BindingExtensions3.BindEditor(GetFirst().GetFirstPanel(), (TextBinding)GetSecond().GetFirstTextBox());
+        BindingExtensions3.BindEditor(GetFirst().GetSecondPanel(), (TextBinding)GetSecond().GetSecondTextBox());
         // The fourth panel is bound before the third; each panel pairs with the text box of the
         // same ordinal.
-        BindingExtensions.BindEditor(GetFirst().GetFourthPanel(), (TextBinding)GetSecond().GetFourthTextBox());
-        BindingExtensions.BindEditor(GetFirst().GetThirdPanel(), (TextBinding)GetSecond().GetThirdTextBox());
-        BindingExtensions.BindEditor(GetFirst().GetFirstGrid(), GetSecond().GetFirstGrid());
-        BindingExtensions.BindEditor(GetFirst().GetSecondGrid(), GetSecond().GetSecondGrid());
-        BindingExtensions.BindEditor(GetFirst().GetTree(), GetSecond().GetComboBox());
+        BindingExtensions3.BindEditor(GetFirst().GetFourthPanel(), (TextBinding)GetSecond().GetFourthTextBox());
+        BindingExtensions3.BindEditor(GetFirst().GetThirdPanel(), (TextBinding)GetSecond().GetThirdTextBox());
+        BindingExtensions3.BindEditor(GetFirst().GetFirstGrid(), GetSecond().GetFirstGrid());
+        BindingExtensions3.BindEditor(GetFirst().GetSecondGrid(), GetSecond().GetSecondGrid());
+        BindingExtensions3.BindEditor(GetFirst().GetTree(), GetSecond().GetComboBox());
 
         // Every handler subscribed here must be removed in DetachHandlers, or the presenter stays
         // referenced by the view after it is torn down.

@@ -4,7 +4,7 @@ using DevExpress.XtraEditors;
 /// <summary>
 /// Binds a code editor and passes keywords, methods and snippets to it.
 /// </summary>
-internal sealed class StringListBinder : TextEditorAdapter, IPageSet, TextBinding, IValueHolder<string>, IPageFlags
+internal sealed class StringListBinder : TextEditorAdapter, IPageSet, TextBinding, IValueHolder4<string>, IPageFlags
 {
 	private readonly CodeEditorControl _editor;
 

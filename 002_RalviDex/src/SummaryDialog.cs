@@ -6,7 +6,7 @@ using DevExpress.XtraEditors;
 /// <summary>
 /// Confirmation dialog whose message names a single item or counts several.
 /// </summary>
-internal sealed class SummaryDialog : PreviewDialog, IFilterSink, IFormLayout
+internal sealed class SummaryDialog : PreviewDialog, IFilterSink2, IFormLayout
 {
     private System.ComponentModel.IContainer components;
 

@@ -10,7 +10,7 @@ using System.Threading;
 
 using System.Threading.Tasks;
 
-sealed class SyncSession : CommandBase2, ITableView, IDataNode
+sealed class SyncSession : CommandBase2, ITableView2, IDataNode
 {
     IEditorState _addButton;
 
@@ -40,13 +40,13 @@ sealed class SyncSession : CommandBase2, ITableView, IDataNode
 
     readonly IStorageService _storage;
 
-    readonly IErrorLogger _errorLogger;
+    readonly IErrorLogger2 _errorLogger;
 
     readonly ISchemaLookup _schemaLookup;
 
     readonly ISettingsProvider _settings;
 
-    readonly IRenameable _renameable;
+    readonly IRenameable2 _renameable;
 
     readonly List<string> _rowNames;
 
@@ -70,7 +70,7 @@ sealed class SyncSession : CommandBase2, ITableView, IDataNode
 
     readonly object _messagesLock = new object();
 
-    public SyncSession(IStorageService storage, IErrorLogger errorLogger, ISchemaLookup schemaLookup, ISettingsProvider settings, IRenameable renameable)
+    public SyncSession(IStorageService storage, IErrorLogger2 errorLogger, ISchemaLookup schemaLookup, ISettingsProvider settings, IRenameable2 renameable)
     {
         if (storage == null)
         {
@@ -272,7 +272,7 @@ sealed class SyncSession : CommandBase2, ITableView, IDataNode
 
         _source = _storage.FindEntry(GetFirstPanel().GetValue());
 
-        IMongoStore target;
+        IMongoStore2 target;
 
         try
         {
@@ -338,9 +338,9 @@ sealed class SyncSession : CommandBase2, ITableView, IDataNode
         }
     }
 
-    private Task<IMongoStore> OpenTargetAsync()
+    private Task<IMongoStore2> OpenTargetAsync()
     {
-        return Task.Run<IMongoStore>(new Func<IMongoStore>(OpenTarget));
+        return Task.Run<IMongoStore2>(new Func<IMongoStore2>(OpenTarget));
     }
 
     /// <summary>
@@ -795,7 +795,7 @@ sealed class SyncSession : CommandBase2, ITableView, IDataNode
     /// Runs on a pool thread. For a server that is not connected, the temporary connection kept in
     /// _scriptBuilder stays open for the whole copy and is stopped in OnCompleted.
     /// </summary>
-    private IMongoStore OpenTarget()
+    private IMongoStore2 OpenTarget()
     {
         if (_source.IsEnabled())
         {

@@ -11,11 +11,11 @@ using SolbeDex.MongoDB.Common;
 /// <summary>
 /// Редактор коллекции: свойства, индексы, данные, статистика и валидация
 /// </summary>
-internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEventLogger, IPathReceiver, IValueSetter, IAsyncHandler
+internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEventLogger, IPathReceiver, IValueSetter2, IAsyncHandler
 {
     private readonly IStorageService storage;
-    private readonly IDocumentBatch workspace;
-    private readonly IErrorLogger errorLogger;
+    private readonly IDocumentBatch2 workspace;
+    private readonly IErrorLogger2 errorLogger;
     private readonly ISchemaLookup schemaLookup;
     private readonly IPageTextWriter pageTextWriter;
     private readonly IEntryWriter entryWriter;
@@ -31,7 +31,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
     private readonly IIndexView indexView;
     private readonly ITextItemWriter textItemWriter;
     private readonly List<TableEditorIndex> indexes;
-    private readonly List<ConnectionSettings3> recentQueries;
+    private readonly List<ConnectionSettings32> recentQueries;
     private readonly List<string> loadErrors;
     private readonly List<LoadOperation> pendingIndexes;
     private readonly List<string> columnNames;
@@ -65,7 +65,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
     public event VoidAction LoadCompleted;
     public event StringHandler4 MessageRaised;
 
-    public TableEditor(IStorageService storage, IDocumentBatch workspace, IPageDocumentStore session, IErrorLogger errorLogger, ISchemaLookup schemaLookup, IPageTextWriter pageTextWriter,
+    public TableEditor(IStorageService storage, IDocumentBatch2 workspace, IPageDocumentStore session, IErrorLogger2 errorLogger, ISchemaLookup schemaLookup, IPageTextWriter pageTextWriter,
         IEntryWriter entryWriter, BaseHandler baseHandler, ICommandDispatcher commandDispatcher, Dispatcher dispatcher, IRefreshable3 refreshable, IQueryHandler queryHandler,
         IItemNamer itemNamer, IUserRoleEditor userRoleEditor, IPageDeleteSink deleteSink, IPageIndexer pageIndexer, IIndexView indexView, ITextItemWriter textItemWriter)
     {
@@ -136,7 +136,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
         SkipCount = new IntegerValue(0);
         SetUsePaging(true);
         indexes = new List<TableEditorIndex>();
-        recentQueries = new List<ConnectionSettings3>();
+        recentQueries = new List<ConnectionSettings32>();
         loadErrors = new List<string>();
         pendingIndexes = new List<LoadOperation>();
         activePage = TableEditorActivePage.Properties;
@@ -249,7 +249,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
     {
         get
         {
-            foreach (ConnectionSettings3 query in recentQueries)
+            foreach (ConnectionSettings32 query in recentQueries)
             {
                 string line = $"{StringLookup.GetString(-1399403227)}{query.GetHost()}{StringLookup.GetString(-1399403221)}{query.GetDatabase()}{StringLookup.GetString(-1399403200)}{query.GetCollection()}{StringLookup.GetString(-1399403184)}{query.GetTimeoutSeconds()}";
                 // The retry part is appended only for counts above 0.
@@ -343,7 +343,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
     /// </summary>
     public void ApplyRecentQuery(int index)
     {
-        ConnectionSettings3 query = recentQueries[index];
+        ConnectionSettings32 query = recentQueries[index];
         KeysText.SetValue(query.GetHost());
         SortText.SetValue(query.GetDatabase());
         ProjectionText.SetValue(query.GetCollection());
@@ -406,7 +406,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
 
     public IPageDocumentStore Session { get; private set; }
 
-    public IDocumentBatch Workspace
+    public IDocumentBatch2 Workspace
     {
         get { return workspace; }
     }
@@ -634,7 +634,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
         }
     }
 
-    private void UpdateIndexes(NamedItemCollection<IDatabaseAware> items)
+    private void UpdateIndexes(NamedItemCollection2<IDatabaseAware> items)
     {
         // An empty name is used when nothing is selected.
         string selectedName = selectedIndex is not null ? selectedIndex.Name : string.Empty;
@@ -792,7 +792,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
                 }
                 LoadProperties();
                 MessageRaised?.Invoke(StringLookup.GetString(-1399403263));
-                NamedItemCollection<IDatabaseAware> items = await userEditor.GetIndexesAsync();
+                NamedItemCollection2<IDatabaseAware> items = await userEditor.GetIndexesAsync();
                 if (IsClosed())
                 {
                     return;
@@ -924,7 +924,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
                 {
                     recentQueries.RemoveAt(position);
                 }
-                ConnectionSettings3 recent = new ConnectionSettings3();
+                ConnectionSettings32 recent = new ConnectionSettings32();
                 recent.SetHost(KeysText.GetValue());
                 recent.SetDatabase(SortText.GetValue());
                 recent.SetCollection(ProjectionText.GetValue());

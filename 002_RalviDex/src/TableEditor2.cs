@@ -1181,7 +1181,7 @@ internal sealed class TableEditor2 : TabHostControl, IIndexEditor, ISettingsView
         return addIndexItem;
     }
 
-    public IDocumentEditor IndexService()
+    public IDocumentEditor4 IndexService()
     {
         return bsonViewer;
     }

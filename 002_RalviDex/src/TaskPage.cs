@@ -383,15 +383,15 @@ internal sealed class TaskPage : EditorTabsForm, IPageOptions, IFormView, ISetti
         if (match.Success)
         {
             // A parse failure gives -1, which the line > 0 test below ignores.
-            line = TextHelpers.ParseIntOrDefault(match.Groups[1].Value, -1);
+            line = TextHelpers2.ParseIntOrDefault(match.Groups[1].Value, -1);
         }
         else
         {
             match = System.Text.RegularExpressions.Regex.Match(message, "column \\(([0-9]+)\\)");
             if (match.Success)
             {
-                line = TextHelpers.ParseIntOrDefault(match.Groups[1].Value, -1);
-                column = TextHelpers.ParseIntOrDefault(match.Groups[2].Value, 1);
+                line = TextHelpers2.ParseIntOrDefault(match.Groups[1].Value, -1);
+                column = TextHelpers2.ParseIntOrDefault(match.Groups[2].Value, 1);
             }
         }
 

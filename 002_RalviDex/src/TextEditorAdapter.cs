@@ -6,7 +6,7 @@ using System;
 /// Adapts a CodeEditor to the value-holder contract, raising valueChanged only for edits that do
 /// not come from SetValue.
 /// </summary>
-class TextEditorAdapter : ControlAdapter, TextBinding, IValueHolder<string>, IPageFlags
+class TextEditorAdapter : ControlAdapter2, TextBinding, IValueHolder4<string>, IPageFlags
 {
     private ResultHandler3<string> valueChanged;
     private readonly CodeEditor nativeEditor;

@@ -60,7 +60,7 @@ internal static class TextEscaper
 
     public static string NormalizeName(string str)
     {
-        return TextHelpers.QuoteDouble(str);
+        return TextHelpers2.QuoteDouble(str);
     }
 
     /// <summary>

@@ -54,6 +54,6 @@ internal static class TextExport
     {
         // Any field containing a tab, a quote, a space or a control character (anything at or
         // below ' ') is quoted. For example, "a b" is written quoted and "ab" is not.
-        return value.Any(o => o == '\t' || o == '"' || o <= ' ') ? TextHelpers.QuoteDouble(value) : value;
+        return value.Any(o => o == '\t' || o == '"' || o <= ' ') ? TextHelpers2.QuoteDouble(value) : value;
     }
 }

@@ -3,7 +3,7 @@ using System.Globalization;
 using System.IO;
 using System.Text;
 
-internal sealed class TextHelpers
+internal sealed class TextHelpers2
 {
     public static int CountOccurrences(string text)
     {

@@ -17,7 +17,7 @@ internal sealed class TextIconItem : MenuNode
 
     public override Image GetImage()
     {
-        return ImageResources.LoadBitmap67();
+        return ImageResources7.LoadBitmap67();
     }
 
     public override string Title()

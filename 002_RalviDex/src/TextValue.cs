@@ -17,7 +17,7 @@ internal sealed class TextValue : IRowSink2
         SetText(s ?? throw new ArgumentNullException(StringLookup.GetString(-1399682672)));
     }
 
-    public void WriteRowSpan(IConfigReader d, int i)
+    public void WriteRowSpan(IConfigReader2 d, int i)
     {
         SetText(d.GetString(StringLookup.GetString(-1399672359), false));
     }

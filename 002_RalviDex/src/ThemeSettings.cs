@@ -4,7 +4,7 @@ using System.Windows.Media;
 /// Defaults are enabled, level 1 and empty arrays, so the getters never return null unless a setter
 /// is passed null.
 /// </summary>
-internal sealed class ThemeSettings : ElementBase
+internal sealed class ThemeSettings2 : ElementBase
 {
     private bool enabled;
 
@@ -14,7 +14,7 @@ internal sealed class ThemeSettings : ElementBase
 
     private string[] names;
 
-    public ThemeSettings()
+    public ThemeSettings2()
     {
         this.SetEnabled(true);
         this.SetLevel(1);

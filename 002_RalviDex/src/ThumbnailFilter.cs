@@ -21,7 +21,7 @@ internal sealed class ThumbnailFilter : MenuNode {
     }
 
     public override Image GetImage() {
-        return ImageResources.LoadBitmap31();
+        return ImageResources7.LoadBitmap31();
     }
 
     public override string Title() {

@@ -13,7 +13,7 @@ internal sealed class ToggleAction : MenuNode
     [System.Runtime.CompilerServices.SpecialName]
     public override System.Drawing.Image Icon()
     {
-        return ImageResources.LoadBitmap35();
+        return ImageResources7.LoadBitmap35();
     }
 
     [System.Runtime.CompilerServices.SpecialName]

@@ -20,7 +20,7 @@ internal sealed class ToggleOptions : SettingsStateBase
     /// <summary>
     /// Loads the options from persisted state.
     /// </summary>
-    public override void WriteRowSpan(IConfigReader properties, int version)
+    public override void WriteRowSpan(IConfigReader2 properties, int version)
     {
         // The base state is read first, then the three keys; a missing key falls back to the same
         // defaults as the constructor.

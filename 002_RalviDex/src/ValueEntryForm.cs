@@ -252,7 +252,7 @@ internal sealed class FeatureModule : OwnedItemBase, IIndexProvider
 	{
 		// Fixed eight-entry menu; entries 1, 3 and 4 start selected.
 		MenuNode[] items = new MenuNode[8];
-		items[0] = new NewItemCommand();
+		items[0] = new NewItemCommand3();
 		ToolDescriptor tool = new ToolDescriptor();
 		tool.SetSelected(true);
 		items[1] = tool;
@@ -286,7 +286,7 @@ internal sealed class FeatureModule : OwnedItemBase, IIndexProvider
 	{
 		if (image == null)
 		{
-			image = ImageResources.LoadBitmap79();
+			image = ImageResources7.LoadBitmap79();
 		}
 		return image;
 	}
@@ -309,7 +309,7 @@ internal sealed class ConditionalItem : MenuNode
 
 	public override System.Drawing.Image GetChildItemImage()
 	{
-		return ImageResources.LoadBitmap34();
+		return ImageResources7.LoadBitmap34();
 	}
 
 	public override string Title()
@@ -353,8 +353,8 @@ internal sealed class DocumentPresenter : ControllerBase<IDocumentView, IPageOpt
 		GetFirst().AddRefreshHandler(new PageSizeHandler(OnPageChanged));
 		GetFirst().AddInfoRaised(new StringNotifyHandler(OnInfoRaised));
 		GetFirst().AddOpenHandler(new IOpenSource(OnOpened));
-		BindingExtensions2.BindOptions(GetFirst().StopCommand(), GetSecond().ShowAction());
-		BindingExtensions2.BindOptions(GetFirst().GetToolbar(), GetSecond().ExportAction());
+		BindingExtensions22.BindOptions(GetFirst().StopCommand(), GetSecond().ShowAction());
+		BindingExtensions22.BindOptions(GetFirst().GetToolbar(), GetSecond().ExportAction());
 		GetSecond().AddSearchRequested(new ItemsProvider(FindItems));
 	}
 
@@ -435,7 +435,7 @@ internal sealed class DocumentPresenter : ControllerBase<IDocumentView, IPageOpt
 	}
 }
 
-internal sealed class ProgressForm : ConfirmationDialog2, IPaginator, IFormLayout
+internal sealed class ProgressForm2 : ConfirmationDialog2, IPaginator, IFormLayout
 {
 	private IColumnView primaryButtonBinding;
 
@@ -457,12 +457,12 @@ internal sealed class ProgressForm : ConfirmationDialog2, IPaginator, IFormLayou
 	/// This constructor only builds the controls, so both button bindings stay null and
 	/// progressText stays null until SetProgress runs with a nonzero maximum.
 	/// </summary>
-	public ProgressForm()
+	public ProgressForm2()
 	{
 		InitializeComponent();
 	}
 
-	public ProgressForm(DialogContext app, System.Windows.Forms.Form owner)
+	public ProgressForm2(DialogContext app, System.Windows.Forms.Form owner)
 		: base(app, owner)
 	{
 		InitializeComponent();
@@ -682,7 +682,7 @@ internal sealed class WeightedItem : NamedItem3
 	}
 }
 
-internal sealed class ComboBoxAdapter : BarEditItemBinding<string>, IFieldList, TextBinding, IValueHolder<string>, IPageFlags
+internal sealed class ComboBoxAdapter : BarEditItemBinding<string>, IFieldList, TextBinding, IValueHolder4<string>, IPageFlags
 {
 	public ComboBoxAdapter(DevExpress.XtraBars.BarEditItem editItem) : base(editItem)
 	{

@@ -1,6 +1,6 @@
-internal sealed class ViewModelBinder : BindingBase<IColumnSource, IFilterSink>, IViewModelBinding, IHandlePair<IColumnSource, IFilterSink>
+internal sealed class ViewModelBinder : BindingBase<IColumnSource, IFilterSink2>, IViewModelBinding, IHandlePair<IColumnSource, IFilterSink2>
 {
-	public ViewModelBinder(IColumnSource source, IFilterSink sink) : base(source, sink)
+	public ViewModelBinder(IColumnSource source, IFilterSink2 sink) : base(source, sink)
 	{
 	}
 

@@ -3,7 +3,7 @@
 /// are used in both directions, so renaming one side loses saved values.
 /// </summary>
 [Priority(1)]
-sealed class ViewOptions : StatefulBase2
+sealed class ViewOptions2 : StatefulBase2
 {
 
     #region АТРИБУТЫ
@@ -26,7 +26,7 @@ sealed class ViewOptions : StatefulBase2
 
     #region  КОНСТРУКТОРЫ ЭКЗЕМПЛЯРА
 
-    public ViewOptions()
+    public ViewOptions2()
     {
         SetTitle(string.Empty);
         // Prefix and suffix start from the same looked-up string; the reader uses these as
@@ -60,7 +60,7 @@ sealed class ViewOptions : StatefulBase2
     /// Reads every key with the current value as fallback, so missing entries keep the constructor
     /// defaults; the version argument is only passed on to the base class.
     /// </summary>
-    public override void WriteRowSpan(IConfigReader reader, int version)
+    public override void WriteRowSpan(IConfigReader2 reader, int version)
     {
         base.WriteRowSpan(reader, version);
 

@@ -11,7 +11,7 @@ internal sealed class ViewSettings2 : IRowSink2
         writer.SetBoolFlag(StringLookup.GetString(-1399656335), enabled);
     }
 
-    public void WriteRowSpan(IConfigReader reader, int version)
+    public void WriteRowSpan(IConfigReader2 reader, int version)
     {
         title = reader.GetString(StringLookup.GetString(-1399656368), title, false);
         maxItems = reader.GetInt(StringLookup.GetString(-1399656350), maxItems);

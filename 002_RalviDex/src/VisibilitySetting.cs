@@ -20,7 +20,7 @@ internal sealed class VisibilitySetting : IRowSink2
         writer.SetStringFlag(StringLookup.GetString(-1399711699), GetComment(), false);
     }
 
-    public void WriteRowSpan(IConfigReader reader, int version)
+    public void WriteRowSpan(IConfigReader2 reader, int version)
     {
         // A missing key loads as false or empty, whatever was set before.
         SetEnabled(reader.GetBool(StringLookup.GetString(-1399711518), false));

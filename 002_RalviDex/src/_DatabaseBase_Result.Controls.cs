@@ -1,6 +1,6 @@
 using System.Drawing;
 
-internal static class BindingExtensions
+internal static class BindingExtensions3
 {
     public static void BindEditor(this TextObservable source, TextBinding target)
     {
@@ -26,7 +26,7 @@ internal static class BindingExtensions
         });
         source.AddFocusHandler(target.Reset);
         source.AddHandler(target.Release);
-        target.AddValueChanged(delegate(IValueHolder<string> holder)
+        target.AddValueChanged(delegate(IValueHolder4<string> holder)
         {
             source.SetValue(holder.GetValue());
         });
@@ -61,7 +61,7 @@ internal static class BindingExtensions
             target.SetItems(source.GetValues());
         });
         source.AddHandler(target.Release);
-        target.AddValueChanged(delegate(IValueHolder<string> holder)
+        target.AddValueChanged(delegate(IValueHolder4<string> holder)
         {
             source.SetValue(holder.GetValue());
         });
@@ -115,7 +115,7 @@ internal static class BindingExtensions
             target.SetLocked(flag);
         });
         source.AddFocusHandler(target.Reset);
-        target.AddValueChanged(delegate(IValueHolder<bool> holder)
+        target.AddValueChanged(delegate(IValueHolder4<bool> holder)
         {
             source.SetValue(holder.GetValue());
         });
@@ -144,7 +144,7 @@ internal static class BindingExtensions
             target.SetLocked(flag);
         });
         source.AddFocusHandler(target.Reset);
-        target.AddValueChanged(delegate(IValueHolder<decimal> holder)
+        target.AddValueChanged(delegate(IValueHolder4<decimal> holder)
         {
             source.SetValue((int)holder.GetValue());
         });
@@ -173,7 +173,7 @@ internal static class BindingExtensions
             target.SetLocked(flag);
         });
         source.AddFocusHandler(target.Reset);
-        target.AddValueChanged(delegate(IValueHolder<Color> holder)
+        target.AddValueChanged(delegate(IValueHolder4<Color> holder)
         {
             source.SetValue(holder.GetValue());
         });
@@ -202,7 +202,7 @@ internal static class BindingExtensions
             target.SetLocked(flag);
         });
         source.AddFocusHandler(target.Reset);
-        target.AddValueChanged(delegate(IValueHolder<decimal> holder)
+        target.AddValueChanged(delegate(IValueHolder4<decimal> holder)
         {
             source.SetValue((double)holder.GetValue());
         });

@@ -29,7 +29,7 @@ internal sealed class PersistentState : StatefulBase2 {
     /// Version 1 stored only a list of names, version 2 adds object lists, and version 3 adds the
     /// title.
     /// </summary>
-    public override void WriteRowSpan(IConfigReader reader, int version) {
+    public override void WriteRowSpan(IConfigReader2 reader, int version) {
         base.WriteRowSpan(reader, version);
         if(version == 1) {
             System.Collections.Generic.List<string> names = new System.Collections.Generic.List<string>();

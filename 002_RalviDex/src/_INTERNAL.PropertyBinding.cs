@@ -4,12 +4,12 @@
 /// </summary>
 internal sealed class PropertyBinding : BindingBase<IPrivilegeEditor2, IWorkspaceView>, IPropertyBinding, IHandlePair<IPrivilegeEditor2, IWorkspaceView> {
     public PropertyBinding(IPrivilegeEditor2 editor, IWorkspaceView view) : base(editor, view) {
-        BindingExtensions.BindEditor(editor.GetReadLabel(), GetSecond().GetPrimaryButton());
-        BindingExtensions.BindEditor(editor.GetWriteLabel(), GetSecond().GetSecondaryButton());
-        BindingExtensions.BindEditor(editor.GetAdminLabel(), GetSecond().GetTertiaryButton());
+        BindingExtensions3.BindEditor(editor.GetReadLabel(), GetSecond().GetPrimaryButton());
+        BindingExtensions3.BindEditor(editor.GetWriteLabel(), GetSecond().GetSecondaryButton());
+        BindingExtensions3.BindEditor(editor.GetAdminLabel(), GetSecond().GetTertiaryButton());
         // The primary list is cast to TextBinding; a view whose list is another type throws here.
-        BindingExtensions.BindEditor(editor.GetName(), (TextBinding)GetSecond().GetPrimaryList());
-        BindingExtensions.BindEditor(editor.GetRoleLabel(), GetSecond().GetSecondaryList());
+        BindingExtensions3.BindEditor(editor.GetName(), (TextBinding)GetSecond().GetPrimaryList());
+        BindingExtensions3.BindEditor(editor.GetRoleLabel(), GetSecond().GetSecondaryList());
     }
 
     protected override void PushToView() {

@@ -54,7 +54,7 @@ internal sealed class BsonFieldView
         string str;
         if (this.GetValue().IsString)
         {
-            str = TextHelpers.QuoteDouble(this.GetValue().AsString);
+            str = TextHelpers2.QuoteDouble(this.GetValue().AsString);
         }
         else
         {

@@ -114,13 +114,13 @@ internal sealed class ExportPage : LogMonitorBase, IStoreBrowser, IPageCollectio
     private readonly BoolSetting secondCaption;
     private bool started;
     private readonly ISettingsProvider settingsProvider;
-    private readonly IRenameable renamer;
+    private readonly IRenameable2 renamer;
     /// <summary>
     /// The change handlers are attached only after every field is assigned, because each handler
     /// calls UpdateState, which reads nearly all of them. Attaching earlier would let a change
     /// reach half-built state.
     /// </summary>
-    public ExportPage(IStorageService storage, IPageTextWriter writer, IErrorLogger logger, ISettingsProvider settingsProvider, IRenameable renamer)
+    public ExportPage(IStorageService storage, IPageTextWriter writer, IErrorLogger2 logger, ISettingsProvider settingsProvider, IRenameable2 renamer)
         : base(storage, writer, logger)
     {
         if (settingsProvider == null)

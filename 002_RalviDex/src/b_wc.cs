@@ -456,24 +456,24 @@ internal sealed class DatabaseSettingsPanel : PlaceholderPanel, IPageStore2
     }
 }
 
-internal sealed class ServerVersion
+internal sealed class ServerVersion2
 {
     /// <summary>
-    /// Initializes a new instance of the <see cref="ServerVersion"/> class.
+    /// Initializes a new instance of the <see cref="ServerVersion2"/> class.
     /// </summary>
-    public ServerVersion() : this(0, 0, 0, string.Empty)
+    public ServerVersion2() : this(0, 0, 0, string.Empty)
     {
     }
 
     /// <summary>
-    /// Initializes a new instance of the <see cref="ServerVersion"/> class.
+    /// Initializes a new instance of the <see cref="ServerVersion2"/> class.
     /// </summary>
     /// <param name="major">The major.</param>
     /// <param name="minor">The minor.</param>
     /// <param name="revision">The build.</param>
     /// <param name="tag">The suffix.</param>
     /// <exception cref="System.ArgumentNullException"></exception>
-    public ServerVersion(int major, int minor, int revision, string tag = "")
+    public ServerVersion2(int major, int minor, int revision, string tag = "")
     {
         // A null tag is rejected so that ToString's comparison against the empty string always has
         // a value to test.
@@ -491,15 +491,15 @@ internal sealed class ServerVersion
     private readonly int _revision;
     private readonly string _tag;
 
-    private static readonly ServerVersion _version4_0_0 = new ServerVersion(4, 0, 0, string.Empty);
-    private static readonly ServerVersion _version4_2_0 = new ServerVersion(4, 2, 0, string.Empty);
-    private static readonly ServerVersion _version6_0_0 = new ServerVersion(6, 0, 0, string.Empty);
-    private static readonly ServerVersion _version100_10_6 = new ServerVersion(100, 10, 6, string.Empty);
-    private static readonly ServerVersion _version200_3_2 = new ServerVersion(200, 3, 2, string.Empty);
-    private static readonly ServerVersion _version200_3_9 = new ServerVersion(200, 3, 9, string.Empty);
-    private static readonly ServerVersion _version4_0_0Legacy = new ServerVersion(4, 0, 0, string.Empty);
+    private static readonly ServerVersion2 _version4_0_0 = new ServerVersion2(4, 0, 0, string.Empty);
+    private static readonly ServerVersion2 _version4_2_0 = new ServerVersion2(4, 2, 0, string.Empty);
+    private static readonly ServerVersion2 _version6_0_0 = new ServerVersion2(6, 0, 0, string.Empty);
+    private static readonly ServerVersion2 _version100_10_6 = new ServerVersion2(100, 10, 6, string.Empty);
+    private static readonly ServerVersion2 _version200_3_2 = new ServerVersion2(200, 3, 2, string.Empty);
+    private static readonly ServerVersion2 _version200_3_9 = new ServerVersion2(200, 3, 9, string.Empty);
+    private static readonly ServerVersion2 _version4_0_0Legacy = new ServerVersion2(4, 0, 0, string.Empty);
 
-    public static ServerVersion Parse(string versionString)
+    public static ServerVersion2 Parse(string versionString)
     {
         // Anchored pattern: "4.2.1" and "4.2.1-beta" match, but "4.2" or "v4.2.1" return null
         // rather than throwing. Everything after the first hyphen becomes the suffix.
@@ -531,14 +531,14 @@ internal sealed class ServerVersion
 
         // When there is no "-suffix", group 6 is unmatched and its Value is the empty string, so
         // the tag is never null.
-        return new ServerVersion(major, minor, revision, match.Groups[6].Value);
+        return new ServerVersion2(major, minor, revision, match.Groups[6].Value);
     }
 
     /// <summary>
     /// Returns the lower of this version and another version.
     /// </summary>
     /// <param name="other">The other version.</param>
-    public ServerVersion Min(ServerVersion other)
+    public ServerVersion2 Min(ServerVersion2 other)
     {
         // Ties return this instance, so equal versions keep the receiver.
         if (ToComparableNumber() > other.ToComparableNumber())
@@ -696,19 +696,19 @@ internal sealed class ServerVersion
         return (Major() * 100 + Minor()) * 100 + Build();
     }
 
-    public static ServerVersion Version4_0_0() => _version4_0_0;
+    public static ServerVersion2 Version4_0_0() => _version4_0_0;
 
-    public static ServerVersion Version4_2_0() => _version4_2_0;
+    public static ServerVersion2 Version4_2_0() => _version4_2_0;
 
-    public static ServerVersion Version6_0_0() => _version6_0_0;
+    public static ServerVersion2 Version6_0_0() => _version6_0_0;
 
-    public static ServerVersion Version100_10_6() => _version100_10_6;
+    public static ServerVersion2 Version100_10_6() => _version100_10_6;
 
-    public static ServerVersion Version200_3_2() => _version200_3_2;
+    public static ServerVersion2 Version200_3_2() => _version200_3_2;
 
-    public static ServerVersion Version200_3_9() => _version200_3_9;
+    public static ServerVersion2 Version200_3_9() => _version200_3_9;
 
-    public static ServerVersion Version4_0_0Legacy() => _version4_0_0Legacy;
+    public static ServerVersion2 Version4_0_0Legacy() => _version4_0_0Legacy;
 }
 
 internal sealed class StandardStringSource : NamedItem3

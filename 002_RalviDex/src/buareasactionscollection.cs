@@ -50,7 +50,7 @@ internal sealed class WMongoDatabaseAreasActionsCollection : CommandBase2, IPage
     private readonly IStorageService myAreasActionsManager;
     private readonly IObjectIdExporter myObjectIdExporter;
     private readonly ISchemaLookup myRegistryAccess;
-    private readonly IErrorLogger myMessages;
+    private readonly IErrorLogger2 myMessages;
     private readonly IPageSettings2 myFileDialog;
     private readonly IPageTextWriter myTextWriter;
     private readonly List<BsonNodeModel> myAreasActions;
@@ -59,7 +59,7 @@ internal sealed class WMongoDatabaseAreasActionsCollection : CommandBase2, IPage
     private bool myIsDataBeingReceived;
     private CancellationTokenSource mySearchCancellationTokenSource;
 
-    public WMongoDatabaseAreasActionsCollection(IStorageService areasActionsManager, IObjectIdExporter objectIdExporter, ISchemaLookup registryAccess, IErrorLogger messages, IPageSettings2 fileDialog, IPageTextWriter textWriter)
+    public WMongoDatabaseAreasActionsCollection(IStorageService areasActionsManager, IObjectIdExporter objectIdExporter, ISchemaLookup registryAccess, IErrorLogger2 messages, IPageSettings2 fileDialog, IPageTextWriter textWriter)
     {
         this.myAreasActionsManager = areasActionsManager ?? throw new ArgumentNullException(StringLookup.GetString(-1399421517));
         this.myObjectIdExporter = objectIdExporter ?? throw new ArgumentNullException(StringLookup.GetString(-1399421498));
@@ -728,7 +728,7 @@ internal sealed class WMongoDatabaseAreasActionsCollection : CommandBase2, IPage
 
     private void LoadOptions()
     {
-        ViewOptions databaseConnectionPropertiesCollection =
+        ViewOptions2 databaseConnectionPropertiesCollection =
             this.myAreasActionsManager.Host()
                                       .GetSettings()
                                       .GetViewSettings()
@@ -743,7 +743,7 @@ internal sealed class WMongoDatabaseAreasActionsCollection : CommandBase2, IPage
 
     private void SaveOptions()
     {
-        ViewOptions databaseConnectionPropertiesCollection =
+        ViewOptions2 databaseConnectionPropertiesCollection =
             this.myAreasActionsManager.Host()
                       .GetSettings()
                       .GetViewSettings()

@@ -1,8 +1,8 @@
 internal sealed class FilterNodeProvider : IPageGroupList
 {
-    private readonly IMongoStore store;
+    private readonly IMongoStore2 store;
 
-    internal FilterNodeProvider(IMongoStore store)
+    internal FilterNodeProvider(IMongoStore2 store)
     {
         if (store == null)
         {
@@ -151,7 +151,7 @@ internal sealed class DataViewController : IImportTarget
 
     private IDocumentEntry entry;
 
-    private IMongoStore store;
+    private IMongoStore2 store;
 
     public DataViewController(IStorageService storage)
     {
@@ -477,7 +477,7 @@ internal sealed class CodeSnippetFormatter
         builder.Append(TextEscaper.QuoteIfNeeded(query.GetDescription())).Append(StringLookup.GetString(-1399775089));
         fields = new System.Collections.Generic.List<string>();
         totalLength = 0;
-        foreach (NamedValue sortField in query.GetSortFields())
+        foreach (NamedValue2 sortField in query.GetSortFields())
         {
             field = TextEscaper.QuoteLiteral(sortField.GetName()) + StringLookup.GetString(-1399775078) + valueConverter.FormatValue(sortField.GetValue(), true);
             totalLength += field.Length;
@@ -555,7 +555,7 @@ internal sealed class CodeSnippetFormatter
         }
         if (level != 0)
         {
-            text = TextHelpers.IndentLines(text, 4 * level);
+            text = TextHelpers2.IndentLines(text, 4 * level);
         }
         return new Label(text, multiline);
     }

@@ -1,24 +1,24 @@
-internal sealed class OptionsBinding : BindingBase<IEditorBase, IOptionsView>, IBinding, IHandlePair<IEditorBase, IOptionsView> {
-  public OptionsBinding(IEditorBase editor, IOptionsView view) : base(editor, view)
+internal sealed class OptionsBinding2 : BindingBase<IEditorBase, IOptionsView>, IBinding, IHandlePair<IEditorBase, IOptionsView> {
+  public OptionsBinding2(IEditorBase editor, IOptionsView view) : base(editor, view)
   {
     // Pairs each editor control with its counterpart in the options view. The same editor controls
     // are deactivated in OnBeforeResync below, so adding a pair here needs a matching Deactivate
     // there.
-    BindingExtensions.BindEditor(GetFirst().GetNameText(), GetSecond().GetFirstToggle());
-    BindingExtensions.BindEditor(GetFirst().GetTitleLabel(), GetSecond().GetFirstCheckButton());
-    BindingExtensions.BindEditor(GetFirst().GetPathText(), GetSecond().GetSecondToggle());
-    BindingExtensions.BindEditor(GetFirst().GetExtraText(), GetSecond().GetThirdToggle());
-    BindingExtensions.BindEditor(GetFirst().GetHostLabel(), GetSecond().GetSecondCheckButton());
-    BindingExtensions.BindEditor(GetFirst().GetPortLabel(), GetSecond().GetThirdCheckButton());
-    BindingExtensions.BindEditor(GetFirst().GetUserText(), (TextBinding) GetSecond().GetFirstRadio());
-    BindingExtensions.BindEditor(GetFirst().GetSecondUserText(), (TextBinding) GetSecond().GetSecondRadio());
-    BindingExtensions.BindEditor(GetFirst().GetFirstOption(), GetSecond().GetFirstList());
-    BindingExtensions.BindEditor(GetFirst().GetSecondOption(), GetSecond().GetSecondList());
-    BindingExtensions.BindEditor(GetFirst().GetFirstValue(), GetSecond().GetFirstText());
-    BindingExtensions.BindEditor(GetFirst().GetSecondValue(), GetSecond().GetSecondText());
-    BindingExtensions.BindEditor(GetFirst().GetThirdOption(), GetSecond().GetThirdText());
-    BindingExtensions.BindEditor(GetFirst().GetDetailsText(), GetSecond().GetGroup());
-    BindingExtensions2.BindOptions(GetFirst().GetSelectedItem(), GetSecond().GetTable());
+    BindingExtensions3.BindEditor(GetFirst().GetNameText(), GetSecond().GetFirstToggle());
+    BindingExtensions3.BindEditor(GetFirst().GetTitleLabel(), GetSecond().GetFirstCheckButton());
+    BindingExtensions3.BindEditor(GetFirst().GetPathText(), GetSecond().GetSecondToggle());
+    BindingExtensions3.BindEditor(GetFirst().GetExtraText(), GetSecond().GetThirdToggle());
+    BindingExtensions3.BindEditor(GetFirst().GetHostLabel(), GetSecond().GetSecondCheckButton());
+    BindingExtensions3.BindEditor(GetFirst().GetPortLabel(), GetSecond().GetThirdCheckButton());
+    BindingExtensions3.BindEditor(GetFirst().GetUserText(), (TextBinding) GetSecond().GetFirstRadio());
+    BindingExtensions3.BindEditor(GetFirst().GetSecondUserText(), (TextBinding) GetSecond().GetSecondRadio());
+    BindingExtensions3.BindEditor(GetFirst().GetFirstOption(), GetSecond().GetFirstList());
+    BindingExtensions3.BindEditor(GetFirst().GetSecondOption(), GetSecond().GetSecondList());
+    BindingExtensions3.BindEditor(GetFirst().GetFirstValue(), GetSecond().GetFirstText());
+    BindingExtensions3.BindEditor(GetFirst().GetSecondValue(), GetSecond().GetSecondText());
+    BindingExtensions3.BindEditor(GetFirst().GetThirdOption(), GetSecond().GetThirdText());
+    BindingExtensions3.BindEditor(GetFirst().GetDetailsText(), GetSecond().GetGroup());
+    BindingExtensions22.BindOptions(GetFirst().GetSelectedItem(), GetSecond().GetTable());
     StateComparer.CompareStates(GetFirst().GetSelection(), GetSecond().GetProgress());
   }
 
@@ -233,7 +233,7 @@ internal sealed class Tag : StatefulBase2 {
     writer.WriteList<TagItem>(StringLookup.GetString(-1399711636), items);
   }
 
-  public override void WriteRowSpan(IConfigReader reader, int version) {
+  public override void WriteRowSpan(IConfigReader2 reader, int version) {
     base.WriteRowSpan(reader, version);
     // Reads the list under the same key it is written with. The key must stay equal in both
     // methods, or saved tags are lost.
@@ -253,7 +253,7 @@ internal sealed class AppConfiguration : TrialStateBase {
   private readonly BatchOptions batchOptions;
   private readonly AppDataSettings appDataSettings;
   private readonly ProfileSettings2 profileSettings;
-  private readonly System.Collections.Generic.List<ConnectionSettings2> connections;
+  private readonly System.Collections.Generic.List<ConnectionSettings22> connections;
 
   private readonly System.Collections.Generic.List<string> recentItems;
 
@@ -266,7 +266,7 @@ internal sealed class AppConfiguration : TrialStateBase {
   private readonly PollOptions pollOptions;
 
   public AppConfiguration() : base(new ToggleOptions(), new DefaultBase()) {
-    connections = new System.Collections.Generic.List<ConnectionSettings2>();
+    connections = new System.Collections.Generic.List<ConnectionSettings22>();
     appSettings = new AppSettings();
     exportOptions = new ExportOptions();
     searchSettings = new SearchSettings();
@@ -296,7 +296,7 @@ internal sealed class AppConfiguration : TrialStateBase {
     }
   }
 
-  public System.Collections.Generic.ICollection<ConnectionSettings2> GetConnections() {
+  public System.Collections.Generic.ICollection<ConnectionSettings22> GetConnections() {
     return connections;
   }
 
@@ -362,9 +362,9 @@ internal sealed class AppConfiguration : TrialStateBase {
 
   public override void WriteRowSource(IParameterSetter writer) {
     base.WriteRowSource(writer);
-    writer.WriteList<ConnectionSettings2>(
+    writer.WriteList<ConnectionSettings22>(
         StringLookup.GetString(-1399709322), connections);
-    writer.WriteList<ConnectionSettings2>(
+    writer.WriteList<ConnectionSettings22>(
         StringLookup.GetString(-1399711008), connections);
     writer.SetParameter(StringLookup.GetString(-1399710991), GetSearchSettings());
     writer.SetParameter(StringLookup.GetString(-1399711222), GetAppDataSettings());
@@ -380,17 +380,17 @@ internal sealed class AppConfiguration : TrialStateBase {
     writer.SetParameter(StringLookup.GetString(-1399710746), GetBatchOptions());
   }
 
-  public override void WriteRowSpan(IConfigReader reader, int version) {
+  public override void WriteRowSpan(IConfigReader2 reader, int version) {
     base.WriteRowSpan(reader, version);
 
     // Files older than version 14 keep connections under the first key; from 14 on they are read
     // from the second key. The writer fills both keys with the same list, so older and newer
     // readers find the connections.
     if (version < 14) {
-      reader.ReadObjectList<ConnectionSettings2>(connections,
+      reader.ReadObjectList<ConnectionSettings22>(connections,
           StringLookup.GetString(-1399709322));
     } else {
-      reader.ReadObjectList<ConnectionSettings2>(connections,
+      reader.ReadObjectList<ConnectionSettings22>(connections,
           StringLookup.GetString(-1399711008));
     }
 
@@ -657,7 +657,7 @@ internal sealed class DocumentLoadPage : CommandBase2, IPageFieldSet, IDataNode 
     if (GetDocuments() != null) {
       dispatcher.SetServerName(source.GetDescription());
       DocumentBatchReader reader = new DocumentBatchReader(documents);
-      dispatcher.ShowDocuments((IDocumentSource) reader);
+      dispatcher.ShowDocuments((IDocumentSource2) reader);
     }
   }
 

@@ -501,40 +501,40 @@ writer)
 // Each call links one setting on the config section to the matching state on the writer. Both
 // objects must already be supplied to the base constructor, since GetFirst and GetSecond read
 // them.
-BindingExtensions.BindEditor(GetFirst().GetSettingRows(),
+BindingExtensions3.BindEditor(GetFirst().GetSettingRows(),
 GetSecond().GetHeaderState()
 );
-BindingExtensions.BindEditor(GetFirst().GetSettingBlock(),
+BindingExtensions3.BindEditor(GetFirst().GetSettingBlock(),
 GetSecond().GetDelimiterState()
 );
-BindingExtensions.BindEditor(GetFirst().GetSettingMode(),
+BindingExtensions3.BindEditor(GetFirst().GetSettingMode(),
 GetSecond().GetEncodingMode()
 );
-BindingExtensions.BindEditor(GetFirst().GetSettingRowsCount(),
+BindingExtensions3.BindEditor(GetFirst().GetSettingRowsCount(),
 GetSecond().GetNewlineState()
 );
-BindingExtensions.BindEditor(GetFirst().GetSettingBlockState(),
+BindingExtensions3.BindEditor(GetFirst().GetSettingBlockState(),
 GetSecond().GetQuoteState()
 );
-BindingExtensions.BindEditor(GetFirst().GetSettingOffset(),
+BindingExtensions3.BindEditor(GetFirst().GetSettingOffset(),
 GetSecond().GetFieldState()
 );
-BindingExtensions.BindEditor(GetFirst().GetSettingLimit(),
+BindingExtensions3.BindEditor(GetFirst().GetSettingLimit(),
 GetSecond().GetRowState()
 );
-BindingExtensions.BindEditor(GetFirst().GetSettingMode2(),
+BindingExtensions3.BindEditor(GetFirst().GetSettingMode2(),
 GetSecond().GetCellMode()
 );
-BindingExtensions.BindEditor(GetFirst().GetSettingSpan(),
+BindingExtensions3.BindEditor(GetFirst().GetSettingSpan(),
 GetSecond().GetColumnState()
 );
-BindingExtensions.BindEditor(GetFirst().GetSettingWidth(),
+BindingExtensions3.BindEditor(GetFirst().GetSettingWidth(),
 GetSecond().GetRecordState()
 );
-BindingExtensions2.BindOptions(GetFirst().GetSettingOptions(),
+BindingExtensions22.BindOptions(GetFirst().GetSettingOptions(),
 GetSecond().GetOptionsState()
 );
-BindingExtensions2.BindOptions(GetFirst().GetSettingTotal(),
+BindingExtensions22.BindOptions(GetFirst().GetSettingTotal(),
 GetSecond().GetTakeCount()
 );}protected override
 void PushToView()
@@ -575,7 +575,7 @@ override System.Drawing.Image GetImage()
 if(logoImage == null)
 {
 // The bitmap is held in a static field, so it is loaded once and shared by every LogoItem.
-logoImage = ImageResources.LoadBitmap73();}
+logoImage = ImageResources7.LoadBitmap73();}
 return        logoImage;}private
 static System.Drawing.Bitmap logoImage;
 
@@ -603,7 +603,7 @@ return        queryState;}}
 internal sealed class SessionIdentifier : DescriptorBase
 {
 private readonly string identifier =
-string.Concat(StringLookup.GetString(- 1399404766), TextHelpers.IntToInvariantString(
+string.Concat(StringLookup.GetString(- 1399404766), TextHelpers2.IntToInvariantString(
 System.Threading.Interlocked.Increment(ref counter)));
 private readonly StatementSplitter splitter = new StatementSplitter();
 

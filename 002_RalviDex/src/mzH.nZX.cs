@@ -5,16 +5,16 @@ using System.Globalization;
 
 [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
 [DebuggerNonUserCode]
-internal sealed class ImageResources
+internal sealed class ImageResources7
 {
     private static System.Resources.ResourceManager resourceManager;
     private static CultureInfo resourceCulture;
 
-    internal ImageResources() { }
+    internal ImageResources7() { }
 
     internal static System.Resources.ResourceManager GetResourceManager()
     {
-        if (resourceManager == null) { resourceManager = new System.Resources.ResourceManager(StringLookup.GetString(-1399423088), typeof(ImageResources).Assembly); }
+        if (resourceManager == null) { resourceManager = new System.Resources.ResourceManager(StringLookup.GetString(-1399423088), typeof(ImageResources7).Assembly); }
         return resourceManager;
     }
 

@@ -5,7 +5,7 @@ internal sealed class DefaultTextSource : ConfigurationException6
   {
   }
 }
-internal sealed class StatementSplitter : IFilterSource
+internal sealed class StatementSplitter : IFilterSource2
 {
   private NamedItem3[] tokens;
   private int position;
@@ -265,7 +265,7 @@ internal sealed class StatementSplitter : IFilterSource
   internal string QuoteIfMultiple(string text)
   {
     string closed = AppendClosers(text);
-    if (TextHelpers.CountOccurrences(closed) <= 1)
+    if (TextHelpers2.CountOccurrences(closed) <= 1)
     {
       return closed;
     }
@@ -439,9 +439,9 @@ internal sealed class QuotedTextMatcher : TextPatternMatcher
 internal sealed class ActionQueueRunner : StatefulBase, IColumnSource, IPageActions
 {
   private readonly IStorageService storage;
-  private readonly IErrorLogger errorLogger;
+  private readonly IErrorLogger2 errorLogger;
   private System.Collections.Generic.List<IFolderView> folders;
-  public ActionQueueRunner(IStorageService storage, IErrorLogger errorLogger)
+  public ActionQueueRunner(IStorageService storage, IErrorLogger2 errorLogger)
   {
     if (storage == null)
     {
@@ -535,7 +535,7 @@ internal sealed class ImportJob
       {
         // When the table exists and replacing is off, the import fails before anything is removed
         // or written.
-        throw new CacheConfigException(TextHelpers.CapitalizeFirst(target.GetSuffix()) + StringLookup.GetString(-1399679199) + tableName + StringLookup.GetString(-1399680731));
+        throw new CacheConfigException(TextHelpers2.CapitalizeFirst(target.GetSuffix()) + StringLookup.GetString(-1399679199) + tableName + StringLookup.GetString(-1399680731));
       }
       target.Remove(tableName);
     }
@@ -754,7 +754,7 @@ internal sealed class ImportJob
     }
   }
 }
-internal abstract class TypeNameProvider : ApplicationInfo, ITextProvider, ISettingsProvider
+internal abstract class TypeNameProvider : ApplicationInfo, ITextProvider2, ISettingsProvider
 {
   protected TypeNameProvider()
   {
@@ -1091,7 +1091,7 @@ internal sealed class PipelineNode : OwnedItemBase, IIndexProvider
     // The bitmap is loaded once and shared by all instances through the static field.
     if (cachedImage == null)
     {
-      cachedImage = ImageResources.LoadBitmap22();
+      cachedImage = ImageResources7.LoadBitmap22();
     }
     return cachedImage;
   }
@@ -1104,7 +1104,7 @@ internal sealed class DefaultNode : MenuNode
   }
   public override System.Drawing.Image GetImage()
   {
-    return ImageResources.LoadBitmap14();
+    return ImageResources7.LoadBitmap14();
   }
   public override string Title()
   {

@@ -152,9 +152,9 @@ internal sealed class ExportJob : StatefulBase, IJob, IPageActions
     private IDocumentEntry database;
     private readonly IStorageService storageService;
     private readonly IDocumentCollectionEditor collectionEditor;
-    private readonly IErrorLogger errorLogger;
+    private readonly IErrorLogger2 errorLogger;
     private readonly IPlainTextSink textSink;
-    public ExportJob(IStorageService databaseManager, IDocumentCollectionEditor mongoDBConnectionManager, IErrorLogger logManager, IPlainTextSink applicationConfigurationManager)
+    public ExportJob(IStorageService databaseManager, IDocumentCollectionEditor mongoDBConnectionManager, IErrorLogger2 logManager, IPlainTextSink applicationConfigurationManager)
     {
         if (databaseManager == null)
             throw new ArgumentNullException(nameof(databaseManager));
@@ -367,7 +367,7 @@ internal sealed class DeleteAction : MenuNode
 
     public override Image Icon
     {
-        get { return ImageResources.LoadBitmap25(); }
+        get { return ImageResources7.LoadBitmap25(); }
     }
     public override string Title
     {
@@ -390,7 +390,7 @@ internal sealed class FileImporter : StatefulBase, IImportJob, IPageActions
     private string searchPattern;
     private BoolSetting useFileName;
 
-    private readonly IErrorLogger logger;
+    private readonly IErrorLogger2 logger;
     private readonly IPageTextWriter textWriter;
     private readonly IEntryFactory entryFactory;
     private IDocumentEntry database;
@@ -401,7 +401,7 @@ internal sealed class FileImporter : StatefulBase, IImportJob, IPageActions
     private readonly System.Collections.Generic.List<MongoDB.Bson.BsonObjectId> objectIds;
 
 
-    public FileImporter(IErrorLogger logManager, IPageTextWriter toolService, IEntryFactory guiService)
+    public FileImporter(IErrorLogger2 logManager, IPageTextWriter toolService, IEntryFactory guiService)
     {
         if (logManager == null)
             throw new ArgumentNullException(nameof(logManager));
@@ -648,9 +648,9 @@ internal sealed class FileImporter : StatefulBase, IImportJob, IPageActions
 
 internal sealed class DocumentSink : IPageBinder
 {
-	private readonly IMongoStore store;
+	private readonly IMongoStore2 store;
 
-	internal DocumentSink(IMongoStore helper)
+	internal DocumentSink(IMongoStore2 helper)
 	{
 		if (helper == null)
 			throw new ArgumentNullException(nameof(helper));

@@ -57,7 +57,7 @@ internal sealed class AppDataSettings : IRowSink2
     /// <summary>
     /// 【讀取屬性】設定檔
     /// </summary>
-    public void WriteRowSpan(IConfigReader settings, int version)
+    public void WriteRowSpan(IConfigReader2 settings, int version)
     {
         // The data folder is read without the current value as fallback, unlike the other three
         // folders.

@@ -175,7 +175,7 @@ internal sealed class CommandBuffer
         // 根據原始位置的行號與偏移量，計算輸出的行號
         if (GetLineNumber() != -1 && offset != -1)
         {
-            builder.Append(StringLookup.GetString(-1399402274) + TextHelpers.IntToInvariantString(GetLineNumber() + offset + 1) + StringLookup.GetString(-1399715818));
+            builder.Append(StringLookup.GetString(-1399402274) + TextHelpers2.IntToInvariantString(GetLineNumber() + offset + 1) + StringLookup.GetString(-1399715818));
         }
         else
         {
@@ -262,6 +262,6 @@ internal sealed class CommandBuffer
         }
         // An unreadable number falls back to 0, which gives -1, the same value as "no line
         // number".
-        return TextHelpers.ParseIntOrDefault(match.Groups[1].Value, 0) - 1;
+        return TextHelpers2.ParseIntOrDefault(match.Groups[1].Value, 0) - 1;
     }
 }

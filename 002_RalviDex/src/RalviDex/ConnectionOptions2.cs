@@ -119,7 +119,7 @@ internal sealed class ConnectionOptions2 : IRowSink2
     /// <summary>
     /// 【讀取屬性】設定檔
     /// </summary>
-    public void WriteRowSpan(IConfigReader settings, int version)
+    public void WriteRowSpan(IConfigReader2 settings, int version)
     {
         // A missing text key reads as an empty string, replacing whatever was set before.
         SetServer(settings.GetString(StringLookup.GetString(-1399711300), string.Empty, false));

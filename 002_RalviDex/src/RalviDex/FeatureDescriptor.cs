@@ -17,7 +17,7 @@ internal sealed class FeatureDescriptor : MenuNode
     }
     public override Image GetImage()
     {
-        return ImageResources.LoadBitmap61();
+        return ImageResources7.LoadBitmap61();
     }
     public override string Title()
     {

@@ -26,7 +26,7 @@ namespace RalviDex
 		{
 			get
 			{
-				return ImageResources.LoadBitmap05();
+				return ImageResources7.LoadBitmap05();
 			}
 		}
 

@@ -13,7 +13,7 @@ namespace RalviDex
 		{
 			get
 			{
-				return ImageResources.LoadBitmap44();
+				return ImageResources7.LoadBitmap44();
 			}
 		}
 

@@ -104,7 +104,7 @@ internal sealed class OperationTask : CachedNodeBase, IPageValueSource, IIndexPr
     public override Image GetIcon()
     {
         // The bitmap is loaded on first use and shared by every instance; it is never reloaded.
-        return iconCache ?? (iconCache = ImageResources.LoadBitmap47());
+        return iconCache ?? (iconCache = ImageResources7.LoadBitmap47());
     }
 
     /// <summary>

@@ -2,7 +2,7 @@ using System;
 
 namespace RalviDex
 {
-	internal sealed class PaHolder : IRenameable
+	internal sealed class PaHolder : IRenameable2
 	{
 		private readonly IConverterRegistry converters;
 

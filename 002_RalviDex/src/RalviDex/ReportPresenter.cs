@@ -12,8 +12,8 @@ namespace RalviDex
 		/// </summary>
 		protected override void PushToView()
 		{
-			BindingExtensions2.BindOptions(GetFirst().GetOptionSource(), GetSecond().GetSession());
-			BindingExtensions.BindEditor(GetFirst().GetRowSourceRows(), GetSecond().GetOptions());
+			BindingExtensions22.BindOptions(GetFirst().GetOptionSource(), GetSecond().GetSession());
+			BindingExtensions3.BindEditor(GetFirst().GetRowSourceRows(), GetSecond().GetOptions());
 			GetSecond().SetDatabase(GetFirst().GetSelectedDatabase());
 		}
 	}

@@ -13,7 +13,7 @@ namespace RalviDex
 		{
 			get
 			{
-				return ImageResources.LoadBitmap67();
+				return ImageResources7.LoadBitmap67();
 			}
 		}
 

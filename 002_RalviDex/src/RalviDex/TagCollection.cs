@@ -17,7 +17,7 @@ internal sealed class TagCollection : IRowSink2
         writer.WriteList("var_ShortcutKeys", tags);
         writer.SetIntFlag("var_MaxRecentPath", GetLimit(), false);
     }
-    public void WriteRowSpan(IConfigReader reader, int version)
+    public void WriteRowSpan(IConfigReader2 reader, int version)
     {
         reader.ReadObjectList(tags, "var_ShortcutKeys");
         // Reading falls back to the current limit when none is stored; the limit is not checked

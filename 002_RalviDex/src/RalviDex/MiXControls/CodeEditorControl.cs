@@ -12,7 +12,7 @@ using MongoDB.Bson;
 
 namespace RalviDex.MiXControls
 {
-    internal sealed class CodeEditorControl : CodeEditor, IRefreshable
+    internal sealed class CodeEditorControl : CodeEditor, IRefreshable4
     {
         private CustomSyntaxHighlighter highlighter;
         private CodeAutocompleteProvider autocompleteProvider;
