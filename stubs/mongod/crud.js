@@ -157,10 +157,11 @@ function updateStmt(db, name, st) {
     if (r.writeErrors.length) fail(r.writeErrors[0].code.value, r.writeErrors[0].code.value === 11000 ? 'DuplicateKey' : 'DocumentValidationFailure', r.writeErrors[0].errmsg);
     return { n: 1, nModified: 0, upserted: d._id, after: d };
   }
-  let nModified = 0, before, after;
+  let nModified = 0, before, after, sets, pos;
+  if (matches.length > 1) { sets = S.keySets(c); pos = new Map(); c.docs.forEach((d, i) => pos.set(d, i)); }
   for (const old of matches) {
     const nw = newVersion(old, st.u, st);
-    if (ckey(nw) !== ckey(old) || Object.keys(nw).join() !== Object.keys(old).join()) { S.replaceDoc(db, c, old, nw); nModified++; }
+    if (ckey(nw) !== ckey(old) || Object.keys(nw).join() !== Object.keys(old).join()) { S.replaceDoc(db, c, old, nw, sets, pos && pos.get(old)); nModified++; }
     before = old; after = nw;
   }
   return { n: matches.length, nModified, before, after };
@@ -507,12 +508,17 @@ C.dropDatabase = (cmd, ctx) => { S.dbs.delete(ctx.db); return { dropped: ctx.db 
 // ---- JavaScript: mapReduce, eval; GridFS md5
 const codeOf = f => f == null ? null : typeof f === 'string' ? f : f.code;
 function jsContext(scope) {
-  const ctx = vm.createContext({ ObjectId, NumberLong: n => Number(n), NumberInt: n => Number(n), ISODate: s => new Date(s), print() {}, printjson() {} });
+  const ctx = vm.createContext({ ObjectId, Date, NumberLong: n => Number(n), NumberInt: n => Number(n), ISODate: s => new Date(s), print() {}, printjson() {} });
+  vm.runInContext('Array.sum = a => a.reduce((x, y) => x + y, 0); Array.avg = a => a.length ? Array.sum(a) / a.length : 0;' +
+    'Array.contains = (a, x) => a.indexOf(x) >= 0; Array.unique = a => [...new Set(a)]; tojson = x => JSON.stringify(x); isNumber = x => typeof x === "number";', ctx);
   for (const [k, v] of Object.entries(scope || {})) ctx[k] = shadow(v);
   return ctx;
 }
 const jsFn = (ctx, f) => vm.runInContext('(' + codeOf(f) + ')', ctx, { timeout: 10000 });
 C.mapReduce = (cmd, ctx) => {
+  try { return mapReduce(cmd, ctx); } catch (e) { if (e instanceof S.CmdError) throw e; fail(139, 'JSInterpreterFailure', String(e && e.message)); }
+};
+function mapReduce(cmd, ctx) {
   const db = ctx.db;
   const js = jsContext(cmd.scope);
   const groups = new Map();
@@ -546,7 +552,7 @@ C.mapReduce = (cmd, ctx) => {
     }
   }
   return { result: spec.db ? { db: tdb, collection: tname } : tname };
-};
+}
 C.mapreduce = C.mapReduce;
 // Only the shell's copyTo helper: db.getCollection("a").copyTo("b") or db.a.copyTo("b").
 C.eval = (cmd, ctx) => {

@@ -285,18 +285,18 @@ function dupError(c, db, ix, doc) {
   const k = Object.keys(ix.key).map(k => `${k}: ${JSON.stringify(shadow(getPath(doc, k)) ?? null)}`).join(', ');
   return new CmdError(11000, 'DuplicateKey', `E11000 duplicate key error collection: ${db}.${c.name} index: ${ix.name} dup key: { ${k} }`);
 }
-// Sets of existing keys per unique index, optionally leaving one document out.
+// Counts of existing keys per unique index, optionally leaving one document out.
 function keySets(c, except) {
   return uniqueIndexes(c).map(ix => {
-    const set = new Set();
-    for (const d of c.docs) if (d !== except) { const k = indexKey(ix, d); if (k !== null) set.add(k); }
-    return [ix, set];
+    const m = new Map();
+    for (const d of c.docs) if (d !== except) { const k = indexKey(ix, d); if (k !== null) m.set(k, (m.get(k) || 0) + 1); }
+    return [ix, m];
   });
 }
 function checkUnique(c, db, sets, doc) {
-  for (const [ix, set] of sets) { const k = indexKey(ix, doc); if (k !== null && set.has(k)) throw dupError(c, db, ix, doc); }
+  for (const [ix, m] of sets) { const k = indexKey(ix, doc); if (k !== null && m.get(k) > 0) throw dupError(c, db, ix, doc); }
 }
-function addKeys(sets, doc) { for (const [ix, set] of sets) { const k = indexKey(ix, doc); if (k !== null) set.add(k); } }
+function addKeys(sets, doc, by = 1) { for (const [ix, m] of sets) { const k = indexKey(ix, doc); if (k !== null) m.set(k, (m.get(k) || 0) + by); } }
 
 function validate(c, doc) {
   const o = c.options;
@@ -341,11 +341,13 @@ function insertDocs(db, name, docs, ordered = true) {
 }
 
 // Replace a document by its updated copy, checking unique indexes and validation.
-function replaceDoc(db, c, old, nw) {
+// sets (from keySets) and idx (position of old) may be given when many documents change.
+function replaceDoc(db, c, old, nw, sets, idx) {
   validate(c, nw);
-  checkUnique(c, db, keySets(c, old), nw);
-  const i = c.docs.indexOf(old);
-  c.docs[i] = nw;
+  if (sets) addKeys(sets, old, -1); else sets = keySets(c, old);
+  try { checkUnique(c, db, sets, nw); } catch (e) { addKeys(sets, old); throw e; }
+  addKeys(sets, nw);
+  c.docs[idx ?? c.docs.indexOf(old)] = nw;
 }
 
 // Matching documents of a collection: [typed docs] after filter and sort.
