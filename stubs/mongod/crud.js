@@ -432,6 +432,19 @@ C.dropIndexes = (cmd, ctx) => {
   return { nIndexesWas: i32(was) };
 };
 C.deleteIndexes = C.dropIndexes;
+C.reIndex = (cmd, ctx) => {
+  const c = getColl(ctx.db, cmd.reIndex);
+  if (!c) fail(26, 'NamespaceNotFound', `collection ${ctx.db}.${cmd.reIndex} does not exist`);
+  return { nIndexesWas: i32(c.indexes.length), nIndexes: i32(c.indexes.length), indexes: c.indexes.slice() };
+};
+C.setFeatureCompatibilityVersion = (cmd, ctx) => {
+  if (ctx.db !== 'admin') fail(13, 'Unauthorized', 'setFeatureCompatibilityVersion may only be run against the admin database.');
+  const v = String(cmd.setFeatureCompatibilityVersion);
+  if (!['5.0', '6.0'].includes(v)) fail(2, 'BadValue', `Invalid feature compatibility version value '${v}'; expected '5.0' or '6.0'`);
+  const sv = getColl('admin', 'system.version', true), old = sv.docs.find(d => d._id === 'featureCompatibilityVersion');
+  if (old) S.replaceDoc('admin', sv, old, { ...old, version: v });
+  return {};
+};
 
 // ---- statistics
 function collSizes(c) {

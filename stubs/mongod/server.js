@@ -418,9 +418,9 @@ function execute(cmd, db, conn) {
     return { ...r, ok: dbl(1) };
   } catch (e) {
     if (!(e instanceof S.CmdError)) {
-      if (e && e.name === 'MingoError' || e instanceof SyntaxError || e instanceof TypeError || e instanceof RangeError || (e && /mingo|Script/i.test(String(e.name || '') + e.message)))
+      console.error(`${name}: ${e && e.stack}`);
+      if (e && (e instanceof SyntaxError || /node_modules.mingo|evalmachine/.test(String(e.stack))))
         return { ok: dbl(0), errmsg: String(e.message), code: i32(2), codeName: 'BadValue' };
-      console.error(e);
       return { ok: dbl(0), errmsg: String(e && e.message), code: i32(1), codeName: 'InternalError' };
     }
     return { ok: dbl(0), errmsg: e.message, code: i32(e.code), codeName: e.codeName };

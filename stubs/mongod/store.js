@@ -122,7 +122,7 @@ function expandPath(doc, path, filter, arrayFilters) {
       let idx = [];
       if (p === '$') {
         const base = prefix.join('.'), conds = [];
-        for (const [k, c] of Object.entries(filter || {})) {
+        for (const [k, c] of Object.entries(shadow(filter || {}))) {
           if (k === base) conds.push(x => (isPlain(c) && c.$elemMatch) ? new mingo.Query(c.$elemMatch).test(x) : new mingo.Query({ v: c }).test({ v: x }));
           else if (k.startsWith(base + '.')) conds.push(x => new mingo.Query({ [k.slice(base.length + 1)]: c }).test(x));
         }
@@ -351,8 +351,16 @@ function replaceDoc(db, c, old, nw, sets, idx) {
 }
 
 // Matching documents of a collection: [typed docs] after filter and sort.
+function whereFn(f) {
+  const code = typeof f === 'string' ? f : f.code;
+  const vm = require('vm'), ctx = vm.createContext({ Date, ObjectId });
+  const fn = vm.runInContext(/^\s*function\b/.test(code) ? '(' + code + ')' : '(function() { return (' + code + '); })', ctx, { timeout: 10000 });
+  return function () { return !!fn.call(this); };
+}
 function matchDocs(docs, filter, sort) {
-  const q = new mingo.Query(shadow(filter || {}));
+  filter = shadow(filter || {});
+  if (filter.$where && typeof filter.$where !== 'function') filter = { ...filter, $where: whereFn(filter.$where) };
+  const q = new mingo.Query(filter);
   let rows = docs.filter(d => q.test(shadow(d)));
   sort = sort ? shadow(sort) : null;
   if (sort && Object.keys(sort).length) {
