@@ -72,7 +72,9 @@ const PARAMS = { featureCompatibilityVersion: { version: '6.0' }, authentication
   logLevel: i32(0), quiet: false, maxBSONDepth: i32(200), internalQueryMaxBlockingSortMemoryUsageBytes: i32(104857600),
   javascriptProtection: false, notablescan: false, ttlMonitorEnabled: true };
 C.getParameter = cmd => {
-  const r = {};
+  const r = {}, fcv = getColl('admin', 'system.version');
+  const v = fcv && fcv.docs.find(d => d._id === 'featureCompatibilityVersion');
+  if (v) PARAMS.featureCompatibilityVersion = { version: v.version };
   for (const k of Object.keys(PARAMS)) if (cmd.getParameter === '*' || (isPlain(cmd.getParameter) && cmd.getParameter.allParameters) || cmd[k] !== undefined) r[k] = PARAMS[k];
   if (!Object.keys(r).length) fail(72, 'InvalidOptions', 'no option found to get');
   return r;
@@ -418,9 +420,9 @@ function execute(cmd, db, conn) {
     return { ...r, ok: dbl(1) };
   } catch (e) {
     if (!(e instanceof S.CmdError)) {
-      console.error(`${name}: ${e && e.stack}`);
       if (e && (e instanceof SyntaxError || /node_modules.mingo|evalmachine/.test(String(e.stack))))
         return { ok: dbl(0), errmsg: String(e.message), code: i32(2), codeName: 'BadValue' };
+      console.error(`${name}: ${e && e.stack}`);
       return { ok: dbl(0), errmsg: String(e && e.message), code: i32(1), codeName: 'InternalError' };
     }
     return { ok: dbl(0), errmsg: e.message, code: i32(e.code), codeName: e.codeName };

@@ -46,6 +46,7 @@ function shadow(v) {
 }
 // Back from mingo output: remembered objects return typed, the rest as built.
 function unshadow(v) {
+  if (typeof v === 'number' && Number.isInteger(v) && (v > 2147483647 || v < -2147483648)) return Long.fromNumber(v);
   if (v == null || typeof v !== 'object' || v instanceof Date || v instanceof RegExp || v._bsontype) return v;
   if (S2T.has(v)) return S2T.get(v);
   if (Array.isArray(v)) return v.map(unshadow);
