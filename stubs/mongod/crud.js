@@ -96,7 +96,7 @@ C.distinct = (cmd, ctx) => {
   const docs = findDocs(ctx.db, cmd.distinct, { filter: cmd.query });
   const seen = new Map();
   for (const d of docs) {
-    const vals = mingo.find([shadow(d)], {}, { [cmd.key]: 1 }).all().length ? [].concat(S.getPath(d, cmd.key) ?? []) : [];
+    const v = S.getPath(d, cmd.key), vals = v === undefined ? [] : Array.isArray(v) ? v : [v];
     for (const v of vals) if (!seen.has(ckey(v))) seen.set(ckey(v), v);
   }
   return { values: [...seen.values()] };
