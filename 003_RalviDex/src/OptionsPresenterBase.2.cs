@@ -211,7 +211,7 @@ internal abstract class OptionsPresenterBase<T> : IWorkspaceBase where T : BaseR
 
 	public void DispatchAction(IItem item, ActionContext context)
 	{
-		diContainer.ResolveNamed<IActionHandler>(context.Name).Execute(item, context);
+		diContainer.ResolveNamed<IActionHandler>(context.Name).Handle(item, context);
 	}
 
 	/// <summary>

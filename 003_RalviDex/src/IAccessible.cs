@@ -1,0 +1,14 @@
+/// <summary>
+/// A modal dialog view: shown and cancelled by its presenter, with its OK and Cancel buttons
+/// reached as bindings (DialogForm provides all four).
+/// </summary>
+internal interface IAccessible
+{
+	void ShowForm();
+
+	void CancelForm();
+
+	IActivatable GetOkBinding();
+
+	IActivatable GetCancelBinding();
+}
