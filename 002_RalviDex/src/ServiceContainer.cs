@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Unity;
 using Unity.Lifetime;
 
-internal sealed class ServiceContainer : IConverterRegistry
+internal sealed partial class ServiceContainer : IConverterRegistry
 {
     private readonly IUnityContainer m_Container;
     private readonly Dictionary<Type, Type> m_SingletonTypes;

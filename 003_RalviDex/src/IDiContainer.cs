@@ -1,0 +1,30 @@
+using System;
+
+/// <summary>
+/// The dependency container as the program sees it (served by ServiceContainer, which 002 knows as
+/// IConverterRegistry). A second registration of the same type and key replaces the first.
+/// </summary>
+internal interface IDiContainer : IConverterRegistry
+{
+	/// <summary>Registers TTo for TFrom; every resolve builds a new TTo.</summary>
+	void imethod_0<TFrom, TTo>() where TTo : TFrom;
+
+	/// <summary>Registers TTo for TFrom under a key (a command name); found with imethod_5/ResolveNamed.</summary>
+	void imethod_1<TFrom, TTo>(string name) where TTo : TFrom;
+
+	/// <summary>Registers TTo for TFrom as a singleton: one TTo shared by every interface it backs.</summary>
+	void imethod_2<TFrom, TTo>() where TTo : TFrom;
+
+	/// <summary>Registers an existing instance for T.</summary>
+	void imethod_3<T>(T instance);
+
+	T imethod_4<T>();
+
+	T imethod_5<T>(string name);
+
+	void RegisterInstance<T>(T instance);
+
+	T At<T>();
+
+	T GetInstance<T>();
+}
