@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Subclasses supply the public key XML and the list of blocked hashes.
 /// </summary>
-internal abstract class KeyValidator
+internal abstract partial class KeyValidator
 {
 	protected abstract string GetPublicKeyXml();
 
