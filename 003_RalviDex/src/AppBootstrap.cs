@@ -90,11 +90,11 @@ internal static class AppBootstrap
 		container.imethod_0<IRenameTableModel, SimpleBinding>();
 		container.imethod_1<IActionHandler, RenameTableHandler>("renametable");
 		container.imethod_0<ITableDeleter, TableDeleter>();
-		container.imethod_1<IActionHandler, TechnicalSupportCommandHandler>("TechnicalSupport");
-		container.imethod_1<IActionHandler, HomePageCommandHandler>("HomePage");
-		container.imethod_1<IActionHandler, OpenSupportCommand>("Purchase");
+		container.imethod_1<IActionHandler, OpenSupportCommand>("TechnicalSupport");
+		container.imethod_1<IActionHandler, OpenWebsiteCommand>("HomePage");
+		container.imethod_1<IActionHandler, OpenPurchaseCommand>("Purchase");
 		container.imethod_1<IActionHandler, OpenActivationCommand>("RenewMaintenance");
-		container.imethod_1<IActionHandler, OpenWebsiteCommand>("CompareEditions");
+		container.imethod_1<IActionHandler, OpenCompareEditionsCommand>("CompareEditions");
 		// The exit command is keyed "exit" in lower case, unlike most menu commands.
 		container.imethod_1<IActionHandler, ResetMainFormCommand>("exit");
 		container.imethod_1<IActionHandler, ItemTypeDispatcher>("open");

@@ -46,6 +46,8 @@ internal interface IAppConsts
 
 	string RenewUrl();
 
+	string CompareEditionsUrl();
+
 	string ActivationUrl();
 
 	string DocumentationUrl();

@@ -124,9 +124,17 @@ internal class ProEdition : IAppConsts, IDocumentService2
 		return "https://" + Site + "/maintenance-renewal";
 	}
 
+	public string CompareEditionsUrl()
+	{
+		return "http://" + Site + "/compare-editions";
+	}
+
+	/// <summary>
+	/// Maintenance renewal for the entered key (the caller appends ?key=).
+	/// </summary>
 	public string ActivationUrl()
 	{
-		return "https://" + Site + "/activate";
+		return this.RenewUrl();
 	}
 
 	public string DocumentationUrl()

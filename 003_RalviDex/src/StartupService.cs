@@ -208,8 +208,9 @@ internal class StartupService
     private bool ShowRegistration()
     {
         IRegistrationService registration = this.diContainer.Resolve<IRegistrationService>();
-        registration.Dialog().Show();
-        return registration.Dialog().CanProceed();
+        // The dialog is modal; the page stays enabled only for a valid licence or a running trial.
+        registration.Provider().Start();
+        return registration.Subject().IsEnabled();
     }
 
     private static void OnUnhandledException(object sender, UnhandledExceptionEventArgs e)
