@@ -91,7 +91,13 @@ namespace MongoDB.Driver
 		// Null builders (Query.Null, SortBy.Null) mean an empty document.
 		public static BsonDocument ToDocument(IConvertibleToBsonDocument value)
 		{
-			return value == null ? new BsonDocument() : value.ToBsonDocument();
+			return value == null ? new BsonDocument() : Plain(value.ToBsonDocument());
+		}
+
+		// The driver serializes by actual type, so subclasses (QueryDocument...) are copied into a BsonDocument.
+		public static BsonDocument Plain(BsonDocument document)
+		{
+			return document == null || document.GetType() == typeof(BsonDocument) ? document : new BsonDocument(document.Elements);
 		}
 	}
 }

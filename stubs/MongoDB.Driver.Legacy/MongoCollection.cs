@@ -129,10 +129,10 @@ namespace MongoDB.Driver
 		public FindAndModifyResult FindAndModify(FindAndModifyArgs args)
 		{
 			var command = new BsonDocument { { "findAndModify", Name }, { "query", LegacyConvert.ToDocument(args.Query) } };
-			if (args.SortBy != null) command.Add("sort", args.SortBy.ToBsonDocument());
+			if (args.SortBy != null) command.Add("sort", LegacyConvert.ToDocument(args.SortBy));
 			command.Add("update", LegacyConvert.ToDocument(args.Update));
 			command.Add("new", args.VersionReturned == FindAndModifyDocumentVersion.Modified);
-			if (args.Fields != null) command.Add("fields", args.Fields.ToBsonDocument());
+			if (args.Fields != null) command.Add("fields", LegacyConvert.ToDocument(args.Fields));
 			if (args.Upsert) command.Add("upsert", true);
 			return new FindAndModifyResult(Database.RunCommandDocument(command));
 		}
@@ -140,16 +140,16 @@ namespace MongoDB.Driver
 		public FindAndModifyResult FindAndRemove(FindAndRemoveArgs args)
 		{
 			var command = new BsonDocument { { "findAndModify", Name }, { "query", LegacyConvert.ToDocument(args.Query) } };
-			if (args.SortBy != null) command.Add("sort", args.SortBy.ToBsonDocument());
+			if (args.SortBy != null) command.Add("sort", LegacyConvert.ToDocument(args.SortBy));
 			command.Add("remove", true);
-			if (args.Fields != null) command.Add("fields", args.Fields.ToBsonDocument());
+			if (args.Fields != null) command.Add("fields", LegacyConvert.ToDocument(args.Fields));
 			return new FindAndModifyResult(Database.RunCommandDocument(command));
 		}
 
 		// createIndexes with the options merged into the index spec; the name defaults to "field_dir_...".
 		public WriteConcernResult CreateIndex(IMongoIndexKeys keys, IMongoIndexOptions options)
 		{
-			var key = keys.ToBsonDocument();
+			var key = LegacyConvert.ToDocument(keys);
 			var index = new BsonDocument { { "key", key } };
 			var optionsDocument = LegacyConvert.ToDocument(options);
 			if (!optionsDocument.Contains("name"))
@@ -225,7 +225,7 @@ namespace MongoDB.Driver
 		// Replaces (upserting) by _id when the document has one, else inserts it.
 		public WriteConcernResult Save(TDefaultDocument document)
 		{
-			var bson = document as BsonDocument ?? document.ToBsonDocument(typeof(TDefaultDocument));
+			var bson = LegacyConvert.Plain(document as BsonDocument) ?? document.ToBsonDocument(typeof(TDefaultDocument));
 			BsonValue id;
 			if (!bson.TryGetValue("_id", out id) || id.IsBsonNull || (id.IsObjectId && id.AsObjectId == ObjectId.Empty))
 			{

@@ -58,8 +58,8 @@ namespace MongoDB.Driver
 				Skip = Skip > 0 ? Skip : (int?)null,
 				Limit = Limit != 0 ? Limit : (int?)null,
 			};
-			if (Fields != null) options.Projection = new BsonDocumentProjectionDefinition<TDocument, TDocument>(Fields.ToBsonDocument());
-			if (SortBy != null) options.Sort = new BsonDocumentSortDefinition<TDocument>(SortBy.ToBsonDocument());
+			if (Fields != null) options.Projection = new BsonDocumentProjectionDefinition<TDocument, TDocument>(LegacyConvert.ToDocument(Fields));
+			if (SortBy != null) options.Sort = new BsonDocumentSortDefinition<TDocument>(LegacyConvert.ToDocument(SortBy));
 			var filter = new BsonDocumentFilterDefinition<TDocument>(LegacyConvert.ToDocument(Query));
 			using (var cursor = Collection.Typed<TDocument>().FindSync(filter, options))
 			{

@@ -166,9 +166,17 @@ namespace MongoDB.Driver
 			return Inner.ListCollectionNames(options).Any();
 		}
 
+		// A missing collection is no error (the reply says "ns not found").
 		public CommandResult DropCollection(string collectionName)
 		{
-			return RunCommand(new CommandDocument("drop", collectionName));
+			try
+			{
+				return RunCommand(new CommandDocument("drop", collectionName));
+			}
+			catch (MongoCommandException e) when (e.Code == 26 || e.ErrorMessage == "ns not found")
+			{
+				return new CommandResult(e.Result);
+			}
 		}
 
 		// Failed commands throw MongoCommandException (from MongoDB.Driver).
@@ -184,7 +192,7 @@ namespace MongoDB.Driver
 
 		internal BsonDocument RunCommandDocument(BsonDocument command)
 		{
-			return Inner.RunCommand<BsonDocument>(new BsonDocumentCommand<BsonDocument>(command));
+			return Inner.RunCommand<BsonDocument>(new BsonDocumentCommand<BsonDocument>(LegacyConvert.Plain(command)));
 		}
 
 		// The operations in progress ({inprog: [...]}), asked of the admin database.
