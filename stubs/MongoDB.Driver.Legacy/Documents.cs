@@ -29,13 +29,6 @@ namespace MongoDB.Driver
 		public CommandDocument(IEnumerable<BsonElement> elements) : base(elements) { }
 	}
 
-	public class UpdateDocument : BsonDocument, IMongoUpdate
-	{
-		public UpdateDocument() { }
-		public UpdateDocument(BsonDocument document) : base(document) { }
-		public UpdateDocument(string name, BsonValue value) : base(name, value) { }
-	}
-
 	public class FieldsDocument : BsonDocument, IMongoFields
 	{
 		public FieldsDocument() { }

@@ -13,9 +13,6 @@ namespace MongoDB.Driver
 	public enum UpdateFlags { None = 0, Upsert = 1, Multi = 2 }
 
 	[Flags]
-	public enum RemoveFlags { None = 0, Single = 1 }
-
-	[Flags]
 	public enum QueryFlags { None = 0, TailableCursor = 2, SlaveOk = 4, NoCursorTimeout = 16, AwaitData = 32, Exhaust = 64, Partial = 128 }
 
 	public enum FindAndModifyDocumentVersion { Original, Modified }
@@ -86,11 +83,6 @@ namespace MongoDB.Driver
 			return Raw.Count(LegacyConvert.ToDocument(query));
 		}
 
-		public WriteConcernResult Update(IMongoQuery query, IMongoUpdate update)
-		{
-			return Update(query, update, UpdateFlags.None);
-		}
-
 		// An update whose first name starts with '$' applies operators; any other document replaces.
 		public WriteConcernResult Update(IMongoQuery query, IMongoUpdate update, UpdateFlags flags)
 		{
@@ -116,13 +108,7 @@ namespace MongoDB.Driver
 
 		public WriteConcernResult Remove(IMongoQuery query)
 		{
-			return Remove(query, RemoveFlags.None);
-		}
-
-		public WriteConcernResult Remove(IMongoQuery query, RemoveFlags flags)
-		{
-			var filter = LegacyConvert.ToDocument(query);
-			var result = (flags & RemoveFlags.Single) != 0 ? Raw.DeleteOne(filter) : Raw.DeleteMany(filter);
+			var result = Raw.DeleteMany(LegacyConvert.ToDocument(query));
 			return new WriteConcernResult(new BsonDocument { { "ok", 1 }, { "n", result.DeletedCount } });
 		}
 
@@ -161,12 +147,6 @@ namespace MongoDB.Driver
 			return new WriteConcernResult(response);
 		}
 
-		// Dropped with the legacy command name.
-		public CommandResult DropIndexByName(string indexName)
-		{
-			return new CommandResult(Database.RunCommandDocument(new BsonDocument { { "deleteIndexes", Name }, { "index", indexName } }));
-		}
-
 		public CommandResult Drop()
 		{
 			return Database.DropCollection(Name);
@@ -188,11 +168,6 @@ namespace MongoDB.Driver
 		public MongoCursor<TDefaultDocument> Find(IMongoQuery query)
 		{
 			return new MongoCursor<TDefaultDocument>(this, query);
-		}
-
-		public TDefaultDocument FindOne()
-		{
-			return FindOne(null);
 		}
 
 		public TDefaultDocument FindOne(IMongoQuery query)

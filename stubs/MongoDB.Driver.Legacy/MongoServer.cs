@@ -42,11 +42,6 @@ namespace MongoDB.Driver
 			return new MongoDatabase(this, databaseName, null);
 		}
 
-		public MongoDatabase GetDatabase(string databaseName, MongoDatabaseSettings settings)
-		{
-			return new MongoDatabase(this, databaseName, settings);
-		}
-
 		public MongoServerInstance[] Instances
 		{
 			get
@@ -183,11 +178,6 @@ namespace MongoDB.Driver
 		public CommandResult RunCommand(IMongoCommand command)
 		{
 			return new CommandResult(RunCommandDocument(command.ToBsonDocument()));
-		}
-
-		public CommandResult RunCommand(string commandName)
-		{
-			return RunCommand(new CommandDocument(commandName, 1));
 		}
 
 		internal BsonDocument RunCommandDocument(BsonDocument command)
