@@ -1,6 +1,7 @@
+using System.Linq;
 using LinqSample;
 using MongoDB.Bson;
-using MongoDB.Bson.Serialization;
+using MongoDB.Driver;
 using Xunit;
 
 namespace RalviDex.Tests
@@ -12,16 +13,16 @@ namespace RalviDex.Tests
         [Fact]
         public void StoredOrderLoadsIntoOrders()
         {
-            var stored = new BsonDocument
+            var db = new MongoClient("mongodb://127.0.0.1:27017").GetDatabase("linqsample");
+            db.DropCollection("Orders");
+            db.GetCollection<BsonDocument>("Orders").InsertOne(new BsonDocument
             {
-                { "_id", ObjectId.GenerateNewId() }, { "OrderNo", 7 }, { "ItemsTotal", 12.5 },
-                { "ShipToCity", "Lyon" }, { "Discount", 3 },
-            };
-            var order = BsonSerializer.Deserialize<Orders>(stored);
+                { "OrderNo", 7 }, { "ItemsTotal", 12.5 }, { "ShipToCity", "Lyon" }, { "Discount", 3 },
+            });
+            var order = db.GetCollection<Orders>("Orders").AsQueryable().Single(o => o.Total > 10);
             Assert.Equal(7, order.OrderNo);
             Assert.Equal(12.5, order.Total);
             Assert.Equal("Lyon", order.ShipToCity);
-            Assert.True(new Orders { Total = 1 }.ToBsonDocument().Contains("ItemsTotal"));
         }
     }
 }
