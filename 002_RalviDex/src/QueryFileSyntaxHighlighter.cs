@@ -111,7 +111,7 @@ internal sealed class CustomSyntaxHighlighter : SyntaxHighlighter
     /// multi-line strings win over numbers, comments and regex literals, and those win over
     /// operators and word lists.
     /// </summary>
-    public override void HighlightSyntax(Language language, FastColoredTextBoxNS.Range range)
+    public override void HighlightSyntax(FastColoredTextBoxNS.Language language, FastColoredTextBoxNS.Range range)
     {
         range.tb.CommentPrefix = StringLookup.GetString(-1399813202);
         if (!IsBracketsDisabled())
@@ -184,7 +184,7 @@ internal sealed class CustomSyntaxHighlighter : SyntaxHighlighter
 
     public void Highlight(FastColoredTextBoxNS.Range range)
     {
-        HighlightSyntax(Language.Custom, range);
+        HighlightSyntax(FastColoredTextBoxNS.Language.Custom, range);
     }
 
     /// <summary>

@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using FastColoredTextBoxNS;
 
 internal partial class LogViewerControl
 {
