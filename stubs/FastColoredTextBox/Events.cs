@@ -106,6 +106,18 @@ namespace FastColoredTextBoxNS
 		}
 	}
 
+	public class LineRemovedEventArgs : EventArgs
+	{
+		public int Index { get; private set; }
+		public int Count { get; private set; }
+
+		public LineRemovedEventArgs(int index, int count)
+		{
+			Index = index;
+			Count = count;
+		}
+	}
+
 	public class CustomActionEventArgs : EventArgs
 	{
 		public FCTBAction Action { get; private set; }

@@ -119,6 +119,8 @@ namespace FastColoredTextBoxNS
 		}
 
 		public bool ReadOnly { get; set; }
+		/// <summary>True after an edit; callers reset it after loading.</summary>
+		public bool IsChanged { get; set; }
 		public bool WordWrap { get; set; }
 		public bool AutoIndent { get; set; } = true;
 		public string AutoIndentCharsPatterns { get; set; }
@@ -245,6 +247,9 @@ namespace FastColoredTextBoxNS
 		public event EventHandler<PaintLineEventArgs> PaintLine;
 		public event EventHandler<ToolTipNeededEventArgs> ToolTipNeeded;
 		public event EventHandler<CustomActionEventArgs> CustomAction;
+		public event EventHandler<LineRemovedEventArgs> LineRemoved;
+		/// <summary>Raised after a typed character went into the text.</summary>
+		public event KeyPressEventHandler KeyPressed;
 
 		#endregion
 
@@ -261,6 +266,8 @@ namespace FastColoredTextBoxNS
 		}
 
 		public Range GetRange(Place fromPlace, Place toPlace) => new Range(this, Clamp(fromPlace), Clamp(toPlace));
+
+		public Range GetRange(int fromPos, int toPos) => GetRange(PositionToPlace(fromPos), PositionToPlace(toPos));
 
 		/// <summary>Position counting each line break as two characters (CR LF), like Text.</summary>
 		public int PlaceToPosition(Place place)
@@ -395,8 +402,12 @@ namespace FastColoredTextBoxNS
 				lines.Insert(++line, parts[i].Select(ch => new Char(ch)).ToList());
 			Place end = new Place(lines[line].Count, line);
 			lines[line].AddRange(tail);
-			ShiftMarkers(from.iLine, parts.Length - 1 - (to.iLine - from.iLine));
+			int removed = to.iLine - from.iLine;
+			ShiftMarkers(from.iLine, parts.Length - 1 - removed);
+			IsChanged = true;
 			OnTextChanged(from.iLine, line);
+			if (removed > 0)
+				LineRemoved?.Invoke(this, new LineRemovedEventArgs(from.iLine + 1, removed));
 			return end;
 		}
 
@@ -507,6 +518,26 @@ namespace FastColoredTextBoxNS
 				SetStyleBits(last, end, GetStyleIndexMask(new[] { style }), true);
 			Selection.Set(Selection.Start, Selection.End);
 			EndUpdate();
+		}
+
+		/// <summary>Deletes the selected text.</summary>
+		public void ClearSelected()
+		{
+			if (!Selection.IsEmpty)
+				InsertText(string.Empty);
+		}
+
+		/// <summary>Shows a file's text; the stand-in reads it whole instead of line by line on demand.</summary>
+		public void OpenBindingFile(string fileName, Encoding encoding)
+		{
+			Text = System.IO.File.ReadAllText(fileName, encoding);
+			IsChanged = false;
+		}
+
+		public void CloseBindingFile()
+		{
+			Clear();
+			IsChanged = false;
 		}
 
 		public void Clear()
@@ -792,6 +823,11 @@ namespace FastColoredTextBoxNS
 					continue;
 				if (back == null)
 					back = Styles[i].BackgroundBrush;
+				if (!haveText && Styles[i] is SelectionStyle ss && ss.ForegroundBrush != null)
+				{
+					haveText = true;
+					fore = ss.ForegroundBrush;
+				}
 				if (!haveText && Styles[i] is TextStyle ts)
 				{
 					haveText = true;
@@ -1033,6 +1069,7 @@ namespace FastColoredTextBoxNS
 			else
 				return;
 			e.Handled = true;
+			KeyPressed?.Invoke(this, e);
 			AttachedMenu?.OnTextTyped();
 		}
 

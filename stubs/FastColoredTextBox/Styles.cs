@@ -50,12 +50,15 @@ namespace FastColoredTextBoxNS
 		}
 	}
 
-	/// <summary>A style that only paints a background, e.g. to mark found text.</summary>
+	/// <summary>A style that paints a background (and, when given, a text colour) to mark text.</summary>
 	public class SelectionStyle : Style
 	{
-		public SelectionStyle(Brush backgroundBrush)
+		public Brush ForegroundBrush { get; set; }
+
+		public SelectionStyle(Brush backgroundBrush, Brush foregroundBrush = null)
 		{
 			BackgroundBrush = backgroundBrush;
+			ForegroundBrush = foregroundBrush;
 		}
 	}
 
