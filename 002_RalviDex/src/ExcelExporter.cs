@@ -238,7 +238,7 @@ internal sealed class ExcelExporter : DocumentProcessorBase
         internal string[] SplitPath(string path)
         {
             // Empty segments are kept, so "a..b" gives three parts including an empty one.
-            return path.Split('.', System.StringSplitOptions.None);
+            return path.Split(new[] { '.' }, System.StringSplitOptions.None);
         }
     }
 }
