@@ -19,22 +19,22 @@ class CollectionCommands : ISimpleLinker
     }
     public void CreateCollection(CollectionInfo collection)
     {
-        CollectionScriptBuilder builder = new CollectionScriptBuilder(databaseEngine.GetServerVersion());
+        CollectionScriptBuilder builder = new CollectionScriptBuilder(databaseEngine.Version);
         BsonDocument bsonDocument = builder.BuildOptions(collection);
-        databaseEngine.ExecuteCommandWithOptions("create", collection.Name(), bsonDocument);
+        databaseEngine.RunCommandWithArgs("create", collection.Name(), bsonDocument);
     }
     public void RenameCollection(IMongoStore collection, string newName, bool dropTarget)
     {
         // renameCollection must run against admin, with full "database.collection" names; for
         // example "to" becomes "shop.archive".
-        BsonDocument bsonDocument = new BsonDocument { { "renameCollection", new BsonString(collection.Title2) }, { "to", new BsonString(string.Format("{0}.{1}", databaseEngine.GetDatabaseName(), newName)) }, { "dropTarget", new BsonBoolean(dropTarget) } };
+        BsonDocument bsonDocument = new BsonDocument { { "renameCollection", new BsonString(collection.Title2) }, { "to", new BsonString(string.Format("{0}.{1}", databaseEngine.DatabaseName, newName)) }, { "dropTarget", new BsonBoolean(dropTarget) } };
         collection.GetDatabase().Server.RunAdminCommand(bsonDocument);
     }
     public void DropCollection(string collectionName)
     {
         try
         {
-            databaseEngine.ExecuteCommand("drop", collectionName);
+            databaseEngine.RunStringCommand("drop", collectionName);
         }
         catch (MongoCommandException ex)
         {
@@ -50,6 +50,6 @@ class CollectionCommands : ISimpleLinker
     {
         // collMod sets validator, level and action together, so all three must be supplied.
         BsonDocument bsonDocument = new BsonDocument { { "collMod", new BsonString(collection.Title) }, { "validator", validator }, { "validationLevel", ValidationLevelMapper.ToName(validationLevel) }, { "validationAction", ValidationActionMapper.ToName(validationAction) } };
-        databaseEngine.RunCommand(bsonDocument);
+        databaseEngine.RunDocumentCommand(bsonDocument);
     }
 }

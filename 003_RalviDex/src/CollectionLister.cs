@@ -60,7 +60,7 @@ internal class CollectionLister : IPageSource
         }
         // The fallback runs only when the first source found nothing, so results from the two
         // sources are never mixed.
-        if ((list.Count == 0) && databaseEngine.imethod_24().method_5())
+        if ((list.Count == 0) && databaseEngine.Version.method_5())
         {
             LoadFromListCollections(name, list);
         }
@@ -69,7 +69,7 @@ internal class CollectionLister : IPageSource
 
     private void LoadFromSystemNamespaces(string name, List<CollectionInfo> collections)
     {
-        MongoCollection<BsonDocument> namespaces = databaseEngine.imethod_0("system.namespaces");
+        MongoCollection<BsonDocument> namespaces = databaseEngine.GetCollection("system.namespaces");
         IEnumerator<BsonDocument> enumerator;
         // A single lookup matches the full namespace exactly, e.g. "shop" plus "orders" gives
         // "shop.orders".
@@ -79,7 +79,7 @@ internal class CollectionLister : IPageSource
         }
         else
         {
-            IMongoQuery query = BsonFilterFactory.smethod_12("name", (BsonValue)(databaseEngine.imethod_23() + "." + name));
+            IMongoQuery query = BsonFilterFactory.smethod_12("name", (BsonValue)(databaseEngine.DatabaseName + "." + name));
             BsonDocument bsonDocument = namespaces.FindOne(query);
             List<BsonDocument> list = new List<BsonDocument>();
             if (bsonDocument != null)
@@ -109,7 +109,7 @@ internal class CollectionLister : IPageSource
         MongoDB.Driver.CommandDocument commandDocument = new MongoDB.Driver.CommandDocument();
         commandDocument.Add("listCollections", (BsonValue)1);
         BsonValue cursor;
-        if (databaseEngine.imethod_7(commandDocument).TryGetValue("cursor", out cursor) && cursor.IsBsonDocument)
+        if (databaseEngine.ExecuteCommand(commandDocument).TryGetValue("cursor", out cursor) && cursor.IsBsonDocument)
         {
             BsonValue firstBatch;
             if (cursor.AsBsonDocument.TryGetValue("firstBatch", out firstBatch) && firstBatch.IsBsonArray)
@@ -156,7 +156,7 @@ internal class CollectionLister : IPageSource
     /// </summary>
     private CollectionInfo ParseNamespace(BsonDocument document)
     {
-        string prefix = databaseEngine.imethod_23() + ".";
+        string prefix = databaseEngine.DatabaseName + ".";
         string fullName = document["name"].AsString;
         if (!fullName.StartsWith(prefix))
         {
@@ -250,7 +250,7 @@ internal class CollectionLister : IPageSource
     {
         // Collation is read only when the engine reports collation support; otherwise any
         // collation field is ignored.
-        if (!databaseEngine.imethod_24().method_11())
+        if (!databaseEngine.Version.method_11())
         {
             return;
         }

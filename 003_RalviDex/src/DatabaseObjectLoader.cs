@@ -36,7 +36,7 @@ internal class DatabaseObjectLoader : IEventNotifier
 	/// </summary>
 	public void LoadAll()
 	{
-        bool flag = DatabaseNameHelper.IsExternal(this.databaseEngine.GetDatabaseName());
+        bool flag = DatabaseNameHelper.IsExternal(this.databaseEngine.DatabaseName);
 		if (!flag)
 		{
 			// Collections must load before buckets because FindBuckets works from the collection
@@ -155,7 +155,7 @@ internal class DatabaseObjectLoader : IEventNotifier
 	private void LoadViews()
 	{
 		// Servers without view support skip this step with no progress message.
-		if (!this.databaseEngine.GetServerInfo().SupportsViews())
+		if (!this.databaseEngine.Version.SupportsViews())
 		{
 			return;
 		}

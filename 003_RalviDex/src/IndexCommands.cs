@@ -21,13 +21,13 @@ class IndexCommands : IStringWriter
     {
         MongoDB.Driver.IndexKeysDocument indexKeysDocument = IndexConverter.ToKeys(index);
         // The server version decides which index options are written.
-        MongoDB.Driver.IndexOptionsDocument indexOptionsDocument = IndexConverter.ToOptions(index, databaseEngine.GetServerVersion());
+        MongoDB.Driver.IndexOptionsDocument indexOptionsDocument = IndexConverter.ToOptions(index, databaseEngine.Version);
         databaseEngine.GetCollection(collectionName).CreateIndex(indexKeysDocument, indexOptionsDocument);
     }
     public void DropIndex(IMongoStore collection, string indexName)
     {
         // The index is chosen by name.
         BsonDocument bsonDocument = new BsonDocument { { "deleteIndexes", collection.Title }, { "index", indexName } };
-        databaseEngine.RunCommand(bsonDocument);
+        databaseEngine.RunDocumentCommand(bsonDocument);
     }
 }

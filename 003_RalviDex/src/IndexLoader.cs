@@ -28,7 +28,7 @@ internal class IndexLoader : IOwnedQuery
     {
         List<IndexModel> list = new List<IndexModel>();
         LoadFromSystemIndexes(store, list);
-        if (databaseEngine.imethod_24().method_5())
+        if (databaseEngine.Version.method_5())
         {
             LoadFromIndexDetails(store, list);
         }
@@ -41,7 +41,7 @@ internal class IndexLoader : IOwnedQuery
     /// </summary>
     private void LoadFromSystemIndexes(IMongoStore store, List<IndexModel> indexes)
     {
-        MongoCollection<BsonDocument> systemIndexes = databaseEngine.imethod_0("system.indexes");
+        MongoCollection<BsonDocument> systemIndexes = databaseEngine.GetCollection("system.indexes");
         IMongoQuery query = BsonFilterFactory.smethod_12("ns", (BsonValue)(store.imethod_8().String_0 + "." + store.String_0));
         foreach (BsonDocument item in systemIndexes.Find(query))
         {
@@ -143,7 +143,7 @@ internal class IndexLoader : IOwnedQuery
     private void LoadFromIndexDetails(IMongoStore store, List<IndexModel> indexes)
     {
         BsonValue indexDetails;
-        if (!(databaseEngine.imethod_24().method_6() ? databaseEngine.imethod_5("collstats", store.Options.method_1(), new BsonDocument("indexDetails", (BsonValue)new BsonBoolean(true))) : databaseEngine.imethod_4("collstats", store.Options.method_1())).TryGetValue("indexDetails", out indexDetails))
+        if (!(databaseEngine.Version.method_6() ? databaseEngine.RunCommandWithArgs("collstats", store.Options.method_1(), new BsonDocument("indexDetails", (BsonValue)new BsonBoolean(true))) : databaseEngine.RunStringCommand("collstats", store.Options.method_1())).TryGetValue("indexDetails", out indexDetails))
         {
             return;
         }
@@ -237,7 +237,7 @@ internal class IndexLoader : IOwnedQuery
     /// </summary>
     private void ReadPartialFilter(BsonDocument document, IndexModel index)
     {
-        if (!databaseEngine.imethod_24().method_7())
+        if (!databaseEngine.Version.method_7())
         {
             return;
         }

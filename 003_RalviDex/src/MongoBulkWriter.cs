@@ -62,7 +62,7 @@ internal class MongoBulkWriter : IDataResultSet
             fieldTypes.Add(dataType);
         }
 
-        collection = dbEngine.imethod_0(destTableName);
+        collection = dbEngine.GetCollection(destTableName);
     }
 
 

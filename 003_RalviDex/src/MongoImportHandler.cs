@@ -37,12 +37,12 @@ internal class MongoImportHandler : IDataAccess
 
     public bool CollectionExists(string name)
     {
-        return dbEngine.imethod_1(name);
+        return dbEngine.CollectionExists(name);
     }
 
     public void DropCollection(string name)
     {
-        dbEngine.imethod_2(name);
+        dbEngine.DropCollection(name);
     }
 
     public IDataResultSet CreateTableWriter(string destTableName, DataTable tableSchema)

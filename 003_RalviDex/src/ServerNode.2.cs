@@ -327,17 +327,17 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 
 	public BsonDocument GetServerStatus()
 	{
-		return this.GetAdminDatabase().RunCommand("serverStatus", 1);
+		return this.GetAdminDatabase().RunIntCommand("serverStatus", 1);
 	}
 
 	public BsonDocument RunDatabaseCommand(BsonDocument command)
 	{
-		return this.GetAdminDatabase().ExecuteCommand(command);
+		return this.GetAdminDatabase().RunDocumentCommand(command);
 	}
 
 	public BsonDocument RunAdminCommand(BsonDocument command)
 	{
-		return this.GetConfigDatabase().ExecuteCommand(command);
+		return this.GetConfigDatabase().RunDocumentCommand(command);
 	}
 
 	public IDatabaseEngine GetDatabase(string name)

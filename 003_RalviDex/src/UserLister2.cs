@@ -24,11 +24,11 @@ internal class UserLister2 : IOwnedProvider
     public IEnumerable<UserDefinition> imethod_0()
     {
         List<UserDefinition> list = new List<UserDefinition>();
-        if (databaseEngine.imethod_24().method_4())
+        if (databaseEngine.Version.method_4())
         {
             LoadFromUsersInfo(list);
         }
-        else if (databaseEngine.imethod_24().method_2())
+        else if (databaseEngine.Version.method_2())
         {
             LoadRoleFlagUsers(list);
         }
@@ -41,7 +41,7 @@ internal class UserLister2 : IOwnedProvider
 
     private void LoadReadOnlyUsers(ICollection<UserDefinition> users)
     {
-        foreach (BsonDocument document in databaseEngine.imethod_0("system.users").FindAll())
+        foreach (BsonDocument document in databaseEngine.GetCollection("system.users").FindAll())
         {
             // The user and pwd fields are required here; a document missing either one throws.
             ReadOnlyUser user = new ReadOnlyUser(document["user"].AsString);
@@ -57,7 +57,7 @@ internal class UserLister2 : IOwnedProvider
 
     private void LoadRoleFlagUsers(ICollection<UserDefinition> users)
     {
-        foreach (BsonDocument document in databaseEngine.imethod_0("system.users").FindAll())
+        foreach (BsonDocument document in databaseEngine.GetCollection("system.users").FindAll())
         {
             RoleFlagUser user = new RoleFlagUser(document["user"].AsString);
             BsonElement userSource;
@@ -100,10 +100,10 @@ internal class UserLister2 : IOwnedProvider
             }
         };
         // Casts "users" to an array; a reply without that field or with another type throws.
-        BsonArray userArray = (BsonArray)databaseEngine.imethod_6(bsonDocument)["users"];
+        BsonArray userArray = (BsonArray)databaseEngine.RunDocumentCommand(bsonDocument)["users"];
         foreach (BsonDocument document in userArray)
         {
-            RoleListUser user = new RoleListUser(document["user"].AsString, DatabaseNameHelper.smethod_4(databaseEngine.imethod_23()));
+            RoleListUser user = new RoleListUser(document["user"].AsString, DatabaseNameHelper.smethod_4(databaseEngine.DatabaseName));
             BsonValue customData;
             if (document.TryGetValue("customData", out customData))
             {
@@ -132,7 +132,7 @@ internal class UserLister2 : IOwnedProvider
                             user.GetRoles().Add(new DatabaseRole(databaseName, roleName));
                             break;
                         case BsonType.String:
-                            user.GetRoles().Add(new DatabaseRole(databaseEngine.imethod_23(), role.AsString));
+                            user.GetRoles().Add(new DatabaseRole(databaseEngine.DatabaseName, role.AsString));
                             break;
                     }
                 }

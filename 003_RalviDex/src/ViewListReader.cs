@@ -44,7 +44,7 @@ class ViewListReader : IKeyedProvider
         // returned.
         CommandDocument commandDocument = new CommandDocument { { "listCollections", 1 } };
         BsonValue cursor;
-        if (databaseEngine.GetCommandResponse(commandDocument).TryGetValue("cursor", out cursor) && cursor.IsBsonDocument)
+        if (databaseEngine.ExecuteCommand(commandDocument).TryGetValue("cursor", out cursor) && cursor.IsBsonDocument)
         {
             BsonValue firstBatch;
             if (cursor.AsBsonDocument.TryGetValue("firstBatch", out firstBatch) && firstBatch.IsBsonArray)
@@ -107,7 +107,7 @@ class ViewListReader : IKeyedProvider
     private void ReadCollation(BsonDocument options, ViewProperties view)
     {
         // Servers without collation support leave the view's collation at its default.
-        if (!databaseEngine.GetServerVersion().SupportsCollation())
+        if (!databaseEngine.Version.SupportsCollation())
         {
             return;
         }

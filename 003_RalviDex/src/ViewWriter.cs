@@ -21,11 +21,11 @@ class ViewWriter : IKeyedLinker
     {
         ViewScriptBuilder builder = new ViewScriptBuilder();
         BsonDocument bsonDocument = builder.BuildCommand(view);
-        databaseEngine.RunCommand(bsonDocument);
+        databaseEngine.RunDocumentCommand(bsonDocument);
     }
     public void Drop(string viewName)
     {
         // A view is dropped with the same "drop" command that removes a collection.
-        databaseEngine.ExecuteCommand("drop", viewName);
+        databaseEngine.RunStringCommand("drop", viewName);
     }
 }

@@ -511,7 +511,7 @@ internal class FunctionEditor : IPairLinker
             bsonDocument.Add("writeConcern", writeConcern.ToDocument());
         }
 
-        databaseEngine.ExecuteCommand(bsonDocument);
+        databaseEngine.RunDocumentCommand(bsonDocument);
     }
 
     public void UpdateRole(IDatabaseSource source, DatabaseRef role, ProtocolOptions writeConcern)
@@ -526,7 +526,7 @@ internal class FunctionEditor : IPairLinker
             bsonDocument.Add("writeConcern", writeConcern.ToDocument());
         }
 
-        databaseEngine.ExecuteCommand(bsonDocument);
+        databaseEngine.RunDocumentCommand(bsonDocument);
     }
 
     public void CreateRole(DatabaseRef role, ProtocolOptions writeConcern)
@@ -541,7 +541,7 @@ internal class FunctionEditor : IPairLinker
             bsonDocument.Add("writeConcern", writeConcern.ToDocument());
         }
 
-        databaseEngine.ExecuteCommand(bsonDocument);
+        databaseEngine.RunDocumentCommand(bsonDocument);
     }
 }
 
@@ -1031,7 +1031,7 @@ internal class RoleReader : IPairProvider
     {
         System.Collections.Generic.List<DatabaseRef> list = new System.Collections.Generic.List<DatabaseRef>();
         // On servers without role support no command is sent and the result is empty, never null.
-        if (databaseEngine.GetBuildInfo().SupportsRoles())
+        if (databaseEngine.Version.SupportsRoles())
         {
             this.LoadRoles(list);
         }
@@ -1057,7 +1057,7 @@ internal class RoleReader : IPairProvider
         // A missing field or a value of the wrong BSON type throws from the indexer or from the
         // As* conversion and stops the whole load. Roles already added to the collection stay
         // there.
-        foreach (MongoDB.Bson.BsonDocument current in databaseEngine.RunCommand(commandDocument).AsBsonDocument["roles"].AsBsonArray)
+        foreach (MongoDB.Bson.BsonDocument current in databaseEngine.RunDocumentCommand(commandDocument).AsBsonDocument["roles"].AsBsonArray)
         {
             string asString = current["role"].AsString;
             string asString2 = current["db"].AsString;

@@ -29,7 +29,7 @@ namespace RalviDex.Class
                     {
                         // Legacy users are removed by matching the "user" field against the node
                         // title, so the title must equal the stored user name.
-                        this.databaseEngine.imethod_0("system.users").Remove(BsonFilterFactory.smethod_12("user", node.Title));
+                        this.databaseEngine.GetCollection("system.users").Remove(BsonFilterFactory.smethod_12("user", node.Title));
                         return;
                     }
                 case UserKind.const_2:
@@ -43,7 +43,7 @@ namespace RalviDex.Class
 							node.Definition.method_1()
 						}
 					};
-                        this.databaseEngine.imethod_6(bsonDocument);
+                        this.databaseEngine.RunDocumentCommand(bsonDocument);
                         return;
                     }
                 default:
@@ -100,7 +100,7 @@ namespace RalviDex.Class
         /// </summary>
         private void SaveLegacyUser(UserDefinition definition, bool isNew)
         {
-            MongoCollection<BsonDocument> mongoCollection = this.databaseEngine.imethod_0("system.users");
+            MongoCollection<BsonDocument> mongoCollection = this.databaseEngine.GetCollection("system.users");
             BsonDocument bsonDocument = mongoCollection.FindOne(BsonFilterFactory.smethod_12("user", definition.method_1()));
             if (isNew && bsonDocument != null)
             {
@@ -128,7 +128,7 @@ namespace RalviDex.Class
             // appends the other fields.
             bsonDocument.Add("createUser", user.method_1());
             user.WriteDocument(bsonDocument);
-            this.databaseEngine.imethod_6(bsonDocument);
+            this.databaseEngine.RunDocumentCommand(bsonDocument);
         }
         private void RunUpdateUserCommand(RoleListUser user)
         {
@@ -136,7 +136,7 @@ namespace RalviDex.Class
             // Same ordering as createUser: the command key comes first.
             bsonDocument.Add("updateUser", user.method_1());
             user.WriteDocument(bsonDocument);
-            this.databaseEngine.imethod_6(bsonDocument);
+            this.databaseEngine.RunDocumentCommand(bsonDocument);
         }
     }
 }
