@@ -32,7 +32,7 @@ internal abstract class CachedNodeBase : INodeBase
     //最終キャッシュ取得時刻。
     private DateTime _lastCacheAcquisitionTime;
 
-    public abstract DocumentBase2 GetMenu();
+    public abstract EntityBase GetMenu();
 
     protected abstract ItemList GetDataSource();
 

@@ -33,7 +33,7 @@ internal sealed class CollectionNode3 : OwnedItemBase, ICollectionHandle, INodeB
         return image ?? (image = ImageResources.LoadBitmap80());
     }
 
-    public override DocumentBase2 GetMenu()
+    public override EntityBase GetMenu()
     {
         return GetCollectionInfo();
     }

@@ -6,7 +6,7 @@ using MongoDB.Bson;
 /// Options for creating a collection; IsSameAs and CopyFrom cover every field, so a new field must
 /// be added to both or clones will compare unequal or lose data.
 /// </summary>
-internal sealed class CollectionOptions : DocumentBase2, ICloneable
+internal sealed class CollectionOptions : EntityBase, ICloneable
 {
 	private bool isSystem;
 
@@ -77,11 +77,11 @@ internal sealed class CollectionOptions : DocumentBase2, ICloneable
 		return copy;
 	}
 
-	public override bool IsSameAs(DocumentBase2 other)
+	public override bool IsEqualTo(EntityBase other)
 	{
-		// Throws InvalidCastException if other is a different DocumentBase2 subtype.
+		// Throws InvalidCastException if other is a different EntityBase subtype.
 		CollectionOptions options = (CollectionOptions)other;
-		if (base.IsSameAs(
+		if (base.IsEqualTo(
 			other
 			) && capped == options.capped && maxDocuments == options.maxDocuments && maxSize == options.maxSize && paddingMode == options.paddingMode && autoIndexed == options.autoIndexed && noPadding == options.noPadding)
 		{
@@ -100,7 +100,7 @@ internal sealed class CollectionOptions : DocumentBase2, ICloneable
 		return false;
 	}
 
-	public override void CopyFrom(DocumentBase2 other)
+	public override void CopyFrom(EntityBase other)
 	{
 		base.CopyFrom(
 		other

@@ -69,14 +69,14 @@ internal sealed class CompositeFilter : DocumentBase
 
     }
 
-    public override bool IsSameAs(DocumentBase2 other)
+    public override bool IsEqualTo(EntityBase other)
     {
         // Assumes the other object is also a CompositeFilter; any other type throws here.
         CompositeFilter oth = (CompositeFilter)other;
         // Filter and order count as equal when both are null or both hold equal values; entry
         // lists are compared item by item in order.
         return
-            base.IsSameAs(other)
+            base.IsEqualTo(other)
             && GetLabel() == oth.GetLabel()
             && (
                 (filter == null && oth.filter == null)
@@ -92,7 +92,7 @@ internal sealed class CompositeFilter : DocumentBase
                 (c1, c2) => c1.IsSameAs(c2));
     }
 
-    public override void CopyFrom(DocumentBase2 src_statement)
+    public override void CopyFrom(EntityBase src_statement)
     {
         base.CopyFrom(src_statement);
 

@@ -4,7 +4,7 @@ using System;
 /// <summary>
 /// Clonable base that writes itself into a BsonDocument and creates its reader.
 /// </summary>
-internal abstract class DocumentBase : DocumentBase2, System.ICloneable
+internal abstract class DocumentBase : EntityBase, System.ICloneable
 {
     public abstract object Clone();
     internal abstract void WriteTo(BsonDocument document);

@@ -3,31 +3,31 @@ using System;
 /// <summary>
 /// Base for named items; identity, copying and ordering all depend only on the name.
 /// </summary>
-internal abstract class DocumentBase2 : IComparable<DocumentBase2>
+public abstract class EntityBase : IComparable<EntityBase>
 {
     private string name;
 
-    protected DocumentBase2()
+    protected EntityBase()
     {
         SetName(string.Empty);
     }
 
-    protected DocumentBase2(string name)
+    protected EntityBase(string name)
     {
         SetName(name);
     }
 
-    protected DocumentBase2(DocumentBase2 other)
+    protected EntityBase(EntityBase other)
     {
         SetName(other.GetName());
     }
 
-    public virtual bool IsSameAs(DocumentBase2 other)
+    public virtual bool IsEqualTo(EntityBase other)
     {
         return GetName() == other.GetName();
     }
 
-    public virtual void __nb890d8f40717dec5e242deaf(DocumentBase2 other)
+    public virtual void CopyFrom(EntityBase other)
     {
         SetName(other.GetName());
     }
@@ -36,17 +36,17 @@ internal abstract class DocumentBase2 : IComparable<DocumentBase2>
     /// Ordering is culture-sensitive, so sort order can differ between machines with different
     /// cultures.
     /// </summary>
-    public int CompareTo(DocumentBase2 other)
+    public int CompareTo(EntityBase other)
     {
         return string.Compare(GetName(), other.GetName(), StringComparison.CurrentCulture);
     }
 
     /// <summary>
-    /// Throws InvalidCastException if other is not a DocumentBase2.
+    /// Throws InvalidCastException if other is not a EntityBase.
     /// </summary>
     public int CompareUntyped(object other)
     {
-        return CompareTo((DocumentBase2)other);
+        return CompareTo((EntityBase)other);
     }
 
     public string GetName() => name;

@@ -5,7 +5,7 @@ using System.Globalization;
 /// Query snippet with paging, sort and an optional BSON filter; its display name is built once from
 /// key and limit and key and limit cannot change afterwards.
 /// </summary>
-sealed class DocumentQuery : DocumentBase2, ICloneable
+sealed class DocumentQuery : EntityBase, ICloneable
 {
 
     #region АТРИБУТЫ
@@ -78,17 +78,17 @@ sealed class DocumentQuery : DocumentBase2, ICloneable
         return copy;
     }
 
-    public override bool IsSameAs(DocumentBase2 other)
+    public override bool IsEqualTo(EntityBase other)
     {
         // Casts without checking, so comparing with a different document type throws
         // InvalidCastException.
         DocumentQuery query = (DocumentQuery) other;
         // Weight is compared with a tolerance, every other field exactly; the filter is compared
         // by value through BsonDocument equality.
-        return base.IsSameAs(other) && GetKey() == query.GetKey() && GetLimit() == query.GetLimit() && GetKind() == query.GetKind() && GetRank() == query.GetRank() && GetMode() == query.GetMode() && DoubleComparer.IsNearlyEqual(GetWeight(), query.GetWeight()) && IsEnabled() == query.IsEnabled() && IsVisible() == query.IsVisible() && IsReadOnly() == query.IsReadOnly() && GetSkip() == query.GetSkip() && GetTake() == query.GetTake() && object.Equals(GetFilter(), query.GetFilter());
+        return base.IsEqualTo(other) && GetKey() == query.GetKey() && GetLimit() == query.GetLimit() && GetKind() == query.GetKind() && GetRank() == query.GetRank() && GetMode() == query.GetMode() && DoubleComparer.IsNearlyEqual(GetWeight(), query.GetWeight()) && IsEnabled() == query.IsEnabled() && IsVisible() == query.IsVisible() && IsReadOnly() == query.IsReadOnly() && GetSkip() == query.GetSkip() && GetTake() == query.GetTake() && object.Equals(GetFilter(), query.GetFilter());
     }
 
-    public override void CopyFrom(DocumentBase2 source)
+    public override void CopyFrom(EntityBase source)
     {
         DocumentQuery query = (DocumentQuery) source;
         base.CopyFrom(source);

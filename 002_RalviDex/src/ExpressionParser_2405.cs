@@ -166,7 +166,7 @@ internal sealed partial class ExpressionParser
 			new RegexTokenRule2(),
 			new ReferenceMatcher(),
 			new RegexValidatorRule(),
-			new TokenRule(),
+			new NotFoundTokenRule(),
 			new PatternMatchHandler(),
 			new QuotedTextMatcher(),
 			new RegexRule2(),

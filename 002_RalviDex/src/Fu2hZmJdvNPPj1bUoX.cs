@@ -362,7 +362,7 @@ internal sealed class ActionMenuItem : OwnedItemBase, IFolderView, INodeBase, IP
 		return cachedImage;
 	}
 
-	public override DocumentBase2 GetMenu()
+	public override EntityBase GetMenu()
 	{
 		return rootNode;
 	}

@@ -487,7 +487,7 @@ internal interface INodeBase
 	/// </summary>
 	StatusInfo3 CreateView( MenuNode menu );
 
-	DocumentBase2 GetMenu();
+	EntityBase GetMenu();
 
 	string GetName();
 

@@ -45,7 +45,7 @@ internal sealed class ItemDescriptor2 : CachedNodeBase, ISessionContext, INodeBa
         return imageCache;
     }
 
-    public override DocumentBase2 GetMenu()
+    public override EntityBase GetMenu()
     {
         return this.GetContext2();
     }

@@ -115,7 +115,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// <summary>
 	/// メニュー用のコレクション設定取得
 	/// </summary>
-	public override DocumentBase2 GetMenu()
+	public override EntityBase GetMenu()
 	{
 		return GetConnection();
 	}

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// current culture.
 /// </summary>
 internal sealed class NameComparer<T>: System.Collections.Generic.IComparer<T> where
-T: DocumentBase2
+T: EntityBase
 {
     public NameComparer()
     {

@@ -193,10 +193,10 @@ internal sealed class NamedItemCollection<T> : IEnumerable<T> where T : class, I
     /// <typeparam name="TProperties"></typeparam>
     /// <param name="listExpectation"></param>
     /// <param name="database"></param>
-    /// <param name="instantiator">Takes a new DocumentBase2 object and uses it to create and return a T.</param>
+    /// <param name="instantiator">Takes a new EntityBase object and uses it to create and return a T.</param>
     /// <returns></returns>
     public ICollection<Change> SynchronizeWith<TProperties>(List<TProperties> listExpectation, INodeBase database,
-        Transformer<T, TProperties> instantiator) where TProperties: DocumentBase2
+        Transformer<T, TProperties> instantiator) where TProperties: EntityBase
     {
         List<Change> changesMade = new List<Change>();
         T correspondingEntity;

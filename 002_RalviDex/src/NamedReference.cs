@@ -1,4 +1,4 @@
-internal sealed class NamedReference : DocumentBase2
+internal sealed class NamedReference : EntityBase
 {
     internal NamedReference(string nameP)
           : base(nameP)

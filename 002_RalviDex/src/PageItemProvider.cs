@@ -49,7 +49,7 @@ internal sealed class PageItemProvider : OwnedItemBase, BindingNode, INodeBase, 
         return imageCache ?? (imageCache = ImageResources.LoadBitmap23());
     }
 
-    public override DocumentBase2 GetMenu()
+    public override EntityBase GetMenu()
     {
         return this.GetDocumentRoot();
     }

@@ -50,7 +50,7 @@ internal sealed class PropertyItem: OwnedItemBase, IBindable6, INodeBase, IPageE
 		return image ?? (image = ImageResources.LoadBitmap18());
 	}
 
-	public override DocumentBase2 GetMenu()
+	public override EntityBase GetMenu()
 	{
 		return item;
 	}

@@ -5,7 +5,7 @@ using MongoDB.Bson;
 /// <summary>
 /// Role definition: privileges as SearchCriteria plus inherited role names grouped per database.
 /// </summary>
-internal sealed class RoleDocument : DocumentBase2, System.ICloneable
+internal sealed class RoleDocument : EntityBase, System.ICloneable
 {
     private System.Collections.Generic.List<SearchCriteria> privileges;
     private readonly System.Collections.Generic.List<NamedStringSet> roles;
@@ -25,16 +25,16 @@ internal sealed class RoleDocument : DocumentBase2, System.ICloneable
         return clone;
     }
 
-    public override bool IsSameAs(DocumentBase2 other)
+    public override bool IsEqualTo(EntityBase other)
     {
         var dbRolesColInstance = (RoleDocument) other;
         // Order matters: the same privileges in a different order compare as different.
-        return base.IsSameAs(other) &&
+        return base.IsEqualTo(other) &&
                SequenceEquality.SequenceEquals(this.GetPrivileges(), dbRolesColInstance.GetPrivileges(), (a, b) => a.IsSameAs(b)) &&
                SequenceEquality.SequenceEquals(this.roles, dbRolesColInstance.GetRoles(), (a, b) => a.IsSameAs(b));
     }
 
-    public override void CopyFrom(DocumentBase2 a)
+    public override void CopyFrom(EntityBase a)
     {
         var dbRolesColInstance = (RoleDocument) a;
         base.CopyFrom(a);

@@ -1,7 +1,7 @@
 /// <summary>
 /// Builds create and drop script text by appending a fixed suffix to the name.
 /// </summary>
-sealed class ScriptBuilder : DocumentBase2
+sealed class ScriptBuilder : EntityBase
 {
     internal ScriptBuilder(string name) : base(name) { }
 

@@ -53,7 +53,7 @@ internal sealed class ScriptNode : OwnedItemBase, IGridNodeView, INodeBase, IPag
         return icon;
     }
 
-    public override DocumentBase2 GetMenu()
+    public override EntityBase GetMenu()
     {
         // The role document itself serves as the menu.
         return this.role;

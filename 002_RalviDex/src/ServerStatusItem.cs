@@ -68,7 +68,7 @@ internal sealed class ServerStatusItem : CachedNodeBase, INodeView2, INodeBase, 
         }
     }
 
-    public override DocumentBase2 GetMenu()
+    public override EntityBase GetMenu()
     {
         return GetRootNode();
     }

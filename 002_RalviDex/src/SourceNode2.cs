@@ -26,7 +26,7 @@ internal sealed class SourceNode2 : CachedNodeBase, IPageValueSource, IIndexProv
         this.userStore = userStore;
     }
 
-    public override DocumentBase2 GetMenu()
+    public override EntityBase GetMenu()
     {
         // This node has no menu document.
         return null;

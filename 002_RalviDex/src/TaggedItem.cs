@@ -2,7 +2,7 @@
 /// Aggregate function carrying an extra tag string, starting empty, that takes part in equality and
 /// copying.
 /// </summary>
-internal sealed class TaggedItem : DocumentBase2
+internal sealed class TaggedItem : EntityBase
 {
     private string tagValue;
 
@@ -10,13 +10,13 @@ internal sealed class TaggedItem : DocumentBase2
     {
         SetTagValue(string.Empty);
     }
-    public override bool IsSameAs(DocumentBase2 otherAggregateFunction)
+    public override bool IsEqualTo(EntityBase otherAggregateFunction)
     {
         // Throws InvalidCastException if compared or copied with any other subclass.
         TaggedItem other = (TaggedItem)otherAggregateFunction;
-        return base.IsSameAs(otherAggregateFunction) && GetTagValue() == other.GetTagValue();
+        return base.IsEqualTo(otherAggregateFunction) && GetTagValue() == other.GetTagValue();
     }
-    public override void CopyFrom(DocumentBase2 otherAggregateFunction)
+    public override void CopyFrom(EntityBase otherAggregateFunction)
     {
         base.CopyFrom(otherAggregateFunction);
         TaggedItem other = (TaggedItem)otherAggregateFunction;

@@ -3,9 +3,9 @@ using System.Text.RegularExpressions;
 /// <summary>
 /// Pattern rule whose every match yields a NotFoundException result.
 /// </summary>
-internal sealed class TokenRule : TextPatternMatcher
+internal sealed class NotFoundTokenRule : TextPatternMatcher
 {
-    public TokenRule() : base(StringLookup.GetString(-1399684180), false)
+    public NotFoundTokenRule() : base(StringLookup.GetString(-1399684180), false)
     {
     }
     protected override NamedItem3 CreateResult(Match match)

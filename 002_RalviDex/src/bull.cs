@@ -131,7 +131,7 @@ internal sealed class FilterNodeProvider : IPageGroupList
     /// Reuses the role query with the name as filter and returns the first match, or null when
     /// nothing matched or the server was unavailable.
     /// </summary>
-    public DocumentBase2 FindFilterNode(string name)
+    public EntityBase FindFilterNode(string name)
     {
         System.Collections.Generic.List<RoleDocument> roles = new System.Collections.Generic.List<RoleDocument>();
         if (store.GetServer().IsAvailable())

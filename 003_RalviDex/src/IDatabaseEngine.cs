@@ -7,7 +7,7 @@ using MongoDB.Driver.GridFS;
 /// One database of a connected server (MongoDatabaseAdapter): collections, commands, single-field
 /// updates and GridFS files.
 /// </summary>
-public interface IDatabaseEngine
+internal interface IDatabaseEngine
 {
 	MongoCollection<BsonDocument> GetCollection(string name);
 

@@ -90,18 +90,18 @@ internal class ShellCommandParser
     internal string ExtractCollectionName(string script)
     {
         Tokenize(script);
-        if (MoveNext() && Current().method_0() == "db")
+        if (MoveNext() && Current().Text == "db")
         {
-            if (MoveNext() && Current().method_0() == ".")
+            if (MoveNext() && Current().Text == ".")
             {
                 if (MoveNext())
                 {
-                    string text = Current().method_0();
-                    if (MoveNext() && Current().method_0() == ".")
+                    string text = Current().Text;
+                    if (MoveNext() && Current().Text == ".")
                     {
-                        if (MoveNext() && Current().method_0().StartsWith("find"))
+                        if (MoveNext() && Current().Text.StartsWith("find"))
                         {
-                            if (MoveNext() && Current().method_0() == "(")
+                            if (MoveNext() && Current().Text == "(")
                             {
                                 return text;
                             }
@@ -120,14 +120,14 @@ internal class ShellCommandParser
 
     private static TextRange CreateRange(string script, Token firstToken, Token lastToken)
     {
-        int endIndex = lastToken.method_1().method_0() + lastToken.method_0().Length - 1;
-        string text = script.Substring(firstToken.method_1().method_0(), endIndex - firstToken.method_1().method_0() + 1);
-        if (firstToken.method_1().method_1() == lastToken.method_1().method_1() && text.Trim().StartsWith("//"))
+        int endIndex = lastToken.Position.Position + lastToken.Text.Length - 1;
+        string text = script.Substring(firstToken.Position.Position, endIndex - firstToken.Position.Position + 1);
+        if (firstToken.Position.Line == lastToken.Position.Line && text.Trim().StartsWith("//"))
         {
             // Single line is comment
             return null;
         }
-        return new TextRange(text, firstToken.method_1().method_0(), endIndex, firstToken.method_1().method_1() - 1, lastToken.method_1().method_1() - 1);
+        return new TextRange(text, firstToken.Position.Position, endIndex, firstToken.Position.Line - 1, lastToken.Position.Line - 1);
     }
 
     private void Tokenize(string script)

@@ -31,11 +31,11 @@ class ViewProperties : EntityBase, ICloneable
         properties.CopyFrom(this);
         return properties;
     }
-    public override bool IsEquivalentTo(EntityBase other)
+    public override bool IsEqualTo(EntityBase other)
     {
         // The other entity must be a ViewProperties, or the cast throws.
         ViewProperties view = (ViewProperties)other;
-        return base.IsEquivalentTo(other) && ViewOn == view.ViewOn && Pipeline.Equals(view.Pipeline) && Collation.Equals(view.Collation);
+        return base.IsEqualTo(other) && ViewOn == view.ViewOn && Pipeline.Equals(view.Pipeline) && Collation.Equals(view.Collation);
     }
     public override void CopyFrom(EntityBase other)
     {

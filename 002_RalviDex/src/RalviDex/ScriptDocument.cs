@@ -1,7 +1,7 @@
 using System;
 using MongoDB.Bson;
 namespace RalviDex;
-internal sealed class ScriptDocument : DocumentBase2, ICloneable
+internal sealed class ScriptDocument : EntityBase, ICloneable
 {
     private string title;
     private BsonArray values;
@@ -23,13 +23,13 @@ internal sealed class ScriptDocument : DocumentBase2, ICloneable
         copy.CopyFrom(this);
         return copy;
     }
-    public override bool IsSameAs(DocumentBase2 other)
+    public override bool IsEqualTo(EntityBase other)
     {
         ScriptDocument document = (ScriptDocument)other;
         // Throws InvalidCastException when the other document is not a ScriptDocument.
-        return base.IsSameAs(other) && GetTitle() == document.GetTitle() && GetValues().Equals(document.GetValues()) && GetParameters().IsSameAs(document.GetParameters());
+        return base.IsEqualTo(other) && GetTitle() == document.GetTitle() && GetValues().Equals(document.GetValues()) && GetParameters().IsSameAs(document.GetParameters());
     }
-    public override void CopyFrom(DocumentBase2 other)
+    public override void CopyFrom(EntityBase other)
     {
         base.CopyFrom(other);
         ScriptDocument document = (ScriptDocument)other;

@@ -6,7 +6,7 @@ namespace RalviDex
 	/// <summary>
 	/// Snapshot entry located by folder, file and line, with an optional offset.
 	/// </summary>
-	internal sealed class SnapshotRecord : DocumentBase2, ICloneable
+	internal sealed class SnapshotRecord : EntityBase, ICloneable
 	{
 		private string folder;
 
@@ -51,13 +51,13 @@ namespace RalviDex
 		/// <summary>
 		/// Throws InvalidCastException if other is not a SnapshotRecord.
 		/// </summary>
-		public override bool IsSameAs(DocumentBase2 other)
+		public override bool IsEqualTo(EntityBase other)
 		{
 			SnapshotRecord record = (SnapshotRecord)other;
-			return base.IsSameAs(other) && GetFolder() == record.GetFolder() && GetFileName() == record.GetFileName() && GetLineNumber() == record.GetLineNumber() && GetOffset() == record.GetOffset();
+			return base.IsEqualTo(other) && GetFolder() == record.GetFolder() && GetFileName() == record.GetFileName() && GetLineNumber() == record.GetLineNumber() && GetOffset() == record.GetOffset();
 		}
 
-		public override void CopyFrom(DocumentBase2 other)
+		public override void CopyFrom(EntityBase other)
 		{
 			SnapshotRecord record = (SnapshotRecord)other;
 			base.CopyFrom(other);
