@@ -131,7 +131,7 @@ static class Program
       container.RegisterType<IBindable2, StateSyncBinding>();
       container.RegisterNamedType<IPageMapper, ItemRegistry>(StringLookup.GetString(-1399423447));
       container.RegisterType<IBatchWriter, DocumentBrowser3>();
-      container.RegisterType<IQueryBuilder, TabbedWorkspaceForm>();
+      container.RegisterType<IQueryBuilder2, TabbedWorkspaceForm>();
       container.RegisterType<IEditorPresenter, EditorPresenter>();
       container.RegisterNamedType<IPageMapper, SessionTracker>(StringLookup.GetString(-1399770046));
       container.RegisterType<IPageFilter, ConnectionWatcher>();
@@ -330,7 +330,7 @@ static class Program
       container.RegisterNamedType<IPageMapper, SelectorWithSource>(StringLookup.GetString(-1399423404));
       container.RegisterNamedType<IPageMapper, ConnectionHandler2>(StringLookup.GetString(-1399416757));
       container.RegisterType<IConfigSection, ConnectionSettingsPresenter>();
-      container.RegisterType<IRecordWriter, CacheSettingsForm>();
+      container.RegisterType<IRecordWriter2, CacheSettingsForm>();
       container.RegisterType<awd, ResultMapper>();
       container.RegisterType<IModelMapper, ModelMapper>();
       container.RegisterNamedType<IPageMapper, RequestHandler>(StringLookup.GetString(-1399423389));

@@ -170,7 +170,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 				// KeepAliveSeconds is in seconds and the session takes milliseconds. For example,
 				// 30 becomes 30000.
 				mConsoleSession = new ConsoleSession(Context, Store.GetLogger(), Settings.KeepAliveSeconds * 1000);
-				mConsoleSession.AddExitHandler(new ExitMessageHandler(RaiseError));
+				mConsoleSession.AddExitHandler(new SessionExitHandler(RaiseError));
 				// Each await can resume after the page has begun disposing. The IsDisposing checks
 				// stop it from writing to a page that is being torn down.
 				string StartResult = await mConsoleSession.StartSession(GetAppSettings().IsCompact());
@@ -207,7 +207,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 				RaiseError(!Detected ? StringLookup.GetString(-1399402040) : StringLookup.GetString(-1399402081));
 				// The progress handler is attached only after start-up, so the init commands do
 				// not raise progress counts.
-				mConsoleSession.AddOutputHandler(new OutputProgressHandler(OnOutputProgress));
+				mConsoleSession.AddOutputHandler(new OutputLineHandler(OnOutputProgress));
 			}
 			catch(Exception ex)
 			{
@@ -288,7 +288,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		mDocumentStore.Flush();
 		if(mConsoleSession != null)
 		{
-			mConsoleSession.RemoveOutputHandler(new OutputProgressHandler(OnOutputProgress));
+			mConsoleSession.RemoveOutputHandler(new OutputLineHandler(OnOutputProgress));
 			mConsoleSession.CancelAll();
 			mConsoleSession.CloseSession();
 		}

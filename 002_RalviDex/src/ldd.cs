@@ -491,10 +491,10 @@ internal InvalidStateException() : base(StringLookup.GetString(- 1399418191))
 
 {}}
 
-internal sealed class ResultMapper : BindingBase<IConfigSection,IRecordWriter>, IBindingView, IHandlePair<IConfigSection,IRecordWriter>
+internal sealed class ResultMapper : BindingBase<IConfigSection,IRecordWriter2>, IBindingView, IHandlePair<IConfigSection,IRecordWriter2>
 {
 
-public ResultMapper(IConfigSection section,IRecordWriter writer) : base(section,
+public ResultMapper(IConfigSection section,IRecordWriter2 writer) : base(section,
 writer)
 
 {
