@@ -10,7 +10,7 @@ using MongoDB.Bson;
 /// Panel over one account's record: the record is split into named sections, and the batch token
 /// names the selected section.
 /// </summary>
-internal sealed class DocumentBrowser3 : CommandBase2, IBatchWriter, IDataNode {
+internal sealed class DocumentBrowser3 : CommandBase2, IBatchWriter2, IDataNode {
 	private string[] batchNames;
 
 	private BsonDocument[] batchDocuments;

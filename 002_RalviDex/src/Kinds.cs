@@ -490,3 +490,119 @@ internal enum IndexCollection
 {
 	Default
 }
+
+/// <summary>How documents or settings are shown.</summary>
+internal enum ViewMode
+{
+	Tree,
+	Table,
+	Text,
+	Properties,
+	Data,
+	Simple,
+	Advanced,
+	Columns,
+	Cells,
+	JSON,
+	Excel
+}
+
+/// <summary>Read preference, authentication or time display choice shown in a list.</summary>
+internal enum DisplayMode
+{
+	Primary,
+	PrimaryPreferred,
+	Secondary,
+	SecondaryPreferred,
+	Nearest,
+	Unspecified,
+	Default,
+	Auto,
+	Local,
+	Talnelio,
+	MongoDBX509,
+	MongoDBCR,
+	ScramSha1,
+	Tree,
+	Text,
+	const_0 = 0,
+	const_1 = 1,
+	const_2 = 2,
+	const_3 = 3,
+	const_4 = 4,
+	const_5 = 5,
+	const_6 = 6
+}
+
+/// <summary>What happened to an item of a list, or the kind of a message.</summary>
+internal enum MessageKind
+{
+	Unlinked,
+	Swapped,
+	Added,
+	Removed,
+	Changed,
+	Released,
+	Cleared,
+	Refreshed,
+	SelectionChanged,
+	SelectionReset,
+	CurrentChanged,
+	DocumentChanged,
+	None,
+	Info,
+	Warning,
+	Error,
+	Progress,
+	Status,
+	Completed,
+	Success
+}
+
+/// <summary>Order of names or fields.</summary>
+internal enum SortOrder
+{
+	Descending,
+	None,
+	Alphabetical,
+	Custom,
+	Unsorted,
+	Name,
+	ProjectionAndName,
+	Size,
+	Count,
+	Created,
+	Modified,
+	Type
+}
+
+/// <summary>Answer the user gave a dialog.</summary>
+internal enum DialogChoice
+{
+	Success,
+	Failure,
+	Cancel,
+	Yes,
+	No
+}
+
+/// <summary>Page of a settings editor or wizard.</summary>
+internal enum PageKind
+{
+	Simple,
+	Advanced,
+	General,
+	Content,
+	Connection,
+	Source,
+	Target,
+	Options,
+	Fields,
+	Finish,
+	Database,
+	Collection,
+	Document,
+	Import,
+	View,
+	UserDefined
+}

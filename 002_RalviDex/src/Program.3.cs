@@ -130,7 +130,7 @@ static class Program
       container.RegisterType<ICommandBar, InputDialog5>();
       container.RegisterType<IBindable2, StateSyncBinding>();
       container.RegisterNamedType<IPageMapper, ItemRegistry>(StringLookup.GetString(-1399423447));
-      container.RegisterType<IBatchWriter, DocumentBrowser3>();
+      container.RegisterType<IBatchWriter2, DocumentBrowser3>();
       container.RegisterType<IQueryBuilder2, TabbedWorkspaceForm>();
       container.RegisterType<IEditorPresenter, EditorPresenter>();
       container.RegisterNamedType<IPageMapper, SessionTracker>(StringLookup.GetString(-1399770046));
