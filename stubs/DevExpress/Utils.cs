@@ -59,6 +59,15 @@ namespace DevExpress.Utils
 		public Font GetFont() => font ?? DefaultFont;
 		public Color GetForeColor() => foreColor.IsEmpty ? SystemColors.ControlText : foreColor;
 		public void Assign(AppearanceObject other) { font = other.font; foreColor = other.foreColor; backColor = other.backColor; OnChanged(); }
+		public StringFormat GetStringFormat()
+		{
+			var f = new StringFormat(StringFormatFlags.NoClip);
+			f.Alignment = TextOptions.HAlignment == HorzAlignment.Center ? StringAlignment.Center : TextOptions.HAlignment == HorzAlignment.Far ? StringAlignment.Far : StringAlignment.Near;
+			f.LineAlignment = TextOptions.VAlignment == VertAlignment.Top ? StringAlignment.Near : TextOptions.VAlignment == VertAlignment.Bottom ? StringAlignment.Far : StringAlignment.Center;
+			if (TextOptions.WordWrap != WordWrap.Wrap) f.FormatFlags |= StringFormatFlags.NoWrap;
+			f.Trimming = TextOptions.Trimming == Trimming.None ? StringTrimming.None : StringTrimming.EllipsisCharacter;
+			return f;
+		}
 		public void Reset() { font = null; foreColor = backColor = Color.Empty; OnChanged(); }
 		// Applies the stored values to a Windows Forms control.
 		internal void ApplyTo(Control c)
@@ -190,6 +199,92 @@ namespace DevExpress.Utils
 		public MouseEventArgs MouseArgs { get; set; }
 	}
 	public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);
+}
+
+namespace DevExpress.Utils.Drawing
+{
+	// Drawing helpers handed to custom-draw handlers.
+	public class GraphicsCache : IDisposable
+	{
+		readonly Dictionary<Color, SolidBrush> brushes = new Dictionary<Color, SolidBrush>();
+		public GraphicsCache(Graphics g) { Graphics = g; }
+		public GraphicsCache(PaintEventArgs e) { Graphics = e.Graphics; }
+		public Graphics Graphics { get; }
+		public Brush GetSolidBrush(Color color) { if (!brushes.TryGetValue(color, out var b)) brushes[color] = b = new SolidBrush(color); return b; }
+		public Pen GetPen(Color color) => new Pen(color);
+		public Pen GetPen(Color color, int width) => new Pen(color, width);
+		public SizeF CalcTextSize(string text, Font font, StringFormat format, int maxWidth) => Graphics.MeasureString(text ?? "", font, maxWidth, format);
+		public SizeF CalcTextSize(string text, Font font) => Graphics.MeasureString(text ?? "", font);
+		public void DrawString(string text, Font font, Brush brush, Rectangle bounds, StringFormat format) => Graphics.DrawString(text ?? "", font, brush, bounds, format);
+		public void DrawString(string text, Font font, Brush brush, RectangleF bounds, StringFormat format) => Graphics.DrawString(text ?? "", font, brush, bounds, format);
+		public void DrawString(string text, Font font, Brush brush, Rectangle bounds) => Graphics.DrawString(text ?? "", font, brush, bounds);
+		public void FillRectangle(Brush brush, Rectangle rect) => Graphics.FillRectangle(brush, rect);
+		public void FillRectangle(Color color, Rectangle rect) => Graphics.FillRectangle(GetSolidBrush(color), rect);
+		public void FillRectangle(Brush brush, RectangleF rect) => Graphics.FillRectangle(brush, rect);
+		public void DrawRectangle(Pen pen, Rectangle rect) => Graphics.DrawRectangle(pen, rect);
+		public void DrawImage(Image image, Rectangle rect) => Graphics.DrawImage(image, rect);
+		public void DrawImage(Image image, int x, int y) => Graphics.DrawImage(image, x, y);
+		public void DrawLine(Pen pen, Point a, Point b) => Graphics.DrawLine(pen, a, b);
+		public void Dispose() { foreach (var b in brushes.Values) b.Dispose(); brushes.Clear(); }
+	}
+}
+
+namespace DevExpress.Utils.Menu
+{
+	public class DXMenuItem
+	{
+		public DXMenuItem() { }
+		public DXMenuItem(string caption) { Caption = caption; }
+		public DXMenuItem(string caption, EventHandler click) : this(caption) { Click += click; }
+		public string Caption { get; set; }
+		public bool Enabled { get; set; } = true;
+		public bool Visible { get; set; } = true;
+		public bool BeginGroup { get; set; }
+		public object Tag { get; set; }
+		public Image Image { get; set; }
+		public event EventHandler Click;
+		internal void RaiseClick() => Click?.Invoke(this, EventArgs.Empty);
+	}
+	public class DXMenuCheckItem : DXMenuItem
+	{
+		public DXMenuCheckItem() { }
+		public DXMenuCheckItem(string caption) : base(caption) { }
+		public DXMenuCheckItem(string caption, bool check) : base(caption) { Checked = check; }
+		public bool Checked { get; set; }
+		public event EventHandler CheckedChanged;
+	}
+	public class DXSubMenuItem : DXMenuItem
+	{
+		public DXSubMenuItem() { }
+		public DXSubMenuItem(string caption) : base(caption) { }
+		public DXMenuItemCollection Items { get; } = new DXMenuItemCollection();
+	}
+	public class DXPopupMenu : DXSubMenuItem
+	{
+		public DXPopupMenu() { }
+		public DXPopupMenu(string caption) : base(caption) { }
+		// Shows the items as a ContextMenuStrip.
+		public void Show(Control control, Point location)
+		{
+			var strip = new ContextMenuStrip();
+			Fill(strip.Items, Items);
+			strip.Show(control, location);
+		}
+		static void Fill(ToolStripItemCollection target, DXMenuItemCollection items)
+		{
+			foreach (var i in items)
+			{
+				if (!i.Visible) continue;
+				if (i.BeginGroup && target.Count > 0) target.Add(new ToolStripSeparator());
+				var mi = new ToolStripMenuItem(i.Caption, i.Image) { Enabled = i.Enabled, Checked = i is DXMenuCheckItem c && c.Checked };
+				if (i is DXSubMenuItem sub && !(i is DXPopupMenu)) Fill(mi.DropDownItems, sub.Items);
+				var item = i;
+				mi.Click += (s, e) => item.RaiseClick();
+				target.Add(mi);
+			}
+		}
+	}
+	public class DXMenuItemCollection : System.Collections.ObjectModel.Collection<DXMenuItem> { }
 }
 
 namespace DevExpress.LookAndFeel
