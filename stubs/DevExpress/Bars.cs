@@ -104,6 +104,8 @@ namespace DevExpress.XtraBars
 		public bool CausesValidation { get; set; }
 		public object SuperTip { get; set; }
 		public AppearanceObject ItemAppearance { get; } = new AppearanceObject();
+		public AppearanceObject Appearance => ItemAppearance;
+		public Size Size { get; set; }
 		public BarItemBorderStyle Border { get; set; }
 		public DefaultBoolean AllowHtmlText { get; set; }
 		public bool MergeType { get; set; }
@@ -238,7 +240,6 @@ namespace DevExpress.XtraBars
 		public StringAlignment TextAlignment { get; set; }
 		public int LeftIndent { get; set; }
 		public int RightIndent { get; set; }
-		public AppearanceObject Appearance => ItemAppearance;
 		internal override ToolStripItem CreateView(BarItemLink link, bool inMenu)
 		{
 			if (link?.Holder is Bar bar && bar.IsStatusBar) return new ToolStripStatusLabel();
@@ -346,6 +347,7 @@ namespace DevExpress.XtraBars
 	{
 		public BarSubItem() { Links_ = new LinksHolder(this, Rebuild); }
 		public BarSubItem(BarManager manager, string caption) : this() { Manager = manager; Caption = caption; }
+		public BarSubItem(BarManager manager, string caption, int imageIndex, BarItem[] items) : this(manager, caption) { ImageIndex = imageIndex; AddItems(items); }
 		internal readonly LinksHolder Links_;
 		public BarItemLinkCollection ItemLinks => Links_.ItemLinks;
 		public LinksInfo LinksPersistInfo => Links_.PersistInfo;
@@ -410,7 +412,7 @@ namespace DevExpress.XtraBars
 	public class LinkPersistInfo
 	{
 		public LinkPersistInfo(BarItem item) { Item = item; }
-		public LinkPersistInfo(BarItem item, bool beginGroup) { Item = item; BeginGroup = beginGroup; }
+		public LinkPersistInfo(BarItem item, bool insertSeparator) { Item = item; BeginGroup = insertSeparator; }
 		public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, bool beginGroup, BarItemPaintStyle paintStyle) { Item = item; BeginGroup = beginGroup; PaintStyle = paintStyle; }
 		public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string caption, bool beginGroup) { Item = item; BeginGroup = beginGroup; Caption = caption; }
 		public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string caption, bool beginGroup, bool visible, bool mostRecentlyUsed, int width, Image glyph, BarItemPaintStyle paintStyle)
@@ -455,6 +457,14 @@ namespace DevExpress.XtraBars
 		public void Changed() => changed();
 	}
 
+	public class BarAppearances
+	{
+		public AppearanceObject Normal { get; } = new AppearanceObject();
+		public AppearanceObject Hovered { get; } = new AppearanceObject();
+		public AppearanceObject Pressed { get; } = new AppearanceObject();
+		public AppearanceObject Disabled { get; } = new AppearanceObject();
+	}
+
 	public class OptionsBar
 	{
 		public bool AllowQuickCustomization { get; set; } = true;
@@ -492,12 +502,13 @@ namespace DevExpress.XtraBars
 		public Point Offset { get; set; }
 		public object StandaloneBarDockControl { get; set; }
 		public OptionsBar OptionsBar { get; } = new OptionsBar();
-		public AppearanceObject BarAppearance { get; } = new AppearanceObject();
-		public AppearanceObject Appearance => BarAppearance;
+		public BarAppearances BarAppearance { get; } = new BarAppearances();
+		public object Tag { get; set; }
 		public bool Visible { get => visible; set { visible = value; if (strip != null) { strip.Visible = value; manager?.FitDocks(); } } }
 		public BarItemLinkCollection ItemLinks => links.ItemLinks;
 		public LinksInfo LinksPersistInfo => links.PersistInfo;
 		public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
+		public BarItemLink InsertItem(BarItemLink before, BarItem item) => ItemLinks.Insert(before, item);
 		public void AddItems(BarItem[] items) { foreach (var i in items) ItemLinks.Add(i); }
 		public void ClearLinks() => ItemLinks.Clear();
 		public void ApplyDockRowCol() { }
@@ -523,7 +534,7 @@ namespace DevExpress.XtraBars
 			strip.ShowItemToolTips = true;
 			strip.ImageScalingSize = new Size(16, 16);
 			strip.Font = AppearanceObject.DefaultMenuFont;
-			if (BarAppearance.Font != null) strip.Font = BarAppearance.Font;
+			if (BarAppearance.Normal.Font != null) strip.Font = BarAppearance.Normal.Font;
 			strip.Text = Text;
 			strip.SizeChanged += (s, e) => manager?.FitDocks();
 			strip.VisibleChanged += (s, e) => manager?.FitDocks();
@@ -560,7 +571,7 @@ namespace DevExpress.XtraBars
 	}
 
 	// The strip holder docked at one side of the form; its size follows the bars in it.
-	public class BarDockControl : Control
+	public class BarDockControl : DevExpress.XtraBars.Controls.CustomControl
 	{
 		BarManager manager;
 		public BarDockControl() { TabStop = false; SetStyle(ControlStyles.Selectable, false); }
@@ -588,7 +599,7 @@ namespace DevExpress.XtraBars
 	}
 
 	// Owns bars and items; shows each bar as a strip in its dock control and handles item shortcuts.
-	public class BarManager : Component, ISupportInitialize
+	public class BarManager : DevExpress.XtraEditors.Container.ComponentEditorContainer, ISupportInitialize
 	{
 		Control form; bool initializing; Bar mainMenu, statusBar;
 		public BarManager() { Bars = new BarCollection(this); Items = new BarItems(this); DockControls = new BarDockControls(this); }
@@ -732,6 +743,7 @@ namespace DevExpress.XtraBars
 		public PopupMenu(IContainer container) : this() { container?.Add(this); }
 		public PopupMenu(BarManager manager) : this() { Manager = manager; }
 		public BarManager Manager { get; set; }
+		public string Name { get; set; }
 		public object MenuManager { get => Manager; set => Manager = value as BarManager; }
 		public BarItemLinkCollection ItemLinks => links.ItemLinks;
 		public LinksInfo LinksPersistInfo => links.PersistInfo;

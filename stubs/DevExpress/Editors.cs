@@ -40,6 +40,8 @@ namespace DevExpress.XtraEditors
 		public string ToolTipTitle { get; set; }
 		public ToolTipController ToolTipController { get => controller; set { controller = value; value?.Attach(this); } }
 		public object SuperTip { get; set; }
+		StyleController style;
+		public StyleController StyleController { get => style; set { style = value; if (value?.Appearance.Font != null) Font = value.Appearance.Font; } }
 		public virtual void BeginInit() { }
 		public virtual void EndInit() { }
 		internal static void Forward(Control inner, Control outer, Action<KeyEventArgs> down, Action<KeyEventArgs> up, Action<KeyPressEventArgs> press)
@@ -80,6 +82,11 @@ namespace DevExpress.XtraEditors
 		public LabelAutoSizeMode AutoSizeMode { get => autoSizeMode; set { autoSizeMode = value; FitSize(); } }
 		public bool AllowHtmlString { get => allowHtml; set { allowHtml = value; FitSize(); Invalidate(); } }
 		public bool UseMnemonic { get; set; } = true;
+		public DefaultBoolean AllowHtmlTextInToolTip { get; set; }
+		public System.Drawing.Drawing2D.DashStyle LineStyle { get; set; }
+		public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
+		public bool AutoEllipsis { get; set; }
+		public bool ShowToolTips { get; set; }
 		public bool LineVisible { get; set; }
 		public LineOrientation LineOrientation { get; set; }
 		public LabelLineLocation LineLocation { get; set; }
@@ -143,12 +150,9 @@ namespace DevExpress.XtraEditors
 		protected override void OnHyperlinkClick(HyperlinkClickEventArgs e) { e.Link = base.FirstLink ?? DisplayText; base.OnHyperlinkClick(e); }
 	}
 
-	public class PanelControl : BaseStyleControl
+	public class PanelControl : XtraScrollableControl
 	{
 		public PanelControl() { SetStyle(ControlStyles.ContainerControl, true); TabStop = false; }
-		public bool AutoScroll { get; set; }
-		public Size AutoScrollMinSize { get; set; }
-		public Padding AutoScrollMargin { get; set; }
 		public bool AutoSize2 { get; set; }
 		public Image ContentImage { get; set; }
 		public ContentAlignment ContentImageAlignment { get; set; }
@@ -192,10 +196,11 @@ namespace DevExpress.XtraEditors
 		public object IconOptions { get; set; }
 	}
 
-	public class XtraScrollableControl : ScrollableControl
+	public class XtraScrollableControl : BaseStyleControl
 	{
-		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-		public AppearanceObject Appearance { get; } = new AppearanceObject();
+		public bool AutoScroll { get; set; }
+		public Size AutoScrollMinSize { get; set; }
+		public Padding AutoScrollMargin { get; set; }
 	}
 
 	public class SplitterControl : Splitter, ISupportInitialize
@@ -209,6 +214,7 @@ namespace DevExpress.XtraEditors
 	public class SplitGroupPanel : PanelControl
 	{
 		public SplitGroupPanel() { BorderStyle = BorderStyles.NoBorder; Dock = DockStyle.Fill; }
+		public int MinSize { get; set; } = 10;
 	}
 
 	// Two panels with a movable splitter, built on a SplitContainer.

@@ -141,6 +141,7 @@ namespace DevExpress.XtraEditors
 		public bool IsModified { get; set; }
 		public virtual bool ReadOnly { get => properties.ReadOnly; set => properties.ReadOnly = value; }
 		public bool EnterMoveNextControl { get; set; }
+		public object MenuManager { get; set; }
 		public bool InplaceType { get; set; }
 		public virtual string EditorTypeName => GetType().Name;
 		public AppearanceObject BackgroundAppearance => properties.Appearance;

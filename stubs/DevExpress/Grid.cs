@@ -60,6 +60,8 @@ namespace DevExpress.XtraGrid.Columns
 		public bool Visible { get; set; } = true;
 		public int VisibleIndex { get; set; }
 		public int Width { get; set; } = 75;
+		public int MaxWidth { get; set; }
+		public Type ColumnType { get; internal set; } = typeof(object);
 		public object Tag { get; set; }
 		public int AbsoluteIndex => owner?.IndexOf(this) ?? -1;
 		public DevExpress.XtraEditors.Repository.RepositoryItem ColumnEdit { get; set; }
@@ -128,6 +130,8 @@ namespace DevExpress.XtraGrid.Views.Base
 	public class OptionsSet
 	{
 		public bool ShowGroupPanel { get; set; } = true;
+		public bool RowAutoHeight { get; set; }
+		public bool SmartVertScrollBar { get; set; }
 		public bool EnableAppearanceEvenRow { get; set; }
 		public bool EnableAppearanceOddRow { get; set; }
 		public bool ColumnAutoWidth { get; set; } = true;
@@ -201,7 +205,10 @@ namespace DevExpress.XtraGrid.Views.Base
 		public OptionsSet OptionsSelection { get; } = new OptionsSet();
 		public event FocusedRowChangedEventHandler FocusedRowChanged;
 		public event FocusedColumnChangedEventHandler FocusedColumnChanged;
-		public event EventHandler SelectionChanged;
+		public event DevExpress.Data.SelectionChangedEventHandler SelectionChanged;
+		public event KeyEventHandler KeyDown;
+		public event EventHandler DoubleClick;
+		public int DataRowCount => RowCount;
 		DataGridView Dgv => GridControl?.dgv;
 		int lastRow = GridControl.InvalidRowHandle; GridColumn lastColumn;
 		protected override void OnAttached()
@@ -214,7 +221,9 @@ namespace DevExpress.XtraGrid.Views.Base
 				var col = FocusedColumn;
 				if (col != lastColumn) { var prev = lastColumn; lastColumn = col; FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(prev, col)); }
 			};
-			d.SelectionChanged += (s, e) => SelectionChanged?.Invoke(this, EventArgs.Empty);
+			d.SelectionChanged += (s, e) => SelectionChanged?.Invoke(this, new DevExpress.Data.SelectionChangedEventArgs());
+			d.KeyDown += (s, e) => KeyDown?.Invoke(this, e);
+			d.DoubleClick += (s, e) => DoubleClick?.Invoke(this, e);
 			d.DataBindingComplete += (s, e) => ApplyColumns();
 		}
 		internal protected override void OnDataSourceChanged()
@@ -223,7 +232,7 @@ namespace DevExpress.XtraGrid.Views.Base
 			if (Columns.Count == 0 && GridControl.DataSource is DataTable t)
 			{
 				Columns.changed = () => { };
-				foreach (DataColumn c in t.Columns) Columns.AddVisible(c.ColumnName);
+				foreach (DataColumn c in t.Columns) Columns.AddVisible(c.ColumnName).ColumnType = c.DataType;
 				Columns.changed = ApplyColumns;
 			}
 			ApplyColumns();
@@ -303,8 +312,29 @@ namespace DevExpress.XtraGrid.Views.Base
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
+	public class RowHeightEventArgs : EventArgs
+	{
+		public RowHeightEventArgs(int rowHandle, int rowHeight) { RowHandle = rowHandle; RowHeight = rowHeight; }
+		public int RowHandle { get; }
+		public int RowHeight { get; set; }
+	}
+	public delegate void RowHeightEventHandler(object sender, RowHeightEventArgs e);
 	public class GridView : ColumnView
 	{
+		public event RowHeightEventHandler CalcRowHeight;
+		protected override void OnAttached()
+		{
+			base.OnAttached();
+			var d = GridControl?.Grid; if (d == null) return;
+			d.RowPrePaint += (s, e) =>
+			{
+				if (CalcRowHeight == null) return;
+				var row = d.Rows[e.RowIndex];
+				var args = new RowHeightEventArgs(e.RowIndex, row.Height);
+				CalcRowHeight(this, args);
+				if (args.RowHeight > 0 && args.RowHeight != row.Height) row.Height = args.RowHeight;
+			};
+		}
 		public GridView() { }
 		public GridView(GridControl grid) { GridControl = grid; }
 	}
@@ -444,6 +474,9 @@ namespace DevExpress.XtraBars.Docking2010.Views
 	{
 		public Control Control { get; internal set; }
 		public string Caption { get => Page.Text; set => Page.Text = value; }
+		public string Tooltip { get => Page.ToolTipText; set => Page.ToolTipText = value; }
+		public AppearanceObject Appearance { get; } = new AppearanceObject();
+		public ImageCollectionImageOptions ImageOptions { get; } = new ImageCollectionImageOptions();
 		public object Tag { get; set; }
 		public bool IsActive => Page.Parent is TabControl t && t.SelectedTab == Page;
 		internal TabPage Page = new TabPage();

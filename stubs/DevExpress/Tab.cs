@@ -70,27 +70,25 @@ namespace DevExpress.XtraTab
 	}
 
 	// The pages in order, visible or not; the TabControl shows the visible ones.
-	public class XtraTabPageCollection : IEnumerable<XtraTabPage>
+	public class XtraTabPageCollection : CollectionBase, IEnumerable<XtraTabPage>
 	{
 		readonly XtraTabControl owner;
-		readonly List<XtraTabPage> pages = new List<XtraTabPage>();
+		List<XtraTabPage> pages => InnerList.Cast<XtraTabPage>().ToList();
 		internal XtraTabPageCollection(XtraTabControl owner) { this.owner = owner; }
-		public int Count => pages.Count;
-		public XtraTabPage this[int index] => pages[index];
+		public XtraTabPage this[int index] => (XtraTabPage)InnerList[index];
 		public XtraTabPage Add() => Add("");
 		public XtraTabPage Add(string text) { var p = new XtraTabPage(text); Add(p); return p; }
 		public void Add(XtraTabPage page) { Insert(pages.Count, page); }
 		public void AddRange(XtraTabPage[] items) { foreach (var p in items) Add(p); }
-		public void Insert(int index, XtraTabPage page) { if (pages.Contains(page)) return; page.owner = owner; pages.Insert(Math.Min(index, pages.Count), page); Sync(); }
-		public void Remove(XtraTabPage page) { if (pages.Remove(page)) { page.owner = null; Sync(); } }
-		public void RemoveAt(int index) => Remove(pages[index]);
-		public void Clear() { pages.Clear(); Sync(); }
-		public bool Contains(XtraTabPage page) => pages.Contains(page);
-		public int IndexOf(XtraTabPage page) => pages.IndexOf(page);
-		public void Move(int newIndex, XtraTabPage page) { pages.Remove(page); pages.Insert(Math.Min(newIndex, pages.Count), page); Sync(); }
-		public IEnumerator<XtraTabPage> GetEnumerator() => pages.GetEnumerator();
-		IEnumerator IEnumerable.GetEnumerator() => pages.GetEnumerator();
-		internal void Adopt(XtraTabPage page) { if (!pages.Contains(page)) { page.owner = owner; pages.Add(page); } }
+		public void Insert(int index, XtraTabPage page) { if (InnerList.Contains(page)) return; page.owner = owner; InnerList.Insert(Math.Min(index, InnerList.Count), page); Sync(); }
+		public void Remove(XtraTabPage page) { if (InnerList.Contains(page)) { InnerList.Remove(page); page.owner = null; Sync(); } }
+		protected override void OnClearComplete() => Sync();
+		protected override void OnRemoveComplete(int index, object value) => Sync();
+		public bool Contains(XtraTabPage page) => InnerList.Contains(page);
+		public int IndexOf(XtraTabPage page) => InnerList.IndexOf(page);
+		public void Move(int newIndex, XtraTabPage page) { InnerList.Remove(page); InnerList.Insert(Math.Min(newIndex, InnerList.Count), page); Sync(); }
+		IEnumerator<XtraTabPage> IEnumerable<XtraTabPage>.GetEnumerator() => pages.GetEnumerator();
+		internal void Adopt(XtraTabPage page) { if (!InnerList.Contains(page)) { page.owner = owner; InnerList.Add(page); } }
 		internal void Sync()
 		{
 			var shown = pages.Where(p => p.PageVisible).ToList();
@@ -155,6 +153,8 @@ namespace DevExpress.XtraTab
 		public event EventHandler HeaderButtonClick;
 		public void BeginInit() { }
 		public void EndInit() { }
+		public void BeginUpdate() => SuspendLayout();
+		public void EndUpdate() => ResumeLayout();
 		public XtraTabPage SelectedTabPage
 		{
 			get => SelectedTab as XtraTabPage;

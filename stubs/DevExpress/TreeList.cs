@@ -48,6 +48,7 @@ namespace DevExpress.XtraTreeList.Columns
 		public object Tag { get; set; }
 		public int AbsoluteIndex => owner?.Columns.IndexOf(this) ?? -1;
 		public Data.UnboundColumnType UnboundType { get; set; }
+		public Type UnboundDataType { get; set; }
 		public RepositoryItem ColumnEdit { get; set; }
 		public string ColumnEditName { get; set; }
 		public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
@@ -174,6 +175,7 @@ namespace DevExpress.XtraTreeList.Nodes
 			if (col?.ColumnEdit != null) return col.ColumnEdit.GetDisplayText(v);
 			return col != null ? col.Format.GetDisplayText(v) : v?.ToString() ?? "";
 		}
+		public bool HasAsParent(TreeListNode node) => IsDescendantOf(node);
 		public void ExpandAll() { Expanded = true; foreach (var n in Nodes) n.ExpandAll(); }
 		public void CollapseAll() { foreach (var n in Nodes) n.CollapseAll(); Expanded = false; }
 		public TreeListNode FirstNode => Nodes.FirstNode;
@@ -270,6 +272,14 @@ namespace DevExpress.XtraTreeList.ViewInfo
 		internal TreeListViewInfo(TreeList owner) { Owner = owner; }
 		public TreeList Owner { get; }
 		public int RowHeight => Owner.RowHeightInternal;
+		public ColumnsInfoCollection ColumnsInfo => new ColumnsInfoCollection(Owner);
+		public TreeListAppearanceCollection PaintAppearance => Owner.Appearance;
+	}
+	public class ColumnsInfoCollection
+	{
+		readonly TreeList owner;
+		internal ColumnsInfoCollection(TreeList owner) { this.owner = owner; }
+		public CellInfo this[TreeListColumn column] => new CellInfo { Bounds = owner.ColumnBounds(column) };
 	}
 	public class CellInfo
 	{
@@ -437,6 +447,7 @@ namespace DevExpress.XtraTreeList
 		public bool ShowFocusedFrame { get; set; } = true;
 		public DefaultBoolean ShowTreeLines { get; set; }
 		public bool ShowCheckBoxes { get; set; }
+		public LineStyle TreeLineStyle { get; set; }
 		public bool ShowAutoFilterRow { get; set; }
 		public bool ShowSummaryFooter { get; set; }
 		public bool ShowPreview { get; set; }
@@ -461,6 +472,8 @@ namespace DevExpress.XtraTreeList
 		public bool PopulateServiceColumns { get; set; }
 		public bool AutoPopulateColumns { get; set; } = true;
 		public bool AllowRecursiveNodeChecking { get; set; }
+		public bool AllowIndeterminateCheckState { get; set; }
+		public TreeListEditorShowMode EditorShowMode { get; set; }
 		public bool AllowIncrementalSearch { get; set; }
 		public bool ExpandNodeOnDrag { get; set; } = true;
 		public bool CloseEditorOnLostFocus { get; set; } = true;
@@ -478,6 +491,8 @@ namespace DevExpress.XtraTreeList
 		public DefaultBoolean AllowPixelScrolling { get; set; }
 	}
 	public enum DragNodesMode { None, Standard, Advanced, Multiple, Single }
+	public enum TreeListEditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused, DoubleClick }
+	public class TreeListOptionsDragAndDrop { public DragNodesMode DragNodesMode { get; set; } public bool AcceptOuterNodes { get; set; } }
 	public class TreeListOptionsSelection
 	{
 		public bool MultiSelect { get; set; }
@@ -494,6 +509,7 @@ namespace DevExpress.XtraTreeList
 		public bool EnableFooterMenu { get; set; } = true;
 		public bool EnableNodeMenu { get; set; } = true;
 		public bool ShowAutoFilterRowItem { get; set; }
+		public bool ShowExpandCollapseItems { get; set; } = true;
 	}
 	public class TreeListOptionsLayout
 	{
@@ -571,6 +587,9 @@ namespace DevExpress.XtraTreeList
 		public TreeListOptionsCustomization OptionsCustomization { get; } = new TreeListOptionsCustomization();
 		public TreeListOptionsFind OptionsFind { get; } = new TreeListOptionsFind();
 		public TreeListOptionsPrint OptionsPrint { get; } = new TreeListOptionsPrint();
+		public TreeListOptionsDragAndDrop OptionsDragAndDrop { get; } = new TreeListOptionsDragAndDrop();
+		public int LeftCoord { get => hOffset; set { hOffset = Math.Max(0, value); if (hscroll.Visible) hscroll.Value = Math.Min(hscroll.Maximum, hOffset); Invalidate(); } }
+		internal Rectangle ColumnBounds(TreeListColumn c) { foreach (var (col, x, w) in Layout_()) if (col == c) return new Rectangle(x + hOffset, BorderW, w, HeaderHeight); return Rectangle.Empty; }
 		public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
 		public object SelectImageList { get; set; }
 		public object StateImageList { get; set; }

@@ -24,6 +24,8 @@ namespace DevExpress.Utils
 		public bool UseTextOptions { get; set; }
 		public bool UseBorderColor { get; set; }
 		public bool UseImage { get; set; }
+		public bool UseLinkColor { get; set; }
+		public bool UseVisitedColor { get; set; }
 	}
 
 	public class TextOptions
@@ -53,6 +55,9 @@ namespace DevExpress.Utils
 		public Color BackColor { get => backColor; set { backColor = value; Options.UseBackColor = !value.IsEmpty; OnChanged(); } }
 		public Color BackColor2 { get; set; }
 		public Color BorderColor { get; set; }
+		public Color LinkColor { get; set; }
+		public Color VisitedColor { get; set; }
+		public Color PressedColor { get; set; }
 		public Image Image { get; set; }
 		public System.Drawing.Drawing2D.LinearGradientMode GradientMode { get; set; }
 		public void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
@@ -164,6 +169,7 @@ namespace DevExpress.Utils
 		public bool ShowBeak { get; set; }
 		public ToolTipLocation ToolTipLocation { get; set; }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
+		public AppearanceObject AppearanceTitle { get; } = new AppearanceObject();
 		public void SetToolTip(Control control, string text) => tip.SetToolTip(control, text);
 		public void HideHint() { foreach (var c in last.Keys) tip.Hide(c); }
 		public void ShowHint(string text, Point screenPoint) { }
