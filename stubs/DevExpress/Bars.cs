@@ -103,8 +103,8 @@ namespace DevExpress.XtraBars
 		public string ShortcutKeyDisplayString { get; set; }
 		public bool CausesValidation { get; set; }
 		public object SuperTip { get; set; }
-		public AppearanceObject ItemAppearance { get; } = new AppearanceObject();
-		public AppearanceObject Appearance => ItemAppearance;
+		public BarAppearances ItemAppearance { get; } = new BarAppearances();
+		public AppearanceObject Appearance => ItemAppearance.Normal;
 		public Size Size { get; set; }
 		public BarItemBorderStyle Border { get; set; }
 		public DefaultBoolean AllowHtmlText { get; set; }
@@ -252,8 +252,8 @@ namespace DevExpress.XtraBars
 			if (ti is ToolStripStatusLabel sl) sl.Spring = autoSize == BarStaticItemSize.Spring;
 			if (autoSize == BarStaticItemSize.None && Width > 0) { ti.AutoSize = false; ti.Width = Width; }
 			else ti.AutoSize = true;
-			if (ItemAppearance.Font != null) ti.Font = ItemAppearance.Font;
-			if (!ItemAppearance.ForeColor.IsEmpty) ti.ForeColor = ItemAppearance.ForeColor;
+			if (Appearance.Font != null) ti.Font = Appearance.Font;
+			if (!Appearance.ForeColor.IsEmpty) ti.ForeColor = Appearance.ForeColor;
 		}
 	}
 
@@ -268,6 +268,7 @@ namespace DevExpress.XtraBars
 		public RepositoryItem Edit { get => edit; set { edit = value; Refresh(); } }
 		public int EditWidth { get => editWidth; set { editWidth = value; Refresh(); } }
 		public int EditHeight { get; set; }
+		public bool AutoHideEdit { get; set; } = true;
 		public event EventHandler EditValueChanged;
 		public event EventHandler ShownEditor;
 		public event EventHandler HiddenEditor;
@@ -503,6 +504,7 @@ namespace DevExpress.XtraBars
 		public object StandaloneBarDockControl { get; set; }
 		public OptionsBar OptionsBar { get; } = new OptionsBar();
 		public BarAppearances BarAppearance { get; } = new BarAppearances();
+		public AppearanceObject Appearance => BarAppearance.Normal;
 		public object Tag { get; set; }
 		public bool Visible { get => visible; set { visible = value; if (strip != null) { strip.Visible = value; manager?.FitDocks(); } } }
 		public BarItemLinkCollection ItemLinks => links.ItemLinks;
@@ -573,9 +575,8 @@ namespace DevExpress.XtraBars
 	// The strip holder docked at one side of the form; its size follows the bars in it.
 	public class BarDockControl : DevExpress.XtraBars.Controls.CustomControl
 	{
-		BarManager manager;
 		public BarDockControl() { TabStop = false; SetStyle(ControlStyles.Selectable, false); }
-		public BarManager Manager { get => manager; set { manager = value; if (value != null && !value.DockControls.Contains(this)) value.DockControls.Add(this); } }
+		protected override void OnManagerChanged() { if (Manager != null && !Manager.DockControls.Contains(this)) Manager.DockControls.Add(this); }
 		internal void Fit()
 		{
 			bool vertical = Dock == DockStyle.Left || Dock == DockStyle.Right;
@@ -608,7 +609,6 @@ namespace DevExpress.XtraBars
 		public BarItems Items { get; }
 		public BarDockControls DockControls { get; }
 		public BarManagerCategoryCollection Categories { get; } = new BarManagerCategoryCollection();
-		public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
 		public object Images { get; set; }
 		public object LargeImages { get; set; }
 		public bool AllowCustomization { get; set; } = true;
@@ -784,7 +784,12 @@ namespace DevExpress.XtraBars
 
 namespace DevExpress.XtraBars.Controls
 {
-	public class CustomControl : Control { }
+	public class CustomControl : Control
+	{
+		BarManager manager;
+		public BarManager Manager { get => manager; set { manager = value; OnManagerChanged(); } }
+		protected virtual void OnManagerChanged() { }
+	}
 }
 
 namespace DevExpress.XtraBars.ViewInfo { }

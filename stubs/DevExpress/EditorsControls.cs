@@ -137,10 +137,34 @@ namespace DevExpress.XtraEditors.Controls
 		public CheckedListBoxItem(object value, string description, CheckState state) : this(value, description) { CheckState = state; }
 		public object Value { get; set; }
 		public string Description { get; set; }
-		public CheckState CheckState { get; set; }
+		CheckState state; internal Action changed;
+		public CheckState CheckState { get => state; set { state = value; changed?.Invoke(); } }
+		internal void SetState(CheckState value) => state = value;
 		public bool Enabled { get; set; } = true;
 		public object Tag { get; set; }
 		public override string ToString() => Description ?? Value?.ToString() ?? "";
+	}
+
+	public class CheckedListBoxItemCollection : System.Collections.CollectionBase
+	{
+		readonly Action changed; int lockCount;
+		internal CheckedListBoxItemCollection(Action changed) { this.changed = changed; }
+		public CheckedListBoxItem this[int index] => (CheckedListBoxItem)InnerList[index];
+		public CheckedListBoxItem this[object value] { get { foreach (CheckedListBoxItem i in InnerList) if (Equals(i.Value, value)) return i; return null; } }
+		public int Add(object value) => Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value));
+		public int Add(object value, bool isChecked) => Add(new CheckedListBoxItem(value, isChecked));
+		public int Add(object value, string description) => Add(new CheckedListBoxItem(value, description));
+		public int Add(object value, string description, CheckState state, bool enabled) => Add(new CheckedListBoxItem(value, description, state) { Enabled = enabled });
+		public int Add(CheckedListBoxItem item) { item.changed = Fire; return List.Add(item); }
+		public void AddRange(object[] items) { BeginUpdate(); foreach (var i in items) Add(i); EndUpdate(); }
+		public void Remove(object value) { var i = this[value]; if (i != null) List.Remove(i); }
+		public int IndexOf(object value) { for (int i = 0; i < Count; i++) if (Equals(this[i].Value, value) || ReferenceEquals(this[i], value)) return i; return -1; }
+		public void BeginUpdate() => lockCount++;
+		public void EndUpdate() { if (lockCount > 0) lockCount--; Fire(); }
+		void Fire() { if (lockCount == 0) changed(); }
+		protected override void OnInsertComplete(int index, object value) => Fire();
+		protected override void OnRemoveComplete(int index, object value) => Fire();
+		protected override void OnClearComplete() => Fire();
 	}
 }
 

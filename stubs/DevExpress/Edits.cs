@@ -652,9 +652,31 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
+	// Check list built on a CheckedListBox; Items holds CheckedListBoxItem (value, description, check state).
 	public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
 	{
-		public CheckedListBoxControl() { CheckOnClick = true; Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
+		bool syncing;
+		public CheckedListBoxControl()
+		{
+			CheckOnClick = true;
+			Items = new CheckedListBoxItemCollection(Rebuild);
+			Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
+			ItemCheck += (s, e) => { if (!syncing && e.Index >= 0 && e.Index < Items.Count) Items[e.Index].SetState(e.NewValue); };
+		}
+		public new CheckedListBoxItemCollection Items { get; }
+		void Rebuild()
+		{
+			syncing = true;
+			try
+			{
+				BeginUpdate();
+				if (base.Items.Count != Items.Count || Enumerable.Range(0, Items.Count).Any(i => !ReferenceEquals(base.Items[i], Items[i])))
+				{ base.Items.Clear(); foreach (CheckedListBoxItem i in Items) base.Items.Add(i); }
+				for (int i = 0; i < Items.Count; i++) if (GetItemCheckState(i) != Items[i].CheckState) SetItemCheckState(i, Items[i].CheckState);
+				EndUpdate();
+			}
+			finally { syncing = false; }
+		}
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
 		public bool HotTrackItems { get; set; }

@@ -475,7 +475,7 @@ namespace DevExpress.XtraBars.Docking2010.Views
 		public Control Control { get; internal set; }
 		public string Caption { get => Page.Text; set => Page.Text = value; }
 		public string Tooltip { get => Page.ToolTipText; set => Page.ToolTipText = value; }
-		public AppearanceObject Appearance { get; } = new AppearanceObject();
+		public DevExpress.XtraTab.PageAppearance Appearance { get; } = new DevExpress.XtraTab.PageAppearance();
 		public ImageCollectionImageOptions ImageOptions { get; } = new ImageCollectionImageOptions();
 		public object Tag { get; set; }
 		public bool IsActive => Page.Parent is TabControl t && t.SelectedTab == Page;

@@ -16,7 +16,13 @@ namespace DevExpress.XtraEditors.Registrator { public class EditorRegistrationIn
 namespace DevExpress.XtraEditors.Drawing { public class BaseEditPainter { } }
 namespace DevExpress.XtraEditors.Filtering { public class FilterControl : System.Windows.Forms.Control { } }
 namespace DevExpress.XtraEditors.LayoutControl { public class LayoutControlHelper { } }
-namespace DevExpress.XtraEditors.Container { public class ComponentEditorContainer : System.ComponentModel.Component { } }
+namespace DevExpress.XtraEditors.Container
+{
+	public class ComponentEditorContainer : System.ComponentModel.Component
+	{
+		public DevExpress.XtraEditors.Repository.RepositoryItemCollection RepositoryItems { get; } = new DevExpress.XtraEditors.Repository.RepositoryItemCollection();
+	}
+}
 namespace DevExpress.XtraBars.ViewInfo { public class BarLinkViewInfo { } }
 
 namespace DevExpress.XtraEditors

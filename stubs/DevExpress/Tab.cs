@@ -265,6 +265,8 @@ namespace DevExpress.XtraTab.Buttons
 		public CustomHeaderButton(ButtonPredefines kind) : base(kind) { }
 		public CustomHeaderButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, ImageLocation imageLocation, Image image, AppearanceObject appearance, string toolTip, object tag, object superTip, bool enableImageTransparency)
 			: base(kind) { Caption = caption; Width = width; Enabled = enabled; Visible = visible; Image = image; ToolTip = toolTip; Tag = tag; }
+		public CustomHeaderButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, EditorButtonImageOptions imageOptions, AppearanceObject appearance, string toolTip, object tag, object superTip)
+			: base(kind) { Caption = caption; Width = width; Enabled = enabled; Visible = visible; ImageOptions = imageOptions ?? new EditorButtonImageOptions(); ToolTip = toolTip; Tag = tag; }
 		internal string GlyphText2 => Kind == ButtonPredefines.Plus ? "+" : string.IsNullOrEmpty(Caption) ? "…" : Caption;
 	}
 	public class CustomHeaderButtonCollection : System.Collections.ObjectModel.Collection<CustomHeaderButton>

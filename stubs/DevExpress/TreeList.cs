@@ -744,6 +744,7 @@ namespace DevExpress.XtraTreeList
 			Invalidate();
 		}
 		public int TopVisibleNodeIndex { get => topIndex; set { topIndex = Math.Max(0, value); SyncScroll(); Invalidate(); } }
+		public void BestFitColumns(bool applyAutoWidth) => BestFitColumns();
 		public void BestFitColumns() { foreach (var c in ShownColumns) BestFit(c); }
 		internal void BestFit(TreeListColumn c)
 		{

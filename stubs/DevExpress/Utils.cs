@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils
@@ -115,7 +116,8 @@ namespace DevExpress.Utils
 		readonly ImageList list = new ImageList { ColorDepth = ColorDepth.Depth32Bit };
 		public ImageCollection() { }
 		public ImageCollection(IContainer container) { container?.Add(this); }
-		public ImageList.ImageCollection Images => list.Images;
+		public ImageCollectionImages Images => images ??= new ImageCollectionImages(list);
+		ImageCollectionImages images;
 		public ImageList ImageList => list;
 		public Size ImageSize { get => list.ImageSize; set => list.ImageSize = value; }
 		public Color TransparentColor { get => list.TransparentColor; set => list.TransparentColor = value; }
@@ -130,6 +132,26 @@ namespace DevExpress.Utils
 			var l = images is ImageCollection ic ? ic.list : images as ImageList;
 			return l != null && index < l.Images.Count ? l.Images[index] : null;
 		}
+	}
+
+	public class ImageCollectionImages : IEnumerable<Image>
+	{
+		readonly ImageList list;
+		internal ImageCollectionImages(ImageList list) { this.list = list; }
+		public int Count => list.Images.Count;
+		public Image this[int index] => list.Images[index];
+		public Image this[string key] => list.Images[key];
+		public int Add(Image image) { list.Images.Add(image); return list.Images.Count - 1; }
+		public int Add(Image image, string key) { list.Images.Add(key, image); return list.Images.Count - 1; }
+		public void AddRange(Image[] images) => list.Images.AddRange(images);
+		public void SetKeyName(int index, string name) { if (index < list.Images.Count) list.Images.SetKeyName(index, name); }
+		public int IndexOfKey(string key) => list.Images.IndexOfKey(key);
+		public bool ContainsKey(string key) => list.Images.ContainsKey(key);
+		public void Clear() => list.Images.Clear();
+		public void RemoveAt(int index) => list.Images.RemoveAt(index);
+		public IList<string> Keys => list.Images.Keys.Cast<string>().ToList();
+		public IEnumerator<Image> GetEnumerator() { foreach (Image i in list.Images) yield return i; }
+		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
 	}
 
 	public class ToolTipControlInfo
