@@ -880,6 +880,7 @@ namespace DevExpress.XtraTreeList
 						bool first = col == cols[0].col;
 						int indent = first ? NodeIndent(n) : 0;
 						int cx = x;
+						if (first) g.FillRectangle(cache.GetSolidBrush(back), new Rectangle(x, y, w, rh));
 						if (first)
 						{
 							if (OptionsView.ShowButtons && n.HasChildren && (OptionsView.ShowRoot || n.Level > 0))
@@ -908,8 +909,7 @@ namespace DevExpress.XtraTreeList
 						app.TextOptions.HAlignment = col.AppearanceCell.TextOptions.HAlignment;
 						app.TextOptions.VAlignment = VertAlignment.Center;
 						NodeCellStyle?.Invoke(this, new GetCustomNodeCellStyleEventArgs(col, n, app));
-						g.FillRectangle(cache.GetSolidBrush(app.BackColor), first ? new Rectangle(x, y, w, rh) : cell);
-						if (first && !sel) g.FillRectangle(cache.GetSolidBrush(back), new Rectangle(x, y, cx - x, rh));
+						g.FillRectangle(cache.GetSolidBrush(app.BackColor), cell);
 						var editor = EditorFor(n, col);
 						string text = editor is BaseRepositoryItemCheckEdit ? "" : n.GetDisplayText(col);
 						var de = new CustomDrawNodeCellEventArgs(cache, cell, app, n, col, text) { Focused = n == focused };
