@@ -10,7 +10,7 @@ using MongoDB.Bson;
 /// Panel over one account's record: the record is split into named sections, and the batch token
 /// names the selected section.
 /// </summary>
-internal sealed class DocumentBrowser3 : CommandBase2, IBatchWriter, IDataNode {
+internal sealed class DocumentBrowser3 : CommandBase2, IBatchWriter2, IDataNode {
 	private string[] batchNames;
 
 	private BsonDocument[] batchDocuments;
@@ -342,13 +342,13 @@ internal sealed class DocumentBrowser3 : CommandBase2, IBatchWriter, IDataNode {
 		case "updatedAt":
 		{
 			long num2 = BsonConverter.ToInt64(element.Value);
-			return new BsonElement(element.Name, TextHelpers.FormatMilliseconds(num2 * 1000) + "(" + num2 + ")");
+			return new BsonElement(element.Name, TextHelpers2.FormatMilliseconds(num2 * 1000) + "(" + num2 + ")");
 		}
 		// This value is already in milliseconds and is formatted without scaling.
 		case "__operationId":
 		{
 			long num = BsonConverter.ToInt64(element.Value);
-			return new BsonElement(element.Name, TextHelpers.FormatMilliseconds(num) + "(" + num + ")");
+			return new BsonElement(element.Name, TextHelpers2.FormatMilliseconds(num) + "(" + num + ")");
 		}
 		default:
 			return element;

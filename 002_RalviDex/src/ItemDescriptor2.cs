@@ -40,12 +40,12 @@ internal sealed class ItemDescriptor2 : CachedNodeBase, ISessionContext, INodeBa
         // the cache.
         if (imageCache == null)
         {
-            imageCache = ImageResources.LoadBitmap62();
+            imageCache = ImageResources7.LoadBitmap62();
         }
         return imageCache;
     }
 
-    public override DocumentBase2 GetMenu()
+    public override EntityBase GetMenu()
     {
         return this.GetContext2();
     }

@@ -47,13 +47,13 @@ internal sealed class ScriptNode : OwnedItemBase, IGridNodeView, INodeBase, IPag
     {
         if (icon == null)
         {
-            icon = ImageResources.LoadBitmap49();
+            icon = ImageResources7.LoadBitmap49();
         }
 
         return icon;
     }
 
-    public override DocumentBase2 GetMenu()
+    public override EntityBase GetMenu()
     {
         // The role document itself serves as the menu.
         return this.role;

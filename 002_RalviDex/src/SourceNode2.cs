@@ -26,7 +26,7 @@ internal sealed class SourceNode2 : CachedNodeBase, IPageValueSource, IIndexProv
         this.userStore = userStore;
     }
 
-    public override DocumentBase2 GetMenu()
+    public override EntityBase GetMenu()
     {
         // This node has no menu document.
         return null;
@@ -80,7 +80,7 @@ internal sealed class SourceNode2 : CachedNodeBase, IPageValueSource, IIndexProv
     {
         if (icon == null)
         {
-            icon = ImageResources.LoadBitmap10();
+            icon = ImageResources7.LoadBitmap10();
         }
 
         return icon;
