@@ -1,7 +1,7 @@
 /// <summary>
 /// Boolean observable value; the parameterless form keeps the base default.
 /// </summary>
-internal sealed class BoolSetting : ObservableValue<bool>
+public sealed class BoolSetting : ObservableValue<bool>
 {
     public BoolSetting()
     {

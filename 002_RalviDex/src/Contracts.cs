@@ -592,7 +592,7 @@ internal delegate void ChangeObserver(ContextHolder10 context);
 
 internal delegate void ActionCallback();
 
-internal delegate void FocusEvent();
+public delegate void FocusEvent();
 
 internal interface SubscriptionBase
 {
@@ -722,7 +722,7 @@ internal interface IBrowserView : IFormLayout
 
 internal delegate void StringHandler32(string text);
 
-internal delegate void Callback();
+public delegate void Callback();
 
 internal interface ISettingsView : IFormLayout
 {

@@ -63,7 +63,7 @@ internal delegate void StringNotifyHandler2(string value);
 /// <summary>
 /// The in modifier lets a handler for a base type subscribe to derived value events.
 /// </summary>
-internal delegate void ValueChangedHandler<in T>(T value);
+public delegate void ValueChangedHandler<in T>(T value);
 
 internal delegate void AmcHandler(CodeEditor editor, string text);
 

@@ -67,7 +67,7 @@ internal delegate void EntryCallback(INodeBase node, ChangeKind kind);
 
 internal delegate void TwHandler(ServiceContext context);
 
-internal delegate void BoolCallback(bool value);
+public delegate void BoolCallback(bool value);
 
 internal delegate void IntCallback(int value);
 
@@ -86,7 +86,7 @@ internal delegate void StringAction(string value);
 
 internal delegate void EmptyHandler();
 
-internal delegate void BoolAction(bool value);
+public delegate void BoolAction(bool value);
 
 internal delegate void VoidAction();
 

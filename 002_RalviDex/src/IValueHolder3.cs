@@ -1,7 +1,7 @@
 /// <summary>
 /// Generic value holder. Every event has a matching Add and Remove pair.
 /// </summary>
-internal interface IValueHolder3<T> {
+public interface IValueHolder3<T> {
     void Activate();
     void Deactivate();
     T GetValue();

@@ -306,7 +306,7 @@ internal sealed partial class ContextConsumer : IPageMapper
 		registry = dispatcher;
 	}
 }
-internal class TextObservable : ObservableValue<string>
+public class TextObservable : ObservableValue<string>
 {
 	private Callback mpn;
 

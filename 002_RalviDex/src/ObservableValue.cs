@@ -2,7 +2,7 @@
 /// Holds a value and several boolean states. Each setter fires its event only when the value
 /// actually changes, so setting the same value twice raises one notification.
 /// </summary>
-internal class ObservableValue<T> : IValueHolder3<T>
+public partial class ObservableValue<T> : IValueHolder3<T>
 {
     private event ValueChangedHandler<T> Changed;
     private event BoolCallback Loaded;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// A text value with the list of values it may take; AddChangeHandler subscribers hear when the list changes.
 /// </summary>
-internal class ObservableValues : TextObservable
+public class ObservableValues : TextObservable
 {
 	private string[] values;
 	private Callback changed;

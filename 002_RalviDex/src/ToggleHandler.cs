@@ -1,4 +1,4 @@
 /// <summary>
 /// Callback that receives a boolean value.
 /// </summary>
-internal delegate void ToggleHandler(bool value);
+public delegate void ToggleHandler(bool value);

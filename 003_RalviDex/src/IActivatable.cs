@@ -1,7 +1,7 @@
 /// <summary>
 /// Bar command that can be activated and carries a settable identifier.
 /// </summary>
-internal interface IActivatable : IBarCommand {
+public interface IActivatable : IBarCommand {
     void Activate();
     string Identifier();
     void SetIdentifier(string identifier);

@@ -1,6 +1,6 @@
 /// <summary>
 /// Text command value that also accepts a sequence of tags.
 /// </summary>
-internal interface ITaggable : IValueChangedArgs<string>, ITextBinding, IBarCommand {
+public interface ITaggable : IValueChangedArgs<string>, ITextBinding, IBarCommand {
     void Tag(System.Collections.Generic.IEnumerable<string> tags);
 }

@@ -1,0 +1,4 @@
+/// <summary>
+/// Told that a bound command (button or bar item) was carried out.
+/// </summary>
+public delegate void CommandHandler(IActivatable command);
