@@ -1056,11 +1056,11 @@ internal sealed class DataSourceHandler : IBatchAdder
 	}
 }
 
-internal sealed class CommandHandler : IPageMapper
+internal sealed class CommandPageMapper : IPageMapper
 {
 	private readonly IConverterRegistry converterRegistry;
 
-	public CommandHandler(IConverterRegistry converterRegistry)
+	public CommandPageMapper(IConverterRegistry converterRegistry)
 	{
 		if (converterRegistry == null)
 			throw new ArgumentNullException(StringLookup.GetString(-1399415076));
