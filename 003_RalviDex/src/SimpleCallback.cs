@@ -1,0 +1,4 @@
+/// <summary>
+/// Told that something happened; carries nothing.
+/// </summary>
+public delegate void SimpleCallback();

@@ -1,0 +1,4 @@
+/// <summary>
+/// Told that a run is starting.
+/// </summary>
+public delegate void StartingHandler();
