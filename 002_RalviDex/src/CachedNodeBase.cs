@@ -157,12 +157,12 @@ internal abstract class CachedNodeBase : INodeBase
         }
     }
 
-    public virtual string GetDetailText()
+    public virtual string GetDescription()
     {
         return GetTooltip();
     }
 
-    public virtual string GetExtraText(string key)
+    public virtual string FormatName(string key)
     {
         return string.Empty;
     }
@@ -266,7 +266,7 @@ internal abstract class CachedNodeBase : INodeBase
         return 10;
     }
 
-    public ItemList GetItemList()
+    public ItemList GetItems()
     {
         return GetDataSource();
     }

@@ -40,7 +40,7 @@ internal abstract class StatefulBase : IPageActions
         SecondaryStage().Deactivate();
     }
 
-    public virtual bool IsAvailable()
+    public virtual bool IsReady()
     {
         return true;
     }

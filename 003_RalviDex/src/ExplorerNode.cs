@@ -53,9 +53,9 @@ internal abstract class ExplorerNode : IItem
 		}
 		// Former parent and neighbours are recorded before unlinking so the node's old place can
 		// be looked up later.
-		child.FormerParent = this;
-		child.FormerNext = ((linkedListNode.Next != null) ? linkedListNode.Next.Value : null);
-		child.FormerPrevious = ((linkedListNode.Previous != null) ? linkedListNode.Previous.Value : null);
+		child.Owner = this;
+		child.NextSibling = ((linkedListNode.Next != null) ? linkedListNode.Next.Value : null);
+		child.PreviousSibling = ((linkedListNode.Previous != null) ? linkedListNode.Previous.Value : null);
 		child.Parent = null;
 		this.children.Remove(linkedListNode);
 	}
@@ -65,9 +65,9 @@ internal abstract class ExplorerNode : IItem
 		while (this.children.First != null)
 		{
 			IItem value = this.children.First.Value;
-			value.FormerParent = null;
-			value.FormerNext = null;
-			value.FormerPrevious = null;
+			value.Owner = null;
+			value.NextSibling = null;
+			value.PreviousSibling = null;
 			value.Parent = null;
 			this.children.RemoveFirst();
 		}
@@ -173,7 +173,7 @@ internal abstract class ExplorerNode : IItem
 			this.parent = value;
 		}
 	}
-	public IItem FormerParent
+	public IItem Owner
 	{
 		get
 		{
@@ -184,7 +184,7 @@ internal abstract class ExplorerNode : IItem
 			this.formerParent = value;
 		}
 	}
-	public IItem FormerNext
+	public IItem NextSibling
 	{
 		get
 		{
@@ -195,7 +195,7 @@ internal abstract class ExplorerNode : IItem
 			this.formerNext = value;
 		}
 	}
-	public IItem FormerPrevious
+	public IItem PreviousSibling
 	{
 		get
 		{

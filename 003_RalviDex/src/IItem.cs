@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 
 /// <summary>
-/// A node in a linked item tree. Parent, Owner, Previous and Next are all settable, so whoever
+/// A node in a linked item tree. Parent, Owner, PreviousSibling and NextSibling are all settable, so whoever
 /// links nodes decides how they stay consistent with Children.
 /// </summary>
 public interface IItem
@@ -49,7 +49,7 @@ public interface IItem
 
     IItem Owner { get; set; }
 
-    IItem Previous { get; set; }
+    IItem PreviousSibling { get; set; }
 
-    IItem Next { get; set; }
+    IItem NextSibling { get; set; }
 }

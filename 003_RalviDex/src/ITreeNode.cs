@@ -22,12 +22,12 @@ public interface ITreeNode
     
     string BuildPath(string path);
 
-    InitWindowsMenu WindowsMenu
+    InitWindowsMenu Menu
     {
         get;
     }
 
-    MenuCommand Command
+    MenuCommand DefaultCommand
     {
         get;
     }
@@ -91,19 +91,19 @@ public interface ITreeNode
         set;
     }
 
-    ITreeNode FirstChild
+    ITreeNode DetachedParent
     {
         get;
         set;
     }
 
-    ITreeNode PreviousSibling
+    ITreeNode DetachedPrevious
     {
         get;
         set;
     }
 
-    ITreeNode NextSibling
+    ITreeNode DetachedNext
     {
         get;
         set;

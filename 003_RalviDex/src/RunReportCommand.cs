@@ -15,7 +15,7 @@ internal class RunReportCommand : IActionHandler
         this.diContainer = diContainer;
     }
 
-    public void Execute(IItem item, ActionContext context)
+    public void Handle(IItem item, ActionContext context)
     {
         IMainWindowService mainWindowService = this.diContainer.Resolve<IMainWindowService>();
         mainWindowService.MainWindow().RunReport();
