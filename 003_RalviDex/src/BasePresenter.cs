@@ -6,7 +6,7 @@ using MongoDB.Driver;
 /// Base for a presenter that pairs a model with a dialog view. It shows the dialog while the model
 /// reports progress and is active, and cancels it once the model finishes.
 /// </summary>
-public abstract class BasePresenter<T, U> : IPairedSource<T, U>
+public abstract class BasePresenter<T, U> : IPairSource<T, U>
     where T : class, IGroupedItems
     where U : class, INode
 {

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// Property editor presenter. The constructor binds every field, and the handler subscriptions at
 /// its end last until the model raises Finished.
 /// </summary>
-internal class ConfigurationPresenter : BasePresenter<IPropertyEditor, IConfigurationView>, IPairedSource<IPropertyEditor, IConfigurationView>, IConfigurationPresenter {
+internal class ConfigurationPresenter : BasePresenter<IPropertyEditor, IConfigurationView>, IPairSource<IPropertyEditor, IConfigurationView>, IConfigurationPresenter {
 	public ConfigurationPresenter( IPropertyEditor model,  IConfigurationView view) : base(model, view) {
 		ControlBinder.BindView(this.First.Header(), this.Second.HeaderControl());
 		ControlBinder.BindView(this.First.Footer(), this.Second.FooterControl());

@@ -1,4 +1,4 @@
-internal class DetailPresenter2 : BasePresenter<ICollectionBatch, IDeleteTableForm_1>, IPairedSource<ICollectionBatch, IDeleteTableForm_1>, IDetailPresenter2 {
+internal class DetailPresenter2 : BasePresenter<ICollectionBatch, IDeleteTableForm_1>, IPairSource<ICollectionBatch, IDeleteTableForm_1>, IDetailPresenter2 {
 	public DetailPresenter2( ICollectionBatch model,  IDeleteTableForm_1 view) : base(model, view) {
 	}
 

@@ -1,4 +1,4 @@
-internal class DetailsPresenter : BasePresenter<IConnectable, IDuplicateTableDialog>, IPairedSource<IConnectable, IDuplicateTableDialog>, IDetailsService
+internal class DetailsPresenter : BasePresenter<IConnectable, IDuplicateTableDialog>, IPairSource<IConnectable, IDuplicateTableDialog>, IDetailsService
 {
 	public DetailsPresenter(IConnectable model, IDuplicateTableDialog view) : base(model, view)
 	{

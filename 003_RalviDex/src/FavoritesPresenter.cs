@@ -1,4 +1,4 @@
-internal class FavoritesPresenter : BasePresenter<IViewport, INewTableForm>, IPairedSource<IViewport, INewTableForm>, IFavorites
+internal class FavoritesPresenter : BasePresenter<IViewport, INewTableForm>, IPairSource<IViewport, INewTableForm>, IFavorites
 {
 	public FavoritesPresenter(IViewport model, INewTableForm view) : base(model, view)
 	{

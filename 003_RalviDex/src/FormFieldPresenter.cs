@@ -1,4 +1,4 @@
-internal class FormFieldPresenter : BasePresenter<IQueryEditor2, IResultSource>, IPairedSource<IQueryEditor2, IResultSource>, IExportService
+internal class FormFieldPresenter : BasePresenter<IQueryEditor2, IResultSource>, IPairSource<IQueryEditor2, IResultSource>, IExportService
 {
     public FormFieldPresenter(IQueryEditor2 model, IResultSource view) : base(model, view)
     {

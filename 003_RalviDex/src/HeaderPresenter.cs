@@ -1,4 +1,4 @@
-internal class HeaderPresenter : BasePresenter<IFilterMetadata, IIconProvider>, IPairedSource<IFilterMetadata, IIconProvider>, IHeaderPresenter {
+internal class HeaderPresenter : BasePresenter<IFilterMetadata, IIconProvider>, IPairSource<IFilterMetadata, IIconProvider>, IHeaderPresenter {
 	public HeaderPresenter( IFilterMetadata model,  IIconProvider view) : base(model, view) {
 		this.Second.GetSmallIcon().ValueChanged += new ValueChangedHandler<string>(this.OnSmallIconChanged);
 	}

@@ -1,4 +1,4 @@
-internal class ItemDisplayPresenter : BasePresenter<IInitializable, IRenameTableDialog>, IPairedSource<IInitializable, IRenameTableDialog>, IItemDisplayService
+internal class ItemDisplayPresenter : BasePresenter<IInitializable, IRenameTableDialog>, IPairSource<IInitializable, IRenameTableDialog>, IItemDisplayService
 {
 	public ItemDisplayPresenter(IInitializable model, IRenameTableDialog view) : base(model, view)
 	{

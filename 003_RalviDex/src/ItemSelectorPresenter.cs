@@ -2,7 +2,7 @@
 /// Two-way bindings from the column style's filter, sort, brush, font and pen to their dialog
 /// editors, set up once when the presenter is built.
 /// </summary>
-internal class ItemSelectorPresenter : BasePresenter<IColumnStyle, IDialogView>, IPairedSource<IColumnStyle, IDialogView>, IItemSelector
+internal class ItemSelectorPresenter : BasePresenter<IColumnStyle, IDialogView>, IPairSource<IColumnStyle, IDialogView>, IItemSelector
 {
 	public ItemSelectorPresenter(IColumnStyle model, IDialogView view) : base(model, view)
 	{

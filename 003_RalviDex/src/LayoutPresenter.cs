@@ -1,4 +1,4 @@
-public class LayoutPresenter : BasePresenter<ITitledItem, ILabelSetter>, IPairedSource<ITitledItem, ILabelSetter>, ILayoutPresenter
+public class LayoutPresenter : BasePresenter<ITitledItem, ILabelSetter>, IPairSource<ITitledItem, ILabelSetter>, ILayoutPresenter
 {
     public LayoutPresenter(ITitledItem model, ILabelSetter view)
         : base(model, view)

@@ -1,4 +1,4 @@
-public class OptionsBinding : BasePresenter<ITextProvider, ITextNode>, IPairedSource<ITextProvider, ITextNode>, IBindable
+public class OptionsBinding : BasePresenter<ITextProvider, ITextNode>, IPairSource<ITextProvider, ITextNode>, IBindable
 {
     public OptionsBinding(ITextProvider model, ITextNode view)
         : base(model, view)

@@ -1,4 +1,4 @@
-public class PropertiesPresenter : BasePresenter<IDescribedItem, IMenuNode>, IPairedSource<IDescribedItem, IMenuNode>, IConnectionPage
+public class PropertiesPresenter : BasePresenter<IDescribedItem, IMenuNode>, IPairSource<IDescribedItem, IMenuNode>, IConnectionPage
 {
     public PropertiesPresenter(IDescribedItem model, IMenuNode view)
         : base(model, view)

@@ -1,4 +1,4 @@
-public class RefreshPresenter : BasePresenter<IItemEvents, IButtonSetter>, IPairedSource<IItemEvents, IButtonSetter>, IRefreshPresenter
+public class RefreshPresenter : BasePresenter<IItemEvents, IButtonSetter>, IPairSource<IItemEvents, IButtonSetter>, IRefreshPresenter
 {
     public RefreshPresenter(IItemEvents model, IButtonSetter view) : base(model, view)
     {

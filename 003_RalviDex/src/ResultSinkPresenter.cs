@@ -1,4 +1,4 @@
-internal class ResultSinkPresenter : BasePresenter<IResizable, IOptionSet>, IPairedSource<IResizable, IOptionSet>, IResultSink
+internal class ResultSinkPresenter : BasePresenter<IResizable, IOptionSet>, IPairSource<IResizable, IOptionSet>, IResultSink
 {
 	public ResultSinkPresenter(IResizable model, IOptionSet view) : base(model, view)
 	{

@@ -1,4 +1,4 @@
-internal class SummaryPresenter : BasePresenter<ISummaryModel, IFilterable>, IPairedSource<ISummaryModel, IFilterable>, IDocumentSelection {
+internal class SummaryPresenter : BasePresenter<ISummaryModel, IFilterable>, IPairSource<ISummaryModel, IFilterable>, IDocumentSelection {
 	public SummaryPresenter( ISummaryModel model,  IFilterable view) : base(model, view) {
 	}
 

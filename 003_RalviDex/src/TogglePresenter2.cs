@@ -1,4 +1,4 @@
-public class TogglePresenter2 : BasePresenter<IAnnotated, ILinkSetter>, IPairedSource<IAnnotated, ILinkSetter>, ITextSettingAlt
+public class TogglePresenter2 : BasePresenter<IAnnotated, ILinkSetter>, IPairSource<IAnnotated, ILinkSetter>, ITextSettingAlt
 {
     public TogglePresenter2(IAnnotated model, ILinkSetter view)
         : base(model, view)

@@ -1,4 +1,4 @@
-internal class UserPresenter : BasePresenter<IFieldMetadata, IAccountView>, IPairedSource<IFieldMetadata, IAccountView>, IItemPresenter {
+internal class UserPresenter : BasePresenter<IFieldMetadata, IAccountView>, IPairSource<IFieldMetadata, IAccountView>, IItemPresenter {
 	public UserPresenter(IFieldMetadata fieldMetadata, IAccountView accountView) : base(fieldMetadata, accountView) {
 		Second.GetTargetServerBinding().ValueChanged += new ValueChangedHandler<string>(OnTargetServerChanged);
 		Second.GetTargetDatabaseBinding().ValueChanged += new ValueChangedHandler<string>(OnTargetDatabaseChanged);

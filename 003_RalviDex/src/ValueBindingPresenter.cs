@@ -1,4 +1,4 @@
-public class ValueBindingPresenter : BasePresenter<IEditorProperties, IHeaderSetter>, IPairedSource<IEditorProperties, IHeaderSetter>, IValueBindingPresenter
+public class ValueBindingPresenter : BasePresenter<IEditorProperties, IHeaderSetter>, IPairSource<IEditorProperties, IHeaderSetter>, IValueBindingPresenter
 {
     public ValueBindingPresenter(IEditorProperties model, IHeaderSetter view) : base(model, view)
     {

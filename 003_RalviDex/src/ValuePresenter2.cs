@@ -1,4 +1,4 @@
-internal class ValuePresenter2 : BasePresenter<IExecutionModel, ISearchable>, IPairedSource<IExecutionModel, ISearchable>, IColumnListPresenter
+internal class ValuePresenter2 : BasePresenter<IExecutionModel, ISearchable>, IPairSource<IExecutionModel, ISearchable>, IColumnListPresenter
 {
     public ValuePresenter2(IExecutionModel model, ISearchable view) : base(model, view)
     {
