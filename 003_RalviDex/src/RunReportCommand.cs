@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// Runs the report from the main window, ignoring the item and context.
+/// Runs a manual update check, ignoring the item and context.
 /// </summary>
 internal class RunReportCommand : IActionHandler
 {
@@ -15,9 +15,9 @@ internal class RunReportCommand : IActionHandler
         this.diContainer = diContainer;
     }
 
-    public void Execute(IItem item, ActionContext context)
+    public void Handle(IItem item, ActionContext context)
     {
         IMainWindowService mainWindowService = this.diContainer.Resolve<IMainWindowService>();
-        mainWindowService.MainWindow().RunReport();
+        mainWindowService.Subject().Reset();
     }
 }

@@ -100,10 +100,11 @@ internal class StartupService
                 return;
             }
         }
+        // The automatic update check is armed before the main window opens.
         IMainWindowService mainWindowService = this.diContainer.Resolve<IMainWindowService>();
-        mainWindowService.MainWindow().Run();
-        // Run blocks until the main window closes, so the host is initialized and the workspace
-        // saved only after that.
+        mainWindowService.Subject().Refresh();
+        // Initialize shows the main window and blocks until it closes; the workspace is saved
+        // after that.
         host.Initialize();
         workspace.Save();
     }
@@ -209,7 +210,7 @@ internal class StartupService
     {
         IRegistrationService registration = this.diContainer.Resolve<IRegistrationService>();
         // The dialog is modal; the page stays enabled only for a valid licence or a running trial.
-        registration.Provider().Start();
+        registration.Provider().ShowForm();
         return registration.Subject().IsEnabled();
     }
 
