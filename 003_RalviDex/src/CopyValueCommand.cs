@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 internal class CopyValueCommand : IActionHandler
 {
-    public void Execute(IItem item, ActionContext context)
+    public void Handle(IItem item, ActionContext context)
     {
         // Does nothing unless the context is a clipboard-script command.
         ScriptToClipboardCommand command = context as ScriptToClipboardCommand;

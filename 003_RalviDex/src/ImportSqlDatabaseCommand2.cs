@@ -15,7 +15,7 @@ internal class ImportSqlDatabaseCommand2 : IActionHandler
         this.importSqlDatabaseAction = importSqlDatabaseAction;
     }
 
-    public void Execute(IItem item, ActionContext context)
+    public void Handle(IItem item, ActionContext context)
     {
         this.importSqlDatabaseAction.Execute(item);
     }

@@ -15,7 +15,7 @@ internal class OpenAboutCommand : IActionHandler
         this.diContainer = diContainer;
     }
 
-    public void Execute(IItem item, ActionContext context)
+    public void Handle(IItem item, ActionContext context)
     {
         IProgressTracker tracker = this.diContainer.Resolve<IProgressTracker>();
         tracker.Resume();

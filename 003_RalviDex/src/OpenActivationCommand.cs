@@ -18,7 +18,7 @@ internal class OpenActivationCommand : IActionHandler
         this.appConsts = appConsts;
     }
 
-    public void Execute(IItem item, ActionContext context)
+    public void Handle(IItem item, ActionContext context)
     {
         // Removes line breaks and spaces from a pasted key, then escapes it so it is a single
         // query value.

@@ -1,6 +1,6 @@
 internal class OpenHelpCommand : IActionHandler
 {
-    public void Execute(IItem item, ActionContext context)
+    public void Handle(IItem item, ActionContext context)
     {
         // Opens help topic 580 with no owner window.
         HelpLauncher.ShowTopicHelp(null, 580);

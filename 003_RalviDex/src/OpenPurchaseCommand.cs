@@ -16,7 +16,7 @@ internal class OpenPurchaseCommand : IActionHandler
 		this.diContainer = diContainer;
 	}
 
-	public void Execute(IItem item, ActionContext context)
+	public void Handle(IItem item, ActionContext context)
 	{
 		IAppConsts appConsts = this.diContainer.Resolve<IAppConsts>();
 		System.Diagnostics.Process.Start(appConsts.OrderUrl());

@@ -15,7 +15,7 @@ internal class RefreshCommand2 : IActionHandler
         this.diContainer = diContainer;
     }
 
-    public void Execute(IItem item, ActionContext context)
+    public void Handle(IItem item, ActionContext context)
     {
         IExplorerHost host = this.diContainer.Resolve<IExplorerHost>();
         host.Explorer().Refresh();

@@ -15,7 +15,7 @@ internal class RefreshDataCommand : IActionHandler
         this.diContainer = diContainer;
     }
 
-    public void Execute(IItem item, ActionContext context)
+    public void Handle(IItem item, ActionContext context)
     {
         IDisposable2 disposable = this.diContainer.Resolve<IDisposable2>();
         disposable.Dispose();

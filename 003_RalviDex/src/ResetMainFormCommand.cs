@@ -15,7 +15,7 @@ internal class ResetMainFormCommand : IActionHandler
         this.mainFormModel = mainFormModel;
     }
 
-    public void Execute(IItem item, ActionContext context)
+    public void Handle(IItem item, ActionContext context)
     {
         this.mainFormModel.Commit();
     }

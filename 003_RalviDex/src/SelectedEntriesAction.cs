@@ -19,7 +19,7 @@ internal class SelectedEntriesAction : IActionHandler
 	/// Uses a non-empty group when given one. Otherwise the item is used only if it is an
 	/// IEntityBinding; any other item returns without showing anything.
 	/// </summary>
-	public void Execute(IItem item, ActionContext context)
+	public void Handle(IItem item, ActionContext context)
 	{
 		CollectionGroup group = context as CollectionGroup;
 		List<IEntityBinding> nodes;

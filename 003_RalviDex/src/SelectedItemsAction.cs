@@ -19,7 +19,7 @@ internal class SelectedItemsAction : IActionHandler
 	/// A non-empty database group is selected as a whole. Otherwise the single database containing
 	/// the item is selected.
 	/// </summary>
-	public void Execute(IItem item, ActionContext context)
+	public void Handle(IItem item, ActionContext context)
 	{
 		DatabaseGroup group = context as DatabaseGroup;
 		List<IMongoRepository> nodes;

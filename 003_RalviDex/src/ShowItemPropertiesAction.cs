@@ -17,7 +17,7 @@ internal class ShowItemPropertiesAction : IActionHandler
 	/// Shows the properties of the server that owns the item, even when the item is a database or a
 	/// collection.
 	/// </summary>
-	public void Execute(IItem item, ActionContext context)
+	public void Handle(IItem item, ActionContext context)
 	{
 		IServer server = NodeExtensions.GetServerNode(item);
 		presenter.GetView().Show(server);

@@ -1,0 +1,6 @@
+/// <summary>
+/// The mongodump window's presenter (ServerWindowPresenter).
+/// </summary>
+internal interface IServerPresenter : IPairedSource<IServerModel, IServerView>
+{
+}
