@@ -307,7 +307,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     private void TestSshConnection()
     {
         this.AssembleConnectionInfo();
-        this.diContainer.Resolve<ISshConnectionTestCommand>().Run(this.connectionInfo.Settings().Endpoint().Ssh);
+        this.diContainer.Resolve<ISshConnectionTestCommand>().Execute(this.connectionInfo.Settings().Endpoint().Ssh);
     }
 
     /// <summary>

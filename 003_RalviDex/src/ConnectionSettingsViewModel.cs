@@ -136,7 +136,7 @@ internal class ConnectionSettingsViewModel : CommandBase, ILockableItem, IReques
     {
         ISshConnectionTestCommand viewModel = this.diContainer.imethod_4<ISshConnectionTestCommand>();
         ExportSettings databaseInfoModel = this.BuildSshSettings();
-        viewModel.imethod_0(databaseInfoModel);
+        viewModel.Execute(databaseInfoModel);
     }
 
     private void TestConnection()

@@ -125,7 +125,7 @@ internal class DocumentListModel : IDocumentBatch, IDocumentLoader
 	{
 		// Publishes this model itself as the message so subscribers can identify which list to
 		// refresh.
-		eventBus.Publish(this);
+		eventBus.Submit(this);
 	}
 
 	private void RaiseStateChanged(ModelCommandKind kind)

@@ -51,7 +51,7 @@ internal class NamedResultWriter : IEventBus
 
 	private void ShowResults(IDocumentLoader operationResults, string destination)
 	{
-		this.diContainer.GetInstance<IDocumentService>().Item.InitializeData(operationResults, destination);
+		this.diContainer.GetInstance<IDocumentService>().Subject().Bind(operationResults, destination);
 	}
 
 	private string name;

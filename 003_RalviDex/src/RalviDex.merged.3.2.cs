@@ -713,11 +713,11 @@ this.exportDataWizard = exportDataWizard;
 }
 public void Handle(IItem item, ActionContext context) {
 if (item is IMongoStore) {
-exportDataWizard.ExportStore((IMongoStore)item);
+exportDataWizard.RegisterDatabase((IMongoStore)item);
 return;
 }
 if (item is IDocumentStore) {
-exportDataWizard.ExportDocumentStore((IDocumentStore)item);
+exportDataWizard.RegisterCollection((IDocumentStore)item);
 }
 }
 private readonly IEventBus exportDataWizard;
