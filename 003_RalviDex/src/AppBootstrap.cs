@@ -47,7 +47,7 @@ internal static class AppBootstrap
 		container.imethod_0<IConnectionInfo, ProductInfo>();
 		container.imethod_0<IFormControl, TestConnectionPresenter>();
 		container.imethod_0<IToolbarState, TestConnectionForm>();
-		container.imethod_0<ICopyDatabasePresenter, FilterBinding>();
+		container.imethod_0<ICollectionAddPresenter, FilterBinding>();
 		// The key literals below must match the constants exactly, including case. The handler
 		// class names do not follow their command keys, so trace a command by its key string.
 		container.imethod_1<IActionHandler, TestCommandHandler>("Test");
@@ -82,12 +82,12 @@ internal static class AppBootstrap
 		container.imethod_2<IControlBinder, MenuBuilder>();
 		container.imethod_0<IInitializableCommand, DuplicateCollectionCommand>();
 		container.imethod_0<IEntryView, DuplicateTableForm>();
-		container.imethod_0<IDuplicateTableModel, PageBinding>();
+		container.imethod_0<IPageBinding, PageBinding>();
 		container.imethod_1<IActionHandler, DuplicateTableHandler>("DuplicateTable");
 		container.imethod_0<ITableCopier, TableCopier>();
 		container.imethod_0<IWidget, RenameTablePresenter>();
 		container.imethod_0<IRecentDocument, RenameTableForm>();
-		container.imethod_0<IRenameTableModel, SimpleBinding>();
+		container.imethod_0<ISimpleBinding, SimpleBinding>();
 		container.imethod_1<IActionHandler, RenameTableHandler>("renametable");
 		container.imethod_0<ITableDeleter, TableDeleter>();
 		container.imethod_1<IActionHandler, OpenSupportCommand>("TechnicalSupport");
@@ -119,7 +119,7 @@ internal static class AppBootstrap
 		container.imethod_1<IActionHandler, UnregisterServerHandler>("unregisterserver");
 		container.imethod_0<IFieldValidator, ServerLoginPresenter>();
 		container.imethod_0<IServerLoginView, ServerLoginForm>();
-		container.imethod_0<IServerLoginModel, SummaryBinder>();
+		container.imethod_0<ICredentialsPresenter, SummaryBinder>();
 		container.imethod_1<IActionHandler, ServerViewHandler>("ServerStatus");
 		container.imethod_0<IServerView2, ServerStatusPresenter>();
 		container.imethod_0<IStatusView, ServerStatusForm>();
@@ -127,15 +127,15 @@ internal static class AppBootstrap
 		container.imethod_1<IActionHandler, WindowCacheHandler>("HttpConsole");
 		container.imethod_0<IThemedSurface, HttpConsolePresenter>();
 		container.imethod_0<IDocumentSaver, HttpConsoleForm>();
-		container.imethod_0<IHttpConsoleService, TextFieldBinder>();
+		container.imethod_0<IServerWindowPresenter, TextFieldBinder>();
 		container.imethod_1<IActionHandler, SequenceDropHandler>("newtable");
 		container.imethod_0<IViewModelHost, CreateCollectionViewModel>();
 		container.imethod_0<IPanelLayout, NewTableForm>();
-		container.imethod_0<INewTableModel, ResultBinding>();
+		container.imethod_0<ISequenceDropPresenter, ResultBinding>();
 		container.imethod_1<IActionHandler, TableCollectorHandler>("deletetable");
 		container.imethod_0<ISourceGroup, DropCollectionsAction>();
 		container.imethod_0<IEntryBatch, DeleteTableForm_1>();
-		container.imethod_0<IDeleteTableModel, ValueBinding>();
+		container.imethod_0<IStoreListPresenter, ValueBinding>();
 		container.imethod_0<INewIndexService, NewIndexService>();
 		container.imethod_0<IIndexManager, IndexManager>();
 		container.imethod_0<IIndexPresenter, IndexPresenter>();
@@ -164,27 +164,27 @@ internal static class AppBootstrap
 		container.imethod_1<IActionHandler, RefreshViewHandler>("Options");
 		container.imethod_0<IThemeSet, MongoOptionsPresenter>();
 		container.imethod_0<IScheduleView, MongoOptionsForm>();
-		container.imethod_0<IMongoOptionsModel, SettingsFormBinder>();
+		container.imethod_0<ISettingsPresenter, SettingsFormBinder>();
 		container.imethod_0<IMongoOptionsStore, MongoOptionsStore>();
 		container.imethod_1<IActionHandler, StartPageCommandHandler>("StartPage");
 		container.imethod_0<IItemCollection, MongoConnectionPage>();
 		container.imethod_0<IBindable, MongoStartPageForm>();
-		container.imethod_0<IStartPageModel, WindowListPresenter>();
+		container.imethod_0<IWindowListPresenter, WindowListPresenter>();
 		container.imethod_2<IFileManagerAction, FileManagerService>();
 		container.imethod_1<IActionHandler, FileManagerHandler>("FileManager");
 		container.imethod_0<IFileEntry, FileManagerPresenter>();
 		container.imethod_0<IRecordDocument, FileManagerForm>();
-		container.imethod_0<IFileManagerModel, ItemsPresenter>();
+		container.imethod_0<IItemsPresenter, ItemsPresenter>();
 		container.imethod_2<IOperationMonitorService, OperationMonitorService>();
 		container.imethod_1<IActionHandler, DetailsHandler>("OperationMonitor");
 		container.imethod_0<IDataGridModel, OperationMonitorPresenter>();
 		container.imethod_0<IDocumentSet, OperationMonitorForm>();
-		container.imethod_0<IOperationMonitorModel, ReportEditBinding>();
+		container.imethod_0<IReportEditBinding, ReportEditBinding>();
 		container.imethod_2<ICopyCollectionsService, CopyCollectionsService>();
 		container.imethod_1<IActionHandler, CopyCollectionsHandler>("CopyCollections");
 		container.imethod_0<ISelectionModel, CopyCollectionsPresenter>();
 		container.imethod_0<IListModel, CopyCollectionsForm>();
-		container.imethod_0<ICopyCollectionsModel, ReportViewBinding>();
+		container.imethod_0<IReportViewBinding, ReportViewBinding>();
 		container.imethod_2<IImportSqlService, ImportSqlService>();
 		container.imethod_1<IActionHandler, ImportSqlDatabaseCommand2>("ImportSqlDatabase");
 		container.imethod_0<IEntity, ImportSqlPresenter>();
@@ -195,7 +195,7 @@ internal static class AppBootstrap
 		container.imethod_1<IActionHandler, ImportFileHandler>("ImportFile");
 		container.imethod_0<IGridView, ImportFilePresenter>();
 		container.imethod_0<IPanelContent, ImportFileForm>();
-		container.imethod_0<IImportFileModel, DocumentBinder>();
+		container.imethod_0<IDocumentPresenter, DocumentBinder>();
 		container.imethod_2<IMapReduceService, MapReduceService>();
 		container.imethod_0<IItemBinder, MapReduceSettings>();
 		container.imethod_1<IActionHandler, MapReduceEditHandler>("MapReduceEditor");
@@ -208,7 +208,7 @@ internal static class AppBootstrap
 		container.imethod_2<IDatabaseActions, MapReduceModel>();
 		container.imethod_0<IListBoxModel, TableEditorPresenter>();
 		container.imethod_0<ITreeModel, TableEditorForm>();
-		container.imethod_0<ITableEditorModel, CollectionPresenter>();
+		container.imethod_0<ICollectionPresenter, CollectionPresenter>();
 		// NewElementForm backs two interfaces, so both lines must change if the form is replaced.
 		container.imethod_0<IFormControl2, NewElementForm>();
 		container.imethod_0<INewElementPresenter, NewElementForm>();
@@ -229,19 +229,19 @@ internal static class AppBootstrap
 		container.imethod_0<IRoleService, AttachmentHelper>();
 		container.imethod_0<ITagCollection, DropUsersAction>();
 		container.imethod_0<IAssetList, DeleteTableForm_2>();
-		container.imethod_0<IDeleteUserModel, ValueBinding2>();
+		container.imethod_0<IIndexListPresenter, ValueBinding2>();
 		container.imethod_1<IActionHandler, IndexCollectorHandler>("deleteuser");
 		container.imethod_2<IMapReduceService, MapReduceService>();
 		container.imethod_0<ITableView, MapReduceEditorPresenter>();
 		container.imethod_0<IFolderNode, MapReduceEditorForm>();
-		container.imethod_0<IMapReduceEditorModel, FormPresenter>();
+		container.imethod_0<IFormPresenter, FormPresenter>();
 		container.imethod_2<IMapReduceRunner, MapReduceRunner>();
 		container.imethod_0<IDocumentSource, AddFilesPresenter>();
 		container.imethod_0<ILayoutSlots, AddFilesForm>();
-		container.imethod_0<IAddFilesModel, PageOptionsBinder>();
+		container.imethod_0<IDataExportPresenter, PageOptionsBinder>();
 		container.imethod_0<IFunctionEditorPresenter, FunctionEditorPresenter>();
 		container.imethod_0<IFunctionEditView, FunctionEditorForm>();
-		container.imethod_0<IFunctionEditorModel, PropertyMapBinder>();
+		container.imethod_0<IObjectEditorPresenter, PropertyMapBinder>();
 		// The function keys are "newfunction", "editfunction" and "deletefunction".
 		container.imethod_1<IActionHandler, ObjectEditWindowHandler>("newfunction");
 		container.imethod_1<IActionHandler, ScriptItemActionHandler>("editfunction");
@@ -252,7 +252,7 @@ internal static class AppBootstrap
 		container.imethod_0<IFunctionSet, ValueCopyBinder>();
 		container.imethod_0<IRenderContext, RoleEditorPresenter>();
 		container.imethod_0<IDialogForm, RoleEditorForm>();
-		container.imethod_0<IRoleEditorModel, FilterBinder>();
+		container.imethod_0<ITableEditorPresenter, FilterBinder>();
 		// The role keys are "newrole", "editrole" and "deleterole".
 		container.imethod_1<IActionHandler, TableEditWindowHandler>("newrole");
 		container.imethod_1<IActionHandler, OpenTableHandler>("editrole");
@@ -260,7 +260,7 @@ internal static class AppBootstrap
 		container.imethod_1<IActionHandler, ListCollectorHandler>("deleterole");
 		container.imethod_0<IHandlerRegistry, DeleteRolePresenter>();
 		container.imethod_0<IExclusionList, DeleteRoleForm>();
-		container.imethod_0<IDeleteRoleModel, CheckBinder>();
+		container.imethod_0<IDatabaseListPresenter, CheckBinder>();
 		container.imethod_2<IShellService, ShellService>();
 		container.imethod_0<IDataRow, ShellSessionController>();
 		container.imethod_0<IChartSeries, ShellForm>();
@@ -290,12 +290,12 @@ internal static class AppBootstrap
 		container.imethod_0<IGridFsBucketService, GridFsBucketService>();
 		container.imethod_0<IDispatchRecord, CreateGridFsBucketCommand>();
 		container.imethod_0<IPageRegions, NewGridFSBucketForm>();
-		container.imethod_0<INewGridFsBucketModel, SelectionPresenter2>();
+		container.imethod_0<ISelectionPresenter2, SelectionPresenter2>();
 		container.imethod_1<IActionHandler, ViewOpenHandler>("deletegridfsbucket");
 		container.imethod_0<IGridFsBucketDeleter, GridFsBucketDeleter>();
 		container.imethod_0<IRuleSet, DeleteGridFsBucketPresenter>();
 		container.imethod_0<IRenamable, DeleteGridFSBucketForm>();
-		container.imethod_0<IDeleteGridFsBucketModel, SimpleValueBinder>();
+		container.imethod_0<IToolMenuPresenter, SimpleValueBinder>();
 		// The command-line tool dialogs are keyed by the tool names "mongodump", "mongorestore"
 		// and "mongotop".
 		container.imethod_0<IServerModel, MongoDumpPresenter>();
@@ -313,7 +313,7 @@ internal static class AppBootstrap
 		container.imethod_0<IShardPresenter, ItemListPresenter>();
 		container.imethod_0<IMessageRoute, AddReplicaSetPresenter>();
 		container.imethod_0<IPipelineStages, AddReplicaSetMemberForm>();
-		container.imethod_0<IAddReplicaSetModel, OptionBinder>();
+		container.imethod_0<IMemberPresenter, OptionBinder>();
 		// The replica set member commands. "setprimaryreplicaset" is registered separately below.
 		container.imethod_1<IActionHandler, ChildNodeAddHandler>("addreplicaset");
 		container.imethod_1<IActionHandler, RemoveMemberHandler>("deletereplicaset");
@@ -325,35 +325,35 @@ internal static class AppBootstrap
 		container.imethod_1<IActionHandler, ItemRemoveHandler>("setprimaryreplicaset");
 		container.imethod_0<IPrimerCoat, SetPrimaryPresenter>();
 		container.imethod_0<IChromeRegions, SetPrimaryReplicaSetMemberForm>();
-		container.imethod_0<ISetPrimaryModel, LabelBinder>();
+		container.imethod_0<IMemberRemovalPresenter, LabelBinder>();
 		container.imethod_0<IHighlightStyle, AddShardPresenter>();
 		container.imethod_0<IKeyBindings, AddShardForm>();
-		container.imethod_0<IAddShardModel, ListBinder>();
+		container.imethod_0<IServerSelectionPresenter, ListBinder>();
 		// The shard commands are keyed "addshard" and "deleteshard".
 		container.imethod_1<IActionHandler, SelectionHandler>("addshard");
 		container.imethod_0<ISyntaxRules, DeleteShardPresenter>();
 		container.imethod_0<IFileActions, DeleteShardForm>();
-		container.imethod_0<IDeleteShardModel, NotifyBinder>();
+		container.imethod_0<IColumnEditorPresenter, NotifyBinder>();
 		container.imethod_1<IActionHandler, ColumnEditHandler>("deleteshard");
 		// The view commands are keyed "newview" and "deleteview".
 		container.imethod_1<IActionHandler, CopyNameHandler>("newview");
 		container.imethod_0<IAuditLog, QueryEditorPresenter>();
 		container.imethod_0<ISettingsHost, NewViewForm>();
-		container.imethod_0<INewViewModel, ComputedBinding>();
+		container.imethod_0<ICopyNamePresenter, ComputedBinding>();
 		container.imethod_1<IActionHandler, NodeCollectorHandler>("deleteview");
 		container.imethod_0<IItemSet, BatchOperation>();
 		container.imethod_0<IValueList, DeleteTableForm2>();
-		container.imethod_0<IDeleteViewModel, FlagBinding>();
+		container.imethod_0<INodeListPresenter, FlagBinding>();
 		container.imethod_2<ICollectionActions, ViewService>();
 		container.imethod_0<IQueryPlan, ViewEditorPresenter>();
 		container.imethod_0<IWorkspaceOptions, ViewEditorForm>();
-		container.imethod_0<IViewEditorModel, EnumSelectionPresenter>();
+		container.imethod_0<IEnumSelectionPresenter, EnumSelectionPresenter>();
 		// The script commands for the clipboard and the editor.
 		container.imethod_1<IActionHandler, CopyValueCommand>("ItemScriptToClipboard");
 		container.imethod_1<IActionHandler, ViewDataHandler>("ItemScriptToEditor");
 		container.imethod_0<IScheduledItem, CopyViewModel>();
 		container.imethod_0<ILocator, Form0>();
-		container.imethod_0<IHelpPresenter, SettingsSectionPresenter>();
+		container.imethod_0<ISettingsSectionPresenter, SettingsSectionPresenter>();
 		container.imethod_0<IShowCommandAction, SetTitleCommand>();
 		container.imethod_0<IChangeSource, DataLoader>();
 		container.imethod_0<ILayoutConfigurator, DataViewerBinder>();

@@ -6,7 +6,7 @@ using System.IO;
 /// Presenter for an entity window; it also builds the panel and session binders for its child
 /// views.
 /// </summary>
-internal class CompositePresenter : WindowPresenterBase<IEntity, IEditableRange>, ICloseablePresenter<IEntity, IEditableRange>, IPairedSource<IEntity, IEditableRange>, Interface291
+internal class CompositePresenter : WindowPresenterBase<IEntity, IEditableRange>, ICloseablePresenter<IEntity, IEditableRange>, IPairedSource<IEntity, IEditableRange>, IImportSqlModel
 {
    public CompositePresenter(IEntity model, IEditableRange view, IBinder2 binder) : base(model, view, binder)
    {

@@ -2,7 +2,7 @@
 /// Text fields and the export command are bound once, here. The source collection list is bound
 /// again on every view refresh.
 /// </summary>
-class ComputedBinding : PresenterBase<IAuditLog, ISettingsHost>, IProvider<IAuditLog, ISettingsHost>, IComputedBinding
+class ComputedBinding : PresenterBase<IAuditLog, ISettingsHost>, IProvider<IAuditLog, ISettingsHost>, ICopyNamePresenter
 {
     //Constructors
 

@@ -2,7 +2,7 @@
 /// Binds twelve detail fields once; UpdateView only refreshes the ribbons and the pinned and frozen
 /// states.
 /// </summary>
-internal class DetailsBinder : PresenterBase<ILockableItem, IPaneLayout>, IProvider<ILockableItem, IPaneLayout>, IDetailsPresenter
+internal class DetailsBinder : PresenterBase<ILockableItem, IPaneLayout>, IProvider<ILockableItem, IPaneLayout>, IAddReplicaSetHostModel
 {
     public DetailsBinder(ILockableItem subject, IPaneLayout provider) : base(subject, provider)
     {

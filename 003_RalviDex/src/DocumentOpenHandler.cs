@@ -22,12 +22,12 @@ internal class DocumentOpenHandler : IActionHandler
 		if (repository.Server.Connection.IsArbitration())
 		{
 			IViewModel viewModel = this.diContainer.GetInstance<IViewModel>();
-			viewModel.Item.AddResultHandler(new DocumentResultHandler(delegate(IDocumentNode x)
+			viewModel.Provider().AddResultHandler(new DocumentResultHandler(delegate(IDocumentNode x)
 			{
-				AttachmentHelper.Attach(x, viewModel.Item);
+				AttachmentHelper.Attach(x, viewModel.Provider());
 			}));
-			viewModel.Item.SetModel(repository);
-			this.windowManager.SetParent(viewModel.Item);
+			viewModel.Provider().SetModel(repository);
+			this.windowManager.SetParent(viewModel.Provider());
 			return;
 		}
 		this.diContainer.GetInstance<IDocumentViewer>().Begin(repository);

@@ -2,7 +2,7 @@
 /// Login dialog binder. Its four lookup and change handlers are added here and removed one for one
 /// in OnReverting.
 /// </summary>
-internal class FilterBinder : WindowPresenterBase<IRenderContext, IDialogForm>, ICloseablePresenter<IRenderContext, IDialogForm>, IPairedSource<IRenderContext, IDialogForm>, ILoginPresenter
+internal class FilterBinder : WindowPresenterBase<IRenderContext, IDialogForm>, ICloseablePresenter<IRenderContext, IDialogForm>, IPairedSource<IRenderContext, IDialogForm>, ITableEditorPresenter
 {
     public FilterBinder(IRenderContext subject, IDialogForm provider, IBinder2 binder) : base(subject, provider, binder)
     {

@@ -1,7 +1,7 @@
 /// <summary>
 /// On each view refresh, passes the subject's item names to the provider's ConfirmDrop.
 /// </summary>
-class FlagBinding : PresenterBase<IItemSet, IValueList>, IProvider<IItemSet, IValueList>, IFlagBinding
+class FlagBinding : PresenterBase<IItemSet, IValueList>, IProvider<IItemSet, IValueList>, INodeListPresenter
 {
     //Constructors
 

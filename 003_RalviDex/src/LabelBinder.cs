@@ -1,7 +1,7 @@
 /// <summary>
 /// All three text fields are bound live at construction, so UpdateView has nothing to copy.
 /// </summary>
-internal class LabelBinder : PresenterBase<IPrimerCoat, IChromeRegions>, IProvider<IPrimerCoat, IChromeRegions>, ILabelPresenter
+internal class LabelBinder : PresenterBase<IPrimerCoat, IChromeRegions>, IProvider<IPrimerCoat, IChromeRegions>, IMemberRemovalPresenter
 {
     public LabelBinder(IPrimerCoat subject, IChromeRegions provider) : base(subject, provider)
     {

@@ -1,7 +1,7 @@
 /// <summary>
 /// Binds the line-parsing options live; each refresh reloads only the terminator list.
 /// </summary>
-internal class ListBinder : PresenterBase<ILineTerminatorModel, ILineTerminatorView>, IProvider<ILineTerminatorModel, ILineTerminatorView>, ILineTerminatorPresenter
+internal class ListBinder : PresenterBase<ILineTerminatorModel, ILineTerminatorView>, IProvider<ILineTerminatorModel, ILineTerminatorView>, IServerSelectionPresenter
 {
     public ListBinder(ILineTerminatorModel subject, ILineTerminatorView provider) : base(subject, provider)
     {

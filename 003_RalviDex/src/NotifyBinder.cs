@@ -1,7 +1,7 @@
 /// <summary>
 /// Forwards added and toggled items to the command view and binds its Send and Close buttons.
 /// </summary>
-internal class NotifyBinder : WindowPresenterBase<ISendCommandModel, ISendCommandView>, ICloseablePresenter<ISendCommandModel, ISendCommandView>, IPairedSource<ISendCommandModel, ISendCommandView>, ISendCommandPresenter
+internal class NotifyBinder : WindowPresenterBase<ISendCommandModel, ISendCommandView>, ICloseablePresenter<ISendCommandModel, ISendCommandView>, IPairedSource<ISendCommandModel, ISendCommandView>, IColumnEditorPresenter
 {
     public NotifyBinder(ISendCommandModel subject, ISendCommandView provider, IBinder2 binder) : base(subject, provider, binder)
     {

@@ -2,7 +2,7 @@
 /// Binds the import options once; each refresh restages the triggers and passes in the running
 /// state.
 /// </summary>
-internal class OptionBinder : PresenterBase<IMessageRoute, IPipelineStages>, IProvider<IMessageRoute, IPipelineStages>, IImportFilePresenter
+internal class OptionBinder : PresenterBase<IMessageRoute, IPipelineStages>, IProvider<IMessageRoute, IPipelineStages>, IMemberPresenter
 {
     public OptionBinder(IMessageRoute subject, IPipelineStages provider) : base(subject, provider)
     {

@@ -4,7 +4,7 @@ using System.Linq;
 /// Pushes the model's texts into the sectioned view; all work happens in UpdateView, the
 /// constructor only hands model and view to the base.
 /// </summary>
-internal class ProfilePresenter : PresenterBase<ILabelledControl, ISectionedView>, IProvider<ILabelledControl, ISectionedView>, Interface284
+internal class ProfilePresenter : PresenterBase<ILabelledControl, ISectionedView>, IProvider<ILabelledControl, ISectionedView>, IAboutModel
 {
    public ProfilePresenter(ILabelledControl model, ISectionedView view) : base(model, view)
    {

@@ -2,7 +2,7 @@
 /// Binds the connect dialog's two commands and two text editors once, at construction; apply and
 /// revert have nothing extra to do.
 /// </summary>
-internal class PropertyMapBinder : WindowPresenterBase<IConnectModel, IFunctionEditView>, ICloseablePresenter<IConnectModel, IFunctionEditView>, IPairedSource<IConnectModel, IFunctionEditView>, IConnectPresenter
+internal class PropertyMapBinder : WindowPresenterBase<IConnectModel, IFunctionEditView>, ICloseablePresenter<IConnectModel, IFunctionEditView>, IPairedSource<IConnectModel, IFunctionEditView>, IObjectEditorPresenter
 {
     public PropertyMapBinder(IConnectModel subject, IFunctionEditView provider, IBinder2 binder) : base(subject, provider, binder)
     {

@@ -38,6 +38,6 @@ internal class SelectedEntriesAction : IActionHandler
 				(IEntityBinding)item
 			};
 		}
-		diContainer.Resolve<IFunctionSet>().GetView().Show(nodes);
+		diContainer.Resolve<IFunctionSet>().Provider().Show(nodes);
 	}
 }

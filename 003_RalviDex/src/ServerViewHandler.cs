@@ -33,11 +33,11 @@ internal class ServerViewHandler : IActionHandler
 			return;
 		}
 		IServerPresenter2 presenter = this.diContainer.GetInstance<IServerPresenter2>();
-		presenter.Item.SetModel(documentsModel);
-		ServerViewHandler.openViews.Add(documentsModel, presenter.Item);
-		presenter.Item.AddExecuted(new ModelChangedHandler(this.OnViewExecuted));
-		presenter.Item.RaiseCompleted();
-		this.windowManager.SetParent(presenter.Item);
+		presenter.Provider().SetModel(documentsModel);
+		ServerViewHandler.openViews.Add(documentsModel, presenter.Provider());
+		presenter.Provider().AddExecuted(new ModelChangedHandler(this.OnViewExecuted));
+		presenter.Provider().RaiseCompleted();
+		this.windowManager.SetParent(presenter.Provider());
 	}
 
 	private void OnViewExecuted(IStyledControl view)

@@ -1,7 +1,7 @@
 /// <summary>
 /// Binds the container toggle and layout text, then applies the model alias as the view filter.
 /// </summary>
-internal class StatusPresenter : PresenterBase<ILayoutItem, IFilterable>, IProvider<ILayoutItem, IFilterable>, Interface289
+internal class StatusPresenter : PresenterBase<ILayoutItem, IFilterable>, IProvider<ILayoutItem, IFilterable>, ILicenseKeyModel
 {
    public StatusPresenter(ILayoutItem model, IFilterable view) : base(model, view)
    {

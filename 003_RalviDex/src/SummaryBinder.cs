@@ -2,7 +2,7 @@
 /// Shows the plugin summary and binds the login fields. The bindings run inside UpdateView, so each
 /// refresh binds them again.
 /// </summary>
-internal class SummaryBinder : PresenterBase<ISummaryModel, IServerLoginView>, IProvider<ISummaryModel, IServerLoginView>, ISummaryPresenter
+internal class SummaryBinder : PresenterBase<ISummaryModel, IServerLoginView>, IProvider<ISummaryModel, IServerLoginView>, ICredentialsPresenter
 {
     public SummaryBinder(ISummaryModel subject, IServerLoginView provider) : base(subject, provider)
     {

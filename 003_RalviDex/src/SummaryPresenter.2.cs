@@ -1,7 +1,7 @@
 /// <summary>
 /// Copies caption, note, code and hint into the view on each update.
 /// </summary>
-internal class SummaryPresenter : PresenterBase<IDescribable, IRenameable>, IProvider<IDescribable, IRenameable>, Interface294
+internal class SummaryPresenter : PresenterBase<IDescribable, IRenameable>, IProvider<IDescribable, IRenameable>, INotFreewarePresenter
 {
    public SummaryPresenter(IDescribable model, IRenameable view)
       : base(model, view)

@@ -1,7 +1,7 @@
 /// <summary>
 /// Forwards model messages and status text to the main window; nothing is copied back.
 /// </summary>
-internal class TextFieldBinder : WindowPresenterBase<IMainModel, IMainView>, ICloseablePresenter<IMainModel, IMainView>, IPairedSource<IMainModel, IMainView>, IMainPresenter
+internal class TextFieldBinder : WindowPresenterBase<IMainModel, IMainView>, ICloseablePresenter<IMainModel, IMainView>, IPairedSource<IMainModel, IMainView>, IServerWindowPresenter
 {
     public TextFieldBinder(IMainModel subject, IMainView provider, IBinder2 binder) : base(subject, provider, binder)
     {

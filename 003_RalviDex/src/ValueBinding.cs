@@ -2,7 +2,7 @@
 /// Copies the subject's items into the provider's list whenever the base class asks for a view
 /// refresh.
 /// </summary>
-class ValueBinding : PresenterBase<ISourceList, ITargetList>, IProvider<ISourceList, ITargetList>, IValueBinding
+class ValueBinding : PresenterBase<ISourceList, ITargetList>, IProvider<ISourceList, ITargetList>, IStoreListPresenter
 {
     //Constructors
 

@@ -2,7 +2,7 @@
 /// Copies the subject's user names into the provider whenever the base class asks for a view
 /// refresh.
 /// </summary>
-class ValueBinding2 : PresenterBase<ITagCollection, IAssetList>, IProvider<ITagCollection, IAssetList>, IValueBinding2
+class ValueBinding2 : PresenterBase<ITagCollection, IAssetList>, IProvider<ITagCollection, IAssetList>, IIndexListPresenter
 {
     //Constructors
 

@@ -13,7 +13,7 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
     /// Binds the toolbar layout and forwards button state and visibility changes from the model to
     /// the view.
     /// </summary>
-    internal class FilterBinding : PresenterBase<IFormControl, IToolbarState>, IProvider<IFormControl, IToolbarState>, IFilterBinding
+    internal class FilterBinding : PresenterBase<IFormControl, IToolbarState>, IProvider<IFormControl, IToolbarState>, ICollectionAddPresenter
     {
         public FilterBinding(IFormControl model, IToolbarState view) : base(model, view)
         {

@@ -8,7 +8,7 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
     /// Binds panel editors, list editors and a command to the model and copies the command set into
     /// the status panel.
     /// </summary>
-    internal class ResultBinding : PresenterBase<IViewModelHost, IPanelLayout>, IProvider<IViewModelHost, IPanelLayout>, IResultBinding
+    internal class ResultBinding : PresenterBase<IViewModelHost, IPanelLayout>, IProvider<IViewModelHost, IPanelLayout>, ISequenceDropPresenter
     {
         public ResultBinding(IViewModelHost model, IPanelLayout view) : base(model, view)
         {

@@ -1,0 +1,6 @@
+/// <summary>
+/// The presenter CheckBinder: its model (IHandlerRegistry) and its view (IExclusionList).
+/// </summary>
+internal interface IDatabaseListPresenter : IProvider<IHandlerRegistry, IExclusionList>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The presenter EnumSelectionPresenter: its model (IQueryPlan) and its view (IWorkspaceOptions).
+/// </summary>
+internal interface IEnumSelectionPresenter : IPairedSource<IQueryPlan, IWorkspaceOptions>
+{
+}

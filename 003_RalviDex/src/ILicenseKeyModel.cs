@@ -1,0 +1,6 @@
+/// <summary>
+/// The presenter StatusPresenter: its model (ILayoutItem) and its view (IFilterable).
+/// </summary>
+internal interface ILicenseKeyModel : IProvider<ILayoutItem, IFilterable>
+{
+}

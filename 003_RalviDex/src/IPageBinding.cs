@@ -1,0 +1,6 @@
+/// <summary>
+/// The presenter PageBinding: its model (IInitializableCommand) and its view (IPageView).
+/// </summary>
+internal interface IPageBinding : IProvider<IInitializableCommand, IPageView>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The presenter SettingsSectionPresenter: its model (IScheduledItem) and its view (ILocator).
+/// </summary>
+internal interface ISettingsSectionPresenter : IProvider<IScheduledItem, ILocator>
+{
+}

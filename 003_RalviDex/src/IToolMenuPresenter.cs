@@ -1,0 +1,6 @@
+/// <summary>
+/// The presenter SimpleValueBinder: its model (IRuleSet) and its view (IRenamable).
+/// </summary>
+internal interface IToolMenuPresenter : IProvider<IRuleSet, IRenamable>
+{
+}
