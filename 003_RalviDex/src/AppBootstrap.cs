@@ -1,5 +1,7 @@
 using System;
 using System.Windows.Forms;
+using RalviDex.UI;
+using Talnelio.RalviDex.GUI.MongoDB.ManageIndexes;
 
 /// <summary>
 /// Entry point. It builds the dependency container, registers every service, dialog and command
@@ -141,7 +143,7 @@ internal static class AppBootstrap
 		container.imethod_0<IIndexPresenter, IndexPresenter>();
 		container.imethod_0<IChangeNotifier, IndexEditorModel>();
 		container.imethod_0<IColumnCollection, NewIndexForm>();
-		container.imethod_0<INewIndexModel, DetailBinding>();
+		container.imethod_0<IDetailBinding, DetailBinding>();
 		container.imethod_0<IIndexService, IndexService>();
 		// About and licence dialogs, plus the unregistered-copy and not-freeware notices.
 		container.imethod_1<IActionHandler, RefreshCommand2>("About");
@@ -217,7 +219,7 @@ internal static class AppBootstrap
 		container.imethod_0<IRemoveDialog, RemoveElementForm>();
 		container.imethod_0<IUserAccount, CreateUserViewModel>();
 		container.imethod_0<IFilterOptions, NewUserForm>();
-		container.imethod_0<INewUserModel, ToolbarBinding>();
+		container.imethod_0<IToolbarBinding, ToolbarBinding>();
 		container.imethod_0<IGroupTable, UserEditorPresenter>();
 		container.imethod_0<IKeyedSet, UserEditorForm>();
 		container.imethod_0<IViewModel, LookupPresenter>();
@@ -264,7 +266,7 @@ internal static class AppBootstrap
 		container.imethod_2<IShellService, ShellService>();
 		container.imethod_0<IDataRow, ShellSessionController>();
 		container.imethod_0<IChartSeries, ShellForm>();
-		container.imethod_0<IShellModel, QueryViewBinding>();
+		container.imethod_0<IQueryViewBinding, QueryViewBinding>();
 		// The shell, copy-database, new-database and delete-database commands each take their key
 		// from ExtendedCommandNames.
 		container.imethod_1<IActionHandler, ShellOpenHandler>("Shell");
