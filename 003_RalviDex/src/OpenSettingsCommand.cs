@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// Opens the settings window when Dispose is called. Each call resolves the service anew.
+/// Opens the licence key dialog when Dispose is called. Each call resolves the presenter anew.
 /// </summary>
 internal class OpenSettingsCommand : IDisposable2
 {
@@ -17,7 +17,7 @@ internal class OpenSettingsCommand : IDisposable2
 
     public void Dispose()
     {
-        ISettingsWindowService service = diContainer.Resolve<ISettingsWindowService>();
-        service.Window().Show();
+        ILicenseKeyModel presenter = diContainer.Resolve<ILicenseKeyModel>();
+        presenter.Provider().ShowForm();
     }
 }

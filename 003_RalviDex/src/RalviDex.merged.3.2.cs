@@ -72,7 +72,7 @@ throw new System.ArgumentNullException("diContainer");
 container = diContainer;
 }
 public void Handle(IItem item, ActionContext context) {
-container.Resolve<IRefreshPresenter>().Provider().Run();
+container.Resolve<ISettingsPresenter>().Provider().ShowForm();
 }
 private readonly IDiContainer container;
 }

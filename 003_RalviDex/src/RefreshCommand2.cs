@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// Refreshes the whole explorer, whatever item is selected.
+/// Shows the About dialog, whatever item is selected.
 /// </summary>
 internal class RefreshCommand2 : IActionHandler
 {
@@ -17,7 +17,7 @@ internal class RefreshCommand2 : IActionHandler
 
     public void Handle(IItem item, ActionContext context)
     {
-        IExplorerHost host = this.diContainer.Resolve<IExplorerHost>();
-        host.Explorer().Refresh();
+        IAboutModel presenter = this.diContainer.Resolve<IAboutModel>();
+        presenter.Provider().ShowForm();
     }
 }
