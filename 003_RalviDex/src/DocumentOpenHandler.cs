@@ -22,12 +22,12 @@ internal class DocumentOpenHandler : IActionHandler
 		if (repository.Server.Connection.IsArbitration())
 		{
 			IViewModel viewModel = this.diContainer.GetInstance<IViewModel>();
-			viewModel.Provider().AddResultHandler(new DocumentResultHandler(delegate(IDocumentNode x)
+			viewModel.Subject().AddResultHandler(new DocumentResultHandler(delegate(IDocumentNode x)
 			{
-				AttachmentHelper.Attach(x, viewModel.Provider());
+				AttachmentHelper.Attach(x, viewModel.Subject());
 			}));
-			viewModel.Provider().SetModel(repository);
-			this.windowManager.SetParent(viewModel.Provider());
+			viewModel.Subject().SetModel(repository);
+			this.windowManager.SetParent(viewModel.Subject());
 			return;
 		}
 		this.diContainer.GetInstance<IDocumentViewer>().Begin(repository);

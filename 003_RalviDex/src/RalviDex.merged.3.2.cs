@@ -30,9 +30,9 @@ IMongoRepository database = NodeExtensions.GetDatabase(item);
 editContext.Presenter = container.Resolve<IObjectEditorPresenter>();
 // The saved handler is attached before the database is set and the window is parented, so saves
 // made after the window appears are applied through the context.
-editContext.Presenter.Provider().AddSaved(new EntityBindingHandler(editContext.OnItemChanged));
-editContext.Presenter.Provider().SetDatabase(database);
-windowManager.SetParent(editContext.Presenter.Provider());
+editContext.Presenter.Subject().AddSaved(new EntityBindingHandler(editContext.OnItemChanged));
+editContext.Presenter.Subject().SetDatabase(database);
+windowManager.SetParent(editContext.Presenter.Subject());
 }
 private readonly IDiContainer container;
 private readonly IHierarchyNode windowManager;
@@ -44,7 +44,7 @@ public ObjectEditContext() {
 /// The context keeps the presenter so the saved callback can reach the same view that raised it.
 /// </summary>
 internal void OnItemChanged(IEntityBinding binding) {
-ObjectEditorHelper.ApplySaved(binding, Presenter.Provider());
+ObjectEditorHelper.ApplySaved(binding, Presenter.Subject());
 }
 }
 }
@@ -85,7 +85,7 @@ container = diContainer;
 }
 public void Handle(IItem item, ActionContext context) {
 IServer server = NodeExtensions.GetServerNode(item);
-container.Resolve<IMemberPresenter>().Provider().OpenForServer(server);
+container.Resolve<IMemberPresenter>().Subject().OpenForServer(server);
 }
 private readonly IDiContainer container;
 }
@@ -101,7 +101,7 @@ IEntityNode node = item as IEntityNode;
 if (node == null) {
 return;
 }
-container.Resolve<IMemberRemovalPresenter>().Provider().Open(node);
+container.Resolve<IMemberRemovalPresenter>().Subject().Open(node);
 }
 private readonly IDiContainer container;
 }
@@ -117,7 +117,7 @@ IEntityNode node = item as IEntityNode;
 if (node == null) {
 return;
 }
-container.Resolve<IMemberPresenter>().Provider().OpenForMember(node);
+container.Resolve<IMemberPresenter>().Subject().OpenForMember(node);
 }
 private readonly IDiContainer container;
 }
@@ -171,7 +171,7 @@ sources = new System.Collections.Generic.List<IDatabaseSource>(){(IDatabaseSourc
 } else {
 return;
 }
-container.Resolve<IDatabaseListPresenter>().Provider().Open(sources);
+container.Resolve<IDatabaseListPresenter>().Subject().Open(sources);
 }
 private readonly IDiContainer container;
 }
@@ -206,9 +206,9 @@ TableEditWindowHandler.TableEditContext editContext = new TableEditWindowHandler
 IMongoRepository database = NodeExtensions.GetDatabase(item);
 editContext.Presenter = container.Resolve<ITableEditorPresenter>();
 // The row handler is wired before the database is assigned and the view is shown.
-editContext.Presenter.Provider().AddSaved(new DatabaseSourceHandler(editContext.OnRowChanged));
-editContext.Presenter.Provider().SetDatabase(database);
-windowManager.SetParent(editContext.Presenter.Provider());
+editContext.Presenter.Subject().AddSaved(new DatabaseSourceHandler(editContext.OnRowChanged));
+editContext.Presenter.Subject().SetDatabase(database);
+windowManager.SetParent(editContext.Presenter.Subject());
 }
 private readonly IDiContainer container;
 private readonly IHierarchyNode windowManager;
@@ -217,7 +217,7 @@ public ITableEditorPresenter Presenter;
 public TableEditContext() {
 }
 internal void OnRowChanged(IDatabaseSource source) {
-TableEditorHelper.ApplySaved(source, Presenter.Provider());
+TableEditorHelper.ApplySaved(source, Presenter.Subject());
 }
 }
 }
@@ -232,7 +232,7 @@ public void Handle(IItem item, ActionContext context) {
 IServer server = NodeExtensions.GetServerNode(item);
 // The server node's Connection is dereferenced directly, so this needs an item that resolves to a
 // server.
-container.Resolve<ICollectionAddPresenter>().Provider().Open(server.Connection);
+container.Resolve<ICollectionAddPresenter>().Subject().Open(server.Connection);
 }
 private readonly IDiContainer container;
 }
@@ -261,14 +261,14 @@ windowManager.SetParent(window);
 return;
 }
 IServerWindowPresenter presenter = container.Resolve<IServerWindowPresenter>();
-presenter.Provider().SetServer(server);
+presenter.Subject().SetServer(server);
 // The window is cached before the release callback is wired, so OnWindowReleased can always find
 // its entry.
-windowCache.Add(server, presenter.Provider());
-presenter.Provider().AddExecuted(new ModelChangedHandler(OnWindowReleased));
+windowCache.Add(server, presenter.Subject());
+presenter.Subject().AddExecuted(new ModelChangedHandler(OnWindowReleased));
 // Completion is raised before the window is parented into the window manager.
-presenter.Provider().RaiseCompleted();
-windowManager.SetParent(presenter.Provider());
+presenter.Subject().RaiseCompleted();
+windowManager.SetParent(presenter.Subject());
 }
 /// <summary>
 /// This runs when a cached window raises its executed event. It unsubscribes itself and drops the
@@ -317,7 +317,7 @@ container = diContainer;
 }
 public void Handle(IItem item, ActionContext context) {
 IServer server = NodeExtensions.GetServerNode(item);
-container.Resolve<IServerSelectionPresenter>().Provider().Open(server);
+container.Resolve<IServerSelectionPresenter>().Subject().Open(server);
 }
 private readonly IDiContainer container;
 }
@@ -330,7 +330,7 @@ container = diContainer;
 }
 public void Handle(IItem item, ActionContext context) {
 if (item is IListNode) {
-container.Resolve<IColumnEditorPresenter>().Provider().Open((IListNode)item);
+container.Resolve<IColumnEditorPresenter>().Subject().Open((IListNode)item);
 }
 }
 private readonly IDiContainer container;
@@ -439,12 +439,12 @@ IDatabasePresenter presenter = container.Resolve<IDatabasePresenter>();
 // for the server node.
 if (database != null) {
 string nodeName = NodeExtensions.GetNodeName(item);
-presenter.Provider().OpenForDatabase(database, nodeName);
+presenter.Subject().OpenForDatabase(database, nodeName);
 } else {
 IServer server = NodeExtensions.GetServerNode(item);
-presenter.Provider().OpenForServer(server);
+presenter.Subject().OpenForServer(server);
 }
-windowManager.SetParent(presenter.Provider());
+windowManager.SetParent(presenter.Subject());
 }
 private readonly IDiContainer container;
 private readonly IHierarchyNode windowManager;
@@ -470,8 +470,8 @@ if (nodeName != string.Empty) {
 names.Add(nodeName);
 }
 IServerPresenter presenter = container.Resolve<IServerPresenter>();
-presenter.Provider().Open(database, names);
-windowManager.SetParent(presenter.Provider());
+presenter.Subject().Open(database, names);
+windowManager.SetParent(presenter.Subject());
 }
 private readonly IDiContainer container;
 private readonly IHierarchyNode windowManager;
@@ -501,7 +501,7 @@ this.presenter = presenter;
 }
 public void Handle(IItem item, ActionContext context) {
 IMongoRepository database = NodeExtensions.GetDatabase(item);
-presenter.Provider().Open(database);
+presenter.Subject().Open(database);
 }
 private readonly ISelectionPresenterBase presenter;
 }
@@ -539,7 +539,7 @@ stores = new System.Collections.Generic.List<IDocumentStore>(){(IDocumentStore)i
 } else {
 return;
 }
-container.Resolve<INodeListPresenter>().Provider().Open(stores);
+container.Resolve<INodeListPresenter>().Subject().Open(stores);
 }
 private readonly IDiContainer container;
 }
@@ -555,7 +555,7 @@ IMongoRepository database = NodeExtensions.GetDatabase(item);
 ICopyNamePresenter presenter = container.Resolve<ICopyNamePresenter>();
 // An empty string means that no collection node was chosen.
 string collectionName = item is IMongoStore ? item.Name : string.Empty;
-presenter.Provider().Open(database, collectionName);
+presenter.Subject().Open(database, collectionName);
 }
 private readonly IDiContainer container;
 }
@@ -588,7 +588,7 @@ bool supportsTunnel = settings.GetKind() == ConnectionKind.Direct || settings.Ge
 // with password auth (no key file) and an empty SSH password. Declining the prompt aborts the
 // whole connect.
 if (settings.UseAuthentication() && settings.GetPassword() == string.Empty || supportsTunnel && settings.GetSshSettings().Enabled && !settings.GetSshSettings().Authentication.UsesKeyFile() && settings.GetSshSettings().Authentication.GetPassword() == string.Empty) {
-if (!container.Resolve<ICredentialsPresenter>().Provider().PromptCredentials(server)) {
+if (!container.Resolve<ICredentialsPresenter>().Subject().PromptCredentials(server)) {
 return;
 }
 }
@@ -839,7 +839,7 @@ stores = new System.Collections.Generic.List<IMongoStore>(){(IMongoStore)item};
 } else {
 return;
 }
-container.Resolve<IStoreListPresenter>().Provider().Open(stores);
+container.Resolve<IStoreListPresenter>().Subject().Open(stores);
 }
 private readonly IDiContainer container;
 }
@@ -862,7 +862,7 @@ nodes = new System.Collections.Generic.List<IDocumentNode>(){(IDocumentNode)item
 } else {
 return;
 }
-container.Resolve<IIndexListPresenter>().Provider().Open(nodes);
+container.Resolve<IIndexListPresenter>().Subject().Open(nodes);
 }
 private readonly IDiContainer container;
 }
@@ -888,7 +888,7 @@ container = diContainer;
 }
 public void Handle(IItem item, ActionContext context) {
 IMongoRepository database = NodeExtensions.GetDatabase(item);
-container.Resolve<ISequenceDropPresenter>().Provider().Open(database);
+container.Resolve<ISequenceDropPresenter>().Subject().Open(database);
 }
 private readonly IDiContainer container;
 }

@@ -38,6 +38,6 @@ internal class SelectedEntriesAction : IActionHandler
 				(IEntityBinding)item
 			};
 		}
-		diContainer.Resolve<IFunctionSet>().Provider().Show(nodes);
+		diContainer.Resolve<IFunctionSet>().Subject().Show(nodes);
 	}
 }

@@ -33,11 +33,11 @@ internal class ServerViewHandler : IActionHandler
 			return;
 		}
 		IServerPresenter2 presenter = this.diContainer.GetInstance<IServerPresenter2>();
-		presenter.Provider().SetModel(documentsModel);
-		ServerViewHandler.openViews.Add(documentsModel, presenter.Provider());
-		presenter.Provider().AddExecuted(new ModelChangedHandler(this.OnViewExecuted));
-		presenter.Provider().RaiseCompleted();
-		this.windowManager.SetParent(presenter.Provider());
+		presenter.Subject().SetModel(documentsModel);
+		ServerViewHandler.openViews.Add(documentsModel, presenter.Subject());
+		presenter.Subject().AddExecuted(new ModelChangedHandler(this.OnViewExecuted));
+		presenter.Subject().RaiseCompleted();
+		this.windowManager.SetParent(presenter.Subject());
 	}
 
 	private void OnViewExecuted(IStyledControl view)

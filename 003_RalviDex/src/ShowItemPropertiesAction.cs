@@ -20,6 +20,6 @@ internal class ShowItemPropertiesAction : IActionHandler
 	public void Handle(IItem item, ActionContext context)
 	{
 		IServer server = NodeExtensions.GetServerNode(item);
-		presenter.Provider().Show(server);
+		presenter.Subject().Show(server);
 	}
 }
