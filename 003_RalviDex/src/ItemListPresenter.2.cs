@@ -9,17 +9,17 @@ internal class ItemListPresenter : DelegatedWindowPresenter<IFreewareFeatureAwar
 {
     public ItemListPresenter(IFreewareFeatureAware model, IReportView view, IBinder2 windowManagerPresenter) : base(model, view, windowManagerPresenter)
     {
-        BindingExtensions2.BindIntegerEditor(Subject().Interval(), Provider().Footer());
-        BindingExtensions2.BindBoolEditor(Subject().AutoRefresh(), Provider().Header());
-        BindingExtensions2.BindListEditor(Subject().Selection(), Provider().Body());
-        BindingExtensions2.BindLabelEditor(Subject().Summary(), Provider().Sidebar());
-        Subject().AddRowsChanged(this.RefreshRows);
+        BindingExtensions2.BindIntegerEditor(Subject().RefreshInterval(), Provider().Footer());
+        BindingExtensions2.BindBoolEditor(Subject().LocksEnabled(), Provider().Header());
+        BindingExtensions2.BindListEditor(Subject().NamespaceFilter(), Provider().Body());
+        BindingExtensions2.BindLabelEditor(Subject().StatusText(), Provider().Sidebar());
+        Subject().AddRefreshed(this.RefreshRows);
     }
 
     protected override void OnReverting()
     {
         base.OnReverting();
-        Subject().RemoveRowsChanged(this.RefreshRows);
+        Subject().RemoveRefreshed(this.RefreshRows);
     }
 
     private void RefreshRows()

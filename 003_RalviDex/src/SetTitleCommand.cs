@@ -16,9 +16,9 @@ internal class SetTitleCommand : IShowCommandAction
         this.diContainer = diContainer;
     }
 
-    public void Execute(string text)
+    public void Show(string text)
     {
-        ITitleTargetService service = diContainer.Resolve<ITitleTargetService>();
-        service.Target().SetTitle(text);
+        ISettingsSectionPresenter presenter = diContainer.Resolve<ISettingsSectionPresenter>();
+        presenter.Subject().Rebuild(text);
     }
 }
