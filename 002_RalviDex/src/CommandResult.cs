@@ -2,7 +2,7 @@
 /// Entry of the recent and pinned list: a title, the text shown under it, the kind of item it
 /// opens and whether it is pinned. Subclasses add where the item lives.
 /// </summary>
-internal abstract class CommandResult
+public abstract class CommandResult
 {
 	private string firstPart;
 	private string secondPart;

@@ -388,7 +388,7 @@ internal interface IWizardPage : IDataNode
 /// The values run 0 to 3 in the same order and with the same names as ServerMode, so an integer
 /// cast between the two enums keeps the meaning. Renumbering either one breaks that match.
 /// </summary>
-internal enum ClusterType : int
+public enum ClusterType : int
 {
     StandaloneHost = 0,
     ReplicaSet = 1,
@@ -795,7 +795,7 @@ internal enum CollectionOperation : int
     Rename = 4,
 }
 
-internal delegate void ChangeHandler();
+public delegate void ChangeHandler();
 
 internal delegate void SavedEventHandler(IGridNodeView view);
 
@@ -885,4 +885,4 @@ internal delegate void ICloseSource(string name, int value);
 
 internal delegate void ISortSource(IEnumerable<ExportRequest> requests);
 
-internal delegate void StoppedHandler();
+public delegate void StoppedHandler();

@@ -73,7 +73,7 @@ internal delegate void TextHandler(string text);
 /// </summary>
 internal delegate void ValuesHandler(out IEnumerable<string> values);
 
-internal delegate void CancelHandler();
+public delegate void CancelHandler();
 
 /// <summary>
 /// Both out parameters must be assigned by the handler before it returns, as the language requires.
@@ -90,7 +90,7 @@ internal delegate void StartHandler();
 
 internal delegate void ProgressHandler(ResultCode code);
 
-internal delegate void StopHandler();
+public delegate void StopHandler();
 
 internal delegate void PathHandler(string path);
 

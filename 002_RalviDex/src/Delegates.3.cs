@@ -24,7 +24,7 @@ internal delegate void ProgressHandler2(int progress, RoleKey key);
 
 internal delegate void CompletedHandler2();
 
-internal delegate void ClosingHandler();
+public delegate void ClosingHandler();
 
 internal delegate void ClosedHandler();
 

@@ -18,7 +18,7 @@ internal delegate void FieldChangedHandler( string name, BsonValue value );
 
 internal delegate void KeyPressHandler( object sender, KeyEventArgs e );
 
-internal delegate void ClosedHandler2();
+public delegate void ClosedHandler2();
 
 /// <summary>
 /// The level is a plain int rather than LogLevel3, so values outside the enum can still arrive.
@@ -64,7 +64,7 @@ internal delegate bool MatchHandler( string first, string second );
 
 internal delegate void ErrorHandler( Exception exception );
 
-internal delegate void TextChangedHandler( string text );
+public delegate void TextChangedHandler( string text );
 
 internal delegate void ToggleStateHandler( string name, bool state );
 

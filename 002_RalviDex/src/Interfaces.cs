@@ -889,7 +889,7 @@ internal interface IItemWriter2
 	void WriteItem( ICollectionHandle collection );
 }
 
-internal interface IConverterRegistry
+public interface IConverterRegistry
 {
 	/// <summary>
 	/// The TTo : TFrom constraint lets only implementations of the requested type be registered.

@@ -492,7 +492,7 @@ internal enum IndexCollection
 }
 
 /// <summary>How documents or settings are shown.</summary>
-internal enum ViewMode
+public enum ViewMode
 {
 	Tree,
 	Table,

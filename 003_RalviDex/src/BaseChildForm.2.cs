@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 
-internal class BaseChildForm : UserControl, ICommandProvider
+public class BaseChildForm : UserControl, ICommandProvider
 {
     private Color? backColor;
     private bool shortcutsEnabled;

@@ -5,7 +5,7 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Nodes.Operations;
 
-internal class BaseEditorForm : BaseDialogForm
+public class BaseEditorForm : BaseDialogForm
 {
     // Methods
     public BaseEditorForm()

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 /// Draws a two-pixel etched separator: a colored line with a white line just below it, inset by the
 /// control's padding.
 /// </summary>
-internal class BevelLine : BaseUserControl
+public class BevelLine : BaseUserControl
 {
     public BevelLine()
     {

@@ -1,7 +1,7 @@
 /// <summary>
 /// Bool holder. The parameterless form keeps the default false.
 /// </summary>
-internal class BooleanValue : ValueHolder<bool>
+public class BooleanValue : ValueHolder<bool>
 {
     public BooleanValue()
     {

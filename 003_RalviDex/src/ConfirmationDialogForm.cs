@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-partial class ConfirmationDialogForm : DialogForm
+public partial class ConfirmationDialogForm : DialogForm
 {
 	bool showCancelButton;
 

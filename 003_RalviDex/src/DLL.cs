@@ -1154,7 +1154,7 @@ internal class OperationInfo
     }
 }
 
-internal class ViewData
+public class ViewData
 {
     private bool allowPartial;
 

@@ -1,7 +1,7 @@
 /// <summary>
 /// Binds a command provider to a control; Unbind needs only the control.
 /// </summary>
-internal interface IBinder2 {
+public interface IBinder2 {
     void Bind(IStyledControl control, ICommandProvider provider);
     void Unbind(IStyledControl control);
 }

@@ -4,7 +4,7 @@ using System;
 /// The dependency container as the program sees it (served by ServiceContainer, which 002 knows as
 /// IConverterRegistry). A second registration of the same type and key replaces the first.
 /// </summary>
-internal interface IDiContainer : IConverterRegistry
+public interface IDiContainer : IConverterRegistry
 {
 	/// <summary>Registers TTo for TFrom; every resolve builds a new TTo.</summary>
 	void imethod_0<TFrom, TTo>() where TTo : TFrom;

@@ -1,7 +1,7 @@
 /// <summary>
 /// Start page item collection with a fixed set of toggles and style strings.
 /// </summary>
-internal interface IItemCollection : IStyledControl {
+public interface IItemCollection : IStyledControl {
     /// <summary>
     /// Returns an array of StartPageItem entries; AddItem appends one entry.
     /// </summary>

@@ -1,6 +1,6 @@
 /// <summary>
 /// Minimal sink for log text; callers pass a complete message per Write call.
 /// </summary>
-internal interface ILogger {
+public interface ILogger {
     void Write(string message);
 }

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 /// <summary>
 /// Collection of BSON documents with record-level edits, counts and size queries.
 /// </summary>
-internal interface IMongoStore : IItem, IBindable2
+public interface IMongoStore : IItem, IBindable2
 {
 	/// <summary>
 	/// Exposes the driver collection directly, alongside the wrapped operations below.

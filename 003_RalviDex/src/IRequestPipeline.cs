@@ -1,7 +1,7 @@
 /// <summary>
 /// Contract for a request pipeline with primary and secondary commands and refresh notifications.
 /// </summary>
-internal interface IRequestPipeline
+public interface IRequestPipeline
 {
 	void Refresh2();
 

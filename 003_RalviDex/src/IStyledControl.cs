@@ -3,7 +3,7 @@ using System.Drawing;
 /// <summary>
 /// Contract for a styled control that runs an action and reports completion and name changes.
 /// </summary>
-internal interface IStyledControl
+public interface IStyledControl
 {
 	void RaiseCompleted();
 

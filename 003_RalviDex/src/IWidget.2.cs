@@ -1,4 +1,4 @@
-internal interface IWidget : IRequestPipeline
+public interface IWidget : IRequestPipeline
 {
     /// <summary>
     /// Attach takes a store; Label, Brush and Size are read-only.

@@ -4,7 +4,7 @@ using System;
 /// Base class for presenters. It owns the model-view pair, refreshes the view when the model raises
 /// Refreshing, and detaches itself when it raises Refreshed.
 /// </summary>
-internal abstract class PresenterBase<T, U> : IProvider<T, U> where T : class, IRequestPipeline where U : class, IAccessible
+public abstract class PresenterBase<T, U> : IProvider<T, U> where T : class, IRequestPipeline where U : class, IAccessible
 {
     private readonly T model;
     private readonly U view;

@@ -5,7 +5,7 @@ using System;
 /// </summary>
 /// <typeparam name="T">model type</typeparam>
 /// <typeparam name="U">view type</typeparam>
-internal class PresenterBase2<T, U> : IPairedSource<T, U> where T : class where U : class
+public class PresenterBase2<T, U> : IPairedSource<T, U> where T : class where U : class
 {
    /// <summary>
    /// Both arguments are required; they are stored once and are only readable afterwards.

@@ -81,13 +81,13 @@ internal enum StatusCode : int
     Stopped = 5,
 }
 
-internal enum FilterMode : int
+public enum FilterMode : int
 {
     Exact = 0,
     Partial = 1,
 }
 
-internal enum ExportFormat : int
+public enum ExportFormat : int
 {
     Csv = 0,
     Json = 1,
@@ -168,7 +168,7 @@ public enum ModeKind : int
 /// views and sessions. Each object handed out by an Open call is passed back to the matching Close
 /// call.
 /// </summary>
-internal interface IMongoRepository : IItem, IPaintHandler, IPaintSource
+public interface IMongoRepository : IItem, IPaintHandler, IPaintSource
 {
     BsonDocument Transform(BsonDocument document);
     BsonDocument CreateDocument();

@@ -14,7 +14,7 @@ using MongoDB.Bson;
 
 #pragma warning disable 1591
 
-internal class DataViewerControl : UserControl, IDocumentWriter {
+public class DataViewerControl : UserControl, IDocumentWriter {
     private IActivatable target;
     private int documentIndex;
     private List<BsonDocument> documents;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 ///     Represents configuration for recent values.
 /// </summary>
-internal class RecentList : IEnumerable<string>, System.Collections.IEnumerable, IItemVisitor
+public class RecentList : IEnumerable<string>, System.Collections.IEnumerable, IItemVisitor
 {
     private readonly List<string> items;
     private readonly string name;

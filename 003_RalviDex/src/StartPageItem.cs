@@ -4,7 +4,7 @@ using System.Drawing;
   /// <summary>
   /// Immutable data for one start-page tile; every reference argument is required.
   /// </summary>
-  internal class StartPageItem
+  public class StartPageItem
   {
     private readonly string title;
     private readonly string description;

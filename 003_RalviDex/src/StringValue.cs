@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// The string value is never null from the constructors; they reject null or start empty.
 /// </summary>
-internal class StringValue : ValueHolder<string>
+public class StringValue : ValueHolder<string>
 {
     public StringValue()
     {

@@ -5,7 +5,7 @@ using System.Drawing;
 /// <summary>
 /// Encapsulates data that constitutes a single entry in a window list.
 /// </summary>
-internal class WindowEntry
+public class WindowEntry
 {
     // Instance fields
     readonly string title;

@@ -260,7 +260,7 @@ internal interface ILabelledControl : IRequestPipeline
 /// <summary>
 /// Toggle contract with separate checked and selected states, each with its own change event.
 /// </summary>
-internal interface IToggleControl
+public interface IToggleControl
 {
     #region Methods
 
