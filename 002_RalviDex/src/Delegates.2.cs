@@ -7,7 +7,7 @@ using MongoDB.Bson;
 /// </summary>
 internal delegate void DocumentsLoadedHandler(IEnumerable<PerformanceSample> samples);
 
-internal delegate void ActionHandler();
+public delegate void ActionHandler();
 
 internal delegate void TextFlagHandler(string text, bool flag);
 

@@ -55,7 +55,7 @@ internal delegate void CancelHandler2();
 
 internal delegate void ToggleHandler2( bool value );
 
-internal delegate void ConfirmHandler();
+public delegate void ConfirmHandler();
 
 /// <summary>
 /// Returns whether the two strings match according to the subscriber's own rule.

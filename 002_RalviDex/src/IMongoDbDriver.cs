@@ -54,7 +54,7 @@ internal delegate void ResetHandler2();
 
 internal delegate void SignalHandler();
 
-internal delegate void RefreshHandler2();
+public delegate void RefreshHandler2();
 
 internal delegate void StartHandler2();
 

@@ -1,7 +1,7 @@
 using MongoDB.Bson;
 using System;
 
-internal class CollectionInfo : EntityBase, ICloneable
+public class CollectionInfo : EntityBase, ICloneable
 {
 	internal CollectionInfo() : this(string.Empty)
 	{

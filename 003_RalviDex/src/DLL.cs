@@ -4,7 +4,7 @@ using System;
 /// Major, minor and label are fixed at construction, while build and revision can still be changed
 /// through their setters and so alter GetVersionNumber afterwards.
 /// </summary>
-internal class ServerVersion
+public class ServerVersion
 {
     private readonly int major;
 

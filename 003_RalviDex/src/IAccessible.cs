@@ -2,7 +2,7 @@
 /// A modal dialog view: shown and cancelled by its presenter, with its OK and Cancel buttons
 /// reached as bindings (DialogForm provides all four).
 /// </summary>
-internal interface IAccessible
+public interface IAccessible
 {
 	void ShowForm();
 

@@ -1,4 +1,4 @@
-internal interface IBindable2
+public interface IBindable2
 {
     /// <summary>
     /// GetDatabase is a property, not a method.

@@ -7,7 +7,7 @@ using MongoDB.Driver.GridFS;
 /// One database of a connected server (MongoDatabaseAdapter): collections, commands, single-field
 /// updates and GridFS files.
 /// </summary>
-internal interface IDatabaseEngine
+public interface IDatabaseEngine
 {
 	MongoCollection<BsonDocument> GetCollection(string name);
 

@@ -1,7 +1,7 @@
 /// <summary>
 /// Item backed by a MongoDB collection of BsonDocument, with database name and options.
 /// </summary>
-internal interface IDocumentStore : IItem, IBindable2 {
+public interface IDocumentStore : IItem, IBindable2 {
     MongoDB.Driver.MongoCollection<MongoDB.Bson.BsonDocument> Collection();
     string DatabaseName {
         get;

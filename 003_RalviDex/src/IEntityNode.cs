@@ -1,7 +1,7 @@
 /// <summary>
 /// Tree node for one replica member, with a link to its server.
 /// </summary>
-internal interface IEntityNode : IItem, IParentRef
+public interface IEntityNode : IItem, IParentRef
 {
 	[System.Runtime.CompilerServices.SpecialName]
 	ReplicaMember GetMember();

@@ -1,7 +1,7 @@
 /// <summary>
 /// LoadAll reports progress through the handlers registered here.
 /// </summary>
-internal interface IEventNotifier
+public interface IEventNotifier
 {
 	void LoadAll();
 

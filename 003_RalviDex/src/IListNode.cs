@@ -1,7 +1,7 @@
 /// <summary>
 /// Tree node for one index, with a link to its server.
 /// </summary>
-internal interface IListNode : IItem, IParentRef
+public interface IListNode : IItem, IParentRef
 {
 	[System.Runtime.CompilerServices.SpecialName]
 	IndexInfo GetIndexInfo();

@@ -1,7 +1,7 @@
 /// <summary>
 /// Connect, Refresh and Disconnect report progress through the registered handlers.
 /// </summary>
-internal interface IMessageRouter
+public interface IMessageRouter
 {
 	void Connect();
 

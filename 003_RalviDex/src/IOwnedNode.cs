@@ -1,7 +1,7 @@
 /// <summary>
 /// Tree item exposing an index model.
 /// </summary>
-internal interface IOwnedNode : IItem
+public interface IOwnedNode : IItem
 {
 	[System.Runtime.CompilerServices.SpecialName]
 	IndexModel GetProperties();

@@ -1,7 +1,7 @@
 /// <summary>
 /// Paints a tree node: creates a loader, refreshes, and loads children through it.
 /// </summary>
-internal interface IPaintHandler
+public interface IPaintHandler
 {
 	IMessageRouter CreateLoader();
 

@@ -1,7 +1,7 @@
 /// <summary>
 /// Creates a query notifier and lists child item settings through it.
 /// </summary>
-internal interface IPaintSource
+public interface IPaintSource
 {
 	IEventNotifier CreateQuery();
 

@@ -1,7 +1,7 @@
 /// <summary>
 /// Gives the server that owns a node.
 /// </summary>
-internal interface IParentRef
+public interface IParentRef
 {
 	[System.Runtime.CompilerServices.SpecialName]
 	IServer GetServer();

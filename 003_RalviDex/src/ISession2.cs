@@ -1,7 +1,7 @@
 /// <summary>
 /// Storage session item that exposes its GridFS bucket information.
 /// </summary>
-internal interface ISession2 : IItem, IBindable2
+public interface ISession2 : IItem, IBindable2
 {
 	[System.Runtime.CompilerServices.SpecialName]
 	GridFsBucketInfo Session();

@@ -4,7 +4,7 @@ using System;
 /// Pairs an item with a mode. The item can never be null, since its setter is private and the
 /// constructor rejects null.
 /// </summary>
-internal class ItemSetting
+public class ItemSetting
 {
     private IItem item;
     private ItemMode mode;

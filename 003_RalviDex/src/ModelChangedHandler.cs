@@ -1,4 +1,4 @@
 /// <summary>
 /// Told that a view model has run; view is the model that ran.
 /// </summary>
-internal delegate void ModelChangedHandler(IStyledControl view);
+public delegate void ModelChangedHandler(IStyledControl view);

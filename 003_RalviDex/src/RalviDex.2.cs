@@ -227,7 +227,7 @@ public interface IMongoRepository : IItem, IPaintHandler, IPaintSource
 /// <summary>
 /// A binding exposes the server function it was bound to through Target.
 /// </summary>
-internal interface IEntityBinding : IItem, IBindable2
+public interface IEntityBinding : IItem, IBindable2
 {
     void Bind(ServerFunction function);
     ServerFunction Target { get; }

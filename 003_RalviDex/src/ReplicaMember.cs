@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 /// The base key is "host:port" with the port formatted invariantly, e.g. "db1:27017"; host and port
 /// cannot change after construction except through CopyFrom.
 /// </summary>
-internal class ReplicaMember : EntityBase, ICloneable
+public class ReplicaMember : EntityBase, ICloneable
 {
     private int id;
     private string host;

@@ -1,7 +1,7 @@
 /// <summary>
 /// Stored function entity; code starts as an empty string, never null.
 /// </summary>
-internal class ServerFunction : EntityBase
+public class ServerFunction : EntityBase
 {
 	private string code;
 	public ServerFunction(string name) : base(name)

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 
-internal class ServerProperties : ICloneable
+public class ServerProperties : ICloneable
 {
 	private readonly ConnectionSettings settings;
 

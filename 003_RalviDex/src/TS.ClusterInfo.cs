@@ -2,7 +2,7 @@
 /// Server summary. Defaults are an empty version, an empty replica set name, zero members and not
 /// sharded, so readers get values before any load.
 /// </summary>
-internal class ClusterInfo
+public class ClusterInfo
 {
 	internal ClusterInfo()
 	{

@@ -6,7 +6,7 @@ using MongoDB.Bson;
 /// Holds a role's resource privileges and inherited roles. The constructor creates both lists
 /// empty, so the getters never return null.
 /// </summary>
-internal class DatabaseRef : EntityBase, ICloneable
+public class DatabaseRef : EntityBase, ICloneable
 {
 	internal DatabaseRef(string name) : base(name)
 	{

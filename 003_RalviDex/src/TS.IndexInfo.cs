@@ -4,7 +4,7 @@ using System.Globalization;
 /// <summary>
 /// Shard description holding name, host and port, plus maxSize, where -1 means unset.
 /// </summary>
-internal class IndexInfo : EntityBase, ICloneable
+public class IndexInfo : EntityBase, ICloneable
 {
 	internal IndexInfo(string name, string host, int port) : base(name)
 	{

@@ -5,7 +5,7 @@ using System.Threading;
 /// Holds a value plus loaded, busy and dirty flags. Each setter raises its event only on an actual
 /// change.
 /// </summary>
-internal class ValueHolder<T> : IValueHolder<T>
+public class ValueHolder<T> : IValueHolder<T>
 {
     private ValueChangedHandler<T> valueChanged;
 

@@ -6,7 +6,7 @@ using System;
 /// Name, source collection, pipeline and collation of a view. Copies get their own pipeline and
 /// collation instances.
 /// </summary>
-class ViewProperties : EntityBase, ICloneable
+public class ViewProperties : EntityBase, ICloneable
 {
     private string viewOn;
     private BsonArray pipeline;
