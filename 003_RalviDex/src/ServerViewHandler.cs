@@ -33,11 +33,11 @@ internal class ServerViewHandler : IActionHandler
 			return;
 		}
 		IServerPresenter2 presenter = this.diContainer.GetInstance<IServerPresenter2>();
-		presenter.Item.SetModel(documentsModel);
-		ServerViewHandler.openViews.Add(documentsModel, presenter.Item);
-		presenter.Item.AddExecuted(new ModelChangedHandler(this.OnViewExecuted));
-		presenter.Item.RaiseCompleted();
-		this.windowManager.SetParent(presenter.Item);
+		presenter.Subject().SetModel(documentsModel);
+		ServerViewHandler.openViews.Add(documentsModel, presenter.Subject());
+		presenter.Subject().AddExecuted(new ModelChangedHandler(this.OnViewExecuted));
+		presenter.Subject().RaiseCompleted();
+		this.windowManager.SetParent(presenter.Subject());
 	}
 
 	private void OnViewExecuted(IStyledControl view)
