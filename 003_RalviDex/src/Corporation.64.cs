@@ -222,7 +222,7 @@ internal class DbRole
 /// Scope is kept as an ExportFormat. Csv means a db/collection resource, Json means cluster and Xml
 /// means anyResource, as Describe spells them out.
 /// </summary>
-internal class Privilege
+internal class Privilege2
 {
     private List<string> names;
     private ExportFormat scope;
@@ -232,7 +232,7 @@ internal class Privilege
     /// <summary>
     /// The defaults are a Csv scope with an empty database, an empty collection and no names.
     /// </summary>
-    private Privilege()
+    private Privilege2()
     {
         SetScope(ExportFormat.Csv);
         SetDatabase(string.Empty);
@@ -240,21 +240,21 @@ internal class Privilege
         SetNames(new List<string>());
     }
 
-    public static Privilege CreateCluster()
+    public static Privilege2 CreateCluster()
     {
-        var expression = new Privilege();
+        var expression = new Privilege2();
         expression.SetScope(ExportFormat.Json);
         return expression;
     }
 
-    public static Privilege CreateAnyResource()
+    public static Privilege2 CreateAnyResource()
     {
-        var expression = new Privilege();
+        var expression = new Privilege2();
         expression.SetScope(ExportFormat.Xml);
         return expression;
     }
 
-    public static Privilege CreateCollection(string database, string collection)
+    public static Privilege2 CreateCollection(string database, string collection)
     {
         if (database == null)
         {
@@ -264,7 +264,7 @@ internal class Privilege
         {
             throw new ArgumentNullException("collection");
         }
-        var expression = new Privilege();
+        var expression = new Privilege2();
         expression.SetScope(ExportFormat.Csv);
         expression.SetDatabase(database);
         expression.SetCollection(collection);

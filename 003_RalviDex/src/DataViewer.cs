@@ -6,7 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using MongoDB.Bson;
 
-internal class DataLoader : IPipelineRunner
+internal class DataLoader2 : IPipelineRunner
 {
 	private readonly BoolSetting settings;
 
@@ -26,7 +26,7 @@ internal class DataLoader : IPipelineRunner
 
 	private volatile bool isCancelled;
 
-	public DataLoader(IResultSet dataViewerModel)
+	public DataLoader2(IResultSet dataViewerModel)
 	{
 		if (dataViewerModel == null)
 		{
@@ -259,7 +259,7 @@ internal class NamespaceActivity
 	}
 }
 
-internal class TopOutputParser
+internal class TopOutputParser2
 {
 	/// <summary>
 	/// Header patterns for the namespace table and the --locks database table. Groups 1-4 capture
@@ -292,7 +292,7 @@ internal class TopOutputParser
 
 	private int writeEnd;
 
-	internal TopOutputParser(bool locks)
+	internal TopOutputParser2(bool locks)
 	{
 		this.locks = locks;
 		rows = new List<NamespaceActivity>();
@@ -412,7 +412,7 @@ internal class MongoTopTool2 : ToolRunnerBase, IEntityEvents, IEntityCollectionE
 
 	private bool commandIssued;
 
-	private TopOutputParser parser;
+	private TopOutputParser2 parser;
 
 	private readonly List<NamespaceActivity> rows;
 
@@ -479,7 +479,7 @@ internal class MongoTopTool2 : ToolRunnerBase, IEntityEvents, IEntityCollectionE
 		}
 		// A new parser is built for each run, using the current locks value. This keeps the header
 		// pattern in step with whether --locks is passed.
-		parser = new TopOutputParser(GetOwnerName().GetValue());
+		parser = new TopOutputParser2(GetOwnerName().GetValue());
 		rows.Clear();
 		dataChanged?.Invoke();
 		GetOwnerRoles().SetValue(string.Format("NOTE: mongotop gets result in {0} sec.", GetOwnerSet().GetValue()));

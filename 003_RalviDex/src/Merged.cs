@@ -582,7 +582,7 @@ public class NotIntegerException : System.ApplicationException
     {
     }
 }
-internal static class ItemNames
+internal static class ItemNames2
 {
     internal static string GetItemName (int index)
     {
