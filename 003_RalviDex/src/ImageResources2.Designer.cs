@@ -7,14 +7,14 @@
 // with the /str option, or rebuild your VS project.
 [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-internal class ImageResources2 {
+internal class ImageResources9 {
     
     private static global::System.Resources.ResourceManager resourceMan;
     
     private static global::System.Globalization.CultureInfo resourceCulture;
     
     [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-    internal ImageResources2() {
+    internal ImageResources9() {
     }
     
     /// <summary>
@@ -22,7 +22,7 @@ internal class ImageResources2 {
     /// </summary>
     internal static global::System.Resources.ResourceManager GetResourceManager() {
         if (object.ReferenceEquals(resourceMan, null)) {
-            global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ImageResources2", typeof(ImageResources2).Assembly);
+            global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ImageResources2", typeof(ImageResources9).Assembly);
             resourceMan = temp;
         }
         return resourceMan;

@@ -6,47 +6,47 @@ using System.Resources;
 using System.Runtime.CompilerServices;
 
 [DebuggerNonUserCode, GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
-internal class ImageResources3
+internal class ImageResources8
 {
 	private static ResourceManager resourceManager;
 
 	private static CultureInfo culture;
 
-	internal ImageResources3()
+	internal ImageResources8()
 	{
 	}
 
 	[SpecialName]
 	internal static ResourceManager GetResourceManager()
 	{
-		if (ImageResources3.resourceManager == null)
+		if (ImageResources8.resourceManager == null)
 		{
-			ImageResources3.resourceManager = new ResourceManager("Class513", typeof(ImageResources3).Assembly);
+			ImageResources8.resourceManager = new ResourceManager("Class513", typeof(ImageResources8).Assembly);
 		}
-		return ImageResources3.resourceManager;
+		return ImageResources8.resourceManager;
 	}
 
 	[SpecialName]
 	internal static CultureInfo GetCulture()
 	{
-		return ImageResources3.culture;
+		return ImageResources8.culture;
 	}
 
 	[SpecialName]
 	internal static void SetCulture(CultureInfo value)
 	{
-		ImageResources3.culture = value;
+		ImageResources8.culture = value;
 	}
 
 	[SpecialName]
 	internal static Bitmap GetFolderImage()
 	{
-		return (Bitmap)ImageResources3.GetResourceManager().GetObject("folder", ImageResources3.culture);
+		return (Bitmap)ImageResources8.GetResourceManager().GetObject("folder", ImageResources8.culture);
 	}
 
 	[SpecialName]
 	internal static Bitmap GetProgressImage()
 	{
-		return (Bitmap)ImageResources3.GetResourceManager().GetObject("progress", ImageResources3.culture);
+		return (Bitmap)ImageResources8.GetResourceManager().GetObject("progress", ImageResources8.culture);
 	}
 }

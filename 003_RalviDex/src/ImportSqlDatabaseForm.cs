@@ -405,7 +405,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 
 	protected override Image GetIcon()
 	{
-		return ImageResources2.ImportSqlDatabaseIcon();
+		return ImageResources9.ImportSqlDatabaseIcon();
 	}
 
 	/// <summary>

@@ -208,7 +208,7 @@ public class StartPageFormBase : BaseChildForm, IWidget, IRowController
 
 	protected override Image GetIcon()
 	{
-		return ImageResources2.StartPageIcon();
+		return ImageResources9.StartPageIcon();
 	}
 
 	#region Event Handlers
@@ -570,7 +570,7 @@ public class StartPageFormBase : BaseChildForm, IWidget, IRowController
         // 
         // pbFeatureRequest
         // 
-        this.pbFeatureRequest.Image = ImageResources2.EmailGoIcon();
+        this.pbFeatureRequest.Image = ImageResources9.EmailGoIcon();
         this.pbFeatureRequest.Location = new System.Drawing.Point(15, 77);
         this.pbFeatureRequest.Name = "pbFeatureRequest";
         this.pbFeatureRequest.Size = new System.Drawing.Size(16, 16);
@@ -592,7 +592,7 @@ public class StartPageFormBase : BaseChildForm, IWidget, IRowController
         // 
         // pbTechnicalSupport
         // 
-        this.pbTechnicalSupport.Image = ImageResources2.EmailGoIcon();
+        this.pbTechnicalSupport.Image = ImageResources9.EmailGoIcon();
         this.pbTechnicalSupport.Location = new System.Drawing.Point(15, 99);
         this.pbTechnicalSupport.Name = "pbTechnicalSupport";
         this.pbTechnicalSupport.Size = new System.Drawing.Size(16, 16);
@@ -614,7 +614,7 @@ public class StartPageFormBase : BaseChildForm, IWidget, IRowController
         // 
         // pbHomePage
         // 
-        this.pbHomePage.Image = ImageResources2.WorldIcon();
+        this.pbHomePage.Image = ImageResources9.WorldIcon();
         this.pbHomePage.Location = new System.Drawing.Point(16, 55);
         this.pbHomePage.Name = "pbHomePage";
         this.pbHomePage.Size = new System.Drawing.Size(16, 16);
@@ -647,7 +647,7 @@ public class StartPageFormBase : BaseChildForm, IWidget, IRowController
         // 
         // pbRegisterServer
         // 
-        this.pbRegisterServer.Image = ImageResources2.ServerAddIcon();
+        this.pbRegisterServer.Image = ImageResources9.ServerAddIcon();
         this.pbRegisterServer.Location = new System.Drawing.Point(15, 33);
         this.pbRegisterServer.Name = "pbRegisterServer";
         this.pbRegisterServer.Size = new System.Drawing.Size(16, 16);

@@ -71,7 +71,7 @@ public class WaitDialogForm : Form
 		((ISupportInitialize)pbWait).BeginInit();
 		SuspendLayout();
 		pbWait.Dock = DockStyle.Left;
-		pbWait.Image = ImageResources3.GetProgressImage();
+		pbWait.Image = ImageResources8.GetProgressImage();
 		pbWait.Location = new Point(0, 0);
 		pbWait.Name = "pbWait";
 		pbWait.Size = new Size(97, 115);
