@@ -32,7 +32,7 @@ internal class ConnectionOptionsModel : IMapperFeed
         this.caseLevelSetting = new BoolSetting(false);
         this.caseFirstProperty = new ChoiceProperty(CaseFirstConverter.ToCaseFirstString(CaseFirstMode.const_2), CaseFirstConverter.CaseFirstOptions());
         this.numericOrderingSetting = new BoolSetting(false);
-        this.alternateProperty = new ChoiceProperty(CollationAlternateConverter.ToName(AlternateMode.NonIgnorable), CollationAlternateConverter.GetNames());
+        this.alternateProperty = new ChoiceProperty(CollationAlternateConverter2.ToName(AlternateMode.NonIgnorable), CollationAlternateConverter2.GetNames());
         this.maxVariableProperty = new ChoiceProperty(CollationMaxVariableConverter.ToName(CollationMaxVariable.Default2), CollationMaxVariableConverter.GetNames());
         this.backwardsSetting = new BoolSetting(false);
         this.normalizationSetting = new BoolSetting(false);
@@ -47,7 +47,7 @@ internal class ConnectionOptionsModel : IMapperFeed
         this.GetDocumentSet().imethod_2(options.CaseLevel());
         this.GetReadSet().imethod_2(CaseFirstConverter.ToCaseFirstString(options.CaseFirst()));
         this.GetFilterSet().imethod_2(options.NumericOrdering());
-        this.GetSortSet().imethod_2(CollationAlternateConverter.ToName(options.Alternate()));
+        this.GetSortSet().imethod_2(CollationAlternateConverter2.ToName(options.Alternate()));
         this.GetTargetSet().imethod_2(CollationMaxVariableConverter.ToName(options.MaxVariable()));
         this.GetIndexSet().imethod_2(options.Backwards());
         this.GetKeySet().imethod_2(options.Normalization());
@@ -61,7 +61,7 @@ internal class ConnectionOptionsModel : IMapperFeed
         options.SetCaseLevel(this.GetDocumentSet().imethod_1());
         options.SetCaseFirst(CaseFirstConverter.FromCaseFirstString(this.GetReadSet().imethod_1()));
         options.SetNumericOrdering(this.GetFilterSet().imethod_1());
-        options.SetAlternate(CollationAlternateConverter.FromName(this.GetSortSet().imethod_1()));
+        options.SetAlternate(CollationAlternateConverter2.FromName(this.GetSortSet().imethod_1()));
         options.SetMaxVariable(CollationMaxVariableConverter.FromName(this.GetTargetSet().imethod_1()));
         options.SetBackwards(this.GetIndexSet().imethod_1());
         options.SetNormalization(this.GetKeySet().imethod_1());

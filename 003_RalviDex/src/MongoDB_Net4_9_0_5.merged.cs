@@ -476,7 +476,7 @@ internal class IndexLister : IRecordLookup
 		return IndexKind.const_0;
 	}
 }
-internal class CollectionLister : IClassRegistry
+internal class CollectionLister2 : IClassRegistry
 {
 	private sealed class CollectionNameMatcher
 	{
@@ -491,7 +491,7 @@ internal class CollectionLister : IClassRegistry
 	}
 	private readonly IDatabase database;
 
-	internal CollectionLister(IDatabase databaseEngine)
+	internal CollectionLister2(IDatabase databaseEngine)
 	{
 		if (databaseEngine == null)
 		{
@@ -600,7 +600,7 @@ internal class CollectionLister : IClassRegistry
 				{
 					while (enumerator.MoveNext())
 					{
-					    CollectionLister.CollectionNameMatcher matcher = new CollectionLister.CollectionNameMatcher();
+					    CollectionLister2.CollectionNameMatcher matcher = new CollectionLister2.CollectionNameMatcher();
 						BsonValue current = enumerator.Current;
                         BsonDocument bsonDocument = (BsonDocument)current;
                         if (bsonDocument != null)
@@ -723,7 +723,7 @@ internal class CollectionLister : IClassRegistry
 		{
 			collection.SetValidator(bsonValue5.AsBsonDocument);
 		}
-		CollectionLister.ReadValidation(options, collection);
+		CollectionLister2.ReadValidation(options, collection);
 		this.ReadCollation(options, collection);
 	}
 
@@ -791,7 +791,7 @@ internal class CollectionLister : IClassRegistry
 		BsonValue bsonValue7;
 		if (asBsonDocument.TryGetValue("alternate", out bsonValue7) && bsonValue7.IsString)
 		{
-			collection.GetEncryptionSettings().method_14(CollationAlternateConverter.FromName(bsonValue7.AsString));
+			collection.GetEncryptionSettings().method_14(CollationAlternateConverter2.FromName(bsonValue7.AsString));
 		}
 		BsonValue bsonValue8;
 		if (asBsonDocument.TryGetValue("maxVariable", out bsonValue8) && bsonValue8.IsString)
@@ -810,11 +810,11 @@ internal class CollectionLister : IClassRegistry
 		}
 	}
 }
-internal class UserLister : IRecordSource2
+internal class UserLister3 : IRecordSource2
 {
 	private readonly IDatabase database;
 
-	internal UserLister(IDatabase databaseEngine)
+	internal UserLister3(IDatabase databaseEngine)
 	{
 		if (databaseEngine == null)
 		{

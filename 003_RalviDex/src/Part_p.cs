@@ -56,7 +56,7 @@ internal static class CollationMaxVariableConverter
 	}
 }
 
-internal static class CollationAlternateConverter
+internal static class CollationAlternateConverter2
 {
 	internal static string ToName(AlternateMode value)
 	{
@@ -330,7 +330,7 @@ internal class DatabaseMetadataLoader : IEventSource
 
 	internal CollectionOptions FindCollection(string name)
 	{
-		return new CollectionLister(database).FindClass(name);
+		return new CollectionLister2(database).FindClass(name);
 	}
 
 	private void LoadBuckets()
@@ -347,7 +347,7 @@ internal class DatabaseMetadataLoader : IEventSource
 	private void LoadCollections()
 	{
 		ReportProgress("", false);
-		CollectionLister lister = new CollectionLister(database);
+		CollectionLister2 lister = new CollectionLister2(database);
 		collections.AddRange(lister.GetAllClasses());
 		if (sortResults)
 		{
@@ -359,7 +359,7 @@ internal class DatabaseMetadataLoader : IEventSource
 	{
 		ReportProgress("", false);
 		users.Clear();
-		UserLister lister = new UserLister(database);
+		UserLister3 lister = new UserLister3(database);
 		try
 		{
 			users.AddRange(lister.GetRecords());
@@ -915,7 +915,7 @@ public abstract class TreeItem : ITreeNode
 	}
 }
 
-internal class DatabasesNode : TreeItem, IKeyedItem
+internal class DatabasesNode2 : TreeItem, IKeyedItem
 {
 	private static Bitmap icon;
 
@@ -941,7 +941,7 @@ internal class DatabasesNode : TreeItem, IKeyedItem
 		return server;
 	}
 
-	internal DatabasesNode(IDocumentEntity server)
+	internal DatabasesNode2(IDocumentEntity server)
 		: base("databases")
 	{
 		if (server == null)

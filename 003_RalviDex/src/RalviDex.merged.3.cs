@@ -80,7 +80,7 @@ public class ScriptEditorAdapter : ControlAdapter, IValueHolder<string>, IEditor
     }
 }
 
-public class CopyDatabaseForm : DialogForm, IAccountView, INode
+public class CopyDatabaseForm2 : DialogForm, IAccountView, INode
 {
     private IComboEdit targetServerBinding;
     private IEditorBinding targetDatabaseBinding;
@@ -93,7 +93,7 @@ public class CopyDatabaseForm : DialogForm, IAccountView, INode
     private DevExpress.XtraEditors.ComboBoxEdit edTargetServer;
     private DevExpress.XtraEditors.CheckEdit edSlaveOk;
 
-    public CopyDatabaseForm(IControlFactory controlFactory, Form owner)
+    public CopyDatabaseForm2(IControlFactory controlFactory, Form owner)
         : base(controlFactory, owner)
     {
         this.InitializeComponent();

@@ -189,9 +189,9 @@ public static class UuidEncodingNames
 		return UuidRepresentation.const_0;
 	}
 }
-internal class IdentifierToken : ConnectionScheme
+internal class IdentifierToken2 : ConnectionScheme
 {
-	public IdentifierToken(string value)
+	public IdentifierToken2(string value)
 		: base(value)
 	{
 	}
@@ -209,7 +209,7 @@ internal class IdentifierRule : RegexSchemeParser
 
 	protected override ConnectionScheme CreateResult(Match match)
 	{
-		return new IdentifierToken(match.Value);
+		return new IdentifierToken2(match.Value);
 	}
 }
 public class JsonObjectExtractor

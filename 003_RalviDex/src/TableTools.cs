@@ -69,14 +69,14 @@ internal class RenameCollectionCommand : MenuCommand
     }
 }
 
-internal class DuplicateCollectionCommand : MenuCommand
+internal class DuplicateCollectionCommand2 : MenuCommand
 {
 	readonly string name;
 
 	/// <summary>
 	/// The name is unchecked, as in RenameCollectionCommand; null yields empty quotes in the label.
 	/// </summary>
-	internal DuplicateCollectionCommand(string name)
+	internal DuplicateCollectionCommand2(string name)
 		: base("DuplicateTable")
 	{
 		this.name = name;
