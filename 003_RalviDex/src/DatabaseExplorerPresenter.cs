@@ -11,7 +11,7 @@ using System.Linq;
 internal class DatabaseExplorerPresenter : OptionsPresenterBase<AppSettings>, IDatabaseSession2, IDocumentEditor
 {
     private readonly IPageNavigator windowManager;
-    private readonly ItemCollection2<IDocumentEntity> connections;
+    private readonly ItemCollection5<IDocumentEntity> connections;
     public DatabaseExplorerPresenter(IItemProvider<AppSettings> optionsManager, IItemCollection2 dbExplorerTreeModel, IPageNavigator windowManagerModel, IDiContainer diContainer) : base(dbExplorerTreeModel, windowManagerModel, optionsManager, diContainer)
     {
         if (windowManagerModel == null)
@@ -19,7 +19,7 @@ internal class DatabaseExplorerPresenter : OptionsPresenterBase<AppSettings>, ID
             throw new ArgumentNullException("windowManagerModel");
         }
         windowManager = windowManagerModel;
-        connections = new ItemCollection2<IDocumentEntity>();
+        connections = new ItemCollection5<IDocumentEntity>();
     }
 
     /// <summary>

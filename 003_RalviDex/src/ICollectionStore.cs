@@ -13,7 +13,7 @@ internal interface ICollectionStore : ITreeNode, IOwned
 	/// </summary>
 	MongoCollection<BsonDocument> GetCollection();
 
-	ItemCollection2<IRecordEntry> GetPages();
+	ItemCollection5<IRecordEntry> GetPages();
 
 	void SetCollectionName(string name);
 

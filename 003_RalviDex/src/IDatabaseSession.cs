@@ -98,32 +98,32 @@ internal interface IDatabaseSession : ITreeNode, IProcessorController, IEventSou
 	/// Each ItemCollection2 property holds one kind of child item, matching one of the method
 	/// families above.
 	/// </summary>
-	ItemCollection2<ICollectionStore> Collections
+	ItemCollection5<ICollectionStore> Collections
 	{
 		get;
 	}
 
-	ItemCollection2<IStorageProvider> Sorts
+	ItemCollection5<IStorageProvider> Sorts
 	{
 		get;
 	}
 
-	ItemCollection2<IFilterHandle> Records
+	ItemCollection5<IFilterHandle> Records
 	{
 		get;
 	}
 
-	ItemCollection2<IEntityCriteria> Keys
+	ItemCollection5<IEntityCriteria> Keys
 	{
 		get;
 	}
 
-	ItemCollection2<IDocumentRef> Types
+	ItemCollection5<IDocumentRef> Types
 	{
 		get;
 	}
 
-	ItemCollection2<ICollectionHandle> Indexes
+	ItemCollection5<ICollectionHandle> Indexes
 	{
 		get;
 	}

@@ -22,9 +22,9 @@ internal class NameComparer : IComparer<ITreeNode>
     }
 }
 
-public class ItemCollection2<T> : System.Collections.IEnumerable, IEnumerable<T> where T : class, ITreeNode
+public class ItemCollection5<T> : System.Collections.IEnumerable, IEnumerable<T> where T : class, ITreeNode
 {
-    public ItemCollection2()
+    public ItemCollection5()
     {
         this.items = new List<T>();
     }

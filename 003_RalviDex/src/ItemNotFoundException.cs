@@ -3,9 +3,9 @@ using System;
 /// <summary>
 /// The item must be non-null, because its Title goes into the message.
 /// </summary>
-public class ItemNotFoundException : Exception
+public class ItemNotFoundException2 : Exception
 {
-	public ItemNotFoundException(ITreeNode item)
+	public ItemNotFoundException2(ITreeNode item)
 		: base($"Item '{item.Title}' doesn't exist in the collection.")
 	{
 	}

@@ -797,7 +797,7 @@ public abstract class TreeItem : ITreeNode
 	{
 		if (children.Find(child) != null)
 		{
-			throw new ItemAlreadyExistsException(child);
+			throw new ItemAlreadyExistsException2(child);
 		}
 		children.AddLast(child);
 		child.Parent = this;
@@ -808,7 +808,7 @@ public abstract class TreeItem : ITreeNode
 		LinkedListNode<ITreeNode> linkedListNode = children.Find(child);
 		if (linkedListNode == null)
 		{
-			throw new ItemNotFoundException(child);
+			throw new ItemNotFoundException2(child);
 		}
 		child.DetachedParent = this;
 		child.DetachedNext = linkedListNode.Next?.Value;
