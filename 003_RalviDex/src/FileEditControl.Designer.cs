@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
-partial class FileEditControl
+partial class FileEditControl2
 {
     #region Designer generated code
     private IContainer components = null;

@@ -4,11 +4,11 @@ using System.Windows.Forms;
 using System.IO;
 using DevExpress.XtraEditors;
 
-internal partial class FileEditControl : BaseUserControl
+internal partial class FileEditControl2 : BaseUserControl
 {
     private bool fSave;
 
-    public FileEditControl() {
+    public FileEditControl2() {
       InitializeComponent();
       // Keeps the browse button's enabled state tied to the text box, so disabling the editor also
       // blocks browsing.

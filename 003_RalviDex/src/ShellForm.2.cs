@@ -40,7 +40,7 @@ internal class ShellForm : ScriptEditorFormBase, IChartSeries, ICommandProvider,
 
 	private XtraTabPage tpSaveToFile;
 
-	private FileEditControl edFileName;
+	private FileEditControl2 edFileName;
 
 	private LabelControl laFileName;
 
@@ -402,7 +402,7 @@ internal class ShellForm : ScriptEditorFormBase, IChartSeries, ICommandProvider,
 		this.tpDocumentView = new XtraTabPage();
 		this.tpSaveToFile = new XtraTabPage();
 		this.edReplaceFile = new CheckEdit();
-		this.edFileName = new FileEditControl();
+		this.edFileName = new FileEditControl2();
 		this.laFileName = new LabelControl();
 		this.edSaveToFile = new CheckEdit();
 		this.paWait = new PanelControl();
