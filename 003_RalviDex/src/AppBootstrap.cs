@@ -67,7 +67,7 @@ internal static class AppBootstrap
 		container.imethod_2<IContextProvider, ActiveViewProvider>();
 		container.imethod_2<IHierarchyNode, WorkspaceManager>();
 		container.imethod_2<IBinder2, WindowCollectionPresenter>();
-		container.imethod_2<IColorResolver, SettingsStore2>();
+		container.imethod_2<IColorResolver, CommandRouter>();
 		container.imethod_2<IItemList, SelectionTracker>();
 		// One class backs both workspace interfaces, so a change to ConnectionTreeManager affects
 		// both lines.
@@ -204,7 +204,7 @@ internal static class AppBootstrap
 		container.imethod_2<IMapReduceService, MapReduceService>();
 		container.imethod_1<IActionHandler, MapReduceEditHandler>("MapReduceEditor");
 		container.imethod_0<IQueryExecutor, DataSourceService>();
-		container.imethod_0<IBinder, DocumentPresenter>();
+		container.imethod_0<IBinder, Talnelio.RalviDex.GUI.MongoDB.ManageIndexes.DocumentPresenter>();
 		container.imethod_0<IDocumentBatch, DocumentListModel>();
 		container.imethod_0<IFunctionStore, ModelViewBinder2>();
 		container.imethod_2<IDatabaseActions, MapReduceModel>();
@@ -260,7 +260,7 @@ internal static class AppBootstrap
 		container.imethod_1<IActionHandler, OpenTableHandler>("editrole");
 		container.imethod_0<IRoleDeleter, RoleDeleter>();
 		container.imethod_1<IActionHandler, ListCollectorHandler>("deleterole");
-		container.imethod_0<IHandlerRegistry, DeleteRolePresenter>();
+		container.imethod_0<IHandlerRegistry, DropCollectionsViewModel>();
 		container.imethod_0<IExclusionList, DeleteRoleForm>();
 		container.imethod_0<IDatabaseListPresenter, CheckBinder>();
 		container.imethod_2<IShellService, ShellService>();
@@ -313,19 +313,19 @@ internal static class AppBootstrap
 		container.imethod_0<IFreewareFeatureAware, TopViewModel>();
 		container.imethod_0<IReportView, MongoTopToolForm>();
 		container.imethod_0<IShardPresenter, ItemListPresenter>();
-		container.imethod_0<IMessageRoute, AddReplicaSetPresenter>();
+		container.imethod_0<IMessageRoute, ReplicaMemberViewModel>();
 		container.imethod_0<IPipelineStages, AddReplicaSetMemberForm>();
 		container.imethod_0<IMemberPresenter, OptionBinder>();
 		// The replica set member commands. "setprimaryreplicaset" is registered separately below.
 		container.imethod_1<IActionHandler, ChildNodeAddHandler>("addreplicaset");
 		container.imethod_1<IActionHandler, RemoveMemberHandler>("deletereplicaset");
 		container.imethod_1<IActionHandler, ItemSelectHandler>("editreplicaset");
-		container.imethod_0<ILockableItem, AddReplicaSetHostPresenter>();
+		container.imethod_0<ILockableItem, ConnectionSettingsViewModel>();
 		container.imethod_0<IPaneLayout, AddReplicaSetHostForm>();
 		container.imethod_0<IAddReplicaSetHostModel, DetailsBinder>();
 		container.imethod_0<IReplicaSetService, ReplicaSetService>();
 		container.imethod_1<IActionHandler, ItemRemoveHandler>("setprimaryreplicaset");
-		container.imethod_0<IPrimerCoat, SetPrimaryPresenter>();
+		container.imethod_0<IPrimerCoat, ReplicaPriorityViewModel>();
 		container.imethod_0<IChromeRegions, SetPrimaryReplicaSetMemberForm>();
 		container.imethod_0<IMemberRemovalPresenter, LabelBinder>();
 		container.imethod_0<IHighlightStyle, AddShardPresenter>();
