@@ -4,7 +4,7 @@
 /// </summary>
 internal sealed class ApplyResultCommand :
   BindingBase<IUserNamesEditor, IDatabaseNamesEditor>,
-  bex,
+  IUserNamesApplier,
   IHandlePair<IUserNamesEditor, IDatabaseNamesEditor>
 {
   public ApplyResultCommand(IUserNamesEditor formData, IDatabaseNamesEditor parentForm)

@@ -25,7 +25,7 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 {
 	private IPageDetails details;
 
-	private ServerRefresher refreshTask;
+	private ServerInfoLoader refreshTask;
 
 	private ViewSettings settings;
 
@@ -185,7 +185,7 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 	/// </summary>
 	IRegistry IFieldProvider.CreateLoader()
 	{
-		refreshTask = new ServerRefresher(settings, details, !hideSnapshots, !hideQueries);
+		refreshTask = new ServerInfoLoader(settings, details, !hideSnapshots, !hideQueries);
 		return refreshTask;
 	}
 

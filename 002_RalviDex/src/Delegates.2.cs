@@ -27,7 +27,7 @@ internal delegate void ItemHandler(IBindable6 item);
 
 internal delegate void ConnectionHandler(ISettingsView2 view);
 
-internal delegate void SessionHandler(azd session);
+internal delegate void SessionHandler(IUndoSession session);
 
 internal delegate void DocumentHandler(IRowCounter counter);
 

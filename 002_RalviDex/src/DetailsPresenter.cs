@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using MongoDB.Driver;
 using Esprima.Utils;
 
-internal sealed class DetailsPresenter2 : BindingBase<IUserInfo, IPageSettings3>, IDetailsPresenter, IHandlePair<IUserInfo, IPageSettings3>
+internal sealed class DetailsPresenter2 : BindingBase<IUserInfo, IPageSettings3>, IDetailsPresenter2, IHandlePair<IUserInfo, IPageSettings3>
 {
 	public DetailsPresenter2(IUserInfo model, IPageSettings3 view)
 		: base(model, view)

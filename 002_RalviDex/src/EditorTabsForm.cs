@@ -51,7 +51,7 @@ internal partial class EditorTabsForm : ManagedUserControl, IFormView, ISettings
     private Font editorFont;
     private volatile bool running;
     private CodeEditor runningEditor;
-    private readonly cij optionsPanel;
+    private readonly FileOptionsPanel optionsPanel;
 
     public EditorTabsForm()
     {
@@ -83,7 +83,7 @@ internal partial class EditorTabsForm : ManagedUserControl, IFormView, ISettings
         SetEleventhField(context.CreateBarItemAdapter(closeItem));
         SetTwelfthField(context.CreateBarItemAdapter(newItem));
 
-        optionsPanel = new cij();
+        optionsPanel = new FileOptionsPanel();
         firstTextBinding = context.CreateTextAdapter(optionsPanel.FirstTextEdit(), null);
         firstCheckBinding = context.CreateCheckAdapter(optionsPanel.FirstCheckEdit(), null);
         secondTextBinding = context.CreateTextAdapter(optionsPanel.SecondTextEdit(), optionsPanel.SecondLabel());

@@ -103,6 +103,6 @@ internal interface IColumnEditor : IDataNode
     void RemoveStatusChanged(PageLogHandler handler);
     void AddLoadCompleted(VoidAction handler);
     void RemoveLoadCompleted(VoidAction handler);
-    void AddMessageRaised(bfy handler);
-    void RemoveMessageRaised(bfy handler);
+    void AddMessageRaised(StringHandler4 handler);
+    void RemoveMessageRaised(StringHandler4 handler);
 }

@@ -20,8 +20,8 @@ internal interface IFilterEditor : IDataNode
     string StatusMessage();
     void AddStarted(SignalHandler handler);
     void RemoveStarted(SignalHandler handler);
-    void AddFinished(bfr handler);
-    void RemoveFinished(bfr handler);
+    void AddFinished(CompletedHandler handler);
+    void RemoveFinished(CompletedHandler handler);
     void AddProgressChanged(IntHandler2 handler);
     void RemoveProgressChanged(IntHandler2 handler);
 }

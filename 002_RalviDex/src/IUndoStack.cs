@@ -12,7 +12,7 @@ internal interface IUndoStack
     void Save();
     bool IsModified();
     string GetDescription();
-    cad State();
+    IUndoState State();
     void AddSessionHandler(SessionHandler handler);
     void RemoveSessionHandler(SessionHandler handler);
     void AddMessageHandler(PageMessageHandler handler);

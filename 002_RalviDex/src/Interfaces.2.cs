@@ -723,12 +723,12 @@ internal interface IPageFieldSet : IDataNode
     IEditorState GetFirstColumn();
     IEditorState GetSecondColumn();
     string GetKind();
-    void AddHandler(bgb e);
-    void RemoveHandler(bgb handler);
-    void AddValueHandler(bgb e2);
-    void RemoveValueHandler(bgb handler2);
-    void AddKeyHandler(bgb e3);
-    void RemoveKeyHandler(bgb handler3);
+    void AddHandler(NotifyHandler e);
+    void RemoveHandler(NotifyHandler handler);
+    void AddValueHandler(NotifyHandler e2);
+    void RemoveValueHandler(NotifyHandler handler2);
+    void AddKeyHandler(NotifyHandler e3);
+    void RemoveKeyHandler(NotifyHandler handler3);
 }
 
 internal delegate void PageIdHandler(long value);

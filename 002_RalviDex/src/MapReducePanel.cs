@@ -113,7 +113,7 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
         // The handler is attached before the default mode is set, so Inline disables the output
         // collection and database fields and the refresh state is worked out on construction.
         OutputMode.AddChangedHandler(new ValueChangedHandler<string>(OnOutputModeChanged));
-        OutputMode.SetValue(EnumNameConverter.ToName(ItemMode.Inline));
+        OutputMode.SetValue(OutputTypeNames.ToName(OutputType.Inline));
 
         // An empty file name makes BuildIndex suggest a default path in the export folder.
         SetServerName(string.Empty);
@@ -338,7 +338,7 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
     /// </summary>
     public IEnumerable<string> GetIndexKeys()
     {
-        return EnumNameConverter.GetAllNames();
+        return OutputTypeNames.GetNames();
     }
 
     /// <summary>
@@ -509,7 +509,7 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
         RefreshTask.SetLocked
         (
             SelectedCollectionName.GetValue() != string.Empty
-         && (GetOutputMode() == ItemMode.Inline || OutputCollection.GetValue() != string.Empty)
+         && (GetOutputMode() == OutputType.Inline || OutputCollection.GetValue() != string.Empty)
         );
     }
 
@@ -590,27 +590,27 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
             MapReduceOptions.Limit = Limit.GetValue();
         }
 
-        ItemMode outputMode = GetOutputMode();
+        OutputType outputMode = GetOutputMode();
 
         switch (outputMode)
         {
-            case ItemMode.Inline:
+            case OutputType.Inline:
                 MapReduceOptions.OutputOptions = MapReduceOutputOptions.Inline;
                 break;
 
             // Replace, Merge and Reduce write to the output collection. The output database comes
             // from its own field and may be empty.
-            case ItemMode.Replace:
+            case OutputType.Replace:
                 MapReduceOptions.OutputOptions = MapReduceOutputOptions
                                                  .Replace(OutputCollection.GetValue(), OutputDatabase.GetValue());
                 break;
 
-            case ItemMode.Merge:
+            case OutputType.Merge:
                 MapReduceOptions.OutputOptions = MapReduceOutputOptions
                                                  .Merge(OutputCollection.GetValue(), OutputDatabase.GetValue());
                 break;
 
-            case ItemMode.Reduce:
+            case OutputType.Reduce:
                 MapReduceOptions.OutputOptions = MapReduceOutputOptions
                                                  .Reduce(OutputCollection.GetValue(), OutputDatabase.GetValue());
                 break;
@@ -634,12 +634,12 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
     }
 
     /// <summary>
-    /// Gets the configured <see cref="ItemMode"/> value.
+    /// Gets the configured <see cref="OutputType"/> value.
     /// </summary>
-    /// <returns>A <see cref="ItemMode"/> value representing the user's selection.</returns>
-    private ItemMode GetOutputMode()
+    /// <returns>A <see cref="OutputType"/> value representing the user's selection.</returns>
+    private OutputType GetOutputMode()
     {
-        return EnumNameConverter.FromName(OutputMode.GetValue());
+        return OutputTypeNames.FromName(OutputMode.GetValue());
     }
 
     private void OnLimitEnabledChanged(bool enabled)
@@ -661,8 +661,8 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
     {
         // Output collection and database only apply to modes that write to a collection, so they
         // are disabled for Inline.
-        OutputCollection.SetEnabled(GetOutputMode() != ItemMode.Inline);
-        OutputDatabase.SetEnabled(GetOutputMode() != ItemMode.Inline);
+        OutputCollection.SetEnabled(GetOutputMode() != OutputType.Inline);
+        OutputDatabase.SetEnabled(GetOutputMode() != OutputType.Inline);
         UpdateRefreshTask();
     }
 

@@ -2,7 +2,7 @@
 /// Two-way binding between a connection item's controls and a settings view, set up once in the
 /// constructor.
 /// </summary>
-internal sealed class PropertyBinder2 : BindingBase<IConnectionItem, ISettingsView>, abq, IHandlePair<IConnectionItem, ISettingsView>
+internal sealed class PropertyBinder2 : BindingBase<IConnectionItem, ISettingsView>, IPropertyBinder2, IHandlePair<IConnectionItem, ISettingsView>
 {
     public PropertyBinder2(IConnectionItem item, ISettingsView view) : base(item, view)
     {

@@ -73,7 +73,7 @@ sealed class QueryResultsPanel : ManagedUserControl, IQueryEditor3, ISettingsVie
 
     private DevExpress.XtraTab.XtraTabPage resultsPage = default!;
 
-    private CodeEditor2 messagesEditor = default!;
+    private CodeEditor messagesEditor = default!;
 
     private DevExpress.XtraTab.XtraTabControl inputTabControl = default!;
 
@@ -81,7 +81,7 @@ sealed class QueryResultsPanel : ManagedUserControl, IQueryEditor3, ISettingsVie
 
     private DevExpress.XtraTab.XtraTabPage queryPage = default!;
 
-    private CodeEditor2 queryEditor = default!;
+    private CodeEditor queryEditor = default!;
 
     private PathBrowserControl pathBrowser = default!;
 
@@ -318,13 +318,13 @@ sealed class QueryResultsPanel : ManagedUserControl, IQueryEditor3, ISettingsVie
         pathBrowser = new PathBrowserControl();
         pathLabel = new DevExpress.XtraEditors.LabelControl();
         queryPage = new DevExpress.XtraTab.XtraTabPage();
-        queryEditor = new CodeEditor2();
+        queryEditor = new CodeEditor();
         loadingPanel = new DevExpress.XtraEditors.PanelControl();
         runButton = new DevExpress.XtraEditors.SimpleButton();
         loadingLabel = new DevExpress.XtraEditors.LabelControl();
         outputTabControl = new DevExpress.XtraTab.XtraTabControl();
         messagesPage = new DevExpress.XtraTab.XtraTabPage();
-        messagesEditor = new CodeEditor2();
+        messagesEditor = new CodeEditor();
         resultsPage = new DevExpress.XtraTab.XtraTabPage();
         resultsEditor = new CodeEditorControl();
         statusBar = new DevExpress.XtraBars.Bar();

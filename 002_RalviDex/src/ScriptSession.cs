@@ -4,16 +4,16 @@
 /// </summary>
 internal sealed class ScriptSession2
 {
-    private wg connection;
+    private IScriptConnection connection;
     private IDataNode options;
-    public ScriptSession2(wg connection, IDataNode options) {
+    public ScriptSession2(IScriptConnection connection, IDataNode options) {
         SetConnection(connection);
         SetOptions(options);
     }
-    public wg GetConnection() {
+    public IScriptConnection GetConnection() {
         return connection;
     }
-    private void SetConnection(wg value) {
+    private void SetConnection(IScriptConnection value) {
         connection = value;
     }
     public IDataNode GetOptions() {

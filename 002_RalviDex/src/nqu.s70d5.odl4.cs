@@ -496,7 +496,7 @@ internal sealed class ImportJob
   private FileChoiceHandler completed;
   private DocumentHandler progressStarted;
   private readonly DataSource source;
-  private readonly TableTarget target;
+  private readonly IFileManager target;
   private readonly bool replaceExisting;
   private readonly int batchSize;
   private string query;
@@ -508,7 +508,7 @@ internal sealed class ImportJob
   private long totalRows;
   private readonly System.Random random;
   private readonly System.TimeSpan progressInterval = new System.TimeSpan(0, 0, 0, 0, 900);
-  public ImportJob(DataSource source, TableTarget target, bool replaceExisting, int batchSize)
+  public ImportJob(DataSource source, IFileManager target, bool replaceExisting, int batchSize)
   {
     this.source = source ?? throw new System.ArgumentNullException(StringLookup.GetString(-1399678999));
     this.target = target ?? throw new System.ArgumentNullException(StringLookup.GetString(-1399678980));

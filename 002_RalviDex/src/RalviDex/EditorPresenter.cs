@@ -4,7 +4,7 @@ namespace RalviDex
 	/// Keeps the batch writer and query builder in step: batch events update the query view, and
 	/// column clicks drive the batch.
 	/// </summary>
-	internal sealed class EditorPresenter : ViewPresenterBase<IBatchWriter2, IQueryBuilder2>, IEditorPresenter, IPresenterBinding<IBatchWriter2, IQueryBuilder2>, IBindingSource<IBatchWriter2, IQueryBuilder2>
+	internal sealed class EditorPresenter : ViewPresenterBase<IBatchWriter2, IQueryBuilder2>, IEditorPresenter2, IPresenterBinding<IBatchWriter2, IQueryBuilder2>, IBindingSource<IBatchWriter2, IQueryBuilder2>
 	{
 		public EditorPresenter(IBatchWriter2 writer, IQueryBuilder2 builder, ViewContext context)
 			: base(writer, builder, context)

@@ -1,0 +1,153 @@
+using System;
+
+/// <summary>
+/// Base of the saved application settings: the view host options, the retry counter, the editor
+/// records and the trial data (first start time and the flag set when saved trial data failed its
+/// check). Sections are written under the settings' own keys; subclasses add theirs.
+/// </summary>
+internal abstract class TrialStateBase : IRowSink2
+{
+    private readonly SettingsStateBase host;
+    private readonly RetryCounter counter;
+    private readonly EditorRecords records;
+    private DateTime startTime;
+    private bool trialEnabled;
+    private string subject;
+
+    protected TrialStateBase(SettingsStateBase host, RetryCounter counter)
+    {
+        this.host = host ?? throw new ArgumentNullException(nameof(host));
+        this.counter = counter ?? throw new ArgumentNullException(nameof(counter));
+        this.records = new EditorRecords();
+        this.startTime = DateTime.MinValue;
+        this.trialEnabled = false;
+        this.subject = string.Empty;
+    }
+
+    public SettingsStateBase Host()
+    {
+        return host;
+    }
+
+    public RetryCounter Counter()
+    {
+        return counter;
+    }
+
+    public EditorRecords Records()
+    {
+        return records;
+    }
+
+    public DateTime GetStartTime()
+    {
+        return startTime;
+    }
+
+    public void SetStartTime(DateTime value)
+    {
+        startTime = value;
+    }
+
+    /// <summary>Set when saved trial data failed its checksum; the trial then counts from the earliest date.</summary>
+    public bool IsTrialEnabled()
+    {
+        return trialEnabled;
+    }
+
+    public void SetTrialEnabled(bool value)
+    {
+        trialEnabled = value;
+    }
+
+    /// <summary>The file holds trial data, so its checksum must hold.</summary>
+    public bool IsPremium()
+    {
+        return startTime != DateTime.MinValue || trialEnabled;
+    }
+
+    /// <summary>No trial has been recorded yet (fresh settings).</summary>
+    public bool IsExpired()
+    {
+        return startTime == DateTime.MinValue;
+    }
+
+    /// <summary>The licence key text as entered.</summary>
+    public string GetSubjectEn()
+    {
+        return subject;
+    }
+
+    public void SetSubjectEn(string value)
+    {
+        subject = value ?? string.Empty;
+    }
+
+    public virtual void Reset()
+    {
+        startTime = DateTime.MinValue;
+        trialEnabled = false;
+        subject = string.Empty;
+    }
+
+    /// <summary>Follows a rename; the base holds no names.</summary>
+    public virtual void Apply(string oldValue, string newValue)
+    {
+    }
+
+    public virtual void WriteRowSource(IParameterSetter writer)
+    {
+        writer.SetParameter("View", host);
+        writer.SetParameter("Retry", counter);
+        writer.SetParameter("Editor", records);
+        writer.SetDateTime("Started", startTime);
+        writer.SetBool("Checked", trialEnabled);
+        writer.SetStringFlag("Key", subject, true);
+    }
+
+    public virtual void WriteRowSpan(IConfigReader2 reader, int version)
+    {
+        reader.ReadNested(host, "View", false);
+        reader.ReadNested(counter, "Retry", false);
+        reader.ReadNested(records, "Editor", false);
+        startTime = reader.GetDateTime("Started", DateTime.MinValue);
+        trialEnabled = reader.GetBool("Checked", false);
+        subject = reader.GetString("Key", string.Empty, true);
+    }
+}
+
+/// <summary>
+/// Editor font and option records kept with the settings.
+/// </summary>
+internal sealed class EditorRecords : IRowSink2
+{
+    private string fontName = "Consolas";
+    private int fontSize = 10;
+    private bool optionEnabled;
+    private bool localized;
+
+    public string GetFontName() => fontName;
+    public void SetFontName(string value) => fontName = value;
+    public int GetFontSize() => fontSize;
+    public void SetFontSize(int value) => fontSize = value;
+    public bool GetOptionEnabled() => optionEnabled;
+    public void SetOptionEnabled(bool value) => optionEnabled = value;
+    public bool IsLocalized() => localized;
+    public void SetLocalized(bool value) => localized = value;
+
+    public void WriteRowSource(IParameterSetter writer)
+    {
+        writer.SetStringFlag("FontName", fontName, false);
+        writer.SetIntFlag("FontSize", fontSize, false);
+        writer.SetBool("Option", optionEnabled);
+        writer.SetBool("Localized", localized);
+    }
+
+    public void WriteRowSpan(IConfigReader2 reader, int version)
+    {
+        fontName = reader.GetString("FontName", fontName, false);
+        fontSize = reader.GetInt("FontSize", fontSize);
+        optionEnabled = reader.GetBool("Option", optionEnabled);
+        localized = reader.GetBool("Localized", localized);
+    }
+}
