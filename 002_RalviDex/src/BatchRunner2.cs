@@ -120,7 +120,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         }
     }
 
-    public override CommandResult CreateDraft()
+    public override CommandResult GetResult()
     {
         return ConnectionEntry.CreateSessionDraft(GetLabel(), documentEntry);
     }
@@ -153,7 +153,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         IsFindOne = false;
         BeginOperation(StringLookup.GetString(-1399402687));
         IList<ScanState> states;
-        if (TryParseStatements(CurrentText(), out states))
+        if (TryScan(CurrentText(), out states))
         {
             for (int i = 0; i < states.Count; i++)
             {
@@ -263,7 +263,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
     /// parsed. Returns false after reporting any failure, and states holds only what was parsed
     /// before the error.
     /// </summary>
-    protected override bool TryParseStatements(string text, out IList<ScanState> states)
+    protected override bool TryScan(string text, out IList<ScanState> states)
     {
         states = new List<ScanState>();
         bool result;

@@ -25,7 +25,7 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 {
 	private IPageDetails details;
 
-	private ServerInfoLoader refreshTask;
+	private ServerInfoLoader2 refreshTask;
 
 	private ViewSettings settings;
 
@@ -185,7 +185,7 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 	/// </summary>
 	IRegistry IFieldProvider.CreateLoader()
 	{
-		refreshTask = new ServerInfoLoader(settings, details, !hideSnapshots, !hideQueries);
+		refreshTask = new ServerInfoLoader2(settings, details, !hideSnapshots, !hideQueries);
 		return refreshTask;
 	}
 

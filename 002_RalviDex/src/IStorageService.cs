@@ -144,7 +144,7 @@ internal sealed class DocumentEditor : CommandBase2, IEditorView, IDataNode
 	/// <summary>
 	/// Only a stored item produces a result. A new, unsaved entry returns null.
 	/// </summary>
-	public override CommandResult CreateResult()
+	public override CommandResult GetResult()
 	{
 		if (!IsExisting())
 		{

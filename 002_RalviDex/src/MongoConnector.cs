@@ -292,12 +292,12 @@ internal sealed class MongoConnector : IPageDetails
 
 			if (ex is MongoIncompatibleDriverException)
 			{
-				if (((MongoIncompatibleDriverException)ex).OldUnsupportedServer == true)
+				if (ex.Message.Contains("driver requires at least"))
 				{
 					throw new CacheException("The server version is no longer supported.", ex);
 				}
 
-				if (((MongoIncompatibleDriverException)ex).NewUnsupportedServer == true)
+				if (ex.Message.Contains("driver only supports up to"))
 				{
 					throw new CacheException("The server version is not yet supported.", ex);
 				}
@@ -551,13 +551,13 @@ internal sealed class MongoConnector : IPageDetails
 				if ((GetName() != string.Empty) && (settings.Credential == null))
 				{
 					settings.Credential = GetBorder() == AuthMechanism.SCRAM_SHA_1
-						? MongoCredential.CreateSha1Credential(GetPlaceholder(), GetName(), GetLabel())
-						: MongoCredential.CreateSha256Credential(GetPlaceholder(), GetName(), GetLabel());
+						? new MongoCredential("SCRAM-SHA-1", new MongoInternalIdentity(GetPlaceholder(), GetName()), new PasswordEvidence(GetLabel()))
+						: new MongoCredential("SCRAM-SHA-256", new MongoInternalIdentity(GetPlaceholder(), GetName()), new PasswordEvidence(GetLabel()));
 				}
 
 				break;
 			case AuthMechanism.MONGODB_AWS:
-				settings.Credential = MongoCredential.CreateAWSCredential(GetPlaceholder(), GetName(), GetLabel());
+				settings.Credential = GetName() != string.Empty ? new MongoCredential("MONGODB-AWS", new MongoExternalIdentity(GetName()), new PasswordEvidence(GetLabel())) : new MongoCredential("MONGODB-AWS", new MongoExternalAwsIdentity(), new ExternalEvidence());
 				break;
 			case AuthMechanism.PLAIN:
 				if (GetName() != string.Empty)

@@ -92,7 +92,7 @@ internal sealed class MongoQuerySource : CommandBase2, IIndexNode, IDataNode
         base.Reset();
     }
 
-    public override CommandResult CreateResult()
+    public override CommandResult GetResult()
     {
         return ConnectionEntry.CreateSessionRecord(GetLabel(), _entry);
     }

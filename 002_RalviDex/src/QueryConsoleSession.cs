@@ -131,7 +131,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 				yield return c.GetTooltip();
 	}
 
-	public override CommandResult CreateCommandResult()
+	public override CommandResult GetResult()
 	{
 		if(mDocumentEntry == null)
 			return ConnectionEntry.CreateSelectableLink(GetLabel(), mUserStore);
@@ -355,7 +355,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		}
 	}
 
-	protected override bool TryParseStatements(string command, out IList<ScanState> CmdList)
+	protected override bool TryScan(string command, out IList<ScanState> CmdList)
 	{
 		bool Result;
 		int ErrorLine;

@@ -170,7 +170,7 @@ internal sealed class QueryExecutor : CommandBase2, IFilterEditor, IDataNode
         base.Reset();
     }
 
-    public override CommandResult GetSessionEntry()
+    public override CommandResult GetResult()
     {
         if (mEntry == null) { return null; }
         return ConnectionEntry.CreateSessionEntry(GetLabel(), mEntry);

@@ -137,7 +137,7 @@ internal sealed class RoleEditorViewModel : CommandBase2, IRoleEditorView, IData
 		this.Reset();
 	}
 
-	public override CommandResult CreateResult()
+	public override CommandResult GetResult()
 	{
 		if (!this.HasView())
 		{

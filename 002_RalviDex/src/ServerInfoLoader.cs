@@ -7,7 +7,7 @@ using System.Collections.Generic;
 /// Gathers databases, collections, paging limits and roles for one connection; Reset runs the steps
 /// in order and fills the lists the getters return.
 /// </summary>
-internal sealed class ServerInfoLoader : IRegistry
+internal sealed class ServerInfoLoader2 : IRegistry
 {
     private FlagHandler2 progressHandler;
     private readonly ViewSettings viewSettings;
@@ -18,7 +18,7 @@ internal sealed class ServerInfoLoader : IRegistry
     private readonly List<DocumentQuery> collections;
     private readonly List<SnapshotRecord> roles;
     private ExportSettings capabilities;
-    internal ServerInfoLoader(ViewSettings viewSettings, IPageDetails pageDetails, bool loadRoles, bool loadCollections)
+    internal ServerInfoLoader2(ViewSettings viewSettings, IPageDetails pageDetails, bool loadRoles, bool loadCollections)
     {
         this.viewSettings = viewSettings;
         this.pageDetails = pageDetails;
@@ -110,7 +110,7 @@ internal sealed class ServerInfoLoader : IRegistry
     }
     private void InitializeCapabilities()
     {
-        ServerInfoLoader loader = this;
+        ServerInfoLoader2 loader = this;
         ExportSettings settings = new ExportSettings();
         settings.SetTree(pageDetails.GetLayout());
         settings.SetExpanded(pageDetails.IsReadOnly());

@@ -88,7 +88,7 @@ internal sealed class ServerStatusMonitor : CommandBase2, IFilterNode, IDataNode
 
     protected override string GetTitle2() => ElementHelpers.BuildDescription(this.GetStyle());
 
-    public override CommandResult CreateResult() => this.userStore == null ? null : ConnectionEntry.CreateForSelectable(this.GetLabel(), this.userStore);
+    public override CommandResult GetResult() => this.userStore == null ? null : ConnectionEntry.CreateForSelectable(this.GetLabel(), this.userStore);
 
     private void StartSampling()
     {

@@ -399,7 +399,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
 
     public IntegerValue SortLimit { get; private set; }
 
-    public override CommandResult CreateScript()
+    public override CommandResult GetResult()
     {
         return ConnectionEntry.CreateForScript(BuildTitle(false), userEditor);
     }
