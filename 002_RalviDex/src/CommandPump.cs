@@ -79,7 +79,7 @@ internal sealed class CommandPump
             bool hasFailed;
             if (antecedentTask.IsCanceled)
             {
-                exportStatus = Resources.ExportCancelled;
+                exportStatus = DataGridExportTool.Properties.Resources.ExportCancelled;
                 hasFailed = true;
             }
             else if (antecedentTask.Exception != null)
@@ -87,18 +87,18 @@ internal sealed class CommandPump
                 hasFailed = true;
                 // An exporter failure gets the completed-with-errors prefix. Any other exception,
                 // such as a row failure under ImmediateError, yields only the aggregate text.
-                exportStatus = (didRunWithErrors ? Resources.ExportCompletedWithError : string.Empty) + ProcessHelper.GetAggregateText(antecedentTask.Exception);
+                exportStatus = (didRunWithErrors ? DataGridExportTool.Properties.Resources.ExportCompletedWithError : string.Empty) + ProcessHelper.GetAggregateText(antecedentTask.Exception);
             }
             else
             {
                 hasFailed = false;
-                exportStatus = Resources.ExportCompleted;
+                exportStatus = DataGridExportTool.Properties.Resources.ExportCompleted;
             }
 
             // Exported count is TotalRows minus ErrorRows. For example, 120 processed with 3
             // failures reports 117 exported and 3 errors.
-            string summaryResultString = $"{Resources.ExportSummary}{Environment.NewLine}{Resources.TotalRowsExported} {(this.TotalRows - this.ErrorRows)}{Environment.NewLine}" +
-                  $"{Resources.TotalRowsExportErrors} {this.ErrorRows}";
+            string summaryResultString = $"{DataGridExportTool.Properties.Resources.ExportSummary}{Environment.NewLine}{DataGridExportTool.Properties.Resources.TotalRowsExported} {(this.TotalRows - this.ErrorRows)}{Environment.NewLine}" +
+                  $"{DataGridExportTool.Properties.Resources.TotalRowsExportErrors} {this.ErrorRows}";
             exportStatus += summaryResultString;
             this.OnExportComplete?.Invoke(exportStatus, hasFailed);
 

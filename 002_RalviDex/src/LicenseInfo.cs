@@ -87,6 +87,11 @@ internal sealed class LicenseInfo
         return date;
     }
 
+    public DateTime GetExpiryDate()
+    {
+        return date;
+    }
+
     /// <summary>A paid Basic or Standard key.</summary>
     public bool IsCommercial()
     {

@@ -341,7 +341,7 @@ internal abstract class RemoteConfigSyncBase : CommandBase2, IPageIndexSet, IDat
         if (_siv_usage_limit.IsLicensed())
         {
             GetSecondValue().SetValue(StringLookup.GetString(-1399678504));
-            GetThirdValue().SetValue(_siv_usage_limit.GetLicense().GetHolderName());
+            GetThirdValue().SetValue(_siv_usage_limit.GetLicense().GetLicensee());
             GetLocaleLinkCommand().SetSelected(false);
 
             return;

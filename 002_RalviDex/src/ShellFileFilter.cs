@@ -25,5 +25,5 @@ internal sealed class ShellFileFilter : MenuNode
     /// <summary>
     /// The flag decides whether the title is shown with a suffix.
     /// </summary>
-    public override string Title => MenuNode.WithSuffix(Resources.ExportDataForm, this._IsSlave_MakesTransparentToWaitClose);
+    public override string Title => MenuNode.WithSuffix(DataGridExportTool.Properties.Resources.ExportDataForm, this._IsSlave_MakesTransparentToWaitClose);
 }
