@@ -10,7 +10,7 @@ internal class CommandFailedException : Exception {
     /// The error message is checked before Ok, so a server message is kept whenever there is one.
     /// Only a silent failure gets the generic text.
     /// </summary>
-    public static void ThrowIfFailed(CommandResult commandResult) {
+    public static void ThrowIfFailed(MongoDB.Driver.CommandResult commandResult) {
         string errorMessage = commandResult.ErrorMessage;
         if(errorMessage != null) {
             throw new CommandFailedException(errorMessage);

@@ -88,7 +88,7 @@ public class MongoDatabaseWrapper : IDatabase
 
 	public BsonDocument ExecuteCommand(CommandDocument command)
 	{
-		CommandResult commandResult = database.RunCommand(command);
+		MongoDB.Driver.CommandResult commandResult = database.RunCommand(command);
 		// Failed commands throw here, so callers only ever get a successful response.
 		WrapperException.ThrowOnError(commandResult);
 		return commandResult.Response;

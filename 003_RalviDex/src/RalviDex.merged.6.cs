@@ -189,14 +189,14 @@ public static class UuidEncodingNames
 		return UuidRepresentation.const_0;
 	}
 }
-internal class IdentifierToken : ConnectionScheme
+internal class IdentifierToken : Token
 {
 	public IdentifierToken(string value)
 		: base(value)
 	{
 	}
 }
-internal class IdentifierRule : RegexSchemeParser
+internal class IdentifierRule : TokenRule
 {
 	/// <summary>
 	/// \w already includes underscore and digits, so the pattern matches runs of word characters
@@ -207,14 +207,14 @@ internal class IdentifierRule : RegexSchemeParser
 	{
 	}
 
-	protected override ConnectionScheme CreateResult(Match match)
+	protected override Token CreateToken(Match match)
 	{
 		return new IdentifierToken(match.Value);
 	}
 }
 public class JsonObjectExtractor
 {
-	private ConnectionScheme[] tokens;
+	private Token[] tokens;
 
 	private int position;
 
@@ -224,11 +224,11 @@ public class JsonObjectExtractor
 		// Brace depth is -1 until the opening brace is seen, then 1. Reaching 0 marks the matching
 		// close.
 		int num = -1;
-		ConnectionScheme @class = null;
-		ConnectionScheme class2 = null;
+		Token @class = null;
+		Token class2 = null;
 		while (MoveNext())
 		{
-			if (CurrentToken() is WhitespaceToken || CurrentToken() is NewLineToken)
+			if (CurrentToken() is WhitespaceToken || CurrentToken() is NewlineToken)
 			{
 				continue;
 			}
@@ -265,7 +265,7 @@ public class JsonObjectExtractor
 		// loop does nothing.
 		while (MoveNext())
 		{
-			if (CurrentToken() is WhitespaceToken || CurrentToken() is NewLineToken)
+			if (CurrentToken() is WhitespaceToken || CurrentToken() is NewlineToken)
 			{
 				continue;
 			}
@@ -280,21 +280,21 @@ public class JsonObjectExtractor
 		{
 			throw new UnclosedJsonException();
 		}
-		// Taking Parts().method_0() as the token's offset in json, an opening brace at 2 and a
+		// Taking Position.Position as the token's offset in json, an opening brace at 2 and a
 		// closing brace at 10 whose Prefix() has length 1 give Substring(2, 9). Both braces are
 		// kept and nothing outside them is.
-		return json.Substring(@class.Parts().method_0(), class2.Parts().method_0() - @class.Parts().method_0() + class2.Prefix().Length);
+		return json.Substring(@class.Position.Position, class2.Position.Position - @class.Position.Position + class2.Text.Length);
 	}
 
 	private void Tokenize(string json)
 	{
-		TokenizerFacade @class = new TokenizerFacade(new TokenFactory[6]
+		Tokenizer @class = new Tokenizer(new TokenConstructor[6]
 		{
 			new DoubleQuotedStringTokenRule(),
 			new NumberTokenRule(),
 			new IdentifierRule(),
 			new OpenBraceTokenRule(),
-			new ClosingBraceRule(),
+			new CloseBraceTokenRule(),
 			new BlockCommentTokenRule()
 		});
 		// MoveNext increments before reading, so starting at -1 puts the first call on token 0.
@@ -308,7 +308,7 @@ public class JsonObjectExtractor
 		return position < tokens.Length;
 	}
 
-	private ConnectionScheme CurrentToken()
+	private Token CurrentToken()
 	{
 		if (position >= tokens.Length)
 		{
@@ -319,8 +319,8 @@ public class JsonObjectExtractor
 }
 public class UnexpectedTokenException : Exception
 {
-	public UnexpectedTokenException(ConnectionScheme token)
-		: base(string.Format("Unexpected token '{0}' at {1}.", token.Prefix(), token.Parts()))
+	public UnexpectedTokenException(Token token)
+		: base(string.Format("Unexpected token '{0}' at {1}.", token.Text, token.Position))
 	{
 	}
 }

@@ -18,12 +18,12 @@ internal class ScriptSession
 		int num = 0;
 		int num2 = 0;
 		int num3 = 0;
-		ConnectionScheme first = null;
-		ConnectionScheme last = null;
+		Token first = null;
+		Token last = null;
 		while (this.MoveNext())
 		{
 			// Whitespace, newlines and block comments never start or end a statement.
-			if (!(this.CurrentToken() is WhitespaceToken) && !(this.CurrentToken() is NewLineToken) && !(this.CurrentToken() is BlockCommentToken))
+			if (!(this.CurrentToken() is WhitespaceToken) && !(this.CurrentToken() is NewlineToken) && !(this.CurrentToken() is BlockCommentToken))
 			{
 				if (first == null)
 				{
@@ -65,7 +65,7 @@ internal class ScriptSession
 					num3--;
 				}
 			}
-			else if (this.CurrentToken() is NewLineToken && first != null && num == 0 && num2 == 0 && num3 == 0)
+			else if (this.CurrentToken() is NewlineToken && first != null && num == 0 && num2 == 0 && num3 == 0)
 			{
 				TextMatch match = ScriptSession.CreateMatch(script, first, last);
 				if (match != null)
@@ -110,20 +110,20 @@ internal class ScriptSession
 		this.LoadTokens(query);
 		// Only db.<name>.find...( yields a name. findOne( also matches; anything else gives an
 		// empty string.
-		if (this.MoveNext() && this.CurrentToken().Prefix() == "db")
+		if (this.MoveNext() && this.CurrentToken().Text == "db")
 		{
-			if (this.MoveNext() && this.CurrentToken().Prefix() == ".")
+			if (this.MoveNext() && this.CurrentToken().Text == ".")
 			{
 				if (!this.MoveNext())
 				{
 					return string.Empty;
 				}
-				string result = this.CurrentToken().Prefix();
-				if (this.MoveNext() && this.CurrentToken().Prefix() == ".")
+				string result = this.CurrentToken().Text;
+				if (this.MoveNext() && this.CurrentToken().Text == ".")
 				{
-					if (this.MoveNext() && this.CurrentToken().Prefix().StartsWith("find"))
+					if (this.MoveNext() && this.CurrentToken().Text.StartsWith("find"))
 					{
-						if (this.MoveNext() && this.CurrentToken().Prefix() == "(")
+						if (this.MoveNext() && this.CurrentToken().Text == "(")
 						{
 							return result;
 						}
@@ -138,23 +138,23 @@ internal class ScriptSession
 		return string.Empty;
 	}
 
-	private static TextMatch CreateMatch(string script, ConnectionScheme first, ConnectionScheme last)
+	private static TextMatch CreateMatch(string script, Token first, Token last)
 	{
 		// The end offset is inclusive: a last token at offset 10 with 3 characters ends at 12.
-		int num = last.Parts().GetOffset() + last.Prefix().Length - 1;
-		string text = script.Substring(first.Parts().GetOffset(), num - first.Parts().GetOffset() + 1);
+		int num = last.Position.Position + last.Text.Length - 1;
+		string text = script.Substring(first.Position.Position, num - first.Position.Position + 1);
 		// A statement on one line that begins with // is dropped. Multi-line statements are kept.
-		if (first.Parts().GetLine() == last.Parts().GetLine() && text.Trim().StartsWith("//"))
+		if (first.Position.Line == last.Position.Line && text.Trim().StartsWith("//"))
 		{
 			return null;
 		}
 		// The line numbers handed to TextMatch are one less than the tokens report.
-		return new TextMatch(text, first.Parts().GetOffset(), num, first.Parts().GetLine() - 1, last.Parts().GetLine() - 1);
+		return new TextMatch(text, first.Position.Position, num, first.Position.Line - 1, last.Position.Line - 1);
 	}
 
 	private void LoadTokens(string script)
 	{
-		TokenizerFacade tokenizer = new TokenizerFacade(new TokenFactory[]
+		Tokenizer tokenizer = new Tokenizer(new TokenConstructor[]
 		{
 			new DoubleQuotedStringTokenRule(),
 			new NumberTokenRule(),
@@ -162,7 +162,7 @@ internal class ScriptSession
 			new OpenParenTokenRule(),
 			new CloseParenTokenRule(),
 			new OpenBraceTokenRule(),
-			new ClosingBraceRule(),
+			new CloseBraceTokenRule(),
 			new OpenBracketTokenRule(),
 			new CloseBracketTokenRule(),
 			new SemicolonTokenRule(),
@@ -180,7 +180,7 @@ internal class ScriptSession
 		return this.position < this.tokens.Length;
 	}
 
-	private ConnectionScheme CurrentToken()
+	private Token CurrentToken()
 	{
 		if (this.position >= this.tokens.Length)
 		{
@@ -189,7 +189,7 @@ internal class ScriptSession
 		return this.tokens[this.position];
 	}
 
-	private ConnectionScheme[] tokens;
+	private Token[] tokens;
 
 	private int position;
 

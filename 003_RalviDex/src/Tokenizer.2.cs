@@ -81,8 +81,8 @@ internal class Tokenizer
 			}
 			// The position is taken before advancing, so it marks where the token starts.
 			result.Position = this.CurrentPosition();
-			this.Advance(result.Value);
-			this.position += result.Value.Length;
+			this.Advance(result.Text);
+			this.position += result.Text.Length;
 		}
 		else
 		{

@@ -12,7 +12,7 @@ public class WrapperException : Exception
 	/// Server error text wins. The generic message is used only when Ok is false and no text came
 	/// back.
 	/// </summary>
-	public static void ThrowOnError(CommandResult commandResult)
+	public static void ThrowOnError(MongoDB.Driver.CommandResult commandResult)
 	{
 		string errorMessage = commandResult.ErrorMessage;
 		if (errorMessage != null)
