@@ -65,7 +65,7 @@ internal class CommandRouter : IColorResolver
         ShellFactory castCommand = command as ShellFactory;
         // Kind strings are compared exactly and case-sensitively; any other value returns false
         // without touching the tree or connecting.
-        switch (command.String_2)
+        switch (command.WindowType)
         {
             case "tableeditor":
                 return this.OpenTableEditor(castCommand);

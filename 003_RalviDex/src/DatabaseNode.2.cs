@@ -466,13 +466,13 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
     /// </summary>
     ISession2 IMongoRepository.OpenSession(GridFsBucketInfo bucket)
     {
-        if (this.collectionsCache.FindByName(bucket.GetFilesCollection()) == null)
+        if (this.collectionsCache.FindByName(bucket.GetFilesCollectionName()) == null)
         {
-            throw new ApplicationException(string.Format("Collection '{0}' doesn't exist!", bucket.GetFilesCollection()));
+            throw new ApplicationException(string.Format("Collection '{0}' doesn't exist!", bucket.GetFilesCollectionName()));
         }
-        if (this.collectionsCache.FindByName(bucket.GetChunksCollection()) == null)
+        if (this.collectionsCache.FindByName(bucket.GetChunksCollectionName()) == null)
         {
-            throw new ApplicationException(string.Format("Collection '{0}' doesn't exist!", bucket.GetChunksCollection()));
+            throw new ApplicationException(string.Format("Collection '{0}' doesn't exist!", bucket.GetChunksCollectionName()));
         }
         if (this.gridFSBucketsCache.FindByName(bucket.GetName()) != null)
         {
@@ -759,7 +759,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
     /// </summary>
     private void SetupDatabase()
     {
-        this.database = properties.GetDatabaseName();
+        this.database = properties.GetName();
         this.collectionsLoaded = (session != null && session.IsOpen());
     }
 

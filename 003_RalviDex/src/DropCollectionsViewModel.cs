@@ -67,7 +67,7 @@ internal class DropCollectionsViewModel : CommandBase, IHandlerRegistry, IReques
     /// </summary>
     public IEnumerable<string> Names()
     {
-        return this.collections.Select(item => item.String_0);
+        return this.collections.Select(item => item.Title);
     }
 
     #endregion

@@ -49,6 +49,6 @@ internal class RoleDropAction : ObservableModelBase, IEntityIdProvider, IGrouped
     {
         // Valid only after SetIds, because _roles is null before then. The result is evaluated
         // lazily over the current list.
-        return _roles.Select(i => i.Name);
+        return _roles.Select(i => i.Title);
     }
 }

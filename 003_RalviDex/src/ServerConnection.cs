@@ -83,7 +83,7 @@ class ServerConnection : IMessageRouter
         ServerChildrenProvider provider = new ServerChildrenProvider(serverProperties, server, showSystemObjects, loadDetails);
         provider.LoadDatabases();
         return from database in provider.GetDatabases()
-               select database.Name();
+               select database.GetName();
     }
     public void AddProgressHandler(LoadProgressHandler handler)
     {

@@ -1166,7 +1166,7 @@ internal class FunctionNode2 : DatabaseScopedNode, IDatabaseSource, IItem, IBind
     /// The data is copied into the existing role object rather than swapping references. Anything
     /// already holding Role sees the new values.
     /// </summary>
-    public void SetRole(DatabaseRef value)
+    public void Bind(DatabaseRef value)
     {
         role.CopyFrom(value);
     }

@@ -21,7 +21,7 @@ namespace RalviDex.Class
         {
             // True only when both collections named by the bucket are absent from the database's
             // collection list.
-            return this.GetDatabase().Collections.method_4(this.Session().method_3()) == null && this.GetDatabase().Collections.method_4(this.Session().method_4()) == null;
+            return this.GetDatabase().Collections.method_4(this.Session().GetFilesCollectionName()) == null && this.GetDatabase().Collections.method_4(this.Session().GetChunksCollectionName()) == null;
         }
         public GridFsBucketInfo Session()
         {
@@ -35,7 +35,7 @@ namespace RalviDex.Class
         {
             get
             {
-                return this.Session().method_1();
+                return this.Session().GetName();
             }
         }
         public override Image Icon
