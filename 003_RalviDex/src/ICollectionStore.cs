@@ -1,6 +1,5 @@
 using MongoDB.Bson;
 using MongoDB.Driver;
-using SolbeDex.MongoDB.Common.DataReaders;
 
 /// <summary>
 /// Store for a single collection. As an ITreeNode and IOwned it also gives tree placement and the

@@ -1,4 +1,3 @@
-using SolbeDex.MongoDB.Common.Primatives;
 
 /// <summary>
 /// Single-method contract. Execute is handed both the pipeline runner and the scheduler.

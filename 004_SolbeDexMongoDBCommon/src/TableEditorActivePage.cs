@@ -8,6 +8,14 @@ namespace SolbeDex.MongoDB.Common
         Props,
         Data,
         Stats,
-        Validation
+        Validation,
+
+        // The same pages under the names the program's table editor uses.
+        Properties = Props,
+        Validator = Validation,
+        TABLE_DATA_COLUMN_INFO_ACTIVE = Props,
+        DATA_ACITVE = Data,
+        INDEX_ACTIVE = Stats,
+        COLLECTION_VALIDATOR_ACTIVE = Validation
     }
 }
