@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Text;
 using MongoDB.Bson;
+using RalviDex.Class;
 
 /// <summary>
 /// Tree node for one database: owns six folder nodes (collections, GridFS buckets, users, roles,
@@ -191,7 +192,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
     /// </summary>
     void IPaintHandler.Refresh()
     {
-        this.session.Close();
+        this.session.Disconnect();
         this.collectionsNode.Clear();
         this.collectionsCache.Clear();
         this.gridFSBucketsNode.Clear();
@@ -760,7 +761,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
     private void SetupDatabase()
     {
         this.database = properties.GetName();
-        this.collectionsLoaded = (session != null && session.IsOpen());
+        this.collectionsLoaded = (session != null && session.IsConnected());
     }
 
     private IMongoStore CreateCollectionNode(CollectionInfo collection)

@@ -35,18 +35,18 @@ class ServerConnection : IMessageRouter
         clusterInfo = new ClusterInfo();
         ConnectionStringApplier.Apply(properties.GetConnectionString(), server);
         // Without an authentication database in the connection string, "admin" is used.
-        if (server.GetAuthDatabase() == string.Empty)
+        if (server.GetAuthenticationDatabase() == string.Empty)
         {
-            server.SetAuthDatabase("admin");
+            server.SetAuthenticationDatabase("admin");
         }
     }
     public void Connect()
     {
-        server.AddConnectProgressHandler(new ConnectProgressHandler(OnProgress));
+        server.AddProgressHandler(new ConnectProgressHandler(OnProgress));
         server.Connect();
         // Connect succeeds before the version is known, so an old server is disconnected first and
         // then rejected. A null version is allowed through.
-        if (server.GetVersion() != null && server.GetVersion().Major < 2)
+        if (server.GetServerVersion() != null && server.GetServerVersion().Major < 2)
         {
             server.Disconnect();
             throw new UnsupportedVersionException();
@@ -74,7 +74,7 @@ class ServerConnection : IMessageRouter
     }
     public void Disconnect()
     {
-        server.RemoveConnectProgressHandler(new ConnectProgressHandler(this.OnProgress));
+        server.RemoveProgressHandler(new ConnectProgressHandler(this.OnProgress));
         server.Disconnect();
     }
     internal IEnumerable<string> GetDatabaseNames()

@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using MongoDB.Bson;
+
+/// <summary>
+/// The program's connection to one server (ServerInstance): connects with the applied settings,
+/// reports connect progress, and opens the server's databases and server-level commands.
+/// </summary>
+internal interface IServerSession
+{
+	string GetAuthenticationDatabase();
+
+	void SetAuthenticationDatabase(string name);
+
+	void AddProgressHandler(ConnectProgressHandler handler);
+
+	void RemoveProgressHandler(ConnectProgressHandler handler);
+
+	void Connect();
+
+	void Disconnect();
+
+	bool IsConnected();
+
+	/// <summary>Null until connected.</summary>
+	Version GetServerVersion();
+
+	/// <summary>The version text after the numbers (e.g. "-rc1"), empty when there is none.</summary>
+	string GetVersionTag();
+
+	string[] GetHosts();
+
+	int[] GetPorts();
+
+	IList<string> GetDatabaseNames();
+
+	bool DatabaseExists(string name);
+
+	IDatabaseEngine GetDatabase(string name);
+
+	IDatabaseEngine GetAdminDatabase();
+
+	void CreateDatabase(string name);
+
+	void DropDatabase(string name);
+
+	/// <summary>Runs {command: value} on the admin database.</summary>
+	BsonDocument RunCommand(string command, string value);
+}
