@@ -189,9 +189,9 @@ public static class UuidEncodingNames
 		return UuidRepresentation.const_0;
 	}
 }
-internal class IdentifierToken : Token
+internal class IdentifierToken2 : Token
 {
-	public IdentifierToken(string value)
+	public IdentifierToken2(string value)
 		: base(value)
 	{
 	}
@@ -209,7 +209,7 @@ internal class IdentifierRule : TokenRule
 
 	protected override Token CreateToken(Match match)
 	{
-		return new IdentifierToken(match.Value);
+		return new IdentifierToken2(match.Value);
 	}
 }
 public class JsonObjectExtractor
