@@ -25,7 +25,7 @@ internal class CompositePresenter : WindowPresenterBase<IEntity, IEditableRange>
       BindingExtensions2.BindBoolEditor(this.Subject().Header(), this.Provider().Middle());
       this.Subject().AddChangedHandler(new ChangedHandler(this.OnChanged));
       this.Subject().AddSavedHandler(new SavedHandler(this.OnSaved));
-      this.Subject().AddLoadedHandler(new LoadedHandler(this.OnLoaded));
+      this.Subject().AddLoadedHandler(new EntityLoadedHandler(this.OnLoaded));
       this.Subject().AddShutdownHandler(new ShutdownHandler(this.OnShutdown));
       this.Provider().AddChangingHandler(new ChangingHandler(this.OnChanging));
       this.Provider().AddModifiedHandler(new ModifiedHandler(this.OnModified));
@@ -77,7 +77,7 @@ internal class CompositePresenter : WindowPresenterBase<IEntity, IEditableRange>
    {
       this.Subject().RemoveChangedHandler(new ChangedHandler(this.OnChanged));
       this.Subject().RemoveSavedHandler(new SavedHandler(this.OnSaved));
-      this.Subject().RemoveLoadedHandler(new LoadedHandler(this.OnLoaded));
+      this.Subject().RemoveLoadedHandler(new EntityLoadedHandler(this.OnLoaded));
       this.Subject().RemoveShutdownHandler(new ShutdownHandler(this.OnShutdown));
       this.Subject().Context().Open();
       this.Provider().RemoveChangingHandler(new ChangingHandler(this.OnChanging));

@@ -132,28 +132,28 @@ public class DatabaseConnector : ISqlDatabase
 	/// Uses the same retry loop, adding the handler to connectionChanged.
 	/// </summary>
 	[System.Runtime.CompilerServices.SpecialName]
-	public void AddFailedHandler(ConnectionChangedHandler handler)
+	public void AddFailedHandler(SqlConnectionChangedHandler handler)
 	{
-		ConnectionChangedHandler delegate8;
-		ConnectionChangedHandler delegate9 = this.connectionChanged;
+		SqlConnectionChangedHandler delegate8;
+		SqlConnectionChangedHandler delegate9 = this.connectionChanged;
 		do
 		{
 			delegate8 = delegate9;
-			ConnectionChangedHandler value = (ConnectionChangedHandler)Delegate.Combine(delegate8, handler);
+			SqlConnectionChangedHandler value = (SqlConnectionChangedHandler)Delegate.Combine(delegate8, handler);
 			delegate9 = System.Threading.Interlocked.CompareExchange(ref this.connectionChanged, value, delegate8);
 		}
 		while ((object)delegate9 != (object)delegate8);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public void RemoveFailedHandler(ConnectionChangedHandler handler)
+	public void RemoveFailedHandler(SqlConnectionChangedHandler handler)
 	{
-		ConnectionChangedHandler delegate8;
-		ConnectionChangedHandler delegate9 = this.connectionChanged;
+		SqlConnectionChangedHandler delegate8;
+		SqlConnectionChangedHandler delegate9 = this.connectionChanged;
 		do
 		{
 			delegate8 = delegate9;
-			ConnectionChangedHandler value = (ConnectionChangedHandler)Delegate.Remove(delegate8, handler);
+			SqlConnectionChangedHandler value = (SqlConnectionChangedHandler)Delegate.Remove(delegate8, handler);
 			delegate9 = System.Threading.Interlocked.CompareExchange(ref this.connectionChanged, value, delegate8);
 		}
 		while ((object)delegate9 != (object)delegate8);
@@ -202,7 +202,7 @@ public class DatabaseConnector : ISqlDatabase
 	private IntValue connectTimeout;
 	private ColorBrush database;
 	private DetailsChangedHandler detailsChanged;
-	private ConnectionChangedHandler connectionChanged;
+	private SqlConnectionChangedHandler connectionChanged;
 
 	/// <summary>
 	/// Integrated security starts true and SQL authentication takes the BoolSetting default. The
@@ -212,19 +212,19 @@ public class DatabaseConnector : ISqlDatabase
 	public DatabaseConnector()
 	{
 		this.SetServer(new ColorBrush());
-		this.GetSqlParameters().imethod_8(new ValueChangedHandler2<string>(this.OnServerChanged));
+		this.GetSqlParameters().imethod_8(new ValueChangedHandler<string>(this.OnServerChanged));
 		this.SetIntegratedSecurity(new BoolSetting(true));
-		this.GetIndexes().imethod_8(new ValueChangedHandler2<bool>(this.OnIntegratedSecurityChanged));
+		this.GetIndexes().imethod_8(new ValueChangedHandler<bool>(this.OnIntegratedSecurityChanged));
 		this.SetSqlAuthentication(new BoolSetting());
-		this.GetKeys().imethod_8(new ValueChangedHandler2<bool>(this.OnSqlAuthenticationChanged));
+		this.GetKeys().imethod_8(new ValueChangedHandler<bool>(this.OnSqlAuthenticationChanged));
 		this.SetUserName(new ColorBrush());
-		this.GetConstraints().imethod_8(new ValueChangedHandler2<string>(this.OnUserNameChanged));
+		this.GetConstraints().imethod_8(new ValueChangedHandler<string>(this.OnUserNameChanged));
 		this.SetPassword(new ColorBrush());
-		this.GetTriggers().imethod_8(new ValueChangedHandler2<string>(this.OnPasswordChanged));
+		this.GetTriggers().imethod_8(new ValueChangedHandler<string>(this.OnPasswordChanged));
 		this.SetConnectTimeout(new IntValue(15));
-		this.GetProcedureResult().imethod_8(new ValueChangedHandler2<int>(this.OnConnectTimeoutChanged));
+		this.GetProcedureResult().imethod_8(new ValueChangedHandler<int>(this.OnConnectTimeoutChanged));
 		this.SetDatabase(new ColorBrush());
-		this.GetStoredRoutines().imethod_8(new ValueChangedHandler2<string>(this.OnDatabaseChanged));
+		this.GetStoredRoutines().imethod_8(new ValueChangedHandler<string>(this.OnDatabaseChanged));
 		// This must run last, because it reads the SQL authentication, user name and password
 		// settings, which are null until assigned above. It aligns the credential settings with
 		// the starting flag without raising connectionChanged.

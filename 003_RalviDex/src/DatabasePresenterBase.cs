@@ -9,14 +9,14 @@ public abstract class DatabasePresenterBase<T, U> : WindowPresenterBase<T, U>, I
 		// Event names and delegate types do not line up one to one, so each Remove in RebindViews
 		// must repeat the exact delegate type and method used here.
 		First.AddDisconnectedHandler(new DisconnectedHandler(ApplyDatabaseName));
-		First.AddFailedHandler(new FailedHandler(ApplyTimeout));
+		First.AddFailedHandler(new ConnectionFailedHandler(ApplyTimeout));
 		First.AddRetriedHandler(new RetriedHandler(ApplyCollectionName));
 		First.AddClosedHandler(new ClosedHandler3(ApplyUserName));
 		First.AddConnectedHandler(new ConnectedHandler(ApplyPassword));
 		First.AddStartedHandler(new StartedHandler(ApplyServer));
 		First.AddStoppedHandler(new OpenedHandler2(ApplyMaxConnections));
 		First.AddOpenedHandler(new ErrorHandler3(ApplyBatchSize));
-		First.AddErrorHandler(new ChangingHandler(ApplyMinConnections));
+		First.AddErrorHandler(new ConnectionCountHandler(ApplyMinConnections));
 		First.AddChangedHandler(new UpdatedHandler(ApplySecurity));
 		First.AddUpdatedHandler(new LoadedHandler2(ApplyPoolSize));
 		First.AddLoadedHandler(new StoppedHandler(ApplyRoute));
@@ -148,14 +148,14 @@ public abstract class DatabasePresenterBase<T, U> : WindowPresenterBase<T, U>, I
 	protected override void RebindViews()
 	{
 		First.RemoveDisconnectedHandler(new DisconnectedHandler(ApplyDatabaseName));
-		First.RemoveFailedHandler(new FailedHandler(ApplyTimeout));
+		First.RemoveFailedHandler(new ConnectionFailedHandler(ApplyTimeout));
 		First.RemoveRetriedHandler(new RetriedHandler(ApplyCollectionName));
 		First.RemoveClosedHandler(new ClosedHandler3(ApplyUserName));
 		First.RemoveConnectedHandler(new ConnectedHandler(ApplyPassword));
 		First.RemoveStartedHandler(new StartedHandler(ApplyServer));
 		First.RemoveStoppedHandler(new OpenedHandler2(ApplyMaxConnections));
 		First.RemoveOpenedHandler(new ErrorHandler3(ApplyBatchSize));
-		First.RemoveErrorHandler(new ChangingHandler(ApplyMinConnections));
+		First.RemoveErrorHandler(new ConnectionCountHandler(ApplyMinConnections));
 		First.RemoveChangedHandler(new UpdatedHandler(ApplySecurity));
 		First.RemoveUpdatedHandler(new LoadedHandler2(ApplyPoolSize));
 		First.RemoveLoadedHandler(new StoppedHandler(ApplyRoute));

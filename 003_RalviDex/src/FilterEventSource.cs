@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 class FilterEventSource : IEventNotifier
 {
-    private FilterHandler2 _changeHandler;
+    private FilterHandler3 _changeHandler;
     private readonly IDiContainer _diContainer;
 
     public FilterEventSource(IDiContainer diContainer)
@@ -42,15 +42,15 @@ class FilterEventSource : IEventNotifier
     /// <summary>
     /// Lock-free add: retry until no other thread swapped the field between the read and the write.
     /// </summary>
-    public void AddChangeHandler(FilterHandler2 handler)
+    public void AddChangeHandler(FilterHandler3 handler)
     {
-        FilterHandler2 current = this._changeHandler;
-        FilterHandler2 previous;
+        FilterHandler3 current = this._changeHandler;
+        FilterHandler3 previous;
         do
         {
             previous = current;
-            FilterHandler2 value = (FilterHandler2)Delegate.Combine(previous, handler);
-            current = System.Threading.Interlocked.CompareExchange<FilterHandler2>(ref this._changeHandler, value, previous);
+            FilterHandler3 value = (FilterHandler3)Delegate.Combine(previous, handler);
+            current = System.Threading.Interlocked.CompareExchange<FilterHandler3>(ref this._changeHandler, value, previous);
         }
         while (current != previous);
     }
@@ -59,15 +59,15 @@ class FilterEventSource : IEventNotifier
     /// Same retry loop for removal. Removing a handler that is not attached leaves the field
     /// unchanged.
     /// </summary>
-    public void RemoveChangeHandler(FilterHandler2 handler)
+    public void RemoveChangeHandler(FilterHandler3 handler)
     {
-        FilterHandler2 current = this._changeHandler;
-        FilterHandler2 previous;
+        FilterHandler3 current = this._changeHandler;
+        FilterHandler3 previous;
         do
         {
             previous = current;
-            FilterHandler2 value = (FilterHandler2)Delegate.Remove(previous, handler);
-            current = System.Threading.Interlocked.CompareExchange<FilterHandler2>(ref this._changeHandler, value, previous);
+            FilterHandler3 value = (FilterHandler3)Delegate.Remove(previous, handler);
+            current = System.Threading.Interlocked.CompareExchange<FilterHandler3>(ref this._changeHandler, value, previous);
         }
         while (current != previous);
     }

@@ -2,6 +2,6 @@
 /// Text command value that also raises a committed notification.
 /// </summary>
 internal interface ICommittable : IValueChangedArgs<string>, ITextBinding, IBarCommand {
-    void AddCommittedHandler(CommittedHandler handler);
-    void RemoveCommittedHandler(CommittedHandler handler);
+    void AddCommittedHandler(SummaryCommittedHandler handler);
+    void RemoveCommittedHandler(SummaryCommittedHandler handler);
 }

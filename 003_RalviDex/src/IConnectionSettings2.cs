@@ -117,10 +117,10 @@ public interface IConnectionSettings2 : IColorSource
 	void RemoveDisconnectedHandler(DisconnectedHandler handler);
 
 	[SpecialName]
-	void AddFailedHandler(FailedHandler handler);
+	void AddFailedHandler(ConnectionFailedHandler handler);
 
 	[SpecialName]
-	void RemoveFailedHandler(FailedHandler handler);
+	void RemoveFailedHandler(ConnectionFailedHandler handler);
 
 	[SpecialName]
 	void AddConnectedHandler(ConnectedHandler handler);
@@ -151,10 +151,10 @@ public interface IConnectionSettings2 : IColorSource
 	void RemoveOpenedHandler(ErrorHandler3 handler);
 
 	[SpecialName]
-	void AddErrorHandler(ChangingHandler handler);
+	void AddErrorHandler(ConnectionCountHandler handler);
 
 	[SpecialName]
-	void RemoveErrorHandler(ChangingHandler handler);
+	void RemoveErrorHandler(ConnectionCountHandler handler);
 
 	[SpecialName]
 	void AddStartedHandler(StartedHandler handler);

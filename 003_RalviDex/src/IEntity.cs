@@ -34,8 +34,8 @@ internal interface IEntity : IStyledControl {
     void RemoveChangedHandler(ChangedHandler handler);
     void AddSavedHandler(SavedHandler handler);
     void RemoveSavedHandler(SavedHandler handler);
-    void AddLoadedHandler(LoadedHandler handler);
-    void RemoveLoadedHandler(LoadedHandler handler);
+    void AddLoadedHandler(EntityLoadedHandler handler);
+    void RemoveLoadedHandler(EntityLoadedHandler handler);
     void AddShutdownHandler(ShutdownHandler handler);
     void RemoveShutdownHandler(ShutdownHandler handler);
 }

@@ -124,10 +124,10 @@ internal interface IFormSettings : IStyledControl
 	void RemoveExecutionFinished(ExecutionFinishedHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void TextChanged(TextChangedHandler2 handler);
+	void TextChanged(QueryTextChangedHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveTextChanged(TextChangedHandler2 handler);
+	void RemoveTextChanged(QueryTextChangedHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
 	void StatusChanged(StatusChangedHandler handler);

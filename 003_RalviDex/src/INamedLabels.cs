@@ -53,9 +53,9 @@ internal interface INamedLabels : IColorSource
 
 	void RemoveRenamed(RenamedHandler handler);
 
-	void AddAdded(AddedHandler handler);
+	void AddAdded(LabelAddedHandler handler);
 
-	void RemoveAdded(AddedHandler handler);
+	void RemoveAdded(LabelAddedHandler handler);
 
 	void AddCleared(ClearedHandler handler);
 

@@ -50,8 +50,8 @@ public interface ISqlDatabase
     void RemoveExecutedHandler(DetailsChangedHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void AddFailedHandler(ConnectionChangedHandler handler);
+    void AddFailedHandler(SqlConnectionChangedHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void RemoveFailedHandler(ConnectionChangedHandler handler);
+    void RemoveFailedHandler(SqlConnectionChangedHandler handler);
 }

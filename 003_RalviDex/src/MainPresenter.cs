@@ -71,7 +71,7 @@ internal class MainPresenter : PresenterBase2<IGridControl, IViewController>, IP
       this.Subject().AddEdit(new Delegate152(this.OnEdit));
       this.Subject().AddCommitted(new Delegate152(this.OnCommitted));
       this.Provider().AddSelectionHandler(new SelectionHandler2(this.OnSelectionChanged));
-      this.Provider().Summary().AddCommittedHandler(new CommittedHandler(this.OnSummaryCommitted));
+      this.Provider().Summary().AddCommittedHandler(new SummaryCommittedHandler(this.OnSummaryCommitted));
       this.Provider().TertiaryPanel().AddDeactivatedHandler(new CommandHandler(this.OnTertiaryDeactivated));
    }
 

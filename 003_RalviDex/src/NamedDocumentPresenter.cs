@@ -14,7 +14,7 @@ internal class NamedDocumentPresenter : WindowPresenterBase<INamedLabels, ITagLi
 		// Three model handlers and two view events are added here. Each must be removed with the
 		// same delegate type and method in RebindViews.
 		First.AddFocused(new FocusedHandler(OnFocused));
-		First.AddAdded(new AddedHandler(OnAdded));
+		First.AddAdded(new LabelAddedHandler(OnAdded));
 		First.AddCleared(new ClearedHandler(OnCleared));
 		Second.Selected += new DatabaseListRequestHandler(OnListRequested);
 		Second.Cleared += new ClearedHandler2(OnTagsCleared);
@@ -112,7 +112,7 @@ internal class NamedDocumentPresenter : WindowPresenterBase<INamedLabels, ITagLi
 	protected override void RebindViews()
 	{
 		First.RemoveFocused(new FocusedHandler(OnFocused));
-		First.RemoveAdded(new AddedHandler(OnAdded));
+		First.RemoveAdded(new LabelAddedHandler(OnAdded));
 		First.RemoveCleared(new ClearedHandler(OnCleared));
 		Second.Selected -= new DatabaseListRequestHandler(OnListRequested);
 		Second.Cleared -= new ClearedHandler2(OnTagsCleared);

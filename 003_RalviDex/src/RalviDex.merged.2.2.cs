@@ -4,7 +4,7 @@ internal abstract class FavoriteScriptsEditor : ViewModelBase, IStyledControl, I
 
     public event ExecutionFinishedHandler ExecutionFinished;
 
-    public event TextChangedHandler2 TextChanged;
+    public event QueryTextChangedHandler TextChanged;
 
     public event StatusChangedHandler StatusChanged;
 

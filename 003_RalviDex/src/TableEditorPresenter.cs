@@ -582,11 +582,11 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         validatorText = new ColorBrush();
         // Edits to the validator text, level or action mark the validator as changed, unless
         // updatingValidator is set.
-        Overlay().imethod_8(new ValueChangedHandler2<string>(OnValidatorChanged));
+        Overlay().imethod_8(new ValueChangedHandler<string>(OnValidatorChanged));
         validationLevelList = new ChoiceProperty(ValidationLevelConverter.FormatMode(LocaleOption.Strict), ValidationLevelConverter.GetModeNames());
-        Scroll().imethod_8(new ValueChangedHandler2<string>(OnValidatorChanged));
+        Scroll().imethod_8(new ValueChangedHandler<string>(OnValidatorChanged));
         validationActionList = new ChoiceProperty(LogLevelConverter.FormatLevel(ChangeType.Error), LogLevelConverter.GetLevelNames());
-        Wheel().imethod_8(new ValueChangedHandler2<string>(OnValidatorChanged));
+        Wheel().imethod_8(new ValueChangedHandler<string>(OnValidatorChanged));
         mapperFeed = new ConnectionOptionsModel();
         // The query, projection and order start as empty documents, and the query starts switched
         // off.

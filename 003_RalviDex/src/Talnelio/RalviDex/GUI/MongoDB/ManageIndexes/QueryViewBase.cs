@@ -23,7 +23,7 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
             base.Subject().ExecutionFinished(new ExecutionFinishedHandler(this.OnExecutionFinished));
             base.Subject().StatusChanged(new StatusChangedHandler(this.OnStatusChanged));
             base.Subject().MessageRaised(new MessageRaisedHandler(this.OnMessageRaised));
-            base.Subject().TextChanged(new TextChangedHandler2(this.OnTextChanged));
+            base.Subject().TextChanged(new QueryTextChangedHandler(this.OnTextChanged));
             base.Subject().FavoriteAdded(new FavoriteAddedHandler(this.OnFavoriteAdded));
             base.Subject().ScriptRemoved(new ScriptRemovedHandler(this.OnScriptRemoved));
             base.Subject().SelectionChanged(new SelectionChangedHandler(this.OnSelectionChanged));
@@ -151,7 +151,7 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
             base.Subject().RemoveExecutionFinished(new ExecutionFinishedHandler(this.OnExecutionFinished));
             base.Subject().RemoveStatusChanged(new StatusChangedHandler(this.OnStatusChanged));
             base.Subject().RemoveMessageRaised(new MessageRaisedHandler(this.OnMessageRaised));
-            base.Subject().RemoveTextChanged(new TextChangedHandler2(this.OnTextChanged));
+            base.Subject().RemoveTextChanged(new QueryTextChangedHandler(this.OnTextChanged));
             base.Subject().RemoveFavoriteAdded(new FavoriteAddedHandler(this.OnFavoriteAdded));
             base.Subject().RemoveScriptRemoved(new ScriptRemovedHandler(this.OnScriptRemoved));
             base.Subject().RemoveSelectionChanged(new SelectionChangedHandler(this.OnSelectionChanged));
