@@ -26,12 +26,12 @@ internal abstract class WindowPresenterBase<T, U> : PresenterBase2<T, U>, IClose
     {
         OnApplying();
         windowManager.Bind(Subject(), Provider());
-        Provider().Open();
+        Provider().Inject();
     }
     private void OnNameChanged(IStyledControl control)
     {
-        Provider().SetCaption(Subject().Caption());
-        Provider().SetHighlightColor(Subject().HighlightColor());
+        Provider().Text = Subject().Caption();
+        Provider().BackColor = Subject().HighlightColor();
     }
     /// <summary>
     /// Subclass handlers are removed in OnReverting first, then this class's own. Unbind comes
@@ -44,7 +44,7 @@ internal abstract class WindowPresenterBase<T, U> : PresenterBase2<T, U>, IClose
         Subject().RemoveExecuted(this.OnExecuted);
         Subject().RemoveNameChanged(this.OnNameChanged);
         windowManager.Unbind(control);
-        Provider().Close();
+        Provider().BeforeCha();
     }
     protected abstract void OnReverting();
 }
