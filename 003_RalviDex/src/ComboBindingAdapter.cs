@@ -12,7 +12,7 @@ public class ComboBindingAdapter : TextBindingAdapter, ITaggable
 		this.combo = combo;
 	}
 
-	public void Tag(IEnumerable<string> tags)
+	public void imethod_13(IEnumerable<string> tags)
 	{
 		combo.SetComboItems(tags);
 	}

@@ -3,6 +3,7 @@
 /// </summary>
 public interface IActivatable : IBarCommand {
     void Activate();
+    void SetEnabled(bool enabled);
     string Identifier();
     void SetIdentifier(string identifier);
     void AddActivatedHandler(ActivatedHandler handler);

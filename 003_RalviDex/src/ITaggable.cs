@@ -2,5 +2,5 @@
 /// Text command value that also accepts a sequence of tags.
 /// </summary>
 public interface ITaggable : IValueChangedArgs<string>, ITextBinding, IBarCommand {
-    void Tag(System.Collections.Generic.IEnumerable<string> tags);
+    void imethod_13(System.Collections.Generic.IEnumerable<string> tags);
 }

@@ -1,0 +1,14 @@
+using MongoDB.Bson;
+
+/// <summary>
+/// Receives export requests for a collection, a collection handle, or a collection with a query,
+/// projection and sort.
+/// </summary>
+internal interface IDocumentChangeListener
+{
+	void OnEntityAdded(ICollectionStore nodeParam);
+
+	void OnDocumentAdded(ICollectionHandle nodeParam);
+
+	void OnEntityChanged(ICollectionStore nodeParam, BsonDocument queryParam, BsonDocument otherOptions, BsonDocument sortParam);
+}
