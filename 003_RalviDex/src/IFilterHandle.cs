@@ -1,9 +1,10 @@
 /// <summary>
-/// A user node in the explorer: the user it stands for, its title and (through IOwned) its database.
+/// A user's node under its database (UserItem): the user definition it shows, replaced in place
+/// by SetFilterExpression.
 /// </summary>
-internal interface IFilterHandle : IOwned
+internal interface IFilterHandle : ITreeNode, IOwned
 {
 	UserBase FilterExpression { get; }
 
-	string Title { get; }
+	void SetFilterExpression(UserBase filterExpression);
 }
