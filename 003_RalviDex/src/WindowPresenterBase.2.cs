@@ -26,12 +26,12 @@ public abstract class WindowPresenterBase<T, U> : PresenterBase2<T, U>, ICloseab
     {
         OnApplying();
         windowManager.Bind(Subject(), Provider());
-        Provider().Open();
+        Provider().Inject();
     }
     private void OnNameChanged(IStyledControl control)
     {
-        Provider().SetCaption(Subject().Caption());
-        Provider().SetHighlightColor(Subject().HighlightColor());
+        Provider().Text = Subject().Caption();
+        Provider().BackColor = Subject().HighlightColor();
     }
     /// <summary>
     /// Subclass handlers are removed in OnReverting first, then this class's own. Unbind comes
@@ -44,7 +44,7 @@ public abstract class WindowPresenterBase<T, U> : PresenterBase2<T, U>, ICloseab
         Subject().RemoveExecuted(this.OnExecuted);
         Subject().RemoveNameChanged(this.OnNameChanged);
         windowManager.Unbind(control);
-        Provider().Close();
+        Provider().BeforeCha();
     }
     protected abstract void OnReverting();
 }
