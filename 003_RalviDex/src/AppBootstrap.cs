@@ -87,7 +87,7 @@ internal static class AppBootstrap
 		container.imethod_0<IPageBinding, PageBinding>();
 		container.imethod_1<IActionHandler, DuplicateTableHandler>("DuplicateTable");
 		container.imethod_0<ITableCopier, TableCopier>();
-		container.imethod_0<IWidget, RenameTablePresenter>();
+		container.imethod_0<IWidget2, RenameTablePresenter>();
 		container.imethod_0<IRecentDocument, RenameTableForm>();
 		container.imethod_0<ISimpleBinding, SimpleBinding>();
 		container.imethod_1<IActionHandler, RenameTableHandler>("renametable");

@@ -3,9 +3,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 
-internal class BaseChildForm : UserControl, ICommandProvider
+internal class BaseChildForm : UserControl, IWidget
 {
     private Color? backColor;
+    private string description = string.Empty;
     private bool shortcutsEnabled;
     private IContainer components;
 
@@ -14,7 +15,7 @@ internal class BaseChildForm : UserControl, ICommandProvider
         InitializeComponent();
     }
 
-    void ICommandProvider.Inject()
+    void IWidget.Open()
     {
         foreach (BarManager barManager in GetBarManagers())
         {
@@ -25,12 +26,12 @@ internal class BaseChildForm : UserControl, ICommandProvider
         OnShown();
     }
 
-    void ICommandProvider.BeforeCha()
+    void IWidget.Close()
     {
         foreach (BarManager barManager in GetBarManagers())
         {
-            // Must mirror Inject; a leftover subscription keeps this view reachable from the bar
-            // manager and adds a duplicate handler on the next Inject.
+            // Must mirror Open; a leftover subscription keeps this view reachable from the bar
+            // manager and adds a duplicate handler on the next Open.
             barManager.ShortcutItemClick -= OnShortcutItemClick;
         }
 
@@ -42,7 +43,7 @@ internal class BaseChildForm : UserControl, ICommandProvider
         shortcutsEnabled = enabled;
     }
 
-    void ICommandProvider.SetParent(object mdiMain)
+    void IWidget.SetData(object mdiMain)
     {
         // mdiMain must be a Control, or this cast throws InvalidCastException.
         Parent = (Control)mdiMain;
@@ -106,19 +107,19 @@ internal class BaseChildForm : UserControl, ICommandProvider
 
     protected virtual void OnShown() { }
 
-    string ICommandProvider.Text
-    {
-        get => Text;
-        set => Text = value;
-    }
+    string IWidget.GetTitle() => Text;
 
-    Image ICommandProvider.Image => GetIconImage();
+    void IWidget.SetTitle(string title) => Text = title;
 
-    Color? ICommandProvider.BackColor
-    {
-        get => backColor;
-        set => backColor = value;
-    }
+    string IWidget.GetDescription() => description;
+
+    void IWidget.SetDescription(string value) => description = value;
+
+    Image IWidget.GetImage() => GetIconImage();
+
+    Color? IWidget.GetAccentColor() => backColor;
+
+    void IWidget.SetAccentColor(Color? color) => backColor = color;
 
     protected override void Dispose(bool disposing)
     {

@@ -11,10 +11,10 @@ using System.Windows.Forms;
 
 /// <summary>
 /// Contract for a set of keyed entries with per-entry enabled flags, exposed as several
-/// IActivatable views plus paired event subscriptions. Everything in ICommandProvider is also
+/// IActivatable views plus paired event subscriptions. Everything in IWidget is also
 /// required.
 /// </summary>
-internal interface IRecordSet : ICommandProvider
+internal interface IRecordSet : IWidget
 {
     #region Properties
 

@@ -13,7 +13,7 @@ using System.Windows.Forms;
 /// Function editor panel: exposes its commands and bindings through getters, with setters kept
 /// private so only the constructor assigns them.
 /// </summary>
-class FunctionEditorForm : BaseChildForm, IFunctionEditView, ICommandProvider
+class FunctionEditorForm : BaseChildForm, IFunctionEditView, IWidget
 {
     private IActivatable applyCommand;
     private IActivatable cancelCommand;

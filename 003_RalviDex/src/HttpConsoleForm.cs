@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 
-partial class HttpConsoleForm : BaseChildForm, IDocumentSaver, ICommandProvider {
+partial class HttpConsoleForm : BaseChildForm, IDocumentSaver, IWidget {
 	string _baseUrl;
 
 	public HttpConsoleForm() {

@@ -1,7 +1,7 @@
 /// <summary>
 /// Command provider with string assignment, window entry binding, three sections and five commands.
 /// </summary>
-internal interface IBindable : ICommandProvider {
+internal interface IBindable : IWidget {
     void Assign(string value);
     void Bind(System.Collections.Generic.IEnumerable<WindowEntry> entries);
     IControlBinding Main();

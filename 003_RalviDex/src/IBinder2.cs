@@ -2,6 +2,6 @@
 /// Binds a command provider to a control; Unbind needs only the control.
 /// </summary>
 internal interface IBinder2 {
-    void Bind(IStyledControl control, ICommandProvider provider);
+    void Bind(IStyledControl control, IWidget provider);
     void Unbind(IStyledControl control);
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Query results view that also reports progress for long-running commands.
 /// </summary>
-internal interface IChartSeries : ICommandProvider, IRecordSet
+internal interface IChartSeries : IWidget, IRecordSet
 {
 	void UpdateRowsCount(int rowsCount);
 

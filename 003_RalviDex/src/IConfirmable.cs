@@ -2,10 +2,10 @@
 /// Confirmation flow with four outcomes, each taking the command provider involved.
 /// </summary>
 internal interface IConfirmable {
-    void Accept(ICommandProvider provider);
-    void Reject(ICommandProvider provider);
-    void Confirm(ICommandProvider provider);
-    void Cancel(ICommandProvider provider);
+    void Accept(IWidget provider);
+    void Reject(IWidget provider);
+    void Confirm(IWidget provider);
+    void Cancel(IWidget provider);
     IActivatable Alpha();
     IActivatable Beta();
     IActivatable Gamma();

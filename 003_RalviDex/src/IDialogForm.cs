@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// Contract for a dialog window: file methods take whole arrays of names, and its bars and lists
 /// are reached only through binding interfaces.
 /// </summary>
-internal interface IDialogForm : ICommandProvider
+internal interface IDialogForm : IWidget
 {
     void OpenFiles(string[] files);
 

@@ -1,7 +1,7 @@
 /// <summary>
 /// Saves and loads a document by file path.
 /// </summary>
-internal interface IDocumentSaver : ICommandProvider
+internal interface IDocumentSaver : IWidget
 {
     void Save(string path);
 

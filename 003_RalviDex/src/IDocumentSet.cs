@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// View contract for the running-operations screen; the presenter reads and drives controls only
 /// through these getters and handlers.
 /// </summary>
-internal interface IDocumentSet : ICommandProvider
+internal interface IDocumentSet : IWidget
 {
 	void RefreshOperations(IEnumerable<OperationInfo> operations);
 

@@ -1,7 +1,7 @@
 /// <summary>
 /// Editable range that includes, excludes, replaces and merges named items and exposes its bounds.
 /// </summary>
-internal interface IEditableRange : ICommandProvider {
+internal interface IEditableRange : IWidget {
     void SetState(WorkState state);
     void Include(System.Collections.Generic.IEnumerable<string> items);
     /// <summary>

@@ -1,7 +1,7 @@
 /// <summary>
 /// File actions contract: Export takes a format and an encoding, and Copy takes an overwrite flag.
 /// </summary>
-internal interface IFileActions : ICommandProvider
+internal interface IFileActions : IWidget
 {
     void Open(string path);
 

@@ -1,7 +1,7 @@
 /// <summary>
 /// View side of the map-reduce screen, exposing one editor binding per script part.
 /// </summary>
-internal interface IFolderNode : ICommandProvider
+internal interface IFolderNode : IWidget
 {
 	void Activate();
 

@@ -2,7 +2,7 @@
 /// The stored-function editor window: its two commands and its name and code editors
 /// (FunctionEditorForm).
 /// </summary>
-internal interface IFunctionEditView : ICommandProvider
+internal interface IFunctionEditView : IWidget
 {
 	IActivatable ApplyCommand();
 

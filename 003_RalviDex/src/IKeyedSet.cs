@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// View for the role-based user editor.
 /// </summary>
-internal interface IKeyedSet : ICommandProvider
+internal interface IKeyedSet : IWidget
 {
 	void SetDbNames(string[] names);
 

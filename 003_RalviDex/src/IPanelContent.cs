@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 /// <summary>
 /// Import page content: layout, item lists and named bindings, with open and close hooks.
 /// </summary>
-internal interface IPanelContent : ICommandProvider
+internal interface IPanelContent : IWidget
 {
 	/// <summary>
 	/// SetLayout takes the import page whose layout the content follows.

@@ -4,7 +4,7 @@ using MongoDB.Bson;
 /// Single-document editor; Load supplies the query context so Previous and Next can move by
 /// position.
 /// </summary>
-internal interface IRecordDocument : ICommandProvider
+internal interface IRecordDocument : IWidget
 {
 	void Activate();
 

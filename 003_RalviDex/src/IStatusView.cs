@@ -1,6 +1,6 @@
 using MongoDB.Bson;
 
-internal interface IStatusView : ICommandProvider
+internal interface IStatusView : IWidget
 {
     IActivatable Outline { get; }
 

@@ -1,4 +1,4 @@
-internal interface IWidget : IRequestPipeline
+internal interface IWidget2 : IRequestPipeline
 {
     /// <summary>
     /// Attach takes a store; Label, Brush and Size are read-only.

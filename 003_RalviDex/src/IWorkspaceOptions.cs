@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Paged query view; the presenter drives paging through the page and query requests.
 /// </summary>
-internal interface IWorkspaceOptions : ICommandProvider
+internal interface IWorkspaceOptions : IWidget
 {
 	void Activate();
 

@@ -14,7 +14,7 @@ using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraTreeList.Data;
 
-			internal class ImportFileForm : BaseChildForm, IPanelContent, ICommandProvider
+			internal class ImportFileForm : BaseChildForm, IPanelContent, IWidget
 		{
 			private readonly IActivatable executeCommand;
 			private readonly IActivatable abortCommand;

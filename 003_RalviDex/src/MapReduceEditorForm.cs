@@ -8,7 +8,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 
-internal partial class MapReduceEditorForm : BaseChildForm, IFolderNode, ICommandProvider
+internal partial class MapReduceEditorForm : BaseChildForm, IFolderNode, IWidget
 {
 	private readonly DataViewerControl _dataViewer;
 

@@ -8,7 +8,7 @@ using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 
-internal partial class MongoTopToolForm : ConsoleToolBaseForm, IOutputSink, IReportView, ICommandProvider {
+internal partial class MongoTopToolForm : ConsoleToolBaseForm, IOutputSink, IReportView, IWidget {
     readonly ICheckBinding locksBinding;
     readonly INumericBinding autoRefreshBinding;
     readonly ITaggable namespaceBinding;

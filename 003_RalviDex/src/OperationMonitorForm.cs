@@ -10,7 +10,7 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 
-internal class OperationMonitorForm : BaseChildForm, IDocumentSet, ICommandProvider
+internal class OperationMonitorForm : BaseChildForm, IDocumentSet, IWidget
 {
     private readonly IActivatable _bRefresh;
     private readonly IActivatable _bKillOperation;

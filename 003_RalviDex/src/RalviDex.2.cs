@@ -404,7 +404,7 @@ internal interface IListBoxModel : IStyledControl
     void RemoveItemHandler(ItemHandler handler);
 }
 
-internal interface ITreeModel : ICommandProvider
+internal interface ITreeModel : IWidget
 {
     void Reset();
     void Refresh();
@@ -528,7 +528,7 @@ internal interface ISelectionModel : IStyledControl
     void RemoveSortHandler(RemoveHandler handler);
 }
 
-internal interface IListModel : ICommandProvider
+internal interface IListModel : IWidget
 {
     void SetNames(IEnumerable<string> names);
     void SetAliases(IEnumerable<string> aliases);

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
 
-internal class RoleEditorForm: BaseChildForm, IDialogForm, ICommandProvider {
+internal class RoleEditorForm: BaseChildForm, IDialogForm, IWidget {
 	IActivatable								_BbApply;
 	IActivatable								_BbCancel;
 	readonly IActivatable						_BbShowCommand;

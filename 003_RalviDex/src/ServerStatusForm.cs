@@ -15,7 +15,7 @@ using MongoDB.Bson;
 /// Shows each section of the server status report on its own tab, with refresh, copy and export
 /// commands and an error panel.
 /// </summary>
-class ServerStatusForm : BaseChildForm, IStatusView, ICommandProvider 
+class ServerStatusForm : BaseChildForm, IStatusView, IWidget 
 {
     readonly IControlBinder viewControlFactory;
     IActivatable refreshAction = null;

@@ -12,7 +12,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTab;
 
-internal class ShellForm : ScriptEditorFormBase, IChartSeries, ICommandProvider, IRecordSet
+internal class ShellForm : ScriptEditorFormBase, IChartSeries, IWidget, IRecordSet
 {
 	private delegate void SetRowsCountDelegate(int count);
 

@@ -7,7 +7,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
 using Label = DevExpress.XtraEditors.LabelControl;
 
-internal class UserEditorForm : BaseChildForm, IKeyedSet, ICommandProvider
+internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
 {
     private IActivatable iBarApply;
     private IActivatable iBarCancel;

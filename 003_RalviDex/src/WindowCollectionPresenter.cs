@@ -67,14 +67,14 @@ internal class WindowCollectionPresenter : IBinder2
         subViews = new Hashtable();
     }
 
-    void OnValidating(ICommandProvider view)
+    void OnValidating(IWidget view)
     {
         // Maps the view back to its presenter with a linear search by reference; First throws if
         // the view was never bound.
         mainModel.Remove(FindPresenter(view));
     }
 
-    IStyledControl FindPresenter(ICommandProvider view)
+    IStyledControl FindPresenter(IWidget view)
     {
         // Takes the first key whose value is this view, compared by reference.
         return subViews.Cast<DictionaryEntry>()
@@ -82,7 +82,7 @@ internal class WindowCollectionPresenter : IBinder2
             .Select(entry => entry.Key).First() as IStyledControl;
     }
 
-    void OnValidated(ICommandProvider view)
+    void OnValidated(IWidget view)
     {
         mainModel.SetParent(FindPresenter(view));
     }
@@ -102,7 +102,7 @@ internal class WindowCollectionPresenter : IBinder2
     /// <para>-or-</para>
     /// <para>The <paramref name="view"/> parameter is null.</para>
     /// </exception>
-    public void Bind(IStyledControl presenter, ICommandProvider view)
+    public void Bind(IStyledControl presenter, IWidget view)
     {
         mainModel.Attach(presenter);
         mainView.Accept(view);
@@ -126,7 +126,7 @@ internal class WindowCollectionPresenter : IBinder2
     {
         // The mapping entry is kept after unbinding, so a later Bind of the same presenter throws
         // on Add.
-        var view = (ICommandProvider)subViews[presenter];
+        var view = (IWidget)subViews[presenter];
         mainView.Cancel(view);
         mainModel.Detach(presenter);
     }
@@ -134,7 +134,7 @@ internal class WindowCollectionPresenter : IBinder2
     void OnModelChanged(IStyledControl presenter)
     {
         // Indexing a Hashtable with an unknown key gives null, and the cast leaves it null.
-        var view = (ICommandProvider)subViews[presenter];
+        var view = (IWidget)subViews[presenter];
         mainView.Confirm(view);
     }
 
@@ -162,7 +162,7 @@ internal class WindowCollectionPresenter : IBinder2
             mainView.Reject(null);
             return;
         }
-        var view = (ICommandProvider)subViews[mainModel.Parent()];
+        var view = (IWidget)subViews[mainModel.Parent()];
         mainView.Reject(view);
     }
 }

@@ -4,7 +4,7 @@ using System;
 /// Owns the window lifecycle. Completed applies the model, binds the pair and opens the window.
 /// Executed reverts, detaches every handler and closes it.
 /// </summary>
-internal abstract class WindowPresenterBase<T, U> : PresenterBase2<T, U>, ICloseablePresenter<T, U>, IPairedSource<T, U> where T : class, IStyledControl where U : class, ICommandProvider
+internal abstract class WindowPresenterBase<T, U> : PresenterBase2<T, U>, ICloseablePresenter<T, U>, IPairedSource<T, U> where T : class, IStyledControl where U : class, IWidget
 {
     private readonly IBinder2 windowManager;
 
