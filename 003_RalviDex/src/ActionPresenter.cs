@@ -2,7 +2,7 @@
 /// Browses records. The model's row and refresh events update the grid, buttons and value text,
 /// while the view's buttons and key call back into the model.
 /// </summary>
-class ActionPresenter : WindowPresenterBase<IRecordGrid, IActionView>, IActionScreen
+class ActionPresenter : WindowPresenterBase2<IRecordGrid, IActionView>, IActionScreen
 {
     public ActionPresenter(IRecordGrid model, IActionView view, IBindingSource bindingSource) :
         base(model, view, bindingSource)

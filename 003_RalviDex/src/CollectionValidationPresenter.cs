@@ -5,7 +5,7 @@ using System;
 /// Links an IDocumentPager model to an ITableEditor view. Every handler attached in this
 /// constructor is detached again in RebindViews.
 /// </summary>
-internal class CollectionValidationPresenter : WindowPresenterBase<IDocumentPager, ITableEditor>, ILoadablePresenter<IDocumentPager, ITableEditor>, IPairSource<IDocumentPager, ITableEditor>, ICollectionViewFactory
+internal class CollectionValidationPresenter : WindowPresenterBase2<IDocumentPager, ITableEditor>, ILoadablePresenter<IDocumentPager, ITableEditor>, IPairSource<IDocumentPager, ITableEditor>, ICollectionViewFactory
 {
     private readonly IExecutor executor;
 

@@ -1,4 +1,4 @@
-internal class ColumnListPresenter : WindowPresenterBase<IAttachable, IRemoveShardView>, ILoadablePresenter<IAttachable, IRemoveShardView>, IPairSource<IAttachable, IRemoveShardView>, IColumnList
+internal class ColumnListPresenter : WindowPresenterBase2<IAttachable, IRemoveShardView>, ILoadablePresenter<IAttachable, IRemoveShardView>, IPairSource<IAttachable, IRemoveShardView>, IColumnList
 {
 	public ColumnListPresenter(IAttachable model, IRemoveShardView view, IBindingSource bindingSource) : base(model, view, bindingSource)
 	{

@@ -4,7 +4,7 @@ using System;
 /// Keeps a document manager and a grid controller in step: model values fill grid rows and cells,
 /// and grid events write back to the model.
 /// </summary>
-public class ConfigPresenter : PresenterBase<IDocumentManager, IGridController>, IPairSource<IDocumentManager, IGridController>, IConfigPresenter
+public class ConfigPresenter : PresenterBase3<IDocumentManager, IGridController>, IPairSource<IDocumentManager, IGridController>, IConfigPresenter
 {
     public ConfigPresenter(IDocumentManager model, IGridController view)
         : base(model, view)

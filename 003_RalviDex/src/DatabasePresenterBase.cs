@@ -2,7 +2,7 @@
 /// Shared base for database tabs. It wires connection events from the model to the view and tab
 /// actions from the view to the model.
 /// </summary>
-public abstract class DatabasePresenterBase<T, U> : WindowPresenterBase<T, U>, ILoadablePresenter<T, U>, IPairSource<T, U>, IDatabasePresenter<T, U> where T : class, IConnectionSettings2 where U : class, IDatabaseEvents
+public abstract class DatabasePresenterBase<T, U> : WindowPresenterBase2<T, U>, ILoadablePresenter<T, U>, IPairSource<T, U>, IDatabasePresenter<T, U> where T : class, IConnectionSettings2 where U : class, IDatabaseEvents
 {
 	protected DatabasePresenterBase(T model, U view, IBindingSource bindingSource) : base(model, view, bindingSource)
 	{

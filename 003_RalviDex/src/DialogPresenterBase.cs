@@ -1,4 +1,4 @@
-internal class DialogPresenterBase<T, U> : WindowPresenterBase<T, U>, IPresenter<T, U>, ILoadablePresenter<T, U>, IPairSource<T, U> where T : class, IEntityEvents where U : class, ITimedOperation {
+internal class DialogPresenterBase<T, U> : WindowPresenterBase2<T, U>, IPresenter<T, U>, ILoadablePresenter<T, U>, IPairSource<T, U> where T : class, IEntityEvents where U : class, ITimedOperation {
 	public DialogPresenterBase(T first, U second, IBindingSource windowManagerPresenter) : base(first, second, windowManagerPresenter) {
 		First.AddSavingHandler(new RefreshHandler(OnStarted));
 		First.AddSavedHandler(new FinishedHandler(OnFinished));

@@ -1,4 +1,4 @@
-internal class DocumentWindowPresenter : WindowPresenterBase<IMenuButton, INamedItemEditor>, ILoadablePresenter<IMenuButton, INamedItemEditor>, IPairSource<IMenuButton, INamedItemEditor>, IDocumentWindowFactory
+internal class DocumentWindowPresenter : WindowPresenterBase2<IMenuButton, INamedItemEditor>, ILoadablePresenter<IMenuButton, INamedItemEditor>, IPairSource<IMenuButton, INamedItemEditor>, IDocumentWindowFactory
 {
 	public DocumentWindowPresenter(IMenuButton model, INamedItemEditor view, IBindingSource bindingSource) : base(model, view, bindingSource)
 	{

@@ -6,7 +6,7 @@ using System.Linq;
 /// Keeps an import or export wizard page in sync with its entity model. Every handler added in the
 /// constructor must be removed in RebindViews.
 /// </summary>
-class FileExportPresenter : WindowPresenterBase<IEntityEventsExtended, IListController>, IDocumentViewService
+class FileExportPresenter : WindowPresenterBase2<IEntityEventsExtended, IListController>, IDocumentViewService
 {
     public FileExportPresenter(IEntityEventsExtended model, IListController view, IBindingSource bindingSource) :
         base(model, view, bindingSource)

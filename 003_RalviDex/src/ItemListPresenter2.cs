@@ -5,7 +5,7 @@ using System.Drawing;
 /// Keeps the view's window list in step with the model's items. A row click adds the matching item
 /// and a double-click removes it.
 /// </summary>
-public class ItemListPresenter2 : WindowPresenterBase<IItemCollection, IRowController>, ILoadablePresenter<IItemCollection, IRowController>, IPairSource<IItemCollection, IRowController>, IItemListPresenter
+public class ItemListPresenter2 : WindowPresenterBase2<IItemCollection, IRowController>, ILoadablePresenter<IItemCollection, IRowController>, IPairSource<IItemCollection, IRowController>, IItemListPresenter
 {
     /// <summary>
     /// Maps each shown entry back to its source item. WindowEntry does not override Equals, so a

@@ -2,7 +2,7 @@
 /// Edits roles and privileges. Lists are loaded from the model on load and at bind time, and view
 /// edits are written back one list at a time.
 /// </summary>
-class ListPresenter : WindowPresenterBase<IRoleEditor2, IListView>, IListScreen
+class ListPresenter : WindowPresenterBase2<IRoleEditor2, IListView>, IListScreen
 {
     public ListPresenter(IRoleEditor2 model, IListView view, IBindingSource bindingSource) :
         base(model, view, bindingSource)

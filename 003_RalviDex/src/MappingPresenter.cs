@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using MongoDB.Bson;
 
-internal class MappingPresenter : WindowPresenterBase<IMappingModel, IDocumentBrowser>, ILoadablePresenter<IMappingModel, IDocumentBrowser>, IPairSource<IMappingModel, IDocumentBrowser>, IMappingPresenter {
+internal class MappingPresenter : WindowPresenterBase2<IMappingModel, IDocumentBrowser>, ILoadablePresenter<IMappingModel, IDocumentBrowser>, IPairSource<IMappingModel, IDocumentBrowser>, IMappingPresenter {
 	public MappingPresenter( IMappingModel model,  IDocumentBrowser view,  IBindingSource bindingSource) : base(model, view, bindingSource) {
 		// The filter presenter is not stored. Its handlers on model.Results() keep it reachable
 		// until that result set reports Closed.

@@ -4,7 +4,7 @@ using System;
 /// Links an ICollectionTab model to an IConnectionSettings view. Model handlers attached through
 /// imethod_43/45/47/49 are removed through imethod_44/46/48/50 in RebindViews.
 /// </summary>
-internal class ModeSettingsPresenter : WindowPresenterBase<ICollectionTab, IConnectionSettings>, ILoadablePresenter<ICollectionTab, IConnectionSettings>, IPairSource<ICollectionTab, IConnectionSettings>, ICollectionTabFactory
+internal class ModeSettingsPresenter : WindowPresenterBase2<ICollectionTab, IConnectionSettings>, ILoadablePresenter<ICollectionTab, IConnectionSettings>, IPairSource<ICollectionTab, IConnectionSettings>, ICollectionTabFactory
 {
     public ModeSettingsPresenter(ICollectionTab collectionTab, IConnectionSettings settings, IBindingSource bindingSource) : base(collectionTab, settings, bindingSource)
     {

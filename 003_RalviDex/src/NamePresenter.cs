@@ -1,7 +1,7 @@
 /// <summary>
 /// Connects the editor model's opening and closing events to the console form.
 /// </summary>
-class NamePresenter : WindowPresenterBase<IEditorSurface, IHttpConsoleForm>, INameScreen
+class NamePresenter : WindowPresenterBase2<IEditorSurface, IHttpConsoleForm>, INameScreen
 {
     public NamePresenter(IEditorSurface model, IHttpConsoleForm view, IBindingSource bindingSource) :
         base(model, view, bindingSource)

@@ -1,4 +1,4 @@
-internal class NamedDocumentPresenter : WindowPresenterBase<INamedLabels, ITagList>, ILoadablePresenter<INamedLabels, ITagList>, IPairSource<INamedLabels, ITagList>, INamedDocumentService
+internal class NamedDocumentPresenter : WindowPresenterBase2<INamedLabels, ITagList>, ILoadablePresenter<INamedLabels, ITagList>, IPairSource<INamedLabels, ITagList>, INamedDocumentService
 {
 	public NamedDocumentPresenter(INamedLabels model, ITagList view, IBindingSource bindingSource) : base(model, view, bindingSource)
 	{

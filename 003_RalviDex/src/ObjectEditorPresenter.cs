@@ -1,4 +1,4 @@
-internal class ObjectEditorPresenter : WindowPresenterBase<IObjectEditor, IColumnSettings>, ILoadablePresenter<IObjectEditor, IColumnSettings>, IPairSource<IObjectEditor, IColumnSettings>, IObjectEditorFactory
+internal class ObjectEditorPresenter : WindowPresenterBase2<IObjectEditor, IColumnSettings>, ILoadablePresenter<IObjectEditor, IColumnSettings>, IPairSource<IObjectEditor, IColumnSettings>, IObjectEditorFactory
 {
 	public ObjectEditorPresenter(IObjectEditor model, IColumnSettings view, IBindingSource bindingSource) : base(model, view, bindingSource)
 	{

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// Feeds record-source status, tags, counts and page sources into the filter view, and sends tag
 /// and rename edits back to the model.
 /// </summary>
-public class PagedListPresenter : WindowPresenterBase<IRecordSource, IFilterController>, ILoadablePresenter<IRecordSource, IFilterController>, IPairSource<IRecordSource, IFilterController>, IEditorWindow
+public class PagedListPresenter : WindowPresenterBase2<IRecordSource, IFilterController>, ILoadablePresenter<IRecordSource, IFilterController>, IPairSource<IRecordSource, IFilterController>, IEditorWindow
 {
     public PagedListPresenter(IRecordSource model, IFilterController view, IBindingSource bindingSource)
         : base(model, view, bindingSource)

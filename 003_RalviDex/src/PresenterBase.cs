@@ -1,13 +1,13 @@
 using System;
 
-public class PresenterBase<T, U> : IPairSource<T, U>
+public class PresenterBase3<T, U> : IPairSource<T, U>
     where T : class
     where U : class
 {
     /// <summary>
     /// Rejects a null model or view, so First and Second are never null once constructed.
     /// </summary>
-    protected PresenterBase(T model, U view)
+    protected PresenterBase3(T model, U view)
     {
         if (model == null)
         {

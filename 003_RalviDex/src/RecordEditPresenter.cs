@@ -6,7 +6,7 @@ using MongoDB.Bson;
 /// Connection editor presenter. Every batch of view updates is wrapped in a Connect and Disconnect
 /// pair.
 /// </summary>
-internal class RecordEditPresenter : WindowPresenterBase<IDocumentTab, IConnectionEditor>, ILoadablePresenter<IDocumentTab, IConnectionEditor>, IPairSource<IDocumentTab, IConnectionEditor>, IDocumentTabFactory {
+internal class RecordEditPresenter : WindowPresenterBase2<IDocumentTab, IConnectionEditor>, ILoadablePresenter<IDocumentTab, IConnectionEditor>, IPairSource<IDocumentTab, IConnectionEditor>, IDocumentTabFactory {
 	public RecordEditPresenter( IDocumentTab model,  IConnectionEditor view,  IBindingSource bindingSource) : base(model, view, bindingSource) {
 		this.First.AddCommandHandler(new CommandHandler(this.OnCommand));
 		this.Second.Connected += new ActionRequestedHandler(this.OnConnected);

@@ -1,4 +1,4 @@
-class SettingsPresenter : WindowPresenterBase<IRelationEvents, IViewLayout>, IEditorPresenter
+class SettingsPresenter : WindowPresenterBase2<IRelationEvents, IViewLayout>, IEditorPresenter
 {
     public SettingsPresenter(IRelationEvents model, IViewLayout view, IBindingSource bindingSource)
         : base(model, view, bindingSource)

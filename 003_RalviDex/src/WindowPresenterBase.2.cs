@@ -30,8 +30,8 @@ internal abstract class WindowPresenterBase<T, U> : PresenterBase2<T, U>, IClose
     }
     private void OnNameChanged(IStyledControl control)
     {
-        Provider().SetCaption(Subject().Caption());
-        Provider().SetHighlightColor(Subject().HighlightColor());
+        Provider().SetTitle(Subject().Caption());
+        Provider().SetAccentColor(Subject().HighlightColor());
     }
     /// <summary>
     /// Subclass handlers are removed in OnReverting first, then this class's own. Unbind comes

@@ -1,4 +1,4 @@
-public abstract class WindowPresenterBase<T, U> : PresenterBase<T, U>, ILoadablePresenter<T, U>, IPairSource<T, U> where T : class, IColorSource where U : class, IWidget {
+public abstract class WindowPresenterBase2<T, U> : PresenterBase3<T, U>, ILoadablePresenter<T, U>, IPairSource<T, U> where T : class, IColorSource where U : class, IWidget {
 	private readonly IBindingSource windowManager;
 
 	protected abstract void CreateBindings();
@@ -8,7 +8,7 @@ public abstract class WindowPresenterBase<T, U> : PresenterBase<T, U>, ILoadable
 	/// <summary>
 	/// A null window manager is rejected before any model event is subscribed.
 	/// </summary>
-	protected WindowPresenterBase(T first, U second, IBindingSource windowManagerPresenter) : base(first, second) {
+	protected WindowPresenterBase2(T first, U second, IBindingSource windowManagerPresenter) : base(first, second) {
 		if (windowManagerPresenter == null) {
 			throw new System.ArgumentNullException("windowManagerPresenter");
 		}
@@ -21,13 +21,13 @@ public abstract class WindowPresenterBase<T, U> : PresenterBase<T, U>, ILoadable
 	private void OnPainted() {
 		CreateBindings();
 		windowManager.Bind(First, Second);
-		Second.imethod_0();
+		Second.Open();
 	}
 	
 	private void OnHovered(IColorSource source) {
-		Second.imethod_5(First.Name);
-		Second.imethod_7(First.Description);
-		Second.imethod_10(First.Color);
+		Second.SetTitle(First.Name);
+		Second.SetDescription(First.Description);
+		Second.SetAccentColor(First.Color);
 	}
 	
 	/// <summary>
@@ -40,6 +40,6 @@ public abstract class WindowPresenterBase<T, U> : PresenterBase<T, U>, ILoadable
 		First.Clicked -= new ClickedHandler2(OnClicked);
 		First.Hovered -= new ClickedHandler2(OnHovered);
 		windowManager.Unbind(source);
-		Second.imethod_1();
+		Second.Close();
 	}
 }
