@@ -238,7 +238,7 @@ internal static class AppBootstrap
 		container.imethod_0<IFolderNode, MapReduceEditorForm>();
 		container.imethod_0<IFormPresenter, FormPresenter>();
 		container.imethod_2<IMapReduceRunner, MapReduceRunner>();
-		container.imethod_0<IDocumentSource, AddFilesPresenter>();
+		container.imethod_0<IDocumentSource3, AddFilesPresenter>();
 		container.imethod_0<ILayoutSlots, AddFilesForm>();
 		container.imethod_0<IDataExportPresenter, PageOptionsBinder>();
 		container.imethod_0<IFunctionEditorPresenter, FunctionEditorPresenter>();

@@ -1,6 +1,6 @@
-internal class FavoritesPresenter : BasePresenter<IViewport, INewTableForm>, IPairSource<IViewport, INewTableForm>, IFavorites
+internal class FavoritesPresenter : BasePresenter<IViewport2, INewTableForm>, IPairSource<IViewport2, INewTableForm>, IFavorites
 {
-	public FavoritesPresenter(IViewport model, INewTableForm view) : base(model, view)
+	public FavoritesPresenter(IViewport2 model, INewTableForm view) : base(model, view)
 	{
 		ModelBinder.BindText(First.Lead(), Second.LeadEdit());
 		ModelBinder.BindFlag(First.Trail(), Second.TrailCheck());

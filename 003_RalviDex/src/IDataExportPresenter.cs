@@ -1,6 +1,6 @@
 /// <summary>
-/// The presenter PageOptionsBinder: its model (IDocumentSource) and its view (ILayoutSlots).
+/// The presenter PageOptionsBinder: its model (IDocumentSource3) and its view (ILayoutSlots).
 /// </summary>
-internal interface IDataExportPresenter : IProvider<IDocumentSource, ILayoutSlots>
+internal interface IDataExportPresenter : IProvider<IDocumentSource3, ILayoutSlots>
 {
 }

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 /// Source of documents for one named collection within a repository; the settable values below are
 /// paired as a no-argument read and a one-argument write under the same name.
 /// </summary>
-internal interface IDocumentSource : IRequestPipeline
+internal interface IDocumentSource3 : IRequestPipeline
 {
 	/// <summary>
 	/// Binds this source to a repository and collection name, presumably before IsReady is expected

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 /// Grid view node. Headers, footer and rows are get-only bindings, and header names come as
 /// IEnumerable&lt;string&gt;.
 /// </summary>
-public interface IGridView : INode
+public interface IGridView2 : INode
 {
     [System.Runtime.CompilerServices.SpecialName]
     ICheckBinding GetColumnHeaders();

@@ -1,7 +1,7 @@
 /// <summary>
 /// Holds WindowInfo items and five named IDocument slots, all get-only.
 /// </summary>
-public interface IItemCollection : IColorSource
+public interface IItemCollection3 : IColorSource
 {
     /// <summary>
     /// An array cannot grow, so re-read GetItems after AddItem.

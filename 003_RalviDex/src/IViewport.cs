@@ -1,7 +1,7 @@
 /// <summary>
 /// Viewport contract assigned from a session.
 /// </summary>
-internal interface IViewport : IGroupedItems
+internal interface IViewport2 : IGroupedItems
 {
 	void Assign(IDatabaseSession session);
 

@@ -5,7 +5,7 @@ using System.Drawing;
 /// Keeps the view's window list in step with the model's items. A row click adds the matching item
 /// and a double-click removes it.
 /// </summary>
-public class ItemListPresenter2 : WindowPresenterBase2<IItemCollection, IRowController>, ILoadablePresenter<IItemCollection, IRowController>, IPairSource<IItemCollection, IRowController>, IItemListPresenter
+public class ItemListPresenter2 : WindowPresenterBase2<IItemCollection3, IRowController>, ILoadablePresenter<IItemCollection3, IRowController>, IPairSource<IItemCollection3, IRowController>, IItemListPresenter
 {
     /// <summary>
     /// Maps each shown entry back to its source item. WindowEntry does not override Equals, so a
@@ -13,7 +13,7 @@ public class ItemListPresenter2 : WindowPresenterBase2<IItemCollection, IRowCont
     /// </summary>
     private readonly Dictionary<WindowEntry, WindowInfo> entryMap;
 
-    public ItemListPresenter2(IItemCollection model, IRowController view, IBindingSource bindingSource) : base(model, view, bindingSource)
+    public ItemListPresenter2(IItemCollection3 model, IRowController view, IBindingSource bindingSource) : base(model, view, bindingSource)
     {
         get_First().AddItemAddedHandler(OnItemAdded);
         get_First().AddItemRemovedHandler(OnItemRemoved);

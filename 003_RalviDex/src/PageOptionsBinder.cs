@@ -4,9 +4,9 @@ using System;
 /// Keeps the export model and its option controls in step; every control change reads the whole
 /// view back into the model, not just the field that changed.
 /// </summary>
-internal class PageOptionsBinder : PresenterBase<IDocumentSource, ILayoutSlots>, IProvider<IDocumentSource, ILayoutSlots>, IDataExportPresenter
+internal class PageOptionsBinder : PresenterBase<IDocumentSource3, ILayoutSlots>, IProvider<IDocumentSource3, ILayoutSlots>, IDataExportPresenter
 {
-    public PageOptionsBinder(IDocumentSource subject, ILayoutSlots provider) : base(subject, provider)
+    public PageOptionsBinder(IDocumentSource3 subject, ILayoutSlots provider) : base(subject, provider)
     {
         // All six controls share one handler path, so a change to any of them rewrites Mode, Tags,
         // Owner, Comment and Title together.

@@ -3,9 +3,9 @@ using System;
 /// <summary>
 /// Edits a mapping that is either in Columns or in Cells mode, chosen by a pair of view options.
 /// </summary>
-class TogglePresenter : BasePresenter<IMappingMetadata, IGridView>, IDocumentStore
+class TogglePresenter : BasePresenter<IMappingMetadata, IGridView2>, IDocumentStore
 {
-    public TogglePresenter(IMappingMetadata model, IGridView view)
+    public TogglePresenter(IMappingMetadata model, IGridView2 view)
         : base(model, view)
     {
         // Every view field funnels into OnViewChanged, so each edit writes the whole view back to
