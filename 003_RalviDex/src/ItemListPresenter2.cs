@@ -15,34 +15,34 @@ public class ItemListPresenter2 : WindowPresenterBase2<IItemCollection3, IRowCon
 
     public ItemListPresenter2(IItemCollection3 model, IRowController view, IBindingSource bindingSource) : base(model, view, bindingSource)
     {
-        get_First().AddItemAddedHandler(OnItemAdded);
-        get_First().AddItemRemovedHandler(OnItemRemoved);
-        ControlBinder.BindView(get_First().GetPinnedDocument(), get_Second().GetRowCheck());
-        ControlBinder.BindView(get_First().GetPreviewDocument(), get_Second().GetRowIcon());
-        ControlBinder.BindView(get_First().GetBackupDocument(), get_Second().GetRowLink());
-        ControlBinder.BindView(get_First().GetTemplateDocument(), get_Second().GetRowStatus());
-        ControlBinder.BindView(get_First().GetDraftDocument(), get_Second().GetRowMenu());
-        ModelBinder.BindReadOnlyText(get_First().GetItemDetails(), get_Second().GetRowHeader());
-        ModelBinder.BindReadOnlyText(get_First().GetItemNotes(), get_Second().GetRowFooter());
-        ModelBinder.BindReadOnlyText(get_First().GetItemMetadata(), get_Second().GetRowSelector());
-        get_Second().AddRowClickedHandler(OnRowClicked);
-        get_Second().AddRowDoubleClickedHandler(OnRowDoubleClicked);
+        First.AddItemAddedHandler(OnItemAdded);
+        First.AddItemRemovedHandler(OnItemRemoved);
+        ControlBinder.BindView(First.GetPinnedDocument(), Second.GetRowCheck());
+        ControlBinder.BindView(First.GetPreviewDocument(), Second.GetRowIcon());
+        ControlBinder.BindView(First.GetBackupDocument(), Second.GetRowLink());
+        ControlBinder.BindView(First.GetTemplateDocument(), Second.GetRowStatus());
+        ControlBinder.BindView(First.GetDraftDocument(), Second.GetRowMenu());
+        ModelBinder.BindReadOnlyText(First.GetItemDetails(), Second.GetRowHeader());
+        ModelBinder.BindReadOnlyText(First.GetItemNotes(), Second.GetRowFooter());
+        ModelBinder.BindReadOnlyText(First.GetItemMetadata(), Second.GetRowSelector());
+        Second.AddRowClickedHandler(OnRowClicked);
+        Second.AddRowDoubleClickedHandler(OnRowDoubleClicked);
         entryMap = new Dictionary<WindowEntry, WindowInfo>();
     }
 
     protected override void CreateBindings()
     {
-        get_Second().SetRowKey(get_First().GetItemKey());
+        Second.SetRowKey(First.GetItemKey());
         ReloadEntries();
     }
 
     protected override void RebindViews()
     {
         // Detaches the four handlers attached in the constructor.
-        get_First().RemoveItemAddedHandler(OnItemAdded);
-        get_First().RemoveItemRemovedHandler(OnItemRemoved);
-        get_Second().RemoveRowClickedHandler(OnRowClicked);
-        get_Second().RemoveRowDoubleClickedHandler(OnRowDoubleClicked);
+        First.RemoveItemAddedHandler(OnItemAdded);
+        First.RemoveItemRemovedHandler(OnItemRemoved);
+        Second.RemoveRowClickedHandler(OnRowClicked);
+        Second.RemoveRowDoubleClickedHandler(OnRowDoubleClicked);
     }
 
     private void OnItemAdded(string label)
@@ -51,10 +51,10 @@ public class ItemListPresenter2 : WindowPresenterBase2<IItemCollection3, IRowCon
         // model.
         if (label != string.Empty)
         {
-            get_Second().SetRowLabel(label);
+            Second.SetRowLabel(label);
             return;
         }
-        get_Second().SetRowKey(get_First().GetItemKey());
+        Second.SetRowKey(First.GetItemKey());
     }
 
     private void OnItemRemoved()
@@ -68,7 +68,7 @@ public class ItemListPresenter2 : WindowPresenterBase2<IItemCollection3, IRowCon
         // never match again.
         entryMap.Clear();
         List<WindowEntry> list = new List<WindowEntry>();
-        foreach (WindowInfo info in get_First().GetItems())
+        foreach (WindowInfo info in First.GetItems())
         {
             // WindowEntry throws on a null title, description or window type, and that aborts the
             // whole reload.
@@ -76,18 +76,18 @@ public class ItemListPresenter2 : WindowPresenterBase2<IItemCollection3, IRowCon
             list.Add(entry);
             entryMap.Add(entry, info);
         }
-        get_Second().SetRowValues(list);
+        Second.SetRowValues(list);
     }
 
     private void OnRowClicked(WindowEntry entry)
     {
         WindowInfo info = entryMap[entry];
-        get_First().AddItem(info);
+        First.AddItem(info);
     }
 
     private void OnRowDoubleClicked(WindowEntry entry)
     {
         WindowInfo info = entryMap[entry];
-        get_First().RemoveItem(info);
+        First.RemoveItem(info);
     }
 }
