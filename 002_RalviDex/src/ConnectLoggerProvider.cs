@@ -18,7 +18,7 @@ internal sealed class ConnectLoggerProvider : ILoggerProvider
     {
     }
 
-    public ILogger CreateLogger(string categoryName)
+    public Microsoft.Extensions.Logging.ILogger CreateLogger(string categoryName)
     {
         // A new logger takes the provider's current enabled flag; existing loggers are not changed
         // by later flag changes except through EnableAll or DisableAll.

@@ -5,7 +5,7 @@ using Microsoft.Extensions.Logging;
 /// <summary>
 /// Logger that keeps every message in one string buffer, one message per line, until Reset.
 /// </summary>
-internal sealed class InMemoryLogger : ILogger
+internal sealed class InMemoryLogger : Microsoft.Extensions.Logging.ILogger
 {
 	private readonly string prefix;
 	private bool disabled;

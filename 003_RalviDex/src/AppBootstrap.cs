@@ -162,7 +162,7 @@ internal static class AppBootstrap
 		container.imethod_0<IDescribable, FeatureNoticeViewModel>();
 		container.imethod_0<IRenameable, NotFreewareFeatureForm>();
 		container.imethod_0<INotFreewarePresenter, SummaryPresenter>();
-		container.imethod_0<ILogger, SetNameCommand>();
+		container.imethod_0<ILogger2, SetNameCommand>();
 		container.imethod_1<IActionHandler, RefreshViewHandler>("Options");
 		container.imethod_0<IThemeSet, MongoOptionsPresenter>();
 		container.imethod_0<IScheduleView, MongoOptionsForm>();

@@ -56,7 +56,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     private readonly IItemList dbExplorerTreeModel;
     private readonly IDiContainer diContainer;
     private readonly IConnectionInfo appInfo;
-    private readonly ILogger notFreewareFeatureAction;
+    private readonly ILogger2 notFreewareFeatureAction;
     private ServerProperties connectionInfo;
     private bool editMode;
     private IServer connection;
@@ -76,7 +76,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     /// </summary>
     private const string passwordChange = "**********";
 
-    public ConnectionEditorViewModel(IWorkspace workareaModel, IItemList dbExplorerTreeModel, IDiContainer diContainer, IConnectionInfo appInfo, ILogger notFreewareFeatureAction)
+    public ConnectionEditorViewModel(IWorkspace workareaModel, IItemList dbExplorerTreeModel, IDiContainer diContainer, IConnectionInfo appInfo, ILogger2 notFreewareFeatureAction)
     {
         if (workareaModel == null)
         {

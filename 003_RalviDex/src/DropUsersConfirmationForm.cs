@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 
-public class DropUsersConfirmationForm : ConfirmationDialogForm, IFilterable, INode
+public class DropUsersConfirmationForm : ConfirmationDialogForm, IFilterable2, INode
 {
     private System.ComponentModel.IContainer components = null;
 

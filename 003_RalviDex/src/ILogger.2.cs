@@ -1,6 +1,6 @@
 /// <summary>
 /// Minimal sink for log text; callers pass a complete message per Write call.
 /// </summary>
-internal interface ILogger {
+internal interface ILogger2 {
     void Write(string message);
 }

@@ -44,7 +44,7 @@ internal abstract class FavoriteScriptsEditor : ViewModelBase, IStyledControl, I
 
     private readonly IConnectionInfo appInfo;
 
-    private readonly ILogger notFreewareFeatureAction;
+    private readonly ILogger2 notFreewareFeatureAction;
 
     private volatile bool executing;
 
@@ -88,7 +88,7 @@ internal abstract class FavoriteScriptsEditor : ViewModelBase, IStyledControl, I
 
     public abstract int CaretPosition { get; }
 
-    protected FavoriteScriptsEditor(IWorkspaceBase workareaModel, IAffixSettings loadFileDialogAction, IKeyValueSetting saveFileDialogAction, IMessageBox informationDialog, IPathResolver inputDialog, IErrorLogger errorDialog, ISettingLookup confirmationDialog, IConnectionInfo appInfo, ILogger notFreewareFeatureAction)
+    protected FavoriteScriptsEditor(IWorkspaceBase workareaModel, IAffixSettings loadFileDialogAction, IKeyValueSetting saveFileDialogAction, IMessageBox informationDialog, IPathResolver inputDialog, IErrorLogger errorDialog, ISettingLookup confirmationDialog, IConnectionInfo appInfo, ILogger2 notFreewareFeatureAction)
     {
         if (workareaModel == null)
         {

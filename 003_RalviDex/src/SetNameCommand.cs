@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Writing text sets the name on the current target rather than logging it.
 /// </summary>
-internal class SetNameCommand : ILogger
+internal class SetNameCommand : ILogger2
 {
     private readonly IDiContainer diContainer;
     public SetNameCommand(IDiContainer diContainer)

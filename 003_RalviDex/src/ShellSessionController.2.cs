@@ -80,7 +80,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 
 	private bool stopRequested;
 
-	public ShellSessionController(IWorkspace workspace, IAffixSettings affixSettings, IKeyValueSetting keyValueSetting, IMessageBox messageBox, IQueryExecutor queryExecutor, IDiContainer container, IPathResolver pathResolver, IErrorLogger errorLogger, ISettingLookup settingLookup, IAppConsts appConsts, IConnectionInfo connectionInfo, ILogger logger) : base(workspace, affixSettings, keyValueSetting, messageBox, pathResolver, errorLogger, settingLookup, connectionInfo, logger)
+	public ShellSessionController(IWorkspace workspace, IAffixSettings affixSettings, IKeyValueSetting keyValueSetting, IMessageBox messageBox, IQueryExecutor queryExecutor, IDiContainer container, IPathResolver pathResolver, IErrorLogger errorLogger, ISettingLookup settingLookup, IAppConsts appConsts, IConnectionInfo connectionInfo, ILogger2 logger) : base(workspace, affixSettings, keyValueSetting, messageBox, pathResolver, errorLogger, settingLookup, connectionInfo, logger)
 	{
 		if (workspace == null)
 		{

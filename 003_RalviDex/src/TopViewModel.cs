@@ -24,11 +24,11 @@ internal class TopViewModel : ToolRunnerBase, IExtendedStyledControl, IFreewareF
 
    private readonly IConnectionInfo appInfo;
 
-   private readonly ILogger notFreewareFeatureAction;
+   private readonly ILogger2 notFreewareFeatureAction;
 
    private const string ShowAll = "<show all>";
 
-   public TopViewModel(IWorkspace workspace, IMessageBox messageBox, IErrorLogger errorLogger, IConnectionInfo appInfo, ILogger notFreewareFeatureAction) : base(workspace, messageBox, errorLogger)
+   public TopViewModel(IWorkspace workspace, IMessageBox messageBox, IErrorLogger errorLogger, IConnectionInfo appInfo, ILogger2 notFreewareFeatureAction) : base(workspace, messageBox, errorLogger)
    {
       if (appInfo == null)
          throw new System.ArgumentNullException("appInfo");
