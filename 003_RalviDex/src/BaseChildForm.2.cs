@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 
-internal class BaseChildForm : UserControl, IWidget
+public class BaseChildForm : UserControl, IWidget
 {
     private Color? backColor;
     private string description = string.Empty;

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Text;
 using MongoDB.Bson;
+using RalviDex.Class;
 
 /// <summary>
 /// Tree node for one database: owns six folder nodes (collections, GridFS buckets, users, roles,
@@ -191,7 +192,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
     /// </summary>
     void IPaintHandler.Refresh()
     {
-        this.session.Close();
+        this.session.Disconnect();
         this.collectionsNode.Clear();
         this.collectionsCache.Clear();
         this.gridFSBucketsNode.Clear();
@@ -466,13 +467,13 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
     /// </summary>
     ISession2 IMongoRepository.OpenSession(GridFsBucketInfo bucket)
     {
-        if (this.collectionsCache.FindByName(bucket.GetFilesCollection()) == null)
+        if (this.collectionsCache.FindByName(bucket.GetFilesCollectionName()) == null)
         {
-            throw new ApplicationException(string.Format("Collection '{0}' doesn't exist!", bucket.GetFilesCollection()));
+            throw new ApplicationException(string.Format("Collection '{0}' doesn't exist!", bucket.GetFilesCollectionName()));
         }
-        if (this.collectionsCache.FindByName(bucket.GetChunksCollection()) == null)
+        if (this.collectionsCache.FindByName(bucket.GetChunksCollectionName()) == null)
         {
-            throw new ApplicationException(string.Format("Collection '{0}' doesn't exist!", bucket.GetChunksCollection()));
+            throw new ApplicationException(string.Format("Collection '{0}' doesn't exist!", bucket.GetChunksCollectionName()));
         }
         if (this.gridFSBucketsCache.FindByName(bucket.GetName()) != null)
         {
@@ -759,8 +760,8 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
     /// </summary>
     private void SetupDatabase()
     {
-        this.database = properties.GetDatabaseName();
-        this.collectionsLoaded = (session != null && session.IsOpen());
+        this.database = properties.GetName();
+        this.collectionsLoaded = (session != null && session.IsConnected());
     }
 
     private IMongoStore CreateCollectionNode(CollectionInfo collection)

@@ -1,6 +1,5 @@
 using MongoDB.Bson;
 using MongoDB.Driver;
-using SolbeDex.MongoDB.Common.DataReaders;
 
 /// <summary>
 /// Store for a single collection. As an ITreeNode and IOwned it also gives tree placement and the
@@ -13,7 +12,7 @@ internal interface ICollectionStore : ITreeNode, IOwned
 	/// </summary>
 	MongoCollection<BsonDocument> GetCollection();
 
-	ItemCollection2<IRecordEntry> GetPages();
+	ItemCollection5<IRecordEntry> GetPages();
 
 	void SetCollectionName(string name);
 
