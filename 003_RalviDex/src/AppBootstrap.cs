@@ -87,7 +87,7 @@ internal static class AppBootstrap
 		container.imethod_0<IPageBinding, PageBinding>();
 		container.imethod_1<IActionHandler, DuplicateTableHandler>("DuplicateTable");
 		container.imethod_0<ITableCopier, TableCopier>();
-		container.imethod_0<IWidget, RenameTablePresenter>();
+		container.imethod_0<IWidget2, RenameTablePresenter>();
 		container.imethod_0<IRecentDocument, RenameTableForm>();
 		container.imethod_0<ISimpleBinding, SimpleBinding>();
 		container.imethod_1<IActionHandler, RenameTableHandler>("renametable");
@@ -162,7 +162,7 @@ internal static class AppBootstrap
 		container.imethod_0<IDescribable, FeatureNoticeViewModel>();
 		container.imethod_0<IRenameable, NotFreewareFeatureForm>();
 		container.imethod_0<INotFreewarePresenter, SummaryPresenter>();
-		container.imethod_0<ILogger, SetNameCommand>();
+		container.imethod_0<ILogger2, SetNameCommand>();
 		container.imethod_1<IActionHandler, RefreshViewHandler>("Options");
 		container.imethod_0<IThemeSet, MongoOptionsPresenter>();
 		container.imethod_0<IScheduleView, MongoOptionsForm>();
@@ -238,7 +238,7 @@ internal static class AppBootstrap
 		container.imethod_0<IFolderNode, MapReduceEditorForm>();
 		container.imethod_0<IFormPresenter, FormPresenter>();
 		container.imethod_2<IMapReduceRunner, MapReduceRunner>();
-		container.imethod_0<IDocumentSource, AddFilesPresenter>();
+		container.imethod_0<IDocumentSource3, AddFilesPresenter>();
 		container.imethod_0<ILayoutSlots, AddFilesForm>();
 		container.imethod_0<IDataExportPresenter, PageOptionsBinder>();
 		container.imethod_0<IFunctionEditorPresenter, FunctionEditorPresenter>();

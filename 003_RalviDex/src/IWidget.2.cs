@@ -1,4 +1,4 @@
-public interface IWidget : IRequestPipeline
+public interface IWidget2 : IRequestPipeline
 {
     /// <summary>
     /// Attach takes a store; Label, Brush and Size are read-only.

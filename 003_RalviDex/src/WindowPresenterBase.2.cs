@@ -4,7 +4,7 @@ using System;
 /// Owns the window lifecycle. Completed applies the model, binds the pair and opens the window.
 /// Executed reverts, detaches every handler and closes it.
 /// </summary>
-public abstract class WindowPresenterBase<T, U> : PresenterBase2<T, U>, ICloseablePresenter<T, U>, IPairedSource<T, U> where T : class, IStyledControl where U : class, ICommandProvider
+public abstract class WindowPresenterBase<T, U> : PresenterBase2<T, U>, ICloseablePresenter<T, U>, IPairedSource<T, U> where T : class, IStyledControl where U : class, IWidget
 {
     private readonly IBinder2 windowManager;
 
@@ -26,12 +26,12 @@ public abstract class WindowPresenterBase<T, U> : PresenterBase2<T, U>, ICloseab
     {
         OnApplying();
         windowManager.Bind(Subject(), Provider());
-        Provider().Inject();
+        Provider().Open();
     }
     private void OnNameChanged(IStyledControl control)
     {
-        Provider().Text = Subject().Caption();
-        Provider().BackColor = Subject().HighlightColor();
+        Provider().SetTitle(Subject().Caption());
+        Provider().SetAccentColor(Subject().HighlightColor());
     }
     /// <summary>
     /// Subclass handlers are removed in OnReverting first, then this class's own. Unbind comes
@@ -44,7 +44,7 @@ public abstract class WindowPresenterBase<T, U> : PresenterBase2<T, U>, ICloseab
         Subject().RemoveExecuted(this.OnExecuted);
         Subject().RemoveNameChanged(this.OnNameChanged);
         windowManager.Unbind(control);
-        Provider().BeforeCha();
+        Provider().Close();
     }
     protected abstract void OnReverting();
 }
