@@ -6,9 +6,9 @@ using System;
 /// </summary>
 internal static class ConnectionStringApplier
 {
-    public static void smethod_0(ConnectionSettings settings, IServerSession session)
+    public static void Apply(ConnectionSettings settings, IServerSession session)
     {
-        ConnectionKind kind = settings.method_5();
+        ConnectionKind kind = settings.ClusterType;
         switch (kind)
         {
             default:
@@ -18,9 +18,9 @@ internal static class ConnectionStringApplier
 
             case ConnectionKind.const_1:
             {
-                session.imethod_1(ClusterType.const_0);
-                ServerEndpoint endpoint = ToServerEndpoint(settings.method_7());
-                session.imethod_35(endpoint);
+                session.SetClusterType(ClusterType.StandaloneHost);
+                ServerEndpoint endpoint = ToServerEndpoint(settings.Host);
+                session.AddServer(endpoint);
                 break;
             }
 
@@ -28,48 +28,48 @@ internal static class ConnectionStringApplier
             // set name and read preference.
             case ConnectionKind.const_2:
             {
-                session.imethod_1(ClusterType.const_1);
-                foreach (ServerConfiguration server in settings.method_34())
+                session.SetClusterType(ClusterType.ReplicaSet);
+                foreach (ServerConfiguration server in settings.Hosts)
                 {
                     ServerEndpoint endpoint = ToServerEndpoint(server);
-                    session.imethod_35(endpoint);
+                    session.AddServer(endpoint);
                 }
-                session.imethod_11(settings.method_37());
-                session.imethod_13(ToReplicaSetPreference(settings.method_35()));
+                session.SetReplicaSetName(settings.ReplicaSetName);
+                session.SetReadPreference(ToReplicaSetPreference(settings.ReadPreference));
                 break;
             }
 
             case ConnectionKind.const_3:
             {
-                session.imethod_1(ClusterType.const_2);
-                ServerEndpoint endpoint = ToServerEndpoint(settings.method_7());
-                session.imethod_35(endpoint);
+                session.SetClusterType(ClusterType.ShardRouter);
+                ServerEndpoint endpoint = ToServerEndpoint(settings.Host);
+                session.AddServer(endpoint);
                 break;
             }
         }
-        session.imethod_29(ToAuthMechanism(settings.method_10()));
+        session.SetAuthMechanism(ToAuthMechanism(settings.AuthMechanism));
         // Without credentials the user name and password are set to empty strings so that earlier
-        // values are cleared; imethod_27 is written only in the credential branch, so it keeps its
+        // values are cleared; the authentication database is written only in the credential branch, so it keeps its
         // previous value otherwise.
-        if (settings.method_9())
+        if (settings.RequiresAuthentication)
         {
-            session.imethod_3(settings.method_12());
-            session.imethod_5(settings.method_14());
-            session.imethod_27(settings.method_32());
+            session.SetUserName(settings.Username);
+            session.SetPassword(settings.Password);
+            session.SetAuthenticationDatabase(settings.AuthDatabase);
         }
         else
         {
-            session.imethod_3(string.Empty);
-            session.imethod_5(string.Empty);
+            session.SetUserName(string.Empty);
+            session.SetPassword(string.Empty);
         }
-        session.imethod_15(settings.method_16());
-        session.imethod_17(settings.method_18());
-        session.imethod_19(settings.method_20());
-        session.imethod_21(settings.method_22());
-        session.imethod_23(settings.method_24());
-        session.imethod_25(settings.method_26());
-        session.imethod_7(settings.method_28());
-        session.imethod_9(settings.method_30());
+        session.SetUseSsl(settings.UseSsl);
+        session.SetSslPemKeyFile(settings.SslPemKeyFile);
+        session.SetSslPemKeyPassword(settings.SslPemKeyPassword);
+        session.SetSslCaFile(settings.SslCaFile);
+        session.SetAllowInvalidCertificates(settings.AllowInvalidCertificates);
+        session.SetLabel(settings.Label);
+        session.SetConnectTimeout(settings.ConnectTimeoutSeconds);
+        session.SetMaxIdleTime(settings.MaxIdleTimeSeconds);
     }
 
     private static ReplicaSetPreference ToReplicaSetPreference(ReplicaSetPreferenceInput preference)
@@ -82,13 +82,13 @@ internal static class ConnectionStringApplier
                 // will differ in the exception message.
                 throw new ArgumentOutOfRangeException("replicaSetPreferenceMode");
 
-            case ReplicaSetPreferenceInput.PrimaryOnly:
+            case ReplicaSetPreferenceInput.Primary:
                 return ReplicaSetPreference.PrimaryOnly;
 
             case ReplicaSetPreferenceInput.PrimaryPreferred:
                 return ReplicaSetPreference.PrimaryPreferred;
 
-            case ReplicaSetPreferenceInput.SecondaryOnly:
+            case ReplicaSetPreferenceInput.Secondary:
                 return ReplicaSetPreference.SecondaryOnly;
 
             case ReplicaSetPreferenceInput.SecondaryPreferred:
@@ -102,15 +102,15 @@ internal static class ConnectionStringApplier
     private static ServerEndpoint ToServerEndpoint(ServerConfiguration server)
     {
         // One endpoint per server, carrying the host, port and the per-server flag and options.
-        ServerEndpoint endpoint = new ServerEndpoint(server.String_0, server.Int32_0);
-        endpoint.method_5(server.Boolean_0);
-        endpoint.method_7(server.Class629_0.method_4());
-        endpoint.method_9((int)server.Class629_0.method_6());
-        endpoint.method_11(server.Class629_0.method_8());
-        endpoint.method_13(server.Class629_0.method_10());
-        endpoint.method_15(server.Class629_0.method_12());
-        endpoint.method_17(server.Class629_0.method_14());
-        endpoint.method_19(server.Class629_0.method_16());
+        ServerEndpoint endpoint = new ServerEndpoint(server.Host, server.Port);
+        endpoint.SetUseSsh(server.UseSsl);
+        endpoint.SetSshHost(server.Options.Prefix());
+        endpoint.SetSshPort((int)server.Options.MaxLength());
+        endpoint.SetSshUser(server.Options.Separator());
+        endpoint.SetSshPassword(server.Options.Terminator());
+        endpoint.SetUseSshKey(server.Options.HasHeader());
+        endpoint.SetSshKeyFile(server.Options.Suffix());
+        endpoint.SetSshPassphrase(server.Options.Pattern());
         return endpoint;
     }
 
@@ -128,16 +128,16 @@ internal static class ConnectionStringApplier
             case AuthMechanism.MongoCr:
                 return AuthMechanism2.const_1;
 
-            case AuthMechanism.MongoDbX509:
+            case AuthMechanism.X509:
                 return AuthMechanism2.const_2;
 
-            case AuthMechanism.MongoDbPlain:
+            case AuthMechanism.Plain:
                 return AuthMechanism2.const_3;
 
-            case AuthMechanism.MongoDbScramSha1:
+            case AuthMechanism.ScramSha1:
                 return AuthMechanism2.const_4;
 
-            case AuthMechanism.MongoDbWindows:
+            case AuthMechanism.Gssapi:
                 return AuthMechanism2.const_5;
         }
     }

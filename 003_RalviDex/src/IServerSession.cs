@@ -8,6 +8,39 @@ using MongoDB.Bson;
 /// </summary>
 internal interface IServerSession
 {
+	void SetClusterType(ClusterType clusterType);
+
+	/// <summary>Adds one server (a replica set takes several); SSH settings open a tunnel on Connect.</summary>
+	void AddServer(ServerEndpoint endpoint);
+
+	void SetReplicaSetName(string name);
+
+	void SetReadPreference(ReplicaSetPreference preference);
+
+	void SetAuthMechanism(AuthMechanism2 mechanism);
+
+	void SetUserName(string userName);
+
+	void SetPassword(string password);
+
+	void SetUseSsl(bool useSsl);
+
+	void SetSslPemKeyFile(string path);
+
+	void SetSslPemKeyPassword(string password);
+
+	void SetSslCaFile(string path);
+
+	void SetAllowInvalidCertificates(bool allow);
+
+	void SetLabel(string label);
+
+	/// <summary>Seconds.</summary>
+	void SetConnectTimeout(int seconds);
+
+	/// <summary>Seconds.</summary>
+	void SetMaxIdleTime(int seconds);
+
 	string GetAuthenticationDatabase();
 
 	void SetAuthenticationDatabase(string name);
