@@ -33,7 +33,7 @@ class ServerConnection : IMessageRouter
         members = new List<ReplicaMember>();
         indexes = new List<IndexInfo>();
         clusterInfo = new ClusterInfo();
-        ConnectionStringApplier.Apply(properties.GetConnectionString(), server);
+        ConnectionStringApplier.Apply(properties.Settings, server);
         // Without an authentication database in the connection string, "admin" is used.
         if (server.GetAuthenticationDatabase() == string.Empty)
         {
@@ -58,16 +58,16 @@ class ServerConnection : IMessageRouter
         // A new provider is made for each refresh, so results from an earlier load are not reused.
         ServerChildrenProvider provider = new ServerChildrenProvider(serverProperties, server, showSystemObjects, loadDetails);
         provider.AddProgressHandler(new LoadProgressHandler2(this.OnProgress));
-        provider.Load();
-        clusterInfo = provider.GetClusterInfo();
+        provider.LoadAll();
+        clusterInfo = provider.GetServerStatus();
         // Each list is cleared and filled only after Load returns, so a failed load keeps the
         // earlier contents.
         databases.Clear();
         databases.AddRange(provider.GetDatabases());
         members.Clear();
-        members.AddRange(provider.GetMembers());
+        members.AddRange(provider.GetReplicaSets());
         indexes.Clear();
-        indexes.AddRange(provider.GetIndexes());
+        indexes.AddRange(provider.GetShards());
         // Removes the provider's handler; delegates with the same target and method count as
         // equal.
         provider.RemoveProgressHandler(new LoadProgressHandler2(this.OnProgress));

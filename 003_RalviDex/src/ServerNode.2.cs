@@ -240,11 +240,11 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 		}
 		else
 		{
-			this.clusterInfo = this.childrenProvider.GetClusterInfo();
+			this.clusterInfo = this.childrenProvider.GetServerStatus();
 			List<ItemSetting> list = new List<ItemSetting>();
 			list.AddRange(this.databases.Synchronize<ConnectionProperties>(this.childrenProvider.GetDatabases(), this.databasesNode, new ItemFactory<IMongoRepository, ConnectionProperties>(this.AddDatabaseNode)));
-			list.AddRange(this.collections.Synchronize<ReplicaMember>(this.childrenProvider.GetCollections(), this.collectionsContainer, new ItemFactory<IEntityNode, ReplicaMember>(this.AddCollectionNode)));
-			list.AddRange(this.users.Synchronize<IndexInfo>(this.childrenProvider.GetUsers(), this.usersContainer, new ItemFactory<IListNode, IndexInfo>(this.AddUserNode)));
+			list.AddRange(this.collections.Synchronize<ReplicaMember>(this.childrenProvider.GetReplicaSets(), this.collectionsContainer, new ItemFactory<IEntityNode, ReplicaMember>(this.AddCollectionNode)));
+			list.AddRange(this.users.Synchronize<IndexInfo>(this.childrenProvider.GetShards(), this.usersContainer, new ItemFactory<IListNode, IndexInfo>(this.AddUserNode)));
 			result = list;
 		}
 		return result;
