@@ -59,7 +59,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         connectionSettings.SetPassword(password);
         // LockedFlag starts from the same option that StopOnError reads, so the page state matches
         // the stop-on-error behaviour.
-        LockedFlag().SetValue(this.storage.Host().GetOptions().GetIncludeHeader());
+        LockedFlag().SetValue(this.storage.Host().GetExportOptions().GetIncludeHeader());
         MessageField().SetValue(string.Empty);
         // The toolbar state calls ValidateScript, which parses and prints the statements without
         // executing them.
@@ -134,7 +134,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         syncContext = SynchronizationContext.Current;
         uiThreadId = Thread.CurrentThread.ManagedThreadId;
         storage.AddChangedHandler(new EntryCallback(OnEntryChanged));
-        storage.Host().GetSettings().AddSettingChangedHandler(new SettingChangedHandler(OnSettingChanged));
+        storage.Host().GetAppSettings().AddChangedHandler(new SettingChangedHandler(OnSettingChanged));
         // documentEntry is dereferenced here, so Bind has to be called before Reset.
         SetText(documentEntry.GetTooltip() + StringLookup.GetString(-1399402697));
         LoadLimit();
@@ -196,7 +196,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         // A new delegate built from the same instance method compares equal, so the handler added
         // in Reset is removed here.
         storage.RemoveChangedHandler(new EntryCallback(OnEntryChanged));
-        storage.Host().GetSettings().RemoveSettingChangedHandler(new SettingChangedHandler(OnSettingChanged));
+        storage.Host().GetAppSettings().RemoveChangedHandler(new SettingChangedHandler(OnSettingChanged));
         documentStore.Flush();
         clickHandlers = null;
         changeHandlers = null;
@@ -594,17 +594,17 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
 
     public override bool IsNamed()
     {
-        return storage.Host().GetOptions().GetIncludeFooter();
+        return storage.Host().GetExportOptions().GetIncludeFooter();
     }
 
     public override string DisplayName()
     {
-        return storage.Host().GetSettings().GetDisplayName();
+        return storage.Host().GetAppSettings().GetFontFamily();
     }
 
     public override int MaxItems()
     {
-        return storage.Host().GetSettings().GetMaxItems();
+        return storage.Host().GetAppSettings().GetFontSize();
     }
 
     public override Color? GetColor()
@@ -619,12 +619,12 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
 
     private ExportOptions GetExportOptions()
     {
-        return storage.Host().GetOptions();
+        return storage.Host().GetExportOptions();
     }
 
     private bool StopOnError()
     {
-        return storage.Host().GetOptions().GetIncludeHeader();
+        return storage.Host().GetExportOptions().GetIncludeHeader();
     }
 
     public void AddClickHandler(PageIdHandler handler)

@@ -65,7 +65,7 @@ internal abstract partial class ChannelHostBase : IServerView
 		this.target = target;
 		// Each call attaches another page-complete handler, so calling it twice raises the
 		// completed listeners twice per page.
-		this.nodeView.Host().GetSession().AddPageCompleteHandler(new PageCompleteHandler(Handler_PageCompleted));
+		this.nodeView.Host().GetSession().AddChanged(new PageCompleteHandler(Handler_PageCompleted));
 	}
 
 	public void SendCommand(MenuNode node)
@@ -92,7 +92,7 @@ internal abstract partial class ChannelHostBase : IServerView
 		// by the constructor and SetTarget.
 		this.nodeView.RemoveChangedHandler(new EntryCallback(Handler_NodeChanged));
 		this.documentEditor.RemoveSelectHandler(new TwHandler(Handler_CommandExecuted));
-		this.nodeView.Host().GetSession().RemovePageCompleteHandler(new PageCompleteHandler(Handler_PageCompleted));
+		this.nodeView.Host().GetSession().RemoveChanged(new PageCompleteHandler(Handler_PageCompleted));
 		// This is invoked without a null check, so at least one state listener must be registered
 		// before Start reaches this line.
 		this.stateChanged.Invoke(HostState.Closed);
@@ -167,22 +167,22 @@ internal abstract partial class ChannelHostBase : IServerView
 
 	public ConnectionOptions3 GetSnapshot()
 	{
-		return this.nodeView.Host().GetConnectionOptions();
+		return this.nodeView.Host().GetLayoutOptions();
 	}
 
 	public string GetStatusText()
 	{
-		return this.nodeView.Host().GetSession().GetStatusText();
+		return this.nodeView.Host().GetSession().GetTitle();
 	}
 
 	public int GetRetryCount()
 	{
-		return this.nodeView.Host().GetSession().GetRetryCount();
+		return this.nodeView.Host().GetSession().GetMaxItems();
 	}
 
 	public bool IsReady()
 	{
-		return this.nodeView.Host().GetSession().IsReady();
+		return this.nodeView.Host().GetSession().IsEnabled();
 	}
 
 	protected ISettingsProvider GetContextFactory()

@@ -75,7 +75,7 @@ internal sealed class DocumentBrowser2 : IPageDocumentStore
 		storageService = storage; 
 		// The handler registered here must be removed in Flush, or the settings object keeps this
 		// instance reachable.
-		storageService.Host().GetSettings().AddClosedHandler(new ClosedHandler2(OnSettingsClosed)); 
+		storageService.Host().GetSearchSettings().AddChangedHandler(new ClosedHandler2(OnSettingsClosed)); 
 		dispatcher = dispatcherService; 
 		refreshable = refreshTarget; 
 		SetFirstQuery(new TextObservable()); 
@@ -86,7 +86,7 @@ internal sealed class DocumentBrowser2 : IPageDocumentStore
 		paging = false; 
 		// Page size starts from the stored settings; later edits to this value re-page through
 		// OnPageSizeChanged.
-		SetCursor(new IntegerValue(storageService.Host().GetSettings().GetPageSize())); 
+		SetCursor(new IntegerValue(storageService.Host().GetSearchSettings().GetMaxResults())); 
 		GetCursor().AddChangedHandler(new ValueChangedHandler<int>(OnPageSizeChanged)); 
 		SetFirstField(new StateNotifier(new PageEndHandler(NextPage))); 
 		SetSecondField(new StateNotifier(new PageEndHandler(PreviousPage))); 
@@ -379,7 +379,7 @@ internal sealed class DocumentBrowser2 : IPageDocumentStore
 	/// </summary>
 	public void Flush() 
 	{ 
-		storageService.Host().GetSettings().RemoveClosedHandler(new ClosedHandler2(OnSettingsClosed)); 
+		storageService.Host().GetSearchSettings().RemoveChangedHandler(new ClosedHandler2(OnSettingsClosed)); 
 		GetFirstQuery().Deactivate(); 
 		GetSecondQuery().Deactivate(); 
 		GetThirdField().Deactivate(); 
@@ -392,7 +392,7 @@ internal sealed class DocumentBrowser2 : IPageDocumentStore
  
 	public void SetCredentialSet(CredentialSet credentialSet) 
 	{ 
-		storageService.Host().GetSettings().SetCredentialSet(credentialSet); 
+		storageService.Host().GetSearchSettings().SetFromDate(credentialSet); 
 	} 
  
 	private void OnSettingsClosed() 
@@ -507,22 +507,22 @@ internal sealed class DocumentBrowser2 : IPageDocumentStore
  
 	public bool IsOpen() 
 	{ 
-		return storageService.Host().GetSettings().IsOpen(); 
+		return storageService.Host().GetSearchSettings().GetIncludeHeader(); 
 	} 
  
 	public bool IsClosed() 
 	{ 
-		return storageService.Host().GetSettings().IsClosed(); 
+		return storageService.Host().GetSearchSettings().GetIncludeFooter(); 
 	} 
  
 	public bool IsEmpty() 
 	{ 
-		return storageService.Host().GetSettings().IsEmpty(); 
+		return storageService.Host().GetSearchSettings().GetIncludeTotals(); 
 	} 
  
 	public Platform GetPlatform() 
 	{ 
-		switch (storageService.Host().GetSettings().GetRuntimeKind()) 
+		switch (storageService.Host().GetSearchSettings().GetFormatKind()) 
 		{ 
 		case RuntimeKind.Native: 
 			return Platform.Native; 
@@ -539,17 +539,17 @@ internal sealed class DocumentBrowser2 : IPageDocumentStore
  
 	public TimeKind GetStatus() 
 	{ 
-		return storageService.Host().GetSettings().GetTimeKind(); 
+		return storageService.Host().GetSearchSettings().GetTimeZoneKind(); 
 	} 
  
 	public int GetTotal() 
 	{ 
-		return storageService.Host().GetSettings().GetTotal(); 
+		return storageService.Host().GetSearchSettings().GetRowLimit(); 
 	} 
  
 	public SortMode GetInfo() 
 	{ 
-		return storageService.Host().GetSettings().GetSortMode(); 
+		return storageService.Host().GetSearchSettings().GetSortOrder(); 
 	} 
  
 	/// <summary>
@@ -557,25 +557,25 @@ internal sealed class DocumentBrowser2 : IPageDocumentStore
 	/// </summary>
 	public CredentialSet GetCredentialSet() 
 	{ 
-		if (storageService.Host().GetSettings().GetCredentialSet() != CredentialSet.NotSet) 
+		if (storageService.Host().GetSearchSettings().GetFromDate() != CredentialSet.NotSet) 
 		{ 
-			return storageService.Host().GetSettings().GetCredentialSet(); 
+			return storageService.Host().GetSearchSettings().GetFromDate(); 
 		} 
-		if (storageService.Host().GetSettings().GetDefaultCredentialSet() != CredentialSet.NotSet) 
+		if (storageService.Host().GetSearchSettings().GetToDate() != CredentialSet.NotSet) 
 		{ 
-			return storageService.Host().GetSettings().GetDefaultCredentialSet(); 
+			return storageService.Host().GetSearchSettings().GetToDate(); 
 		} 
 		return CredentialSet.Utf8; 
 	} 
  
 	public string GetDescription() 
 	{ 
-		return storageService.Host().GetSettings().GetDescription(); 
+		return storageService.Host().GetSearchSettings().GetSelectedName(); 
 	} 
  
 	public int GetSize() 
 	{ 
-		return storageService.Host().GetSettings().GetSize(); 
+		return storageService.Host().GetSearchSettings().GetPageSize(); 
 	} 
  
 	public bool HasEditor() 

@@ -357,7 +357,7 @@ internal sealed class DocumentBrowser3 : CommandBase2, IBatchWriter2, IDataNode 
 
 	private string ConvertToJson(BsonDocument document)
 	{
-		SearchSettings databaseConfiguration = storageService.Host().GetSettings();
+		SearchSettings databaseConfiguration = storageService.Host().GetSearchSettings();
 		BsonConverter bsonConverter = new BsonConverter(LanguageConverter.ToRuntimeKind(databaseConfiguration.GetFormatKind()), databaseConfiguration.GetTimeZoneKind());
 		return bsonConverter.ToJson(document);
 	}

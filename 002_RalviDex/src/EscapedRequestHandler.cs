@@ -21,7 +21,7 @@ internal sealed class EscapedRequestHandler : IPageMapper
     public void MapRecord(INodeBase node, MenuNode menuNode)
     {
         // Strips three fixed substrings from the node's display text before use.
-        string text = nodeView.Host().GetDisplayText().Replace(StringLookup.GetString(-1399676280), string.Empty).Replace(StringLookup.GetString(-1399676272), string.Empty).Replace(StringLookup.GetString(-1399676288), string.Empty);
+        string text = nodeView.Host().GetSubjectEn().Replace(StringLookup.GetString(-1399676280), string.Empty).Replace(StringLookup.GetString(-1399676272), string.Empty).Replace(StringLookup.GetString(-1399676288), string.Empty);
         // Escapes the cleaned text so it forms a single data segment appended to the configured
         // base address and separator.
         ProcessHelper.OpenTarget(settingsProvider.GetTheme() + StringLookup.GetString(-1399655821) + Uri.EscapeDataString(text));

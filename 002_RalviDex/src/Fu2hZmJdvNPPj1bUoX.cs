@@ -106,7 +106,7 @@ internal sealed class LicenseStatusPresenter : StatefulBase, SourceModel, IPageA
 				stringBuilder.Append(StringLookup.GetString(-1399683604));
 				GetActionHandler().SetText(StringLookup.GetString(-1399671800));
 			}
-			else if (nodeView.Host().IsNewServer())
+			else if (nodeView.Host().IsExpired())
 			{
 				stringBuilder.Append(StringLookup.GetString(-1399683788));
 				GetActionHandler().SetText($"{StringLookup.GetString(-1399683724)}{usageLimit.GetMaxUses()}{StringLookup.GetString(-1399683713)}");

@@ -125,7 +125,7 @@ internal sealed class HistoryViewModel : CommandBase2, IQueryResult, IDataNode
         SetText(userStore.GetTooltip() + StringLookup.GetString(-1399397209));
         // Saved filters for this store are loaded in their stored order, most recent first, as
         // ApplyFilter writes them.
-        foreach (HistorySetting setting in storage.Host().GetSettings().GetTag(userStore.GetTooltip()).GetEntries())
+        foreach (HistorySetting setting in storage.Host().GetTags().GetOrCreateTag(userStore.GetTooltip()).GetEntries())
         {
             history.Add(new StatusInfo(setting.IsEnabled(), setting.IsVisible(), setting.GetComment()));
         }
@@ -463,7 +463,7 @@ internal sealed class HistoryViewModel : CommandBase2, IQueryResult, IDataNode
 
     protected override void Execute()
     {
-        Tag tag = storage.Host().GetSettings().GetTag(userStore.GetTooltip());
+        Tag tag = storage.Host().GetTags().GetOrCreateTag(userStore.GetTooltip());
         // History is written back in full, replacing what was stored, before the change handler is
         // removed.
         tag.GetEntries().Clear();
@@ -722,7 +722,7 @@ internal sealed class HistoryViewModel : CommandBase2, IQueryResult, IDataNode
     {
         // Sleeps in 500 ms steps so disposal stops the wait within half a second; a 3 second
         // setting gives six steps, zero or less none.
-        for (int i = storage.Host().GetSettings().GetRefreshSeconds() * 1000; !disposed && i > 0; i -= 500)
+        for (int i = storage.Host().GetTags().GetLimit() * 1000; !disposed && i > 0; i -= 500)
         {
             Thread.Sleep(500);
         }

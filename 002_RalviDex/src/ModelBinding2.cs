@@ -113,7 +113,7 @@ internal abstract partial class ModelBinding2<T0> : INodeView, ISchemaProvider w
     }
     public void SetName(string title)
     {
-        this.Host().SetTitle(title);
+        this.Host().GetSession().SetTitle(title);
         // Handlers read into a local by the null-conditional call, so a concurrent removal cannot
         // null the delegate mid-call.
         this._stateChanged?.Invoke();

@@ -74,7 +74,7 @@ internal sealed class MongoQuerySource : CommandBase2, IIndexNode, IDataNode
         _userName = userName;
 
         _storage.AddChangedHandler(new EntryCallback(Storage_EntryChanged));
-        _storage.Host().GetStatus().AddSettingChangedHandler(new SettingChangedHandler(Status_SettingChanged));
+        _storage.Host().GetAppSettings().AddChangedHandler(new SettingChangedHandler(Status_SettingChanged));
 
         SetText(_entry.GetTooltip() + StringLookup.GetString(-1399390927));
 
@@ -207,7 +207,7 @@ internal sealed class MongoQuerySource : CommandBase2, IIndexNode, IDataNode
         // The removal builds new delegates for the same instance methods, and delegate equality
         // matches those, so the handlers added in AddIndexUser are detached.
         _storage.RemoveChangedHandler(new EntryCallback(Storage_EntryChanged));
-        _storage.Host().GetStatus().RemoveSettingChangedHandler(new SettingChangedHandler(Status_SettingChanged));
+        _storage.Host().GetAppSettings().RemoveChangedHandler(new SettingChangedHandler(Status_SettingChanged));
 
         _documents.Flush();
 
@@ -311,12 +311,12 @@ internal sealed class MongoQuerySource : CommandBase2, IIndexNode, IDataNode
 
     public string GetIndexName()
     {
-        return _storage.Host().GetStatus().GetName();
+        return _storage.Host().GetAppSettings().GetFontFamily();
     }
 
     public int GetIndexCount()
     {
-        return _storage.Host().GetStatus().GetCount();
+        return _storage.Host().GetAppSettings().GetFontSize();
     }
 
     public int GetIndexTotal()

@@ -77,7 +77,7 @@ internal abstract class RemoteConfigSyncBase : CommandBase2, IPageIndexSet, IDat
 
         // The two order settings start as opposites, and either one changing writes the style back
         // from the first setting alone.
-        var isSecondStyle = _siv_holder.Host().GetAppearance().GetStyle() == SettingKeys.PortKey();
+        var isSecondStyle = _siv_holder.Host().Records().GetFontName() == SettingKeys.PortKey();
 
         _siv_first_order = new BoolSetting(!isSecondStyle);
         GetFirstOrder().AddChangedHandler(new ValueChangedHandler<Boolean>(siv_application_current_style_changed));
@@ -104,7 +104,7 @@ internal abstract class RemoteConfigSyncBase : CommandBase2, IPageIndexSet, IDat
     /// </summary>
     void siv_application_current_style_changed(Boolean value)
     {
-        _siv_holder.Host().GetAppearance().SetStyle(GetFirstOrder().GetValue() ? SettingKeys.HostKey() : SettingKeys.PortKey());
+        _siv_holder.Host().Records().SetFontName(GetFirstOrder().GetValue() ? SettingKeys.HostKey() : SettingKeys.PortKey());
     }
 
     public override void Reset()
@@ -235,7 +235,7 @@ internal abstract class RemoteConfigSyncBase : CommandBase2, IPageIndexSet, IDat
 
             var newsAddress = _siv_effective_configuration.FormatLabel(isDisabled,
                                             isLicensed,
-                                            _siv_holder.Host().GetBuildNumber());
+                                            _siv_holder.Host().Counter().Count());
 
             newsStream = webClient.OpenRead(newsAddress);
         }

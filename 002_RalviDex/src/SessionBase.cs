@@ -1050,12 +1050,12 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
 
     public int TabWidth()
     {
-        return nodeView.Host().Options().GetTabWidth();
+        return nodeView.Host().Records().GetTabWidth();
     }
 
     public void TabWidth(int width)
     {
-        nodeView.Host().Options().SetTabWidth(width);
+        nodeView.Host().Records().SetTabWidth(width);
     }
 
     protected Coordinates AnchorRange()

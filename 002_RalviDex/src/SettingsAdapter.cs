@@ -36,24 +36,24 @@ internal sealed class SettingsAdapter : IHostEnvironment
     {
         // Fails with ArgumentOutOfRangeException on a stored runtime kind outside the four mapped
         // ones.
-        return ToPlatform(storage.Host().GetDisplaySettings().GetRuntimeKind());
+        return ToPlatform(storage.Host().GetSearchSettings().GetFormatKind());
     }
 
     public void SetLanguage(Platform value)
     {
-        storage.Host().GetDisplaySettings().SetRuntimeKind(ToRuntimeKind(value));
+        storage.Host().GetSearchSettings().SetFormatKind(ToRuntimeKind(value));
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     public TimeKind GetTimeouts()
     {
         // Returns the stored time kind even though the member name speaks of timeouts.
-        return storage.Host().GetDisplaySettings().GetTimeKind();
+        return storage.Host().GetSearchSettings().GetTimeZoneKind();
     }
 
     public void SetDateKind(TimeKind value)
     {
-        storage.Host().GetDisplaySettings().SetTimeKind(value);
+        storage.Host().GetSearchSettings().SetTimeZoneKind(value);
     }
 
     [System.Runtime.CompilerServices.SpecialName]

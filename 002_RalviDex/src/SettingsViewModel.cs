@@ -71,7 +71,7 @@ internal sealed class SettingsViewModel : EditorSettingsBase,
         this.mMargin = new BoolSetting();
         // Initial values come from the current options. LoadSettingsIntoControls sets them again
         // later, so the constructor values only matter before the first load.
-        this.mStatus = new ObservableValues(TokenNames.GetTokenName(GetOptions().Editor().GetTokenKind()), TokenNames.EnumerateTokenNames());
+        this.mStatus = new ObservableValues(TokenNames.GetTokenName(GetOptions().GetSearchSettings().GetFromDate()), TokenNames.EnumerateTokenNames());
         this.mTrialDaysText = new TextObservable();
         this.mLanguage = new TextObservable();
         this.mColumnRows = new TextObservable();
@@ -80,11 +80,11 @@ internal sealed class SettingsViewModel : EditorSettingsBase,
         this.mHeight = new BoolSetting();
         this.mFirstToggle = new BoolSetting();
         this.mSecondToggle = new BoolSetting();
-        this.mState = new ObservableValues(GetOptions().Results().GetFontFamily(), GetInstalledFontFamilies());
+        this.mState = new ObservableValues(GetOptions().GetAppSettings().GetFontFamily(), GetInstalledFontFamilies());
         // Results font size choices. The current size is formatted with the invariant culture so
         // it matches these entries and parses back in SaveControlsToSettings.
         this.mMode = new ObservableValues(
-            GetOptions().Results().GetFontSize().ToString(CultureInfo.InvariantCulture),
+            GetOptions().GetAppSettings().GetFontSize().ToString(CultureInfo.InvariantCulture),
             new string[]
             {
                 StringLookup.GetString(-1399395182),
@@ -140,11 +140,11 @@ internal sealed class SettingsViewModel : EditorSettingsBase,
         // Remove command: drops the selected item and selects the first remaining one.
         this.mSecondaryData = new StateNotifier(new PageEndHandler(RemoveSelectedLabel));
 
-        this.mPhase = new ObservableValues(GetOptions().Editor().GetFontFamily(), GetInstalledFontFamilies());
+        this.mPhase = new ObservableValues(GetOptions().GetSearchSettings().GetSelectedName(), GetInstalledFontFamilies());
         // Editor font size choices. This list is shorter than the results list, so a size valid
         // for results may not appear here.
         this.mKind = new ObservableValues(
-            GetOptions().Editor().GetFontSize().ToString(CultureInfo.InvariantCulture),
+            GetOptions().GetSearchSettings().GetPageSize().ToString(CultureInfo.InvariantCulture),
             new string[]
             {
                 StringLookup.GetString(-1399395166),
@@ -223,34 +223,34 @@ internal sealed class SettingsViewModel : EditorSettingsBase,
     protected override void LoadSettingsIntoControls()
     {
         base.LoadSettingsIntoControls();
-        GetInputRows().SetValue(GetOptions().Paths().GetInputPath());
-        GetOutputRows().SetValue(GetOptions().Paths().GetOutputPath());
-        GetErrorRows().SetValue(GetOptions().Paths().GetErrorPath());
-        GetLeftOffset().SetValue(GetOptions().Results().GetLeftOffset());
-        GetRightOffset().SetValue(GetOptions().Editor().GetRightOffset());
-        GetTopOffset().SetValue(GetOptions().Editor().GetTopOffset());
-        GetBottomOffset().SetValue(GetOptions().Editor().GetBottomOffset());
-        GetMargin().SetValue(GetOptions().Layout().GetMargin());
-        GetTrialDaysText().SetValue(GetOptions().TrialDays().ToString(CultureInfo.InvariantCulture));
-        GetLanguage().SetValue(LanguageConverter.ToKey(GetOptions().Editor().GetRuntime()));
-        GetColumnRows().SetValue(TimeKindConverter.ToName(GetOptions().Editor().GetTimeKind()));
-        GetIndexRows().SetValue(SortModeConverter.SortModeToDisplayName(GetOptions().Editor().GetSortMode()));
-        GetStatus().SetValue(TokenNames.GetTokenName(GetOptions().Editor().GetTokenKind()));
-        GetWidth().SetValue(GetOptions().Editor().GetWidth());
-        GetHeight().SetValue(GetOptions().Results().GetHeight());
-        GetFirstToggle().SetValue(GetOptions().Results().GetFirstToggle());
-        GetSecondToggle().SetValue(GetOptions().Results().GetSecondToggle());
-        GetState().SetValue(GetOptions().Results().GetFontFamily());
-        GetMode().SetValue(GetOptions().Results().GetFontSize().ToString(CultureInfo.InvariantCulture));
+        GetInputRows().SetValue(GetOptions().GetProfileSettings().GetPrimaryPath());
+        GetOutputRows().SetValue(GetOptions().GetProfileSettings().GetSecondaryPath());
+        GetErrorRows().SetValue(GetOptions().GetProfileSettings().GetTertiaryPath());
+        GetLeftOffset().SetValue(GetOptions().GetAppSettings().IsEnabled());
+        GetRightOffset().SetValue(GetOptions().GetSearchSettings().GetIncludeHeader());
+        GetTopOffset().SetValue(GetOptions().GetSearchSettings().GetIncludeFooter());
+        GetBottomOffset().SetValue(GetOptions().GetSearchSettings().GetIncludeTotals());
+        GetMargin().SetValue(GetOptions().GetBatchOptions().GetEnabled());
+        GetTrialDaysText().SetValue(GetOptions().GetSearchSettings().GetMaxResults().ToString(CultureInfo.InvariantCulture));
+        GetLanguage().SetValue(LanguageConverter.ToKey(GetOptions().GetSearchSettings().GetFormatKind()));
+        GetColumnRows().SetValue(TimeKindConverter.ToName(GetOptions().GetSearchSettings().GetTimeZoneKind()));
+        GetIndexRows().SetValue(SortModeConverter.SortModeToDisplayName(GetOptions().GetSearchSettings().GetSortOrder()));
+        GetStatus().SetValue(TokenNames.GetTokenName(GetOptions().GetSearchSettings().GetFromDate()));
+        GetWidth().SetValue(GetOptions().GetSearchSettings().GetIsFiltered());
+        GetHeight().SetValue(GetOptions().GetAppSettings().IsVerbose());
+        GetFirstToggle().SetValue(GetOptions().GetAppSettings().IsCompact());
+        GetSecondToggle().SetValue(GetOptions().GetAppSettings().ShowNoticeEnabled());
+        GetState().SetValue(GetOptions().GetAppSettings().GetFontFamily());
+        GetMode().SetValue(GetOptions().GetAppSettings().GetFontSize().ToString(CultureInfo.InvariantCulture));
         // A fresh copy is taken so that adding or removing items on this page does not touch the
         // stored options until SaveControlsToSettings copies them back.
-        this.mLabels = new List<string>(GetOptions().Results().GetRecentItems());
+        this.mLabels = new List<string>(GetOptions().GetAppSettings().GetScanPaths());
         // The first item becomes the selection, or the empty string when the list is empty. The
         // remove command's lock state depends on this, so UpdateRemoveState must run after it.
         this.mDescription = GetLabels().Count != 0 ? GetLabels()[0] : string.Empty;
-        GetPhase().SetValue(GetOptions().Editor().GetFontFamily());
-        GetKind().SetValue(GetOptions().Editor().GetFontSize().ToString(CultureInfo.InvariantCulture));
-        GetContainer().SetValue(GetOptions().Limits().GetLimit());
+        GetPhase().SetValue(GetOptions().GetSearchSettings().GetSelectedName());
+        GetKind().SetValue(GetOptions().GetSearchSettings().GetPageSize().ToString(CultureInfo.InvariantCulture));
+        GetContainer().SetValue(GetOptions().GetTags().GetLimit());
         UpdateRemoveState();
     }
 
@@ -261,45 +261,45 @@ internal sealed class SettingsViewModel : EditorSettingsBase,
     protected override void SaveControlsToSettings()
     {
         base.SaveControlsToSettings();
-        GetOptions().Paths().SetInputPath(GetInputRows().GetValue());
-        GetOptions().Paths().SetOutputPath(GetOutputRows().GetValue());
-        GetOptions().Paths().SetErrorPath(GetErrorRows().GetValue());
-        GetOptions().Results().SetLeftOffset(GetLeftOffset().GetValue());
-        GetOptions().Editor().SetRightOffset(GetRightOffset().GetValue());
-        GetOptions().Editor().SetTopOffset(GetTopOffset().GetValue());
-        GetOptions().Editor().SetBottomOffset(GetBottomOffset().GetValue());
-        GetOptions().Layout().SetMargin(GetMargin().GetValue());
+        GetOptions().GetProfileSettings().SetPrimaryPath(GetInputRows().GetValue());
+        GetOptions().GetProfileSettings().SetSecondaryPath(GetOutputRows().GetValue());
+        GetOptions().GetProfileSettings().SetTertiaryPath(GetErrorRows().GetValue());
+        GetOptions().GetAppSettings().SetEnabled(GetLeftOffset().GetValue());
+        GetOptions().GetSearchSettings().SetIncludeHeader(GetRightOffset().GetValue());
+        GetOptions().GetSearchSettings().SetIncludeFooter(GetTopOffset().GetValue());
+        GetOptions().GetSearchSettings().SetIncludeTotals(GetBottomOffset().GetValue());
+        GetOptions().GetBatchOptions().SetEnabled(GetMargin().GetValue());
         int trialDays;
         // A non-numeric, zero or negative entry is skipped here rather than raising an error, so
-        // the stored trial day count keeps its earlier value. For example, "0" or "abc" leaves it
+        // the stored count keeps its earlier value. For example, "0" or "abc" leaves it
         // unchanged, while "30" stores 30.
         if (int.TryParse(GetTrialDaysText().GetValue(), NumberStyles.Integer, CultureInfo.InvariantCulture, out trialDays) && trialDays > 0)
         {
-            GetOptions().SetTrialDays(trialDays);
+            GetOptions().GetSearchSettings().SetMaxResults(trialDays);
         }
-        GetOptions().Editor().SetRuntime(LanguageConverter.FromKey(GetLanguage().GetValue()));
-        GetOptions().Editor().SetTimeKind(TimeKindConverter.FromName(GetColumnRows().GetValue()));
-        GetOptions().Editor().SetSortMode(SortModeConverter.SortModeFromDisplayName(GetIndexRows().GetValue()));
-        GetOptions().Editor().SetTokenKind(TokenNames.ParseTokenKind(GetStatus().GetValue()));
-        GetOptions().Editor().SetWidth(GetWidth().GetValue());
-        GetOptions().Results().SetHeight(GetHeight().GetValue());
-        GetOptions().Results().SetFirstToggle(GetFirstToggle().GetValue());
-        GetOptions().Results().SetSecondToggle(GetSecondToggle().GetValue());
+        GetOptions().GetSearchSettings().SetFormatKind(LanguageConverter.FromKey(GetLanguage().GetValue()));
+        GetOptions().GetSearchSettings().SetTimeZoneKind(TimeKindConverter.FromName(GetColumnRows().GetValue()));
+        GetOptions().GetSearchSettings().SetSortOrder(SortModeConverter.SortModeFromDisplayName(GetIndexRows().GetValue()));
+        GetOptions().GetSearchSettings().SetFromDate(TokenNames.ParseTokenKind(GetStatus().GetValue()));
+        GetOptions().GetSearchSettings().SetIsFiltered(GetWidth().GetValue());
+        GetOptions().GetAppSettings().SetVerbose(GetHeight().GetValue());
+        GetOptions().GetAppSettings().SetCompact(GetFirstToggle().GetValue());
+        GetOptions().GetAppSettings().SetShowNotice(GetSecondToggle().GetValue());
         // int.Parse throws on text that is not an integer. The size chosen here is therefore
         // expected to be one of the numeric entries offered by the list built in the constructor.
-        GetOptions().Results().SetFont(GetState().GetValue(), int.Parse(GetMode().GetValue(), CultureInfo.InvariantCulture));
+        GetOptions().GetAppSettings().Update(GetState().GetValue(), int.Parse(GetMode().GetValue(), CultureInfo.InvariantCulture));
         // The stored list is cleared and refilled in place, not replaced, so any holder of the
         // options' list instance sees the new contents. Order follows GetLabels(), so item 0
         // becomes the first stored entry.
-        GetOptions().Results().GetRecentItems().Clear();
+        GetOptions().GetAppSettings().GetScanPaths().Clear();
         foreach (string label in GetLabels())
         {
-            GetOptions().Results().GetRecentItems().Add(label);
+            GetOptions().GetAppSettings().GetScanPaths().Add(label);
         }
         // As with the results font, int.Parse throws if the selected editor font size is not an
         // integer string under the invariant culture.
-        GetOptions().Editor().SetFont(GetPhase().GetValue(), int.Parse(GetKind().GetValue(), CultureInfo.InvariantCulture));
-        GetOptions().Limits().SetLimit(GetContainer().GetValue());
+        GetOptions().GetSearchSettings().SetSelection(GetPhase().GetValue(), int.Parse(GetKind().GetValue(), CultureInfo.InvariantCulture));
+        GetOptions().GetTags().SetLimit(GetContainer().GetValue());
     }
 
     private void RemoveSelectedLabel()
@@ -334,12 +334,12 @@ internal sealed class SettingsViewModel : EditorSettingsBase,
 
     public string GetTitle()
     {
-        return NavigationPageToString(GetOptions().Editor().GetSection());
+        return NavigationPageToString(GetOptions().GetSearchSettings().GetRecentMode());
     }
 
     public void SetTitle(string title)
     {
-        GetOptions().Editor().SetSection(StringToNavigationPage(title));
+        GetOptions().GetSearchSettings().SetRecentMode(StringToNavigationPage(title));
     }
 
     /// <summary>

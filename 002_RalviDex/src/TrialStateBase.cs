@@ -7,18 +7,23 @@ using System;
 /// </summary>
 internal abstract class TrialStateBase : IRowSink2
 {
-    private readonly SettingsStateBase host;
+    private readonly ToggleOptions host;
     private readonly RetryCounter counter;
     private readonly EditorRecords records;
+    private readonly ViewSettings2 session;
+    private readonly ConnectionOptions3 layout;
+    private bool singleInstance;
     private DateTime startTime;
     private bool trialEnabled;
     private string subject;
 
-    protected TrialStateBase(SettingsStateBase host, RetryCounter counter)
+    protected TrialStateBase(ToggleOptions host, RetryCounter counter)
     {
         this.host = host ?? throw new ArgumentNullException(nameof(host));
         this.counter = counter ?? throw new ArgumentNullException(nameof(counter));
         this.records = new EditorRecords();
+        this.session = new ViewSettings2();
+        this.layout = new ConnectionOptions3();
         this.startTime = DateTime.MinValue;
         this.trialEnabled = false;
         this.subject = string.Empty;
@@ -37,6 +42,31 @@ internal abstract class TrialStateBase : IRowSink2
     public EditorRecords Records()
     {
         return records;
+    }
+
+    /// <summary>Title, item limit and enabled flag of the open session view.</summary>
+    public ViewSettings2 GetSession()
+    {
+        return session;
+    }
+
+    /// <summary>Saved position and size of the main window.</summary>
+    public ConnectionOptions3 GetLayoutOptions()
+    {
+        return layout;
+    }
+
+    // The three user switches are kept by the host's toggles.
+    public bool AllowRetry() => host.GetEnabled();
+    public void SetAllowRetry(bool value) => host.SetEnabled(value);
+    public bool GetFirstValue() => host.GetVisible();
+    public void SetFirstValue(bool value) => host.SetVisible(value);
+    public bool GetSecondValue() => host.GetRequired();
+    public void SetSecondValue(bool value) => host.SetRequired(value);
+
+    public bool IsSingleInstance()
+    {
+        return singleInstance;
     }
 
     public DateTime GetStartTime()
@@ -100,6 +130,9 @@ internal abstract class TrialStateBase : IRowSink2
         writer.SetParameter("View", host);
         writer.SetParameter("Retry", counter);
         writer.SetParameter("Editor", records);
+        writer.SetParameter("Session", session);
+        writer.SetParameter("Layout", layout);
+        writer.SetBool("SingleInstance", singleInstance);
         writer.SetDateTime("Started", startTime);
         writer.SetBool("Checked", trialEnabled);
         writer.SetStringFlag("Key", subject, true);
@@ -110,6 +143,9 @@ internal abstract class TrialStateBase : IRowSink2
         reader.ReadNested(host, "View", false);
         reader.ReadNested(counter, "Retry", false);
         reader.ReadNested(records, "Editor", false);
+        reader.ReadNested(session, "Session", false);
+        reader.ReadNested(layout, "Layout", false);
+        singleInstance = reader.GetBool("SingleInstance", false);
         startTime = reader.GetDateTime("Started", DateTime.MinValue);
         trialEnabled = reader.GetBool("Checked", false);
         subject = reader.GetString("Key", string.Empty, true);
@@ -123,6 +159,7 @@ internal sealed class EditorRecords : IRowSink2
 {
     private string fontName = "Consolas";
     private int fontSize = 10;
+    private int tabWidth = 4;
     private bool optionEnabled;
     private bool localized;
 
@@ -130,6 +167,8 @@ internal sealed class EditorRecords : IRowSink2
     public void SetFontName(string value) => fontName = value;
     public int GetFontSize() => fontSize;
     public void SetFontSize(int value) => fontSize = value;
+    public int GetTabWidth() => tabWidth;
+    public void SetTabWidth(int value) => tabWidth = value;
     public bool GetOptionEnabled() => optionEnabled;
     public void SetOptionEnabled(bool value) => optionEnabled = value;
     public bool IsLocalized() => localized;
@@ -139,6 +178,7 @@ internal sealed class EditorRecords : IRowSink2
     {
         writer.SetStringFlag("FontName", fontName, false);
         writer.SetIntFlag("FontSize", fontSize, false);
+        writer.SetIntFlag("TabWidth", tabWidth, false);
         writer.SetBool("Option", optionEnabled);
         writer.SetBool("Localized", localized);
     }
@@ -147,6 +187,7 @@ internal sealed class EditorRecords : IRowSink2
     {
         fontName = reader.GetString("FontName", fontName, false);
         fontSize = reader.GetInt("FontSize", fontSize);
+        tabWidth = reader.GetInt("TabWidth", tabWidth);
         optionEnabled = reader.GetBool("Option", optionEnabled);
         localized = reader.GetBool("Localized", localized);
     }

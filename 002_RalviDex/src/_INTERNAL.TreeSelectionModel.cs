@@ -32,7 +32,7 @@ internal sealed class TreeSelectionModel : IDocumentCollectionEditor {
                 if(node.GetPrevious() == null) {
                     documents.Add(node);
                     int position;
-                    if(owner.Host().GetSettings().GetSortMode() == ToggleMode.On) {
+                    if(owner.Host().Host().GetMode() == ToggleMode.On) {
                         // With sorting on, the list is re-sorted on each add, so the new node's
                         // position must be looked up again.
                         documents.Sort(new EntryOrderComparer());

@@ -730,9 +730,9 @@ internal sealed class WMongoDatabaseAreasActionsCollection : CommandBase2, IPage
     {
         ViewOptions2 databaseConnectionPropertiesCollection =
             this.myAreasActionsManager.Host()
-                                      .GetSettings()
-                                      .GetViewSettings()
-                                      .GetOptions(this.myDatabaseConnection.GetClusterSettings().GetTooltip(), this.myDatabaseConnection.GetTooltip());
+                                      .GetBatchOptions()
+                                      .GetEntries()
+                                      .FindOrAdd(this.myDatabaseConnection.GetClusterSettings().GetTooltip(), this.myDatabaseConnection.GetTooltip());
 
         this.GetReadStore().SetValue(databaseConnectionPropertiesCollection.GetPrefix());
         this.GetWriteStore().SetValue(databaseConnectionPropertiesCollection.GetSuffix());
@@ -745,9 +745,9 @@ internal sealed class WMongoDatabaseAreasActionsCollection : CommandBase2, IPage
     {
         ViewOptions2 databaseConnectionPropertiesCollection =
             this.myAreasActionsManager.Host()
-                      .GetSettings()
-                      .GetViewSettings()
-                      .GetOptions(this.myDatabaseConnection.GetClusterSettings().GetTooltip(), this.myDatabaseConnection.GetTooltip());
+                      .GetBatchOptions()
+                      .GetEntries()
+                      .FindOrAdd(this.myDatabaseConnection.GetClusterSettings().GetTooltip(), this.myDatabaseConnection.GetTooltip());
 
         // The selected database name is saved too, though LoadOptions does not restore it;
         // SetOwner gets the name from its caller.
