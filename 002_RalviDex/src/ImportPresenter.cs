@@ -20,7 +20,7 @@ internal sealed class ImportPresenter : StatefulBase, IRowSource, IPageActions
 
     private readonly UsageLimit _usageLimit;
 
-    private readonly LicenseKeyParser _licenseKeyParser;
+    private readonly LicenseKeyParser2 _licenseKeyParser;
 
     private readonly IErrorLogger2 _errorLogger;
 
@@ -33,7 +33,7 @@ internal sealed class ImportPresenter : StatefulBase, IRowSource, IPageActions
     public ImportPresenter(INodeView nodeView,
                            ISettingsProvider settingsProvider,
                            UsageLimit usageLimit,
-                           LicenseKeyParser licenseKeyParser,
+                           LicenseKeyParser2 licenseKeyParser,
                            IErrorLogger2 errorLogger,
                            IPageTextWriter pageTextWriter)
     {

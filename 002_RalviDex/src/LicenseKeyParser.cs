@@ -7,7 +7,7 @@ using System.Text;
 /// <summary>
 /// Subclasses supply the RSA public key as XML and the digests of revoked keys.
 /// </summary>
-internal abstract class LicenseKeyParser
+internal abstract class LicenseKeyParser2
 {
     protected abstract string GetPublicKeyXml();
 

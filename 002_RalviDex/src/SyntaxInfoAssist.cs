@@ -26,7 +26,7 @@ sealed class RegexRuleSet : TextPatternMatcher
     }
 }
 
-sealed class TemplateLineSource : LicenseKeyParser
+sealed class TemplateLineSource : LicenseKeyParser2
 {
     public TemplateLineSource()
     {
@@ -37,7 +37,7 @@ sealed class TemplateLineSource : LicenseKeyParser
         return (string)ResourceHost.GetScriptHost().Execute(ResourceHost.GetResourceStream(), "S\"?1@S!ob/", new object[] { this });
     }
 
-    protected override IEnumerable<string> GetRevokedHashes()
+    protected override IEnumerable<string> GetRevokedKeys()
     {
         return (IEnumerable<string>)ResourceHost.GetScriptHost().Execute(ResourceHost.GetResourceStream(), "j.;g3S!ob3", new object[] { this });
     }
