@@ -1,3 +1,4 @@
+using FastColoredTextBoxNS;
 using System;
 using System.Drawing;
 

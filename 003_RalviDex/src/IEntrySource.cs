@@ -1,3 +1,4 @@
+using FastColoredTextBoxNS;
 using System.Collections.Generic;
 
 public interface IEntrySource

@@ -1,3 +1,4 @@
+using WriteConcern = MongoDB.Driver.WriteConcern;
 /// <summary>
 /// Every call carries a WriteConcern alongside the role or criteria.
 /// </summary>

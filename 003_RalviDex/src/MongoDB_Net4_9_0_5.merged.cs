@@ -1023,15 +1023,15 @@ internal static class ConnectionSettingsMapper
 	{
 		switch (replicaSetPreferenceMode)
 		{
-		case ReadPreferenceMode.const_0:
+		case ReadPreferenceMode.Primary:
 			return FilterMode.const_0;
-		case ReadPreferenceMode.const_1:
+		case ReadPreferenceMode.PrimaryPreferred:
 			return FilterMode.const_1;
-		case ReadPreferenceMode.const_2:
+		case ReadPreferenceMode.Secondary:
 			return FilterMode.const_2;
-		case ReadPreferenceMode.const_3:
+		case ReadPreferenceMode.SecondaryPreferred:
 			return FilterMode.const_3;
-		case ReadPreferenceMode.const_4:
+		case ReadPreferenceMode.Nearest:
 			return FilterMode.const_4;
 		default:
 			throw new ArgumentOutOfRangeException("replicaSetPreferenceMode");

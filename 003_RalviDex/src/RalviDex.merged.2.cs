@@ -1,3 +1,4 @@
+using ReadPreferenceMode = MongoDB.Driver.ReadPreferenceMode;
 internal class RoleDefinition : NamedItem, System.ICloneable {
     private System.Collections.Generic.List<Privilege> privileges;
     private System.Collections.Generic.List<RoleReference> roles;

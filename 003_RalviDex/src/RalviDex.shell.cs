@@ -1,3 +1,4 @@
+using ReadPreferenceMode = MongoDB.Driver.ReadPreferenceMode;
 using MongoDB.Bson;
 using System;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using WriteConcern = MongoDB.Driver.WriteConcern;
 using MongoDB.Bson;
 
 /// <summary>
@@ -32,7 +33,7 @@ internal class RoleCommands : IRelationWriter
 		// When writeConcern is null the field is left out, so the server's default applies.
 		if (writeConcern != null)
 		{
-			document.Add("writeConcern", writeConcern.method_1());
+			document.Add("writeConcern", writeConcern.ToBsonDocument());
 		}
 		this.database.RunCommand(document);
 	}
@@ -47,7 +48,7 @@ internal class RoleCommands : IRelationWriter
 		role.AppendTo(document);
 		if (writeConcern != null)
 		{
-			document.Add("writeConcern", writeConcern.method_1());
+			document.Add("writeConcern", writeConcern.ToBsonDocument());
 		}
 		this.database.RunCommand(document);
 	}
@@ -59,7 +60,7 @@ internal class RoleCommands : IRelationWriter
 		role.AppendTo(document);
 		if (writeConcern != null)
 		{
-			document.Add("writeConcern", writeConcern.method_1());
+			document.Add("writeConcern", writeConcern.ToBsonDocument());
 		}
 		this.database.RunCommand(document);
 	}
