@@ -170,7 +170,7 @@ internal class CommandRouter : IColorResolver
                 return false;
 
             this.dbExplorerTreeModel.SetLocked(database, true);
-            this.shellAction.imethod_1(database, true, "");
+            this.shellAction.OpenDatabase(database, true, "");
         }
         else
         {
@@ -180,7 +180,7 @@ internal class CommandRouter : IColorResolver
                 return false;
 
             this.dbExplorerTreeModel.SetLocked(server, true);
-            this.shellAction.imethod_0(server, true);
+            this.shellAction.OpenServer(server, true);
         }
 
         return true;
