@@ -1,12 +1,12 @@
 using System;
 using System.Threading;
 
-internal abstract partial class ChannelHostBase : IServerView
+internal abstract partial class ChannelHostBase : ISession
 {
 	private PageEntryListHandler stateChanged;
 	private RefreshAllHandler statusChanged;
 	private CancelCallback completed;
-	private IPageInfo target;
+	private IConnectionInfo target;
 	private readonly INodeView nodeView;
 	private readonly IDocumentCollectionEditor documentEditor;
 	private readonly IDocumentTree documentTree;
@@ -14,7 +14,7 @@ internal abstract partial class ChannelHostBase : IServerView
 	private readonly IConverterRegistry converterRegistry;
 	private static ChannelHostBase thisInstance;
 
-	public abstract ItemList CreateComponentHandle();
+	public abstract ItemList CreateSnapshot();
 
 	/// <summary>
 	/// Every dependency is required, and a null one throws before any field is set or any handler
@@ -50,13 +50,13 @@ internal abstract partial class ChannelHostBase : IServerView
 		this.documentTree = documentTree;
 		this.settingsProvider = settingsProvider;
 		this.converterRegistry = converterRegistry;
-		// The handlers attached here are only taken off in Start, and only when the rebuilt tree
+		// The handlers attached here are only taken off in Commit, and only when the rebuilt tree
 		// has no child nodes.
 		this.nodeView.AddChangedHandler(new EntryCallback(Handler_NodeChanged));
 		this.documentEditor.AddSelectHandler(new TwHandler(Handler_CommandExecuted));
 	}
 
-	public void SetTarget(IPageInfo target)
+	public void Apply(IConnectionInfo target)
 	{
 		if (target == null)
 		{
@@ -68,12 +68,12 @@ internal abstract partial class ChannelHostBase : IServerView
 		this.nodeView.Host().GetSession().AddPageCompleteHandler(new PageCompleteHandler(Handler_PageCompleted));
 	}
 
-	public void SendCommand(MenuNode node)
+	public void Import(MenuNode node)
 	{
 		this.nodeView.RaiseEvent(node);
 	}
 
-	public void Start()
+	public void Commit()
 	{
 		if (!CanStart())
 		{
@@ -89,19 +89,19 @@ internal abstract partial class ChannelHostBase : IServerView
 			return;
 		}
 		// Removal builds new delegates over the same instance method, which matches the ones added
-		// by the constructor and SetTarget.
+		// by the constructor and Apply.
 		this.nodeView.RemoveChangedHandler(new EntryCallback(Handler_NodeChanged));
 		this.documentEditor.RemoveSelectHandler(new TwHandler(Handler_CommandExecuted));
 		this.nodeView.Host().GetSession().RemovePageCompleteHandler(new PageCompleteHandler(Handler_PageCompleted));
 		// This is invoked without a null check, so at least one state listener must be registered
-		// before Start reaches this line.
+		// before Commit reaches this line.
 		this.stateChanged.Invoke(HostState.Closed);
 	}
 
-	public void Stop()
+	public void Begin()
 	{
 		this.nodeView.RequestRefresh();
-		// Like Start, this needs a registered state listener, since the delegate is invoked
+		// Like Commit, this needs a registered state listener, since the delegate is invoked
 		// directly.
 		this.stateChanged.Invoke(HostState.Refreshed);
 	}
@@ -154,28 +154,28 @@ internal abstract partial class ChannelHostBase : IServerView
 		this.completed?.Invoke();
 	}
 
-	public INodeBase GetIdentity()
+	public INodeBase Owner()
 	{
 		return this.documentEditor.GetCurrentDocument();
 	}
 
-	public string GetTargetName()
+	public string Label()
 	{
-		// SetTarget must have run first, since target stays null until then.
-		return this.target.GetFullName();
+		// Apply must have run first, since target stays null until then.
+		return this.target.Password();
 	}
 
-	public ConnectionOptions3 GetSnapshot()
+	public WindowState Policy()
 	{
 		return this.nodeView.Host().GetConnectionOptions();
 	}
 
-	public string GetStatusText()
+	public string Key()
 	{
 		return this.nodeView.Host().GetSession().GetStatusText();
 	}
 
-	public int GetRetryCount()
+	public int Priority()
 	{
 		return this.nodeView.Host().GetSession().GetRetryCount();
 	}
@@ -199,7 +199,7 @@ internal abstract partial class ChannelHostBase : IServerView
 	/// Lock-free subscribe: combine with the current list and retry if another thread swapped it in
 	/// the meantime.
 	/// </summary>
-	public void AddStateChangedHandler(PageEntryListHandler value)
+	public void AddFlushedHandler(PageEntryListHandler value)
 	{
 		PageEntryListHandler x = this.stateChanged;
 		PageEntryListHandler value2;
@@ -216,7 +216,7 @@ internal abstract partial class ChannelHostBase : IServerView
 	/// Same retry loop as the add; removing a handler that was never added leaves the list
 	/// unchanged.
 	/// </summary>
-	public void RemoveStateChangedHandler(PageEntryListHandler value)
+	public void RemoveFlushedHandler(PageEntryListHandler value)
 	{
 		PageEntryListHandler x = this.stateChanged;
 		PageEntryListHandler value2;
@@ -229,7 +229,7 @@ internal abstract partial class ChannelHostBase : IServerView
 		while (x != value2);
 	}
 
-	public void AddStatusChangedHandler(RefreshAllHandler value)
+	public void AddStartedHandler(RefreshAllHandler value)
 	{
 		RefreshAllHandler x = this.statusChanged;
 		RefreshAllHandler value2;
@@ -242,7 +242,7 @@ internal abstract partial class ChannelHostBase : IServerView
 		while (x != value2);
 	}
 
-	public void RemoveStatusChangedHandler(RefreshAllHandler value)
+	public void RemoveStartedHandler(RefreshAllHandler value)
 	{
 		RefreshAllHandler x = this.statusChanged;
 		RefreshAllHandler value2;
@@ -255,7 +255,7 @@ internal abstract partial class ChannelHostBase : IServerView
 		while (x != value2);
 	}
 
-	public void AddCompletedHandler(CancelCallback value)
+	public void AddStoppedHandler(CancelCallback value)
 	{
 		CancelCallback x = this.completed;
 		CancelCallback value2;
@@ -268,7 +268,7 @@ internal abstract partial class ChannelHostBase : IServerView
 		while (x != value2);
 	}
 
-	public void RemoveCompletedHandler(CancelCallback value)
+	public void RemoveStoppedHandler(CancelCallback value)
 	{
 		CancelCallback x = this.completed;
 		CancelCallback value2;

@@ -11,7 +11,7 @@ internal interface IServerView
     void Start();
     INodeBase GetIdentity();
     string GetTargetName();
-    ConnectionOptions3 GetSnapshot();
+    WindowState GetSnapshot();
     string GetStatusText();
     int GetRetryCount();
     bool IsReady();

@@ -429,9 +429,9 @@ internal sealed class MessageDialogService : IPageTextWriter
 }
 internal sealed class ReloadHandler : IPageMapper
 {
-	private readonly IServerView serverView;
+	private readonly ISession serverView;
 
-	public ReloadHandler(IServerView serverView)
+	public ReloadHandler(ISession serverView)
 	{
 		if (serverView == null)
 		{
@@ -445,7 +445,7 @@ internal sealed class ReloadHandler : IPageMapper
 	/// </summary>
 	public void MapRecord(INodeBase node, MenuNode menuNode)
 	{
-		serverView.Start();
+		serverView.Commit();
 	}
 }
 internal sealed class EmptyAction : MenuNode

@@ -361,17 +361,17 @@ internal enum MenuItemSet
 	Standard
 }
 
-/// <summary>State of a hosted page or process.</summary>
+/// <summary>State of a hosted page or process. Three states; the other names are the callers' names for them.</summary>
 internal enum HostState
 {
 	Updated,
-	Closed,
 	Running,
-	Started,
-	Stopped,
-	Idle,
-	Refreshed,
-	Changed
+	Closed,
+	Started = Running,
+	Stopped = Closed,
+	Idle = Updated,
+	Refreshed = Running,
+	Changed = Updated
 }
 
 /// <summary>Stage of an export or archive job.</summary>

@@ -15,8 +15,8 @@ using System.Windows.Forms;
 internal partial class MainShell
 {
 	/// <summary>
-	/// Shown builds the menus from menuItems, which must be set by then; ItemSelected and
-	/// Initialized are invoked without null checks.
+	/// Shown builds the menus from menuItems, which must be set by then; itemSelected and
+	/// initialized are invoked without null checks.
 	/// </summary>
 	private void InitializeComponent()
 	{
@@ -331,7 +331,7 @@ internal partial class MainShell
 						barButtonItem.ItemClick += delegate (object clickSender, ItemClickEventArgs clickArgs)
 						{
 							MenuNode selected = (MenuNode)clickArgs.Item.Tag;
-							this.ItemSelected.Invoke(selected);
+							this.itemSelected.Invoke(selected);
 						};
 						this.barManager.Items.Add(barButtonItem);
 						categoryItem.AddItem(barButtonItem).BeginGroup = child.GetSelected();
@@ -353,7 +353,7 @@ internal partial class MainShell
 				this.barManager.EndUpdate();
 			}
 			this.Update();
-			this.Initialized.Invoke();
+			this.initialized.Invoke();
 		};
 		this.SizeChanged += this.MainShell_SizeChanged;
 		((ISupportInitialize)navigationPanel).EndInit();

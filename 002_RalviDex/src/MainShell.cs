@@ -12,7 +12,7 @@ using DevExpress.XtraBars.Docking2010.Views.Tabbed;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Columns;
 
-internal partial class MainShell : ThemedForm, IPageView, IPageEvents, IMessageFilter
+internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IMessageFilter
 {
 	/// <summary>
 	/// Adapter over the add button, built from the dialog context so other code can drive it
@@ -27,7 +27,7 @@ internal partial class MainShell : ThemedForm, IPageView, IPageEvents, IMessageF
 	private readonly IColumnView extraCommand;
 
 	/// <summary>
-	/// Filled when the menus are built in the Shown handler; BindRecord walks it to update each
+	/// Filled when the menus are built in the Shown handler; Track walks it to update each
 	/// command's caption and enabled state.
 	/// </summary>
 	private readonly IDictionary<MenuNode, BarButtonItem> menuButtons;
@@ -320,27 +320,27 @@ internal partial class MainShell : ThemedForm, IPageView, IPageEvents, IMessageF
 		this.documentClosing -= handler;
 	}
 
-	public void Initialize()
+	public void Start()
 	{
 		Application.Run(this);
 	}
 
 	/// <summary>
-	/// Unlike Control.Refresh, this closes the form. Setting closeConfirmed first lets FormClosing
+	/// This closes the form. Setting closeConfirmed first lets FormClosing
 	/// pass without raising Closing.
 	/// </summary>
-	public new void Refresh()
+	public void Stop()
 	{
 		this.closeConfirmed = true;
 		base.Close();
 	}
 
-	public void SetMenuItems(ItemList items)
+	public void Restore(ItemList items)
 	{
 		this.menuItems = items;
 	}
 
-	public void BindRecord(INodeBase record)
+	public void Track(INodeBase record)
 	{
 		// A null record clears the status text and leaves captions as they are.
 		this.statusItem.Caption = record != null ? record.GetDisplayText() : string.Empty;
@@ -366,12 +366,12 @@ internal partial class MainShell : ThemedForm, IPageView, IPageEvents, IMessageF
 		}
 	}
 
-	public void SetTitle(string title)
+	public void Note(string title)
 	{
 		this.Text = title;
 	}
 
-	public void ShowLoading()
+	public void Pause()
 	{
 		if (base.WindowState == FormWindowState.Maximized)
 		{
@@ -383,7 +383,7 @@ internal partial class MainShell : ThemedForm, IPageView, IPageEvents, IMessageF
 		this.dockPanel.Width = 260;
 	}
 
-	public void HideLoading()
+	public void Resume()
 	{
 		if (base.WindowState == FormWindowState.Maximized)
 		{
@@ -392,7 +392,7 @@ internal partial class MainShell : ThemedForm, IPageView, IPageEvents, IMessageF
 		base.Size = new Size(900, 473);
 	}
 
-	public void SetPageIndex(int index)
+	public void Seek(int index)
 	{
 	}
 
@@ -401,13 +401,10 @@ internal partial class MainShell : ThemedForm, IPageView, IPageEvents, IMessageF
 		this.SetFormEnabled(enabled);
 	}
 
-	[Browsable(false)]
-	[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-	public ControlLayout SavedLayout
+	// Width and height are stored through SetRight and SetBottom. SetCursor reads them back
+	// the same way, so both sides must change together.
+	public ControlLayout Cursor()
 	{
-		// Width and height are stored through SetRight and SetBottom. The setter reads them back
-		// the same way, so both sides must change together.
-		get
 		{
 			ControlLayout layout = new ControlLayout();
 			layout.SetBottom(base.Height);
@@ -446,7 +443,10 @@ internal partial class MainShell : ThemedForm, IPageView, IPageEvents, IMessageF
 			}
 			return layout;
 		}
-		set
+	}
+
+	public void SetCursor(ControlLayout value)
+	{
 		{
 			if (value.GetLabel() != MainShell.GetScreenSignature())
 			{
@@ -480,17 +480,41 @@ internal partial class MainShell : ThemedForm, IPageView, IPageEvents, IMessageF
 		}
 	}
 
-	[Browsable(false)]
-	[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-	public event CompleteHandler Initialized;
+	private CompleteHandler initialized;
 
-	[Browsable(false)]
-	[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-	public new event CompleteHandler Closing;
+	private CompleteHandler closing;
 
-	[Browsable(false)]
-	[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-	public event ExpressionHandler ItemSelected;
+	private ExpressionHandler itemSelected;
+
+	public void AddProgressingHandler(CompleteHandler handler)
+	{
+		this.initialized += handler;
+	}
+
+	public void RemoveProgressingHandler(CompleteHandler handler)
+	{
+		this.initialized -= handler;
+	}
+
+	public void AddCompletedHandler(CompleteHandler handler)
+	{
+		this.closing += handler;
+	}
+
+	public void RemoveCompletedHandler(CompleteHandler handler)
+	{
+		this.closing -= handler;
+	}
+
+	public void AddFailedHandler(ExpressionHandler handler)
+	{
+		this.itemSelected += handler;
+	}
+
+	public void RemoveFailedHandler(ExpressionHandler handler)
+	{
+		this.itemSelected -= handler;
+	}
 
 	[Browsable(false)]
 	[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -577,14 +601,14 @@ internal partial class MainShell : ThemedForm, IPageView, IPageEvents, IMessageF
 	}
 
 	/// <summary>
-	/// Closing lets listeners confirm by calling Refresh, which sets closeConfirmed. Without that
+	/// Closing lets listeners confirm by calling Stop, which sets closeConfirmed. Without that
 	/// the close is cancelled. A close already cancelled by another handler is left alone.
 	/// </summary>
 	private void MainShell_FormClosing(object sender, FormClosingEventArgs e)
 	{
 		if (!this.closeConfirmed && !e.Cancel)
 		{
-			this.Closing?.Invoke();
+			this.closing?.Invoke();
 			e.Cancel = !this.closeConfirmed;
 		}
 	}
@@ -647,7 +671,7 @@ internal partial class MainShell : ThemedForm, IPageView, IPageEvents, IMessageF
 		return true;
 	}
 
-	public void ShowMessage(string message)
+	public void Export(string message)
 	{		
 		ThemedForm.SetPendingMessage(message);
 		this.ShowPendingMessage();

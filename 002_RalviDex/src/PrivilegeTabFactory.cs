@@ -15,11 +15,11 @@ internal sealed class PrivilegeTabFactory : ChannelHostBase
     : base(storageService, documentCollectionEditor, documentTree, settings, converterRegistry)
   {
     this.settings = settings;
-    // Must run before CreateComponentHandle, since items may read settings through ItemFactory.
+    // Must run before CreateSnapshot, since items may read settings through ItemFactory.
     ItemFactory.SetSource(this.settings);
   }
 
-  public override ItemList CreateComponentHandle()
+  public override ItemList CreateSnapshot()
   {
     string firstGroupTitle = StringLookup.GetString(-1399708695);
     // Slots 3 to 7 are filled below so that chosen items can be marked selected first; the

@@ -78,7 +78,7 @@ internal static class AppBootstrap
 		container.imethod_0<IMessageDialog, InformationDialogService>();
 		container.imethod_0<ISettingLookup, ConfirmationDialogService>();
 		container.imethod_0<IPathResolver, InputDialogService>();
-		container.imethod_2<ISession, FileSystemAccess>();
+		container.imethod_2<ISession, PrivilegeTabFactory>();
 		container.imethod_2<IProgressTracker, MainForm>();
 		container.imethod_2<IWorkspaceHost, EventPresenter>();
 		container.imethod_2<IControlBinder, MenuBuilder>();

@@ -36,7 +36,7 @@ internal class EventPresenter : IWorkspaceHost
             throw new ArgumentNullException("view");
         }
         // The session handlers are added before the view handlers; both sets are removed together
-        // on Reset2.
+        // on Closed.
         session = model;
         session.AddFlushedHandler(OnFlushed);
         session.AddStoppedHandler(OnStopped);
@@ -56,16 +56,15 @@ internal class EventPresenter : IWorkspaceHost
         progressView.Restore(session.CreateSnapshot());
         // Copies the policy fields into a new options object so the view works on a separate copy
         // until it completes.
-        progressView.SetCursor(new ViewOptions
-                                 {
-                                     Level = session.Policy().Level,
-                                     Rank = session.Policy().Rank,
-                                     Row = session.Policy().Row,
-                                     IsEnabled = session.Policy().IsEnabled,
-                                     Title = session.Policy().Title,
-                                     Column = session.Policy().Column,
-                                     Timeout = session.Policy().Timeout
-                                 });
+        var cursor = new ControlLayout();
+        cursor.SetLeft(session.Policy().XPos());
+        cursor.SetTop(session.Policy().YPos());
+        cursor.SetBottom(session.Policy().Height());
+        cursor.SetEnabled(session.Policy().Maximized());
+        cursor.SetLabel(session.Policy().Monitors());
+        cursor.SetRight(session.Policy().Width());
+        cursor.SetDepth(session.Policy().DbExplorerWidth());
+        progressView.SetCursor(cursor);
         progressView.Export(session.Key());
         progressView.Seek(session.Priority());
         // Starts the view only after all of its state has been set.
@@ -96,35 +95,35 @@ internal class EventPresenter : IWorkspaceHost
         // Writes every field of the view's cursor back to the policy before the commit, in the
         // reverse direction of Initialize.
         var o = progressView.Cursor();
-        session.Policy().Level = o.Level;
-        session.Policy().Rank = o.Rank;
-        session.Policy().Row = o.Row;
-        session.Policy().IsEnabled = o.IsEnabled;
-        session.Policy().Title = o.Title;
-        session.Policy().Column = o.Column;
-        session.Policy().Timeout = o.Timeout;
+        session.Policy().XPos(o.GetLeft());
+        session.Policy().YPos(o.GetTop());
+        session.Policy().Height(o.GetBottom());
+        session.Policy().Maximized(o.IsEnabled());
+        session.Policy().Monitors(o.GetLabel());
+        session.Policy().Width(o.GetRight());
+        session.Policy().DbExplorerWidth(o.GetDepth());
 
         // The commit happens after the write-back so the session saves the edited policy.
         session.Commit();
     }
 
-    void OnFailed(ActionContext context)
+    void OnFailed(MenuNode context)
     {
         session.Import(context);
     }
 
-    void OnFlushed(UpdateEvent updateEvent)
+    void OnFlushed(HostState updateEvent)
     {
         switch (updateEvent)
         {
-        case UpdateEvent.None2: 
+        case HostState.Updated: 
             progressView.Track(session.Owner());
             break;
-        case UpdateEvent.Start2: 
+        case HostState.Running: 
             break;
-        // Reset2 removes every handler added in the constructor and then stops the view, so this
+        // Closed removes every handler added in the constructor and then stops the view, so this
         // presenter gets no further events.
-        case UpdateEvent.Reset2:
+        case HostState.Closed:
             {
                 // clean up - remove all event handlers
                 session.RemoveFlushedHandler(OnFlushed);

@@ -7,22 +7,22 @@ internal interface IProgressTracker {
     /// <summary>
     /// Restores from the snapshot type that ISession.CreateSnapshot returns.
     /// </summary>
-    void Restore(ItemCollection3 snapshot);
-    void Track(IItem item);
+    void Restore(ItemList snapshot);
+    void Track(INodeBase item);
     void Note(string text);
     void Pause();
     void Resume();
     void Export(string path);
     void Seek(int position);
-    ViewOptions Cursor();
-    void SetCursor(ViewOptions cursor);
+    ControlLayout Cursor();
+    void SetCursor(ControlLayout cursor);
     /// <summary>
-    /// Progressing and Completed share ProgressHandler; Failed uses its own delegate.
+    /// Progressing and Completed share CompleteHandler; Failed uses its own delegate.
     /// </summary>
-    void AddProgressingHandler(ProgressHandler handler);
-    void RemoveProgressingHandler(ProgressHandler handler);
-    void AddCompletedHandler(ProgressHandler handler);
-    void RemoveCompletedHandler(ProgressHandler handler);
-    void AddFailedHandler(FailedHandler handler);
-    void RemoveFailedHandler(FailedHandler handler);
+    void AddProgressingHandler(CompleteHandler handler);
+    void RemoveProgressingHandler(CompleteHandler handler);
+    void AddCompletedHandler(CompleteHandler handler);
+    void RemoveCompletedHandler(CompleteHandler handler);
+    void AddFailedHandler(ExpressionHandler handler);
+    void RemoveFailedHandler(ExpressionHandler handler);
 }

@@ -4,26 +4,26 @@
 /// </summary>
 internal interface ISession {
     void Apply(IConnectionInfo connectionInfo);
-    void Import(ActionContext context);
+    void Import(MenuNode context);
     /// <summary>
     /// The snapshot type matches what IProgressTracker.Restore and ILinkable.RestoreSnapshot
     /// accept.
     /// </summary>
-    ItemCollection3 CreateSnapshot();
+    ItemList CreateSnapshot();
     /// <summary>
     /// Begin and Commit are separate calls, so work between them can be grouped.
     /// </summary>
     void Begin();
     void Commit();
-    IItem Owner();
+    INodeBase Owner();
     string Label();
     WindowState Policy();
     string Key();
     int Priority();
-    void AddFlushedHandler(FlushedHandler handler);
-    void RemoveFlushedHandler(FlushedHandler handler);
-    void AddStartedHandler(StartedHandler handler);
-    void RemoveStartedHandler(StartedHandler handler);
-    void AddStoppedHandler(StoppedHandler handler);
-    void RemoveStoppedHandler(StoppedHandler handler);
+    void AddFlushedHandler(PageEntryListHandler handler);
+    void RemoveFlushedHandler(PageEntryListHandler handler);
+    void AddStartedHandler(RefreshAllHandler handler);
+    void RemoveStartedHandler(RefreshAllHandler handler);
+    void AddStoppedHandler(CancelCallback handler);
+    void RemoveStoppedHandler(CancelCallback handler);
 }

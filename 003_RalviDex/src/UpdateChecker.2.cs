@@ -126,19 +126,19 @@ internal class UpdateChecker : CommandBase, IRequestPipeline, IRefreshable
 		}
 	}
 
-	private void OnUpdateEvent(UpdateEvent eventType)
+	private void OnUpdateEvent(HostState eventType)
 	{
 		switch (eventType)
 		{
 		default:
 			// Any value outside the three handled events throws instead of being ignored quietly.
 			throw new ArgumentOutOfRangeException("eventType");
-		case UpdateEvent.None2:
+		case HostState.Updated:
 			break;
-		case UpdateEvent.Start2:
+		case HostState.Running:
 			StartWorker();
 			break;
-		case UpdateEvent.Reset2:
+		case HostState.Closed:
 			mainFormModel.RemoveFlushedHandler(OnUpdateEvent);
 			CancelWorker();
 			break;
