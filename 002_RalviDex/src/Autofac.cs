@@ -129,14 +129,14 @@ internal class ThemedForm : Form
 
 	public void ApplyCurrentTheme()
 	{
-		ThemedForm.ThemeControl(this, true);
+		ThemedForm.ApplyTheme(this, true);
 	}
 
 	/// <summary>
 	/// The type checks are independent rather than else-if, so a control matching several types
 	/// gets every matching block. When blocks set the same property, the later one wins.
 	/// </summary>
-	public static void ThemeControl(Control control, bool recursive)
+	public static void ApplyTheme(Control control, bool recursive)
 	{
 		ThemedForm.PrepareControl(control);
 		Color backColor = ThemedForm.GetWindowColor();
@@ -238,7 +238,7 @@ internal class ThemedForm : Form
 		{
 			foreach (object obj in control.Controls)
 			{
-				ThemedForm.ThemeControl((Control)obj, true);
+				ThemedForm.ApplyTheme((Control)obj, true);
 			}
 		}
 		IRefreshable4 refreshable;

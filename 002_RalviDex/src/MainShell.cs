@@ -272,7 +272,7 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 		}
 	}
 
-	void IPageEvents.UpdateDocument(ISettingsView2 item)
+	void IPageEvents.CloseDocument(ISettingsView2 item)
 	{
 		MainShell.OpenDocument openDocument = this.FindDocument(item);
 		if (openDocument == null)
@@ -305,7 +305,7 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 		return this.editCommand;
 	}
 
-	public IColumnView GetExtraCommand()
+	public IColumnView GetCloseCommand()
 	{
 		return this.extraCommand;
 	}
@@ -398,7 +398,7 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 
 	public void SetEnabled(bool enabled)
 	{
-		this.SetFormEnabled(enabled);
+		this.SetFeatureEnabled(enabled);
 	}
 
 	// Width and height are stored through SetRight and SetBottom. SetCursor reads them back
@@ -418,28 +418,28 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 			layout.SetDepth(this.lowerPanel.Height);
 			if (this.dockPanel.IsTab)
 			{
-				layout.GetStyle().SetMode(ModeKind2.Tabbed);
+				layout.GetStyle().SetLayout(ModeKind2.Tabbed);
 			}
 			else
 			{
 				switch (this.dockPanel.Dock)
 				{
 				case DockingStyle.Float:
-					layout.GetStyle().SetMode(ModeKind2.Floating);
-					layout.GetStyle().SetFloatWidth(this.dockPanel.FloatSize.Width);
-					layout.GetStyle().SetFloatHeight(this.dockPanel.FloatSize.Height);
+					layout.GetStyle().SetLayout(ModeKind2.Floating);
+					layout.GetStyle().SetWidth(this.dockPanel.FloatSize.Width);
+					layout.GetStyle().SetHeight(this.dockPanel.FloatSize.Height);
 					break;
 				case DockingStyle.Left:
-					layout.GetStyle().SetMode(ModeKind2.DockedLeft);
-					layout.GetStyle().SetWidth(this.dockPanel.Width);
+					layout.GetStyle().SetLayout(ModeKind2.DockedLeft);
+					layout.GetStyle().SetLeft(this.dockPanel.Width);
 					break;
 				case DockingStyle.Right:
-					layout.GetStyle().SetMode(ModeKind2.DockedRight);
-					layout.GetStyle().SetWidth(this.dockPanel.Width);
+					layout.GetStyle().SetLayout(ModeKind2.DockedRight);
+					layout.GetStyle().SetLeft(this.dockPanel.Width);
 					break;
 				}
 				// Auto-hide is recorded only for non-tabbed panels.
-				layout.GetStyle().SetAutoHide(this.dockPanel.Visibility == DockVisibility.AutoHide);
+				layout.GetStyle().SetVisible(this.dockPanel.Visibility == DockVisibility.AutoHide);
 			}
 			return layout;
 		}
@@ -516,9 +516,17 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 		this.itemSelected -= handler;
 	}
 
-	[Browsable(false)]
-	[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-	public event ItemHandler4 DocumentActivated;
+	private ItemHandler4 documentActivated;
+
+	public void AddItemHandler(ItemHandler4 handler)
+	{
+		this.documentActivated += handler;
+	}
+
+	public void RemoveItemHandler(ItemHandler4 handler)
+	{
+		this.documentActivated -= handler;
+	}
 
 	/// <summary>
 	/// Runs only when the setter accepted a layout. A mode other than the three handled here keeps
@@ -530,32 +538,32 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 		{
 			return;
 		}
-		switch (this.savedLayout.GetStyle().GetMode())
+		switch (this.savedLayout.GetStyle().GetLayout())
 		{
 		case ModeKind2.Floating:
 			this.dockPanel.Dock = DockingStyle.Float;
-			if (this.savedLayout.GetStyle().GetFloatWidth() > 0 && this.savedLayout.GetStyle().GetFloatHeight() > 0)
+			if (this.savedLayout.GetStyle().GetWidth() > 0 && this.savedLayout.GetStyle().GetHeight() > 0)
 			{
-				this.dockPanel.FloatSize = new Size(this.savedLayout.GetStyle().GetFloatWidth(), this.savedLayout.GetStyle().GetFloatHeight());
+				this.dockPanel.FloatSize = new Size(this.savedLayout.GetStyle().GetWidth(), this.savedLayout.GetStyle().GetHeight());
 			}
 			break;
 		case ModeKind2.DockedLeft:
 			this.dockPanel.Dock = DockingStyle.Left;
-			if (this.savedLayout.GetStyle().GetWidth() > 0)
+			if (this.savedLayout.GetStyle().GetLeft() > 0)
 			{
-				this.dockPanel.Width = this.savedLayout.GetStyle().GetWidth();
+				this.dockPanel.Width = this.savedLayout.GetStyle().GetLeft();
 			}
 			break;
 		case ModeKind2.DockedRight:
 			this.dockPanel.Dock = DockingStyle.Right;
-			if (this.savedLayout.GetStyle().GetWidth() > 0)
+			if (this.savedLayout.GetStyle().GetLeft() > 0)
 			{
-				this.dockPanel.Width = this.savedLayout.GetStyle().GetWidth();
+				this.dockPanel.Width = this.savedLayout.GetStyle().GetLeft();
 			}
 			break;
 		}
 		this.AdjustLayout();
-		if (this.savedLayout.GetStyle().GetAutoHide())
+		if (this.savedLayout.GetStyle().GetVisible())
 		{
 			this.dockPanel.Visibility = DockVisibility.AutoHide;
 		}
@@ -597,7 +605,7 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 
 	private void RaiseDocumentActivated(ISettingsView2 item)
 	{
-		this.DocumentActivated?.Invoke(item);
+		this.documentActivated?.Invoke(item);
 	}
 
 	/// <summary>
