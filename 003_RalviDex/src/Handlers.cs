@@ -93,7 +93,6 @@ public delegate IList<BsonDocument> FindHandler(string pipeline);
 public delegate void FinishedHandler2();
 public delegate void FinishedHandler3(string text, bool flag);
 public delegate void FirstFlagChangedHandler(bool value);
-public delegate void FlushedHandler(UpdateEvent eventType);
 public delegate void FocusHandler(string name, bool visible);
 public delegate void FocusedHandler(IEnumerable<LogMessages> messages);
 public delegate void FocusedNodeChangedHandler();
