@@ -5,7 +5,6 @@ using System.Globalization;
 using MongoDB.Bson;
 using MongoDB.Driver;
 using RalviDex;
-using RalviDex.L;
 
 /// <summary>
 /// Writes DataReader to MongoDB.

@@ -1,6 +1,5 @@
 using System;
 using RalviDex;
-using RalviDex.L;
 
 internal class RawItem
 {

@@ -1,5 +1,4 @@
 using RalviDex;
-using RalviDex.L;
 using System;
 using System.Collections.Generic;
 using System.Linq;

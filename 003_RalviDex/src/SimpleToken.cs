@@ -1,4 +1,3 @@
-using RalviDex.L;
 
 /// <summary>
 /// Carries only its text and adds nothing beyond the ConnectionScheme base.

@@ -1,6 +1,5 @@
 using System;
 
-using Talnelio.RalviDex.Domain.MongoDB.Data;
 
 using MongoDB.Bson;
 

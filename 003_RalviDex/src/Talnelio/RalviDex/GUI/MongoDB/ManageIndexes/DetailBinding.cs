@@ -1,6 +1,3 @@
-using Talnelio.Custom.Structures;
-using Talnelio.RalviDex.GUI.MongoDB.CreateNewIndex;
-using Talnelio.Library.Innovative_Solutions;
 
 namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
 {

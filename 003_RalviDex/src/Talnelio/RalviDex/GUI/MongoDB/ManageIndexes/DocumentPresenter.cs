@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Talnelio.Custom.Structures;
-using Talnelio.RalviDex.Domain.MongoDB.Indexes;
-using Talnelio.RalviDex.GUI.MongoDB.Notification;
 
 using MongoDB.Bson;
 using MongoDB.Driver;

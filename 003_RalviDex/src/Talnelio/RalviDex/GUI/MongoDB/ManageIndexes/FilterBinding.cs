@@ -1,9 +1,5 @@
 using System.Windows.Forms;
 
-using Talnelio.Domain.Utilities;
-using Talnelio.RalviDex.GUI.MongoDB.CreateNewIndex;
-using Talnelio.RalviDex.GUI.MongoDB.DataViewer;
-using Talnelio.RalviDex.GUI.MongoDB.Explorer;
 
 using MongoDB.Driver;
 

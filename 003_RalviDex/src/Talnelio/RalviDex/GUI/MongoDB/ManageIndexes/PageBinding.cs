@@ -1,5 +1,3 @@
-using Talnelio.Custom.Structures;
-using Talnelio.RalviDex.GUI.MongoDB.CreateNewIndex;
 
 namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
 {

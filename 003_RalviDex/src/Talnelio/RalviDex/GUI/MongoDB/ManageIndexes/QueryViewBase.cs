@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Talnelio.Custom.Structures;
-using Talnelio.RalviDex.GUI.MongoDB.CreateNewIndex;
-using Talnelio.RalviDex.GUI.MongoDB.Notification;
-using Talnelio.Library.Innovative_Solutions;
 
 namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
 {

@@ -1,10 +1,5 @@
 using System.Windows.Forms;
 
-using Talnelio.Custom.Structures;
-using Talnelio.RalviDex.GUI.MongoDB.CreateNewIndex;
-using Talnelio.RalviDex.GUI.MongoDB.MainScreen;
-using Talnelio.RalviDex.GUI.MongoDB.Notification;
-using Talnelio.Library.Innovative_Solutions;
 
 namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
 {

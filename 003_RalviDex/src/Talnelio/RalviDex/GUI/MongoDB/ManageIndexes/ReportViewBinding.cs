@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Talnelio.Custom.Structures;
-using Talnelio.RalviDex.GUI.MongoDB.CreateNewIndex;
-using Talnelio.RalviDex.GUI.MongoDB.Notification;
-using Talnelio.Library.Innovative_Solutions;
 
 using MongoDB.Driver;
 

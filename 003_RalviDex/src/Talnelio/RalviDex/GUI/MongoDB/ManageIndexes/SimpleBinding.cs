@@ -1,6 +1,3 @@
-using Talnelio.Custom.Structures;
-using Talnelio.RalviDex.Domain.MongoDB;
-using Talnelio.RalviDex.GUI.MongoDB.CreateNewIndex;
 
 using MongoDB.Driver;
 

@@ -1,11 +1,5 @@
 using System.Windows.Forms;
 
-using Talnelio.ApplicationUtilities.Extensions;
-using Talnelio.Custom.Structures;
-using Talnelio.Domain.Encryption;
-using Talnelio.RalviDex.Domain.MongoDB.Data;
-using Talnelio.RalviDex.GUI.MongoDB.Data.CollectionCreation;
-using Talnelio.Library.Innovative_Solutions;
 
 namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
 {
