@@ -40,10 +40,10 @@ using System.Text;
           }
           // When the checksum fails on settings that require it, the date is reset to
           // DateTime.MinValue and a flag is set rather than rejecting the file.
-          if (settings.method_0() && !ConfigStore<T>.HasValidChecksum(memoryStream))
+          if (settings.HasChecksum() && !ConfigStore<T>.HasValidChecksum(memoryStream))
           {
-            settings.method_15(DateTime.MinValue);
-            settings.method_17(true);
+            settings.SetFirstRunDate(DateTime.MinValue);
+            settings.SetModified(true);
           }
         }
         catch (Exception ex)
@@ -52,7 +52,7 @@ using System.Text;
         }
       }
       else
-        settings.vmethod_0();
+        settings.Reset();
       return settings;
     }
 

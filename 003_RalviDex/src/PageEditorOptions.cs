@@ -14,7 +14,16 @@ public class EditorSettings : IEntityWriter {
     public int EditorHeight { get; set; }
 }
 
-public class DefaultEditorSettings : EditorSettings {
+public class DefaultEditorSettings : EditorSettings, IItemVisitor {
     public DefaultEditorSettings() {
+    }
+
+    // Stored with the application options through the IOptionsWriter side, same key.
+    void IItemVisitor.SaveSettings(IOptionsWriter writer) {
+        writer.WriteInt("EditorHeight", EditorHeight, false);
+    }
+
+    void IItemVisitor.LoadSettings(IOptionsReader reader, int version) {
+        EditorHeight = reader.ReadInt("EditorHeight", EditorHeight);
     }
 }
