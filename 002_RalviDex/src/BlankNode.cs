@@ -12,18 +12,12 @@ internal sealed class BlankNode : MenuNode
         return true;
     }
 
-    public override bool CanExpand
-    {
-        get { return false; }
-    }
+    public override bool CanExpand()
+    { return false; }
 
-    public override System.Drawing.Image Icon
-    {
-        get { return null; }
-    }
+    public override System.Drawing.Image GetImage()
+    { return null; }
 
-    public override string Title
-    {
-        get { return StringLookup.GetString(-1399655943); }
-    }
+    public override string Title()
+    { return StringLookup.GetString(-1399655943); }
 }

@@ -16,8 +16,6 @@ internal sealed class CountedGroup : ItemHolder<INodeCollection>
         SetName($"{StringLookup.GetString(-1399655005)}{GetItems().Length}{StringLookup.GetString(-1399654985)}");
     }
 
-    public override Image Icon
-    {
-        get { return null; }
-    }
+    public override Image GetImage()
+    { return null; }
 }

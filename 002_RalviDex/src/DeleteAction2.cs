@@ -16,13 +16,9 @@ internal sealed class DeleteAction2 : ItemHolder<ICollectionHandle>
         SetName($"Complete database search, obtain {GetItems().Length} results.");
     }
 
-    public override System.Drawing.Image Icon
-    {
-        get { return ImageResources7.LoadBitmap82(); }
-    }
+    public override System.Drawing.Image GetImage()
+    { return ImageResources7.LoadBitmap82(); }
 
-    public override KeyCommand Shortcut
-    {
-        get { return KeyCommand.Del; }
-    }
+    public override KeyCommand Shortcut()
+    { return KeyCommand.Del; }
 }

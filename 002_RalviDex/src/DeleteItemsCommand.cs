@@ -8,7 +8,7 @@ internal sealed class DeleteItemsCommand : ItemHolder<IBindable6>
         SetName(StringLookup.GetString(-1399654726) + name + StringLookup.GetString(-1399415888));
     }
 
-    public override void SetSelection(INodeBase[] nodes)
+    public override void SetItems(INodeBase[] nodes)
     {
         base.SetSelection(nodes);
         // The base call runs first so GetItems returns the new selection before it is counted into
@@ -21,7 +21,7 @@ internal sealed class DeleteItemsCommand : ItemHolder<IBindable6>
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public override System.Drawing.Image Icon()
+    public override System.Drawing.Image GetImage()
     {
         return ImageResources7.LoadBitmap21();
     }

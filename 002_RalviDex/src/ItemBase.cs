@@ -52,7 +52,7 @@ internal abstract class ItemBase : CachedNodeBase, IPageReader, INodeBase, IInde
     }
 
     /// <inheritdoc />
-    public override Image Icon()
+    public override Image GetImage()
     {
         return roleImage ?? (roleImage = ImageResources4.LoadBitmap10());
     }

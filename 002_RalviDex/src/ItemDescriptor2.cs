@@ -105,7 +105,7 @@ internal sealed class ItemDescriptor2 : CachedNodeBase, ISessionContext, INodeBa
     /// Built from the same tooltip, file name and line number as the cached name, but computed
     /// fresh on every call.
     /// </summary>
-    public override string GetDisplayText()
+    public override string GetDescription()
     {
         return $"{this.GetTooltip()}{StringLookup.GetString(-1399673193)}{this.GetContext2().GetFileName()}{StringLookup.GetString(-1399684180)}{this.GetContext2().GetLineNumber()}{StringLookup.GetString(-1399669886)}";
     }

@@ -343,7 +343,7 @@ internal partial class MainShell : ThemedForm, IPageView, IPageEvents, IMessageF
 	public void BindRecord(INodeBase record)
 	{
 		// A null record clears the status text and leaves captions as they are.
-		this.statusItem.Caption = record != null ? record.GetDisplayText() : string.Empty;
+		this.statusItem.Caption = record != null ? record.GetDescription() : string.Empty;
 		foreach (KeyValuePair<MenuNode, BarButtonItem> entry in this.menuButtons)
 		{
 			MenuNode menuNode = entry.Key;

@@ -143,18 +143,15 @@ internal sealed class DefaultToolPalette : OwnedItemBase, IIndexProvider
         return StringLookup.GetString(-1399730232);
     }
 
-    public override Image Icon
+    public override Image GetImage()
     {
-        get
+        // The icon is loaded once and shared by all instances; the check is not synchronized.
+        if (cachedIcon == null)
         {
-            // The icon is loaded once and shared by all instances; the check is not synchronized.
-            if (cachedIcon == null)
-            {
-                cachedIcon = ImageResources7.LoadBitmap53();
-            }
-
-            return cachedIcon;
+            cachedIcon = ImageResources7.LoadBitmap53();
         }
+
+        return cachedIcon;
     }
 }
 
@@ -860,13 +857,9 @@ sealed class BooleanOptionItem : MenuNode
         return store != null && store.IsEnabled();
     }
 
-    public override Image Icon
-    {
-        get { return ImageResources7.LoadBitmap42(); }
-    }
+    public override Image GetImage()
+    { return ImageResources7.LoadBitmap42(); }
 
-    public override string Title
-    {
-        get { return MenuNode.WithSuffix("Update_Many", _upsert); }
-    }
+    public override string Title()
+    { return MenuNode.WithSuffix("Update_Many", _upsert); }
 }

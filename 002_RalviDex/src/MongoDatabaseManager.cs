@@ -105,7 +105,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// <summary>
 	/// アイコン取得用
 	/// </summary>
-	public override Image GetIcon()
+	public override Image GetImage()
 	{
 		// The icon is static, so it is loaded once and shared by every collection node.
 		_icon ??= ImageResources7.LoadBitmap69();
@@ -125,7 +125,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// </summary>
 	/// <param name="key">コマンドキー</param>
 	/// <returns>コマンド文字列</returns>
-	public override string GetCommandText(string key)
+	public override string FormatName(string key)
 	{
 		// Collection settings are read again from the server before building command text, except
 		// for system collections, which skip that round trip.

@@ -12,18 +12,12 @@ internal sealed class PlaceholderNode : MenuNode
         return true;
     }
 
-    public override System.Drawing.Image Icon
-    {
-        get { return null; }
-    }
+    public override System.Drawing.Image GetImage()
+    { return null; }
 
-    public override string Title
-    {
-        get { return "database-export"; }
-    }
+    public override string Title()
+    { return "database-export"; }
 
-    public override bool CanExpand
-    {
-        get { return false; }
-    }
+    public override bool CanExpand()
+    { return false; }
 }

@@ -13,19 +13,15 @@ internal sealed class PluginDescriptor : MenuNode
         return true;
     }
 
-    public override bool CanExpand
-    {
-        get { return false; }
-    }
+    public override bool CanExpand()
+    { return false; }
 
-    public override System.Drawing.Image Image
+    public override System.Drawing.Image GetImage()
     {
         // No icon is shown for this entry.
-        get { return null; }
+        return null;
     }
 
-    public override string Title
-    {
-        get { return StringLookup.GetString(-1399654409); }
-    }
+    public override string Title()
+    { return StringLookup.GetString(-1399654409); }
 }

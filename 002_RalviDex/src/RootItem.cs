@@ -46,7 +46,7 @@ internal sealed class RootItem : OwnedItemBase, IIndexProvider
     }
 
     /// <inheritdoc />
-    public override Image Icon()
+    public override Image GetImage()
     {
         // Loaded once and shared by all root items.
         return documentImage ?? (documentImage = ImageResources7.LoadBitmap02());

@@ -7,7 +7,7 @@ using System.Drawing;
 internal sealed class RowCountFooter : ItemHolder<IFolderView>
 {
     [System.Runtime.CompilerServices.SpecialName] public override Image GetImage() { return ImageResources7.LoadBitmap77(); }
-    public override void SetNodes(INodeBase[] nodes)
+    public override void SetItems(INodeBase[] nodes)
     {
         base.SetNodes(nodes);
         // The caption is rebuilt after the base has stored the nodes, so the count reflects the

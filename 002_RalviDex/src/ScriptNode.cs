@@ -43,7 +43,7 @@ internal sealed class ScriptNode : OwnedItemBase, IGridNodeView, INodeBase, IPag
         return this.role.GetName();
     }
 
-    public override Image GetIcon()
+    public override Image GetImage()
     {
         if (icon == null)
         {
@@ -91,7 +91,7 @@ internal sealed class ScriptNode : OwnedItemBase, IGridNodeView, INodeBase, IPag
         return items;
     }
 
-    public override string GetScript(string command)
+    public override string FormatName(string command)
     {
         var builder = new RoleScriptBuilder();
         // Commands are compared to the same keys used by AddScriptGroup, so the menu entries and

@@ -8,7 +8,7 @@ internal sealed class SelectionCountCommand : ItemHolder<IDocumentEntry>
         SetName(StringLookup.GetString(-1399654726) + name + StringLookup.GetString(-1399416208));
     }
 
-    public override void SetSelection(INodeBase[] nodes)
+    public override void SetItems(INodeBase[] nodes)
     {
         base.SetSelection(nodes);
         // The item count is read after the base call, so it reflects the new selection.
@@ -20,7 +20,7 @@ internal sealed class SelectionCountCommand : ItemHolder<IDocumentEntry>
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public override System.Drawing.Image Icon()
+    public override System.Drawing.Image GetImage()
     {
         return ImageResources7.LoadBitmap09();
     }

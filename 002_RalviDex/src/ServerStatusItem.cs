@@ -122,7 +122,7 @@ internal sealed class ServerStatusItem : CachedNodeBase, INodeView2, INodeBase, 
         return name;
     }
 
-    public override string GetCaption()
+    public override string GetDescription()
     {
         return GetTooltip() + StringLookup.GetString(-1399673193) + ValueTypeNames.DescribeKind(GetRootNode().GetKind()) +
                StringLookup.GetString(-1399669886);

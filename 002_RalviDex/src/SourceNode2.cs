@@ -76,7 +76,7 @@ internal sealed class SourceNode2 : CachedNodeBase, IPageValueSource, IIndexProv
         return StringLookup.GetString(-1399679726);
     }
 
-    public override Image GetIcon()
+    public override Image GetImage()
     {
         if (icon == null)
         {

@@ -734,21 +734,17 @@ internal sealed class DefaultToolProvider : MenuNode
         return true;
     }
 
-    public override Image Icon
-    {
-        get { return ImageResources4.LoadBitmap09(); }
-    }
+    public override Image GetImage()
+    { return ImageResources4.LoadBitmap09(); }
 
-    public override bool CanExpand
+    public override bool CanExpand()
     {
         // Leaf entry: it has no children to expand.
-        get { return false; }
+        return false;
     }
 
-    public override string Title
-    {
-        get { return StringLookup.GetString(-1399657923); }
-    }
+    public override string Title()
+    { return StringLookup.GetString(-1399657923); }
 }
 
 internal static class LiteralBsonConverter

@@ -365,19 +365,15 @@ internal sealed class DeleteAction : MenuNode
         this.collectionName = collectionName;
     }
 
-    public override Image Icon
-    {
-        get { return ImageResources7.LoadBitmap25(); }
-    }
-    public override string Title
+    public override Image GetImage()
+    { return ImageResources7.LoadBitmap25(); }
+    public override string Title()
     {
         // For example, a collection named "logs" gives "[logs] collection will be deleted."
-        get { return "[" + this.collectionName + "] collection will be deleted."; }
+        return "[" + this.collectionName + "] collection will be deleted.";
     }
-    public override KeyCommand Shortcut
-    {
-        get { return KeyCommand.Del; }
-    }
+    public override KeyCommand Shortcut()
+    { return KeyCommand.Del; }
 }
 
 

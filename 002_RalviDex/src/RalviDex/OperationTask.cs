@@ -101,7 +101,7 @@ internal sealed class OperationTask : CachedNodeBase, IPageValueSource, IIndexPr
     /// <summary>
     /// [讀取] 此定位點的圖示
     /// </summary>
-    public override Image GetIcon()
+    public override Image GetImage()
     {
         // The bitmap is loaded on first use and shared by every instance; it is never reloaded.
         return iconCache ?? (iconCache = ImageResources7.LoadBitmap47());
