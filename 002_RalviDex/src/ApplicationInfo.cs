@@ -8,7 +8,7 @@ using System.IO;
 /// </summary>
 internal abstract class ApplicationInfo : ISettingsProvider
 {
-    protected abstract string GetProductName();
+    public abstract string GetProductName();
 
     protected abstract string GetDataFileName();
 
@@ -152,7 +152,7 @@ internal abstract class ApplicationInfo : ISettingsProvider
     /// Returns the data file's creation date, or today's date when the file is missing or cannot be
     /// read. Errors are swallowed so the caller always gets a date.
     /// </summary>
-    public DateTime __na40cde95c912feec6a09cc66()
+    public DateTime GetModifiedAt()
     {
         DateTime result = DateTime.MinValue;
         try
@@ -200,7 +200,7 @@ internal abstract class ApplicationInfo : ISettingsProvider
             text = StringLookup.GetString(-1399673162);
         }
         // The age is counted in whole blocks of 10 days. For example, 25 days gives 2.
-        TimeSpan timeSpan = DateTime.Now - __na40cde95c912feec6a09cc66();
+        TimeSpan timeSpan = DateTime.Now - GetModifiedAt();
         int num2 = (int)(timeSpan.TotalDays / 10.0);
         // InvariantCulture keeps the formatted label independent of the user's locale.
         return string.Format(System.Globalization.CultureInfo.InvariantCulture, StringLookup.GetString(-1399673159), GetProductName(), num, text, num2, extra);

@@ -41,7 +41,7 @@ internal sealed class CollectionNode3 : OwnedItemBase, ICollectionHandle, INodeB
     /// <summary>
     /// Unknown keys give an empty string. The keys must match the ones in AddScriptItems.
     /// </summary>
-    public override string GetCommandText(string key)
+    public override string FormatName(string key)
     {
         var builder = new IndexCommandBuilder();
 

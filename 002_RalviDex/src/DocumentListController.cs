@@ -63,9 +63,9 @@ internal sealed class DocumentListController : LogMonitorBase, IItemListView, IP
         GetFirstCursor().Reset();
     }
 
-    protected override void UpdateEnabledState()
+    protected override void UpdateState()
     {
-        base.UpdateEnabledState();
+        base.UpdateState();
 
         GetDocumentPath().SetEnabled(GetFirstCursor().IsEnabled());
         GetDocumentSource().SetEnabled(GetFirstCursor().IsEnabled());
@@ -106,7 +106,7 @@ internal sealed class DocumentListController : LogMonitorBase, IItemListView, IP
         return true;
     }
 
-    protected override string GetExecutableName()
+    protected override string GetFileName()
     {
         return StringLookup.GetString(-1399711529);
     }

@@ -400,7 +400,7 @@ internal sealed class ActionMenuItem : OwnedItemBase, IFolderView, INodeBase, IP
 		return items;
 	}
 
-	public override string GetCommandText(string command)
+	public override string FormatName(string command)
 	{
 		CommandTextBuilder builder = new CommandTextBuilder();
 

@@ -79,7 +79,7 @@ internal sealed class PropertyItem: OwnedItemBase, IBindable6, INodeBase, IPageE
 		return items;
 	}
 
-	public override string GetTemplate(string key)
+	public override string FormatName(string key)
 	{
 		// Only the key used by the menu group yields text, which wraps the tooltip. Any other key
 		// gives an empty string.

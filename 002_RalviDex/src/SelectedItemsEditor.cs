@@ -115,7 +115,7 @@ internal sealed class SelectedItemsEditor : LogMonitorBase, IItemSource, IPageCo
             return this.selectedItems.Count > this.currentIndex;
         }
     }
-    protected override string GetProgramName()
+    protected override string GetFileName()
     {
         return StringLookup.GetString(-1399711572);
     }

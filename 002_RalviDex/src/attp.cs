@@ -284,7 +284,7 @@ internal sealed class ExportPage : LogMonitorBase, IStoreBrowser, IPageCollectio
         this.started = true;
         return true;
     }
-    protected override string GetToolName()
+    protected override string GetFileName()
     {
         return StringLookup.GetString(-1399711560);
     }

@@ -759,7 +759,7 @@ internal abstract class TypeNameProvider : ApplicationInfo, ITextProvider2, ISet
   protected TypeNameProvider()
   {
   }
-  protected override string GetProductName()
+  public override string GetProductName()
   {
     return StringLookup.GetString(-1399707958);
   }

@@ -123,7 +123,7 @@ internal class AddFilesForm : DialogForm, ILayoutSlots, IAccessible
 		this.useFilenamesBinding = value;
 	}
 
-	protected override int DefaultHeight()
+	protected override int GetHelpTopicId()
 	{
 		return 340;
 	}

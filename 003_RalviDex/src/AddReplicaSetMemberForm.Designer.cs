@@ -51,7 +51,7 @@ public class AddReplicaSetMemberForm : DialogForm, IAddReplicaSetMemberForm, INo
         this.Text = isEdit ? "Edit replica set member" : "New replica set member";
     }
 
-    protected override int GetDialogHeight()
+    protected override int GetHelpTopicId()
     {
         return 0x1ea;
     }

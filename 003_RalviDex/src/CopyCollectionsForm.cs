@@ -311,7 +311,7 @@ public partial class CopyCollectionsForm : BaseChildForm, ITagList, IWidget
         return new BarManager[] { barManager };
     }
 
-    protected override Image GetIcon() {
+    protected override Image GetIconImage() {
         return ImageResources.GetCopyCollectionsIcon();
     }
 

@@ -55,7 +55,7 @@ class CopyDatabaseForm : DialogForm, IContentNode, IAccessible
 
     #endregion
 
-    protected override int GetDefaultHeight()
+    protected override int GetHelpTopicId()
     {
 	    return 180;
     }

@@ -50,7 +50,7 @@ internal class CreateFunctionCommand : MenuCommand
     /// <summary>
     /// Gets the actions on click.
     /// </summary>
-    public override CommandKind2 ClickAction
+    public override CommandKind2 Kind
     {
         get
         {

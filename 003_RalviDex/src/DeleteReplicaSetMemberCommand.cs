@@ -46,7 +46,7 @@ internal class DeleteReplicaSetMemberCommand : MenuCommand
     /// <summary>
     /// Gets the actions on click.
     /// </summary>
-    public override CommandKind2 ClickAction
+    public override CommandKind2 Kind
     {
         get
         {

@@ -48,7 +48,7 @@ internal class DeleteShardCommand : MenuCommand
     /// <summary>
     /// Gets the actions on click.
     /// </summary>
-    public override CommandKind2 ClickAction
+    public override CommandKind2 Kind
     {
         get
         {

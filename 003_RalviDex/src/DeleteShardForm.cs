@@ -71,7 +71,7 @@ public class DeleteShardForm : BaseChildForm, IRemoveShardView, IWidget
         defaultCaptionColor = laCaption1.Appearance.ForeColor;
     }
 
-    protected override Image GetIcon()
+    protected override Image GetIconImage()
     {
         return ImageResources.smethod_34();
     }

@@ -67,7 +67,7 @@ partial class EditDocumentForm : DialogForm, IAccessible, IDocumentEditor
 
     #endregion
 
-    protected override int GetDefaultHeight()
+    protected override int GetHelpTopicId()
     {
         return -1;
     }

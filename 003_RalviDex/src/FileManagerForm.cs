@@ -184,7 +184,7 @@ public class FileManagerForm : BaseChildForm, IConnectionEditor, IWidget
         return 340;
     }
 
-    protected override System.Drawing.Image GetIcon()
+    protected override System.Drawing.Image GetIconImage()
     {
         return ImageResources.GetFileImage();
     }

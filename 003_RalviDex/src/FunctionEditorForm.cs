@@ -57,7 +57,7 @@ class FunctionEditorForm : BaseChildForm, IFunctionEditView, IWidget
         this.SetCodeBinding(new ScriptEditorAdapter(this.edCode, null));
     }
 
-    protected override int GetDefaultHeight()
+    protected override int GetHelpTopicId()
     {
         // Fixed starting height in pixels for the panel, smaller than the 394 designer height.
         return 350;
@@ -103,7 +103,7 @@ class FunctionEditorForm : BaseChildForm, IFunctionEditView, IWidget
         this.codeBinding = binding;
     }
 
-    protected override Image GetFormImage()
+    protected override Image GetIconImage()
     {
         return ImageResources2.GetFunctionEditorIcon();
     }

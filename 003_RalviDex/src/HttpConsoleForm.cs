@@ -15,7 +15,7 @@ partial class HttpConsoleForm : BaseChildForm, IDocumentSaver, IWidget {
 		webBrowser.Visible = false;
 	}
 
-	protected override Image GetFormImage() {
+	protected override Image GetIconImage() {
 		return ImageResources2.GetHttpConsoleIcon();
 	}
 

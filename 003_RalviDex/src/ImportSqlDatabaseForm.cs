@@ -403,7 +403,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 		}
 	}
 
-	protected override Image GetIcon()
+	protected override Image GetIconImage()
 	{
 		return ImageResources9.ImportSqlDatabaseIcon();
 	}

@@ -133,7 +133,7 @@ internal partial class MapReduceEditorForm : BaseChildForm, IFolderNode, IWidget
 		this.ExpandResultPanel();
 	}
 
-	protected override Image GetFormIcon()
+	protected override Image GetIconImage()
 	{
 		return ImageResources2.GetMapReduceIcon();
 	}

@@ -123,7 +123,7 @@ public abstract class MenuCommand
     /// <summary>
     /// Gets the action on click.
     /// </summary>
-    public virtual CommandKind2 ClickAction
+    public virtual CommandKind2 Kind
     {
         get
         {

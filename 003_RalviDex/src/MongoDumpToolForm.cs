@@ -120,7 +120,7 @@ public class MongoDumpToolForm : ConsoleToolBaseForm, ITimedOperation, IRefresha
         foreach (string item in items) { suppressEventCount++; try { edCollections.SelectItem(item); } finally { suppressEventCount--; } }
     }
 
-    protected override Image GetIcon() {
+    protected override Image GetIconImage() {
         return ImageResources.GetDumpIcon();
     }
 

@@ -8,7 +8,7 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 
 public partial class MongoRestoreToolForm : ConsoleToolBaseForm, IGridRoot, ITimedOperation, IWidget {
-  protected override Image GetIcon() {
+  protected override Image GetIconImage() {
     return ImageResources.GetMongoRestoreImage();
   }
 

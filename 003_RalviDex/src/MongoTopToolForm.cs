@@ -73,7 +73,7 @@ internal partial class MongoTopToolForm : ConsoleToolBaseForm, IOutputSink, IRep
         }
     }
 
-    protected override Image GetToolImage() {
+    protected override Image GetIconImage() {
         return ImageResources2.GetMongotopIcon();
     }
 

@@ -72,7 +72,7 @@ internal partial class NewDocumentForm : DialogForm, IAccessible, IDocumentForm
 		bAddAndContinue.Top = bOk.Top;
 	}
 
-	protected override int GetDefaultHeight()
+	protected override int GetHelpTopicId()
 	{
 		return 230;
 	}

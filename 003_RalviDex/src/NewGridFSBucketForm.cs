@@ -40,7 +40,7 @@ public class NewGridFSBucketForm : DialogForm, IIconProvider, INode
         base.ShowModal();
     }
 
-    protected override int GetPreferredHeight()
+    protected override int GetHelpTopicId()
     {
         return 380;
     }

@@ -107,7 +107,7 @@ public class NewIndexForm : DialogForm, IIndexFormView, INode
         Text = (readOnly ? "查看索引属性 (只读)" : "创建新的索引");
     }
 
-    protected override int GetDefaultHeight()
+    protected override int GetHelpTopicId()
     {
         return 450;
     }

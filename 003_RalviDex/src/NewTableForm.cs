@@ -87,7 +87,7 @@ internal partial class NewTableForm : DialogForm, IPanelLayout, IAccessible
 		this.UpdatePageVisibility();
 	}
 
-	protected override int GetPreferredHeight()
+	protected override int GetHelpTopicId()
 	{
 		return 210;
 	}

@@ -55,7 +55,7 @@ internal class NewViewForm : DialogForm, ISettingsHost, IAccessible
 		base.ShowForm();
 	}
 
-	protected override int vmethod_0()
+	protected override int GetHelpTopicId()
 	{
 		return -1;
 	}

@@ -272,13 +272,13 @@ internal class OperationMonitorForm : BaseChildForm, IDocumentSet, IWidget
         OnCopyRecentFilter?.Invoke(index);
     }
 
-    protected override int GetFormId()
+    protected override int GetHelpTopicId()
     {
         // -1 is returned as this form's id.
         return -1;
     }
 
-    protected override System.Drawing.Image GetFormImage()
+    protected override System.Drawing.Image GetIconImage()
     {
         return ImageResources2.GetOperationMonitorIcon();
     }

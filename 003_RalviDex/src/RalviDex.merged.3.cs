@@ -116,7 +116,7 @@ public class CopyDatabaseForm2 : DialogForm, IAccountView, INode
     {
         this.databaseName = name;
     }
-    protected override int GetPreferredHeight()
+    protected override int GetHelpTopicId()
     {
         return 180;
     }

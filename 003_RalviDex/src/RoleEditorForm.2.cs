@@ -93,7 +93,7 @@ internal class RoleEditorForm: BaseChildForm, IDialogForm, IWidget {
 	/// This height is larger than the designer's 491, so the role and privilege lists get room when
 	/// the form opens.
 	/// </summary>
-	protected override int GetDefaultHeight() {
+	protected override int GetHelpTopicId() {
 		return 620;
 	}
 
@@ -276,7 +276,7 @@ internal class RoleEditorForm: BaseChildForm, IDialogForm, IWidget {
 		}
 	}
 
-	protected override System.Drawing.Image GetFormImage() {
+	protected override System.Drawing.Image GetIconImage() {
 		return ImageResources2.GetRoleEditorIcon();
 	}
 

@@ -129,7 +129,7 @@ class ServerStatusForm : BaseChildForm, IStatusView, IWidget
         OnPageSelectionChanged();
     }
     
-    protected override Image GetFormImage()
+    protected override Image GetIconImage()
     {
     	return ImageResources2.GetServerPropertiesIcon();
     }

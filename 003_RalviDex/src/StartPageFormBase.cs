@@ -206,7 +206,7 @@ public class StartPageFormBase : BaseChildForm, IWidget, IRowController
 		line2.Anchor = (AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
 	}
 
-	protected override Image GetIcon()
+	protected override Image GetIconImage()
 	{
 		return ImageResources9.StartPageIcon();
 	}

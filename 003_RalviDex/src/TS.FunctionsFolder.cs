@@ -9,7 +9,7 @@ internal class FunctionsFolder : DatabaseScopedNode
 	{
 	}
 
-	protected override ItemCollection3 CreateChildren()
+	protected override ItemCollection3 GetItems()
 	{
 		return new ItemCollection3(new ActionContext[]
 		{

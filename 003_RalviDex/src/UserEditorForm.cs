@@ -47,7 +47,7 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
         _CustomData = new ScriptEditorAdapter(this.edCustomData, null);
     }
 
-    protected override int PreferredHeight()
+    protected override int GetHelpTopicId()
     {
         return 790;
     }
@@ -133,7 +133,7 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
             _OnRolesChanged();
     }
 
-    protected override Image GetFormImage()
+    protected override Image GetIconImage()
     {
         return ImageResources2.GetUserEditorIcon();
     }
