@@ -77,7 +77,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         Reset();
     }
 
-    protected override string GetInitialScript()
+    protected override string DefaultText()
     {
         string name = documentEntry.GetDocuments().GetUniqueName(StringLookup.GetString(-1399404484), false);
         string script = StringLookup.GetString(-1399404479) + name + StringLookup.GetString(-1399402948) + name + StringLookup.GetString(-1399402593) + name + StringLookup.GetString(-1399402509);
@@ -87,7 +87,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         {
             return script;
         }
-        return base.GetInitialScript();
+        return base.DefaultText();
     }
 
     public IEnumerable<string> GetNames()
@@ -178,9 +178,9 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         FinishOperation(message, false);
     }
 
-    protected override void UpdateCommandState()
+    protected override void UpdateCommands()
     {
-        base.UpdateCommandState();
+        base.UpdateCommands();
         GetToolbar().SetLocked(SaveCommand().IsLocked());
         FindPreviousCommand().SetSelected(false);
     }

@@ -80,7 +80,7 @@ internal sealed partial class IndexCreationModel : StatefulBase, IPageOptions2, 
     /// <returns><c>true</c> if both are set, <c>false</c> otherwise.</returns>
     public bool IsEnabled() => (GetPath() != string.Empty) && (GetKey() != string.Empty);
 
-    private void FInsertion()
+    public override void ApplyChanges()
     {
         // Painel DE e PARA estão na mesma collection??
         IUserStore Original = cc_fields.GetClusterSettings();

@@ -81,28 +81,44 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 	public TextObservable ReportCache { get; }
 	public BoolSetting ContextPreferences { get; }
 
-	public override bool IsNamed { get { return mStorage.Host.GetSettings().IsVerbose(); } }
-	public override string DisplayName { get { return mStorage.Host.GetSettings().GetFontFamily(); } }
-	public override int MaxItems { get { return mStorage.Host.GetSettings().GetFontSize(); } }
+	// IPageController's accessor and subscription methods over the properties and events above.
+	IPageDocumentStore IPageController.Host() => Host;
+	IEditorState IPageController.ResultsPane() => ResultsPane;
+	IEditorState IPageController.ToolbarPane() => ToolbarPane;
+	IEditorState IPageController.ErrorPane() => ErrorPane;
+	IEditorState IPageController.StatusPane() => StatusPane;
+	BoolSetting IPageController.PreferenceStore() => PreferenceStore;
+	TextObservable IPageController.ReportCache() => ReportCache;
+	BoolSetting IPageController.ContextPreferences() => ContextPreferences;
+	void IPageController.AddProgressChanged(LevelCallback handler) => ProgressChanged += handler;
+	void IPageController.RemoveProgressChanged(LevelCallback handler) => ProgressChanged -= handler;
+	void IPageController.AddFinished(ToggleHandler2 handler) => Finished += handler;
+	void IPageController.RemoveFinished(ToggleHandler2 handler) => Finished -= handler;
+	void IPageController.AddRefreshed(PageResetHandler handler) => Refreshed += handler;
+	void IPageController.RemoveRefreshed(PageResetHandler handler) => Refreshed -= handler;
+	void IPageController.AddStatusChanged(PairHandler handler) => StatusChanged += handler;
+	void IPageController.RemoveStatusChanged(PairHandler handler) => StatusChanged -= handler;
+	void IPageController.AddItemChanged(FlagsHandler handler) => ItemChanged += handler;
+	void IPageController.RemoveItemChanged(FlagsHandler handler) => ItemChanged -= handler;
+	void IPageController.AddItemStarting(IntPairHandler handler) => ItemStarting += handler;
+	void IPageController.RemoveItemStarting(IntPairHandler handler) => ItemStarting -= handler;
 
-	public override Color? GetColor
+	public override bool IsNamed() { return mStorage.Host.GetSettings().IsVerbose(); }
+	public override string DisplayName() { return mStorage.Host.GetSettings().GetFontFamily(); }
+	public override int MaxItems() { return mStorage.Host.GetSettings().GetFontSize(); }
+
+	public override Color? GetColor()
 	{
-		get
-		{
-			if(mDocumentEntry == null)
-				return mUserStore?.GetConnection()?.GetDisplayColor();
-			return mDocumentEntry.GetClusterSettings()?.GetConnection()?.GetDisplayColor();
-		}
+		if(mDocumentEntry == null)
+			return mUserStore?.GetConnection()?.GetDisplayColor();
+		return mDocumentEntry.GetClusterSettings()?.GetConnection()?.GetDisplayColor();
 	}
 
-	public override Account GetStyle
+	public override Account GetStyle()
 	{
-		get
-		{
-			if(mDocumentEntry == null)
-				return mUserStore;
-			return mDocumentEntry;
-		}
+		if(mDocumentEntry == null)
+			return mUserStore;
+		return mDocumentEntry;
 	}
 
 	public void Load(IUserStore userStore)
@@ -156,7 +172,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 	private async void StartSession()
 	{
 		mSessionStarting = true;
-		RefreshLockState();
+		UpdateCommands();
 		RaiseError(StringLookup.GetString(-1399402387));
 		IUserStore Store = mUserStore ?? mDocumentEntry.GetClusterSettings();
 		ConnectionSettings7 Settings = Store.GetConnection().Settings;
@@ -229,7 +245,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		finally
 		{
 			mSessionStarting = false;
-			RefreshLockState();
+			UpdateCommands();
 		}
 	}
 
@@ -389,7 +405,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		return Result;
 	}
 
-	protected override CommandPump CreateCommandPump(StreamReader FileReader, StreamWriter FileWriter)
+	protected override CommandPump CreatePump(StreamReader FileReader, StreamWriter FileWriter)
 	{
 		mCancelScriptExecution = false;
 		mExecuteFilePartCount = 0;
@@ -545,9 +561,9 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		mConsoleSession?.CancelAll();
 	}
 
-	protected override void RefreshLockState()
+	protected override void UpdateCommands()
 	{
-		base.RefreshLockState();
+		base.UpdateCommands();
 		bool Locked = GetBusyState().IsLocked();
 		ResultsPane.SetLocked(Locked);
 		StatusPane.SetLocked(Locked);

@@ -113,13 +113,32 @@ internal sealed class QueryExecutor : CommandBase2, IFilterEditor, IDataNode
 
     public event SignalHandler Started;
 
-    public event FinishedHandler Finished;
+    public event CompletedHandler Finished;
 
     public event IntHandler2 ProgressChanged;
 
-    public override Color? GetColor => mEntry.GetClusterSettings()?.GetConnection()?.GetColor();
+    public override Color? GetColor() => mEntry.GetClusterSettings()?.GetConnection()?.GetDisplayColor();
 
-    public override Account GetStyle => mEntry;
+    public override Account GetStyle() => mEntry;
+
+    // IFilterEditor's accessor and subscription methods over the properties and events above.
+    IEditorState IFilterEditor.StopCommand() => StopCommand;
+    IEditorState IFilterEditor.RunCommand() => RunCommand;
+    ObservableValues IFilterEditor.SelectedCollectionName() => SelectedCollectionName;
+    IntegerValue IFilterEditor.LimitValue() => Delay;
+    BoolSetting IFilterEditor.IsAggregateMode() => IsDefaultMode;
+    BoolSetting IFilterEditor.IsTextMode() => IsTextMode;
+    BoolSetting IFilterEditor.IsJsonMode() => IsJsonMode;
+    BoolSetting IFilterEditor.IsBinaryMode() => IsBinaryMode;
+    BoolSetting IFilterEditor.IsInteractive() => IsInteractive;
+    ItemCollection32 IFilterEditor.Results() => Results;
+    string IFilterEditor.StatusMessage() => StatusMessage;
+    void IFilterEditor.AddStarted(SignalHandler handler) => Started += handler;
+    void IFilterEditor.RemoveStarted(SignalHandler handler) => Started -= handler;
+    void IFilterEditor.AddFinished(CompletedHandler handler) => Finished += handler;
+    void IFilterEditor.RemoveFinished(CompletedHandler handler) => Finished -= handler;
+    void IFilterEditor.AddProgressChanged(IntHandler2 handler) => ProgressChanged += handler;
+    void IFilterEditor.RemoveProgressChanged(IntHandler2 handler) => ProgressChanged -= handler;
 
     //------------------------------------------------------------------------------------------------------------------------
     // Public Methods

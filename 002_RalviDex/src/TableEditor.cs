@@ -411,15 +411,11 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
         get { return workspace; }
     }
 
-    public override Color? GetColor
-    {
-        get { return account.GetClusterSettings()?.GetConnection()?.GetDisplayColor(); }
-    }
+    public override Color? GetColor()
+    { return account.GetClusterSettings()?.GetConnection()?.GetDisplayColor(); }
 
-    public override Account GetStyle
-    {
-        get { return account; }
-    }
+    public override Account GetStyle()
+    { return account; }
 
     protected override bool CanExecute()
     {

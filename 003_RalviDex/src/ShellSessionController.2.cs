@@ -284,13 +284,13 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		}
 	}
 
-	protected override TextRange[] SplitStatements(string script)
+	protected override TextRange[] ParseStatements(string script)
 	{
 		ShellCommandParser parser = new ShellCommandParser();
 		return parser.ExtractStatements(script);
 	}
 
-	protected override void ShowSettings()
+	protected override void ResetEditor()
 	{
 		this.container.Resolve<IOptionsHost>().GetOptionsDialog().ShowPage(SortKind.Shell);
 	}
@@ -317,7 +317,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	/// Resets the run state before anything can fail, so the catch block can still complete and
 	/// publish the error through CompleteStatement.
 	/// </summary>
-	protected override void RunStatements(TextRange[] ranges)
+	protected override void ExecuteStatementsCore(TextRange[] ranges)
 	{
 		this.statements = ranges;
 		this.runAllStatements = true;
