@@ -697,12 +697,12 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         openHandlers -= handler;
     }
 
-    void IEventLogger.LogMessage(int code, string message)
+    void IEventLogger.SetBarText(int code, string message)
     {
         closeHandlers?.Invoke(message, code);
     }
 
-    void IEventLogger.LogEntry(int code, string message, bool isError, bool append)
+    void IEventLogger.ReplaceBarContent(int code, string message, bool isError, bool append)
     {
         logHandlers?.Invoke(code, message, isError, append);
     }

@@ -69,7 +69,7 @@ internal sealed class AsyncCollectionWriter : IDocumentEditor2
     private void SaveConnectionList (string clientRelatedGuid, BsonValue connListObject, bool isSystem)
     {
         int taskId = GetNewSaveCounterCount ();
-        eventLogger.__n002d50512b22ffca07311ef1 (taskId, StringLookup.GetString (-1399418839) + clientRelatedGuid + StringLookup.GetString (-1399418824));
+        eventLogger.SetBarText (taskId, StringLookup.GetString (-1399418839) + clientRelatedGuid + StringLookup.GetString (-1399418824));
 
         long changedCount = 0;
         Exception error = null;
@@ -103,7 +103,7 @@ internal sealed class AsyncCollectionWriter : IDocumentEditor2
 
             // The final log entry always uses the same task id as the opening entry so the two can
             // be paired; the last argument marks it as an error only when an exception was caught.
-            eventLogger.__na19f0f3704dd3cd72d4c0a04 (taskId, message, false, error != null);
+            eventLogger.ReplaceBarContent (taskId, message, false, error != null);
         }, scheduler);
         // The task is created unstarted and only started after the continuation is attached.
         saveTask.Start ();
@@ -112,7 +112,7 @@ internal sealed class AsyncCollectionWriter : IDocumentEditor2
     private void RemoveConnectionList (string documentId, bool isSystem)
     {
         int taskId = GetNewSaveCounterCount ();
-        eventLogger.__n002d50512b22ffca07311ef1 (taskId, StringLookup.GetString (-1399418797) + documentId + StringLookup.GetString (-1399418824));
+        eventLogger.SetBarText (taskId, StringLookup.GetString (-1399418797) + documentId + StringLookup.GetString (-1399418824));
 
         long changedCount = 0;
         Exception error = null;
@@ -140,7 +140,7 @@ internal sealed class AsyncCollectionWriter : IDocumentEditor2
             else
                 message = StringLookup.GetString (-1399669951) + documentId + StringLookup.GetString (-1399418657);
 
-            eventLogger.__na19f0f3704dd3cd72d4c0a04 (taskId, message, false, error != null);
+            eventLogger.ReplaceBarContent (taskId, message, false, error != null);
         }, scheduler);
         removeTask.Start ();
     }

@@ -250,12 +250,12 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
 
     ViewSettings IStorageService.CreateSettings() => new ViewSettings();
 
-    ViewSettings IStorageService.CopySettings(IUserStore storeP) => new ViewSettings(storeP.GetConnection());
+    ViewSettings IStorageService.GetSettings(IUserStore storeP) => new ViewSettings(storeP.GetConnection());
 
     /// <summary>
     /// Titles must be unique across stores; a duplicate throws before anything is added.
     /// </summary>
-    IUserStore IStorageService.AddConnection(ViewSettings settingsP, string folderNameP)
+    IUserStore IStorageService.Connect(ViewSettings settingsP, string folderNameP)
     {
         if (this.FindEntry(settingsP.GetTitle()) != null)
         {
@@ -269,7 +269,7 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
     /// On a rename, the new title is checked for uniqueness first, then the host and the tree are
     /// renamed, and only then are the settings applied.
     /// </summary>
-    void IStorageService.UpdateConnection(IUserStore storeP, ViewSettings settingsP)
+    void IStorageService.SaveSettings(IUserStore storeP, ViewSettings settingsP)
     {
         if (storeP.GetTooltip() != settingsP.GetTitle())
         {
@@ -290,7 +290,7 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
     /// <summary>
     /// An enabled store is reset before it is unlinked from its parent and the store list.
     /// </summary>
-    void IStorageService.RemoveConnection(IUserStore storeP)
+    void IStorageService.Disconnect(IUserStore storeP)
     {
         if (storeP.IsEnabled())
         {
@@ -302,7 +302,7 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
         this.Notify(storeP, ChangeKind.Removed);
     }
 
-    bool IStorageService.ContainsEntry(string nameP) => this.FindEntry(nameP) != null;
+    bool IStorageService.Contains(string nameP) => this.FindEntry(nameP) != null;
 
     public IUserStore FindEntry(string nameP) => this.stores.FindByName(nameP);
 
@@ -375,14 +375,14 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
         this.Notify(editorP, ChangeKind.Changed);
     }
 
-    public ICollectionHandle CreateScript(IDocumentEntry entryP, ScriptDocument scriptP)
+    public ICollectionHandle CreateFunction(IDocumentEntry entryP, ScriptDocument scriptP)
     {
         ICollectionHandle handle = entryP.CreateScript(scriptP);
         this.Notify(handle, ChangeKind.Added);
         return handle;
     }
 
-    public void DeleteScript(ICollectionHandle handleP)
+    public void DropFunction(ICollectionHandle handleP)
     {
         handleP.GetEntry().DeleteScript(handleP);
         this.Notify(handleP, ChangeKind.Removed);
@@ -556,7 +556,7 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
 
     public override IEnumerable<INodeCollection> Sources() => this.stores;
 
-    public IEnumerable<IUserStore> Items2 => this.stores;
+    public IEnumerable<IUserStore> Items2() => this.stores;
 
     /// <summary>
     /// Enabled connections get their marker again after each refresh; with no stores this step is

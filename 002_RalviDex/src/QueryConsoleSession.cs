@@ -832,12 +832,12 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		return mStorage.Host.GetSettings().IsEnabled();
 	}
 
-	void IEventLogger.ReportStatus(int code, string message)
+	void IEventLogger.SetBarText(int code, string message)
 	{
 		StatusChanged?.Invoke(message, code);
 	}
 
-	void IEventLogger.ReportItem(int code, string message, bool first, bool second)
+	void IEventLogger.ReplaceBarContent(int code, string message, bool first, bool second)
 	{
 		ItemChanged?.Invoke(code, message, first, second);
 	}

@@ -117,7 +117,7 @@ internal sealed class QueryExecutor : CommandBase2, IFilterEditor, IDataNode
 
     public event IntHandler2 ProgressChanged;
 
-    public override Color? GetColor() => mEntry.GetClusterSettings()?.GetConnection()?.GetDisplayColor();
+    public override Color? GetColor() => mEntry.GetClusterSettings()?.GetConnection()?.GetColor();
 
     public override Account GetStyle() => mEntry;
 

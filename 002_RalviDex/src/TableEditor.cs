@@ -361,12 +361,12 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
         return true;
     }
 
-    void IEventLogger.ReportIndexProgress(int progress, string name)
+    void IEventLogger.SetBarText(int progress, string name)
     {
         IndexProgress?.Invoke(name, progress);
     }
 
-    void IEventLogger.ReportIndexProperty(int number, string name, bool first, bool second)
+    void IEventLogger.ReplaceBarContent(int number, string name, bool first, bool second)
     {
         IndexPropertyChanged?.Invoke(number, name, first, second);
     }

@@ -1070,7 +1070,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		while (current != previous);
 	}
 
-	void IRowWriter.WriteOutput(int line, string text)
+	void IRowWriter.WriteRow(int line, string text)
 	{
 		OutputReceivedHandler handler = this.outputReceived;
 		if (handler != null)
@@ -1079,7 +1079,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		}
 	}
 
-	void IRowWriter.WriteOutputDetail(int line, string text, bool isError, bool isLast)
+	void IRowWriter.WriteRow(int line, string text, bool isError, bool isLast)
 	{
 		OutputDetailHandler handler = this.outputDetail;
 		if (handler != null)
