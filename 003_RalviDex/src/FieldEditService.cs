@@ -32,47 +32,47 @@ internal class FieldEditService : IBsonUpdater
         this.table = table;
     }
 
-    public void SetField(string fieldName, BsonValue value)
+    public void AddField(string fieldName, BsonValue value)
     {
         this.StartAddField(fieldName, value, false);
     }
 
-    public void SetFieldValue(string fieldName, BsonValue value)
+    public void AddFieldMatching(string fieldName, BsonValue value)
     {
         this.StartAddField(fieldName, value, true);
     }
 
-    public void SetFlag(BsonValue id, string fieldName, bool flag)
+    public void RemoveField(BsonValue id, string fieldName, bool flag)
     {
         this.StartRemoveField(fieldName, false);
     }
 
-    public void SetNamedFlag(BsonValue id, string fieldName, bool flag)
+    public void RemoveFieldMatching(BsonValue id, string fieldName, bool flag)
     {
         this.StartRemoveField(fieldName, true);
     }
 
-    public void SetDocument(BsonDocument document)
+    public void InsertDocument(BsonDocument document)
     {
         this.table.InsertDocument(document);
     }
 
-    public void MergeDocument(BsonDocument document)
+    public void UpdateDocument(BsonDocument document)
     {
         this.table.SaveDocument(document);
     }
 
-    public void SetValue(BsonValue id)
+    public void DeleteDocument(BsonValue id)
     {
         this.table.RemoveById(id);
     }
 
-    public BsonDocument BuildUpdate(BsonValue id, string fieldName, BsonValue value)
+    public BsonDocument FindDocument(BsonValue id, string fieldName, BsonValue value)
     {
         return this.table.FindAndModify(id, fieldName, value);
     }
 
-    public void SetOption(BsonValue id, string fieldName, bool flag)
+    public void SetFieldValue(BsonValue id, string fieldName, bool flag)
     {
         this.table.UpdateField(id, fieldName, flag);
     }
