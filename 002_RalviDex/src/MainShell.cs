@@ -12,7 +12,7 @@ using DevExpress.XtraBars.Docking2010.Views.Tabbed;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Columns;
 
-internal partial class MainShell : ThemedForm, IPageView, IPageEvents, IMessageFilter
+internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IMessageFilter
 {
 	/// <summary>
 	/// Adapter over the add button, built from the dialog context so other code can drive it
@@ -27,7 +27,7 @@ internal partial class MainShell : ThemedForm, IPageView, IPageEvents, IMessageF
 	private readonly IColumnView extraCommand;
 
 	/// <summary>
-	/// Filled when the menus are built in the Shown handler; BindRecord walks it to update each
+	/// Filled when the menus are built in the Shown handler; Track walks it to update each
 	/// command's caption and enabled state.
 	/// </summary>
 	private readonly IDictionary<MenuNode, BarButtonItem> menuButtons;
@@ -272,7 +272,7 @@ internal partial class MainShell : ThemedForm, IPageView, IPageEvents, IMessageF
 		}
 	}
 
-	void IPageEvents.UpdateDocument(ISettingsView2 item)
+	void IPageEvents.CloseDocument(ISettingsView2 item)
 	{
 		MainShell.OpenDocument openDocument = this.FindDocument(item);
 		if (openDocument == null)
@@ -305,7 +305,7 @@ internal partial class MainShell : ThemedForm, IPageView, IPageEvents, IMessageF
 		return this.editCommand;
 	}
 
-	public IColumnView GetExtraCommand()
+	public IColumnView GetCloseCommand()
 	{
 		return this.extraCommand;
 	}
@@ -320,27 +320,27 @@ internal partial class MainShell : ThemedForm, IPageView, IPageEvents, IMessageF
 		this.documentClosing -= handler;
 	}
 
-	public void Initialize()
+	public void Start()
 	{
 		Application.Run(this);
 	}
 
 	/// <summary>
-	/// Unlike Control.Refresh, this closes the form. Setting closeConfirmed first lets FormClosing
+	/// This closes the form. Setting closeConfirmed first lets FormClosing
 	/// pass without raising Closing.
 	/// </summary>
-	public new void Refresh()
+	public void Stop()
 	{
 		this.closeConfirmed = true;
 		base.Close();
 	}
 
-	public void SetMenuItems(ItemList items)
+	public void Restore(ItemList items)
 	{
 		this.menuItems = items;
 	}
 
-	public void BindRecord(INodeBase record)
+	public void Track(INodeBase record)
 	{
 		// A null record clears the status text and leaves captions as they are.
 		this.statusItem.Caption = record != null ? record.GetDescription() : string.Empty;
@@ -366,12 +366,12 @@ internal partial class MainShell : ThemedForm, IPageView, IPageEvents, IMessageF
 		}
 	}
 
-	public void SetTitle(string title)
+	public void Note(string title)
 	{
 		this.Text = title;
 	}
 
-	public void ShowLoading()
+	public void Pause()
 	{
 		if (base.WindowState == FormWindowState.Maximized)
 		{
@@ -383,7 +383,7 @@ internal partial class MainShell : ThemedForm, IPageView, IPageEvents, IMessageF
 		this.dockPanel.Width = 260;
 	}
 
-	public void HideLoading()
+	public void Resume()
 	{
 		if (base.WindowState == FormWindowState.Maximized)
 		{
@@ -392,22 +392,19 @@ internal partial class MainShell : ThemedForm, IPageView, IPageEvents, IMessageF
 		base.Size = new Size(900, 473);
 	}
 
-	public void SetPageIndex(int index)
+	public void Seek(int index)
 	{
 	}
 
 	public void SetEnabled(bool enabled)
 	{
-		this.SetFormEnabled(enabled);
+		this.SetFeatureEnabled(enabled);
 	}
 
-	[Browsable(false)]
-	[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-	public ControlLayout SavedLayout
+	// Width and height are stored through SetRight and SetBottom. SetCursor reads them back
+	// the same way, so both sides must change together.
+	public ControlLayout Cursor()
 	{
-		// Width and height are stored through SetRight and SetBottom. The setter reads them back
-		// the same way, so both sides must change together.
-		get
 		{
 			ControlLayout layout = new ControlLayout();
 			layout.SetBottom(base.Height);
@@ -421,32 +418,35 @@ internal partial class MainShell : ThemedForm, IPageView, IPageEvents, IMessageF
 			layout.SetDepth(this.lowerPanel.Height);
 			if (this.dockPanel.IsTab)
 			{
-				layout.GetStyle().SetMode(ModeKind2.Tabbed);
+				layout.GetStyle().SetLayout(ModeKind2.Tabbed);
 			}
 			else
 			{
 				switch (this.dockPanel.Dock)
 				{
 				case DockingStyle.Float:
-					layout.GetStyle().SetMode(ModeKind2.Floating);
-					layout.GetStyle().SetFloatWidth(this.dockPanel.FloatSize.Width);
-					layout.GetStyle().SetFloatHeight(this.dockPanel.FloatSize.Height);
+					layout.GetStyle().SetLayout(ModeKind2.Floating);
+					layout.GetStyle().SetWidth(this.dockPanel.FloatSize.Width);
+					layout.GetStyle().SetHeight(this.dockPanel.FloatSize.Height);
 					break;
 				case DockingStyle.Left:
-					layout.GetStyle().SetMode(ModeKind2.DockedLeft);
-					layout.GetStyle().SetWidth(this.dockPanel.Width);
+					layout.GetStyle().SetLayout(ModeKind2.DockedLeft);
+					layout.GetStyle().SetLeft(this.dockPanel.Width);
 					break;
 				case DockingStyle.Right:
-					layout.GetStyle().SetMode(ModeKind2.DockedRight);
-					layout.GetStyle().SetWidth(this.dockPanel.Width);
+					layout.GetStyle().SetLayout(ModeKind2.DockedRight);
+					layout.GetStyle().SetLeft(this.dockPanel.Width);
 					break;
 				}
 				// Auto-hide is recorded only for non-tabbed panels.
-				layout.GetStyle().SetAutoHide(this.dockPanel.Visibility == DockVisibility.AutoHide);
+				layout.GetStyle().SetVisible(this.dockPanel.Visibility == DockVisibility.AutoHide);
 			}
 			return layout;
 		}
-		set
+	}
+
+	public void SetCursor(ControlLayout value)
+	{
 		{
 			if (value.GetLabel() != MainShell.GetScreenSignature())
 			{
@@ -480,21 +480,53 @@ internal partial class MainShell : ThemedForm, IPageView, IPageEvents, IMessageF
 		}
 	}
 
-	[Browsable(false)]
-	[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-	public event CompleteHandler Initialized;
+	private CompleteHandler initialized;
 
-	[Browsable(false)]
-	[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-	public new event CompleteHandler Closing;
+	private CompleteHandler closing;
 
-	[Browsable(false)]
-	[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-	public event ExpressionHandler ItemSelected;
+	private ExpressionHandler itemSelected;
 
-	[Browsable(false)]
-	[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-	public event ItemHandler4 DocumentActivated;
+	public void AddProgressingHandler(CompleteHandler handler)
+	{
+		this.initialized += handler;
+	}
+
+	public void RemoveProgressingHandler(CompleteHandler handler)
+	{
+		this.initialized -= handler;
+	}
+
+	public void AddCompletedHandler(CompleteHandler handler)
+	{
+		this.closing += handler;
+	}
+
+	public void RemoveCompletedHandler(CompleteHandler handler)
+	{
+		this.closing -= handler;
+	}
+
+	public void AddFailedHandler(ExpressionHandler handler)
+	{
+		this.itemSelected += handler;
+	}
+
+	public void RemoveFailedHandler(ExpressionHandler handler)
+	{
+		this.itemSelected -= handler;
+	}
+
+	private ItemHandler4 documentActivated;
+
+	public void AddItemHandler(ItemHandler4 handler)
+	{
+		this.documentActivated += handler;
+	}
+
+	public void RemoveItemHandler(ItemHandler4 handler)
+	{
+		this.documentActivated -= handler;
+	}
 
 	// IPageView's methods over the members above: Initialized starts the session, Closing stops it.
 	void IPageView.BindItems(ItemList items) => SetMenuItems(items);
@@ -517,32 +549,32 @@ internal partial class MainShell : ThemedForm, IPageView, IPageEvents, IMessageF
 		{
 			return;
 		}
-		switch (this.savedLayout.GetStyle().GetMode())
+		switch (this.savedLayout.GetStyle().GetLayout())
 		{
 		case ModeKind2.Floating:
 			this.dockPanel.Dock = DockingStyle.Float;
-			if (this.savedLayout.GetStyle().GetFloatWidth() > 0 && this.savedLayout.GetStyle().GetFloatHeight() > 0)
+			if (this.savedLayout.GetStyle().GetWidth() > 0 && this.savedLayout.GetStyle().GetHeight() > 0)
 			{
-				this.dockPanel.FloatSize = new Size(this.savedLayout.GetStyle().GetFloatWidth(), this.savedLayout.GetStyle().GetFloatHeight());
+				this.dockPanel.FloatSize = new Size(this.savedLayout.GetStyle().GetWidth(), this.savedLayout.GetStyle().GetHeight());
 			}
 			break;
 		case ModeKind2.DockedLeft:
 			this.dockPanel.Dock = DockingStyle.Left;
-			if (this.savedLayout.GetStyle().GetWidth() > 0)
+			if (this.savedLayout.GetStyle().GetLeft() > 0)
 			{
-				this.dockPanel.Width = this.savedLayout.GetStyle().GetWidth();
+				this.dockPanel.Width = this.savedLayout.GetStyle().GetLeft();
 			}
 			break;
 		case ModeKind2.DockedRight:
 			this.dockPanel.Dock = DockingStyle.Right;
-			if (this.savedLayout.GetStyle().GetWidth() > 0)
+			if (this.savedLayout.GetStyle().GetLeft() > 0)
 			{
-				this.dockPanel.Width = this.savedLayout.GetStyle().GetWidth();
+				this.dockPanel.Width = this.savedLayout.GetStyle().GetLeft();
 			}
 			break;
 		}
 		this.AdjustLayout();
-		if (this.savedLayout.GetStyle().GetAutoHide())
+		if (this.savedLayout.GetStyle().GetVisible())
 		{
 			this.dockPanel.Visibility = DockVisibility.AutoHide;
 		}
@@ -584,18 +616,18 @@ internal partial class MainShell : ThemedForm, IPageView, IPageEvents, IMessageF
 
 	private void RaiseDocumentActivated(ISettingsView2 item)
 	{
-		this.DocumentActivated?.Invoke(item);
+		this.documentActivated?.Invoke(item);
 	}
 
 	/// <summary>
-	/// Closing lets listeners confirm by calling Refresh, which sets closeConfirmed. Without that
+	/// Closing lets listeners confirm by calling Stop, which sets closeConfirmed. Without that
 	/// the close is cancelled. A close already cancelled by another handler is left alone.
 	/// </summary>
 	private void MainShell_FormClosing(object sender, FormClosingEventArgs e)
 	{
 		if (!this.closeConfirmed && !e.Cancel)
 		{
-			this.Closing?.Invoke();
+			this.closing?.Invoke();
 			e.Cancel = !this.closeConfirmed;
 		}
 	}
@@ -658,7 +690,7 @@ internal partial class MainShell : ThemedForm, IPageView, IPageEvents, IMessageF
 		return true;
 	}
 
-	public void ShowMessage(string message)
+	public void Export(string message)
 	{		
 		ThemedForm.SetPendingMessage(message);
 		this.ShowPendingMessage();
