@@ -158,7 +158,7 @@ public abstract class LicenseKeyParser
 
 	private bool IsRevoked(string licenseKey)
 	{
-		string hash = Md5Hasher.HashUnicode(licenseKey);
+		string hash = HashHelper.ComputeDigest(licenseKey);
 		foreach (string current in this.GetRevokedHashes())
 		{
 			if (hash == current)

@@ -13,7 +13,7 @@ internal class LicenseKeyVerifier : LicenseKeyParser
 	}
 
 	/// <summary>
-	/// Each entry is compared with Md5Hasher.HashUnicode of the key exactly as entered.
+	/// Each entry is compared with HashHelper.ComputeDigest of the key exactly as entered.
 	/// Reformatting a key's line breaks changes its hash.
 	/// </summary>
 	protected override IEnumerable<string> GetRevokedHashes()
