@@ -98,7 +98,7 @@ public partial class ConsoleToolBaseForm : BaseChildForm, ITimedOperation, IWidg
     /// </summary>
     private void DoStatusMessage(string s)
     {
-        edOutput.GetEditor().MyInsertText(s);
+        edOutput.GetEditor().AppendText(s);
         if (DateTime.Now.Subtract(FLastUpdate).TotalSeconds > 2)
         {
             FLastUpdate = DateTime.Now;

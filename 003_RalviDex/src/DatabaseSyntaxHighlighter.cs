@@ -11,27 +11,27 @@ using System.Text.RegularExpressions;
 internal class DatabaseSyntaxHighlighter : SyntaxHighlighter
 {
     private bool minimal;
-    private readonly Regex stringRegex = new Regex("\"[^\"]*\"|'[^']*'", SyntaxHighlighter.smethod_0());
-    private readonly TextStyleBase tableStyle = new TextStyle(new SolidBrush(Palette.GetTableColor()), null, FontStyle.Regular);
+    private readonly Regex stringRegex = new Regex("\"[^\"]*\"|'[^']*'", SyntaxHighlighter.RegexCompiledOption);
+    private readonly Style tableStyle = new TextStyle(new SolidBrush(Palette.GetTableColor()), null, FontStyle.Regular);
     private readonly List<string> tableNames = new List<string>();
     /// <summary>
     /// Matches integers, decimals and exponents such as "12", "3.5" and "1e-3".
     /// </summary>
-    private readonly Regex numberRegex = new Regex("\\b\\d+[\\.]?\\d*([eE]\\-?\\d+)?\\b", SyntaxHighlighter.smethod_0());
-    private readonly TextStyleBase procedureStyle = new TextStyle(new SolidBrush(Palette.GetProcedureColor()), null, FontStyle.Regular);
+    private readonly Regex numberRegex = new Regex("\\b\\d+[\\.]?\\d*([eE]\\-?\\d+)?\\b", SyntaxHighlighter.RegexCompiledOption);
+    private readonly Style procedureStyle = new TextStyle(new SolidBrush(Palette.GetProcedureColor()), null, FontStyle.Regular);
     private readonly List<string> procedureNames = new List<string>();
-    private readonly Regex lineCommentRegex = new Regex("//.*$", RegexOptions.Multiline | SyntaxHighlighter.smethod_0());
-    private readonly Regex blockCommentRegex = new Regex("(?s:/\\*((?!\\*/).)*\\*/)", RegexOptions.Singleline | SyntaxHighlighter.smethod_0());
+    private readonly Regex lineCommentRegex = new Regex("//.*$", RegexOptions.Multiline | SyntaxHighlighter.RegexCompiledOption);
+    private readonly Regex blockCommentRegex = new Regex("(?s:/\\*((?!\\*/).)*\\*/)", RegexOptions.Singleline | SyntaxHighlighter.RegexCompiledOption);
     /// <summary>
     /// The lookbehind requires the keyword to start the line or follow a non-word character, so
     /// "xfind" does not colour "find".
     /// </summary>
-    private readonly Regex primaryKeywordRegex = new Regex(string.Format("(?<=(^|\\s|[^\\w\\d])){0}\\b", DatabaseSyntaxHighlighter.BuildAlternation(Keywords.smethod_10())), SyntaxHighlighter.smethod_0());
-    private readonly Regex secondaryKeywordRegex = new Regex(string.Format("(?<=(^|\\s|[^\\w\\d])){0}\\b", DatabaseSyntaxHighlighter.BuildAlternation(Keywords.smethod_9())), SyntaxHighlighter.smethod_0());
+    private readonly Regex primaryKeywordRegex = new Regex(string.Format("(?<=(^|\\s|[^\\w\\d])){0}\\b", DatabaseSyntaxHighlighter.BuildAlternation(Keywords.smethod_10())), SyntaxHighlighter.RegexCompiledOption);
+    private readonly Regex secondaryKeywordRegex = new Regex(string.Format("(?<=(^|\\s|[^\\w\\d])){0}\\b", DatabaseSyntaxHighlighter.BuildAlternation(Keywords.smethod_9())), SyntaxHighlighter.RegexCompiledOption);
     /// <summary>
     /// Methods are coloured only after a dot and when an opening and a closing parenthesis follow.
     /// </summary>
-    private readonly Regex methodRegex = new Regex(string.Format("(?<=\\.){0}(?=\\((\\w|\\W)*\\))", DatabaseSyntaxHighlighter.BuildAlternation(Keywords.smethod_11())), SyntaxHighlighter.smethod_0());
+    private readonly Regex methodRegex = new Regex(string.Format("(?<=\\.){0}(?=\\((\\w|\\W)*\\))", DatabaseSyntaxHighlighter.BuildAlternation(Keywords.smethod_11())), SyntaxHighlighter.RegexCompiledOption);
 
     internal void SetTableNames(IEnumerable<string> names)
     {
@@ -45,67 +45,67 @@ internal class DatabaseSyntaxHighlighter : SyntaxHighlighter
         this.procedureNames.AddRange(names);
     }
 
-    public override void Highlight(HighlightMode mode, EditorHost host)
+    public override void HighlightSyntax(FastColoredTextBoxNS.Language mode, Range host)
     {
-        host.fastColoredTextBox_0.method_116("//");
-        host.fastColoredTextBox_0.method_108('(');
-        host.fastColoredTextBox_0.method_110(')');
-        host.fastColoredTextBox_0.method_112('{');
-        host.fastColoredTextBox_0.method_114('}');
+        host.tb.CommentPrefix = "//";
+        host.tb.LeftBracket = '(';
+        host.tb.RightBracket = ')';
+        host.tb.LeftBracket2 = '{';
+        host.tb.RightBracket2 = '}';
         // Registers every style used below, in this order, before any rule applies them.
-        host.method_42(new TextStyleBase[]
+        host.ClearStyle(new Style[]
         {
-            this.class963_5,
-            this.class963_8,
-            this.class963_6,
-            this.class963_0,
-            this.class963_1,
-            this.class963_7,
+            this.GreenStyle,
+            this.MaroonStyle,
+            this.BrownStyle,
+            this.BlueStyle,
+            this.BlueBoldStyle,
+            this.RedStyle,
             this.tableStyle,
             this.procedureStyle
         });
         // Line comments are applied before strings so text like "// 'a'" stays a comment.
-        host.method_28(this.class963_5, this.lineCommentRegex);
+        host.SetStyle(this.GreenStyle, this.lineCommentRegex);
         // Minimal mode skips block comments, keywords, collection and procedure names and folding,
         // leaving line comments, strings and numbers.
         if (!this.GetMinimal())
         {
-            EditorHost commentHost = host.fastColoredTextBox_0.method_150();
-            commentHost.method_42(new TextStyleBase[]
+            Range commentHost = host.tb.Range;
+            commentHost.ClearStyle(new Style[]
             {
-                this.class963_5
+                this.GreenStyle
             });
-            commentHost.method_28(this.class963_5, this.lineCommentRegex);
-            commentHost.method_28(this.class963_5, this.blockCommentRegex);
+            commentHost.SetStyle(this.GreenStyle, this.lineCommentRegex);
+            commentHost.SetStyle(this.GreenStyle, this.blockCommentRegex);
         }
-        host.method_28(this.class963_8, this.stringRegex);
-        host.method_28(this.class963_6, this.numberRegex);
+        host.SetStyle(this.MaroonStyle, this.stringRegex);
+        host.SetStyle(this.BrownStyle, this.numberRegex);
         if (!this.GetMinimal())
         {
-            host.method_28(this.class963_0, this.primaryKeywordRegex);
-            host.method_28(this.class963_1, this.secondaryKeywordRegex);
-            host.method_28(this.class963_7, this.methodRegex);
+            host.SetStyle(this.BlueStyle, this.primaryKeywordRegex);
+            host.SetStyle(this.BlueBoldStyle, this.secondaryKeywordRegex);
+            host.SetStyle(this.RedStyle, this.methodRegex);
             // An empty list would build "()", an empty alternative matching everywhere, so the
             // regex is built only when names exist. It is rebuilt on every call so changed names
             // take effect.
             if (this.tableNames.Count != 0)
             {
-                Regex tableRegex = new Regex(string.Format("(?<=db\\.){0}(?=(\\w|\\W)*)", DatabaseSyntaxHighlighter.BuildAlternation(this.tableNames)), SyntaxHighlighter.smethod_0());
-                host.method_28(this.tableStyle, tableRegex);
+                Regex tableRegex = new Regex(string.Format("(?<=db\\.){0}(?=(\\w|\\W)*)", DatabaseSyntaxHighlighter.BuildAlternation(this.tableNames)), SyntaxHighlighter.RegexCompiledOption);
+                host.SetStyle(this.tableStyle, tableRegex);
             }
             if (this.procedureNames.Count != 0)
             {
-                host.method_27(this.procedureStyle, DatabaseSyntaxHighlighter.BuildAlternation(this.procedureNames));
+                host.SetStyle(this.procedureStyle, DatabaseSyntaxHighlighter.BuildAlternation(this.procedureNames));
             }
-            host.method_44();
-            host.method_34("\\b{\\b", "\\b}\\b", RegexOptions.IgnoreCase);
-            host.method_33("/\\*", "\\*/");
+            host.ClearFoldingMarkers();
+            host.SetFoldingMarkers("\\b{\\b", "\\b}\\b", RegexOptions.IgnoreCase);
+            host.SetFoldingMarkers("/\\*", "\\*/");
         }
     }
 
-    public void HighlightDefault(EditorHost host)
+    public void HighlightDefault(Range host)
     {
-        this.Highlight(HighlightMode.const_0, host);
+        this.HighlightSyntax(FastColoredTextBoxNS.Language.Custom, host);
     }
 
     /// <summary>

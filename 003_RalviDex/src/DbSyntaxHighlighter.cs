@@ -2,7 +2,7 @@ using FastColoredTextBoxNS;
 using System.Collections.Generic;
 using System.Text;
 
-internal class DbSyntaxHighlighter : HighlighterBase
+internal class DbSyntaxHighlighter : SyntaxHighlighter
 {
     #region 公共构造函数,加载代码文本配置
     /// <summary>
@@ -12,22 +12,22 @@ internal class DbSyntaxHighlighter : HighlighterBase
     {
         // Matches text from a quote to the next quote of the same kind. The negated class also
         // matches newlines, so a match can span lines.
-        this.quotedRegex = new System.Text.RegularExpressions.Regex("\"[^\"]*\"|'[^']*'", HighlighterBase.smethod_0());
+        this.quotedRegex = new System.Text.RegularExpressions.Regex("\"[^\"]*\"|'[^']*'", SyntaxHighlighter.RegexCompiledOption);
         // Matches 12, 3.5 and 1e-3. The exponent part is optional, and its minus sign is too.
-        this.numberRegex = new System.Text.RegularExpressions.Regex("\\b\\d+[\\.]?\\d*([eE]\\-?\\d+)?\\b", HighlighterBase.smethod_0());
+        this.numberRegex = new System.Text.RegularExpressions.Regex("\\b\\d+[\\.]?\\d*([eE]\\-?\\d+)?\\b", SyntaxHighlighter.RegexCompiledOption);
         // Multiline makes $ match at each line end, so a comment stops at its own line.
-        this.lineCommentRegex = new System.Text.RegularExpressions.Regex("//.*$", System.Text.RegularExpressions.RegexOptions.Multiline | HighlighterBase.smethod_0());
-        this.blockCommentRegex = new System.Text.RegularExpressions.Regex("(?s:/\\*((?!\\*/).)*\\*/)", System.Text.RegularExpressions.RegexOptions.Singleline | HighlighterBase.smethod_0());
+        this.lineCommentRegex = new System.Text.RegularExpressions.Regex("//.*$", System.Text.RegularExpressions.RegexOptions.Multiline | SyntaxHighlighter.RegexCompiledOption);
+        this.blockCommentRegex = new System.Text.RegularExpressions.Regex("(?s:/\\*((?!\\*/).)*\\*/)", System.Text.RegularExpressions.RegexOptions.Singleline | SyntaxHighlighter.RegexCompiledOption);
         // The lookbehind needs the start, whitespace or a non-word character before the keyword,
         // and \b needs a word boundary after it.
-        this.keywordRegex = new System.Text.RegularExpressions.Regex(string.Format("(?<=(^|\\s|[^\\w\\d])){0}\\b", BuildAlternation(KeywordLists.smethod_10())), HighlighterBase.smethod_0());
-        this.bsonTypeRegex = new System.Text.RegularExpressions.Regex(string.Format("(?<=(^|\\s|[^\\w\\d])){0}\\b", BuildAlternation(KeywordLists.smethod_9())), HighlighterBase.smethod_0());
+        this.keywordRegex = new System.Text.RegularExpressions.Regex(string.Format("(?<=(^|\\s|[^\\w\\d])){0}\\b", BuildAlternation(KeywordLists.smethod_10())), SyntaxHighlighter.RegexCompiledOption);
+        this.bsonTypeRegex = new System.Text.RegularExpressions.Regex(string.Format("(?<=(^|\\s|[^\\w\\d])){0}\\b", BuildAlternation(KeywordLists.smethod_9())), SyntaxHighlighter.RegexCompiledOption);
         // A name is coloured only after a '.' and when a parenthesised argument list follows.
-        this.methodCallRegex = new System.Text.RegularExpressions.Regex(string.Format("(?<=\\.){0}(?=\\((\\w|\\W)*\\))", BuildAlternation(KeywordLists.smethod_11())), HighlighterBase.smethod_0());
+        this.methodCallRegex = new System.Text.RegularExpressions.Regex(string.Format("(?<=\\.){0}(?=\\((\\w|\\W)*\\))", BuildAlternation(KeywordLists.smethod_11())), SyntaxHighlighter.RegexCompiledOption);
         this.tableNames = new List<string>();
-        this.tableNameStyle = new BrushTextStyle(new System.Drawing.SolidBrush(ColorPalette.GetSteelBlue()), null, System.Drawing.FontStyle.Regular);
+        this.tableNameStyle = new TextStyle(new System.Drawing.SolidBrush(ColorPalette.GetSteelBlue()), null, System.Drawing.FontStyle.Regular);
         this.methodNames = new List<string>();
-        this.methodNameStyle = new BrushTextStyle(new System.Drawing.SolidBrush(ColorPalette.GetGreen()), null, System.Drawing.FontStyle.Regular);
+        this.methodNameStyle = new TextStyle(new System.Drawing.SolidBrush(ColorPalette.GetGreen()), null, System.Drawing.FontStyle.Regular);
     }
     #endregion
 
@@ -37,49 +37,49 @@ internal class DbSyntaxHighlighter : HighlighterBase
     /// </summary>
     /// <param name="model">编辑器语言</param>
     /// <param name="style">着色上下文</param>
-    public override void ApplyRules(EditorLanguage model, HighlightContext style)
+    public override void HighlightSyntax(FastColoredTextBoxNS.Language model, Range style)
     {
-        style.fastColoredTextBox_0.method_116("//");
-        style.fastColoredTextBox_0.method_108('(');
-        style.fastColoredTextBox_0.method_110(')');
-        style.fastColoredTextBox_0.method_112('{');
-        style.fastColoredTextBox_0.method_114('}');
-        style.method_42(new TextStyle[] { this.gclass410_5, this.gclass410_8, this.gclass410_6, this.gclass410_0, this.gclass410_1, this.gclass410_7, this.tableNameStyle, this.methodNameStyle });
-        style.method_28(this.gclass410_5, this.lineCommentRegex);
+        style.tb.CommentPrefix = "//";
+        style.tb.LeftBracket = '(';
+        style.tb.RightBracket = ')';
+        style.tb.LeftBracket2 = '{';
+        style.tb.RightBracket2 = '}';
+        style.ClearStyle(new Style[] { this.GreenStyle, this.MaroonStyle, this.BrownStyle, this.BlueStyle, this.BlueBoldStyle, this.RedStyle, this.tableNameStyle, this.methodNameStyle });
+        style.SetStyle(this.GreenStyle, this.lineCommentRegex);
         // In minimal mode only line comments, quoted text and numbers are coloured. Block
         // comments, keywords, names and folding are skipped.
         if (!this.MinimalMode)
         {
-            HighlightContext e = style.fastColoredTextBox_0.method_150();
-            e.method_42(new TextStyle[1]
+            Range e = style.tb.Range;
+            e.ClearStyle(new Style[1]
             {
-      this.gclass410_5
+      this.GreenStyle
             });
-            e.method_28(this.gclass410_5, this.lineCommentRegex);
-            e.method_28(this.gclass410_5, this.blockCommentRegex);
+            e.SetStyle(this.GreenStyle, this.lineCommentRegex);
+            e.SetStyle(this.GreenStyle, this.blockCommentRegex);
         }
-        style.method_28(this.gclass410_8, this.quotedRegex);
-        style.method_28(this.gclass410_6, this.numberRegex);
+        style.SetStyle(this.MaroonStyle, this.quotedRegex);
+        style.SetStyle(this.BrownStyle, this.numberRegex);
         if (!this.MinimalMode)
         {
-            style.method_28(this.gclass410_0, this.keywordRegex);
-            style.method_28(this.gclass410_1, this.bsonTypeRegex);
-            style.method_28(this.gclass410_7, this.methodCallRegex);
+            style.SetStyle(this.BlueStyle, this.keywordRegex);
+            style.SetStyle(this.BlueBoldStyle, this.bsonTypeRegex);
+            style.SetStyle(this.RedStyle, this.methodCallRegex);
             // Skipped when there are no names, because BuildAlternation would return "()", which
             // matches empty text everywhere.
             if (this.tableNames.Count != 0)
             {
                 // Rebuilt on every call, so names given to SetTableNames apply at the next
-                // ApplyRules. A name is matched only right after "db.".
-                System.Text.RegularExpressions.Regex as1 = new System.Text.RegularExpressions.Regex(string.Format("(?<=db\\.){0}(?=(\\w|\\W)*)", BuildAlternation(this.tableNames)), HighlighterBase.smethod_0());
-                style.method_28(this.tableNameStyle, as1);
+                // HighlightSyntax. A name is matched only right after "db.".
+                System.Text.RegularExpressions.Regex as1 = new System.Text.RegularExpressions.Regex(string.Format("(?<=db\\.){0}(?=(\\w|\\W)*)", BuildAlternation(this.tableNames)), SyntaxHighlighter.RegexCompiledOption);
+                style.SetStyle(this.tableNameStyle, as1);
             }
             if (this.methodNames.Count != 0)
-                style.method_27(this.methodNameStyle, BuildAlternation(this.methodNames));
-            style.method_44();
+                style.SetStyle(this.methodNameStyle, BuildAlternation(this.methodNames));
+            style.ClearFoldingMarkers();
             // Folding markers for braces; the next line adds them for block comments.
-            style.method_34("\\b{\\b", "\\b}\\b", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-            style.method_33("/\\*", "\\*/");
+            style.SetFoldingMarkers("\\b{\\b", "\\b}\\b", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            style.SetFoldingMarkers("/\\*", "\\*/");
         }
     }
 
@@ -87,10 +87,10 @@ internal class DbSyntaxHighlighter : HighlighterBase
     /// 使用默认语言为编辑区域着色
     /// </summary>
     /// <param name="style">着色上下文</param>
-    public void Highlight(HighlightContext style)
+    public void Highlight(Range style)
     {
-        // ApplyRules does not read the language argument.
-        this.ApplyRules(EditorLanguage.Custom, style);
+        // HighlightSyntax does not read the language argument.
+        this.HighlightSyntax(FastColoredTextBoxNS.Language.Custom, style);
     }
     #endregion
     #region 静态方法

@@ -148,7 +148,7 @@ public class DeleteShardForm : BaseChildForm, IRemoveShardView, IWidget
     public void AppendLog(string text, bool isError)
     {
         // Each entry ends with CRLF so it stands on its own line.
-        edLog.GetEditor().vmethod_20(text + "\r\n");
+        edLog.GetEditor().AppendText(text + "\r\n");
         edLog.ClearAndGoToEnd();
     }
 

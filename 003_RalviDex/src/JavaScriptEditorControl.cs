@@ -15,7 +15,7 @@ public class JavaScriptEditorControl : ScriptEditorControlBase
 	{
 		InitializeComponent();
 
-		GetEditor().Language = EditorLanguage.JS;
+		GetEditor().Language = FastColoredTextBoxNS.Language.JS;
 
 		menu = new AutocompleteMenu(GetEditor());
 		menu.Font = new System.Drawing.Font(GetEditor().Font.FontFamily, GetEditor().Font.Size);

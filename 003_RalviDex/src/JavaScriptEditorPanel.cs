@@ -53,7 +53,7 @@ public class JavaScriptEditorPanel : ScriptEditorControlBase
         InitializeComponent();
         // The language is set after InitializeComponent so it applies to the editor the base class
         // provides.
-        this.GetEditor().Language = EditorLanguage.JavaScript;
+        this.GetEditor().Language = FastColoredTextBoxNS.Language.JS;
     }
     //--------------------------------------
     #endregion

@@ -10,7 +10,7 @@ public class ScriptEditorControlBase : UserControl
 {
     private readonly List<EditorActionHandler> editorActionHandlers;
     private readonly List<EditorTextHandler> textChangedHandlers;
-    private readonly BrushTextStyle coloredTextStyle;
+    private readonly TextStyle coloredTextStyle;
     private IContainer components;
     private FastColoredTextBox textBox;
     private BarDockControl barDockControlTop;
@@ -49,37 +49,37 @@ public class ScriptEditorControlBase : UserControl
         InitializeComponent();
         editorActionHandlers = new List<EditorActionHandler>();
         textChangedHandlers = new List<EditorTextHandler>();
-        textBox.method_202(new EventHandler<TextChangedEventArgs>(TextBox_TextChanged));
+        textBox.TextChanged += new EventHandler<TextChangedEventArgs>(TextBox_TextChanged);
 
         menuBarManager.SetPopupContextMenu(textBox, pmScript);
 
-        coloredTextStyle = new BrushTextStyle(new SolidBrush(Color.Red), null, FontStyle.Regular);
-        textBox.method_263(coloredTextStyle);
+        coloredTextStyle = new TextStyle(new SolidBrush(Color.Red), null, FontStyle.Regular);
+        textBox.AddStyle(coloredTextStyle);
     }
 
     // Methods
     public void AppendText(string text)
     {
-        textBox.vmethod_20(text);
+        textBox.AppendText(text);
     }
 
     public void AppendColoredText(string text)
     {
-        textBox.vmethod_21(text, coloredTextStyle);
+        textBox.AppendText(text, coloredTextStyle);
     }
 
     public void ClearAndGoToStart()
     {
-        textBox.method_293();
-        textBox.method_260(0);
+        textBox.ScrollLeft();
+        textBox.Navigate(0);
     }
 
     public void ClearAndGoToEnd()
     {
-        textBox.method_293();
-        // Last index of the method_173 collection: with 3 entries this passes 2, and with none it
+        textBox.ScrollLeft();
+        // Last index of the Lines collection: with 3 entries this passes 2, and with none it
         // passes -1.
-        textBox.method_260(textBox.method_173().Count - 1);
+        textBox.Navigate(textBox.Lines.Count - 1);
     }
 
     public void AddPopupItem(BarItem item, bool beginGroup)
@@ -153,12 +153,12 @@ public class ScriptEditorControlBase : UserControl
 
     public bool IsReadOnly()
     {
-        return textBox.method_53();
+        return textBox.ReadOnly;
     }
 
     public void SetReadOnly(bool readOnly)
     {
-        textBox.method_54(readOnly);
+        textBox.ReadOnly = readOnly;
     }
 
     public override Font Font
@@ -214,25 +214,25 @@ public class ScriptEditorControlBase : UserControl
         if (textChangedHandlers != null)
         {
             textChangedHandlers.ForEach(delegate (EditorTextHandler handler) {
-                handler(this, textBox.method_176());
+                handler(this, textBox.SelectedText);
             }
         );
         }
     }
     
     /// <summary>
-    /// Item states are recomputed on every opening. Copy needs a non-empty method_176 result, and
+    /// Item states are recomputed on every opening. Copy needs a non-empty selected text, and
     /// editing items also need a writable editor. Find, Go To and Select All are never disabled
     /// here.
     /// </summary>
     private void pmScript_BeforePopup(object sender, CancelEventArgs e)
     {
-        bool flag = textBox.method_176() != string.Empty;
+        bool flag = textBox.SelectedText != string.Empty;
         bbCopy.Enabled = flag;
         bbCut.Enabled = !IsReadOnly() && flag;
         bbPaste.Enabled = !IsReadOnly() && Clipboard.ContainsText();
-        bbUndo.Enabled = !IsReadOnly() && textBox.method_188();
-        bbRedo.Enabled = !IsReadOnly() && textBox.method_189();
+        bbUndo.Enabled = !IsReadOnly() && textBox.UndoEnabled;
+        bbRedo.Enabled = !IsReadOnly() && textBox.RedoEnabled;
         bbReplace.Enabled = !IsReadOnly();
         bbMakeUppercase.Enabled = !IsReadOnly() && flag;
         bbMakeLowercase.Enabled = !IsReadOnly() && flag;
@@ -246,44 +246,44 @@ public class ScriptEditorControlBase : UserControl
 
     private void bbCut_ItemClick(object sender, ItemClickEventArgs e)
     {
-        textBox.vmethod_14();
+        textBox.Cut();
     }
 
     private void bbCopy_ItemClick(object sender, ItemClickEventArgs e)
     {
-        textBox.vmethod_12();
+        textBox.Copy();
     }
 
     private void bbPaste_ItemClick(object sender, ItemClickEventArgs e)
     {
-        textBox.vmethod_15();
+        textBox.Paste();
     }
 
     private void bbSelectAll_ItemClick(object sender, ItemClickEventArgs e)
     {
-        textBox.method_271();
+        textBox.SelectAll();
     }
 
     private void bbUndo_ItemClick(object sender, ItemClickEventArgs e)
     {
-        textBox.vmethod_37();
+        textBox.Undo();
     }
 
     private void bbRedo_ItemClick(object sender, ItemClickEventArgs e)
     {
-        textBox.vmethod_38();
+        textBox.Redo();
     }
 
     private void textBox_DragOver(object sender, DragEventArgs e)
     {
         // A drag is accepted only while MessageSourceHolder has a source, whatever data it
         // carries.
-        e.Effect = MessageSourceHolder.HasSource() ? DragDropEffects.Copy : DragDropEffects.None;
+        e.Effect = MessageSourceHolder.HasSource ? DragDropEffects.Copy : DragDropEffects.None;
     }
 
     private void textBox_DragDrop(object sender, DragEventArgs e)
     {
-        if (!MessageSourceHolder.HasSource())
+        if (!MessageSourceHolder.HasSource)
             return;
 
         e.Effect = DragDropEffects.Copy;
@@ -291,15 +291,15 @@ public class ScriptEditorControlBase : UserControl
         // The editor is docked at 0,0 and the left and top dock controls have zero size, so this
         // control's client point is also the editor's.
         p = PointToClient(p);
-        int place = this.textBox.method_330(p);
-        textBox.method_179(place);
+        int place = this.textBox.PointToPosition(p);
+        textBox.SelectionStart = place;
 
         // Spaces keep the dropped text apart from its neighbours. At position 0 only a trailing
         // space is added, so "x" becomes "x " there and " x " elsewhere.
-        string txt = MessageSourceHolder.Source.vmethod_0() + " ";
+        string txt = MessageSourceHolder.Source.Text + " ";
         if (place != 0)
             txt = " " + txt;
-        textBox.vmethod_16(txt);
+        textBox.InsertText(txt);
         // Once cleared, the same source cannot be dropped twice and later drags are refused by
         // DragOver.
         MessageSourceHolder.ClearSource();
@@ -307,20 +307,20 @@ public class ScriptEditorControlBase : UserControl
 
     private void bbMakeUppercase_ItemClick(object sender, ItemClickEventArgs e)
     {
-        // Repeats the menu's enabling rule, so the action does nothing on an empty method_176
+        // Repeats the menu's enabling rule, so the action does nothing on an empty selected
         // result or a read-only editor.
-        if (textBox.method_176() == string.Empty || IsReadOnly())
+        if (textBox.SelectedText == string.Empty || IsReadOnly())
             return;
 
-        textBox.method_302();
+        textBox.UpperCase();
     }
 
     private void bbMakeLowercase_ItemClick(object sender, ItemClickEventArgs e)
     {
-        if (textBox.method_176() == string.Empty || IsReadOnly())
+        if (textBox.SelectedText == string.Empty || IsReadOnly())
             return;
 
-        textBox.method_303();
+        textBox.LowerCase();
     }
 
     private void bbCommentSelection_ItemClick(object sender, ItemClickEventArgs e)
@@ -328,7 +328,7 @@ public class ScriptEditorControlBase : UserControl
         if (IsReadOnly())
             return;
 
-        textBox.method_304();
+        textBox.CommentSelected();
     }
 
     private void bbDecreaseLineIndent_ItemClick(object sender, ItemClickEventArgs e)
@@ -336,7 +336,7 @@ public class ScriptEditorControlBase : UserControl
         if (IsReadOnly())
             return;
 
-        textBox.method_353();
+        textBox.DecreaseIndent();
     }
 
     private void bbIncreaseLineIndent_ItemClick(object sender, ItemClickEventArgs e)
@@ -344,12 +344,12 @@ public class ScriptEditorControlBase : UserControl
         if (IsReadOnly())
             return;
 
-        textBox.method_352();
+        textBox.IncreaseIndent();
     }
 
     private void bbFind_ItemClick(object sender, ItemClickEventArgs e)
     {
-        textBox.method_264();
+        textBox.ShowFindDialog();
     }
 
     private void bbReplace_ItemClick(object sender, ItemClickEventArgs e)
@@ -357,12 +357,12 @@ public class ScriptEditorControlBase : UserControl
         if (IsReadOnly())
             return;
 
-        textBox.method_266();
+        textBox.ShowReplaceDialog();
     }
 
     private void bbGoTo_ItemClick(object sender, ItemClickEventArgs e)
     {
-        textBox.method_379();
+        textBox.ShowGoToDialog();
     }
 
     protected override void Dispose(bool disposing)
@@ -416,7 +416,7 @@ public class ScriptEditorControlBase : UserControl
         // 
         // textBox
         // 
-        this.textBox.method_1(new char[] {
+        this.textBox.AutoCompleteBracketsList = new char[] {
         '(',
         ')',
         '{',
@@ -426,28 +426,28 @@ public class ScriptEditorControlBase : UserControl
         '\"',
         '\"',
         '\'',
-        '\''});
-        this.textBox.method_185(new System.Drawing.Size(27, 15));
-        this.textBox.method_154(null);
+        '\''};
+        this.textBox.AutoScrollMinSize = new System.Drawing.Size(27, 15);
+        this.textBox.BackBrush = null;
         this.textBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-        this.textBox.method_42(15);
-        this.textBox.method_46(8);
+        this.textBox.CharHeight = 15;
+        this.textBox.CharWidth = 8;
         this.textBox.Cursor = System.Windows.Forms.Cursors.IBeam;
-        this.textBox.method_69(System.Drawing.Color.FromArgb(((int)(((byte)(100)))), ((int)(((byte)(180)))), ((int)(((byte)(180)))), ((int)(((byte)(180))))));
+        this.textBox.DisabledColor = System.Drawing.Color.FromArgb(((int)(((byte)(100)))), ((int)(((byte)(180)))), ((int)(((byte)(180)))), ((int)(((byte)(180)))));
         this.textBox.Dock = System.Windows.Forms.DockStyle.Fill;
         this.textBox.Font = new System.Drawing.Font("Consolas", 10F);
-        this.textBox.method_94(resources.GetString("textBox.Hotkeys"));
+        this.textBox.Hotkeys = resources.GetString("textBox.Hotkeys");
         this.textBox.ImeMode = System.Windows.Forms.ImeMode.On;
-        this.textBox.method_120(false);
+        this.textBox.IsReplaceMode = false;
         this.textBox.Location = new System.Drawing.Point(0, 0);
         this.textBox.Margin = new System.Windows.Forms.Padding(4);
         this.textBox.Name = "textBox";
-        this.textBox.method_77(new System.Windows.Forms.Padding(0));
-        this.textBox.vmethod_1(System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(255))))));
+        this.textBox.Paddings = new System.Windows.Forms.Padding(0);
+        this.textBox.SelectionColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(255)))));
         this.textBox.Size = new System.Drawing.Size(444, 360);
         this.textBox.TabIndex = 0;
-        this.textBox.method_323(100);
-        this.textBox.method_210(new System.EventHandler(this.TextBox_SelectionChanged));
+        this.textBox.Zoom = 100;
+        this.textBox.SelectionChanged += new System.EventHandler(this.TextBox_SelectionChanged);
         this.textBox.DragDrop += new System.Windows.Forms.DragEventHandler(this.textBox_DragDrop);
         this.textBox.DragOver += new System.Windows.Forms.DragEventHandler(this.textBox_DragOver);
         // 

@@ -516,12 +516,12 @@ public class ScriptEditorFormBase : BaseChildForm, IWidget, IDatabaseEvents
         StatusTextHandler statusHandler = statusTextHandler;
         if (statusHandler != null)
         {
-          statusHandler(tabInfo.Editor.GetEditor().method_176());
+          statusHandler(tabInfo.Editor.GetEditor().SelectedText);
         }
         CursorLineHandler cursorHandler = cursorLineHandler;
         if (cursorHandler != null)
         {
-          cursorHandler(tabInfo.Editor.GetEditor().method_151().method_5().int_1);
+          cursorHandler(tabInfo.Editor.GetEditor().Selection.Start.iLine);
         }
       }
     }
@@ -644,7 +644,7 @@ public class ScriptEditorFormBase : BaseChildForm, IWidget, IDatabaseEvents
     CursorLineHandler cursorHandler = cursorLineHandler;
     if (cursorHandler != null)
     {
-      cursorHandler(editor.GetEditor().method_151().method_5().int_1);
+      cursorHandler(editor.GetEditor().Selection.Start.iLine);
     }
   }
 

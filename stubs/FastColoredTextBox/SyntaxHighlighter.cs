@@ -11,6 +11,16 @@ namespace FastColoredTextBoxNS
 
 		protected readonly FastColoredTextBox currentTb;
 
+		public readonly Style BlueStyle = new TextStyle(Brushes.Blue, null, FontStyle.Regular);
+		public readonly Style BlueBoldStyle = new TextStyle(Brushes.Blue, null, FontStyle.Bold);
+		public readonly Style BoldStyle = new TextStyle(null, null, FontStyle.Bold | FontStyle.Underline);
+		public readonly Style GrayStyle = new TextStyle(Brushes.Gray, null, FontStyle.Regular);
+		public readonly Style MagentaStyle = new TextStyle(Brushes.Magenta, null, FontStyle.Regular);
+		public readonly Style GreenStyle = new TextStyle(Brushes.Green, null, FontStyle.Italic);
+		public readonly Style BrownStyle = new TextStyle(Brushes.Brown, null, FontStyle.Italic);
+		public readonly Style RedStyle = new TextStyle(Brushes.Red, null, FontStyle.Regular);
+		public readonly Style MaroonStyle = new TextStyle(Brushes.Maroon, null, FontStyle.Regular);
+
 		public readonly Style StringStyle = new TextStyle(Brushes.Brown, null, FontStyle.Regular);
 		public readonly Style CommentStyle = new TextStyle(Brushes.Green, null, FontStyle.Italic);
 		public readonly Style NumberStyle = new TextStyle(Brushes.Magenta, null, FontStyle.Regular);
@@ -21,6 +31,10 @@ namespace FastColoredTextBoxNS
 		private static readonly Regex JsComment2 = new Regex(@"/\*.*?\*/", RegexOptions.Singleline | RegexOptions.Compiled);
 		private static readonly Regex JsNumber = new Regex(@"\b\d+[\.]?\d*([eE]\-?\d+)?[lLdDfF]?\b|\b0x[a-fA-F\d]+\b", RegexOptions.Compiled);
 		private static readonly Regex JsKeyword = new Regex(@"\b(true|false|null|undefined|break|case|catch|const|continue|default|delete|do|else|finally|for|function|if|in|instanceof|let|new|return|switch|this|throw|try|typeof|var|void|while|with)\b", RegexOptions.Compiled);
+
+		public SyntaxHighlighter()
+		{
+		}
 
 		public SyntaxHighlighter(FastColoredTextBox currentTb)
 		{
