@@ -1,7 +1,8 @@
 using System.Drawing;
+using FastColoredTextBoxNS;
 using System.Drawing.Drawing2D;
 
-internal class ColoredItem : CompletionItem
+internal class ColoredItem : AutocompleteItem
 {
    private Color color;
 
@@ -12,7 +13,7 @@ internal class ColoredItem : CompletionItem
    public ColoredItem(string text)
      : base(text)
    {
-      this.color = base.vmethod_9();
+      this.color = base.BackColor;
    }
 
    public ColoredItem(string text, int imageIndex, Color color)
@@ -24,13 +25,9 @@ internal class ColoredItem : CompletionItem
    /// <summary>
    /// Colour overrides read and write this field, not the base item's storage.
    /// </summary>
-   public override Color vmethod_9()
+   public override Color BackColor
    {
-      return this.color;
-   }
-
-   public override void vmethod_10(Color value)
-   {
-      this.color = value;
+      get { return this.color; }
+      set { this.color = value; }
    }
 }

@@ -12,7 +12,7 @@ internal class CompletionSource : IEntrySource
     private readonly List<string> tableNames;
     private readonly List<string> procedureNames;
     private static readonly object syncRoot = new object();
-    private static IList<CompletionItem> keywordItems;
+    private static IList<FastColoredTextBoxNS.AutocompleteItem> keywordItems;
 
     public CompletionSource()
     {
@@ -24,7 +24,7 @@ internal class CompletionSource : IEntrySource
     /// The enumeration is lazy, so the name lists are read as the caller iterates; replacing them
     /// mid-iteration throws from the List enumerator.
     /// </summary>
-    public IEnumerator<CompletionItem> Enumerate(string prefix)
+    public IEnumerator<FastColoredTextBoxNS.AutocompleteItem> Enumerate(string prefix)
     {
         foreach (string tableName in this.tableNames)
         {
@@ -40,7 +40,7 @@ internal class CompletionSource : IEntrySource
             yield return procedureItem;
         }
         CompletionSource.EnsureKeywordItems();
-        foreach (CompletionItem keywordItem in CompletionSource.keywordItems)
+        foreach (FastColoredTextBoxNS.AutocompleteItem keywordItem in CompletionSource.keywordItems)
         {
             yield return keywordItem;
         }
@@ -127,7 +127,7 @@ internal class CompletionSource : IEntrySource
             {
                 return;
             }
-            CompletionSource.keywordItems = new List<CompletionItem>();
+            CompletionSource.keywordItems = new List<FastColoredTextBoxNS.AutocompleteItem>();
             CompletionSource.AddKeywords(CompletionSource.keywordItems, Keywords.smethod_0());
             CompletionSource.AddKeywords(CompletionSource.keywordItems, Keywords.smethod_1());
             CompletionSource.AddKeywords(CompletionSource.keywordItems, Keywords.smethod_2());
@@ -139,7 +139,7 @@ internal class CompletionSource : IEntrySource
         }
     }
 
-    private static void AddKeywords(ICollection<CompletionItem> items, IEnumerable<KeywordInfo> keywords)
+    private static void AddKeywords(ICollection<FastColoredTextBoxNS.AutocompleteItem> items, IEnumerable<KeywordInfo> keywords)
     {
         foreach (KeywordInfo current in keywords)
         {
@@ -156,7 +156,7 @@ internal class CompletionSource : IEntrySource
     /// Keyword-derived procedures are entered here with priority -1, the same value given to user
     /// procedures in Enumerate.
     /// </summary>
-    private static void AddProcedures(ICollection<CompletionItem> items, IEnumerable<KeywordInfo> keywords, Color color, int priority = -1)
+    private static void AddProcedures(ICollection<FastColoredTextBoxNS.AutocompleteItem> items, IEnumerable<KeywordInfo> keywords, Color color, int priority = -1)
     {
         foreach (KeywordInfo current in keywords)
         {

@@ -1,4 +1,4 @@
-internal class DefaultResolutionEntry : CompletionItem {
+internal class DefaultResolutionEntry : FastColoredTextBoxNS.AutocompleteItem {
     // Methods
     public DefaultResolutionEntry(string text, int imageIndex) : base(text, imageIndex) {
     }
@@ -6,7 +6,7 @@ internal class DefaultResolutionEntry : CompletionItem {
     /// <summary>
     /// Ignores input, so every typed text yields a partial match.
     /// </summary>
-    public override MatchKind GetMatchType(string input) {
-        return MatchKind.Partial;
+    public override FastColoredTextBoxNS.CompareResult Compare(string input) {
+        return FastColoredTextBoxNS.CompareResult.Visible;
     }
 }

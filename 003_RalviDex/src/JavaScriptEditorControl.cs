@@ -25,7 +25,7 @@ public class JavaScriptEditorControl : ScriptEditorControlBase
 		// '.', and parentheses.
 		menu.SearchPattern = @"[\w\$\.\(\)]";
 
-		menu.Items.SetAutocompleteItems(new KeywordCompletionProvider());
+		menu.Items.SetAutocompleteItemProvider(new KeywordCompletionProvider());
 	}
 
 	public override System.Drawing.Font Font
@@ -77,7 +77,7 @@ public class JavaScriptEditorControl : ScriptEditorControlBase
 	#endregion
 }
 
-internal class KeywordCompletionProvider : IEntrySource
+internal class KeywordCompletionProvider : IAutocompleteItemProvider
     {
 		private static readonly object _lock = new object();
 		/// <summary>
@@ -107,7 +107,7 @@ internal class KeywordCompletionProvider : IEntrySource
 		/// <summary>
 		/// The fragment is not used; every call yields the full keyword list.
 		/// </summary>
-		public IEnumerator<AutocompleteItem> EnumerateEntries(string fragment)
+		public IEnumerator<AutocompleteItem> GetItemEnumerator(string fragment, bool forced)
 		{
 			EnsureInitialized();
 			return _items.GetEnumerator();
@@ -140,10 +140,10 @@ internal class KeywordCompletionProvider : IEntrySource
 			foreach (var item in keywordList)
 			{
 				var autocompleteItem = new ColoredItem(item[0]);
-				autocompleteItem.SetPrefix(item[0]);
-				autocompleteItem.SetSuffix(item[1]);
-				autocompleteItem.Index = imageIndex;
-				autocompleteItem.SetBackColor(color);
+				autocompleteItem.ToolTipTitle = item[0];
+				autocompleteItem.ToolTipText = item[1];
+				autocompleteItem.ImageIndex = imageIndex;
+				autocompleteItem.BackColor = color;
 				storage.Add(autocompleteItem);
 			}
 		}

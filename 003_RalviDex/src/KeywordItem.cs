@@ -1,7 +1,8 @@
 using System;
 using System.Drawing;
+using FastColoredTextBoxNS;
 
-internal class KeywordItem : CompletionItem
+internal class KeywordItem : AutocompleteItem
 {
     private Color color;
     private string enteredObjectName;
@@ -15,54 +16,50 @@ internal class KeywordItem : CompletionItem
     {
         this.objectName = objectName;
         this.methodName = methodName;
-        color = base.GetColor();
+        color = base.ForeColor;
     }
 
-    public override MatchKind GetMatchType(string fragment)
+    public override CompareResult Compare(string fragment)
     {
         // Splits at the last dot: "db.getColl" gives object "db" and typed text "getColl". An
         // empty objectName accepts any object.
         int length = fragment.LastIndexOf('.');
         if (length == -1)
         {
-            return MatchKind.Hidden;
+            return CompareResult.Hidden;
         }
         // Stored for GetText, which is only meaningful after this has run. Before that the object
         // part is empty.
         enteredObjectName = fragment.Substring(0, length);
         if ((objectName != string.Empty) && (string.Compare(enteredObjectName, objectName, StringComparison.InvariantCultureIgnoreCase) != 0))
         {
-            return MatchKind.Hidden;
+            return CompareResult.Hidden;
         }
         string text = fragment.Substring(length + 1);
         if (text == string.Empty)
         {
-            return MatchKind.Visible;
+            return CompareResult.Visible;
         }
         // A prefix match is shown and selected, while a substring match is only shown.
         if (methodName.StartsWith(text, StringComparison.InvariantCultureIgnoreCase))
         {
-            return MatchKind.VisibleAndSelected;
+            return CompareResult.VisibleAndSelected;
         }
         if (methodName.ToLowerInvariant().Contains(text.ToLowerInvariant()))
         {
-            return MatchKind.Visible;
+            return CompareResult.Visible;
         }
-        return MatchKind.Hidden;
+        return CompareResult.Hidden;
     }
 
-    public override string GetText()
+    public override string GetTextForReplace()
     {
         return enteredObjectName + "." + methodName + "()";
     }
 
-    public override Color GetColor()
+    public override Color ForeColor
     {
-        return color;
-    }
-
-    public override void SetColor(Color value)
-    {
-        color = value;
+        get { return color; }
+        set { color = value; }
     }
 }

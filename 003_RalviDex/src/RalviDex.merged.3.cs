@@ -45,11 +45,11 @@ public class ScriptEditorAdapter : ControlAdapter, IValueHolder<string>, IEditor
     }
     protected override bool QueryReadOnly()
     {
-        return this.scriptEditor.GetEditor().method_53();
+        return this.scriptEditor.GetEditor().ReadOnly;
     }
     protected override void ApplyReadOnly(bool readOnly)
     {
-        this.scriptEditor.GetEditor().method_54(readOnly);
+        this.scriptEditor.GetEditor().ReadOnly = readOnly;
     }
     private void OnEditorAction(ScriptEditorControlBase sender)
     {

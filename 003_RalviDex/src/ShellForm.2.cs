@@ -324,7 +324,7 @@ internal class ShellForm : ScriptEditorFormBase, IChartSeries, IWidget, IRecordS
 		// Syntax highlighting is switched off above 500,000 characters. A 600,000-character result
 		// loads as plain text, while exactly 500,000 is still highlighted.
 		this.edTextView.SetSyntaxHighlighting(text.Length <= 500000);
-		this.edTextView.GetEditor().LoadText(text);
+		this.edTextView.GetEditor().Text = text;
 	}
 
 	public override void Assign(string fontName, int fontSize)

@@ -1,10 +1,11 @@
 using System;
 using System.Drawing;
+using FastColoredTextBoxNS;
 
 /// <summary>
 /// Completion entry for a collection, matched only when the typed text is qualified by "db.".
 /// </summary>
-internal class TableCompletionItem : CompletionItem
+internal class TableCompletionItem : AutocompleteItem
 {
     /// <summary>
     /// Set by GetMatchKind and read by GetFullName, so GetFullName is only meaningful after a match
@@ -22,49 +23,45 @@ internal class TableCompletionItem : CompletionItem
         this.collectionName = collectionName;
     }
 
-    public override MatchKind GetMatchKind(string text)
+    public override CompareResult Compare(string text)
     {
         // Only the last dot is used, so "db.a.b" yields qualifier "db.a" and fails the "db" test.
         int num = text.LastIndexOf('.');
         if (num == -1)
         {
-            return MatchKind.const_0;
+            return CompareResult.Hidden;
         }
         this.qualifier = text.Substring(0, num);
         if (string.Compare(this.qualifier, "db", StringComparison.InvariantCultureIgnoreCase) != 0)
         {
-            return MatchKind.const_0;
+            return CompareResult.Hidden;
         }
         string typed = text.Substring(num + 1);
         if (typed == string.Empty)
         {
-            return MatchKind.const_1;
+            return CompareResult.Visible;
         }
         // A prefix match ranks above a substring match; "use" against "users" is a prefix match,
         // "ser" only a substring match.
         if (this.collectionName.StartsWith(typed, StringComparison.InvariantCultureIgnoreCase))
         {
-            return MatchKind.const_2;
+            return CompareResult.VisibleAndSelected;
         }
         if (this.collectionName.ToLowerInvariant().Contains(typed.ToLowerInvariant()))
         {
-            return MatchKind.const_1;
+            return CompareResult.Visible;
         }
-        return MatchKind.const_0;
+        return CompareResult.Hidden;
     }
 
-    public override string GetFullName()
+    public override string GetTextForReplace()
     {
         return this.qualifier + "." + this.collectionName;
     }
 
-    public override Color GetColor()
+    public override Color ForeColor
     {
-        return Palette.GetTableColor();
-    }
-
-    public override void SetColor(Color color)
-    {
-        base.SetColor(color);
+        get { return Palette.GetTableColor(); }
+        set { base.ForeColor = value; }
     }
 }

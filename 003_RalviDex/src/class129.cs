@@ -31,7 +31,7 @@ internal interface ILogWriter
 /// </summary>
 internal interface IEntrySource
 {
-    System.Collections.Generic.IEnumerator<CompletionItem> Enumerate(string prefix);
+    System.Collections.Generic.IEnumerator<FastColoredTextBoxNS.AutocompleteItem> Enumerate(string prefix);
 }
 
 /// <summary>

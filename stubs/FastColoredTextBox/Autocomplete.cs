@@ -162,6 +162,8 @@ namespace FastColoredTextBoxNS
 		public int ToolTipDuration { get; set; } = 3000;
 		public Color SelectedColor { get; set; } = Color.Orange;
 		public int MaximumVisibleItems { get; set; } = 10;
+		/// <summary>False: the menu opens only when asked (Show), not while typing.</summary>
+		public bool AutoPopup { get; set; } = true;
 
 		public AutocompleteMenu(FastColoredTextBox tb)
 		{
@@ -194,7 +196,7 @@ namespace FastColoredTextBoxNS
 				return;
 			if (Visible)
 				Show(false);
-			else
+			else if (AutoPopup)
 			{
 				appearTimer.Stop();
 				appearTimer.Interval = Math.Max(1, AppearInterval);
