@@ -19,7 +19,7 @@ internal partial class ScriptEditorControl : ScriptEditorControlBase
         this.highlighter = new DatabaseSyntaxHighlighter();
         // The highlighter starts attached. SetLanguageAttached(false) later passes null here, and
         // GetLanguageAttached tests for that null.
-        this.method_9().method_136(this.highlighter);
+        this.method_9().SyntaxHighlighter = this.highlighter;
         var text = new CodeEditor(this.method_9())
         {
             Font = new Font(this.method_9().Font.FontFamily, this.method_9().Font.Size)
@@ -35,13 +35,13 @@ internal partial class ScriptEditorControl : ScriptEditorControlBase
         // The shortcut text on the menu item is display only. The real binding is this map to
         // CustomAction1, which OnCustomAction sends to the format handler, so both must be changed
         // together.
-        this.method_9().method_95()[Keys.Shift | Keys.Control | Keys.F] = FastColoredTextBoxNS.FCTBAction.CustomAction1;
-        this.method_9().method_240(new EventHandler<CustomActionEventArgs>(this.OnCustomAction));
+        this.method_9().HotkeysMapping[Keys.Shift | Keys.Control | Keys.F] = FastColoredTextBoxNS.FCTBAction.CustomAction1;
+        this.method_9().CustomAction += new EventHandler<CustomActionEventArgs>(this.OnCustomAction);
         this.generateObjectIdItem = new BarButtonItem(this.barManager_0, "Generate New ObjectId");
         this.generateObjectIdItem.ItemPress += new ItemClickEventHandler(this.generateObjectIdItem_ItemPress);
         this.generateObjectIdItem.ShortcutKeyDisplayString = "Alt+G";
         // Alt+G maps to CustomAction2, which OnCustomAction sends to the ObjectId handler.
-        this.method_9().method_95()[Keys.Alt | Keys.G] = FastColoredTextBoxNS.FCTBAction.CustomAction2;
+        this.method_9().HotkeysMapping[Keys.Alt | Keys.G] = FastColoredTextBoxNS.FCTBAction.CustomAction2;
         // Both links go before the menu's last link. The second insert also targets Count - 1, so
         // it lands after the first. true starts a new group at the format item.
         this.pmScript.LinksPersistInfo.Insert(this.pmScript.LinksPersistInfo.Count - 1, new DevExpress.XtraBars.LinkPersistInfo(this.formatJsonItem, true));
@@ -50,13 +50,13 @@ internal partial class ScriptEditorControl : ScriptEditorControlBase
 
     public void RefreshHighlighting()
     {
-        this.highlighter.HighlightDefault(this.method_9().method_150());
+        this.highlighter.HighlightDefault(this.method_9().Range);
     }
 
     protected override void UpdateCommandState()
     {
         base.UpdateCommandState();
-        this.formatJsonItem.Enabled = !this.method_11() && (this.method_9().method_176().Trim() != string.Empty);
+        this.formatJsonItem.Enabled = !this.method_11() && (this.method_9().SelectedText.Trim() != string.Empty);
         this.generateObjectIdItem.Enabled = !this.method_11();
     }
 
@@ -64,31 +64,31 @@ internal partial class ScriptEditorControl : ScriptEditorControlBase
     {
         // Repeated here because the keyboard path reaches this handler without going through the
         // item's Enabled state.
-        if (this.method_9().method_176().Trim() == string.Empty)
+        if (this.method_9().SelectedText.Trim() == string.Empty)
         {
             return;
         }
         var bsonConverter = new BsonConverter();
         try
         {
-            TextPosition nativeInterval;
+            Place nativeInterval;
             // Takes whichever of the two positions comes first, ordering by int_1 and then int_0.
             // The result is the same whichever of the two is ahead.
-            if (this.method_9().method_151().method_5().int_1 < this.method_9().method_151().method_7().int_1)
+            if (this.method_9().Selection.Start.iLine < this.method_9().Selection.End.iLine)
             {
-                nativeInterval = this.method_9().method_151().method_5();
+                nativeInterval = this.method_9().Selection.Start;
             }
-            else if (this.method_9().method_151().method_5().int_1 == this.method_9().method_151().method_7().int_1)
+            else if (this.method_9().Selection.Start.iLine == this.method_9().Selection.End.iLine)
             {
-                nativeInterval = this.method_9().method_151().method_5().int_0 <= this.method_9().method_151().method_7().int_0 ? this.method_9().method_151().method_5() : this.method_9().method_151().method_7();
+                nativeInterval = this.method_9().Selection.Start.iChar <= this.method_9().Selection.End.iChar ? this.method_9().Selection.Start : this.method_9().Selection.End;
             }
             else
             {
-                nativeInterval = this.method_9().method_151().method_7();
+                nativeInterval = this.method_9().Selection.End;
             }
             // TrimStart with an empty array removes leading white space.
-            string text = bsonConverter.method_12(this.method_9().method_176(), nativeInterval.int_0).TrimStart(new char[0]);
-            this.method_9().method_177(text);
+            string text = bsonConverter.method_12(this.method_9().SelectedText, nativeInterval.iChar).TrimStart(new char[0]);
+            this.method_9().SelectedText = text;
         }
         catch (Exception exception)
         {
@@ -101,13 +101,13 @@ internal partial class ScriptEditorControl : ScriptEditorControlBase
     {
         // Generates a fresh identifier on every call.
         string text = new BsonObjectId(ObjectId.GenerateNewId()).ToJson<BsonObjectId>();
-        this.method_9().method_177(text);
+        this.method_9().SelectedText = text;
     }
 
     private void OnCustomAction(object sender, CustomActionEventArgs e)
     {
         // Custom actions other than these two are ignored.
-        switch (e.method_0())
+        switch (e.Action)
         {
             case FastColoredTextBoxNS.FCTBAction.CustomAction2:
             {
@@ -135,12 +135,12 @@ internal partial class ScriptEditorControl : ScriptEditorControlBase
 
     public bool GetLanguageAttached()
     {
-        return this.method_9().method_135() != null;
+        return this.method_9().SyntaxHighlighter != null;
     }
 
     public void SetLanguageAttached(bool value)
     {
-        this.method_9().method_136(value ? this.highlighter : null);
+        this.method_9().SyntaxHighlighter = value ? this.highlighter : null;
     }
 
     public void AddCompletionNames(IEnumerable<string> names)
