@@ -23,7 +23,7 @@ internal sealed class AllFilter : MenuNode
         return true;
     }
 
-    public override Image Icon()
+    public override Image GetImage()
     {
         return ImageResources7.LoadBitmap32();
     }

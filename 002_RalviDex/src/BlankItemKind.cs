@@ -20,7 +20,7 @@ internal sealed class BlankItemKind : MenuNode
       return false;
    }
 
-   public override Image Icon()
+   public override Image GetImage()
    {
       return null;
    }

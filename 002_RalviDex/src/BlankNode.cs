@@ -12,18 +12,18 @@ internal sealed class BlankNode : MenuNode
         return true;
     }
 
-    public override bool CanExpand
+    public override bool CanExpand()
     {
-        get { return false; }
+        return false;
     }
 
-    public override System.Drawing.Image Icon
+    public override System.Drawing.Image GetImage()
     {
-        get { return null; }
+        return null;
     }
 
-    public override string Title
+    public override string Title()
     {
-        get { return StringLookup.GetString(-1399655943); }
+        return StringLookup.GetString(-1399655943);
     }
 }

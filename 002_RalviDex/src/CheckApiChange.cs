@@ -259,7 +259,7 @@ internal sealed class RecordCountCommand : ItemHolder<IGridNodeView>
 		// The name is rebuilt from the new item count every time the items change.
 		SetName(StringLookup.GetString(-1399598815) + GetItems().Length.ToString() + StringLookup.GetString(-1399416024));
 	}
-	public override System.Drawing.Image Icon()
+	public override System.Drawing.Image GetImage()
 	{
 		return ImageResources7.LoadBitmap52();
 	}

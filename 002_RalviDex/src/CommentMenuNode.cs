@@ -12,7 +12,7 @@ internal sealed class CommentMenuNode : MenuNode
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public override System.Drawing.Image __nedb8fa9430ae5f0c724a5f06()
+    public override System.Drawing.Image GetImage()
     {
         return ImageResources7.LoadBitmap46();
     }

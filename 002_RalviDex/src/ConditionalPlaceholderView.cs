@@ -18,7 +18,7 @@ internal sealed class ConditionalPlaceholderView : MenuNode
         return true;
     }
 
-    public override Image Icon()
+    public override Image GetImage()
     {
         return ImageResources4.LoadBitmap13();
     }

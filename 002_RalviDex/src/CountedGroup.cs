@@ -16,8 +16,8 @@ internal sealed class CountedGroup : ItemHolder<INodeCollection>
         SetName($"{StringLookup.GetString(-1399655005)}{GetItems().Length}{StringLookup.GetString(-1399654985)}");
     }
 
-    public override Image Icon
+    public override Image GetImage()
     {
-        get { return null; }
+        return null;
     }
 }

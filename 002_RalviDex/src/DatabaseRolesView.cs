@@ -307,7 +307,7 @@ internal sealed class DatabaseRolesView : ManagedUserControl, IRoleEditor3, ISet
 			--m_ignoreCheckedChanged;
 		}
 	}
-	protected override BarManager[] GetBarManagers => new[] { m_barManager };
+	protected override BarManager[] GetBarManagers() => new[] { m_barManager };
 
 	/// <summary>
 	/// Handlers are kept in private fields so this class can invoke them directly. A field is null

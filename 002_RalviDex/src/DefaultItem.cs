@@ -10,7 +10,7 @@ internal sealed class DefaultItem : MenuNode
     /// </summary>
     public override bool IsAvailableFor(INodeBase node) => true;
 
-    public override System.Drawing.Image Icon => ImageResources4.LoadBitmap21();
+    public override System.Drawing.Image GetImage() => ImageResources4.LoadBitmap21();
 
-    public override string Title => StringLookup.GetString(-1399684956);
+    public override string Title() => StringLookup.GetString(-1399684956);
 }

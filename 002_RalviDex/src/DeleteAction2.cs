@@ -16,13 +16,13 @@ internal sealed class DeleteAction2 : ItemHolder<ICollectionHandle>
         SetName($"Complete database search, obtain {GetItems().Length} results.");
     }
 
-    public override System.Drawing.Image Icon
+    public override System.Drawing.Image GetImage()
     {
-        get { return ImageResources7.LoadBitmap82(); }
+        return ImageResources7.LoadBitmap82();
     }
 
-    public override KeyCommand Shortcut
+    public override KeyCommand Shortcut()
     {
-        get { return KeyCommand.Del; }
+        return KeyCommand.Del;
     }
 }

@@ -21,7 +21,7 @@ internal sealed class DeleteItemsCommand : ItemHolder<IBindable6>
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public override System.Drawing.Image Icon()
+    public override System.Drawing.Image GetImage()
     {
         return ImageResources7.LoadBitmap21();
     }

@@ -682,7 +682,7 @@ internal sealed class NullEntry : MenuNode
         return false;
     }
 
-    public override Image Icon()
+    public override Image GetImage()
     {
         return null;
     }

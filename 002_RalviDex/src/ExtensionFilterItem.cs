@@ -19,19 +19,13 @@ internal sealed class ExtensionFilterItem : MenuNode
 		return userStore != null && userStore.IsEditable();
 	}
 
-	public override System.Drawing.Image Icon
+	public override System.Drawing.Image GetImage()
 	{
-		get
-		{
-			return ImageResources7.LoadBitmap39();
-		}
+		return ImageResources7.LoadBitmap39();
 	}
 
-	public override string Title
+	public override string Title()
 	{
-		get
-		{
-			return MenuNode.WithSuffix("AccessoryVolume", appendSuffix);
-		}
+		return MenuNode.WithSuffix("AccessoryVolume", appendSuffix);
 	}
 }

@@ -11,7 +11,7 @@ sealed class IconDescriptor : PairedValueBase
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public override System.Drawing.Image GetIcon() => ImageResources4.LoadBitmap15();
+    public override System.Drawing.Image GetImage() => ImageResources4.LoadBitmap15();
 
     [System.Runtime.CompilerServices.SpecialName]
     public override string Title()

@@ -9,19 +9,13 @@ internal sealed class ImageDescriptor2 : MenuNode
     {
     }
 
-    public override Image Image
+    public override Image GetImage()
     {
-        get
-        {
-            return ImageResources4.LoadBitmap03();
-        }
+        return ImageResources4.LoadBitmap03();
     }
 
-    public override string Title
+    public override string Title()
     {
-        get
-        {
-            return StringLookup.GetString(-1399655044);
-        }
+        return StringLookup.GetString(-1399655044);
     }
 }

@@ -15,7 +15,7 @@ internal abstract class TitledIconItem : MenuNode
         return title;
     }
 
-    public override System.Drawing.Image Icon() 
+    public override System.Drawing.Image GetImage() 
     {
         return ImageResources4.LoadBitmap19();
     }

@@ -18,9 +18,9 @@ sealed class NewItemAction2 : MenuNode
         var entry = ElementHelpers.AsElementNode(node);
         return entry != null && entry.IsPrivileged() && entry.GetClusterSettings().GetCapabilities().CanCreate();
     }
-    public override Image Image => ImageResources7.LoadBitmap81();
-    public override string Title => "Connection\\Connect";
-    public override KeyCommand Shortcut => KeyCommand.CtrlN;
+    public override Image GetImage() => ImageResources7.LoadBitmap81();
+    public override string Title() => "Connection\\Connect";
+    public override KeyCommand Shortcut() => KeyCommand.CtrlN;
 }
 
 sealed class ViewModeAction : MenuNode
@@ -36,10 +36,10 @@ sealed class ViewModeAction : MenuNode
     {
         return true;
     }
-    public override Image Image => ImageResources7.LoadBitmap36();
+    public override Image GetImage() => ImageResources7.LoadBitmap36();
     /// <summary>
     /// When ascending is true, WithSuffix appends a marker to the title; otherwise the plain title
     /// is used.
     /// </summary>
-    public override string Title => WithSuffix("Connection\\Alter Doc ", Ascending);
+    public override string Title() => WithSuffix("Connection\\Alter Doc ", Ascending);
 }

@@ -8,7 +8,7 @@ internal sealed class LabeledItem : PairedValueBase
     {
     }
 
-    public override Image Icon()
+    public override Image GetImage()
     {
         return ImageResources4.LoadBitmap06();
     }

@@ -11,7 +11,7 @@ internal sealed class MenuItemAction : MenuNode
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public override System.Drawing.Image AccessImage()
+    public override System.Drawing.Image GetImage()
     {
         return ImageResources7.LoadBitmap65();
     }

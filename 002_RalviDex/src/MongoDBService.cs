@@ -860,13 +860,13 @@ sealed class BooleanOptionItem : MenuNode
         return store != null && store.IsEnabled();
     }
 
-    public override Image Icon
+    public override Image GetImage()
     {
-        get { return ImageResources7.LoadBitmap42(); }
+        return ImageResources7.LoadBitmap42();
     }
 
-    public override string Title
+    public override string Title()
     {
-        get { return MenuNode.WithSuffix("Update_Many", _upsert); }
+        return MenuNode.WithSuffix("Update_Many", _upsert);
     }
 }

@@ -13,6 +13,6 @@ internal sealed class NamedItem8 : MenuNode
 
     public string GetLabel() => this.name;
 
-    public override string Title => StringLookup.GetString(-1399655409);
-    public override System.Drawing.Image Icon => ImageResources4.LoadBitmap04();
+    public override string Title() => StringLookup.GetString(-1399655409);
+    public override System.Drawing.Image GetImage() => ImageResources4.LoadBitmap04();
 }

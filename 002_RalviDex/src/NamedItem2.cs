@@ -23,7 +23,7 @@ internal sealed class NamedItem2 : MenuNode
         return true;
     }
 
-    public override Image GetIcon()
+    public override Image GetImage()
     {
         return ImageResources4.LoadBitmap22();
     }

@@ -13,7 +13,7 @@ internal sealed class NewItemAction : MenuNode
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public override System.Drawing.Image Icon()
+    public override System.Drawing.Image GetImage()
     {
         return ImageResources7.LoadBitmap70();
     }

@@ -20,7 +20,7 @@ internal sealed class PlaceholderItem : MenuNode
         return false;
     }
 
-    public override Image GetIcon()
+    public override Image GetImage()
     {
         return null;
     }

@@ -15,7 +15,7 @@ internal sealed class PlaceholderKind : MenuNode
       return true;
    }
 
-   public override Image Icon()
+   public override Image GetImage()
    {
       return null;
    }

@@ -12,18 +12,18 @@ internal sealed class PlaceholderNode : MenuNode
         return true;
     }
 
-    public override System.Drawing.Image Icon
+    public override System.Drawing.Image GetImage()
     {
-        get { return null; }
+        return null;
     }
 
-    public override string Title
+    public override string Title()
     {
-        get { return "database-export"; }
+        return "database-export";
     }
 
-    public override bool CanExpand
+    public override bool CanExpand()
     {
-        get { return false; }
+        return false;
     }
 }

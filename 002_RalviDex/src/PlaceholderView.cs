@@ -10,7 +10,7 @@ internal sealed class PlaceholderView : MenuNode
     {
     }
 
-    public override Image Icon()
+    public override Image GetImage()
     {
         return ImageResources4.LoadBitmap11();
     }

@@ -13,19 +13,19 @@ internal sealed class PluginDescriptor : MenuNode
         return true;
     }
 
-    public override bool CanExpand
+    public override bool CanExpand()
     {
-        get { return false; }
+        return false;
     }
 
-    public override System.Drawing.Image Image
+    public override System.Drawing.Image GetImage()
     {
         // No icon is shown for this entry.
-        get { return null; }
+        return null;
     }
 
-    public override string Title
+    public override string Title()
     {
-        get { return StringLookup.GetString(-1399654409); }
+        return StringLookup.GetString(-1399654409);
     }
 }

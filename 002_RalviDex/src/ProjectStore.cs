@@ -554,7 +554,7 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
 
     public override IPageReader CreateItem(string nameP) => new FolderItem(nameP);
 
-    public override IEnumerable<INodeCollection> Sources => this.stores;
+    public override IEnumerable<INodeCollection> Sources() => this.stores;
 
     public IEnumerable<IUserStore> Items2 => this.stores;
 

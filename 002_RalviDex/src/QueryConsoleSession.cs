@@ -81,28 +81,22 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 	public TextObservable ReportCache { get; }
 	public BoolSetting ContextPreferences { get; }
 
-	public override bool IsNamed { get { return mStorage.Host.GetSettings().IsVerbose(); } }
-	public override string DisplayName { get { return mStorage.Host.GetSettings().GetFontFamily(); } }
-	public override int MaxItems { get { return mStorage.Host.GetSettings().GetFontSize(); } }
+	public override bool IsNamed() { return mStorage.Host.GetSettings().IsVerbose(); }
+	public override string DisplayName() { return mStorage.Host.GetSettings().GetFontFamily(); }
+	public override int MaxItems() { return mStorage.Host.GetSettings().GetFontSize(); }
 
-	public override Color? GetColor
+	public override Color? GetColor()
 	{
-		get
-		{
-			if(mDocumentEntry == null)
-				return mUserStore?.GetConnection()?.GetDisplayColor();
-			return mDocumentEntry.GetClusterSettings()?.GetConnection()?.GetDisplayColor();
-		}
+		if(mDocumentEntry == null)
+			return mUserStore?.GetConnection()?.GetDisplayColor();
+		return mDocumentEntry.GetClusterSettings()?.GetConnection()?.GetDisplayColor();
 	}
 
-	public override Account GetStyle
+	public override Account GetStyle()
 	{
-		get
-		{
-			if(mDocumentEntry == null)
-				return mUserStore;
-			return mDocumentEntry;
-		}
+		if(mDocumentEntry == null)
+			return mUserStore;
+		return mDocumentEntry;
 	}
 
 	public void Load(IUserStore userStore)
@@ -310,7 +304,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 
 	protected override string GetTitle2()
 	{
-		return ElementHelpers.BuildDescription(GetStyle);
+		return ElementHelpers.BuildDescription(GetStyle());
 	}
 
 	protected override IEnumerable<FileEntry> GetFiles()

@@ -117,9 +117,9 @@ internal sealed class QueryExecutor : CommandBase2, IFilterEditor, IDataNode
 
     public event IntHandler2 ProgressChanged;
 
-    public override Color? GetColor => mEntry.GetClusterSettings()?.GetConnection()?.GetColor();
+    public override Color? GetColor() => mEntry.GetClusterSettings()?.GetConnection()?.GetColor();
 
-    public override Account GetStyle => mEntry;
+    public override Account GetStyle() => mEntry;
 
     //------------------------------------------------------------------------------------------------------------------------
     // Public Methods
@@ -217,7 +217,7 @@ internal sealed class QueryExecutor : CommandBase2, IFilterEditor, IDataNode
 
     protected override string GetTitle2()
     {
-        return ElementHelpers.BuildDescription(GetStyle);
+        return ElementHelpers.BuildDescription(GetStyle());
     }
 
     //------------------------------------------------------------------------------------------------------------------------

@@ -16,7 +16,7 @@ internal sealed class SecondaryCommand : MenuNode
     return true;
   }
 
-  public override Image Icon()
+  public override Image GetImage()
   {
     return ImageResources7.LoadBitmap08();
   }

@@ -20,7 +20,7 @@ internal sealed class SelectionCountCommand : ItemHolder<IDocumentEntry>
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public override System.Drawing.Image Icon()
+    public override System.Drawing.Image GetImage()
     {
         return ImageResources7.LoadBitmap09();
     }

@@ -21,9 +21,9 @@ internal sealed class ShellFileFilter : MenuNode
         IUserStore store = ElementHelpers.AsDocumentNode(node);
         return store != null && store.IsEnabled();
     }
-    public override Image Icon => ImageResources7.LoadBitmap38();
+    public override Image GetImage() => ImageResources7.LoadBitmap38();
     /// <summary>
     /// The flag decides whether the title is shown with a suffix.
     /// </summary>
-    public override string Title => MenuNode.WithSuffix(DataGridExportTool.Properties.Resources.ExportDataForm, this._IsSlave_MakesTransparentToWaitClose);
+    public override string Title() => MenuNode.WithSuffix(DataGridExportTool.Properties.Resources.ExportDataForm, this._IsSlave_MakesTransparentToWaitClose);
 }

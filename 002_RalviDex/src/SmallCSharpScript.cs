@@ -46,7 +46,7 @@ internal sealed class NewItemCommand3 : MenuNode
 	{
 		return true;
 	}
-	public override Image Icon()
+	public override Image GetImage()
 	{
 		return ImageResources7.LoadBitmap76();
 	}
@@ -68,7 +68,7 @@ internal sealed class FormattedCommand : MenuNode
 	{
 		text = value;
 	}
-	public override Image Icon()
+	public override Image GetImage()
 	{
 		return ImageResources7.LoadBitmap13();
 	}

@@ -38,7 +38,7 @@ internal sealed class StatusItemDescriptor : MenuNode
     ///     Icon that represents this node.
     /// </summary>
     /// <returns>Image.</returns>
-    public override Image __nedb8fa9430ae5f0c724a5f06() => ImageResources7.LoadBitmap78();
+    public override Image GetImage() => ImageResources7.LoadBitmap78();
 
     /// <summary>
     ///     Gets the caption of this node.

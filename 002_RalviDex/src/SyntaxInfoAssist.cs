@@ -51,8 +51,8 @@ abstract class MenuNode
     private readonly ItemList children;
     private MenuNode parent;
 
-    public abstract string Title { get; }
-    public abstract Image Image { get; }
+    public abstract string Title();
+    public abstract Image GetImage();
 
     protected MenuNode(string name)
     {
@@ -84,7 +84,7 @@ abstract class MenuNode
 
     public string GetName() => name;
 
-    public virtual KeyCommand Shortcut => KeyCommand.None;
+    public virtual KeyCommand Shortcut() => KeyCommand.None;
 
     public bool GetSelected() => selected;
     public void SetSelected(bool v) => selected = v;

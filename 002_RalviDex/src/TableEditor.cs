@@ -411,14 +411,14 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
         get { return workspace; }
     }
 
-    public override Color? GetColor
+    public override Color? GetColor()
     {
-        get { return account.GetClusterSettings()?.GetConnection()?.GetDisplayColor(); }
+        return account.GetClusterSettings()?.GetConnection()?.GetDisplayColor();
     }
 
-    public override Account GetStyle
+    public override Account GetStyle()
     {
-        get { return account; }
+        return account;
     }
 
     protected override bool CanExecute()
@@ -464,7 +464,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
 
     protected override string GetTitle2()
     {
-        return ElementHelpers.BuildDescription(GetStyle);
+        return ElementHelpers.BuildDescription(GetStyle());
     }
 
     public void SetPath(string path)

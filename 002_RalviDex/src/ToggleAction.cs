@@ -11,7 +11,7 @@ internal sealed class ToggleAction : MenuNode
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public override System.Drawing.Image Icon()
+    public override System.Drawing.Image GetImage()
     {
         return ImageResources7.LoadBitmap35();
     }

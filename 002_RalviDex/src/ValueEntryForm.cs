@@ -307,7 +307,7 @@ internal sealed class ConditionalItem : MenuNode
 		return entry != null && entry.IsEnabled();
 	}
 
-	public override System.Drawing.Image GetChildItemImage()
+	public override System.Drawing.Image GetImage()
 	{
 		return ImageResources7.LoadBitmap34();
 	}
@@ -324,7 +324,7 @@ internal sealed class SummaryItem : PairedValueBase
 	{
 	}
 
-	public override System.Drawing.Image GetChildItemImage()
+	public override System.Drawing.Image GetImage()
 	{
 		return null;
 	}

@@ -734,20 +734,20 @@ internal sealed class DefaultToolProvider : MenuNode
         return true;
     }
 
-    public override Image Icon
+    public override Image GetImage()
     {
-        get { return ImageResources4.LoadBitmap09(); }
+        return ImageResources4.LoadBitmap09();
     }
 
-    public override bool CanExpand
+    public override bool CanExpand()
     {
         // Leaf entry: it has no children to expand.
-        get { return false; }
+        return false;
     }
 
-    public override string Title
+    public override string Title()
     {
-        get { return StringLookup.GetString(-1399657923); }
+        return StringLookup.GetString(-1399657923);
     }
 }
 

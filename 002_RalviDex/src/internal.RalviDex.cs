@@ -59,7 +59,7 @@ internal sealed class GridPanel : MenuNode {
   }
 
   public override System.Drawing.Image
-  GetIcon()
+  GetImage()
   {
     return ImageResources4.LoadBitmap12();
   }
@@ -83,7 +83,7 @@ internal sealed class HistoryPanel : MenuNode {
   }
 
   public override System.Drawing.Image
-  GetIcon()
+  GetImage()
   {
     return ImageResources4.LoadBitmap14();
   }
@@ -102,7 +102,7 @@ internal sealed class FilterNode : MenuNode {
   }
 
   public override System.Drawing.Image
-  GetIcon()
+  GetImage()
   {
     return ImageResources4.LoadBitmap02();
   }

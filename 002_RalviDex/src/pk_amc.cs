@@ -365,18 +365,18 @@ internal sealed class DeleteAction : MenuNode
         this.collectionName = collectionName;
     }
 
-    public override Image Icon
+    public override Image GetImage()
     {
-        get { return ImageResources7.LoadBitmap25(); }
+        return ImageResources7.LoadBitmap25();
     }
-    public override string Title
+    public override string Title()
     {
         // For example, a collection named "logs" gives "[logs] collection will be deleted."
-        get { return "[" + this.collectionName + "] collection will be deleted."; }
+        return "[" + this.collectionName + "] collection will be deleted.";
     }
-    public override KeyCommand Shortcut
+    public override KeyCommand Shortcut()
     {
-        get { return KeyCommand.Del; }
+        return KeyCommand.Del;
     }
 }
 

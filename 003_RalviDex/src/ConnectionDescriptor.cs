@@ -2,7 +2,7 @@
 /// An entry of the recent-windows list: the window's title, the text shown under it and the kind
 /// of window it reopens (e.g. "tableeditor"). Subclasses say where the window's object lives.
 /// </summary>
-internal abstract class ConnectionDescriptor
+public abstract class ConnectionDescriptor
 {
 	protected ConnectionDescriptor(string title, string description, string windowType)
 	{

@@ -1,7 +1,7 @@
 /// <summary>
 /// One database a server lists, by name.
 /// </summary>
-internal class ConnectionProperties : EntityBase
+public class ConnectionProperties : EntityBase
 {
 	internal ConnectionProperties(string name) : base(name)
 	{

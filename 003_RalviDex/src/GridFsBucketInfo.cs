@@ -2,7 +2,7 @@
 /// A GridFS bucket found in a database: for a bucket "fs", the collections are "fs.files" and
 /// "fs.chunks".
 /// </summary>
-internal class GridFsBucketInfo : EntityBase
+public class GridFsBucketInfo : EntityBase
 {
 	internal GridFsBucketInfo(string name) : base(name)
 	{

@@ -2,7 +2,7 @@
 /// A custom role's node under its database (FunctionNode2): the role it shows, replaced in place
 /// by Bind after an update.
 /// </summary>
-internal interface IDatabaseSource : IItem, IBindable2
+public interface IDatabaseSource : IItem, IBindable2
 {
 	string Title { get; }
 

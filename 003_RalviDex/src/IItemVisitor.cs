@@ -2,7 +2,7 @@
 /// Saves and loads settings; the version passed to LoadSettings lets a reader handle settings
 /// written in older formats.
 /// </summary>
-internal interface IItemVisitor
+public interface IItemVisitor
 {
 	void SaveSettings(IOptionsWriter writer);
 

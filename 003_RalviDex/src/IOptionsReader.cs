@@ -6,7 +6,7 @@ using System.Drawing;
 /// Reads named settings back (PropertyReader). Absent entries give the default passed in, or
 /// throw where no default is taken.
 /// </summary>
-internal interface IOptionsReader
+public interface IOptionsReader
 {
 	void imethod_0(IItemVisitor item, string name, bool required = false);
 

@@ -6,7 +6,7 @@ using System.Drawing;
 /// Writes named settings (PropertyWriter). The skip flags leave an empty or zero value out, so
 /// the reader gives its default.
 /// </summary>
-internal interface IOptionsWriter
+public interface IOptionsWriter
 {
 	void imethod_0(string name, IItemVisitor item);
 

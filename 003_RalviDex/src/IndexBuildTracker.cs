@@ -7,7 +7,7 @@ using MongoDB.Bson;
 /// Runs an index build on a worker task while a second task polls the server's current operations
 /// every three seconds to report a percentage.
 /// </summary>
-internal class IndexBuildTracker
+public class IndexBuildTracker
 {
 	private bool cancelled;
 

@@ -296,21 +296,21 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	}
 
 	[SpecialName]
-	public override bool HasSelection()
+	public override bool HasSelection
 	{
-		return this.workspace.GetOptions().GetShellOptions().WordWrap();
+		get { return this.workspace.GetOptions().GetShellOptions().WordWrap(); }
 	}
 
 	[SpecialName]
-	public override string Title()
+	public override string Title
 	{
-		return this.workspace.GetOptions().GetShellOptions().FontName();
+		get { return this.workspace.GetOptions().GetShellOptions().FontName(); }
 	}
 
 	[SpecialName]
-	public override int CaretPosition()
+	public override int CaretPosition
 	{
-		return this.workspace.GetOptions().GetShellOptions().FontSize();
+		get { return this.workspace.GetOptions().GetShellOptions().FontSize(); }
 	}
 
 	/// <summary>

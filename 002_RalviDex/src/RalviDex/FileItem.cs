@@ -22,22 +22,16 @@ namespace RalviDex
 			modified = isModified;
 		}
 
-		public override System.Drawing.Image Icon
+		public override System.Drawing.Image GetImage()
 		{
-			get
-			{
-				return ImageResources7.LoadBitmap05();
-			}
+			return ImageResources7.LoadBitmap05();
 		}
 
-		public override string Title
+		public override string Title()
 		{
-			get
-			{
-				// WithSuffix receives the modified flag, so the title changes when there are
-				// unsaved edits.
-				return MenuNode.WithSuffix(StringLookup.GetString(-1399416114) + fileName + StringLookup.GetString(-1399416109), modified);
-			}
+			// WithSuffix receives the modified flag, so the title changes when there are
+			// unsaved edits.
+			return MenuNode.WithSuffix(StringLookup.GetString(-1399416114) + fileName + StringLookup.GetString(-1399416109), modified);
 		}
 	}
 }

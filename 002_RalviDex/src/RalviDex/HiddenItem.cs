@@ -17,23 +17,17 @@ namespace RalviDex
 			return false;
 		}
 
-		public override string Title
+		public override string Title()
 		{
-			get
-			{
-				return StringLookup.GetString(-1399426239);
-			}
+			return StringLookup.GetString(-1399426239);
 		}
 
 		/// <summary>
 		/// No icon is drawn for this item.
 		/// </summary>
-		public override Image Icon
+		public override Image GetImage()
 		{
-			get
-			{
-				return null;
-			}
+			return null;
 		}
 	}
 }

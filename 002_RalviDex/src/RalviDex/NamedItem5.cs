@@ -9,26 +9,20 @@ namespace RalviDex
 		{
 		}
 
-		public override Image Icon
+		public override Image GetImage()
 		{
-			get
-			{
-				return null;
-			}
+			return null;
 		}
 
-		public override string Title
+		public override string Title()
 		{
-			get
+			// The full title is used only when both the primary and encoded values are
+			// non-empty; otherwise a fixed title is shown.
+			if (GetPrimaryValue().Length != 0 && GetEncodedValue().Length != 0)
 			{
-				// The full title is used only when both the primary and encoded values are
-				// non-empty; otherwise a fixed title is shown.
-				if (GetPrimaryValue().Length != 0 && GetEncodedValue().Length != 0)
-				{
-					return StringLookup.GetString(-1399654843) + GetPrimaryValue() + StringLookup.GetString(-1399654711);
-				}
-				return StringLookup.GetString(-1399654828);
+				return StringLookup.GetString(-1399654843) + GetPrimaryValue() + StringLookup.GetString(-1399654711);
 			}
+			return StringLookup.GetString(-1399654828);
 		}
 	}
 }

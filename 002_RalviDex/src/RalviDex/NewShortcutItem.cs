@@ -9,31 +9,22 @@ namespace RalviDex
 		{
 		}
 
-		public override Image Icon
+		public override Image GetImage()
 		{
-			get
-			{
-				return ImageResources7.LoadBitmap44();
-			}
+			return ImageResources7.LoadBitmap44();
 		}
 
-		public override string Title
+		public override string Title()
 		{
-			get
-			{
-				return StringLookup.GetString(-1399413419);
-			}
+			return StringLookup.GetString(-1399413419);
 		}
 
 		/// <summary>
 		/// Bound to Ctrl+N.
 		/// </summary>
-		public override KeyCommand Shortcut
+		public override KeyCommand Shortcut()
 		{
-			get
-			{
-				return KeyCommand.CtrlN;
-			}
+			return KeyCommand.CtrlN;
 		}
 	}
 }

@@ -9,31 +9,22 @@ namespace RalviDex
 		{
 		}
 
-		public override Image Icon
+		public override Image GetImage()
 		{
-			get
-			{
-				return ImageResources7.LoadBitmap67();
-			}
+			return ImageResources7.LoadBitmap67();
 		}
 
-		public override string Title
+		public override string Title()
 		{
-			get
-			{
-				return StringLookup.GetString(-1399749444);
-			}
+			return StringLookup.GetString(-1399749444);
 		}
 
 		/// <summary>
 		/// Bound to Ctrl+S.
 		/// </summary>
-		public override KeyCommand Shortcut
+		public override KeyCommand Shortcut()
 		{
-			get
-			{
-				return KeyCommand.CtrlS;
-			}
+			return KeyCommand.CtrlS;
 		}
 	}
 }

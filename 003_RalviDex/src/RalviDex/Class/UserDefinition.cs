@@ -6,7 +6,7 @@ namespace RalviDex.Class
     /// Base for every user kind. Each kind chooses its document format and storage route through
     /// GetKind.
     /// </summary>
-    internal abstract class UserDefinition : EntityBase, ICloneable
+    public abstract class UserDefinition : EntityBase, ICloneable
     {
         public abstract object Clone();
         internal abstract void WriteDocument(BsonDocument document);
