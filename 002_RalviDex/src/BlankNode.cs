@@ -13,17 +13,11 @@ internal sealed class BlankNode : MenuNode
     }
 
     public override bool CanExpand()
-    {
-        return false;
-    }
+    { return false; }
 
     public override System.Drawing.Image GetImage()
-    {
-        return null;
-    }
+    { return null; }
 
     public override string Title()
-    {
-        return StringLookup.GetString(-1399655943);
-    }
+    { return StringLookup.GetString(-1399655943); }
 }

@@ -17,7 +17,5 @@ internal sealed class CountedGroup : ItemHolder<INodeCollection>
     }
 
     public override Image GetImage()
-    {
-        return null;
-    }
+    { return null; }
 }

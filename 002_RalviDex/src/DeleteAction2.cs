@@ -17,12 +17,8 @@ internal sealed class DeleteAction2 : ItemHolder<ICollectionHandle>
     }
 
     public override System.Drawing.Image GetImage()
-    {
-        return ImageResources7.LoadBitmap82();
-    }
+    { return ImageResources7.LoadBitmap82(); }
 
     public override KeyCommand Shortcut()
-    {
-        return KeyCommand.Del;
-    }
+    { return KeyCommand.Del; }
 }

@@ -13,17 +13,11 @@ internal sealed class PlaceholderNode : MenuNode
     }
 
     public override System.Drawing.Image GetImage()
-    {
-        return null;
-    }
+    { return null; }
 
     public override string Title()
-    {
-        return "database-export";
-    }
+    { return "database-export"; }
 
     public override bool CanExpand()
-    {
-        return false;
-    }
+    { return false; }
 }

@@ -14,9 +14,7 @@ internal sealed class PluginDescriptor : MenuNode
     }
 
     public override bool CanExpand()
-    {
-        return false;
-    }
+    { return false; }
 
     public override System.Drawing.Image GetImage()
     {
@@ -25,7 +23,5 @@ internal sealed class PluginDescriptor : MenuNode
     }
 
     public override string Title()
-    {
-        return StringLookup.GetString(-1399654409);
-    }
+    { return StringLookup.GetString(-1399654409); }
 }

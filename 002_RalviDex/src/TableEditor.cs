@@ -361,12 +361,12 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
         return true;
     }
 
-    void IEventLogger.ReportIndexProgress(int progress, string name)
+    void IEventLogger.SetBarText(int progress, string name)
     {
         IndexProgress?.Invoke(name, progress);
     }
 
-    void IEventLogger.ReportIndexProperty(int number, string name, bool first, bool second)
+    void IEventLogger.ReplaceBarContent(int number, string name, bool first, bool second)
     {
         IndexPropertyChanged?.Invoke(number, name, first, second);
     }
@@ -412,14 +412,10 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
     }
 
     public override Color? GetColor()
-    {
-        return account.GetClusterSettings()?.GetConnection()?.GetDisplayColor();
-    }
+    { return account.GetClusterSettings()?.GetConnection()?.GetDisplayColor(); }
 
     public override Account GetStyle()
-    {
-        return account;
-    }
+    { return account; }
 
     protected override bool CanExecute()
     {
@@ -464,7 +460,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
 
     protected override string GetTitle2()
     {
-        return ElementHelpers.BuildDescription(GetStyle());
+        return ElementHelpers.BuildDescription(GetStyle);
     }
 
     public void SetPath(string path)

@@ -282,7 +282,7 @@ internal sealed class FeatureModule : OwnedItemBase, IIndexProvider
 	/// <summary>
 	/// The bitmap is loaded once and shared by every instance through the static field.
 	/// </summary>
-	public override System.Drawing.Image GetChildItemImage()
+	public override System.Drawing.Image GetImage()
 	{
 		if (image == null)
 		{

@@ -735,9 +735,7 @@ internal sealed class DefaultToolProvider : MenuNode
     }
 
     public override Image GetImage()
-    {
-        return ImageResources4.LoadBitmap09();
-    }
+    { return ImageResources4.LoadBitmap09(); }
 
     public override bool CanExpand()
     {
@@ -746,9 +744,7 @@ internal sealed class DefaultToolProvider : MenuNode
     }
 
     public override string Title()
-    {
-        return StringLookup.GetString(-1399657923);
-    }
+    { return StringLookup.GetString(-1399657923); }
 }
 
 internal static class LiteralBsonConverter

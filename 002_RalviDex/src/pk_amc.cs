@@ -366,18 +366,14 @@ internal sealed class DeleteAction : MenuNode
     }
 
     public override Image GetImage()
-    {
-        return ImageResources7.LoadBitmap25();
-    }
+    { return ImageResources7.LoadBitmap25(); }
     public override string Title()
     {
         // For example, a collection named "logs" gives "[logs] collection will be deleted."
         return "[" + this.collectionName + "] collection will be deleted.";
     }
     public override KeyCommand Shortcut()
-    {
-        return KeyCommand.Del;
-    }
+    { return KeyCommand.Del; }
 }
 
 
