@@ -14,13 +14,13 @@ internal abstract class ApplicationInfo : ISettingsProvider
 
     public abstract string GetUserName();
 
-    public abstract string __n52123551acecf313c2c5c4db();
+    public abstract string GetPassword();
 
     public abstract string GetCachePath();
 
     public abstract string GetTempPath();
 
-    public abstract string __n7e382e9edaf53e8655159d48();
+    public abstract string GetPath();
 
     public abstract string GetLocale();
 
@@ -34,7 +34,7 @@ internal abstract class ApplicationInfo : ISettingsProvider
 
     public abstract string GetTitle();
 
-    public abstract string __n24aaa2681a88ddded34cf653();
+    public abstract string GetDescription2();
 
     public abstract bool IsEnabled();
 

@@ -763,7 +763,7 @@ internal abstract class TypeNameProvider : ApplicationInfo, ITextProvider2, ISet
   {
     return StringLookup.GetString(-1399707958);
   }
-  public override string GetAppFileName()
+  public override string GetPassword()
   {
     return StringLookup.GetString(-1399707929);
   }
@@ -771,7 +771,7 @@ internal abstract class TypeNameProvider : ApplicationInfo, ITextProvider2, ISet
   {
     return StringLookup.GetString(-1399708153);
   }
-  public override string GetWorkPath()
+  public override string GetPath()
   {
     return StringLookup.GetString(-1399708078);
   }
@@ -803,7 +803,7 @@ internal abstract class TypeNameProvider : ApplicationInfo, ITextProvider2, ISet
   {
     return StringLookup.GetString(-1399707894);
   }
-  public override string GetDescription()
+  public override string GetDescription2()
   {
     return StringLookup.GetString(-1399707852);
   }
