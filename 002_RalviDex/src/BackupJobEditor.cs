@@ -258,7 +258,7 @@ internal sealed class BackupJobEditor : StatefulBase, IFilterView, IPageActions
             // The host's current name is set before the query is built and stored.
             this.storageService
                 .Host()
-                .SetCurrentName(
+                .AddRecentHost(
                     this.GetDatabaseName().GetValue());
 
             DocumentQuery query = this.BuildQuery();
@@ -436,7 +436,7 @@ internal sealed class BackupJobEditor : StatefulBase, IFilterView, IPageActions
     [System.Runtime.CompilerServices.SpecialName]
     public IEnumerable<string> AvailableNames()
     {
-        return this.storageService.Host().GetNames();
+        return this.storageService.Host().GetRecentHosts();
     }
 
     /// <summary>

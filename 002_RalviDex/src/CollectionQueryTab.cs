@@ -117,7 +117,7 @@ internal sealed class CollectionQueryTab : CommandBase2, IPageTable, IDataNode
         this.nextPageCommand = new StateNotifier(new PageEndHandler(this.OnNextPage));
         this.openQueryCommand = new StateNotifier(new PageEndHandler(this.OnOpenQuery));
         this.stopCommand = new StateNotifier(new PageEndHandler(this.OnStop));
-        this.pageSize = new IntegerValue(this.storage.Host().sjm().maw());
+        this.pageSize = new IntegerValue(this.storage.Host().GetSearchSettings().GetMaxResults());
         this.statusText = new TextObservable();
         this.reloadCommand = new StateNotifier(new PageEndHandler(this.OnReload));
         this.createIndexCommand = new StateNotifier(new PageEndHandler(this.OnCreateIndexCommand));
@@ -234,8 +234,8 @@ internal sealed class CollectionQueryTab : CommandBase2, IPageTable, IDataNode
 
     private void LoadSettings()
     {
-        ItemStore store = this.storage.Host().sjm().mby().kfo(this.entry.GetClusterSettings().GetTooltip(), this.entry.GetTooltip());
-        ConfigSection section = this.storage.Host().sjm().may();
+        ItemStore store = this.storage.Host().GetSearchSettings().GetDataStore().FindOrAdd(this.entry.GetClusterSettings().GetTooltip(), this.entry.GetTooltip());
+        ConfigSection section = this.storage.Host().GetSearchSettings().GetRecentMode();
         ReportOptions options = store.FindItem(this.collection.GetTooltip());
 
         bool hasValue = options != null;
@@ -292,7 +292,7 @@ internal sealed class CollectionQueryTab : CommandBase2, IPageTable, IDataNode
 
     private void SaveSettings()
     {
-        ItemStore store = this.storage.Host().sjm().mby().kfo(this.entry.GetClusterSettings().GetTooltip(), this.entry.GetTooltip());
+        ItemStore store = this.storage.Host().GetSearchSettings().GetDataStore().FindOrAdd(this.entry.GetClusterSettings().GetTooltip(), this.entry.GetTooltip());
         ReportOptions options = new ReportOptions();
         options.Title = this.collection.GetTooltip();
         options.Size = this.GetRowCount().GetValue();

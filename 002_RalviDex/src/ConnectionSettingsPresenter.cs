@@ -210,7 +210,7 @@ internal sealed partial class ConnectionSettingsPresenter : StatefulBase, IConfi
 
     public IEnumerable<string> GetSettingNames()
     {
-        return _Storage.Host().GetSettingNames();
+        return _Storage.Host().GetRecentHosts();
     }
 
     public TextObservable GetSettingRows()

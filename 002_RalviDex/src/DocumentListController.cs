@@ -46,7 +46,7 @@ internal sealed class DocumentListController : LogMonitorBase, IItemListView, IP
 
     public override void Reset()
     {
-        GetDocumentSource().SetValue(Host().Host().sjp().icm());
+        GetDocumentSource().SetValue(Host().Host().GetProfileSettings().GetSessionCount());
 
         IUserStore userStore = BaseDocument() ?? ActiveDocument().GetClusterSettings();
 
@@ -113,12 +113,12 @@ internal sealed class DocumentListController : LogMonitorBase, IItemListView, IP
 
     protected override string GetDirectory()
     {
-        return Host().Host().sjp().ico();
+        return Host().Host().GetProfileSettings().GetTertiaryPath();
     }
 
     protected override void SetDirectory(string directory)
     {
-        Host().Host().sjp().icp(directory);
+        Host().Host().GetProfileSettings().SetTertiaryPath(directory);
     }
 
     protected override string GetArguments()
@@ -144,7 +144,7 @@ internal sealed class DocumentListController : LogMonitorBase, IItemListView, IP
     {
         base.Execute();
 
-        Host().Host().sjp().icn(GetDocumentSource().GetValue());
+        Host().Host().GetProfileSettings().SetSessionCount(GetDocumentSource().GetValue());
     }
 
     protected override string GetTitle2()

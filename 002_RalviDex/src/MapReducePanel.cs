@@ -350,7 +350,7 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
         // suffix, placed in the export folder.
         if (GetServerName() == string.Empty)
         {
-            SetServerName(Path.Combine(StorageService.Host().GetSettings().GetExportFolder(), SelectedCollectionName.GetValue() + StringLookup.GetString(-1399395923)));
+            SetServerName(Path.Combine(StorageService.Host().GetAppDataSettings().GetLogFolder(), SelectedCollectionName.GetValue() + StringLookup.GetString(-1399395923)));
         }
 
         string fileName = GetServerName();
@@ -360,7 +360,7 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
             return;
 
         SetServerName(fileName);
-        StorageService.Host().GetSettings().SetLastFile(GetServerName());
+        StorageService.Host().GetAppDataSettings().SetLogFolderFromFile(GetServerName());
         ChangeNotifier.Attach(this);
     }
 
@@ -374,7 +374,7 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
             return;
 
         SetServerName(fileName);
-        StorageService.Host().GetSettings().SetLastFile(GetServerName());
+        StorageService.Host().GetAppDataSettings().SetLogFolderFromFile(GetServerName());
         ChangeNotifier.AttachTyped(this);
     }
 

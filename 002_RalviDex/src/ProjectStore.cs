@@ -278,7 +278,7 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
                 throw new FormattedException2(settingsP.GetTitle());
             }
 
-            this.Host.Apply(storeP.GetTooltip(), settingsP.GetTitle());
+            this.Host().Apply(storeP.GetTooltip(), settingsP.GetTitle());
             this.documentTree.RenameNode(storeP.GetTooltip(), settingsP.GetTitle());
         }
 
@@ -554,9 +554,9 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
 
     public override IPageReader CreateItem(string nameP) => new FolderItem(nameP);
 
-    public override IEnumerable<INodeCollection> Sources => this.stores;
+    public override IEnumerable<INodeCollection> Sources() => this.stores;
 
-    public IEnumerable<IUserStore> Items2 => this.stores;
+    public IEnumerable<IUserStore> Items2() => this.stores;
 
     /// <summary>
     /// Enabled connections get their marker again after each refresh; with no stores this step is
@@ -572,7 +572,7 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
         }
     }
 
-    public new AppConfiguration Host => (AppConfiguration)base.Host;
+    public new AppConfiguration Host() => (AppConfiguration)base.Host();
 
     private void MarkEnabledConnections()
     {
@@ -644,9 +644,9 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
     /// </summary>
     private IUserStore AddStore(ViewSettings settingsP, string folderNameP)
     {
-        CollectionNode2 store = new CollectionNode2(settingsP, this, this.Host.GetSettings().GetRegistry(), this.Host.GetSettings().GetPrimaryOption(), this.Host.GetSettings().GetSecondaryOption(), true, this.Host.GetSettings().GetTertiaryOption());
+        CollectionNode2 store = new CollectionNode2(settingsP, this, this.Host().GetSettings().GetRegistry(), this.Host().GetSettings().GetPrimaryOption(), this.Host().GetSettings().GetSecondaryOption(), true, this.Host().GetSettings().GetTertiaryOption());
         this.stores.AddItem(store);
-        this.Items.FindByName(folderNameP)?.AddChild(store);
+        this.Items().FindByName(folderNameP)?.AddChild(store);
         this.Notify(store, ChangeKind.Added);
         return store;
     }

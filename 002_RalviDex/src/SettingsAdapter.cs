@@ -17,18 +17,18 @@ internal sealed class SettingsAdapter : IHostEnvironment
 
     public void SetHost(string value)
     {
-        storage.Host().GetConnectionSettings().SetHost(value);
+        storage.Host().GetAppDataSettings().SetDataFolderFromFile(value);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     public string GetHost()
     {
-        return storage.Host().GetConnectionSettings().GetHost();
+        return storage.Host().GetAppDataSettings().GetDataFolder();
     }
 
     public void SetSecondaryValue(string value)
     {
-        storage.Host().GetConnectionSettings().SetSecondaryValue(value);
+        storage.Host().GetAppDataSettings().SetDataFolder(value);
     }
 
     [System.Runtime.CompilerServices.SpecialName]

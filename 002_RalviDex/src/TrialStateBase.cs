@@ -11,7 +11,7 @@ internal abstract class TrialStateBase : IRowSink2
     private readonly RetryCounter counter;
     private readonly EditorRecords records;
     private readonly ViewSettings2 session;
-    private readonly ConnectionOptions3 layout;
+    private readonly WindowState layout;
     private bool singleInstance;
     private DateTime startTime;
     private bool trialEnabled;
@@ -23,7 +23,7 @@ internal abstract class TrialStateBase : IRowSink2
         this.counter = counter ?? throw new ArgumentNullException(nameof(counter));
         this.records = new EditorRecords();
         this.session = new ViewSettings2();
-        this.layout = new ConnectionOptions3();
+        this.layout = new WindowState();
         this.startTime = DateTime.MinValue;
         this.trialEnabled = false;
         this.subject = string.Empty;
@@ -51,7 +51,7 @@ internal abstract class TrialStateBase : IRowSink2
     }
 
     /// <summary>Saved position and size of the main window.</summary>
-    public ConnectionOptions3 GetLayoutOptions()
+    public WindowState GetLayoutOptions()
     {
         return layout;
     }
@@ -131,7 +131,7 @@ internal abstract class TrialStateBase : IRowSink2
         writer.SetParameter("Retry", counter);
         writer.SetParameter("Editor", records);
         writer.SetParameter("Session", session);
-        writer.SetParameter("Layout", layout);
+        writer.SetParameter("Layout", new WindowStateRecord(layout));
         writer.SetBool("SingleInstance", singleInstance);
         writer.SetDateTime("Started", startTime);
         writer.SetBool("Checked", trialEnabled);
@@ -144,7 +144,7 @@ internal abstract class TrialStateBase : IRowSink2
         reader.ReadNested(counter, "Retry", false);
         reader.ReadNested(records, "Editor", false);
         reader.ReadNested(session, "Session", false);
-        reader.ReadNested(layout, "Layout", false);
+        reader.ReadNested(new WindowStateRecord(layout), "Layout", false);
         singleInstance = reader.GetBool("SingleInstance", false);
         startTime = reader.GetDateTime("Started", DateTime.MinValue);
         trialEnabled = reader.GetBool("Checked", false);
@@ -190,5 +190,47 @@ internal sealed class EditorRecords : IRowSink2
         tabWidth = reader.GetInt("TabWidth", tabWidth);
         optionEnabled = reader.GetBool("Option", optionEnabled);
         localized = reader.GetBool("Localized", localized);
+    }
+}
+
+/// <summary>
+/// Saves the main window layout (003's WindowState) with these settings' writer and reader; the
+/// bounds are kept only while the window is not maximized, as WindowState does itself.
+/// </summary>
+internal sealed class WindowStateRecord : IRowSink2
+{
+    private readonly WindowState state;
+
+    public WindowStateRecord(WindowState state)
+    {
+        this.state = state;
+    }
+
+    public void WriteRowSource(IParameterSetter writer)
+    {
+        if (!state.Maximized())
+        {
+            writer.SetIntFlag("XPos", state.XPos(), false);
+            writer.SetIntFlag("YPos", state.YPos(), false);
+            writer.SetIntFlag("Width", state.Width(), false);
+            writer.SetIntFlag("Height", state.Height(), false);
+        }
+        writer.SetBool("Maximized", state.Maximized());
+        writer.SetStringFlag("Monitors", state.Monitors(), false);
+        writer.SetIntFlag("DBExplorerWidth2", state.DbExplorerWidth(), false);
+    }
+
+    public void WriteRowSpan(IConfigReader2 reader, int version)
+    {
+        state.Maximized(reader.GetBool("Maximized", false));
+        state.Monitors(reader.GetString("Monitors", string.Empty, false));
+        if (!state.Maximized())
+        {
+            state.XPos(reader.GetInt("XPos", 0));
+            state.YPos(reader.GetInt("YPos", 0));
+            state.Width(reader.GetInt("Width", 0));
+            state.Height(reader.GetInt("Height", 0));
+        }
+        state.DbExplorerWidth(reader.GetInt("DBExplorerWidth2", state.DbExplorerWidth()));
     }
 }

@@ -228,20 +228,20 @@ internal sealed class DataViewController : IImportTarget
 
     public string GetDefaultName()
     {
-        return storage.Host().GetImportSettings().GetDefaultName();
+        return storage.Host().GetAppDataSettings().GetCacheFolder();
     }
     public void SetDefaultName(string name)
     {
-        storage.Host().GetImportSettings().SetDefaultName(name);
+        storage.Host().GetAppDataSettings().SetCacheFolder(name);
     }
 
     public string GetPrefix()
     {
-        return storage.Host().GetImportSettings().GetPrefix();
+        return storage.Host().GetAppDataSettings().GetConfigFolder();
     }
     public void SetPrefix(string prefix)
     {
-        storage.Host().GetImportSettings().SetPrefix(prefix);
+        storage.Host().GetAppDataSettings().SetConfigFolder(prefix);
     }
 
     public string GetSuffix()

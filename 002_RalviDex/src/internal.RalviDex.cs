@@ -288,7 +288,7 @@ internal sealed class AppConfiguration : TrialStateBase {
     GetAppSettings().LoadDefaultPaths();
   }
 
-  public void AddRecentItem(string item) {
+  public void AddRecentHost(string item) {
     // Empty strings and items already in the list are ignored. New items go to the front, so the
     // list runs newest first.
     if ((item != string.Empty) && (recentItems.IndexOf(item) == -1)) {
@@ -331,15 +331,15 @@ internal sealed class AppConfiguration : TrialStateBase {
     return (ToggleOptions) Host();
   }
 
-  public System.Collections.Generic.IList<string> GetRecentItems() {
+  public System.Collections.Generic.IList<string> GetRecentHosts() {
     return recentItems;
   }
 
   /// <summary>
-  /// Replaces the contents instead of the list instance, so references handed out by GetRecentItems
+  /// Replaces the contents instead of the list instance, so references handed out by GetRecentHosts
   /// stay valid.
   /// </summary>
-  public void SetRecentItems(System.Collections.Generic.IList<string> items) {
+  public void SetRecentHosts(System.Collections.Generic.IList<string> items) {
     recentItems.Clear();
     recentItems.AddRange(items);
   }
