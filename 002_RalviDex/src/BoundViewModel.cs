@@ -11,13 +11,13 @@ internal sealed class BoundViewModel : BindingBase<IAliasProvider, IValueSource>
     protected override void PushToView()
     {
         GetSecond().SetCaption(GetFirst().GetAlias());
-        GetSecond().GetAlias().SetText(GetFirst().GetAlias());
+        GetSecond().GetTitleSource().SetText(GetFirst().GetAlias());
         GetSecond().GetFilterOrder().SetText(GetFirst().GetLabel());
-        GetSecond().GetTarget().SetText(GetFirst().GetTarget());
+        GetSecond().GetSecondLinkSource().SetText(GetFirst().GetTarget());
         GetSecond().GetRankOrder().SetText(GetFirst().GetSourceName());
-        GetSecond().GetSchema().SetText(GetFirst().GetSchema());
+        GetSecond().GetFirstValueSource().SetText(GetFirst().GetSchema());
         GetSecond().GetStepOrder().SetText(GetFirst().GetOwner());
-        GetSecond().GetNotes().SetText(GetFirst().GetNotes());
+        GetSecond().GetFourthValueSource().SetText(GetFirst().GetNotes());
         GetSecond().GetLevelOrder().SetText(GetFirst().GetScope());
     }
 }

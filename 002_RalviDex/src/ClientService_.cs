@@ -46,14 +46,14 @@ internal sealed class AsyncCollectionWriter : IDocumentEditor2
         userEditor.InsertUserDocument (document);
     }
 
-    public void __n415abddebe3a09e0f70724be (BsonDocument document)
+    public void UpdateDocument (BsonDocument document)
     {
-        userEditor.__n415abddebe3a09e0f70724be (document);
+        userEditor.UpdateUserDocument (document);
     }
 
-    public void __ne652ca193a15add4e19de730 (BsonValue value)
+    public void RemoveDocument (BsonValue value)
     {
-        userEditor.__ne652ca193a15add4e19de730 (value);
+        userEditor.DeleteUser (value);
     }
 
     public BsonDocument WithElement (BsonDocument document, string name, BsonValue value)

@@ -17,16 +17,16 @@ internal interface IDocumentPanel : ISettingsView2 {
     /// <summary>
     /// The thread count is an int, and the contract sets no range for it.
     /// </summary>
-    int GetThreadsCount();
-    void SetThreadsCount( int value );
+    int GetFocusedItemIndex();
+    void SetFocusedItemIndex( int value );
     TextBinding GetFirstPanel();
-    CheckBinding GetBackupCollections_Exclude();
+    CheckBinding GetFirstGridView();
     CheckBinding GetSecondGridView();
     TextBinding GetSecondPanel();
     IColumnView GetFirstLabel();
     IColumnView GetSecondLabel();
     IColumnView GetThirdLabel();
-    bool IsPaged();
+    bool GetPaged();
     void SetPaged( bool value );
     void AddPageChangedHandler( ResetHandler3 handler );
     void RemovePageChangedHandler( ResetHandler3 handler );

@@ -51,12 +51,12 @@ internal interface IDocumentTree
 
 internal interface ICommandSink
 {
-	void BeginUnboundLoad();
+	void BeginCommand();
 	void EndCommand();
-	void CancelCommand();
+	void ClearSchema();
 	void SwapNodes(INodeBase node, INodeBase prevNode);
-	void ConnectionRemoved(INodeBase node);
 	void RemoveSchemaNode(INodeBase node);
+	void UpdateSchemaNode(INodeBase node);
 	void AddSchemaRef(INodeBase node);
 	void RemoveSchemaRef(INodeBase node);
 	void ConnectionCollapsed(INodeBase node);
@@ -64,6 +64,7 @@ internal interface ICommandSink
 	void AddColumnDef(NodeHandler value);
 	void AddIndexDef(ItemList commandItemCol);
 	void AddTableDef(KgHandler value);
+	void AddSelectionHandler(SelectionChangedHandler handler);
 }
 
 internal interface IColumnInfo
@@ -336,6 +337,10 @@ internal interface IValueSource : IFormLayout
 	ButtonSet GetLevelOrder();
 	ButtonSet GetRankOrder();
 	ButtonSet GetStepOrder();
+	ButtonSet GetTitleSource();
+	ButtonSet GetSecondLinkSource();
+	ButtonSet GetFirstValueSource();
+	ButtonSet GetFourthValueSource();
 	void SetCaption(string caption);
 }
 
@@ -392,6 +397,8 @@ internal interface IDocumentEditor2
 	void SetElement(string clientRelatedGuid, BsonValue connListObject);
 	void SetFlag(BsonDocument document, string name, bool flag);
 	BsonDocument WithElement(BsonDocument document, string name, BsonValue value);
+	void UpdateDocument(BsonDocument document);
+	void RemoveDocument(BsonValue value);
 }
 
 internal interface IViewPresenter
@@ -447,6 +454,9 @@ internal interface IPresenter
 
 internal interface IAsyncExporter
 {
+	void AddExportTarget(ResultSetHandler target);
+	void RemoveExportTarget(ResultSetHandler target);
+	Task ExportAsync(string text, System.Threading.CancellationToken token);
 }
 
 internal interface IWizardBinding
@@ -512,6 +522,10 @@ internal interface IQueryResult : IDataNode
 	IEditorState SecondaryRecords();
 	void SetRevision(int value);
 	TextObservable TrailingRows();
+	BoolSetting PrimaryFlag();
+	bool IsReadOnly();
+	IEnumerable<string> EnumerateHistory();
+	void ApplyHistory(int index);
 }
 
 internal interface IPropertyBinding

@@ -48,7 +48,7 @@ internal sealed partial class SearchableTreeForm : PlaceholderPanel, ICommandSin
         PostGlobalPredicateGUIUpdate();
     }
 
-    void ICommandSink.BeginUnboundLoad()
+    void ICommandSink.BeginCommand()
     {
         // The counter, not a flag, so nested loads stay suppressed; FocusedNodeChanged and
         // TreeListSelectionChanged only reach the host handlers while it is zero.
@@ -73,7 +73,7 @@ internal sealed partial class SearchableTreeForm : PlaceholderPanel, ICommandSin
         PostGlobalPredicateGUIUpdate();
     }
 
-    void ICommandSink.CancelCommand()
+    void ICommandSink.ClearSchema()
     {
         treeListConnection.ClearNodes();
         needRepair = true;
@@ -98,7 +98,7 @@ internal sealed partial class SearchableTreeForm : PlaceholderPanel, ICommandSin
         }
     }
 
-    void ICommandSink.ConnectionRemoved(INodeBase node)
+    void ICommandSink.RemoveSchemaNode(INodeBase node)
     {
         unboundLoad++;
         try
@@ -113,7 +113,7 @@ internal sealed partial class SearchableTreeForm : PlaceholderPanel, ICommandSin
         }
     }
 
-    void ICommandSink.RemoveSchemaNode(INodeBase node)
+    void ICommandSink.UpdateSchemaNode(INodeBase node)
     {
         unboundLoad++;
         treeListConnection.BeginUpdate();
@@ -246,13 +246,13 @@ internal sealed partial class SearchableTreeForm : PlaceholderPanel, ICommandSin
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public void AddViewDef(SelectionChangedHandler value)
+    public void AddSelectionHandler(SelectionChangedHandler value)
     {
         databaseSelectedHandler = (SelectionChangedHandler)Delegate.Combine(databaseSelectedHandler, value);
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public void RemoveViewDef(SelectionChangedHandler value)
+    public void RemoveSelectionHandler(SelectionChangedHandler value)
     {
         databaseSelectedHandler = (SelectionChangedHandler)Delegate.Remove(databaseSelectedHandler, value);
     }
