@@ -93,7 +93,7 @@ internal sealed class MessageHandler2 : IPageMapper
 	{
 		IDocumentEntry entry = ElementHelpers.AsElementNode(node);
 		string snippet = node is IUserEditor ? node.GetTooltip() : string.Empty;
-		accessor.__n978bbf205e0aaec45a05c4f3(entry, snippet);
+		accessor.Access(entry, snippet);
 	}
 }
 internal sealed class ProcessHelper

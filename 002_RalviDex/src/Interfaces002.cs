@@ -102,6 +102,7 @@ internal interface IConfigSection : IPageActions
 	TextObservable GetSettingRowsCount();
 	TextObservable GetSettingSpan();
 	IEditorState GetSettingTotal();
+	IEditorState GetSecondaryAction();
 	string GetSettingValue();
 	bool IsDefault();
 	void SetSettingPrefix(string value);
@@ -145,6 +146,13 @@ internal interface ISchemaReader : IDataNode
 
 internal interface ICursorControl
 {
+	CheckBinding GetCursorState();
+	CheckBinding GetCursorMode();
+	IColumnView GetCursorCount();
+	IDocumentEditor4 GetCursorInfo();
+	void MoveFirst();
+	void MoveNext();
+	void SeekKey(string key);
 }
 
 internal interface ITableBuilder : ISettingsView2
@@ -179,6 +187,8 @@ internal interface ITableBuilder : ISettingsView2
 	void SetBuildReady(bool a);
 	void SetBuildTags(ICollection<string> a);
 	void SetBuildTokens(PageKind a);
+	void SetBuildNames(IEnumerable<string> a);
+	SpinBinding GetBuildSelection();
 }
 
 internal interface IScriptRunner : ISettingsView2
@@ -246,6 +256,8 @@ internal interface IQueryBuilder2 : ISettingsView2
 	void AddQueryCompletion(CompletionCallback callback);
 	IColumnView GetQueryCount();
 	IColumnView GetQueryLimit();
+	IColumnView GetQueryCommit();
+	void SetQueryEnabled(bool visible);
 	string GetQueryToken();
 	void RemoveQueryCompletion(CompletionCallback callback);
 	void SetQueryParts(string[] names, MongoDB.Bson.BsonDocument[] documents);
@@ -407,6 +419,21 @@ internal interface IViewPresenter
 
 internal interface IRecordWriter2 : IFormLayout
 {
+	TextBinding GetHeaderState();
+	SpinBinding GetDelimiterState();
+	CheckBinding GetEncodingMode();
+	TextBinding GetNewlineState();
+	SpinBinding GetQuoteState();
+	TextBinding GetFieldState();
+	TextBinding GetRowState();
+	CheckBinding GetCellMode();
+	TextBinding GetColumnState();
+	TextBinding GetRecordState();
+	IColumnView GetOptionsState();
+	IColumnView GetTakeCount();
+	void WriteLines(IEnumerable<string> lines);
+	void SetSeparator(bool value);
+	void SetQuoteValues(bool value);
 }
 
 internal interface IModelSync
@@ -438,10 +465,12 @@ internal interface IBindable3
 
 internal interface IArgumentBinder
 {
+	void BindArgument(IDocumentEntry entry, string documentRoot);
 }
 
 internal interface IAccessor
 {
+	void Access(IDocumentEntry entry, string text);
 }
 
 internal interface IResultView

@@ -101,7 +101,7 @@ internal sealed partial class PageCacheView : TabHostControl, ITableBuilder, ISe
         documentBrowser.Visible = a == string.Empty;
     }
 
-    public void SetMenuItems(IEnumerable<string> a)
+    public void SetBuildNames(IEnumerable<string> a)
     {
         menuPopup.ClearLinks();
         BarButtonItem item;
@@ -412,7 +412,7 @@ internal sealed partial class PageCacheView : TabHostControl, ITableBuilder, ISe
         return aliasBinding;
     }
 
-    public SpinBinding GetSpinBinding()
+    public SpinBinding GetBuildSelection()
     {
         return spinBinding;
     }

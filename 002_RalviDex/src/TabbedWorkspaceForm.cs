@@ -74,7 +74,7 @@ internal sealed class TabbedWorkspaceForm : ManagedUserControl, IQueryBuilder2, 
         SetAuxiliaryCommand(context.CreateBarItemAdapter((DevExpress.XtraBars.BarItem)auxiliaryButton));
     }
 
-    public void ShowStatus(bool visible) {
+    public void SetQueryEnabled(bool visible) {
         ((DevExpress.XtraBars.BarItem)statusItem).Caption = visible ? StringLookup.GetString(-1399741009) : string.Empty;
     }
 
@@ -159,7 +159,7 @@ internal sealed class TabbedWorkspaceForm : ManagedUserControl, IQueryBuilder2, 
         queryCountCommand = command;
     }
 
-    public IColumnView GetAuxiliaryCommand() {
+    public IColumnView GetQueryCommit() {
         return auxiliaryCommand;
     }
 

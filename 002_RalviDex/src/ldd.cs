@@ -531,7 +531,7 @@ GetSecond().GetColumnState()
 BindingExtensions3.BindEditor(GetFirst().GetSettingWidth(),
 GetSecond().GetRecordState()
 );
-BindingExtensions22.BindOptions(GetFirst().GetSettingOptions(),
+BindingExtensions22.BindOptions(GetFirst().GetSecondaryAction(),
 GetSecond().GetOptionsState()
 );
 BindingExtensions22.BindOptions(GetFirst().GetSettingTotal(),
