@@ -215,6 +215,13 @@ internal interface IScriptRunner : ISettingsView2
 
 internal interface IReportSource : IConfigView, IPageActions
 {
+	DataSourceRef GetSource();
+	BoolSetting GetRightOffset();
+	TextObservable GetTrialDaysText();
+	TextObservable GetLanguage();
+	IEnumerable<string> GetSortModeNames();
+	BoolSetting GetFirstToggle();
+	BoolSetting GetSecondToggle();
 	void AddFilterDef(StringAction action);
 	void AddMessageCallback(MessageCallback callback);
 	void AddValidatorRule(StartHandler4 handler);
@@ -267,6 +274,13 @@ internal interface IQueryBuilder2 : ISettingsView2
 
 internal interface IPageBuilder : IFormLayout, IResultGrid
 {
+	CheckBinding GetPageRight();
+	IFieldList GetPageFormat();
+	IFieldList GetPageLayout();
+	IFieldList GetPageSource();
+	CheckBinding GetPageSorting();
+	CheckBinding GetPageFiltering();
+	CheckBinding GetPageWidth();
 	void AddQueryFilter(QueryFilter filter);
 	void AddSchemaEvent(ClosingHandler handler);
 	CheckBinding GetPageBottom();

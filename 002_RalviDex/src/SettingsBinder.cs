@@ -15,7 +15,7 @@ internal sealed class SettingsBinder : DualSourceBinding<IReportSource, IPageBui
     {
         base.PushToView();
         // The filter must be converted first and throws when the source value is outside 0 to 6.
-        GetSecond().AddQueryFilter(ToQueryFilter(GetFirst().GetDataSource()));
+        GetSecond().AddQueryFilter(ToQueryFilter(GetFirst().GetSource()));
         // The decimal editor is loaded from the int setting; ApplyViewValues casts it back to int,
         // which drops any fraction.
         GetSecond().GetPageHeader().SetValue((decimal)GetFirst().GetOptions().GetSearchSettings().GetMaxResults());
@@ -23,36 +23,36 @@ internal sealed class SettingsBinder : DualSourceBinding<IReportSource, IPageBui
         GetSecond().GetPageFooter().SetItems(GetFirst().GetTags());
         GetSecond().GetPageFooter().SetValue(GetFirst().GetTitle());
         BindingExtensions3.BindEditor(GetFirst().GetStatus(), GetSecond().GetPageStatus());
-        GetSecond().GetPageOption().SetValue(GetFirst().GetOptions().GetViewSettings().GetPrimaryOption());
+        GetSecond().GetPageWidth().SetValue(GetFirst().GetOptions().GetViewSettings().GetPrimaryOption());
         BindingExtensions3.BindEditor(GetFirst().GetInputRows(), GetSecond().GetPageInputRows());
         BindingExtensions3.BindEditor(GetFirst().GetOutputRows(), GetSecond().GetPageOutputRows());
         BindingExtensions3.BindEditor(GetFirst().GetErrorRows(), GetSecond().GetPageErrorRows());
         GetSecond().GetPageHeight().SetValue(GetFirst().GetOptions().GetViewSettings().GetSecondaryOption());
         GetSecond().GetPageDepth().SetValue(GetFirst().GetOptions().GetViewSettings().GetTertiaryOption());
-        BindingExtensions3.BindEditor(GetFirst().GetNotes(), GetSecond().GetPageNotes());
+        BindingExtensions3.BindEditor(GetFirst().GetRightOffset(), GetSecond().GetPageRight());
         BindingExtensions3.BindEditor(GetFirst().GetTopOffset(), GetSecond().GetPageTop());
         BindingExtensions3.BindEditor(GetFirst().GetBottomOffset(), GetSecond().GetPageBottom());
         BindingExtensions3.BindEditor(GetFirst().GetMargin(), GetSecond().GetPageMargin());
-        BindingExtensions3.BindEditor(GetFirst().GetQueryText(), (TextBinding)GetSecond().GetPageQueryText());
+        BindingExtensions3.BindEditor(GetFirst().GetTrialDaysText(), (TextBinding)GetSecond().GetPageFormat());
         // Each list is filled before it is bound, so the bound value can be found among the items.
-        GetSecond().GetPageHeaderRows().SetItems(GetFirst().GetHeaderNames());
-        BindingExtensions3.BindEditor(GetFirst().GetHeaderRows(), (TextBinding)GetSecond().GetPageHeaderRows());
+        GetSecond().GetPageLayout().SetItems(GetFirst().GetHeaderNames());
+        BindingExtensions3.BindEditor(GetFirst().GetLanguage(), (TextBinding)GetSecond().GetPageLayout());
         GetSecond().GetPageColumnRows().SetItems(GetFirst().GetColumnNames());
         BindingExtensions3.BindEditor(GetFirst().GetColumnRows(), (TextBinding)GetSecond().GetPageColumnRows());
         BindingExtensions3.BindEditor(GetFirst().GetPhase(), GetSecond().GetPagePhase());
         BindingExtensions3.BindEditor(GetFirst().GetKind(), GetSecond().GetPageKind());
-        GetSecond().GetPageIndexRows().SetItems(GetFirst().GetIndexNames());
-        BindingExtensions3.BindEditor(GetFirst().GetIndexRows(), (TextBinding)GetSecond().GetPageIndexRows());
+        GetSecond().GetPageSource().SetItems(GetFirst().GetSortModeNames());
+        BindingExtensions3.BindEditor(GetFirst().GetIndexRows(), (TextBinding)GetSecond().GetPageSource());
         BindingExtensions3.BindEditor(GetFirst().GetWidth(), GetSecond().GetPageWidthValue());
         BindingExtensions3.BindEditor(GetFirst().GetHeight(), GetSecond().GetPageHeightValue());
-        BindingExtensions3.BindEditor(GetFirst().GetOrder(), GetSecond().GetPageOrder());
+        BindingExtensions3.BindEditor(GetFirst().GetFirstToggle(), GetSecond().GetPageSorting());
         BindingExtensions3.BindEditor(GetFirst().GetState(), GetSecond().GetPageState());
         BindingExtensions3.BindEditor(GetFirst().GetMode(), GetSecond().GetPageMode());
         GetSecond().SetPageNames(GetFirst().GetLabels());
         GetSecond().SetPageDescription(GetFirst().GetDescription());
         BindingExtensions22.BindOptions(GetFirst().GetPrimaryData(), GetSecond().GetPageCount());
         BindingExtensions22.BindOptions(GetFirst().GetSecondaryData(), GetSecond().GetPageTotal());
-        BindingExtensions3.BindEditor(GetFirst().GetSpacing(), GetSecond().GetPageSpacing());
+        BindingExtensions3.BindEditor(GetFirst().GetSecondToggle(), GetSecond().GetPageFiltering());
         BindingExtensions3.BindEditor(GetFirst().GetLeftOffset(), GetSecond().GetPageLeft());
         // These four subscriptions are removed in OnBeforeResync with matching delegates; add new
         // ones to both places.
@@ -118,7 +118,7 @@ internal sealed class SettingsBinder : DualSourceBinding<IReportSource, IPageBui
         base.ApplyViewValues();
         GetFirst().GetOptions().GetSearchSettings().SetMaxResults((int)GetSecond().GetPageHeader().GetValue());
         GetFirst().SetTitle(GetSecond().GetPageFooter().GetValue());
-        GetFirst().GetOptions().GetViewSettings().SetPrimaryOption(GetSecond().GetPageOption().GetValue());
+        GetFirst().GetOptions().GetViewSettings().SetPrimaryOption(GetSecond().GetPageWidth().GetValue());
         GetFirst().GetOptions().GetViewSettings().SetSecondaryOption(GetSecond().GetPageHeight().GetValue());
         GetFirst().GetOptions().GetViewSettings().SetTertiaryOption(GetSecond().GetPageDepth().GetValue());
     }
