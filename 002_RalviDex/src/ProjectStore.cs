@@ -278,7 +278,7 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
                 throw new FormattedException2(settingsP.GetTitle());
             }
 
-            this.Host.Apply(storeP.GetTooltip(), settingsP.GetTitle());
+            this.Host().Apply(storeP.GetTooltip(), settingsP.GetTitle());
             this.documentTree.RenameNode(storeP.GetTooltip(), settingsP.GetTitle());
         }
 
@@ -572,7 +572,7 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
         }
     }
 
-    public new AppConfiguration Host => (AppConfiguration)base.Host;
+    public new AppConfiguration Host() => (AppConfiguration)base.Host();
 
     private void MarkEnabledConnections()
     {
@@ -644,9 +644,9 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
     /// </summary>
     private IUserStore AddStore(ViewSettings settingsP, string folderNameP)
     {
-        CollectionNode2 store = new CollectionNode2(settingsP, this, this.Host.GetSettings().GetRegistry(), this.Host.GetSettings().GetPrimaryOption(), this.Host.GetSettings().GetSecondaryOption(), true, this.Host.GetSettings().GetTertiaryOption());
+        CollectionNode2 store = new CollectionNode2(settingsP, this, this.Host().GetSettings().GetRegistry(), this.Host().GetSettings().GetPrimaryOption(), this.Host().GetSettings().GetSecondaryOption(), true, this.Host().GetSettings().GetTertiaryOption());
         this.stores.AddItem(store);
-        this.Items.FindByName(folderNameP)?.AddChild(store);
+        this.Items().FindByName(folderNameP)?.AddChild(store);
         this.Notify(store, ChangeKind.Added);
         return store;
     }
