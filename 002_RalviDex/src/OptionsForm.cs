@@ -4,11 +4,11 @@ using System.Drawing;
 /// <summary>
 /// Designer layout for the options dialog. Sizes are in pixels for a 665x457 client area.
 /// </summary>
-internal class OptionsForm : TabbedDialog
+internal class OptionsForm2 : TabbedDialog
 {
     private IContainer components = null;
 
-    public OptionsForm()
+    public OptionsForm2()
     {
         InitializeComponent();
     }

@@ -10,7 +10,7 @@ using System.Windows.Forms;
 /// adapters, and the form reports user actions through three handler lists. The form only closes
 /// through Disconnect.
 /// </summary>
-internal sealed class ScanOptionsDialog : OptionsForm, IConnectionPanel
+internal sealed class ScanOptionsDialog : OptionsForm2, IConnectionPanel
 {
 	#region Adapters
 	private IColumnView firstList;

@@ -365,19 +365,19 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     private void ViewConnectionInfo(ServerProperties properties, bool loadAlias)
     {
         ConnectionSettings settings = properties.Settings();
-        SshSettings ssh = settings.Endpoint().Ssh;
-        this.HostName().SetCurrent(settings.Endpoint().Host);
-        this.Port().SetCurrent(settings.Endpoint().Port);
+        SshSettings ssh = settings.Host.Ssh;
+        this.HostName().SetCurrent(settings.Host.Host);
+        this.Port().SetCurrent(settings.Host.Port);
         this.IsFavoriteBox().SetCurrent(properties.IsFavorite());
         this.ViewAuthentication(settings);
         this.ViewTls(settings);
-        this.ConnectTimeout().SetCurrent(settings.ConnectTimeout());
-        this.SocketTimeout().SetCurrent(settings.SocketTimeout());
-        this.UseSshTunnel().SetCurrent(settings.Endpoint().UseSshTunnel);
+        this.ConnectTimeout().SetCurrent(settings.ConnectTimeoutSeconds);
+        this.SocketTimeout().SetCurrent(settings.MaxIdleTimeSeconds);
+        this.UseSshTunnel().SetCurrent(settings.Host.UseSshTunnel);
         this.SshHost().SetCurrent(ssh.Host());
         // Ssh.Port is unsigned, and the field is int.
         this.SshPort().SetCurrent((int)ssh.Port());
-        if (settings.Endpoint().UseSshTunnel)
+        if (settings.Host.UseSshTunnel)
         {
             this.SshUsername().SetCurrent(ssh.User());
             this.SetSshPassword(ssh.Password());
@@ -424,10 +424,10 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     /// </summary>
     private void ViewTls(ConnectionSettings settings)
     {
-        this.UseTls().SetCurrent(settings.UseTls());
-        this.SeedAddressBox().SetCurrent(settings.CertificateFile());
-        this.SetPkcS12CertificatePassword(settings.CertificatePassword());
-        this.SshUser().SetCurrent(settings.CaFile());
+        this.UseTls().SetCurrent(settings.UseSsl);
+        this.SeedAddressBox().SetCurrent(settings.SslPemKeyFile);
+        this.SetPkcS12CertificatePassword(settings.SslPemKeyPassword);
+        this.SshUser().SetCurrent(settings.SslCaFile);
         this.SshUseAgent().SetCurrent(settings.AllowInvalidCertificates());
         this.ConnectionUri().SetCurrent(settings.CertificateSubject());
     }
@@ -439,11 +439,11 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     private void ViewAuthentication(ConnectionSettings settings)
     {
         this.ConnectionType().SetCurrent(AuthenticationNameFormatter.ToName(settings.AuthMechanism()));
-        if (settings.UsesAuthentication())
+        if (settings.RequiresAuthentication)
         {
-            this.AuthUser().SetCurrent(settings.UserName());
+            this.AuthUser().SetCurrent(settings.Username);
             this.SetPassword(settings.Password());
-            this.AuthSource().SetCurrent(settings.AuthSource());
+            this.AuthSource().SetCurrent(settings.AuthDatabase);
             return;
         }
         this.AuthUser().SetCurrent(string.Empty);
@@ -460,7 +460,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     {
         this.ReadPreference().SetCurrent(ValueConverter.ToName(settings.ReadPreference()));
         this.selectedMember = -1;
-        switch (settings.Kind())
+        switch (settings.ClusterType)
         {
             case ConnectionKind.Single:
                 this.SetConnectionMode(ConnectionMode.Standalone);
@@ -479,7 +479,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
         {
             return;
         }
-        foreach (ServerConfiguration member in settings.Members())
+        foreach (ServerConfiguration member in settings.Hosts)
         {
             this.replicaMembers.Add(ConnectionEditorViewModel.ServerConfigurationToReplicaMember(member));
         }
@@ -517,33 +517,33 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     private void AssembleConnectionInfo()
     {
         ConnectionSettings settings = this.connectionInfo.Settings();
-        SshSettings ssh = settings.Endpoint().Ssh;
-        settings.Endpoint().Host = this.HostName().Current().Trim();
-        settings.Endpoint().Port = this.Port().Current();
+        SshSettings ssh = settings.Host.Ssh;
+        settings.Host.Host = this.HostName().Current().Trim();
+        settings.Host.Port = this.Port().Current();
         this.connectionInfo.SetIsFavorite(this.IsFavoriteBox().Current());
-        settings.SetAuthMechanism(this.GetAuthMechanism());
+        settings.AuthMechanism = this.GetAuthMechanism();
         if (this.UsesAuthentication())
         {
-            settings.SetUserName(this.AuthUser().Current());
-            settings.SetPassword(this.GetPassword());
+            settings.Username = this.AuthUser().Current();
+            settings.Password = this.GetPassword();
             // The auth source is written only when auth is on. Otherwise the stored value stays as
             // it was.
-            settings.SetAuthSource(this.AuthSource().Current());
+            settings.AuthDatabase = this.AuthSource().Current();
         }
         else
         {
-            settings.SetUserName(string.Empty);
-            settings.SetPassword(string.Empty);
+            settings.Username = string.Empty;
+            settings.Password = string.Empty;
         }
-        settings.SetUseTls(this.UseTls().Current());
-        settings.SetCertificateFile(this.SeedAddressBox().Current());
-        settings.SetCertificatePassword(this.GetPkcS12CertificatePassword());
-        settings.SetCaFile(this.SshUser().Current());
-        settings.SetAllowInvalidCertificates(this.SshUseAgent().Current());
+        settings.UseSsl = this.UseTls().Current();
+        settings.SslPemKeyFile = this.SeedAddressBox().Current();
+        settings.SslPemKeyPassword = this.GetPkcS12CertificatePassword();
+        settings.SslCaFile = this.SshUser().Current();
+        settings.AllowInvalidCertificates = this.SshUseAgent().Current();
         settings.SetCertificateSubject(this.ConnectionUri().Current());
-        settings.SetConnectTimeout(this.ConnectTimeout().Current());
-        settings.SetSocketTimeout(this.SocketTimeout().Current());
-        settings.Endpoint().UseSshTunnel = this.UseSshTunnel().Current();
+        settings.ConnectTimeoutSeconds = this.ConnectTimeout().Current();
+        settings.MaxIdleTimeSeconds = this.SocketTimeout().Current();
+        settings.Host.UseSshTunnel = this.UseSshTunnel().Current();
         if (this.UseSshTunnel().Current())
         {
             ssh.SetHost(this.SshHost().Current().Trim());
@@ -586,26 +586,26 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
         switch (this.GetConnectionMode())
         {
             case ConnectionMode.Standalone:
-                settings.SetKind(ConnectionKind.Single);
-                settings.Members().Clear();
-                settings.SetReplicaSetName(string.Empty);
+                settings.ClusterType = ConnectionKind.Single;
+                settings.Hosts.Clear();
+                settings.ReplicaSetName = string.Empty;
                 break;
             case ConnectionMode.ReplicaSet:
-                settings.SetKind(ConnectionKind.ReplicaSet);
-                settings.Members().Clear();
+                settings.ClusterType = ConnectionKind.ReplicaSet;
+                settings.Hosts.Clear();
                 foreach (ReplicaSetMember replicaMember in this.replicaMembers)
                 {
-                    settings.Members().Add(ConnectionEditorViewModel.ReplicaMemberToServerConfiguration(replicaMember));
+                    settings.Hosts.Add(ConnectionEditorViewModel.ReplicaMemberToServerConfiguration(replicaMember));
                 }
-                settings.SetReplicaSetName(this.ReplicaSetName().Current());
+                settings.ReplicaSetName = this.ReplicaSetName().Current();
                 // Read preference is written only in replica-set mode, so other modes keep the
                 // stored value.
-                settings.SetReadPreference(ValueConverter.Parse(this.ReadPreference().Current()));
+                settings.ReadPreference = ValueConverter.Parse(this.ReadPreference().Current());
                 break;
             case ConnectionMode.Cluster:
-                settings.SetKind(ConnectionKind.Cluster);
-                settings.Members().Clear();
-                settings.SetReplicaSetName(string.Empty);
+                settings.ClusterType = ConnectionKind.Cluster;
+                settings.Hosts.Clear();
+                settings.ReplicaSetName = string.Empty;
                 break;
             default:
                 throw new ArgumentOutOfRangeException();
@@ -753,12 +753,12 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
         {
             ConnectionStringParser connectionStringParser = new ConnectionStringParser();
             ConnectionSettings settings = connectionStringParser.Parse(value.Trim());
-            this.HostName().SetCurrent(settings.Endpoint().Host);
-            this.Port().SetCurrent(settings.Endpoint().Port);
+            this.HostName().SetCurrent(settings.Host.Host);
+            this.Port().SetCurrent(settings.Host.Port);
             this.ViewAuthentication(settings);
             this.ViewTls(settings);
-            this.ConnectTimeout().SetCurrent(settings.ConnectTimeout());
-            this.SocketTimeout().SetCurrent(settings.SocketTimeout());
+            this.ConnectTimeout().SetCurrent(settings.ConnectTimeoutSeconds);
+            this.SocketTimeout().SetCurrent(settings.MaxIdleTimeSeconds);
             this.ViewConnectionMode(settings);
             // The delegate is copied to a local before the null check, so a handler removed in
             // between cannot cause a null call.

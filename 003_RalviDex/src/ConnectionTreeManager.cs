@@ -41,8 +41,8 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 			ConnectionSettings connection = properties.GetConnection();
 			// ToConnectionKind maps a stored Direct type to Standalone, so the Direct case below
 			// is never reached from stored data.
-			connection.SetConnectionKind(ConnectionTreeManager.ToConnectionKind(stored.GetConnectionType()));
-			switch (connection.GetConnectionKind())
+			connection.ClusterType = ConnectionTreeManager.ToConnectionKind(stored.GetConnectionType());
+			switch (connection.ClusterType)
 			{
 			// Replica sets keep one host entry per member and leave the single-server fields
 			// unset. The other kinds use only the single-server host, port and SSH fields.
@@ -50,49 +50,49 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 				foreach (ConnectionSettings2 host in stored.GetReplicaSetHosts())
 				{
 					ServerConfiguration value = ConnectionTreeManager.ToServerConfiguration(host);
-					connection.GetReplicaSetServers().Add(value);
+					connection.Hosts.Add(value);
 				}
 				break;
 			case ConnectionKind.Direct:
 			case ConnectionKind.Standalone:
 			case ConnectionKind.Sharded:
-				connection.GetServer().Host = stored.GetHost();
-				connection.GetServer().Port = stored.GetPort();
-				connection.GetServer().UseSsh = stored.GetUseSshTunnel();
-				connection.GetServer().Ssh.SetHost(stored.GetSshHost());
+				connection.Host.Host = stored.GetHost();
+				connection.Host.Port = stored.GetPort();
+				connection.Host.UseSsh = stored.GetUseSshTunnel();
+				connection.Host.Ssh.SetHost(stored.GetSshHost());
 				// The stored SSH port is an int and is cast to uint here. A negative stored value
 				// wraps to a large port number.
-				connection.GetServer().Ssh.SetPort((uint)stored.GetSshPort());
-				connection.GetServer().Ssh.SetUser(stored.GetSshUser());
-				connection.GetServer().Ssh.SetPassword(stored.GetSshPassword());
-				connection.GetServer().Ssh.SetUsePrivateKey(stored.GetSshUsePrivateKey());
-				connection.GetServer().Ssh.SetPrivateKey(stored.GetSshPrivateKey());
-				connection.GetServer().Ssh.SetPassphrase(stored.GetSshPassphrase());
+				connection.Host.Ssh.SetPort((uint)stored.GetSshPort());
+				connection.Host.Ssh.SetUser(stored.GetSshUser());
+				connection.Host.Ssh.SetPassword(stored.GetSshPassword());
+				connection.Host.Ssh.SetUsePrivateKey(stored.GetSshUsePrivateKey());
+				connection.Host.Ssh.SetPrivateKey(stored.GetSshPrivateKey());
+				connection.Host.Ssh.SetPassphrase(stored.GetSshPassphrase());
 				break;
 			default:
 				throw new ArgumentOutOfRangeException();
 			}
-			connection.SetAuthMechanism(AuthenticationNameFormatter.Parse(stored.GetAuthMechanism()));
-			connection.SetUser(stored.GetUser());
-			connection.SetPassword(stored.GetPassword());
-			connection.SetAuthDatabase(stored.GetAuthDatabase());
+			connection.AuthMechanism = AuthenticationNameFormatter.Parse(stored.GetAuthMechanism());
+			connection.Username = stored.GetUser();
+			connection.Password = stored.GetPassword();
+			connection.AuthDatabase = stored.GetAuthDatabase();
 			properties.SetStorePassword(stored.GetStorePassword());
 			// A user/password mechanism with an empty user cannot authenticate, so it loads as
 			// None instead.
-			if (connection.GetAuthMechanism() == AuthMechanism.UserPassword && connection.GetUser() == string.Empty)
+			if (connection.AuthMechanism == AuthMechanism.UserPassword && connection.Username == string.Empty)
 			{
-				connection.SetAuthMechanism(AuthMechanism.None);
+				connection.AuthMechanism = AuthMechanism.None;
 			}
-			connection.SetUseSsl(stored.GetUseSsl());
-			connection.SetSslPemKeyFile(stored.GetSslPemKeyFile());
-			connection.SetSslPemKeyPassword(stored.GetSslPemKeyPassword());
-			connection.SetSslCaKeyFile(stored.GetSslCaKeyFile());
-			connection.SetSslAllowInvalidCertificates(stored.GetSslAllowInvalidCertificates());
+			connection.UseSsl = stored.GetUseSsl();
+			connection.SslPemKeyFile = stored.GetSslPemKeyFile();
+			connection.SslPemKeyPassword = stored.GetSslPemKeyPassword();
+			connection.SslCaFile = stored.GetSslCaKeyFile();
+			connection.AllowInvalidCertificates = stored.GetSslAllowInvalidCertificates();
 			connection.SetX509Name(stored.GetX509Name());
-			connection.SetConnectionTimeout(stored.GetConnectionTimeout());
-			connection.SetMaxConnectionIdleTime(stored.GetMaxConnectionIdleTime());
-			connection.SetReplicaSetName(stored.GetReplicaSetName());
-			connection.SetReplicaSetPreferenceMode(ValueConverter.ParseReadPreference(stored.GetReplicaSetPreferenceMode()));
+			connection.ConnectTimeoutSeconds = stored.GetConnectionTimeout();
+			connection.MaxIdleTimeSeconds = stored.GetMaxConnectionIdleTime();
+			connection.ReplicaSetName = stored.GetReplicaSetName();
+			connection.ReadPreference = ValueConverter.ParseReadPreference(stored.GetReplicaSetPreferenceMode());
 			properties.SetAlias(stored.GetAlias());
 			properties.SetAutoconnect(stored.GetAutoconnectOnStartup());
 			properties.SetTabColor(stored.GetWindowTabColor());
@@ -117,48 +117,48 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 		{
 			ConnectionSettings connection = server.Properties.GetConnection();
 			ConnectionSettings3 settings = new ConnectionSettings3();
-			settings.SetConnectionType(ConnectionTreeManager.ToRepoConnectionType(connection.GetConnectionKind()));
-			settings.SetAuthMechanism(AuthenticationNameFormatter.ToName(connection.GetAuthMechanism()));
-			settings.SetUser(connection.GetUser());
-			settings.SetPassword(connection.GetPassword());
-			settings.SetAuthDatabase(connection.GetAuthDatabase());
+			settings.SetConnectionType(ConnectionTreeManager.ToRepoConnectionType(connection.ClusterType));
+			settings.SetAuthMechanism(AuthenticationNameFormatter.ToName(connection.AuthMechanism));
+			settings.SetUser(connection.Username);
+			settings.SetPassword(connection.Password);
+			settings.SetAuthDatabase(connection.AuthDatabase);
 			settings.SetStorePassword(server.Properties.GetStorePassword());
-			settings.SetUseSsl(connection.GetUseSsl());
-			settings.SetSslPemKeyFile(connection.GetSslPemKeyFile());
-			settings.SetSslPemKeyPassword(connection.GetSslPemKeyPassword());
-			settings.SetSslCaKeyFile(connection.GetSslCaKeyFile());
-			settings.SetSslAllowInvalidCertificates(connection.GetSslAllowInvalidCertificates());
+			settings.SetUseSsl(connection.UseSsl);
+			settings.SetSslPemKeyFile(connection.SslPemKeyFile);
+			settings.SetSslPemKeyPassword(connection.SslPemKeyPassword);
+			settings.SetSslCaKeyFile(connection.SslCaFile);
+			settings.SetSslAllowInvalidCertificates(connection.AllowInvalidCertificates);
 			settings.SetX509Name(connection.GetX509Name());
 			settings.SetAlias(server.Properties.GetAlias());
 			settings.SetAutoconnectOnStartup(server.Properties.GetAutoconnect());
 			settings.SetWindowTabColor(server.Properties.GetTabColor());
 			settings.SetDatabases(server.Properties.GetDatabases());
-			settings.SetConnectionTimeout(connection.GetConnectionTimeout());
-			settings.SetMaxConnectionIdleTime(connection.GetMaxConnectionIdleTime());
-			settings.SetReplicaSetName(connection.GetReplicaSetName());
-			settings.SetReplicaSetPreferenceMode(ValueConverter.ReadPreferenceToString(connection.GetReplicaSetPreferenceMode()));
+			settings.SetConnectionTimeout(connection.ConnectTimeoutSeconds);
+			settings.SetMaxConnectionIdleTime(connection.MaxIdleTimeSeconds);
+			settings.SetReplicaSetName(connection.ReplicaSetName);
+			settings.SetReplicaSetPreferenceMode(ValueConverter.ReadPreferenceToString(connection.ReadPreference));
 			// This switch has no Direct case, so a server still set to Direct throws here. Loading
 			// never produces Direct, because stored Direct becomes Standalone.
-			switch (connection.GetConnectionKind())
+			switch (connection.ClusterType)
 			{
 			case ConnectionKind.ReplicaSet:
-				foreach (ServerConfiguration host in connection.GetReplicaSetServers())
+				foreach (ServerConfiguration host in connection.Hosts)
 				{
 					settings.GetReplicaSetHosts().Add(ConnectionTreeManager.ToReplicaHostSettings(host));
 				}
 				break;
 			case ConnectionKind.Standalone:
 			case ConnectionKind.Sharded:
-				settings.SetHost(connection.GetServer().Host);
-				settings.SetPort(connection.GetServer().Port);
-				settings.SetUseSshTunnel(connection.GetServer().UseSsh);
-				settings.SetSshHost(connection.GetServer().Ssh.GetHost());
-				settings.SetSshPort((int)connection.GetServer().Ssh.GetPort());
-				settings.SetSshUser(connection.GetServer().Ssh.GetUser());
-				settings.SetSshPassword(connection.GetServer().Ssh.GetPassword());
-				settings.SetSshUsePrivateKey(connection.GetServer().Ssh.GetUsePrivateKey());
-				settings.SetSshPrivateKey(connection.GetServer().Ssh.GetPrivateKey());
-				settings.SetSshPassphrase(connection.GetServer().Ssh.GetPassphrase());
+				settings.SetHost(connection.Host.Host);
+				settings.SetPort(connection.Host.Port);
+				settings.SetUseSshTunnel(connection.Host.UseSsh);
+				settings.SetSshHost(connection.Host.Ssh.GetHost());
+				settings.SetSshPort((int)connection.Host.Ssh.GetPort());
+				settings.SetSshUser(connection.Host.Ssh.GetUser());
+				settings.SetSshPassword(connection.Host.Ssh.GetPassword());
+				settings.SetSshUsePrivateKey(connection.Host.Ssh.GetUsePrivateKey());
+				settings.SetSshPrivateKey(connection.Host.Ssh.GetPrivateKey());
+				settings.SetSshPassphrase(connection.Host.Ssh.GetPassphrase());
 				break;
 			default:
 				throw new ArgumentOutOfRangeException();

@@ -582,12 +582,12 @@ IServer server = (IServer)item;
 if (!server.Connection.IsAuthenticated()) {
 ConnectionSettings settings = server.Connection.GetSettings();
 // Only Direct and ReplicaSet connection kinds are checked for SSH credentials here.
-bool supportsTunnel = settings.GetKind() == ConnectionKind.Direct || settings.GetKind() == ConnectionKind.ReplicaSet;
+bool supportsTunnel = settings.ClusterType == ConnectionKind.Direct || settings.ClusterType == ConnectionKind.ReplicaSet;
 // The credential prompt appears only when a password is still needed. That means authentication is
 // on with an empty password, or an SSH tunnel is enabled for a Direct or ReplicaSet connection
 // with password auth (no key file) and an empty SSH password. Declining the prompt aborts the
 // whole connect.
-if (settings.UseAuthentication() && settings.GetPassword() == string.Empty || supportsTunnel && settings.GetSshSettings().Enabled && !settings.GetSshSettings().Authentication.UsesKeyFile() && settings.GetSshSettings().Authentication.GetPassword() == string.Empty) {
+if (settings.RequiresAuthentication && settings.Password == string.Empty || supportsTunnel && settings.GetSshSettings().Enabled && !settings.GetSshSettings().Authentication.UsesKeyFile() && settings.GetSshSettings().Authentication.GetPassword() == string.Empty) {
 if (!container.Resolve<ICredentialsPresenter>().Subject().PromptCredentials(server)) {
 return;
 }

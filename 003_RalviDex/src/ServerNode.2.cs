@@ -423,7 +423,7 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 			stringBuilder.Append("mongos\r\n");
 		}
 		ConnectionSettings settings = this.properties.GetConnectionSettings();
-		ConnectionKind kind = settings.GetConnectionKind();
+		ConnectionKind kind = settings.ClusterType;
 		switch (kind)
 		{
 		default:
@@ -433,15 +433,15 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 		case ConnectionKind.Standalone:
 		case ConnectionKind.Sharded:
 		{
-			stringBuilder.AppendFormat("Host: {0}\r\nPort: {1}", settings.GetServer().Host, settings.GetServer().Port);
-			if (settings.UseAuthentication())
+			stringBuilder.AppendFormat("Host: {0}\r\nPort: {1}", settings.Host.Host, settings.Host.Port);
+			if (settings.RequiresAuthentication)
 			{
-				stringBuilder.AppendFormat("\r\nUser: {0}", settings.GetUserName());
+				stringBuilder.AppendFormat("\r\nUser: {0}", settings.Username);
 			}
-			if (settings.GetServer().UseSsh)
+			if (settings.Host.UseSsh)
 			{
-				stringBuilder.AppendFormat("\r\nSSH Host: {0}", settings.GetServer().SshSettings.GetHost());
-				stringBuilder.AppendFormat("\r\nSSH Port: {0}", settings.GetServer().SshSettings.GetPort());
+				stringBuilder.AppendFormat("\r\nSSH Host: {0}", settings.Host.SshSettings.GetHost());
+				stringBuilder.AppendFormat("\r\nSSH Port: {0}", settings.Host.SshSettings.GetPort());
 			}
 			stringBuilder.AppendLine();
 			break;
@@ -449,14 +449,14 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 		case ConnectionKind.ReplicaSet:
 		{
 			stringBuilder.Append("Replica set");
-			if (settings.GetReplicaSetName() != string.Empty)
+			if (settings.ReplicaSetName != string.Empty)
 			{
-				stringBuilder.AppendFormat(": {0}", settings.GetReplicaSetName());
+				stringBuilder.AppendFormat(": {0}", settings.ReplicaSetName);
 			}
 			stringBuilder.AppendLine();
-			for (int i = 0; i < settings.GetReplicaSetMembers().Count; i++)
+			for (int i = 0; i < settings.Hosts.Count; i++)
 			{
-				ServerConfiguration member = settings.GetReplicaSetMembers()[i];
+				ServerConfiguration member = settings.Hosts[i];
 				// Members are numbered from 1; with two members the lines read "Host1: ..." and
 				// "Host2: ...".
 				stringBuilder.AppendFormat("Host{2}: {0}:{1}\r\n", member.Host, member.Port, i + 1);

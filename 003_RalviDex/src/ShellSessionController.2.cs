@@ -198,7 +198,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	{
 		List<TextRange> list = new List<TextRange>();
 		ConnectionSettings settings = (this.server ?? this.database.Server).Profile.GetSettings();
-		if (settings.GetAuthMechanism() == AuthMechanism.X509 && settings.X509UserName().Length != 0)
+		if (settings.AuthMechanism == AuthMechanism.X509 && settings.X509UserName().Length != 0)
 		{
 			list.Add(new TextRange(string.Format("db.getSiblingDB(\"$external\").auth(\r\n{{\r\n    mechanism: \"MONGODB-X509\",\r\n    user: \"{0}\"\r\n}})", settings.X509UserName()), "MONGODB-X509 authorizing..."));
 		}
@@ -469,7 +469,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		{
 			enginePath = "m30.dll";
 		}
-		else if (settings.GetAuthMechanism() != AuthMechanism.Talnelio && settings.GetAuthMechanism() != AuthMechanism.X509 && !settings.UseSsl())
+		else if (settings.AuthMechanism != AuthMechanism.Talnelio && settings.AuthMechanism != AuthMechanism.X509 && !settings.UseSsl())
 		{
 			if (currentServer.BuildInfo.IsVersion34() && EnvironmentInfo.Is64BitProcess())
 			{
@@ -501,7 +501,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 				{
 					throw new UnsupportedSslException();
 				}
-				throw new UnsupportedAuthenticationException(settings.GetAuthMechanism());
+				throw new UnsupportedAuthenticationException(settings.AuthMechanism);
 			}
 			else if (currentServer.BuildInfo.IsVersion34())
 			{
