@@ -21,7 +21,7 @@ class CollectionCommands : ISimpleLinker
     {
         CollectionScriptBuilder builder = new CollectionScriptBuilder(databaseEngine.Version);
         BsonDocument bsonDocument = builder.BuildOptions(collection);
-        databaseEngine.RunCommandWithArgs("create", collection.Name(), bsonDocument);
+        databaseEngine.RunCommandWithArgs("create", collection.GetName(), bsonDocument);
     }
     public void RenameCollection(IMongoStore collection, string newName, bool dropTarget)
     {

@@ -23,7 +23,7 @@ public class CollectionInfo : EntityBase, ICloneable
 
 	public object Clone()
 	{
-		CollectionInfo copy = new CollectionInfo(this.method_1());
+		CollectionInfo copy = new CollectionInfo(this.GetName());
 		copy.CopyFrom(this);
 		return copy;
 	}

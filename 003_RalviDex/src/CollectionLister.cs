@@ -94,7 +94,7 @@ internal class CollectionLister : IPageSource
             CollectionInfo collection = ParseNamespace(current);
             // Entries containing "$" are left out, e.g. an index namespace such as
             // "shop.orders.$_id_".
-            if ((collection != null) && !collection.method_1().Contains("$"))
+            if ((collection != null) && !collection.GetName().Contains("$"))
             {
                 collections.Add(collection);
             }
@@ -130,7 +130,7 @@ internal class CollectionLister : IPageSource
                                 // With a name given, only the exact match is kept.
                                 if (!(name != string.Empty) || !(name != collectionName))
                                 {
-                                    if (collections.Find((CollectionInfo existing) => (existing.method_1() == collectionName)) == null)
+                                    if (collections.Find((CollectionInfo existing) => (existing.GetName() == collectionName)) == null)
                                     {
                                         CollectionInfo collection = new CollectionInfo(collectionName);
                                         BsonValue options;

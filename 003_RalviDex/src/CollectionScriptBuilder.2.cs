@@ -27,15 +27,15 @@ class CollectionScriptBuilder
             case CollectionAction.Create:
                 return BuildCreateScript(collection);
             case CollectionAction.Drop:
-                return string.Format("db.{0}.drop()", collection.Name());
+                return string.Format("db.{0}.drop()", collection.GetName());
             case CollectionAction.Stats:
-                return string.Format("db.{0}.stats()", collection.Name());
+                return string.Format("db.{0}.stats()", collection.GetName());
             case CollectionAction.Find:
-                return string.Format("db.{0}.find({{}})", collection.Name());
+                return string.Format("db.{0}.find({{}})", collection.GetName());
             case CollectionAction.Rename:
                 // The target name is a literal placeholder that the user edits before running the
                 // script.
-                return string.Format("db.{0}.renameCollection(\"newname\")", collection.Name());
+                return string.Format("db.{0}.renameCollection(\"newname\")", collection.GetName());
         }
     }
     /// <summary>
@@ -45,46 +45,46 @@ class CollectionScriptBuilder
     internal BsonDocument BuildOptions(CollectionInfo collection)
     {
         BsonDocument bsonDocument = new BsonDocument();
-        if (collection.IsCapped())
+        if (collection.IsSparse)
         {
             bsonDocument.Add("capped", true);
             // Size and max are written only inside the capped branch, so a non-capped collection
             // never carries them.
-            if (collection.HasSize())
+            if (collection.HasTtlSeconds)
             {
-                bsonDocument.Add("size", collection.Size());
+                bsonDocument.Add("size", collection.TtlSeconds);
             }
-            if (collection.HasMaxDocuments())
+            if (collection.HasCappedSize)
             {
-                bsonDocument.Add("max", collection.MaxDocuments());
+                bsonDocument.Add("max", collection.CappedSize);
             }
         }
-        if (!collection.AutoIndexId())
+        if (!collection.AutoIndex)
         {
             // Only false is written, because true is the server default.
-            bsonDocument.Add("autoIndexId", collection.AutoIndexId());
+            bsonDocument.Add("autoIndexId", collection.AutoIndex);
         }
-        if (collection.NoPadding())
+        if (collection.IsBackground)
         {
             bsonDocument.Add("noPadding", true);
         }
         // A null or empty storage engine document is left out, so servers without per-collection
         // engine settings get no such key.
-        if (serverVersion.SupportsStorageEngine() && collection.StorageEngine() != null && collection.StorageEngine().ElementCount != 0)
+        if (serverVersion.SupportsStorageEngine() && collection.PartialFilter != null && collection.PartialFilter.ElementCount != 0)
         {
-            bsonDocument.Add("storageEngine", collection.StorageEngine());
+            bsonDocument.Add("storageEngine", collection.PartialFilter);
         }
         // Level and action go out only with a non-empty validator; with no validator they are
         // dropped.
-        if (serverVersion.SupportsValidation() && collection.Validator().ElementCount != 0)
+        if (serverVersion.SupportsValidation() && collection.ExtraOptions.ElementCount != 0)
         {
-            bsonDocument.Add("validator", collection.Validator());
-            bsonDocument.Add("validationLevel", ValidationLevelMapper.ToName(collection.ValidationLevel()));
-            bsonDocument.Add("validationAction", ValidationActionMapper.ToName(collection.ValidationAction()));
+            bsonDocument.Add("validator", collection.ExtraOptions);
+            bsonDocument.Add("validationLevel", ValidationLevelMapper.ToName(collection.Direction));
+            bsonDocument.Add("validationAction", ValidationActionMapper.ToName(collection.Kind));
         }
-        if (serverVersion.SupportsCollation() && !collection.Collation().IsEmptyLocale())
+        if (serverVersion.SupportsCollation() && !collection.Collation.IsEmptyLocale())
         {
-            bsonDocument.Add("collation", collection.Collation().ToBsonDocument());
+            bsonDocument.Add("collation", collection.Collation.ToBsonDocument());
         }
         return bsonDocument;
     }
@@ -100,6 +100,6 @@ class CollectionScriptBuilder
             BsonConverter jsonConverter = converter;
             text = string.Format(",\r\n{0}", jsonConverter.DocumentToJson(bsonDocument));
         }
-        return string.Format("db.createCollection({0}{1})", DatabaseNameHelper.QuoteName(collection.Name()), text);
+        return string.Format("db.createCollection({0}{1})", DatabaseNameHelper.QuoteName(collection.GetName()), text);
     }
 }

@@ -428,7 +428,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
         this.SeedAddressBox().SetCurrent(settings.SslPemKeyFile);
         this.SetPkcS12CertificatePassword(settings.SslPemKeyPassword);
         this.SshUser().SetCurrent(settings.SslCaFile);
-        this.SshUseAgent().SetCurrent(settings.AllowInvalidCertificates());
+        this.SshUseAgent().SetCurrent(settings.AllowInvalidCertificates);
         this.ConnectionUri().SetCurrent(settings.CertificateSubject());
     }
 
@@ -438,11 +438,11 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     /// </summary>
     private void ViewAuthentication(ConnectionSettings settings)
     {
-        this.ConnectionType().SetCurrent(AuthenticationNameFormatter.ToName(settings.AuthMechanism()));
+        this.ConnectionType().SetCurrent(AuthenticationNameFormatter.ToName(settings.AuthMechanism));
         if (settings.RequiresAuthentication)
         {
             this.AuthUser().SetCurrent(settings.Username);
-            this.SetPassword(settings.Password());
+            this.SetPassword(settings.Password);
             this.AuthSource().SetCurrent(settings.AuthDatabase);
             return;
         }
@@ -458,7 +458,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     /// </summary>
     private void ViewConnectionMode(ConnectionSettings settings)
     {
-        this.ReadPreference().SetCurrent(ValueConverter.ToName(settings.ReadPreference()));
+        this.ReadPreference().SetCurrent(ValueConverter.ToName(settings.ReadPreference));
         this.selectedMember = -1;
         switch (settings.ClusterType)
         {
@@ -489,7 +489,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
         }
         // The replica-set name is set only in replica-set mode. Other modes keep whatever the
         // field held.
-        this.ReplicaSetName().SetCurrent(settings.ReplicaSetName());
+        this.ReplicaSetName().SetCurrent(settings.ReplicaSetName);
     }
 
     private static ReplicaSetMember ServerConfigurationToReplicaMember(ServerConfiguration configuration)

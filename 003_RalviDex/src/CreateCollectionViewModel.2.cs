@@ -232,30 +232,30 @@ internal class CreateCollectionViewModel : CommandBase, IViewModelHost, IRequest
     private CollectionInfo BuildCollectionInfo() {
         CollectionInfo info = new CollectionInfo();
         info.SetName(GetPrimaryModel().Current());
-        info.SetCapped(GetSecondaryModel().Current());
+        info.IsSparse = GetSecondaryModel().Current();
         if (GetTertiaryModel().IsEmpty()) {
-            info.SetHasMaxDocuments(false);
+            info.ResetCappedSize(false);
         } else {
-            info.SetMaxDocuments(ParseLong(GetTertiaryModel().Current(), "Max"));
+            info.CappedSize = ParseLong(GetTertiaryModel().Current(), "Max");
         }
         if (GetQuaternaryModel().IsEmpty()) {
-            info.SetHasMaxSize(false);
+            info.ResetTtlSeconds(false);
         } else {
-            info.SetMaxSize(ParseLong(GetQuaternaryModel().Current(), "Size"));
+            info.TtlSeconds = ParseLong(GetQuaternaryModel().Current(), "Size");
         }
-        info.SetAutoIndexId(GetFirstHost().Current());
-        info.SetUsePowerOf2Sizes(GetSecondHost().Current());
+        info.AutoIndex = GetFirstHost().Current();
+        info.IsBackground = GetSecondHost().Current();
         // The storage engine stays null when the server lacks the feature or the field is blank,
         // so an unparsable value is ignored in those cases.
-        info.SetStorageEngine(!GetIsBusy() || GetFirstItem().IsEmpty() ? null : ParseDocument(GetFirstItem().Current(), "Storage engine"));
+        info.PartialFilter = !GetIsBusy() || GetFirstItem().IsEmpty() ? null : ParseDocument(GetFirstItem().Current(), "Storage engine");
         if (GetIsLoaded()) {
             // A blank validator becomes an empty document rather than a parse error.
-            info.SetValidator(!GetSecondItem().IsEmpty() ? ParseDocument(GetSecondItem().Current(), "Validator") : new BsonDocument());
-            info.SetValidationLevel(ValidationLevelMapper.FromName(GetFirstBinding().Current()));
-            info.SetValidationAction(ValidationActionMapper.FromName(GetSecondBinding().Current()));
+            info.ExtraOptions = !GetSecondItem().IsEmpty() ? ParseDocument(GetSecondItem().Current(), "Validator") : new BsonDocument();
+            info.Direction = ValidationLevelMapper.FromName(GetFirstBinding().Current());
+            info.Kind = ValidationActionMapper.FromName(GetSecondBinding().Current());
         }
         if (GetIsDirty()) {
-            GetCommandSet().Collect(info.GetCollation());
+            GetCommandSet().Collect(info.Collation);
         }
         return info;
     }

@@ -309,9 +309,9 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
     {
         CollectionCommands collectionCommands = new CollectionCommands(this.mongoCommand);
         collectionCommands.ModifyCollection(collectionNode, bsonDocument_0, enum25_0, enum24_0);
-        collectionNode.Options.SetOptions(bsonDocument_0);
-        collectionNode.Options.SetType(enum25_0);
-        collectionNode.Options.SetLocation(enum24_0);
+        collectionNode.Options.ExtraOptions = bsonDocument_0;
+        collectionNode.Options.Direction = enum25_0;
+        collectionNode.Options.Kind = enum24_0;
     }
 
     public IDocumentStore OpenDatabase(ViewProperties view)

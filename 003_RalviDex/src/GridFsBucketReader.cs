@@ -14,16 +14,16 @@ internal class GridFsBucketReader : IRecordMapper
 		var chunksPrefixes = new List<string>();
 		foreach (var collection in collections)
 		{
-			if (collection.method_1().EndsWith(".files"))
+			if (collection.GetName().EndsWith(".files"))
 			{
 				// 6 is the length of ".files", so "fs.files" gives the prefix "fs".
-				var filesPrefix = collection.method_1().Substring(0, collection.method_1().Length - 6);
+				var filesPrefix = collection.GetName().Substring(0, collection.GetName().Length - 6);
 				filesPrefixes.Add(filesPrefix);
 			}
-			if (collection.method_1().EndsWith(".chunks"))
+			if (collection.GetName().EndsWith(".chunks"))
 			{
 				// 7 is the length of ".chunks", so "fs.chunks" gives "fs".
-				var chunksPrefix = collection.method_1().Substring(0, collection.method_1().Length - 7);
+				var chunksPrefix = collection.GetName().Substring(0, collection.GetName().Length - 7);
 				chunksPrefixes.Add(chunksPrefix);
 			}
 		}

@@ -143,7 +143,7 @@ internal class IndexLoader : IOwnedQuery
     private void LoadFromIndexDetails(IMongoStore store, List<IndexModel> indexes)
     {
         BsonValue indexDetails;
-        if (!(databaseEngine.Version.method_6() ? databaseEngine.RunCommandWithArgs("collstats", store.Options.method_1(), new BsonDocument("indexDetails", (BsonValue)new BsonBoolean(true))) : databaseEngine.RunStringCommand("collstats", store.Options.method_1())).TryGetValue("indexDetails", out indexDetails))
+        if (!(databaseEngine.Version.method_6() ? databaseEngine.RunCommandWithArgs("collstats", store.Options.GetName(), new BsonDocument("indexDetails", (BsonValue)new BsonBoolean(true))) : databaseEngine.RunStringCommand("collstats", store.Options.GetName())).TryGetValue("indexDetails", out indexDetails))
         {
             return;
         }
