@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// The version is passed to Deserialize. Data written before version 2 has no InitialFolders
+/// The version is passed to LoadFrom. Data written before version 2 has no InitialFolders
 /// section.
 /// </summary>
-[OptionsVersion(5)]
-internal class ApplicationOptions : BaseRecord
+[ClassId(5)]
+internal class ApplicationOptions : OptionsBase
 {
 	private ShellOptions shellOptions;
 
@@ -24,7 +24,7 @@ internal class ApplicationOptions : BaseRecord
 
 	private readonly List<ItemDescriptor> recentWindows;
 
-	public ApplicationOptions() : base(new ExplorerSettings(), new DefaultEditorSettings())
+	public ApplicationOptions() : base(new ClusterViewSettings(), new DefaultEditorSettings())
 	{
 		servers = new List<ConnectionSettings3>();
 		SetShellOptions(new ShellOptions());
@@ -36,9 +36,9 @@ internal class ApplicationOptions : BaseRecord
 		operationMonitorOptions = new ServerOptionsSettings();
 	}
 
-	public override void Reset()
+	public override void OnLoaded()
 	{
-		base.Reset();
+		base.OnLoaded();
 		GetShellOptions().Reset();
 	}
 
@@ -105,9 +105,9 @@ internal class ApplicationOptions : BaseRecord
 		mongoDumpRestoreOptions = value;
 	}
 
-	public ExplorerSettings GetAppSettings()
+	public ClusterViewSettings GetAppSettings()
 	{
-		return (ExplorerSettings)this.GetExplorerSettings();
+		return (ClusterViewSettings)this.GetDbExplorerOptions();
 	}
 
 	public IList<string> GetRecentHosts()
@@ -132,12 +132,12 @@ internal class ApplicationOptions : BaseRecord
 	}
 
 	/// <summary>
-	/// Writes sections under named keys. Deserialize must read the same names; renaming a key loses
+	/// Writes sections under named keys. LoadFrom must read the same names; renaming a key loses
 	/// that section from existing files.
 	/// </summary>
-	public override void Serialize(IOptionsWriter writer)
+	public override void SaveTo(ISettingsWriter writer)
 	{
-		base.Serialize(writer);
+		base.SaveTo(writer);
 		writer.WriteList("servers", servers);
 		writer.WriteObject("TableEditorOptions", GetTableEditorOptions());
 		writer.WriteObject("InitialFolders", GetInitialFolders());
@@ -148,9 +148,9 @@ internal class ApplicationOptions : BaseRecord
 		writer.WriteObject("OperationMonitorOptions", GetOperationMonitorOptions());
 	}
 
-	public override void Deserialize(IOptionsReader reader, int version)
+	public override void LoadFrom(ISettingsStore reader, int version)
 	{
-		base.Deserialize(reader, version);
+		base.LoadFrom(reader, version);
 		reader.ReadList(servers, "servers");
 		reader.ReadObject(GetTableEditorOptions(), "TableEditorOptions", false);
 		if (version >= 2)

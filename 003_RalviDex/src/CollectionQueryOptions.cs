@@ -2,10 +2,10 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Settings for one collection's query panel, persisted under the key names written below;
-/// LoadSettings reads the same keys back.
+/// LoadFrom reads the same keys back.
 /// </summary>
-[OptionsVersion(1)]
-internal class CollectionQueryOptions : IItemVisitor
+[ClassId(1)]
+internal class CollectionQueryOptions : IEntityWriter
 {
 	private readonly List<QueryOptions> recentQueries;
 
@@ -47,7 +47,7 @@ internal class CollectionQueryOptions : IItemVisitor
 
 	public int FilterPanelHeight2 { get; set; }
 
-	public void SaveSettings(IOptionsWriter persister)
+	public void SaveTo(ISettingsWriter persister)
 	{
 		persister.Write("CollectionName", this.CollectionName, false);
 		persister.Write("Limit", this.Limit, false);
@@ -63,7 +63,7 @@ internal class CollectionQueryOptions : IItemVisitor
 		persister.Write("RecentPage", SettingsSections.GetSectionName(this.RecentPage), false);
 	}
 
-	public void LoadSettings(IOptionsReader persister, int dataVersion)
+	public void LoadFrom(ISettingsStore persister, int dataVersion)
 	{
 		// No fallback is passed here, unlike the other reads, so a missing entry does not restore
 		// the constructor's empty name.

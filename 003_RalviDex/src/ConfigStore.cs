@@ -7,7 +7,7 @@ using System.Text;
   /// Loads and saves settings as XML followed by an MD5 checksum comment; the last constructed
   /// store is kept as the static instance.
   /// </summary>
-  internal class ConfigStore<T> : IStack<T> where T : BaseRecord, new()
+  internal class ConfigStore<T> : IStack<T> where T : OptionsBase, new()
   {
     private readonly IAppConsts appConsts;
     private static IStack<T> instance;
@@ -36,14 +36,14 @@ using System.Text;
             fileStream.CopyTo((Stream) memoryStream);
             // Rewound because CopyTo left the stream at the end.
             fileStream.Position = 0L;
-            ConfigStore<T>.CreateSerializer().LoadFromStream<T>((Stream) fileStream, settings);
+            ConfigStore<T>.CreateSerializer().SerializeToStream<T>((Stream) fileStream, settings);
           }
           // When the checksum fails on settings that require it, the date is reset to
           // DateTime.MinValue and a flag is set rather than rejecting the file.
-          if (settings.HasChecksum() && !ConfigStore<T>.HasValidChecksum(memoryStream))
+          if (settings.IsSchemaVersion3OrLater() && !ConfigStore<T>.HasValidChecksum(memoryStream))
           {
-            settings.SetFirstRunDate(DateTime.MinValue);
-            settings.SetModified(true);
+            settings.SetFirstRun(DateTime.MinValue);
+            settings.SetIsModified(true);
           }
         }
         catch (Exception ex)
@@ -52,7 +52,7 @@ using System.Text;
         }
       }
       else
-        settings.Reset();
+        settings.OnLoaded();
       return settings;
     }
 
@@ -79,9 +79,9 @@ using System.Text;
     {
       string path = this.appConsts.imethod_4();
       EnvironmentInfo.EnsureDirectoryExists(path);
-      XmlSettingsSerializer xmlSerializer = ConfigStore<T>.CreateSerializer();
+      ObjectSerializer xmlSerializer = ConfigStore<T>.CreateSerializer();
       MemoryStream memoryStream = new MemoryStream();
-      xmlSerializer.SaveToStream((Stream) memoryStream, (IItemVisitor) (object) settings);
+      xmlSerializer.SerializeToStream((Stream) memoryStream, (IEntityWriter) settings);
       // The hash covers the XML only, before the comment is appended, which matches how
       // HasValidChecksum splits the text.
       byte[] hash = ConfigStore<T>.ComputeHash(memoryStream.ToArray());
@@ -96,9 +96,9 @@ using System.Text;
       }
     }
 
-    private static XmlSettingsSerializer CreateSerializer()
+    private static ObjectSerializer CreateSerializer()
     {
-      return new XmlSettingsSerializer((ISerializerFormat) new StringEncryptor());
+      return new ObjectSerializer((IStringSettings) new StringCipher());
     }
 
     /// <summary>

@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Drawing;
 
 /// <summary>
-/// Stored settings carry this version number; LoadSettings branches on it so older saved data still
+/// Stored settings carry this version number; LoadFrom branches on it so older saved data still
 /// loads (connection type from 4, timeout and replica set name from 5, databases from 2).
 /// </summary>
-[OptionsVersion(5)]
-class ConnectionSettings3 : IItemVisitor
+[ClassId(5)]
+class ConnectionSettings3 : IEntityWriter
 {
     private ConnectionType _connectionType;
     private string _host;
@@ -531,7 +531,7 @@ class ConnectionSettings3 : IItemVisitor
     /// Serialize using the specified serialization info.
     /// </summary>
     /// <param name="info">The serialization info.</param>
-    public void SaveSettings(IOptionsWriter info)
+    public void SaveTo(ISettingsWriter info)
     {
         info.SetString("connectiontype", ConnectionTypeToString(GetConnectionType()), false);
         switch (GetConnectionType())
@@ -636,7 +636,7 @@ class ConnectionSettings3 : IItemVisitor
     /// <param name="info">The info.</param>
     /// <param name="version"></param>
     /// <exception cref="System.ArgumentOutOfRangeException"></exception>
-    public void LoadSettings(IOptionsReader info, int version)
+    public void LoadFrom(ISettingsStore info, int version)
     {
         // Before version 4 there was no connection type key, so every older entry is treated as a
         // standalone host.

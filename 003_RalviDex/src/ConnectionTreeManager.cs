@@ -556,7 +556,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 	{
 		// The node's display flags are the inverse of the Hide settings. They are read when the
 		// server is registered, so they do not change for servers already in the list.
-		ServerNode server = new ServerNode(properties, !this.GetOptions().GetAppSettings().HideSystemObjects(), !this.GetOptions().GetAppSettings().HideShards(), !this.GetOptions().GetAppSettings().HideReplicaSets(), true, this.GetOptions().GetAppSettings().ExpandCollectionsOnConnect());
+		ServerNode server = new ServerNode(properties, !this.GetOptions().GetAppSettings().HideSystemObjects, !this.GetOptions().GetAppSettings().HideShards, !this.GetOptions().GetAppSettings().HideReplicaSets, true, this.GetOptions().GetAppSettings().ExpandCollectionsOnConnect);
 		servers.Add(server);
 		Notify(server, ConnectionEventKind.Added);
 		return server;

@@ -10,7 +10,7 @@ internal interface IExtendedPipeline : IRequestPipeline
 	BooleanValue Enabled();
 
 	[System.Runtime.CompilerServices.SpecialName]
-	BaseRecord Record();
+	OptionsBase Record();
 
 	[System.Runtime.CompilerServices.SpecialName]
 	bool IsActive();

@@ -1,7 +1,7 @@
 /// <summary>
-/// Stack restricted to BaseRecord types, giving the current and previous entries.
+/// Stack restricted to OptionsBase types, giving the current and previous entries.
 /// </summary>
-internal interface IStack<T> where T : BaseRecord {
+internal interface IStack<T> where T : OptionsBase {
     T Current();
     T Previous();
     void Push(T item);

@@ -28,7 +28,7 @@ internal interface IWorkspaceBase
 	void DispatchAction(IItem item, ActionContext context);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	BaseRecord GetOptionsData();
+	OptionsBase GetOptionsData();
 
 	[System.Runtime.CompilerServices.SpecialName]
 	void AddStateChanged(ConnectionChangedHandler handler);

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 ///     Represents a collection of items.
 /// </summary>
-internal class ItemCollection<T> : System.Collections.IEnumerable, IEnumerable<T>, IItemVisitor where T : NamedItem, new()
+internal class ItemCollection<T> : System.Collections.IEnumerable, IEnumerable<T>, IEntityWriter where T : NamedItem, new()
 {
     /// <summary>
     /// Each item is identified by the pair of its method_0 and method_2 values; an empty method_2
@@ -101,14 +101,14 @@ internal class ItemCollection<T> : System.Collections.IEnumerable, IEnumerable<T
         }
     }
 
-    public virtual void SaveSettings(IOptionsWriter writer)
+    public virtual void SaveTo(ISettingsWriter writer)
     {
-        writer.imethod_1<T>("items", items);
+        writer.WriteObjectList<T>("items", items);
     }
 
-    public virtual void LoadSettings(IOptionsReader reader, int version)
+    public virtual void LoadFrom(ISettingsStore reader, int version)
     {
-        reader.imethod_1<T>(items, "items");
+        reader.ReadObjectList<T>(items, "items");
     }
 
     public int Count()

@@ -22,7 +22,7 @@ internal class OpenActivationCommand : IActionHandler
     {
         // Removes line breaks and spaces from a pasted key, then escapes it so it is a single
         // query value.
-        string value = this.workareaModel.GetOptionsData().RegistrationKey().Replace("\r", "").Replace("\n", "").Replace(" ", "");
+        string value = this.workareaModel.GetOptionsData().GetLicenseKey().Replace("\r", "").Replace("\n", "").Replace(" ", "");
         System.Diagnostics.Process.Start(this.appConsts.ActivationUrl() + "?key=" + Uri.EscapeDataString(value));
     }
 }

@@ -7,7 +7,7 @@ using System.Threading;
 /// Holds the loaded options and forwards tree changes to listeners. The last constructed instance
 /// is stored in a static field.
 /// </summary>
-internal abstract class OptionsPresenterBase<T> : IWorkspaceBase where T : BaseRecord
+internal abstract class OptionsPresenterBase<T> : IWorkspaceBase where T : OptionsBase
 {
 	private readonly IItemList itemList;
 
@@ -23,7 +23,7 @@ internal abstract class OptionsPresenterBase<T> : IWorkspaceBase where T : BaseR
 
 	private static OptionsPresenterBase<T> instance;
 
-	public BaseRecord GetOptionsData()
+	public OptionsBase GetOptionsData()
 	{
 		return this.options;
 	}
@@ -194,7 +194,7 @@ internal abstract class OptionsPresenterBase<T> : IWorkspaceBase where T : BaseR
 
 	public virtual void Initialize()
 	{
-		if (options.ShowStartPageOnStartup())
+		if (options.GetShowStartPage())
 		{
 			this.ExecuteAction(new StartPageCommand());
 		}
@@ -202,7 +202,7 @@ internal abstract class OptionsPresenterBase<T> : IWorkspaceBase where T : BaseR
 
 	public void ChangeSearchText(string text)
 	{
-		GetOptionsData().SetSearchText(text);
+		GetOptionsData().SetLicenseKey(text);
 		if (refreshRequested != null)
 		{
 			refreshRequested();

@@ -14,16 +14,7 @@ public class EditorSettings : IEntityWriter {
     public int EditorHeight { get; set; }
 }
 
-public class DefaultEditorSettings : EditorSettings, IItemVisitor {
+public class DefaultEditorSettings : EditorSettings {
     public DefaultEditorSettings() {
-    }
-
-    // Stored with the application options through the IOptionsWriter side, same key.
-    void IItemVisitor.SaveSettings(IOptionsWriter writer) {
-        writer.WriteInt("EditorHeight", EditorHeight, false);
-    }
-
-    void IItemVisitor.LoadSettings(IOptionsReader reader, int version) {
-        EditorHeight = reader.ReadInt("EditorHeight", EditorHeight);
     }
 }

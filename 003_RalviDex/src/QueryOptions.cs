@@ -1,9 +1,9 @@
 /// <summary>
-/// Version 1; LoadSettings ignores the version, and each key falls back to its current value when
+/// Version 1; LoadFrom ignores the version, and each key falls back to its current value when
 /// absent.
 /// </summary>
-[OptionsVersion(1)]
-class QueryOptions : IItemVisitor
+[ClassId(1)]
+class QueryOptions : IEntityWriter
 {
     private string _querytext;
     private string _projectiontext;
@@ -22,7 +22,7 @@ class QueryOptions : IItemVisitor
         Limit = 100;
     }
 
-    public void SaveSettings(IOptionsWriter info)
+    public void SaveTo(ISettingsWriter info)
     {
         info.SetString("Query", Query, false);
         info.SetString("Projection", Projection, false);
@@ -30,7 +30,7 @@ class QueryOptions : IItemVisitor
         info.SetInt("Limit", Limit, false);
     }
 
-    public void LoadSettings(IOptionsReader info, int version)
+    public void LoadFrom(ISettingsStore info, int version)
     {
         Query = info.GetString("Query", Query, false);
         Projection = info.GetString("Projection", Projection, false);

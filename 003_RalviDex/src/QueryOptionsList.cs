@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Holds per-collection query options under one name; collection names act as the key.
 /// </summary>
-[OptionsVersion(1)]
+[ClassId(1)]
 internal class QueryOptionsList : NamedItem
 {
 	private readonly List<CollectionQueryOptions> collectionsOptions;
@@ -13,13 +13,13 @@ internal class QueryOptionsList : NamedItem
 		this.collectionsOptions = new List<CollectionQueryOptions>();
 	}
 
-	public override void WriteOptions(IOptionsWriter persister)
+	public override void WriteOptions(ISettingsWriter persister)
 	{
 		base.WriteOptions(persister);
 		persister.WriteObjectList<CollectionQueryOptions>("CollectionOptions", this.collectionsOptions);
 	}
 
-	public override void ReadOptions(IOptionsReader persister, int dataVersion)
+	public override void ReadOptions(ISettingsStore persister, int dataVersion)
 	{
 		base.ReadOptions(persister, dataVersion);
 		persister.ReadObjectList<CollectionQueryOptions>(this.collectionsOptions, "CollectionOptions");

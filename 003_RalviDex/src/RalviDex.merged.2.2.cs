@@ -728,11 +728,11 @@ internal abstract class FavoriteScriptsEditor : ViewModelBase, IStyledControl, I
     {
         get
         {
-            return this.workareaModel.GetOptionsData().EditorOptions.FontSize;
+            return this.workareaModel.GetOptionsData().GetVisualOptions().FontSize();
         }
         set
         {
-            this.workareaModel.GetOptionsData().EditorOptions.FontSize = value;
+            this.workareaModel.GetOptionsData().GetVisualOptions().SetFontSize(value);
         }
     }
 

@@ -83,7 +83,7 @@ internal class SelectionTracker : IItemList
                         items.Add(item);
 
                         int position;
-                        if (workspace.GetOptionsData().GetExplorerOptions().GetSortMode() == SortMode.ByName)
+                        if (workspace.GetOptionsData().GetDbExplorerOptions().SortOrder == ServerSortOrder.Alphabetical)
                         {
                             // Sorting the whole list on every add keeps top-level items in name
                             // order; IndexOf is then needed because the new item may land

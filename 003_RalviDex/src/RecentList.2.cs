@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 ///     Represents configuration for recent values.
 /// </summary>
-public class RecentList : IEnumerable<string>, System.Collections.IEnumerable, IItemVisitor
+public class RecentList : IEnumerable<string>, System.Collections.IEnumerable, IEntityWriter
 {
     private readonly List<string> items;
     private readonly string name;
@@ -35,14 +35,14 @@ public class RecentList : IEnumerable<string>, System.Collections.IEnumerable, I
         return GetEnumerator();
     }
 
-    public void SaveSettings(IOptionsWriter writer)
+    public void SaveTo(ISettingsWriter writer)
     {
-        writer.imethod_2(name, items);
+        writer.WriteStringList(name, items);
     }
 
-    public void LoadSettings(IOptionsReader reader, int version)
+    public void LoadFrom(ISettingsStore reader, int version)
     {
-        reader.imethod_2(items, name);
+        reader.ReadStringList(items, name);
     }
 
     public string Latest()

@@ -145,7 +145,7 @@ internal class RegistrationPageModel : CommandBase, IRequestPipeline, IDisplayIt
 			{
 				stringBuilder.Append("<size=+1><b>Your evalution period has expired!</b></size><br><br>");
 			}
-			else if (workareaModel.GetOptionsData().IsFirstLaunch())
+			else if (workareaModel.GetOptionsData().GetFirstStartOfPaidVersion())
 			{
 				stringBuilder.Append("<size=+1><b>Thank you for your choice!</b></size><br><br>");
 				PrimaryCommand().SetText($"Use {appLicense.TrialPeriodDays()}-days Trial");
@@ -226,7 +226,7 @@ internal class RegistrationPageModel : CommandBase, IRequestPipeline, IDisplayIt
 		string fileName;
 		if (renewMaintenance)
 		{
-			string text2 = workareaModel.GetOptionsData().RegistrationKey();
+			string text2 = workareaModel.GetOptionsData().GetLicenseKey();
 			// Line breaks and spaces are stripped so a key pasted over several lines fits into one
 			// query value, e.g. "AB CD\r\nEF" becomes "ABCDEF".
 			text = text2.Replace("\r", "").Replace("\n", "").Replace(" ", "");

@@ -1,7 +1,7 @@
 /// <summary>
 /// Both settings raise the same ThemeChanged event, so listeners refresh for either one.
 /// </summary>
-internal class SettingsStore : IItemVisitor
+internal class SettingsStore : IEntityWriter
 {
 	private string visualTheme;
 
@@ -16,15 +16,15 @@ internal class SettingsStore : IItemVisitor
 		this.fontSize = 10;
 	}
 
-	public virtual void SaveSettings(IOptionsWriter writer)
+	public virtual void SaveTo(ISettingsWriter writer)
 	{
 		writer.WriteString("VisualTheme", this.visualTheme, false);
 		writer.WriteInt("FontSize", this.fontSize, false);
 	}
 
-	public virtual void LoadSettings(IOptionsReader reader, int version)
+	public virtual void LoadFrom(ISettingsStore reader, int version)
 	{
-		// The current value is passed to the reader, and LoadSettings never raises ThemeChanged.
+		// The current value is passed to the reader, and LoadFrom never raises ThemeChanged.
 		this.visualTheme = reader.ReadString("VisualTheme", this.visualTheme, false);
 		this.fontSize = reader.ReadInt("FontSize", this.fontSize);
 	}

@@ -53,10 +53,10 @@ internal class StartupService
         {
             // Freeware shows the notice once after the trial ends; the flag stops it from showing
             // again.
-            if (license.IsTrialExpired() && !workspace.GetOptionsData().FreewareNoticeShown())
+            if (license.IsTrialExpired() && !workspace.GetOptionsData().GetProFeaturesDisabledMessageShown())
             {
                 showRegistration = true;
-                workspace.GetOptionsData().SetFreewareNoticeShown(true);
+                workspace.GetOptionsData().SetProFeaturesDisabledMessageShown(true);
             }
             else
             {
@@ -71,7 +71,7 @@ internal class StartupService
         {
             // Days since the last reminder. With an unset (MinValue) date this is large, so the
             // first check prompts.
-            TimeSpan elapsed = license.Today().Subtract(workspace.GetOptionsData().LastReminderDate());
+            TimeSpan elapsed = license.Today().Subtract(workspace.GetOptionsData().GetBuyReminderShowDate());
             double totalDays = elapsed.TotalDays;
             if (license.IsPerpetual())
             {
@@ -88,13 +88,13 @@ internal class StartupService
         {
             // Trial: reminders at 15 days left and at 3 or fewer, unless turned off;
             // AlwaysShowRegistration overrides both.
-            showRegistration = (workspace.GetOptionsData().AlwaysShowRegistration() || (!license.IsReminderDisabled() && (license.TrialDaysLeft() == 15 || license.TrialDaysLeft() <= 3)));
+            showRegistration = (workspace.GetOptionsData().GetFirstStartOfPaidVersion() || (!license.IsReminderDisabled() && (license.TrialDaysLeft() == 15 || license.TrialDaysLeft() <= 3)));
         }
         if (showRegistration)
         {
             // The reminder date is saved before the dialog, so closing it still resets the
             // interval.
-            workspace.GetOptionsData().SetLastReminderDate(license.Today().Date);
+            workspace.GetOptionsData().SetBuyReminderShowDate(license.Today().Date);
             if (!this.ShowRegistration())
             {
                 return;
@@ -122,18 +122,18 @@ internal class StartupService
         license.SetLastRunDate(lastRunDate);
         // An empty key clears the licence key. A key that fails to parse is reported, then removed
         // from the options so it is not retried.
-        if (workspace.GetOptionsData().RegistrationKey() == string.Empty)
+        if (workspace.GetOptionsData().GetLicenseKey() == string.Empty)
         {
             license.ResetKey();
         }
         else
         {
-            LicenseKey key = this.diContainer.Resolve<KeyValidator>().Parse(workspace.GetOptionsData().RegistrationKey());
+            LicenseKey key = this.diContainer.Resolve<KeyValidator>().Parse(workspace.GetOptionsData().GetLicenseKey());
             if (!key.IsValid())
             {
                 this.diContainer.Resolve<IErrorLogger>().LogMessage("License key is invalid.");
                 license.ResetKey();
-                workspace.GetOptionsData().SetRegistrationKey(string.Empty);
+                workspace.GetOptionsData().SetLicenseKey(string.Empty);
             }
             else
             {
@@ -150,7 +150,7 @@ internal class StartupService
     /// </summary>
     private static DateTime GetFirstRunDate(IWorkspaceBase workspace, IAppConsts consts)
     {
-        DateTime dateTime = workspace.GetOptionsData().FirstRunDate();
+        DateTime dateTime = workspace.GetOptionsData().GetFirstRun();
         FirstRunDateStore store = new FirstRunDateStore(consts.StorageKey());
         DateTime storedDate = store.Read();
         if (storedDate != DateTime.MinValue && (dateTime == DateTime.MinValue || storedDate < dateTime))
@@ -159,9 +159,9 @@ internal class StartupService
         }
         if (dateTime == DateTime.MinValue)
         {
-            dateTime = (workspace.GetOptionsData().IsUpgrade() ? new DateTime(2014, 1, 1) : DateTime.Now.Date);
+            dateTime = (workspace.GetOptionsData().GetIsModified() ? new DateTime(2014, 1, 1) : DateTime.Now.Date);
         }
-        workspace.GetOptionsData().SetFirstRunDate(dateTime);
+        workspace.GetOptionsData().SetFirstRun(dateTime);
         if (storedDate != dateTime)
         {
             store.Write(dateTime);

@@ -2,7 +2,7 @@
 /// Named group of recent database paths and archive files, stored under the keys "DbPaths" and
 /// "ArchiveFiles".
 /// </summary>
-[OptionsVersion(1)]
+[ClassId(1)]
 internal class StoragePaths : NamedItem
 {
 	private readonly RecentList dbPaths;
@@ -24,18 +24,18 @@ internal class StoragePaths : NamedItem
 		get { return this.archiveFiles; }
 	}
 
-	public override void WriteOptions(IOptionsWriter persister)
+	public override void WriteOptions(ISettingsWriter persister)
 	{
 		// The base writes the item's own fields first; reads follow the same order.
 		base.WriteOptions(persister);
-		this.DbPaths.SaveSettings(persister);
-		this.ArchiveFiles.SaveSettings(persister);
+		this.DbPaths.SaveTo(persister);
+		this.ArchiveFiles.SaveTo(persister);
 	}
 
-	public override void ReadOptions(IOptionsReader persister, int dataVersion)
+	public override void ReadOptions(ISettingsStore persister, int dataVersion)
 	{
 		base.ReadOptions(persister, dataVersion);
-		this.DbPaths.LoadSettings(persister, dataVersion);
-		this.ArchiveFiles.LoadSettings(persister, dataVersion);
+		this.DbPaths.LoadFrom(persister, dataVersion);
+		this.ArchiveFiles.LoadFrom(persister, dataVersion);
 	}
 }

@@ -82,13 +82,13 @@ internal class UpdateChecker : CommandBase, IRequestPipeline, IRefreshable
 	{
 		// An automatic check runs only when the configured interval has passed, e.g. interval 7
 		// and last check 8 days ago.
-		if (debugMode || (DateTime.Now - workareaModel.GetOptionsData().LastUpdateCheck()).TotalDays >= (double)workareaModel.GetOptionsData().UpdateCheckInterval())
+		if (debugMode || (DateTime.Now - workareaModel.GetOptionsData().GetLastUpdateCheckDate()).TotalDays >= (double)workareaModel.GetOptionsData().GetCheckUpdatesInterval())
 		{
 			activeChecker = this;
 			isManualCheck = false;
 			// The date is stored without the time, so the next check counts from midnight of
 			// today.
-			workareaModel.GetOptionsData().SetLastUpdateCheck(DateTime.Now.Date);
+			workareaModel.GetOptionsData().SetLastUpdateCheckDate(DateTime.Now.Date);
 			mainFormModel.AddFlushedHandler(OnUpdateEvent);
 		}
 	}

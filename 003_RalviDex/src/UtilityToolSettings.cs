@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Settings for the dump, restore and top tools, plus their recent paths.
 /// </summary>
-internal class UtilityToolSettings : IItemVisitor
+internal class UtilityToolSettings : IEntityWriter
 {
 	private readonly RecentList dumpFolders;
 	private readonly RecentList archiveFilePaths;
@@ -45,23 +45,23 @@ internal class UtilityToolSettings : IItemVisitor
 
 	public string TopUtilityPath { get; set; }
 
-	public void SaveSettings(IOptionsWriter persister)
+	public void SaveTo(ISettingsWriter persister)
 	{
 		// Each path is written with an extra flag that RefreshInterval does not get.
 		persister.Write("PathToDumpUtility", this.DumpUtilityPath, true, false);
 		persister.Write("PathToRestoreUtility", this.RestoreUtilityPath, true, false);
-		this.DumpFolders.SaveSettings(persister);
-		this.StoragePathItems.SaveSettings(persister);
-		this.ArchiveFilePaths.SaveSettings(persister);
+		this.DumpFolders.SaveTo(persister);
+		this.StoragePathItems.SaveTo(persister);
+		this.ArchiveFilePaths.SaveTo(persister);
 		persister.Write("RefreshInterval", this.RefreshInterval, false);
 		persister.Write("PathToTopUtility", this.TopUtilityPath, true, false);
 	}
 
-	public void LoadSettings(IOptionsReader persister, int dataVersion)
+	public void LoadFrom(ISettingsStore persister, int dataVersion)
 	{
 		this.DumpUtilityPath = persister.Read("PathToDumpUtility", string.Empty, false);
 		this.RestoreUtilityPath = persister.Read("PathToRestoreUtility", string.Empty, false);
-		this.DumpFolders.LoadSettings(persister, dataVersion);
+		this.DumpFolders.LoadFrom(persister, dataVersion);
 
 		// Ensures the dump folder list always has at least one entry, the user's application data
 		// folder, after loading.
@@ -70,8 +70,8 @@ internal class UtilityToolSettings : IItemVisitor
 			this.DumpFolders.AddRecent(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
 		}
 
-		this.StoragePathItems.LoadSettings(persister, dataVersion);
-		this.ArchiveFilePaths.LoadSettings(persister, dataVersion);
+		this.StoragePathItems.LoadFrom(persister, dataVersion);
+		this.ArchiveFilePaths.LoadFrom(persister, dataVersion);
 		this.RefreshInterval = persister.Read("RefreshInterval", this.RefreshInterval);
 		// Missing tool paths load as empty strings rather than keeping the previous value.
 		this.TopUtilityPath = persister.Read("PathToTopUtility", string.Empty, false);

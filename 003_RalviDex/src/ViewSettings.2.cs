@@ -3,8 +3,8 @@ using System;
 /// <summary>
 /// Version 2 added the OpenOnPage entry; data written at version 1 has no such key.
 /// </summary>
-[OptionsVersion(2)]
-internal class ViewSettings : IItemVisitor
+[ClassId(2)]
+internal class ViewSettings : IEntityWriter
 {
 	public ViewSettings()
 	{
@@ -49,11 +49,11 @@ internal class ViewSettings : IItemVisitor
 
 	public ItemCollection<QueryOptionsList> CollectionOptions { get; private set; }
 
-	public void SaveSettings(IOptionsWriter persister)
+	public void SaveTo(ISettingsWriter persister)
 	{
 		persister.Write("QueryDocsLimit", this.QueryDocsLimit, false);
 		persister.Write("OpenOnPage", SettingsSections.GetSectionName(this.OpenOnPage), false);
-		// The misspelled key names here and at line 186 must match the reads in LoadSettings;
+		// The misspelled key names here and at line 186 must match the reads in LoadFrom;
 		// correcting only one side drops the saved value.
 		persister.Write("ShowArrayLenghtInTableView", this.ShowArrayLengthInTableView);
 		persister.Write("ShowDocumentIconInTableView", this.ShowDocumentIconInTableView);
@@ -65,10 +65,10 @@ internal class ViewSettings : IItemVisitor
 		persister.Write("FieldsOrderBy", SortModes.SortModeToKey(this.FieldsOrderBy), false);
 		persister.Write("FontName", this.FontName, false);
 		persister.Write("FontSize", this.FontSize, false);
-		this.CollectionOptions.SaveSettings(persister);
+		this.CollectionOptions.SaveTo(persister);
 	}
 
-	public void LoadSettings(IOptionsReader persister, int dataVersion)
+	public void LoadFrom(ISettingsStore persister, int dataVersion)
 	{
 		this.QueryDocsLimit = persister.Read("QueryDocsLimit", this.QueryDocsLimit);
 		this.ShowArrayLengthInTableView = persister.ReadBool("ShowArrayLenghtInTableView", this.ShowArrayLengthInTableView);
@@ -82,7 +82,7 @@ internal class ViewSettings : IItemVisitor
 		string text = persister.Read("DateTimeFormat", string.Empty, false);
 		this.DateTimeFormat = ViewSettings.ParseDateTimeFormatKey(text);
 		this.DontLoadDocumentsAutomatically = persister.ReadBool("DontLoadDocumnetsAutomatically", false);
-		this.CollectionOptions.LoadSettings(persister, dataVersion);
+		this.CollectionOptions.LoadFrom(persister, dataVersion);
 
 		PageOpenMode page;
 

@@ -1,7 +1,7 @@
 /// <summary>
 ///     Represents layout properties of main window.
 /// </summary>
-internal class WindowState : IItemVisitor
+internal class WindowState : IEntityWriter
 {
     private int xPos;
     private int yPos;
@@ -17,39 +17,39 @@ internal class WindowState : IItemVisitor
         DbExplorerWidth(0);
     }
 
-    public virtual void SaveSettings(IOptionsWriter writer)
+    public virtual void SaveTo(ISettingsWriter writer)
     {
         // Position and size are written only when the window is not maximized, so the stored
         // values keep the last normal bounds instead of the maximized ones.
         if (!Maximized())
         {
-            writer.imethod_5("XPos", XPos(), false);
-            writer.imethod_5("YPos", YPos(), false);
-            writer.imethod_5("Width", Width(), false);
-            writer.imethod_5("Height", Height(), false);
+            writer.WriteInt("XPos", XPos(), false);
+            writer.WriteInt("YPos", YPos(), false);
+            writer.WriteInt("Width", Width(), false);
+            writer.WriteInt("Height", Height(), false);
         }
         // Maximized and Monitors are written in every case, unlike the bounds above.
-        writer.imethod_9("Maximized", Maximized());
-        writer.imethod_3("Monitors", Monitors(), false);
-        writer.imethod_5("DBExplorerWidth2", DbExplorerWidth(), false);
+        writer.WriteBool("Maximized", Maximized());
+        writer.WriteString("Monitors", Monitors(), false);
+        writer.WriteInt("DBExplorerWidth2", DbExplorerWidth(), false);
     }
 
-    public virtual void LoadSettings(IOptionsReader reader, int version)
+    public virtual void LoadFrom(ISettingsStore reader, int version)
     {
         // Maximized must be read first because it decides whether the stored bounds are loaded.
-        Maximized(reader.imethod_14("Maximized", false));
-        Monitors(reader.imethod_4("Monitors", string.Empty, false));
+        Maximized(reader.ReadBoolOrDefault("Maximized", false));
+        Monitors(reader.ReadStringOrDefault("Monitors", string.Empty, false));
         // When maximized, the bounds keep their current values, which after construction are zero.
         if (!Maximized())
         {
-            XPos(reader.imethod_7("XPos", 0));
-            YPos(reader.imethod_7("YPos", 0));
-            Width(reader.imethod_7("Width", 0));
-            Height(reader.imethod_7("Height", 0));
+            XPos(reader.ReadInt32("XPos", 0));
+            YPos(reader.ReadInt32("YPos", 0));
+            Width(reader.ReadInt32("Width", 0));
+            Height(reader.ReadInt32("Height", 0));
         }
         // The current width serves as the default, so a missing key keeps the value set in the
         // constructor.
-        DbExplorerWidth(reader.imethod_7("DBExplorerWidth2", DbExplorerWidth()));
+        DbExplorerWidth(reader.ReadInt32("DBExplorerWidth2", DbExplorerWidth()));
     }
 
     public int XPos()
