@@ -22,7 +22,7 @@ internal class ApplicationOptions : OptionsBase
 
 	private readonly List<string> recentHosts;
 
-	private readonly List<ItemDescriptor> recentWindows;
+	private readonly List<ShortcutItem> recentWindows;
 
 	public ApplicationOptions() : base(new ClusterViewSettings(), new DefaultEditorSettings())
 	{
@@ -32,7 +32,7 @@ internal class ApplicationOptions : OptionsBase
 		SetInitialFolders(new InitialFolderOptions());
 		SetMongoDumpRestoreOptions(new UtilityToolSettings());
 		recentHosts = new List<string>();
-		recentWindows = new List<ItemDescriptor>();
+		recentWindows = new List<ShortcutItem>();
 		operationMonitorOptions = new ServerOptionsSettings();
 	}
 
@@ -121,7 +121,7 @@ internal class ApplicationOptions : OptionsBase
 		recentHosts.AddRange(value);
 	}
 
-	public List<ItemDescriptor> GetRecentWindows()
+	public List<ShortcutItem> GetRecentWindows()
 	{
 		return this.recentWindows;
 	}

@@ -168,7 +168,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 		options.GetRecentWindows().Clear();
 		foreach (ShellFactory current in windowManagerModel.Registrations())
 		{
-			options.GetRecentWindows().Add(new ItemDescriptor(current.Title, current.Description, current.WindowType, current.ServerAlias, current.DatabaseName, current.ItemName));
+			options.GetRecentWindows().Add(new ShortcutItem(current.Title, current.Description, current.WindowType, current.ServerAlias, current.DatabaseName, current.ItemName, false));
 		}
 	}
 

@@ -86,7 +86,7 @@ public class ThemeSettings : IEntityWriter
 
 	public ThemeSettings()
 	{
-		this.visualTheme = ThemeDefaults.smethod_0();
+		this.visualTheme = ThemeNames.NormalTheme();
 		this.fontSize = 10;
 	}
 

@@ -65,7 +65,7 @@ internal class UtilityToolSettings : IEntityWriter
 
 		// Ensures the dump folder list always has at least one entry, the user's application data
 		// folder, after loading.
-		if (this.DumpFolders.Count == 0)
+		if (this.DumpFolders.Count() == 0)
 		{
 			this.DumpFolders.AddRecent(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
 		}
