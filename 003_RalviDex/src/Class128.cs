@@ -244,7 +244,7 @@ internal interface IBatchWriter
 /// Single-target document writer. InsertBatch and InsertOne take a flush flag so the caller decides
 /// when buffered writes are pushed.
 /// </summary>
-internal interface IDocumentWriter
+public interface IDocumentWriter
 {
     #region Methods
 

@@ -196,7 +196,7 @@ internal class CollectionNode : DatabaseScopedNode, IMongoStore, IItem, IBindabl
 		ItemCollection2<IOwnedNode> result = new ItemCollection2<IOwnedNode>();
 		foreach (IndexModel index in indexes)
 		{
-			result.Add(new IndexNode(index));
+			result.Add(new RalviDex.Class.IndexNode(index));
 		}
 		return result;
 	}
@@ -213,7 +213,7 @@ internal class CollectionNode : DatabaseScopedNode, IMongoStore, IItem, IBindabl
 	public IOwnedNode Find(IndexModel index)
 	{
 		new IndexCommands(this.engine).CreateIndex2(this.Title, index);
-		return new IndexNode(index);
+		return new RalviDex.Class.IndexNode(index);
 	}
 
 	/// <summary>

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// Holds the settings for one SQL Server connection, checks them, and builds SqlClient connections
 /// from them. Every setting change raises connectionChanged, and Disconnect raises detailsChanged.
 /// </summary>
-public class DatabaseConnector : ISqlDatabase
+public class DatabaseConnector : ISqlDatabase2
 {
 	[System.Runtime.CompilerServices.SpecialName]
 	public ColorBrush GetSqlParameters()

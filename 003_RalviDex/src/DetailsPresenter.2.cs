@@ -6,7 +6,7 @@ public class DetailsPresenter : IDetailsPresenter
     /// <summary>
     /// Both arguments are checked before any binding, because the binding calls dereference both.
     /// </summary>
-    public DetailsPresenter(ISqlDatabase model, ITreeNodeEvents view)
+    public DetailsPresenter(ISqlDatabase2 model, ITreeNodeEvents view)
     {
         if (model == null)
         {
@@ -51,7 +51,7 @@ public class DetailsPresenter : IDetailsPresenter
         names = this.model.GetTables();
     }
 
-    private readonly ISqlDatabase model;
+    private readonly ISqlDatabase2 model;
 
     private readonly ITreeNodeEvents view;
 }

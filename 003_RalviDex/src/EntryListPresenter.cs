@@ -1,7 +1,7 @@
 using System.Linq;
 
-internal class EntryListPresenter : DialogPresenterBase<IEntityCollectionEvents, IRecordSet>, IPresenter<IEntityCollectionEvents, IRecordSet>, ILoadablePresenter<IEntityCollectionEvents, IRecordSet>, IPairSource<IEntityCollectionEvents, IRecordSet>, IEditorFactory {
-	public EntryListPresenter(IEntityCollectionEvents collectionEvents, IRecordSet recordSet, IBindingSource windowManagerPresenter) : base(collectionEvents, recordSet, windowManagerPresenter) {
+internal class EntryListPresenter : DialogPresenterBase<IEntityCollectionEvents, IRecordSet2>, IPresenter<IEntityCollectionEvents, IRecordSet2>, ILoadablePresenter<IEntityCollectionEvents, IRecordSet2>, IPairSource<IEntityCollectionEvents, IRecordSet2>, IEditorFactory {
+	public EntryListPresenter(IEntityCollectionEvents collectionEvents, IRecordSet2 recordSet, IBindingSource windowManagerPresenter) : base(collectionEvents, recordSet, windowManagerPresenter) {
 		ModelBinder.BindInteger(First.GetOwnerSet(), Second.imethod_21());
 		ModelBinder.BindFlag(First.GetOwnerName(), Second.imethod_20());
 		ModelBinder.BindSelection(First.GetOwnerRole(), Second.imethod_22());

@@ -8,9 +8,9 @@ using MongoDB.Driver;
 /// </summary>
 internal class FilterPresenter : IRecordWriter {
 	private IResultSet model;
-	private IDocumentWriter view;
+	private IDocumentWriter2 view;
 
-	public void WriteRecord( IResultSet model,  IDocumentWriter view) {
+	public void WriteRecord( IResultSet model,  IDocumentWriter2 view) {
 		if(model == null) {
 			  throw new ArgumentNullException("model");
 		}
@@ -36,7 +36,7 @@ internal class FilterPresenter : IRecordWriter {
 			return;
 		}
 		case PresenterState.Loaded: {
-			IDocumentWriter writer = this.view;
+			IDocumentWriter2 writer = this.view;
 			WriteOptions options = new WriteOptions();
 			options.Overwrite = this.model.HasNext();
 			options.Append = this.model.IsComplete();

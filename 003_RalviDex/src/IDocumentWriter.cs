@@ -2,7 +2,7 @@ using MongoDB.Bson;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
-public interface IDocumentWriter
+public interface IDocumentWriter2
 {
 	void ApplyDocumentMap(WriteOptions options);
 

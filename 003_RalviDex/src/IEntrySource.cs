@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-public interface IEntrySource
+public interface IEntrySource2
 {
 	/// <summary>
 	/// Returns an enumerator, not a sequence, so each call gives a single pass over entries for the

@@ -1,4 +1,4 @@
-public interface ILogWriter
+public interface ILogWriter2
 {
 	void Open();
 

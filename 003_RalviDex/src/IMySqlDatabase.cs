@@ -5,7 +5,7 @@ using MySql.Data.MySqlClient;
 /// Member names differ from ISqlDatabase (Close, GetTableNames, Connect), so the two interfaces are
 /// not interchangeable.
 /// </summary>
-public interface IMySqlDatabase
+public interface IMySqlDatabase2
 {
     void Close();
 

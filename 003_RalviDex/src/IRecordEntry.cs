@@ -6,5 +6,5 @@ using System.Runtime.CompilerServices;
 internal interface IRecordEntry : ITreeNode
 {
 	[SpecialName]
-	IndexModel Record();
+	IndexModel2 Record();
 }

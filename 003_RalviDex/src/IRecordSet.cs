@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 /// Combines the timed-operation members with the widget's open, close, title and accent-color
 /// members.
 /// </summary>
-public interface IRecordSet : ITimedOperation, IWidget
+public interface IRecordSet2 : ITimedOperation, IWidget
 {
 	void SetCounters(IEnumerable<UsageCounters> counters);
 

@@ -41,10 +41,10 @@ public interface IRecordSource : IColorSource
     ItemStatus GetStatus();
 
     [System.Runtime.CompilerServices.SpecialName]
-    ISqlDatabase GetSqlDatabase();
+    ISqlDatabase2 GetSqlDatabase();
 
     [System.Runtime.CompilerServices.SpecialName]
-    IMySqlDatabase GetMySqlDatabase();
+    IMySqlDatabase2 GetMySqlDatabase();
 
     [System.Runtime.CompilerServices.SpecialName]
     IEnumerable<string> GetKeywords();

@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 /// <summary>
 /// Lists tables and views separately, while IMySqlDatabase offers only table names.
 /// </summary>
-public interface ISqlDatabase
+public interface ISqlDatabase2
 {
     void Disconnect();
 

@@ -17,11 +17,11 @@ internal class IndexBuildMonitor
 	private Exception error;
 	private readonly ICollectionStore collection;
 	private readonly IDatabaseSession database;
-	private readonly IndexModel indexProperties;
+	private readonly IndexModel2 indexProperties;
 	private Task buildTask;
 	private Task progressTask;
 
-	internal IndexBuildMonitor(ICollectionStore table, IndexModel indexProperties)
+	internal IndexBuildMonitor(ICollectionStore table, IndexModel2 indexProperties)
 	{
 		if (table == null)
 		{
@@ -211,7 +211,7 @@ internal class IndexBuildMonitor
 		return this.buildTask.Wait(timeout);
 	}
 
-	internal IndexModel Properties()
+	internal IndexModel2 Properties()
 	{
 		return this.indexProperties;
 	}

@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 /// Holds one index definition; nested option objects are created in the constructor and never
 /// replaced, so callers edit them in place.
 /// </summary>
-internal class IndexModel
+public class IndexModel
 {
     private string name;
     private bool background;

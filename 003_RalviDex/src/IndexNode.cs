@@ -6,11 +6,11 @@ using System.Windows.Forms;
 internal class IndexNode : TreeItem, ITreeNode, IRecordEntry
 {
     #region fields
-    private readonly IndexModel _record;
+    private readonly IndexModel2 _record;
     #endregion
     #region constructors
     private static Bitmap _icon;
-    internal IndexNode(IndexModel properties) : base("index")
+    internal IndexNode(IndexModel2 properties) : base("index")
     {
         if (properties == null)
         {
@@ -60,7 +60,7 @@ internal class IndexNode : TreeItem, ITreeNode, IRecordEntry
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public IndexModel Record()
+    public IndexModel2 Record()
     {
         return this._record;
     }

@@ -5,7 +5,7 @@ using MongoDB.Bson;
 /// Index definition settings. The constructor fills every reference member, so none of the getters
 /// return null.
 /// </summary>
-internal class IndexModel
+public class IndexModel2
 {
     #region Fields
 
@@ -31,7 +31,7 @@ internal class IndexModel
     /// Defaults: empty name, no keys, ordinary type, expiry and geo range marked as unset, and
     /// version 1.
     /// </summary>
-    internal IndexModel()
+    internal IndexModel2()
     {
         SetName(string.Empty);
         SetKeys(new List<BsonElementEntry>());

@@ -76,7 +76,7 @@ public class JavaScriptEditorControl : ScriptEditorControlBase
 	#endregion
 }
 
-internal class KeywordCompletionProvider : IEntrySource
+internal class KeywordCompletionProvider : IEntrySource2
     {
 		private static readonly object _lock = new object();
 		/// <summary>

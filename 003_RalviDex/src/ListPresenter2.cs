@@ -6,7 +6,7 @@ public class ListPresenter2 : IListPresenter
     /// <summary>
     /// Both arguments are checked before any binding, because the binding calls dereference both.
     /// </summary>
-    public ListPresenter2(IMySqlDatabase model, ITreeNodeAccessor view)
+    public ListPresenter2(IMySqlDatabase2 model, ITreeNodeAccessor view)
     {
         if (model == null)
         {
@@ -44,7 +44,7 @@ public class ListPresenter2 : IListPresenter
         names = this.model.GetTableNames();
     }
 
-    private readonly IMySqlDatabase model;
+    private readonly IMySqlDatabase2 model;
 
     private readonly ITreeNodeAccessor view;
 }

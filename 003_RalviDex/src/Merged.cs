@@ -383,9 +383,9 @@ public class ClassIdAttribute : System.Attribute
 }
 internal sealed class ObjectWriter : ISettingsWriter
 {
-    private readonly ILogWriter writer;
+    private readonly ILogWriter2 writer;
     private readonly IStringSettings cryptor;
-    public ObjectWriter (ILogWriter customWriter, IStringSettings cryptor)
+    public ObjectWriter (ILogWriter2 customWriter, IStringSettings cryptor)
     {
         if (customWriter == null)
         {

@@ -163,7 +163,7 @@ internal class IndexLister : IRecordLookup
 		public IndexNameMatcher()
 		{
 		}
-		internal bool Matches(IndexModel index)
+		internal bool Matches(IndexModel2 index)
 		{
 			return index.GetName() == this.Name;
 		}
@@ -184,9 +184,9 @@ internal class IndexLister : IRecordLookup
 	/// Returns whatever the sources yield. An empty list means neither system.indexes nor collstats
 	/// reported an index.
 	/// </summary>
-	public IEnumerable<IndexModel> FindRecords(ICollectionStore collection)
+	public IEnumerable<IndexModel2> FindRecords(ICollectionStore collection)
 	{
-		List<IndexModel> list = new List<IndexModel>();
+		List<IndexModel2> list = new List<IndexModel2>();
 		this.ReadFromSystemIndexes(collection, list);
 		if (this.database.ServerVersion().method_5())
 		{
@@ -195,14 +195,14 @@ internal class IndexLister : IRecordLookup
 		return list;
 	}
 
-	private void ReadFromSystemIndexes(ICollectionStore collection, List<IndexModel> indexes)
+	private void ReadFromSystemIndexes(ICollectionStore collection, List<IndexModel2> indexes)
 	{
 		MongoCollection<BsonDocument> mongoCollection = this.database.GetCollection("system.indexes");
 		// The namespace is "<database>.<collection>", e.g. "shop.orders".
 		IMongoQuery query = Query.EQ("ns", collection.Owner().Title + "." + collection.Title);
 		foreach (BsonDocument current in mongoCollection.Find(query))
 		{
-			IndexModel index = new IndexModel();
+			IndexModel2 index = new IndexModel2();
 			// name, v and key are read with the indexer and As* accessors. A document missing one
 			// of them, or holding another BSON type, throws and ends the listing.
 			index.SetName(current["name"].AsString);
@@ -267,7 +267,7 @@ internal class IndexLister : IRecordLookup
 	/// the last such key wins; for {a:1, b:"text"} the type is const_1. Other values leave the type
 	/// unchanged.
 	/// </summary>
-	private static void AddKeys(IEnumerable<BsonElement> keys, IndexModel index)
+	private static void AddKeys(IEnumerable<BsonElement> keys, IndexModel2 index)
 	{
 		BsonConverter converter = new BsonConverter();
 		foreach (BsonElement current in keys)
@@ -282,7 +282,7 @@ internal class IndexLister : IRecordLookup
 		}
 	}
 
-	private void ReadFromCollStats(ICollectionStore collection, List<IndexModel> indexes)
+	private void ReadFromCollStats(ICollectionStore collection, List<IndexModel2> indexes)
 	{
 		BsonValue indexDetails;
 		// method_6 decides whether the collstats command is sent with indexDetails:true. A reply
@@ -312,7 +312,7 @@ internal class IndexLister : IRecordLookup
 			// The entry is skipped when the name is already listed, or when metadata.infoObj is
 			// missing or is not a string. Only a string infoObj can be parsed into the index
 			// definition.
-			if (indexes.Find(new Predicate<IndexModel>(matcher.Matches)) != null || !current.Value.AsBsonDocument.TryGetValue("metadata", out metadata) || !metadata.IsBsonDocument || !metadata.AsBsonDocument.TryGetValue("infoObj", out infoObj) || !infoObj.IsString)
+			if (indexes.Find(new Predicate<IndexModel2>(matcher.Matches)) != null || !current.Value.AsBsonDocument.TryGetValue("metadata", out metadata) || !metadata.IsBsonDocument || !metadata.AsBsonDocument.TryGetValue("infoObj", out infoObj) || !infoObj.IsString)
 			{
 				continue;
 			}
@@ -331,7 +331,7 @@ internal class IndexLister : IRecordLookup
 			{
 				continue;
 			}
-			IndexModel index = new IndexModel();
+			IndexModel2 index = new IndexModel2();
 			index.SetName(matcher.Name);
 			BsonValue key;
 			if (!info.TryGetValue("key", out key) || !key.IsBsonDocument)
@@ -352,7 +352,7 @@ internal class IndexLister : IRecordLookup
 	/// In this path bucketSize, min, max and bits are read only when stored as Int32. Other numeric
 	/// types are ignored.
 	/// </summary>
-	private static void ReadHaystackOptions(BsonDocument document, IndexModel index)
+	private static void ReadHaystackOptions(BsonDocument document, IndexModel2 index)
 	{
 		BsonValue bsonValue;
 		if (document.TryGetValue("bucketSize", out bsonValue) && bsonValue.IsInt32)
@@ -361,7 +361,7 @@ internal class IndexLister : IRecordLookup
 		}
 	}
 
-	private static void ReadGeoOptions(BsonDocument document, IndexModel index)
+	private static void ReadGeoOptions(BsonDocument document, IndexModel2 index)
 	{
 		BsonValue bsonValue;
 		if (document.TryGetValue("min", out bsonValue) && bsonValue.IsInt32)
@@ -380,7 +380,7 @@ internal class IndexLister : IRecordLookup
 		}
 	}
 
-	private void ReadPartialFilter(BsonDocument document, IndexModel index)
+	private void ReadPartialFilter(BsonDocument document, IndexModel2 index)
 	{
 		// partialFilterExpression is read only when the server version passes method_7.
 		if (!this.database.ServerVersion().method_7())
@@ -401,7 +401,7 @@ internal class IndexLister : IRecordLookup
 	/// <summary>
 	/// Only true flags are applied. A false or non-boolean value leaves the model's default.
 	/// </summary>
-	private static void ReadBaseOptions(BsonDocument document, IndexModel index)
+	private static void ReadBaseOptions(BsonDocument document, IndexModel2 index)
 	{
 		BsonValue bsonValue;
 		if (document.TryGetValue("v", out bsonValue) && bsonValue.IsInt32)
@@ -420,7 +420,7 @@ internal class IndexLister : IRecordLookup
 		}
 	}
 
-	private static void ReadTextOptions(BsonDocument document, IndexModel index)
+	private static void ReadTextOptions(BsonDocument document, IndexModel2 index)
 	{
 		BsonValue bsonValue;
 		if (document.TryGetValue("weights", out bsonValue) && bsonValue.IsBsonDocument)

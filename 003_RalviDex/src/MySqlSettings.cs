@@ -5,7 +5,7 @@ using MySql.Data.MySqlClient;
 /// <summary>
 /// MySQL connection settings. A change to any of the six values raises the completed handlers.
 /// </summary>
-public class MySqlSettings : IMySqlDatabase
+public class MySqlSettings : IMySqlDatabase2
 {
     private ColorBrush serverValue;
 

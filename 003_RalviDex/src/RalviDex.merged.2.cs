@@ -634,20 +634,20 @@ internal static class ValidationLevelConverter {
 internal class IndexScriptBuilder {
     internal IndexScriptBuilder() {
     }
-    internal string BuildScript(IndexModel index, string collectionName, ProtocolVersion version) {
+    internal string BuildScript(IndexModel2 index, string collectionName, ProtocolVersion version) {
         BsonConverter converter = new BsonConverter();
         string keys = converter.ToJson(BuildKeys(index));
         string options = converter.ToJson(BuildOptions(index, version));
         return string.Format("db.{0}.createIndex(\r\n{1},\r\n{2})", collectionName, keys, options);
     }
-    internal static MongoDB.Driver.IndexKeysDocument BuildKeys(IndexModel index) {
+    internal static MongoDB.Driver.IndexKeysDocument BuildKeys(IndexModel2 index) {
         MongoDB.Driver.IndexKeysDocument keys = new MongoDB.Driver.IndexKeysDocument();
         foreach (BsonElementEntry entry in index.GetKeys()) {
             keys.Add(entry.GetName(), entry.GetValue());
         }
         return keys;
     }
-    internal static MongoDB.Driver.IndexOptionsDocument BuildOptions(IndexModel index, ProtocolVersion version) {
+    internal static MongoDB.Driver.IndexOptionsDocument BuildOptions(IndexModel2 index, ProtocolVersion version) {
         MongoDB.Driver.IndexOptionsDocument options = new MongoDB.Driver.IndexOptionsDocument();
         if (index.GetName() != string.Empty) {
             options.Add("name", index.GetName());

@@ -2120,7 +2120,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The <see cref="TableEditorIndex"/>.
     /// </returns>
-    private SolbeDex.MongoDB.Common.TableEditorIndex CreateIndexItem(IndexModel index, bool canView)
+    private SolbeDex.MongoDB.Common.TableEditorIndex CreateIndexItem(IndexModel2 index, bool canView)
     {
         var item = new SolbeDex.MongoDB.Common.TableEditorIndex(canView)
                {
@@ -2588,7 +2588,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The <see cref="bool"/>.
     /// </returns>
-    private bool OnIndexCreating(IndexModel newIndex)
+    private bool OnIndexCreating(IndexModel2 newIndex)
     {
         // The name is checked against the list shown, which includes builds still in progress.
         if (this.indexes.Find(_ => _.Name == newIndex.GetName()) != null)

@@ -5,7 +5,7 @@ using System.Threading;
 /// Holds a value plus loaded, busy and dirty flags. Each setter raises its event only on an actual
 /// change.
 /// </summary>
-public class ValueHolder<T> : IValueHolder<T>
+public class ValueHolder<T> : IValueHolder5<T>
 {
     private ValueChangedHandler<T> valueChanged;
 

@@ -3,7 +3,7 @@ using System.IO;
 using System.Text;
 using System.Xml;
 
-internal class XmlStateWriter : ILogWriter {
+internal class XmlStateWriter : ILogWriter2 {
     XmlWriter xmlWriter;
     readonly string optionsFileName;
     readonly Encoding enc;

@@ -327,7 +327,7 @@ public interface IToggleControl
 /// Generic value holder with loaded, busy and dirty flags. Only Changing is typed on T, while the
 /// other events use non-generic handlers.
 /// </summary>
-internal interface IValueHolder<T>
+internal interface IValueHolder5<T>
 {
     #region Methods
 

@@ -324,7 +324,7 @@ internal interface IErrorLogger
     #endregion
 }
 
-internal interface IMessageBox
+public interface IMessageBox
 {
     /// <summary>
     /// The default arguments come from the interface signature, so calls through IMessageBox get
@@ -364,7 +364,7 @@ internal interface IMessageDialog
     #endregion
 }
 
-internal interface IPathResolver
+public interface IPathResolver
 {
     #region Methods
 
