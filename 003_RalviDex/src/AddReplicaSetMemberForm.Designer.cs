@@ -7,7 +7,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
-public class AddReplicaSetMemberForm : DialogForm, IAddReplicaSetMemberForm, INode
+public class AddReplicaSetMemberForm : DialogForm2, IAddReplicaSetMemberForm, INode
 {
     private IEditorBinding hostBinding;
     private INumericBinding portBinding;

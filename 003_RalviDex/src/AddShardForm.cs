@@ -6,7 +6,7 @@ using System.Windows.Forms;
 /// Dialog whose inputs are read through the Get*Binding methods; each binding is set once in the
 /// constructor and the setters are private.
 /// </summary>
-public class AddShardForm : DialogForm, IDialogView, INode
+public class AddShardForm : DialogForm2, IDialogView, INode
 {
 	private IContainer components;
 	private LabelControl laMaxSize;

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 
-partial class DialogForm : 
+public partial class DialogForm : 
 	BaseDialogForm
 {
     protected readonly Form ownerForm;

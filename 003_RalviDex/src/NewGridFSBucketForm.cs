@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 
-public class NewGridFSBucketForm : DialogForm, IIconProvider, INode
+public class NewGridFSBucketForm : DialogForm2, IIconProvider, INode
 {
     private IEditorBinding bucketNameInfo;
     private IEditorBinding filesNameInfo;

@@ -9,7 +9,7 @@ using DevExpress.XtraTab;
 /// private setters are called only from the constructor, so each binding is fixed once the form is
 /// built.
 /// </summary>
-public class NewIndexForm : DialogForm, IIndexFormView, INode
+public class NewIndexForm : DialogForm2, IIndexFormView, INode
 {
     private ITextEdit addAndContinueButton;
     private readonly ITextEdit showCommandButton;

@@ -80,7 +80,7 @@ public class ScriptEditorAdapter : ControlAdapter, IValueHolder<string>, IEditor
     }
 }
 
-public class CopyDatabaseForm2 : DialogForm, IAccountView, INode
+public class CopyDatabaseForm2 : DialogForm2, IAccountView, INode
 {
     private IComboEdit targetServerBinding;
     private IEditorBinding targetDatabaseBinding;
@@ -243,7 +243,7 @@ public class CopyDatabaseForm2 : DialogForm, IAccountView, INode
     }
 }
 
-public class DialogForm : BaseDialogForm
+public class DialogForm2 : BaseDialogForm
 {
     private ITextEdit okButtonBinding;
     private ITextEdit cancelButtonBinding;
@@ -255,11 +255,11 @@ public class DialogForm : BaseDialogForm
     public DevExpress.XtraEditors.SimpleButton bOk;
     public DevExpress.XtraEditors.SimpleButton bCancel;
 
-    public DialogForm()
+    public DialogForm2()
     {
         this.InitializeComponent();
     }
-    public DialogForm(IControlFactory controlFactory, Form owner)
+    public DialogForm2(IControlFactory controlFactory, Form owner)
     {
         IControlFactory factory = controlFactory;
         this.owner = owner;
@@ -380,7 +380,7 @@ public class DialogForm : BaseDialogForm
     }
 }
 
-public class EditDocumentForm : DialogForm, INode, IDocumentNode
+public class EditDocumentForm2 : DialogForm2, INode, IDocumentNode
 {
     private MongoDB.Bson.BsonDocument resultDocument;
     private MongoDB.Bson.BsonDocument sourceDocument;
@@ -390,7 +390,7 @@ public class EditDocumentForm : DialogForm, INode, IDocumentNode
     private DevExpress.XtraEditors.SimpleButton bValidate;
     private ScriptEditorControl edJson;
 
-    public EditDocumentForm(IControlFactory controlFactory, Form owner)
+    public EditDocumentForm2(IControlFactory controlFactory, Form owner)
         : base(controlFactory, owner)
     {
         this.InitializeComponent();
@@ -407,7 +407,7 @@ public class EditDocumentForm : DialogForm, INode, IDocumentNode
         // Duplicates skip this check, so idElement is only set in edit mode. Without an _id the
         // dialog is never shown and false is returned.
         if (!duplicate && !document.TryGetElement("_id", out this.idElement)) {
-            EditDocumentForm.ShowError("Document doesn't contain _id element and cannot be modified.");
+            EditDocumentForm2.ShowError("Document doesn't contain _id element and cannot be modified.");
             return false;
         }
         this.LoadDocument();
@@ -470,7 +470,7 @@ public class EditDocumentForm : DialogForm, INode, IDocumentNode
                 // Only the OK path checks the id. In edit mode idElement was captured by
                 // EditDocument, and the parsed _id must equal it.
                 if (!document.TryGetElement("_id", out element) || !this.idElement.Value.Equals(element.Value)) {
-                    EditDocumentForm.ShowError("Value of _id element cannot be modified.");
+                    EditDocumentForm2.ShowError("Value of _id element cannot be modified.");
                     return false;
                 }
             }
@@ -478,7 +478,7 @@ public class EditDocumentForm : DialogForm, INode, IDocumentNode
         } catch (System.Exception ex) {
             // Parse failures move focus back to the editor. A mismatched id only shows the
             // message.
-            EditDocumentForm.ShowError(ex.Message);
+            EditDocumentForm2.ShowError(ex.Message);
             this.edJson.FocusEditor();
             return false;
         }

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-public class RenameTableForm : DialogForm, IRenameTableDialog, INode
+public class RenameTableForm : DialogForm2, IRenameTableDialog, INode
 {
     private readonly IEditorBinding nameBinding;
     private readonly ICheckBinding dropOptionBinding;
@@ -157,7 +157,7 @@ public class RenameTableForm : DialogForm, IRenameTableDialog, INode
 
     }
 }
-public class DuplicateTableForm : DialogForm, IDuplicateTableDialog, INode
+public class DuplicateTableForm : DialogForm2, IDuplicateTableDialog, INode
 {
     private IEditorBinding nameBinding;
     private string documentName;

@@ -3,7 +3,7 @@ using DevExpress.XtraEditors;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-public class SetPrimaryReplicaSetMemberForm : DialogForm, IMarginView, INode
+public class SetPrimaryReplicaSetMemberForm : DialogForm2, IMarginView, INode
 {
     private readonly IEditorBinding memberBinding;
     private readonly IEditorBinding currentPriorityBinding;

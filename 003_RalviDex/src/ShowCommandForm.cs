@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
-public class ShowCommandForm : DialogForm, INode, ILinkSetter
+public class ShowCommandForm : DialogForm2, INode, ILinkSetter
 {
 	public ShowCommandForm()
 	{
