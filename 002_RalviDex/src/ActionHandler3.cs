@@ -1,10 +1,10 @@
 using System;
 
-internal sealed class ActionHandler3 : IPageMapper
+internal sealed class ActionHandler4 : IPageMapper
 {
     private readonly ISettingsProvider settings;
 
-    public ActionHandler3(ISettingsProvider settings)
+    public ActionHandler4(ISettingsProvider settings)
     {
         if (settings == null)
         {

@@ -534,7 +534,7 @@ internal sealed class MainPresenter2 : RequiredPair<IPageArchive, IConnectionPan
 		}));
 		this.GetFirst().AddSaveHandler(new SignalCallback(this.RefreshLists));
 		this.GetSecond().AddSelectHandler(new ProgressHandler(this.OnViewSelected));
-		this.GetSecond().GetRoleSelector().AddRoleChangedHandler(new RoleChangedHandler(this.OnRoleChanged));
+		this.GetSecond().GetRoleSelector().AddRoleChangedHandler(new RoleChangedHandler2(this.OnRoleChanged));
 		this.GetSecond().GetThirdList().AddChangeHandler(new ValueChangedCallback(this.OnColumnsChanged));
 	}
 

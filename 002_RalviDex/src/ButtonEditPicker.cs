@@ -9,7 +9,7 @@ using System.Threading;
 /// </summary>
 internal sealed class ButtonEditPicker : EditBinding<string>, IRoleSelector, TextBinding, IValueHolder4<string>, IPageFlags
 {
-  private RoleChangedHandler roleChanged;
+  private RoleChangedHandler2 roleChanged;
 
   public ButtonEditPicker(ButtonEdit edit, LabelControl label = null)
     : base(edit, label)
@@ -29,15 +29,15 @@ internal sealed class ButtonEditPicker : EditBinding<string>, IRoleSelector, Tex
   /// <summary>
   /// Lock-free subscribe: retries the compare-exchange until no concurrent change slipped in.
   /// </summary>
-  public void AddRoleChangedHandler(RoleChangedHandler aHandler)
+  public void AddRoleChangedHandler(RoleChangedHandler2 aHandler)
   {
-    RoleChangedHandler handler = this.roleChanged;
-    RoleChangedHandler comparand;
+    RoleChangedHandler2 handler = this.roleChanged;
+    RoleChangedHandler2 comparand;
     do
     {
       comparand = handler;
-      RoleChangedHandler combined = (RoleChangedHandler) Delegate.Combine((Delegate) comparand, (Delegate) aHandler);
-      handler = Interlocked.CompareExchange<RoleChangedHandler>(ref this.roleChanged, combined, comparand);
+      RoleChangedHandler2 combined = (RoleChangedHandler2) Delegate.Combine((Delegate) comparand, (Delegate) aHandler);
+      handler = Interlocked.CompareExchange<RoleChangedHandler2>(ref this.roleChanged, combined, comparand);
     }
     while (handler != comparand);
   }
@@ -45,15 +45,15 @@ internal sealed class ButtonEditPicker : EditBinding<string>, IRoleSelector, Tex
   /// <summary>
   /// Removing a handler that was never added leaves the list unchanged.
   /// </summary>
-  public void RemoveRoleChangedHandler(RoleChangedHandler aHandler)
+  public void RemoveRoleChangedHandler(RoleChangedHandler2 aHandler)
   {
-    RoleChangedHandler handler = this.roleChanged;
-    RoleChangedHandler comparand;
+    RoleChangedHandler2 handler = this.roleChanged;
+    RoleChangedHandler2 comparand;
     do
     {
       comparand = handler;
-      RoleChangedHandler remaining = (RoleChangedHandler) Delegate.Remove((Delegate) comparand, (Delegate) aHandler);
-      handler = Interlocked.CompareExchange<RoleChangedHandler>(ref this.roleChanged, remaining, comparand);
+      RoleChangedHandler2 remaining = (RoleChangedHandler2) Delegate.Remove((Delegate) comparand, (Delegate) aHandler);
+      handler = Interlocked.CompareExchange<RoleChangedHandler2>(ref this.roleChanged, remaining, comparand);
     }
     while (handler != comparand);
   }

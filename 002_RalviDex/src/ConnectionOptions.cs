@@ -1,6 +1,6 @@
-internal sealed class ConnectionOptions : ReplaceItem
+internal sealed class ConnectionOptions4 : ReplaceItem
 {
-    public ConnectionOptions(string name, string first, string second, bool enabled)
+    public ConnectionOptions4(string name, string first, string second, bool enabled)
         : base(string.Empty, name, enabled, first, second)
     {
     }

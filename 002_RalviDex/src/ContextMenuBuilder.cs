@@ -53,7 +53,7 @@ internal sealed class ContextMenuBuilder : IPageMapper
         // Registry and provider are fields, so a later MapRecord replaces those used by earlier
         // hover and click handlers.
         registry = fieldProvider.CreateRegistry();
-        toolbar.Bind(new ClickHandler((IRunner runner) =>
+        toolbar.Bind(new ClickHandler3((IRunner runner) =>
         {
             runner.SetFlag(string.Format(StringLookup.GetString(-1399415411), label, detail), false);
             registry.Reset();

@@ -860,7 +860,7 @@ internal interface BindingNode : INodeBase, IPageEntryProvider
 
 internal delegate void EndMarkerHandler(int value);
 
-internal delegate void ClickHandler(IRunner runner);
+internal delegate void ClickHandler3(IRunner runner);
 
 /// <summary>
 /// This returns a lazy sequence, so callers that enumerate it more than once may run the lookup

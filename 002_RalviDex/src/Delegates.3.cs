@@ -37,7 +37,7 @@ internal delegate void AanHandler(ParameterBundle parameters);
 /// <summary>
 /// Gives the raising selector so one handler can serve more than one selector.
 /// </summary>
-internal delegate void RoleChangedHandler(IRoleSelector selector, int index);
+internal delegate void RoleChangedHandler2(IRoleSelector selector, int index);
 
 internal delegate void SimpleHandler();
 

@@ -2,6 +2,6 @@
 /// Role selector. Its handler receives the selector and the new index.
 /// </summary>
 internal interface IRoleSelector : TextBinding, IValueHolder4<string>, IPageFlags {
-    void AddRoleChangedHandler(RoleChangedHandler handler);
-    void RemoveRoleChangedHandler(RoleChangedHandler handler);
+    void AddRoleChangedHandler(RoleChangedHandler2 handler);
+    void RemoveRoleChangedHandler(RoleChangedHandler2 handler);
 }

@@ -427,11 +427,11 @@ internal sealed class MessageDialogService : IPageTextWriter
 		dialog.ShowInfoMessage(message);
 	}
 }
-internal sealed class ReloadHandler : IPageMapper
+internal sealed class ReloadHandler3 : IPageMapper
 {
 	private readonly IServerView serverView;
 
-	public ReloadHandler(IServerView serverView)
+	public ReloadHandler3(IServerView serverView)
 	{
 		if (serverView == null)
 		{

@@ -798,7 +798,7 @@ internal interface ISettingsView2
 
 internal interface IToolbarView
 {
-	void Bind( ClickHandler handler );
+	void Bind( ClickHandler3 handler );
 
 	void Clear();
 

@@ -467,7 +467,7 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
         Exception taskException = null;
         // The work runs through the toolbar runner. Results and any exception come back through
         // the captured locals and are checked after Bind returns.
-        toolbar.Bind(new ClickHandler(runner =>
+        toolbar.Bind(new ClickHandler3(runner =>
         {
             runner.SetFlag(StringLookup.GetString(-1399666696), false);
             try

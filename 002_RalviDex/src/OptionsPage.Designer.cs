@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-internal sealed class OptionsPage : MainForm2, IPageCatalog2, IPageTimer, ISettingsView2
+internal sealed class OptionsPage2 : MainForm2, IPageCatalog2, IPageTimer, ISettingsView2
 {
     private IFieldList firstSchema;
     private IFieldList secondSchema;
@@ -61,12 +61,12 @@ internal sealed class OptionsPage : MainForm2, IPageCatalog2, IPageTimer, ISetti
     private DevExpress.XtraEditors.CheckEdit ceCustom;
     private DevExpress.XtraEditors.ComboBoxEdit ceReadOnly;
 
-    public OptionsPage()
+    public OptionsPage2()
     {
         InitializeComponent();
     }
 
-    public OptionsPage(DialogContext context) : base(context)
+    public OptionsPage2(DialogContext context) : base(context)
     {
         InitializeComponent();
         SetFirstSchema(context.CreateComboAdapter(edConString, null));
@@ -299,7 +299,7 @@ internal sealed class OptionsPage : MainForm2, IPageCatalog2, IPageTimer, ISetti
     /// </summary>
     private void InitializeComponent()
     {
-        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(OptionsPage));
+        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(OptionsPage2));
         DevExpress.XtraEditors.Controls.EditorButtonImageOptions editorButtonImageOptions1 = new DevExpress.XtraEditors.Controls.EditorButtonImageOptions();
         DevExpress.Utils.SerializableAppearanceObject serializableAppearanceObject1 = new DevExpress.Utils.SerializableAppearanceObject();
         this.FolderDialog = new System.Windows.Forms.FolderBrowserDialog();
@@ -852,7 +852,7 @@ internal sealed class OptionsPage : MainForm2, IPageCatalog2, IPageTimer, ISetti
         this.ceUnixSSH.Size = new System.Drawing.Size(757, 25);
         this.ceUnixSSH.TabIndex = 7;
         // 
-        // OptionsPage
+        // OptionsPage2
         // 
         this.Name = "FormLogin";
         this.Size = new System.Drawing.Size(796, 708);

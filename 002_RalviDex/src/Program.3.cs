@@ -99,12 +99,12 @@ static class Program
       container.RegisterType<xl, PairBinding>();
       container.RegisterNamedType<IPageMapper, ObjectEventRouter>(StringLookup.GetString(-1399423486));
       container.RegisterType<IPageDeleteSink, ContextHolder7>();
-      container.RegisterNamedType<IPageMapper, ActionHandler3>(StringLookup.GetString(-1399657946));
+      container.RegisterNamedType<IPageMapper, ActionHandler4>(StringLookup.GetString(-1399657946));
       container.RegisterNamedType<IPageMapper, ExitHandler>(StringLookup.GetString(-1399654571));
       container.RegisterNamedType<IPageMapper, ConnectionHolder>(StringLookup.GetString(-1399655101));
       container.RegisterNamedType<IPageMapper, EscapedRequestHandler>(StringLookup.GetString(-1399657825));
       container.RegisterNamedType<IPageMapper, ServerContext>(StringLookup.GetString(-1399656164));
-      container.RegisterNamedType<IPageMapper, ReloadHandler>(StringLookup.GetString(-1399654645));
+      container.RegisterNamedType<IPageMapper, ReloadHandler3>(StringLookup.GetString(-1399654645));
       container.RegisterNamedType<IPageMapper, ContextPairBinding>(StringLookup.GetString(-1399655145));
       container.RegisterNamedType<IPageMapper, StatusReporter>(StringLookup.GetString(-1399682932));
       container.RegisterNamedType<IPageMapper, ContextMenuBuilder>(StringLookup.GetString(-1399655058));
@@ -315,7 +315,7 @@ static class Program
       container.RegisterType<IConfigurable, chf>();
       container.RegisterNamedType<IPageMapper, ExportHandler>(StringLookup.GetString(-1399769711));
       container.RegisterType<IStoreBrowser, ExportPage>();
-      container.RegisterType<IPageCatalog2, OptionsPage>();
+      container.RegisterType<IPageCatalog2, OptionsPage2>();
       container.RegisterType<IBindingHost2, MainBindingController>();
       container.RegisterNamedType<IPageMapper, PolicyHandler>(StringLookup.GetString(-1399769695));
       container.RegisterSingletonType<IValueAssigner, SubscriptionManager>();

@@ -309,7 +309,7 @@ internal sealed class CodeAutocompleteProvider : IAutocompleteItemProvider {
 
         foreach(LinkDescriptor descriptor in ViewDefinitions.GetViews()) {
             if(fragment == string.Empty || descriptor.GetValue().IndexOf(fragment, System.StringComparison.OrdinalIgnoreCase) != -1) {
-                items.Add(new ConnectionOptions(descriptor.GetValue(), descriptor.GetGroup(), descriptor.GetHint(), descriptor.HasHint()) {
+                items.Add(new ConnectionOptions4(descriptor.GetValue(), descriptor.GetGroup(), descriptor.GetHint(), descriptor.HasHint()) {
                     ImageIndex = highlighter.GetColorScheme().GetDefinitionImageIndex(),
                     ForeColor = highlighter.GetColorScheme().GetDefinitionColor()
                 });

@@ -442,7 +442,7 @@ internal sealed class FileImporter : StatefulBase, IImportJob, IPageActions
 
         this.objectIds.Clear();
         progressInfo.errorMessage = String.Empty;
-        progressWindow.Bind(new ClickHandler(progressInfo.ImportFiles));
+        progressWindow.Bind(new ClickHandler3(progressInfo.ImportFiles));
 
         // This check sees the message only if Bind has finished the import by the time it returns.
         if (progressInfo.errorMessage != string.Empty)

@@ -1,0 +1,2 @@
+// Parameterless click/open/close notification (IEventHost, IServerView2, ButtonPanelBinder).
+public delegate void ClickHandler();

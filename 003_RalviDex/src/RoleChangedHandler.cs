@@ -1,0 +1,2 @@
+// Raised with no arguments when the selected role changes (IRoleEditor, ItemListPresenter).
+public delegate void RoleChangedHandler();
