@@ -1,4 +1,5 @@
 using System;
+using LogLevel = Microsoft.Extensions.Logging.LogLevel; // mscorlib's System.LogLevel is internal
 
 /// <summary>
 /// Major, minor and label are fixed at construction, while build and revision can still be changed
