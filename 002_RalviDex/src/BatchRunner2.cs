@@ -59,7 +59,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         connectionSettings.SetPassword(password);
         // LockedFlag starts from the same option that StopOnError reads, so the page state matches
         // the stop-on-error behaviour.
-        LockedFlag().SetValue(this.storage.Host().GetOptions().GetIncludeHeader());
+        LockedFlag().SetValue(this.storage.Host().GetExportOptions().GetIncludeHeader());
         MessageField().SetValue(string.Empty);
         // The toolbar state calls ValidateScript, which parses and prints the statements without
         // executing them.
@@ -77,7 +77,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         Reset();
     }
 
-    protected override string GetInitialScript()
+    protected override string DefaultText()
     {
         string name = documentEntry.GetDocuments().GetUniqueName(StringLookup.GetString(-1399404484), false);
         string script = StringLookup.GetString(-1399404479) + name + StringLookup.GetString(-1399402948) + name + StringLookup.GetString(-1399402593) + name + StringLookup.GetString(-1399402509);
@@ -87,7 +87,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         {
             return script;
         }
-        return base.GetInitialScript();
+        return base.DefaultText();
     }
 
     public IEnumerable<string> GetNames()
@@ -134,7 +134,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         syncContext = SynchronizationContext.Current;
         uiThreadId = Thread.CurrentThread.ManagedThreadId;
         storage.AddChangedHandler(new EntryCallback(OnEntryChanged));
-        storage.Host().GetSettings().AddSettingChangedHandler(new SettingChangedHandler(OnSettingChanged));
+        storage.Host().GetAppSettings().AddChangedHandler(new SettingChangedHandler(OnSettingChanged));
         // documentEntry is dereferenced here, so Bind has to be called before Reset.
         SetText(documentEntry.GetTooltip() + StringLookup.GetString(-1399402697));
         LoadLimit();
@@ -178,9 +178,9 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         FinishOperation(message, false);
     }
 
-    protected override void UpdateCommandState()
+    protected override void UpdateCommands()
     {
-        base.UpdateCommandState();
+        base.UpdateCommands();
         GetToolbar().SetLocked(SaveCommand().IsLocked());
         FindPreviousCommand().SetSelected(false);
     }
@@ -196,7 +196,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         // A new delegate built from the same instance method compares equal, so the handler added
         // in Reset is removed here.
         storage.RemoveChangedHandler(new EntryCallback(OnEntryChanged));
-        storage.Host().GetSettings().RemoveSettingChangedHandler(new SettingChangedHandler(OnSettingChanged));
+        storage.Host().GetAppSettings().RemoveChangedHandler(new SettingChangedHandler(OnSettingChanged));
         documentStore.Flush();
         clickHandlers = null;
         changeHandlers = null;
@@ -594,17 +594,17 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
 
     public override bool IsNamed()
     {
-        return storage.Host().GetOptions().GetIncludeFooter();
+        return storage.Host().GetExportOptions().GetIncludeFooter();
     }
 
     public override string DisplayName()
     {
-        return storage.Host().GetSettings().GetDisplayName();
+        return storage.Host().GetAppSettings().GetFontFamily();
     }
 
     public override int MaxItems()
     {
-        return storage.Host().GetSettings().GetMaxItems();
+        return storage.Host().GetAppSettings().GetFontSize();
     }
 
     public override Color? GetColor()
@@ -619,12 +619,12 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
 
     private ExportOptions GetExportOptions()
     {
-        return storage.Host().GetOptions();
+        return storage.Host().GetExportOptions();
     }
 
     private bool StopOnError()
     {
-        return storage.Host().GetOptions().GetIncludeHeader();
+        return storage.Host().GetExportOptions().GetIncludeHeader();
     }
 
     public void AddClickHandler(PageIdHandler handler)
@@ -697,12 +697,12 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         openHandlers -= handler;
     }
 
-    void IEventLogger.LogMessage(int code, string message)
+    void IEventLogger.SetBarText(int code, string message)
     {
         closeHandlers?.Invoke(message, code);
     }
 
-    void IEventLogger.LogEntry(int code, string message, bool isError, bool append)
+    void IEventLogger.ReplaceBarContent(int code, string message, bool isError, bool append)
     {
         logHandlers?.Invoke(code, message, isError, append);
     }

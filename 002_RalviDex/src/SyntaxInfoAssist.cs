@@ -26,7 +26,7 @@ sealed class RegexRuleSet : TextPatternMatcher
     }
 }
 
-sealed class TemplateLineSource : LicenseKeyParser
+sealed class TemplateLineSource : LicenseKeyParser2
 {
     public TemplateLineSource()
     {
@@ -37,7 +37,7 @@ sealed class TemplateLineSource : LicenseKeyParser
         return (string)ResourceHost.GetScriptHost().Execute(ResourceHost.GetResourceStream(), "S\"?1@S!ob/", new object[] { this });
     }
 
-    protected override IEnumerable<string> GetRevokedHashes()
+    protected override IEnumerable<string> GetRevokedKeys()
     {
         return (IEnumerable<string>)ResourceHost.GetScriptHost().Execute(ResourceHost.GetResourceStream(), "j.;g3S!ob3", new object[] { this });
     }
@@ -51,8 +51,8 @@ abstract class MenuNode
     private readonly ItemList children;
     private MenuNode parent;
 
-    public abstract string Title { get; }
-    public abstract Image Image { get; }
+    public abstract string Title();
+    public abstract Image GetImage();
 
     protected MenuNode(string name)
     {
@@ -84,7 +84,7 @@ abstract class MenuNode
 
     public string GetName() => name;
 
-    public virtual KeyCommand Shortcut => KeyCommand.None;
+    public virtual KeyCommand Shortcut() => KeyCommand.None;
 
     public bool GetSelected() => selected;
     public void SetSelected(bool v) => selected = v;

@@ -51,7 +51,7 @@ public class AddReplicaSetMemberForm : DialogForm2, IAddReplicaSetMemberForm, IN
         this.Text = isEdit ? "Edit replica set member" : "New replica set member";
     }
 
-    protected override int GetDialogHeight()
+    protected override int GetHelpTopicId()
     {
         return 0x1ea;
     }
