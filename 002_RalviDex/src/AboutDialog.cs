@@ -5,7 +5,7 @@ using DevExpress.XtraEditors;
 /// <summary>
 /// About dialog whose log methods write to its labels, links and caption rather than to a log.
 /// </summary>
-internal sealed class AboutDialog : ConfirmationDialog2, ILogWriter, IFormLayout
+internal sealed class AboutDialog : ConfirmationDialog2, ILogWriter3, IFormLayout
 {
     private System.ComponentModel.IContainer components;
     private LabelControl lowerCaptionLabel;

@@ -165,7 +165,7 @@ static class Program
       container.RegisterType<IReportPresenter, ReportPresenter>();
       container.RegisterType<IStartable, SourceHandler>();
       container.RegisterType<IPageCommands, StatusReporter2>();
-      container.RegisterType<ILogWriter, AboutDialog>();
+      container.RegisterType<ILogWriter3, AboutDialog>();
       container.RegisterType<IBindingPresenter, SecondaryBindingController>();
       container.RegisterType<IRenameable2, PaHolder>();
       container.RegisterNamedType<IPageMapper, ArgumentGuard>(StringLookup.GetString(-1399655124));

@@ -1,5 +1,5 @@
-internal sealed class SecondaryBindingController : BindingBase<IPageCommands, ILogWriter>, IBindingPresenter, IHandlePair<IPageCommands, ILogWriter> {
-    public SecondaryBindingController(IPageCommands commands, ILogWriter logWriter) : base(commands, logWriter) {
+internal sealed class SecondaryBindingController : BindingBase<IPageCommands, ILogWriter3>, IBindingPresenter, IHandlePair<IPageCommands, ILogWriter3> {
+    public SecondaryBindingController(IPageCommands commands, ILogWriter3 logWriter) : base(commands, logWriter) {
     }
 
     /// <summary>
