@@ -1,3 +1,4 @@
+using FastColoredTextBoxNS;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Runtime.CompilerServices;
@@ -11,14 +12,10 @@ public class ColoredItem : AutocompleteItem
 
     #region Back Color 
     //------------------------------------------------
-    public override Color GetBackColor()
+    public override Color BackColor
     {
-        return backColor;
-    }
-
-    public override void SetBackColor(Color color)
-    {
-        backColor = color;
+        get { return backColor; }
+        set { backColor = value; }
     }
     //------------------------------------------------
     #endregion
@@ -28,8 +25,8 @@ public class ColoredItem : AutocompleteItem
     public ColoredItem(string text)
         : base(text)
     {
-        // Starts with the base colour, so the entry looks unchanged until SetBackColor is called.
-        this.backColor = base.GetBackColor();
+        // Starts with the base colour, so the entry looks unchanged until BackColor is set.
+        this.backColor = base.BackColor;
     }
 
     public ColoredItem(string text, int imageIndex, Color color)

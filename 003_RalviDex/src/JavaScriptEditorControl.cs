@@ -143,7 +143,7 @@ internal class KeywordCompletionProvider : IEntrySource2
 				autocompleteItem.SetPrefix(item[0]);
 				autocompleteItem.SetSuffix(item[1]);
 				autocompleteItem.Index = imageIndex;
-				autocompleteItem.SetBackColor(color);
+				autocompleteItem.BackColor = color;
 				storage.Add(autocompleteItem);
 			}
 		}
