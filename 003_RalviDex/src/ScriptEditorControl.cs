@@ -1,3 +1,4 @@
+using FastColoredTextBoxNS;
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
@@ -11,7 +12,7 @@ using MongoDB.Bson.IO;
 public partial class ScriptEditorControl : ScriptEditorControlBase
 {
 	private readonly DbSyntaxHighlighter autocompletesyntax;
-	private readonly FieldSource fieldSource;
+	private readonly CompletionSource fieldSource;
 	private readonly BarButtonItem formatJsonItem;
 	private readonly BarButtonItem newObjectIdItem;
 	private readonly AutocompleteMenu autocompleteMenu;
@@ -32,7 +33,7 @@ public partial class ScriptEditorControl : ScriptEditorControlBase
 		autocompleteMenu.method_31(ilAutocomplete);
 		autocompleteMenu.method_3(KeywordLists.string_0);
 		
-		this.fieldSource = new FieldSource();
+		this.fieldSource = new CompletionSource();
 		this.autocompleteMenu.method_26().method_35(this.fieldSource);
 		
 		this.formatJsonItem = new BarButtonItem(menuBarManager, "Format Selected JSON");
