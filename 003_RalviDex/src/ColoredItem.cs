@@ -1,4 +1,3 @@
-using FastColoredTextBoxNS;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Runtime.CompilerServices;
@@ -12,10 +11,14 @@ public class ColoredItem : AutocompleteItem
 
     #region Back Color 
     //------------------------------------------------
-    public override Color BackColor
+    public override Color GetBackColor()
     {
-        get { return backColor; }
-        set { backColor = value; }
+        return backColor;
+    }
+
+    public override void SetBackColor(Color color)
+    {
+        backColor = color;
     }
     //------------------------------------------------
     #endregion
@@ -25,8 +28,8 @@ public class ColoredItem : AutocompleteItem
     public ColoredItem(string text)
         : base(text)
     {
-        // Starts with the base colour, so the entry looks unchanged until BackColor is set.
-        this.backColor = base.BackColor;
+        // Starts with the base colour, so the entry looks unchanged until SetBackColor is called.
+        this.backColor = base.GetBackColor();
     }
 
     public ColoredItem(string text, int imageIndex, Color color)
