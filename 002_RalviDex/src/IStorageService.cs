@@ -427,11 +427,11 @@ internal sealed class MessageDialogService : IPageTextWriter
 		dialog.ShowInfoMessage(message);
 	}
 }
-internal sealed class ReloadHandler : IPageMapper
+internal sealed class ReloadHandler3 : IPageMapper
 {
 	private readonly ISession serverView;
 
-	public ReloadHandler(ISession serverView)
+	public ReloadHandler3(ISession serverView)
 	{
 		if (serverView == null)
 		{
