@@ -39,6 +39,7 @@ internal static class AppBootstrap
 		// The container is registered as itself, so anything resolved from it can ask for
 		// IDiContainer.
 		container.imethod_3<IDiContainer>(container);
+		container.imethod_3<IConverterRegistry>(container);
 		// ProEdition backs two interfaces on separate lines. Swapping the edition class means
 		// changing both lines.
 		container.imethod_2<IAppConsts, ProEdition>();
@@ -78,6 +79,15 @@ internal static class AppBootstrap
 		container.imethod_0<IMessageDialog, InformationDialogService>();
 		container.imethod_0<ISettingLookup, ConfirmationDialogService>();
 		container.imethod_0<IPathResolver, InputDialogService>();
+		// The main window's menu model and form (002's) take these stores, settings and control
+		// adapters; the settings class backs ISettingsProvider through ITextProvider2.
+		container.imethod_2<ITextProvider2, EnabledOption>();
+		container.imethod_2<ISettingsProvider, ITextProvider2>();
+		container.imethod_2<IEntryStore<AppConfiguration>, ChecksummedFileStore<AppConfiguration>>();
+		container.imethod_2<IDocumentTree, PlaybackQueue>();
+		container.imethod_2<IDocumentCollectionEditor, TreeSelectionModel>();
+		container.imethod_2<IStorageService, ProjectStore>();
+		container.imethod_2<DialogContext, ControlFactory>();
 		container.imethod_2<ISession, PrivilegeTabFactory>();
 		container.imethod_2<IProgressTracker, MainForm>();
 		container.imethod_2<IWorkspaceHost, EventPresenter>();
