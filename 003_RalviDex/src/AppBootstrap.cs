@@ -96,12 +96,12 @@ internal static class AppBootstrap
 		container.imethod_0<IEntryView, DuplicateTableForm>();
 		container.imethod_0<IPageBinding, PageBinding>();
 		container.imethod_1<IActionHandler, DuplicateTableHandler>("DuplicateTable");
-		container.imethod_0<ITableCopier, TableCopier>();
+		container.imethod_0<IEntityUpdater, DetailsForwarder>();
 		container.imethod_0<IWidget2, RenameTablePresenter>();
 		container.imethod_0<IRecentDocument, RenameTableForm>();
 		container.imethod_0<ISimpleBinding, SimpleBinding>();
 		container.imethod_1<IActionHandler, RenameTableHandler>("renametable");
-		container.imethod_0<ITableDeleter, TableDeleter>();
+		container.imethod_0<IEntityRemover, ItemDisplayForwarder>();
 		container.imethod_1<IActionHandler, OpenSupportCommand>("TechnicalSupport");
 		container.imethod_1<IActionHandler, OpenWebsiteCommand>("HomePage");
 		container.imethod_1<IActionHandler, OpenPurchaseCommand>("Purchase");
@@ -149,12 +149,12 @@ internal static class AppBootstrap
 		container.imethod_0<IEntryBatch, DeleteTableForm_1>();
 		container.imethod_0<IStoreListPresenter, ValueBinding>();
 		container.imethod_0<INewIndexService, NewIndexService>();
-		container.imethod_0<IIndexManager, IndexManager>();
+		container.imethod_0<IEntityNamer, FilterExecutor>();
 		container.imethod_0<IIndexPresenter, IndexPresenter>();
 		container.imethod_0<IChangeNotifier, IndexEditorModel>();
 		container.imethod_0<IColumnCollection, NewIndexForm>();
 		container.imethod_0<IDetailBinding, DetailBinding>();
-		container.imethod_0<IIndexService, IndexService>();
+		container.imethod_0<IEntityMapper, IndexDropper>();
 		// About and licence dialogs, plus the unregistered-copy and not-freeware notices.
 		container.imethod_1<IActionHandler, RefreshCommand2>("About");
 		container.imethod_0<ILabelledControl, LicenseInfoPresenter>();
@@ -177,7 +177,7 @@ internal static class AppBootstrap
 		container.imethod_0<IThemeSet, MongoOptionsPresenter>();
 		container.imethod_0<IScheduleView, MongoOptionsForm>();
 		container.imethod_0<ISettingsPresenter, SettingsFormBinder>();
-		container.imethod_0<IMongoOptionsStore, MongoOptionsStore>();
+		container.imethod_0<IStateMachine, EnumStatusSetter>();
 		container.imethod_1<IActionHandler, StartPageCommandHandler>("StartPage");
 		container.imethod_0<IItemCollection, MongoConnectionPage>();
 		container.imethod_0<IBindable, MongoStartPageForm>();
@@ -187,12 +187,12 @@ internal static class AppBootstrap
 		container.imethod_0<IFileEntry, FileManagerPresenter>();
 		container.imethod_0<IRecordDocument, FileManagerForm>();
 		container.imethod_0<IItemsPresenter, ItemsPresenter>();
-		container.imethod_2<IOperationMonitorService, OperationMonitorService>();
+		container.imethod_2<IEntityChecker, DocumentWindowCache>();
 		container.imethod_1<IActionHandler, DetailsHandler>("OperationMonitor");
 		container.imethod_0<IDataGridModel, OperationMonitorPresenter>();
 		container.imethod_0<IDocumentSet, OperationMonitorForm>();
 		container.imethod_0<IReportEditBinding, ReportEditBinding>();
-		container.imethod_2<ICopyCollectionsService, CopyCollectionsService>();
+		container.imethod_2<IEntityValidator, NamedDocumentOpener>();
 		container.imethod_1<IActionHandler, CopyCollectionsHandler>("CopyCollections");
 		container.imethod_0<ISelectionModel, CopyCollectionsPresenter>();
 		container.imethod_0<IListModel, CopyCollectionsForm>();
@@ -203,15 +203,15 @@ internal static class AppBootstrap
 		container.imethod_0<IEditableRange, ImportSqlDatabaseForm>();
 		container.imethod_0<IImportSqlModel, CompositePresenter>();
 		container.imethod_0<IDataAccess, MongoImportHandler>();
-		container.imethod_2<IImportFileService, ImportFileService>();
+		container.imethod_2<IEntityRelationLinker, DocumentViewOpener>();
 		container.imethod_1<IActionHandler, ImportFileHandler>("ImportFile");
 		container.imethod_0<IGridView, ImportFilePresenter>();
 		container.imethod_0<IPanelContent, ImportFileForm>();
 		container.imethod_0<IDocumentPresenter, DocumentBinder>();
-		container.imethod_2<IMapReduceService, MapReduceService>();
+		container.imethod_2<IEntityNameResolver, NumberedTaskQueue>();
 		container.imethod_0<IItemBinder, MapReduceSettings>();
 		container.imethod_1<IActionHandler, MapReduceEditHandler>("MapReduceEditor");
-		container.imethod_2<IMapReduceService, MapReduceService>();
+		container.imethod_2<IEntityNameResolver, NumberedTaskQueue>();
 		container.imethod_1<IActionHandler, MapReduceEditHandler>("MapReduceEditor");
 		container.imethod_0<IQueryExecutor, DataSourceService>();
 		container.imethod_0<IBinder, Talnelio.RalviDex.GUI.MongoDB.ManageIndexes.DocumentPresenter>();
@@ -243,7 +243,7 @@ internal static class AppBootstrap
 		container.imethod_0<IAssetList, DeleteTableForm_2>();
 		container.imethod_0<IIndexListPresenter, ValueBinding2>();
 		container.imethod_1<IActionHandler, IndexCollectorHandler>("deleteuser");
-		container.imethod_2<IMapReduceService, MapReduceService>();
+		container.imethod_2<IEntityNameResolver, NumberedTaskQueue>();
 		container.imethod_0<ITableView, MapReduceEditorPresenter>();
 		container.imethod_0<IFolderNode, MapReduceEditorForm>();
 		container.imethod_0<IFormPresenter, FormPresenter>();
@@ -257,7 +257,7 @@ internal static class AppBootstrap
 		// The function keys are "newfunction", "editfunction" and "deletefunction".
 		container.imethod_1<IActionHandler, ObjectEditWindowHandler>("newfunction");
 		container.imethod_1<IActionHandler, ScriptItemActionHandler>("editfunction");
-		container.imethod_0<IFunctionDeployer, FunctionDeployer>();
+		container.imethod_0<IEntityHandler, ViewActivator>();
 		container.imethod_1<IActionHandler, SelectedEntriesAction>("deletefunction");
 		container.imethod_0<IDeleteItemPresenter, DeleteItemPresenter>();
 		container.imethod_0<IDropConfirmation, DeleteTableForm>();
@@ -268,7 +268,7 @@ internal static class AppBootstrap
 		// The role keys are "newrole", "editrole" and "deleterole".
 		container.imethod_1<IActionHandler, TableEditWindowHandler>("newrole");
 		container.imethod_1<IActionHandler, OpenTableHandler>("editrole");
-		container.imethod_0<IRoleDeleter, RoleDeleter>();
+		container.imethod_0<IEntityVisitor, WindowRegistry>();
 		container.imethod_1<IActionHandler, ListCollectorHandler>("deleterole");
 		container.imethod_0<IHandlerRegistry, DropCollectionsViewModel>();
 		container.imethod_0<IExclusionList, DeleteRoleForm>();
@@ -291,20 +291,20 @@ internal static class AppBootstrap
 		container.imethod_0<IDatabaseSelection, DeleteDatabaseService>();
 		container.imethod_1<IActionHandler, SelectedItemsAction>("DeleteDatabase");
 		container.imethod_0<IProgressDialog, DatabaseMigrator>();
-		container.imethod_0<IDatabaseCopier, DatabaseCopier>();
-		container.imethod_0<ISchemaService, SchemaService>();
+		container.imethod_0<IBatchCounter, IndexWaitDialog>();
+		container.imethod_0<IDocumentReader, ResultDispatcher>();
 		container.imethod_0<ISshConnectionTestCommand, SshConnectionTestCommand>();
 		container.imethod_0<IAffixSettings, OpenFileDialogAdapter>();
 		container.imethod_0<IKeyValueSetting, SaveFileDialogAdapter>();
 		// The GridFS bucket create and delete commands are keyed "newgridfsbucket" and
 		// "deletegridfsbucket".
 		container.imethod_1<IActionHandler, FunctionDropHandler>("newgridfsbucket");
-		container.imethod_0<IGridFsBucketService, GridFsBucketService>();
+		container.imethod_0<IEntityLocator, ItemRefresher>();
 		container.imethod_0<IDispatchRecord, CreateGridFsBucketCommand>();
 		container.imethod_0<IPageRegions, NewGridFSBucketForm>();
 		container.imethod_0<ISelectionPresenter2, SelectionPresenter2>();
 		container.imethod_1<IActionHandler, ViewOpenHandler>("deletegridfsbucket");
-		container.imethod_0<IGridFsBucketDeleter, GridFsBucketDeleter>();
+		container.imethod_0<IIndexRegistrar, QueryDispatcher>();
 		container.imethod_0<IRuleSet, DeleteGridFsBucketPresenter>();
 		container.imethod_0<IRenamable, DeleteGridFSBucketForm>();
 		container.imethod_0<IToolMenuPresenter, SimpleValueBinder>();
@@ -333,7 +333,7 @@ internal static class AppBootstrap
 		container.imethod_0<ILockableItem, ConnectionSettingsViewModel>();
 		container.imethod_0<IPaneLayout, AddReplicaSetHostForm>();
 		container.imethod_0<IAddReplicaSetHostModel, DetailsBinder>();
-		container.imethod_0<IReplicaSetService, ReplicaSetService>();
+		container.imethod_0<IComparisonPolicy, RecordPropertyMapper>();
 		container.imethod_1<IActionHandler, ItemRemoveHandler>("setprimaryreplicaset");
 		container.imethod_0<IPrimerCoat, ReplicaPriorityViewModel>();
 		container.imethod_0<IChromeRegions, SetPrimaryReplicaSetMemberForm>();
