@@ -51,12 +51,12 @@ internal interface IDocumentTree
 
 internal interface ICommandSink
 {
-	void BeginUnboundLoad();
+	void BeginCommand();
 	void EndCommand();
-	void CancelCommand();
+	void ClearSchema();
 	void SwapNodes(INodeBase node, INodeBase prevNode);
-	void ConnectionRemoved(INodeBase node);
 	void RemoveSchemaNode(INodeBase node);
+	void UpdateSchemaNode(INodeBase node);
 	void AddSchemaRef(INodeBase node);
 	void RemoveSchemaRef(INodeBase node);
 	void ConnectionCollapsed(INodeBase node);
@@ -64,6 +64,7 @@ internal interface ICommandSink
 	void AddColumnDef(NodeHandler value);
 	void AddIndexDef(ItemList commandItemCol);
 	void AddTableDef(KgHandler value);
+	void AddSelectionHandler(SelectionChangedHandler handler);
 }
 
 internal interface IColumnInfo
@@ -101,6 +102,7 @@ internal interface IConfigSection : IPageActions
 	TextObservable GetSettingRowsCount();
 	TextObservable GetSettingSpan();
 	IEditorState GetSettingTotal();
+	IEditorState GetSecondaryAction();
 	string GetSettingValue();
 	bool IsDefault();
 	void SetSettingPrefix(string value);
@@ -144,6 +146,13 @@ internal interface ISchemaReader : IDataNode
 
 internal interface ICursorControl
 {
+	CheckBinding GetCursorState();
+	CheckBinding GetCursorMode();
+	IColumnView GetCursorCount();
+	IDocumentEditor4 GetCursorInfo();
+	void MoveFirst();
+	void MoveNext();
+	void SeekKey(string key);
 }
 
 internal interface ITableBuilder : ISettingsView2
@@ -178,6 +187,8 @@ internal interface ITableBuilder : ISettingsView2
 	void SetBuildReady(bool a);
 	void SetBuildTags(ICollection<string> a);
 	void SetBuildTokens(PageKind a);
+	void SetBuildNames(IEnumerable<string> a);
+	SpinBinding GetBuildSelection();
 }
 
 internal interface IScriptRunner : ISettingsView2
@@ -204,6 +215,13 @@ internal interface IScriptRunner : ISettingsView2
 
 internal interface IReportSource : IConfigView, IPageActions
 {
+	DataSourceRef GetSource();
+	BoolSetting GetRightOffset();
+	TextObservable GetTrialDaysText();
+	TextObservable GetLanguage();
+	IEnumerable<string> GetSortModeNames();
+	BoolSetting GetFirstToggle();
+	BoolSetting GetSecondToggle();
 	void AddFilterDef(StringAction action);
 	void AddMessageCallback(MessageCallback callback);
 	void AddValidatorRule(StartHandler4 handler);
@@ -245,6 +263,8 @@ internal interface IQueryBuilder2 : ISettingsView2
 	void AddQueryCompletion(CompletionCallback callback);
 	IColumnView GetQueryCount();
 	IColumnView GetQueryLimit();
+	IColumnView GetQueryCommit();
+	void SetQueryEnabled(bool visible);
 	string GetQueryToken();
 	void RemoveQueryCompletion(CompletionCallback callback);
 	void SetQueryParts(string[] names, MongoDB.Bson.BsonDocument[] documents);
@@ -254,6 +274,13 @@ internal interface IQueryBuilder2 : ISettingsView2
 
 internal interface IPageBuilder : IFormLayout, IResultGrid
 {
+	CheckBinding GetPageRight();
+	IFieldList GetPageFormat();
+	IFieldList GetPageLayout();
+	IFieldList GetPageSource();
+	CheckBinding GetPageSorting();
+	CheckBinding GetPageFiltering();
+	CheckBinding GetPageWidth();
 	void AddQueryFilter(QueryFilter filter);
 	void AddSchemaEvent(ClosingHandler handler);
 	CheckBinding GetPageBottom();
@@ -336,6 +363,10 @@ internal interface IValueSource : IFormLayout
 	ButtonSet GetLevelOrder();
 	ButtonSet GetRankOrder();
 	ButtonSet GetStepOrder();
+	ButtonSet GetTitleSource();
+	ButtonSet GetSecondLinkSource();
+	ButtonSet GetFirstValueSource();
+	ButtonSet GetFourthValueSource();
 	void SetCaption(string caption);
 }
 
@@ -392,6 +423,8 @@ internal interface IDocumentEditor2
 	void SetElement(string clientRelatedGuid, BsonValue connListObject);
 	void SetFlag(BsonDocument document, string name, bool flag);
 	BsonDocument WithElement(BsonDocument document, string name, BsonValue value);
+	void UpdateDocument(BsonDocument document);
+	void RemoveDocument(BsonValue value);
 }
 
 internal interface IViewPresenter
@@ -400,6 +433,21 @@ internal interface IViewPresenter
 
 internal interface IRecordWriter2 : IFormLayout
 {
+	TextBinding GetHeaderState();
+	SpinBinding GetDelimiterState();
+	CheckBinding GetEncodingMode();
+	TextBinding GetNewlineState();
+	SpinBinding GetQuoteState();
+	TextBinding GetFieldState();
+	TextBinding GetRowState();
+	CheckBinding GetCellMode();
+	TextBinding GetColumnState();
+	TextBinding GetRecordState();
+	IColumnView GetOptionsState();
+	IColumnView GetTakeCount();
+	void WriteLines(IEnumerable<string> lines);
+	void SetSeparator(bool value);
+	void SetQuoteValues(bool value);
 }
 
 internal interface IModelSync
@@ -431,10 +479,12 @@ internal interface IBindable3
 
 internal interface IArgumentBinder
 {
+	void BindArgument(IDocumentEntry entry, string documentRoot);
 }
 
 internal interface IAccessor
 {
+	void Access(IDocumentEntry entry, string text);
 }
 
 internal interface IResultView
@@ -447,6 +497,9 @@ internal interface IPresenter
 
 internal interface IAsyncExporter
 {
+	void AddExportTarget(ResultSetHandler target);
+	void RemoveExportTarget(ResultSetHandler target);
+	Task ExportAsync(string text, System.Threading.CancellationToken token);
 }
 
 internal interface IWizardBinding
@@ -512,6 +565,10 @@ internal interface IQueryResult : IDataNode
 	IEditorState SecondaryRecords();
 	void SetRevision(int value);
 	TextObservable TrailingRows();
+	BoolSetting PrimaryFlag();
+	bool IsReadOnly();
+	IEnumerable<string> EnumerateHistory();
+	void ApplyHistory(int index);
 }
 
 internal interface IPropertyBinding

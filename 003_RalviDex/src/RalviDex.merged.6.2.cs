@@ -83,7 +83,7 @@ internal class SelectionTracker : IItemList
                         items.Add(item);
 
                         int position;
-                        if (workspace.GetOptionsData().GetExplorerOptions().GetSortMode() == SortMode.ByName)
+                        if (workspace.GetOptionsData().GetDbExplorerOptions().SortOrder == ServerSortOrder.Alphabetical)
                         {
                             // Sorting the whole list on every add keeps top-level items in name
                             // order; IndexOf is then needed because the new item may land
@@ -1068,7 +1068,7 @@ internal class ToolsGroup : ActionGroup
 /// </summary>
 /// <typeparam name="T"></typeparam>
 [DefaultMember("Item")]
-internal class ItemCollection2<T> : IEnumerable, IEnumerable<T> where T : class, IItem
+public class ItemCollection2<T> : IEnumerable, IEnumerable<T> where T : class, IItem
 {
     private readonly List<T> items;
 
