@@ -53,7 +53,7 @@ internal class CollectionOpener : IEntityInserter
 	/// </summary>
 	private void OnPagerClosed(IColorSource page)
 	{
-		page.remove_Clicked(new ClickedHandler2(this.OnPagerClosed));
+		page.Clicked -= new ClickedHandler2(this.OnPagerClosed);
 		ICollectionStore store = 
             CollectionOpener.collectionPagers.Cast<DictionaryEntry>().
             Where(entry => entry.Value == 

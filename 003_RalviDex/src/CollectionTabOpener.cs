@@ -52,7 +52,7 @@ internal class CollectionTabOpener : IAttributeBinder
 	/// </summary>
 	private static void OnCollectionTabClosed(IColorSource page)
 	{
-        page.remove_Clicked(new ClickedHandler2(CollectionTabOpener.OnCollectionTabClosed));
+        page.Clicked -= new ClickedHandler2(CollectionTabOpener.OnCollectionTabClosed);
 		ICollectionHandle collection = System.Linq.Enumerable.Where<DictionaryEntry>(CollectionTabOpener.collectionTabs.Cast<DictionaryEntry>(), 
             (DictionaryEntry entry) => 
             entry.Value == page)

@@ -27,41 +27,41 @@ internal class CollectionValidationPresenter : WindowPresenterBase2<IDocumentPag
         // Each binder call pairs a model property with a view control. The binder kind decides how
         // the value is carried: view, integer, text, read-only text, selection or copied
         // properties.
-        ControlBinder.BindView(base.First.Grid(), base.Second.get_Toolbar());
-        ControlBinder.BindView(base.First.Row(), base.Second.get_Filters());
-        ModelBinder.BindInteger(base.First.Cell(), base.Second.get_Status());
-        ControlBinder.BindView(base.First.Tile(), base.Second.get_Columns());
-        ControlBinder.BindView(base.First.Span(), base.Second.get_Tabs());
-        ControlBinder.BindView(base.First.Slot(), base.Second.get_Panels());
-        ControlBinder.BindView(base.First.Gap(), base.Second.get_Rows());
-        ControlBinder.BindView(base.First.Lane(), base.Second.get_Buttons());
-        ModelBinder.BindReadOnlyText(base.First.Heading(), base.Second.get_Summary());
-        ControlBinder.BindView(base.First.Divider(), base.Second.get_Container());
-        ModelBinder.BindText(base.First.Separator(), base.Second.get_Title());
-        ControlBinder.BindView(base.First.Fill(), base.Second.get_Header());
-        ControlBinder.BindView(base.First.Hatch(), base.Second.get_Footer());
-        ModelBinder.BindText(base.First.Overlay(), base.Second.get_State());
-        ModelBinder.BindSelection(base.First.Scroll(), base.Second.get_Flags());
-        ModelBinder.BindSelection(base.First.Wheel(), base.Second.get_Marks());
-        PropertyBinder.CopyProperties(base.First.Document(), base.Second.get_Label());
+        ControlBinder.BindView(base.First.Grid(), base.Second.Toolbar);
+        ControlBinder.BindView(base.First.Row(), base.Second.Filters);
+        ModelBinder.BindInteger(base.First.Cell(), base.Second.Status);
+        ControlBinder.BindView(base.First.Tile(), base.Second.Columns);
+        ControlBinder.BindView(base.First.Span(), base.Second.Tabs);
+        ControlBinder.BindView(base.First.Slot(), base.Second.Panels);
+        ControlBinder.BindView(base.First.Gap(), base.Second.Rows);
+        ControlBinder.BindView(base.First.Lane(), base.Second.Buttons);
+        ModelBinder.BindReadOnlyText(base.First.Heading(), base.Second.Summary);
+        ControlBinder.BindView(base.First.Divider(), base.Second.Container);
+        ModelBinder.BindText(base.First.Separator(), base.Second.Title);
+        ControlBinder.BindView(base.First.Fill(), base.Second.Header);
+        ControlBinder.BindView(base.First.Hatch(), base.Second.Footer);
+        ModelBinder.BindText(base.First.Overlay(), base.Second.State);
+        ModelBinder.BindSelection(base.First.Scroll(), base.Second.Flags);
+        ModelBinder.BindSelection(base.First.Wheel(), base.Second.Marks);
+        PropertyBinder.CopyProperties(base.First.Document(), base.Second.Label);
         // This line hands the pair to the injected executor rather than to a binder.
-        executor.Execute(base.First.Session(), base.Second.get_Owner());
-        ModelBinder.BindText(base.First.Rule(), base.Second.get_Caption());
-        ModelBinder.BindText(base.First.Guide(), base.Second.get_Subtitle());
-        ModelBinder.BindText(base.First.Marker(), base.Second.get_Tooltip());
-        ControlBinder.BindView(base.First.Caret(), base.Second.get_Body());
-        ControlBinder.BindView(base.First.Cursor(), base.Second.get_Legend());
-        ModelBinder.BindReadOnlyText(base.First.Selector(), base.Second.get_Details());
-        ModelBinder.BindInteger(base.First.Stroke(), base.Second.get_Mode());
-        ModelBinder.BindInteger(base.First.Hue(), base.Second.get_Level());
-        ControlBinder.BindView(base.First.Column(), base.Second.get_Options());
+        executor.Execute(base.First.Session(), base.Second.Owner);
+        ModelBinder.BindText(base.First.Rule(), base.Second.Caption);
+        ModelBinder.BindText(base.First.Guide(), base.Second.Subtitle);
+        ModelBinder.BindText(base.First.Marker(), base.Second.Tooltip);
+        ControlBinder.BindView(base.First.Caret(), base.Second.Body);
+        ControlBinder.BindView(base.First.Cursor(), base.Second.Legend);
+        ModelBinder.BindReadOnlyText(base.First.Selector(), base.Second.Details);
+        ModelBinder.BindInteger(base.First.Stroke(), base.Second.Mode);
+        ModelBinder.BindInteger(base.First.Hue(), base.Second.Level);
+        ControlBinder.BindView(base.First.Column(), base.Second.Options);
         // View events carry user changes back to the model.
-        base.Second.add_IndexChanged(new ActionRequestedHandler2(this.OnActionRequested));
-        base.Second.add_RowAdded(new RecentQueryHandler(this.OnRowAdded));
-        base.Second.add_Saved(new PageChangeValidationHandler(this.OnSaved));
-        base.Second.get_Grid().AddEditValidatedHandler(new ActionHandler2(this.OnSaveClicked));
-        base.Second.get_Sidebar().AddEditValidatedHandler(new ActionHandler2(this.OnReloadClicked));
-        base.Second.get_Menu().AddEditValidatedHandler(new ActionHandler2(this.OnCommitClicked));
+        base.Second.IndexChanged += new ActionRequestedHandler2(this.OnActionRequested);
+        base.Second.RowAdded += new RecentQueryHandler(this.OnRowAdded);
+        base.Second.Saved += new PageChangeValidationHandler(this.OnSaved);
+        base.Second.Grid.AddEditValidatedHandler(new ActionHandler2(this.OnSaveClicked));
+        base.Second.Sidebar.AddEditValidatedHandler(new ActionHandler2(this.OnReloadClicked));
+        base.Second.Menu.AddEditValidatedHandler(new ActionHandler2(this.OnCommitClicked));
     }
 
     private void OnIndexProgress(string columnName, int position)
@@ -98,7 +98,7 @@ internal class CollectionValidationPresenter : WindowPresenterBase2<IDocumentPag
         switch (arguments.Kind())
         {
             case TableEditorEvent.const_0:
-                base.Second.set_SelectedIndex(base.First.SelectedIndex());
+                base.Second.SelectedIndex = base.First.SelectedIndex();
                 this.UpdateButtons();
                 return;
 
@@ -108,7 +108,7 @@ internal class CollectionValidationPresenter : WindowPresenterBase2<IDocumentPag
                 return;
 
             case TableEditorEvent.const_2:
-                base.Second.set_ActivePage(base.First.ActivePage());
+                base.Second.ActivePage = base.First.ActivePage();
                 return;
 
             case TableEditorEvent.const_3:
@@ -134,12 +134,12 @@ internal class CollectionValidationPresenter : WindowPresenterBase2<IDocumentPag
     /// </summary>
     protected override void CreateBindings()
     {
-        base.Second.set_PageSize(base.First.Position());
-        base.Second.set_IsDirty(base.First.IsDirtyFlag());
+        base.Second.PageSize = base.First.Position();
+        base.Second.IsDirty = base.First.IsDirtyFlag();
         base.Second.HideColumns(base.First.Names());
         base.Second.ShowColumns(base.First.NameSet());
         base.Second.SetFlags(base.First.IsBusy(), base.First.IsReady2());
-        base.Second.set_ActivePage(base.First.ActivePage());
+        base.Second.ActivePage = base.First.ActivePage();
         this.UpdateButtons();
     }
 
@@ -150,19 +150,19 @@ internal class CollectionValidationPresenter : WindowPresenterBase2<IDocumentPag
     /// </summary>
     protected override void RebindViews()
     {
-        base.First.SetPosition(base.Second.get_PageSize());
-        base.First.SetDirtyFlag(base.Second.get_IsDirty());
+        base.First.SetPosition(base.Second.PageSize);
+        base.First.SetDirtyFlag(base.Second.IsDirty);
         base.First.RemovePageChanged(new ActivePageChangedHandler(this.OnPageChanged));
         base.First.RemoveIndexChanged(new IndexChangedHandler(this.OnIndexChanged));
         base.First.RemoveSaving(new IndexProgressHandler2(this.OnIndexProgress));
         base.First.RemoveLoading(new LoadingHandler(this.OnLoading));
         base.First.RemoveCommitted(new CommittedHandler(this.OnCommitted));
-        base.Second.remove_IndexChanged(new ActionRequestedHandler2(this.OnActionRequested));
-        base.Second.remove_RowAdded(new RecentQueryHandler(this.OnRowAdded));
-        base.Second.remove_Saved(new PageChangeValidationHandler(this.OnSaved));
-        base.Second.get_Grid().RemoveEditValidatedHandler(new ActionHandler2(this.OnSaveClicked));
-        base.Second.get_Sidebar().RemoveEditValidatedHandler(new ActionHandler2(this.OnReloadClicked));
-        base.Second.get_Menu().RemoveEditValidatedHandler(new ActionHandler2(this.OnCommitClicked));
+        base.Second.IndexChanged -= new ActionRequestedHandler2(this.OnActionRequested);
+        base.Second.RowAdded -= new RecentQueryHandler(this.OnRowAdded);
+        base.Second.Saved -= new PageChangeValidationHandler(this.OnSaved);
+        base.Second.Grid.RemoveEditValidatedHandler(new ActionHandler2(this.OnSaveClicked));
+        base.Second.Sidebar.RemoveEditValidatedHandler(new ActionHandler2(this.OnReloadClicked));
+        base.Second.Menu.RemoveEditValidatedHandler(new ActionHandler2(this.OnCommitClicked));
     }
 
     /// <summary>
@@ -174,11 +174,11 @@ internal class CollectionValidationPresenter : WindowPresenterBase2<IDocumentPag
         switch (e.method_0())
         {
             case TableAction.const_0:
-                base.First.SetSelectedIndex(base.Second.get_SelectedIndex());
+                base.First.SetSelectedIndex(base.Second.SelectedIndex);
                 return;
 
             case TableAction.const_1:
-                base.First.SetActivePage(base.Second.get_ActivePage());
+                base.First.SetActivePage(base.Second.ActivePage);
                 return;
         }
         throw new ArgumentOutOfRangeException();
@@ -198,9 +198,9 @@ internal class CollectionValidationPresenter : WindowPresenterBase2<IDocumentPag
     /// </summary>
     private void UpdateButtons()
     {
-        base.Second.get_Grid().set_Enabled(base.First.IsSaved());
-        base.Second.get_Sidebar().set_Enabled(base.First.IsReloaded());
-        base.Second.get_Menu().set_Enabled(base.First.IsCommitted());
+        base.Second.Grid.set_Enabled(base.First.IsSaved());
+        base.Second.Sidebar.set_Enabled(base.First.IsReloaded());
+        base.Second.Menu.set_Enabled(base.First.IsCommitted());
     }
 
     private void OnReloadClicked(ITextEdit sender)
@@ -224,7 +224,7 @@ internal class CollectionValidationPresenter : WindowPresenterBase2<IDocumentPag
         try
         {
             base.Second.AddIndexes(base.First.Indexes());
-            base.Second.set_SelectedIndex(base.First.SelectedIndex());
+            base.Second.SelectedIndex = base.First.SelectedIndex();
         }
         finally
         {

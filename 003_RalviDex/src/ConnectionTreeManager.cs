@@ -222,7 +222,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 	{
 		// The server is disconnected before it is dropped from the list, so no live connection is
 		// left without an owner.
-		if (server.get_IsConnected())
+		if (server.IsConnected)
 		{
 			((IPaintHandler)server).Disconnect();
 		}

@@ -551,7 +551,7 @@ internal class DatabaseExplorerPresenter : OptionsPresenterBase<AppSettings>, ID
         }
         foreach (IColorSource page in windowManager.GetPages())
         {
-            if (((page.get_Info() != null) && (page.get_Info() == target)) && !page.IsReady())
+            if (((page.Info != null) && (page.Info == target)) && !page.IsReady())
             {
                 flag = false;
                 break;
@@ -629,32 +629,32 @@ internal class DatabaseExplorerPresenter : OptionsPresenterBase<AppSettings>, ID
     private static ConnectionSettings2 ToHostEntry(ConnectionSettings host)
     {
         ConnectionSettings2 entry = new ConnectionSettings2();
-        entry.set_Host(host.Host);
-        entry.set_Port(host.Port);
-        entry.set_UseSsh(host.UseSsl);
-        entry.set_SshHost(host.GClass173_0.method_4());
-        entry.set_SshPort(host.GClass173_0.method_6());
-        entry.set_SshUser(host.GClass173_0.method_8());
-        entry.set_SshPassword(host.GClass173_0.method_10());
-        entry.set_UseSshPrivateKey(host.GClass173_0.method_12());
-        entry.set_SshPrivateKey(host.GClass173_0.method_14());
-        entry.set_SshPassphrase(host.GClass173_0.method_16());
+        entry.Host = host.Host;
+        entry.Port = host.Port;
+        entry.UseSsh = host.UseSsl;
+        entry.SshHost = host.GClass173_0.method_4();
+        entry.SshPort = host.GClass173_0.method_6();
+        entry.SshUser = host.GClass173_0.method_8();
+        entry.SshPassword = host.GClass173_0.method_10();
+        entry.UseSshPrivateKey = host.GClass173_0.method_12();
+        entry.SshPrivateKey = host.GClass173_0.method_14();
+        entry.SshPassphrase = host.GClass173_0.method_16();
         return entry;
     }
 
     private static ConnectionSettings ToHostSettings(ConnectionSettings2 entry)
     {
         ConnectionSettings host = new ConnectionSettings();
-        host.Host = entry.get_Host();
-        host.Port = entry.get_Port();
-        host.UseSsl = entry.get_UseSsh();
-        host.GClass173_0.method_5(entry.get_SshHost());
-        host.GClass173_0.method_7(entry.get_SshPort());
-        host.GClass173_0.method_9(entry.get_SshUser());
-        host.GClass173_0.method_11(entry.get_SshPassword());
-        host.GClass173_0.method_13(entry.get_UseSshPrivateKey());
-        host.GClass173_0.method_15(entry.get_SshPrivateKey());
-        host.GClass173_0.method_17(entry.get_SshPassphrase());
+        host.Host = entry.Host;
+        host.Port = entry.Port;
+        host.UseSsl = entry.UseSsh;
+        host.GClass173_0.method_5(entry.SshHost);
+        host.GClass173_0.method_7(entry.SshPort);
+        host.GClass173_0.method_9(entry.SshUser);
+        host.GClass173_0.method_11(entry.SshPassword);
+        host.GClass173_0.method_13(entry.UseSshPrivateKey);
+        host.GClass173_0.method_15(entry.SshPrivateKey);
+        host.GClass173_0.method_17(entry.SshPassphrase);
         return host;
     }
 }

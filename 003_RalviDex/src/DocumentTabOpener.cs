@@ -56,7 +56,7 @@ internal class DocumentTabOpener : IEntityFinder
 	/// </summary>
 	private void OnTabClosed(IColorSource page)
 	{
-		page.remove_Clicked(new ClickedHandler2(this.OnTabClosed));
+		page.Clicked -= new ClickedHandler2(this.OnTabClosed);
         IDatabaseSession session = 
             this.documentTabs.Cast<DictionaryEntry>().Where(entry => 
                 entry.Value == page).

@@ -50,7 +50,7 @@ class DocumentWindowCache : IEntityChecker
     {
         // This instance-method delegate matches the one added in Check, because target and method
         // are the same.
-        window.remove_Clicked(new ClickedHandler2(OnWindowClosed));
+        window.Clicked -= new ClickedHandler2(OnWindowClosed);
 
         // Finds the session by window identity. The session is the key, so a direct lookup is not
         // possible.

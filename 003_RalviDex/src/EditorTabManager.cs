@@ -78,7 +78,7 @@ internal class EditorTabManager : IReferenceResolver
 	/// </summary>
 	private void OnEditorClosed(IColorSource page)
 	{
-        page.remove_Clicked(new ClickedHandler2(this.OnEditorClosed));
+        page.Clicked -= new ClickedHandler2(this.OnEditorClosed);
 		ITreeNode node = 
             System.Linq.Enumerable.FirstOrDefault<ITreeNode>
             (System.Linq.Enumerable.Select<DictionaryEntry, ITreeNode>

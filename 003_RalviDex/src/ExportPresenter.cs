@@ -190,16 +190,16 @@ public class ExportPresenter : IDocumentManager
 		{
 			filePath = "Result";
 		}
-		filePath = ((System.IO.Path.GetDirectoryName(filePath) != string.Empty) ? filePath : System.IO.Path.Combine(options.get_Value(), filePath));
+		filePath = ((System.IO.Path.GetDirectoryName(filePath) != string.Empty) ? filePath : System.IO.Path.Combine(options.Value, filePath));
 		GetFilter().SetValue(filePath);
 		// All four formats start from the same stored UUID encoding and date-time format. Each can
 		// be changed separately afterwards.
-		string uuidEncodingName = UuidEncodingNames.GetUuidEncodingName(options.get_Status());
+		string uuidEncodingName = UuidEncodingNames.GetUuidEncodingName(options.Status);
 		GetRowFooters().SetValue(uuidEncodingName);
 		GetCellFonts().SetValue(uuidEncodingName);
 		GetPrintOptions().SetValue(uuidEncodingName);
 		GetSelectionRange().SetValue(uuidEncodingName);
-		string dateTimeFormatName = DateTimeFormatNames.DateTimeFormatToString(options.get_Kind());
+		string dateTimeFormatName = DateTimeFormatNames.DateTimeFormatToString(options.Kind);
 		GetCellValues().SetValue(dateTimeFormatName);
 		GetCellColors().SetValue(dateTimeFormatName);
 		GetPreviewOptions().SetValue(dateTimeFormatName);
@@ -263,17 +263,17 @@ public class ExportPresenter : IDocumentManager
 
 	public bool GetIsSelected()
 	{
-		return options.get_IsSelected();
+		return options.IsSelected;
 	}
 
 	public bool GetIsVisible()
 	{
-		return options.get_IsLocked();
+		return options.IsLocked;
 	}
 
 	public bool GetIsEnabled()
 	{
-		return options.get_IsDefault();
+		return options.IsDefault;
 	}
 
 	/// <summary>

@@ -12,31 +12,31 @@ internal class ModeSettingsPresenter : WindowPresenterBase2<ICollectionTab, ICon
         base.First.imethod_49(new Delegate13(this.OnNameChanged));
         base.First.imethod_45(new Delegate11(this.OnModeChanged));
         base.First.imethod_43(new Delegate10(this.OnTagsChanged));
-        ControlBinder.BindView(base.First.imethod_16(), base.Second.get_Connection());
-        ControlBinder.BindView(base.First.imethod_17(), base.Second.get_Timeout());
-        ModelBinder.BindInteger(base.First.imethod_18(), base.Second.get_Level());
-        ControlBinder.BindView(base.First.imethod_19(), base.Second.get_Retries());
-        ControlBinder.BindView(base.First.imethod_20(), base.Second.get_Schedule());
-        ModelBinder.BindReadOnlyText(base.First.imethod_21(), base.Second.get_Prefix());
-        ControlBinder.BindView(base.First.imethod_22(), base.Second.get_Storage());
-        ControlBinder.BindView(base.First.imethod_23(), base.Second.get_Network());
-        ModelBinder.BindText(base.First.imethod_24(), base.Second.get_Host());
-        ModelBinder.BindText(base.First.imethod_25(), base.Second.get_Port());
-        ModelBinder.BindText(base.First.imethod_26(), base.Second.get_User());
-        PropertyBinder.CopyProperties(base.First.imethod_27(), base.Second.get_Caption());
-        ModelBinder.BindText(base.First.imethod_28(), base.Second.get_Suffix());
-        ModelBinder.BindText(base.First.imethod_29(), base.Second.get_Format());
-        ModelBinder.BindText(base.First.imethod_30(), base.Second.get_Encoding());
-        ControlBinder.BindView(base.First.imethod_31(), base.Second.get_Channel());
-        ControlBinder.BindView(base.First.imethod_32(), base.Second.get_Endpoint());
-        ModelBinder.BindReadOnlyText(base.First.imethod_33(), base.Second.get_Route());
-        base.Second.add_StateChanged(new RecentQueryHandler2(this.OnStateChanged));
-        base.Second.add_ErrorRaised(new ErrorRaisedHandler(this.OnModeSelected));
+        ControlBinder.BindView(base.First.imethod_16(), base.Second.Connection);
+        ControlBinder.BindView(base.First.imethod_17(), base.Second.Timeout);
+        ModelBinder.BindInteger(base.First.imethod_18(), base.Second.Level);
+        ControlBinder.BindView(base.First.imethod_19(), base.Second.Retries);
+        ControlBinder.BindView(base.First.imethod_20(), base.Second.Schedule);
+        ModelBinder.BindReadOnlyText(base.First.imethod_21(), base.Second.Prefix);
+        ControlBinder.BindView(base.First.imethod_22(), base.Second.Storage);
+        ControlBinder.BindView(base.First.imethod_23(), base.Second.Network);
+        ModelBinder.BindText(base.First.imethod_24(), base.Second.Host);
+        ModelBinder.BindText(base.First.imethod_25(), base.Second.Port);
+        ModelBinder.BindText(base.First.imethod_26(), base.Second.User);
+        PropertyBinder.CopyProperties(base.First.imethod_27(), base.Second.Caption);
+        ModelBinder.BindText(base.First.imethod_28(), base.Second.Suffix);
+        ModelBinder.BindText(base.First.imethod_29(), base.Second.Format);
+        ModelBinder.BindText(base.First.imethod_30(), base.Second.Encoding);
+        ControlBinder.BindView(base.First.imethod_31(), base.Second.Channel);
+        ControlBinder.BindView(base.First.imethod_32(), base.Second.Endpoint);
+        ModelBinder.BindReadOnlyText(base.First.imethod_33(), base.Second.Route);
+        base.Second.StateChanged += new RecentQueryHandler2(this.OnStateChanged);
+        base.Second.ErrorRaised += new ErrorRaisedHandler(this.OnModeSelected);
     }
 
     private void OnModeChanged()
     {
-        base.Second.set_Mode(ModeSettingsPresenter.ToEditMode(base.First.imethod_40()));
+        base.Second.Mode = ModeSettingsPresenter.ToEditMode(base.First.imethod_40());
     }
 
     /// <summary>
@@ -84,7 +84,7 @@ internal class ModeSettingsPresenter : WindowPresenterBase2<ICollectionTab, ICon
     /// </summary>
     private void OnModeSelected()
     {
-        switch (base.Second.get_Mode())
+        switch (base.Second.Mode)
         {
             case EditMode.Properties:
                 base.First.imethod_41(Enum0.const_0);
@@ -103,11 +103,11 @@ internal class ModeSettingsPresenter : WindowPresenterBase2<ICollectionTab, ICon
     /// </summary>
     protected override void CreateBindings()
     {
-        base.Second.set_MaxRetries(base.First.imethod_34());
-        base.Second.set_IsEnabled(base.First.imethod_36());
+        base.Second.MaxRetries = base.First.imethod_34();
+        base.Second.IsEnabled = base.First.imethod_36();
         base.Second.SetTags(base.First.imethod_38());
         base.Second.SetLabels(base.First.imethod_39());
-        base.Second.set_Mode(ModeSettingsPresenter.ToEditMode(base.First.imethod_40()));
+        base.Second.Mode = ModeSettingsPresenter.ToEditMode(base.First.imethod_40());
     }
 
     /// <summary>
@@ -115,13 +115,13 @@ internal class ModeSettingsPresenter : WindowPresenterBase2<ICollectionTab, ICon
     /// </summary>
     protected override void RebindViews()
     {
-        base.First.imethod_35(base.Second.get_MaxRetries());
-        base.First.imethod_37(base.Second.get_IsEnabled());
+        base.First.imethod_35(base.Second.MaxRetries);
+        base.First.imethod_37(base.Second.IsEnabled);
         base.First.imethod_48(new Delegate12(this.OnResetRequested));
         base.First.imethod_50(new Delegate13(this.OnNameChanged));
         base.First.imethod_46(new Delegate11(this.OnModeChanged));
         base.First.imethod_44(new Delegate10(this.OnTagsChanged));
-        base.Second.remove_StateChanged(new RecentQueryHandler2(this.OnStateChanged));
-        base.Second.remove_ErrorRaised(new ErrorRaisedHandler(this.OnModeSelected));
+        base.Second.StateChanged -= new RecentQueryHandler2(this.OnStateChanged);
+        base.Second.ErrorRaised -= new ErrorRaisedHandler(this.OnModeSelected);
     }
 }

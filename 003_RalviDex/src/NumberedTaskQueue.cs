@@ -47,7 +47,7 @@ internal class NumberedTaskQueue : IEntityNameResolver
 
 	private void OnPageClosed(IColorSource page)
 	{
-		page.remove_Clicked(new ClickedHandler2(this.OnPageClosed));
+		page.Clicked -= new ClickedHandler2(this.OnPageClosed);
 		this.openPages.Remove(page);
 		// A reset happens only at zero open pages, so numbers are never reused while any page is
 		// open.

@@ -53,7 +53,7 @@ internal class ObjectEditorManager : IDocumentLoader
 	/// </summary>
 	private void OnEditorClosed(IColorSource page)
 	{
-		page.remove_Clicked(new ClickedHandler2(this.OnEditorClosed));
+		page.Clicked -= new ClickedHandler2(this.OnEditorClosed);
 		IDocumentEntity entity = System.Linq.Enumerable.Where<DictionaryEntry>(this.editors.Cast<DictionaryEntry>(), 
             (DictionaryEntry entry) => 
             entry.Value == page).Select<DictionaryEntry, IDocumentEntity>((DictionaryEntry x) => (IDocumentEntity)x.Key).FirstOrDefault<IDocumentEntity>();

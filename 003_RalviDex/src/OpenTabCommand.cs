@@ -67,7 +67,7 @@ internal class OpenTabCommand : IEntityMover
 
 	private void OnDestroyConnectionController(IColorSource connectionController)
 	{
-		connectionController.remove_Clicked(OnDestroyConnectionController);
+		connectionController.Clicked -= OnDestroyConnectionController;
 		// Reverse lookup by value, linear in the number of open screens.
 		var node = trasactions.Cast<System.Collections.DictionaryEntry>().Where(p => p.Value == connectionController).Select(v => (ITreeNode)v.Key).FirstOrDefault();
 		trasactions.Remove(node);

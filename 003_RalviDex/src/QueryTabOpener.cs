@@ -66,7 +66,7 @@ internal class QueryTabOpener : IFieldReader
 
 	private static void OnQueryTabClosed(IColorSource page)
 	{
-		page.remove_Clicked(new ClickedHandler2(QueryTabOpener.OnQueryTabClosed));
+		page.Clicked -= new ClickedHandler2(QueryTabOpener.OnQueryTabClosed);
 		// Removing while enumerating invalidates the enumerator, so the loop must break right
 		// after Remove.
 		using (Dictionary<IFilterHandle, IColorSource>.Enumerator enumerator = 

@@ -56,7 +56,7 @@ public class SelectionMapPresenter : IBindingSource
         view.Link(widget);
         // Hashtable.Add throws ArgumentException if the page is already bound.
         widgetMap.Add(page, widget);
-        page.add_Hovered(OnPageHovered);
+        page.Hovered += OnPageHovered;
     }
 
     public void Unbind(IColorSource page)

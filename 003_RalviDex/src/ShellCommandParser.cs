@@ -78,7 +78,7 @@ internal class ShellCommandParser
             if (lastRange != null)
             {
                 list.Add(lastRange);
-                lastRange.set_IsSelected(parenDepth != 0 || bracketDepth != 0 || braceDepth != 0); // Un-terminated
+                lastRange.IsSelected = parenDepth != 0 || bracketDepth != 0 || braceDepth != 0; // Un-terminated
             }
         }
         return list.ToArray();

@@ -80,7 +80,7 @@ internal class ShellEngine
 			commands.Add(new StatusHint(string.Format("var prompt = function() {{print(\"{0}\"); return \">\"; }}", PromptMarker), ""));
 			statements.ForEach(delegate(TextRange statement)
 			{
-				commands.Add(new StatusHint(statement.get_Text(), (statement.get_Tag() as string) ?? string.Empty));
+				commands.Add(new StatusHint(statement.Text, (statement.Tag as string) ?? string.Empty));
 			});
 			try
 			{

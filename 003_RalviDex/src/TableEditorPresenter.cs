@@ -1461,7 +1461,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </returns>
     public override ActionRequest CreateInfo()
     {
-        return ConnectionInfoModel.smethod_0(get_Name(), this.collection);
+        return ConnectionInfoModel.smethod_0(Name, this.collection);
     }
 
     /// <summary>
@@ -1778,7 +1778,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         // The value is formatted with the workarea's UUID and date settings, so the generated
         // filter matches the text form used elsewhere in the editor. For example, a field "age"
         // with value 5 gives { "age" : 5 }. Applying it switches the query on.
-        BsonConverter converter = new BsonConverter(UuidEncodingConverter.ToRepresentation(viewSettings.get_UuidEncoding()), viewSettings.get_DateTimeFormat());
+        BsonConverter converter = new BsonConverter(UuidEncodingConverter.ToRepresentation(viewSettings.UuidEncoding), viewSettings.DateTimeFormat);
         converter.SetIndent(true);
         converter.SetObjectIdAsJson(true);
         converter.SetTimestampAsJson(true);
@@ -1804,25 +1804,25 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         CollectionOptions2 options = documentsLayout.FindCollection(this.collection.String_0);
         if (options != null)
         {
-            this.Cell().imethod_2(options.get_Limit());
-            this.Rule().imethod_2(options.get_Query());
-            this.Guide().imethod_2(options.get_Projection());
-            this.Marker().imethod_2(options.get_Sort());
-            this.Stroke().imethod_2(options.get_QueryLimit());
-            this.Hue().imethod_2(options.get_QuerySkip());
-            this.queryDisabled = !options.get_UseQuery();
-            this.SetPosition(options.get_FilterPanelHeight());
+            this.Cell().imethod_2(options.Limit);
+            this.Rule().imethod_2(options.Query);
+            this.Guide().imethod_2(options.Projection);
+            this.Marker().imethod_2(options.Sort);
+            this.Stroke().imethod_2(options.QueryLimit);
+            this.Hue().imethod_2(options.QuerySkip);
+            this.queryDisabled = !options.UseQuery;
+            this.SetPosition(options.FilterPanelHeight);
             // The query panel is shown when it was left open or when the query was in use.
-            this.SetDirtyFlag(options.get_ShowQueryPanel() || options.get_UseQuery());
+            this.SetDirtyFlag(options.ShowQueryPanel || options.UseQuery);
             // The global "open on page" setting wins. The page saved for this collection is used
             // only when that setting is Unknown, and Tabular is the fallback.
             if (pageKind == ActivePageKind.Unknown)
             {
-                pageKind = options.get_RecentPage();
+                pageKind = options.RecentPage;
             }
 
             this.queryHistory.Clear();
-            this.queryHistory.AddRange(options.get_RecentQueries());
+            this.queryHistory.AddRange(options.RecentQueries);
         }
 
         if (pageKind == ActivePageKind.Unknown)
@@ -1844,18 +1844,18 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         // A new entry is built on every save, so the stored settings for this collection are
         // replaced as a whole. That includes a copy of the current query history.
         CollectionOptions2 map = new CollectionOptions2();
-        map.set_CollectionName(this.collection.String_0);
-        map.set_Limit(this.Cell().imethod_1());
-        map.set_Query(this.Rule().imethod_1());
-        map.set_Projection(this.Guide().imethod_1());
-        map.set_Sort(this.Marker().imethod_1());
-        map.set_QueryLimit(this.Stroke().imethod_1());
-        map.set_QuerySkip(this.Hue().imethod_1());
-        map.set_UseQuery(!this.queryDisabled);
-        map.set_FilterPanelHeight(this.Position());
-        map.set_ShowQueryPanel(this.IsDirtyFlag());
-        map.set_RecentPage(ToActivePageKind(this.activePage));
-        map.get_RecentQueries().AddRange(this.queryHistory);
+        map.CollectionName = this.collection.String_0;
+        map.Limit = this.Cell().imethod_1();
+        map.Query = this.Rule().imethod_1();
+        map.Projection = this.Guide().imethod_1();
+        map.Sort = this.Marker().imethod_1();
+        map.QueryLimit = this.Stroke().imethod_1();
+        map.QuerySkip = this.Hue().imethod_1();
+        map.UseQuery = !this.queryDisabled;
+        map.FilterPanelHeight = this.Position();
+        map.ShowQueryPanel = this.IsDirtyFlag();
+        map.RecentPage = ToActivePageKind(this.activePage);
+        map.RecentQueries.AddRange(this.queryHistory);
         documentsLayout.SaveCollection(map);
     }
 

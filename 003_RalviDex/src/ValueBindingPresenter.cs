@@ -10,10 +10,10 @@ public class ValueBindingPresenter : BasePresenter<IEditorProperties, IHeaderSet
     /// </summary>
     protected override void OnModelChanged()
     {
-        ControlBinder.BindView(get_First().GetParentNode(), get_Second().GetHeaderLabel());
-        ControlBinder.BindView(get_First().GetOwnerNode(), get_Second().GetHeaderIcon());
-        get_Second().SetHeaderText(get_First().GetDisplayText());
-        get_Second().SetHeaderTooltip(get_First().GetDescription());
-        get_Second().SetHeaderSize(get_First().GetMaxLength(), get_First().GetPriority());
+        ControlBinder.BindView(First.GetParentNode(), Second.GetHeaderLabel());
+        ControlBinder.BindView(First.GetOwnerNode(), Second.GetHeaderIcon());
+        Second.SetHeaderText(First.GetDisplayText());
+        Second.SetHeaderTooltip(First.GetDescription());
+        Second.SetHeaderSize(First.GetMaxLength(), First.GetPriority());
     }
 }

@@ -8,6 +8,6 @@ internal class ValuePresenter2 : BasePresenter<IExecutionModel, ISearchable>, IP
     /// </summary>
     protected override void OnModelChanged()
     {
-        base.get_Second().FindItems(base.get_First().imethod_11());
+        base.Second.FindItems(base.First.imethod_11());
     }
 }

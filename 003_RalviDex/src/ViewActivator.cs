@@ -63,7 +63,7 @@ class ViewActivator : IEntityHandler
     /// </summary>
     private static void OnViewClosed(IColorSource window)
     {
-        window.remove_Clicked(new ClickedHandler2(ViewActivator.OnViewClosed));
+        window.Clicked -= new ClickedHandler2(ViewActivator.OnViewClosed);
         // Reverse lookup by reference identity of the window, because the table is keyed by
         // document.
         IDocumentRef documentRef = _viewTable.Cast<DictionaryEntry>()

@@ -111,7 +111,7 @@ internal class ViewOpener : IDocumentSaver
 	/// </summary>
 	private void OnViewClosed(IColorSource page)
 	{
-		page.remove_Clicked(new ClickedHandler2(this.OnViewClosed));
+		page.Clicked -= new ClickedHandler2(this.OnViewClosed);
 		var closed = openedViews.Where((OpenedView opened) => (object)opened.view == (object)page).FirstOrDefault();
 		// List.Remove on a null item returns false and does not throw.
 		openedViews.Remove(closed);

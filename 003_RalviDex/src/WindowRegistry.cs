@@ -46,7 +46,7 @@ class WindowRegistry : IEntityVisitor
 
     private static void OnWindowClosed(IColorSource window)
     {
-        window.remove_Clicked(new ClickedHandler2(OnWindowClosed));
+        window.Clicked -= new ClickedHandler2(OnWindowClosed);
         foreach (var entry in _windows)
         {
             if (entry.Value != window)
@@ -64,6 +64,6 @@ class WindowRegistry : IEntityVisitor
     internal static void RegisterWindow(IEntityCriteria criteria, IRoleEditor2 window)
     {
         _windows.Add(criteria, (IColorSource)window);
-        window.add_Clicked(new ClickedHandler2(OnWindowClosed));
+        window.Clicked += new ClickedHandler2(OnWindowClosed);
     }
 }
