@@ -32,13 +32,13 @@ sealed class DocumentCollectionBinder : IRequestProcessor {
 		_presenter.AddStartHandler(new StartHandler(OnStarted));
 		_presenter.AddCloseHandler(new CompletedHandler(OnClosed));
 
-		BindingExtensions3.BindEditor(_presenter.GetFirstQuery(), _view.get_PrimaryItemHandle());
-		BindingExtensions3.BindEditor(_presenter.GetSecondQuery(), _view.get_SecondaryItemHandle());
+		BindingExtensions3.BindEditor(_presenter.GetFirstQuery(), _view.PrimaryItemHandle);
+		BindingExtensions3.BindEditor(_presenter.GetSecondQuery(), _view.SecondaryItemHandle);
 		BindingExtensions22.BindOptions(_presenter.GetThirdField(), _view.get_FirstOptionsItem());
 		BindingExtensions22.BindOptions(_presenter.GetFourthField(), _view.get_SecondOptionsItem());
-		BindingExtensions3.BindEditor(_presenter.GetCursor(), _view.get_EditorItem());
-		BindingExtensions22.BindOptions(_presenter.GetFirstField(), _view.get_AddItem());
-		BindingExtensions22.BindOptions(_presenter.GetSecondField(), _view.get_RemoveItem());
+		BindingExtensions3.BindEditor(_presenter.GetCursor(), _view.EditorItem);
+		BindingExtensions22.BindOptions(_presenter.GetFirstField(), _view.AddItem);
+		BindingExtensions22.BindOptions(_presenter.GetSecondField(), _view.RemoveItem);
 
 		_view.AddContentChangedHandler(new DocumentHandler4(OnInsertDocument));
 		_view.AddPreviewHandler(new DocumentHandler2(OnUpdateDocument));

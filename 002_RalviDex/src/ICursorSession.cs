@@ -33,25 +33,25 @@ internal interface ICursorSession : IDisposable
 	void SetServiceMode(bool value);
 
 	/// <summary>
-	/// The get_ prefixes make these plain methods. They are not properties.
+	/// Read-only handles on the session's toolbar items.
 	/// </summary>
-	ButtonSet get_PrimaryItemHandle();
+	ButtonSet PrimaryItemHandle { get; }
 
-	ButtonSet get_SecondaryItemHandle();
+	ButtonSet SecondaryItemHandle { get; }
 
-	SpinBinding get_EditorItem();
+	SpinBinding EditorItem { get; }
 
-	IColumnView get_AddItem();
+	IColumnView AddItem { get; }
 
-	IColumnView get_RemoveItem();
+	IColumnView RemoveItem { get; }
 
-	IColumnView get_SaveItem();
+	IColumnView SaveItem { get; }
 
-	IColumnView get_RefreshItem();
+	IColumnView RefreshItem { get; }
 
-	IColumnView get_PreviousNavItem();
+	IColumnView PreviousNavItem { get; }
 
-	IColumnView get_NextNavItem();
+	IColumnView NextNavItem { get; }
 
 	/// <summary>
 	/// Each event has a matching Remove method. Pass it the same delegate instance or the handler

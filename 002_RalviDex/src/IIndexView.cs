@@ -10,12 +10,6 @@ internal interface IIndexView
     StateNotifier LoadCommand();
     IDocumentBatch2 ResultSink();
     bool IsBusy();
-    /// <summary>
-    /// Event accessors written as add_ and remove_ methods, so a subscriber must call remove_ to
-    /// detach.
-    /// </summary>
-    void add_Refreshed(Completed handler);
-    void remove_Refreshed(Completed handler);
-    void add_Completed(ExpressionFlagHandler handler);
-    void remove_Completed(ExpressionFlagHandler handler);
+    event Completed Refreshed;
+    event ExpressionFlagHandler Completed;
 }

@@ -1,11 +1,11 @@
 /// <summary>
-/// The get_ prefixes make these plain methods. They are not properties.
+/// Read-only bindings for the dialog's inputs.
 /// </summary>
 internal interface IPageSettings3 : IFormLayout
 {
-	TextBinding get_KeyInput();
+	TextBinding KeyInput { get; }
 
-	TextBinding get_ProductNameInput();
+	TextBinding ProductNameInput { get; }
 
-	TextBinding get_UserNameInput();
+	TextBinding UserNameInput { get; }
 }

@@ -1,6 +1,5 @@
 /// <summary>
-/// Query editor contract; get_ and set_ methods take the place of properties for the actions, views
-/// and splitter.
+/// Query editor contract; properties for the actions, views and splitter.
 /// </summary>
 internal interface IQueryEditor3 : ISettingsView2
 {
@@ -9,12 +8,11 @@ internal interface IQueryEditor3 : ISettingsView2
     void SetEditorFont(string fontName, int fontSize);
     void SelectEditorTab();
     void SetStatusText(string text);
-    IColumnView get_RefreshAction();
-    IColumnView get_StopAction();
-    IColumnView get_RunAction();
-    TextBinding get_ResultsView();
-    TextBinding get_EditorView();
-    int get_SplitterPosition();
-    void set_SplitterPosition(int position);
-    IDocumentEditor4 get_Viewer();
+    IColumnView RefreshAction { get; }
+    IColumnView StopAction { get; }
+    IColumnView RunAction { get; }
+    TextBinding ResultsView { get; }
+    TextBinding EditorView { get; }
+    int SplitterPosition { get; set; }
+    IDocumentEditor4 Viewer { get; }
 }

@@ -198,9 +198,9 @@ internal class CollectionValidationPresenter : WindowPresenterBase2<IDocumentPag
     /// </summary>
     private void UpdateButtons()
     {
-        base.Second.Grid.set_Enabled(base.First.IsSaved());
-        base.Second.Sidebar.set_Enabled(base.First.IsReloaded());
-        base.Second.Menu.set_Enabled(base.First.IsCommitted());
+        base.Second.Grid.Enabled = base.First.IsSaved();
+        base.Second.Sidebar.Enabled = base.First.IsReloaded();
+        base.Second.Menu.Enabled = base.First.IsCommitted();
     }
 
     private void OnReloadClicked(ITextEdit sender)

@@ -19,7 +19,7 @@ public class CommandBindingAdapter : LabelBindingAdapter, IActivatable
 
 	public void SetEnabled(bool enabled)
 	{
-		command.set_Enabled(enabled);
+		command.Enabled = enabled;
 	}
 
 	public void Activate()

@@ -1495,7 +1495,7 @@ internal class ConnectionPropertiesModel : ObservableModelBase, IPropertyEditor,
         Stamp().SetEnabled(Seal().GetEnabled());
         Footer().SetIsOpen(validSshTunnel);
         Header().SetIsOpen(connectionModifiable);
-        Handle.SetIsOpen(connectionModifiable && Groups().IsEmpty() is false);
+        base.Handle.SetIsOpen(connectionModifiable && Groups().IsEmpty() is false);
     }
 
     private void LoadCertificateSubject()

@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 /// <summary>
 /// Shared editor state, where StateChanged uses NotifiedHandler, separate from the typed
 /// ValueChanged in IValueHolder.
@@ -8,33 +6,13 @@ public interface IObservable
 {
 	void Focus2();
 
-	[SpecialName]
-	string get_Text();
+	string Text { get; set; }
 
-	[SpecialName]
-	void set_Text(string text);
+	bool Enabled { get; set; }
 
-	[SpecialName]
-	bool get_Enabled();
+	bool Visible { get; set; }
 
-	[SpecialName]
-	void set_Enabled(bool enabled);
+	bool ReadOnly { get; set; }
 
-	[SpecialName]
-	bool get_Visible();
-
-	[SpecialName]
-	void set_Visible(bool visible);
-
-	[SpecialName]
-	bool get_ReadOnly();
-
-	[SpecialName]
-	void set_ReadOnly(bool readOnly);
-
-	[SpecialName]
-	void add_StateChanged(NotifiedHandler handler);
-
-	[SpecialName]
-	void remove_StateChanged(NotifiedHandler handler);
+	event NotifiedHandler StateChanged;
 }

@@ -11,35 +11,35 @@ public class LabelBindingAdapter : IControlBinding
 		this.control = control;
 	}
 
-	public void SetLabel(string text) { control.set_Text(text); }
+	public void SetLabel(string text) { control.Text = text; }
 
-	public void SetVisible(bool enabled) { control.set_Enabled(enabled); }
+	public void SetVisible(bool enabled) { control.Enabled = enabled; }
 
-	public void SetReadOnly(bool visible) { control.set_Visible(visible); }
+	public void SetReadOnly(bool visible) { control.Visible = visible; }
 
-	public void SetRequired(bool readOnly) { control.set_ReadOnly(readOnly); }
+	public void SetRequired(bool readOnly) { control.ReadOnly = readOnly; }
 
 	public void Refresh() { control.Focus2(); }
 
 	public void imethod_0() { control.Focus2(); }
 
-	public string imethod_1() { return control.get_Text(); }
+	public string imethod_1() { return control.Text; }
 
-	public void imethod_2(string text) { control.set_Text(text); }
+	public void imethod_2(string text) { control.Text = text; }
 
-	public bool imethod_3() { return control.get_Enabled(); }
+	public bool imethod_3() { return control.Enabled; }
 
-	public void imethod_4(bool enabled) { control.set_Enabled(enabled); }
+	public void imethod_4(bool enabled) { control.Enabled = enabled; }
 
-	public bool imethod_5() { return control.get_Visible(); }
+	public bool imethod_5() { return control.Visible; }
 
-	public void imethod_6(bool visible) { control.set_Visible(visible); }
+	public void imethod_6(bool visible) { control.Visible = visible; }
 
-	public bool imethod_7() { return control.get_ReadOnly(); }
+	public bool imethod_7() { return control.ReadOnly; }
 
-	public void imethod_8(bool readOnly) { control.set_ReadOnly(readOnly); }
+	public void imethod_8(bool readOnly) { control.ReadOnly = readOnly; }
 
-	public void imethod_9(NotifiedHandler handler) { control.add_StateChanged(handler); }
+	public void imethod_9(NotifiedHandler handler) { control.StateChanged += handler; }
 
-	public void imethod_10(NotifiedHandler handler) { control.remove_StateChanged(handler); }
+	public void imethod_10(NotifiedHandler handler) { control.StateChanged -= handler; }
 }

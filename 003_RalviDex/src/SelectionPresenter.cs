@@ -37,18 +37,18 @@ internal class SelectionPresenter : PresenterBase<IConfigurable, IContentNode>, 
     }
     private void OnContentChanged(IValueChangedArgs<string> args)
     {
-        Subject().SetDescription(Provider().Content().Value());
+        Subject().SetDescription(Provider().Content().Value);
         UpdateButtonState();
     }
     private void OnContainerChanged(IValueChangedArgs<string> args)
     {
-        Subject().SetPath(Provider().Container().Value());
+        Subject().SetPath(Provider().Container().Value);
         UpdateButtonState();
     }
 
     private void OnHeaderChanged(IValueChangedArgs<bool> args)
     {
-        Subject().SetEnabled(Provider().Header().Value());
+        Subject().SetEnabled(Provider().Header().Value);
         UpdateButtonState();
     }
 }

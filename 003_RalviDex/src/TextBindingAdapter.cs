@@ -22,38 +22,38 @@ public class TextBindingAdapter : ITextBinding, IScriptEditorBinding
 
 	public string Value
 	{
-		get { return editor.get_Value(); }
-		set { editor.set_Value(value); }
+		get { return editor.Value; }
+		set { editor.Value = value; }
 	}
 
 	public string NewValue()
 	{
-		return editor.get_Value();
+		return editor.Value;
 	}
 
 	public string GetValue()
 	{
-		return editor.get_Value();
+		return editor.Value;
 	}
 
 	public void SetValue(string value)
 	{
-		editor.set_Value(value);
+		editor.Value = value;
 	}
 
 	public void SetVisible(bool enabled)
 	{
-		editor.set_Enabled(enabled);
+		editor.Enabled = enabled;
 	}
 
 	public void SetReadOnly(bool visible)
 	{
-		editor.set_Visible(visible);
+		editor.Visible = visible;
 	}
 
 	public void SetRequired(bool readOnly)
 	{
-		editor.set_ReadOnly(readOnly);
+		editor.ReadOnly = readOnly;
 	}
 
 	public void Refresh()
@@ -65,7 +65,7 @@ public class TextBindingAdapter : ITextBinding, IScriptEditorBinding
 	{
 		ValueChangedHandler<string> inner = value => handler(this);
 		handlers[handler] = inner;
-		editor.add_ValueChanged(inner);
+		editor.ValueChanged += inner;
 	}
 
 	public void RemoveValueChanged(ValueChangedHandler2<string> handler)
@@ -74,29 +74,29 @@ public class TextBindingAdapter : ITextBinding, IScriptEditorBinding
 		if (handlers.TryGetValue(handler, out inner))
 		{
 			handlers.Remove(handler);
-			editor.remove_ValueChanged(inner);
+			editor.ValueChanged -= inner;
 		}
 	}
 
 	public void imethod_0() { editor.Focus2(); }
 
-	public string imethod_1() { return editor.get_Text(); }
+	public string imethod_1() { return editor.Text; }
 
-	public void imethod_2(string text) { editor.set_Text(text); }
+	public void imethod_2(string text) { editor.Text = text; }
 
-	public bool imethod_3() { return editor.get_Enabled(); }
+	public bool imethod_3() { return editor.Enabled; }
 
-	public void imethod_4(bool enabled) { editor.set_Enabled(enabled); }
+	public void imethod_4(bool enabled) { editor.Enabled = enabled; }
 
-	public bool imethod_5() { return editor.get_Visible(); }
+	public bool imethod_5() { return editor.Visible; }
 
-	public void imethod_6(bool visible) { editor.set_Visible(visible); }
+	public void imethod_6(bool visible) { editor.Visible = visible; }
 
-	public bool imethod_7() { return editor.get_ReadOnly(); }
+	public bool imethod_7() { return editor.ReadOnly; }
 
-	public void imethod_8(bool readOnly) { editor.set_ReadOnly(readOnly); }
+	public void imethod_8(bool readOnly) { editor.ReadOnly = readOnly; }
 
-	public void imethod_9(NotifiedHandler handler) { editor.add_StateChanged(handler); }
+	public void imethod_9(NotifiedHandler handler) { editor.StateChanged += handler; }
 
-	public void imethod_10(NotifiedHandler handler) { editor.remove_StateChanged(handler); }
+	public void imethod_10(NotifiedHandler handler) { editor.StateChanged -= handler; }
 }

@@ -34,77 +34,77 @@ public class BarItemAdapter : IObservable, ITextEdit {
         Focus();
     }
 
-    [SpecialName]
-    public string get_Text() {
-        return this.barItem.Caption;
-    }
-    [SpecialName]
-    public void set_Text(string value) {
-        this.barItem.Caption = value;
-    }
-    [SpecialName]
-    public bool get_Enabled() {
-        return this.barItem.Enabled;
-    }
-    [SpecialName]
-    public void set_Enabled(bool value) {
-        this.barItem.Enabled = value;
-        // With hideWhenDisabled, visibility tracks the enabled state. Visibility changed on this
-        // path does not raise StateChanged; only set_Visible does.
-        if (this.hideWhenDisabled) {
-            this.barItem.Visibility = (value ? BarItemVisibility.Always : BarItemVisibility.Never);
+    public string Text {
+        get {
+            return this.barItem.Caption;
+        }
+        set {
+            this.barItem.Caption = value;
         }
     }
-    [SpecialName]
-    public bool get_Visible() {
-        // Only Always counts as visible, so OnlyInRuntime and OnlyInCustomizing read back as
-        // hidden.
-        return (this.barItem.Visibility == BarItemVisibility.Always);
+    public bool Enabled {
+        get {
+            return this.barItem.Enabled;
+        }
+        set {
+            this.barItem.Enabled = value;
+            // With hideWhenDisabled, visibility tracks the enabled state. Visibility changed on this
+            // path does not raise StateChanged; only set_Visible does.
+            if (this.hideWhenDisabled) {
+                this.barItem.Visibility = (value ? BarItemVisibility.Always : BarItemVisibility.Never);
+            }
+        }
     }
-    [SpecialName]
-    public void set_Visible(bool value) {
-        this.barItem.Visibility = (value ? BarItemVisibility.Always : BarItemVisibility.Never);
-        // Raised on every call, even when the visibility did not actually change.
-        if (this.stateChanged != null) {
-            this.stateChanged(this);
+    public bool Visible {
+        get {
+            // Only Always counts as visible, so OnlyInRuntime and OnlyInCustomizing read back as
+            // hidden.
+            return (this.barItem.Visibility == BarItemVisibility.Always);
+        }
+        set {
+            this.barItem.Visibility = (value ? BarItemVisibility.Always : BarItemVisibility.Never);
+            // Raised on every call, even when the visibility did not actually change.
+            if (this.stateChanged != null) {
+                this.stateChanged(this);
+            }
         }
     }
     /// <summary>
     /// A plain bar item has no editable state: this always reads false and the setter ignores its
     /// value.
     /// </summary>
-    [SpecialName]
-    public bool get_ReadOnly() {
-        return false;
-    }
-    [SpecialName]
-    public void set_ReadOnly(bool value) {
-    }
-    [SpecialName]
-    public void add_StateChanged(NotifiedHandler value) {
-        // Lock-free subscribe: read the list, build a combined copy, and publish it only if the
-        // field still holds what was read. Otherwise retry with the newer value. Removing a
-        // handler that is not subscribed leaves the list unchanged, and removing the last one sets
-        // the field to null.
-        NotifiedHandler current = this.stateChanged;
-        NotifiedHandler expected;
-        do {
-            expected = current;
-            NotifiedHandler updated = (NotifiedHandler) Delegate.Combine(expected, value);
-            current = Interlocked.CompareExchange<NotifiedHandler>(ref this.stateChanged, updated, expected);
+    public bool ReadOnly {
+        get {
+            return false;
         }
-        while (current != expected);
-    }
-    [SpecialName]
-    public void remove_StateChanged(NotifiedHandler value) {
-        NotifiedHandler current = this.stateChanged;
-        NotifiedHandler expected;
-        do {
-            expected = current;
-            NotifiedHandler updated = (NotifiedHandler) Delegate.Remove(expected, value);
-            current = Interlocked.CompareExchange<NotifiedHandler>(ref this.stateChanged, updated, expected);
+        set {
         }
-        while (current != expected);
+    }
+    public event NotifiedHandler StateChanged {
+        add {
+            // Lock-free subscribe: read the list, build a combined copy, and publish it only if the
+            // field still holds what was read. Otherwise retry with the newer value. Removing a
+            // handler that is not subscribed leaves the list unchanged, and removing the last one sets
+            // the field to null.
+            NotifiedHandler current = this.stateChanged;
+            NotifiedHandler expected;
+            do {
+                expected = current;
+                NotifiedHandler updated = (NotifiedHandler) Delegate.Combine(expected, value);
+                current = Interlocked.CompareExchange<NotifiedHandler>(ref this.stateChanged, updated, expected);
+            }
+            while (current != expected);
+        }
+        remove {
+            NotifiedHandler current = this.stateChanged;
+            NotifiedHandler expected;
+            do {
+                expected = current;
+                NotifiedHandler updated = (NotifiedHandler) Delegate.Remove(expected, value);
+                current = Interlocked.CompareExchange<NotifiedHandler>(ref this.stateChanged, updated, expected);
+            }
+            while (current != expected);
+        }
     }
     public void Focus2() {
     }
@@ -249,94 +249,88 @@ public abstract class BarEditItemAdapter<T> : IValueHolder<T>, IObservable {
     public void set_Hint(string value) {
         this.barEditItem.Hint = value;
     }
-    [SpecialName]
-    public string get_Text() {
-        return this.barEditItem.Caption;
-    }
-    
-    [SpecialName]
-    public void set_Text(string value) {
-        this.barEditItem.Caption = value;
-    }
-    
-    [SpecialName]
-    public bool get_Enabled() {
-        return this.barEditItem.Enabled;
-    }
-    
-    [SpecialName]
-    public void set_Enabled(bool value) {
-        this.barEditItem.Enabled = value;
-    }
-    
-    [SpecialName]
-    public bool get_Visible() {
-        return (this.barEditItem.Visibility == BarItemVisibility.Always);
-    }
-    
-    [SpecialName]
-    public void set_Visible(bool value) {
-        this.barEditItem.Visibility = (value ? BarItemVisibility.Always : BarItemVisibility.Never);
-        if (this.stateChanged != null) {
-            this.stateChanged(this);
+    public string Text {
+        get {
+            return this.barEditItem.Caption;
+        }
+        set {
+            this.barEditItem.Caption = value;
         }
     }
     
-    [SpecialName]
-    public bool get_ReadOnly() {
-        // The flag lives on the repository item, so every bar item sharing that repository item
-        // changes with it.
-        return this.barEditItem.Edit.ReadOnly;
-    }
-    
-    [SpecialName]
-    public void set_ReadOnly(bool value) {
-        this.barEditItem.Edit.ReadOnly = value;
-    }
-    
-    [SpecialName]
-    public void add_StateChanged(NotifiedHandler value) {
-        NotifiedHandler current = this.stateChanged;
-        NotifiedHandler expected;
-        do {
-            expected = current;
-            NotifiedHandler updated = (NotifiedHandler) Delegate.Combine(expected, value);
-            current = Interlocked.CompareExchange<NotifiedHandler>(ref this.stateChanged, updated, expected);
+    public bool Enabled {
+        get {
+            return this.barEditItem.Enabled;
         }
-        while (current != expected);
+        set {
+            this.barEditItem.Enabled = value;
+        }
     }
     
-    [SpecialName]
-    public void remove_StateChanged(NotifiedHandler value) {
-        NotifiedHandler current = this.stateChanged;
-        NotifiedHandler expected;
-        do {
-            expected = current;
-            NotifiedHandler updated = (NotifiedHandler) Delegate.Remove(expected, value);
-            current = Interlocked.CompareExchange<NotifiedHandler>(ref this.stateChanged, updated, expected);
+    public bool Visible {
+        get {
+            return (this.barEditItem.Visibility == BarItemVisibility.Always);
         }
-        while (current != expected);
-    }
-    [SpecialName]
-    public T get_Value() {
-        // Unboxing cast: a null EditValue throws when T is a value type, and a boxed value of
-        // another type (an int for T = decimal) throws InvalidCastException. For string, null
-        // comes back as null.
-        return (T) this.barEditItem.EditValue;
+        set {
+            this.barEditItem.Visibility = (value ? BarItemVisibility.Always : BarItemVisibility.Never);
+            if (this.stateChanged != null) {
+                this.stateChanged(this);
+            }
+        }
     }
     
-    [SpecialName]
-    public void set_Value(T value) {
-        // Programmatic writes must not look like user edits: while the counter is above zero,
-        // OnEditValueChanged drops the ValueChanged notification. A counter rather than a flag
-        // keeps nested writes suppressed until the outermost one returns, and the finally restores
-        // it even if the editor throws.
-        this.suppressNotifications++;
-        try {
-            this.barEditItem.EditValue = value;
+    public bool ReadOnly {
+        get {
+            // The flag lives on the repository item, so every bar item sharing that repository item
+            // changes with it.
+            return this.barEditItem.Edit.ReadOnly;
         }
-        finally {
-            this.suppressNotifications--;
+        set {
+            this.barEditItem.Edit.ReadOnly = value;
+        }
+    }
+    
+    public event NotifiedHandler StateChanged {
+        add {
+            NotifiedHandler current = this.stateChanged;
+            NotifiedHandler expected;
+            do {
+                expected = current;
+                NotifiedHandler updated = (NotifiedHandler) Delegate.Combine(expected, value);
+                current = Interlocked.CompareExchange<NotifiedHandler>(ref this.stateChanged, updated, expected);
+            }
+            while (current != expected);
+        }
+        remove {
+            NotifiedHandler current = this.stateChanged;
+            NotifiedHandler expected;
+            do {
+                expected = current;
+                NotifiedHandler updated = (NotifiedHandler) Delegate.Remove(expected, value);
+                current = Interlocked.CompareExchange<NotifiedHandler>(ref this.stateChanged, updated, expected);
+            }
+            while (current != expected);
+        }
+    }
+    public T Value {
+        get {
+            // Unboxing cast: a null EditValue throws when T is a value type, and a boxed value of
+            // another type (an int for T = decimal) throws InvalidCastException. For string, null
+            // comes back as null.
+            return (T) this.barEditItem.EditValue;
+        }
+        set {
+            // Programmatic writes must not look like user edits: while the counter is above zero,
+            // OnEditValueChanged drops the ValueChanged notification. A counter rather than a flag
+            // keeps nested writes suppressed until the outermost one returns, and the finally restores
+            // it even if the editor throws.
+            this.suppressNotifications++;
+            try {
+                this.barEditItem.EditValue = value;
+            }
+            finally {
+                this.suppressNotifications--;
+            }
         }
     }
 
@@ -345,28 +339,27 @@ public abstract class BarEditItemAdapter<T> : IValueHolder<T>, IObservable {
         return this.barEditItem;
     }
 
-    [SpecialName]
-    public void add_ValueChanged(ValueChangedHandler<T> value) {
-        ValueChangedHandler<T> current = this.valueChanged;
-        ValueChangedHandler<T> expected;
-        do {
-            expected = current;
-            ValueChangedHandler<T> updated = (ValueChangedHandler<T>) Delegate.Combine(expected, value);
-            current = Interlocked.CompareExchange<ValueChangedHandler<T>>(ref this.valueChanged, updated, expected);
+    public event ValueChangedHandler<T> ValueChanged {
+        add {
+            ValueChangedHandler<T> current = this.valueChanged;
+            ValueChangedHandler<T> expected;
+            do {
+                expected = current;
+                ValueChangedHandler<T> updated = (ValueChangedHandler<T>) Delegate.Combine(expected, value);
+                current = Interlocked.CompareExchange<ValueChangedHandler<T>>(ref this.valueChanged, updated, expected);
+            }
+            while (current != expected);
         }
-        while (current != expected);
-    }
-    
-    [SpecialName]
-    public void remove_ValueChanged(ValueChangedHandler<T> value) {
-        ValueChangedHandler<T> current = this.valueChanged;
-        ValueChangedHandler<T> expected;
-        do {
-            expected = current;
-            ValueChangedHandler<T> updated = (ValueChangedHandler<T>) Delegate.Remove(expected, value);
-            current = Interlocked.CompareExchange<ValueChangedHandler<T>>(ref this.valueChanged, updated, expected);
+        remove {
+            ValueChangedHandler<T> current = this.valueChanged;
+            ValueChangedHandler<T> expected;
+            do {
+                expected = current;
+                ValueChangedHandler<T> updated = (ValueChangedHandler<T>) Delegate.Remove(expected, value);
+                current = Interlocked.CompareExchange<ValueChangedHandler<T>>(ref this.valueChanged, updated, expected);
+            }
+            while (current != expected);
         }
-        while (current != expected);
     }
     
 
@@ -391,73 +384,68 @@ public class StaticBarItemAdapter : IObservable, ILabelHandle {
     }
     public void Focus2() {
     }
-    [SpecialName]
-    public string get_Text() {
-        return this.barStaticItem.Caption;
+    public string Text {
+        get {
+            return this.barStaticItem.Caption;
+        }
+        set {
+            this.barStaticItem.Caption = value;
+        }
     }
     
-    [SpecialName]
-    public void set_Text(string value) {
-        this.barStaticItem.Caption = value;
+    public bool Enabled {
+        get {
+            return this.barStaticItem.Enabled;
+        }
+        set {
+            this.barStaticItem.Enabled = value;
+        }
     }
     
-    [SpecialName]
-    public bool get_Enabled() {
-        return this.barStaticItem.Enabled;
-    }
-    
-    [SpecialName]
-    public void set_Enabled(bool value) {
-        this.barStaticItem.Enabled = value;
-    }
-    
-    [SpecialName]
-    public bool get_Visible() {
-        return (this.barStaticItem.Visibility == BarItemVisibility.Always);
-    }
-    
-    [SpecialName]
-    public void set_Visible(bool value) {
-        this.barStaticItem.Visibility = (value ? BarItemVisibility.Always : BarItemVisibility.Never);
-        if (this.stateChanged != null) {
-            this.stateChanged(this);
+    public bool Visible {
+        get {
+            return (this.barStaticItem.Visibility == BarItemVisibility.Always);
+        }
+        set {
+            this.barStaticItem.Visibility = (value ? BarItemVisibility.Always : BarItemVisibility.Never);
+            if (this.stateChanged != null) {
+                this.stateChanged(this);
+            }
         }
     }
     
     /// <summary>
     /// Status-bar labels are never editable, so read-only is always false.
     /// </summary>
-    [SpecialName]
-    public bool get_ReadOnly() {
-        return false;
-    }
-    
-    [SpecialName]
-    public void set_ReadOnly(bool value) {
-    }
-    
-    [SpecialName]
-    public void add_StateChanged(NotifiedHandler value) {
-        NotifiedHandler current = this.stateChanged;
-        NotifiedHandler expected;
-        do {
-            expected = current;
-            NotifiedHandler updated = (NotifiedHandler) Delegate.Combine(expected, value);
-            current = Interlocked.CompareExchange<NotifiedHandler>(ref this.stateChanged, updated, expected);
+    public bool ReadOnly {
+        get {
+            return false;
         }
-        while (current != expected);
+        set {
+        }
     }
     
-    [SpecialName]
-    public void remove_StateChanged(NotifiedHandler value) {
-        NotifiedHandler current = this.stateChanged;
-        NotifiedHandler expected;
-        do {
-            expected = current;
-            NotifiedHandler updated = (NotifiedHandler) Delegate.Remove(expected, value);
-            current = Interlocked.CompareExchange<NotifiedHandler>(ref this.stateChanged, updated, expected);
+    public event NotifiedHandler StateChanged {
+        add {
+            NotifiedHandler current = this.stateChanged;
+            NotifiedHandler expected;
+            do {
+                expected = current;
+                NotifiedHandler updated = (NotifiedHandler) Delegate.Combine(expected, value);
+                current = Interlocked.CompareExchange<NotifiedHandler>(ref this.stateChanged, updated, expected);
+            }
+            while (current != expected);
         }
-        while (current != expected);
+        remove {
+            NotifiedHandler current = this.stateChanged;
+            NotifiedHandler expected;
+            do {
+                expected = current;
+                NotifiedHandler updated = (NotifiedHandler) Delegate.Remove(expected, value);
+                current = Interlocked.CompareExchange<NotifiedHandler>(ref this.stateChanged, updated, expected);
+            }
+            while (current != expected);
+        }
     }
     
 }
@@ -558,46 +546,45 @@ public abstract class EditorAdapter<T> : ControlAdapter, IValueHolder<T>, IObser
             this.valueChanged(this);
         }
     }
-    [SpecialName]
-    public T get_Value() {
-        // Same cast rules: null fails for bool, decimal and Color, and a different boxed type
-        // fails for any T.
-        return (T) this.editor.EditValue;
+    public T Value {
+        get {
+            // Same cast rules: null fails for bool, decimal and Color, and a different boxed type
+            // fails for any T.
+            return (T) this.editor.EditValue;
+        }
+        set {
+            // Same rule as the bar-item version: values set here never raise ValueChanged, so
+            // listeners only hear about edits made through the UI.
+            this.suppressNotifications++;
+            try {
+                this.editor.EditValue = value;
+            }
+            finally {
+                this.suppressNotifications--;
+            }
+        }
     }
-    
-    [SpecialName]
-    public void set_Value(T value) {
-        // Same rule as the bar-item version: values set here never raise ValueChanged, so
-        // listeners only hear about edits made through the UI.
-        this.suppressNotifications++;
-        try {
-            this.editor.EditValue = value;
+    public event ValueChangedHandler<T> ValueChanged {
+        add {
+            ValueChangedHandler<T> current = this.valueChanged;
+            ValueChangedHandler<T> expected;
+            do {
+                expected = current;
+                ValueChangedHandler<T> updated = (ValueChangedHandler<T>) Delegate.Combine(expected, value);
+                current = Interlocked.CompareExchange<ValueChangedHandler<T>>(ref this.valueChanged, updated, expected);
+            }
+            while (current != expected);
         }
-        finally {
-            this.suppressNotifications--;
+        remove {
+            ValueChangedHandler<T> current = this.valueChanged;
+            ValueChangedHandler<T> expected;
+            do {
+                expected = current;
+                ValueChangedHandler<T> updated = (ValueChangedHandler<T>) Delegate.Remove(expected, value);
+                current = Interlocked.CompareExchange<ValueChangedHandler<T>>(ref this.valueChanged, updated, expected);
+            }
+            while (current != expected);
         }
-    }
-    [SpecialName]
-    public void add_ValueChanged(ValueChangedHandler<T> value) {
-        ValueChangedHandler<T> current = this.valueChanged;
-        ValueChangedHandler<T> expected;
-        do {
-            expected = current;
-            ValueChangedHandler<T> updated = (ValueChangedHandler<T>) Delegate.Combine(expected, value);
-            current = Interlocked.CompareExchange<ValueChangedHandler<T>>(ref this.valueChanged, updated, expected);
-        }
-        while (current != expected);
-    }
-    [SpecialName]
-    public void remove_ValueChanged(ValueChangedHandler<T> value) {
-        ValueChangedHandler<T> current = this.valueChanged;
-        ValueChangedHandler<T> expected;
-        do {
-            expected = current;
-            ValueChangedHandler<T> updated = (ValueChangedHandler<T>) Delegate.Remove(expected, value);
-            current = Interlocked.CompareExchange<ValueChangedHandler<T>>(ref this.valueChanged, updated, expected);
-        }
-        while (current != expected);
     }
 }
 
@@ -650,76 +637,72 @@ public abstract class ControlAdapter : IObservable {
     protected virtual void ApplyVisible(bool value) {
         control.Visible = value;
     }
-    [SpecialName]
-    public string get_Text() {
-        return this.control.Text;
-    }
-    [SpecialName]
-    public void set_Text(string value) {
-        this.control.Text = value;
-    }
-    
-    [SpecialName]
-    public bool get_Enabled() {
-        // Reads the control directly, so anything a subclass changes in ApplyEnabled is not
-        // reflected here.
-        return this.control.Enabled;
-    }
-    
-    [SpecialName]
-    public void set_Enabled(bool value) {
-        this.ApplyEnabled(value);
-    }
-    
-    [SpecialName]
-    public bool get_Visible() {
-        return this.control.Visible;
-    }
-    
-    /// <summary>
-    /// Notifies after ApplyVisible, so listeners already see the new state of the control and any
-    /// label.
-    /// </summary>
-    [SpecialName]
-    public void set_Visible(bool value) {
-        this.ApplyVisible(value);
-        if (this.stateChanged != null) {
-            stateChanged(this);
+    public string Text {
+        get {
+            return this.control.Text;
+        }
+        set {
+            this.control.Text = value;
         }
     }
     
-    [SpecialName]
-    public bool get_ReadOnly() {
-        return this.QueryReadOnly();
-    }
-    
-    [SpecialName]
-    public void set_ReadOnly(bool value) {
-        this.ApplyReadOnly(value);
-    }
-    
-    [SpecialName]
-    public void add_StateChanged(NotifiedHandler value) {
-        NotifiedHandler current = this.stateChanged;
-        NotifiedHandler expected;
-        do {
-            expected = current;
-            NotifiedHandler updated = (NotifiedHandler) Delegate.Combine(expected, value);
-            current = Interlocked.CompareExchange<NotifiedHandler>(ref this.stateChanged, updated, expected);
+    public bool Enabled {
+        get {
+            // Reads the control directly, so anything a subclass changes in ApplyEnabled is not
+            // reflected here.
+            return this.control.Enabled;
         }
-        while (current != expected);
+        set {
+            this.ApplyEnabled(value);
+        }
     }
     
-    [SpecialName]
-    public void remove_StateChanged(NotifiedHandler value) {
-        NotifiedHandler current = this.stateChanged;
-        NotifiedHandler expected;
-        do {
-            expected = current;
-            NotifiedHandler updated = (NotifiedHandler) Delegate.Remove(expected, value);
-            current = Interlocked.CompareExchange<NotifiedHandler>(ref this.stateChanged, updated, expected);
+    public bool Visible {
+        get {
+            return this.control.Visible;
         }
-        while (current != expected);
+        /// <summary>
+        /// Notifies after ApplyVisible, so listeners already see the new state of the control and any
+        /// label.
+        /// </summary>
+        set {
+            this.ApplyVisible(value);
+            if (this.stateChanged != null) {
+                stateChanged(this);
+            }
+        }
+    }
+    
+    public bool ReadOnly {
+        get {
+            return this.QueryReadOnly();
+        }
+        set {
+            this.ApplyReadOnly(value);
+        }
+    }
+    
+    public event NotifiedHandler StateChanged {
+        add {
+            NotifiedHandler current = this.stateChanged;
+            NotifiedHandler expected;
+            do {
+                expected = current;
+                NotifiedHandler updated = (NotifiedHandler) Delegate.Combine(expected, value);
+                current = Interlocked.CompareExchange<NotifiedHandler>(ref this.stateChanged, updated, expected);
+            }
+            while (current != expected);
+        }
+        remove {
+            NotifiedHandler current = this.stateChanged;
+            NotifiedHandler expected;
+            do {
+                expected = current;
+                NotifiedHandler updated = (NotifiedHandler) Delegate.Remove(expected, value);
+                current = Interlocked.CompareExchange<NotifiedHandler>(ref this.stateChanged, updated, expected);
+            }
+            while (current != expected);
+        }
     }
     public virtual void Focus2() {
         // CanFocus is false for hidden or disabled controls, so this call does nothing for them
