@@ -5,7 +5,7 @@ using System.IO;
 /// Editor font, flags and scan paths, read and written as one settings record.
 /// </summary>
 [Priority(5)]
-internal sealed class AppSettings : IRowSink2
+internal sealed class ShellOptions : IEntityWriter
 {
     private readonly ItemCollection4<PersistentState> _providers;
     private readonly IList<string> _scanPaths;
@@ -19,10 +19,10 @@ internal sealed class AppSettings : IRowSink2
     private event SettingChangedHandler Changed;
 
     /// <summary>
-    /// Defaults are used until WriteRowSpan loads stored values: Segoe UI, size 10, enabled, not
+    /// Defaults are used until LoadFrom loads stored values: Segoe UI, size 10, enabled, not
     /// compact.
     /// </summary>
-    public AppSettings()
+    public ShellOptions()
     {
         _providers = new ItemCollection4<PersistentState>();
         _scanPaths = new List<string>();
@@ -37,9 +37,9 @@ internal sealed class AppSettings : IRowSink2
     /// enabled is forced off. Before 5, compact is forced off. Before 3, scan paths come from the
     /// defaults.
     /// </summary>
-    public void WriteRowSpan(IConfigReader2 nReader, int nVersion)
+    public void LoadFrom(ISettingsStore nReader, int nVersion)
     {
-        GetProviders().WriteRowSpan(nReader, nVersion);
+        GetProviders().LoadFrom(nReader, nVersion);
 
         if (nVersion < 4) { SetEnabled(false); }
         else { SetEnabled(nReader.GetBool("AutoReOpen", true)); }
@@ -58,11 +58,11 @@ internal sealed class AppSettings : IRowSink2
         SetFontSize(nReader.GetInt("MaximumRecords", GetFontSize()));
     }
     /// <summary>
-    /// Writes the same keys that WriteRowSpan reads, and inverts compact the same way.
+    /// Writes the same keys that LoadFrom reads, and inverts compact the same way.
     /// </summary>
-    public void WriteRowSource(IParameterSetter nWriter)
+    public void SaveTo(ISettingsWriter nWriter)
     {
-        GetProviders().WriteRowSource(nWriter);
+        GetProviders().SaveTo(nWriter);
 
         nWriter.SetBool("AutoReOpen", IsEnabled());
         nWriter.SetBool("SelectGuid", ShowNoticeEnabled());

@@ -6,7 +6,7 @@ using System.Globalization;
 /// <summary>
 /// Writes named settings to a status view; nested sinks and lists become grouped sections.
 /// </summary>
-internal sealed class ArgumentWriter : IParameterSetter
+internal sealed class ArgumentWriter : ISettingsWriter
 {
     private readonly IStatusView2 statusView;
     private readonly IStringTransformer transformer;
@@ -22,14 +22,14 @@ internal sealed class ArgumentWriter : IParameterSetter
         this.transformer = transformer;
     }
 
-    public void SetParameter(string name, IRowSink2 value)
+    public void SetParameter(string name, IEntityWriter value)
     {
         // The priority is read from a PriorityAttribute on the runtime type; with none it is 0.
         GetPriority(value.GetType(), out int priority);
         this.statusView.SetProgress(name, priority);
         // SetProgress and Reset bracket the nested writes, so the sink writes its own values in
         // between.
-        value.WriteRowSource(this);
+        value.SaveTo(this);
         this.statusView.Reset();
     }
 
@@ -37,7 +37,7 @@ internal sealed class ArgumentWriter : IParameterSetter
     /// Items are named by their position through FormatPrefixed(i), so their order determines the
     /// names.
     /// </summary>
-    public void WriteList<T>(string name, IList<T> items) where T : IRowSink2
+    public void WriteList<T>(string name, IList<T> items) where T : IEntityWriter
     {
         this.statusView.SetCount(name, items.Count);
         for (int i = 0; i < items.Count; i++)

@@ -19,19 +19,19 @@ internal sealed class CompositeWriter : StatefulBase2
         secondWriter = new RecentList(MethodBase.GetCurrentMethod()!.Name);
     }
 
-    public override void WriteRowSource(IParameterSetter formLanguage)
+    public override void SaveTo(ISettingsWriter formLanguage)
     {
         // The base writes first, then both lists receive the same arguments in a fixed order.
-        base.WriteRowSource(formLanguage);
-        FirstWriter().WriteRowSource(formLanguage);
-        SecondWriter().WriteRowSource(formLanguage);
+        base.SaveTo(formLanguage);
+        FirstWriter().SaveTo(formLanguage);
+        SecondWriter().SaveTo(formLanguage);
     }
 
-    public override void WriteRowSpan(IConfigReader2 xSplitter, int resultCount)
+    public override void LoadFrom(ISettingsStore xSplitter, int resultCount)
     {
-        base.WriteRowSpan(xSplitter, resultCount);
-        FirstWriter().WriteRowSpan(xSplitter, resultCount);
-        SecondWriter().WriteRowSpan(xSplitter, resultCount);
+        base.LoadFrom(xSplitter, resultCount);
+        FirstWriter().LoadFrom(xSplitter, resultCount);
+        SecondWriter().LoadFrom(xSplitter, resultCount);
     }
 
     public RecentList FirstWriter()

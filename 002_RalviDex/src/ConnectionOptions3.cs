@@ -1,5 +1,5 @@
 [Priority(2)]
-internal sealed class ConnectionOptions3 : IRowSink2
+internal sealed class ConnectionOptions3 : IEntityWriter
 {
     public ConnectionOptions3()
     {
@@ -28,7 +28,7 @@ internal sealed class ConnectionOptions3 : IRowSink2
     /// When IsDefault2 is true the position and size values are not written, and reading them back
     /// leaves their current values.
     /// </summary>
-    public void WriteRowSource(IParameterSetter setter)
+    public void SaveTo(ISettingsWriter setter)
     {
         if (!IsDefault2)
         {
@@ -47,7 +47,7 @@ internal sealed class ConnectionOptions3 : IRowSink2
     /// Version 1 data stored only a left offset; a positive offset becomes a fixed layout, while
     /// zero keeps the default settings. From version 2 on, the full nested settings are read.
     /// </summary>
-    public void WriteRowSpan(IConfigReader2 reader, int version)
+    public void LoadFrom(ISettingsStore reader, int version)
     {
         IsDefault2 = reader.GetBool(StringLookup.GetString(-1399679604), false);
         Label2 = reader.GetString(StringLookup.GetString(-1399679588), string.Empty, false);

@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Drawing;
 
 /// <summary>
-/// Saved connection settings; WriteRowSpan reads older saved versions, down to version 1, and fills
+/// Saved connection settings; LoadFrom reads older saved versions, down to version 1, and fills
 /// gaps with the constructor defaults.
 /// </summary>
 [Priority(8)]
-internal sealed class ConnectionSettings22 : IRowSink2
+internal sealed class ConnectionSettings22 : IEntityWriter
 {
 	private ConnectionKind kind;
 
@@ -476,10 +476,10 @@ internal sealed class ConnectionSettings22 : IRowSink2
 	}
 
 	/// <summary>
-	/// Key order and conditions here must mirror WriteRowSpan, which reads the same keys under the
+	/// Key order and conditions here must mirror LoadFrom, which reads the same keys under the
 	/// same flags.
 	/// </summary>
-	public void WriteRowSource(IParameterSetter writer)
+	public void SaveTo(ISettingsWriter writer)
 	{
 		writer.SetStringFlag("ClientType", ToKindName(GetKind()), false);
 		// Only the fields of the current kind are written; an unknown kind throws before anything
@@ -534,7 +534,7 @@ internal sealed class ConnectionSettings22 : IRowSink2
 		writer.SetBool("MongoDBUsesSSL", GetAuthenticated());
 		writer.SetIntFlag("ConnectionTimeOut", GetConnectTimeout(), false);
 		writer.SetIntFlag("HeartbeatTimeOut", GetReadTimeout(), false);
-		IParameterSetter setter = writer;
+		ISettingsWriter setter = writer;
 		EncodingKind encodingKind = GetEncoding();
 		string preference;
 		switch (encodingKind)
@@ -581,7 +581,7 @@ internal sealed class ConnectionSettings22 : IRowSink2
 	/// name and description keep their defaults, below 7 the tag stays empty and below 2 no aliases
 	/// are read.
 	/// </summary>
-	public void WriteRowSpan(IConfigReader2 reader, int version)
+	public void LoadFrom(ISettingsStore reader, int version)
 	{
 		if (version >= 4)
 		{

@@ -3,7 +3,7 @@
 /// lookup string, with a 100 second timeout and no retries.
 /// </summary>
 [Priority(1)]
-internal sealed class ConnectionSettings32 : IRowSink2
+internal sealed class ConnectionSettings32 : IEntityWriter
 {
     private string host;
     private string database;
@@ -22,9 +22,9 @@ internal sealed class ConnectionSettings32 : IRowSink2
 
     /// <summary>
     /// Writes every field under its own key; the key strings must match those read back in
-    /// WriteRowSpan or values are lost on reload.
+    /// LoadFrom or values are lost on reload.
     /// </summary>
-    public void WriteRowSource(IParameterSetter setter)
+    public void SaveTo(ISettingsWriter setter)
     {
         setter.SetStringFlag(StringLookup.GetString(-1399708281), this.GetHost(), false);
         setter.SetStringFlag(StringLookup.GetString(-1399712868), this.GetDatabase(), false);
@@ -37,7 +37,7 @@ internal sealed class ConnectionSettings32 : IRowSink2
     /// Each read falls back to the current field value, so a missing key keeps the default or
     /// previously loaded setting. The span argument is not used.
     /// </summary>
-    public void WriteRowSpan(IConfigReader2 reader, int span)
+    public void LoadFrom(ISettingsStore reader, int span)
     {
         this.SetHost(reader.GetString(StringLookup.GetString(-1399708281), this.GetHost(), false));
         this.SetDatabase(reader.GetString(StringLookup.GetString(-1399712868), this.GetDatabase(), false));

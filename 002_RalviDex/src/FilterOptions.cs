@@ -13,18 +13,18 @@ internal sealed class FilterOptions : StatefulBase2
         SetLimit(300);
     }
 
-    public override void WriteRowSource(IParameterSetter setter)
+    public override void SaveTo(ISettingsWriter setter)
     {
-        base.WriteRowSource(setter);
-        // The three keys must match those read in WriteRowSpan, or saved values are lost.
+        base.SaveTo(setter);
+        // The three keys must match those read in LoadFrom, or saved values are lost.
         setter.SetStringFlag(StringLookup.GetString(-1399708327), GetCaption(), false);
         setter.SetStringFlag(StringLookup.GetString(-1399708308), GetFilter(), false);
         setter.SetIntFlag(StringLookup.GetString(-1399684401), GetLimit(), false);
     }
 
-    public override void WriteRowSpan(IConfigReader2 reader, int version)
+    public override void LoadFrom(ISettingsStore reader, int version)
     {
-        base.WriteRowSpan(reader, version);
+        base.LoadFrom(reader, version);
         // Each current value is passed as the fallback, so a key missing from older data keeps the
         // constructor default.
         SetCaption(reader.GetString(StringLookup.GetString(-1399708327), GetCaption(), false));

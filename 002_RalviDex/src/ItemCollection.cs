@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// Item list keyed by primary text plus secondary text; an empty secondary text marks the entry for
 /// the primary text alone.
 /// </summary>
-internal sealed class ItemCollection4<T> : IRowSink2, IEnumerable<T> where T : StatefulBase2, new()
+internal sealed class ItemCollection4<T> : IEntityWriter, IEnumerable<T> where T : StatefulBase2, new()
 {
   private readonly List<T> items;
 
@@ -84,12 +84,12 @@ internal sealed class ItemCollection4<T> : IRowSink2, IEnumerable<T> where T : S
     }
   }
 
-  public void WriteRowSource(IParameterSetter setter)
+  public void SaveTo(ISettingsWriter setter)
   {
     setter.WriteList<T>("docs", items);
   }
 
-  public void WriteRowSpan(IConfigReader2 reader, int version)
+  public void LoadFrom(ISettingsStore reader, int version)
   {
     reader.ReadObjectList<T>(items, "docs");
   }

@@ -14,15 +14,15 @@ internal sealed class ItemStore : StatefulBase2
     this.items = new List<ReportOptions>();
   }
 
-  public override void WriteRowSource(IParameterSetter aOwner)
+  public override void SaveTo(ISettingsWriter aOwner)
   {
-    base.WriteRowSource(aOwner);
+    base.SaveTo(aOwner);
     aOwner.WriteList<ReportOptions>(StringLookup.GetString(-1399712952), this.items);
   }
 
-  public override void WriteRowSpan(IConfigReader2 aOwner, int aVersion)
+  public override void LoadFrom(ISettingsStore aOwner, int aVersion)
   {
-    base.WriteRowSpan(aOwner, aVersion);
+    base.LoadFrom(aOwner, aVersion);
     aOwner.ReadObjectList<ReportOptions>(this.items, StringLookup.GetString(-1399712952));
   }
 

@@ -1,7 +1,7 @@
 using System;
 
 [Priority(1)]
-internal sealed class Message2 : IRowSink2
+internal sealed class Message2 : IEntityWriter
 {
     private int code;
     private string title;
@@ -37,10 +37,10 @@ internal sealed class Message2 : IRowSink2
     }
 
     /// <summary>
-    /// Writes the same three keys that WriteRowSpan reads back, so renaming one key on either side
+    /// Writes the same three keys that LoadFrom reads back, so renaming one key on either side
     /// breaks the round trip.
     /// </summary>
-    public void WriteRowSource(IParameterSetter setter)
+    public void SaveTo(ISettingsWriter setter)
     {
         setter.SetIntFlag(StringLookup.GetString(-1399710211), GetCode(), false);
         setter.SetStringFlag(StringLookup.GetString(-1399710458), GetBody(), false);
@@ -51,7 +51,7 @@ internal sealed class Message2 : IRowSink2
     /// The span argument is ignored. Code defaults to 0 and title to an empty string when absent,
     /// but body has no default supplied.
     /// </summary>
-    public void WriteRowSpan(IConfigReader2 reader, int span)
+    public void LoadFrom(ISettingsStore reader, int span)
     {
         SetCode(reader.GetInt32(StringLookup.GetString(-1399710211), 0));
         SetBody(reader.GetString(StringLookup.GetString(-1399710458), false));

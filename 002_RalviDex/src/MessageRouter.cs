@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// Saved filter options per server and collection: each FilterOptions keeps the server in its
 /// primary text and the collection in its secondary text.
 /// </summary>
-internal sealed class MessageRouter : IRowSink2
+internal sealed class MessageRouter : IEntityWriter
 {
     private readonly List<FilterOptions> handlers;
 
@@ -44,12 +44,12 @@ internal sealed class MessageRouter : IRowSink2
         }
     }
 
-    public void WriteRowSource(IParameterSetter writer)
+    public void SaveTo(ISettingsWriter writer)
     {
         writer.WriteList("Filters", handlers);
     }
 
-    public void WriteRowSpan(IConfigReader2 reader, int version)
+    public void LoadFrom(ISettingsStore reader, int version)
     {
         reader.ReadObjectList(handlers, "Filters");
     }

@@ -4,7 +4,7 @@ using System;
 /// Named reference saved with its own version number; the path key was added in stored version 2.
 /// </summary>
 [Priority(2)]
-sealed class NamedReference2 : IRowSink2
+sealed class NamedReference2 : IEntityWriter
 {
 
     #region АТРИБУТЫ
@@ -40,7 +40,7 @@ sealed class NamedReference2 : IRowSink2
 
     #region  ОВЕРРАЙД МЕТОДЫ  
 
-    public void WriteRowSource(IParameterSetter setter)
+    public void SaveTo(ISettingsWriter setter)
     {
         setter.SetIntFlag(StringLookup.GetString( -1399710211), GetVersion(), false);
 
@@ -58,7 +58,7 @@ sealed class NamedReference2 : IRowSink2
     /// storedVersion is the format version of the saved data, not the version field read on the
     /// previous line.
     /// </summary>
-    public void WriteRowSpan(IConfigReader2 reader, int storedVersion)
+    public void LoadFrom(ISettingsStore reader, int storedVersion)
     {
         SetVersion(reader.GetInt(StringLookup.GetString( -1399710211), 0));
         SetName(reader.GetString(StringLookup.GetString( -1399710455), string.Empty, false));

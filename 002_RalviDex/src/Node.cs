@@ -3,7 +3,7 @@
 /// through a flag writer and config reader.
 /// </summary>
 [Priority(1)]
-internal sealed class Node : IRowSink2
+internal sealed class Node : IEntityWriter
 {
     private string host;
     private int port;
@@ -35,10 +35,10 @@ internal sealed class Node : IRowSink2
 
     /// <summary>
     /// Writes a subset that depends on the flags: credentials only when authentication is on, and
-    /// then either the certificate pair or the database, never both. WriteRowSpan must read the
+    /// then either the certificate pair or the database, never both. LoadFrom must read the
     /// same keys under the same conditions or a saved file will load wrongly.
     /// </summary>
-    public void WriteRowSource(IParameterSetter writer)
+    public void SaveTo(ISettingsWriter writer)
     {
         writer.SetStringFlag(StringLookup.GetString(-1399711444), GetHost(), false);
         writer.SetIntFlag(StringLookup.GetString(-1399711433), GetPort(), false);
@@ -66,10 +66,10 @@ internal sealed class Node : IRowSink2
     }
 
     /// <summary>
-    /// Mirrors WriteRowSource branch for branch; fields in untaken branches keep their current
+    /// Mirrors SaveTo branch for branch; fields in untaken branches keep their current
     /// values rather than being reset.
     /// </summary>
-    public void WriteRowSpan(IConfigReader2 reader, int version)
+    public void LoadFrom(ISettingsStore reader, int version)
     {
         SetHost(reader.GetString(StringLookup.GetString(-1399711444), false));
         SetPort(reader.__nc5bde275e2016d6d09befa45(StringLookup.GetString(-1399711433)));

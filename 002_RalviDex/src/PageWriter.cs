@@ -24,7 +24,7 @@ internal sealed class PageWriter
     this.SetEncoding(Encoding.UTF8);
   }
 
-  public void SaveToFile(string filePath, IRowSink2 parameters)
+  public void SaveToFile(string filePath, IEntityWriter parameters)
   {
     XmlDocumentWriter writer = new XmlDocumentWriter(filePath, this.GetEncoding());
     // Show and Hide bracket the write; Hide is skipped if SetParameter throws.
@@ -33,7 +33,7 @@ internal sealed class PageWriter
     writer.Hide();
   }
 
-  public void SaveToStream(System.IO.Stream inputStream, IRowSink2 parameters)
+  public void SaveToStream(System.IO.Stream inputStream, IEntityWriter parameters)
   {
     XmlDocumentWriter writer = new XmlDocumentWriter(inputStream, this.GetEncoding());
     writer.Show();
@@ -45,14 +45,14 @@ internal sealed class PageWriter
   /// Despite the name this reads the file into parameters; Advance in finally runs even when
   /// reading fails.
   /// </summary>
-  public void SaveToFileWithCleanup<T>(string filePath, T parameters) where T : IRowSink2
+  public void SaveToFileWithCleanup<T>(string filePath, T parameters) where T : IEntityWriter
   {
     XPathReader reader = new XPathReader(filePath);
     reader.Reset();
     try
     {
       // Reading uses the same root name as saving, so a saved document loads back.
-      new SettingsReader(reader, this.transformer).ReadNested((IRowSink2) parameters, StringLookup.GetString(-1399678397), false);
+      new SettingsReader(reader, this.transformer).ReadNested((IEntityWriter) parameters, StringLookup.GetString(-1399678397), false);
     }
     finally
     {
@@ -60,13 +60,13 @@ internal sealed class PageWriter
     }
   }
 
-  public void SaveToStreamWithCleanup<T>(System.IO.Stream inputStream, T parameters) where T : IRowSink2
+  public void SaveToStreamWithCleanup<T>(System.IO.Stream inputStream, T parameters) where T : IEntityWriter
   {
     XPathReader reader = new XPathReader(inputStream);
     reader.Reset();
     try
     {
-      new SettingsReader(reader, this.transformer).ReadNested((IRowSink2) parameters, StringLookup.GetString(-1399678397), false);
+      new SettingsReader(reader, this.transformer).ReadNested((IEntityWriter) parameters, StringLookup.GetString(-1399678397), false);
     }
     finally
     {

@@ -2,7 +2,7 @@
 /// Window placement, layout and visibility that are stored between sessions
 /// </summary>
 [Priority(1)]
-internal sealed class PersistedSettings : IRowSink2
+internal sealed class PersistedSettings : IEntityWriter
 {
     private int left;
 
@@ -18,9 +18,9 @@ internal sealed class PersistedSettings : IRowSink2
 
     /// <summary>Writes the settings to the setter.</summary>
     /// <param name="setter">The setter.</param>
-    public void WriteRowSource(IParameterSetter setter)
+    public void SaveTo(ISettingsWriter setter)
     {
-        // The keys here must match the ones read in WriteRowSpan, or stored values are not found.
+        // The keys here must match the ones read in LoadFrom, or stored values are not found.
         setter.SetValue<int>(StringLookup.GetString(-1399709283), this.GetLeft());
         setter.SetValue<int>(StringLookup.GetString(-1399709279), this.GetTop());
         setter.SetStringFlag(StringLookup.GetString(-1399709258), EnumNameMapper.ToName(this.GetLayout()), false);
@@ -32,7 +32,7 @@ internal sealed class PersistedSettings : IRowSink2
     /// <summary>Reads the settings from the reader.</summary>
     /// <param name="reader">The reader.</param>
     /// <param name="version">The stored version.</param>
-    public void WriteRowSpan(IConfigReader2 reader, int version)
+    public void LoadFrom(ISettingsStore reader, int version)
     {
         // Each value falls back to the current field when its key is missing, so defaults set
         // before loading are kept.

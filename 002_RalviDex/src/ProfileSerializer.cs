@@ -3,7 +3,7 @@
 /// name.
 /// </summary>
 [Priority(1)]
-internal sealed class ProfileSerializer : IChangeNotifier2, IRowSink2
+internal sealed class ProfileSerializer : IChangeNotifier2, IEntityWriter
 {
     private ProfileModel model;
 
@@ -12,13 +12,13 @@ internal sealed class ProfileSerializer : IChangeNotifier2, IRowSink2
     }
 
     /// <summary>
-    /// The model must be set before saving, because WriteRowSource reads from it.
+    /// The model must be set before saving, because SaveTo reads from it.
     /// </summary>
     public void Attach(ProfileModel profile)
     {
         model = profile;
         PageWriter writer = new PageWriter();
-        writer.SaveToFile(profile.GetServerName(), (IRowSink2)this);
+        writer.SaveToFile(profile.GetServerName(), (IEntityWriter)this);
     }
 
     public void AttachTyped(ProfileModel profile)
@@ -29,10 +29,10 @@ internal sealed class ProfileSerializer : IChangeNotifier2, IRowSink2
     }
 
     /// <summary>
-    /// Keys here must match those read in WriteRowSpan; renaming one on only one side drops that
+    /// Keys here must match those read in LoadFrom; renaming one on only one side drops that
     /// field on reload.
     /// </summary>
-    public void WriteRowSource(IParameterSetter setter)
+    public void SaveTo(ISettingsWriter setter)
     {
         setter.SetStringFlag(StringLookup.GetString(-1399708566), model.GetIndexName().GetValue(), false);
         setter.SetStringFlag(StringLookup.GetString(-1399395892), model.GetIndexFields().GetValue(), false);
@@ -52,7 +52,7 @@ internal sealed class ProfileSerializer : IChangeNotifier2, IRowSink2
     /// <summary>
     /// The version is ignored, so every saved version is read with the same key set.
     /// </summary>
-    public void WriteRowSpan(IConfigReader2 reader, int version)
+    public void LoadFrom(ISettingsStore reader, int version)
     {
         model.GetIndexName().SetValue(reader.GetString(StringLookup.GetString(-1399708566), false));
         model.GetIndexFields().SetValue(reader.GetString(StringLookup.GetString(-1399395892), false));

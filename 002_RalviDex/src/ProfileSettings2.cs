@@ -1,5 +1,5 @@
 [Priority(2)]
-internal sealed class ProfileSettings2 : IRowSink2 {
+internal sealed class ProfileSettings2 : IEntityWriter {
     private readonly RecentList primaryStore;
 
     private readonly RecentList secondaryStore;
@@ -21,18 +21,18 @@ internal sealed class ProfileSettings2 : IRowSink2 {
         SetTertiaryPath(string.Empty);
         items = new ItemCollection4<CompositeWriter>();
         secondaryStore = new RecentList(StringLookup.GetString(-1399711019));
-        // Initial session count. WriteRowSpan keeps the current value when the stored key is
+        // Initial session count. LoadFrom keeps the current value when the stored key is
         // absent.
         SetSessionCount(1);
         SetTertiaryPath(string.Empty);
     }
 
-    public void WriteRowSource(IParameterSetter setter) {
+    public void SaveTo(ISettingsWriter setter) {
         setter.SetStringFlags(StringLookup.GetString(-1399710927), GetPrimaryPath(), true, false);
         setter.SetStringFlags(StringLookup.GetString(-1399710903), GetSecondaryPath(), true, false);
-        GetPrimaryStore().WriteRowSource(setter);
-        GetItems().WriteRowSource(setter);
-        GetSecondaryStore().WriteRowSource(setter);
+        GetPrimaryStore().SaveTo(setter);
+        GetItems().SaveTo(setter);
+        GetSecondaryStore().SaveTo(setter);
         setter.SetIntFlag(StringLookup.GetString(-1399710868), GetSessionCount(), false);
         setter.SetStringFlags(StringLookup.GetString(-1399710854), GetTertiaryPath(), true, false);
     }
@@ -41,15 +41,15 @@ internal sealed class ProfileSettings2 : IRowSink2 {
     /// The primary store is read first so that an empty result can be seeded before the other
     /// sections load.
     /// </summary>
-    public void WriteRowSpan(IConfigReader2 reader, int version) {
-        GetPrimaryStore().WriteRowSpan(reader, version);
+    public void LoadFrom(ISettingsStore reader, int version) {
+        GetPrimaryStore().LoadFrom(reader, version);
         // An empty recent list falls back to the user's application data folder, so it never stays
         // empty after loading.
         if (GetPrimaryStore().GetCount() == 0) {
             GetPrimaryStore().Add(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData));
         }
-        GetItems().WriteRowSpan(reader, version);
-        GetSecondaryStore().WriteRowSpan(reader, version);
+        GetItems().LoadFrom(reader, version);
+        GetSecondaryStore().LoadFrom(reader, version);
         SetSessionCount(reader.GetInt(StringLookup.GetString(-1399710868), GetSessionCount()));
         SetPrimaryPath(reader.GetString(StringLookup.GetString(-1399710927), string.Empty, false));
         SetSecondaryPath(reader.GetString(StringLookup.GetString(-1399710903), string.Empty, false));

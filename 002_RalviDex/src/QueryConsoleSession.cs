@@ -822,7 +822,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		mErrorReporter.SendReportAsync(ex, context, details);
 	}
 
-	private AppSettings GetAppSettings()
+	private ShellOptions GetAppSettings()
 	{
 		return mStorage.Host.GetSettings();
 	}

@@ -500,7 +500,7 @@ internal static class SortDirectionFormatter {
 }
 
 [Priority(1)]
-internal sealed class BatchOptions : IRowSink2 {
+internal sealed class BatchOptions : IEntityWriter {
     private int batchSize;
 
     private bool enabled;
@@ -516,18 +516,18 @@ internal sealed class BatchOptions : IRowSink2 {
         SetEntries(new ItemCollection4<ViewOptions2>());
     }
 
-    public void WriteRowSource(IParameterSetter writer) {
+    public void SaveTo(ISettingsWriter writer) {
         writer.SetIntFlag(StringLookup.GetString(-1399708210), GetBatchSize(), false);
         writer.SetBool(StringLookup.GetString(-1399708199), GetEnabled());
-        GetEntries().WriteRowSource(writer);
+        GetEntries().SaveTo(writer);
     }
 
-    public void WriteRowSpan(IConfigReader2 reader, int version) {
+    public void LoadFrom(ISettingsStore reader, int version) {
         // A missing batch size keeps the current value, which is 100 on a new instance. A missing
         // enabled flag always reads as false.
         SetBatchSize(reader.GetInt(StringLookup.GetString(-1399708210), GetBatchSize()));
         SetEnabled(reader.GetBool(StringLookup.GetString(-1399708199), false));
-        GetEntries().WriteRowSpan(reader, version);
+        GetEntries().LoadFrom(reader, version);
     }
 
     /// <summary>
@@ -563,7 +563,7 @@ internal sealed class BatchOptions : IRowSink2 {
 }
 
 [Priority(1)]
-internal sealed class PollOptions : IRowSink2 {
+internal sealed class PollOptions : IEntityWriter {
     private int delay;
 
     private LogLevel2 readMode;
@@ -573,12 +573,12 @@ internal sealed class PollOptions : IRowSink2 {
         SetReadMode(LogLevel2.Balanced);
     }
 
-    public void WriteRowSource(IParameterSetter writer) {
+    public void SaveTo(ISettingsWriter writer) {
         writer.SetIntFlag(StringLookup.GetString(-1399710287), GetDelay(), false);
         writer.SetStringFlag(StringLookup.GetString(-1399710258), LogLevelConverter2.ToText(GetReadMode()), false);
     }
 
-    public void WriteRowSpan(IConfigReader2 reader, int version) {
+    public void LoadFrom(ISettingsStore reader, int version) {
         // A missing delay keeps the current value, which is 1000 on a new instance.
         SetDelay(reader.GetInt(StringLookup.GetString(-1399710287), GetDelay()));
         // An empty or missing read mode keeps the current mode, Balanced by default, instead of

@@ -11,7 +11,7 @@ using MongoDB.Driver;
 /// <summary>
 /// Most-recent-first list of up to 10 strings, saved under a non-empty key.
 /// </summary>
-internal sealed class RecentList: IRowSink2, IEnumerable<string>
+internal sealed class RecentList: IEntityWriter, IEnumerable<string>
 {
     private readonly List<string> items;
 
@@ -38,7 +38,7 @@ internal sealed class RecentList: IRowSink2, IEnumerable<string>
     }
 
 
-    public void WriteRowSource(IParameterSetter setter)
+    public void SaveTo(ISettingsWriter setter)
     {
         setter.SetStringList(key, items);
     }
@@ -47,7 +47,7 @@ internal sealed class RecentList: IRowSink2, IEnumerable<string>
     /// <summary>
     /// index is unused. Items are read into the existing list under key.
     /// </summary>
-    public void WriteRowSpan(IConfigReader reader, int index)
+    public void LoadFrom(IConfigReader reader, int index)
     {
         reader.ReadStringList(items, key);
     }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// Defaults set here are kept for any key missing when reading.
 /// </summary>
 [Priority(1)]
-internal sealed class ReportOptions : IRowSink2
+internal sealed class ReportOptions : IEntityWriter
 {
     public ReportOptions()
     {
@@ -49,7 +49,7 @@ internal sealed class ReportOptions : IRowSink2
 
     public int Order { get; set; }
 
-    public void WriteRowSource(IParameterSetter setter)
+    public void SaveTo(ISettingsWriter setter)
     {
         setter.SetStringFlag(StringLookup.GetString(-1399708566), Title, false);
         setter.SetIntFlag(StringLookup.GetString(-1399708257), Size, false);
@@ -67,7 +67,7 @@ internal sealed class ReportOptions : IRowSink2
         setter.SetIntFlag(StringLookup.GetString(-1399713015), Height, false);
     }
 
-    public void WriteRowSpan(IConfigReader2 reader, int version)
+    public void LoadFrom(ISettingsStore reader, int version)
     {
         // Title is the only value read without a default from the current value.
         Title = reader.GetString(StringLookup.GetString(-1399708566), false);

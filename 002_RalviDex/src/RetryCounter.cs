@@ -2,7 +2,7 @@
 /// Persists a single integer under one settings key; the constructor starts it at zero before any
 /// read.
 /// </summary>
-internal class RetryCounter : IRowSink2
+internal class RetryCounter : IEntityWriter
 {
     private int count;
 
@@ -11,12 +11,12 @@ internal class RetryCounter : IRowSink2
         SetCount(0);
     }
 
-    public virtual void WriteRowSource(IParameterSetter setter)
+    public virtual void SaveTo(ISettingsWriter setter)
     {
         setter.SetIntFlag(StringLookup.GetString(-1399684401), Count(), false);
     }
 
-    public virtual void WriteRowSpan(IConfigReader2 reader, int version)
+    public virtual void LoadFrom(ISettingsStore reader, int version)
     {
         // The current count is passed as the fallback, so a missing key leaves the value
         // unchanged.

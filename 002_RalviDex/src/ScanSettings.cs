@@ -26,9 +26,9 @@ internal sealed class ScanSettings : StatefulBase2
     /// <summary>
     /// Field keys must match those used when reading back, or saved values are lost.
     /// </summary>
-    public override void WriteRowSource(IParameterSetter setter)
+    public override void SaveTo(ISettingsWriter setter)
     {
-        base.WriteRowSource(setter);
+        base.SaveTo(setter);
         setter.WriteList<NamedReference2>(StringLookup.GetString(-1399713145), this.items);
         setter.WriteList<Message2>(StringLookup.GetString(-1399710392), this.groups);
         setter.SetStringFlag(StringLookup.GetString(-1399710373), this.GetTitle(), false);
@@ -38,9 +38,9 @@ internal sealed class ScanSettings : StatefulBase2
     /// <summary>
     /// Existing title and limit serve as fallbacks when the stored settings lack those keys.
     /// </summary>
-    public override void WriteRowSpan(IConfigReader2 reader, int version)
+    public override void LoadFrom(ISettingsStore reader, int version)
     {
-        base.WriteRowSpan(reader, version);
+        base.LoadFrom(reader, version);
         reader.ReadObjectList<NamedReference2>(this.items, StringLookup.GetString(-1399713145));
         reader.ReadObjectList<Message2>(this.groups, StringLookup.GetString(-1399710392));
         this.SetTitle(reader.GetString(StringLookup.GetString(-1399710373), this.GetTitle(), false));

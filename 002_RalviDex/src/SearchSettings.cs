@@ -1,7 +1,7 @@
 using System;
 
 [Priority(3)]
-internal sealed class SearchSettings : IRowSink2
+internal sealed class SearchSettings : IEntityWriter
 {
     private int m_maxDocumentsToShow;
     private ConfigSection m_outputFormat;
@@ -46,7 +46,7 @@ internal sealed class SearchSettings : IRowSink2
     /// <summary>
     /// Every value is written on each save, so keys that were never set still get written out.
     /// </summary>
-    public void WriteRowSource(IParameterSetter preferences)
+    public void SaveTo(ISettingsWriter preferences)
     {
         preferences.SetIntFlag("MaxDocumentsToShow", GetMaxResults(), false);
         preferences.SetStringFlag("OutputFormat", PanelTabConverter.ToTabName(GetRecentMode()), false);
@@ -65,14 +65,14 @@ internal sealed class SearchSettings : IRowSink2
 
         // The collection cache is written into the same preference store right after the scalar
         // values.
-        GetDataStore().WriteRowSource(preferences);
+        GetDataStore().SaveTo(preferences);
     }
 
     /// <summary>
     /// Each read falls back to the current value when a key is missing, except ValueFormat and
     /// QuoteNames, which fall back to an empty string and false.
     /// </summary>
-    public void WriteRowSpan(IConfigReader2 preferences, int version)
+    public void LoadFrom(ISettingsStore preferences, int version)
     {
         SetMaxResults(preferences.GetInt32("MaxDocumentsToShow", GetMaxResults()));
         SetIncludeHeader(preferences.GetBool("ShowElementType", GetIncludeHeader()));
@@ -89,7 +89,7 @@ internal sealed class SearchSettings : IRowSink2
         SetIsFiltered(preferences.GetBool("QuoteNames", false));
 
         // The cache reads its own keys, using the same format version number as these settings.
-        GetDataStore().WriteRowSpan(preferences, version);
+        GetDataStore().LoadFrom(preferences, version);
 
         // Stores written before version 2 keep no OutputFormat key that this code trusts, so it is
         // reset to UseRecent.

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 
-internal sealed partial class SettingsReader : IConfigReader2
+internal sealed partial class SettingsReader : ISettingsStore
 {
 	private readonly ReaderBase reader;
 
@@ -23,7 +23,7 @@ internal sealed partial class SettingsReader : IConfigReader2
 	/// A missing section is ignored unless it is required. Rewind runs even when the sink throws,
 	/// which keeps the reader's position balanced.
 	/// </summary>
-	public void ReadNested(IRowSink2 sink, string key, bool required = false)
+	public void ReadNested(IEntityWriter sink, string key, bool required = false)
 	{
 		if (!reader.TryEnterSection(key, out var start, out var count))
 		{
@@ -35,7 +35,7 @@ internal sealed partial class SettingsReader : IConfigReader2
 		}
 		try
 		{
-			sink.WriteRowSpan(this, start);
+			sink.LoadFrom(this, start);
 		}
 		finally
 		{
@@ -61,7 +61,7 @@ internal sealed partial class SettingsReader : IConfigReader2
 	/// Clears the list first, so a missing section leaves it empty. Items are read from keys
 	/// formatted by index, from 0 up to the count minus 1.
 	/// </summary>
-	public void ReadObjectList<T>(IList<T> list, string key) where T : IRowSink2, new()
+	public void ReadObjectList<T>(IList<T> list, string key) where T : IEntityWriter, new()
 	{
 		list.Clear();
 		if (!reader.TryEnterSection(key, out var start, out var count))

@@ -1,7 +1,7 @@
 /// <summary>
 /// Stores an enabled flag and a two-state mode and maps both to and from boolean settings.
 /// </summary>
-internal abstract class SettingsStateBase : IRowSink2 {
+internal abstract class SettingsStateBase : IEntityWriter {
 	private bool isEnabled;
 
 	private ToggleMode mode;
@@ -14,7 +14,7 @@ internal abstract class SettingsStateBase : IRowSink2 {
 		SetMode(ToggleMode.On);
 	}
 
-	public virtual void WriteRowSource(IParameterSetter setter) {
+	public virtual void SaveTo(ISettingsWriter setter) {
 		setter.SetBool(StringLookup.GetString(-1399677267), GetIsEnabled());
 		setter.SetBool(StringLookup.GetString(-1399677243), GetMode() == ToggleMode.On);
 	}
@@ -23,7 +23,7 @@ internal abstract class SettingsStateBase : IRowSink2 {
 	/// A missing mode value reads as false, so it loads as Off even though the constructor default
 	/// is On.
 	/// </summary>
-	public virtual void WriteRowSpan(IConfigReader2 reader, int span) {
+	public virtual void LoadFrom(ISettingsStore reader, int span) {
 		SetIsEnabled(reader.GetBool(StringLookup.GetString(-1399677267), false));
 		bool isOn = reader.GetBool(StringLookup.GetString(-1399677243), false);
 		SetMode(isOn ? ToggleMode.On : ToggleMode.Off);

@@ -189,7 +189,7 @@ internal sealed class FileImportAction : IPageRefresher
 /// setter.
 /// </summary>
 [Priority(1)]
-internal sealed class ExportOptions : IRowSink2
+internal sealed class ExportOptions : IEntityWriter
 {
 	private readonly ItemCollection4<ScanSettings> items;
 	private bool includeHeader;
@@ -202,20 +202,20 @@ internal sealed class ExportOptions : IRowSink2
 		// a reader supplies values.
 		SetIncludeHeader(true);
 	}
-	public void WriteRowSpan(IConfigReader2 reader, int indent)
+	public void LoadFrom(ISettingsStore reader, int indent)
 	{
-		// The item store is read before the scalar flags. WriteRowSource writes in the same order,
+		// The item store is read before the scalar flags. SaveTo writes in the same order,
 		// and both methods use the same keys.
-		Store().WriteRowSpan(reader, indent);
+		Store().LoadFrom(reader, indent);
 		// The fallback values match the constructor defaults, so a missing key behaves like fresh
 		// options: header true, footer false, page size 0.
 		SetIncludeHeader(reader.GetBool(StringLookup.GetString(-1399713131), true));
 		SetIncludeFooter(reader.GetBool(StringLookup.GetString(-1399713037), false));
 		SetPageSize(reader.GetInt(StringLookup.GetString(-1399713166), 0));
 	}
-	public void WriteRowSource(IParameterSetter serializationInfo)
+	public void SaveTo(ISettingsWriter serializationInfo)
 	{
-		Store().WriteRowSource(serializationInfo);
+		Store().SaveTo(serializationInfo);
 		serializationInfo.SetBool(StringLookup.GetString(-1399713131), GetIncludeHeader());
 		serializationInfo.SetBool(StringLookup.GetString(-1399713037), GetIncludeFooter());
 		serializationInfo.SetIntFlag(StringLookup.GetString(-1399713166), GetPageSize(), false);

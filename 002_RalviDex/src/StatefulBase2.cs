@@ -9,7 +9,7 @@ using System.Net.Http;
 /// Base for settings objects that persist two text values through the row sink save and restore
 /// calls.
 /// </summary>
-internal abstract class StatefulBase2 : IRowSink2
+internal abstract class StatefulBase2 : IEntityWriter
 {
 
 	/// <summary>
@@ -23,23 +23,23 @@ internal abstract class StatefulBase2 : IRowSink2
 
 	#region Save/Restore Data Methods
 
-	public virtual void WriteRowSource(IParameterSetter setter)
+	public virtual void SaveTo(ISettingsWriter setter)
 	{
 		//  Save simple/local properties, fields and variables  
 		setter.SetStringFlag(StringLookup.GetString(-1399677324), GetPrimaryText(), false);
 		// The second value uses the call with two flags, unlike the first, so the two keys are not
 		// written the same way.
 		setter.SetStringFlags(StringLookup.GetString(-1399677319), GetSecondaryText(), true, false);
-	} // WriteRowSource
+	} // SaveTo
 
-	public virtual void WriteRowSpan(IConfigReader2 reader, int index)
+	public virtual void LoadFrom(ISettingsStore reader, int index)
 	{
 		//  Restore simple/local properties, fields and variables
 		primaryText = reader.GetString(StringLookup.GetString(-1399677324), false);
 		// Only the second read passes an empty fallback, so a missing second key restores as empty
 		// text.
 		secondaryText = reader.GetString(StringLookup.GetString(-1399677319), string.Empty, false);
-	} // WriteRowSpan
+	} // LoadFrom
 
 	#endregion
 

@@ -1,7 +1,7 @@
 using System;
 
 [Priority(1)]
-internal sealed class TextValue : IRowSink2
+internal sealed class TextValue : IEntityWriter
 {
     private string s;
 
@@ -17,16 +17,16 @@ internal sealed class TextValue : IRowSink2
         SetText(s ?? throw new ArgumentNullException(StringLookup.GetString(-1399682672)));
     }
 
-    public void WriteRowSpan(IConfigReader2 d, int i)
+    public void LoadFrom(ISettingsStore d, int i)
     {
         SetText(d.GetString(StringLookup.GetString(-1399672359), false));
     }
 
     /// <summary>
-    /// Writes under the same key that WriteRowSpan reads, so a value survives a write and read
+    /// Writes under the same key that LoadFrom reads, so a value survives a write and read
     /// round trip.
     /// </summary>
-    public void WriteRowSource(IParameterSetter d)
+    public void SaveTo(ISettingsWriter d)
     {
         d.SetStringFlag(StringLookup.GetString(-1399672359), GetText(), false);
     }

@@ -20,11 +20,11 @@ internal sealed class ToggleOptions : SettingsStateBase
     /// <summary>
     /// Loads the options from persisted state.
     /// </summary>
-    public override void WriteRowSpan(IConfigReader2 properties, int version)
+    public override void LoadFrom(ISettingsStore properties, int version)
     {
         // The base state is read first, then the three keys; a missing key falls back to the same
         // defaults as the constructor.
-        base.WriteRowSpan(properties, version);
+        base.LoadFrom(properties, version);
         this.SetEnabled(properties.GetBool("HeaderFooter", false));
         this.SetVisible(properties.GetBool("AppMenu", false));
         this.SetRequired(properties.GetBool("AppToolbar", true));
@@ -33,11 +33,11 @@ internal sealed class ToggleOptions : SettingsStateBase
     /// <summary>
     /// Saves the current options.
     /// </summary>
-    public override void WriteRowSource(IParameterSetter properties)
+    public override void SaveTo(ISettingsWriter properties)
     {
-        // The keys written here must match those read in WriteRowSpan, or saved values are lost on
+        // The keys written here must match those read in LoadFrom, or saved values are lost on
         // reload.
-        base.WriteRowSource(properties);
+        base.SaveTo(properties);
         properties.Set("HeaderFooter", this.GetEnabled());
         properties.Set("AppMenu", this.GetVisible());
         properties.Set("AppToolbar", this.GetRequired());

@@ -5,7 +5,7 @@ using System;
 /// records and the trial data (first start time and the flag set when saved trial data failed its
 /// check). Sections are written under the settings' own keys; subclasses add theirs.
 /// </summary>
-internal abstract class TrialStateBase : IRowSink2
+internal abstract class TrialStateBase : IEntityWriter
 {
     private readonly ToggleOptions host;
     private readonly RetryCounter counter;
@@ -125,7 +125,7 @@ internal abstract class TrialStateBase : IRowSink2
     {
     }
 
-    public virtual void WriteRowSource(IParameterSetter writer)
+    public virtual void SaveTo(ISettingsWriter writer)
     {
         writer.SetParameter("View", host);
         writer.SetParameter("Retry", counter);
@@ -138,7 +138,7 @@ internal abstract class TrialStateBase : IRowSink2
         writer.SetStringFlag("Key", subject, true);
     }
 
-    public virtual void WriteRowSpan(IConfigReader2 reader, int version)
+    public virtual void LoadFrom(ISettingsStore reader, int version)
     {
         reader.ReadNested(host, "View", false);
         reader.ReadNested(counter, "Retry", false);
@@ -155,7 +155,7 @@ internal abstract class TrialStateBase : IRowSink2
 /// <summary>
 /// Editor font and option records kept with the settings.
 /// </summary>
-internal sealed class EditorRecords : IRowSink2
+internal sealed class EditorRecords : IEntityWriter
 {
     private string fontName = "Consolas";
     private int fontSize = 10;
@@ -174,7 +174,7 @@ internal sealed class EditorRecords : IRowSink2
     public bool IsLocalized() => localized;
     public void SetLocalized(bool value) => localized = value;
 
-    public void WriteRowSource(IParameterSetter writer)
+    public void SaveTo(ISettingsWriter writer)
     {
         writer.SetStringFlag("FontName", fontName, false);
         writer.SetIntFlag("FontSize", fontSize, false);
@@ -183,7 +183,7 @@ internal sealed class EditorRecords : IRowSink2
         writer.SetBool("Localized", localized);
     }
 
-    public void WriteRowSpan(IConfigReader2 reader, int version)
+    public void LoadFrom(ISettingsStore reader, int version)
     {
         fontName = reader.GetString("FontName", fontName, false);
         fontSize = reader.GetInt("FontSize", fontSize);
@@ -197,7 +197,7 @@ internal sealed class EditorRecords : IRowSink2
 /// Saves the main window layout (003's WindowState) with these settings' writer and reader; the
 /// bounds are kept only while the window is not maximized, as WindowState does itself.
 /// </summary>
-internal sealed class WindowStateRecord : IRowSink2
+internal sealed class WindowStateRecord : IEntityWriter
 {
     private readonly WindowState state;
 
@@ -206,7 +206,7 @@ internal sealed class WindowStateRecord : IRowSink2
         this.state = state;
     }
 
-    public void WriteRowSource(IParameterSetter writer)
+    public void SaveTo(ISettingsWriter writer)
     {
         if (!state.Maximized())
         {
@@ -220,7 +220,7 @@ internal sealed class WindowStateRecord : IRowSink2
         writer.SetIntFlag("DBExplorerWidth2", state.DbExplorerWidth(), false);
     }
 
-    public void WriteRowSpan(IConfigReader2 reader, int version)
+    public void LoadFrom(ISettingsStore reader, int version)
     {
         state.Maximized(reader.GetBool("Maximized", false));
         state.Monitors(reader.GetString("Monitors", string.Empty, false));

@@ -1,5 +1,5 @@
 /// <summary>
-/// View settings persisted through WriteRowSource and restored through WriteRowSpan; the same keys
+/// View settings persisted through SaveTo and restored through LoadFrom; the same keys
 /// are used in both directions, so renaming one side loses saved values.
 /// </summary>
 [Priority(1)]
@@ -44,9 +44,9 @@ sealed class ViewOptions2 : StatefulBase2
 
     #region  ОВЕРРАЙД МЕТОДЫ  
 
-    public override void WriteRowSource(IParameterSetter setter)
+    public override void SaveTo(ISettingsWriter setter)
     {
-        base.WriteRowSource(setter);
+        base.SaveTo(setter);
 
         setter.SetStringFlag(StringLookup.GetString( -1399708566), GetTitle(), false);
         setter.SetStringFlag(StringLookup.GetString( -1399708281), GetPrefix(), false);
@@ -60,9 +60,9 @@ sealed class ViewOptions2 : StatefulBase2
     /// Reads every key with the current value as fallback, so missing entries keep the constructor
     /// defaults; the version argument is only passed on to the base class.
     /// </summary>
-    public override void WriteRowSpan(IConfigReader2 reader, int version)
+    public override void LoadFrom(ISettingsStore reader, int version)
     {
-        base.WriteRowSpan(reader, version);
+        base.LoadFrom(reader, version);
 
         // Title falls back to an empty string rather than the current title, unlike the other
         // fields.

@@ -2,16 +2,16 @@
 /// View settings that are persisted under fixed keys and raise changed only when a value really
 /// changes.
 /// </summary>
-internal sealed class ViewSettings2 : IRowSink2
+internal sealed class ViewSettings2 : IEntityWriter
 {
-    public void WriteRowSource(IParameterSetter writer)
+    public void SaveTo(ISettingsWriter writer)
     {
         writer.SetStringFlag(StringLookup.GetString(-1399656368), title, false);
         writer.SetIntFlag(StringLookup.GetString(-1399656350), maxItems, false);
         writer.SetBoolFlag(StringLookup.GetString(-1399656335), enabled);
     }
 
-    public void WriteRowSpan(IConfigReader2 reader, int version)
+    public void LoadFrom(ISettingsStore reader, int version)
     {
         title = reader.GetString(StringLookup.GetString(-1399656368), title, false);
         maxItems = reader.GetInt(StringLookup.GetString(-1399656350), maxItems);

@@ -2,7 +2,7 @@
 /// Saved enabled and visible flags plus a comment. The keys written and read must stay the same for
 /// stored settings to load back.
 /// </summary>
-internal sealed class VisibilitySetting : IRowSink2
+internal sealed class VisibilitySetting : IEntityWriter
 {
     private bool enabled;
     private bool visible;
@@ -13,14 +13,14 @@ internal sealed class VisibilitySetting : IRowSink2
         SetComment(string.Empty);
     }
 
-    public void WriteRowSource(IParameterSetter writer)
+    public void SaveTo(ISettingsWriter writer)
     {
         writer.__n8c4f5c36edcdd46d5d37eace(StringLookup.GetString(-1399711518), IsEnabled());
         writer.__n8c4f5c36edcdd46d5d37eace(StringLookup.GetString(-1399711730), IsVisible());
         writer.SetStringFlag(StringLookup.GetString(-1399711699), GetComment(), false);
     }
 
-    public void WriteRowSpan(IConfigReader2 reader, int version)
+    public void LoadFrom(ISettingsStore reader, int version)
     {
         // A missing key loads as false or empty, whatever was set before.
         SetEnabled(reader.GetBool(StringLookup.GetString(-1399711518), false));

@@ -17,8 +17,8 @@ internal sealed class PersistentState : StatefulBase2 {
         SetLimit(100);
     }
 
-    public override void WriteRowSource(IParameterSetter setter) {
-        base.WriteRowSource(setter);
+    public override void SaveTo(ISettingsWriter setter) {
+        base.SaveTo(setter);
         setter.WriteList<NamedReference2>(StringLookup.GetString(-1399710407), entries);
         setter.WriteList<Message2>(StringLookup.GetString(-1399710392), links);
         setter.SetStringFlag(StringLookup.GetString(-1399710373), GetTitle(), false);
@@ -29,8 +29,8 @@ internal sealed class PersistentState : StatefulBase2 {
     /// Version 1 stored only a list of names, version 2 adds object lists, and version 3 adds the
     /// title.
     /// </summary>
-    public override void WriteRowSpan(IConfigReader2 reader, int version) {
-        base.WriteRowSpan(reader, version);
+    public override void LoadFrom(ISettingsStore reader, int version) {
+        base.LoadFrom(reader, version);
         if(version == 1) {
             System.Collections.Generic.List<string> names = new System.Collections.Generic.List<string>();
             reader.ReadStringList(names, StringLookup.GetString(-1399713145));

@@ -228,13 +228,13 @@ internal sealed class Tag : StatefulBase2 {
     items = new System.Collections.Generic.List<TagItem>();
   }
 
-  public override void WriteRowSource(IParameterSetter writer) {
-    base.WriteRowSource(writer);
+  public override void SaveTo(ISettingsWriter writer) {
+    base.SaveTo(writer);
     writer.WriteList<TagItem>(StringLookup.GetString(-1399711636), items);
   }
 
-  public override void WriteRowSpan(IConfigReader2 reader, int version) {
-    base.WriteRowSpan(reader, version);
+  public override void LoadFrom(ISettingsStore reader, int version) {
+    base.LoadFrom(reader, version);
     // Reads the list under the same key it is written with. The key must stay equal in both
     // methods, or saved tags are lost.
     reader.ReadObjectList<TagItem>(items, StringLookup.GetString(-1399711636));
@@ -247,11 +247,11 @@ internal sealed class Tag : StatefulBase2 {
 
 [Priority(14)]
 internal sealed class AppConfiguration : TrialStateBase {
-  private readonly AppSettings appSettings;
+  private readonly ShellOptions appSettings;
   private readonly ExportOptions exportOptions;
   private readonly SearchSettings searchSettings;
   private readonly BatchOptions batchOptions;
-  private readonly AppDataSettings appDataSettings;
+  private readonly InitialFolderOptions appDataSettings;
   private readonly ProfileSettings2 profileSettings;
   private readonly System.Collections.Generic.List<ConnectionSettings22> connections;
 
@@ -267,10 +267,10 @@ internal sealed class AppConfiguration : TrialStateBase {
 
   public AppConfiguration() : base(new ToggleOptions(), new DefaultBase()) {
     connections = new System.Collections.Generic.List<ConnectionSettings22>();
-    appSettings = new AppSettings();
+    appSettings = new ShellOptions();
     exportOptions = new ExportOptions();
     searchSettings = new SearchSettings();
-    appDataSettings = new AppDataSettings();
+    appDataSettings = new InitialFolderOptions();
     profileSettings = new ProfileSettings2();
     recentItems = new System.Collections.Generic.List<string>();
     connectionOptions = new System.Collections.Generic.List<ConnectionOptions2>();
@@ -300,7 +300,7 @@ internal sealed class AppConfiguration : TrialStateBase {
     return connections;
   }
 
-  public AppSettings GetAppSettings() {
+  public ShellOptions GetAppSettings() {
     return appSettings;
   }
 
@@ -316,7 +316,7 @@ internal sealed class AppConfiguration : TrialStateBase {
     return batchOptions;
   }
 
-  public AppDataSettings GetAppDataSettings() {
+  public InitialFolderOptions GetAppDataSettings() {
     return appDataSettings;
   }
 
@@ -360,8 +360,8 @@ internal sealed class AppConfiguration : TrialStateBase {
     return pollOptions;
   }
 
-  public override void WriteRowSource(IParameterSetter writer) {
-    base.WriteRowSource(writer);
+  public override void SaveTo(ISettingsWriter writer) {
+    base.SaveTo(writer);
     writer.WriteList<ConnectionSettings22>(
         StringLookup.GetString(-1399709322), connections);
     writer.WriteList<ConnectionSettings22>(
@@ -380,8 +380,8 @@ internal sealed class AppConfiguration : TrialStateBase {
     writer.SetParameter(StringLookup.GetString(-1399710746), GetBatchOptions());
   }
 
-  public override void WriteRowSpan(IConfigReader2 reader, int version) {
-    base.WriteRowSpan(reader, version);
+  public override void LoadFrom(ISettingsStore reader, int version) {
+    base.LoadFrom(reader, version);
 
     // Files older than version 14 keep connections under the first key; from 14 on they are read
     // from the second key. The writer fills both keys with the same list, so older and newer

@@ -16,7 +16,7 @@ internal class ApplicationOptions : OptionsBase
 
 	private UtilityToolSettings mongoDumpRestoreOptions;
 
-	private readonly ServerOptionsSettings operationMonitorOptions;
+	private readonly PollOptions operationMonitorOptions;
 
 	private readonly List<ConnectionSettings3> servers;
 
@@ -33,13 +33,13 @@ internal class ApplicationOptions : OptionsBase
 		SetMongoDumpRestoreOptions(new UtilityToolSettings());
 		recentHosts = new List<string>();
 		recentWindows = new List<ShortcutItem>();
-		operationMonitorOptions = new ServerOptionsSettings();
+		operationMonitorOptions = new PollOptions();
 	}
 
 	public override void OnLoaded()
 	{
 		base.OnLoaded();
-		GetShellOptions().Reset();
+		GetShellOptions().LoadDefaultPaths();
 	}
 
 	/// <summary>
@@ -126,7 +126,7 @@ internal class ApplicationOptions : OptionsBase
 		return this.recentWindows;
 	}
 
-	public ServerOptionsSettings GetOperationMonitorOptions()
+	public PollOptions GetOperationMonitorOptions()
 	{
 		return operationMonitorOptions;
 	}

@@ -8,11 +8,11 @@ using System.Linq;
 /// it through NotifyChanged. Creates report const_0, updates report const_3 and drops report
 /// const_1.
 /// </summary>
-internal class DatabaseExplorerPresenter : OptionsPresenterBase<AppSettings>, IDatabaseSession2, IDocumentEditor
+internal class DatabaseExplorerPresenter : OptionsPresenterBase<ApplicationOptions>, IDatabaseSession2, IDocumentEditor
 {
     private readonly IPageNavigator windowManager;
     private readonly ItemCollection5<IDocumentEntity> connections;
-    public DatabaseExplorerPresenter(IItemProvider<AppSettings> optionsManager, IItemCollection2 dbExplorerTreeModel, IPageNavigator windowManagerModel, IDiContainer diContainer) : base(dbExplorerTreeModel, windowManagerModel, optionsManager, diContainer)
+    public DatabaseExplorerPresenter(IItemProvider<ApplicationOptions> optionsManager, IItemCollection2 dbExplorerTreeModel, IPageNavigator windowManagerModel, IDiContainer diContainer) : base(dbExplorerTreeModel, windowManagerModel, optionsManager, diContainer)
     {
         if (windowManagerModel == null)
         {
@@ -27,7 +27,7 @@ internal class DatabaseExplorerPresenter : OptionsPresenterBase<AppSettings>, ID
     /// Every server is registered, and reported to the tree, before the recent-window list is
     /// replaced.
     /// </summary>
-    protected override bool ReadOptions(AppSettings settings)
+    protected override bool ReadOptions(ApplicationOptions settings)
     {
         connections.Clear();
         using (IEnumerator<ConnectionSettings3> enumerator = settings.get_Servers().GetEnumerator())
@@ -123,7 +123,7 @@ internal class DatabaseExplorerPresenter : OptionsPresenterBase<AppSettings>, ID
     /// Replaces the saved server list with the current connections, in list order, so removed
     /// servers drop out of the file.
     /// </summary>
-    protected override void WriteOptions(AppSettings settings)
+    protected override void WriteOptions(ApplicationOptions settings)
     {
         settings.get_Servers().Clear();
         using (IEnumerator<IDocumentEntity> enumerator = connections.GetEnumerator())
@@ -501,9 +501,9 @@ internal class DatabaseExplorerPresenter : OptionsPresenterBase<AppSettings>, ID
         }
     }
 
-    public AppSettings GetMetadataSet()
+    public ApplicationOptions GetMetadataSet()
     {
-        return (AppSettings) CurrentOptions();
+        return (ApplicationOptions) CurrentOptions();
     }
 
     private void ConnectFavorites()

@@ -70,5 +70,5 @@ internal interface IDatabaseSession2 : IDocumentEditor
 
 	IEnumerable<IDocumentEntity> GetEntities();
 
-	AppSettings GetMetadataSet();
+	ApplicationOptions GetMetadataSet();
 }

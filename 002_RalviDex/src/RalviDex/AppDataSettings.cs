@@ -6,7 +6,7 @@ namespace RalviDex;
 /// <summary>
 /// 類別：檔案、目錄路徑設定
 /// </summary>
-internal sealed class AppDataSettings : IRowSink2
+internal sealed class InitialFolderOptions : IEntityWriter
 {
     /// <summary>
     /// 資料目錄路徑
@@ -31,7 +31,7 @@ internal sealed class AppDataSettings : IRowSink2
     /// <summary>
     /// 建構方法
     /// </summary>
-    public AppDataSettings()
+    public InitialFolderOptions()
     {
         // The data folder starts as the user's application data folder.
         SetDataFolder(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
@@ -46,7 +46,7 @@ internal sealed class AppDataSettings : IRowSink2
     /// <summary>
     /// 【儲存屬性】設定檔
     /// </summary>
-    public void WriteRowSource(IParameterSetter setter)
+    public void SaveTo(ISettingsWriter setter)
     {
         setter.SetStringFlag(StringLookup.GetString(-1399708410), GetDataFolder(), false);
         setter.SetStringFlag(StringLookup.GetString(-1399708398), GetLogFolder(), false);
@@ -57,7 +57,7 @@ internal sealed class AppDataSettings : IRowSink2
     /// <summary>
     /// 【讀取屬性】設定檔
     /// </summary>
-    public void WriteRowSpan(IConfigReader2 settings, int version)
+    public void LoadFrom(ISettingsStore settings, int version)
     {
         // The data folder is read without the current value as fallback, unlike the other three
         // folders.

@@ -6,7 +6,7 @@ namespace RalviDex;
 /// 類別：連線設定
 /// </summary>
 [Priority(1)]
-internal sealed class ConnectionOptions2 : IRowSink2
+internal sealed class ConnectionOptions2 : IEntityWriter
 {
     /// <summary>
     /// 伺服器
@@ -102,9 +102,9 @@ internal sealed class ConnectionOptions2 : IRowSink2
     /// <summary>
     /// 【儲存屬性】設定檔
     /// </summary>
-    public void WriteRowSource(IParameterSetter setter)
+    public void SaveTo(ISettingsWriter setter)
     {
-        // Each key written here must match the key read in WriteRowSpan, or a saved value comes
+        // Each key written here must match the key read in LoadFrom, or a saved value comes
         // back as its default.
         setter.SetStringFlag(StringLookup.GetString(-1399711300), GetServer(), false);
         setter.SetStringFlag(StringLookup.GetString(-1399711296), GetDatabase(), false);
@@ -119,7 +119,7 @@ internal sealed class ConnectionOptions2 : IRowSink2
     /// <summary>
     /// 【讀取屬性】設定檔
     /// </summary>
-    public void WriteRowSpan(IConfigReader2 settings, int version)
+    public void LoadFrom(ISettingsStore settings, int version)
     {
         // A missing text key reads as an empty string, replacing whatever was set before.
         SetServer(settings.GetString(StringLookup.GetString(-1399711300), string.Empty, false));

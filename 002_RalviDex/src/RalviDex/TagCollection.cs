@@ -3,7 +3,7 @@ namespace RalviDex;
 /// <summary>
 /// Shortcut tags, saved and loaded along with the limit; the limit defaults to 10.
 /// </summary>
-internal sealed class TagCollection : IRowSink2
+internal sealed class TagCollection : IEntityWriter
 {
     private int limit;
     private readonly List<Tag> tags;
@@ -12,12 +12,12 @@ internal sealed class TagCollection : IRowSink2
         tags = new List<Tag>();
         SetLimit(10);
     }
-    public void WriteRowSource(IParameterSetter writer)
+    public void SaveTo(ISettingsWriter writer)
     {
         writer.WriteList("var_ShortcutKeys", tags);
         writer.SetIntFlag("var_MaxRecentPath", GetLimit(), false);
     }
-    public void WriteRowSpan(IConfigReader2 reader, int version)
+    public void LoadFrom(ISettingsStore reader, int version)
     {
         reader.ReadObjectList(tags, "var_ShortcutKeys");
         // Reading falls back to the current limit when none is stored; the limit is not checked
