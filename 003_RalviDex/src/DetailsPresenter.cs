@@ -3,7 +3,7 @@ internal class DetailsPresenter : BasePresenter<IConnectable, IDuplicateTableDia
 	public DetailsPresenter(IConnectable model, IDuplicateTableDialog view) : base(model, view)
 	{
 		// Port edits go straight to the model, which is then read back into the dialog.
-		Second.PortEditor().ValueChanged += new ValueChangedHandler<string>(OnPortChanged);
+		Second.PortEditor().ValueChanged += new ValueChangedHandler6<string>(OnPortChanged);
 	}
 
 	protected override void OnModelChanged()

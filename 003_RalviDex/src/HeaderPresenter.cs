@@ -1,6 +1,6 @@
 internal class HeaderPresenter : BasePresenter<IFilterMetadata, IIconProvider>, IPairSource<IFilterMetadata, IIconProvider>, IHeaderPresenter {
 	public HeaderPresenter( IFilterMetadata model,  IIconProvider view) : base(model, view) {
-		this.Second.GetSmallIcon().ValueChanged += new ValueChangedHandler<string>(this.OnSmallIconChanged);
+		this.Second.GetSmallIcon().ValueChanged += new ValueChangedHandler6<string>(this.OnSmallIconChanged);
 	}
 
 	protected override void OnModelChanged() {

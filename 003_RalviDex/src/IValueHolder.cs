@@ -5,5 +5,5 @@ public interface IValueHolder<T> : IObservable
 {
 	T Value { get; set; }
 
-	event ValueChangedHandler<T> ValueChanged;
+	event ValueChangedHandler6<T> ValueChanged;
 }

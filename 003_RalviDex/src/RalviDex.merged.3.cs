@@ -9,7 +9,7 @@ public class ScriptEditorAdapter : ControlAdapter, IValueHolder<string>, IEditor
     private readonly DevExpress.XtraEditors.LabelControl label;
     private int suppressChangeCount;
 
-    public event ValueChangedHandler<string> ValueChanged;
+    public event ValueChangedHandler6<string> ValueChanged;
 
     public ScriptEditorAdapter(ScriptEditorControlBase scriptEditor, DevExpress.XtraEditors.LabelControl label = null)
         : base(scriptEditor.GetEditor())

@@ -15,7 +15,7 @@ internal class RecordEditPresenter : WindowPresenterBase2<IDocumentTab, IConnect
 		this.Second.Database.AddEditValidatedHandler(new ActionHandler2(this.OnDatabaseValidated));
 		this.Second.User.AddEditValidatedHandler(new ActionHandler2(this.OnUserValidated));
 		this.Second.Password.AddEditValidatedHandler(new ActionHandler2(this.OnPasswordValidated));
-		this.Second.Security.ValueChanged += new ValueChangedHandler<string>(this.OnSecurityChanged);
+		this.Second.Security.ValueChanged += new ValueChangedHandler6<string>(this.OnSecurityChanged);
 	}
 
 	/// <summary>

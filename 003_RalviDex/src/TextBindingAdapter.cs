@@ -8,7 +8,7 @@ public class TextBindingAdapter : ITextBinding, IScriptEditorBinding
 {
 	private readonly IValueHolder<string> editor;
 
-	private readonly Dictionary<ValueChangedHandler2<string>, ValueChangedHandler<string>> handlers = new Dictionary<ValueChangedHandler2<string>, ValueChangedHandler<string>>();
+	private readonly Dictionary<ValueChangedHandler2<string>, ValueChangedHandler6<string>> handlers = new Dictionary<ValueChangedHandler2<string>, ValueChangedHandler6<string>>();
 
 	public TextBindingAdapter(IValueHolder<string> editor)
 	{
@@ -63,14 +63,14 @@ public class TextBindingAdapter : ITextBinding, IScriptEditorBinding
 
 	public void AddValueChanged(ValueChangedHandler2<string> handler)
 	{
-		ValueChangedHandler<string> inner = value => handler(this);
+		ValueChangedHandler6<string> inner = value => handler(this);
 		handlers[handler] = inner;
 		editor.ValueChanged += inner;
 	}
 
 	public void RemoveValueChanged(ValueChangedHandler2<string> handler)
 	{
-		ValueChangedHandler<string> inner;
+		ValueChangedHandler6<string> inner;
 		if (handlers.TryGetValue(handler, out inner))
 		{
 			handlers.Remove(handler);

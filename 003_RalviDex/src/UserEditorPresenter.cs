@@ -12,16 +12,16 @@ internal class UserEditorPresenter : BasePresenter<IUserEditor, IFieldSelector>,
 	{
 		// The base reset runs before the handlers are detached.
 		base.OnViewReset();
-		Second.Label.ValueChanged -= new ValueChangedHandler<string>(OnValueChanged);
-		Second.Hint.ValueChanged -= new ValueChangedHandler<string>(OnValueChanged);
-		Second.Tooltip.ValueChanged -= new ValueChangedHandler<string>(OnValueChanged);
+		Second.Label.ValueChanged -= new ValueChangedHandler6<string>(OnValueChanged);
+		Second.Hint.ValueChanged -= new ValueChangedHandler6<string>(OnValueChanged);
+		Second.Tooltip.ValueChanged -= new ValueChangedHandler6<string>(OnValueChanged);
 		// The advanced handlers are removed only when IsAdvanced is true at reset time. This check
 		// must stay in step with the one in OnModelChanged.
 		if (First.IsAdvanced())
 		{
-			Second.Defaults.ValueChanged -= new ValueChangedHandler<bool>(OnFlagChanged);
-			Second.Allowed.ValueChanged -= new ValueChangedHandler<bool>(OnFlagChanged);
-			Second.Title.ValueChanged -= new ValueChangedHandler<string>(OnValueChanged);
+			Second.Defaults.ValueChanged -= new ValueChangedHandler6<bool>(OnFlagChanged);
+			Second.Allowed.ValueChanged -= new ValueChangedHandler6<bool>(OnFlagChanged);
+			Second.Title.ValueChanged -= new ValueChangedHandler6<string>(OnValueChanged);
 		}
 		Second.GetOkButtonBinding().RemoveEditTextChangedHandler(new CancelableClickHandler(OnOkClicked));
 	}
@@ -30,14 +30,14 @@ internal class UserEditorPresenter : BasePresenter<IUserEditor, IFieldSelector>,
 	{
 		Second.SetEnabled(First.IsAdvanced());
 		Second.SetRequired(First.IsRequired());
-		Second.Label.ValueChanged += new ValueChangedHandler<string>(OnValueChanged);
-		Second.Hint.ValueChanged += new ValueChangedHandler<string>(OnValueChanged);
-		Second.Tooltip.ValueChanged += new ValueChangedHandler<string>(OnValueChanged);
+		Second.Label.ValueChanged += new ValueChangedHandler6<string>(OnValueChanged);
+		Second.Hint.ValueChanged += new ValueChangedHandler6<string>(OnValueChanged);
+		Second.Tooltip.ValueChanged += new ValueChangedHandler6<string>(OnValueChanged);
 		if (First.IsAdvanced())
 		{
-			Second.Defaults.ValueChanged += new ValueChangedHandler<bool>(OnFlagChanged);
-			Second.Allowed.ValueChanged += new ValueChangedHandler<bool>(OnFlagChanged);
-			Second.Title.ValueChanged += new ValueChangedHandler<string>(OnValueChanged);
+			Second.Defaults.ValueChanged += new ValueChangedHandler6<bool>(OnFlagChanged);
+			Second.Allowed.ValueChanged += new ValueChangedHandler6<bool>(OnFlagChanged);
+			Second.Title.ValueChanged += new ValueChangedHandler6<string>(OnValueChanged);
 			// Fields are loaded only in advanced mode.
 			Second.SetFields(First.GetFields());
 		}

@@ -1,8 +1,8 @@
 internal class UserPresenter : BasePresenter<IFieldMetadata, IAccountView>, IPairSource<IFieldMetadata, IAccountView>, IItemPresenter {
 	public UserPresenter(IFieldMetadata fieldMetadata, IAccountView accountView) : base(fieldMetadata, accountView) {
-		Second.GetTargetServerBinding().ValueChanged += new ValueChangedHandler<string>(OnTargetServerChanged);
-		Second.GetTargetDatabaseBinding().ValueChanged += new ValueChangedHandler<string>(OnTargetDatabaseChanged);
-		Second.GetSlaveOkBinding().ValueChanged += new ValueChangedHandler<bool>(OnSlaveOkChanged);
+		Second.GetTargetServerBinding().ValueChanged += new ValueChangedHandler6<string>(OnTargetServerChanged);
+		Second.GetTargetDatabaseBinding().ValueChanged += new ValueChangedHandler6<string>(OnTargetDatabaseChanged);
+		Second.GetSlaveOkBinding().ValueChanged += new ValueChangedHandler6<bool>(OnSlaveOkChanged);
 	}
 	
 	/// <summary>

@@ -219,7 +219,7 @@ public class ComboBoxBarEditItemAdapter : BarEditItemAdapter<string>, IValueHold
 /// </summary>
 public abstract class BarEditItemAdapter<T> : IValueHolder<T>, IObservable {
     private NotifiedHandler stateChanged;
-    private ValueChangedHandler<T> valueChanged;
+    private ValueChangedHandler6<T> valueChanged;
     private readonly BarEditItem barEditItem;
     private int suppressNotifications;
     
@@ -339,24 +339,24 @@ public abstract class BarEditItemAdapter<T> : IValueHolder<T>, IObservable {
         return this.barEditItem;
     }
 
-    public event ValueChangedHandler<T> ValueChanged {
+    public event ValueChangedHandler6<T> ValueChanged {
         add {
-            ValueChangedHandler<T> current = this.valueChanged;
-            ValueChangedHandler<T> expected;
+            ValueChangedHandler6<T> current = this.valueChanged;
+            ValueChangedHandler6<T> expected;
             do {
                 expected = current;
-                ValueChangedHandler<T> updated = (ValueChangedHandler<T>) Delegate.Combine(expected, value);
-                current = Interlocked.CompareExchange<ValueChangedHandler<T>>(ref this.valueChanged, updated, expected);
+                ValueChangedHandler6<T> updated = (ValueChangedHandler6<T>) Delegate.Combine(expected, value);
+                current = Interlocked.CompareExchange<ValueChangedHandler6<T>>(ref this.valueChanged, updated, expected);
             }
             while (current != expected);
         }
         remove {
-            ValueChangedHandler<T> current = this.valueChanged;
-            ValueChangedHandler<T> expected;
+            ValueChangedHandler6<T> current = this.valueChanged;
+            ValueChangedHandler6<T> expected;
             do {
                 expected = current;
-                ValueChangedHandler<T> updated = (ValueChangedHandler<T>) Delegate.Remove(expected, value);
-                current = Interlocked.CompareExchange<ValueChangedHandler<T>>(ref this.valueChanged, updated, expected);
+                ValueChangedHandler6<T> updated = (ValueChangedHandler6<T>) Delegate.Remove(expected, value);
+                current = Interlocked.CompareExchange<ValueChangedHandler6<T>>(ref this.valueChanged, updated, expected);
             }
             while (current != expected);
         }
@@ -498,7 +498,7 @@ public class ButtonEditAdapter : EditorAdapter<string>, IValueHolder<string>, IE
 /// follows the editor.
 /// </summary>
 public abstract class EditorAdapter<T> : ControlAdapter, IValueHolder<T>, IObservable {
-    private ValueChangedHandler<T> valueChanged;
+    private ValueChangedHandler6<T> valueChanged;
     private readonly BaseEdit editor;
     private readonly LabelControl label;
     private int suppressNotifications;
@@ -564,24 +564,24 @@ public abstract class EditorAdapter<T> : ControlAdapter, IValueHolder<T>, IObser
             }
         }
     }
-    public event ValueChangedHandler<T> ValueChanged {
+    public event ValueChangedHandler6<T> ValueChanged {
         add {
-            ValueChangedHandler<T> current = this.valueChanged;
-            ValueChangedHandler<T> expected;
+            ValueChangedHandler6<T> current = this.valueChanged;
+            ValueChangedHandler6<T> expected;
             do {
                 expected = current;
-                ValueChangedHandler<T> updated = (ValueChangedHandler<T>) Delegate.Combine(expected, value);
-                current = Interlocked.CompareExchange<ValueChangedHandler<T>>(ref this.valueChanged, updated, expected);
+                ValueChangedHandler6<T> updated = (ValueChangedHandler6<T>) Delegate.Combine(expected, value);
+                current = Interlocked.CompareExchange<ValueChangedHandler6<T>>(ref this.valueChanged, updated, expected);
             }
             while (current != expected);
         }
         remove {
-            ValueChangedHandler<T> current = this.valueChanged;
-            ValueChangedHandler<T> expected;
+            ValueChangedHandler6<T> current = this.valueChanged;
+            ValueChangedHandler6<T> expected;
             do {
                 expected = current;
-                ValueChangedHandler<T> updated = (ValueChangedHandler<T>) Delegate.Remove(expected, value);
-                current = Interlocked.CompareExchange<ValueChangedHandler<T>>(ref this.valueChanged, updated, expected);
+                ValueChangedHandler6<T> updated = (ValueChangedHandler6<T>) Delegate.Remove(expected, value);
+                current = Interlocked.CompareExchange<ValueChangedHandler6<T>>(ref this.valueChanged, updated, expected);
             }
             while (current != expected);
         }
