@@ -12,10 +12,10 @@ using DevExpress.XtraEditors.Repository;
 /// View for the shard-removal wizard: one icon and message label per step, a log of commands, and
 /// start and close commands for the controller.
 /// </summary>
-public class DeleteShardForm : BaseChildForm, IRemoveShardView, IWidget
+public class DeleteShardForm : BaseChildForm, IFileActions, IWidget
 {
-    private ITextEdit startCommand;
-    private ITextEdit closeCommand;
+    private IActivatable startCommand;
+    private IActivatable closeCommand;
     private readonly Color defaultCaptionColor;
     private IContainer components;
     private PanelControl paMain;
@@ -61,11 +61,11 @@ public class DeleteShardForm : BaseChildForm, IRemoveShardView, IWidget
     /// Only this constructor sets the start and close commands and records the caption color; the
     /// parameterless one leaves them unset.
     /// </summary>
-    public DeleteShardForm(IControlFactory controlFactory)
+    public DeleteShardForm(IControlBinder controlFactory)
     {
         InitializeComponent();
-        SetStartCommand(controlFactory.CreateSimpleButton(buStart));
-        SetCloseCommand(controlFactory.CreateSimpleButton(bClose));
+        SetStartCommand(controlFactory.imethod_13(buStart));
+        SetCloseCommand(controlFactory.imethod_13(bClose));
         // Read after InitializeComponent so it holds the designer's color, which SetStepState
         // restores on every call.
         defaultCaptionColor = laCaption1.Appearance.ForeColor;
@@ -152,22 +152,22 @@ public class DeleteShardForm : BaseChildForm, IRemoveShardView, IWidget
         edLog.ClearAndGoToEnd();
     }
 
-    public ITextEdit GetStartCommand()
+    public IActivatable GetStartCommand()
     {
         return startCommand;
     }
 
-    private void SetStartCommand(ITextEdit value)
+    private void SetStartCommand(IActivatable value)
     {
         startCommand = value;
     }
 
-    public ITextEdit GetCloseCommand()
+    public IActivatable GetCloseCommand()
     {
         return closeCommand;
     }
 
-    private void SetCloseCommand(ITextEdit value)
+    private void SetCloseCommand(IActivatable value)
     {
         closeCommand = value;
     }

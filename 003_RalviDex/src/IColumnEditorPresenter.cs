@@ -1,6 +1,6 @@
 /// <summary>
-/// The presenter NotifyBinder: its model (ISendCommandModel) and its view (ISendCommandView).
+/// The presenter NotifyBinder: its model (ISyntaxRules) and its view (IFileActions).
 /// </summary>
-internal interface IColumnEditorPresenter : IPairedSource<ISendCommandModel, ISendCommandView>
+internal interface IColumnEditorPresenter : IPairedSource<ISyntaxRules, IFileActions>
 {
 }

@@ -1,15 +1,16 @@
 /// <summary>
-/// File actions contract: Export takes a format and an encoding, and Copy takes an overwrite flag.
+/// The delete-shard window (DeleteShardForm): the shard name, each step's state, the log and the
+/// start and close buttons.
 /// </summary>
 internal interface IFileActions : IWidget
 {
-    void Open(string path);
+    void SetShardName(string shardName);
 
-    void Export(string path, string format, string encoding);
+    void SetStepState(string step, string state, string text);
 
-    void Copy(string path, bool overwrite);
+    void AppendLog(string text, bool isError);
 
-    IActivatable Preview { get; }
+    IActivatable GetStartCommand();
 
-    IActivatable Thumbnails { get; }
+    IActivatable GetCloseCommand();
 }
