@@ -1,6 +1,6 @@
 /// <summary>
-/// The presenter TextFieldBinder: its model (IMainModel) and its view (IMainView).
+/// The presenter TextFieldBinder: its model (IThemedSurface) and its view (IDocumentSaver).
 /// </summary>
-internal interface IServerWindowPresenter : IPairedSource<IMainModel, IMainView>
+internal interface IServerWindowPresenter : IPairedSource<IThemedSurface, IDocumentSaver>
 {
 }

@@ -1,22 +1,22 @@
 /// <summary>
 /// Forwards model messages and status text to the main window; nothing is copied back.
 /// </summary>
-internal class TextFieldBinder : WindowPresenterBase<IMainModel, IMainView>, ICloseablePresenter<IMainModel, IMainView>, IPairedSource<IMainModel, IMainView>, IServerWindowPresenter
+internal class TextFieldBinder : WindowPresenterBase<IThemedSurface, IDocumentSaver>, ICloseablePresenter<IThemedSurface, IDocumentSaver>, IPairedSource<IThemedSurface, IDocumentSaver>, IServerWindowPresenter
 {
-    public TextFieldBinder(IMainModel subject, IMainView provider, IBinder2 binder) : base(subject, provider, binder)
+    public TextFieldBinder(IThemedSurface subject, IDocumentSaver provider, IBinder2 binder) : base(subject, provider, binder)
     {
-        Subject.AddMessagePosted((StringArgHandler)OnMessagePosted);
-        Subject.AddStatusChanged((StringHandler)OnStatusChanged);
+        Subject().LineRemoved += OnMessagePosted;
+        Subject().LineChanged += OnStatusChanged;
     }
 
-    private void OnStatusChanged()
+    private void OnStatusChanged(string text)
     {
-        Provider.ShowStatus(Subject.StatusText);
+        Provider().Save(Subject().Theme);
     }
 
     private void OnMessagePosted(string message)
     {
-        Provider.ShowMessage(message);
+        Provider().Load(message);
     }
 
     protected override void OnApplying()
@@ -25,9 +25,7 @@ internal class TextFieldBinder : WindowPresenterBase<IMainModel, IMainView>, ICl
 
     protected override void OnReverting()
     {
-        // The removal casts to the same delegate types used in the constructor so the matching
-        // handlers are found.
-        Subject.RemoveMessagePosted((StringArgHandler)OnMessagePosted);
-        Subject.RemoveStatusChanged((StringHandler)OnStatusChanged);
+        Subject().LineRemoved -= OnMessagePosted;
+        Subject().LineChanged -= OnStatusChanged;
     }
 }
