@@ -1,6 +1,6 @@
 /// <summary>
-/// The presenter PropertyMapBinder: its model (IConnectModel) and its view (IFunctionEditView).
+/// The presenter PropertyMapBinder: its model (IFunctionEditorPresenter) and its view (IFunctionEditView).
 /// </summary>
-internal interface IObjectEditorPresenter : IPairedSource<IConnectModel, IFunctionEditView>
+internal interface IObjectEditorPresenter : IPairedSource<IFunctionEditorPresenter, IFunctionEditView>
 {
 }

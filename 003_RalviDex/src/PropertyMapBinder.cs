@@ -2,16 +2,16 @@
 /// Binds the connect dialog's two commands and two text editors once, at construction; apply and
 /// revert have nothing extra to do.
 /// </summary>
-internal class PropertyMapBinder : WindowPresenterBase<IConnectModel, IFunctionEditView>, ICloseablePresenter<IConnectModel, IFunctionEditView>, IPairedSource<IConnectModel, IFunctionEditView>, IObjectEditorPresenter
+internal class PropertyMapBinder : WindowPresenterBase<IFunctionEditorPresenter, IFunctionEditView>, ICloseablePresenter<IFunctionEditorPresenter, IFunctionEditView>, IPairedSource<IFunctionEditorPresenter, IFunctionEditView>, IObjectEditorPresenter
 {
-    public PropertyMapBinder(IConnectModel subject, IFunctionEditView provider, IBinder2 binder) : base(subject, provider, binder)
+    public PropertyMapBinder(IFunctionEditorPresenter subject, IFunctionEditView provider, IBinder2 binder) : base(subject, provider, binder)
     {
         // Command bindings come before the editor bindings, so both buttons are wired before any
         // text is pushed into the editors.
-        BindingExtensions.BindTo(Subject.ConnectCommand, Provider.ConnectButton);
-        BindingExtensions.BindTo(Subject.CancelCommand, Provider.CancelButton);
-        BindingExtensions2.BindTextEditor(Subject.ServerName, Provider.ServerEditor);
-        BindingExtensions2.BindTextEditor(Subject.ConnectionString, Provider.ConnectionStringEditor);
+        BindingExtensions.BindTo(Subject().ConnectCommand, Provider().ApplyCommand());
+        BindingExtensions.BindTo(Subject().CancelCommand, Provider().CancelCommand());
+        BindingExtensions2.BindTextEditor(Subject().ServerName, Provider().NameBinding());
+        BindingExtensions2.BindTextEditor(Subject().ConnectionString, Provider().CodeBinding());
     }
 
     /// <summary>
