@@ -7,7 +7,7 @@ using MongoDB.Driver;
 /// Drops a batch of collections loaded through Load, which must be called before Execute or
 /// CollectionNames.
 /// </summary>
-internal class DropCollectionsAction : CommandBase, ICollectionList, IRequestPipeline {
+internal class DropCollectionsAction : CommandBase, ISourceGroup, IRequestPipeline {
     private List<IMongoStore> collections;
     private readonly IWorkspace workareaModel;
     private readonly IErrorLogger errorDialog;

@@ -5,7 +5,7 @@ internal interface ISourceGroup : IRequestPipeline
     /// <summary>
     /// Sources are added as a sequence per call; names are read back as strings.
     /// </summary>
-    void AddSources(IEnumerable<IMongoStore> sources);
+    void Load(IEnumerable<IMongoStore> items);
 
-    IEnumerable<string> SourceNames { get; }
+    IEnumerable<string> CollectionNames();
 }

@@ -1,6 +1,6 @@
 /// <summary>
-/// The presenter ValueBinding: its model (ISourceList) and its view (ITargetList).
+/// The presenter ValueBinding: its model (ISourceGroup) and its view (IEntryBatch).
 /// </summary>
-internal interface IStoreListPresenter : IProvider<ISourceList, ITargetList>
+internal interface IStoreListPresenter : IProvider<ISourceGroup, IEntryBatch>
 {
 }

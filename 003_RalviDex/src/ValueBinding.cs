@@ -2,11 +2,11 @@
 /// Copies the subject's items into the provider's list whenever the base class asks for a view
 /// refresh.
 /// </summary>
-class ValueBinding : PresenterBase<ISourceList, ITargetList>, IProvider<ISourceList, ITargetList>, IStoreListPresenter
+class ValueBinding : PresenterBase<ISourceGroup, IEntryBatch>, IProvider<ISourceGroup, IEntryBatch>, IStoreListPresenter
 {
     //Constructors
 
-    public ValueBinding(ISourceList subject, ITargetList provider)
+    public ValueBinding(ISourceGroup subject, IEntryBatch provider)
         : base(subject, provider)
     {
     }
@@ -15,6 +15,6 @@ class ValueBinding : PresenterBase<ISourceList, ITargetList>, IProvider<ISourceL
 
     protected override void UpdateView()
     {
-        this.Provider().SetItems(this.Subject().Items());
+        this.Provider().SetEntries(this.Subject().CollectionNames());
     }
 }
