@@ -1,6 +1,6 @@
 /// <summary>
-/// The presenter SimpleBinding: its model (ISimpleModel) and its view (ISimpleView).
+/// The presenter SimpleBinding: its model (IWidget2) and its view (IRecentDocument).
 /// </summary>
-internal interface ISimpleBinding : IProvider<ISimpleModel, ISimpleView>
+internal interface ISimpleBinding : IProvider<IWidget2, IRecentDocument>
 {
 }

@@ -7,12 +7,12 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
     /// Keeps a text value and an enabled flag in sync between model and view; the caption is pushed
     /// one way only.
     /// </summary>
-    internal class SimpleBinding : PresenterBase<ISimpleModel, ISimpleView>, IProvider<ISimpleModel, ISimpleView>, ISimpleBinding
+    internal class SimpleBinding : PresenterBase<IWidget2, IRecentDocument>, IProvider<IWidget2, IRecentDocument>, ISimpleBinding
     {
-        public SimpleBinding(ISimpleModel model, ISimpleView view) : base(model, view)
+        public SimpleBinding(IWidget2 model, IRecentDocument view) : base(model, view)
         {
-            BindingExtensions2.BindTextEditor(this.Subject().TextProperty(), this.Provider().TextEditor());
-            BindingExtensions2.BindBoolEditor(this.Subject().EnabledProperty(), this.Provider().EnabledEditor());
+            BindingExtensions2.BindTextEditor(this.Subject().Brush, this.Provider().Info);
+            BindingExtensions2.BindBoolEditor(this.Subject().Size, this.Provider().Entries);
         }
 
         /// <summary>
@@ -21,7 +21,7 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         /// </summary>
         protected override void UpdateView()
         {
-            this.Provider().SetCaption(this.Subject().Caption());
+            this.Provider().SetPath(this.Subject().Label);
         }
     }
 }
