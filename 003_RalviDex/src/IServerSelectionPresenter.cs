@@ -1,6 +1,6 @@
 /// <summary>
-/// The presenter ListBinder: its model (ILineTerminatorModel) and its view (ILineTerminatorView).
+/// The presenter ListBinder: its model (IHighlightStyle) and its view (IKeyBindings).
 /// </summary>
-internal interface IServerSelectionPresenter : IProvider<ILineTerminatorModel, ILineTerminatorView>
+internal interface IServerSelectionPresenter : IProvider<IHighlightStyle, IKeyBindings>
 {
 }

@@ -1,19 +1,19 @@
 /// <summary>
 /// Binds the line-parsing options live; each refresh reloads only the terminator list.
 /// </summary>
-internal class ListBinder : PresenterBase<ILineTerminatorModel, ILineTerminatorView>, IProvider<ILineTerminatorModel, ILineTerminatorView>, IServerSelectionPresenter
+internal class ListBinder : PresenterBase<IHighlightStyle, IKeyBindings>, IProvider<IHighlightStyle, IKeyBindings>, IServerSelectionPresenter
 {
-    public ListBinder(ILineTerminatorModel subject, ILineTerminatorView provider) : base(subject, provider)
+    public ListBinder(IHighlightStyle subject, IKeyBindings provider) : base(subject, provider)
     {
-        BindingExtensions2.BindTextEditor(Subject.Terminator, Provider.TerminatorEditor);
-        BindingExtensions2.BindTextEditor(Subject.Delimiter, Provider.DelimiterEditor);
-        BindingExtensions2.BindIntegerEditor(Subject.SkipLines, Provider.SkipLinesEditor);
-        BindingExtensions2.BindBoolEditor(Subject.HasHeader, Provider.HasHeaderEditor);
-        BindingExtensions2.BindIntegerEditor(Subject.MaxLines, Provider.MaxLinesEditor);
+        BindingExtensions2.BindTextEditor(Subject().Normal, Provider().Keys);
+        BindingExtensions2.BindTextEditor(Subject().Selected, Provider().Modifiers);
+        BindingExtensions2.BindIntegerEditor(Subject().Cursor, Provider().Bindings);
+        BindingExtensions2.BindBoolEditor(Subject().Gap, Provider().Chords);
+        BindingExtensions2.BindIntegerEditor(Subject().Highlighter, Provider().KeyMacros);
     }
 
     protected override void UpdateView()
     {
-        Provider.LoadTerminators(Subject.Terminators);
+        Provider().SetShortcuts(Subject().Names);
     }
 }
