@@ -6,7 +6,7 @@ using System.Drawing;
 /// Reads named settings back (PropertyReader). Absent entries give the default passed in, or
 /// throw where no default is taken.
 /// </summary>
-internal interface IOptionsReader
+public interface IOptionsReader
 {
 	void imethod_0(IItemVisitor item, string name, bool required = false);
 
@@ -63,44 +63,4 @@ internal interface IOptionsReader
 	Guid imethod_26(string name);
 
 	byte imethod_27(string name, byte defaultValue);
-}
-
-/// <summary>The names other settings classes read with, handed on to the reader's own.</summary>
-internal static class OptionsReaderExtensions
-{
-	public static void ReadObject(this IOptionsReader reader, IItemVisitor item, string name, bool required = false) => reader.imethod_0(item, name, required);
-
-	public static void ReadList<T>(this IOptionsReader reader, IList<T> items, string name) where T : IItemVisitor, new() => reader.imethod_1(items, name);
-
-	public static void ReadObjectList<T>(this IOptionsReader reader, IList<T> items, string name) where T : IItemVisitor, new() => reader.imethod_1(items, name);
-
-	public static void GetList<T>(this IOptionsReader reader, IList<T> items, string name) where T : IItemVisitor, new() => reader.imethod_1(items, name);
-
-	public static void GetList(this IOptionsReader reader, IList<string> items, string name) => reader.imethod_2(items, name);
-
-	public static void ReadStrings(this IOptionsReader reader, IList<string> items, string name) => reader.imethod_2(items, name);
-
-	public static string GetString(this IOptionsReader reader, string name, string defaultValue, bool decrypt = false) => reader.imethod_4(name, defaultValue, decrypt);
-
-	public static string GetString(this IOptionsReader reader, string name, bool decrypt = false) => reader.imethod_5(name, decrypt);
-
-	public static string ReadString(this IOptionsReader reader, string name, string defaultValue, bool decrypt = false) => reader.imethod_4(name, defaultValue, decrypt);
-
-	public static string Read(this IOptionsReader reader, string name, string defaultValue, bool decrypt = false) => reader.imethod_4(name, defaultValue, decrypt);
-
-	public static string Read(this IOptionsReader reader, string name, bool decrypt) => reader.imethod_5(name, decrypt);
-
-	public static int Read(this IOptionsReader reader, string name, int defaultValue) => reader.imethod_7(name, defaultValue);
-
-	public static int GetInt(this IOptionsReader reader, string name, int defaultValue) => reader.imethod_7(name, defaultValue);
-
-	public static int GetInt(this IOptionsReader reader, string name) => reader.imethod_8(name);
-
-	public static int ReadInt(this IOptionsReader reader, string name, int defaultValue) => reader.imethod_7(name, defaultValue);
-
-	public static bool GetBool(this IOptionsReader reader, string name, bool defaultValue) => reader.imethod_14(name, defaultValue);
-
-	public static bool ReadBool(this IOptionsReader reader, string name, bool defaultValue) => reader.imethod_14(name, defaultValue);
-
-	public static Color GetColor(this IOptionsReader reader, string name, Color defaultValue) => reader.imethod_15(name, defaultValue);
 }

@@ -6,7 +6,7 @@ using System.Drawing;
 /// Writes named settings (PropertyWriter). The skip flags leave an empty or zero value out, so
 /// the reader gives its default.
 /// </summary>
-internal interface IOptionsWriter
+public interface IOptionsWriter
 {
 	void imethod_0(string name, IItemVisitor item);
 
@@ -41,42 +41,4 @@ internal interface IOptionsWriter
 	void imethod_15(string name, decimal value);
 
 	void imethod_16(string name, Guid value);
-}
-
-/// <summary>The names other settings classes write with, handed on to the writer's own.</summary>
-internal static class OptionsWriterExtensions
-{
-	public static void WriteObject(this IOptionsWriter writer, string name, IItemVisitor item) => writer.imethod_0(name, item);
-
-	public static void WriteList<T>(this IOptionsWriter writer, string name, IList<T> items) where T : IItemVisitor => writer.imethod_1(name, items);
-
-	public static void WriteObjectList<T>(this IOptionsWriter writer, string name, IList<T> items) where T : IItemVisitor => writer.imethod_1(name, items);
-
-	public static void SetList<T>(this IOptionsWriter writer, string name, IList<T> items) where T : IItemVisitor => writer.imethod_1(name, items);
-
-	public static void SetList(this IOptionsWriter writer, string name, IList<string> items) => writer.imethod_2(name, items);
-
-	public static void WriteStrings(this IOptionsWriter writer, string name, IList<string> items) => writer.imethod_2(name, items);
-
-	public static void SetString(this IOptionsWriter writer, string name, string value, bool encrypt = false) => writer.imethod_3(name, value, encrypt);
-
-	public static void SetString(this IOptionsWriter writer, string name, string value, bool skipEmpty, bool encrypt) => writer.imethod_4(name, value, skipEmpty, encrypt);
-
-	public static void WriteString(this IOptionsWriter writer, string name, string value, bool encrypt = false) => writer.imethod_3(name, value, encrypt);
-
-	public static void Write(this IOptionsWriter writer, string name, string value, bool encrypt) => writer.imethod_3(name, value, encrypt);
-
-	public static void Write(this IOptionsWriter writer, string name, string value, bool skipEmpty, bool encrypt) => writer.imethod_4(name, value, skipEmpty, encrypt);
-
-	public static void Write(this IOptionsWriter writer, string name, int value, bool skipZero) => writer.imethod_5(name, value, skipZero);
-
-	public static void Write(this IOptionsWriter writer, string name, bool value) => writer.imethod_9(name, value);
-
-	public static void SetInt(this IOptionsWriter writer, string name, int value, bool skipZero) => writer.imethod_5(name, value, skipZero);
-
-	public static void WriteInt(this IOptionsWriter writer, string name, int value, bool skipZero) => writer.imethod_5(name, value, skipZero);
-
-	public static void SetBool(this IOptionsWriter writer, string name, bool value) => writer.imethod_9(name, value);
-
-	public static void SetColor(this IOptionsWriter writer, string name, Color value) => writer.imethod_10(name, value);
 }

@@ -198,7 +198,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	{
 		List<TextRange> list = new List<TextRange>();
 		ConnectionSettings settings = (this.server ?? this.database.Server).Profile.GetSettings();
-		if (settings.GetAuthMechanism() == AuthMechanism.X509 && settings.X509UserName().Length != 0)
+		if (settings.AuthMechanism == AuthMechanism.X509 && settings.X509UserName().Length != 0)
 		{
 			list.Add(new TextRange(string.Format("db.getSiblingDB(\"$external\").auth(\r\n{{\r\n    mechanism: \"MONGODB-X509\",\r\n    user: \"{0}\"\r\n}})", settings.X509UserName()), "MONGODB-X509 authorizing..."));
 		}
@@ -296,21 +296,21 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	}
 
 	[SpecialName]
-	public override bool HasSelection()
+	public override bool HasSelection
 	{
-		return this.workspace.GetOptions().GetShellOptions().WordWrap();
+		get { return this.workspace.GetOptions().GetShellOptions().WordWrap(); }
 	}
 
 	[SpecialName]
-	public override string Title()
+	public override string Title
 	{
-		return this.workspace.GetOptions().GetShellOptions().FontName();
+		get { return this.workspace.GetOptions().GetShellOptions().FontName(); }
 	}
 
 	[SpecialName]
-	public override int CaretPosition()
+	public override int CaretPosition
 	{
-		return this.workspace.GetOptions().GetShellOptions().FontSize();
+		get { return this.workspace.GetOptions().GetShellOptions().FontSize(); }
 	}
 
 	/// <summary>
@@ -469,7 +469,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		{
 			enginePath = "m30.dll";
 		}
-		else if (settings.GetAuthMechanism() != AuthMechanism.Talnelio && settings.GetAuthMechanism() != AuthMechanism.X509 && !settings.UseSsl())
+		else if (settings.AuthMechanism != AuthMechanism.Talnelio && settings.AuthMechanism != AuthMechanism.X509 && !settings.UseSsl)
 		{
 			if (currentServer.BuildInfo.IsVersion34() && EnvironmentInfo.Is64BitProcess())
 			{
@@ -497,11 +497,11 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		{
 			if (!EnvironmentInfo.Is64BitProcess())
 			{
-				if (settings.UseSsl())
+				if (settings.UseSsl)
 				{
 					throw new UnsupportedSslException();
 				}
-				throw new UnsupportedAuthenticationException(settings.GetAuthMechanism());
+				throw new UnsupportedAuthenticationException(settings.AuthMechanism);
 			}
 			else if (currentServer.BuildInfo.IsVersion34())
 			{
