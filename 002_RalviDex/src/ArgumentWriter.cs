@@ -22,7 +22,7 @@ internal sealed class ArgumentWriter : ISettingsWriter
         this.transformer = transformer;
     }
 
-    public void SetParameter(string name, IEntityWriter value)
+    public void WriteObject(string name, IEntityWriter value)
     {
         // The priority is read from a PriorityAttribute on the runtime type; with none it is 0.
         GetPriority(value.GetType(), out int priority);
@@ -37,7 +37,7 @@ internal sealed class ArgumentWriter : ISettingsWriter
     /// Items are named by their position through FormatPrefixed(i), so their order determines the
     /// names.
     /// </summary>
-    public void WriteList<T>(string name, IList<T> items) where T : IEntityWriter
+    public void WriteObjectList<T>(string name, IList<T> items) where T : IEntityWriter
     {
         this.statusView.SetCount(name, items.Count);
         for (int i = 0; i < items.Count; i++)
@@ -47,7 +47,7 @@ internal sealed class ArgumentWriter : ISettingsWriter
         this.statusView.EndList();
     }
 
-    public void SetStringList(string name, IList<string> items)
+    public void WriteStringList(string name, IList<string> items)
     {
         this.statusView.SetCount(name, items.Count);
         for (int i = 0; i < items.Count; i++)
@@ -60,7 +60,7 @@ internal sealed class ArgumentWriter : ISettingsWriter
     /// <summary>
     /// A null value is written as it is and never reaches the transformer.
     /// </summary>
-    public void SetStringFlag(string name, string value, bool transform = false)
+    public void WriteString(string name, string value, bool transform = false)
     {
         if (transform && value != null)
         {
@@ -79,7 +79,7 @@ internal sealed class ArgumentWriter : ISettingsWriter
     /// <summary>
     /// Throws on a null value when skipEmpty is true, because Length is read.
     /// </summary>
-    public void SetStringFlags(string name, string value, bool skipEmpty, bool transform = false)
+    public void WriteStringIfNotEmpty(string name, string value, bool skipEmpty, bool transform = false)
     {
         if (!skipEmpty || value.Length > 0)
         {
@@ -87,7 +87,7 @@ internal sealed class ArgumentWriter : ISettingsWriter
         }
     }
 
-    public void SetIntFlag(string name, int value, bool skipZero)
+    public void WriteInt(string name, int value, bool skipZero)
     {
         if (!skipZero || value != 0)
         {
@@ -95,7 +95,7 @@ internal sealed class ArgumentWriter : ISettingsWriter
         }
     }
 
-    public void SetUIntFlag(string name, uint value, bool skipZero)
+    public void WriteUInt(string name, uint value, bool skipZero)
     {
         if (!skipZero || value != 0u)
         {
@@ -103,7 +103,7 @@ internal sealed class ArgumentWriter : ISettingsWriter
         }
     }
 
-    public void SetLongFlag(string name, long value, bool skipZero)
+    public void WriteLong(string name, long value, bool skipZero)
     {
         if (!skipZero || value != 0L)
         {
@@ -114,7 +114,7 @@ internal sealed class ArgumentWriter : ISettingsWriter
     /// <summary>
     /// Written as a string with the invariant culture, so the decimal separator is always a dot.
     /// </summary>
-    public void SetDoubleFlag(string name, double value, bool skipZero)
+    public void WriteDouble(string name, double value, bool skipZero)
     {
         if (!skipZero || value != 0d)
         {
@@ -122,28 +122,28 @@ internal sealed class ArgumentWriter : ISettingsWriter
         }
     }
 
-    public void SetBool(string name, bool value)
+    public void WriteBool(string name, bool value)
     {
         this.SetIntFlag(name, value ? 1 : 0, false);
     }
 
-    public void SetColor(string name, Color value)
+    public void WriteColor(string name, Color value)
     {
         // Stored as a signed ARGB integer; for example opaque white gives -1.
         this.SetIntFlag(name, value.ToArgb(), false);
     }
 
-    public void SetDateTime(string name, DateTime value)
+    public void WriteDateTime(string name, DateTime value)
     {
         this.SetStringFlag(name, value.ToString(StringLookup.GetString(-1399675647), CultureInfo.InvariantCulture), false);
     }
 
-    public void SetDate(string name, DateTime value)
+    public void WriteDate(string name, DateTime value)
     {
         this.SetStringFlag(name, value.ToString(StringLookup.GetString(-1399675613), CultureInfo.InvariantCulture), false);
     }
 
-    public void SetTimeSpan(string name, TimeSpan value)
+    public void WriteTimeSpan(string name, TimeSpan value)
     {
         // Written as raw ticks; one second is 10,000,000.
         this.SetLongFlag(name, value.Ticks, false);
@@ -152,17 +152,17 @@ internal sealed class ArgumentWriter : ISettingsWriter
     /// <summary>
     /// A null value throws here.
     /// </summary>
-    public void SetObject(string name, object value)
+    public void WriteObjectValue(string name, object value)
     {
         this.SetStringFlag(name, value.ToString(), false);
     }
 
-    public void SetDecimal(string name, decimal value)
+    public void WriteDecimal(string name, decimal value)
     {
         this.SetStringFlag(name, value.ToString(CultureInfo.InvariantCulture), false);
     }
 
-    public void SetGuid(string name, Guid value)
+    public void WriteGuid(string name, Guid value)
     {
         this.SetStringFlag(name, value.ToString(), false);
     }

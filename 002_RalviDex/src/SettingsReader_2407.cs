@@ -23,7 +23,7 @@ internal sealed partial class SettingsReader : ISettingsStore
 	/// A missing section is ignored unless it is required. Rewind runs even when the sink throws,
 	/// which keeps the reader's position balanced.
 	/// </summary>
-	public void ReadNested(IEntityWriter sink, string key, bool required = false)
+	public void ReadObject(IEntityWriter sink, string key, bool required = false)
 	{
 		if (!reader.TryEnterSection(key, out var start, out var count))
 		{
@@ -43,7 +43,7 @@ internal sealed partial class SettingsReader : ISettingsStore
 		}
 	}
 
-	public decimal GetDecimal(string key)
+	public decimal ReadDecimal(string key)
 	{
 		if (!reader.TryParseName(key, out var text))
 		{
@@ -52,9 +52,9 @@ internal sealed partial class SettingsReader : ISettingsStore
 		return Convert.ToDecimal(text, CultureInfo.InvariantCulture);
 	}
 
-	public Guid GetGuid(string key)
+	public Guid ReadGuid(string key)
 	{
-		return new Guid(GetString(key, false));
+		return new Guid(ReadString(key, false));
 	}
 
 	/// <summary>
@@ -73,7 +73,7 @@ internal sealed partial class SettingsReader : ISettingsStore
 			for (int i = 0; i < count; i = checked(i + 1))
 			{
 				T item = new T();
-				ReadNested(item, PrefixFormatting.FormatPrefixed(i));
+				ReadObject(item, PrefixFormatting.FormatPrefixed(i));
 				list.Add(item);
 			}
 		}
@@ -94,7 +94,7 @@ internal sealed partial class SettingsReader : ISettingsStore
 		{
 			for (int i = 0; i < count; i = checked(i + 1))
 			{
-				string item = GetString(PrefixFormatting.FormatPrefixed(i), string.Empty, false);
+				string item = ReadStringOrDefault(PrefixFormatting.FormatPrefixed(i), string.Empty, false);
 				list.Add(item);
 			}
 		}
@@ -108,7 +108,7 @@ internal sealed partial class SettingsReader : ISettingsStore
 	/// The value is only written when the key exists. With decode set, a null transformer throws,
 	/// and text the transformer rejects is passed through unchanged.
 	/// </summary>
-	public bool TryGetString(string key, ref string value, bool decode = false)
+	public bool TryReadString(string key, ref string value, bool decode = false)
 	{
 		if (!reader.TryParseName(key, out var text))
 		{
@@ -129,27 +129,27 @@ internal sealed partial class SettingsReader : ISettingsStore
 		return true;
 	}
 
-	public string GetString(string key, string defaultValue, bool decode = false)
+	public string ReadStringOrDefault(string key, string defaultValue, bool decode = false)
 	{
 		string text = string.Empty;
-		if (!TryGetString(key, ref text, decode))
+		if (!TryReadString(key, ref text, decode))
 		{
 			return defaultValue;
 		}
 		return text;
 	}
 
-	public string GetString(string key, bool decode = false)
+	public string ReadString(string key, bool decode = false)
 	{
 		string text = string.Empty;
-		if (!TryGetString(key, ref text, decode))
+		if (!TryReadString(key, ref text, decode))
 		{
 			throw new ParseException(key);
 		}
 		return text;
 	}
 
-	public bool TryGetInt32(string key, ref int value)
+	public bool TryReadInt(string key, ref int value)
 	{
 		if (!reader.TryParseName(key, out var text))
 		{
@@ -159,15 +159,25 @@ internal sealed partial class SettingsReader : ISettingsStore
 		return true;
 	}
 
-	public int GetInt32(string key)
+	public int ReadInt(string key)
 	{
 		int num = 0;
-		if (!TryGetInt32(key, ref num))
+		if (!TryReadInt(key, ref num))
 		{
 			throw new ParseException(key);
 		}
 		return num;
 	}
+
+	public int ReadInt32(string key, int defaultValue) => ReadNumber(key, defaultValue);
+
+	public uint ReadUInt32(string key, uint defaultValue) => ReadNumber(key, defaultValue);
+
+	public long ReadInt64(string key, long defaultValue) => ReadNumber(key, defaultValue);
+
+	public short ReadInt16(string key, short defaultValue) => ReadNumber(key, defaultValue);
+
+	public byte ReadByte(string key, byte defaultValue) => ReadNumber(key, defaultValue);
 
 	/// <summary>
 	/// Only the seven integer types are supported, and any other T throws TypeMismatchException.
@@ -190,7 +200,7 @@ internal sealed partial class SettingsReader : ISettingsStore
 			: typeFromHandle == typeof(ulong) ? (T)Convert.ChangeType(Convert.ToUInt64(text, CultureInfo.InvariantCulture), typeFromHandle) : throw new TypeMismatchException(typeFromHandle);
 	}
 
-	public bool TryGetDouble(string key, ref double value)
+	public bool TryReadDouble(string key, ref double value)
 	{
 		if (!reader.TryParseName(key, out var text))
 		{
@@ -200,10 +210,10 @@ internal sealed partial class SettingsReader : ISettingsStore
 		return true;
 	}
 
-	public bool GetBool(string key)
+	public bool ReadBool(string key)
 	{
 		bool b = false;
-		if (!GetBool(key, ref b))
+		if (!TryReadBool(key, ref b))
 		{
 			throw new ParseException(key);
 		}
@@ -214,10 +224,10 @@ internal sealed partial class SettingsReader : ISettingsStore
 	/// Only 1 means true: 0, 2 and -1 all read as false. Text that is not numeric throws instead of
 	/// returning false.
 	/// </summary>
-	public bool GetBool(string key, ref bool value)
+	public bool TryReadBool(string key, ref bool value)
 	{
 		int c = 0;
-		if (!TryGetInt32(key, ref c))
+		if (!TryReadInt(key, ref c))
 		{
 			return false;
 		}
@@ -225,20 +235,20 @@ internal sealed partial class SettingsReader : ISettingsStore
 		return true;
 	}
 
-	public bool GetBool(string key, bool defaultValue)
+	public bool ReadBoolOrDefault(string key, bool defaultValue)
 	{
 		bool c = false;
-		if (!GetBool(key, ref c))
+		if (!TryReadBool(key, ref c))
 		{
 			return defaultValue;
 		}
 		return c;
 	}
 
-	public Color GetColor(string key, Color defaultValue)
+	public Color ReadColor(string key, Color defaultValue)
 	{
 		int c = 0;
-		if (!TryGetInt32(key, ref c))
+		if (!TryReadInt(key, ref c))
 		{
 			return defaultValue;
 		}
@@ -246,7 +256,7 @@ internal sealed partial class SettingsReader : ISettingsStore
 		return Color.FromArgb(c);
 	}
 
-	public bool TryGetDateTime(string key, ref DateTime value)
+	public bool TryReadDateTime(string key, ref DateTime value)
 	{
 		return TryGetDateTime(key, StringLookup.GetString(-1399675647), ref value);
 	}
@@ -254,7 +264,7 @@ internal sealed partial class SettingsReader : ISettingsStore
 	/// <summary>
 	/// Uses a different format from the other date readers.
 	/// </summary>
-	public DateTime GetDateTime2(string key, DateTime defaultValue)
+	public DateTime ReadDateOrDefault(string key, DateTime defaultValue)
 	{
 		DateTime result = default(DateTime);
 		if (!TryGetDateTime(key, StringLookup.GetString(-1399675613), ref result))
@@ -264,35 +274,35 @@ internal sealed partial class SettingsReader : ISettingsStore
 		return result;
 	}
 
-	public DateTime GetDateTime(string key)
+	public DateTime ReadDateTime(string key)
 	{
 		DateTime result = default(DateTime);
-		if (!TryGetDateTime(key, ref result))
+		if (!TryReadDateTime(key, ref result))
 		{
 			throw new ParseException(key);
 		}
 		return result;
 	}
 
-	public DateTime GetDateTime(string key, DateTime defaultValue)
+	public DateTime ReadDateTimeOrDefault(string key, DateTime defaultValue)
 	{
 		DateTime result = default(DateTime);
-		if (!TryGetDateTime(key, ref result))
+		if (!TryReadDateTime(key, ref result))
 		{
 			return defaultValue;
 		}
 		return result;
 	}
 
-	public TimeSpan GetTimeSpan(string key, TimeSpan defaultValue)
+	public TimeSpan ReadTimeSpan(string key, TimeSpan defaultValue)
 	{
-		return new TimeSpan(GetInt64(key, defaultValue.Ticks));
+		return new TimeSpan(ReadInt64(key, defaultValue.Ticks));
 	}
 
 	/// <summary>
 	/// An empty or missing value gives 0. An unknown name throws.
 	/// </summary>
-	public int GetEnumOrDefault(string key, Type enumType)
+	public int ReadEnumInt(string key, Type enumType)
 	{
 		if (!reader.TryParseName(key, out var text) || text.Length <= 0)
 		{
@@ -304,7 +314,7 @@ internal sealed partial class SettingsReader : ISettingsStore
 	/// <summary>
 	/// An unknown name gives the default instead of throwing.
 	/// </summary>
-	public TEnum GetEnumOrDefault<TEnum>(string key, TEnum defaultValue)
+	public TEnum ReadEnumOrDefault<TEnum>(string key, TEnum defaultValue)
 	{
 		if (reader.TryParseName(key, out var text) && text.Length > 0)
 		{
@@ -319,7 +329,7 @@ internal sealed partial class SettingsReader : ISettingsStore
 		return defaultValue;
 	}
 
-	public TEnum GetEnum<TEnum>(string key)
+	public TEnum ReadEnum<TEnum>(string key)
 	{
 		if (!reader.TryParseName(key, out string text) || text == null || text.Length == 0)
 		{

@@ -163,7 +163,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		this.syncContext = SynchronizationContext.Current;
 		this.ownerThreadId = Thread.CurrentThread.ManagedThreadId;
 		this.workspace.AddStateChanged(new ConnectionChangedHandler(OnWorkspaceStateChanged));
-		this.workspace.GetOptions().GetShellOptions().AddSettingsChanged(new SettingsChangedHandler2(OnShellSettingsChanged));
+		this.workspace.GetOptions().GetShellOptions().AddChangedHandler(new SettingChangedHandler(OnShellSettingsChanged));
 		this.SetName(string.Format("{0}.Shell", this.server != null ? this.server.Name : this.database.Name));
 		this.LoadResultFileName();
 		ShellReadyHandler readyHandler = this.shellReady;
@@ -208,7 +208,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		{
 			list.Add(new TextRange(string.Format("use {0}", databaseName), string.Format("Switching database to {0}...", databaseName)));
 		}
-		IList<string> startupScripts = this.workspace.GetOptions().GetShellOptions().GetStartupScripts();
+		IList<string> startupScripts = this.workspace.GetOptions().GetShellOptions().GetScanPaths();
 		if (startupScripts.Count != 0)
 		{
 			foreach (string text in startupScripts)
@@ -231,7 +231,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		SaveResultFileName();
 		base.Finish();
 		this.workspace.RemoveStateChanged(new ConnectionChangedHandler(OnWorkspaceStateChanged));
-		this.workspace.GetOptions().GetShellOptions().RemoveSettingsChanged(new SettingsChangedHandler2(OnShellSettingsChanged));
+		this.workspace.GetOptions().GetShellOptions().RemoveChangedHandler(new SettingChangedHandler(OnShellSettingsChanged));
 		this.queryExecutor.Detach();
 		if (this.shellEngine != null)
 		{
@@ -304,13 +304,13 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	[SpecialName]
 	public override string Title
 	{
-		get { return this.workspace.GetOptions().GetShellOptions().FontName(); }
+		get { return this.workspace.GetOptions().GetShellOptions().GetFontFamily(); }
 	}
 
 	[SpecialName]
 	public override int CaretPosition
 	{
-		get { return this.workspace.GetOptions().GetShellOptions().FontSize(); }
+		get { return this.workspace.GetOptions().GetShellOptions().GetFontSize(); }
 	}
 
 	/// <summary>
