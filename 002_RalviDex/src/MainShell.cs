@@ -528,17 +528,6 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 		this.documentActivated -= handler;
 	}
 
-	// IPageView's methods over the members above: Initialized starts the session, Closing stops it.
-	void IPageView.BindItems(ItemList items) => SetMenuItems(items);
-	ControlLayout IPageView.GetSelection() => SavedLayout;
-	void IPageView.SetSelection(ControlLayout value) => SavedLayout = value;
-	void IPageView.UpdateItem(CompleteHandler e) => Initialized += e;
-	void IPageView.SelectItem(CompleteHandler e) => Initialized -= e;
-	void IPageView.AddItem2(CompleteHandler e) => Closing += e;
-	void IPageView.RemoveItem(CompleteHandler e) => Closing -= e;
-	void IPageView.AttachHandler(ExpressionHandler e) => ItemSelected += e;
-	void IPageView.DetachHandler(ExpressionHandler handler) => ItemSelected -= handler;
-
 	/// <summary>
 	/// Runs only when the setter accepted a layout. A mode other than the three handled here keeps
 	/// the designer's left dock.
