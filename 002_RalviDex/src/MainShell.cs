@@ -49,7 +49,7 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 
 	private ControlLayout savedLayout;
 
-	private SearchableTreeForm searchTree;
+	private DBExplorerTreeControl searchTree;
 
 	private NodeListForm nodeList;
 
@@ -149,13 +149,14 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 		registry.Register<IPageEvents>(this);
 		registry.Register<Form>(this);
 
-		this.searchTree = new SearchableTreeForm
+		this.searchTree = new DBExplorerTreeControl
 		{
 			Parent = this.upperPanel,
 			Dock = DockStyle.Fill
 		};
 
-		registry.Register<ICommandSink>(this.searchTree);
+		// 003's copy of the explorer tree; MessagePresenter drives it through ILinkable.
+		registry.Register<ILinkable>(this.searchTree);
 		
 		this.nodeList = new NodeListForm
 		{
@@ -675,7 +676,7 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 		{
 			return false;
 		}
-		this.searchTree.ActivateSearch();
+		this.searchTree.ContinueFind();
 		return true;
 	}
 
