@@ -49,7 +49,7 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 
 	private ControlLayout savedLayout;
 
-	private SearchableTreeForm searchTree;
+	private DBExplorerTreeControl searchTree;
 
 	private NodeListForm nodeList;
 
@@ -149,13 +149,14 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 		registry.Register<IPageEvents>(this);
 		registry.Register<Form>(this);
 
-		this.searchTree = new SearchableTreeForm
+		this.searchTree = new DBExplorerTreeControl
 		{
 			Parent = this.upperPanel,
 			Dock = DockStyle.Fill
 		};
 
-		registry.Register<ICommandSink>(this.searchTree);
+		// 003's copy of the explorer tree; MessagePresenter drives it through ILinkable.
+		registry.Register<ILinkable>(this.searchTree);
 		
 		this.nodeList = new NodeListForm
 		{
@@ -528,17 +529,6 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 		this.documentActivated -= handler;
 	}
 
-	// IPageView's methods over the members above: Initialized starts the session, Closing stops it.
-	void IPageView.BindItems(ItemList items) => SetMenuItems(items);
-	ControlLayout IPageView.GetSelection() => SavedLayout;
-	void IPageView.SetSelection(ControlLayout value) => SavedLayout = value;
-	void IPageView.UpdateItem(CompleteHandler e) => Initialized += e;
-	void IPageView.SelectItem(CompleteHandler e) => Initialized -= e;
-	void IPageView.AddItem2(CompleteHandler e) => Closing += e;
-	void IPageView.RemoveItem(CompleteHandler e) => Closing -= e;
-	void IPageView.AttachHandler(ExpressionHandler e) => ItemSelected += e;
-	void IPageView.DetachHandler(ExpressionHandler handler) => ItemSelected -= handler;
-
 	/// <summary>
 	/// Runs only when the setter accepted a layout. A mode other than the three handled here keeps
 	/// the designer's left dock.
@@ -686,7 +676,7 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 		{
 			return false;
 		}
-		this.searchTree.ActivateSearch();
+		this.searchTree.ContinueFind();
 		return true;
 	}
 
