@@ -5,13 +5,13 @@ using System;
 /// <summary>
 /// Connection settings that copy field by field, so Clone shares no mutable state beyond strings.
 /// </summary>
-internal sealed class ConnectionSettings : ICloneable
+internal sealed class ConnectionSettings8 : ICloneable
 {
     private uint retryCount;
 
     private uint pollInterval;
 
-    public ConnectionSettings()
+    public ConnectionSettings8()
     {
         Host = string.Empty;
         // Matches the 22 given in the Port attribute; keep the two in step.
@@ -23,7 +23,7 @@ internal sealed class ConnectionSettings : ICloneable
         Collection = string.Empty;
     }
 
-    public ConnectionSettings(ConnectionSettings model)
+    public ConnectionSettings8(ConnectionSettings8 model)
     {
         Host = model.Host;
         Port = model.Port;
@@ -41,7 +41,7 @@ internal sealed class ConnectionSettings : ICloneable
 
     public object Clone()
     {
-        return new ConnectionSettings(this);
+        return new ConnectionSettings8(this);
     }
 
     public uint GetRetryCount()

@@ -9,7 +9,7 @@ internal sealed class ConnectionSettings5 : ICloneable
     private string host;
     private int port;
     private bool extraFlag;
-    private ConnectionSettings extraSettings;
+    private ConnectionSettings8 extraSettings;
 
     internal ConnectionSettings5()
     {
@@ -17,7 +17,7 @@ internal sealed class ConnectionSettings5 : ICloneable
         // 27017 is the standard default MongoDB port.
         this.SetPort(27017);
         this.ExtraFlag = false;
-        this.ExtraSettings = new ConnectionSettings();
+        this.ExtraSettings = new ConnectionSettings8();
     }
 
     /// <summary>
@@ -29,7 +29,7 @@ internal sealed class ConnectionSettings5 : ICloneable
         this.SetHost(other.GetHost());
         this.SetPort(other.GetPort());
         this.ExtraFlag = other.ExtraFlag;
-        this.ExtraSettings = new ConnectionSettings(other.ExtraSettings);
+        this.ExtraSettings = new ConnectionSettings8(other.ExtraSettings);
     }
 
     /// <summary>
@@ -75,7 +75,7 @@ internal sealed class ConnectionSettings5 : ICloneable
     }
 
     [PropertyValue]
-    internal ConnectionSettings ExtraSettings
+    internal ConnectionSettings8 ExtraSettings
     {
         get
         {

@@ -178,9 +178,9 @@ internal sealed partial class ConnectionSettingsPresenter : StatefulBase, IConfi
     /// <summary>
     /// Creates the connection settings from the current values.
     /// </summary>
-    private ConnectionSettings CreateConnectionSettings()
+    private ConnectionSettings8 CreateConnectionSettings()
     {
-        ConnectionSettings settings = new ConnectionSettings();
+        ConnectionSettings8 settings = new ConnectionSettings8();
         // The masked getters are used for the password and collection, so the real values are
         // returned instead of the placeholder text.
         settings.Host = this.GetSettingRowsCount().GetValue();

@@ -56,7 +56,7 @@ internal sealed class DatabaseListLoader : IFieldItemsSource
         }
         catch (MongoException ex)
         {
-            if (!MongoErrorClassifier.IsIgnorable(ex))
+            if (!MongoErrorClassifier2.IsAccessRestricted(ex))
             {
                 throw;
             }

@@ -33,7 +33,7 @@ internal sealed class IndexInfoReader : IRecordProvider
             }
             catch (MongoDB.Driver.MongoException exception)
             {
-                if (!MongoErrorClassifier.IsIgnorable(exception))
+                if (!MongoErrorClassifier2.IsAccessRestricted(exception))
                     throw;
             }
         }

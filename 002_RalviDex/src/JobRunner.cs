@@ -269,7 +269,7 @@ internal sealed class JobRunner : StatefulBase, IMetaSource, IPageActions
         }
     }
 
-    private void CheckTunnel(ConnectionSettings sshSettings, string host, int port, int timeoutSeconds)
+    private void CheckTunnel(ConnectionSettings8 sshSettings, string host, int port, int timeoutSeconds)
     {
         var tunnel = new SshConnection(sshSettings.Host);
         tunnel.SetSessionId(host);

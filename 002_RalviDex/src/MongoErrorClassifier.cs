@@ -5,9 +5,9 @@ using MongoDB.Driver;
 /// <summary>
 /// Classifies server and driver errors.
 /// </summary>
-internal sealed class MongoErrorClassifier
+internal sealed class MongoErrorClassifier2
 {
-	public MongoErrorClassifier()
+	public MongoErrorClassifier2()
 	{
 	}
 

@@ -40,7 +40,7 @@ internal sealed class MongoFolderProvider : IEntryLookup
             {
                 // Only errors the classifier marks as ignorable are swallowed; any other
                 // MongoException reaches the caller.
-                if (!MongoErrorClassifier.IsIgnorable(ex))
+                if (!MongoErrorClassifier2.IsAccessRestricted(ex))
                 {
                     throw;
                 }

@@ -66,7 +66,7 @@ internal sealed class SchemaLoader : IRegistry
             // whole load.
             views.AddRange(matcher.MapItems(tables));
         } catch (MongoDB.Driver.MongoException ex) {
-            if (!MongoErrorClassifier.IsAuthorizationError(ex)) {
+            if (!MongoErrorClassifier2.IsUnauthorized(ex)) {
                 throw;
             }
         }
@@ -100,7 +100,7 @@ internal sealed class SchemaLoader : IRegistry
         try {
             indexes.AddRange(reader.GetAll());
         } catch (MongoDB.Driver.MongoException ex) {
-            if (!MongoErrorClassifier.IsAuthorizationError(ex)) {
+            if (!MongoErrorClassifier2.IsUnauthorized(ex)) {
                 throw;
             }
         }
@@ -122,7 +122,7 @@ internal sealed class SchemaLoader : IRegistry
         } catch (MongoDB.Driver.MongoException ex) {
             MongoDB.Driver.MongoCommandException commandException = ex as MongoDB.Driver.MongoCommandException;
             // Missing rights or an unsupported user command just leave the user list empty.
-            bool ignored = MongoErrorClassifier.IsAuthorizationError(ex) || commandException != null && MongoErrorClassifier.IsUnsupportedCommand(commandException);
+            bool ignored = MongoErrorClassifier2.IsUnauthorized(ex) || commandException != null && MongoErrorClassifier2.IsUnsupportedCommand(commandException);
 
             if (!ignored) {
                 MongoDB.Driver.MongoConnectionException connectionException = ex as MongoDB.Driver.MongoConnectionException;
@@ -150,7 +150,7 @@ internal sealed class SchemaLoader : IRegistry
             ScriptCollectionReader reader = new ScriptCollectionReader(store);
             scripts.AddRange(reader.GetGroups());
         } catch (MongoDB.Driver.MongoException ex) {
-            if (!MongoErrorClassifier.IsAuthorizationError(ex)) {
+            if (!MongoErrorClassifier2.IsUnauthorized(ex)) {
                 throw;
             }
         }
@@ -173,7 +173,7 @@ internal sealed class SchemaLoader : IRegistry
         try {
             features.AddRange(reader.LoadNodes());
         } catch (MongoDB.Driver.MongoException ex) {
-            if (!MongoErrorClassifier.IsAuthorizationError(ex)) {
+            if (!MongoErrorClassifier2.IsUnauthorized(ex)) {
                 throw;
             }
         }

@@ -92,7 +92,7 @@ internal sealed class ServerInfoLoader2 : IRegistry
             ConnectionSettings7 settings = viewSettings.Options;
             // On an authorization error with a nonzero ProxyKind, a DefaultUser that is neither
             // empty nor the looked-up string becomes the only database name.
-            if (MongoErrorClassifier.IsAuthorizationError(exception))
+            if (MongoErrorClassifier2.IsUnauthorized(exception))
             {
                 if ((int)settings.ProxyKind != 0)
                 {
@@ -131,11 +131,11 @@ internal sealed class ServerInfoLoader2 : IRegistry
         catch (MongoDB.Driver.MongoException exception)
         {
             MongoCommandException commandException = exception as MongoDB.Driver.MongoCommandException;
-            if (commandException != null && MongoErrorClassifier.IsUnsupportedCommand(commandException))
+            if (commandException != null && MongoErrorClassifier2.IsUnsupportedCommand(commandException))
             {
                 return;
             }
-            if (!MongoErrorClassifier.IsPermissionDenied(exception))
+            if (!MongoErrorClassifier2.IsAccessRestricted(exception))
             {
                 throw;
             }
@@ -174,12 +174,12 @@ internal sealed class ServerInfoLoader2 : IRegistry
             MongoCommandException commandException = exception as MongoCommandException;
             if (commandException != null)
             {
-                if (MongoErrorClassifier.IsCommandNotFound(commandException) || MongoErrorClassifier.IsUnauthorizedCommand(commandException))
+                if (MongoErrorClassifier2.IsCommandUnavailable(commandException) || MongoErrorClassifier2.IsUnauthorized(commandException))
                 {
                     return;
                 }
             }
-            if (MongoErrorClassifier.IsPermissionDenied(exception))
+            if (MongoErrorClassifier2.IsAccessRestricted(exception))
             {
                 return;
             }

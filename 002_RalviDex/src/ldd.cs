@@ -421,7 +421,7 @@ converterRegistry = registry;}
 
 private sealed class SshConnectionContext
 {
-public ConnectionSettings settings;
+public ConnectionSettings8 settings;
 
 public SshConnectionContext() {}
 

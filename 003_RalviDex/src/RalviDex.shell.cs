@@ -10,7 +10,7 @@ using System.Text;
 internal class MongoConnectionSettings : ICloneable
 {
   private ClusterKind connectionTopology = ClusterKind.Default2;
-  private ConnectionSettings primaryHost = null;
+  private ServerConfiguration primaryHost = null;
   private AuthMechanism authMechanism = AuthMechanism.None;
   private string username = string.Empty;
   private string password = string.Empty;
@@ -27,7 +27,7 @@ internal class MongoConnectionSettings : ICloneable
   private ReadPreferenceMode readPreference = ReadPreferenceMode.Primary;
   private string replicaSetName = string.Empty;
   private string databaseName = string.Empty;
-  private readonly List<ConnectionSettings> hosts;
+  private readonly List<ServerConfiguration> hosts;
 
   /// <summary>
   /// These values replace the field initializers. A new instance is Direct with PrimaryPreferred,
@@ -40,8 +40,8 @@ internal class MongoConnectionSettings : ICloneable
     this.SetAuthSource("admin");
     this.SetAuthMechanism(AuthMechanism.None);
     this.SetConnectionTopology(ClusterKind.Direct);
-    this.SetPrimaryHost(new ConnectionSettings());
-    this.hosts = new List<ConnectionSettings>();
+    this.SetPrimaryHost(new ServerConfiguration());
+    this.hosts = new List<ServerConfiguration>();
     this.SetReplicaSetName(string.Empty);
     this.SetReadPreference(ReadPreferenceMode.PrimaryPreferred);
     this.SetUseSsl(false);
@@ -58,7 +58,7 @@ internal class MongoConnectionSettings : ICloneable
 
   /// <summary>
   /// The primary host is copied through its own constructor. The host list is a new list, but its
-  /// ConnectionSettings entries are the same objects as in the source.
+  /// ServerConfiguration entries are the same objects as in the source.
   /// </summary>
   internal MongoConnectionSettings(MongoConnectionSettings other)
   {
@@ -67,8 +67,8 @@ internal class MongoConnectionSettings : ICloneable
     this.SetAuthSource(other.GetAuthSource());
     this.SetAuthMechanism(other.GetAuthMechanism());
     this.SetConnectionTopology(other.GetConnectionTopology());
-    this.SetPrimaryHost(new ConnectionSettings(other.GetPrimaryHost()));
-    this.hosts = new List<ConnectionSettings>((IEnumerable<ConnectionSettings>) other.GetHosts());
+    this.SetPrimaryHost(new ServerConfiguration(other.GetPrimaryHost()));
+    this.hosts = new List<ServerConfiguration>((IEnumerable<ServerConfiguration>) other.GetHosts());
     this.SetReplicaSetName(other.GetReplicaSetName());
     this.SetReadPreference(other.GetReadPreference());
     this.SetUseSsl(other.GetUseSsl());
@@ -334,12 +334,12 @@ internal class MongoConnectionSettings : ICloneable
     this.connectionTopology = value;
   }
 
-  internal ConnectionSettings GetPrimaryHost()
+  internal ServerConfiguration GetPrimaryHost()
   {
     return this.primaryHost;
   }
 
-  private void SetPrimaryHost(ConnectionSettings value)
+  private void SetPrimaryHost(ServerConfiguration value)
   {
     this.primaryHost = value;
   }
@@ -488,9 +488,9 @@ internal class MongoConnectionSettings : ICloneable
   /// <summary>
   /// Returns the live list. Callers add and remove hosts through it, since hosts has no setter.
   /// </summary>
-  internal IList<ConnectionSettings> GetHosts()
+  internal IList<ServerConfiguration> GetHosts()
   {
-    return (IList<ConnectionSettings>) this.hosts;
+    return (IList<ServerConfiguration>) this.hosts;
   }
 
   internal ReadPreferenceMode GetReadPreference()
@@ -532,7 +532,7 @@ internal class MongoConnectionSettings : ICloneable
     if (this.GetConnectionTopology() == ClusterKind.Direct && this.GetPrimaryHost().UseSsl)
       return true;
     if (this.GetConnectionTopology() == ClusterKind.Group)
-      return this.GetHosts().Any<ConnectionSettings>((Func<ConnectionSettings, bool>) (host => host.UseSsl));
+      return this.GetHosts().Any<ServerConfiguration>((Func<ServerConfiguration, bool>) (host => host.UseSsl));
     return false;
   }
 }
