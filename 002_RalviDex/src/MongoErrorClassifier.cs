@@ -80,12 +80,12 @@ internal sealed class MongoErrorClassifier2
 			|| exception.Code == 93
 			|| exception.Code == 59
 			|| exception.Code == 115
-			|| exception.Message.Contains(StringLookup.GetString(-1399715562), StringComparison.InvariantCulture);
+			|| exception.Message.IndexOf(StringLookup.GetString(-1399715562), StringComparison.InvariantCulture) != -1;
 	}
 
 	public static bool HasKnownMessage(MongoCommandException exception)
 	{
-		return exception.Message.Contains(StringLookup.GetString(-1399715546), StringComparison.InvariantCulture);
+		return exception.Message.IndexOf(StringLookup.GetString(-1399715546), StringComparison.InvariantCulture) != -1;
 	}
 
 	public static bool IsAtlasCommandNotAllowed(MongoCommandException exception)

@@ -1051,7 +1051,7 @@ internal class ConnectionPropertiesModel : ObservableModelBase, IPropertyEditor,
             return;
         }
 
-        foreach (ConnectionSettings replicaSetMember in settings.GetHosts())
+        foreach (ServerConfiguration replicaSetMember in settings.GetHosts())
         {
             members.Add(ToServerSettings(replicaSetMember));
         }
@@ -1067,7 +1067,7 @@ internal class ConnectionPropertiesModel : ObservableModelBase, IPropertyEditor,
     /// <summary>
     /// Paired with ToConnectionSettings; any change to one mapping has to be mirrored in the other.
     /// </summary>
-    private static ServerSettings ToServerSettings(ConnectionSettings member)
+    private static ServerSettings ToServerSettings(ServerConfiguration member)
     {
         ServerSettings server = new();
         server.SetName(member.Host);
