@@ -7,9 +7,9 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
-public class AddReplicaSetMemberForm : DialogForm2, IAddReplicaSetMemberForm, INode
+public class AddReplicaSetMemberForm : DialogForm, IPipelineStages
 {
-    private IEditorBinding hostBinding;
+    private ITextBinding hostBinding;
     private INumericBinding portBinding;
     private ICheckBinding arbiterBinding;
     private INumericBinding priorityBinding;
@@ -22,20 +22,20 @@ public class AddReplicaSetMemberForm : DialogForm2, IAddReplicaSetMemberForm, IN
     public ComboBoxEdit edHost;
     private LabelControl laHost;
 
-    public AddReplicaSetMemberForm(IControlFactory controlFactory, Form owner) : base(controlFactory, owner)
+    public AddReplicaSetMemberForm(IControlBinder controlFactory, Form owner) : base(controlFactory, owner)
     {
         this.InitializeComponent();
-        this.SetHostBinding(controlFactory.CreateComboEdit(this.edHost, null));
-        this.SetPortBinding(controlFactory.CreateSpinEdit(this.edPort, null));
-        this.SetPriorityBinding(controlFactory.CreateSpinEdit(this.edPriority, null));
-        this.SetArbiterBinding(controlFactory.CreateCheckEdit(this.edIsArbiter, null));
+        this.SetHostBinding(controlFactory.imethod_5(this.edHost, null));
+        this.SetPortBinding(controlFactory.imethod_4(this.edPort, null));
+        this.SetPriorityBinding(controlFactory.imethod_4(this.edPriority, null));
+        this.SetArbiterBinding(controlFactory.imethod_7(this.edIsArbiter, null));
     }
 
-    public override void ShowModal()
+    public override void ShowForm()
     {
         this.edHost.Focus();
         this.edHost.Select();
-        base.ShowModal();
+        base.ShowForm();
     }
 
     public void PopulateHostItems(IEnumerable<string> hosts)
@@ -56,12 +56,12 @@ public class AddReplicaSetMemberForm : DialogForm2, IAddReplicaSetMemberForm, IN
         return 0x1ea;
     }
 
-    public IEditorBinding GetHostBinding()
+    public ITextBinding GetHostBinding()
     {
         return this.hostBinding;
     }
 
-    private void SetHostBinding(IEditorBinding binding)
+    private void SetHostBinding(ITextBinding binding)
     {
         this.hostBinding = binding;
     }

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 /// Dialog whose inputs are read through the Get*Binding methods; each binding is set once in the
 /// constructor and the setters are private.
 /// </summary>
-public class AddShardForm : DialogForm2, IDialogView, INode
+public class AddShardForm : DialogForm, IKeyBindings
 {
 	private IContainer components;
 	private LabelControl laMaxSize;
@@ -18,29 +18,29 @@ public class AddShardForm : DialogForm2, IDialogView, INode
 	private LabelControl laHost;
 	private TextEdit edName;
 	private LabelControl laName;
-	private IEditorBinding nameBinding;
-	private IEditorBinding hostBinding;
+	private ITextBinding nameBinding;
+	private ITextBinding hostBinding;
 	private INumericBinding portBinding;
 	private ICheckBinding useMaxSizeBinding;
 	private INumericBinding maxSizeBinding;
 	/// <summary>
 	/// InitializeComponent must run first, or the factory would receive null editors.
 	/// </summary>
-	public AddShardForm(IControlFactory controlFactory, Form owner) : base(controlFactory, owner)
+	public AddShardForm(IControlBinder controlFactory, Form owner) : base(controlFactory, owner)
 	{
 		this.InitializeComponent();
-		this.SetNameBinding(controlFactory.CreateTextEdit(this.edName, null));
-		this.SetHostBinding(controlFactory.CreateComboEdit(this.edHost, null));
-		this.SetPortBinding(controlFactory.CreateSpinEdit(this.edPort, null));
-		this.SetUseMaxSizeBinding(controlFactory.CreateCheckEdit(this.edUseMaxSize, null));
-		this.SetMaxSizeBinding(controlFactory.CreateSpinEdit(this.edMaxSize, this.laMaxSize));
+		this.SetNameBinding(controlFactory.imethod_1(this.edName, null));
+		this.SetHostBinding(controlFactory.imethod_5(this.edHost, null));
+		this.SetPortBinding(controlFactory.imethod_4(this.edPort, null));
+		this.SetUseMaxSizeBinding(controlFactory.imethod_7(this.edUseMaxSize, null));
+		this.SetMaxSizeBinding(controlFactory.imethod_4(this.edMaxSize, this.laMaxSize));
 	}
-	public override void ShowModal()
+	public override void ShowForm()
 	{
 		// Starts in the host box, not the name box that is first in tab order.
 		this.edHost.Focus();
 		this.edHost.Select();
-		base.ShowModal();
+		base.ShowForm();
 	}
 	/// <summary>
 	/// Appends without clearing or skipping duplicates, so a second call repeats entries; null
@@ -53,19 +53,19 @@ public class AddShardForm : DialogForm2, IDialogView, INode
 			this.edHost.Properties.Items.Add(host);
 		}
 	}
-	public IEditorBinding GetNameBinding()
+	public ITextBinding GetNameBinding()
 	{
 		return this.nameBinding;
 	}
-	private void SetNameBinding(IEditorBinding value)
+	private void SetNameBinding(ITextBinding value)
 	{
 		this.nameBinding = value;
 	}
-	public IEditorBinding GetHostBinding()
+	public ITextBinding GetHostBinding()
 	{
 		return this.hostBinding;
 	}
-	private void SetHostBinding(IEditorBinding value)
+	private void SetHostBinding(ITextBinding value)
 	{
 		this.hostBinding = value;
 	}

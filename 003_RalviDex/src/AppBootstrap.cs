@@ -146,7 +146,7 @@ internal static class AppBootstrap
 		container.imethod_0<ISequenceDropPresenter, ResultBinding>();
 		container.imethod_1<IActionHandler, TableCollectorHandler>("deletetable");
 		container.imethod_0<ISourceGroup, DropCollectionsAction>();
-		container.imethod_0<IEntryBatch, DeleteTableForm_1>();
+		container.imethod_0<IEntryBatch, DropTableConfirmForm>();
 		container.imethod_0<IStoreListPresenter, ValueBinding>();
 		container.imethod_0<INewIndexService, NewIndexService>();
 		container.imethod_0<IEntityNamer, FilterExecutor>();

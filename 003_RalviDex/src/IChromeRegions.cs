@@ -1,19 +1,19 @@
 using System.Runtime.CompilerServices;
 
 /// <summary>
-/// Sidebar, toolbar and status bar regions, each bound as text.
+/// The set-primary window (SetPrimaryReplicaSetMemberForm): member, current and new priority, each bound as text.
 /// </summary>
 internal interface IChromeRegions : IAccessible
 {
 	/// <summary>
-	/// All three regions use ITextBinding.
+	/// All three use ITextBinding.
 	/// </summary>
 	[SpecialName]
-	ITextBinding Sidebar();
+	ITextBinding GetReplicaSetMemberBinding();
 
 	[SpecialName]
-	ITextBinding Toolbar();
+	ITextBinding GetCurrentPriorityBinding();
 
 	[SpecialName]
-	ITextBinding Statusbar();
+	ITextBinding GetNewPriorityBinding();
 }

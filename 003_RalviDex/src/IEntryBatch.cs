@@ -3,7 +3,7 @@ using System.Collections.Generic;
 internal interface IEntryBatch : IAccessible
 {
     /// <summary>
-    /// Entries arrive as one sequence per call.
+    /// Collection names arrive as one sequence per call.
     /// </summary>
-    void SetEntries(IEnumerable<string> entries);
+    void SetCollectionNames(IEnumerable<string> collectionNames);
 }

@@ -1,9 +1,9 @@
 internal interface IEntryView : IAccessible
 {
     /// <summary>
-    /// SetText writes text directly; Content is a separate text binding.
+    /// SetDocumentName sets the name shown; GetNameBinding is the new name's text binding.
     /// </summary>
-    void SetText(string text);
+    void SetDocumentName(string text);
 
-    ITextBinding Content { get; }
+    ITextBinding GetNameBinding();
 }

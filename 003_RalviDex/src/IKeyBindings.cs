@@ -3,17 +3,17 @@ using System.Collections.Generic;
 internal interface IKeyBindings : IAccessible
 {
     /// <summary>
-    /// Shortcuts are supplied as one sequence of strings per call.
+    /// Hosts are supplied as one sequence of strings per call.
     /// </summary>
-    void SetShortcuts(IEnumerable<string> shortcuts);
+    void SetHostItems(IEnumerable<string> hosts);
 
-    ITextBinding Keys { get; }
+    ITextBinding GetNameBinding();
 
-    ITextBinding Modifiers { get; }
+    ITextBinding GetHostBinding();
 
-    INumericBinding Bindings { get; }
+    INumericBinding GetPortBinding();
 
-    ICheckBinding Chords { get; }
+    ICheckBinding GetUseMaxSizeBinding();
 
-    INumericBinding KeyMacros { get; }
+    INumericBinding GetMaxSizeBinding();
 }

@@ -7,21 +7,21 @@ using System.Runtime.CompilerServices;
 internal interface IPipelineStages : IAccessible
 {
 	/// <summary>
-	/// Stage takes a sequence of strings; Verify takes a bool.
+	/// PopulateHostItems takes a sequence of strings; ApplyEditMode takes a bool.
 	/// </summary>
-	void Stage(IEnumerable<string> items);
+	void PopulateHostItems(IEnumerable<string> hosts);
 
-	void Verify(bool enabled);
-
-	[SpecialName]
-	ITextBinding Lane();
+	void ApplyEditMode(bool isEdit);
 
 	[SpecialName]
-	INumericBinding Track();
+	ITextBinding GetHostBinding();
 
 	[SpecialName]
-	ICheckBinding Channel();
+	INumericBinding GetPortBinding();
 
 	[SpecialName]
-	INumericBinding Gate();
+	ICheckBinding GetArbiterBinding();
+
+	[SpecialName]
+	INumericBinding GetPriorityBinding();
 }

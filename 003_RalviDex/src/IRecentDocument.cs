@@ -1,11 +1,11 @@
 internal interface IRecentDocument : IAccessible
 {
     /// <summary>
-    /// The path is set through a method; Info and Entries are bindings.
+    /// The collection name is set through a method; the new name and the drop-target option are bindings.
     /// </summary>
-    void SetPath(string path);
+    void SetDocumentName(string path);
 
-    ITextBinding Info { get; }
+    ITextBinding GetNameBinding();
 
-    ICheckBinding Entries { get; }
+    ICheckBinding GetDropOptionBinding();
 }

@@ -5,15 +5,15 @@ internal class ListBinder : PresenterBase<IHighlightStyle, IKeyBindings>, IProvi
 {
     public ListBinder(IHighlightStyle subject, IKeyBindings provider) : base(subject, provider)
     {
-        BindingExtensions2.BindTextEditor(Subject().Normal, Provider().Keys);
-        BindingExtensions2.BindTextEditor(Subject().Selected, Provider().Modifiers);
-        BindingExtensions2.BindIntegerEditor(Subject().Cursor, Provider().Bindings);
-        BindingExtensions2.BindBoolEditor(Subject().Gap, Provider().Chords);
-        BindingExtensions2.BindIntegerEditor(Subject().Highlighter, Provider().KeyMacros);
+        BindingExtensions2.BindTextEditor(Subject().Normal, Provider().GetNameBinding());
+        BindingExtensions2.BindTextEditor(Subject().Selected, Provider().GetHostBinding());
+        BindingExtensions2.BindIntegerEditor(Subject().Cursor, Provider().GetPortBinding());
+        BindingExtensions2.BindBoolEditor(Subject().Gap, Provider().GetUseMaxSizeBinding());
+        BindingExtensions2.BindIntegerEditor(Subject().Highlighter, Provider().GetMaxSizeBinding());
     }
 
     protected override void UpdateView()
     {
-        Provider().SetShortcuts(Subject().Names);
+        Provider().SetHostItems(Subject().Names);
     }
 }

@@ -5,11 +5,11 @@ using System.Linq;
 using System.Windows.Forms;
 
 
-public class NewGridFSBucketForm : DialogForm2, IIconProvider, INode
+public class NewGridFSBucketForm : DialogForm, IPageRegions
 {
-    private IEditorBinding bucketNameInfo;
-    private IEditorBinding filesNameInfo;
-    private IEditorBinding chunksNameInfo;
+    private ITextBinding bucketNameInfo;
+    private ITextBinding filesNameInfo;
+    private ITextBinding chunksNameInfo;
     private System.ComponentModel.IContainer components = null;
     private DevExpress.XtraEditors.TextEdit edBucketName;
     private DevExpress.XtraEditors.LabelControl laName;
@@ -18,18 +18,18 @@ public class NewGridFSBucketForm : DialogForm2, IIconProvider, INode
     private TextEdit edChunksCollectionName;
     private TextEdit edFilesCollectionName;
 
-    public NewGridFSBucketForm(IControlFactory controlFactory, System.Windows.Forms.Form ownerForm) : base(controlFactory, ownerForm)
+    public NewGridFSBucketForm(IControlBinder controlFactory, System.Windows.Forms.Form ownerForm) : base(controlFactory, ownerForm)
     {
         // Must run first: the editors handed to the factory below are created here.
         InitializeComponent();
-        // Each binding wraps one editor; the icon getters below return these three as small, large
-        // and default.
-        SetBucketNameInfo(controlFactory.CreateTextEdit(edBucketName, null));
-        SetFilesNameInfo(controlFactory.CreateTextEdit(edFilesCollectionName, null));
-        SetChunksNameInfo(controlFactory.CreateTextEdit(edChunksCollectionName, null));
+        // Each binding wraps one editor; the getters below return these three as header, footer
+        // and body.
+        SetBucketNameInfo(controlFactory.imethod_1(edBucketName, null));
+        SetFilesNameInfo(controlFactory.imethod_1(edFilesCollectionName, null));
+        SetChunksNameInfo(controlFactory.imethod_1(edChunksCollectionName, null));
     }
 
-    public override void ShowModal()
+    public override void ShowForm()
     {
 
         // Focus is set before the base call because showing modally blocks until the dialog
@@ -37,7 +37,7 @@ public class NewGridFSBucketForm : DialogForm2, IIconProvider, INode
         edBucketName.Focus();
         edBucketName.Select();
 
-        base.ShowModal();
+        base.ShowForm();
     }
 
     protected override int GetHelpTopicId()
@@ -45,27 +45,27 @@ public class NewGridFSBucketForm : DialogForm2, IIconProvider, INode
         return 380;
     }
 
-    public IEditorBinding GetSmallIcon()
+    public ITextBinding Header()
     {
         return this.bucketNameInfo;
     }
-    private void SetBucketNameInfo(IEditorBinding value)
+    private void SetBucketNameInfo(ITextBinding value)
     {
         this.bucketNameInfo = value;
     }
-    public IEditorBinding GetLargeIcon()
+    public ITextBinding Footer()
     {
         return this.filesNameInfo;
     }
-    private void SetFilesNameInfo(IEditorBinding value)
+    private void SetFilesNameInfo(ITextBinding value)
     {
         this.filesNameInfo = value;
     }
-    public IEditorBinding GetDefaultIcon()
+    public ITextBinding Body()
     {
         return this.chunksNameInfo;
     }
-    private void SetChunksNameInfo(IEditorBinding value)
+    private void SetChunksNameInfo(ITextBinding value)
     {
         this.chunksNameInfo = value;
     }

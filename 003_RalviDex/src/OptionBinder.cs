@@ -6,15 +6,15 @@ internal class OptionBinder : PresenterBase<IMessageRoute, IPipelineStages>, IPr
 {
     public OptionBinder(IMessageRoute subject, IPipelineStages provider) : base(subject, provider)
     {
-        BindingExtensions2.BindTextEditor(Subject.Payload, Provider.Lane);
-        BindingExtensions2.BindIntegerEditor(Subject.Envelope, Provider.Track);
-        BindingExtensions2.BindDoubleEditor(Subject.Packet, Provider.Gate);
-        BindingExtensions2.BindBoolEditor(Subject.Chunk, Provider.Channel);
+        BindingExtensions2.BindTextEditor(Subject.Payload, Provider.GetHostBinding);
+        BindingExtensions2.BindIntegerEditor(Subject.Envelope, Provider.GetPortBinding);
+        BindingExtensions2.BindDoubleEditor(Subject.Packet, Provider.GetPriorityBinding);
+        BindingExtensions2.BindBoolEditor(Subject.Chunk, Provider.GetArbiterBinding);
     }
 
     protected override void UpdateView()
     {
-        Provider.Stage(Subject.Triggers);
-        Provider.Verify(Subject.IsRunning);
+        Provider.PopulateHostItems(Subject.Triggers);
+        Provider.ApplyEditMode(Subject.IsRunning);
     }
 }

@@ -6,9 +6,9 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-public class RenameTableForm : DialogForm2, IRenameTableDialog, INode
+public class RenameTableForm : DialogForm, IRecentDocument
 {
-    private readonly IEditorBinding nameBinding;
+    private readonly ITextBinding nameBinding;
     private readonly ICheckBinding dropOptionBinding;
     private string documentName;
     private System.ComponentModel.IContainer components;
@@ -16,29 +16,29 @@ public class RenameTableForm : DialogForm2, IRenameTableDialog, INode
     private DevExpress.XtraEditors.LabelControl laNewCollectionName;
     private DevExpress.XtraEditors.CheckEdit edDropTarget;
     private DevExpress.XtraEditors.LabelControl laHint;
-    public RenameTableForm(IControlFactory controlFactory, Form owner) : base(controlFactory, owner)
+    public RenameTableForm(IControlBinder controlFactory, Form owner) : base(controlFactory, owner)
     {
         this.InitializeComponent();
-        this.nameBinding = controlFactory.CreateTextEdit(this.edNewCollectionName, null);
-        this.dropOptionBinding = controlFactory.CreateCheckEdit(this.edDropTarget, null);
+        this.nameBinding = controlFactory.imethod_1(this.edNewCollectionName, null);
+        this.dropOptionBinding = controlFactory.imethod_7(this.edDropTarget, null);
         this.documentName = string.Empty;
     }
     /// <summary>
     /// SetDocumentName must be called before this, since the title is built here. Without it the
     /// quotes in the title stay empty.
     /// </summary>
-    public override void ShowModal()
+    public override void ShowForm()
     {
         this.Text = string.Format("重命名文档 '{0}'", this.documentName);
         this.edNewCollectionName.Focus();
         this.edNewCollectionName.Select();
-        base.ShowModal();
+        base.ShowForm();
     }
     public void SetDocumentName(string name)
     {
         this.documentName = name;
     }
-    public IEditorBinding GetNameBinding()
+    public ITextBinding GetNameBinding()
     {
         return this.nameBinding;
     }
@@ -157,20 +157,20 @@ public class RenameTableForm : DialogForm2, IRenameTableDialog, INode
 
     }
 }
-public class DuplicateTableForm : DialogForm2, IDuplicateTableDialog, INode
+public class DuplicateTableForm : DialogForm, IEntryView
 {
-    private IEditorBinding nameBinding;
+    private ITextBinding nameBinding;
     private string documentName;
     private System.ComponentModel.IContainer components;
     private DevExpress.XtraEditors.TextEdit edCollectionName;
     private DevExpress.XtraEditors.LabelControl laCollectionName;
-    public DuplicateTableForm(IControlFactory controlFactory, Form owner) : base(controlFactory, owner)
+    public DuplicateTableForm(IControlBinder controlFactory, Form owner) : base(controlFactory, owner)
     {
         this.InitializeComponent();
-        this.SetNameBinding(controlFactory.CreateTextEdit(this.edCollectionName, null));
+        this.SetNameBinding(controlFactory.imethod_1(this.edCollectionName, null));
         this.documentName = string.Empty;
     }
-    public override void ShowModal()
+    public override void ShowForm()
     {
         // The title and the label are rebuilt on every show, so the designer label text is only a
         // placeholder.
@@ -178,17 +178,17 @@ public class DuplicateTableForm : DialogForm2, IDuplicateTableDialog, INode
         this.laCollectionName.Text = string.Format("Duplicate or copy '{0}' collection to", this.documentName);
         this.edCollectionName.Focus();
         this.edCollectionName.Select();
-        base.ShowModal();
+        base.ShowForm();
     }
     public void SetDocumentName(string name)
     {
         this.documentName = name;
     }
-    public IEditorBinding GetNameBinding()
+    public ITextBinding GetNameBinding()
     {
         return this.nameBinding;
     }
-    private void SetNameBinding(IEditorBinding binding)
+    private void SetNameBinding(ITextBinding binding)
     {
         this.nameBinding = binding;
     }
@@ -273,10 +273,10 @@ public class DuplicateTableForm : DialogForm2, IDuplicateTableDialog, INode
 
     }
 }
-public class DropTableConfirmForm : ConfirmationDialogForm, IDeleteTableForm_1, INode
+public class DropTableConfirmForm : ConfirmationDialogForm, IEntryBatch
 {
     private System.ComponentModel.IContainer components;
-    public DropTableConfirmForm(IControlFactory controlFactory, Form owner) : base(controlFactory, owner)
+    public DropTableConfirmForm(IControlBinder controlFactory, Form owner) : base(controlFactory, owner)
     {
         this.InitializeComponent();
     }

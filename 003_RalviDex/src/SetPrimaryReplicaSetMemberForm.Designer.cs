@@ -3,11 +3,11 @@ using DevExpress.XtraEditors;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-public class SetPrimaryReplicaSetMemberForm : DialogForm2, IMarginView, INode
+public class SetPrimaryReplicaSetMemberForm : DialogForm, IChromeRegions
 {
-    private readonly IEditorBinding memberBinding;
-    private readonly IEditorBinding currentPriorityBinding;
-    private readonly IEditorBinding newPriorityBinding;
+    private readonly ITextBinding memberBinding;
+    private readonly ITextBinding currentPriorityBinding;
+    private readonly ITextBinding newPriorityBinding;
     private IContainer components;
     private LabelControl laReplicaSetMember;
     private LabelControl laNewPriority;
@@ -17,25 +17,25 @@ public class SetPrimaryReplicaSetMemberForm : DialogForm2, IMarginView, INode
     public TextEdit edReplicaSetMember;
     private LabelControl laNote;
 
-    public SetPrimaryReplicaSetMemberForm(IControlFactory controlFactory, Form owner) : base(controlFactory, owner)
+    public SetPrimaryReplicaSetMemberForm(IControlBinder controlFactory, Form owner) : base(controlFactory, owner)
     {
         this.InitializeComponent();
-        this.memberBinding = controlFactory.CreateTextEdit(this.edReplicaSetMember, null);
-        this.currentPriorityBinding = controlFactory.CreateTextEdit(this.edCurrentPriority, null);
-        this.newPriorityBinding = controlFactory.CreateTextEdit(this.edNewPriority, null);
+        this.memberBinding = controlFactory.imethod_1(this.edReplicaSetMember, null);
+        this.currentPriorityBinding = controlFactory.imethod_1(this.edCurrentPriority, null);
+        this.newPriorityBinding = controlFactory.imethod_1(this.edNewPriority, null);
     }
 
-    public IEditorBinding GetReplicaSetMemberBinding()
+    public ITextBinding GetReplicaSetMemberBinding()
     {
         return this.memberBinding;
     }
 
-    public IEditorBinding GetCurrentPriorityBinding()
+    public ITextBinding GetCurrentPriorityBinding()
     {
         return this.currentPriorityBinding;
     }
 
-    public IEditorBinding GetNewPriorityBinding()
+    public ITextBinding GetNewPriorityBinding()
     {
         return this.newPriorityBinding;
     }

@@ -10,7 +10,7 @@ public class ShowCommandForm : DialogForm2, INode, ILinkSetter
 		this.InitializeComponent();
 	}
 
-	public ITextEdit GetLinkTarget()
+	public IActivatable GetLinkTarget()
 	{
 		return this.copyToClipboardBinding;
 	}
@@ -47,10 +47,10 @@ public class ShowCommandForm : DialogForm2, INode, ILinkSetter
 		return null;
 	}
 
-	public ShowCommandForm(IControlFactory viewControlFactory, Form owner) : base(viewControlFactory, owner)
+	public ShowCommandForm(IControlBinder viewControlFactory, Form owner) : base(viewControlFactory, owner)
 	{
 		this.InitializeComponent();
-		this.copyToClipboardBinding = viewControlFactory.CreateSimpleButton(this.bCopyToClipboard);
+		this.copyToClipboardBinding = viewControlFactory.imethod_13(this.bCopyToClipboard);
 	}
     protected override void Dispose(bool disposing)
 	{
@@ -106,7 +106,7 @@ public class ShowCommandForm : DialogForm2, INode, ILinkSetter
 		base.ResumeLayout(false);
 	}
 
-	private readonly ITextEdit copyToClipboardBinding;
+	private readonly IActivatable copyToClipboardBinding;
 
 	private ScriptEditorControlBase scriptEditor;
 

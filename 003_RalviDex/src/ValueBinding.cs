@@ -15,6 +15,6 @@ class ValueBinding : PresenterBase<ISourceGroup, IEntryBatch>, IProvider<ISource
 
     protected override void UpdateView()
     {
-        this.Provider().SetEntries(this.Subject().CollectionNames());
+        this.Provider().SetCollectionNames(this.Subject().CollectionNames());
     }
 }

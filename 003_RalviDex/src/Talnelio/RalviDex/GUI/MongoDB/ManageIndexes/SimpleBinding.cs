@@ -11,8 +11,8 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
     {
         public SimpleBinding(IWidget2 model, IRecentDocument view) : base(model, view)
         {
-            BindingExtensions2.BindTextEditor(this.Subject().Brush, this.Provider().Info);
-            BindingExtensions2.BindBoolEditor(this.Subject().Size, this.Provider().Entries);
+            BindingExtensions2.BindTextEditor(this.Subject().Brush, this.Provider().GetNameBinding());
+            BindingExtensions2.BindBoolEditor(this.Subject().Size, this.Provider().GetDropOptionBinding());
         }
 
         /// <summary>
@@ -21,7 +21,7 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         /// </summary>
         protected override void UpdateView()
         {
-            this.Provider().SetPath(this.Subject().Label);
+            this.Provider().SetDocumentName(this.Subject().Label);
         }
     }
 }
