@@ -11,20 +11,20 @@ using DevExpress.XtraTab;
 /// </summary>
 public class NewIndexForm : DialogForm2, IIndexFormView, INode
 {
-    private IActivatable addAndContinueButton;
-    private readonly IActivatable showCommandButton;
-    private ITextBinding indexNameEditor;
+    private ITextEdit addAndContinueButton;
+    private readonly ITextEdit showCommandButton;
+    private IEditorBinding indexNameEditor;
     private ICheckBinding createInBackgroundCheck;
     private ICheckBinding dropDuplicatesCheck;
     private ICheckBinding uniqueCheck;
     private ICheckBinding sparseCheck;
-    private ITextBinding languageOverrideEditor;
-    private ITextBinding defaultLanguageEditor;
+    private IEditorBinding languageOverrideEditor;
+    private IEditorBinding defaultLanguageEditor;
     private ITextList weightsEditor;
-    private ITextBinding bucketSizeEditor;
-    private ITextBinding bitsEditor;
-    private ITextBinding minEditor;
-    private ITextBinding maxEditor;
+    private IEditorBinding bucketSizeEditor;
+    private IEditorBinding bitsEditor;
+    private IEditorBinding minEditor;
+    private IEditorBinding maxEditor;
     private ITextList keysEditor;
     private readonly ITextList partialFilterEditor;
     private System.ComponentModel.IContainer indexFormComponents;
@@ -60,7 +60,7 @@ public class NewIndexForm : DialogForm2, IIndexFormView, INode
     private DevExpress.XtraTab.XtraTabPage tpPartialFilterExpression;
     private ScriptEditorControl edPartialFilterExpression;
 
-    public NewIndexForm(IControlBinder controlFactory, Form owner) :
+    public NewIndexForm(IControlFactory controlFactory, Form owner) :
         base(controlFactory, owner)
     {
         // The base constructor has already received the factory by this point. This check guards
@@ -72,23 +72,23 @@ public class NewIndexForm : DialogForm2, IIndexFormView, INode
         // InitializeComponent instantiates.
         InitializeComponent();
 
-        SetAddAndContinueButton(controlFactory.imethod_13(bAddAndContinue));
-        showCommandButton = controlFactory.imethod_13(bShowCommand);
-        SetIndexNameEditor(controlFactory.imethod_1(edIndexName, null));
-        SetCreateInBackgroundCheck(controlFactory.imethod_7(ceCreateInBackground, null));
-        SetDropDuplicatesCheck(controlFactory.imethod_7(ceDropDuplicates, null));
-        SetUniqueCheck(controlFactory.imethod_7(ceUnique, null));
+        SetAddAndContinueButton(controlFactory.CreateSimpleButton(bAddAndContinue));
+        showCommandButton = controlFactory.CreateSimpleButton(bShowCommand);
+        SetIndexNameEditor(controlFactory.CreateTextEdit(edIndexName, null));
+        SetCreateInBackgroundCheck(controlFactory.CreateCheckEdit(ceCreateInBackground, null));
+        SetDropDuplicatesCheck(controlFactory.CreateCheckEdit(ceDropDuplicates, null));
+        SetUniqueCheck(controlFactory.CreateCheckEdit(ceUnique, null));
         // The script editors (keys, weights, partial filter) are wrapped directly in
         // ScriptEditorItemBinder rather than created through the factory.
         SetKeysEditor(new ScriptEditorItemBinder(edKeys, null));
-        SetSparseCheck(controlFactory.imethod_7(ceSparse, null));
-        SetDefaultLanguageEditor(controlFactory.imethod_1(edDefaultLanguage, null));
-        SetLanguageOverrideEditor(controlFactory.imethod_1(edLanguageOverride, null));
+        SetSparseCheck(controlFactory.CreateCheckEdit(ceSparse, null));
+        SetDefaultLanguageEditor(controlFactory.CreateTextEdit(edDefaultLanguage, null));
+        SetLanguageOverrideEditor(controlFactory.CreateTextEdit(edLanguageOverride, null));
         SetWeightsEditor(new ScriptEditorItemBinder(edWeights, null));
-        SetBucketSizeEditor(controlFactory.imethod_1(edBucketSize, null));
-        SetBitsEditor(controlFactory.imethod_1(edBits, null));
-        SetMinEditor(controlFactory.imethod_1(edMin, null));
-        SetMaxEditor(controlFactory.imethod_1(edMax, null));
+        SetBucketSizeEditor(controlFactory.CreateTextEdit(edBucketSize, null));
+        SetBitsEditor(controlFactory.CreateTextEdit(edBits, null));
+        SetMinEditor(controlFactory.CreateTextEdit(edMin, null));
+        SetMaxEditor(controlFactory.CreateTextEdit(edMax, null));
         partialFilterEditor = new ScriptEditorItemBinder(edPartialFilterExpression, null);
         // Opens on the general options tab whichever page was last selected in the designer.
         tcOptions.SelectedTabPage = tpOptions;
@@ -112,27 +112,27 @@ public class NewIndexForm : DialogForm2, IIndexFormView, INode
         return 450;
     }
 
-    public IActivatable GetAddAndContinueButton()
+    public ITextEdit GetAddAndContinueButton()
     {
         return addAndContinueButton;
     }
 
-    private void SetAddAndContinueButton(IActivatable value)
+    private void SetAddAndContinueButton(ITextEdit value)
     {
         addAndContinueButton = value;
     }
 
-    public IActivatable GetShowCommandButton()
+    public ITextEdit GetShowCommandButton()
     {
         return showCommandButton;
     }
 
-    public ITextBinding GetIndexNameEditor()
+    public IEditorBinding GetIndexNameEditor()
     {
         return indexNameEditor;
     }
 
-    private void SetIndexNameEditor(ITextBinding value)
+    private void SetIndexNameEditor(IEditorBinding value)
     {
         indexNameEditor = value;
     }
@@ -177,22 +177,22 @@ public class NewIndexForm : DialogForm2, IIndexFormView, INode
         sparseCheck = value;
     }
 
-    public ITextBinding GetLanguageOverrideEditor()
+    public IEditorBinding GetLanguageOverrideEditor()
     {
         return languageOverrideEditor;
     }
 
-    private void SetLanguageOverrideEditor(ITextBinding value)
+    private void SetLanguageOverrideEditor(IEditorBinding value)
     {
         languageOverrideEditor = value;
     }
 
-    public ITextBinding GetDefaultLanguageEditor()
+    public IEditorBinding GetDefaultLanguageEditor()
     {
         return defaultLanguageEditor;
     }
 
-    private void SetDefaultLanguageEditor(ITextBinding value)
+    private void SetDefaultLanguageEditor(IEditorBinding value)
     {
         defaultLanguageEditor = value;
     }
@@ -207,42 +207,42 @@ public class NewIndexForm : DialogForm2, IIndexFormView, INode
         weightsEditor = value;
     }
 
-    public ITextBinding GetBucketSizeEditor()
+    public IEditorBinding GetBucketSizeEditor()
     {
         return bucketSizeEditor;
     }
 
-    private void SetBucketSizeEditor(ITextBinding value)
+    private void SetBucketSizeEditor(IEditorBinding value)
     {
         bucketSizeEditor = value;
     }
 
-    public ITextBinding GetBitsEditor()
+    public IEditorBinding GetBitsEditor()
     {
         return bitsEditor;
     }
 
-    private void SetBitsEditor(ITextBinding value)
+    private void SetBitsEditor(IEditorBinding value)
     {
         bitsEditor = value;
     }
 
-    public ITextBinding GetMinEditor()
+    public IEditorBinding GetMinEditor()
     {
         return minEditor;
     }
 
-    private void SetMinEditor(ITextBinding value)
+    private void SetMinEditor(IEditorBinding value)
     {
         minEditor = value;
     }
 
-    public ITextBinding GetMaxEditor()
+    public IEditorBinding GetMaxEditor()
     {
         return maxEditor;
     }
 
-    private void SetMaxEditor(ITextBinding value)
+    private void SetMaxEditor(IEditorBinding value)
     {
         maxEditor = value;
     }

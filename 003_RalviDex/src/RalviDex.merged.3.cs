@@ -82,8 +82,8 @@ public class ScriptEditorAdapter : ControlAdapter, IValueHolder<string>, IEditor
 
 public class CopyDatabaseForm2 : DialogForm2, IAccountView, INode
 {
-    private ITaggable targetServerBinding;
-    private ITextBinding targetDatabaseBinding;
+    private IComboEdit targetServerBinding;
+    private IEditorBinding targetDatabaseBinding;
     private ICheckBinding slaveOkBinding;
     private string databaseName;
     private System.ComponentModel.IContainer components;
@@ -93,15 +93,15 @@ public class CopyDatabaseForm2 : DialogForm2, IAccountView, INode
     private DevExpress.XtraEditors.ComboBoxEdit edTargetServer;
     private DevExpress.XtraEditors.CheckEdit edSlaveOk;
 
-    public CopyDatabaseForm2(IControlBinder controlFactory, Form owner)
+    public CopyDatabaseForm2(IControlFactory controlFactory, Form owner)
         : base(controlFactory, owner)
     {
         this.InitializeComponent();
         // Bindings are created after InitializeComponent because they wrap the designer-created
         // controls.
-        this.SetTargetServerBinding(controlFactory.imethod_5(this.edTargetServer, null));
-        this.SetTargetDatabaseBinding(controlFactory.imethod_1(this.edTargetDatabase, null));
-        this.SetSlaveOkBinding(controlFactory.imethod_7(this.edSlaveOk, null));
+        this.SetTargetServerBinding(controlFactory.CreateComboEdit(this.edTargetServer, null));
+        this.SetTargetDatabaseBinding(controlFactory.CreateTextEdit(this.edTargetDatabase, null));
+        this.SetSlaveOkBinding(controlFactory.CreateCheckEdit(this.edSlaveOk, null));
     }
     public override void ShowModal()
     {
@@ -120,19 +120,19 @@ public class CopyDatabaseForm2 : DialogForm2, IAccountView, INode
     {
         return 180;
     }
-    public ITaggable GetTargetServerBinding()
+    public IComboEdit GetTargetServerBinding()
     {
         return this.targetServerBinding;
     }
-    private void SetTargetServerBinding(ITaggable binding)
+    private void SetTargetServerBinding(IComboEdit binding)
     {
         this.targetServerBinding = binding;
     }
-    public ITextBinding GetTargetDatabaseBinding()
+    public IEditorBinding GetTargetDatabaseBinding()
     {
         return this.targetDatabaseBinding;
     }
-    private void SetTargetDatabaseBinding(ITextBinding binding)
+    private void SetTargetDatabaseBinding(IEditorBinding binding)
     {
         this.targetDatabaseBinding = binding;
     }
@@ -245,8 +245,8 @@ public class CopyDatabaseForm2 : DialogForm2, IAccountView, INode
 
 public class DialogForm2 : BaseDialogForm
 {
-    private IActivatable okButtonBinding;
-    private IActivatable cancelButtonBinding;
+    private ITextEdit okButtonBinding;
+    private ITextEdit cancelButtonBinding;
     protected readonly System.Windows.Forms.Form owner;
     private System.ComponentModel.IContainer components;
     private BevelLine bevelLine1;
@@ -259,15 +259,15 @@ public class DialogForm2 : BaseDialogForm
     {
         this.InitializeComponent();
     }
-    public DialogForm2(IControlBinder controlFactory, Form owner)
+    public DialogForm2(IControlFactory controlFactory, Form owner)
     {
-        IControlBinder factory = controlFactory;
+        IControlFactory factory = controlFactory;
         this.owner = owner;
         this.InitializeComponent();
         // With a null factory, both button bindings stay null.
         if (controlFactory != null) {
-            this.SetOkButtonBinding(factory.imethod_13(this.bOk));
-            this.SetCancelButtonBinding(factory.imethod_13(this.bCancel));
+            this.SetOkButtonBinding(factory.CreateSimpleButton(this.bOk));
+            this.SetCancelButtonBinding(factory.CreateSimpleButton(this.bCancel));
         }
     }
     public virtual void ShowModal()
@@ -281,19 +281,19 @@ public class DialogForm2 : BaseDialogForm
         // Setting DialogResult closes a form that is shown modally.
         base.DialogResult = System.Windows.Forms.DialogResult.Cancel;
     }
-    public IActivatable GetOkButtonBinding()
+    public ITextEdit GetOkButtonBinding()
     {
         return this.okButtonBinding;
     }
-    private void SetOkButtonBinding(IActivatable binding)
+    private void SetOkButtonBinding(ITextEdit binding)
     {
         this.okButtonBinding = binding;
     }
-    public IActivatable GetCancelButtonBinding()
+    public ITextEdit GetCancelButtonBinding()
     {
         return this.cancelButtonBinding;
     }
-    private void SetCancelButtonBinding(IActivatable binding)
+    private void SetCancelButtonBinding(ITextEdit binding)
     {
         this.cancelButtonBinding = binding;
     }
@@ -390,7 +390,7 @@ public class EditDocumentForm2 : DialogForm2, INode, IDocumentNode
     private DevExpress.XtraEditors.SimpleButton bValidate;
     private ScriptEditorControl edJson;
 
-    public EditDocumentForm2(IControlBinder controlFactory, Form owner)
+    public EditDocumentForm2(IControlFactory controlFactory, Form owner)
         : base(controlFactory, owner)
     {
         this.InitializeComponent();

@@ -10,7 +10,7 @@ public class ShowCommandForm : DialogForm2, INode, ILinkSetter
 		this.InitializeComponent();
 	}
 
-	public IActivatable GetLinkTarget()
+	public ITextEdit GetLinkTarget()
 	{
 		return this.copyToClipboardBinding;
 	}
@@ -47,10 +47,10 @@ public class ShowCommandForm : DialogForm2, INode, ILinkSetter
 		return null;
 	}
 
-	public ShowCommandForm(IControlBinder viewControlFactory, Form owner) : base(viewControlFactory, owner)
+	public ShowCommandForm(IControlFactory viewControlFactory, Form owner) : base(viewControlFactory, owner)
 	{
 		this.InitializeComponent();
-		this.copyToClipboardBinding = viewControlFactory.imethod_13(this.bCopyToClipboard);
+		this.copyToClipboardBinding = viewControlFactory.CreateSimpleButton(this.bCopyToClipboard);
 	}
     protected override void Dispose(bool disposing)
 	{
@@ -106,7 +106,7 @@ public class ShowCommandForm : DialogForm2, INode, ILinkSetter
 		base.ResumeLayout(false);
 	}
 
-	private readonly IActivatable copyToClipboardBinding;
+	private readonly ITextEdit copyToClipboardBinding;
 
 	private ScriptEditorControlBase scriptEditor;
 
