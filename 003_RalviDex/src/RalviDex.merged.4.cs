@@ -286,7 +286,7 @@ public class DropTableConfirmForm : ConfirmationDialogForm, IEntryBatch
         string[] array = collectionNames.ToArray<string>();
         // Exactly one name is shown by name. Any other count, including 0, gets the plural message
         // with the number.
-        this.SetMessage((array.Length == 1) ? string.Format("Are you sure you want to drop '{0}' collection?", array[0]) : string.Format("Are you sure you want to drop {0} collections?", array.Length));
+        this.SetMessageText((array.Length == 1) ? string.Format("Are you sure you want to drop '{0}' collection?", array[0]) : string.Format("Are you sure you want to drop {0} collections?", array.Length));
     }
     protected override void Dispose(bool disposing)
     {
