@@ -240,7 +240,7 @@ internal static class AppBootstrap
 		container.imethod_0<IDocumentViewer, UserService>();
 		container.imethod_0<IRoleService, AttachmentHelper>();
 		container.imethod_0<ITagCollection, DropUsersAction>();
-		container.imethod_0<IAssetList, DeleteTableForm_2>();
+		container.imethod_0<IAssetList, DropUsersConfirmationForm>();
 		container.imethod_0<IIndexListPresenter, ValueBinding2>();
 		container.imethod_1<IActionHandler, IndexCollectorHandler>("deleteuser");
 		container.imethod_2<IEntityNameResolver, NumberedTaskQueue>();

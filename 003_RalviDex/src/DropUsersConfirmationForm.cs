@@ -3,22 +3,22 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 
-public class DropUsersConfirmationForm : ConfirmationDialogForm, IFilterable2, INode
+public class DropUsersConfirmationForm : ConfirmationDialogForm, IAssetList
 {
     private System.ComponentModel.IContainer components = null;
 
-    public DropUsersConfirmationForm(IControlFactory controlFactory, System.Windows.Forms.Form ownerForm) : base(controlFactory, ownerForm)
+    public DropUsersConfirmationForm(IControlBinder controlFactory, System.Windows.Forms.Form ownerForm) : base(controlFactory, ownerForm)
     {
         InitializeComponent();
     }
 
-    public void ApplyFilters(IEnumerable<string> names)
+    public void SetUserNames(IEnumerable<string> names)
     {
         // Materialized once so the count and the first name come from a single pass; a null
         // argument throws here.
         var cnames = names.ToList();
         // One name is quoted by name; any other count, zero included, uses the plural wording.
-        SetMessage(cnames.Count == 1 ? string.Format("Are you sure you want to drop '{0}' user?", cnames[0]) : string.Format("Are you sure you want to drop {0} users?", cnames.Count));
+        SetMessageText(cnames.Count == 1 ? string.Format("Are you sure you want to drop '{0}' user?", cnames[0]) : string.Format("Are you sure you want to drop {0} users?", cnames.Count));
     }
 
     #region Designer Generated Code

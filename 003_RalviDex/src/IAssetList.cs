@@ -5,5 +5,5 @@ using System.Collections.Generic;
 /// </summary>
 internal interface IAssetList : IAccessible
 {
-	void SetNames(IEnumerable<string> names);
+	void SetUserNames(IEnumerable<string> names);
 }

@@ -9,24 +9,24 @@ using DevExpress.XtraTab;
 /// private setters are called only from the constructor, so each binding is fixed once the form is
 /// built.
 /// </summary>
-public class NewIndexForm : DialogForm2, IIndexFormView, INode
+public class NewIndexForm : DialogForm, IColumnCollection
 {
-    private ITextEdit addAndContinueButton;
-    private readonly ITextEdit showCommandButton;
-    private IEditorBinding indexNameEditor;
+    private IActivatable addAndContinueButton;
+    private readonly IActivatable showCommandButton;
+    private ITextBinding indexNameEditor;
     private ICheckBinding createInBackgroundCheck;
     private ICheckBinding dropDuplicatesCheck;
     private ICheckBinding uniqueCheck;
     private ICheckBinding sparseCheck;
-    private IEditorBinding languageOverrideEditor;
-    private IEditorBinding defaultLanguageEditor;
-    private ITextList weightsEditor;
-    private IEditorBinding bucketSizeEditor;
-    private IEditorBinding bitsEditor;
-    private IEditorBinding minEditor;
-    private IEditorBinding maxEditor;
-    private ITextList keysEditor;
-    private readonly ITextList partialFilterEditor;
+    private ITextBinding languageOverrideEditor;
+    private ITextBinding defaultLanguageEditor;
+    private IScriptEditorBinding weightsEditor;
+    private ITextBinding bucketSizeEditor;
+    private ITextBinding bitsEditor;
+    private ITextBinding minEditor;
+    private ITextBinding maxEditor;
+    private IScriptEditorBinding keysEditor;
+    private readonly IScriptEditorBinding partialFilterEditor;
     private System.ComponentModel.IContainer indexFormComponents;
     private DevExpress.XtraEditors.TextEdit edIndexName;
     private DevExpress.XtraEditors.LabelControl laName;
@@ -60,7 +60,7 @@ public class NewIndexForm : DialogForm2, IIndexFormView, INode
     private DevExpress.XtraTab.XtraTabPage tpPartialFilterExpression;
     private ScriptEditorControl edPartialFilterExpression;
 
-    public NewIndexForm(IControlFactory controlFactory, Form owner) :
+    public NewIndexForm(IControlBinder controlFactory, Form owner) :
         base(controlFactory, owner)
     {
         // The base constructor has already received the factory by this point. This check guards
@@ -72,24 +72,23 @@ public class NewIndexForm : DialogForm2, IIndexFormView, INode
         // InitializeComponent instantiates.
         InitializeComponent();
 
-        SetAddAndContinueButton(controlFactory.CreateSimpleButton(bAddAndContinue));
-        showCommandButton = controlFactory.CreateSimpleButton(bShowCommand);
-        SetIndexNameEditor(controlFactory.CreateTextEdit(edIndexName, null));
-        SetCreateInBackgroundCheck(controlFactory.CreateCheckEdit(ceCreateInBackground, null));
-        SetDropDuplicatesCheck(controlFactory.CreateCheckEdit(ceDropDuplicates, null));
-        SetUniqueCheck(controlFactory.CreateCheckEdit(ceUnique, null));
-        // The script editors (keys, weights, partial filter) are wrapped directly in
-        // ScriptEditorItemBinder rather than created through the factory.
-        SetKeysEditor(new ScriptEditorItemBinder(edKeys, null));
-        SetSparseCheck(controlFactory.CreateCheckEdit(ceSparse, null));
-        SetDefaultLanguageEditor(controlFactory.CreateTextEdit(edDefaultLanguage, null));
-        SetLanguageOverrideEditor(controlFactory.CreateTextEdit(edLanguageOverride, null));
-        SetWeightsEditor(new ScriptEditorItemBinder(edWeights, null));
-        SetBucketSizeEditor(controlFactory.CreateTextEdit(edBucketSize, null));
-        SetBitsEditor(controlFactory.CreateTextEdit(edBits, null));
-        SetMinEditor(controlFactory.CreateTextEdit(edMin, null));
-        SetMaxEditor(controlFactory.CreateTextEdit(edMax, null));
-        partialFilterEditor = new ScriptEditorItemBinder(edPartialFilterExpression, null);
+        SetAddAndContinueButton(controlFactory.imethod_13(bAddAndContinue));
+        showCommandButton = controlFactory.imethod_13(bShowCommand);
+        SetIndexNameEditor(controlFactory.imethod_1(edIndexName, null));
+        SetCreateInBackgroundCheck(controlFactory.imethod_7(ceCreateInBackground, null));
+        SetDropDuplicatesCheck(controlFactory.imethod_7(ceDropDuplicates, null));
+        SetUniqueCheck(controlFactory.imethod_7(ceUnique, null));
+        // The script editors (keys, weights, partial filter) get script-editor bindings.
+        SetKeysEditor(controlFactory.imethod_2(edKeys, null));
+        SetSparseCheck(controlFactory.imethod_7(ceSparse, null));
+        SetDefaultLanguageEditor(controlFactory.imethod_1(edDefaultLanguage, null));
+        SetLanguageOverrideEditor(controlFactory.imethod_1(edLanguageOverride, null));
+        SetWeightsEditor(controlFactory.imethod_2(edWeights, null));
+        SetBucketSizeEditor(controlFactory.imethod_1(edBucketSize, null));
+        SetBitsEditor(controlFactory.imethod_1(edBits, null));
+        SetMinEditor(controlFactory.imethod_1(edMin, null));
+        SetMaxEditor(controlFactory.imethod_1(edMax, null));
+        partialFilterEditor = controlFactory.imethod_2(edPartialFilterExpression, null);
         // Opens on the general options tab whichever page was last selected in the designer.
         tcOptions.SelectedTabPage = tpOptions;
     }
@@ -112,27 +111,27 @@ public class NewIndexForm : DialogForm2, IIndexFormView, INode
         return 450;
     }
 
-    public ITextEdit GetAddAndContinueButton()
+    public IActivatable GetAddAndContinueButton()
     {
         return addAndContinueButton;
     }
 
-    private void SetAddAndContinueButton(ITextEdit value)
+    private void SetAddAndContinueButton(IActivatable value)
     {
         addAndContinueButton = value;
     }
 
-    public ITextEdit GetShowCommandButton()
+    public IActivatable GetShowCommandButton()
     {
         return showCommandButton;
     }
 
-    public IEditorBinding GetIndexNameEditor()
+    public ITextBinding GetIndexNameEditor()
     {
         return indexNameEditor;
     }
 
-    private void SetIndexNameEditor(IEditorBinding value)
+    private void SetIndexNameEditor(ITextBinding value)
     {
         indexNameEditor = value;
     }
@@ -177,87 +176,87 @@ public class NewIndexForm : DialogForm2, IIndexFormView, INode
         sparseCheck = value;
     }
 
-    public IEditorBinding GetLanguageOverrideEditor()
+    public ITextBinding GetLanguageOverrideEditor()
     {
         return languageOverrideEditor;
     }
 
-    private void SetLanguageOverrideEditor(IEditorBinding value)
+    private void SetLanguageOverrideEditor(ITextBinding value)
     {
         languageOverrideEditor = value;
     }
 
-    public IEditorBinding GetDefaultLanguageEditor()
+    public ITextBinding GetDefaultLanguageEditor()
     {
         return defaultLanguageEditor;
     }
 
-    private void SetDefaultLanguageEditor(IEditorBinding value)
+    private void SetDefaultLanguageEditor(ITextBinding value)
     {
         defaultLanguageEditor = value;
     }
 
-    public ITextList GetWeightsEditor()
+    public IScriptEditorBinding GetWeightsEditor()
     {
         return weightsEditor;
     }
 
-    private void SetWeightsEditor(ITextList value)
+    private void SetWeightsEditor(IScriptEditorBinding value)
     {
         weightsEditor = value;
     }
 
-    public IEditorBinding GetBucketSizeEditor()
+    public ITextBinding GetBucketSizeEditor()
     {
         return bucketSizeEditor;
     }
 
-    private void SetBucketSizeEditor(IEditorBinding value)
+    private void SetBucketSizeEditor(ITextBinding value)
     {
         bucketSizeEditor = value;
     }
 
-    public IEditorBinding GetBitsEditor()
+    public ITextBinding GetBitsEditor()
     {
         return bitsEditor;
     }
 
-    private void SetBitsEditor(IEditorBinding value)
+    private void SetBitsEditor(ITextBinding value)
     {
         bitsEditor = value;
     }
 
-    public IEditorBinding GetMinEditor()
+    public ITextBinding GetMinEditor()
     {
         return minEditor;
     }
 
-    private void SetMinEditor(IEditorBinding value)
+    private void SetMinEditor(ITextBinding value)
     {
         minEditor = value;
     }
 
-    public IEditorBinding GetMaxEditor()
+    public ITextBinding GetMaxEditor()
     {
         return maxEditor;
     }
 
-    private void SetMaxEditor(IEditorBinding value)
+    private void SetMaxEditor(ITextBinding value)
     {
         maxEditor = value;
     }
 
-    public ITextList GetKeysEditor()
+    public IScriptEditorBinding GetKeysEditor()
     {
         return keysEditor;
     }
 
-    private void SetKeysEditor(ITextList value)
+    private void SetKeysEditor(IScriptEditorBinding value)
     {
         keysEditor = value;
     }
 
-    public ITextList GetPartialFilterEditor()
+    public IScriptEditorBinding GetPartialFilterEditor()
     {
         return partialFilterEditor;
     }

@@ -274,24 +274,24 @@ internal interface IChangeNotifier : IRequestPipeline
 
 internal interface IColumnCollection : IAccessible
 {
-    void SetFlag(bool value);
-    IActivatable GetPrimaryColumn();
-    IActivatable GetSecondaryColumn();
-    ITextBinding GetNameColumn();
-    ICheckBinding GetFirstColumn();
-    ICheckBinding GetSecondColumn();
-    ICheckBinding GetThirdColumn();
-    ICheckBinding GetFourthColumn();
-    ITextBinding GetTitleColumn();
-    ITextBinding GetLabelColumn();
-    IScriptEditorBinding GetWidthColumn();
-    ITextBinding GetHeightColumn();
-    ITextBinding GetOffsetColumn();
-    ITextBinding GetSpanColumn();
-    ITextBinding GetGapColumn();
-    IScriptEditorBinding GetMarginColumn();
-    void SetVisible(bool visible);
-    IScriptEditorBinding GetHiddenColumn();
+    void SetReadOnlyMode(bool value);
+    IActivatable GetAddAndContinueButton();
+    IActivatable GetShowCommandButton();
+    ITextBinding GetIndexNameEditor();
+    ICheckBinding GetCreateInBackgroundCheck();
+    ICheckBinding GetDropDuplicatesCheck();
+    ICheckBinding GetUniqueCheck();
+    ICheckBinding GetSparseCheck();
+    ITextBinding GetDefaultLanguageEditor();
+    ITextBinding GetLanguageOverrideEditor();
+    IScriptEditorBinding GetWeightsEditor();
+    ITextBinding GetBucketSizeEditor();
+    ITextBinding GetBitsEditor();
+    ITextBinding GetMinEditor();
+    ITextBinding GetMaxEditor();
+    IScriptEditorBinding GetKeysEditor();
+    void SetPartialFilterVisible(bool visible);
+    IScriptEditorBinding GetPartialFilterEditor();
 }
 
 internal interface IViewModelHost : IRequestPipeline
