@@ -2,16 +2,16 @@
 /// Command provider with string assignment, window entry binding, three sections and five commands.
 /// </summary>
 internal interface IBindable : IWidget {
-    void Assign(string value);
-    void Bind(System.Collections.Generic.IEnumerable<WindowEntry> entries);
-    IControlBinding Main();
-    IControlBinding Aside();
-    IControlBinding FooterSection();
-    IActivatable First();
-    IActivatable Second();
-    IActivatable Third();
-    IActivatable Fourth();
-    IActivatable Fifth();
-    void AddResolvedHandler(ResolvedHandler handler);
-    void RemoveResolvedHandler(ResolvedHandler handler);
+    void SetRowKey(string value);
+    void SetRowValues(System.Collections.Generic.IEnumerable<WindowEntry> entries);
+    IControlBinding GetRowHeader();
+    IControlBinding GetRowFooter();
+    IControlBinding GetRowSelector();
+    IActivatable GetRowCheck();
+    IActivatable GetRowIcon();
+    IActivatable GetRowLink();
+    IActivatable GetRowStatus();
+    IActivatable GetRowMenu();
+    void AddRowClickedHandler(ItemOpenHandler handler);
+    void RemoveRowClickedHandler(ItemOpenHandler handler);
 }

@@ -9,21 +9,21 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
 
-public class StartPageFormBase : BaseChildForm, IWidget, IRowController
+public class StartPageFormBase : BaseChildForm, IWidget, IBindable
 {
 	#region Fields
-	private ITextEdit registerServerLink;
-	private ITextEdit productHomeLink;
-	private ITextEdit supportLink;
-	private ITextEdit featureRequestLink;
-	private ITextEdit purchaseButton;
+	private IActivatable registerServerLink;
+	private IActivatable productHomeLink;
+	private IActivatable supportLink;
+	private IActivatable featureRequestLink;
+	private IActivatable purchaseButton;
 
 	private ItemOpenHandler itemOpenHandler;
 	private ItemPinHandler itemPinHandler;
 
-	private ILabelHandle versionLabel;
-	private ILabelHandle registeredToLabel;
-	private ILabelHandle registeredNameLabel;
+	private IControlBinding versionLabel;
+	private IControlBinding registeredToLabel;
+	private IControlBinding registeredNameLabel;
 
 	private readonly object pictureTag = new object();
 	private bool isLoading;
@@ -40,17 +40,17 @@ public class StartPageFormBase : BaseChildForm, IWidget, IRowController
 		InitializeComponent();
 	}
 
-	public StartPageFormBase(IControlFactory controlFactory)
+	public StartPageFormBase(IControlBinder controlFactory)
 	{
 		InitializeComponent();
-		SetRegisterServerLink(controlFactory.CreateLinkLabel(laRegisterServer));
-		SetProductHomeLink(controlFactory.CreateLinkLabel(laProductHome));
-		SetSupportLink(controlFactory.CreateLinkLabel(laSupport));
-		SetPurchaseButton(controlFactory.CreateSimpleButton(bPurchase));
-		SetFeatureRequestLink(controlFactory.CreateLinkLabel(laFeatureRequest));
-		SetVersionLabel(controlFactory.CreateControlHost(laVersion));
-		SetRegisteredToLabel(controlFactory.CreateControlHost(laRegisteredTo));
-		SetRegisteredNameLabel(controlFactory.CreateControlHost(laRegName));
+		SetRegisterServerLink(controlFactory.imethod_14(laRegisterServer));
+		SetProductHomeLink(controlFactory.imethod_14(laProductHome));
+		SetSupportLink(controlFactory.imethod_14(laSupport));
+		SetPurchaseButton(controlFactory.imethod_13(bPurchase));
+		SetFeatureRequestLink(controlFactory.imethod_14(laFeatureRequest));
+		SetVersionLabel(controlFactory.imethod_8(laVersion));
+		SetRegisteredToLabel(controlFactory.imethod_8(laRegisteredTo));
+		SetRegisteredNameLabel(controlFactory.imethod_8(laRegName));
 		// Keeps script errors in news content from raising dialogs.
 		webBrowser.ScriptErrorsSuppressed = true;
 	} 
@@ -259,52 +259,52 @@ public class StartPageFormBase : BaseChildForm, IWidget, IRowController
 	}
 	#endregion Event Handlers
 
-	public ITextEdit GetRowCheck()
+	public IActivatable GetRowCheck()
 	{
 		return this.registerServerLink;
 	}
 
-	private void SetRegisterServerLink(ITextEdit value)
+	private void SetRegisterServerLink(IActivatable value)
 	{
 		this.registerServerLink = value;
 	}
 
-	public ITextEdit GetRowIcon()
+	public IActivatable GetRowIcon()
 	{
 		return this.productHomeLink;
 	}
 
-	private void SetProductHomeLink(ITextEdit value)
+	private void SetProductHomeLink(IActivatable value)
 	{
 		this.productHomeLink = value;
 	}
 
-	public ITextEdit GetRowLink()
+	public IActivatable GetRowLink()
 	{
 		return this.supportLink;
 	}
 
-	private void SetSupportLink(ITextEdit value)
+	private void SetSupportLink(IActivatable value)
 	{
 		this.supportLink = value;
 	}
 
-	public ITextEdit GetRowStatus()
+	public IActivatable GetRowStatus()
 	{
 		return this.featureRequestLink;
 	}
 
-	private void SetFeatureRequestLink(ITextEdit value)
+	private void SetFeatureRequestLink(IActivatable value)
 	{
 		this.featureRequestLink = value;
 	}
 
-	public ITextEdit GetRowMenu()
+	public IActivatable GetRowMenu()
 	{
 		return this.purchaseButton;
 	}
 
-	private void SetPurchaseButton(ITextEdit value)
+	private void SetPurchaseButton(IActivatable value)
 	{
 		this.purchaseButton = value;
 	}
@@ -367,12 +367,12 @@ public class StartPageFormBase : BaseChildForm, IWidget, IRowController
 	/// <summary>
 	/// Version
 	/// </summary>
-	public ILabelHandle GetRowHeader()
+	public IControlBinding GetRowHeader()
 	{
 		return this.versionLabel;
 	}
 
-	private void SetVersionLabel(ILabelHandle value)
+	private void SetVersionLabel(IControlBinding value)
 	{
 		this.versionLabel = value;
 	}
@@ -380,12 +380,12 @@ public class StartPageFormBase : BaseChildForm, IWidget, IRowController
 	/// <summary>
 	/// Registered to
 	/// </summary>
-	public ILabelHandle GetRowFooter()
+	public IControlBinding GetRowFooter()
 	{
 		return this.registeredToLabel;
 	}
 
-	private void SetRegisteredToLabel(ILabelHandle value)
+	private void SetRegisteredToLabel(IControlBinding value)
 	{
 		this.registeredToLabel = value;
 	}
@@ -393,12 +393,12 @@ public class StartPageFormBase : BaseChildForm, IWidget, IRowController
 	/// <summary>
 	/// Registered Name
 	/// </summary>
-	public ILabelHandle GetRowSelector()
+	public IControlBinding GetRowSelector()
 	{
 		return this.registeredNameLabel;
 	}
 
-	private void SetRegisteredNameLabel(ILabelHandle value)
+	private void SetRegisteredNameLabel(IControlBinding value)
 	{
 		this.registeredNameLabel = value;
 	}

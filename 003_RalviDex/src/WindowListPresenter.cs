@@ -36,26 +36,26 @@ internal class WindowListPresenter : WindowPresenterBase<IItemCollection, IBinda
 
         // Set view event handlers
         BindingExtensions.BindTo(
-            Subject().Primary(), Provider().First());
+            Subject().Primary(), Provider().GetRowCheck());
         BindingExtensions.BindTo(
-            Subject().Secondary(), Provider().Second());
+            Subject().Secondary(), Provider().GetRowIcon());
         BindingExtensions.BindTo(
-            Subject().Pending(), Provider().Third());
+            Subject().Pending(), Provider().GetRowLink());
         BindingExtensions.BindTo(
-            Subject().Archive(), Provider().Fourth());
+            Subject().Archive(), Provider().GetRowStatus());
         BindingExtensions.BindTo(
-            Subject().Backup(), Provider().Fifth());
+            Subject().Backup(), Provider().GetRowMenu());
         // Label bindings only flow one way, so theme, style and format are shown and never written
         // back from these fields.
         BindingExtensions2.BindLabelEditor(
-            Subject().Theme(), Provider().Main());
+            Subject().Theme(), Provider().GetRowHeader());
         BindingExtensions2.BindLabelEditor(
-            Subject().Style(), Provider().Aside());
+            Subject().Style(), Provider().GetRowFooter());
         BindingExtensions2.BindLabelEditor(
-            Subject().Format(), Provider().FooterSection());
-        Provider().AddResolvedHandler(OnEntryResolved);
+            Subject().Format(), Provider().GetRowSelector());
+        Provider().AddRowClickedHandler(OnEntryResolved);
         // Puts the name into the view straight away instead of waiting for the first update event.
-        Provider().Assign(Subject().Name());
+        Provider().SetRowKey(Subject().Name());
 
         // The lookup starts empty and is filled only by LoadItems, when the presenter is applied.
         itemsByEntry = new Dictionary<WindowEntry, StartPageItem>();
@@ -77,12 +77,12 @@ internal class WindowListPresenter : WindowPresenterBase<IItemCollection, IBinda
         Subject().RemoveRemovedHandler(OnLayoutChanged);
 
         // Remove view event handlers
-        Provider().RemoveResolvedHandler(OnEntryResolved);
+        Provider().RemoveRowClickedHandler(OnEntryResolved);
     }
 
     void OnContentChanged()
     {
-        Provider().Assign(Subject().Name());
+        Provider().SetRowKey(Subject().Name());
     }
 
     void OnLayoutChanged()
@@ -105,7 +105,7 @@ internal class WindowListPresenter : WindowPresenterBase<IItemCollection, IBinda
             // only the exact objects passed to Bind can be found.
             itemsByEntry.Add(item, eventInfo);
         }
-        Provider().Bind(eventsListBoxItems);
+        Provider().SetRowValues(eventsListBoxItems);
     }
 
     void OnEntryResolved(WindowEntry entry)
