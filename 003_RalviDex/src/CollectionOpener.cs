@@ -28,7 +28,7 @@ internal class CollectionOpener : IEntityInserter
 		this.windowManager = windowManager;
 	}
 
-	public void Insert(ICollectionStore store)
+	public void Insert(IMongoStore store)
 	{
 		IDocumentPager existing = (IDocumentPager)CollectionOpener.collectionPagers[store];
 		if (existing != null)
@@ -54,10 +54,10 @@ internal class CollectionOpener : IEntityInserter
 	private void OnPagerClosed(IColorSource page)
 	{
 		page.Clicked -= new ClickedHandler2(this.OnPagerClosed);
-		ICollectionStore store = 
+		IMongoStore store = 
             CollectionOpener.collectionPagers.Cast<DictionaryEntry>().
             Where(entry => entry.Value == 
-            page).Select(x => (ICollectionStore)x.Key)
+            page).Select(x => (IMongoStore)x.Key)
             .FirstOrDefault();
 		// The page must be tracked; Hashtable.Remove throws on a null key.
 		CollectionOpener.collectionPagers.Remove(store);

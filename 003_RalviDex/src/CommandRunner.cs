@@ -19,7 +19,7 @@ internal class CommandRunner : IChangeNotifier
 	/// OnFilter is attached only while imethod_10 runs, and finally detaches it even if that call
 	/// throws.
 	/// </summary>
-	public void NotifyChange(ICollectionStore store)
+	public void NotifyChange(IMongoStore store)
 	{
 		IEventSource2 eventSource = this.diContainer.imethod_4<IEventSource2>();
 		eventSource.imethod_0().imethod_30(new FilterDelegate(this.OnFilter));

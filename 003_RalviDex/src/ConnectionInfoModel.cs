@@ -63,27 +63,27 @@ internal class ConnectionInfoModel : ActionRequest
 		return model != null && model.Action == this.Action && model.Connection == this.Connection && model.Database == this.Database && model.Name == this.Name;
 	}
 
-	public static ConnectionInfoModel CreateForConnection(string title, IDocumentEntity connection)
+	public static ConnectionInfoModel CreateForConnection(string title, IServer connection)
 	{
 		return Create(title, "shell", connection.Title, string.Empty, string.Empty);
 	}
 
-	public static ConnectionInfoModel CreateForDatabase(string title, IDatabaseSession database)
+	public static ConnectionInfoModel CreateForDatabase(string title, IMongoRepository database)
 	{
-		return Create(title, "shell", database.Connection.Title, database.Title, string.Empty);
+		return Create(title, "shell", database.Server.Title, database.Title, string.Empty);
 	}
 
 	/// <summary>The table editor of a collection.</summary>
-	public static ConnectionInfoModel smethod_0(string title, ICollectionStore collection)
+	public static ConnectionInfoModel smethod_0(string title, IMongoStore collection)
 	{
-		IDatabaseSession database = collection.Owner();
-		return Create(title, "tableeditor", database.Connection.Title, database.Title, collection.Title);
+		IMongoRepository database = collection.GetDatabase;
+		return Create(title, "tableeditor", database.Server.Title, database.Title, collection.Title);
 	}
 
 	/// <summary>The LINQ query window of a database.</summary>
-	public static ConnectionInfoModel smethod_7(string title, IDatabaseSession database)
+	public static ConnectionInfoModel smethod_7(string title, IMongoRepository database)
 	{
-		return Create(title, "linqquery", database.Connection.Title, database.Title, string.Empty);
+		return Create(title, "linqquery", database.Server.Title, database.Title, string.Empty);
 	}
 
 	private static ConnectionInfoModel Create(string title, string windowType, string connection, string database, string name)

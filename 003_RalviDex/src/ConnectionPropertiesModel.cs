@@ -90,7 +90,7 @@ internal class ConnectionPropertiesModel : ObservableModelBase, IPropertyEditor,
 
     private bool isEdit;
 
-    private IDocumentEntity editedEntity;
+    private IServer editedEntity;
 
     private ChangedHandler membersChanged;
 
@@ -268,7 +268,7 @@ internal class ConnectionPropertiesModel : ObservableModelBase, IPropertyEditor,
             }
             else
             {
-                IDocumentEntity connection = workareaModel.FindEntityByDocument(profile);
+                IServer connection = workareaModel.FindEntityByDocument(profile);
                 dbExplorerTreeModel.SetItemSelected(connection, true);
             }
 
@@ -301,11 +301,11 @@ internal class ConnectionPropertiesModel : ObservableModelBase, IPropertyEditor,
 
     #region IPropertyEditor Members
 
-    public void Apply(IDocumentEntity entity)
+    public void Apply(IServer entity)
     {
         // Connected servers are refused before any state changes, so isEdit and editedEntity keep
         // their previous values.
-        if (entity.IsConnected())
+        if (entity.IsConnected)
         {
             diContainer.Resolve<IMessageBox>().ShowMessage("You should disconnect the server to edit its connection properties.", "OK", "Information");
             return;
@@ -324,8 +324,8 @@ internal class ConnectionPropertiesModel : ObservableModelBase, IPropertyEditor,
     /// </summary>
     public void SetLabel(string name)
     {
-        IDocumentEntity entity = workareaModel.GetEntityByName(name);
-        LoadProfile(entity.Document, false);
+        IServer entity = workareaModel.GetEntityByName(name);
+        LoadProfile(entity.Properties, false);
         selectedMemberId = members.Count != 0 ? members[0].Id() : -1;
         membersChanged.Invoke();
         selectedMemberChanged.Invoke();
@@ -384,7 +384,7 @@ internal class ConnectionPropertiesModel : ObservableModelBase, IPropertyEditor,
     public IEnumerable<string> Tags()
     {
         // ToList takes a snapshot of the names at call time.
-        return workareaModel.GetEntities().Select(entity => entity.Name).ToList();
+        return workareaModel.GetEntities().Select(entity => entity.Title).ToList();
     }
 
     public ColorBrush Content()

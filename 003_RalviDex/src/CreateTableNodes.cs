@@ -30,7 +30,7 @@ internal class NewCollectionCommand : MenuCommand
     }
 }
 
-internal class DeleteCollectionsCommand : MultiItemCommand<ICollectionStore>
+internal class DeleteCollectionsCommand : MultiItemCommand<IMongoStore>
 {
 	/// <summary>
 	/// Starts with the single-collection status. WriteItems overwrites it with the selection count,
@@ -73,8 +73,8 @@ internal class NewViewCommand : MenuCommand
 	/// </summary>
 	public override bool IsApplicableTo(ITreeNode node)
 	{
-		IDatabaseSession session = NodeHelper.AsDatabaseNode(node);
-		return session != null && session.IsOpen && session.Entity.Version.SupportsViews();
+		IMongoRepository session = NodeHelper.AsDatabaseNode(node);
+		return session != null && session.IsEnabled && session.Server.ServerVersion.SupportsViews();
 	}
 
 	/// <summary>
@@ -82,9 +82,9 @@ internal class NewViewCommand : MenuCommand
 	/// </summary>
 	public override bool CanRun(ITreeNode node)
 	{
-		IDatabaseSession session = NodeHelper.AsDatabaseNode(node);
-		return session != null && session.IsOpen && 
-            session.Entity.Version.SupportsViews();
+		IMongoRepository session = NodeHelper.AsDatabaseNode(node);
+		return session != null && session.IsEnabled && 
+            session.Server.ServerVersion.SupportsViews();
 	}
 
     public override Image Icon

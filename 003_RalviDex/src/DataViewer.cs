@@ -20,7 +20,7 @@ internal class DataLoader2 : IPipelineRunner
 
 	private readonly IResultSet dataViewerModel;
 
-	private ICollectionStore store;
+	private IMongoStore store;
 
 	private volatile bool isRunning;
 
@@ -38,7 +38,7 @@ internal class DataLoader2 : IPipelineRunner
 		stage = new ObservableState(CreateQuery);
 	}
 
-	public void Add(ICollectionStore store)
+	public void Add(IMongoStore store)
 	{
 		this.store = store;
 	}
@@ -158,7 +158,7 @@ internal class DataLoader2 : IPipelineRunner
 	{
 		try
 		{
-			return store.GetStats(GetSettings().GetValue(), GetOptions().GetValue());
+			return store.Describe(GetSettings().GetValue(), GetOptions().GetValue());
 		}
 		catch (Exception ex)
 		{
@@ -448,12 +448,12 @@ internal class MongoTopTool2 : ToolRunnerBase, IEntityEvents, IEntityCollectionE
 	public override void Initialize()
 	{
 		GetOwnerSet().SetValue(GetWorkareaModel().GetMetadataSet().GetToolSettings().GetTopInterval());
-		IDocumentEntity entity = GetProjectModel() ?? GetPackageModel().Entity;
+		IServer entity = GetProjectModel() ?? GetPackageModel().Entity;
 		List<string> list = new List<string>
 		{
 			ShowAll
 		};
-		list.AddRange(entity.Entities.GetNames());
+		list.AddRange(entity.Databases.GetNames());
 		GetOwnerRole().SetChoices(list.ToArray());
 		// When a specific database is open, it is chosen as the default filter. Otherwise every
 		// namespace is shown.

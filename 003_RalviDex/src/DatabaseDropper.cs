@@ -25,17 +25,17 @@ internal class DatabaseDropper : IEntityBatchWriter
 	/// <summary>
 	/// The input is materialized once so the prompt count and the loop see the same items.
 	/// </summary>
-	public void WriteEntities(IEnumerable<IDatabaseSession> databases)
+	public void WriteEntities(IEnumerable<IMongoRepository> databases)
 	{
-		IDatabaseSession[] array = databases.ToArray<IDatabaseSession>();
+		IMongoRepository[] array = databases.ToArray<IMongoRepository>();
 		// With one database the prompt names it; any other count, including zero, shows the
 		// number.
 		if (this.diContainer.imethod_4<IValueParser>().IsValid((array.Length == 1) ? string.Format("Are you sure you want to drop '{0}' database?", array[0].Title) : string.Format("Are you sure you want to drop {0} databases?", array.Length)))
 		{
-			IDatabaseSession[] toDrop = array;
+			IMongoRepository[] toDrop = array;
 			for (int i = 0; i < toDrop.Length; i++)
 			{
-				IDatabaseSession database = toDrop[i];
+				IMongoRepository database = toDrop[i];
 				// A failed drop is logged and the remaining databases are still processed.
 				try
 				{

@@ -11,7 +11,7 @@ using System.Linq;
 internal class DatabaseExplorerPresenter : OptionsPresenterBase<AppSettings>, IDatabaseSession2, IDocumentEditor
 {
     private readonly IPageNavigator windowManager;
-    private readonly ItemCollection5<IDocumentEntity> connections;
+    private readonly ItemCollection5<IServer> connections;
     public DatabaseExplorerPresenter(IItemProvider<AppSettings> optionsManager, IItemCollection2 dbExplorerTreeModel, IPageNavigator windowManagerModel, IDiContainer diContainer) : base(dbExplorerTreeModel, windowManagerModel, optionsManager, diContainer)
     {
         if (windowManagerModel == null)
@@ -19,7 +19,7 @@ internal class DatabaseExplorerPresenter : OptionsPresenterBase<AppSettings>, ID
             throw new ArgumentNullException("windowManagerModel");
         }
         windowManager = windowManagerModel;
-        connections = new ItemCollection5<IDocumentEntity>();
+        connections = new ItemCollection5<IServer>();
     }
 
     /// <summary>
@@ -126,12 +126,12 @@ internal class DatabaseExplorerPresenter : OptionsPresenterBase<AppSettings>, ID
     protected override void WriteOptions(AppSettings settings)
     {
         settings.get_Servers().Clear();
-        using (IEnumerator<IDocumentEntity> enumerator = connections.GetEnumerator())
+        using (IEnumerator<IServer> enumerator = connections.GetEnumerator())
         {
             while (enumerator.MoveNext())
             {
-                IDocumentEntity entity = enumerator.Current;
-                MongoConnectionSettings connection = entity.Document.GetSettings();
+                IServer entity = enumerator.Current;
+                MongoConnectionSettings connection = entity.Properties.GetSettings();
                 ConnectionSettings3 entry = new ConnectionSettings3();
                 // Loading maps const_0 and const_1 both to Direct. A server saved as const_0 is
                 // therefore written as const_1 after one load and save.
@@ -140,17 +140,17 @@ internal class DatabaseExplorerPresenter : OptionsPresenterBase<AppSettings>, ID
                 entry.set_User(connection.GetUsername());
                 entry.set_Password(connection.GetPassword());
                 entry.set_AuthDatabase(connection.GetAuthSource());
-                entry.set_StorePassword(entity.Document.GetIsEnabled());
+                entry.set_StorePassword(entity.Properties.GetIsEnabled());
                 entry.set_UseSsl(connection.GetUseSsl());
                 entry.set_SslPemKeyFile(connection.GetSslPemKeyFile());
                 entry.set_SslPemKeyPassword(connection.GetSslPemKeyPassword());
                 entry.set_SslCaKeyFile(connection.GetSslCaFile());
                 entry.set_SslAllowInvalidCertificates(connection.GetAllowInvalidCertificates());
                 entry.set_X509Name(connection.GetTag());
-                entry.set_Alias(entity.Document.GetName());
-                entry.set_AutoconnectOnStartup(entity.Document.GetIsFavorite());
-                entry.set_WindowTabColor(entity.Document.GetColor());
-                entry.set_Databases(entity.Document.GetLabels());
+                entry.set_Alias(entity.Properties.GetName());
+                entry.set_AutoconnectOnStartup(entity.Properties.GetIsFavorite());
+                entry.set_WindowTabColor(entity.Properties.GetColor());
+                entry.set_Databases(entity.Properties.GetLabels());
                 entry.set_ConnectionTimeout(connection.GetConnectTimeoutSeconds());
                 entry.set_MaxConnectionIdleTime(connection.GetMaxIdleTimeSeconds());
                 entry.set_ReplicaSetName(connection.GetReplicaSetName());
@@ -215,16 +215,16 @@ internal class DatabaseExplorerPresenter : OptionsPresenterBase<AppSettings>, ID
         return new ConnectionProfile();
     }
 
-    ConnectionProfile IDatabaseSession2.GetDocumentFor(IDocumentEntity entity)
+    ConnectionProfile IDatabaseSession2.GetDocumentFor(IServer entity)
     {
-        return new ConnectionProfile(entity.Document);
+        return new ConnectionProfile(entity.Properties);
     }
 
     /// <summary>
     /// Registers the profile as a new connection. A name already in use throws before anything is
     /// added.
     /// </summary>
-    IDocumentEntity IDatabaseSession2.FindEntityByDocument(ConnectionProfile profile)
+    IServer IDatabaseSession2.FindEntityByDocument(ConnectionProfile profile)
     {
         if (GetEntityByName(profile.GetName()) != null)
         {
@@ -233,7 +233,7 @@ internal class DatabaseExplorerPresenter : OptionsPresenterBase<AppSettings>, ID
         return RegisterConnection(profile);
     }
 
-    void IDatabaseSession2.SetDocumentFor(IDocumentEntity entity, ConnectionProfile profile)
+    void IDatabaseSession2.SetDocumentFor(IServer entity, ConnectionProfile profile)
     {
         // Keeping the current name is allowed. Only a change to an already registered name throws,
         // and it throws before the entity is touched.
@@ -241,17 +241,17 @@ internal class DatabaseExplorerPresenter : OptionsPresenterBase<AppSettings>, ID
         {
             throw new ServerNameAlreadyRegisteredException(profile.GetName());
         }
-        entity.ApplySettings(profile);
+        entity.UpdateProperties(profile);
         // Both change kinds are reported only after the new settings are applied.
         NotifyChanged(entity, ModelChangeKind.const_3);
         NotifyChanged(entity, ModelChangeKind.const_2);
     }
 
-    void IDatabaseSession2.DetachEntity(IDocumentEntity entity)
+    void IDatabaseSession2.DetachEntity(IServer entity)
     {
         // A connected server is disconnected before it leaves the list. The tree is then told it
         // was removed.
-        if (entity.IsConnected())
+        if (entity.IsConnected)
         {
             ((IProcessorController)entity).imethod_1();
         }
@@ -264,14 +264,14 @@ internal class DatabaseExplorerPresenter : OptionsPresenterBase<AppSettings>, ID
         return (GetEntityByName(name) != null);
     }
 
-    public IDocumentEntity GetEntityByName(string name)
+    public IServer GetEntityByName(string name)
     {
         return connections.FindByName(name);
     }
 
-    public void DropTable(ICollectionStore collection)
+    public void DropTable(IMongoStore collection)
     {
-        collection.Owner().RemoveCollectionSet(collection);
+        collection.GetDatabase.DropCollection(collection);
         NotifyChanged(collection, ModelChangeKind.const_1);
     }
 
@@ -279,15 +279,15 @@ internal class DatabaseExplorerPresenter : OptionsPresenterBase<AppSettings>, ID
     /// Returns null when the metadata has no such collection or when CollectionExistsException is
     /// raised. The tree is notified only when a collection is returned.
     /// </summary>
-    ICollectionStore IDatabaseSession2.FindTable(IDatabaseSession database, string name)
+    IMongoStore IDatabaseSession2.FindTable(IMongoRepository database, string name)
     {
         CollectionOptions collectionOptions = ((DatabaseMetadataLoader)((IEventSourceProvider)database).imethod_0()).FindCollection(name);
-        ICollectionStore collection = null;
+        IMongoStore collection = null;
         if (collectionOptions != null)
         {
             try
             {
-                collection = database.GetCollectionRef(collectionOptions);
+                collection = database.GetCollection(collectionOptions);
                 NotifyChanged(collection, ModelChangeKind.const_0);
             }
             catch (CollectionExistsException)
@@ -297,29 +297,29 @@ internal class DatabaseExplorerPresenter : OptionsPresenterBase<AppSettings>, ID
         return collection;
     }
 
-    public void SetTableVisibility(ICollectionStore collection, string name, bool replaceExisting)
+    public void SetTableVisibility(IMongoStore collection, string name, bool replaceExisting)
     {
         // Does nothing when the name is unchanged.
         if (collection.Title != name)
         {
-            IDatabaseSession database = collection.Owner();
+            IMongoRepository database = collection.GetDatabase;
             // The collection already under the target name is captured before SetCollectionFlag
             // runs. Only with replaceExisting is it passed to AddCollectionSet and reported as
             // const_1.
-            ICollectionStore existing = replaceExisting ? database.Collections.FindByName(name) : null;
-            database.SetCollectionFlag(collection, name, replaceExisting);
+            IMongoStore existing = replaceExisting ? database.Collections.FindByName(name) : null;
+            database.UpdateCollection(collection, name, replaceExisting);
             if (existing != null)
             {
-                database.AddCollectionSet(existing);
+                database.CloseCollection(existing);
                 NotifyChanged(existing, ModelChangeKind.const_1);
             }
             NotifyChanged(collection, ModelChangeKind.const_3);
         }
     }
 
-    public ICollectionHandle CreateColumnSet(IDatabaseSession database, ViewProperties properties)
+    public ICollectionHandle CreateColumnSet(IMongoRepository database, ViewProperties properties)
     {
-        ICollectionHandle handle = database.GetIndexSet(properties);
+        ICollectionHandle handle = database.OpenDatabase(properties);
         NotifyChanged(handle, ModelChangeKind.const_0);
         return handle;
     }
@@ -330,12 +330,12 @@ internal class DatabaseExplorerPresenter : OptionsPresenterBase<AppSettings>, ID
         NotifyChanged(handle, ModelChangeKind.const_1);
     }
 
-    public void RenameEntity(IDocumentEntity entity, string name)
+    public void RenameEntity(IServer entity, string name)
     {
         try
         {
             // A null result or a DatabaseAlreadyExistsException leaves the tree untouched.
-            IDatabaseSession database = entity.GetEntryByKey(name);
+            IMongoRepository database = entity.CreateDatabaseNode(name);
             if (database != null)
             {
                 NotifyChanged(database, ModelChangeKind.const_0);
@@ -346,140 +346,140 @@ internal class DatabaseExplorerPresenter : OptionsPresenterBase<AppSettings>, ID
         }
     }
 
-    public ICollectionStore CreateTable(IDatabaseSession database, CollectionOptions collectionOptions)
+    public IMongoStore CreateTable(IMongoRepository database, CollectionOptions collectionOptions)
     {
-        ICollectionStore collection = database.GetCollectionSet(collectionOptions);
+        IMongoStore collection = database.OpenCollection(collectionOptions);
         NotifyChanged(collection, ModelChangeKind.const_0);
         return collection;
     }
 
-    public IDatabaseSession CreateEntry(IDocumentEntity entity, NamedValue value)
+    public IMongoRepository CreateEntry(IServer entity, NamedValue value)
     {
-        IDatabaseSession database = entity.GetEntry(value.GetName());
+        IMongoRepository database = entity.AddDatabase(value.GetName());
         NotifyChanged(database, ModelChangeKind.const_0);
         return database;
     }
 
-    public void RemoveEntry(IDatabaseSession database)
+    public void RemoveEntry(IMongoRepository database)
     {
         // An open database goes through AttachContext before its name is removed.
-        if (database.IsOpen)
+        if (database.IsEnabled)
         {
             AttachContext(database);
         }
-        database.Interface130_0.RemoveEntityName(database.Title);
+        database.Server.RemoveDatabase(database.Title);
         NotifyChanged(database, ModelChangeKind.const_1);
     }
 
-    public IFilterHandle CreateIndex(IDatabaseSession database, UserBase user)
+    public IFilterHandle CreateIndex(IMongoRepository database, UserBase user)
     {
-        IFilterHandle handle = database.GetRecordSet(user);
+        IFilterHandle handle = database.OpenIndex(user);
         NotifyChanged(handle, ModelChangeKind.const_0);
         return handle;
     }
 
     public void UpdateIndex(IFilterHandle handle, UserBase user)
     {
-        handle.Owner().UpdateRecordSet(handle, user);
+        handle.Owner().RebuildIndex(handle, user);
         NotifyChanged(handle, ModelChangeKind.const_3);
     }
 
     public void DropIndex(IFilterHandle handle)
     {
-        handle.Owner().AddRecordSet(handle);
+        handle.Owner().CloseIndex(handle);
         NotifyChanged(handle, ModelChangeKind.const_1);
     }
 
-    public IDocumentRef CreateView(IDatabaseSession database, FunctionProperties properties)
+    public IEntityBinding CreateView(IMongoRepository database, FunctionProperties properties)
     {
-        IDocumentRef document = database.GetTypeMap(properties);
+        IEntityBinding document = database.OpenBinding(properties);
         NotifyChanged(document, ModelChangeKind.const_0);
         return document;
     }
 
-    public void UpdateView(IDocumentRef document, FunctionProperties properties)
+    public void UpdateView(IEntityBinding document, FunctionProperties properties)
     {
-        document.Owner().UpdateTypeMap(document, properties);
+        document.GetDatabase.UpdateBinding(document, properties);
         NotifyChanged(document, ModelChangeKind.const_3);
     }
 
-    public void DropView(IDocumentRef document)
+    public void DropView(IEntityBinding document)
     {
-        document.Owner().AddTypeMap(document);
+        document.GetDatabase.CloseBinding(document);
         NotifyChanged(document, ModelChangeKind.const_1);
     }
 
-    public IEntityCriteria CreateTrigger(IDatabaseSession database, RoleDefinition role)
+    public IEntityCriteria CreateTrigger(IMongoRepository database, RoleDefinition role)
     {
-        IEntityCriteria criteria = database.GetKeySet(role);
+        IEntityCriteria criteria = database.OpenView(role);
         NotifyChanged(criteria, ModelChangeKind.const_0);
         return criteria;
     }
 
     public void UpdateTrigger(IEntityCriteria criteria, RoleDefinition role)
     {
-        criteria.Owner().UpdateKeySet(criteria, role);
+        criteria.Owner().CloseView(criteria, role);
         NotifyChanged(criteria, ModelChangeKind.const_3);
     }
 
     public void DropTrigger(IEntityCriteria criteria)
     {
-        criteria.Owner().RemoveKeySet(criteria);
+        criteria.Owner().UpdateView(criteria);
         NotifyChanged(criteria, ModelChangeKind.const_1);
     }
 
-    public IMappingEntry CreateProcedure(IDocumentEntity entity, ReplicaSetMember member)
+    public IMappingEntry CreateProcedure(IServer entity, ReplicaSetMember member)
     {
-        IMappingEntry mapping = entity.FindLinkedEntity(member);
+        IMappingEntry mapping = entity.AddCollection(member);
         NotifyChanged(mapping, ModelChangeKind.const_0);
         return mapping;
     }
 
     public void UpdateProcedure(IMappingEntry mapping)
     {
-        mapping.Container().UnlinkEntity(mapping);
+        mapping.Container().RemoveCollection(mapping);
         NotifyChanged(mapping, ModelChangeKind.const_1);
     }
 
     public void DropProcedure(IMappingEntry mapping, ReplicaSetMember member)
     {
-        mapping.Container().UpdateLinkedEntity(mapping, member);
+        mapping.Container().RenameCollection(mapping, member);
         NotifyChanged(mapping, ModelChangeKind.const_3);
     }
 
-    public IStorageProvider CreateSequence(IDatabaseSession database, GridFsBucket bucket)
+    public IStorageProvider CreateSequence(IMongoRepository database, GridFsBucket bucket)
     {
         // The files and chunks collections are created, and each reported, before the bucket
         // itself.
         CreateTable(database, new CollectionOptions(bucket.FilesCollectionName()));
         CreateTable(database, new CollectionOptions(bucket.ChunksCollectionName()));
-        IStorageProvider provider = database.GetSortSet(bucket);
+        IStorageProvider provider = database.OpenSession(bucket);
         NotifyChanged(provider, ModelChangeKind.const_0);
         return provider;
     }
 
     public void DropSequence(IStorageProvider provider)
     {
-        IDatabaseSession database = provider.Owner();
+        IMongoRepository database = provider.Owner();
         // Both collections are checked before either is dropped. A missing one throws and leaves
         // the database unchanged.
-        ICollectionStore files = database.Collections.FindByName(provider.Storage().FilesCollectionName());
+        IMongoStore files = database.Collections.FindByName(provider.Storage().FilesCollectionName());
         if (files == null)
         {
             throw new ApplicationException(string.Format("Collection '{0}' doesn't exist!", provider.Storage().FilesCollectionName()));
         }
-        ICollectionStore chunks = database.Collections.FindByName(provider.Storage().ChunksCollectionName());
+        IMongoStore chunks = database.Collections.FindByName(provider.Storage().ChunksCollectionName());
         if (chunks == null)
         {
             throw new ApplicationException(string.Format("Collection '{0}' doesn't exist!", provider.Storage().ChunksCollectionName()));
         }
         DropTable(files);
         DropTable(chunks);
-        database.RemoveSortSet(provider);
+        database.CloseSession(provider);
         NotifyChanged(provider, ModelChangeKind.const_1);
     }
 
-    public IEnumerable<IDocumentEntity> GetEntities()
+    public IEnumerable<IServer> GetEntities()
     {
         return connections;
     }
@@ -508,9 +508,9 @@ internal class DatabaseExplorerPresenter : OptionsPresenterBase<AppSettings>, ID
 
     private void ConnectFavorites()
     {
-        foreach (IDocumentEntity entity in connections)
+        foreach (IServer entity in connections)
         {
-            if (entity.Document.GetIsFavorite())
+            if (entity.Properties.GetIsFavorite())
             {
                 RunCommand(entity, new ConnectMenuItem());
             }
@@ -527,7 +527,7 @@ internal class DatabaseExplorerPresenter : OptionsPresenterBase<AppSettings>, ID
     private bool TryDisconnect(ITreeNode node)
     {
         bool flag = true;
-        IDatabaseSession database = NodeHelper.AsDatabaseNode(node);
+        IMongoRepository database = NodeHelper.AsDatabaseNode(node);
         ITreeNode target;
         IProcessorController controller;
         if (database != null)
@@ -537,10 +537,10 @@ internal class DatabaseExplorerPresenter : OptionsPresenterBase<AppSettings>, ID
         }
         else
         {
-            IDocumentEntity entity = NodeHelper.AsConnectionNode(node);
+            IServer entity = NodeHelper.AsConnectionNode(node);
             target = entity;
             controller = entity;
-            foreach (IDatabaseSession child in entity.Entities)
+            foreach (IMongoRepository child in entity.Databases)
             {
                 if (child.IsConnected() && !TryDisconnect(child))
                 {
@@ -567,7 +567,7 @@ internal class DatabaseExplorerPresenter : OptionsPresenterBase<AppSettings>, ID
         return flag;
     }
 
-    private IDocumentEntity RegisterConnection(ConnectionProfile profile)
+    private IServer RegisterConnection(ConnectionProfile profile)
     {
         ServerNode node = new ServerNode(profile, !GetMetadataSet().get_ConnectionOptions().method_0(), !GetMetadataSet().get_ConnectionOptions().method_4(), !GetMetadataSet().get_ConnectionOptions().method_6(), true, GetMetadataSet().get_ConnectionOptions().method_8());
         connections.Add(node);

@@ -3,7 +3,7 @@ using System.Drawing;
 /// <summary>
 /// The delete database menu.
 /// </summary>
-internal class DeleteDatabaseCommand : MultiItemCommand<IDatabaseSession>
+internal class DeleteDatabaseCommand : MultiItemCommand<IMongoRepository>
 {
     /// <summary>
     /// Initializes a new instance of the <see cref="DeleteDatabaseCommand"/> class.

@@ -17,7 +17,7 @@ internal class DocumentInserter : IIdCollector
     /// <summary>
     /// The ids are read from the store after imethod_10 has run for this session and collection.
     /// </summary>
-    public void CollectIds(IDatabaseSession session, string collectionName, 
+    public void CollectIds(IMongoRepository session, string collectionName, 
         out IEnumerable<MongoDB.Bson.BsonObjectId> ids)
 	{
 		IDocumentStore store = this.diContainer.imethod_4<IDocumentStore>();

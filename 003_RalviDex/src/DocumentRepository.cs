@@ -6,7 +6,7 @@ using MongoDB.Driver;
 
 internal class DocumentRepository : IDocumentRepository
 {
-	private readonly IDatabaseSession database;
+	private readonly IMongoRepository database;
 
 	private readonly IDatabase databaseEngine;
 
@@ -14,7 +14,7 @@ internal class DocumentRepository : IDocumentRepository
 	/// Both dependencies are required. A null argument throws ArgumentNullException naming that
 	/// parameter.
 	/// </summary>
-	internal DocumentRepository(IDatabaseSession database, IDatabase databaseEngine)
+	internal DocumentRepository(IMongoRepository database, IDatabase databaseEngine)
 	{
 		if (database == null)
 		{

@@ -31,7 +31,7 @@ internal class DocumentTabOpener : IEntityFinder
 	/// <summary>
 	/// An existing tab is focused and receives the text only if it is non-empty.
 	/// </summary>
-	public void FindEntity(IDatabaseSession session, string text = "")
+	public void FindEntity(IMongoRepository session, string text = "")
 	{
 		IDocumentTab existing = (IDocumentTab)this.documentTabs[session];
 		if (existing != null)
@@ -57,10 +57,10 @@ internal class DocumentTabOpener : IEntityFinder
 	private void OnTabClosed(IColorSource page)
 	{
 		page.Clicked -= new ClickedHandler2(this.OnTabClosed);
-        IDatabaseSession session = 
+        IMongoRepository session = 
             this.documentTabs.Cast<DictionaryEntry>().Where(entry => 
                 entry.Value == page).
-            Select(x => (IDatabaseSession)x.Key).FirstOrDefault();
+            Select(x => (IMongoRepository)x.Key).FirstOrDefault();
 		// The page must be tracked; a null key makes Hashtable.Remove throw.
 		this.documentTabs.Remove(session);
 	}

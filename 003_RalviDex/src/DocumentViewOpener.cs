@@ -23,7 +23,7 @@ class DocumentViewOpener : IEntityRelationLinker
         this._windowManager = windowManager;
     }
 
-    public void LinkEntities(IDatabaseSession session, ICollectionStore collectionStore)
+    public void LinkEntities(IMongoRepository session, IMongoStore collectionStore)
     {
         IDocumentViewService wrapper = this._diContainer.imethod_4<IDocumentViewService>();
         wrapper.imethod_0().imethod_14(session, collectionStore);
@@ -33,7 +33,7 @@ class DocumentViewOpener : IEntityRelationLinker
     /// <summary>
     /// Opens the same view with no collection store.
     /// </summary>
-    public void UnlinkEntities(IDatabaseSession session)
+    public void UnlinkEntities(IMongoRepository session)
     {
         this.LinkEntities(session, null);
     }

@@ -30,7 +30,7 @@ class DocumentWindowCache : IEntityChecker
     /// <summary>
     /// An existing entry is reused only if it is an IMenuButton. The title defaults to empty.
     /// </summary>
-    public void Check(IDatabaseSession session, string title = "")
+    public void Check(IMongoRepository session, string title = "")
     {
         if (this._windowManagerTable[session] is IMenuButton windowManagerModel)
         {
@@ -54,9 +54,9 @@ class DocumentWindowCache : IEntityChecker
 
         // Finds the session by window identity. The session is the key, so a direct lookup is not
         // possible.
-        IDatabaseSession session = _windowManagerTable.Cast<DictionaryEntry>()
+        IMongoRepository session = _windowManagerTable.Cast<DictionaryEntry>()
             .Where(entry => entry.Value == (object)window)
-            .Select(entry => (IDatabaseSession)entry.Key)
+            .Select(entry => (IMongoRepository)entry.Key)
             .FirstOrDefault();
         _windowManagerTable.Remove(session);
     }

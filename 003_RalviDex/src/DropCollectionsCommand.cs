@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 /// </summary>
 internal class DropCollectionsCommand : ObservableModelBase, ICollectionBatch, IGroupedItems
 {
-	private List<ICollectionStore> collections;
+	private List<IMongoStore> collections;
 
 	private readonly IDatabaseSession2 workareaModel;
 
@@ -21,7 +21,7 @@ internal class DropCollectionsCommand : ObservableModelBase, ICollectionBatch, I
 	/// </summary>
 	public override void Pause()
 	{
-		foreach (ICollectionStore current in this.collections)
+		foreach (IMongoStore current in this.collections)
 		{
 			try
 			{
@@ -35,10 +35,10 @@ internal class DropCollectionsCommand : ObservableModelBase, ICollectionBatch, I
 		this.Stop();
 	}
 
-	public void AssignCollections(IEnumerable<ICollectionStore> collections)
+	public void AssignCollections(IEnumerable<IMongoStore> collections)
 	{
 		// Takes a copy, so later changes to the caller's sequence don't alter what gets dropped.
-		this.collections = new List<ICollectionStore>(collections);
+		this.collections = new List<IMongoStore>(collections);
 		this.Start();
 	}
 

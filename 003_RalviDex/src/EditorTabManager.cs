@@ -32,7 +32,7 @@ internal class EditorTabManager : IReferenceResolver
 	/// Initial setup runs only on a newly created editor; a second request only brings the existing
 	/// one to the front.
 	/// </summary>
-	public void ResolveReference(IDocumentEntity entity)
+	public void ResolveReference(IServer entity)
 	{
         IEntityCollectionEvents editor = this.OpenEditor(entity);
 		if (editor == null)
@@ -43,7 +43,7 @@ internal class EditorTabManager : IReferenceResolver
 		this.windowManager.SetCurrentPage(editor);
 	}
 
-	public void ResolveEntity(IDatabaseSession session)
+	public void ResolveEntity(IMongoRepository session)
 	{
         IEntityCollectionEvents editor = this.OpenEditor(session);
 		if (editor == null)

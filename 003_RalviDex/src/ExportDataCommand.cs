@@ -28,8 +28,8 @@ internal class ExportDataCommand : IEntityMover
 	{
 		// ICollectionStore is tested first, so a node implementing both interfaces goes to
 		// OnEntityAdded.
-		if (node is ICollectionStore)
-			exportDataWizard.OnEntityAdded((ICollectionStore)node);
+		if (node is IMongoStore)
+			exportDataWizard.OnEntityAdded((IMongoStore)node);
 		else if (node is ICollectionHandle)
 			exportDataWizard.OnDocumentAdded((ICollectionHandle)node);
 	}

@@ -29,7 +29,7 @@ internal class ExportSelectionCommand : IEntityMover
 	public void Execute(ITreeNode node, MenuCommand context)
 	{
 		var multipleContext = context as DeleteCollectionsCommand;
-		List<ICollectionStore> dataSources;
+		List<IMongoStore> dataSources;
 
 		// A non-empty multi-selection wins. Otherwise the clicked node is used alone if it is a
 		// collection store, else nothing happens.
@@ -37,9 +37,9 @@ internal class ExportSelectionCommand : IEntityMover
 		{
 			dataSources = multipleContext.GetItemArray().ToList();
 		}
-		else if (node is ICollectionStore)
+		else if (node is IMongoStore)
 		{
-			dataSources = new List<ICollectionStore> { (ICollectionStore)node };
+			dataSources = new List<IMongoStore> { (IMongoStore)node };
 		}
 		else return;
 

@@ -16,9 +16,9 @@ internal class FieldEditService : IBsonUpdater
     private static int operationCounter = 555555032;
     private static readonly object counterLock = new object();
     private readonly ICursorReader backgroundActions;
-    private readonly ICollectionStore table;
+    private readonly IMongoStore table;
 
-    internal FieldEditService(ICursorReader backgroundActionProvider, ICollectionStore table)
+    internal FieldEditService(ICursorReader backgroundActionProvider, IMongoStore table)
     {
         if (backgroundActionProvider == null)
         {
@@ -54,27 +54,27 @@ internal class FieldEditService : IBsonUpdater
 
     public void InsertDocument(BsonDocument document)
     {
-        this.table.InsertDocument(document);
+        this.table.Insert(document);
     }
 
     public void UpdateDocument(BsonDocument document)
     {
-        this.table.SaveDocument(document);
+        this.table.Save(document);
     }
 
     public void DeleteDocument(BsonValue id)
     {
-        this.table.RemoveById(id);
+        this.table.Delete(id);
     }
 
     public BsonDocument FindDocument(BsonValue id, string fieldName, BsonValue value)
     {
-        return this.table.FindAndModify(id, fieldName, value);
+        return this.table.Update(id, fieldName, value);
     }
 
     public void SetFieldValue(BsonValue id, string fieldName, bool flag)
     {
-        this.table.UpdateField(id, fieldName, flag);
+        this.table.Increment(id, fieldName, flag);
     }
 
     private void StartAddField(string fieldName, BsonValue value, bool hasFilter)
@@ -145,7 +145,7 @@ internal class FieldEditService : IBsonUpdater
     [System.Runtime.CompilerServices.SpecialName]
     public string Name()
     {
-        ICollectionStore store = this.table;
+        IMongoStore store = this.table;
         // Returns an empty string when the store or its String_0 is null.
         return store?.String_0 ?? string.Empty;
     }
@@ -169,8 +169,8 @@ internal class FieldEditService : IBsonUpdater
             try
             {
                 this.affectedCount = this.hasFilter
-                    ? this.owner.table.CountMatchingWithFilter(this.fieldName, this.fieldValue, this.owner.ParseQuery())
-                    : this.owner.table.CountMatching(this.fieldName, this.fieldValue);
+                    ? this.owner.table.CountWhere(this.fieldName, this.fieldValue, this.owner.ParseQuery())
+                    : this.owner.table.Count(this.fieldName, this.fieldValue);
             }
             catch (Exception exception)
             {
@@ -208,8 +208,8 @@ internal class FieldEditService : IBsonUpdater
             try
             {
                 this.affectedCount = this.hasFilter
-                    ? this.owner.table.CountFiltered(this.fieldName, this.owner.ParseQuery())
-                    : this.owner.table.CountFields(this.fieldName);
+                    ? this.owner.table.SizeWhere(this.fieldName, this.owner.ParseQuery())
+                    : this.owner.table.Size(this.fieldName);
             }
             catch (Exception exception)
             {

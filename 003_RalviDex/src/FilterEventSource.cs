@@ -18,7 +18,7 @@ class FilterEventSource : IEventNotifier
     /// OnFilter is attached only while this call runs. The finally block detaches it even when the
     /// call throws.
     /// </summary>
-    public void NotifyEntityChanged(ICollectionStore collectionStore, string name)
+    public void NotifyEntityChanged(IMongoStore collectionStore, string name)
     {
         IEventSource2 eventSource = _diContainer.imethod_4<IEventSource2>();
         eventSource.imethod_0().imethod_30(new FilterDelegate(OnFilter));

@@ -16,7 +16,7 @@ class FilterExecutor : IEntityNamer
     /// <summary>
     /// The service is fetched from the container on every call and nothing is cached here.
     /// </summary>
-    public void AssignName(ICollectionStore collectionStore, string name)
+    public void AssignName(IMongoStore collectionStore, string name)
     {
         this._diContainer.imethod_4<IEventSource2>().imethod_0().imethod_12(collectionStore, name);
     }

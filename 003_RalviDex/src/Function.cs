@@ -16,7 +16,7 @@ internal class FunctionScriptNode : DatabaseItemNode, IDocumentRef, ITreeNode, I
 
     #region Constructor
 
-    internal FunctionScriptNode(FunctionProperties properties, IDatabaseSession connection)
+    internal FunctionScriptNode(FunctionProperties properties, IMongoRepository connection)
         : base("function", connection)
     {
         // A null settings object is rejected here, so Title, Target and GetSettings never see

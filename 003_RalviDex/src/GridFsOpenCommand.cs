@@ -8,7 +8,7 @@ internal class GridFsOpenCommand : ObservableModelBase, IFilterMetadata, IGroupe
 {
 	private string filterName;
 
-	private IDatabaseSession session;
+	private IMongoRepository session;
 
 	private readonly IDatabaseSession2 workareaModel;
 
@@ -52,7 +52,7 @@ internal class GridFsOpenCommand : ObservableModelBase, IFilterMetadata, IGroupe
 		}
 	}
 
-	public void SetFilter(IDatabaseSession session)
+	public void SetFilter(IMongoRepository session)
 	{
 		// The session is stored before Start because OnStarting and Pause both read it.
 		this.session = session;
@@ -67,7 +67,7 @@ internal class GridFsOpenCommand : ObservableModelBase, IFilterMetadata, IGroupe
 	protected override void OnStarting()
 	{
 		// Proposes a bucket name from the "fs" base that is unique within the session's Sorts.
-		this.SetFilterName(this.session.Sorts.GetUniqueName("fs", true));
+		this.SetFilterName(this.session.Sessions.GetUniqueName("fs", true));
 	}
 
 	public string GetFilterName()

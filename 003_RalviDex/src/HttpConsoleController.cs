@@ -12,7 +12,7 @@ internal class HttpConsoleController : DocumentViewModelBase, IEditorSurface, IC
 
     private readonly IDatabaseSession2 session;
 
-    private IDocumentEntity host;
+    private IServer host;
 
     private SshPortForwarder forwarder;
 
@@ -36,7 +36,7 @@ internal class HttpConsoleController : DocumentViewModelBase, IEditorSurface, IC
         // Reset before any forwarding starts, so that a reinitialized view reports again.
         this.closed = false;
 
-        MongoConnectionSettings settings = this.host.Document.GetConnectionSettings();
+        MongoConnectionSettings settings = this.host.Properties.GetConnectionSettings();
         switch (settings.GetConnectionTopology()) {
             case ClusterKind.Direct:
             case ClusterKind.Custom2:
@@ -58,7 +58,7 @@ internal class HttpConsoleController : DocumentViewModelBase, IEditorSurface, IC
             case ClusterKind.Stored:
                 // Group and Stored hosts need an active connection before their members can be
                 // read. Otherwise only the failure is reported and the label stays unset.
-                if (!this.host.IsConnected()) {
+                if (!this.host.IsConnected) {
                     if (this.opening != null) {
                         this.opening($"Connection '{this.host.Title}' not active.");
                     }
@@ -67,7 +67,7 @@ internal class HttpConsoleController : DocumentViewModelBase, IEditorSurface, IC
                 }
 
                 // Uses the first member only, so empty member lists would throw here.
-                this.label = $"http://{this.host.GetKeyNames()[0]}:{this.host.GetKeyPositions()[0] + 1000}/";
+                this.label = $"http://{this.host.GetDatabaseNames()[0]}:{this.host.GetVersionNumbers()[0] + 1000}/";
                 if (this.closing != null) {
                     this.closing();
                 }
@@ -79,7 +79,7 @@ internal class HttpConsoleController : DocumentViewModelBase, IEditorSurface, IC
         throw new ArgumentOutOfRangeException();
     }
 
-    public void SetHost(IDocumentEntity host) {
+    public void SetHost(IServer host) {
         this.host = host;
     }
 
@@ -162,7 +162,7 @@ internal class HttpConsoleController : DocumentViewModelBase, IEditorSurface, IC
                 return null;
             }
 
-            return this.host.Document?.GetColor();
+            return this.host.Properties?.GetColor();
         }
     }
 

@@ -36,9 +36,9 @@ internal interface IBulkWriter
 	/// <summary>
 	/// SetIndexesWithKeys takes an ICollectionHandle on top of what SetIndexes takes.
 	/// </summary>
-	void SetIndexes(IDocumentEntity entity, IEnumerable<string> names);
+	void SetIndexes(IServer entity, IEnumerable<string> names);
 
-	void SetIndexesWithKeys(IDocumentEntity entity, ICollectionHandle handle, IEnumerable<string> names);
+	void SetIndexesWithKeys(IServer entity, ICollectionHandle handle, IEnumerable<string> names);
 
 	void SetDocumentList(IList<BsonDocument> documents);
 

@@ -5,7 +5,7 @@ internal interface IClassSink
 {
 	void AddClass(FunctionProperties function);
 
-	void SetClass(IDocumentRef document);
+	void SetClass(IEntityBinding document);
 
-	void UpdateClass(IDocumentRef document, FunctionProperties function);
+	void UpdateClass(IEntityBinding document, FunctionProperties function);
 }

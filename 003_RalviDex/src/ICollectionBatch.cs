@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 internal interface ICollectionBatch : IGroupedItems
 {
-	void AssignCollections(IEnumerable<ICollectionStore> collections);
+	void AssignCollections(IEnumerable<IMongoStore> collections);
 
 	IEnumerable<string> CollectionNames();
 }

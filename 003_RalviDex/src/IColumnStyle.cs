@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 internal interface IColumnStyle : IGroupedItems
 {
-	void LoadFrom(IDocumentEntity entity);
+	void LoadFrom(IServer entity);
 
 	IEnumerable<string> Columns();
 

@@ -3,7 +3,7 @@
 /// </summary>
 internal interface IConnectable : IGroupedItems
 {
-	void Connect(ICollectionStore store);
+	void Connect(IMongoStore store);
 
 	bool IsConnected();
 

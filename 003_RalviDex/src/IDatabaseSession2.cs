@@ -10,65 +10,65 @@ internal interface IDatabaseSession2 : IDocumentEditor
 
 	ConnectionProfile GetDocument();
 
-	ConnectionProfile GetDocumentFor(IDocumentEntity entity);
+	ConnectionProfile GetDocumentFor(IServer entity);
 
-	IDocumentEntity FindEntityByDocument(ConnectionProfile profile);
+	IServer FindEntityByDocument(ConnectionProfile profile);
 
-	void SetDocumentFor(IDocumentEntity entity, ConnectionProfile profile);
+	void SetDocumentFor(IServer entity, ConnectionProfile profile);
 
-	void DetachEntity(IDocumentEntity entity);
+	void DetachEntity(IServer entity);
 
 	bool ContainsEntryName(string name);
 
-	IDocumentEntity GetEntityByName(string name);
+	IServer GetEntityByName(string name);
 
-	void DropTable(ICollectionStore collection);
+	void DropTable(IMongoStore collection);
 
-	ICollectionStore FindTable(IDatabaseSession database, string name);
+	IMongoStore FindTable(IMongoRepository database, string name);
 
-	void SetTableVisibility(ICollectionStore collection, string name, bool replaceExisting);
+	void SetTableVisibility(IMongoStore collection, string name, bool replaceExisting);
 
-	ICollectionHandle CreateColumnSet(IDatabaseSession database, ViewProperties properties);
+	ICollectionHandle CreateColumnSet(IMongoRepository database, ViewProperties properties);
 
 	void DropColumnSet(ICollectionHandle handle);
 
-	void RenameEntity(IDocumentEntity entity, string name);
+	void RenameEntity(IServer entity, string name);
 
-	ICollectionStore CreateTable(IDatabaseSession database, CollectionOptions collectionOptions);
+	IMongoStore CreateTable(IMongoRepository database, CollectionOptions collectionOptions);
 
-	IDatabaseSession CreateEntry(IDocumentEntity entity, NamedValue value);
+	IMongoRepository CreateEntry(IServer entity, NamedValue value);
 
-	void RemoveEntry(IDatabaseSession database);
+	void RemoveEntry(IMongoRepository database);
 
-	IFilterHandle CreateIndex(IDatabaseSession database, UserBase user);
+	IFilterHandle CreateIndex(IMongoRepository database, UserBase user);
 
 	void UpdateIndex(IFilterHandle handle, UserBase user);
 
 	void DropIndex(IFilterHandle handle);
 
-	IDocumentRef CreateView(IDatabaseSession database, FunctionProperties properties);
+	IEntityBinding CreateView(IMongoRepository database, FunctionProperties properties);
 
-	void UpdateView(IDocumentRef document, FunctionProperties properties);
+	void UpdateView(IEntityBinding document, FunctionProperties properties);
 
-	void DropView(IDocumentRef document);
+	void DropView(IEntityBinding document);
 
-	IEntityCriteria CreateTrigger(IDatabaseSession database, RoleDefinition role);
+	IEntityCriteria CreateTrigger(IMongoRepository database, RoleDefinition role);
 
 	void UpdateTrigger(IEntityCriteria criteria, RoleDefinition role);
 
 	void DropTrigger(IEntityCriteria criteria);
 
-	IMappingEntry CreateProcedure(IDocumentEntity entity, ReplicaSetMember member);
+	IMappingEntry CreateProcedure(IServer entity, ReplicaSetMember member);
 
 	void UpdateProcedure(IMappingEntry mapping);
 
 	void DropProcedure(IMappingEntry mapping, ReplicaSetMember member);
 
-	IStorageProvider CreateSequence(IDatabaseSession database, GridFsBucket bucket);
+	IStorageProvider CreateSequence(IMongoRepository database, GridFsBucket bucket);
 
 	void DropSequence(IStorageProvider provider);
 
-	IEnumerable<IDocumentEntity> GetEntities();
+	IEnumerable<IServer> GetEntities();
 
 	AppSettings GetMetadataSet();
 }

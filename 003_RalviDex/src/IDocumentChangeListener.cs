@@ -6,9 +6,9 @@ using MongoDB.Bson;
 /// </summary>
 internal interface IDocumentChangeListener
 {
-	void OnEntityAdded(ICollectionStore nodeParam);
+	void OnEntityAdded(IMongoStore nodeParam);
 
 	void OnDocumentAdded(ICollectionHandle nodeParam);
 
-	void OnEntityChanged(ICollectionStore nodeParam, BsonDocument queryParam, BsonDocument otherOptions, BsonDocument sortParam);
+	void OnEntityChanged(IMongoStore nodeParam, BsonDocument queryParam, BsonDocument otherOptions, BsonDocument sortParam);
 }

@@ -11,7 +11,7 @@ internal interface IDocumentPager : IColorSource
 	/// <summary>
 	/// Load takes the store, while Reload takes none and reuses what Load received.
 	/// </summary>
-	void Load(ICollectionStore store);
+	void Load(IMongoStore store);
 
 	/// <summary>
 	/// Reload, Save and Commit each have an Is query reporting whether that step ran.

@@ -3,7 +3,7 @@
 /// </summary>
 internal interface IEditorSurface : IColorSource
 {
-	void SetHost(IDocumentEntity entity);
+	void SetHost(IServer entity);
 
 	string GetLabel();
 

@@ -4,7 +4,7 @@
 /// </summary>
 internal interface IEntityCollectionEvents : IEntityEvents, IColorSource
 {
-	void SetOwner(IDocumentEntity entity);
+	void SetOwner(IServer entity);
 
-	void OnEntityReady(IDatabaseSession session);
+	void OnEntityReady(IMongoRepository session);
 }

@@ -3,7 +3,7 @@
 /// </summary>
 internal interface IInitializable : IGroupedItems
 {
-	void Initialize(ICollectionStore store);
+	void Initialize(IMongoStore store);
 
 	string Identifier();
 

@@ -3,14 +3,14 @@
 /// </summary>
 internal interface IItemManager : IGroupedItems
 {
-	void Remove(ICollectionStore store);
+	void Remove(IMongoStore store);
 
-	void Rename(ICollectionStore store, string name);
+	void Rename(IMongoStore store, string name);
 
 	/// <summary>
 	/// The move target is passed as a string name, not as a store.
 	/// </summary>
-	void MoveTo(ICollectionStore store, string target);
+	void MoveTo(IMongoStore store, string target);
 
 	/// <summary>
 	/// IsDirty is the only state query in this contract.

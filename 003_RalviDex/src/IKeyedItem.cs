@@ -6,5 +6,5 @@ using System.Runtime.CompilerServices;
 internal interface IKeyedItem
 {
 	[SpecialName]
-	IDocumentEntity Container();
+	IServer Container();
 }

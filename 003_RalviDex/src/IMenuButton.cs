@@ -3,7 +3,7 @@
 /// </summary>
 internal interface IMenuButton : IColorSource
 {
-	void ConfigureOwner(IDatabaseSession session, string name);
+	void ConfigureOwner(IMongoRepository session, string name);
 
 	IResultSet Menu();
 

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// </summary>
 internal interface INamedLabels : IColorSource
 {
-	void SetNamed(IDatabaseSession session, string name);
+	void SetNamed(IMongoRepository session, string name);
 
 	IDocument Heading2();
 

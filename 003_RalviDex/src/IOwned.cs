@@ -3,5 +3,5 @@
 /// </summary>
 internal interface IOwned
 {
-	IDatabaseSession Owner();
+	IMongoRepository Owner();
 }

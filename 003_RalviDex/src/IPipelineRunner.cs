@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 /// </summary>
 internal interface IPipelineRunner
 {
-	void Add(ICollectionStore collection);
+	void Add(IMongoStore collection);
 
 	void Run();
 

@@ -8,7 +8,7 @@ internal interface IPropertyEditor : IGroupedItems
 	/// <summary>
 	/// Apply is the only member that takes an entity.
 	/// </summary>
-	void Apply(IDocumentEntity entity);
+	void Apply(IServer entity);
 
 	void SetLabel(string label);
 

@@ -6,7 +6,7 @@ internal interface IPropertyView : IGroupedItems
 	/// <summary>
 	/// Tests an entity against this view without binding to it.
 	/// </summary>
-	bool Matches(IDocumentEntity entity);
+	bool Matches(IServer entity);
 
 	string GetName();
 

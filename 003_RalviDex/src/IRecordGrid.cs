@@ -6,7 +6,7 @@ using MongoDB.Bson;
 /// </summary>
 internal interface IRecordGrid : IColorSource
 {
-	void Bind(IDocumentEntity entity);
+	void Bind(IServer entity);
 
 	/// <summary>
 	/// Open, Close and Reset each have a matching Is query so callers can check state.

@@ -10,12 +10,12 @@ internal interface IRepository : IEntityEvents, IColorSource
 	/// <summary>
 	/// The connection is set through a method. There is no matching getter here.
 	/// </summary>
-	void SetConnection(IDocumentEntity connection);
+	void SetConnection(IServer connection);
 
 	/// <summary>
 	/// AddDatabase takes the session together with a caller-supplied name.
 	/// </summary>
-	void AddDatabase(IDatabaseSession session, string name);
+	void AddDatabase(IMongoRepository session, string name);
 
 	[SpecialName]
 	ColorBrush GetWriter();

@@ -10,7 +10,7 @@ internal interface IRoleEditor2 : IColorSource
 	/// <summary>
 	/// The session passed here is the data source for the role and privilege lists below.
 	/// </summary>
-	void AssignSource(IDatabaseSession session);
+	void AssignSource(IMongoRepository session);
 
 	void AssignFilter(IEntityCriteria criteria);
 

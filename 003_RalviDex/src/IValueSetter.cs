@@ -5,5 +5,5 @@ internal interface IValueSetter
 {
 	void SetValue(string name, IndexModel index);
 
-	void SetValueName(ICollectionStore collection, string name);
+	void SetValueName(IMongoStore collection, string name);
 }

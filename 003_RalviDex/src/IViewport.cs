@@ -3,7 +3,7 @@
 /// </summary>
 internal interface IViewport2 : IGroupedItems
 {
-	void Assign(IDatabaseSession session);
+	void Assign(IMongoRepository session);
 
 	ColorBrush Lead();
 

@@ -15,13 +15,13 @@ internal class IndexBuildMonitor
 	private IndexProgressHandler progress;
 	private IRecordEntry result;
 	private Exception error;
-	private readonly ICollectionStore collection;
-	private readonly IDatabaseSession database;
+	private readonly IMongoStore collection;
+	private readonly IMongoRepository database;
 	private readonly IndexModel2 indexProperties;
 	private Task buildTask;
 	private Task progressTask;
 
-	internal IndexBuildMonitor(ICollectionStore table, IndexModel2 indexProperties)
+	internal IndexBuildMonitor(IMongoStore table, IndexModel2 indexProperties)
 	{
 		if (table == null)
 		{
@@ -32,7 +32,7 @@ internal class IndexBuildMonitor
 			throw new ArgumentNullException("indexProperties");
 		}
 		this.collection = table;
-		this.database = table.Owner();
+		this.database = table.GetDatabase;
 		this.indexProperties = indexProperties;
 	}
 
@@ -75,22 +75,22 @@ internal class IndexBuildMonitor
 					try
 					{
 						BsonDocument operations;
-						if (this.database.Connection.ServerInfo.IsCreateIndexesSupported())
+						if (this.database.Server.ClusterInfo.IsCreateIndexesSupported())
 						{
 							BsonDocument filter = new BsonDocument
 							{
 								{
 									"currentOp",
-									new BsonDocument(new BsonElement("query.createIndexes", this.collection.Name))
+									new BsonDocument(new BsonElement("query.createIndexes", this.collection.Title))
 								}
 							};
-							operations = this.database.Connection.RunAdminCommand(filter);
+							operations = this.database.Server.RunDatabaseCommand(filter);
 						}
 						else
 						{
 							// On servers without createIndexes support, an empty document is
 							// passed, so UpdateProgress returns early and no progress is reported.
-							operations = this.database.NewDocument();
+							operations = this.database.CreateDocument();
 						}
 						this.UpdateProgress(operations);
 					}
@@ -156,7 +156,7 @@ internal class IndexBuildMonitor
 		// The first matching in-progress operation wins.
 		foreach (BsonValue operation in operations)
 		{
-			if (operation.IsBsonDocument && (this.database.Connection.ServerInfo.IsCreateIndexesSupported() ? this.IsCreateIndexesOperation(operation.AsBsonDocument) : this.IsInsertIndexOperation(operation.AsBsonDocument)))
+			if (operation.IsBsonDocument && (this.database.Server.ClusterInfo.IsCreateIndexesSupported() ? this.IsCreateIndexesOperation(operation.AsBsonDocument) : this.IsInsertIndexOperation(operation.AsBsonDocument)))
 			{
 				return operation.AsBsonDocument;
 			}
@@ -190,7 +190,7 @@ internal class IndexBuildMonitor
 			{
 				// The namespace must be "database.collection" exactly before the index name is
 				// compared.
-				if (ns.AsString != string.Format("{0}.{1}", this.database.Name, this.collection.Name))
+				if (ns.AsString != string.Format("{0}.{1}", this.database.Title, this.collection.Title))
 				{
 					return false;
 				}
@@ -308,7 +308,7 @@ internal class IndexBuildMonitor
 		{
 			// Exceptions are stored, never thrown, so the build task always completes normally and
 			// the continuation runs.
-			this.result = this.collection.CreatePage(this.indexProperties);
+			this.result = this.collection.Find(this.indexProperties);
 		}
 		catch (Exception ex)
 		{

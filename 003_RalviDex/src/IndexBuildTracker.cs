@@ -160,7 +160,7 @@ public class IndexBuildTracker
 			{
 				// The namespace must be "database.collection" for this table before the index name
 				// is compared.
-				if (value2.AsString != string.Format("{0}.{1}", repository.String_0, table.String_0))
+				if (value2.AsString != string.Format("{0}.{1}", repository.String_0, table.Title))
 				{
 					return false;
 				}
@@ -249,7 +249,7 @@ public class IndexBuildTracker
 
 				try
 				{
-					BsonDocument currentOp = repository.Interface189_0.Class547_0.method_6() ? repository.Interface189_0.imethod_19(new BsonDocument("currentOp", new BsonDocument(new BsonElement("query.createIndexes", table.String_0)))) : repository.CreateDocument();
+					BsonDocument currentOp = repository.Interface189_0.Class547_0.method_6() ? repository.Interface189_0.imethod_19(new BsonDocument("currentOp", new BsonDocument(new BsonElement("query.createIndexes", table.Title)))) : repository.CreateDocument();
 					UpdateProgress(currentOp);
 				}
 				catch (Exception)

@@ -16,7 +16,7 @@ internal class IndexDropper : IEntityMapper
 	/// <summary>
 	/// Declining the prompt leaves the index untouched.
 	/// </summary>
-	public void MapEntity(ICollectionStore store, IRecordEntry index)
+	public void MapEntity(IMongoStore store, IRecordEntry index)
 	{
 		if (!this.diContainer.imethod_4<IValueParser>().IsValid(string.Format("Do you really want to drop index '{0}'?", index.String_0)))
 		{
@@ -25,7 +25,7 @@ internal class IndexDropper : IEntityMapper
 		// Failures are logged and not rethrown to the caller.
 		try
 		{
-			store.SetCollectionName(index.String_0);
+			store.Drop(index.String_0);
 		}
 		catch (Exception ex)
 		{

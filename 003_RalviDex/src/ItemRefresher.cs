@@ -16,7 +16,7 @@ internal class ItemRefresher : IEntityLocator
 	/// <summary>
 	/// The presenter is resolved on each call.
 	/// </summary>
-	public void LocateEntity(IDatabaseSession session)
+	public void LocateEntity(IMongoRepository session)
 	{
 		this.diContainer.imethod_4<IHeaderPresenter>().imethod_0().imethod_10(session);
 	}

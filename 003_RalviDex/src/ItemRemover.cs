@@ -16,7 +16,7 @@ internal class ItemRemover : IEntityDetacher
 	/// <summary>
 	/// The service is resolved on each call.
 	/// </summary>
-	public void Detach(IDatabaseSession session)
+	public void Detach(IMongoRepository session)
 	{
 		this.diContainer.imethod_4<IItemRemovalService>().imethod_0().imethod_10(session);
 	}

@@ -50,7 +50,7 @@ internal class LinqQueryViewModel : DocumentViewModelBase, IMenuButton
     /// </summary>
     private CancellationTokenSource cancellationTokenSource;
 
-    private IDatabaseSession database;
+    private IMongoRepository database;
 
     private string collectionName;
 
@@ -94,7 +94,7 @@ internal class LinqQueryViewModel : DocumentViewModelBase, IMenuButton
     /// the saved code rather than the empty initial text. Initialize goes last so Painted handlers
     /// see the loaded state.
     /// </summary>
-    public void ConfigureOwner(IDatabaseSession database, string collectionName)
+    public void ConfigureOwner(IMongoRepository database, string collectionName)
     {
         if (database == null)
         {
@@ -113,7 +113,7 @@ internal class LinqQueryViewModel : DocumentViewModelBase, IMenuButton
         this.workareaModel.imethod_9(OnModelChanged);
         this.workareaModel.GetMetadataSet().method_33().method_16(OnOptionsChanged);
         // If String_0 is "db1", the title becomes "db1.LINQ Query".
-        this.SetTitle($"{this.database.String_0}.LINQ Query");
+        this.SetTitle($"{this.database.Title}.LINQ Query");
         this.LoadSettings();
         this.InsertTemplate();
         this.Initialize();
@@ -288,7 +288,7 @@ internal class LinqQueryViewModel : DocumentViewModelBase, IMenuButton
     /// </summary>
     private void LoadSettings()
     {
-        var key = this.GetLinqOptions().method_0().method_0(this.database.Interface130_0.String_0, this.database.String_0);
+        var key = this.GetLinqOptions().method_0().method_0(this.database.Server.Title, this.database.Title);
 
         this.Rim2().imethod_2(key.Code);
         this.Ring().imethod_2(key.ClassLibrary);
@@ -300,7 +300,7 @@ internal class LinqQueryViewModel : DocumentViewModelBase, IMenuButton
     /// </summary>
     private void SaveSettings()
     {
-        var key = this.GetLinqOptions().method_0().method_0(this.database.Interface130_0.String_0, this.database.String_0);
+        var key = this.GetLinqOptions().method_0().method_0(this.database.Server.Title, this.database.Title);
 
         key.Code = this.Rim2().imethod_1();
         key.ClassLibrary = this.Ring().imethod_1();
@@ -313,11 +313,11 @@ internal class LinqQueryViewModel : DocumentViewModelBase, IMenuButton
     /// </summary>
     private void OnModelChanged(ITreeNode node, ModelChangeKind changeKind)
     {
-        var collection = node == this.database ? node as IDatabaseSession : null;
+        var collection = node == this.database ? node as IMongoRepository : null;
 
         if (collection != null)
         {
-            if (!collection.IsOpen || changeKind == ModelChangeKind.const_1)
+            if (!collection.IsEnabled || changeKind == ModelChangeKind.const_1)
             {
                 // Release goes straight to NotifyClosed without OnClosing, so no cancel happens
                 // here.
@@ -536,7 +536,7 @@ internal class LinqQueryViewModel : DocumentViewModelBase, IMenuButton
     {
         get
         {
-            return this.database?.Interface130_0?.Class308_0?.method_7();
+            return this.database?.Server?.Class308_0?.method_7();
         }
     }
 

@@ -52,7 +52,7 @@ internal class UserItem : DatabaseItemNode, IFilterHandle, ITreeNode, IOwned
 	/// <summary>
 	/// A null user is rejected, so Title, FilterExpression and GetSettings can rely on it.
 	/// </summary>
-	internal UserItem(UserBase properties, IDatabaseSession session) : base("user", session)
+	internal UserItem(UserBase properties, IMongoRepository session) : base("user", session)
 	{
 		if (properties == null)
 		{
@@ -81,7 +81,7 @@ internal class UserItem : DatabaseItemNode, IFilterHandle, ITreeNode, IOwned
         menu.Add(new NewUserCommand());
 		// The edit command is added only when this check passes. The other items always appear, in
 		// the order added.
-		if (this.Owner().Interface130_0.GClass133_0.method_2())
+		if (this.Owner().Server.GClass133_0.method_2())
 		{
             menu.Add(new EditUserCommand(this.Title)
 			{
@@ -184,7 +184,7 @@ internal class IndexLister : IRecordLookup
 	/// Returns whatever the sources yield. An empty list means neither system.indexes nor collstats
 	/// reported an index.
 	/// </summary>
-	public IEnumerable<IndexModel2> FindRecords(ICollectionStore collection)
+	public IEnumerable<IndexModel2> FindRecords(IMongoStore collection)
 	{
 		List<IndexModel2> list = new List<IndexModel2>();
 		this.ReadFromSystemIndexes(collection, list);
@@ -195,11 +195,11 @@ internal class IndexLister : IRecordLookup
 		return list;
 	}
 
-	private void ReadFromSystemIndexes(ICollectionStore collection, List<IndexModel2> indexes)
+	private void ReadFromSystemIndexes(IMongoStore collection, List<IndexModel2> indexes)
 	{
 		MongoCollection<BsonDocument> mongoCollection = this.database.GetCollection("system.indexes");
 		// The namespace is "<database>.<collection>", e.g. "shop.orders".
-		IMongoQuery query = Query.EQ("ns", collection.Owner().Title + "." + collection.Title);
+		IMongoQuery query = Query.EQ("ns", collection.GetDatabase.Title + "." + collection.Title);
 		foreach (BsonDocument current in mongoCollection.Find(query))
 		{
 			IndexModel2 index = new IndexModel2();
@@ -282,14 +282,14 @@ internal class IndexLister : IRecordLookup
 		}
 	}
 
-	private void ReadFromCollStats(ICollectionStore collection, List<IndexModel2> indexes)
+	private void ReadFromCollStats(IMongoStore collection, List<IndexModel2> indexes)
 	{
 		BsonValue indexDetails;
 		// method_6 decides whether the collstats command is sent with indexDetails:true. A reply
 		// without an indexDetails document adds nothing.
 		if (!(this.database.ServerVersion().method_6()
-			? this.database.RunStringCommand("collstats", collection.ConnectionInfo.GetName(), new BsonDocument("indexDetails", new BsonBoolean(true)))
-			: this.database.RunStringCommand("collstats", collection.ConnectionInfo.GetName())).TryGetValue("indexDetails", out indexDetails))
+			? this.database.RunStringCommand("collstats", collection.Options.GetName(), new BsonDocument("indexDetails", new BsonBoolean(true)))
+			: this.database.RunStringCommand("collstats", collection.Options.GetName())).TryGetValue("indexDetails", out indexDetails))
 		{
 			return;
 		}

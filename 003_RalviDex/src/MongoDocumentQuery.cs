@@ -14,11 +14,11 @@ class MongoDocumentQuery : IDocumentSource
     private readonly BsonDocument _filterDocument;
     private readonly BsonDocument _fieldsDocument;
     private readonly BsonDocument _sortDocument;
-    private readonly ICollectionStore _collectionStore;
+    private readonly IMongoStore _collectionStore;
     private readonly ICollectionHandle _collectionHandle;
     private List<string> _listFields;
 
-    internal MongoDocumentQuery(ICollectionStore collectionStore)
+    internal MongoDocumentQuery(IMongoStore collectionStore)
     {
         this._collectionStore = collectionStore;
     }
@@ -27,7 +27,7 @@ class MongoDocumentQuery : IDocumentSource
         this._collectionHandle = collectionHandle;
     }
 
-    public MongoDocumentQuery(ICollectionStore collectionStore, BsonDocument filterDocument, BsonDocument fieldsDocument, BsonDocument sortDocument) : this(collectionStore)
+    public MongoDocumentQuery(IMongoStore collectionStore, BsonDocument filterDocument, BsonDocument fieldsDocument, BsonDocument sortDocument) : this(collectionStore)
     {
         this._filterDocument = filterDocument;
         this._fieldsDocument = fieldsDocument;
@@ -46,7 +46,7 @@ class MongoDocumentQuery : IDocumentSource
     }
     private IEnumerable<BsonDocument> ExecuteSync(int limit)
     {
-        var mongoCollection = this._collectionStore != null ? this._collectionStore.GetCollection() : this._collectionHandle.GetCollection();
+        var mongoCollection = this._collectionStore != null ? this._collectionStore.Collection() : this._collectionHandle.GetCollection();
         // A null filter returns every document in the collection.
         var mongoCursor = this._filterDocument != (BsonDocument)null ? mongoCollection.Find((IMongoQuery)new QueryDocument((IEnumerable<BsonElement>)this._filterDocument)) : mongoCollection.FindAll();
         if (this._fieldsDocument != (BsonDocument)null)

@@ -17,7 +17,7 @@ internal class MongoImportTarget : IDataStore
 	/// <summary>
 	/// Database interface.
 	/// </summary>
-	private IDatabaseSession session;
+	private IMongoRepository session;
 
 	/// <summary>
 	/// iDataBase interface.
@@ -49,8 +49,8 @@ internal class MongoImportTarget : IDataStore
 		}
 		// The node must implement IDatabaseSession or the cast throws. Exists, Remove and
 		// CreateLoader need this call first.
-		this.session = (IDatabaseSession)database;
-		this.database = this.session.Connection.GetDatabase(this.session.DatabaseName);
+		this.session = (IMongoRepository)database;
+		this.database = this.session.Server.GetDatabase(this.session.Title);
 	}
 
 	/// <summary>
@@ -93,7 +93,7 @@ internal class MongoImportTarget : IDataStore
 		// The collection is created here, before any record is written.
 		commands.AddDocument(options);
 		// The writer gets its own database handle from the same session connection and name.
-		return new CollectionRecordWriter(this.session.Connection.GetDatabase(this.session.DatabaseName), tableName, schema);
+		return new CollectionRecordWriter(this.session.Server.GetDatabase(this.session.Title), tableName, schema);
 	}
 
 	/// <summary>
@@ -104,7 +104,7 @@ internal class MongoImportTarget : IDataStore
 	{
 		// Only loaders from CreateLoader are accepted; any other IDataRowLoader fails this cast.
 		CollectionRecordWriter writer = (CollectionRecordWriter)tableWriter;
-		ICollectionStore collection = this.session.Collections.FindByName(writer.DestTableName);
+		IMongoStore collection = this.session.Collections.FindByName(writer.DestTableName);
 		// When the session does not list the collection yet, FindTable runs instead of a summary
 		// refresh.
 		if (collection == null)
@@ -133,7 +133,7 @@ internal class MongoImportTarget : IDataStore
 		get
 		{
 			// Null before Bind, or when any link in the chain is null.
-			return this.session?.Connection?.Settings?.GetColor();
+			return this.session?.Server?.Properties?.GetColor();
 		}
 	}
 

@@ -22,7 +22,7 @@ class NamedDocumentOpener : IEntityValidator
     /// <summary>
     /// Each call opens a new page. The title defaults to empty.
     /// </summary>
-    public void Validate(IDatabaseSession session, string title = "")
+    public void Validate(IMongoRepository session, string title = "")
     {
         INamedDocumentService wrapper = this._diContainer.imethod_4<INamedDocumentService>();
         wrapper.imethod_0().imethod_14(session, title);

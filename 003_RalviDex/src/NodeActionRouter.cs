@@ -98,7 +98,7 @@ internal class NodeActionRouter : IColorProvider
         var connection = getDatabase(connectionEvent);
         if (connection == null) { return false; }
 
-        var model = connection.Indexes.GetItem(connectionEvent.Name);
+        var model = connection.Views.GetItem(connectionEvent.Name);
         if (model == null) { return false; }
 
         _dbExplorerTreeModel.SetItemSelected(model, true);
@@ -113,7 +113,7 @@ internal class NodeActionRouter : IColorProvider
         var connection = getDatabase(connectionEvent);
         if (connection == null) { return false; }
 
-        var model = connection.Types.GetItem(connectionEvent.Name);
+        var model = connection.Bindings.GetItem(connectionEvent.Name);
         if (model == null) { return false; }
 
         _dbExplorerTreeModel.SetItemSelected(model, true);
@@ -154,7 +154,7 @@ internal class NodeActionRouter : IColorProvider
         var connection = getDatabase(connectionEvent);
         if (connection == null) { return false; }
 
-        var model = connection.Records.GetItem(connectionEvent.Name);
+        var model = connection.Indexes.GetItem(connectionEvent.Name);
         if (model == null) { return false; }
 
         _dbExplorerTreeModel.SetItemSelected(model, true);
@@ -169,7 +169,7 @@ internal class NodeActionRouter : IColorProvider
         var connection = getDatabase(connectionEvent);
         if (connection == null) { return false; }
 
-        var model = connection.Keys.GetItem(connectionEvent.Name);
+        var model = connection.Databases.GetItem(connectionEvent.Name);
         if (model == null) { return false; }
 
         _dbExplorerTreeModel.SetItemSelected(model, true);
@@ -196,13 +196,13 @@ internal class NodeActionRouter : IColorProvider
     /// null when the connection is still offline after one connect attempt. With false, an offline
     /// connection is returned unchanged.
     /// </summary>
-    private IDocumentEntity getConnection(ConnectionInfoModel connectionEvent, bool shouldMakeOnline = true)
+    private IServer getConnection(ConnectionInfoModel connectionEvent, bool shouldMakeOnline = true)
     {
         var connection = _workareaModel.GetEntityByName(connectionEvent.Connection);
         if (connection == null) { return null; }
 
         if (shouldMakeOnline
-            && !connection.IsOnline())
+            && !connection.IsConnected)
         {
             _workareaModel.MakeOnline(connection, new ConnectMenuItem());
         }
@@ -210,7 +210,7 @@ internal class NodeActionRouter : IColorProvider
         // Checked again because MakeOnline can end without bringing the connection online. A
         // connection that is still offline counts as not found.
         if (shouldMakeOnline
-            && !connection.IsOnline())
+            && !connection.IsConnected)
         {
             return null;
         }
@@ -222,12 +222,12 @@ internal class NodeActionRouter : IColorProvider
     /// Same contract one level down. The connection must resolve, and be online when required,
     /// before the database is looked up and opened.
     /// </summary>
-    private IDatabaseSession getDatabase(ConnectionInfoModel connectionEvent, bool shouldMakeOnline = true)
+    private IMongoRepository getDatabase(ConnectionInfoModel connectionEvent, bool shouldMakeOnline = true)
     {
-        IDocumentEntity connection = getConnection(connectionEvent, shouldMakeOnline);
+        IServer connection = getConnection(connectionEvent, shouldMakeOnline);
         if (connection == null) { return null; }
 
-        var database = connection.Entities.GetItem(connectionEvent.Database);
+        var database = connection.Databases.GetItem(connectionEvent.Database);
         if (database == null) { return null; }
 
         if (shouldMakeOnline

@@ -4,38 +4,38 @@ using MongoDB.Bson;
 internal static class NodeHelper
 {
     // Get current database
-    internal static IDatabaseSession AsDatabaseNode(ITreeNode node)
+    internal static IMongoRepository AsDatabaseNode(ITreeNode node)
     {
         // Returns the node itself if it is a session, else its owner if it has one, else null.
-        if (!(node is IDatabaseSession))
+        if (!(node is IMongoRepository))
         {
             return node is IOwned ? ((IOwned)node).Owner() : null;
         }
-        return (IDatabaseSession)node;
+        return (IMongoRepository)node;
     }
 
     // Get current connection
-    internal static IDocumentEntity AsConnectionNode(ITreeNode node)
+    internal static IServer AsConnectionNode(ITreeNode node)
     {
         // Checked in order: the node itself, the container of a keyed item, then the connection of
         // the owning session. Null when none applies.
-        if (node is IDocumentEntity)
+        if (node is IServer)
         {
-            return (IDocumentEntity)node;
+            return (IServer)node;
         }
         if (node is IKeyedItem)
         {
             return ((IKeyedItem)node).Container();
         }
-        IDatabaseSession database = AsDatabaseNode(node);
-        return database != null ? database.Connection : null;
+        IMongoRepository database = AsDatabaseNode(node);
+        return database != null ? database.Server : null;
     }
 
     // Gets name of database or collection or view object
     internal static string GetNodeName(ITreeNode node)
     {
         // Only collection-store nodes have a name here; every other node gives an empty string.
-        return node is ICollectionStore ? node.Title : string.Empty;
+        return node is IMongoStore ? node.Title : string.Empty;
     }
 
     // Gets object specification
@@ -45,14 +45,14 @@ internal static class NodeHelper
 
         // A session gives both connection and database lines; a bare connection gives only the
         // connection lines.
-        IDatabaseSession database = controller as IDatabaseSession;
+        IMongoRepository database = controller as IMongoRepository;
 
-        IDocumentEntity connection = database != null ? database.Connection : controller as IDocumentEntity;
+        IServer connection = database != null ? database.Server : controller as IServer;
 
         if (connection != null)
         {
             stringBuilder.AppendLine(string.Format("Connection: {0}", connection.Title));
-            var settings = connection.Document.GetSettings();
+            var settings = connection.Properties.GetSettings();
             // Direct shows host and port; Group and Custom2 show the replica set; Stored shows
             // only the database name, with no label; Default2 adds nothing.
             switch (settings.GetConnectionTopology())

@@ -30,13 +30,13 @@ internal class NumberedTaskQueue : IEntityNameResolver
 		this.counter = 0;
 	}
 
-	public void ResolveName(IDatabaseSession session, string text = "")
+	public void ResolveName(IMongoRepository session, string text = "")
 	{
 		IMappingPresenter presenter = this.diContainer.imethod_4<IMappingPresenter>();
 		this.openPages.Add((IColorSource)presenter.imethod_0());
 		presenter.imethod_0().add_Clicked(new ClickedHandler2(this.OnPageClosed));
 		IMappingModel model = presenter.imethod_0();
-		IDatabaseSession target = session;
+		IMongoRepository target = session;
 		// Example: open three pages, numbered 1, 2, 3; close page 2 and the next is 4; close all
 		// and the next is 1.
 		int number = this.counter + 1;

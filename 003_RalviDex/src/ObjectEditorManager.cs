@@ -28,7 +28,7 @@ internal class ObjectEditorManager : IDocumentLoader
 		this.editors = new Hashtable();
 	}
 
-	public void LoadDocument(IDocumentEntity entity)
+	public void LoadDocument(IServer entity)
 	{
 		IObjectEditor existing = (IObjectEditor)this.editors[entity];
 		if (existing != null)
@@ -54,9 +54,9 @@ internal class ObjectEditorManager : IDocumentLoader
 	private void OnEditorClosed(IColorSource page)
 	{
 		page.Clicked -= new ClickedHandler2(this.OnEditorClosed);
-		IDocumentEntity entity = System.Linq.Enumerable.Where<DictionaryEntry>(this.editors.Cast<DictionaryEntry>(), 
+		IServer entity = System.Linq.Enumerable.Where<DictionaryEntry>(this.editors.Cast<DictionaryEntry>(), 
             (DictionaryEntry entry) => 
-            entry.Value == page).Select<DictionaryEntry, IDocumentEntity>((DictionaryEntry x) => (IDocumentEntity)x.Key).FirstOrDefault<IDocumentEntity>();
+            entry.Value == page).Select<DictionaryEntry, IServer>((DictionaryEntry x) => (IServer)x.Key).FirstOrDefault<IServer>();
 		// The page must be tracked; a null key makes Hashtable.Remove throw.
 		this.editors.Remove(entity);
 	}

@@ -32,9 +32,9 @@ internal class OpenEditorCommand : IEntityMover
 	public void Execute(ITreeNode node, MenuCommand context)
 	{
 		// The return keeps a node implementing both interfaces from being handled twice.
-		if (node is ICollectionStore)
+		if (node is IMongoStore)
 		{
-			diContainer.At<IEntityInserter>().Insert((ICollectionStore)node);
+			diContainer.At<IEntityInserter>().Insert((IMongoStore)node);
 			return;
 		}
 

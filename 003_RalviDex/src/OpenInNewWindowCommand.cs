@@ -34,7 +34,7 @@ internal class OpenInNewWindowCommand : IEntityMover
 		var collectionNode = NodeHelper.AsDatabaseNode(node);
 
 		// This connection's option chooses between opening a query tab and detaching.
-		if (collectionNode.Connection.Options.UseQueryTabs())
+		if (collectionNode.Server.Options.UseQueryTabs())
 		{
 			var provider = diContainer.At<IQueryTabFactory>();
 

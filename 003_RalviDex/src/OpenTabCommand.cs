@@ -41,7 +41,7 @@ internal class OpenTabCommand : IEntityMover
 		Execute(serverNode);
 	}
 
-	private void Execute(IDocumentEntity serverNode)
+	private void Execute(IServer serverNode)
 	{
 		var instance = (IRecordGrid) trasactions[serverNode];
 

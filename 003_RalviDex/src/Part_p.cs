@@ -640,15 +640,15 @@ internal class ServerConnector : IProcessor
 
 internal abstract class DatabaseItemNode : TreeItem, IOwned
 {
-	private readonly IDatabaseSession database;
+	private readonly IMongoRepository database;
 
 	[SpecialName]
-	public IDatabaseSession Owner()
+	public IMongoRepository Owner()
 	{
 		return database;
 	}
 
-	protected DatabaseItemNode(string itemType, IDatabaseSession database)
+	protected DatabaseItemNode(string itemType, IMongoRepository database)
 		: base(itemType)
 	{
 		if (database == null)
@@ -919,7 +919,7 @@ internal class DatabasesNode2 : TreeItem, IKeyedItem
 {
 	private static Bitmap icon;
 
-	private readonly IDocumentEntity server;
+	private readonly IServer server;
 
 	public override string Title => "数据库";
 
@@ -936,12 +936,12 @@ internal class DatabasesNode2 : TreeItem, IKeyedItem
 	}
 
 	[SpecialName]
-	public IDocumentEntity Container()
+	public IServer Container()
 	{
 		return server;
 	}
 
-	internal DatabasesNode2(IDocumentEntity server)
+	internal DatabasesNode2(IServer server)
 		: base("databases")
 	{
 		if (server == null)
@@ -1016,12 +1016,12 @@ internal class JavaScriptFunctionWriter : IClassSink
 		this.database = database;
 	}
 
-	public void SetClass(IDocumentRef document)
+	public void SetClass(IEntityBinding document)
 	{
-		database.GetCollection("system.js").Remove(Query.EQ("_id", document.String_0));
+		database.GetCollection("system.js").Remove(Query.EQ("_id", document.Title));
 	}
 
-	public void UpdateClass(IDocumentRef document, FunctionProperties function)
+	public void UpdateClass(IEntityBinding document, FunctionProperties function)
 	{
 		Save(function, false);
 	}

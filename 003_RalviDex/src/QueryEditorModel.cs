@@ -12,7 +12,7 @@ internal class QueryEditorModel : ObservableModelBase, IQueryEditor2, IGroupedIt
 
     private readonly IMapperFeed resultSink;
 
-    private IDatabaseSession session;
+    private IMongoRepository session;
 
     private readonly IDatabaseSession2 workareaModel;
 
@@ -46,11 +46,11 @@ internal class QueryEditorModel : ObservableModelBase, IQueryEditor2, IGroupedIt
         this.resultSink = new ConnectionOptionsModel();
     }
 
-    public void Initialize(IDatabaseSession session, string text)
+    public void Initialize(IMongoRepository session, string text)
     {
         this.session = session;
         // session must be non-null; it is dereferenced here and later used by Pause.
-        this.StageText.imethod_2(session.Indexes.method_8("view", true));
+        this.StageText.imethod_2(session.Views.method_8("view", true));
         this.CurrentQuery = new ChoiceProperty(text, session.Collections.method_10());
         this.CurrentQuery.imethod_8(this.OnQueryChanged);
         // This seeds the pipeline editor with placeholder stages. The text must still parse as a

@@ -97,7 +97,7 @@ internal class RoleDefinition : NamedItem, System.ICloneable {
 }
 internal class RolesNode : DatabaseItemNode {
     private static System.Drawing.Bitmap icon;
-    internal RolesNode(IDatabaseSession session) : base("roles", session) {
+    internal RolesNode(IMongoRepository session) : base("roles", session) {
     }
     protected override InitWindowsMenu BuildMenu() {
         return new InitWindowsMenu(new MenuCommand[]{new NewRoleCommand(), new DisconnectMenuItem(){IsVisible = true}, new RefreshMenuItem(), new NewConnectionCommand(){IsVisible = true}, new ShellTool2(){IsVisible = true}, new FileManagerTool(), new MapReduceEditorTool()});
@@ -353,8 +353,8 @@ internal class ServerInfo {
     }
 }
 internal class ShardAddCommand : IBatchSink {
-    private readonly IDocumentEntity server;
-    internal ShardAddCommand(IDocumentEntity server) {
+    private readonly IServer server;
+    internal ShardAddCommand(IServer server) {
         if (server == null) {
             throw new System.ArgumentNullException("server");
         }
@@ -369,7 +369,7 @@ internal class ShardAddCommand : IBatchSink {
         if (shard.HasName()) {
             command.Add("name", shard.GetName());
         }
-        server.MergeBsonDocument(command);
+        server.RunDatabaseCommand(command);
     }
     public void SetBatch(IBatchEntry entry) {
     }
@@ -423,9 +423,9 @@ internal class ShardListReader : IBatchSource {
 }
 internal class ShardNode : TreeItem, ITreeNode, IKeyedItem, IBatchEntry {
     private ShardInfo shard;
-    private readonly IDocumentEntity server;
+    private readonly IServer server;
     private static System.Drawing.Bitmap icon;
-    internal ShardNode(IDocumentEntity server, ShardInfo properties) : base("shard") {
+    internal ShardNode(IServer server, ShardInfo properties) : base("shard") {
         if (server == null) {
             throw new System.ArgumentNullException("server");
         }
@@ -466,7 +466,7 @@ internal class ShardNode : TreeItem, ITreeNode, IKeyedItem, IBatchEntry {
     private void SetBatch(ShardInfo value) {
         shard = value;
     }
-    public IDocumentEntity Container() {
+    public IServer Container() {
         return server;
     }
 }
@@ -525,8 +525,8 @@ internal class ShardInfo : NamedItem, System.ICloneable {
 }
 internal class ShardsNode : TreeItem, IKeyedItem {
     private static System.Drawing.Bitmap icon;
-    private readonly IDocumentEntity server;
-    internal ShardsNode(IDocumentEntity server) : base("shards") {
+    private readonly IServer server;
+    internal ShardsNode(IServer server) : base("shards") {
         if (server == null) {
             throw new System.ArgumentNullException("server");
         }
@@ -536,11 +536,11 @@ internal class ShardsNode : TreeItem, IKeyedItem {
         return new InitWindowsMenu(new MenuCommand[]{new AddShardCommand(), new DisconnectMenuItem(){IsVisible = true}, new RefreshMenuItem()}){new ShellTool2(){IsVisible = true}, new NewConnectionCommand(){IsVisible = true}};
     }
     protected override string ComputeDisplayName() {
-        if (!server.Metadata.GetIsShardedCluster()) {
+        if (!server.ClusterInfo.GetIsShardedCluster()) {
             return base.ComputeDisplayName();
         }
         string text = string.Empty;
-        foreach (IBatchEntry entry in server.Attachments) {
+        foreach (IBatchEntry entry in server.Users) {
             if (text != string.Empty) {
                 text += "\r\n";
             }
@@ -561,7 +561,7 @@ internal class ShardsNode : TreeItem, IKeyedItem {
             return icon;
         }
     }
-    public IDocumentEntity Container() {
+    public IServer Container() {
         return server;
     }
 }

@@ -14,7 +14,7 @@ internal class ReplicaSetCloneAction : ObservableModelBase, ISortMetadata, IGrou
     private readonly ILogger _errorDialog;
 
     private IMappingEntry _replicaSet;
-    private IDocumentEntity _server;
+    private IServer _server;
     private double _priority;
 
     public ReplicaSetCloneAction(IDatabaseSession2 workareaModel, ILogger errorDialog)
@@ -45,7 +45,7 @@ internal class ReplicaSetCloneAction : ObservableModelBase, ISortMetadata, IGrou
         // Starting from 0 means that when no priority is above 0 the new value is 1. Example:
         // members at 0.5, 2 and 1 give 3.
         _priority = 0d;
-        foreach (IMappingEntry member in _server.Relations)
+        foreach (IMappingEntry member in _server.Collections)
         {
             if (member.Mapping().GetPriority() > _priority)
             {

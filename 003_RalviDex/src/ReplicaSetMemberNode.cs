@@ -10,7 +10,7 @@ internal class ReplicaSetMemberNode : TreeItem, ITreeNode, IKeyedItem, IMappingE
 {
 	private ReplicaSetMember member;
 
-	private readonly IDocumentEntity server;
+	private readonly IServer server;
 
 	/// <summary>
 	/// Both icons are static and shared by every member node. Each is loaded on first use and then
@@ -22,7 +22,7 @@ internal class ReplicaSetMemberNode : TreeItem, ITreeNode, IKeyedItem, IMappingE
 
 	#region Constructor
 
-	internal ReplicaSetMemberNode(IDocumentEntity server, ReplicaSetMember member)
+	internal ReplicaSetMemberNode(IServer server, ReplicaSetMember member)
 		: base("replicaset")
 	{
 		if (server == null)
@@ -120,7 +120,7 @@ internal class ReplicaSetMemberNode : TreeItem, ITreeNode, IKeyedItem, IMappingE
 	{
         string str = string.Format("Replica set name: {0}\r\nid: {1}\r\nHost: {2}\r\nPort: {3}\r\nPriority: {4}\r\nState: {5}\r\nHealth: {6}", new object[]
         {
-            this.server.Metadata.method_2(),
+            this.server.ClusterInfo.method_2(),
             this.Mapping().GetMemberId(),
             this.Mapping().GetAddress(),
             this.Mapping().GetPort(),
@@ -158,7 +158,7 @@ internal class ReplicaSetMemberNode : TreeItem, ITreeNode, IKeyedItem, IMappingE
         this.member = member;
     }
 
-	public IDocumentEntity Container()
+	public IServer Container()
 	{
 		return this.server;
 	}

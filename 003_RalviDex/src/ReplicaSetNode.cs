@@ -10,11 +10,11 @@ internal class ReplicaSetNode : TreeItem, IKeyedItem
 
 	private static Bitmap icon;
 
-	private readonly IDocumentEntity server;
+	private readonly IServer server;
 
 	#region Constructor
 
-	internal ReplicaSetNode(IDocumentEntity server)
+	internal ReplicaSetNode(IServer server)
 		: base("replicaset")
 	{
 		if (server == null)
@@ -67,14 +67,14 @@ internal class ReplicaSetNode : TreeItem, IKeyedItem
 	protected override string ComputeDisplayName()
 	{
 		// With an empty set name, the base tooltip is used and no member lines are built.
-		if (this.server.Metadata.method_2() == string.Empty)
+		if (this.server.ClusterInfo.method_2() == string.Empty)
 		{
 			return base.ComputeDisplayName();
 		}
-		string result = string.Format("Replica set name: {0}\r\nMembers: {1}", this.server.Metadata.method_2(), this.server.Relations.method_11());
+		string result = string.Format("Replica set name: {0}\r\nMembers: {1}", this.server.ClusterInfo.method_2(), this.server.Collections.method_11());
 		// Every member in state const_1 adds its own "Primary:" line. The tooltip can show none,
 		// one or several.
-		foreach (IMappingEntry current in this.server.Relations)
+		foreach (IMappingEntry current in this.server.Collections)
 		{
 			if (current.Mapping().GetState() == ReplicaSetState.const_1)
 			{
@@ -88,7 +88,7 @@ internal class ReplicaSetNode : TreeItem, IKeyedItem
 
 	#region Properties
 
-	public IDocumentEntity Container()
+	public IServer Container()
 	{
 		return this.server;
 	}

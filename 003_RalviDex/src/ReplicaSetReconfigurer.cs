@@ -14,13 +14,13 @@ internal class ReplicaSetReconfigurer : IMappingSink
 {
     #region Fields
 
-    private readonly IDocumentEntity _server;
+    private readonly IServer _server;
 
     #endregion
 
     #region Constructor
 
-    internal ReplicaSetReconfigurer(IDocumentEntity server)
+    internal ReplicaSetReconfigurer(IServer server)
     {
         if (server == null)
             throw new ArgumentNullException("server");
@@ -40,9 +40,9 @@ internal class ReplicaSetReconfigurer : IMappingSink
         var replSetReconfig = CreateReconfigDocument(addMember, null, null);
         var command = new BsonDocument();
         command.Add("replSetReconfig", replSetReconfig);
-        _server.MergeBsonDocument(command);
+        _server.RunDatabaseCommand(command);
 
-        var configVersion = _server.Metadata;
+        var configVersion = _server.ClusterInfo;
         configVersion.SetTotalCount(configVersion.GetTotalCount() + 1);
     }
 
@@ -57,14 +57,14 @@ internal class ReplicaSetReconfigurer : IMappingSink
         command.Add("replSetReconfig", replSetReconfig);
         try
         {
-            _server.MergeBsonDocument(command);
+            _server.RunDatabaseCommand(command);
         }
         catch (Exception ex)
         {
             if (!IsUpdateException(ex))
                 throw;
         }
-        var configVersion = _server.Metadata;
+        var configVersion = _server.ClusterInfo;
         configVersion.SetTotalCount(configVersion.GetTotalCount() + 1);
     }
 
@@ -79,14 +79,14 @@ internal class ReplicaSetReconfigurer : IMappingSink
         command.Add("replSetReconfig", replSetReconfig);
         try
         {
-            _server.MergeBsonDocument(command);
+            _server.RunDatabaseCommand(command);
         }
         catch (Exception ex)
         {
             if (!IsUpdateException(ex))
                 throw;
         }
-        var configVersion = _server.Metadata;
+        var configVersion = _server.ClusterInfo;
         configVersion.SetTotalCount(configVersion.GetTotalCount() + 1);
     }
 
@@ -102,13 +102,13 @@ internal class ReplicaSetReconfigurer : IMappingSink
     private BsonDocument CreateReconfigDocument(ReplicaSetMember addMember, ReplicaSetMember removedMember, ReplicaSetMember updateMember)
     {
         var document = new BsonDocument();
-        document.Add("_id", _server.Metadata.GetDefaultDatabase());
-        document.Add("version", _server.Metadata.GetTotalCount() + 1);
+        document.Add("_id", _server.ClusterInfo.GetDefaultDatabase());
+        document.Add("version", _server.ClusterInfo.GetTotalCount() + 1);
         var membersArray = new BsonArray();
 
         document.Add("members", membersArray);
 
-        foreach (IMappingEntry member in _server.Relations)
+        foreach (IMappingEntry member in _server.Collections)
         {
             ReplicaSetMember prop = member.Mapping();
 

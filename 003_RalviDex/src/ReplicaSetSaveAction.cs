@@ -15,7 +15,7 @@ internal class ReplicaSetSaveAction : ObservableModelBase, IEntityRelationMetada
     private readonly IItemCollection2 _dbExplorerTreeModel;
     private readonly ILogger _errorDialog;
 
-    private IDocumentEntity _server;
+    private IServer _server;
     private IMappingEntry _replicaSet;
     private bool _isEdit;
 
@@ -41,7 +41,7 @@ internal class ReplicaSetSaveAction : ObservableModelBase, IEntityRelationMetada
         _arbiterOnly = new BoolSetting();
     }
 
-    public void SetRelation(IDocumentEntity server)
+    public void SetRelation(IServer server)
     {
         if (server == null) { throw new ArgumentNullException("server"); }
 
@@ -117,7 +117,7 @@ internal class ReplicaSetSaveAction : ObservableModelBase, IEntityRelationMetada
     private int nextMemberId()
     {
         int id = -1;
-        foreach (IMappingEntry member in _server.Relations)
+        foreach (IMappingEntry member in _server.Collections)
         {
             if (id < member.Mapping().GetMemberId())
             {

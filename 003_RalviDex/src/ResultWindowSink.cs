@@ -32,7 +32,7 @@ internal class ResultWindowSink : IDocumentChangeListener
 
     #region Methods
 
-    public void OnEntityAdded(ICollectionStore nodeParam)
+    public void OnEntityAdded(IMongoStore nodeParam)
     {
         Start(new MongoDocumentQuery(nodeParam), nodeParam.Title);
     }
@@ -42,7 +42,7 @@ internal class ResultWindowSink : IDocumentChangeListener
         Start(new MongoDocumentQuery(nodeParam), nodeParam.Title);
     }
 
-    public void OnEntityChanged(ICollectionStore nodeParam, BsonDocument queryParam, BsonDocument otherOptions, BsonDocument sortParam)
+    public void OnEntityChanged(IMongoStore nodeParam, BsonDocument queryParam, BsonDocument otherOptions, BsonDocument sortParam)
     {
         Start(new MongoDocumentQuery(nodeParam, queryParam, otherOptions, sortParam), nodeParam.Title);
     }

@@ -24,7 +24,7 @@ internal class RoleNode : DatabaseItemNode, IEntityCriteria, ITreeNode, IOwned
 
 	#region Constructor
 
-	internal RoleNode(RoleDefinition role, IDatabaseSession session)
+	internal RoleNode(RoleDefinition role, IMongoRepository session)
 		: base("role", session)
 	{
 		if (role == null)

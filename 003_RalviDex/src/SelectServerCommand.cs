@@ -29,7 +29,7 @@ internal class SelectServerCommand : IEntityMover
 		NodeHelper.AsConnectionNode(node);
 		// AsConnectionNode's result is discarded. The cast throws InvalidCastException for any
 		// node that is not an IDocumentEntity.
-		diContainer.At<IConfigurationPresenter>().GetService().DisplayShell((IDocumentEntity)node);
+		diContainer.At<IConfigurationPresenter>().GetService().DisplayShell((IServer)node);
 	}
 
 	#endregion

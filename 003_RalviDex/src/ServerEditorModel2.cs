@@ -21,13 +21,13 @@ internal class ServerEditorModel2 : ObservableModelBase, IPropertyView, IGrouped
 
     private bool accepted;
 
-    private IDocumentEntity server;
+    private IServer server;
 
     /// <summary>
     /// Fills the prompt from the server's settings, runs it, and returns the accepted flag, which
     /// only Pause sets.
     /// </summary>
-    public bool Matches(IDocumentEntity server) {
+    public bool Matches(IServer server) {
         if (server == null) {
             throw new ArgumentNullException("server");
         }
@@ -36,11 +36,11 @@ internal class ServerEditorModel2 : ObservableModelBase, IPropertyView, IGrouped
         this.SetName(server.Title);
         // The database section is shown when the connection has credentials, and the SSH section
         // when the primary host has UseSsl.
-        this.SetIsEnabled(server.Document.GetConnectionSettings().HasCredentials());
-        this.SetIsVisible(server.Document.GetConnectionSettings().GetPrimaryHost().UseSsl);
-        this.SetPrimary(new ColorBrush(server.Document.GetConnectionSettings().GetUsername()));
+        this.SetIsEnabled(server.Properties.GetConnectionSettings().HasCredentials());
+        this.SetIsVisible(server.Properties.GetConnectionSettings().GetPrimaryHost().UseSsl);
+        this.SetPrimary(new ColorBrush(server.Properties.GetConnectionSettings().GetUsername()));
         this.Primary().AddValueChanged(this.OnPrimaryChanged);
-        this.SetTooltip(new ColorBrush(server.Document.GetConnectionSettings().GetPrimaryHost().Ssh.GetUser()));
+        this.SetTooltip(new ColorBrush(server.Properties.GetConnectionSettings().GetPrimaryHost().Ssh.GetUser()));
         this.GetTooltip().AddValueChanged(this.OnTooltipChanged);
         // Passwords always start empty and are never prefilled.
         this.SetSecondary(new ColorBrush(string.Empty));
@@ -54,12 +54,12 @@ internal class ServerEditorModel2 : ObservableModelBase, IPropertyView, IGrouped
     public override void Pause() {
         if (this.IsEnabled()) {
             // Writes back only the sections that were shown, so hidden settings stay as they were.
-            this.server.Document.GetConnectionSettings().SetUsername(this.Primary().GetValue());
-            this.server.Document.GetConnectionSettings().SetPassword(this.Secondary().GetValue());
+            this.server.Properties.GetConnectionSettings().SetUsername(this.Primary().GetValue());
+            this.server.Properties.GetConnectionSettings().SetPassword(this.Secondary().GetValue());
         }
         if (this.IsVisible()) {
-            this.server.Document.GetConnectionSettings().GetPrimaryHost().Ssh.SetUser(this.GetTooltip().GetValue());
-            this.server.Document.GetConnectionSettings().GetPrimaryHost().Ssh.SetPassword(this.GetDetails().GetValue());
+            this.server.Properties.GetConnectionSettings().GetPrimaryHost().Ssh.SetUser(this.GetTooltip().GetValue());
+            this.server.Properties.GetConnectionSettings().GetPrimaryHost().Ssh.SetPassword(this.GetDetails().GetValue());
         }
         this.accepted = true;
         this.Stop();

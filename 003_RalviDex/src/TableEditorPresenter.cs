@@ -274,12 +274,12 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <summary>
     /// The current database.
     /// </summary>
-    private IDatabaseSession database;
+    private IMongoRepository database;
 
     /// <summary>
     /// The current collection.
     /// </summary>
-    private ICollectionStore collection;
+    private IMongoStore collection;
 
     /// <summary>
     /// The selected index.
@@ -615,12 +615,12 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <param name="source">
     /// The source collection.
     /// </param>
-    public void Load(ICollectionStore source)
+    public void Load(IMongoStore source)
     {
         // The database is taken from the collection's owner. Settings are loaded before the first
         // view, because they set the active page, the limits and the query.
         collection = source;
-        database = collection.Owner();
+        database = collection.GetDatabase;
         infoPageLoaded = false;
         dataLoaded = false;
         statsLoaded = false;
@@ -1178,7 +1178,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
             return;
         }
 
-        IRecordEntry index = this.collection.GetPages().method_4(this.selectedIndex.Name);
+        IRecordEntry index = this.collection.Results().method_4(this.selectedIndex.Name);
         if (index == null)
         {
             return;
@@ -1350,7 +1350,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     {
         // These checks go to the server capability object of the current database, so Load must
         // have run before they are called.
-        return this.database.Interface130_0.GClass133_0.method_10();
+        return this.database.Server.GClass133_0.method_10();
     }
 
     /// <summary>
@@ -1361,7 +1361,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </returns>
     public bool IsReady2()
     {
-        return this.database.Interface130_0.GClass133_0.method_12();
+        return this.database.Server.GClass133_0.method_12();
     }
 
     /// <summary>
@@ -1670,7 +1670,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     {
         // Without a connection, or without the object that supplies the color, the editor has no
         // identity color.
-        return this.database.Interface130_0 == null || this.database.Interface130_0.Class308_0 == null ? (System.Drawing.Color?)null : this.database.Interface130_0.Class308_0.method_7();
+        return this.database.Server == null || this.database.Server.Class308_0 == null ? (System.Drawing.Color?)null : this.database.Server.Class308_0.method_7();
     }
     /// <summary>
     /// The get database.
@@ -1799,9 +1799,9 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </summary>
     private void LoadCollectionSettings()
     {
-        CollectionSettings documentsLayout = this.workareaModel.GetMetadataSet().method_35().get_DbCollections().method_0(this.database.Interface130_0.String_0, this.database.String_0);
+        CollectionSettings documentsLayout = this.workareaModel.GetMetadataSet().method_35().get_DbCollections().method_0(this.database.Server.Title, this.database.Title);
         ActivePageKind pageKind = this.workareaModel.GetMetadataSet().method_35().get_OpenOnPage();
-        CollectionOptions2 options = documentsLayout.FindCollection(this.collection.String_0);
+        CollectionOptions2 options = documentsLayout.FindCollection(this.collection.Title);
         if (options != null)
         {
             this.Cell().imethod_2(options.Limit);
@@ -1840,11 +1840,11 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     {
         CollectionSettings documentsLayout =
             this.workareaModel.GetMetadataSet().method_35().get_DbCollections().method_0(
-                this.database.Interface130_0.String_0, this.database.String_0);
+                this.database.Server.Title, this.database.Title);
         // A new entry is built on every save, so the stored settings for this collection are
         // replaced as a whole. That includes a copy of the current query history.
         CollectionOptions2 map = new CollectionOptions2();
-        map.CollectionName = this.collection.String_0;
+        map.CollectionName = this.collection.Title;
         map.Limit = this.Cell().imethod_1();
         map.Query = this.Rule().imethod_1();
         map.Projection = this.Guide().imethod_1();
@@ -1903,7 +1903,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </summary>
     private void CopyCollection()
     {
-        this.copyCollectionsAction.Validate(this.database, this.collection.String_0);
+        this.copyCollectionsAction.Validate(this.database, this.collection.Title);
     }
 
     /// <summary>
@@ -1936,10 +1936,10 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     private void OnModelChanged(ITreeNode viewModel, ModelChangeKind changeType)
     {
         // Changes to the database close the editor only when it is removed or no longer open.
-        if (viewModel is IDatabaseSession
+        if (viewModel is IMongoRepository
             && viewModel == this.database)
         {
-            if (this.database.IsOpen && changeType != ModelChangeKind.Removed)
+            if (this.database.IsEnabled && changeType != ModelChangeKind.Removed)
             {
                 return;
             }
@@ -2001,7 +2001,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
             string selectedName = this.selectedIndex == null ? string.Empty : this.selectedIndex.Name;
             this.selectedIndex = null;
             this.indexes.Clear();
-            foreach (IRecordEntry entry in this.collection.GetPages())
+            foreach (IRecordEntry entry in this.collection.Results())
             {
                 SolbeDex.MongoDB.Common.TableEditorIndex item = this.CreateIndexItem(entry.Record(), false);
                 this.indexes.Add(item);
@@ -2080,11 +2080,11 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         if (this.IsBusy())
         {
             this.Overlay().imethod_2(
-                this.collection.ConnectionInfo.method_19().ElementCount == 0
+                this.collection.Options.method_19().ElementCount == 0
                     ? string.Empty
-                    : new BsonConverter().ToJson(this.collection.ConnectionInfo.method_19()));
-            this.Scroll().imethod_2(ValidationLevelConverter.FormatMode(this.collection.ConnectionInfo.method_21()));
-            this.Wheel().imethod_2(LogLevelConverter.FormatLevel(this.collection.ConnectionInfo.method_23()));
+                    : new BsonConverter().ToJson(this.collection.Options.method_19()));
+            this.Scroll().imethod_2(ValidationLevelConverter.FormatMode(this.collection.Options.method_21()));
+            this.Wheel().imethod_2(LogLevelConverter.FormatLevel(this.collection.Options.method_23()));
             this.Overlay().method_0(true);
             this.Scroll().method_0(true);
             this.Wheel().method_0(true);
@@ -2102,7 +2102,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
 
         if (this.IsReady2())
         {
-            this.Document().AddMapper(this.collection.ConnectionInfo.method_27());
+            this.Document().AddMapper(this.collection.Options.method_27());
         }
 
         return true;
@@ -2171,7 +2171,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         {
             // statsLoaded is set only on success, so a failed load is retried on the next visit.
             // On failure the viewer is given null.
-            results = new List<BsonDocument> { this.collection.GetOptions() };
+            results = new List<BsonDocument> { this.collection.Document() };
             this.statsLoaded = true;
         }
         catch (Exception ex)
@@ -2196,8 +2196,8 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     {
         // The title is set to "database.collection" on every view, so a rename shows up after the
         // next refresh.
-        this.SetTitle(this.database.String_0 + "." + this.collection.String_0);
-        this.Separator().imethod_2(this.collection.String_0);
+        this.SetTitle(this.database.Title + "." + this.collection.Title);
+        this.Separator().imethod_2(this.collection.Title);
         switch (this.activePage)
         {
             default:
@@ -2334,7 +2334,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
             }
         }
 
-        this.dataEditorModel.SetIndexes(this.database.Interface130_0, fieldNames);
+        this.dataEditorModel.SetIndexes(this.database.Server, fieldNames);
         this.RaiseEditorEvent(TableEditorEvent.DataLoadingStarted);
         this.UpdateCommandStates();
         this.dataWorker = new System.ComponentModel.BackgroundWorker
@@ -2881,7 +2881,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     {
         try
         {
-            this.database.UpdateCollection(
+            this.database.InsertRecord(
                 this.collection,
                 BsonConverter.ParseLenientDocument(this.Overlay().imethod_1()),
                 ValidationLevelConverter.ParseMode(this.Scroll().imethod_1()),
@@ -2914,7 +2914,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         try
         {
             bool loadMore = (bool)e.Argument;
-            MongoCollection<BsonDocument> mongoCollection = this.collection.GetCollection();
+            MongoCollection<BsonDocument> mongoCollection = this.collection.Collection();
             // Cancellation is checked before the cursor is built and again before enumeration. A
             // cancel raised while cancelAllowed was still false is honoured as early as possible.
             if (worker.CancellationPending)
@@ -3058,7 +3058,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </returns>
     private bool CanEditValidator()
     {
-        return this.database.Interface130_0.GClass133_0.method_7();
+        return this.database.Server.GClass133_0.method_7();
     }
 
     /// <summary>

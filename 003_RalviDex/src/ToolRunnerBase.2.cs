@@ -402,7 +402,7 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 			return;
 		}
 		// Without a repository, the server must be set here or this throws.
-		this.SetName(this.server.String_0 + "." + fileNameWithoutExtension);
+		this.SetName(this.server.Title + "." + fileNameWithoutExtension);
 	}
 
 	private string GetExecutablePath()

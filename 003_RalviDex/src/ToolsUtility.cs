@@ -70,9 +70,9 @@ internal class MongoTopTool : MenuCommand
 	/// </summary>
 	public override bool CanRun(ITreeNode node)
 	{
-		IDocumentEntity serverNode = NodeHelper.AsConnectionNode(node);
+		IServer serverNode = NodeHelper.AsConnectionNode(node);
         return serverNode != null &&
-            (serverNode.IsConnected());
+            (serverNode.IsConnected);
 	}
 }
 
@@ -97,9 +97,9 @@ internal class RunningOperationsMonitor : MenuCommand
 	/// </summary>
 	public override bool CanRun(ITreeNode node)
 	{
-		IDocumentEntity serverNode = NodeHelper.AsConnectionNode(node);
+		IServer serverNode = NodeHelper.AsConnectionNode(node);
 		return serverNode != null && 
-            (serverNode.IsConnected());
+            (serverNode.IsConnected);
 	}
 }
 
@@ -113,12 +113,12 @@ internal class HttpConsoleTool : MenuCommand
     /// Allowed when connected. When disconnected it is still allowed for Direct or Custom2 cluster
     /// kinds. serverNode must not be null, because it is dereferenced directly.
     /// </summary>
-    public static bool IsConsoleAllowed(IDocumentEntity serverNode)
+    public static bool IsConsoleAllowed(IServer serverNode)
 	{
         return 
-            serverNode.IsConnected()
-            || serverNode.Document.GetInstanceProperties().GetClusterKind() == ClusterKind.Direct
-            || serverNode.Document.GetInstanceProperties().GetClusterKind() == ClusterKind.Custom2;
+            serverNode.IsConnected
+            || serverNode.Properties.GetInstanceProperties().GetClusterKind() == ClusterKind.Direct
+            || serverNode.Properties.GetInstanceProperties().GetClusterKind() == ClusterKind.Custom2;
 	}
 
     public override Image Icon

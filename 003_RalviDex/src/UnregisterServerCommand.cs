@@ -37,7 +37,7 @@ internal class UnregisterServerCommand : IEntityMover
 		if (diContainer.At<IValueParser>().Parse(string.Format("Do you really wish to unregister '{0}' server?", node.Title)) != MessageResult.Yes)
 			return;
 		
-		workareaModel.DetachEntity((IDocumentEntity)node);
+		workareaModel.DetachEntity((IServer)node);
 	}
 
 	#endregion

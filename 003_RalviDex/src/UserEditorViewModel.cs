@@ -33,7 +33,7 @@ internal class UserEditorViewModel : ObservableModelBase, IUserEditor, IGroupedI
 
 	private string customData;
 
-	private IDatabaseSession database;
+	private IMongoRepository database;
 
 	private IFilterHandle editedUser;
 
@@ -102,13 +102,13 @@ internal class UserEditorViewModel : ObservableModelBase, IUserEditor, IGroupedI
 	[CompilerGenerated]
 	public bool IsUpdateModeSupported()
 	{
-		return this.database.Interface130_0.GClass133_0.method_2();
+		return this.database.Server.GClass133_0.method_2();
 	}
 
 	[CompilerGenerated]
 	public bool IsReadOnlyDatabase()
 	{
-		return this.database.Interface130_0.GClass133_0.method_4();
+		return this.database.Server.GClass133_0.method_4();
 	}
 
 	[CompilerGenerated]
@@ -210,13 +210,13 @@ internal class UserEditorViewModel : ObservableModelBase, IUserEditor, IGroupedI
 	{
 		try
 		{
-			if (this.database.Interface130_0.GClass133_0.method_4())
+			if (this.database.Server.GClass133_0.method_4())
 			{
 				throw new InvalidOperationException();
 			}
 			UserBase parameters;
 			// method_2 picks the role-set user shape; otherwise the read-only user shape is built.
-			if (this.database.Interface130_0.GClass133_0.method_2())
+			if (this.database.Server.GClass133_0.method_2())
 			{
 				parameters = this.CreateRoleSetUser();
 			}
@@ -286,14 +286,14 @@ internal class UserEditorViewModel : ObservableModelBase, IUserEditor, IGroupedI
 	/// <summary>
 	/// Clears every input field and sets no stored hash.
 	/// </summary>
-	public void LoadDatabase(IDatabaseSession database)
+	public void LoadDatabase(IMongoRepository database)
 	{
 		if (database == null)
 		{
 			throw new ArgumentNullException("database");
 		}
 		this.database = database;
-		this.SetUserName(this.database.Records.method_8("user", true));
+		this.SetUserName(this.database.Indexes.method_8("user", true));
 		this.SetPassword(string.Empty);
 		this.SetConfirmPassword(string.Empty);
 		this.SetIsLocked(false);

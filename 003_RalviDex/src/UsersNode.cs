@@ -7,7 +7,7 @@ internal class UsersNode : DatabaseItemNode
     #region fields
     private static Bitmap _icon;
     #endregion
-    internal UsersNode(IDatabaseSession databaseEngine) :
+    internal UsersNode(IMongoRepository databaseEngine) :
         base("users", databaseEngine)
     {
         

@@ -31,7 +31,7 @@ class ViewActivator : IEntityHandler
         this._windowManager = windowManager;
     }
 
-    public void HandleEntity(IDocumentRef documentRef)
+    public void HandleEntity(IEntityBinding documentRef)
     {
         IRelationEvents window = (IRelationEvents)_viewTable[documentRef];
         if (window != null)
@@ -51,7 +51,7 @@ class ViewActivator : IEntityHandler
     /// <summary>
     /// Hashtable.Add throws if this document reference is already registered.
     /// </summary>
-    internal static void RegisterView(IDocumentRef documentRef, IRelationEvents view)
+    internal static void RegisterView(IEntityBinding documentRef, IRelationEvents view)
     {
         _viewTable.Add(documentRef, view);
         view.add_Clicked(new ClickedHandler2(ViewActivator.OnViewClosed));
@@ -66,9 +66,9 @@ class ViewActivator : IEntityHandler
         window.Clicked -= new ClickedHandler2(ViewActivator.OnViewClosed);
         // Reverse lookup by reference identity of the window, because the table is keyed by
         // document.
-        IDocumentRef documentRef = _viewTable.Cast<DictionaryEntry>()
+        IEntityBinding documentRef = _viewTable.Cast<DictionaryEntry>()
             .Where(entry => entry.Value == (object)window)
-            .Select(entry => (IDocumentRef)entry.Key)
+            .Select(entry => (IEntityBinding)entry.Key)
             .FirstOrDefault();
         _viewTable.Remove(documentRef);
     }

@@ -46,12 +46,12 @@ internal class ViewOpener : IDocumentSaver
 	/// <summary>
 	/// Passing an empty text means no text is forwarded to the view.
 	/// </summary>
-	public void SaveDocument(IDocumentEntity entity, bool reuseExisting)
+	public void SaveDocument(IServer entity, bool reuseExisting)
 	{
 		this.OpenView(entity, reuseExisting, string.Empty);
 	}
 
-	public void SaveEntity(IDatabaseSession session, bool reuseExisting, string text = "")
+	public void SaveEntity(IMongoRepository session, bool reuseExisting, string text = "")
 	{
 		this.OpenView(session, reuseExisting, text);
 	}
@@ -88,13 +88,13 @@ internal class ViewOpener : IDocumentSaver
 				view.Interface106_0, factory.imethod_1().imethod_61());
 			// The other branch casts to IDocumentEntity and throws InvalidCastException for any
 			// other node type.
-			if (target is IDatabaseSession)
+			if (target is IMongoRepository)
 			{
-				view.imethod_73((IDatabaseSession)target);
+				view.imethod_73((IMongoRepository)target);
 			}
 			else
 			{
-				view.imethod_72((IDocumentEntity)target);
+				view.imethod_72((IServer)target);
 			}
 			openedViews.Add(new OpenedView(view, target));
 		}

@@ -10,11 +10,11 @@ namespace RalviDex.Linq
         /// Set only by the constructor and never null, so GetCollection needs no null check of its
         /// own.
         /// </summary>
-        private readonly IDatabaseSession mDatabase;
+        private readonly IMongoRepository mDatabase;
 
         /// <summary>Initializes a new instance of the <see cref="LinqDatabase" /> class.</summary>
         /// <param name="database">The database.</param>
-        internal LinqDatabase(IDatabaseSession database)
+        internal LinqDatabase(IMongoRepository database)
         {
             // Rejecting null here makes a bad session fail at construction rather than on the
             // first GetCollection call.
