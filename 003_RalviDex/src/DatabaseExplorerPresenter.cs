@@ -11,7 +11,7 @@ using System.Linq;
 internal class DatabaseExplorerPresenter : OptionsPresenterBase<ApplicationOptions>, IDatabaseSession2, IDocumentEditor
 {
     private readonly IPageNavigator windowManager;
-    private readonly ItemCollection5<IServer> connections;
+    private readonly ItemCollection2<IServer> connections;
     public DatabaseExplorerPresenter(IItemProvider<ApplicationOptions> optionsManager, IItemCollection2 dbExplorerTreeModel, IPageNavigator windowManagerModel, IDiContainer diContainer) : base(dbExplorerTreeModel, windowManagerModel, optionsManager, diContainer)
     {
         if (windowManagerModel == null)
@@ -19,7 +19,7 @@ internal class DatabaseExplorerPresenter : OptionsPresenterBase<ApplicationOptio
             throw new ArgumentNullException("windowManagerModel");
         }
         windowManager = windowManagerModel;
-        connections = new ItemCollection5<IServer>();
+        connections = new ItemCollection2<IServer>();
     }
 
     /// <summary>
@@ -491,7 +491,7 @@ internal class DatabaseExplorerPresenter : OptionsPresenterBase<ApplicationOptio
     public override void Initialize()
     {
         base.Initialize();
-        if (connections.GetCount() == 0)
+        if (connections.Count() == 0)
         {
             OpenItem(new NewConnectionCommand());
         }
