@@ -11,7 +11,7 @@ using DevExpress.XtraEditors.Repository;
 /// <summary>
 /// Navegador em tela
 /// </summary>
-internal sealed class BrowserForm : ManagedUserControl, IRenamable, ISettingsView2
+internal sealed class BrowserForm : ManagedUserControl, IRenamable, IWidget
 {
     /// <summary>
     /// Endereço inicial

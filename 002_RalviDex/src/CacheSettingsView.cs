@@ -8,7 +8,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 
-internal sealed class CacheSettingsView : ManagedUserControl, IScriptRunner, ISettingsView2
+internal sealed class CacheSettingsView : ManagedUserControl, IScriptRunner, IWidget
 {
 	private IColumnView refreshButtonView;
 

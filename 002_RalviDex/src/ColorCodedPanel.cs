@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 
-internal sealed partial class ColorCodedPanel : ManagedUserControl, IPriorityItem, ISettingsView2
+internal sealed partial class ColorCodedPanel : ManagedUserControl, IPriorityItem, IWidget
 {
     private readonly DialogContext _context;
 

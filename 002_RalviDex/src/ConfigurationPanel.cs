@@ -8,7 +8,7 @@ using System.Windows.Forms;
 /// bringing it to the front. Most getters hand out adapters built by the DialogContext constructor,
 /// so after the parameterless constructor those getters return null.
 /// </summary>
-internal sealed class ConfigurationPanel : ManagedUserControl, IPageCatalogWriter, ISettingsView2
+internal sealed class ConfigurationPanel : ManagedUserControl, IPageCatalogWriter, IWidget
 {
     private IColumnView firstIndex;
     private IColumnView secondIndex;

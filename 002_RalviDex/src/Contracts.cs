@@ -136,7 +136,7 @@ internal enum RuntimeKind : int
 
 internal delegate void CompletedCallback(LoadOperation operation);
 
-internal interface IUsageDisplay : ISettingsView2
+internal interface IUsageDisplay : IWidget
 {
     void Clear();
     void SetColumns(IReadOnlyList<SegmentGroup> columns, string text);
@@ -266,7 +266,7 @@ internal enum FileTypePage : int
 
 internal interface ViewContext
 {
-    void Bind(IDataNode node, ISettingsView2 view);
+    void Bind(IDataNode node, IWidget view);
     void Unbind(IDataNode node);
 }
 
@@ -477,7 +477,7 @@ internal enum CollationAlternate : int
     Shifted = 2,
 }
 
-internal interface IViewHost : ISettingsView2
+internal interface IViewHost : IWidget
 {
     void Save();
     void SetUserRole(string role, bool enabled);
@@ -620,7 +620,7 @@ internal interface ReaderBase
     bool TryParseName(string text, out string name);
 }
 
-internal interface IIndexEditor : ISettingsView2
+internal interface IIndexEditor : IWidget
 {
     void Prepare();
     void Commit();

@@ -16,7 +16,7 @@ using DevExpress.XtraTreeList.Nodes;
 using SolbeDex.MongoDB.Common;
 using Font = System.Drawing.Font;
 
-internal sealed class DatabaseRolesView : ManagedUserControl, IRoleEditor3, ISettingsView2
+internal sealed class DatabaseRolesView : ManagedUserControl, IRoleEditor3, IWidget
 {
 	private readonly List<CheckEdit> m_databaseNames;
 	private readonly IColumnView m_newUserUserName_Button;

@@ -25,7 +25,7 @@ internal delegate void ResultHandler(LoadOperation operation);
 
 internal delegate void ItemHandler(IBindable6 item);
 
-internal delegate void ConnectionHandler(ISettingsView2 view);
+internal delegate void ConnectionHandler(IWidget view);
 
 internal delegate void SessionHandler(IUndoSession session);
 

@@ -12,7 +12,7 @@ using DevExpress.XtraTab.Buttons;
 using FastColoredTextBoxNS;
 
 // ReSharper disable LocalizableElement
-internal partial class EditorTabsForm : ManagedUserControl, IFormView, ISettingsView2
+internal partial class EditorTabsForm : ManagedUserControl, IFormView, IWidget
 {
     private IColumnView ninthField;
     private IColumnView tenthField;
@@ -97,7 +97,7 @@ internal partial class EditorTabsForm : ManagedUserControl, IFormView, ISettings
         splitterPosition = 0;
     }
 
-    public override void SetVisible(bool focusChanged)
+    public override void SetShortcutsEnabled(bool focusChanged)
     {
         if (focusChanged)
         {

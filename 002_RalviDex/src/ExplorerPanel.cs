@@ -6,7 +6,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 
-internal sealed partial class ExplorerPanel : ManagedUserControl, IDocumentEditor22, ISettingsView2
+internal sealed partial class ExplorerPanel : ManagedUserControl, IDocumentEditor22, IWidget
 {
     #region Declarations
 

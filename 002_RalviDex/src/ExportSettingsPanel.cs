@@ -1,4 +1,4 @@
-internal sealed class ExportSettingsPanel : MainForm2, IPageQuery, IPageTimer, ISettingsView2
+internal sealed class ExportSettingsPanel : MainForm2, IPageQuery, IPageTimer, IWidget
 {
 	private readonly IFieldList folderPathBinding;
 

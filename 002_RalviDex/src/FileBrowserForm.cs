@@ -9,7 +9,7 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using MongoDB.Bson;
 
-internal sealed class FileBrowserForm : ManagedUserControl, IPageRepository, ISettingsView2 {
+internal sealed class FileBrowserForm : ManagedUserControl, IPageRepository, IWidget {
   IColumnView firstIndex;
   IColumnView secondIndex;
   IColumnView thirdIndex;

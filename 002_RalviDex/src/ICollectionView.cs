@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// Collection view contract; the adapters expose the controls so the presenter can drive them
 /// without depending on the form.
 /// </summary>
-internal interface ICollectionView : IFormView, ISettingsView2
+internal interface ICollectionView : IFormView, IWidget
 {
     void UpdateCount(int count);
     void SetDetailVisible(bool visible);

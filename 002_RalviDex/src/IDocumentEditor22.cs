@@ -6,7 +6,7 @@ using SolbeDex.MongoDB.Common;
 /// <summary>
 /// Index editor view. Index definitions and index names are set through separate calls.
 /// </summary>
-internal interface IDocumentEditor22 : ISettingsView2 {
+internal interface IDocumentEditor22 : IWidget {
     void SetNames( IEnumerable<string> names );
     void SetKeys( IEnumerable<string> keys );
     void ClearAll();

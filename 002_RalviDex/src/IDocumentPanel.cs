@@ -8,7 +8,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Document panel with field and sort name lists, paging, and a thread count.
 /// </summary>
-internal interface IDocumentPanel : ISettingsView2 {
+internal interface IDocumentPanel : IWidget {
     void SetFields( IEnumerable<ItemRecord> data );
     void SetFieldNames( IEnumerable<string> names );
     void SetSortNames( IEnumerable<string> names );

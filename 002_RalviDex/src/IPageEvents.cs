@@ -3,13 +3,13 @@
 /// </summary>
 internal interface IPageEvents
 {
-	void AddDocument(ISettingsView2 view);
+	void AddDocument(IWidget view);
 
-	void ActivateDocument2(ISettingsView2 view);
+	void ActivateDocument2(IWidget view);
 
-	void RemoveDocument(ISettingsView2 view);
+	void RemoveDocument(IWidget view);
 
-	void CloseDocument(ISettingsView2 view);
+	void CloseDocument(IWidget view);
 
 	IColumnView GetAddCommand();
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// The view for query results: progress, paging, log output and the status bar.
 /// </summary>
-internal interface IPageOptions : IFormView, ISettingsView2
+internal interface IPageOptions : IFormView, IWidget
 {
 	void UpdateElapsedTime(long milliseconds);
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Combines a timer with a settings view. It adds tree nodes and option bindings.
 /// </summary>
-internal interface IPageQuery : IPageTimer, ISettingsView2
+internal interface IPageQuery : IPageTimer, IWidget
 {
 	/// <summary>
 	/// SetTreeNodes replaces the nodes. AddTreeNodesSilently adds to them, and by its name raises

@@ -4,7 +4,7 @@ using MongoDB.Bson;
 /// <summary>
 /// Gives access to the source and target views and to the status shown during a load.
 /// </summary>
-internal interface IPageSession : ISettingsView2
+internal interface IPageSession : IWidget
 {
 	IColumnView GetSource();
 

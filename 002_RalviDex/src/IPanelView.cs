@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Panel view. Add and Remove pairs manage the click and value-change subscriptions.
 /// </summary>
-internal interface IPanelView : ISettingsView2 {
+internal interface IPanelView : IWidget {
     void SetTitle3(string title);
     void SetMessage(string message);
     void SetItems(IEnumerable<LegendItem> items);

@@ -1,7 +1,7 @@
 /// <summary>
 /// Query editor contract; properties for the actions, views and splitter.
 /// </summary>
-internal interface IQueryEditor3 : ISettingsView2
+internal interface IQueryEditor3 : IWidget
 {
     void StartLoading();
     void ShowPage(string title, string text, bool activate);

@@ -5,7 +5,7 @@ using SolbeDex.MongoDB.Common;
 /// Role editor form contract; the selected roles can be both read and set so the presenter can
 /// restore a selection.
 /// </summary>
-internal interface IRoleEditor3 : ISettingsView2
+internal interface IRoleEditor3 : IWidget
 {
     void SetRoles(IReadOnlyList<string> roles);
     void SetPrivileges(IReadOnlyList<string> privileges);

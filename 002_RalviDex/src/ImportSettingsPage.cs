@@ -13,7 +13,7 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Data;
 using DevExpress.XtraTreeList.Nodes;
 
-internal sealed class ImportSettingsPage : ManagedUserControl, IDataView, ISettingsView2
+internal sealed class ImportSettingsPage : ManagedUserControl, IDataView, IWidget
 {
     private readonly IColumnView firstList;
     private readonly IColumnView secondList;

@@ -146,7 +146,7 @@ internal delegate void PageCompleteHandler();
 /// Connection and import page: opening and closing the connection, running or cancelling work, and
 /// inserting pages of tabular rows into a collection.
 /// </summary>
-internal interface IPageRepository : ISettingsView2
+internal interface IPageRepository : IWidget
 {
     void Open();
     void SetConnectionString(string connectionString);
@@ -331,7 +331,7 @@ internal interface IPageColorProvider
     Color GetColor(CommandResult result);
 }
 
-internal interface IPageTimer : ISettingsView2
+internal interface IPageTimer : IWidget
 {
     IColumnView GetFirstTime();
     IColumnView GetSecondTime();
@@ -471,10 +471,10 @@ internal interface IPageTable : IDataNode
 internal delegate void PageCompletedHandler();
 
 /// <summary>
-/// This contract inherits ISettingsView2 both directly and through IPageTimer; C# merges the two
+/// This contract inherits IWidget both directly and through IPageTimer; C# merges the two
 /// into one base, so nothing is implemented twice.
 /// </summary>
-internal interface IPageCatalog2 : IPageTimer, ISettingsView2
+internal interface IPageCatalog2 : IPageTimer, IWidget
 {
     IFieldList GetFirstSchema();
     IFieldList GetSecondSchema();
@@ -497,7 +497,7 @@ internal interface IPageCatalog2 : IPageTimer, ISettingsView2
     CheckBinding GetEleventhTable();
 }
 
-internal interface IPageCatalogWriter : ISettingsView2
+internal interface IPageCatalogWriter : IWidget
 {
     void AddEntry(ConnectionState state);
     void AddNames(IEnumerable<string> strings);
@@ -605,7 +605,7 @@ internal interface IPageEntryProvider
     IDocumentEntry GetEntry();
 }
 
-internal interface IPageBuilder2 : ISettingsView2
+internal interface IPageBuilder2 : IWidget
 {
     void SetTitle4(string value);
     void ReportError(string message, string file, string lineText);
@@ -733,7 +733,7 @@ internal interface IPageFieldSet : IDataNode
 
 internal delegate void PageIdHandler(long value);
 
-internal interface IPageStatistics : ISettingsView2
+internal interface IPageStatistics : IWidget
 {
     IColumnView GetFirstCount();
     IColumnView GetSecondCount();

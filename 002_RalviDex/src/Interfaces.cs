@@ -324,7 +324,7 @@ internal interface ITableView2 : IDataNode
 	void RemoveSortHandler( ISortSource handler );
 }
 
-internal interface IRoleView : IPageTimer, ISettingsView2
+internal interface IRoleView : IPageTimer, IWidget
 {
 	void SetConnections( IEnumerable<ConnectionParameters> connections );
 
@@ -364,7 +364,7 @@ internal interface IPathReceiver
 	void SetPath( string path );
 }
 
-internal interface IDataView : ISettingsView2
+internal interface IDataView : IWidget
 {
 	void Bind( FileTypePage page );
 
@@ -561,7 +561,7 @@ internal interface IStatusView2
 	void Close();
 }
 
-internal interface IListView : ISettingsView2
+internal interface IListView : IWidget
 {
 	void SetItems( IReadOnlyList<string> items );
 
@@ -602,7 +602,7 @@ internal interface IListView : ISettingsView2
 	void RemoveMatchHandler( MatchHandler handler );
 }
 
-internal interface IFormView : ISettingsView2
+internal interface IFormView : IWidget
 {
 	IColumnView GetFirstField();
 

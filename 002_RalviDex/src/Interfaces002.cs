@@ -155,7 +155,7 @@ internal interface ICursorControl
 	void SeekKey(string key);
 }
 
-internal interface ITableBuilder : ISettingsView2
+internal interface ITableBuilder : IWidget
 {
 	void AddBuildBinding(EmptyHandler a);
 	void AddBuildExtension(IntHandler a);
@@ -191,7 +191,7 @@ internal interface ITableBuilder : ISettingsView2
 	SpinBinding GetBuildSelection();
 }
 
-internal interface IScriptRunner : ISettingsView2
+internal interface IScriptRunner : IWidget
 {
 	void FailScript(string text);
 	TextBinding GetScriptBlock();
@@ -258,7 +258,7 @@ internal interface IReportSource : IConfigView, IPageActions
 	void SetTitle(string title);
 }
 
-internal interface IQueryBuilder2 : ISettingsView2
+internal interface IQueryBuilder2 : IWidget
 {
 	void AddQueryCompletion(CompletionCallback callback);
 	IColumnView GetQueryCount();

@@ -1,4 +1,4 @@
 /// <summary>
 /// Callback that receives a settings view.
 /// </summary>
-internal delegate void ItemHandler4(ISettingsView2 view);
+internal delegate void ItemHandler4(IWidget view);

@@ -4,7 +4,7 @@ using System;
 /// Panel for a running job's text output; lines may arrive from any thread and are marshalled to
 /// the UI thread before touching the editor.
 /// </summary>
-internal class MainForm2 : ManagedUserControl, IPageTimer, ISettingsView2 {
+internal class MainForm2 : ManagedUserControl, IPageTimer, IWidget {
 	private IColumnView firstView;
 
 	private IColumnView secondView;

@@ -173,7 +173,7 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 	/// Adds the page twice: as a check item in the window menu and as a tab in the tabbed view.
 	/// GroupIndex 1 makes the check items mutually exclusive.
 	/// </summary>
-	void IPageEvents.AddDocument(ISettingsView2 item)
+	void IPageEvents.AddDocument(IWidget item)
 	{
 		BarButtonItem barButtonItem = new BarButtonItem(this.barManager, item.GetTitle())
 		{
@@ -187,9 +187,9 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 		// Only the first document link starts a separator group, which sets it apart from the
 		// fixed items at the top of the menu.
 		barItemLink.BeginGroup = (this.openDocuments.Count == 0);
-		if (item.GetColor() != null)
+		if (item.GetAccentColor() != null)
 		{
-			barButtonItem.Appearance.ForeColor = item.GetColor().Value;
+			barButtonItem.Appearance.ForeColor = item.GetAccentColor().Value;
 		}
 		// Adding a tab can activate it; the raised depth stops that from being reported as a user
 		// activation.
@@ -203,9 +203,9 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 			ThemedForm.ApplyTheme(control.Parent, true);
 			document.ImageOptions.Image = item.GetImage();
 			document.Tooltip = item.GetDescription();
-			if (item.GetColor() != null)
+			if (item.GetAccentColor() != null)
 			{
-				document.Appearance.Header.ForeColor = item.GetColor().Value;
+				document.Appearance.Header.ForeColor = item.GetAccentColor().Value;
 			}
 			this.openDocuments.Add(new MainShell.OpenDocument(item, barItemLink, document));
 		}
@@ -215,7 +215,7 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 		}
 	}
 
-	void IPageEvents.RemoveDocument(ISettingsView2 item)
+	void IPageEvents.RemoveDocument(IWidget item)
 	{
 		MainShell.OpenDocument openDocument = this.FindDocument(item);
 		if (openDocument == null)
@@ -245,7 +245,7 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 		this.openDocuments.Remove(openDocument);
 	}
 
-	public void ActivateDocument2(ISettingsView2 item)
+	public void ActivateDocument2(IWidget item)
 	{
 		if (item == null)
 		{
@@ -269,11 +269,11 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 		// Exactly one page is visible afterwards: the activated one.
 		foreach (MainShell.OpenDocument other in this.openDocuments)
 		{
-			other.GetContent().SetVisible(other.GetContent() == item);
+			other.GetContent().SetShortcutsEnabled(other.GetContent() == item);
 		}
 	}
 
-	void IPageEvents.CloseDocument(ISettingsView2 item)
+	void IPageEvents.CloseDocument(IWidget item)
 	{
 		MainShell.OpenDocument openDocument = this.FindDocument(item);
 		if (openDocument == null)
@@ -284,10 +284,10 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 		((BarButtonItem)openDocument.GetLink().Item).Hint = item.GetDescription();
 		openDocument.GetDocument().Caption = item.GetTitle();
 		openDocument.GetDocument().Tooltip = item.GetDescription();
-		if (item.GetColor() != null)
+		if (item.GetAccentColor() != null)
 		{
-			openDocument.GetDocument().Appearance.Header.ForeColor = item.GetColor().Value;
-			((BarButtonItem)openDocument.GetLink().Item).Appearance.ForeColor = item.GetColor().Value;
+			openDocument.GetDocument().Appearance.Header.ForeColor = item.GetAccentColor().Value;
+			((BarButtonItem)openDocument.GetLink().Item).Appearance.ForeColor = item.GetAccentColor().Value;
 		}
 	}
 
@@ -584,7 +584,7 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 	{
 	}
 
-	private MainShell.OpenDocument FindDocument(ISettingsView2 item)
+	private MainShell.OpenDocument FindDocument(IWidget item)
 	{
 		return this.openDocuments.Find((MainShell.OpenDocument document) => document.GetContent() == item);
 	}
@@ -604,7 +604,7 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 		}
 	}
 
-	private void RaiseDocumentActivated(ISettingsView2 item)
+	private void RaiseDocumentActivated(IWidget item)
 	{
 		this.documentActivated?.Invoke(item);
 	}
@@ -701,25 +701,25 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 	/// </summary>
 	internal sealed class OpenDocument
 	{
-		private ISettingsView2 content;
+		private IWidget content;
 
 		private readonly BarItemLink link;
 
 		private readonly DevExpress.XtraBars.Docking2010.Views.Tabbed.Document document;
 
-		internal OpenDocument(ISettingsView2 content, BarItemLink link, DevExpress.XtraBars.Docking2010.Views.Tabbed.Document document)
+		internal OpenDocument(IWidget content, BarItemLink link, DevExpress.XtraBars.Docking2010.Views.Tabbed.Document document)
 		{
 			this.SetContent(content ?? throw new ArgumentNullException(StringLookup.GetString(-1399665718)));
 			this.link = link ?? throw new ArgumentNullException(StringLookup.GetString(-1399665699));
 			this.document = document ?? throw new ArgumentNullException(StringLookup.GetString(-1399665696));
 		}
 
-		internal ISettingsView2 GetContent()
+		internal IWidget GetContent()
 		{
 			return this.content;
 		}
 
-		internal void SetContent(ISettingsView2 value)
+		internal void SetContent(IWidget value)
 		{
 			this.content = value;
 		}

@@ -6,7 +6,7 @@ using DevExpress.XtraBars;
 /// <summary>
 /// Base for embeddable settings views; shortcut handling and F1 help depend on overrides.
 /// </summary>
-internal class ManagedUserControl : UserControl, ISettingsView2 {
+internal class ManagedUserControl : UserControl, IWidget {
 	private Color? color;
 	public EventHandler FirstShown;
 	private bool isActive;
@@ -21,7 +21,7 @@ internal class ManagedUserControl : UserControl, ISettingsView2 {
 	/// <summary>
 	/// Hooks shortcut handling before showing, so keys are filtered from the first display.
 	/// </summary>
-	void ISettingsView2.Show() {
+	void IWidget.Open() {
 		foreach (BarManager barManager in GetBarManagers()) {
 			barManager.ShortcutItemClick += OnShortcutItemClick;
 		}
@@ -33,7 +33,7 @@ internal class ManagedUserControl : UserControl, ISettingsView2 {
 	/// <summary>
 	/// Hiding also disposes the control, so it cannot be shown again after this call.
 	/// </summary>
-	void ISettingsView2.Hide() {
+	void IWidget.Close() {
 		foreach (BarManager barManager in GetBarManagers()) {
 			barManager.ShortcutItemClick -= OnShortcutItemClick;
 		}
@@ -47,14 +47,14 @@ internal class ManagedUserControl : UserControl, ISettingsView2 {
 	/// <summary>
 	/// Only records the state; bar shortcuts are cancelled while it is false.
 	/// </summary>
-	public virtual void SetVisible(bool visible) {
+	public virtual void SetShortcutsEnabled(bool visible) {
 		isActive = visible;
 	}
 
 	/// <summary>
 	/// Docks and styles the control before setting its parent, so it is laid out already styled.
 	/// </summary>
-	void ISettingsView2.SetTag(object parent) {
+	void IWidget.SetData(object parent) {
 		Dock = DockStyle.Fill;
 		ThemedForm.ApplyStyle(this, true);
 		(this as IRefreshable4)?.ApplyTheme();
@@ -111,31 +111,31 @@ internal class ManagedUserControl : UserControl, ISettingsView2 {
 	protected virtual void OnDisplayed() {
 	}
 
-	string ISettingsView2.GetTitle() {
+	string IWidget.GetTitle() {
 		return Text;
 	}
 
-	void ISettingsView2.SetTitle(string title) {
+	void IWidget.SetTitle(string title) {
 		Text = title;
 	}
 
-	string ISettingsView2.GetDescription() {
+	string IWidget.GetDescription() {
 		return description;
 	}
 
-	void ISettingsView2.SetDescription(string value) {
+	void IWidget.SetDescription(string value) {
 		description = value;
 	}
 
-	Image ISettingsView2.GetImage() {
+	Image IWidget.GetImage() {
 		return GetIcon();
 	}
 
-	Color? ISettingsView2.GetColor() {
+	Color? IWidget.GetAccentColor() {
 		return color;
 	}
 
-	void ISettingsView2.SetColor(Color? value) {
+	void IWidget.SetAccentColor(Color? value) {
 		color = value;
 	}
 

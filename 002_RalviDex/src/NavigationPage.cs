@@ -9,7 +9,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 
-internal class NavigationPage : ManagedUserControl, IPanelView, ISettingsView2, IRefreshable4
+internal class NavigationPage : ManagedUserControl, IPanelView, IWidget, IRefreshable4
 {
     #region property
 
@@ -59,9 +59,9 @@ internal class NavigationPage : ManagedUserControl, IPanelView, ISettingsView2, 
     /// <summary>
     /// The browser's visibility is set together with the page's.
     /// </summary>
-    public override void SetVisible(bool v)
+    public override void SetShortcutsEnabled(bool v)
     {
-        base.SetVisible(v);
+        base.SetShortcutsEnabled(v);
         webBrowser1.Visible = v;
     }
 

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-internal sealed class OptionsPage2 : MainForm2, IPageCatalog2, IPageTimer, ISettingsView2
+internal sealed class OptionsPage2 : MainForm2, IPageCatalog2, IPageTimer, IWidget
 {
     private IFieldList firstSchema;
     private IFieldList secondSchema;

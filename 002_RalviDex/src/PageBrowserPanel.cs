@@ -10,7 +10,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using MongoDB.Bson;
 
-internal sealed class PageBrowserPanel : ManagedUserControl, IPageSession, ISettingsView2
+internal sealed class PageBrowserPanel : ManagedUserControl, IPageSession, IWidget
 {
 	private IColumnView source;
 	private IColumnView settings;

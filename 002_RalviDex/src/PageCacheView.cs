@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraTab;
 
-internal sealed partial class PageCacheView : TabHostControl, ITableBuilder, ISettingsView2
+internal sealed partial class PageCacheView : TabHostControl, ITableBuilder, IWidget
 {
     private readonly IColumnView item2Adapter;
     private readonly IColumnView placeholderButtonAdapter;

@@ -1,4 +1,4 @@
-sealed class QueryResultsPanel : ManagedUserControl, IQueryEditor3, ISettingsView2 {
+sealed class QueryResultsPanel : ManagedUserControl, IQueryEditor3, IWidget {
     private readonly IColumnView refreshAction;
 
     private readonly IColumnView secondaryAction;
@@ -129,7 +129,7 @@ sealed class QueryResultsPanel : ManagedUserControl, IQueryEditor3, ISettingsVie
         helpLink = string.Empty;
     }
 
-    public override void SetVisible(bool visible) {
+    public override void SetShortcutsEnabled(bool visible) {
         if (visible) {
             queryEditor.FocusEditor();
         }

@@ -17,7 +17,7 @@ using DevExpress.XtraTreeList.Nodes;
 
 using SolbeDex.MongoDB.Common;
 
-internal sealed class RoleEditorView : ManagedUserControl, IListView, ISettingsView2
+internal sealed class RoleEditorView : ManagedUserControl, IListView, IWidget
 {
     private readonly IColumnView dfk;
     private readonly IColumnView dfl;

@@ -29,7 +29,7 @@ internal sealed class SelectionPresenter3 : ViewContext
 		_nodeMap = new Hashtable();
 	}
 
-	private void OnDocumentClosing(ISettingsView2 view)
+	private void OnDocumentClosing(IWidget view)
 	{
 		_tree.SetRootNode(FindNode(view));
 	}
@@ -38,7 +38,7 @@ internal sealed class SelectionPresenter3 : ViewContext
 	/// First() throws when the view was never bound or has been unbound, so closing or activating
 	/// such a view fails here.
 	/// </summary>
-	private IDataNode FindNode(ISettingsView2 view)
+	private IDataNode FindNode(IWidget view)
 	{
 		return _nodeMap.Cast<DictionaryEntry>()
 			.Where(entry => entry.Value == (object)view)
@@ -46,12 +46,12 @@ internal sealed class SelectionPresenter3 : ViewContext
 			.First() as IDataNode;
 	}
 
-	private void OnDocumentActivated(ISettingsView2 view)
+	private void OnDocumentActivated(IWidget view)
 	{
 		_tree.SetParentNode(FindNode(view));
 	}
 
-	public void Bind(IDataNode node, ISettingsView2 view)
+	public void Bind(IDataNode node, IWidget view)
 	{
 		_tree.AddNode(node);
 		_events.AddView(view);
@@ -63,7 +63,7 @@ internal sealed class SelectionPresenter3 : ViewContext
 	public void Unbind(IDataNode node)
 	{
 		// A missing node gives null from the Hashtable, so unbinding an unknown node does nothing.
-		ISettingsView2 view = (ISettingsView2)_nodeMap[node];
+		IWidget view = (IWidget)_nodeMap[node];
 		if (view != null)
 		{
 			_events.RemoveView(view);
@@ -75,7 +75,7 @@ internal sealed class SelectionPresenter3 : ViewContext
 	private void OnNodeActivated(IDataNode node)
 	{
 		// An unbound node gives a null view, which is passed on as it is.
-		ISettingsView2 view = (ISettingsView2)_nodeMap[node];
+		IWidget view = (IWidget)_nodeMap[node];
 		_events.ShowView(view);
 	}
 
@@ -102,7 +102,7 @@ internal sealed class SelectionPresenter3 : ViewContext
 			_events.ActivateDocument2(null);
 			return;
 		}
-		ISettingsView2 view = (ISettingsView2)_nodeMap[_tree.GetParentNode()];
+		IWidget view = (IWidget)_nodeMap[_tree.GetParentNode()];
 		_events.ActivateDocument2(view);
 	}
 }

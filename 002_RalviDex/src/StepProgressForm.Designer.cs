@@ -6,7 +6,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 
-sealed partial class StepProgressForm : ManagedUserControl, IPageBuilder2, ISettingsView2
+sealed partial class StepProgressForm : ManagedUserControl, IPageBuilder2, IWidget
 {
 	protected override Image GetIcon() { return ImageResources3.LoadBitmap37(); }
 	public void SetTitle4(string _Host) { lblTitle.Text = string.Format(StringLookup.GetString(-1399739050), _Host); }

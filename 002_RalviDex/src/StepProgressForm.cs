@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
 
-sealed partial class StepProgressForm : ManagedUserControl, IPageBuilder2, ISettingsView2
+sealed partial class StepProgressForm : ManagedUserControl, IPageBuilder2, IWidget
 {
 	IColumnView firstColumn;
 	IColumnView secondColumn;

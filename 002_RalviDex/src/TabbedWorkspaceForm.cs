@@ -2,7 +2,7 @@
 /// Hosts one tab per result set, each holding its own document viewer. Tab switches raise the
 /// completion callbacks unless the switch is made from code.
 /// </summary>
-internal sealed class TabbedWorkspaceForm : ManagedUserControl, IQueryBuilder2, ISettingsView2 {
+internal sealed class TabbedWorkspaceForm : ManagedUserControl, IQueryBuilder2, IWidget {
     private IColumnView queryCountCommand;
 
     private IColumnView auxiliaryCommand;

@@ -20,7 +20,7 @@ using SolbeDex.MongoDB.Common;
 /// Workspace panel for one collection. The updateDepth counter separates changes made by code from
 /// user actions, so selection and page events are only passed on to listeners for user actions.
 /// </summary>
-internal sealed class TableEditor2 : TabHostControl, IIndexEditor, ISettingsView2
+internal sealed class TableEditor2 : TabHostControl, IIndexEditor, IWidget
 {
     /// <summary>
     /// Signature of SetSortField, so that a call from a worker thread can be queued onto the UI

@@ -17,7 +17,7 @@ using DevExpress.XtraTab;
 /// page and a log page created at run time, plus bottom-docked progress bars keyed by an integer
 /// tag.
 /// </summary>
-internal sealed class TaskPage : EditorTabsForm, IPageOptions, IFormView, ISettingsView2
+internal sealed class TaskPage : EditorTabsForm, IPageOptions, IFormView, IWidget
 {
     private ICursorSession configuration;
     private IColumnView showAction;

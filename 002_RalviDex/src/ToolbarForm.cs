@@ -12,7 +12,7 @@ using DevExpress.XtraEditors.Repository;
 /// Panel with a value text box over a code editor and a two-button toolbar; its bindings are only
 /// set by the context constructor.
 /// </summary>
-internal sealed class ToolbarForm : ManagedUserControl, IPageStatistics, ISettingsView2
+internal sealed class ToolbarForm : ManagedUserControl, IPageStatistics, IWidget
 {
   private IColumnView firstCount;
   private IColumnView secondCount;

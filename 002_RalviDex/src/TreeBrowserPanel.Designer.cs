@@ -5,7 +5,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
-internal sealed class TreeBrowserPanel : ManagedUserControl, IDocumentPanel, ISettingsView2
+internal sealed class TreeBrowserPanel : ManagedUserControl, IDocumentPanel, IWidget
 {
 	private readonly IColumnView _refreshCommand;
 

@@ -14,7 +14,7 @@ using DevExpress.XtraTreeList.Data;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.ViewInfo;
 
-internal sealed class UsageTreeForm : ManagedUserControl, IUsageDisplay, ISettingsView2
+internal sealed class UsageTreeForm : ManagedUserControl, IUsageDisplay, IWidget
 {
 	private delegate void SetCountDelegate(int count);
 

@@ -5,7 +5,7 @@ using System;
 /// </summary>
 internal abstract class ViewPresenterBase<T0, T1> : RequiredPair<T0, T1>, IPresenterBinding<T0, T1>, IBindingSource<T0, T1>
 	where T0 : class, IDataNode
-	where T1 : class, ISettingsView2
+	where T1 : class, IWidget
 {
 	private readonly ViewContext _context;
 
@@ -42,14 +42,14 @@ internal abstract class ViewPresenterBase<T0, T1> : RequiredPair<T0, T1>, IPrese
 		// appears.
 		OnInitialize();
 		_context.Bind(GetFirst(), GetSecond());
-		GetSecond().Show();
+		GetSecond().Open();
 	}
 
 	private void UpdateView(IDataNode node)
 	{
 		GetSecond().SetTitle(GetFirst().GetLabel());
 		GetSecond().SetDescription(GetFirst().GetAlias());
-		GetSecond().SetColor(GetFirst().GetColor());
+		GetSecond().SetAccentColor(GetFirst().GetColor());
 	}
 
 	private void OnNodeReleased(IDataNode node)
@@ -62,6 +62,6 @@ internal abstract class ViewPresenterBase<T0, T1> : RequiredPair<T0, T1>, IPrese
 		GetFirst().RemoveValidation(new ViewHandler(OnNodeReleased));
 		GetFirst().RemoveHandler(new ViewHandler(UpdateView));
 		_context.Unbind(node);
-		GetSecond().Hide();
+		GetSecond().Close();
 	}
 }

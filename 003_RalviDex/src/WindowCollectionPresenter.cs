@@ -13,7 +13,7 @@ internal class WindowCollectionPresenter : IBinder2
 {
     // Instance fields
     readonly IHierarchyNode mainModel;
-    readonly IConfirmable mainView;
+    readonly IPageEvents mainView;
     /// <summary>
     /// Maps each sub-presenter to its sub-view; both the lookups and the reverse search depend on
     /// this map.
@@ -37,7 +37,7 @@ internal class WindowCollectionPresenter : IBinder2
     /// <para>-or-</para>
     /// <para>The <paramref name="view"/> parameter is null.</para>
     /// </exception>
-    public WindowCollectionPresenter(IHierarchyNode model, IConfirmable view)
+    public WindowCollectionPresenter(IHierarchyNode model, IPageEvents view)
     {
         if (model == null)
         {
@@ -55,14 +55,14 @@ internal class WindowCollectionPresenter : IBinder2
 
         // Binds the main model's descriptor to the view before any sub-views are added.
         BindingExtensions.BindTo(
-            mainModel.Descriptor(), mainView.Delta());
+            mainModel.Descriptor(), mainView.GetCloseCommand());
 
         // Setup view 
-        mainView.Alpha().AddDeactivatedHandler(OnCloseCommand);
-        mainView.Beta().AddDeactivatedHandler(OnOpenCommand);
-        mainView.Gamma().AddDeactivatedHandler(OnFlushCommand);
-        mainView.AddValidatingHandler(OnValidating);
-        mainView.AddValidatedHandler(OnValidated);
+        mainView.GetAddCommand().AddDeactivatedHandler(OnCloseCommand);
+        mainView.GetRemoveCommand().AddDeactivatedHandler(OnOpenCommand);
+        mainView.GetEditCommand().AddDeactivatedHandler(OnFlushCommand);
+        mainView.AddDocumentClosingHandler(OnValidating);
+        mainView.AddItemHandler(OnValidated);
 
         subViews = new Hashtable();
     }
@@ -105,7 +105,7 @@ internal class WindowCollectionPresenter : IBinder2
     public void Bind(IStyledControl presenter, IWidget view)
     {
         mainModel.Attach(presenter);
-        mainView.Accept(view);
+        mainView.AddDocument(view);
         // Hashtable.Add throws ArgumentException if the presenter is already bound, but by then
         // the model and view have already been updated.
         subViews.Add(presenter, view);
@@ -127,7 +127,7 @@ internal class WindowCollectionPresenter : IBinder2
         // The mapping entry is kept after unbinding, so a later Bind of the same presenter throws
         // on Add.
         var view = (IWidget)subViews[presenter];
-        mainView.Cancel(view);
+        mainView.RemoveDocument(view);
         mainModel.Detach(presenter);
     }
 
@@ -135,7 +135,7 @@ internal class WindowCollectionPresenter : IBinder2
     {
         // Indexing a Hashtable with an unknown key gives null, and the cast leaves it null.
         var view = (IWidget)subViews[presenter];
-        mainView.Confirm(view);
+        mainView.CloseDocument(view);
     }
 
     void OnCloseCommand(IActivatable command)
@@ -159,10 +159,10 @@ internal class WindowCollectionPresenter : IBinder2
         // map.
         if (mainModel.Parent() == null)
         {
-            mainView.Reject(null);
+            mainView.ActivateDocument2(null);
             return;
         }
         var view = (IWidget)subViews[mainModel.Parent()];
-        mainView.Reject(view);
+        mainView.ActivateDocument2(view);
     }
 }
