@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 // Notices 002's views, sessions and jobs raise; each signature is the one its raisers and subscribers use.
 
-internal delegate void ValueChangedCallback(IColumnView sender);
+public delegate void ValueChangedCallback(IColumnView sender);
 
 internal delegate void SignalCallback();
 

@@ -84,7 +84,7 @@ internal interface IHostEnvironment
     bool IsReadOnly();
 }
 
-internal delegate void VisibilityChangedHandler(IPageFlags flags);
+public delegate void VisibilityChangedHandler(IPageFlags flags);
 
 internal interface IItemSource : IPageCollectionView, IDataNode
 {

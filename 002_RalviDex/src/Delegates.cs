@@ -102,7 +102,7 @@ internal delegate void ExitHandler4();
 /// The cancel flag is passed by reference, so every subscriber sees and can overwrite the value set
 /// by earlier subscribers; the last one to write it decides.
 /// </summary>
-internal delegate void VetoHandler( IColumnView column, ref bool cancel );
+public delegate void VetoHandler( IColumnView column, ref bool cancel );
 
 /// <summary>
 /// Has the same shape as LogEntryHandler, but it is a distinct delegate type, so instances of one

@@ -388,7 +388,7 @@ internal interface IPageIndexSet : IDataNode
     void RemoveChangeHandler(ExitHandler2 handler);
 }
 
-internal interface IPageFlags
+public interface IPageFlags
 {
     void Reset();
     string GetName();

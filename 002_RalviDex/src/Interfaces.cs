@@ -434,7 +434,7 @@ internal interface IDataView : IWidget
 	void RemoveFormatHandler( ProgressHandler2 handler );
 }
 
-internal interface IColumnView : IPageFlags
+public interface IColumnView : IPageFlags
 {
 	void Clear();
 

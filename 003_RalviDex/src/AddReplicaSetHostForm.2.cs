@@ -172,22 +172,22 @@ internal class AddReplicaSetHostForm : DialogForm, IPaneLayout, IAccessible
         this.ridge = value;
     }
 
-    public IActivatable Tab()
+    public IColumnView Tab()
     {
         return this.tab;
     }
 
-    private void SetTab(IActivatable value)
+    private void SetTab(IColumnView value)
     {
         this.tab = value;
     }
 
-    public IActivatable Tip()
+    public IColumnView Tip()
     {
         return this.tip;
     }
 
-    private void SetTip(IActivatable value)
+    private void SetTip(IColumnView value)
     {
         this.tip = value;
     }
@@ -350,8 +350,8 @@ internal class AddReplicaSetHostForm : DialogForm, IPaneLayout, IAccessible
     private ICheckBinding notch;
     private ITextBinding seam;
     private ITextBinding ridge;
-    private IActivatable tab;
-    private IActivatable tip;
+    private IColumnView tab;
+    private IColumnView tip;
     private IContainer components;
     public SpinEdit edPort;
     private LabelControl laPort;

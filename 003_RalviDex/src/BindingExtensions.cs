@@ -7,23 +7,23 @@ internal static class BindingExtensions
    /// Copies the checked and selected flags at once, then keeps the target in step with later flag
    /// and text changes.
    /// </summary>
-   public static void BindTo(this IToggleControl control, IActivatable target)
+   public static void BindTo(this IToggleControl control, IColumnView target)
    {
       BindingContext context = new BindingContext();
       context.target = target;
       context.source = control;
-      context.target.imethod_4(context.source.IsChecked());
-      context.target.imethod_6(context.source.IsSelected());
+      context.target.SetEnabled(context.source.IsChecked());
+      context.target.SetHidden(context.source.IsSelected());
       // An empty text is not copied at first, so the target keeps its own text until the source
       // edits it.
       if (context.source.Text() != string.Empty)
-         context.target.imethod_2(context.source.Text());
+         context.target.SetName(context.source.Text());
       context.source.AddSelectionChanged(new FirstFlagChangedHandler(context.PushEnabled));
       context.source.AddValidated(new SecondFlagChangedHandler(context.PushVisible));
       context.source.AddEdited(new TextChangedHandler(context.PushText));
       // When the target deactivates, the source is reset; only the context holds both ends, so it
       // lives while the handlers are subscribed.
-      context.target.AddDeactivatedHandler(new CommandHandler(context.OnSourceUpdated));
+      context.target.AddChangeHandler(new ValueChangedCallback(context.OnSourceUpdated));
    }
 
    /// <summary>
@@ -31,25 +31,25 @@ internal static class BindingExtensions
    /// </summary>
    private sealed class BindingContext
    {
-      public IActivatable target;
+      public IColumnView target;
       public IToggleControl source;
 
       internal void PushEnabled(bool value)
       {
-         this.target.imethod_4(value);
+         this.target.SetEnabled(value);
       }
 
       internal void PushVisible(bool value)
       {
-         this.target.imethod_6(value);
+         this.target.SetHidden(value);
       }
 
       internal void PushText(string value)
       {
-         this.target.imethod_2(value);
+         this.target.SetName(value);
       }
 
-      internal void OnSourceUpdated(IActivatable sender)
+      internal void OnSourceUpdated(IColumnView sender)
       {
          this.source.Reset();
       }

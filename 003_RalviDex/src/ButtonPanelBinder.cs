@@ -72,17 +72,17 @@ internal class ButtonPanelBinder : WindowPresenterBase<IServerView2, IStatusView
         Provider.DeleteButton.Enabled = Subject.CanRemove;
     }
 
-    private void OnNewClicked(IActivatable button)
+    private void OnNewClicked(IColumnView button)
     {
         Subject.Create();
     }
 
-    private void OnEditClicked(IActivatable button)
+    private void OnEditClicked(IColumnView button)
     {
         Subject.Edit();
     }
 
-    private void OnDeleteClicked(IActivatable button)
+    private void OnDeleteClicked(IColumnView button)
     {
         Subject.Remove();
     }

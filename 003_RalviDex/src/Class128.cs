@@ -11,7 +11,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// Contract for a set of keyed entries with per-entry enabled flags, exposed as several
-/// IActivatable views plus paired event subscriptions. Everything in IWidget is also
+/// IColumnView views plus paired event subscriptions. Everything in IWidget is also
 /// required.
 /// </summary>
 internal interface IRecordSet : IWidget
@@ -23,37 +23,37 @@ internal interface IRecordSet : IWidget
     /// them as accessors. Keep the attribute when renaming or adding members of this kind.
     /// </summary>
     [System.Runtime.CompilerServices.SpecialName]
-    IActivatable Items();
+    IColumnView Items();
 
     [System.Runtime.CompilerServices.SpecialName]
-    IActivatable Keys();
+    IColumnView Keys();
 
     [System.Runtime.CompilerServices.SpecialName]
-    IActivatable Values();
+    IColumnView Values();
 
     [System.Runtime.CompilerServices.SpecialName]
-    IActivatable Filters();
+    IColumnView Filters();
 
     [System.Runtime.CompilerServices.SpecialName]
-    IActivatable Sorts();
+    IColumnView Sorts();
 
     [System.Runtime.CompilerServices.SpecialName]
-    IActivatable Projections();
+    IColumnView Projections();
 
     [System.Runtime.CompilerServices.SpecialName]
-    IActivatable Indexes();
+    IColumnView Indexes();
 
     [System.Runtime.CompilerServices.SpecialName]
-    IActivatable Options();
+    IColumnView Options();
 
     [System.Runtime.CompilerServices.SpecialName]
-    IActivatable Sessions();
+    IColumnView Sessions();
 
     [System.Runtime.CompilerServices.SpecialName]
-    IActivatable Cursors();
+    IColumnView Cursors();
 
     [System.Runtime.CompilerServices.SpecialName]
-    IActivatable Transactions();
+    IColumnView Transactions();
 
     #endregion
 
@@ -194,10 +194,10 @@ internal interface IBatchWriter
     IControlBinding Reader();
 
     [System.Runtime.CompilerServices.SpecialName]
-    IActivatable Outbox();
+    IColumnView Outbox();
 
     [System.Runtime.CompilerServices.SpecialName]
-    IActivatable Inbox();
+    IColumnView Inbox();
 
     /// <summary>
     /// Each Add has a matching Remove, which needs an equal delegate to detach a handler.
@@ -255,7 +255,7 @@ public interface IDocumentWriter
     void InsertOne(MongoDB.Bson.BsonDocument document, bool flush);
 
     [System.Runtime.CompilerServices.SpecialName]
-    IActivatable Target();
+    IColumnView Target();
     #endregion
 }
 

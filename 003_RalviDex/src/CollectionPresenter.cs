@@ -56,9 +56,9 @@ class CollectionPresenter : WindowPresenterBase<IListBoxModel, ITreeModel>, IClo
         this.Provider().AddNodeHandler(new NodeHandler(this.OnNode));
         this.Provider().AddExpandHandler(new ExpandHandler(this.OnExpand));
         this.Provider().AddCollapseHandler(new CollapseHandler(this.OnCollapse));
-        this.Provider().GetLeafNode().AddDeactivatedHandler(new CommandHandler(this.OnLeafCommand));
-        this.Provider().GetBranchNode().AddDeactivatedHandler(new CommandHandler(this.OnBranchCommand));
-        this.Provider().GetExpandedNode().AddDeactivatedHandler(new CommandHandler(this.OnExpandedCommand));
+        this.Provider().GetLeafNode().AddChangeHandler(new ValueChangedCallback(this.OnLeafCommand));
+        this.Provider().GetBranchNode().AddChangeHandler(new ValueChangedCallback(this.OnBranchCommand));
+        this.Provider().GetExpandedNode().AddChangeHandler(new ValueChangedCallback(this.OnExpandedCommand));
     }
 
     //Private methods
@@ -160,9 +160,9 @@ class CollectionPresenter : WindowPresenterBase<IListBoxModel, ITreeModel>, IClo
         this.Provider().RemoveNodeHandler(new NodeHandler(this.OnNode));
         this.Provider().RemoveExpandHandler(new ExpandHandler(this.OnExpand));
         this.Provider().RemoveCollapseHandler(new CollapseHandler(this.OnCollapse));
-        this.Provider().GetLeafNode().RemoveDeactivatedHandler(new CommandHandler(this.OnLeafCommand));
-        this.Provider().GetBranchNode().RemoveDeactivatedHandler(new CommandHandler(this.OnBranchCommand));
-        this.Provider().GetExpandedNode().RemoveDeactivatedHandler(new CommandHandler(this.OnExpandedCommand));
+        this.Provider().GetLeafNode().RemoveChangeHandler(new ValueChangedCallback(this.OnLeafCommand));
+        this.Provider().GetBranchNode().RemoveChangeHandler(new ValueChangedCallback(this.OnBranchCommand));
+        this.Provider().GetExpandedNode().RemoveChangeHandler(new ValueChangedCallback(this.OnExpandedCommand));
     }
 
     private void OnNode(NodeEventArgs args)
@@ -195,17 +195,17 @@ class CollectionPresenter : WindowPresenterBase<IListBoxModel, ITreeModel>, IClo
         this.Provider().GetExpandedNode().SetEnabled(this.Subject().HasNext());
     }
 
-    private void OnBranchCommand(IActivatable command)
+    private void OnBranchCommand(IColumnView command)
     {
         this.Subject().ClearItems();
     }
 
-    private void OnLeafCommand(IActivatable command)
+    private void OnLeafCommand(IColumnView command)
     {
         this.Subject().SelectFirst();
     }
 
-    private void OnExpandedCommand(IActivatable command)
+    private void OnExpandedCommand(IColumnView command)
     {
         this.Subject().SelectNext();
     }

@@ -4,7 +4,7 @@ internal partial class CollectionValidationControl : System.Windows.Forms.UserCo
 {
     private readonly ICheckBinding fullModeOption;
     private readonly ICheckBinding scanDataModeOption;
-    private readonly IActivatable validateAction;
+    private readonly IColumnView validateAction;
     private readonly DataViewerControl dataViewer;
     #region Initialization
 
@@ -66,7 +66,7 @@ internal partial class CollectionValidationControl : System.Windows.Forms.UserCo
    }
 
    [System.Runtime.CompilerServices.SpecialName]
-   public IActivatable GetValidateAction()
+   public IColumnView GetValidateAction()
    {
       return validateAction;
    }

@@ -4,13 +4,13 @@ using System.Collections.Generic;
 /// IActivatable over ControlBinderFactory's button and bar item adapters: a click asks the
 /// activated handlers (which may cancel), then tells the deactivated ones that the command ran.
 /// </summary>
-public class CommandBindingAdapter : LabelBindingAdapter, IActivatable
+public class CommandBindingAdapter : LabelBindingAdapter, IColumnView
 {
 	private readonly ITextEdit command;
 
-	private readonly Dictionary<ActivatedHandler, CancelableClickHandler> asked = new Dictionary<ActivatedHandler, CancelableClickHandler>();
+	private readonly Dictionary<VetoHandler, CancelableClickHandler> asked = new Dictionary<VetoHandler, CancelableClickHandler>();
 
-	private readonly Dictionary<CommandHandler, ActionHandler2> told = new Dictionary<CommandHandler, ActionHandler2>();
+	private readonly Dictionary<ValueChangedCallback, ActionHandler2> told = new Dictionary<ValueChangedCallback, ActionHandler2>();
 
 	public CommandBindingAdapter(ITextEdit command) : base(command)
 	{
@@ -22,29 +22,29 @@ public class CommandBindingAdapter : LabelBindingAdapter, IActivatable
 		command.Enabled = enabled;
 	}
 
-	public void Activate()
+	public void Clear()
 	{
 		command.Focus();
 	}
 
-	public string Identifier()
+	public string GetText()
 	{
 		return command.GetEditText();
 	}
 
-	public void SetIdentifier(string identifier)
+	public void SetText(string identifier)
 	{
 		command.SetEditText(identifier);
 	}
 
-	public void AddActivatedHandler(ActivatedHandler handler)
+	public void AddVetoHandler(VetoHandler handler)
 	{
 		CancelableClickHandler inner = (ITextEdit sender, ref bool cancel) => handler(this, ref cancel);
 		asked[handler] = inner;
 		command.AddEditTextChangedHandler(inner);
 	}
 
-	public void RemoveActivatedHandler(ActivatedHandler handler)
+	public void RemoveVetoHandler(VetoHandler handler)
 	{
 		CancelableClickHandler inner;
 		if (asked.TryGetValue(handler, out inner))
@@ -54,14 +54,14 @@ public class CommandBindingAdapter : LabelBindingAdapter, IActivatable
 		}
 	}
 
-	public void AddDeactivatedHandler(CommandHandler handler)
+	public void AddChangeHandler(ValueChangedCallback handler)
 	{
 		ActionHandler2 inner = delegate { handler(this); };
 		told[handler] = inner;
 		command.AddEditValidatedHandler(inner);
 	}
 
-	public void RemoveDeactivatedHandler(CommandHandler handler)
+	public void RemoveChangeHandler(ValueChangedCallback handler)
 	{
 		ActionHandler2 inner;
 		if (told.TryGetValue(handler, out inner))

@@ -14,8 +14,8 @@ using DevExpress.XtraEditors.Repository;
 /// </summary>
 public class DeleteShardForm : BaseChildForm, IFileActions, IWidget
 {
-    private IActivatable startCommand;
-    private IActivatable closeCommand;
+    private IColumnView startCommand;
+    private IColumnView closeCommand;
     private readonly Color defaultCaptionColor;
     private IContainer components;
     private PanelControl paMain;
@@ -152,22 +152,22 @@ public class DeleteShardForm : BaseChildForm, IFileActions, IWidget
         edLog.ClearAndGoToEnd();
     }
 
-    public IActivatable GetStartCommand()
+    public IColumnView GetStartCommand()
     {
         return startCommand;
     }
 
-    private void SetStartCommand(IActivatable value)
+    private void SetStartCommand(IColumnView value)
     {
         startCommand = value;
     }
 
-    public IActivatable GetCloseCommand()
+    public IColumnView GetCloseCommand()
     {
         return closeCommand;
     }
 
-    private void SetCloseCommand(IActivatable value)
+    private void SetCloseCommand(IColumnView value)
     {
         closeCommand = value;
     }

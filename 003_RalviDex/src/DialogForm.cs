@@ -7,8 +7,8 @@ public partial class DialogForm :
 	BaseDialogForm
 {
     protected readonly Form ownerForm;
-    private IActivatable m_okBinding;
-    private IActivatable m_cancelBinding;
+    private IColumnView m_okBinding;
+    private IColumnView m_cancelBinding;
 
     public DialogForm()
     {
@@ -43,12 +43,12 @@ public partial class DialogForm :
         DialogResult = DialogResult.Cancel;
 	}
 
-    public IActivatable GetOkBinding()
+    public IColumnView GetOkBinding()
     {
         return m_okBinding;
     }
 
-    public IActivatable GetCancelBinding()
+    public IColumnView GetCancelBinding()
     {
         return m_cancelBinding;
     }

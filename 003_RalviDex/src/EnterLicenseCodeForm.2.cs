@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 internal partial class EnterLicenseCodeForm : DialogForm, IAccessible, IFilterable
 {
-	public IActivatable Scope { get; private set; }
+	public IColumnView Scope { get; private set; }
 
 	public ITextBinding Origin { get; private set; }
 

@@ -16,8 +16,8 @@ class FormPresenter : WindowPresenterBase<ITableView, IFolderNode>, ICloseablePr
         ModelViewBinder2 documentBinder = new ModelViewBinder2();
         documentBinder.Bind(subject.DocumentBatch(), provider.GetDataViewer());
         this.Subject().AddStateChanged(new ResultHandler(this.OnStateChanged));
-        this.Provider().GetSaveBinding().AddDeactivatedHandler(new CommandHandler(this.OnSave));
-        this.Provider().GetLoadBinding().AddDeactivatedHandler(new CommandHandler(this.OnLoad));
+        this.Provider().GetSaveBinding().AddChangeHandler(new ValueChangedCallback(this.OnSave));
+        this.Provider().GetLoadBinding().AddChangeHandler(new ValueChangedCallback(this.OnLoad));
         BindingExtensions.BindTo(this.Subject().ExecuteCommand(), this.Provider().GetExecuteBinding());
         BindingExtensions2.BindTextEditor(this.Subject().Collection(), this.Provider().GetCollectionBinding());
         BindingExtensions2.BindBoolEditor(this.Subject().UseLimit(), this.Provider().GetUseLimitBinding());
@@ -78,12 +78,12 @@ class FormPresenter : WindowPresenterBase<ITableView, IFolderNode>, ICloseablePr
     {
     }
 
-    private void OnSave(IActivatable command)
+    private void OnSave(IColumnView command)
     {
         this.Subject().Save();
     }
 
-    private void OnLoad(IActivatable command)
+    private void OnLoad(IColumnView command)
     {
         this.Subject().Load();
     }

@@ -15,8 +15,8 @@ using System.Windows.Forms;
 /// </summary>
 class FunctionEditorForm : BaseChildForm, IFunctionEditView, IWidget
 {
-    private IActivatable applyCommand;
-    private IActivatable cancelCommand;
+    private IColumnView applyCommand;
+    private IColumnView cancelCommand;
     private ITextBinding nameBinding;
     private IScriptEditorBinding codeBinding;
 
@@ -63,22 +63,22 @@ class FunctionEditorForm : BaseChildForm, IFunctionEditView, IWidget
         return 350;
     }
 
-    public IActivatable ApplyCommand()
+    public IColumnView ApplyCommand()
     {
         return this.applyCommand;
     }
 
-    private void SetApplyCommand(IActivatable command)
+    private void SetApplyCommand(IColumnView command)
     {
         this.applyCommand = command;
     }
 
-    public IActivatable CancelCommand()
+    public IColumnView CancelCommand()
     {
         return this.cancelCommand;
     }
 
-    private void SetCancelCommand(IActivatable command)
+    private void SetCancelCommand(IColumnView command)
     {
         this.cancelCommand = command;
     }

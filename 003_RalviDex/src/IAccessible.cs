@@ -8,7 +8,7 @@ public interface IAccessible
 
 	void CancelForm();
 
-	IActivatable GetOkBinding();
+	IColumnView GetOkBinding();
 
-	IActivatable GetCancelBinding();
+	IColumnView GetCancelBinding();
 }

@@ -7,11 +7,11 @@ internal interface IBindable : IWidget {
     IControlBinding Main();
     IControlBinding Aside();
     IControlBinding FooterSection();
-    IActivatable First();
-    IActivatable Second();
-    IActivatable Third();
-    IActivatable Fourth();
-    IActivatable Fifth();
+    IColumnView First();
+    IColumnView Second();
+    IColumnView Third();
+    IColumnView Fourth();
+    IColumnView Fifth();
     void AddResolvedHandler(ResolvedHandler handler);
     void RemoveResolvedHandler(ResolvedHandler handler);
 }

@@ -23,15 +23,15 @@ internal interface IChartSeries : IWidget, IRecordSet
 
 	IBatchWriter DataEditor();
 
-	IActivatable AbortBinding();
+	IColumnView AbortBinding();
 
-	IActivatable ExplainMenuBinding();
+	IColumnView ExplainMenuBinding();
 
-	IActivatable QueryPlannerBinding();
+	IColumnView QueryPlannerBinding();
 
-	IActivatable ExecutionStatsBinding();
+	IColumnView ExecutionStatsBinding();
 
-	IActivatable AllPlansBinding();
+	IColumnView AllPlansBinding();
 
 	ICheckBinding SaveToFileBinding();
 

@@ -30,19 +30,19 @@ public interface IControlBinder
 
 	ITextBinding imethod_10(ButtonEdit edit, Control label);
 
-	IActivatable imethod_11(BarItem item);
+	IColumnView imethod_11(BarItem item);
 
-	IActivatable imethod_12(BarItem item, bool hideWhenDisabled);
+	IColumnView imethod_12(BarItem item, bool hideWhenDisabled);
 
-	IActivatable imethod_13(SimpleButton button);
+	IColumnView imethod_13(SimpleButton button);
 
-	IActivatable imethod_14(LinkLabel link);
+	IColumnView imethod_14(LinkLabel link);
 
-	IActivatable Bind(BarItem item);
+	IColumnView Bind(BarItem item);
 
-	IActivatable BindBarItem(BarItem item);
+	IColumnView BindBarItem(BarItem item);
 
-	IActivatable BindButton(SimpleButton button);
+	IColumnView BindButton(SimpleButton button);
 
 	ICheckBinding BindCheck(CheckEdit edit, Control label);
 
@@ -56,15 +56,15 @@ public interface IControlBinder
 
 	INumericBinding CreateAutoRefreshControl(SpinEdit edit, Control label);
 
-	IActivatable CreateBarButtonItemBinding(BarItem item);
+	IColumnView CreateBarButtonItemBinding(BarItem item);
 
-	IActivatable CreateButtonBinding(SimpleButton button);
+	IColumnView CreateButtonBinding(SimpleButton button);
 
 	ICheckBinding CreateCheckEditBinding(CheckEdit edit, Control label);
 
 	ITextBinding CreateControlBinding(TextEdit edit, Control label);
 
-	IActivatable CreateExceptionForm(SimpleButton button);
+	IColumnView CreateExceptionForm(SimpleButton button);
 
 	ITaggable CreateItemsControl(ComboBoxEdit edit, Control label);
 
@@ -72,13 +72,13 @@ public interface IControlBinder
 
 	ICheckBinding CreateLiveRefreshControl(CheckEdit edit, Control label);
 
-	IActivatable GetBarItem(BarItem item);
+	IColumnView GetBarItem(BarItem item);
 
 	ICheckBinding GetCheckBinding(CheckEdit edit, Control label);
 
 	ITextBinding GetTextBinding(TextEdit edit, Control label);
 
-	IActivatable GetViewProperties(BarItem item);
+	IColumnView GetViewProperties(BarItem item);
 
 	ITextBinding RegisterEdit(TextEdit edit, Control label);
 
@@ -86,7 +86,7 @@ public interface IControlBinder
 
 	ITaggable SetComboBoxControlHandler(ComboBoxEdit edit, Control label);
 
-	IActivatable SetCommandHandler(BarItem item);
+	IColumnView SetCommandHandler(BarItem item);
 
 	ITextBinding SetFileControlHandler(TextEdit edit, Control label);
 

@@ -1,7 +1,7 @@
 /// <summary>
 /// A control that only shows a text (a label). The flags are taken in order: enabled, visible, read-only.
 /// </summary>
-public interface IControlBinding : IBarCommand
+public interface IControlBinding : IPageFlags
 {
 	void SetLabel(string text);
 

@@ -12,11 +12,11 @@ internal interface IDialogForm : IWidget
 
     void RenameFile(string name);
 
-    IActivatable Toolbar { get; }
+    IColumnView Toolbar { get; }
 
-    IActivatable StatusBar { get; }
+    IColumnView StatusBar { get; }
 
-    IActivatable Menu { get; }
+    IColumnView Menu { get; }
 
     ITextBinding Explorer { get; }
 

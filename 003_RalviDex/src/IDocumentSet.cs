@@ -10,9 +10,9 @@ internal interface IDocumentSet : IWidget
 
 	void SetRecentFilters(IEnumerable<string> filters);
 
-	IActivatable GetRefreshButton();
+	IColumnView GetRefreshButton();
 
-	IActivatable GetKillButton();
+	IColumnView GetKillButton();
 
 	/// <summary>
 	/// Focus is tracked by operation id rather than row index, so it can be restored after the list
@@ -36,11 +36,11 @@ internal interface IDocumentSet : IWidget
 
 	ITextBinding GetFilterEditor();
 
-	IActivatable GetApplyFilterButton();
+	IColumnView GetApplyFilterButton();
 
-	IActivatable GetDiscardFilterButton();
+	IColumnView GetDiscardFilterButton();
 
-	IActivatable GetOptionsButton();
+	IColumnView GetOptionsButton();
 
 	bool IsFilterPanelVisible();
 

@@ -13,10 +13,10 @@ internal interface IEditableRange : IWidget {
     /// Merge takes ItemInfo2 entries rather than plain names.
     /// </summary>
     void Merge(System.Collections.Generic.IEnumerable<ItemInfo2> items);
-    IActivatable Start();
-    IActivatable Finish();
-    IActivatable Cursor();
-    IActivatable Anchor();
+    IColumnView Start();
+    IColumnView Finish();
+    IColumnView Cursor();
+    IColumnView Anchor();
     ICheckBinding Head();
     ICheckBinding Tail();
     /// <summary>

@@ -52,7 +52,7 @@ internal interface IEditorSession : IAccessible
 
     ITextBinding Header { get; }
 
-    IActivatable Menu { get; }
+    IColumnView Menu { get; }
 
     INumericBinding Gadgets { get; }
 
@@ -60,9 +60,9 @@ internal interface IEditorSession : IAccessible
 
     ITextBinding Scrollbar { get; }
 
-    IActivatable Submenu { get; }
+    IColumnView Submenu { get; }
 
-    IActivatable ContextMenu { get; }
+    IColumnView ContextMenu { get; }
 
     ICheckBinding Notifications { get; }
 
@@ -86,17 +86,17 @@ internal interface IEditorSession : IAccessible
 
     IAutoComplete Completion { get; }
 
-    IActivatable Toolstrip { get; }
+    IColumnView Toolstrip { get; }
 
-    IActivatable Navigator { get; }
+    IColumnView Navigator { get; }
 
-    IActivatable Tree { get; }
+    IColumnView Tree { get; }
 
     int Version { get; set; }
 
-    IActivatable Navbar { get; }
+    IColumnView Navbar { get; }
 
-    IActivatable Breadcrumbs { get; }
+    IColumnView Breadcrumbs { get; }
 
     event FoldChangedHandler FoldChanged;
 

@@ -10,7 +10,7 @@ internal interface IFileActions : IWidget
 
     void AppendLog(string text, bool isError);
 
-    IActivatable GetStartCommand();
+    IColumnView GetStartCommand();
 
-    IActivatable GetCloseCommand();
+    IColumnView GetCloseCommand();
 }

@@ -3,6 +3,6 @@
 /// </summary>
 internal interface IFilterable : IAccessible {
     void Filter(string text);
-    IActivatable Scope();
+    IColumnView Scope();
     ITextBinding Origin();
 }

@@ -14,11 +14,11 @@ internal interface IFolderNode : IWidget
 
 	void ShowLogResult(string result);
 
-	IActivatable GetExecuteBinding();
+	IColumnView GetExecuteBinding();
 
-	IActivatable GetLoadBinding();
+	IColumnView GetLoadBinding();
 
-	IActivatable GetSaveBinding();
+	IColumnView GetSaveBinding();
 
 	ITaggable GetCollectionBinding();
 

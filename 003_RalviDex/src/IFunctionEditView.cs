@@ -4,9 +4,9 @@
 /// </summary>
 internal interface IFunctionEditView : IWidget
 {
-	IActivatable ApplyCommand();
+	IColumnView ApplyCommand();
 
-	IActivatable CancelCommand();
+	IColumnView CancelCommand();
 
 	ITextBinding NameBinding();
 

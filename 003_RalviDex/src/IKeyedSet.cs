@@ -9,11 +9,11 @@ internal interface IKeyedSet : IWidget
 
 	void SetUserName(string userName);
 
-	IActivatable ApplyItem();
+	IColumnView ApplyItem();
 
-	IActivatable CancelItem();
+	IColumnView CancelItem();
 
-	IActivatable ShowCommandItem();
+	IColumnView ShowCommandItem();
 
 	ITextBinding NameBinding();
 

@@ -3,5 +3,5 @@
 /// </summary>
 internal interface ILocator : IAccessible {
     void Locate(string text);
-    IActivatable Target();
+    IColumnView Target();
 }

@@ -52,8 +52,8 @@ internal interface IPaneLayout : IAccessible
 	/// Tab and Tip are activatable bindings.
 	/// </summary>
 	[SpecialName]
-	IActivatable Tab();
+	IColumnView Tab();
 
 	[SpecialName]
-	IActivatable Tip();
+	IColumnView Tip();
 }

@@ -37,16 +37,16 @@ internal interface IPanelContent : IWidget
 	void InsertItem(int index, CsvFieldDefinition field);
 
 	[SpecialName]
-	IActivatable Leading();
+	IColumnView Leading();
 
 	[SpecialName]
-	IActivatable Trailing();
+	IColumnView Trailing();
 
 	[SpecialName]
-	IActivatable Center();
+	IColumnView Center();
 
 	[SpecialName]
-	IActivatable Spacer();
+	IColumnView Spacer();
 
 	/// <summary>
 	/// Mode pairs a read and a write of FileKind.

@@ -19,15 +19,15 @@ internal interface IRecordDocument : IWidget
 
 	void ShowError(string message);
 
-	IActivatable GetSaveButton();
+	IColumnView GetSaveButton();
 
-	IActivatable GetCancelButton();
+	IColumnView GetCancelButton();
 
-	IActivatable GetPreviousButton();
+	IColumnView GetPreviousButton();
 
-	IActivatable GetNextButton();
+	IColumnView GetNextButton();
 
-	IActivatable GetRefreshButton();
+	IColumnView GetRefreshButton();
 
 	ITaggable GetFormatBinding();
 

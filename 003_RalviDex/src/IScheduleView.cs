@@ -115,10 +115,10 @@ internal interface IScheduleView : IAccessible, IBindableView
 	/// Grade and Rank are activatable bindings.
 	/// </summary>
 	[SpecialName]
-	IActivatable Grade();
+	IColumnView Grade();
 
 	[SpecialName]
-	IActivatable Rank();
+	IColumnView Rank();
 
 	/// <summary>
 	/// Token pairs a read with a write.

@@ -3,7 +3,7 @@
 /// </summary>
 internal interface ISettingsHost : IAccessible
 {
-	IActivatable GetCommandBinding();
+	IColumnView GetCommandBinding();
 
 	ITextBinding GetViewNameBinding();
 

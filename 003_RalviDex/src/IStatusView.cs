@@ -2,11 +2,11 @@ using MongoDB.Bson;
 
 internal interface IStatusView : IWidget
 {
-    IActivatable Outline { get; }
+    IColumnView Outline { get; }
 
-    IActivatable Sections { get; }
+    IColumnView Sections { get; }
 
-    IActivatable Summary { get; }
+    IColumnView Summary { get; }
 
     void SetWrap(bool wrap);
 

@@ -1,6 +1,6 @@
 /// <summary>
 /// Text command value that also accepts a sequence of tags.
 /// </summary>
-public interface ITaggable : IValueChangedArgs<string>, ITextBinding, IBarCommand {
+public interface ITaggable : IValueChangedArgs<string>, ITextBinding, IPageFlags {
     void imethod_13(System.Collections.Generic.IEnumerable<string> tags);
 }

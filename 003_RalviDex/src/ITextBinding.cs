@@ -2,7 +2,7 @@
 /// A text editor bound to a value. SetVisible, SetReadOnly and SetRequired take the value's three flags in order
 /// (enabled, visible, read-only); Refresh focuses the editor.
 /// </summary>
-public interface ITextBinding : IValueChangedArgs<string>, IBarCommand
+public interface ITextBinding : IValueChangedArgs<string>, IPageFlags
 {
 	string Value { get; set; }
 

@@ -26,10 +26,10 @@ internal interface IViewController {
     /// <summary>
     /// The panels are activatable commands and the ranges are taggable text values.
     /// </summary>
-    IActivatable PrimaryPanel();
-    IActivatable SecondaryPanel();
-    IActivatable TertiaryPanel();
-    IActivatable QuaternaryPanel();
+    IColumnView PrimaryPanel();
+    IColumnView SecondaryPanel();
+    IColumnView TertiaryPanel();
+    IColumnView QuaternaryPanel();
     ICommittable Summary();
     ICheckBinding Detail();
     ICheckBinding Extra();
@@ -55,7 +55,7 @@ internal interface IViewController {
     ITaggable Tooltip();
     ITaggable Hint();
     ITextBinding Source();
-    IActivatable Target();
+    IColumnView Target();
     /// <summary>
     /// Selection, sorting and searching each have their own delegate type and paired add/remove.
     /// </summary>

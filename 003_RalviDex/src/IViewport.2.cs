@@ -5,6 +5,6 @@ internal interface IViewport : IAccessible {
     void Push(string name);
     void Pop(string name);
     void Resize(int width, int height);
-    IActivatable Viewport();
-    IActivatable Canvas();
+    IColumnView Viewport();
+    IColumnView Canvas();
 }

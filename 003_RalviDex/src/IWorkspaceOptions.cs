@@ -21,7 +21,7 @@ internal interface IWorkspaceOptions : IWidget
 
 	void SetViewMode(DisplayMode viewMode);
 
-	IActivatable GetRunButton();
+	IColumnView GetRunButton();
 
 	ITextBinding GetQueryEditor();
 
@@ -35,11 +35,11 @@ internal interface IWorkspaceOptions : IWidget
 
 	INumericBinding GetPageSizeBinding();
 
-	IActivatable GetFirstPageButton();
+	IColumnView GetFirstPageButton();
 
-	IActivatable GetPreviousPageButton();
+	IColumnView GetPreviousPageButton();
 
-	IActivatable GetNextPageButton();
+	IColumnView GetNextPageButton();
 
 	IControlBinding GetPageNumberBinding();
 
@@ -49,15 +49,15 @@ internal interface IWorkspaceOptions : IWidget
 
 	ITextBinding GetStatusEditor();
 
-	IActivatable GetLastPageButton();
+	IColumnView GetLastPageButton();
 
-	IActivatable GetExportButton();
+	IColumnView GetExportButton();
 
 	IControlBinding GetCountBinding();
 
-	IActivatable GetImportButton();
+	IColumnView GetImportButton();
 
-	IActivatable GetClearButton();
+	IColumnView GetClearButton();
 
 	/// <summary>
 	/// The current page here is whatever the view displays, which the presenter keeps in step with

@@ -16,10 +16,10 @@ using DevExpress.XtraTreeList.Data;
 
 			internal class ImportFileForm : BaseChildForm, IPanelContent, IWidget
 		{
-			private readonly IActivatable executeCommand;
-			private readonly IActivatable abortCommand;
-			private readonly IActivatable prevCommand;
-			private readonly IActivatable nextCommand;
+			private readonly IColumnView executeCommand;
+			private readonly IColumnView abortCommand;
+			private readonly IColumnView prevCommand;
+			private readonly IColumnView nextCommand;
 			private readonly ITextBinding fileNameBinding;
 			private readonly ITaggable fieldDelimiterBinding;
 			private readonly ITaggable csvEncodingBinding;
@@ -372,19 +372,19 @@ private LabelControl laJsonFileEncoding;
 	// than only when the cell loses focus.
 	this.tlCsvCollectonFields.PostEditor();
 }
-	public IActivatable Leading()
+	public IColumnView Leading()
 {
 	return this.executeCommand;
 }
-	public IActivatable Trailing()
+	public IColumnView Trailing()
 {
 	return this.abortCommand;
 }
-	public IActivatable Center()
+	public IColumnView Center()
 {
 	return this.prevCommand;
 }
-	public IActivatable Spacer()
+	public IColumnView Spacer()
 {
 	return this.nextCommand;
 }

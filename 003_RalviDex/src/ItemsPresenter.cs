@@ -16,11 +16,11 @@ class ItemsPresenter : WindowPresenterBase<IFileEntry, IRecordDocument>, IClosea
         this.Provider().AddViewEvent(new ViewEventHandler(this.OnViewEvent));
         // The command handlers are registered on deactivation, so each action runs when the
         // command is released.
-        this.Provider().RefreshCommand().AddDeactivatedHandler(new CommandHandler(this.OnRefresh));
-        this.Provider().StartCommand().AddDeactivatedHandler(new CommandHandler(this.OnStart));
-        this.Provider().PauseCommand().AddDeactivatedHandler(new CommandHandler(this.OnPause));
-        this.Provider().ResumeCommand().AddDeactivatedHandler(new CommandHandler(this.OnResume));
-        this.Provider().StopCommand().AddDeactivatedHandler(new CommandHandler(this.OnStop));
+        this.Provider().RefreshCommand().AddDeactivatedHandler(new ValueChangedCallback(this.OnRefresh));
+        this.Provider().StartCommand().AddDeactivatedHandler(new ValueChangedCallback(this.OnStart));
+        this.Provider().PauseCommand().AddDeactivatedHandler(new ValueChangedCallback(this.OnPause));
+        this.Provider().ResumeCommand().AddDeactivatedHandler(new ValueChangedCallback(this.OnResume));
+        this.Provider().StopCommand().AddDeactivatedHandler(new ValueChangedCallback(this.OnStop));
         this.Provider().FilterEditor().AddValueChanged(new ValueChangedHandler2<string>(this.OnFilterChanged));
     }
 
@@ -165,27 +165,27 @@ class ItemsPresenter : WindowPresenterBase<IFileEntry, IRecordDocument>, IClosea
     {
     }
 
-    private void OnRefresh(IActivatable command)
+    private void OnRefresh(IColumnView command)
     {
         this.Subject().Refresh();
     }
 
-    private void OnStart(IActivatable command)
+    private void OnStart(IColumnView command)
     {
         this.Subject().Start();
     }
 
-    private void OnPause(IActivatable command)
+    private void OnPause(IColumnView command)
     {
         this.Subject().Pause();
     }
 
-    private void OnResume(IActivatable command)
+    private void OnResume(IColumnView command)
     {
         this.Subject().Resume();
     }
 
-    private void OnStop(IActivatable command)
+    private void OnStop(IColumnView command)
     {
         this.Subject().Stop();
     }

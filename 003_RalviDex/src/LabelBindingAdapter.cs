@@ -21,25 +21,30 @@ public class LabelBindingAdapter : IControlBinding
 
 	public void Refresh() { control.Focus2(); }
 
-	public void imethod_0() { control.Focus2(); }
+	public void Reset() { control.Focus2(); }
 
-	public string imethod_1() { return control.Text; }
+	public string GetName() { return control.Text; }
 
-	public void imethod_2(string text) { control.Text = text; }
+	public void SetName(string text) { control.Text = text; }
 
-	public bool imethod_3() { return control.Enabled; }
+	public bool IsEnabled() { return control.Enabled; }
 
-	public void imethod_4(bool enabled) { control.Enabled = enabled; }
+	public void SetEnabled(bool enabled) { control.Enabled = enabled; }
 
-	public bool imethod_5() { return control.Visible; }
+	public bool IsHidden() { return control.Visible; }
 
-	public void imethod_6(bool visible) { control.Visible = visible; }
+	public void SetHidden(bool visible) { control.Visible = visible; }
 
-	public bool imethod_7() { return control.ReadOnly; }
+	public bool IsLocked() { return control.ReadOnly; }
 
-	public void imethod_8(bool readOnly) { control.ReadOnly = readOnly; }
+	public void SetLocked(bool readOnly) { control.ReadOnly = readOnly; }
 
-	public void imethod_9(NotifiedHandler handler) { control.StateChanged += handler; }
+	private VisibilityChangedHandler visibilityChanged;
 
-	public void imethod_10(NotifiedHandler handler) { control.StateChanged -= handler; }
+	// The control reports its state with a sender; handlers get this binding.
+	public void AddHandler(VisibilityChangedHandler handler) { control.StateChanged -= OnStateChanged; control.StateChanged += OnStateChanged; visibilityChanged += handler; }
+
+	public void RemoveHandler(VisibilityChangedHandler handler) { visibilityChanged -= handler; }
+
+	private void OnStateChanged(object sender) { visibilityChanged?.Invoke(this); }
 }

@@ -72,7 +72,7 @@ internal class MainPresenter : PresenterBase2<IGridControl, IViewController>, IP
       this.Subject().AddCommitted(new Delegate152(this.OnCommitted));
       this.Provider().AddSelectionHandler(new SelectionHandler2(this.OnSelectionChanged));
       this.Provider().Summary().AddCommittedHandler(new SummaryCommittedHandler(this.OnSummaryCommitted));
-      this.Provider().TertiaryPanel().AddDeactivatedHandler(new CommandHandler(this.OnTertiaryDeactivated));
+      this.Provider().TertiaryPanel().AddChangeHandler(new ValueChangedCallback(this.OnTertiaryDeactivated));
    }
 
    /// <summary>
@@ -199,7 +199,7 @@ internal class MainPresenter : PresenterBase2<IGridControl, IViewController>, IP
       this.Subject().Clear();
    }
 
-   private void OnTertiaryDeactivated(IActivatable sender)
+   private void OnTertiaryDeactivated(IColumnView sender)
    {
       this.ApplySortMode();
    }

@@ -12,11 +12,11 @@ internal partial class MapReduceEditorForm : BaseChildForm, IFolderNode, IWidget
 {
 	private readonly DataViewerControl _dataViewer;
 
-	private IActivatable _executeBinding;
+	private IColumnView _executeBinding;
 
-	private IActivatable _loadBinding;
+	private IColumnView _loadBinding;
 
-	private IActivatable _saveBinding;
+	private IColumnView _saveBinding;
 
 	private ITaggable _collectionBinding;
 
@@ -138,30 +138,30 @@ internal partial class MapReduceEditorForm : BaseChildForm, IFolderNode, IWidget
 		return ImageResources2.GetMapReduceIcon();
 	}
 
-	public IActivatable GetExecuteBinding()
+	public IColumnView GetExecuteBinding()
 	{
 		return this._executeBinding;
 	}
 
-	private void SetExecuteBinding(IActivatable binding)
+	private void SetExecuteBinding(IColumnView binding)
 	{
 		this._executeBinding = binding;
 	}
-	public IActivatable GetLoadBinding()
+	public IColumnView GetLoadBinding()
 	{
 		return this._loadBinding;
 	}
 
-	private void SetLoadBinding(IActivatable binding)
+	private void SetLoadBinding(IColumnView binding)
 	{
 		this._loadBinding = binding;
 	}
-	public IActivatable GetSaveBinding()
+	public IColumnView GetSaveBinding()
 	{
 		return this._saveBinding;
 	}
 
-	private void SetSaveBinding(IActivatable binding)
+	private void SetSaveBinding(IColumnView binding)
 	{
 		this._saveBinding = binding;
 	}

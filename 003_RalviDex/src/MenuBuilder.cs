@@ -32,19 +32,19 @@ public class MenuBuilder : IControlBinder
 
 	public ITextBinding imethod_10(ButtonEdit edit, Control label) { return new TextBindingAdapter(factory.CreateButtonEdit(edit, label as LabelControl)); }
 
-	public IActivatable imethod_11(BarItem item) { return new CommandBindingAdapter(factory.CreateBarItem(item)); }
+	public IColumnView imethod_11(BarItem item) { return new CommandBindingAdapter(factory.CreateBarItem(item)); }
 
-	public IActivatable imethod_12(BarItem item, bool hideWhenDisabled) { return new CommandBindingAdapter(factory.CreateBarItemWithState(item, hideWhenDisabled)); }
+	public IColumnView imethod_12(BarItem item, bool hideWhenDisabled) { return new CommandBindingAdapter(factory.CreateBarItemWithState(item, hideWhenDisabled)); }
 
-	public IActivatable imethod_13(SimpleButton button) { return new CommandBindingAdapter(factory.CreateSimpleButton(button)); }
+	public IColumnView imethod_13(SimpleButton button) { return new CommandBindingAdapter(factory.CreateSimpleButton(button)); }
 
-	public IActivatable imethod_14(LinkLabel link) { return new CommandBindingAdapter(factory.CreateLinkLabel(link)); }
+	public IColumnView imethod_14(LinkLabel link) { return new CommandBindingAdapter(factory.CreateLinkLabel(link)); }
 
-	public IActivatable Bind(BarItem item) { return imethod_11(item); }
+	public IColumnView Bind(BarItem item) { return imethod_11(item); }
 
-	public IActivatable BindBarItem(BarItem item) { return imethod_11(item); }
+	public IColumnView BindBarItem(BarItem item) { return imethod_11(item); }
 
-	public IActivatable BindButton(SimpleButton button) { return imethod_13(button); }
+	public IColumnView BindButton(SimpleButton button) { return imethod_13(button); }
 
 	public ICheckBinding BindCheck(CheckEdit edit, Control label) { return imethod_7(edit, label); }
 
@@ -58,15 +58,15 @@ public class MenuBuilder : IControlBinder
 
 	public INumericBinding CreateAutoRefreshControl(SpinEdit edit, Control label) { return imethod_4(edit, label); }
 
-	public IActivatable CreateBarButtonItemBinding(BarItem item) { return imethod_11(item); }
+	public IColumnView CreateBarButtonItemBinding(BarItem item) { return imethod_11(item); }
 
-	public IActivatable CreateButtonBinding(SimpleButton button) { return imethod_13(button); }
+	public IColumnView CreateButtonBinding(SimpleButton button) { return imethod_13(button); }
 
 	public ICheckBinding CreateCheckEditBinding(CheckEdit edit, Control label) { return imethod_7(edit, label); }
 
 	public ITextBinding CreateControlBinding(TextEdit edit, Control label) { return imethod_1(edit, label); }
 
-	public IActivatable CreateExceptionForm(SimpleButton button) { return imethod_13(button); }
+	public IColumnView CreateExceptionForm(SimpleButton button) { return imethod_13(button); }
 
 	public ITaggable CreateItemsControl(ComboBoxEdit edit, Control label) { return imethod_5(edit, label); }
 
@@ -74,13 +74,13 @@ public class MenuBuilder : IControlBinder
 
 	public ICheckBinding CreateLiveRefreshControl(CheckEdit edit, Control label) { return imethod_7(edit, label); }
 
-	public IActivatable GetBarItem(BarItem item) { return imethod_11(item); }
+	public IColumnView GetBarItem(BarItem item) { return imethod_11(item); }
 
 	public ICheckBinding GetCheckBinding(CheckEdit edit, Control label) { return imethod_7(edit, label); }
 
 	public ITextBinding GetTextBinding(TextEdit edit, Control label) { return imethod_1(edit, label); }
 
-	public IActivatable GetViewProperties(BarItem item) { return imethod_11(item); }
+	public IColumnView GetViewProperties(BarItem item) { return imethod_11(item); }
 
 	public ITextBinding RegisterEdit(TextEdit edit, Control label) { return imethod_1(edit, label); }
 
@@ -88,7 +88,7 @@ public class MenuBuilder : IControlBinder
 
 	public ITaggable SetComboBoxControlHandler(ComboBoxEdit edit, Control label) { return imethod_5(edit, label); }
 
-	public IActivatable SetCommandHandler(BarItem item) { return imethod_11(item); }
+	public IColumnView SetCommandHandler(BarItem item) { return imethod_11(item); }
 
 	public ITextBinding SetFileControlHandler(TextEdit edit, Control label) { return imethod_1(edit, label); }
 

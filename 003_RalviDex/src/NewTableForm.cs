@@ -24,7 +24,7 @@ internal partial class NewTableForm : DialogForm, IPanelLayout, IAccessible
 
 	private readonly ITaggable validationActionBinding;
 
-	private readonly IActivatable showCommandButton;
+	private readonly IColumnView showCommandButton;
 
 	private readonly ICollationEditor collationEditor;
 
@@ -192,7 +192,7 @@ internal partial class NewTableForm : DialogForm, IPanelLayout, IAccessible
 		return this.validationActionBinding;
 	}
 
-	public IActivatable GetContentPanel()
+	public IColumnView GetContentPanel()
 	{
 		return this.showCommandButton;
 	}

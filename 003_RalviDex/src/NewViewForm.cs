@@ -13,7 +13,7 @@ using DevExpress.XtraTab;
 /// </summary>
 internal class NewViewForm : DialogForm, ISettingsHost, IAccessible
 {
-	private readonly IActivatable showCommandBinding;
+	private readonly IColumnView showCommandBinding;
 	private readonly ITextBinding viewNameBinding;
 	private readonly IScriptEditorBinding pipelineBinding;
 	private readonly ITaggable sourceCollectionBinding;
@@ -61,7 +61,7 @@ internal class NewViewForm : DialogForm, ISettingsHost, IAccessible
 	}
 
 	[SpecialName]
-	public IActivatable GetCommandBinding()
+	public IColumnView GetCommandBinding()
 	{
 		return this.showCommandBinding;
 	}

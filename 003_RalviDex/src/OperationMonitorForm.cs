@@ -12,8 +12,8 @@ using DevExpress.XtraTreeList.Nodes;
 
 internal class OperationMonitorForm : BaseChildForm, IDocumentSet, IWidget
 {
-    private readonly IActivatable _bRefresh;
-    private readonly IActivatable _bKillOperation;
+    private readonly IColumnView _bRefresh;
+    private readonly IColumnView _bKillOperation;
     private readonly ITextBinding _edMessage;
     private readonly ITextBinding _edDocument;
     private readonly ITextBinding _edLocks;
@@ -21,9 +21,9 @@ internal class OperationMonitorForm : BaseChildForm, IDocumentSet, IWidget
     private readonly ICheckBinding _edShowOwnOnly;
     private readonly ICheckBinding _edShowActiveOnly;
     private readonly ITextBinding _edFilter;
-    private readonly IActivatable _bApplyFilter;
-    private readonly IActivatable _bDiscardFilter;
-    private readonly IActivatable _bOptions;
+    private readonly IColumnView _bApplyFilter;
+    private readonly IColumnView _bDiscardFilter;
+    private readonly IColumnView _bOptions;
 
     private FocusedNodeChangedHandler OnSelectedChanged;
     private RecentFilterSelectedHandler OnCopyRecentFilter;
@@ -287,12 +287,12 @@ internal class OperationMonitorForm : BaseChildForm, IDocumentSet, IWidget
         
     #region IDocumentSet Members
 
-    public IActivatable GetRefreshButton()
+    public IColumnView GetRefreshButton()
     {
         return _bRefresh;
     }
 
-    public IActivatable GetKillButton()
+    public IColumnView GetKillButton()
     {
         return _bKillOperation;
     }
@@ -370,17 +370,17 @@ internal class OperationMonitorForm : BaseChildForm, IDocumentSet, IWidget
         return _edFilter;
     }
 
-    public IActivatable GetApplyFilterButton()
+    public IColumnView GetApplyFilterButton()
     {
         return _bApplyFilter;
     }
 
-    public IActivatable GetDiscardFilterButton()
+    public IColumnView GetDiscardFilterButton()
     {
         return _bDiscardFilter;
     }
 
-    public IActivatable GetOptionsButton()
+    public IColumnView GetOptionsButton()
     {
         return _bOptions;
     }

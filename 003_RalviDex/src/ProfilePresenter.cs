@@ -14,13 +14,13 @@ internal class ProfilePresenter : PresenterBase<ILabelledControl, ISectionedView
    {
       // Caption is used twice, once to select the matching section and once as the header text.
       Provider().Select(Subject().Caption());
-      Provider().Header().imethod_2(Subject().Caption());
-      Provider().Footer().imethod_2(Subject().Label());
-      Provider().Body().imethod_2(Subject().Placeholder());
-      Provider().Sidebar().imethod_2(Subject().Tooltip());
-      Provider().Toolbar().imethod_2(Subject().Prefix());
-      Provider().Menu().imethod_2(Subject().Suffix());
-      Provider().Panel().imethod_2(Subject().Template());
-      Provider().Overlay().imethod_2(Subject().Watermark());
+      Provider().Header().SetName(Subject().Caption());
+      Provider().Footer().SetName(Subject().Label());
+      Provider().Body().SetName(Subject().Placeholder());
+      Provider().Sidebar().SetName(Subject().Tooltip());
+      Provider().Toolbar().SetName(Subject().Prefix());
+      Provider().Menu().SetName(Subject().Suffix());
+      Provider().Panel().SetName(Subject().Template());
+      Provider().Overlay().SetName(Subject().Watermark());
    }
 }

@@ -275,8 +275,8 @@ internal interface IChangeNotifier : IRequestPipeline
 internal interface IColumnCollection : IAccessible
 {
     void SetFlag(bool value);
-    IActivatable GetPrimaryColumn();
-    IActivatable GetSecondaryColumn();
+    IColumnView GetPrimaryColumn();
+    IColumnView GetSecondaryColumn();
     ITextBinding GetNameColumn();
     ICheckBinding GetFirstColumn();
     ICheckBinding GetSecondColumn();
@@ -330,7 +330,7 @@ internal interface IPanelLayout : IAccessible
     IScriptEditorBinding GetBottomBorder();
     ITaggable GetHorizontalSpacing();
     ITaggable GetVerticalSpacing();
-    IActivatable GetContentPanel();
+    IColumnView GetContentPanel();
     ICollationEditor GetStatusPanel();
 }
 
@@ -430,28 +430,28 @@ internal interface ITreeModel : IWidget
     void SetEntryState(ItemState state);
     ItemInfo GetCurrentEntry();
     void SetCurrentEntry(ItemInfo entry);
-    IActivatable GetRootNode();
+    IColumnView GetRootNode();
     ITextBinding GetParentNode();
-    IActivatable GetChildNode();
-    IActivatable GetSiblingNode();
-    IActivatable GetLeafNode();
-    IActivatable GetBranchNode();
-    IActivatable GetExpandedNode();
+    IColumnView GetChildNode();
+    IColumnView GetSiblingNode();
+    IColumnView GetLeafNode();
+    IColumnView GetBranchNode();
+    IColumnView GetExpandedNode();
     INumericBinding GetNodeIndex();
-    IActivatable GetNodeView();
-    IActivatable GetNodeFilter();
-    IActivatable GetNodeSorter();
-    IActivatable GetNodeGroup();
-    IActivatable GetNodeSelection();
-    IActivatable GetNodeMarker();
+    IColumnView GetNodeView();
+    IColumnView GetNodeFilter();
+    IColumnView GetNodeSorter();
+    IColumnView GetNodeGroup();
+    IColumnView GetNodeSelection();
+    IColumnView GetNodeMarker();
     IControlBinding GetNodeTemplate();
     ITextBinding GetNodeHost();
     ITextBinding GetNodeOwner();
     ITextBinding GetNodeParent();
-    IActivatable GetNodeChildren();
-    IActivatable GetNodeSiblings();
+    IColumnView GetNodeChildren();
+    IColumnView GetNodeSiblings();
     IControlBinding GetNodeHierarchy();
-    IActivatable GetNodeLabel();
+    IColumnView GetNodeLabel();
     IScriptEditorBinding GetNodeDepth();
     ITaggable GetNodeBadge();
     ITaggable GetNodeIcon();
@@ -461,7 +461,7 @@ internal interface ITreeModel : IWidget
     void SetNodeCount(int count);
     bool GetNodeExpanded();
     void SetNodeExpanded(bool expanded);
-    IActivatable GetNodeSource();
+    IColumnView GetNodeSource();
     IDocumentWriter GetNodeFactory();
     IBatchWriter GetNodeResolver();
     void AddNodeHandler(NodeHandler handler);
@@ -490,7 +490,7 @@ internal interface IPageSource
 
 internal interface IToolbarState : IAccessible
 {
-    IActivatable GetButtons();
+    IColumnView GetButtons();
     void SetButtonState(string name, bool state);
     void SetButtonVisible(string name, bool visible);
 }
@@ -539,8 +539,8 @@ internal interface IListModel : IWidget
     void SetRecords(IEnumerable<RowInfo> records);
     IEnumerable<string> GetNames();
     void SetNameList(IEnumerable<string> names);
-    IActivatable GetPrimaryList();
-    IActivatable GetSecondaryList();
+    IColumnView GetPrimaryList();
+    IColumnView GetSecondaryList();
     ITaggable GetFirstRange();
     ITaggable GetSecondRange();
     ICheckBinding GetCursor();

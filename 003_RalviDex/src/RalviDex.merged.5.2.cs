@@ -15,7 +15,7 @@ using MongoDB.Bson;
 #pragma warning disable 1591
 
 public class DataViewerControl : UserControl, IDocumentWriter {
-    private IActivatable target;
+    private IColumnView target;
     private int documentIndex;
     private List<BsonDocument> documents;
     private ViewMode viewMode;
@@ -94,7 +94,7 @@ public class DataViewerControl : UserControl, IDocumentWriter {
         ShowView();
     }
 
-    public IActivatable Target {
+    public IColumnView Target {
         get { return target; }
         private set { target = value; }
     }

@@ -8,7 +8,7 @@ using MongoDB.Bson;
 /// </summary>
 internal class RecordEditPresenter : WindowPresenterBase2<IDocumentTab, IConnectionEditor>, ILoadablePresenter<IDocumentTab, IConnectionEditor>, IPairSource<IDocumentTab, IConnectionEditor>, IDocumentTabFactory {
 	public RecordEditPresenter( IDocumentTab model,  IConnectionEditor view,  IBindingSource bindingSource) : base(model, view, bindingSource) {
-		this.First.AddCommandHandler(new CommandHandler(this.OnCommand));
+		this.First.AddCommandHandler(new ValueChangedCallback(this.OnCommand));
 		this.Second.Connected += new ActionRequestedHandler(this.OnConnected);
 		this.Second.Options.AddEditValidatedHandler(new ActionHandler2(this.OnOptionsValidated));
 		this.Second.Host.AddEditValidatedHandler(new ActionHandler2(this.OnHostValidated));

@@ -4,9 +4,9 @@ using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
 
 internal class RoleEditorForm: BaseChildForm, IDialogForm, IWidget {
-	IActivatable								_BbApply;
-	IActivatable								_BbCancel;
-	readonly IActivatable						_BbShowCommand;
+	IColumnView								_BbApply;
+	IColumnView								_BbCancel;
+	readonly IColumnView						_BbShowCommand;
 	ITextBinding								_EdName;
 	ITextBinding								_EdWOption;
 	ICheckBinding								_EdJOption;
@@ -292,17 +292,17 @@ internal class RoleEditorForm: BaseChildForm, IDialogForm, IWidget {
 		_SelectCurrentDb				= current;
 	}
 
-	public IActivatable ApplyCommand {
+	public IColumnView ApplyCommand {
 		get { return _BbApply; }
 		private set { _BbApply = value; }
 	}
 
-	public IActivatable CancelCommand {
+	public IColumnView CancelCommand {
 		get { return _BbCancel; }
 		private set { _BbCancel = value; }
 	}
 
-	public IActivatable ShowCommand {
+	public IColumnView ShowCommand {
 		get { return _BbShowCommand; }
 	}
 

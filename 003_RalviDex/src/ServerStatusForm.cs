@@ -18,9 +18,9 @@ using MongoDB.Bson;
 class ServerStatusForm : BaseChildForm, IStatusView, IWidget 
 {
     readonly IControlBinder viewControlFactory;
-    IActivatable refreshAction = null;
-    IActivatable exportAction  = null;
-    IActivatable copyAction    = null;
+    IColumnView refreshAction = null;
+    IColumnView exportAction  = null;
+    IColumnView copyAction    = null;
     event DetailsChangedHandler OnPageSelectionChanged;
     bool changingState = false;
 
@@ -162,19 +162,19 @@ class ServerStatusForm : BaseChildForm, IStatusView, IWidget
 
     #endregion
 
-    public IActivatable RefreshAction
+    public IColumnView RefreshAction
     {
         get { return refreshAction; }
         private set { refreshAction = value; }
     }
 
-    public IActivatable ExportAction 
+    public IColumnView ExportAction 
     {
         get { return exportAction; }
         private set { exportAction = value; }
     }
     
-    public IActivatable CopyAction 
+    public IColumnView CopyAction 
     {
         get { return copyAction; }
         private set { copyAction = value; }

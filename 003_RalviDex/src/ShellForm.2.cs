@@ -346,15 +346,15 @@ internal class ShellForm : ScriptEditorFormBase, IChartSeries, IWidget, IRecordS
 
 	public IBatchWriter DataEditor { get; private set; }
 
-	public IActivatable AbortBinding { get; private set; }
+	public IColumnView AbortBinding { get; private set; }
 
-	public IActivatable ExplainMenuBinding { get; private set; }
+	public IColumnView ExplainMenuBinding { get; private set; }
 
-	public IActivatable QueryPlannerBinding { get; private set; }
+	public IColumnView QueryPlannerBinding { get; private set; }
 
-	public IActivatable ExecutionStatsBinding { get; private set; }
+	public IColumnView ExecutionStatsBinding { get; private set; }
 
-	public IActivatable AllPlansBinding { get; private set; }
+	public IColumnView AllPlansBinding { get; private set; }
 
 	public ICheckBinding SaveToFileBinding
 	{

@@ -6,7 +6,7 @@ partial class TestConnectionForm : DialogForm, IToolbarState, IAccessible
 	/// Returned by GetButtons; built once in the constructor around bEnquiryAboutProblem, so it
 	/// stays null on the parameterless constructor.
 	/// </summary>
-	readonly IActivatable mExcForm;
+	readonly IColumnView mExcForm;
 	/// <summary>
 	/// Only CancelForm sets this, so until then every close request is refused.
 	/// </summary>
@@ -86,7 +86,7 @@ partial class TestConnectionForm : DialogForm, IToolbarState, IAccessible
 		e.Cancel = !closing;
 	}
 
-	public IActivatable GetButtons()
+	public IColumnView GetButtons()
 	{
 		return mExcForm;
 	}

@@ -78,25 +78,30 @@ public class TextBindingAdapter : ITextBinding, IScriptEditorBinding
 		}
 	}
 
-	public void imethod_0() { editor.Focus2(); }
+	public void Reset() { editor.Focus2(); }
 
-	public string imethod_1() { return editor.Text; }
+	public string GetName() { return editor.Text; }
 
-	public void imethod_2(string text) { editor.Text = text; }
+	public void SetName(string text) { editor.Text = text; }
 
-	public bool imethod_3() { return editor.Enabled; }
+	public bool IsEnabled() { return editor.Enabled; }
 
-	public void imethod_4(bool enabled) { editor.Enabled = enabled; }
+	public void SetEnabled(bool enabled) { editor.Enabled = enabled; }
 
-	public bool imethod_5() { return editor.Visible; }
+	public bool IsHidden() { return editor.Visible; }
 
-	public void imethod_6(bool visible) { editor.Visible = visible; }
+	public void SetHidden(bool visible) { editor.Visible = visible; }
 
-	public bool imethod_7() { return editor.ReadOnly; }
+	public bool IsLocked() { return editor.ReadOnly; }
 
-	public void imethod_8(bool readOnly) { editor.ReadOnly = readOnly; }
+	public void SetLocked(bool readOnly) { editor.ReadOnly = readOnly; }
 
-	public void imethod_9(NotifiedHandler handler) { editor.StateChanged += handler; }
+	private VisibilityChangedHandler visibilityChanged;
 
-	public void imethod_10(NotifiedHandler handler) { editor.StateChanged -= handler; }
+	// The control reports its state with a sender; handlers get this binding.
+	public void AddHandler(VisibilityChangedHandler handler) { editor.StateChanged -= OnStateChanged; editor.StateChanged += OnStateChanged; visibilityChanged += handler; }
+
+	public void RemoveHandler(VisibilityChangedHandler handler) { visibilityChanged -= handler; }
+
+	private void OnStateChanged(object sender) { visibilityChanged?.Invoke(this); }
 }

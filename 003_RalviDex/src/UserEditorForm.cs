@@ -9,9 +9,9 @@ using Label = DevExpress.XtraEditors.LabelControl;
 
 internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
 {
-    private IActivatable iBarApply;
-    private IActivatable iBarCancel;
-    private readonly IActivatable iBarShowCommand;
+    private IColumnView iBarApply;
+    private IColumnView iBarCancel;
+    private readonly IColumnView iBarShowCommand;
     private ITextBinding _Name;
     private ITextBinding iEditPassword;
     private ITextBinding iEditConfirmPassword;
@@ -148,19 +148,19 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
         _Database = database;
     }
 
-    public IActivatable ApplyItem
+    public IColumnView ApplyItem
     {
         get { return this.iBarApply; }
         private set { this.iBarApply = value; }
     }
 
-    public IActivatable CancelItem
+    public IColumnView CancelItem
     {
         get { return this.iBarCancel; }
         private set { this.iBarCancel = value; }
     }
 
-    public IActivatable ShowCommandItem
+    public IColumnView ShowCommandItem
     {
         get { return this.iBarShowCommand; }
     }

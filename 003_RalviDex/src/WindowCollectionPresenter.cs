@@ -58,9 +58,9 @@ internal class WindowCollectionPresenter : IBinder2
             mainModel.Descriptor(), mainView.GetCloseCommand());
 
         // Setup view 
-        mainView.GetAddCommand().AddDeactivatedHandler(OnCloseCommand);
-        mainView.GetRemoveCommand().AddDeactivatedHandler(OnOpenCommand);
-        mainView.GetEditCommand().AddDeactivatedHandler(OnFlushCommand);
+        mainView.GetAddCommand().AddChangeHandler(OnCloseCommand);
+        mainView.GetRemoveCommand().AddChangeHandler(OnOpenCommand);
+        mainView.GetEditCommand().AddChangeHandler(OnFlushCommand);
         mainView.AddDocumentClosingHandler(OnValidating);
         mainView.AddItemHandler(OnValidated);
 
@@ -138,17 +138,17 @@ internal class WindowCollectionPresenter : IBinder2
         mainView.CloseDocument(view);
     }
 
-    void OnCloseCommand(IActivatable command)
+    void OnCloseCommand(IColumnView command)
     {
         mainModel.Close();
     }
 
-    void OnOpenCommand(IActivatable command)
+    void OnOpenCommand(IColumnView command)
     {
         mainModel.Open();
     }
 
-    void OnFlushCommand(IActivatable command)
+    void OnFlushCommand(IColumnView command)
     {
         mainModel.Flush();
     }

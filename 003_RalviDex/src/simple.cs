@@ -308,8 +308,8 @@ internal class AboutForm : DialogForm, IAccessible, ISectionedView {
 /// buttons exposed as IActivatable.
 /// </summary>
 internal class UnregisteredCopyForm : DialogForm, IAccessible, IViewport {
-    private IActivatable buyNowButton;
-    private IActivatable enterCodeButton;
+    private IColumnView buyNowButton;
+    private IColumnView enterCodeButton;
     private string progressText;
     private System.ComponentModel.IContainer components;
     private DevExpress.XtraEditors.SimpleButton bEnterCode;
@@ -378,19 +378,19 @@ internal class UnregisteredCopyForm : DialogForm, IAccessible, IViewport {
         e.DisplayText = progressText;
     }
 
-    public IActivatable Viewport() {
+    public IColumnView Viewport() {
         return buyNowButton;
     }
 
-    private void SetViewport(IActivatable button) {
+    private void SetViewport(IColumnView button) {
         buyNowButton = button;
     }
 
-    public IActivatable Canvas() {
+    public IColumnView Canvas() {
         return enterCodeButton;
     }
 
-    private void SetCanvas(IActivatable button) {
+    private void SetCanvas(IColumnView button) {
         enterCodeButton = button;
     }
 

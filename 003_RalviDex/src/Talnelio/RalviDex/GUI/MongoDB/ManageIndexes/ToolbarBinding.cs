@@ -29,7 +29,7 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
                 base.Provider().UseUserSourceBinding().RemoveValueChanged(new ValueChangedHandler2<bool>(this.OnBoolValueChanged));
                 base.Provider().UserSourceBinding().RemoveValueChanged(new ValueChangedHandler2<string>(this.OnTextValueChanged));
             }
-            base.Provider().SaveButton().RemoveActivatedHandler(new ActivatedHandler(this.OnSaveActivated));
+            base.Provider().SaveButton().RemoveActivatedHandler(new VetoHandler(this.OnSaveActivated));
         }
         
         protected override void UpdateView()
@@ -50,7 +50,7 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
                 // LoadValues.
                 base.Provider().LoadRoles(base.Subject().RoleNames());
             }
-            base.Provider().SaveButton().AddActivatedHandler(new ActivatedHandler(this.OnSaveActivated));
+            base.Provider().SaveButton().AddActivatedHandler(new VetoHandler(this.OnSaveActivated));
             this.LoadValues();
         }
 
@@ -58,7 +58,7 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         /// Saving first pushes every editor value into the model, so the save sees the latest edits
         /// even if no change event has fired.
         /// </summary>
-        private void OnSaveActivated(IActivatable sender, ref bool cancel)
+        private void OnSaveActivated(IColumnView sender, ref bool cancel)
         {
             this.OnTextValueChanged(null);
         }
