@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// IActivatable over ControlBinderFactory's button and bar item adapters: a click asks the
+/// IColumnView over ControlBinderFactory's button and bar item adapters: a click asks the
 /// activated handlers (which may cancel), then tells the deactivated ones that the command ran.
 /// </summary>
 public class CommandBindingAdapter : LabelBindingAdapter, IColumnView

@@ -305,7 +305,7 @@ internal class AboutForm : DialogForm, IAccessible, ISectionedView {
 
 /// <summary>
 /// Trial reminder dialog showing the message, a days-left bar, and the Buy Now and Enter Code
-/// buttons exposed as IActivatable.
+/// buttons exposed as IColumnView.
 /// </summary>
 internal class UnregisteredCopyForm : DialogForm, IAccessible, IViewport {
     private IColumnView buyNowButton;
