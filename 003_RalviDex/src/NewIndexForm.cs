@@ -11,8 +11,8 @@ using DevExpress.XtraTab;
 /// </summary>
 public class NewIndexForm : DialogForm, IColumnCollection
 {
-    private IActivatable addAndContinueButton;
-    private readonly IActivatable showCommandButton;
+    private IColumnView addAndContinueButton;
+    private readonly IColumnView showCommandButton;
     private ITextBinding indexNameEditor;
     private ICheckBinding createInBackgroundCheck;
     private ICheckBinding dropDuplicatesCheck;
@@ -111,17 +111,17 @@ public class NewIndexForm : DialogForm, IColumnCollection
         return 450;
     }
 
-    public IActivatable GetAddAndContinueButton()
+    public IColumnView GetAddAndContinueButton()
     {
         return addAndContinueButton;
     }
 
-    private void SetAddAndContinueButton(IActivatable value)
+    private void SetAddAndContinueButton(IColumnView value)
     {
         addAndContinueButton = value;
     }
 
-    public IActivatable GetShowCommandButton()
+    public IColumnView GetShowCommandButton()
     {
         return showCommandButton;
     }

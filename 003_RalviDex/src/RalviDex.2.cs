@@ -274,10 +274,9 @@ internal interface IChangeNotifier : IRequestPipeline
 
 internal interface IColumnCollection : IAccessible
 {
-<<<<<<< HEAD
     void SetReadOnlyMode(bool value);
-    IActivatable GetAddAndContinueButton();
-    IActivatable GetShowCommandButton();
+    IColumnView GetAddAndContinueButton();
+    IColumnView GetShowCommandButton();
     ITextBinding GetIndexNameEditor();
     ICheckBinding GetCreateInBackgroundCheck();
     ICheckBinding GetDropDuplicatesCheck();
@@ -293,26 +292,6 @@ internal interface IColumnCollection : IAccessible
     IScriptEditorBinding GetKeysEditor();
     void SetPartialFilterVisible(bool visible);
     IScriptEditorBinding GetPartialFilterEditor();
-=======
-    void SetFlag(bool value);
-    IColumnView GetPrimaryColumn();
-    IColumnView GetSecondaryColumn();
-    ITextBinding GetNameColumn();
-    ICheckBinding GetFirstColumn();
-    ICheckBinding GetSecondColumn();
-    ICheckBinding GetThirdColumn();
-    ICheckBinding GetFourthColumn();
-    ITextBinding GetTitleColumn();
-    ITextBinding GetLabelColumn();
-    IScriptEditorBinding GetWidthColumn();
-    ITextBinding GetHeightColumn();
-    ITextBinding GetOffsetColumn();
-    ITextBinding GetSpanColumn();
-    ITextBinding GetGapColumn();
-    IScriptEditorBinding GetMarginColumn();
-    void SetVisible(bool visible);
-    IScriptEditorBinding GetHiddenColumn();
->>>>>>> core2
 }
 
 internal interface IViewModelHost : IRequestPipeline

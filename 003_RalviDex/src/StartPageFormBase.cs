@@ -12,11 +12,11 @@ using DevExpress.XtraBars;
 public class StartPageFormBase : BaseChildForm, IWidget, IBindable
 {
 	#region Fields
-	private IActivatable registerServerLink;
-	private IActivatable productHomeLink;
-	private IActivatable supportLink;
-	private IActivatable featureRequestLink;
-	private IActivatable purchaseButton;
+	private IColumnView registerServerLink;
+	private IColumnView productHomeLink;
+	private IColumnView supportLink;
+	private IColumnView featureRequestLink;
+	private IColumnView purchaseButton;
 
 	private ItemOpenHandler itemOpenHandler;
 	private ItemPinHandler itemPinHandler;
@@ -259,52 +259,52 @@ public class StartPageFormBase : BaseChildForm, IWidget, IBindable
 	}
 	#endregion Event Handlers
 
-	public IActivatable GetRowCheck()
+	public IColumnView GetRowCheck()
 	{
 		return this.registerServerLink;
 	}
 
-	private void SetRegisterServerLink(IActivatable value)
+	private void SetRegisterServerLink(IColumnView value)
 	{
 		this.registerServerLink = value;
 	}
 
-	public IActivatable GetRowIcon()
+	public IColumnView GetRowIcon()
 	{
 		return this.productHomeLink;
 	}
 
-	private void SetProductHomeLink(IActivatable value)
+	private void SetProductHomeLink(IColumnView value)
 	{
 		this.productHomeLink = value;
 	}
 
-	public IActivatable GetRowLink()
+	public IColumnView GetRowLink()
 	{
 		return this.supportLink;
 	}
 
-	private void SetSupportLink(IActivatable value)
+	private void SetSupportLink(IColumnView value)
 	{
 		this.supportLink = value;
 	}
 
-	public IActivatable GetRowStatus()
+	public IColumnView GetRowStatus()
 	{
 		return this.featureRequestLink;
 	}
 
-	private void SetFeatureRequestLink(IActivatable value)
+	private void SetFeatureRequestLink(IColumnView value)
 	{
 		this.featureRequestLink = value;
 	}
 
-	public IActivatable GetRowMenu()
+	public IColumnView GetRowMenu()
 	{
 		return this.purchaseButton;
 	}
 
-	private void SetPurchaseButton(IActivatable value)
+	private void SetPurchaseButton(IColumnView value)
 	{
 		this.purchaseButton = value;
 	}
