@@ -522,7 +522,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 			// closing, but the server stays connected.
 			foreach (IMongoRepository current in server.Databases)
 			{
-				if (current.get_IsConnected() && !CloseItem(current))
+				if (current.IsConnected && !CloseItem(current))
 				{
 					closed = false;
 					break;
@@ -539,7 +539,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 				break;
 			}
 		}
-		if (closed && connection.get_IsConnected())
+		if (closed && connection.IsConnected)
 		{
 			// The node is locked in the tree model before disconnecting.
 			GetModel().SetLocked(target, true);

@@ -23,9 +23,9 @@ internal class DBExplorerTreeControl : UserControl, ILinkable
 
   private event OpeningHandler ItemFocusedChanged;
 
-  private event ClosingHandler ItemDoubleClicked;
+  private event ExplorerChangedHandler ItemDoubleClicked;
 
-  private event ClosedHandler FocusedObjectsChanged;
+  private event ItemsSelectedHandler FocusedObjectsChanged;
 
   private readonly List<TreeListNode> m_FoundNodes;
 
@@ -122,7 +122,7 @@ internal class DBExplorerTreeControl : UserControl, ILinkable
     m_UnboundLock++;
     try
     {
-      TreeListNode parentNode = item.ParentItem == null ? null : FindNode(item.ParentItem);
+      TreeListNode parentNode = item.Parent == null ? null : FindNode(item.Parent);
       InsertItem(parentNode, item, insertAfter, false);
 
       m_UseUnboundLoad = true;
@@ -159,7 +159,7 @@ internal class DBExplorerTreeControl : UserControl, ILinkable
       SetNodeValues(changedNode, item);
       // A node is expanded only when it has children. A lazy node holds only the HasChildren
       // marker, so expanding it here would not run BeforeExpand.
-      changedNode.Expanded = item.IsExpanded && changedNode.Nodes.Count > 0;
+      changedNode.Expanded = item.IsSelected && changedNode.Nodes.Count > 0;
     }
     finally
     {
@@ -180,7 +180,7 @@ internal class DBExplorerTreeControl : UserControl, ILinkable
       // Existing children are replaced completely. Re-adding them without clearing first would
       // duplicate every expanded child.
       changedNode.Nodes.Clear();
-      foreach (IItem i in item.ExpandedItems)
+      foreach (IItem i in item.Children)
         InsertItem(changedNode, i, null, true);
     }
     finally
@@ -231,22 +231,22 @@ internal class DBExplorerTreeControl : UserControl, ILinkable
     RemoveFocusedItemChanged(handler);
   }
 
-  void ILinkable.AddClosingHandler(ClosingHandler handler)
+  void ILinkable.AddClosingHandler(ExplorerChangedHandler handler)
   {
     AddItemActivated(handler);
   }
 
-  void ILinkable.RemoveClosingHandler(ClosingHandler handler)
+  void ILinkable.RemoveClosingHandler(ExplorerChangedHandler handler)
   {
     RemoveItemActivated(handler);
   }
 
-  void ILinkable.AddClosedHandler(ClosedHandler handler)
+  void ILinkable.AddClosedHandler(ItemsSelectedHandler handler)
   {
     AddSelectionChanged(handler);
   }
 
-  void ILinkable.RemoveClosedHandler(ClosedHandler handler)
+  void ILinkable.RemoveClosedHandler(ItemsSelectedHandler handler)
   {
     RemoveSelectionChanged(handler);
   }
@@ -307,22 +307,22 @@ internal class DBExplorerTreeControl : UserControl, ILinkable
     ItemFocusedChanged -= handler;
   }
 
-  public void AddItemActivated(ClosingHandler handler)
+  public void AddItemActivated(ExplorerChangedHandler handler)
   {
     ItemDoubleClicked += handler;
   }
 
-  public void RemoveItemActivated(ClosingHandler handler)
+  public void RemoveItemActivated(ExplorerChangedHandler handler)
   {
     ItemDoubleClicked -= handler;
   }
 
-  public void AddSelectionChanged(ClosedHandler handler)
+  public void AddSelectionChanged(ItemsSelectedHandler handler)
   {
     FocusedObjectsChanged += handler;
   }
 
-  public void RemoveSelectionChanged(ClosedHandler handler)
+  public void RemoveSelectionChanged(ItemsSelectedHandler handler)
   {
     FocusedObjectsChanged -= handler;
   }
@@ -357,11 +357,11 @@ internal class DBExplorerTreeControl : UserControl, ILinkable
       tlTree.SetNodeIndex(node, index);
     }
     SetNodeValues(node, item);
-    foreach (IItem expandedItem in item.ExpandedItems)
+    foreach (IItem expandedItem in item.Children)
       InsertItem(node, expandedItem, null, true);
     // Expansion is set after the children are inserted, so the node has children to show when it
     // expands.
-    node.Expanded = item.IsExpanded;
+    node.Expanded = item.IsSelected;
   }
 
   private void CreateActionsMenu(BarItemLinkCollection links, System.Collections.Generic.IEnumerable<ActionContext> actions)
@@ -409,8 +409,8 @@ internal class DBExplorerTreeControl : UserControl, ILinkable
     tlTree.BeginUpdate();
     try
     {
-      node.SetValue(tlTreeName, item.GetName());
-      Image image = item.Image;
+      node.SetValue(tlTreeName, item.GetDefaultTitle());
+      Image image = item.Icon;
       // Each distinct Image is added to imageCollection once and its index is cached by reference.
       // A null image maps to index 0.
       object imgIndex = image == null ? 0 : m_Images[image];
@@ -496,7 +496,7 @@ internal class DBExplorerTreeControl : UserControl, ILinkable
         // Expanding an unconnected node first focuses its item and runs its action. The expand
         // then goes ahead only if that action connected the item.
         ItemFocusedChanged(item);
-        ItemDoubleClicked(item.DBExplorerAction);
+        ItemDoubleClicked(item.DefaultItem);
         e.CanExpand = i.IsConnected;
       }
     }
@@ -504,8 +504,8 @@ internal class DBExplorerTreeControl : UserControl, ILinkable
 
   private void tlTree_MouseDoubleClick(object sender, MouseEventArgs e)
   {
-    if (m_SelectedExplorerItem != null && m_SelectedExplorerItem.DBExplorerAction != null)
-      ItemDoubleClicked(m_SelectedExplorerItem.DBExplorerAction);
+    if (m_SelectedExplorerItem != null && m_SelectedExplorerItem.DefaultItem != null)
+      ItemDoubleClicked(m_SelectedExplorerItem.DefaultItem);
   }
 
   private TreeListNode FindNode(IItem item)
@@ -555,14 +555,14 @@ internal class DBExplorerTreeControl : UserControl, ILinkable
       IItem item = e.Node.Tag as IItem;
       // Gray takes precedence over the item color. A custom color is skipped on the focused node
       // so the focused row keeps its normal fore color.
-      Color brushColor = item != null && item.IsGray ? Color.Gray : 
-        (!e.Node.Focused && item != null && item.Color.HasValue ? item.Color.Value : e.Appearance.ForeColor);
+      Color brushColor = item != null && item.IsLoaded ? Color.Gray : 
+        (!e.Node.Focused && item != null && item.HighlightColor.HasValue ? item.HighlightColor.Value : e.Appearance.ForeColor);
       Brush brush = new SolidBrush(brushColor);
       
       e.Cache.DrawString(cellText, font, brush, e.Bounds, stringFormat);
 
       // draw children count
-      if (e.Node.Level > 1 && e.Node.Nodes.Count > 0 && item != null && item.ShowChildrenCount)
+      if (e.Node.Level > 1 && e.Node.Nodes.Count > 0 && item != null && item.IsVisible)
       {
         SizeF cellTextSize = e.Cache.CalcTextSize(cellText, font, stringFormat, e.Bounds.Width);
         Rectangle rect = new Rectangle(e.Bounds.Left + (int)cellTextSize.Width, e.Bounds.Top,
@@ -590,7 +590,7 @@ internal class DBExplorerTreeControl : UserControl, ILinkable
     {
       // Any exception from GetToolTip is shown as the tooltip text instead of escaping the tooltip
       // event.
-      text = item.GetToolTip();
+      text = item.GetTitle();
     }
     catch (Exception exception)
     {
@@ -832,7 +832,7 @@ internal class DBExplorerTreeControl : UserControl, ILinkable
     bFindPrev.Appearance.Options.UseFont = true;
     bFindPrev.CausesValidation = false;
     bFindPrev.Dock = DockStyle.Right;
-    bFindPrev.Image = Resources.FindPrev;
+    bFindPrev.Image = ImageResources9.FindUpIcon();
     bFindPrev.ImageLocation = ImageLocation.MiddleCenter;
     bFindPrev.Location = new Point(198, 0);
     bFindPrev.Name = "bFindPrev";
@@ -848,7 +848,7 @@ internal class DBExplorerTreeControl : UserControl, ILinkable
     bFindNext.Appearance.Options.UseFont = true;
     bFindNext.CausesValidation = false;
     bFindNext.Dock = DockStyle.Right;
-    bFindNext.Image = Resources.FindNext;
+    bFindNext.Image = ImageResources9.FindDownIcon();
     bFindNext.ImageLocation = ImageLocation.MiddleCenter;
     bFindNext.Location = new Point(216, 0);
     bFindNext.Name = "bFindNext";
@@ -864,7 +864,7 @@ internal class DBExplorerTreeControl : UserControl, ILinkable
     bFindStop.Appearance.Options.UseFont = true;
     bFindStop.CausesValidation = false;
     bFindStop.Dock = DockStyle.Right;
-    bFindStop.Image = Resources.FindStop;
+    bFindStop.Image = ImageResources9.FindStopIcon();
     bFindStop.ImageLocation = ImageLocation.MiddleCenter;
     bFindStop.Location = new Point(234, 0);
     bFindStop.Name = "bFindStop";

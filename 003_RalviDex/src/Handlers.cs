@@ -121,6 +121,7 @@ public delegate void ItemPinHandler(WindowEntry windowEntry);
 public delegate void ItemToggledHandler(string name, bool state);
 public delegate void ItemsChangedHandler();
 public delegate void ItemsEventHandler(ITreeNode[] nodes);
+public delegate void ItemsSelectedHandler(IItem[] items);
 internal delegate void JobRequestHandler(CollectionCopier collectionCopier, out CopyJob copyJob);
 public delegate void LabelAddedHandler();
 public delegate void LabelHandler(string tag);

@@ -25,8 +25,8 @@ internal interface ILinkable {
     /// </summary>
     void AddOpeningHandler(OpeningHandler handler);
     void RemoveOpeningHandler(OpeningHandler handler);
-    void AddClosingHandler(ClosingHandler handler);
-    void RemoveClosingHandler(ClosingHandler handler);
-    void AddClosedHandler(ClosedHandler handler);
-    void RemoveClosedHandler(ClosedHandler handler);
+    void AddClosingHandler(ExplorerChangedHandler handler);
+    void RemoveClosingHandler(ExplorerChangedHandler handler);
+    void AddClosedHandler(ItemsSelectedHandler handler);
+    void RemoveClosedHandler(ItemsSelectedHandler handler);
 }

@@ -9,6 +9,5 @@ public interface IPaintHandler
 
 	void LoadChildren(IMessageRouter router);
 
-	[System.Runtime.CompilerServices.SpecialName]
-	bool GetIsOpen();
+	bool IsConnected { get; }
 }
