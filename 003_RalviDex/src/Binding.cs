@@ -5,7 +5,7 @@ internal class Binding
 {
 	private readonly IItem target;
 
-	private readonly BindingMode mode;
+	private readonly ItemChangeType mode;
 
 	private readonly IItem fallback;
 
@@ -14,7 +14,7 @@ internal class Binding
 	/// <summary>
 	/// Nothing is checked for null here; the fallback defaults to null.
 	/// </summary>
-	public Binding(IItem sender, BindingMode buttons, ItemCollection3 closeForm, IItem focusedWindow = null)
+	public Binding(IItem sender, ItemChangeType buttons, ItemCollection3 closeForm, IItem focusedWindow = null)
 	{
 		target = sender;
 		mode = buttons;
@@ -30,7 +30,7 @@ internal class Binding
 		}
 	}
 
-	public BindingMode Mode
+	public ItemChangeType Mode
 	{
 		get
 		{

@@ -70,11 +70,11 @@ internal class SelectionTracker : IItemList
     public void Place(IItem item, ConnectionEventKind kind)
     {
         IItem previous = null;
-        ItemChangeKind changeKind;
+        ItemChangeType changeKind;
         switch (kind)
         {
             case ConnectionEventKind.Added: // Item added
-                changeKind = ItemChangeKind.Added;
+                changeKind = ItemChangeType.Added;
                 {
                     // Only parentless items are tracked here; a child item still raises the Added
                     // change but leaves the top-level list untouched and reports no previous item.
@@ -124,11 +124,11 @@ internal class SelectionTracker : IItemList
                     // GetNextActive is called after the list has shrunk, so its "items.Count == 0"
                     // test sees the count with this item already removed.
                     IItem nextActive = GetNextActive(item);
-                    changeKind = ItemChangeKind.Removed;
+                    changeKind = ItemChangeType.Removed;
                     SetActive(nextActive);
                     break;
                 }
-            case ConnectionEventKind.Collapsed:
+            case ConnectionEventKind.Refreshed:
                 {
                     // Collapsing a node that contains the active item moves the selection up to
                     // the collapsed node, so the active item never stays hidden inside a closed
@@ -136,12 +136,12 @@ internal class SelectionTracker : IItemList
                     IItem newActive = (activeItem == null || !IsAncestor(activeItem, item))
                         ? activeItem
                         : item;
-                    changeKind = ItemChangeKind.SelectionChanged;
+                    changeKind = ItemChangeType.Unlocked;
                     SetActive(newActive);
                     break;
                 }
-            case ConnectionEventKind.Changed: // Item changed
-                changeKind = ItemChangeKind.StateChanged;
+            case ConnectionEventKind.Updated: // Item changed
+                changeKind = ItemChangeType.Locked;
                 break;
             default:
                 // Any event kind not listed here is rejected before a change is raised, so
@@ -190,7 +190,7 @@ internal class SelectionTracker : IItemList
         // The array is stored as given, not copied, and it is read again on every later
         // RaiseChanged, so later changes to it by the caller show up in those events.
         selectableItems = selection;
-        RaiseChanged(null, ItemChangeKind.SelectableChanged);
+        RaiseChanged(null, ItemChangeType.Updated);
     }
 
     /// <summary>
@@ -215,7 +215,7 @@ internal class SelectionTracker : IItemList
             // The empty selection is raised before the new active item is set, so listeners see
             // the multi-selection cleared first and only then the active item change.
             AddRange(new IItem[0]);
-            RaiseChanged(null, ItemChangeKind.AnyInteraction);
+            RaiseChanged(null, ItemChangeType.Cleared);
         }
 
         SetActive(item);
@@ -272,14 +272,14 @@ internal class SelectionTracker : IItemList
     /// <param name="item"></param>
     /// <param name="changeKind"></param>
     /// <param name="previous"></param>
-    private void RaiseChanged(IItem item, ItemChangeKind changeKind, IItem previous = null)
+    private void RaiseChanged(IItem item, ItemChangeType changeKind, IItem previous = null)
     {
         ItemCollection3 actions = new ItemCollection3();
         if (activeItem != null)
         {
             // When nothing is active, listeners get an empty action collection, not the actions of
             // some earlier item.
-            actions = this.activeItem.Actions;
+            actions = this.activeItem.Items;
 
             List<IItem> list = new List<IItem> { this.activeItem };
             IItem[] selection = this.selectableItems;
@@ -288,7 +288,7 @@ internal class SelectionTracker : IItemList
                 // Only leaf items with the same TypeName as the active item join a multi-target
                 // action; containers, items of other types and the active item itself (already
                 // first in the list) are skipped.
-                if (!candidate.IsContainer && !(candidate.TypeName != this.activeItem.TypeName) &&
+                if (!candidate.IsLoaded && !(candidate.ItemType != this.activeItem.ItemType) &&
                     candidate != this.activeItem)
                 {
                     list.Add(candidate);
@@ -362,7 +362,7 @@ internal class SelectionTracker : IItemList
         }
 
         activeItem = item;
-        RaiseChanged(activeItem, ItemChangeKind.ActiveItemChanged);
+        RaiseChanged(activeItem, ItemChangeType.Selected);
     }
 
     /// <summary>
@@ -407,7 +407,7 @@ internal class SelectionTracker : IItemList
 internal class ItemAlreadyExistsException : Exception
 {
     public ItemAlreadyExistsException(IItem item) :
-        base($"Item '{item.Name}' already exists in the collection.")
+        base($"Item '{item.Title}' already exists in the collection.")
     {
     }
 }
@@ -415,7 +415,7 @@ internal class ItemAlreadyExistsException : Exception
 internal class ItemNotFoundException : Exception
 {
     public ItemNotFoundException(IItem item) :
-        base($"Item '{item.Name}' doesn't exist in the collection.")
+        base($"Item '{item.Title}' doesn't exist in the collection.")
     {
     }
 }
@@ -1152,7 +1152,7 @@ public class ItemCollection2<T> : IEnumerable, IEnumerable<T> where T : class, I
     {
         // Names are compared with ordinal, case-sensitive equality, and the first match wins if
         // the same name appears more than once.
-        return this.items.Find((T item) => item.Name == name);
+        return this.items.Find((T item) => item.Title == name);
     }
 
     /// <summary>
@@ -1215,11 +1215,11 @@ public class ItemCollection2<T> : IEnumerable, IEnumerable<T> where T : class, I
                 t = factory(current);
                 list.Add(new ItemSetting(t, ItemMode.Added));
             }
-            else if (!t.GetEntity().IsSame(current))
+            else if (!t.GetScriptObject().IsEqualTo(current))
             {
                 // An existing item keeps its identity and only its entity data is copied over, so
                 // references held elsewhere stay valid.
-                t.GetEntity().CopyFrom(current);
+                t.GetScriptObject().CopyFrom(current);
                 list.Add(new ItemSetting(t, ItemMode.Updated));
             }
         }
@@ -1231,7 +1231,7 @@ public class ItemCollection2<T> : IEnumerable, IEnumerable<T> where T : class, I
         {
             // Items are matched to source entities by name only, so a renamed entity shows up as
             // one removal plus one addition.
-            if (source.Find((U entity) => entity.GetName() == this.ItemAt(index).Name) == null)
+            if (source.Find((U entity) => entity.GetName() == this.ItemAt(index).Title) == null)
             {
                 list.Add(new ItemSetting(this.ItemAt(index), ItemMode.Removed));
                 // The child is detached from the root before it leaves this collection, while
@@ -1254,7 +1254,7 @@ public class ItemCollection2<T> : IEnumerable, IEnumerable<T> where T : class, I
     public IEnumerable<string> Names()
     {
         return from item in this.items
-            select item.Name;
+            select item.Title;
     }
 
     /// <summary>
