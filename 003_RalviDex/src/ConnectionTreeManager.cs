@@ -38,7 +38,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 		foreach (ConnectionSettings3 stored in options.GetServers())
 		{
 			ServerProperties properties = new ServerProperties();
-			ConnectionSettings connection = properties.GetConnection();
+			ConnectionSettings connection = properties.Settings;
 			// ToConnectionKind maps a stored Direct type to Standalone, so the Direct case below
 			// is never reached from stored data.
 			connection.ClusterType = ConnectionTreeManager.ToConnectionKind(stored.GetConnectionType());
@@ -76,7 +76,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 			connection.Username = stored.GetUser();
 			connection.Password = stored.GetPassword();
 			connection.AuthDatabase = stored.GetAuthDatabase();
-			properties.SetStorePassword(stored.GetStorePassword());
+			properties.IsPinned = stored.GetStorePassword();
 			// A user/password mechanism with an empty user cannot authenticate, so it loads as
 			// None instead.
 			if (connection.AuthMechanism == AuthMechanism.UserPassword && connection.Username == string.Empty)
@@ -93,10 +93,10 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 			connection.MaxIdleTimeSeconds = stored.GetMaxConnectionIdleTime();
 			connection.ReplicaSetName = stored.GetReplicaSetName();
 			connection.ReadPreference = ValueConverter.ParseReadPreference(stored.GetReplicaSetPreferenceMode());
-			properties.SetAlias(stored.GetAlias());
-			properties.SetAutoconnect(stored.GetAutoconnectOnStartup());
-			properties.SetTabColor(stored.GetWindowTabColor());
-			properties.SetDatabases(stored.GetDatabases());
+			properties.ProfileName = stored.GetAlias();
+			properties.AutoConnect = stored.GetAutoconnectOnStartup();
+			properties.TagColor = stored.GetWindowTabColor();
+			properties.Tags = stored.GetDatabases();
 			// RegisterServer also raises Added, so the tree sees each server as it loads, before
 			// the model is cleared on the next step.
 			RegisterServer(properties);
@@ -115,24 +115,24 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 		options.GetServers().Clear();
 		foreach (IServer server in servers)
 		{
-			ConnectionSettings connection = server.Properties.GetConnection();
+			ConnectionSettings connection = server.Properties.Settings;
 			ConnectionSettings3 settings = new ConnectionSettings3();
 			settings.SetConnectionType(ConnectionTreeManager.ToRepoConnectionType(connection.ClusterType));
 			settings.SetAuthMechanism(AuthenticationNameFormatter.ToName(connection.AuthMechanism));
 			settings.SetUser(connection.Username);
 			settings.SetPassword(connection.Password);
 			settings.SetAuthDatabase(connection.AuthDatabase);
-			settings.SetStorePassword(server.Properties.GetStorePassword());
+			settings.SetStorePassword(server.Properties.IsPinned);
 			settings.SetUseSsl(connection.UseSsl);
 			settings.SetSslPemKeyFile(connection.SslPemKeyFile);
 			settings.SetSslPemKeyPassword(connection.SslPemKeyPassword);
 			settings.SetSslCaKeyFile(connection.SslCaFile);
 			settings.SetSslAllowInvalidCertificates(connection.AllowInvalidCertificates);
 			settings.SetX509Name(connection.GetX509Name());
-			settings.SetAlias(server.Properties.GetAlias());
-			settings.SetAutoconnectOnStartup(server.Properties.GetAutoconnect());
-			settings.SetWindowTabColor(server.Properties.GetTabColor());
-			settings.SetDatabases(server.Properties.GetDatabases());
+			settings.SetAlias(server.Properties.ProfileName);
+			settings.SetAutoconnectOnStartup(server.Properties.AutoConnect);
+			settings.SetWindowTabColor(server.Properties.TagColor);
+			settings.SetDatabases(server.Properties.Tags);
 			settings.SetConnectionTimeout(connection.ConnectTimeoutSeconds);
 			settings.SetMaxConnectionIdleTime(connection.MaxIdleTimeSeconds);
 			settings.SetReplicaSetName(connection.ReplicaSetName);
@@ -186,7 +186,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 		return new ServerProperties();
 	}
 
-	ServerProperties IWorkspace.CopyServerProperties(IServer server)
+	ServerProperties IWorkspace.GetServerProperties(IServer server)
 	{
 		return new ServerProperties(server.Properties);
 	}
@@ -196,9 +196,9 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 	/// </summary>
 	IServer IWorkspace.AddServer(ServerProperties properties)
 	{
-		if (FindNode(properties.GetAlias()) != null)
+		if (FindNode(properties.ProfileName) != null)
 		{
-			throw new ServerAlreadyRegisteredException(properties.GetAlias());
+			throw new ServerAlreadyRegisteredException(properties.ProfileName);
 		}
 		return RegisterServer(properties);
 	}
@@ -207,11 +207,11 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 	{
 		// Keeping the same alias is allowed. Changing it to one already held by another server
 		// throws before any property changes.
-		if (server.Title != properties.GetAlias() && FindNode(properties.GetAlias()) != null)
+		if (server.Title != properties.ProfileName && FindNode(properties.ProfileName) != null)
 		{
-			throw new ServerAlreadyRegisteredException(properties.GetAlias());
+			throw new ServerAlreadyRegisteredException(properties.ProfileName);
 		}
-		server.ApplyProperties(properties);
+		server.UpdateProperties(properties);
 		// Both Updated and Refreshed are raised, so listeners that handle only one of them still
 		// redraw.
 		Notify(server, ConnectionEventKind.Updated);
@@ -224,13 +224,13 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 		// left without an owner.
 		if (server.IsConnected)
 		{
-			((IPaintHandler)server).Disconnect();
+			((IPaintHandler)server).Refresh();
 		}
 		servers.Remove(server);
 		Notify(server, ConnectionEventKind.Removed);
 	}
 
-	bool IWorkspace.ContainsServer(string name)
+	bool IWorkspace.ServerExists(string name)
 	{
 		return this.FindNode(name) != null;
 	}
@@ -242,7 +242,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 
 	public void RemoveCollection(IMongoStore collection)
 	{
-		collection.GetServer().DropCollection(collection);
+		collection.GetDatabase.DropCollection(collection);
 		Notify(collection, ConnectionEventKind.Removed);
 	}
 
@@ -250,7 +250,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 	/// Returns null when the loader does not know the name, or when the collection is already open
 	/// (CollectionExistsException). Added is raised only for a newly opened collection.
 	/// </summary>
-	IMongoStore IWorkspace.OpenCollectionByName(IMongoRepository database, string name)
+	IMongoStore IWorkspace.FindCollection(IMongoRepository database, string name)
 	{
 		CollectionInfo info = ((DatabaseObjectLoader)((IPaintSource)database).GetLoader()).FindCollection(name);
 		IMongoStore collection = null;
@@ -275,11 +275,11 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 	/// </summary>
 	public void RenameCollection(IMongoStore collection, string name, bool overwrite)
 	{
-		if (collection.Name == name)
+		if (collection.Title == name)
 		{
 			return;
 		}
-		IMongoRepository database = collection.GetServer();
+		IMongoRepository database = collection.GetDatabase;
 		IMongoStore existing = overwrite ? database.Collections.FindByName(name) : null;
 		database.UpdateCollection(collection, name, overwrite);
 		if (existing != null)
@@ -299,7 +299,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 
 	public void RemoveView(IDocumentStore store)
 	{
-		store.GetServer().CloseDatabase(store);
+		store.GetDatabase.CloseDatabase(store);
 		Notify(store, ConnectionEventKind.Removed);
 	}
 
@@ -346,7 +346,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 		{
 			((IWorkspace)this).RemoveItem(database);
 		}
-		database.Server.RemoveDatabase(database.Name);
+		database.Server.RemoveDatabase(database.Title);
 		Notify(database, ConnectionEventKind.Removed);
 	}
 
@@ -378,13 +378,13 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 
 	public void UpdateFunction(IEntityBinding binding, ServerFunction function)
 	{
-		binding.GetServer().UpdateBinding(binding, function);
+		binding.GetDatabase.UpdateBinding(binding, function);
 		Notify(binding, ConnectionEventKind.Updated);
 	}
 
 	public void RemoveFunction(IEntityBinding binding)
 	{
-		binding.GetServer().CloseBinding(binding);
+		binding.GetDatabase.CloseBinding(binding);
 		Notify(binding, ConnectionEventKind.Removed);
 	}
 
@@ -397,13 +397,13 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 
 	public void UpdateSequence(IDatabaseSource source, DatabaseRef reference)
 	{
-		source.GetServer().CloseView(source, reference);
+		source.GetDatabase.CloseView(source, reference);
 		Notify(source, ConnectionEventKind.Updated);
 	}
 
 	public void RemoveSequence(IDatabaseSource source)
 	{
-		source.GetServer().UpdateView(source);
+		source.GetDatabase.UpdateView(source);
 		Notify(source, ConnectionEventKind.Removed);
 	}
 
@@ -445,7 +445,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 	/// </summary>
 	public void RemoveRelationship(ISession2 session)
 	{
-		IMongoRepository database = session.GetServer();
+		IMongoRepository database = session.GetDatabase;
 		IMongoStore filesCollection = database.Collections.FindByName(session.Session().GetFilesCollectionName());
 		if (filesCollection == null)
 		{
@@ -490,7 +490,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 	{
 		foreach (IServer current in servers)
 		{
-			if (current.Properties.GetAutoconnect())
+			if (current.Properties.AutoConnect)
 			{
 				DispatchAction(current, new ConnectCommand());
 			}
@@ -517,7 +517,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 		{
 			IServer server = NodeExtensions.GetServerNode(item);
 			target = server;
-			connection = server;
+			connection = (IPaintHandler)server;
 			// If any database refuses to close, the server's own windows are still offered for
 			// closing, but the server stays connected.
 			foreach (IMongoRepository current in server.Databases)
@@ -543,7 +543,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 		{
 			// The node is locked in the tree model before disconnecting.
 			GetModel().SetLocked(target, true);
-			connection.Disconnect();
+			connection.Refresh();
 		}
 		// Both events are raised even when nothing closed, so the tree reflects the current
 		// connection state.
