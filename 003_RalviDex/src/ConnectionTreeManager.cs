@@ -58,16 +58,16 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 			case ConnectionKind.Sharded:
 				connection.Host.Host = stored.GetHost();
 				connection.Host.Port = stored.GetPort();
-				connection.Host.UseSsh = stored.GetUseSshTunnel();
-				connection.Host.Ssh.SetHost(stored.GetSshHost());
+				connection.Host.UseSsl = stored.GetUseSshTunnel();
+				connection.Host.Options.SetPrefix(stored.GetSshHost());
 				// The stored SSH port is an int and is cast to uint here. A negative stored value
 				// wraps to a large port number.
-				connection.Host.Ssh.SetPort((uint)stored.GetSshPort());
-				connection.Host.Ssh.SetUser(stored.GetSshUser());
-				connection.Host.Ssh.SetPassword(stored.GetSshPassword());
-				connection.Host.Ssh.SetUsePrivateKey(stored.GetSshUsePrivateKey());
-				connection.Host.Ssh.SetPrivateKey(stored.GetSshPrivateKey());
-				connection.Host.Ssh.SetPassphrase(stored.GetSshPassphrase());
+				connection.Host.Options.SetMaxLength((uint)stored.GetSshPort());
+				connection.Host.Options.SetSeparator(stored.GetSshUser());
+				connection.Host.Options.SetTerminator(stored.GetSshPassword());
+				connection.Host.Options.SetHasHeader(stored.GetSshUsePrivateKey());
+				connection.Host.Options.SetSuffix(stored.GetSshPrivateKey());
+				connection.Host.Options.SetPattern(stored.GetSshPassphrase());
 				break;
 			default:
 				throw new ArgumentOutOfRangeException();
@@ -151,14 +151,14 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 			case ConnectionKind.Sharded:
 				settings.SetHost(connection.Host.Host);
 				settings.SetPort(connection.Host.Port);
-				settings.SetUseSshTunnel(connection.Host.UseSsh);
-				settings.SetSshHost(connection.Host.Ssh.GetHost());
-				settings.SetSshPort((int)connection.Host.Ssh.GetPort());
-				settings.SetSshUser(connection.Host.Ssh.GetUser());
-				settings.SetSshPassword(connection.Host.Ssh.GetPassword());
-				settings.SetSshUsePrivateKey(connection.Host.Ssh.GetUsePrivateKey());
-				settings.SetSshPrivateKey(connection.Host.Ssh.GetPrivateKey());
-				settings.SetSshPassphrase(connection.Host.Ssh.GetPassphrase());
+				settings.SetUseSshTunnel(connection.Host.UseSsl);
+				settings.SetSshHost(connection.Host.Options.Prefix());
+				settings.SetSshPort((int)connection.Host.Options.MaxLength());
+				settings.SetSshUser(connection.Host.Options.Separator());
+				settings.SetSshPassword(connection.Host.Options.Terminator());
+				settings.SetSshUsePrivateKey(connection.Host.Options.HasHeader());
+				settings.SetSshPrivateKey(connection.Host.Options.Suffix());
+				settings.SetSshPassphrase(connection.Host.Options.Pattern());
 				break;
 			default:
 				throw new ArgumentOutOfRangeException();
@@ -599,16 +599,16 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 	private static ConnectionSettings2 ToReplicaHostSettings(ServerConfiguration configuration)
 	{
 		ConnectionSettings2 result = new ConnectionSettings2();
-		result.Host(configuration.Host);
-		result.Port(configuration.Port);
-		result.UseSsh(configuration.UseSsh);
-		result.SshHost(configuration.Ssh.GetHost());
-		result.SshPort(configuration.Ssh.GetPort());
-		result.SshUser(configuration.Ssh.GetUser());
-		result.SshPassword(configuration.Ssh.GetPassword());
-		result.UseSshPrivateKey(configuration.Ssh.GetUsePrivateKey());
-		result.SshPrivateKey(configuration.Ssh.GetPrivateKey());
-		result.SshPassphrase(configuration.Ssh.GetPassphrase());
+		result.Host = configuration.Host;
+		result.Port = configuration.Port;
+		result.UseSsh = configuration.UseSsl;
+		result.SshHost = configuration.Options.Prefix();
+		result.SshPort = configuration.Options.MaxLength();
+		result.SshUser = configuration.Options.Separator();
+		result.SshPassword = configuration.Options.Terminator();
+		result.UseSshPrivateKey = configuration.Options.HasHeader();
+		result.SshPrivateKey = configuration.Options.Suffix();
+		result.SshPassphrase = configuration.Options.Pattern();
 		return result;
 	}
 
@@ -616,17 +616,17 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 	{
 		ServerConfiguration configuration = new ServerConfiguration
 		{
-			Host = settings.Host(),
-			Port = settings.Port(),
-			UseSsh = settings.UseSsh()
+			Host = settings.Host,
+			Port = settings.Port,
+			UseSsl = settings.UseSsh
 		};
-		configuration.Ssh.SetHost(settings.SshHost());
-		configuration.Ssh.SetPort(settings.SshPort());
-		configuration.Ssh.SetUser(settings.SshUser());
-		configuration.Ssh.SetPassword(settings.SshPassword());
-		configuration.Ssh.SetUsePrivateKey(settings.UseSshPrivateKey());
-		configuration.Ssh.SetPrivateKey(settings.SshPrivateKey());
-		configuration.Ssh.SetPassphrase(settings.SshPassphrase());
+		configuration.Options.SetPrefix(settings.SshHost);
+		configuration.Options.SetMaxLength(settings.SshPort);
+		configuration.Options.SetSeparator(settings.SshUser);
+		configuration.Options.SetTerminator(settings.SshPassword);
+		configuration.Options.SetHasHeader(settings.UseSshPrivateKey);
+		configuration.Options.SetSuffix(settings.SshPrivateKey);
+		configuration.Options.SetPattern(settings.SshPassphrase);
 		return configuration;
 	}
 }
