@@ -54,7 +54,7 @@ internal sealed class DocumentFeed : IDocumentBatch2, IDocumentSource2
         // The handler passed to RemoveClosedHandler in Flush is a new delegate for the same
         // method, so removal works only if the session compares handlers by target and method, as
         // delegate equality does.
-        m_Storage.Host.GetSession().AddClosedHandler(new ClosedHandler2(OnClosed));
+        m_Storage.Host().GetSession().AddClosedHandler(new ClosedHandler2(OnClosed));
     }
 
     /// <summary>
@@ -85,7 +85,7 @@ internal sealed class DocumentFeed : IDocumentBatch2, IDocumentSource2
     public void Flush()
     {
         // After Flush a closed session no longer triggers ResetAll, but the document list is kept.
-        m_Storage.Host.GetSession().RemoveClosedHandler(new ClosedHandler2(OnClosed));
+        m_Storage.Host().GetSession().RemoveClosedHandler(new ClosedHandler2(OnClosed));
         OnChanged(ResultKind.Released);
     }
 
@@ -164,7 +164,7 @@ internal sealed class DocumentFeed : IDocumentBatch2, IDocumentSource2
     {
         // Readiness, closure and connection are read live from the session each time, not cached
         // here.
-        return m_Storage.Host.GetSession().IsReady();
+        return m_Storage.Host().GetSession().IsReady();
     }
 
     /// <summary>
@@ -172,7 +172,7 @@ internal sealed class DocumentFeed : IDocumentBatch2, IDocumentSource2
     /// </summary>
     public bool IsClosed()
     {
-        return m_Storage.Host.GetSession().IsClosed();
+        return m_Storage.Host().GetSession().IsClosed();
     }
 
     /// <summary>
@@ -180,7 +180,7 @@ internal sealed class DocumentFeed : IDocumentBatch2, IDocumentSource2
     /// </summary>
     public bool IsConnected()
     {
-        return m_Storage.Host.GetSession().IsConnected();
+        return m_Storage.Host().GetSession().IsConnected();
     }
 
     /// <summary>
@@ -189,7 +189,7 @@ internal sealed class DocumentFeed : IDocumentBatch2, IDocumentSource2
     public Platform GetPlatform()
     {
         // Any runtime kind outside these four throws rather than mapping to a default platform.
-        switch (m_Storage.Host.GetSession().GetRuntimeKind())
+        switch (m_Storage.Host().GetSession().GetRuntimeKind())
         {
             case RuntimeKind.Native:
                 return Platform.Native;
@@ -213,7 +213,7 @@ internal sealed class DocumentFeed : IDocumentBatch2, IDocumentSource2
     /// </summary>
     public TimeKind GetCursor()
     {
-        return m_Storage.Host.GetSession().GetCursor();
+        return m_Storage.Host().GetSession().GetCursor();
     }
 
     /// <summary>
@@ -221,7 +221,7 @@ internal sealed class DocumentFeed : IDocumentBatch2, IDocumentSource2
     /// </summary>
     public SortMode GetResult()
     {
-        return m_Storage.Host.GetSession().GetResult();
+        return m_Storage.Host().GetSession().GetResult();
     }
 
     /// <summary>
@@ -229,7 +229,7 @@ internal sealed class DocumentFeed : IDocumentBatch2, IDocumentSource2
     /// </summary>
     public CredentialSet GetCredentials()
     {
-        return m_Storage.Host.GetSession().GetCredentials();
+        return m_Storage.Host().GetSession().GetCredentials();
     }
 
     /// <summary>
@@ -237,7 +237,7 @@ internal sealed class DocumentFeed : IDocumentBatch2, IDocumentSource2
     /// </summary>
     public string GetName()
     {
-        return m_Storage.Host.GetSession().GetName();
+        return m_Storage.Host().GetSession().GetName();
     }
 
     /// <summary>
@@ -245,7 +245,7 @@ internal sealed class DocumentFeed : IDocumentBatch2, IDocumentSource2
     /// </summary>
     public int GetCount()
     {
-        return m_Storage.Host.GetSession().GetCount();
+        return m_Storage.Host().GetSession().GetCount();
     }
 
     /// <summary>

@@ -28,7 +28,7 @@ internal sealed class ItemStore : StatefulBase2
 
   public ReportOptions FindItem(string name)
   {
-    return this.items.Find(item => item.Title() == name);
+    return this.items.Find(item => item.Title == name);
   }
 
   /// <summary>
@@ -36,7 +36,7 @@ internal sealed class ItemStore : StatefulBase2
   /// </summary>
   public void SetItem(ReportOptions item)
   {
-    int index = this.items.FindIndex(existing => existing.Title() == item.Title());
+    int index = this.items.FindIndex(existing => existing.Title == item.Title);
     if (index != -1)
     {
       this.items[index] = item;

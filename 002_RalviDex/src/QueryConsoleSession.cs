@@ -65,11 +65,11 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		ReportCache = new TextObservable();
 		ContextPreferences = new BoolSetting();
 		ApplyPreferences();
-		LockedFlag.SetValue(mStorage.Host.GetSettings().IsEnabled());
+		LockedFlag().SetValue(mStorage.Host().GetSettings().IsEnabled());
 		OptionField.SetValue(false);
 		OptionField.SetSelected(false);
-		StatusField.SetSelected(false);
-		MessageField.SetValue(StringLookup.GetString(-1399400832));
+		StatusField().SetSelected(false);
+		MessageField().SetValue(StringLookup.GetString(-1399400832));
 	}
 
 	public IPageDocumentStore Host { get { return mDocumentStore; } }
@@ -103,9 +103,9 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 	void IPageController.AddItemStarting(IntPairHandler handler) => ItemStarting += handler;
 	void IPageController.RemoveItemStarting(IntPairHandler handler) => ItemStarting -= handler;
 
-	public override bool IsNamed() { return mStorage.Host.GetSettings().IsVerbose(); }
-	public override string DisplayName() { return mStorage.Host.GetSettings().GetFontFamily(); }
-	public override int MaxItems() { return mStorage.Host.GetSettings().GetFontSize(); }
+	public override bool IsNamed() { return mStorage.Host().GetSettings().IsVerbose(); }
+	public override string DisplayName() { return mStorage.Host().GetSettings().GetFontFamily(); }
+	public override int MaxItems() { return mStorage.Host().GetSettings().GetFontSize(); }
 
 	public override Color? GetColor()
 	{
@@ -161,7 +161,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		mUIThreadSynchronizationContext = System.Threading.SynchronizationContext.Current;
 		mUIThreadId = Environment.CurrentManagedThreadId;
 		mStorage.AddChangedHandler(new EntryCallback(OnEntryChanged));
-		mStorage.Host.GetSettings().AddChangedHandler(new SettingChangedHandler(OnSettingsChanged));
+		mStorage.Host().GetSettings().AddChangedHandler(new SettingChangedHandler(OnSettingsChanged));
 		SetText((mUserStore != null ? mUserStore.GetTooltip() : mDocumentEntry.GetTooltip()) + StringLookup.GetString(-1399400907));
 		LoadState();
 		Refreshed?.Invoke();
@@ -269,7 +269,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		string DocumentName = mDocumentEntry != null ? mDocumentEntry.GetTooltip() : string.Empty;
 		if(DocumentName != string.Empty)
 			Commands.Add(new AuthenticationInfo(StringLookup.GetString(-1399400505) + DocumentName, StringLookup.GetString(-1399400502) + DocumentName + StringLookup.GetString(-1399655142), false));
-		IList<string> ScanPaths = mStorage.Host.GetSettings().GetScanPaths();
+		IList<string> ScanPaths = mStorage.Host().GetSettings().GetScanPaths();
 		if(ScanPaths.Count != 0)
 		{
 			foreach(string ScriptPath in ScanPaths)
@@ -300,7 +300,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		// The handlers are removed with new delegate instances. Delegate equality compares target
 		// and method, so these match the ones added in Reset.
 		mStorage.RemoveChangedHandler(new EntryCallback(OnEntryChanged));
-		mStorage.Host.GetSettings().RemoveChangedHandler(new SettingChangedHandler(OnSettingsChanged));
+		mStorage.Host().GetSettings().RemoveChangedHandler(new SettingChangedHandler(OnSettingsChanged));
 		mDocumentStore.Flush();
 		if(mConsoleSession != null)
 		{
@@ -413,7 +413,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		mExecuteScriptFileCountPercentage = 0;
 		mExecuteFileDocumentsOnly = false;
 		OnExecuteFileCreateFileMemoryBuffer();
-		return new CommandPump(FileReader, FileWriter, LockedFlag.GetValue(), new TaskRunner(new SourceTextSpan()), this);
+		return new CommandPump(FileReader, FileWriter, LockedFlag().GetValue(), new TaskRunner(new SourceTextSpan()), this);
 	}
 
 	public ItemInfo3 ProcessItem(ScanState Sqlcommand, CancellationToken cancellationToken)
@@ -510,7 +510,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		}
 		finally
 		{
-			StopCommand.SetLocked(false);
+			StopCommand().SetLocked(false);
 			// CloseOutputWriter does nothing once the writer is null, so calling it again here is
 			// harmless after the normal path. This call closes the file when an exception skipped
 			// the earlier close.
@@ -824,12 +824,12 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 
 	private ShellOptions GetAppSettings()
 	{
-		return mStorage.Host.GetSettings();
+		return mStorage.Host().GetSettings();
 	}
 
 	private bool IsStopOnErrorEnabled()
 	{
-		return mStorage.Host.GetSettings().IsEnabled();
+		return mStorage.Host().GetSettings().IsEnabled();
 	}
 
 	void IEventLogger.SetBarText(int code, string message)

@@ -245,7 +245,7 @@ internal sealed class QueryExecutor : CommandBase2, IFilterEditor, IDataNode
 
     private void LoadOptions()
     {
-        PollOptions tOptions = mStorage.Host.GetPollOptions();
+        PollOptions tOptions = mStorage.Host().GetPollOptions();
 
         Delay.SetValue(tOptions.GetDelay());
         IsTextMode.SetValue(tOptions.GetReadMode() == LogLevel2.Text);
@@ -259,7 +259,7 @@ internal sealed class QueryExecutor : CommandBase2, IFilterEditor, IDataNode
     /// </summary>
     private void SaveOptions()
     {
-        PollOptions tOptions = mStorage.Host.GetPollOptions();
+        PollOptions tOptions = mStorage.Host().GetPollOptions();
 
         tOptions.SetDelay(Delay.GetValue());
 

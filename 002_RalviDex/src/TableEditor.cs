@@ -102,7 +102,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
         DiscardCommand = new StateNotifier(new PageEndHandler(HandleQuery));
         SetNameCommand = new StateNotifier(new PageEndHandler(RenameItem));
         AddIndexCommand = new StateNotifier(new PageEndHandler(StopLoading));
-        SortLimit = new IntegerValue(this.storage.Host.GetSettings().GetMaxResults());
+        SortLimit = new IntegerValue(this.storage.Host().GetSettings().GetMaxResults());
         DeleteIndexCommand = new StateNotifier(new PageEndHandler(RefreshTree));
         WriteItemCommand = new StateNotifier(new PageEndHandler(WriteItem));
         TitleText = new TextObservable();
@@ -132,7 +132,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
         CreateCommand = new StateNotifier(new PageEndHandler(RunQuery));
         DeleteCommand = new StateNotifier(new PageEndHandler(ShowAllDocuments));
         PageTitle = new TextObservable();
-        PageLimit = new IntegerValue(this.storage.Host.GetSettings().GetMaxResults());
+        PageLimit = new IntegerValue(this.storage.Host().GetSettings().GetMaxResults());
         SkipCount = new IntegerValue(0);
         SetUsePaging(true);
         indexes = new List<TableEditorIndex>();
@@ -471,7 +471,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
 
     public void AddFilterField(string name, BsonValue value)
     {
-        SearchSettings settings = storage.Host.GetSettings();
+        SearchSettings settings = storage.Host().GetSettings();
         BsonConverter converter = new BsonConverter(LanguageConverter.ToRuntimeKind(settings.GetFormatKind()), settings.GetTimeZoneKind());
         converter.SetIndent(true);
         converter.SetDateTimeWrapped(true);
@@ -490,8 +490,8 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
 
     private void LoadState()
     {
-        ItemStore store = storage.Host.GetSettings().GetDataStore().GetItemStore(account.GetClusterSettings().GetTooltip(), account.GetTooltip());
-        ConfigSection section = storage.Host.GetSettings().GetRecentMode();
+        ItemStore store = storage.Host().GetSettings().GetDataStore().GetItemStore(account.GetClusterSettings().GetTooltip(), account.GetTooltip());
+        ConfigSection section = storage.Host().GetSettings().GetRecentMode();
         ReportOptions options = store.FindItem(userEditor.GetTooltip());
         if (options != null)
         {
@@ -524,7 +524,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
 
     private void SaveState()
     {
-        ItemStore store = storage.Host.GetSettings().GetDataStore().GetItemStore(account.GetClusterSettings().GetTooltip(), account.GetTooltip());
+        ItemStore store = storage.Host().GetSettings().GetDataStore().GetItemStore(account.GetClusterSettings().GetTooltip(), account.GetTooltip());
         ReportOptions options = new ReportOptions();
         options.Title = userEditor.GetTooltip();
         options.Size = SortLimit.GetValue();
@@ -1426,7 +1426,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
 
     private bool IsFiltered()
     {
-        return storage.Host.GetSettings().GetIsFiltered();
+        return storage.Host().GetSettings().GetIsFiltered();
     }
 
     private bool SupportsValidationApply()

@@ -6,20 +6,20 @@ internal class ButtonPanelBinder : WindowPresenterBase<IServerView2, IStatusView
 {
     public ButtonPanelBinder(IServerView2 subject, IStatusView provider, IBinder2 binder) : base(subject, provider, binder)
     {
-        Subject.AddNewRequested((ClickHandler)OnNewRequested);
-        Subject.AddDetailsRequested((ClickHandler)OnDetailsRequested);
-        Subject.AddTextRequested((ClickHandler)OnTextRequested);
+        Subject().AddNewRequested((ClickHandler)OnNewRequested);
+        Subject().AddDetailsRequested((ClickHandler)OnDetailsRequested);
+        Subject().AddTextRequested((ClickHandler)OnTextRequested);
         // The button handlers are not removed in OnReverting, unlike the model and details
         // handlers.
-        Provider.NewButton.AddDeactivatedHandler(OnNewClicked);
-        Provider.EditButton.AddDeactivatedHandler(OnEditClicked);
-        Provider.DeleteButton.AddDeactivatedHandler(OnDeleteClicked);
-        Provider.AddDetailsChanged((DetailsChangedHandler)OnDetailsChanged);
+        Provider().NewButton.AddDeactivatedHandler(OnNewClicked);
+        Provider().EditButton.AddDeactivatedHandler(OnEditClicked);
+        Provider().DeleteButton.AddDeactivatedHandler(OnDeleteClicked);
+        Provider().AddDetailsChanged((DetailsChangedHandler)OnDetailsChanged);
     }
 
     private void OnDetailsChanged()
     {
-        Subject.UpdateDetails(Provider.Details);
+        Subject().UpdateDetails(Provider().Details);
     }
 
     /// <summary>
@@ -29,25 +29,25 @@ internal class ButtonPanelBinder : WindowPresenterBase<IServerView2, IStatusView
     private void OnTextRequested()
     {
         UpdateButtons();
-        Provider.SetEditable(false);
-        Provider.SetHeader(Subject.CurrentName, Subject.CurrentKind);
-        Provider.SetText(Subject.CurrentText);
+        Provider().SetEditable(false);
+        Provider().SetHeader(Subject().CurrentName, Subject().CurrentKind);
+        Provider().SetText(Subject().CurrentText);
     }
 
     private void OnNewRequested()
     {
         UpdateButtons();
-        Provider.SetEditable(true);
+        Provider().SetEditable(true);
         // A new item starts with empty, editable text and no header.
-        Provider.SetText(string.Empty);
+        Provider().SetText(string.Empty);
     }
 
     private void OnDetailsRequested()
     {
         UpdateButtons();
-        Provider.SetEditable(false);
-        Provider.SetHeader(Subject.CurrentName, Subject.CurrentKind);
-        Provider.ShowDetails(Subject.CurrentDetails);
+        Provider().SetEditable(false);
+        Provider().SetHeader(Subject().CurrentName, Subject().CurrentKind);
+        Provider().ShowDetails(Subject().CurrentDetails);
     }
 
     protected override void OnApplying()
@@ -56,10 +56,10 @@ internal class ButtonPanelBinder : WindowPresenterBase<IServerView2, IStatusView
 
     protected override void OnReverting()
     {
-        Provider.RemoveDetailsChanged((DetailsChangedHandler)OnDetailsChanged);
-        Subject.RemoveNewRequested((ClickHandler)OnNewRequested);
-        Subject.RemoveDetailsRequested((ClickHandler)OnDetailsRequested);
-        Subject.RemoveTextRequested((ClickHandler)OnTextRequested);
+        Provider().RemoveDetailsChanged((DetailsChangedHandler)OnDetailsChanged);
+        Subject().RemoveNewRequested((ClickHandler)OnNewRequested);
+        Subject().RemoveDetailsRequested((ClickHandler)OnDetailsRequested);
+        Subject().RemoveTextRequested((ClickHandler)OnTextRequested);
     }
 
     /// <summary>
@@ -67,23 +67,23 @@ internal class ButtonPanelBinder : WindowPresenterBase<IServerView2, IStatusView
     /// </summary>
     private void UpdateButtons()
     {
-        Provider.NewButton.Enabled = Subject.CanCreate;
-        Provider.EditButton.Enabled = Subject.CanEdit;
-        Provider.DeleteButton.Enabled = Subject.CanRemove;
+        Provider().NewButton.Enabled = Subject().CanCreate;
+        Provider().EditButton.Enabled = Subject().CanEdit;
+        Provider().DeleteButton.Enabled = Subject().CanRemove;
     }
 
     private void OnNewClicked(IActivatable button)
     {
-        Subject.Create();
+        Subject().Create();
     }
 
     private void OnEditClicked(IActivatable button)
     {
-        Subject.Edit();
+        Subject().Edit();
     }
 
     private void OnDeleteClicked(IActivatable button)
     {
-        Subject.Remove();
+        Subject().Remove();
     }
 }

@@ -224,19 +224,19 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
             return false;
         }
         string feature = string.Empty;
-        if (this.connectionInfo.Settings().AuthMechanism() == AuthMechanism.Gssapi)
+        if (this.connectionInfo.Settings.AuthMechanism() == AuthMechanism.Gssapi)
         {
             feature = "GSSAPI authentication";
         }
-        else if (this.connectionInfo.Settings().AuthMechanism() == AuthMechanism.Plain)
+        else if (this.connectionInfo.Settings.AuthMechanism() == AuthMechanism.Plain)
         {
             feature = "PLAIN authentication";
         }
-        else if (this.connectionInfo.Settings().AuthMechanism() == AuthMechanism.X509)
+        else if (this.connectionInfo.Settings.AuthMechanism() == AuthMechanism.X509)
         {
             feature = "x509 authentication";
         }
-        else if (this.connectionInfo.Settings().UsesSshTunnel())
+        else if (this.connectionInfo.Settings.UsesSshTunnel())
         {
             feature = "SSH tunneling";
         }
@@ -307,7 +307,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     private void TestSshConnection()
     {
         this.AssembleConnectionInfo();
-        this.diContainer.Resolve<ISshConnectionTestCommand>().Execute(this.connectionInfo.Settings().Endpoint().Ssh);
+        this.diContainer.Resolve<ISshConnectionTestCommand>().Execute(this.connectionInfo.Settings.Endpoint().Ssh);
     }
 
     /// <summary>
@@ -364,7 +364,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     /// </summary>
     private void ViewConnectionInfo(ServerProperties properties, bool loadAlias)
     {
-        ConnectionSettings settings = properties.Settings();
+        ConnectionSettings settings = properties.Settings;
         SshSettings ssh = settings.Host.Ssh;
         this.HostName().SetCurrent(settings.Host.Host);
         this.Port().SetCurrent(settings.Host.Port);
@@ -393,12 +393,12 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
             this.SshKeyFile().SetCurrent(string.Empty);
             this.SetSshKeyPassphrase(string.Empty);
         }
-        this.AutoConnectBox().SetCurrent(properties.AutoConnect());
+        this.AutoConnectBox().SetCurrent(properties.AutoConnect);
         this.ServerColor().SetCurrent(properties.Color());
         // Tags are joined with ", ", the same separator that AssembleConnectionInfo splits on and
         // trims. For example, tags a and b become "a, b".
         string tagText = string.Empty;
-        foreach (string tag in properties.Tags())
+        foreach (string tag in properties.Tags)
         {
             if (tagText != string.Empty)
             {
@@ -516,7 +516,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     /// </summary>
     private void AssembleConnectionInfo()
     {
-        ConnectionSettings settings = this.connectionInfo.Settings();
+        ConnectionSettings settings = this.connectionInfo.Settings;
         SshSettings ssh = settings.Host.Ssh;
         settings.Host.Host = this.HostName().Current().Trim();
         settings.Host.Port = this.Port().Current();
@@ -576,12 +576,12 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
         this.connectionInfo.SetAlias(this.Alias().Current());
         this.connectionInfo.SetAutoConnect(this.AutoConnectBox().Current());
         this.connectionInfo.SetColor(this.ServerColor().Current());
-        this.connectionInfo.Tags().Clear();
+        this.connectionInfo.Tags.Clear();
         // Empty pieces are dropped, but pieces made only of spaces become empty tags after Trim.
         // For example, "a, ,b" gives "a", "", "b".
         foreach (string item in this.Tags().Current().Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries))
         {
-            this.connectionInfo.Tags().Add(item.Trim());
+            this.connectionInfo.Tags.Add(item.Trim());
         }
         switch (this.GetConnectionMode())
         {
@@ -777,7 +777,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     {
         this.AssembleConnectionInfo();
         // The string is built from the settings just assembled, including any secrets they hold.
-        Clipboard.SetText(this.connectionInfo.Settings().GetConnectionString());
+        Clipboard.SetText(this.connectionInfo.Settings.GetConnectionString());
     }
 
     /// <summary>

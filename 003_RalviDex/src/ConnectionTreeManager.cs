@@ -599,16 +599,16 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 	private static ConnectionSettings2 ToReplicaHostSettings(ServerConfiguration configuration)
 	{
 		ConnectionSettings2 result = new ConnectionSettings2();
-		result.Host(configuration.Host);
-		result.Port(configuration.Port);
-		result.UseSsh(configuration.UseSsh);
-		result.SshHost(configuration.Ssh.GetHost());
-		result.SshPort(configuration.Ssh.GetPort());
-		result.SshUser(configuration.Ssh.GetUser());
-		result.SshPassword(configuration.Ssh.GetPassword());
-		result.UseSshPrivateKey(configuration.Ssh.GetUsePrivateKey());
-		result.SshPrivateKey(configuration.Ssh.GetPrivateKey());
-		result.SshPassphrase(configuration.Ssh.GetPassphrase());
+		result.Host = configuration.Host;
+		result.Port = configuration.Port;
+		result.UseSsh = configuration.UseSsh;
+		result.SshHost = configuration.Ssh.GetHost();
+		result.SshPort = configuration.Ssh.GetPort();
+		result.SshUser = configuration.Ssh.GetUser();
+		result.SshPassword = configuration.Ssh.GetPassword();
+		result.UseSshPrivateKey = configuration.Ssh.GetUsePrivateKey();
+		result.SshPrivateKey = configuration.Ssh.GetPrivateKey();
+		result.SshPassphrase = configuration.Ssh.GetPassphrase();
 		return result;
 	}
 
@@ -616,17 +616,17 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 	{
 		ServerConfiguration configuration = new ServerConfiguration
 		{
-			Host = settings.Host(),
-			Port = settings.Port(),
-			UseSsh = settings.UseSsh()
+			Host = settings.Host,
+			Port = settings.Port,
+			UseSsh = settings.UseSsh
 		};
-		configuration.Ssh.SetHost(settings.SshHost());
-		configuration.Ssh.SetPort(settings.SshPort());
-		configuration.Ssh.SetUser(settings.SshUser());
-		configuration.Ssh.SetPassword(settings.SshPassword());
-		configuration.Ssh.SetUsePrivateKey(settings.UseSshPrivateKey());
-		configuration.Ssh.SetPrivateKey(settings.SshPrivateKey());
-		configuration.Ssh.SetPassphrase(settings.SshPassphrase());
+		configuration.Ssh.SetHost(settings.SshHost);
+		configuration.Ssh.SetPort(settings.SshPort);
+		configuration.Ssh.SetUser(settings.SshUser);
+		configuration.Ssh.SetPassword(settings.SshPassword);
+		configuration.Ssh.SetUsePrivateKey(settings.UseSshPrivateKey);
+		configuration.Ssh.SetPrivateKey(settings.SshPrivateKey);
+		configuration.Ssh.SetPassphrase(settings.SshPassphrase);
 		return configuration;
 	}
 }

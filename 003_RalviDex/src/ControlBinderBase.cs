@@ -8,26 +8,26 @@ internal abstract class ControlBinderBase<T, U> : PresenterBase<T, U>, IProvider
     {
         // This subscription is removed in OnReset; a subclass that overrides OnReset has to call
         // the base method or the handler stays attached.
-        Subject.AddPushRequested(PushViewToModel);
-        BindingExtensions2.BindListEditor(Subject.Languages, provider.LanguageEditor);
-        BindingExtensions2.BindBoolEditor(Subject.RememberLayout, provider.RememberLayoutEditor);
-        BindingExtensions2.BindListEditor(Subject.Encodings, Provider.EncodingEditor);
-        BindingExtensions2.BindListEditor(Subject.Themes, Provider.ThemeEditor);
+        Subject().AddPushRequested(PushViewToModel);
+        BindingExtensions2.BindListEditor(Subject().Languages, provider.LanguageEditor);
+        BindingExtensions2.BindBoolEditor(Subject().RememberLayout, provider.RememberLayoutEditor);
+        BindingExtensions2.BindListEditor(Subject().Encodings, Provider().EncodingEditor);
+        BindingExtensions2.BindListEditor(Subject().Themes, Provider().ThemeEditor);
     }
 
     protected override void UpdateView()
     {
         // The timeouts and the selection are copied only here and in PushViewToModel, so edits
         // reach the model only when a push is requested.
-        Provider.ConnectTimeoutEditor.Value = Subject.Options.ConnectTimeout;
-        Provider.QueryTimeoutEditor.Value = Subject.Options.QueryTimeout;
-        Provider.Selection = Subject.Selection;
+        Provider().ConnectTimeoutEditor.Value = Subject().Options().ConnectTimeout;
+        Provider().QueryTimeoutEditor.Value = Subject().Options().QueryTimeout;
+        Provider().Selection = Subject().Selection;
     }
 
     protected override void OnReset()
     {
         base.OnReset();
-        Subject.RemovePushRequested(PushViewToModel);
+        Subject().RemovePushRequested(PushViewToModel);
     }
 
     /// <summary>
@@ -36,8 +36,8 @@ internal abstract class ControlBinderBase<T, U> : PresenterBase<T, U>, IProvider
     /// </summary>
     protected virtual void PushViewToModel()
     {
-        Subject.Options.ConnectTimeout = Provider.ConnectTimeoutEditor.Value;
-        Subject.Options.QueryTimeout = Provider.QueryTimeoutEditor.Value;
-        Subject.Selection = Provider.Selection;
+        Subject().Options().ConnectTimeout = Provider().ConnectTimeoutEditor.Value;
+        Subject().Options().QueryTimeout = Provider().QueryTimeoutEditor.Value;
+        Subject().Selection = Provider().Selection;
     }
 }

@@ -21,8 +21,8 @@ class DetailPresenter : PresenterBase<IConnectionEditor, IConnectionEditorView>,
         BindingExtensions2.BindTextEditor(this.Subject().Server(), this.Provider().ServerEditor());
         BindingExtensions2.BindIntegerEditor(this.Subject().Port(), this.Provider().PortEditor());
         BindingExtensions2.BindTextEditor(this.Subject().UserName(), this.Provider().UserNameEditor());
-        BindingExtensions2.BindTextEditor(this.Subject().Password(), this.Provider().PasswordEditor());
-        BindingExtensions2.BindTextEditor(this.Subject().Database(), this.Provider().DatabaseEditor());
+        BindingExtensions2.BindTextEditor(this.Subject().Password, this.Provider().PasswordEditor());
+        BindingExtensions2.BindTextEditor(this.Subject().Database, this.Provider().DatabaseEditor());
         BindingExtensions2.BindTextEditor(this.Subject().ReplicaSet(), this.Provider().ReplicaSetEditor());
         BindingExtensions2.BindBoolEditor(this.Subject().UseSsl(), this.Provider().UseSslEditor());
         BindingExtensions2.BindBoolEditor(this.Subject().UseAuthentication(), this.Provider().UseAuthenticationEditor());
@@ -34,7 +34,7 @@ class DetailPresenter : PresenterBase<IConnectionEditor, IConnectionEditorView>,
         BindingExtensions.BindTo(this.Subject().TestCommand(), this.Provider().TestButton());
         BindingExtensions2.BindIntegerEditor(this.Subject().ConnectTimeout(), this.Provider().ConnectTimeoutEditor());
         BindingExtensions2.BindIntegerEditor(this.Subject().SocketTimeout(), this.Provider().SocketTimeoutEditor());
-        BindingExtensions2.BindTextEditor(this.Subject().Options(), this.Provider().OptionsEditor());
+        BindingExtensions2.BindTextEditor(this.Subject().Options, this.Provider().OptionsEditor());
         BindingExtensions2.BindTextEditor(this.Subject().Hosts(), this.Provider().HostsEditor());
         // Whether the hosts can be edited is read once, here. Only the replica set editor's
         // enabled state is refreshed in UpdateView.

@@ -10,71 +10,71 @@ internal class DocumentBinder : WindowPresenterBase<IGridView, IPanelContent>, I
 {
     public DocumentBinder(IGridView subject, IPanelContent provider, IBinder2 binder) : base(subject, provider, binder)
     {
-        BindingExtensions.BindTo(Subject.Left, Provider.Leading);
-        BindingExtensions.BindTo(Subject.Right, Provider.Trailing);
-        BindingExtensions.BindTo(Subject.Bottom, Provider.Spacer);
-        BindingExtensions.BindTo(Subject.Top, Provider.Center);
-        BindingExtensions2.BindTextEditor(Subject.Headers, Provider.Content);
-        BindingExtensions2.BindTextEditor(Subject.Rows, Provider.Lower);
-        BindingExtensions2.BindTextEditor(Subject.Footers, Provider.Upper);
-        BindingExtensions2.BindTextEditor(Subject.Cells, Provider.Middle);
-        BindingExtensions2.BindIntegerEditor(Subject.Style, Provider.Anchor);
-        BindingExtensions2.BindBoolEditor(Subject.Format, Provider.Hint);
-        BindingExtensions2.BindTextEditor(Subject.Border, Provider.Inner);
-        BindingExtensions2.BindBoolEditor(Subject.Padding, Provider.Outer);
-        BindingExtensions2.BindTextEditor(Subject.Margin, Provider.Wrapper);
-        BindingExtensions2.BindBoolEditor(Subject.Spacing, Provider.Base);
-        BindingExtensions2.BindTextEditor(Subject.Shadow, Provider.Extra);
+        BindingExtensions.BindTo(Subject().Left, Provider().Leading);
+        BindingExtensions.BindTo(Subject().Right, Provider().Trailing);
+        BindingExtensions.BindTo(Subject().Bottom, Provider().Spacer);
+        BindingExtensions.BindTo(Subject().Top, Provider().Center);
+        BindingExtensions2.BindTextEditor(Subject().Headers, Provider().Content);
+        BindingExtensions2.BindTextEditor(Subject().Rows, Provider().Lower);
+        BindingExtensions2.BindTextEditor(Subject().Footers, Provider().Upper);
+        BindingExtensions2.BindTextEditor(Subject().Cells, Provider().Middle);
+        BindingExtensions2.BindIntegerEditor(Subject().Style, Provider().Anchor);
+        BindingExtensions2.BindBoolEditor(Subject().Format, Provider().Hint);
+        BindingExtensions2.BindTextEditor(Subject().Border, Provider().Inner);
+        BindingExtensions2.BindBoolEditor(Subject().Padding, Provider().Outer);
+        BindingExtensions2.BindTextEditor(Subject().Margin, Provider().Wrapper);
+        BindingExtensions2.BindBoolEditor(Subject().Spacing, Provider().Base);
+        BindingExtensions2.BindTextEditor(Subject().Shadow, Provider().Extra);
         // Items are filled before the binding so the bound text can match an entry in the list.
-        Provider.Overlay.Items = Subject.Captions;
-        BindingExtensions2.BindTextEditor(Subject.Fill, Provider.Overlay);
+        Provider().Overlay().Items = Subject().Captions;
+        BindingExtensions2.BindTextEditor(Subject().Fill, Provider().Overlay);
         // Each handler added here has a matching removal in OnReverting; adding an event means
         // adding both.
-        Subject.Resized(OnPageChanged);
-        Subject.Clicked(OnMatrixChanged);
-        Subject.Hovered(OnColumnsLoaded);
-        Subject.Focused(OnColumnInserted);
-        Subject.Scrolled(OnCleared);
-        Subject.Dropped(OnItemShown);
-        Subject.Toggled(OnItemHidden);
-        Provider.Opened(OnFileKindChanged);
-        Provider.Closed(OnFieldEdited);
+        Subject().Resized(OnPageChanged);
+        Subject().Clicked(OnMatrixChanged);
+        Subject().Hovered(OnColumnsLoaded);
+        Subject().Focused(OnColumnInserted);
+        Subject().Scrolled(OnCleared);
+        Subject().Dropped(OnItemShown);
+        Subject().Toggled(OnItemHidden);
+        Provider().Opened(OnFileKindChanged);
+        Provider().Closed(OnFieldEdited);
     }
 
     protected override void OnApplying()
     {
         // The page is set before the item lists, so the layout exists when its editors are filled.
-        Provider.SetLayout(ToImportPage(Subject.Alignment));
-        Provider.Lower.Items = Subject.HeaderNames;
-        Provider.Upper.Items = Subject.FooterNames;
-        Provider.Middle.Items = Subject.CellNames;
-        Provider.Inner.Items = Subject.Tags2;
-        Provider.Mode = ToFileKind(Subject.Orientation);
+        Provider().SetLayout(ToImportPage(Subject().Alignment));
+        Provider().Lower().Items = Subject().HeaderNames;
+        Provider().Upper().Items = Subject().FooterNames;
+        Provider().Middle().Items = Subject().CellNames;
+        Provider().Inner().Items = Subject().Tags2;
+        Provider().Mode = ToFileKind(Subject().Orientation);
     }
 
     protected override void OnReverting()
     {
-        Subject.Resized2(OnPageChanged);
-        Subject.Clicked2(OnMatrixChanged);
-        Subject.Hovered2(OnColumnsLoaded);
-        Subject.Focused2(OnColumnInserted);
-        Subject.Scrolled2(OnCleared);
-        Subject.Dropped2(OnItemShown);
-        Subject.Toggled2(OnItemHidden);
-        Provider.Opened2(OnFileKindChanged);
-        Provider.Closed2(OnFieldEdited);
+        Subject().Resized2(OnPageChanged);
+        Subject().Clicked2(OnMatrixChanged);
+        Subject().Hovered2(OnColumnsLoaded);
+        Subject().Focused2(OnColumnInserted);
+        Subject().Scrolled2(OnCleared);
+        Subject().Dropped2(OnItemShown);
+        Subject().Toggled2(OnItemHidden);
+        Provider().Opened2(OnFileKindChanged);
+        Provider().Closed2(OnFieldEdited);
     }
 
     private void OnPageChanged()
     {
-        ImportPage modelPage = ToImportPage(Subject.Alignment);
-        Provider.SetLayout(modelPage);
+        ImportPage modelPage = ToImportPage(Subject().Alignment);
+        Provider().SetLayout(modelPage);
         // Only the UserDefined page needs extra data (its Notes list). The other known pages need
         // nothing, and an unknown page throws.
         switch (modelPage)
         {
             case ImportPage.UserDefined:
-                Provider.Extra.Items = Subject.Notes;
+                Provider().Extra().Items = Subject().Notes;
                 break;
             default:
                 throw new ArgumentOutOfRangeException();
@@ -89,21 +89,21 @@ internal class DocumentBinder : WindowPresenterBase<IGridView, IPanelContent>, I
 
     private void OnMatrixChanged()
     {
-        Provider.LoadMatrix(Subject.Matrix);
+        Provider().LoadMatrix(Subject().Matrix);
     }
 
     private void OnColumnsLoaded()
     {
-        Provider.LoadLabels(Subject.Labels);
-        Provider.LoadItems(ToCsvFields(Subject.Columns));
-        Provider.LoadGrid(Subject.Grid);
+        Provider().LoadLabels(Subject().Labels);
+        Provider().LoadItems(ToCsvFields(Subject().Columns));
+        Provider().LoadGrid(Subject().Grid);
     }
 
     private void OnColumnInserted(int index, FieldDefinition field)
     {
         // Rebuilds the field as a CSV definition using the same three values, so the view never
         // holds the model's own object.
-        Provider.InsertItem(index, new CsvFieldDefinition(field.FieldName, field.FieldType, field.IsNullable));
+        Provider().InsertItem(index, new CsvFieldDefinition(field.FieldName, field.FieldType, field.IsNullable));
     }
 
     /// <summary>
@@ -117,29 +117,29 @@ internal class DocumentBinder : WindowPresenterBase<IGridView, IPanelContent>, I
 
     private void OnCleared()
     {
-        Provider.Clear();
+        Provider().Clear();
     }
 
     private void OnItemHidden(string name)
     {
-        Provider.Hide(name);
+        Provider().Hide(name);
     }
 
     private void OnItemShown(string name, bool flag)
     {
-        Provider.Show(name, flag);
+        Provider().Show(name, flag);
     }
 
     private void OnFileKindChanged()
     {
         // Writing Orientation back to the model converts through the same two-value mapping that
         // OnApplying uses in the other direction.
-        Subject.Orientation = ToStorageKind(Provider.Mode);
+        Subject().Orientation = ToStorageKind(Provider().Mode);
     }
 
     private void OnFieldEdited(int index, CsvFieldDefinition field)
     {
-        Subject.SetColumn(index, new FieldDefinition(field.FieldName, field.FieldType, field.IsNullable));
+        Subject().SetColumn(index, new FieldDefinition(field.FieldName, field.FieldType, field.IsNullable));
     }
 
     /// <summary>

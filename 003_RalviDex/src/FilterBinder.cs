@@ -8,18 +8,18 @@ internal class FilterBinder : WindowPresenterBase<IRenderContext, IDialogForm>, 
     {
         // A failure reloads the whole view from the model, discarding unsaved layer and effect
         // edits.
-        Subject.Failed((ActionHandler2)OnFailed);
-        BindingExtensions.BindTo(Subject.Scale2, Provider.ApplyButton);
-        BindingExtensions.BindTo(Subject.Offset2, Provider.CancelButton);
-        BindingExtensions.BindTo(Subject.Rotation, Provider.HelpButton);
-        BindingExtensions2.BindTextEditor(Subject.Tint2, Provider.NameEditor);
-        BindingExtensions2.BindTextEditor(Subject.Glare, Provider.DescriptionEditor);
-        BindingExtensions2.BindBoolEditor(Subject.Ratio, Provider.EnabledEditor);
-        BindingExtensions2.BindIntegerEditor(Subject.Mask, Provider.LimitEditor);
-        Provider.AddLayersChanged(OnLayersChanged);
-        Provider.AddEffectsChanged(OnEffectsChanged);
-        Provider.AddRoleLookup(OnRoleLookup);
-        Provider.AddCollectionsLookup(OnCollectionsLookup);
+        Subject().Failed((ActionHandler2)OnFailed);
+        BindingExtensions.BindTo(Subject().Scale2, Provider().ApplyButton);
+        BindingExtensions.BindTo(Subject().Offset2, Provider().CancelButton);
+        BindingExtensions.BindTo(Subject().Rotation, Provider().HelpButton);
+        BindingExtensions2.BindTextEditor(Subject().Tint2, Provider().NameEditor);
+        BindingExtensions2.BindTextEditor(Subject().Glare, Provider().DescriptionEditor);
+        BindingExtensions2.BindBoolEditor(Subject().Ratio, Provider().EnabledEditor);
+        BindingExtensions2.BindIntegerEditor(Subject().Mask, Provider().LimitEditor);
+        Provider().AddLayersChanged(OnLayersChanged);
+        Provider().AddEffectsChanged(OnEffectsChanged);
+        Provider().AddRoleLookup(OnRoleLookup);
+        Provider().AddCollectionsLookup(OnCollectionsLookup);
     }
 
     /// <summary>
@@ -28,12 +28,12 @@ internal class FilterBinder : WindowPresenterBase<IRenderContext, IDialogForm>, 
     /// </summary>
     private void OnCollectionsLookup(string name, out string[] result)
     {
-        result = Subject.Lookup(name);
+        result = Subject().Lookup(name);
     }
 
     private void OnRoleLookup(string name, out string[] result)
     {
-        result = Subject.Resolve(name);
+        result = Subject().Resolve(name);
     }
 
     private void OnFailed()
@@ -43,12 +43,12 @@ internal class FilterBinder : WindowPresenterBase<IRenderContext, IDialogForm>, 
 
     private void OnEffectsChanged()
     {
-        Subject.Effects = Provider.Effects;
+        Subject().Effects = Provider().Effects;
     }
 
     private void OnLayersChanged()
     {
-        Subject.Layers = Provider.Layers;
+        Subject().Layers = Provider().Layers;
     }
 
     protected override void OnApplying()
@@ -60,21 +60,21 @@ internal class FilterBinder : WindowPresenterBase<IRenderContext, IDialogForm>, 
 
     protected override void OnReverting()
     {
-        Subject.Failed2((ActionHandler2)OnFailed);
-        Provider.RemoveLayersChanged(OnLayersChanged);
-        Provider.RemoveEffectsChanged(OnEffectsChanged);
-        Provider.RemoveRoleLookup(OnRoleLookup);
-        Provider.RemoveCollectionsLookup(OnCollectionsLookup);
+        Subject().Failed2((ActionHandler2)OnFailed);
+        Provider().RemoveLayersChanged(OnLayersChanged);
+        Provider().RemoveEffectsChanged(OnEffectsChanged);
+        Provider().RemoveRoleLookup(OnRoleLookup);
+        Provider().RemoveCollectionsLookup(OnCollectionsLookup);
     }
 
     private void RefreshView()
     {
         // Layers and effects are set on the view, which may raise its change events and copy the
         // same values back into the model.
-        Provider.Layers = Subject.Layers;
-        Provider.Effects = Subject.Effects;
-        Provider.SetPaths(Subject.Paths);
-        Provider.SetPatterns(Subject.Patterns);
-        Provider.SetTheme(Subject.Theme);
+        Provider().Layers = Subject().Layers;
+        Provider().Effects = Subject().Effects;
+        Provider().SetPaths(Subject().Paths);
+        Provider().SetPatterns(Subject().Patterns);
+        Provider().SetTheme(Subject().Theme);
     }
 }

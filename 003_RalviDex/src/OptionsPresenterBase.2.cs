@@ -205,7 +205,7 @@ internal abstract class OptionsPresenterBase<T> : IWorkspaceBase where T : Optio
 		GetOptionsData().SetLicenseKey(text);
 		if (refreshRequested != null)
 		{
-			refreshRequested();
+			refreshRequested;
 		}
 	}
 

@@ -25,7 +25,7 @@ class SelectionPresenter2 : PresenterBase<IDispatchRecord, IPageRegions>, IProvi
     {
         // The header text goes into the model first, and then every field is read back, so the
         // header can show a value that differs from what was typed.
-        this.Subject().Kind(this.Provider().Header().Value());
+        this.Subject().Kind(this.Provider().Header().Value);
         this.UpdateFields();
     }
 

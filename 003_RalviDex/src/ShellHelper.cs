@@ -117,15 +117,15 @@ internal class ShellTool
                     //初期化
                     sawReady = false;
 
-                    if (i.Hint() != string.Empty)
+                    if (i.Hint != string.Empty)
                     {
                         lock (lockHandle)
                         {
-                            output.AppendLine(i.Hint());
+                            output.AppendLine(i.Hint);
                         }
                     }
 
-                    shellClass.WriteToShell(i.Text());
+                    shellClass.WriteToShell(i.Text);
 
                     // Each script polls every 20 ms until the marker, an exit or the timeout. For
                     // example, timeoutMs = 1000 allows about 50 checks.

@@ -355,7 +355,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	protected override void UpdateCommands()
 	{
 		base.UpdateCommands();
-		bool flag = this.ExecuteStatementCommand().IsChecked();
+		bool flag = this.ExecuteStatementCommand.IsChecked();
 		this.ExplainCommand.SetChecked(flag);
 		this.ExplainAllPlansCommand.SetChecked(flag);
 		this.ExplainExecutionStatsCommand.SetChecked(flag);
@@ -714,7 +714,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	/// </summary>
 	private void PublishResults()
 	{
-		this.StopCommand().SetChecked(false);
+		this.StopCommand.SetChecked(false);
 		this.ReportProgress(true);
 		lock (this.syncRoot)
 		{

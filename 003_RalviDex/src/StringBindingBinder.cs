@@ -6,7 +6,7 @@ internal class StringBindingBinder : PresenterBase<IConfigurable2, IDatabaseList
 {
     public StringBindingBinder(IConfigurable2 subject, IDatabaseListView provider) : base(subject, provider)
     {
-        Provider.DatabaseEditor.AddValueChanged((ValueChangedHandler2<string>)OnDatabaseChanged);
+        Provider().DatabaseEditor.AddValueChanged((ValueChangedHandler2<string>)OnDatabaseChanged);
     }
 
     protected override void UpdateView()
@@ -18,16 +18,16 @@ internal class StringBindingBinder : PresenterBase<IConfigurable2, IDatabaseList
     {
         // The model may change or reject the value, so the editor is refreshed from Version right
         // after it.
-        Subject.SetVersion(Provider.DatabaseEditor.Value);
+        Subject().SetVersion(Provider().DatabaseEditor.Value);
         RefreshView();
     }
 
     private void RefreshView()
     {
-        Provider.AcceptButton.Enabled = Subject.IsReady;
+        Provider().AcceptButton.Enabled = Subject().IsReady;
         // If writing the same value back raises ValueChanged again, this becomes a loop; it ends
         // only if the editor skips unchanged values.
-        Provider.DatabaseEditor.Value = Subject.Version;
+        Provider().DatabaseEditor.Value = Subject().Version;
     }
 
     private void OnDatabaseChanged(IValueChangedArgs<string> args)

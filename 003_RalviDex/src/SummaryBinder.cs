@@ -10,13 +10,13 @@ internal class SummaryBinder : PresenterBase<ISummaryModel, IServerLoginView>, I
 
     protected override void UpdateView()
     {
-        Provider.SetTitle(Subject.Title);
-        Provider.SetVersion(Subject.Version);
-        Provider.SetDescription(Subject.Description);
-        BindingExtensions2.BindTextEditor(Subject.HostName, Provider.HostEditor);
-        BindingExtensions2.BindTextEditor(Subject.UserName, Provider.UserEditor);
-        BindingExtensions2.BindTextEditor(Subject.Password, Provider.PasswordEditor);
-        BindingExtensions2.BindTextEditor(Subject.DatabaseName, Provider.DatabaseEditor);
-        BindingExtensions.BindTo(Subject.ConnectCommand, Provider.AcceptButton);
+        Provider().SetTitle(Subject().Title);
+        Provider().SetVersion(Subject().Version);
+        Provider().SetDescription(Subject().Description);
+        BindingExtensions2.BindTextEditor(Subject().HostName, Provider().HostEditor);
+        BindingExtensions2.BindTextEditor(Subject().UserName, Provider().UserEditor);
+        BindingExtensions2.BindTextEditor(Subject().Password, Provider().PasswordEditor);
+        BindingExtensions2.BindTextEditor(Subject().DatabaseName, Provider().DatabaseEditor);
+        BindingExtensions.BindTo(Subject().ConnectCommand, Provider().AcceptButton);
     }
 }

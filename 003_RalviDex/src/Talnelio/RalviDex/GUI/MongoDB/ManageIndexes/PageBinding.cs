@@ -34,7 +34,7 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         private void RefreshView()
         {
             this.Provider().SetItems(this.Subject().Items());
-            this.Provider().ValueEditor().SetValue(this.Subject().Value());
+            this.Provider().ValueEditor().SetValue(this.Subject().Value);
             this.Provider().ApplyButton().SetEnabled(this.Subject().CanApply());
         }
 
