@@ -641,7 +641,7 @@ internal sealed class UserRolesEditor : CommandBase2, ISchemaReader, IDataNode
         databaseRoles.Clear();
         foreach (NamedStringList list in filter.GetEntries())
         {
-            databaseRoles.Add(new SolbeDex.MongoDB.Common.DatabaseRoles(list.Name, list.Items));
+            databaseRoles.Add(new SolbeDex.MongoDB.Common.DatabaseRoles(list.Name(), list.Items()));
         }
 
         roleNames.Clear();

@@ -326,7 +326,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 
 	protected override string GetTitle2()
 	{
-		return ElementHelpers.BuildDescription(GetStyle);
+		return ElementHelpers.BuildDescription(GetStyle());
 	}
 
 	protected override IEnumerable<FileEntry> GetFiles()

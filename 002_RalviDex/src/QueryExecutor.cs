@@ -236,7 +236,7 @@ internal sealed class QueryExecutor : CommandBase2, IFilterEditor, IDataNode
 
     protected override string GetTitle2()
     {
-        return ElementHelpers.BuildDescription(GetStyle);
+        return ElementHelpers.BuildDescription(GetStyle());
     }
 
     //------------------------------------------------------------------------------------------------------------------------

@@ -6,8 +6,8 @@ sealed class RecordEditor : ViewPresenterBase<IFilterEditor, IUsageDisplay>, IVi
     {
         // Each binding ties one view property to one display option for the presenter's lifetime.
         BindingExtensions22.BindOptions(view.StopCommand, GetSecond().GetStopOption());
-        BindingExtensions22.BindOptions(view.RunCommand, GetSecond().GetFilterText());
-        BindingExtensions3.BindEditor(view.SelectedCollectionName, GetSecond().GetSortOrder());
+        BindingExtensions22.BindOptions(view.RunCommand(), GetSecond().GetFilterText());
+        BindingExtensions3.BindEditor(view.SelectedCollectionName(), GetSecond().GetSortOrder());
         BindingExtensions3.BindEditor(view.SelectedDocuments, GetSecond().GetSelectedRows());
         BindingExtensions3.BindEditor(view.IsTextMode, GetSecond().GetChangedRows());
         BindingExtensions3.BindEditor(view.IsJsonMode, GetSecond().GetInsertedRows());
@@ -48,11 +48,11 @@ sealed class RecordEditor : ViewPresenterBase<IFilterEditor, IUsageDisplay>, IVi
     {
         IReadOnlyList<SegmentGroup> groups;
         // Any nonempty status message counts as a failure and shows no groups, only the message.
-        if (GetFirst().StatusMessage != string.Empty)
+        if (GetFirst().StatusMessage() != string.Empty)
             groups = new List<SegmentGroup>();
         else
             groups = (IReadOnlyList<SegmentGroup>)BuildGroups(GetFirst().Result, GetFirst().Result.GetRevision());
-        GetSecond().SetColumns(groups, GetFirst().StatusMessage);
+        GetSecond().SetColumns(groups, GetFirst().StatusMessage());
     }
 
     /// <summary>

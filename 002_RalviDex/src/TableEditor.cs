@@ -460,7 +460,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
 
     protected override string GetTitle2()
     {
-        return ElementHelpers.BuildDescription(GetStyle);
+        return ElementHelpers.BuildDescription(GetStyle());
     }
 
     public void SetPath(string path)

@@ -5,6 +5,6 @@ internal class CheckBinder(IHandlerRegistry subject, IExclusionList provider) : 
 {
     protected override void UpdateView()
     {
-        Provider().Exclude(Subject().Names);
+        Provider().Exclude(Subject().Names());
     }
 }

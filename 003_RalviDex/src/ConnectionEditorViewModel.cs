@@ -224,15 +224,15 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
             return false;
         }
         string feature = string.Empty;
-        if (this.connectionInfo.Settings.AuthMechanism() == AuthMechanism.Gssapi)
+        if (this.connectionInfo.Settings.AuthMechanism == AuthMechanism.Gssapi)
         {
             feature = "GSSAPI authentication";
         }
-        else if (this.connectionInfo.Settings.AuthMechanism() == AuthMechanism.Plain)
+        else if (this.connectionInfo.Settings.AuthMechanism == AuthMechanism.Plain)
         {
             feature = "PLAIN authentication";
         }
-        else if (this.connectionInfo.Settings.AuthMechanism() == AuthMechanism.X509)
+        else if (this.connectionInfo.Settings.AuthMechanism == AuthMechanism.X509)
         {
             feature = "x509 authentication";
         }

@@ -10,24 +10,24 @@ internal class DocumentBinder : WindowPresenterBase<IGridView, IPanelContent>, I
 {
     public DocumentBinder(IGridView subject, IPanelContent provider, IBinder2 binder) : base(subject, provider, binder)
     {
-        BindingExtensions.BindTo(Subject().Left, Provider().Leading);
-        BindingExtensions.BindTo(Subject().Right, Provider().Trailing);
-        BindingExtensions.BindTo(Subject().Bottom, Provider().Spacer);
-        BindingExtensions.BindTo(Subject().Top, Provider().Center);
-        BindingExtensions2.BindTextEditor(Subject().Headers, Provider().Content);
-        BindingExtensions2.BindTextEditor(Subject().Rows, Provider().Lower);
-        BindingExtensions2.BindTextEditor(Subject().Footers, Provider().Upper);
-        BindingExtensions2.BindTextEditor(Subject().Cells, Provider().Middle);
-        BindingExtensions2.BindIntegerEditor(Subject().Style, Provider().Anchor);
-        BindingExtensions2.BindBoolEditor(Subject().Format, Provider().Hint);
-        BindingExtensions2.BindTextEditor(Subject().Border, Provider().Inner);
-        BindingExtensions2.BindBoolEditor(Subject().Padding, Provider().Outer);
-        BindingExtensions2.BindTextEditor(Subject().Margin, Provider().Wrapper);
-        BindingExtensions2.BindBoolEditor(Subject().Spacing, Provider().Base);
-        BindingExtensions2.BindTextEditor(Subject().Shadow, Provider().Extra);
+        BindingExtensions.BindTo(Subject().Left(), Provider().Leading());
+        BindingExtensions.BindTo(Subject().Right(), Provider().Trailing());
+        BindingExtensions.BindTo(Subject().Bottom(), Provider().Spacer());
+        BindingExtensions.BindTo(Subject().Top(), Provider().Center());
+        BindingExtensions2.BindTextEditor(Subject().Headers(), Provider().Content());
+        BindingExtensions2.BindTextEditor(Subject().Rows(), Provider().Lower());
+        BindingExtensions2.BindTextEditor(Subject().Footers(), Provider().Upper());
+        BindingExtensions2.BindTextEditor(Subject().Cells(), Provider().Middle());
+        BindingExtensions2.BindIntegerEditor(Subject().Style(), Provider().Anchor());
+        BindingExtensions2.BindBoolEditor(Subject().Format(), Provider().Hint());
+        BindingExtensions2.BindTextEditor(Subject().Border(), Provider().Inner());
+        BindingExtensions2.BindBoolEditor(Subject().Padding(), Provider().Outer());
+        BindingExtensions2.BindTextEditor(Subject().Margin(), Provider().Wrapper());
+        BindingExtensions2.BindBoolEditor(Subject().Spacing(), Provider().Base());
+        BindingExtensions2.BindTextEditor(Subject().Shadow(), Provider().Extra());
         // Items are filled before the binding so the bound text can match an entry in the list.
         Provider().Overlay().Items = Subject().Captions;
-        BindingExtensions2.BindTextEditor(Subject().Fill, Provider().Overlay);
+        BindingExtensions2.BindTextEditor(Subject().Fill(), Provider().Overlay());
         // Each handler added here has a matching removal in OnReverting; adding an event means
         // adding both.
         Subject().Resized(OnPageChanged);
@@ -44,12 +44,12 @@ internal class DocumentBinder : WindowPresenterBase<IGridView, IPanelContent>, I
     protected override void OnApplying()
     {
         // The page is set before the item lists, so the layout exists when its editors are filled.
-        Provider().SetLayout(ToImportPage(Subject().Alignment));
+        Provider().SetLayout(ToImportPage(Subject().Alignment()));
         Provider().Lower().Items = Subject().HeaderNames;
         Provider().Upper().Items = Subject().FooterNames;
         Provider().Middle().Items = Subject().CellNames;
         Provider().Inner().Items = Subject().Tags2;
-        Provider().Mode = ToFileKind(Subject().Orientation);
+        Provider().Mode(ToFileKind(Subject().Orientation()));
     }
 
     protected override void OnReverting()
@@ -67,7 +67,7 @@ internal class DocumentBinder : WindowPresenterBase<IGridView, IPanelContent>, I
 
     private void OnPageChanged()
     {
-        ImportPage modelPage = ToImportPage(Subject().Alignment);
+        ImportPage modelPage = ToImportPage(Subject().Alignment());
         Provider().SetLayout(modelPage);
         // Only the UserDefined page needs extra data (its Notes list). The other known pages need
         // nothing, and an unknown page throws.
@@ -89,14 +89,14 @@ internal class DocumentBinder : WindowPresenterBase<IGridView, IPanelContent>, I
 
     private void OnMatrixChanged()
     {
-        Provider().LoadMatrix(Subject().Matrix);
+        Provider().LoadMatrix(Subject().Matrix());
     }
 
     private void OnColumnsLoaded()
     {
-        Provider().LoadLabels(Subject().Labels);
-        Provider().LoadItems(ToCsvFields(Subject().Columns));
-        Provider().LoadGrid(Subject().Grid);
+        Provider().LoadLabels(Subject().Labels());
+        Provider().LoadItems(ToCsvFields(Subject().Columns()));
+        Provider().LoadGrid(Subject().Grid());
     }
 
     private void OnColumnInserted(int index, FieldDefinition field)
@@ -134,7 +134,7 @@ internal class DocumentBinder : WindowPresenterBase<IGridView, IPanelContent>, I
     {
         // Writing Orientation back to the model converts through the same two-value mapping that
         // OnApplying uses in the other direction.
-        Subject().Orientation = ToStorageKind(Provider().Mode);
+        Subject().Orientation(ToStorageKind(Provider().Mode()));
     }
 
     private void OnFieldEdited(int index, CsvFieldDefinition field)

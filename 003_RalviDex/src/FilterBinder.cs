@@ -43,12 +43,12 @@ internal class FilterBinder : WindowPresenterBase<IRenderContext, IDialogForm>, 
 
     private void OnEffectsChanged()
     {
-        Subject().Effects = Provider().Effects;
+        Subject().Effects(Provider().Effects);
     }
 
     private void OnLayersChanged()
     {
-        Subject().Layers = Provider().Layers;
+        Subject().Layers(Provider().Layers);
     }
 
     protected override void OnApplying()

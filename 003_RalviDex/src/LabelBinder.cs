@@ -5,9 +5,9 @@ internal class LabelBinder : PresenterBase<IPrimerCoat, IChromeRegions>, IProvid
 {
     public LabelBinder(IPrimerCoat subject, IChromeRegions provider) : base(subject, provider)
     {
-        BindingExtensions2.BindTextEditor(Subject().Primer, Provider().GetReplicaSetMemberBinding);
-        BindingExtensions2.BindTextEditor(Subject().Layer, Provider().GetCurrentPriorityBinding);
-        BindingExtensions2.BindTextEditor(Subject().Coat, Provider().GetNewPriorityBinding);
+        BindingExtensions2.BindTextEditor(Subject().Primer(), Provider().GetReplicaSetMemberBinding());
+        BindingExtensions2.BindTextEditor(Subject().Layer(), Provider().GetCurrentPriorityBinding());
+        BindingExtensions2.BindTextEditor(Subject().Coat(), Provider().GetNewPriorityBinding());
     }
 
     protected override void UpdateView()

@@ -6,15 +6,15 @@ internal class OptionBinder : PresenterBase<IMessageRoute, IPipelineStages>, IPr
 {
     public OptionBinder(IMessageRoute subject, IPipelineStages provider) : base(subject, provider)
     {
-        BindingExtensions2.BindTextEditor(Subject().Payload, Provider().GetHostBinding);
-        BindingExtensions2.BindIntegerEditor(Subject().Envelope, Provider().GetPortBinding);
-        BindingExtensions2.BindDoubleEditor(Subject().Packet, Provider().GetPriorityBinding);
-        BindingExtensions2.BindBoolEditor(Subject().Chunk, Provider().GetArbiterBinding);
+        BindingExtensions2.BindTextEditor(Subject().Payload(), Provider().GetHostBinding());
+        BindingExtensions2.BindIntegerEditor(Subject().Envelope(), Provider().GetPortBinding());
+        BindingExtensions2.BindDoubleEditor(Subject().Packet(), Provider().GetPriorityBinding());
+        BindingExtensions2.BindBoolEditor(Subject().Chunk(), Provider().GetArbiterBinding());
     }
 
     protected override void UpdateView()
     {
-        Provider().PopulateHostItems(Subject().Triggers);
-        Provider().ApplyEditMode(Subject().IsRunning);
+        Provider().PopulateHostItems(Subject().Triggers());
+        Provider().ApplyEditMode(Subject().IsRunning());
     }
 }

@@ -16,7 +16,7 @@ internal class PageOptionsBinder : PresenterBase<IDocumentSource3, ILayoutSlots>
         Provider().Parent().AddValueChanged((ValueChangedHandler2<string>)OnParentChanged);
         Provider().Root().AddValueChanged((ValueChangedHandler2<string>)OnRootChanged);
         Provider().Layout().AddValueChanged((ValueChangedHandler2<string>)OnLayoutChanged);
-        BindingExtensions2.BindBoolEditor(Subject().Metadata, Provider().Target);
+        BindingExtensions2.BindBoolEditor(Subject().Metadata(), Provider().Target());
     }
 
     protected override void UpdateView()
@@ -38,27 +38,27 @@ internal class PageOptionsBinder : PresenterBase<IDocumentSource3, ILayoutSlots>
     {
         // Only Primary is read: when it is false the mode is Excel, so Fallback never has to be
         // read here.
-        Subject().Mode = Provider().Primary().Value ? ViewMode.JSON : ViewMode.Excel;
-        Subject().Tags = Provider().Aliases;
-        Subject().Owner = Provider().Parent().Value;
-        Subject().Comment = Provider().Root().Value;
-        Subject().Title = Provider().Layout().Value;
+        Subject().Mode(Provider().Primary().Value ? ViewMode.JSON : ViewMode.Excel);
+        Subject().Tags(Provider().Aliases());
+        Subject().Owner(Provider().Parent().Value);
+        Subject().Comment(Provider().Root().Value);
+        Subject().Title(Provider().Layout().Value);
     }
 
     private void UpdateEnabledStates()
     {
         Provider().AcceptButton.Enabled = Subject().IsReady;
         // Secondary is used only in JSON mode, while Parent and Root are used only in Excel mode.
-        Provider().Secondary().Enabled = Subject().Mode == ViewMode.JSON;
-        Provider().Parent().Enabled = Subject().Mode == ViewMode.Excel;
-        Provider().Root().Enabled = Subject().Mode == ViewMode.Excel;
+        Provider().Secondary().Enabled = Subject().Mode() == ViewMode.JSON;
+        Provider().Parent().Enabled = Subject().Mode() == ViewMode.Excel;
+        Provider().Root().Enabled = Subject().Mode() == ViewMode.Excel;
     }
 
     private void LoadView()
     {
         // Only the radio for the current mode is set to true; the other one is expected to clear
         // itself as its exclusive partner.
-        switch (Subject().Mode)
+        switch (Subject().Mode())
         {
             case ViewMode.Excel:
                 Provider().Fallback().Value = true;
@@ -71,12 +71,12 @@ internal class PageOptionsBinder : PresenterBase<IDocumentSource3, ILayoutSlots>
                 throw new ArgumentOutOfRangeException();
         }
 
-        Provider().Parent().Value = Subject().Owner;
-        Provider().Root().Value = Subject().Comment;
+        Provider().Parent().Value = Subject().Owner();
+        Provider().Root().Value = Subject().Comment();
         // Items are set before Value so that the title can be chosen from the freshly loaded key
         // list.
         Provider().Layout().Items = Subject().Keys;
-        Provider().Layout().Value = Subject().Title;
+        Provider().Layout().Value = Subject().Title();
         UpdateEnabledStates();
     }
 

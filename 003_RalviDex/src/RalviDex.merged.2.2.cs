@@ -170,7 +170,7 @@ internal abstract class FavoriteScriptsEditor : ViewModelBase, IStyledControl, I
         Favorite favorite = this.FindFavorite(id);
         // ScriptText reads the selected tab, not the tab with this id. When another tab is
         // removed, this compares the selected tab's text against the favorite.
-        if (favorite != null && this.ScriptText != favorite.Text)
+        if (favorite != null && this.ScriptText != favorite.Text())
         {
             string message = string.Format("Favorite script '{0}' has been changed.\r\nDo you wish to save changes?", favorite.FavoriteName);
             switch (this.confirmationDialog.Lookup(message))
@@ -208,13 +208,13 @@ internal abstract class FavoriteScriptsEditor : ViewModelBase, IStyledControl, I
         Favorite favorite = this.FindFavorite(id);
         // A favorite shares its Id with its script tab. An already open tab is selected rather
         // than opened twice.
-        ScriptReference script = this.FindScript(favorite.Id);
+        ScriptReference script = this.FindScript(favorite.Id());
         if (script != null)
         {
             this.SelectedIndex = script.Id;
             return;
         }
-        this.AddScriptItem(new ScriptReference(favorite.Id, favorite.Text), true);
+        this.AddScriptItem(new ScriptReference(favorite.Id(), favorite.Text()), true);
     }
 
     ///<summary>
@@ -257,7 +257,7 @@ internal abstract class FavoriteScriptsEditor : ViewModelBase, IStyledControl, I
             this.favorites.Add(favorite);
             if (this.FavoriteLoaded != null)
             {
-                this.FavoriteLoaded(favorite.Id, favorite.FavoriteName, favorite.Text);
+                this.FavoriteLoaded(favorite.Id(), favorite.FavoriteName(), favorite.Text());
             }
         }
         foreach (ScriptReference script in this.LoadScripts())
@@ -438,9 +438,9 @@ internal abstract class FavoriteScriptsEditor : ViewModelBase, IStyledControl, I
         }
         foreach (Favorite favorite in this.favorites)
         {
-            if (favorite.Id > num)
+            if (favorite.Id() > num)
             {
-                num = favorite.Id;
+                num = favorite.Id();
             }
         }
         return num + 1;
@@ -589,7 +589,7 @@ internal abstract class FavoriteScriptsEditor : ViewModelBase, IStyledControl, I
         FavoriteScriptsEditor.FavoriteNameMatcher matcher = new FavoriteScriptsEditor.FavoriteNameMatcher();
         // When IsConnected is true, the feature is reported through notFreewareFeatureAction and
         // no favorite is added.
-        if (this.appInfo.IsConnected)
+        if (this.appInfo.IsConnected())
         {
             this.notFreewareFeatureAction.Write("Favorite script");
             return;
@@ -615,11 +615,11 @@ internal abstract class FavoriteScriptsEditor : ViewModelBase, IStyledControl, I
                 this.favorites.Add(favorite);
                 if (this.FavoriteLoaded != null)
                 {
-                    this.FavoriteLoaded(favorite.Id, favorite.FavoriteName, favorite.Text);
+                    this.FavoriteLoaded(favorite.Id(), favorite.FavoriteName(), favorite.Text());
                 }
                 if (this.FavoriteStateChanged != null)
                 {
-                    this.FavoriteStateChanged(favorite.Id, favorite.FavoriteName, true);
+                    this.FavoriteStateChanged(favorite.Id(), favorite.FavoriteName(), true);
                 }
                 this.UpdateCommands();
                 return;
@@ -642,7 +642,7 @@ internal abstract class FavoriteScriptsEditor : ViewModelBase, IStyledControl, I
             return;
         }
         this.favorites.Remove(favorite);
-        this.FavoriteDeleted(favorite.Id);
+        this.FavoriteDeleted(favorite.Id());
         // The tab keeps its text and goes back to its Describe() caption.
         this.FavoriteStateChanged(script.Id, script.Describe(), false);
         this.UpdateCommands();
@@ -767,7 +767,7 @@ internal abstract class FavoriteScriptsEditor : ViewModelBase, IStyledControl, I
 
         internal bool Matches(Favorite favorite)
         {
-            return favorite.Id == this.Id;
+            return favorite.Id() == this.Id;
         }
     }
 
@@ -777,7 +777,7 @@ internal abstract class FavoriteScriptsEditor : ViewModelBase, IStyledControl, I
 
         internal bool Matches(Favorite favorite)
         {
-            return string.Compare(favorite.FavoriteName, this.Name, System.StringComparison.InvariantCultureIgnoreCase) == 0;
+            return string.Compare(favorite.FavoriteName(), this.Name, System.StringComparison.InvariantCultureIgnoreCase) == 0;
         }
     }
 }

@@ -13,48 +13,48 @@ internal class SettingsFormBinder : ControlBinderBase<IThemeSet, IScheduleView>,
     protected override void UpdateView()
     {
         base.UpdateView();
-        Provider().Status = ToSortOrder(Subject().Category);
+        Provider().Status(ToSortOrder(Subject().Category()));
         // The page size is widened to decimal for the numeric editor; PushViewToModel casts it
         // back to int, dropping any fraction, so 25.7 becomes 25.
         Provider().Range().Value = (decimal)Subject().Settings().Paging.PageSize;
         // Items are set before Value so the key can be found among the entries.
         Provider().Slot().Items = Subject().Entries;
-        Provider().Slot().Value = Subject().Key;
+        Provider().Slot().Value = Subject().Key();
         Provider().Index().Value = Subject().Settings().Display.FontName;
-        BindingExtensions2.BindTextEditor(Subject().Icon, Provider().Bounds);
-        BindingExtensions2.BindTextEditor(Subject().Logo, Provider().Span);
-        BindingExtensions2.BindTextEditor(Subject().Badge, Provider().Extent);
+        BindingExtensions2.BindTextEditor(Subject().Icon(), Provider().Bounds());
+        BindingExtensions2.BindTextEditor(Subject().Logo(), Provider().Span());
+        BindingExtensions2.BindTextEditor(Subject().Badge(), Provider().Extent());
         Provider().Cursor2().Value = Subject().Settings().Display.ShowGridLines;
         Provider().Pointer().Value = Subject().Settings().Display.AutoExpand;
-        BindingExtensions2.BindBoolEditor(Subject().Shade, Provider().Stop);
-        BindingExtensions2.BindBoolEditor(Subject().Hue, Provider().Begin);
-        BindingExtensions2.BindBoolEditor(Subject().Tone, Provider().End);
-        BindingExtensions2.BindBoolEditor(Subject().Glow, Provider().Finish);
-        BindingExtensions2.BindTextEditor(Subject().Cover, Provider().Minimum);
+        BindingExtensions2.BindBoolEditor(Subject().Shade(), Provider().Stop());
+        BindingExtensions2.BindBoolEditor(Subject().Hue(), Provider().Begin());
+        BindingExtensions2.BindBoolEditor(Subject().Tone(), Provider().End());
+        BindingExtensions2.BindBoolEditor(Subject().Glow(), Provider().Finish());
+        BindingExtensions2.BindTextEditor(Subject().Cover(), Provider().Minimum());
         Provider().Maximum().Items = Subject().Keywords;
-        BindingExtensions2.BindTextEditor(Subject().Poster, Provider().Maximum);
+        BindingExtensions2.BindTextEditor(Subject().Poster(), Provider().Maximum());
         Provider().Lowest().Items = Subject().Aliases2;
-        BindingExtensions2.BindTextEditor(Subject().Thumbnail, Provider().Lowest);
-        BindingExtensions2.BindListEditor(Subject().Texture, Provider().Floor);
-        BindingExtensions2.BindListEditor(Subject().Atlas, Provider().Ceiling);
+        BindingExtensions2.BindTextEditor(Subject().Thumbnail(), Provider().Lowest());
+        BindingExtensions2.BindListEditor(Subject().Texture(), Provider().Floor());
+        BindingExtensions2.BindListEditor(Subject().Atlas(), Provider().Ceiling());
         Provider().Highest().Items = Subject().Summaries;
-        BindingExtensions2.BindTextEditor(Subject().Preview, Provider().Highest);
-        BindingExtensions2.BindBoolEditor(Subject().Weight, Provider().Offset);
-        BindingExtensions2.BindBoolEditor(Subject().Height, Provider().Shift);
-        BindingExtensions2.BindBoolEditor(Subject().Scale, Provider().Stride);
-        BindingExtensions2.BindListEditor(Subject().Frame, Provider().Sector);
-        BindingExtensions2.BindListEditor(Subject().Sprite, Provider().Region);
-        Provider().Import(Subject().Lines);
-        Provider().Token = Subject().Version;
-        BindingExtensions.BindTo(Subject().Anchor1, Provider().Grade);
-        BindingExtensions.BindTo(Subject().Anchor2, Provider().Rank);
-        BindingExtensions2.BindBoolEditor(Subject().Depth, Provider().Step);
+        BindingExtensions2.BindTextEditor(Subject().Preview(), Provider().Highest());
+        BindingExtensions2.BindBoolEditor(Subject().Weight(), Provider().Offset());
+        BindingExtensions2.BindBoolEditor(Subject().Height(), Provider().Shift());
+        BindingExtensions2.BindBoolEditor(Subject().Scale(), Provider().Stride());
+        BindingExtensions2.BindListEditor(Subject().Frame(), Provider().Sector());
+        BindingExtensions2.BindListEditor(Subject().Sprite(), Provider().Region());
+        Provider().Import(Subject().Lines());
+        Provider().Token(Subject().Version());
+        BindingExtensions.BindTo(Subject().Anchor1(), Provider().Grade());
+        BindingExtensions.BindTo(Subject().Anchor2(), Provider().Rank());
+        BindingExtensions2.BindBoolEditor(Subject().Depth(), Provider().Step());
         // These subscriptions have no matching removal in this class.
         Subject().Paused(OnSaved);
         Subject().Started(OnSortChanged);
         Subject().Stopped(OnTitleChanged);
         Provider().Refreshed(OnPageRefreshed);
-        BindingExtensions2.BindIntegerEditor(Subject().Palette, Provider().Zone);
+        BindingExtensions2.BindIntegerEditor(Subject().Palette(), Provider().Zone());
     }
 
     private static SortOrder ToSortOrder(SortKind kind)
@@ -89,7 +89,7 @@ internal class SettingsFormBinder : ControlBinderBase<IThemeSet, IScheduleView>,
     {
         base.PushViewToModel();
         Subject().Settings().Paging.PageSize = (int)Provider().Range().Value;
-        Subject().Key = Provider().Slot().Value;
+        Subject().Key(Provider().Slot().Value);
         Subject().Settings().Display.FontName = Provider().Index().Value;
         Subject().Settings().Display.ShowGridLines = Provider().Cursor2().Value;
         Subject().Settings().Display.AutoExpand = Provider().Pointer().Value;
@@ -98,7 +98,7 @@ internal class SettingsFormBinder : ControlBinderBase<IThemeSet, IScheduleView>,
     private void OnSaved()
     {
         // Refreshes the shown token after the model saves, keeping the view's Version in step.
-        Provider().Token = Subject().Version;
+        Provider().Token(Subject().Version());
     }
 
     private void OnSortChanged(string value)
@@ -116,6 +116,6 @@ internal class SettingsFormBinder : ControlBinderBase<IThemeSet, IScheduleView>,
     /// </summary>
     private void OnPageRefreshed()
     {
-        Subject().Version = Provider().Token;
+        Subject().Version(Provider().Token());
     }
 }

@@ -5,6 +5,6 @@ internal class SimpleValueBinder(IRuleSet subject, IRenamable provider) : Presen
 {
     protected override void UpdateView()
     {
-        Provider().Rename(Subject().Description);
+        Provider().Rename(Subject().Description());
     }
 }
