@@ -7,11 +7,11 @@ internal interface IBindable : IWidget {
     IControlBinding GetRowHeader();
     IControlBinding GetRowFooter();
     IControlBinding GetRowSelector();
-    IActivatable GetRowCheck();
-    IActivatable GetRowIcon();
-    IActivatable GetRowLink();
-    IActivatable GetRowStatus();
-    IActivatable GetRowMenu();
+    IColumnView GetRowCheck();
+    IColumnView GetRowIcon();
+    IColumnView GetRowLink();
+    IColumnView GetRowStatus();
+    IColumnView GetRowMenu();
     void AddRowClickedHandler(ItemOpenHandler handler);
     void RemoveRowClickedHandler(ItemOpenHandler handler);
 }
