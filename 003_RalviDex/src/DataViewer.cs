@@ -439,7 +439,7 @@ internal class MongoTopTool2 : ToolRunnerBase, IEntityEvents, IEntityCollectionE
 		locks = new BoolSetting();
 		// Switching locks mode re-evaluates which controls are enabled, because the namespace
 		// filter does not apply in that mode.
-		GetOwnerName().AddValueChangedHandler(new ValueChangedHandler2<bool>(OnLocksChanged));
+		GetOwnerName().AddValueChangedHandler(new ValueChangedHandler<bool>(OnLocksChanged));
 		namespaceFilter = new ChoiceProperty(string.Empty);
 		status = new ColorBrush();
 		rows = new List<NamespaceActivity>();

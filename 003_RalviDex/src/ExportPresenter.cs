@@ -163,7 +163,7 @@ public class ExportPresenter : IDocumentManager
 		newFieldName = new ColorBrush();
 		// Re-runs UpdateState on every edit so the add-field command opens only while the name is
 		// non-empty.
-		GetDefaultFilter().AddValueChangedHandler(new ValueChangedHandler2<string>(OnNewFieldNameChanged));
+		GetDefaultFilter().AddValueChangedHandler(new ValueChangedHandler<string>(OnNewFieldNameChanged));
 		addFieldCommand = new ObservableState(new ActionDelegate(OnAddField));
 	}
 

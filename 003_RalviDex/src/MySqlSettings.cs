@@ -35,18 +35,18 @@ public class MySqlSettings : IMySqlDatabase2
     public MySqlSettings()
     {
         SetServer(new ColorBrush("localhost"));
-        GetParameters().imethod_8(new ValueChangedHandler2<string>(OnServerChanged));
+        GetParameters().imethod_8(new ValueChangedHandler<string>(OnServerChanged));
         SetPort(new IntValue(3306));
-        GetReader().imethod_8(new ValueChangedHandler2<int>(OnPortChanged));
+        GetReader().imethod_8(new ValueChangedHandler<int>(OnPortChanged));
         SetUser(new ColorBrush());
-        GetInputs().imethod_8(new ValueChangedHandler2<string>(OnUserChanged));
+        GetInputs().imethod_8(new ValueChangedHandler<string>(OnUserChanged));
         SetPassword(new ColorBrush());
-        GetOutputs().imethod_8(new ValueChangedHandler2<string>(OnPasswordChanged));
+        GetOutputs().imethod_8(new ValueChangedHandler<string>(OnPasswordChanged));
         SetDatabase(new ColorBrush());
-        GetMetadata().imethod_8(new ValueChangedHandler2<string>(OnDatabaseChanged));
+        GetMetadata().imethod_8(new ValueChangedHandler<string>(OnDatabaseChanged));
         // Assigned directly because the field is readonly and has no setter.
         timeoutValue = new IntValue(DefaultTimeout);
-        GetResultSet().imethod_8(new ValueChangedHandler2<int>(OnTimeoutChanged));
+        GetResultSet().imethod_8(new ValueChangedHandler<int>(OnTimeoutChanged));
     }
 
     /// <summary>
