@@ -1,7 +1,7 @@
 #nullable disable
 using System;
 
-internal sealed partial class ArgumentGuard : IPageMapper
+internal sealed partial class ArgumentGuard
 {
   private readonly IConverterRegistry converterRegistry;
 

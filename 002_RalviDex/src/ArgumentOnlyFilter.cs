@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 
-internal sealed class ArgumentOnlyFilter : IPageMapper
+internal sealed class ArgumentOnlyFilter
 {
     private readonly IConverterRegistry converterRegistry;
     /// <summary>

@@ -448,7 +448,7 @@ internal sealed class ControlScope : IDisposable
 	private bool disposed;
 }
 
-internal sealed class HostHolder : IPageMapper
+internal sealed class HostHolder
 {
 	public HostHolder(IConverterRegistry registry)
 	{

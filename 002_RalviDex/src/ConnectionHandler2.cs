@@ -1,7 +1,7 @@
 /// <summary>
 /// Only checks and keeps the converter registry.
 /// </summary>
-internal sealed class ConnectionHandler2 : IPageMapper
+internal sealed class ConnectionHandler2
 {
     private readonly IConverterRegistry converters;
 

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraLayout;
 
-internal sealed class ContextAwareCommand : IPageMapper
+internal sealed class ContextAwareCommand
 {
     private readonly IConverterRegistry owner;
 

@@ -1,6 +1,6 @@
 using System;
 
-internal sealed class ContextAwareHandler : IPageMapper
+internal sealed class ContextAwareHandler
 {
     // References
     private readonly IStorageService m_Storage;

@@ -2,7 +2,7 @@
 /// Holds the converter registry and document tree; both are required and checked for null when
 /// constructed.
 /// </summary>
-sealed class ContextBinder : IPageMapper
+sealed class ContextBinder
 {
     private readonly IConverterRegistry converterRegistry;
     private readonly IDocumentTree documentTree;

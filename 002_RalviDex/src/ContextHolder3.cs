@@ -1,7 +1,7 @@
 using System;
 using MongoDB.Bson;
 
-internal sealed class ContextHolder3 : IPageMapper
+internal sealed class ContextHolder3
 {
 	private readonly IConverterRegistry converterRegistry;
 

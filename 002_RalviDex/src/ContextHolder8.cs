@@ -1,6 +1,6 @@
 using System;
 
-internal sealed partial class ContextHolder8 : IPageMapper
+internal sealed partial class ContextHolder8
 {
     private readonly IConverterRegistry _registry;
 

@@ -6,7 +6,7 @@ using System;
 /// Keeps the registry passed in at construction; the constructor rejects null, so the field is
 /// never null.
 /// </summary>
-internal sealed class ContextHolder9 : IPageMapper
+internal sealed class ContextHolder9
 {
     private readonly IConverterRegistry registry;
 

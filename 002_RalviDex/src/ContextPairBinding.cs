@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Holds a storage service and a converter registry, both required non-null at construction.
 /// </summary>
-internal sealed class ContextPairBinding : IPageMapper
+internal sealed class ContextPairBinding
 {
     private readonly IStorageService storage;
     private readonly IConverterRegistry converters;

@@ -4,7 +4,7 @@ using System.Text;
 /// <summary>
 /// A page mapper working on a converter registry.
 /// </summary>
-internal sealed class DatabaseContext : IPageMapper
+internal sealed class DatabaseContext
 {
     /// <summary>
     /// The converter registry.

@@ -104,7 +104,7 @@ internal sealed class ConfirmationDialog4 : PlaceholderPanel
 	#endregion
 }
 
-internal sealed class ContextHolder2 : IPageMapper
+internal sealed class ContextHolder2
 {
     private readonly IConverterRegistry _converterRegistry;
 

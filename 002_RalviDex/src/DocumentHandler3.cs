@@ -1,6 +1,6 @@
 using System;
 
-internal sealed class DocumentHandler3 : IPageMapper
+internal sealed class DocumentHandler3
 {
     private readonly IConverterRegistry _registry;
 

@@ -186,7 +186,7 @@ internal abstract class FunctionCallHandler
     protected abstract BsonValue TranslateOverload(int parameterCount);
 }
 
-internal sealed class ContextHolder : IEntryFactory
+internal sealed class ContextHolder
 {
     private readonly IConverterRegistry converterRegistry;
 
@@ -322,7 +322,7 @@ internal sealed class ItemProcessor : BindingBase<IPermissionSet, IPageNameColle
     }
 }
 
-internal sealed class ErrorSink : IPageMapper
+internal sealed class ErrorSink
 {
     private readonly IConverterRegistry converterRegistry;
 

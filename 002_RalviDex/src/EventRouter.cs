@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Roteador de eventos das páginas
 /// </summary>
-internal sealed class EventRouter : IPageMapper
+internal sealed class EventRouter
 {
     /// <summary>
     /// Registro de conversores

@@ -277,7 +277,7 @@ internal sealed class LicenseStatusPresenter : StatefulBase, SourceModel, IPageA
 	}
 }
 
-internal sealed class RequestHandler : IPageMapper
+internal sealed class RequestHandler
 {
 	private readonly IConverterRegistry converterRegistry;
 
@@ -1056,7 +1056,7 @@ internal sealed class DataSourceHandler : IBatchAdder
 	}
 }
 
-internal sealed class CommandPageMapper : IPageMapper
+internal sealed class CommandPageMapper
 {
 	private readonly IConverterRegistry converterRegistry;
 
@@ -1086,7 +1086,7 @@ internal sealed class StaticImageItem : MenuNode
 	}
 }
 
-internal sealed class QueryHandler : IPageMapper
+internal sealed class QueryHandler
 {
 	private readonly IConverterRegistry converterRegistry;
 

@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Rejects a null registry at construction, so the field is never null.
 /// </summary>
-internal sealed class HostBinding : IPageMapper
+internal sealed class HostBinding
 {
     private readonly IConverterRegistry converterRegistry;
 

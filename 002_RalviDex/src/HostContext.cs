@@ -1,7 +1,7 @@
 #nullable disable
 using System;
 
-internal sealed class HostContext : IPageMapper
+internal sealed class HostContext
 {
     private readonly IConverterRegistry _registry;
     /// <summary>

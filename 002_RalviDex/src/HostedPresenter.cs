@@ -1,6 +1,6 @@
 using System;
 
-internal sealed class HostedPresenter : IPageMapper
+internal sealed class HostedPresenter
 {
     private readonly IConverterRegistry converterRegistry;
 

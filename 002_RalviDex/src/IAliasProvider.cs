@@ -3,12 +3,12 @@
 /// </summary>
 internal interface IAliasProvider : IPageActions
 {
-    string GetName();
-    string GetLabel();
-    string GetPath();
-    string GetSourceName();
-    string GetTargetName();
-    string GetOwner();
     string GetAlias();
+    string GetLabel();
+    string GetTarget();
+    string GetSourceName();
+    string GetSchema();
+    string GetOwner();
+    string GetNotes();
     string GetScope();
 }

@@ -366,7 +366,7 @@ internal sealed class DocumentEditor : CommandBase2, IEditorView, IDataNode
 		return currentItem != null;
 	}
 }
-internal sealed class ExportHandler : IPageMapper
+internal sealed class ExportHandler
 {
 	private readonly IConverterRegistry converterRegistry;
 

@@ -63,7 +63,7 @@ internal static class LevelConverter
 		return msg;
 	}
 }
-internal sealed partial class ContextHolder4 : IPageMapper
+internal sealed partial class ContextHolder4
 {
 	private readonly IConverterRegistry registry;
 
@@ -293,7 +293,7 @@ internal sealed class ProcessHelper
 		}
 	}
 }
-internal sealed partial class ContextConsumer : IPageMapper
+internal sealed partial class ContextConsumer
 {
 	private readonly IConverterRegistry registry;
 

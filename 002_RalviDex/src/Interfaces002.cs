@@ -707,6 +707,10 @@ internal interface IViewBinding<T0, T1>
 {
 }
 
+internal interface IViewBinding
+{
+}
+
 internal interface ISourceBinding<T0, T1>
 {
 }

@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Holds a converter registry and a document tree, both required non-null at construction.
 /// </summary>
-internal sealed class ModelBinding : IPageMapper
+internal sealed class ModelBinding
 {
     private readonly IConverterRegistry converters;
     private readonly IDocumentTree tree;

@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Holds only the converter registry, which is required and must not be null.
 /// </summary>
-internal sealed class NavigatorHandler : IPageMapper
+internal sealed class NavigatorHandler
 {
     private readonly IConverterRegistry m_converters;
 

@@ -1,6 +1,6 @@
 using System;
 
-internal sealed partial class PolicyHandler : IPageMapper
+internal sealed partial class PolicyHandler
 {
     private readonly IConverterRegistry _converterRegistry;
     private readonly IDocumentTree _documentTree;

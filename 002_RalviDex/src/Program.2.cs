@@ -54,7 +54,7 @@ internal sealed class StatusReporter2 : StatefulBase, IPageCommands, IPageAction
         return settings.GetFooterText();
     }
 }
-internal sealed class ReportSink : IPageMapper {
+internal sealed class ReportSink {
     private readonly IConverterRegistry registry;
     public ReportSink(IConverterRegistry registry) {
         if (registry == null) {

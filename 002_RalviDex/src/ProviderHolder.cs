@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Holds the converter registry it is given; the constructor rejects null.
 /// </summary>
-internal sealed class ProviderHolder : IPageMapper
+internal sealed class ProviderHolder
 {
     private readonly IConverterRegistry registry;
 

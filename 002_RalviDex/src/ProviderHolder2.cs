@@ -5,7 +5,7 @@ using System;
 /// <summary>
 /// Holds the converter registry; construction fails on null.
 /// </summary>
-internal sealed class ProviderHolder2 : IPageMapper
+internal sealed class ProviderHolder2
 {
     private readonly IConverterRegistry converterRegistry;
 

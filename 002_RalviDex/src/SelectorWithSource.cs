@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 
-internal sealed class SelectorWithSource : IPageMapper
+internal sealed class SelectorWithSource
 {
     private readonly IStorageService storageService;
     private readonly IConverterRegistry converterRegistry;

@@ -4,7 +4,7 @@ using System.Text;
 /// <summary>
 /// A page mapper working on a converter registry.
 /// </summary>
-internal sealed class ServerContext : IPageMapper
+internal sealed class ServerContext
 {
     /// <summary>
     /// The converter registry.

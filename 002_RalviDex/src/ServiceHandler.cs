@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Maps pages using the given converter registry.
 /// </summary>
-internal sealed class ServiceHandler : IPageMapper
+internal sealed class ServiceHandler
 {
     private readonly IConverterRegistry converters;
 

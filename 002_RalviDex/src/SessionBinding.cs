@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Rejects a null registry at construction, so the field is never null.
 /// </summary>
-internal sealed class SessionBinding : IPageMapper
+internal sealed class SessionBinding
 {
     private readonly IConverterRegistry converterRegistry;
 

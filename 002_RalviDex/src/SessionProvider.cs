@@ -1,6 +1,6 @@
 using System;
 
-internal sealed partial class SessionProvider : IPageMapper
+internal sealed partial class SessionProvider
 {
     private readonly IConverterRegistry converters;
 

@@ -5,7 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 
-internal sealed partial class ConfigurationHolder : IPageMapper
+internal sealed partial class ConfigurationHolder
 {
 	private readonly IConverterRegistry converters;
 	public ConfigurationHolder(IConverterRegistry registry)

@@ -4,7 +4,7 @@ using System.Text;
 /// <summary>
 /// After a connection refresh, selects the node and its first child unless an error was reported.
 /// </summary>
-internal sealed class StatusReporter : IPageMapper
+internal sealed class StatusReporter
 {
     private readonly IStorageService m_storage;
     private readonly IEntryFactory m_entryFactory;

@@ -1,6 +1,6 @@
 using System;
 
-internal sealed partial class StoreBinding : IPageMapper
+internal sealed partial class StoreBinding
 {
   private readonly IConverterRegistry converterRegistry;
   private readonly IDocumentTree documentTree;

@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Holds the registry only; null is rejected at construction.
 /// </summary>
-internal sealed class TargetHandler : IPageMapper
+internal sealed class TargetHandler
 {
     private readonly IConverterRegistry converterRegistry;
 

@@ -152,7 +152,7 @@ internal sealed class LicenseStatusPage : StatefulBase, IAliasProvider, IPageAct
     return true;
   }
 
-  public string GetStatus() {
+  public string GetAlias() {
     return pageInfo.GetStatusText();
   }
 
@@ -160,7 +160,7 @@ internal sealed class LicenseStatusPage : StatefulBase, IAliasProvider, IPageAct
     return settings.GetTempPath();
   }
 
-  public string GetDataPath() {
+  public string GetTarget() {
     return settings.GetDataPath();
   }
 
@@ -168,7 +168,7 @@ internal sealed class LicenseStatusPage : StatefulBase, IAliasProvider, IPageAct
     return pageInfo.GetStatusSuffix();
   }
 
-  public string GetHostName() {
+  public string GetSchema() {
     return settings.GetHostName();
   }
 
@@ -188,7 +188,7 @@ internal sealed class LicenseStatusPage : StatefulBase, IAliasProvider, IPageAct
     return StringLookup.GetString(-1399678504);
   }
 
-  public string GetLicenseText() {
+  public string GetNotes() {
     if (settings.IsEnabled()) {
       return string.Empty;
     }

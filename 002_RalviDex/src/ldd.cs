@@ -404,7 +404,7 @@ return ((System.Collections.Generic.IEnumerable<int>)this)
 .GetEnumerator();}}
 }
 
-internal sealed class SshConnectTask : IBinder
+internal sealed class SshConnectTask
 {
 
 private readonly IConverterRegistry converterRegistry;
@@ -631,7 +631,7 @@ internal override string FormatName(string text)
 text = text.Trim(new char[]
 {'\r','\n'});
 return        splitter.CloseStatement(text);}
-internal override string[] GetKeywords()
+internal override string[] GetDefaults()
 
 {
 return     new    string[]{StringLookup.GetString(-1399404747),StringLookup.GetString(-1399404710)}    
@@ -773,7 +773,7 @@ finally
 
 internal
 abstract class
-MessageTransformerBase : IConnectionBinder
+MessageTransformerBase
 {
 
 private readonly IConverterRegistry converterRegistry;

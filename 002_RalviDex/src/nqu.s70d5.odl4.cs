@@ -481,7 +481,7 @@ internal sealed class ActionQueueRunner : StatefulBase, IColumnSource, IPageActi
   {
     return true;
   }
-  public System.Collections.Generic.IEnumerable<string> GetItemNames()
+  public System.Collections.Generic.IEnumerable<string> GetSelectedNames()
   {
     return System.Linq.Enumerable.Select(folders, folder => folder.GetTooltip());
   }

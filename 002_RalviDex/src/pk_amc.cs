@@ -45,7 +45,7 @@ internal sealed class ISortable
 
 
 
-internal sealed class ConnectionHolder : IPageMapper
+internal sealed class ConnectionHolder
 {
     private readonly IConverterRegistry registry;
 
@@ -57,7 +57,7 @@ internal sealed class ConnectionHolder : IPageMapper
     }
 }
 
-internal sealed class SessionHolder : IPageMapper
+internal sealed class SessionHolder
 {
     private readonly IConverterRegistry registry;
 
@@ -131,7 +131,7 @@ internal sealed class DefaultPlugin : NamedItem3
 	}
 }
 
-internal sealed class ServiceHolder : IPageMapper
+internal sealed class ServiceHolder
 {
     private readonly IConverterRegistry registry;
 

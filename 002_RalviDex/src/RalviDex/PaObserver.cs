@@ -5,7 +5,7 @@ namespace RalviDex
 	/// <summary>
 	/// Requires a non-null converter registry.
 	/// </summary>
-	internal sealed class PaObserver : IPageMapper
+	internal sealed class PaObserver
 	{
 		private readonly IConverterRegistry converters;
 

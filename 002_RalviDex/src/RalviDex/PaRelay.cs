@@ -5,7 +5,7 @@ namespace RalviDex
 	/// <summary>
 	/// Keeps the converter registry, which must not be null.
 	/// </summary>
-	internal sealed class PaRelay : IPageMapper
+	internal sealed class PaRelay
 	{
 		private readonly IConverterRegistry converters;
 
