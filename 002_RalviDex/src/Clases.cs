@@ -328,7 +328,7 @@ internal sealed class EventDispatcher : IPageMapper
     }
 }
 
-internal sealed partial class ContextHolder7 : IPageDeleteSink
+internal sealed partial class ContextHolder7
 {
     private readonly IConverterRegistry m_registro;
 

@@ -1039,7 +1039,7 @@ internal static class AssemblyResolver
 	}
 }
 
-internal sealed class DataSourceHandler : IBatchAdder
+internal sealed class DataSourceHandler
 {
 	private readonly IStorageService storageService;
 	private readonly IConverterRegistry converterRegistry;

@@ -21,7 +21,7 @@ internal interface IPageOptions : IFormView, IWidget
 	/// index picks a section of the status bar. ReplaceBarContent also sets its bold style and
 	/// whether it is visible.
 	/// </summary>
-	void SetBarText(int index, string text);
+	void AddProgressBar(int index, string text);
 
 	void ReplaceBarContent(int index, string text, bool bold, bool visible);
 

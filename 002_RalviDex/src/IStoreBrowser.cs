@@ -15,7 +15,7 @@ internal interface IStoreBrowser : IPageCollectionView, IDataNode {
     void AddDocument( IUserStore openWindow );
     void Grant( IDocumentEntry documentTab, string question );
     TextObservable GetPrimaryNames();
-    IEnumerable<string> GetSelectedDocumentKeys();
+    IEnumerable<string> GetPrimaryList();
     TextObservable GetSecondaryNames();
     IEnumerable<string> GetSecondaryList();
     TextObservable GetTertiaryNames();
@@ -24,12 +24,12 @@ internal interface IStoreBrowser : IPageCollectionView, IDataNode {
     IEnumerable<string> GetQuaternaryList();
     BoolSetting GetFirstLabel();
     BoolSetting GetSecondLabel();
-    BoolSetting GetEditableDocument_Copy();
+    BoolSetting GetThirdLabel();
     BoolSetting GetFourthLabel();
     BoolSetting GetFifthLabel();
     BoolSetting GetSixthLabel();
     BoolSetting GetSeventhLabel();
-    BoolSetting GetEditableDocument_Save();
+    BoolSetting GetEighthLabel();
     TextObservable GetNinthNames();
     BoolSetting GetNinthLabel();
     TextObservable GetTenthNames();
@@ -37,5 +37,5 @@ internal interface IStoreBrowser : IPageCollectionView, IDataNode {
     IntegerValue GetFirstHandle();
     IntegerValue GetSecondHandle();
     BoolSetting GetFirstCaption();
-    BoolSetting GetDocumentMenu_NewDatabase();
+    BoolSetting GetSecondCaption();
 }

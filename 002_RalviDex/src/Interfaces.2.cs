@@ -69,7 +69,7 @@ internal interface IPageStore2
     SpinBinding GetCache();
     TextBinding GetName();
     TextBinding GetLabel();
-    SpinBinding GetSecondCache();
+    SpinBinding GetTimeoutSeconds();
     IFieldList GetOwner();
     void AddListener(OutStringsHandler listener);
     void RemoveListener(OutStringsHandler listener);

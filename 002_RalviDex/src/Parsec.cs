@@ -41,7 +41,7 @@ internal sealed class ListSynchronizer : SyncBase
         BindingExtensions3.BindEditor(idb.GetTableSchema(), doc.GetCache());
         BindingExtensions3.BindEditor(idb.GetViews(), doc.GetName());
         BindingExtensions3.BindEditor(idb.GetProcedures(), doc.GetLabel());
-        BindingExtensions3.BindEditor(idb.GetTriggers(), doc.GetDetail());
+        BindingExtensions3.BindEditor(idb.GetTriggers(), doc.GetTimeoutSeconds());
         BindingExtensions3.BindEditor(idb.GetFunctions(), (TextBinding)doc.GetOwner());
         // On the table event both subscriptions are dropped, so this synchronizer stops serving
         // the page store after that.

@@ -38,7 +38,7 @@ internal sealed class StatusReporter2 : StatefulBase, IPageCommands, IPageAction
     private void SetStatus(string value) {
         status = value;
     }
-    public string GetAppName() {
+    public string GetTitle() {
         return pageInfo.GetAppName();
     }
     /// <summary>

@@ -417,7 +417,7 @@ internal sealed class DocumentPresenter : ControllerBase<IDocumentView, IPageOpt
 
 	private void OnClosed(string text, int index)
 	{
-		GetSecond().UpdatePage(index, text);
+		GetSecond().AddProgressBar(index, text);
 	}
 
 	/// <summary>
