@@ -1,3 +1,2 @@
 // 002 keeps some of its classes in namespace RalviDex; its other files use them by plain name.
 global using RalviDex;
-global using RalviDex.MiXControls;

@@ -41,7 +41,7 @@ internal sealed class TextHelpers2
         string result = text;
         // Changes text only when it is at least two characters long and starts and ends with the
         // quote. A single quote character is returned as is.
-        if (result.Length > 1 && result[0] == quote && result[^1] == quote)
+        if (result.Length > 1 && result[0] == quote && result[result.Length - 1] == quote)
         {
             // Doubled quotes collapse before the outer pair is removed. For example 'it''s'
             // becomes 'it's' and then it's.

@@ -84,7 +84,7 @@ internal sealed class CommandBuffer
                 string text = line.Trim(' ', '\t', '\r', '\n');
 
                 // 如果以 [ 與 ] 開頭結尾，則解析為陣列，因為以字串解析成單筆文件會失敗
-                if (text.Length >= 2 && text[0] == '[' && text[^1] == ']')
+                if (text.Length >= 2 && text[0] == '[' && text[text.Length - 1] == ']')
                 {
                     documents.AddRange(BsonConverter.ParseDocumentList(text));
                 }
@@ -255,7 +255,7 @@ internal sealed class CommandBuffer
         }
 
         // 從最後一行開頭取出數字作為行號
-        Match match = Regex.Match(lines[^1].Trim(), StringLookup.GetString(-1399402247));
+        Match match = Regex.Match(lines[lines.Count - 1].Trim(), StringLookup.GetString(-1399402247));
         if (!match.Success)
         {
             return -1;
