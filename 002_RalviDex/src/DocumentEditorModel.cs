@@ -508,7 +508,7 @@ internal sealed class DocumentEditorModel : StatefulBase, IEditorPane, IPageActi
         return bodyPanel;
     }
 
-    public BoolSetting GetSideOption()
+    public BoolSetting GetHeaderPanel()
     {
         return sideOption;
     }
@@ -518,7 +518,7 @@ internal sealed class DocumentEditorModel : StatefulBase, IEditorPane, IPageActi
         return sidePanel;
     }
 
-    public BoolSetting GetExtraOption()
+    public BoolSetting GetFooterPanel()
     {
         return extraOption;
     }
