@@ -9,16 +9,6 @@ using MongoDB.Bson;
 using MySql.Data.MySqlClient;
 using SolbeDex.MongoDB.Common;
 
-/// <summary>
-/// GetEnumerator returns an IPageValue&lt;T&gt;, not an IEnumerator&lt;T&gt;, so this type cannot
-/// be used directly in a foreach loop unless IPageValue&lt;T&gt; exposes the members foreach looks
-/// for.
-/// </summary>
-internal interface IEnumerableSource<T> : IPageValueProvider
-{
-    IPageValue<T> GetEnumerator();
-}
-
 internal interface IDialogView : IFormLayout
 {
     void SetDatabase(string database);

@@ -1,9 +1,9 @@
 /// <summary>
-/// Check HasValue before relying on GetValue.
+/// Check MoveNext before relying on GetValue.
 /// </summary>
 internal interface IValueHolder2
 {
-	bool HasValue();
+	bool MoveNext();
 
 	object GetValue();
 

@@ -285,11 +285,6 @@ internal interface IPageDocumentStore
     void RemoveCloseHandler(CompletedHandler handler);
 }
 
-internal interface IPageValueProvider
-{
-    IValueHolder2 GetValue();
-}
-
 internal interface IPageValueSource
 {
     IUserStore GetValue();
@@ -627,18 +622,6 @@ internal interface IPageTextWriter
 
 internal delegate void PageItemHandler(LegendItem item);
 
-/// <summary>
-/// Wraps a single typed value and also exposes Release from IPageDisposable, so the holder of the
-/// value decides when its resources go.
-/// </summary>
-internal interface IPageValue<T0> : IValueHolder2, IPageDisposable
-{
-    T0 Value
-    {
-        get;
-    }
-}
-
 internal delegate void PageEndHandler();
 
 internal delegate void PageMessageHandler(string value);
@@ -811,12 +794,4 @@ internal interface IPageDetails
     BsonDocument GetDocument(BsonDocument arg);
     void AddHandler(ToggleStateHandler handler);
     void RemoveHandler(ToggleStateHandler handler2);
-}
-
-/// <summary>
-/// Release is the explicit end-of-life call for values handed out through IPageValue.
-/// </summary>
-internal interface IPageDisposable
-{
-    void Release();
 }
