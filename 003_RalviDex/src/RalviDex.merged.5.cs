@@ -163,18 +163,6 @@ public class FileConfigStore<T> : IItemProvider<T> where T : OptionsBase, new() 
 
 
 /// <summary>
-/// Возникает если при загрузке конфигурации произошла ошибка.
-/// </summary>
-public class ConfigLoadException : Exception {
-    private const string MessageFormat = "Unable to load configuration file '{0}'.\r\nPerhaps the file is damaged.\r\nError details: {1}";
-
-    /// <summary>
-    /// Инициализация нового экземпляра класса с указанием информации об ошибке.
-    /// </summary>
-    internal ConfigLoadException(string path, Exception innerException) : base(string.Format("Unable to load configuration file '{0}'.\r\nPerhaps the file is damaged.\r\nError details: {1}", (object)path, (object)innerException.Message), innerException) {
-    }
-}
-/// <summary>
 /// Создает форму настроек программы.
 /// </summary>
 public class DefaultPanelFactory : IContainerProvider {
