@@ -103,6 +103,7 @@ public delegate void ItemOpenHandler(WindowEntry windowEntry);
 public delegate void ItemPinHandler(WindowEntry windowEntry);
 public delegate void ItemToggledHandler(string name, bool state);
 public delegate void ItemsChangedHandler();
+public delegate void ItemsSelectedHandler(IItem[] items);
 public delegate void LabelAddedHandler();
 public delegate void LabelHandler(string tag);
 public delegate void LayoutChangedHandler();

@@ -18,9 +18,9 @@ using MongoDB.Bson;
 class ServerStatusForm : BaseChildForm, IStatusView, IWidget 
 {
     readonly IControlBinder viewControlFactory;
-    IActivatable refreshAction = null;
-    IActivatable exportAction  = null;
-    IActivatable copyAction    = null;
+    IColumnView refreshAction = null;
+    IColumnView exportAction  = null;
+    IColumnView copyAction    = null;
     event DetailsChangedHandler OnPageSelectionChanged;
     bool changingState = false;
 
@@ -104,7 +104,7 @@ class ServerStatusForm : BaseChildForm, IStatusView, IWidget
                 // Each tab holds a single status document, so the type column and total summary
                 // are turned off.
                 viewer.SetTypeColumnVisible( false );
-                viewer.Target().ShowTotalSummary( false );
+                viewer.Target.ShowTotalSummary( false );
                 viewer.InsertOne( results[i], true );
             }
         }
@@ -162,19 +162,19 @@ class ServerStatusForm : BaseChildForm, IStatusView, IWidget
 
     #endregion
 
-    public IActivatable RefreshAction
+    public IColumnView RefreshAction
     {
         get { return refreshAction; }
         private set { refreshAction = value; }
     }
 
-    public IActivatable ExportAction 
+    public IColumnView ExportAction 
     {
         get { return exportAction; }
         private set { exportAction = value; }
     }
     
-    public IActivatable CopyAction 
+    public IColumnView CopyAction 
     {
         get { return copyAction; }
         private set { copyAction = value; }
