@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 
-internal partial class BaseForm : Form
+public partial class BaseForm : Form
 {
     // Fields
     private ThemeChoice theme;

@@ -28,7 +28,7 @@ class CollectionCommands : ISimpleLinker
         // renameCollection must run against admin, with full "database.collection" names; for
         // example "to" becomes "shop.archive".
         BsonDocument bsonDocument = new BsonDocument { { "renameCollection", new BsonString(collection.Title2) }, { "to", new BsonString(string.Format("{0}.{1}", databaseEngine.DatabaseName, newName)) }, { "dropTarget", new BsonBoolean(dropTarget) } };
-        collection.GetDatabase().Server.RunAdminCommand(bsonDocument);
+        collection.GetDatabase.Server.RunAdminCommand(bsonDocument);
     }
     public void DropCollection(string collectionName)
     {

@@ -50,7 +50,7 @@ internal class CollectionNode : DatabaseScopedNode, IMongoStore, IItem, IBindabl
 	{
 		get
 		{
-			return this.GetDatabase().Title + "." + this.Title;
+			return this.GetDatabase.Title + "." + this.Title;
 		}
 	}
 

@@ -27,9 +27,8 @@ internal abstract class DatabaseScopedNode : ExplorerNode, IBindable2
 		}
 		return state;
 	}
-	[System.Runtime.CompilerServices.SpecialName]
-	public IMongoRepository GetDatabase()
+	public IMongoRepository GetDatabase
 	{
-		return this.database;
+		get { return this.database; }
 	}
 }

@@ -42,7 +42,7 @@ public class InitWindowsMenu : List<MenuCommand>
 				while (enumerator.MoveNext())
 				{
 					MenuCommand current = enumerator.Current;
-					command = current.GClass228_0.method_0(context.name, true);
+					command = current.GClass228_0.FindByName(context.name, true);
 					if (command != null)
 					{
 						return command;

@@ -17,7 +17,7 @@ static class NodeExtensions
         {
             if (item is IBindable2)
             {
-                result = ((IBindable2)item).GetDatabase();
+                result = ((IBindable2)item).GetDatabase;
             }
             else
             {

@@ -14,7 +14,7 @@ internal class DuplicateCollectionCommand : CommandBase, IInitializableCommand, 
     }
 
     public override void Execute() {
-        var db = this.table.GetDatabase();
+        var db = this.table.GetDatabase;
         var command = new BsonDocument();
         // The names are spliced into a JavaScript string literal, so backslashes and double quotes
         // are escaped first; without that a name containing a quote would end the literal early
@@ -47,7 +47,7 @@ internal class DuplicateCollectionCommand : CommandBase, IInitializableCommand, 
         this.SetCollectionName(table.Name);
         // The target defaults to a unique name derived from the source collection name, so an
         // immediate Execute does not collide with an existing collection.
-        this.SetTargetName(table.GetDatabase().Collections.MakeUniqueName(table.Name, true));
+        this.SetTargetName(table.GetDatabase.Collections.MakeUniqueName(table.Name, true));
         this.Refresh2();
     }
 
@@ -271,7 +271,7 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 		{
 			IndexConverter indexConverter = new IndexConverter();
 			IndexModel index = this.BuildIndex();
-			this.showCommandAction.Show(indexConverter.BuildCommand(index, this.table.Name, this.table.GetDatabase().Connection.ServerInfo));
+			this.showCommandAction.Show(indexConverter.BuildCommand(index, this.table.Name, this.table.GetDatabase.Connection.ServerInfo));
 		}
 		catch (Exception ex)
 		{
@@ -621,7 +621,7 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 
 	private bool SupportsPartialFilter()
 	{
-		return this.table.GetDatabase().Connection.ServerInfo.SupportsPartialIndexes();
+		return this.table.GetDatabase.Connection.ServerInfo.SupportsPartialIndexes();
 	}
 
 	/// <summary>

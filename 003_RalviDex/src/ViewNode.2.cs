@@ -104,7 +104,7 @@ class ViewNode : DatabaseScopedNode, IDocumentStore, IItem, IBindable2
         get
         {
             // Qualified as "database.view", for example "shop.activeOrders".
-            return GetDatabase().Title + "." + Title;
+            return GetDatabase.Title + "." + Title;
         }
     }
     public ViewProperties ConnectionOptions

@@ -33,7 +33,11 @@ public enum BsonDataType {
 public enum DateTimeFormat {
     UTC,
     Local,
-    LocalIgnoreDaylightSaving
+    LocalIgnoreDaylightSaving,
+    // the names other files use for the same three values
+    Utc = UTC, Default = UTC, const_0 = UTC,
+    const_1 = Local,
+    LocalWithoutDst = LocalIgnoreDaylightSaving, LocalWithOffset = LocalIgnoreDaylightSaving, const_2 = LocalIgnoreDaylightSaving
 }
 
 public class BsonDataTypeNames {

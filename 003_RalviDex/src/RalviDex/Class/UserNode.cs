@@ -61,7 +61,7 @@ namespace RalviDex.Class
             ItemCollection3 items = new ItemCollection3();
             items.Add(new PropertiesItem());
             // This action is added only when that database-level check passes.
-            if (this.GetDatabase().Interface189_0.Class547_0.method_2())
+            if (this.GetDatabase.Interface189_0.Class547_0.method_2())
             {
                 items.Add(new Class43(this.Title)
                 {
