@@ -28,12 +28,12 @@ public class CollectionInfo : EntityBase, ICloneable
 		return copy;
 	}
 
-	public override bool IsEquivalentTo(EntityBase entity)
+	public override bool IsEqualTo(EntityBase entity)
 	{
 		// The cast throws InvalidCastException when entity is a different EntityBase type. A null
 		// PartialFilter matches only another null one.
 		CollectionInfo other = (CollectionInfo)entity;
-		return base.IsEquivalentTo(entity) && this.IsSparse == other.IsSparse && this.TtlSeconds == other.TtlSeconds && this.CappedSize == other.CappedSize && this.AutoIndex == other.AutoIndex && this.IsBackground == other.IsBackground && ((this.PartialFilter == null && other.PartialFilter == null) || (this.PartialFilter != null && this.PartialFilter.Equals(other.PartialFilter))) && this.Mode == other.Mode && this.ExtraOptions.Equals(other.ExtraOptions) && this.Direction == other.Direction && this.Kind == other.Kind && this.Collation.Equals(other.Collation);
+		return base.IsEqualTo(entity) && this.IsSparse == other.IsSparse && this.TtlSeconds == other.TtlSeconds && this.CappedSize == other.CappedSize && this.AutoIndex == other.AutoIndex && this.IsBackground == other.IsBackground && ((this.PartialFilter == null && other.PartialFilter == null) || (this.PartialFilter != null && this.PartialFilter.Equals(other.PartialFilter))) && this.Mode == other.Mode && this.ExtraOptions.Equals(other.ExtraOptions) && this.Direction == other.Direction && this.Kind == other.Kind && this.Collation.Equals(other.Collation);
 	}
 
 	public override void CopyFrom(EntityBase entity)

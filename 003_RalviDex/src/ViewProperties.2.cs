@@ -27,7 +27,7 @@ public class ViewProperties : EntityBase, ICloneable
     }
     public object Clone()
     {
-        ViewProperties properties = new ViewProperties(Name());
+        ViewProperties properties = new ViewProperties(GetName());
         properties.CopyFrom(this);
         return properties;
     }
