@@ -174,7 +174,7 @@ public class BaseEditorForm : BaseDialogForm
         // 
         this.bevelLine1.Dock = System.Windows.Forms.DockStyle.Top;
         this.bevelLine1.Enabled = false;
-        this.bevelLine1.method_1(System.Drawing.SystemColors.ScrollBar);
+        this.bevelLine1.SetLineColor(System.Drawing.SystemColors.ScrollBar);
         this.bevelLine1.Location = new System.Drawing.Point(0, 0);
         this.bevelLine1.Name = "bevelLine1";
         this.bevelLine1.Size = new System.Drawing.Size(482, 4);

@@ -100,6 +100,6 @@ class CollectionScriptBuilder
             BsonConverter jsonConverter = converter;
             text = string.Format(",\r\n{0}", jsonConverter.DocumentToJson(bsonDocument));
         }
-        return string.Format("db.createCollection({0}{1})", DatabaseNameHelper.QuoteName(collection.GetName()), text);
+        return string.Format("db.createCollection({0}{1})", TextHelpers.IsExternalSymbol(collection.GetName()), text);
     }
 }

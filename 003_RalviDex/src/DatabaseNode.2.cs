@@ -563,7 +563,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
     {
         get
         {
-            return DatabaseNameHelper.IsSystemDatabase(database);
+            return TextHelpers.IsExternalMarker(database);
         }
     }
 
@@ -651,7 +651,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
     {
         get
         {
-            return DatabaseNameHelper.IsSystemDatabase(this.database);
+            return TextHelpers.IsExternalMarker(this.database);
         }
     }
 

@@ -36,7 +36,7 @@ internal class DatabaseObjectLoader : IEventNotifier
 	/// </summary>
 	public void LoadAll()
 	{
-        bool flag = DatabaseNameHelper.IsExternal(this.databaseEngine.DatabaseName);
+        bool flag = TextHelpers.IsExternalMarker(this.databaseEngine.DatabaseName);
 		if (!flag)
 		{
 			// Collections must load before buckets because FindBuckets works from the collection

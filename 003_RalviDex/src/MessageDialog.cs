@@ -87,7 +87,7 @@ public class MessageDialogForm : BaseDialogForm
 		paButtons.Size = new Size(449, 50);
 		paButtons.TabIndex = 0;
 		bevelLine1.Dock = DockStyle.Top;
-		bevelLine1.method_1(SystemColors.ScrollBar);
+		bevelLine1.SetLineColor(SystemColors.ScrollBar);
 		bevelLine1.Location = new Point(0, 0);
 		bevelLine1.Name = "bevelLine1";
 		bevelLine1.Size = new Size(449, 5);

@@ -50,7 +50,7 @@ internal class MongoBulkWriter : IDataResultSet
             string columnName = (string)dataRow["ColumnName"];
             Type dataType = (Type)dataRow["DataType"];
 
-            string fieldName = DatabaseNameHelper.smethod_3(columnName);
+            string fieldName = TextHelpers.NormalizeDotted(columnName);
             int suffixNumber = 0;
             string suffix = string.Empty;
             while (fieldNames.IndexOf(fieldName + suffix) != -1)

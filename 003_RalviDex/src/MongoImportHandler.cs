@@ -32,7 +32,7 @@ internal class MongoImportHandler : IDataAccess
     /// </summary>
     public string GetSafeName(string name)
     {
-        return DatabaseNameHelper.smethod_2(name);
+        return TextHelpers.ToIdentifier(name);
     }
 
     public bool CollectionExists(string name)

@@ -223,7 +223,7 @@ public class ProgressForm : BaseDialogForm, ITaskControl
 		this.bbStop.Text = "Stop";
 		this.bbStop.Click += this.bbStop_Click;
 		this.bevelLine1.Dock = DockStyle.Top;
-		this.bevelLine1.method_1(global::System.Drawing.SystemColors.ScrollBar);
+		this.bevelLine1.SetLineColor(global::System.Drawing.SystemColors.ScrollBar);
 		this.bevelLine1.Location = new System.Drawing.Point(0, 0);
 		this.bevelLine1.Name = "bevelLine1";
 		this.bevelLine1.Size = new global::System.Drawing.Size(575, 4);

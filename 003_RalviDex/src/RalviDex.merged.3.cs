@@ -340,7 +340,7 @@ public class DialogForm2 : BaseDialogForm
         this.paButtons.Size = new System.Drawing.Size(449, 50);
         this.paButtons.TabIndex = 0;
         this.bevelLine1.Dock = System.Windows.Forms.DockStyle.Top;
-        this.bevelLine1.method_1(SystemColors.ScrollBar);
+        this.bevelLine1.SetLineColor(SystemColors.ScrollBar);
         this.bevelLine1.Location = new System.Drawing.Point(0, 0);
         this.bevelLine1.Name = "bevelLine1";
         this.bevelLine1.Size = new System.Drawing.Size(449, 5);

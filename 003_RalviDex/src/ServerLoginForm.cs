@@ -245,7 +245,7 @@ public class ServerLoginForm : DialogForm, IInfoView, INode
         // bevelLine2
         // 
         bevelLine2.Dock = DockStyle.Bottom;
-        bevelLine2.method_1(SystemColors.ScrollBar);
+        bevelLine2.SetLineColor(SystemColors.ScrollBar);
         bevelLine2.Location = new Point(0, 41);
         bevelLine2.Margin = new Padding(4);
         bevelLine2.Name = "bevelLine2";

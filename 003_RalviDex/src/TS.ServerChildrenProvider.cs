@@ -65,7 +65,7 @@ internal class ServerChildrenProvider : IEventNotifier
 			foreach (string text in list)
 			{
 				databases.Add(new ConnectionProperties(text));
-				if (DatabaseNameHelper.IsExternalDatabase(text))
+				if (TextHelpers.IsExternalMarker(text))
 				{
 					hasExternal = true;
 				}

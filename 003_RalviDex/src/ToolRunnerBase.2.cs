@@ -436,7 +436,7 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 			runner.method_1();
 		}
 		// When parsing returns null, the version stays at DefaultVersion, set above.
-		Version detected = DatabaseNameHelper.smethod_5(collector.output.ToString());
+		Version detected = TextHelpers.ParseVersion(collector.output.ToString());
 		if (detected != null)
 		{
 			this.version = detected;

@@ -103,7 +103,7 @@ internal class UserLister2 : IOwnedProvider
         BsonArray userArray = (BsonArray)databaseEngine.RunDocumentCommand(bsonDocument)["users"];
         foreach (BsonDocument document in userArray)
         {
-            RoleListUser user = new RoleListUser(document["user"].AsString, DatabaseNameHelper.smethod_4(databaseEngine.DatabaseName));
+            RoleListUser user = new RoleListUser(document["user"].AsString, TextHelpers.IsExternalMarker(databaseEngine.DatabaseName));
             BsonValue customData;
             if (document.TryGetValue("customData", out customData))
             {

@@ -28,10 +28,10 @@ class UserScriptBuilder
                     // leaves it out.
                     BsonDocument bsonDocument2 = new BsonDocument();
                     user.WriteDocument(bsonDocument2);
-                    return string.Format("db.updateUser({0}, {1})", DatabaseNameHelper.QuoteString(user.Name()), converter.DocumentToJson(bsonDocument2));
+                    return string.Format("db.updateUser({0}, {1})", TextHelpers.IsExternalReference(user.Name()), converter.DocumentToJson(bsonDocument2));
                 }
             case ScriptKind.Drop:
-                return string.Format("db.dropUser({0})", DatabaseNameHelper.QuoteString(user.Name()));
+                return string.Format("db.dropUser({0})", TextHelpers.IsExternalReference(user.Name()));
         }
     }
 }

@@ -44,8 +44,8 @@ class ViewScriptBuilder
         // before it.
         string text = string.Format("db.createView({0},\r\n  {1},\r\n  {2}", new object[]
         {
-            DatabaseNameHelper.QuoteName(view.Name()),
-            DatabaseNameHelper.QuoteName(view.ViewOn),
+            TextHelpers.IsExternalSymbol(view.Name()),
+            TextHelpers.IsExternalSymbol(view.ViewOn),
             jsonConverter.ValueToJson(view.Pipeline)
         });
         if (!view.Collation.IsEmptyLocale())

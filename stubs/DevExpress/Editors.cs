@@ -20,7 +20,7 @@ namespace DevExpress.XtraEditors
 	public enum SplitCollapsePanel { None, Panel1, Panel2 }
 	public enum SplitPanelVisibility { Both, Panel1, Panel2 }
 	public enum LineOrientation { Default, Horizontal, Vertical }
-	public enum LabelLineLocation { Default, Left, Center, Right, Top, Bottom }
+	public enum LineLocation { Default, Left, Center, Right, Top, Bottom }
 
 	public static class WindowsFormsSettings
 	{
@@ -89,7 +89,7 @@ namespace DevExpress.XtraEditors
 		public bool ShowToolTips { get; set; }
 		public bool LineVisible { get; set; }
 		public LineOrientation LineOrientation { get; set; }
-		public LabelLineLocation LineLocation { get; set; }
+		public LineLocation LineLocation { get; set; }
 		public Image Image { get => ImageOptions.Image; set { ImageOptions.Image = value; Invalidate(); } }
 		public ImageCollectionImageOptions ImageOptions { get; } = new ImageCollectionImageOptions();
 		public ImageAlignToText ImageAlignToText { get; set; }
