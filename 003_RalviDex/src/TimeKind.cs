@@ -1,9 +1,2 @@
-/// <summary>
-/// How dates are shown: as UTC, as local time, or as local time without daylight saving.
-/// </summary>
-public enum TimeKind
-{
-	Utc,
-	Local,
-	LocalIgnoreDst
-}
+// 002's name for 003's DateTimeFormat (same three values).
+global using TimeKind = DateTimeFormat;

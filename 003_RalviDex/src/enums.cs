@@ -37,7 +37,7 @@ public enum DateTimeFormat {
     // the names other files use for the same three values
     Utc = UTC, Default = UTC, const_0 = UTC,
     const_1 = Local,
-    LocalWithoutDst = LocalIgnoreDaylightSaving, LocalWithOffset = LocalIgnoreDaylightSaving, const_2 = LocalIgnoreDaylightSaving
+    LocalWithoutDst = LocalIgnoreDaylightSaving, LocalIgnoreDst = LocalIgnoreDaylightSaving, LocalWithOffset = LocalIgnoreDaylightSaving, const_2 = LocalIgnoreDaylightSaving
 }
 
 public class BsonDataTypeNames {
