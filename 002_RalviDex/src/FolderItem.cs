@@ -11,6 +11,12 @@ internal sealed class FolderItem : ItemBase
     }
 
     /// <inheritdoc/>
+    public override EntityBase GetMenu()
+    {
+        // This node has no menu document.
+        return null;
+    }
+
     protected override ItemList GetDataSource()
     {
         ItemList items = new ItemList();

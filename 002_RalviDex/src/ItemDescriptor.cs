@@ -17,6 +17,12 @@ internal sealed class ItemDescriptor : CachedNodeBase, IPageValueSource
         userStore = store;
     }
 
+    public override EntityBase GetMenu()
+    {
+        // This node has no menu document.
+        return null;
+    }
+
     protected override ItemList GetDataSource()
     {
         MenuNode[] nodes = new MenuNode[3];

@@ -112,6 +112,12 @@ internal sealed class DefaultToolPalette : OwnedItemBase, IIndexProvider
     {
     }
 
+    public override EntityBase GetMenu()
+    {
+        // This node has no menu document.
+        return null;
+    }
+
     protected override ItemList GetDataSource()
     {
         // The array size must equal the number of slots filled below.

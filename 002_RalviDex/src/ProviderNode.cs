@@ -14,6 +14,12 @@ internal sealed class ProviderNode : OwnedItemBase, IIndexProvider
 	/// The menu has four entries, with the second and fourth marked as selected, followed by the
 	/// shared default items.
 	/// </summary>
+	public override EntityBase GetMenu()
+	{
+		// This node has no menu document.
+		return null;
+	}
+
 	protected override ItemList GetDataSource()
 	{
 		MenuNode[] nodes = new MenuNode[4];

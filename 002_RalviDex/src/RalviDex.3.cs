@@ -612,6 +612,12 @@ internal sealed class IconPageItem : OwnedItemBase, IIndexProvider {
     internal IconPageItem(IDocumentEntry entry) : base(StringLookup.GetString(-1399453036), entry) {
     }
 
+    public override EntityBase GetMenu()
+    {
+        // This node has no menu document.
+        return null;
+    }
+
     protected override ItemList GetDataSource() {
         // Fixed set of eight nodes kept in this order. Nodes 0, 1, 3 and 4 start selected, and
         // node 4 is also pinned.

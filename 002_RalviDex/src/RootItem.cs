@@ -13,6 +13,12 @@ internal sealed class RootItem : OwnedItemBase, IIndexProvider
     }
 
     /// <inheritdoc />
+    public override EntityBase GetMenu()
+    {
+        // This node has no menu document.
+        return null;
+    }
+
     protected override ItemList GetDataSource()
     {
         // The array order gives the menu order; the defaults are added after these seven entries.

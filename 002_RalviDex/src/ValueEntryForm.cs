@@ -248,6 +248,12 @@ internal sealed class FeatureModule : OwnedItemBase, IIndexProvider
 	{
 	}
 
+	public override EntityBase GetMenu()
+	{
+		// This node has no menu document.
+		return null;
+	}
+
 	protected override ItemList GetDataSource()
 	{
 		// Fixed eight-entry menu; entries 1, 3 and 4 start selected.

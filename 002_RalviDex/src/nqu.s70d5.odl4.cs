@@ -1058,6 +1058,12 @@ internal sealed class PipelineNode : OwnedItemBase, IIndexProvider
     : base(StringLookup.GetString(-1399450318), document)
   {
   }
+  public override EntityBase GetMenu()
+  {
+    // This node has no menu document.
+    return null;
+  }
+
   protected override ItemList GetDataSource()
   {
     ToolDescriptor toolItem = new ToolDescriptor();

@@ -38,6 +38,12 @@ internal sealed class OperationTask : CachedNodeBase, IPageValueSource, IIndexPr
     /// <summary>
     /// [讀取] 此定位點使用的項目清單
     /// </summary>
+    public override EntityBase GetMenu()
+    {
+        // This node has no menu document.
+        return null;
+    }
+
     protected override ItemList GetDataSource()
     {
         // The first three items come from a fixed array; the save and label items are appended
