@@ -116,40 +116,40 @@ internal interface IRecordSet : IWidget
     /// target), so callers must keep the delegate they added.
     /// </summary>
     [System.Runtime.CompilerServices.SpecialName]
-    void AddChanged(Delegate199 handler);
+    void AddChanged(ScriptTextChangedHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void RemoveChanged(Delegate199 handler);
+    void RemoveChanged(ScriptTextChangedHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void AddLoaded(Delegate201 handler);
+    void AddLoaded(SelectedIndexChangedHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void RemoveLoaded(Delegate201 handler);
+    void RemoveLoaded(SelectedIndexChangedHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void AddSaved(Delegate202 handler);
+    void AddSaved(ScriptClosedHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void RemoveSaved(Delegate202 handler);
+    void RemoveSaved(ScriptClosedHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void AddFailed(Delegate203 handler);
+    void AddFailed(SelectedTextChangedHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void RemoveFailed(Delegate203 handler);
+    void RemoveFailed(SelectedTextChangedHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void AddClosed(Delegate200 handler);
+    void AddClosed(SelectedLineChangedHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void RemoveClosed(Delegate200 handler);
+    void RemoveClosed(SelectedLineChangedHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void AddRefreshed(Delegate204 handler);
+    void AddRefreshed(FavoriteOpenedHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void RemoveRefreshed(Delegate204 handler);
+    void RemoveRefreshed(FavoriteOpenedHandler handler);
 
     #endregion
 }
@@ -203,40 +203,40 @@ internal interface IBatchWriter
     /// Each Add has a matching Remove, which needs an equal delegate to detach a handler.
     /// </summary>
     [System.Runtime.CompilerServices.SpecialName]
-    void AddProgress(Delegate98 handler);
+    void AddProgress(DocumentInsertHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void RemoveProgress(Delegate98 handler);
+    void RemoveProgress(DocumentInsertHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void AddCompleted(Delegate99 handler);
+    void AddCompleted(DocumentUpdateHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void RemoveCompleted(Delegate99 handler);
+    void RemoveCompleted(DocumentUpdateHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void AddError(Delegate100 handler);
+    void AddError(DocumentsDeleteHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void RemoveError(Delegate100 handler);
+    void RemoveError(DocumentsDeleteHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void AddCancelled(Delegate101 handler);
+    void AddCancelled(FieldModifyHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void RemoveCancelled(Delegate101 handler);
+    void RemoveCancelled(FieldModifyHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void AddStarted(Delegate102 handler);
+    void AddStarted(FieldSetHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void RemoveStarted(Delegate102 handler);
+    void RemoveStarted(FieldSetHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void AddStopped(Delegate103 handler);
+    void AddStopped(FieldRemoveHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void RemoveStopped(Delegate103 handler);
+    void RemoveStopped(FieldRemoveHandler handler);
     #endregion
 }
 
