@@ -168,7 +168,7 @@ public class ItemCollection : IItemCollection2
 		InitWindowsMenu initWindowsMenu = new InitWindowsMenu();
 		if (selectedItem != null)
 		{
-			initWindowsMenu = selectedItem.GClass228_0;
+			initWindowsMenu = selectedItem.Menu;
 			List<ITreeNode> list = new List<ITreeNode>();
 			if (!selectedItem.IsReadOnly)
 			{
