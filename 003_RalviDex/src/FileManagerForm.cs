@@ -186,7 +186,7 @@ public class FileManagerForm : BaseChildForm, IConnectionEditor, IWidget
 
     protected override System.Drawing.Image GetIconImage()
     {
-        return ImageResources.GetFileImage();
+        return ImageResources2.GetFilesManagerIcon();
     }
 
     private void FileSelect(EventKind type) {

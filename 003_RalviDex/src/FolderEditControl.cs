@@ -71,7 +71,7 @@ internal class FolderEditControl : BaseUserControl
         this.bFolder.Appearance.Options.UseFont = true;
         this.bFolder.CausesValidation = false;
         this.bFolder.Dock = DockStyle.Right;
-        this.bFolder.Image = ImageResources.smethod_3();
+        this.bFolder.Image = ImageResources.GetFolderImage();
         this.bFolder.ImageLocation = ImageLocation.MiddleCenter;
         this.bFolder.Location = new Point(409, 0);
         this.bFolder.Name = "bFolder";
