@@ -763,7 +763,7 @@ public class ExportPresenter : IDocumentManager
 		{
 			DateTimeFormatNames.DateTimeFormatToString(DateTimeFormat.Utc),
 			DateTimeFormatNames.DateTimeFormatToString(DateTimeFormat.Local),
-			DateTimeFormatNames.DateTimeFormatToString(DateTimeFormat.Iso)
+			DateTimeFormatNames.DateTimeFormatToString(DateTimeFormat.LocalIgnoreDaylightSaving)
 		};
 	}
 
