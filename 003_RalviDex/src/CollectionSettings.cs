@@ -14,15 +14,15 @@ public class CollectionSettings : NamedEntity
     this.collectionOptions = new List<CollectionOptions2>();
   }
 
-  public override void WriteTo(ISettingsWriter writer)
+  public override void SaveTo(ISettingsWriter writer)
   {
-    base.WriteTo(writer);
+    base.SaveTo(writer);
     writer.WriteObjectList<CollectionOptions2>("CollectionOptions", this.collectionOptions);
   }
 
-  public override void ReadFrom(ISettingsStore store, int version)
+  public override void LoadFrom(ISettingsStore store, int version)
   {
-    base.ReadFrom(store, version);
+    base.LoadFrom(store, version);
     store.ReadObjectList<CollectionOptions2>(this.collectionOptions, "CollectionOptions");
   }
 

@@ -17,16 +17,16 @@ public class PathSettings : NamedEntity
   /// <summary>
   /// Base fields first, then the lists, in the same order ReadFrom uses.
   /// </summary>
-  public override void WriteTo(ISettingsWriter writer)
+  public override void SaveTo(ISettingsWriter writer)
   {
-    base.WriteTo(writer);
+    base.SaveTo(writer);
     this.DbPaths.SaveTo(writer);
     this.ArchiveFiles.SaveTo(writer);
   }
 
-  public override void ReadFrom(ISettingsStore store, int version)
+  public override void LoadFrom(ISettingsStore store, int version)
   {
-    base.ReadFrom(store, version);
+    base.LoadFrom(store, version);
     this.DbPaths.LoadFrom(store, version);
     this.ArchiveFiles.LoadFrom(store, version);
   }

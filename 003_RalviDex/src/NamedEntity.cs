@@ -1,0 +1,45 @@
+// Base of the settings kept per name and key in NamedItemCollection (ScriptSettings, PathSettings,
+// CollectionSettings); written from those callers.
+public abstract class NamedEntity : IEntityWriter
+{
+    private string name;
+    private string key;
+
+    protected NamedEntity()
+    {
+        name = string.Empty;
+        key = string.Empty;
+    }
+
+    public string method_0()
+    {
+        return name;
+    }
+
+    public void method_1(string value)
+    {
+        name = value;
+    }
+
+    public string method_2()
+    {
+        return key;
+    }
+
+    public void method_3(string value)
+    {
+        key = value;
+    }
+
+    public virtual void SaveTo(ISettingsWriter writer)
+    {
+        writer.WriteString("Name", name, false);
+        writer.WriteString("Key", key, false);
+    }
+
+    public virtual void LoadFrom(ISettingsStore store, int version)
+    {
+        name = store.ReadStringOrDefault("Name", name, false);
+        key = store.ReadStringOrDefault("Key", key, false);
+    }
+}
