@@ -15,7 +15,7 @@ public class PathSettings : NamedEntity
   }
 
   /// <summary>
-  /// Base fields first, then the lists, in the same order ReadFrom uses.
+  /// Base fields first, then the lists, in the same order LoadFrom uses.
   /// </summary>
   public override void SaveTo(ISettingsWriter writer)
   {
