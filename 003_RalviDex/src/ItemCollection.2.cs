@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 ///     Represents a collection of items.
 /// </summary>
-internal class ItemCollection<T> : System.Collections.IEnumerable, IEnumerable<T>, IEntityWriter where T : NamedItem, new()
+internal class ItemCollection<T> : System.Collections.IEnumerable, IEnumerable<T>, IEntityWriter where T : NamedEntity, new()
 {
     /// <summary>
     /// Each item is identified by the pair of its method_0 and method_2 values; an empty method_2

@@ -1,5 +1,5 @@
-// Base of the settings kept per name and key in NamedItemCollection (ScriptSettings, PathSettings,
-// CollectionSettings); written from those callers.
+// Base of the settings kept per name and key in ItemCollection<T> / NamedItemCollection<T> (StoragePaths,
+// QueryOptionsList, PathSettings, CollectionSettings, ScriptSettings); written from those callers.
 public abstract class NamedEntity : IEntityWriter
 {
     private string name;

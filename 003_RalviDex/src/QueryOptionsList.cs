@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// Holds per-collection query options under one name; collection names act as the key.
 /// </summary>
 [ClassId(1)]
-internal class QueryOptionsList : NamedItem
+internal class QueryOptionsList : NamedEntity
 {
 	private readonly List<CollectionQueryOptions> collectionsOptions;
 
@@ -13,15 +13,15 @@ internal class QueryOptionsList : NamedItem
 		this.collectionsOptions = new List<CollectionQueryOptions>();
 	}
 
-	public override void WriteOptions(ISettingsWriter persister)
+	public override void SaveTo(ISettingsWriter persister)
 	{
-		base.WriteOptions(persister);
+		base.SaveTo(persister);
 		persister.WriteObjectList<CollectionQueryOptions>("CollectionOptions", this.collectionsOptions);
 	}
 
-	public override void ReadOptions(ISettingsStore persister, int dataVersion)
+	public override void LoadFrom(ISettingsStore persister, int dataVersion)
 	{
-		base.ReadOptions(persister, dataVersion);
+		base.LoadFrom(persister, dataVersion);
 		persister.ReadObjectList<CollectionQueryOptions>(this.collectionsOptions, "CollectionOptions");
 	}
 

@@ -3,7 +3,7 @@
 /// "ArchiveFiles".
 /// </summary>
 [ClassId(1)]
-internal class StoragePaths : NamedItem
+internal class StoragePaths : NamedEntity
 {
 	private readonly RecentList dbPaths;
 	private readonly RecentList archiveFiles;
@@ -24,17 +24,17 @@ internal class StoragePaths : NamedItem
 		get { return this.archiveFiles; }
 	}
 
-	public override void WriteOptions(ISettingsWriter persister)
+	public override void SaveTo(ISettingsWriter persister)
 	{
 		// The base writes the item's own fields first; reads follow the same order.
-		base.WriteOptions(persister);
+		base.SaveTo(persister);
 		this.DbPaths.SaveTo(persister);
 		this.ArchiveFiles.SaveTo(persister);
 	}
 
-	public override void ReadOptions(ISettingsStore persister, int dataVersion)
+	public override void LoadFrom(ISettingsStore persister, int dataVersion)
 	{
-		base.ReadOptions(persister, dataVersion);
+		base.LoadFrom(persister, dataVersion);
 		this.DbPaths.LoadFrom(persister, dataVersion);
 		this.ArchiveFiles.LoadFrom(persister, dataVersion);
 	}
