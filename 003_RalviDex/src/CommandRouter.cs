@@ -193,7 +193,7 @@ internal class CommandRouter : IColorResolver
         if (database == null)
             return false;
 
-        IDocumentNode user = database.Indexes.method_4(command.String_5);
+        IUserNode user = database.Indexes.method_4(command.String_5);
 
         if (user == null)
             return false;

@@ -350,20 +350,20 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 		Notify(database, ConnectionEventKind.Removed);
 	}
 
-	public IDocumentNode AddProcedure(IMongoRepository database, UserDefinition definition)
+	public IUserNode AddProcedure(IMongoRepository database, UserDefinition definition)
 	{
-		IDocumentNode node = database.OpenIndex(definition);
+		IUserNode node = database.OpenIndex(definition);
 		Notify(node, ConnectionEventKind.Added);
 		return node;
 	}
 
-	public void UpdateProcedure(IDocumentNode node, UserDefinition definition)
+	public void UpdateProcedure(IUserNode node, UserDefinition definition)
 	{
 		node.GetServer().RebuildIndex(node, definition);
 		Notify(node, ConnectionEventKind.Updated);
 	}
 
-	public void RemoveProcedure(IDocumentNode node)
+	public void RemoveProcedure(IUserNode node)
 	{
 		node.GetServer().CloseIndex(node);
 		Notify(node, ConnectionEventKind.Removed);

@@ -21,7 +21,7 @@ internal class CreateUserViewModel : CommandBase, IUserAccount, IRequestPipeline
     private readonly IWorkspace workareaModel;
     private readonly IItemList dbExplorerTreeModel;
     private readonly IErrorLogger errorDialog;
-    private IDocumentNode existingUser;
+    private IUserNode existingUser;
     private string existingPasswordHash;
     /// <summary>
     /// Shown in both password boxes when editing. If left unchanged, the stored hash is kept
@@ -64,7 +64,7 @@ internal class CreateUserViewModel : CommandBase, IUserAccount, IRequestPipeline
             } else {
                 definition = CreateReadOnlyUser();
             }
-            IDocumentNode node;
+            IUserNode node;
             // An edited user keeps its existing tree node, while a new user gets a fresh node.
             // Either way the node is locked in the explorer tree.
             if (existingUser == null) {
@@ -123,7 +123,7 @@ internal class CreateUserViewModel : CommandBase, IUserAccount, IRequestPipeline
         SetHasCustomRoleName(false);
         Refresh2();
     }
-    public void LoadUser(IDocumentNode user) {
+    public void LoadUser(IUserNode user) {
         if (user == null) {
             throw new System.ArgumentNullException("user");
         }

@@ -20,7 +20,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
     private readonly GridFsBucketsNode gridFSBucketsNode;
     private readonly ItemCollection2<ISession2> gridFSBucketsCache;
     private readonly UsersNode usersNode;
-    private readonly ItemCollection2<IDocumentNode> usersCache;
+    private readonly ItemCollection2<IUserNode> usersCache;
     private readonly FunctionsFolder rolesNode;
     private readonly ItemCollection2<IDatabaseSource> rolesCache;
     private readonly FunctionsCategory functionsNode;
@@ -64,7 +64,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
         this.gridFSBucketsNode = new GridFsBucketsNode(this);
         this.gridFSBucketsCache = new ItemCollection2<ISession2>();
         this.usersNode = new UsersNode(this);
-        this.usersCache = new ItemCollection2<IDocumentNode>();
+        this.usersCache = new ItemCollection2<IUserNode>();
         this.rolesNode = new FunctionsFolder(this);
         this.rolesCache = new ItemCollection2<IDatabaseSource>();
         this.functionsNode = new FunctionsCategory(this);
@@ -241,7 +241,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
         settings.AddRange(collectionSettings);
         ICollection<ItemSetting> bucketSettings = this.gridFSBucketsCache.Synchronize<GridFsBucketInfo>(this.objectLoader.GetGridFsBuckets(), this.gridFSBucketsNode, new ItemFactory<ISession2, GridFsBucketInfo>(this.CreateGridFsBucketItem));
         settings.AddRange(bucketSettings);
-        ICollection<ItemSetting> userSettings = this.usersCache.Synchronize<UserDefinition>(this.objectLoader.GetUsers(), this.usersNode, new ItemFactory<IDocumentNode, UserDefinition>(this.CreateUserItem));
+        ICollection<ItemSetting> userSettings = this.usersCache.Synchronize<UserDefinition>(this.objectLoader.GetUsers(), this.usersNode, new ItemFactory<IUserNode, UserDefinition>(this.CreateUserItem));
         settings.AddRange(userSettings);
         ICollection<ItemSetting> roleSettings = this.rolesCache.Synchronize<DatabaseRef>(this.objectLoader.GetRoles(), this.rolesNode, new ItemFactory<IDatabaseSource, DatabaseRef>(this.CreateRoleItem));
         settings.AddRange(roleSettings);
@@ -377,7 +377,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
     /// <summary>
     /// Creates the user on the server before adding the node and caching it.
     /// </summary>
-    IDocumentNode IMongoRepository.OpenIndex(UserDefinition user)
+    IUserNode IMongoRepository.OpenIndex(UserDefinition user)
     {
         UserCommandHandler userCommandHandler = new UserCommandHandler(this.mongoCommand);
         userCommandHandler.CreateUser(user);
@@ -390,7 +390,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
     /// <summary>
     /// Drops the user on the server, then removes the node from folder and cache.
     /// </summary>
-    void IMongoRepository.CloseIndex(IDocumentNode userNode)
+    void IMongoRepository.CloseIndex(IUserNode userNode)
     {
         UserCommandHandler userCommandHandler = new UserCommandHandler(this.mongoCommand);
         userCommandHandler.DropUser(userNode);
@@ -398,7 +398,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
         this.usersCache.Remove(userNode);
     }
 
-    void IMongoRepository.RebuildIndex(IDocumentNode userNode, UserDefinition user)
+    void IMongoRepository.RebuildIndex(IUserNode userNode, UserDefinition user)
     {
         UserCommandHandler userCommandHandler = new UserCommandHandler(this.mongoCommand);
         userCommandHandler.UpdateUser(userNode, user);
@@ -583,7 +583,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
         }
     }
 
-    public ItemCollection2<IDocumentNode> Indexes
+    public ItemCollection2<IUserNode> Indexes
     {
         get
         {
@@ -825,7 +825,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
         return gridFsBucketNode;
     }
 
-    private IDocumentNode CreateUserItem(UserDefinition user)
+    private IUserNode CreateUserItem(UserDefinition user)
     {
         UserNode userNode = new UserNode(user, this);
         this.usersNode.AddChild(userNode);

@@ -7,7 +7,7 @@ using System.Linq;
 internal class DropUsersAction : CommandBase, ITagCollection, IRequestPipeline {
     private readonly IWorkspace workareaModel;
     private readonly IErrorLogger errorDialog;
-    private List<IDocumentNode> users;
+    private List<IUserNode> users;
     public DropUsersAction(IWorkspace workareaModel, IErrorLogger errorDialog) {
         if (workareaModel == null) {
             throw new System.ArgumentNullException("workareaModel");
@@ -18,9 +18,9 @@ internal class DropUsersAction : CommandBase, ITagCollection, IRequestPipeline {
         this.workareaModel = workareaModel;
         this.errorDialog = errorDialog;
     }
-    public void Load(IEnumerable<IDocumentNode> items) {
+    public void Load(IEnumerable<IUserNode> items) {
         // Copies the items, so the drop list is fixed at load time.
-        users = new List<IDocumentNode>(items);
+        users = new List<IUserNode>(items);
         Refresh2();
     }
     /// <summary>
@@ -28,7 +28,7 @@ internal class DropUsersAction : CommandBase, ITagCollection, IRequestPipeline {
     /// refresh always runs afterwards.
     /// </summary>
     public override void Execute() {
-        foreach (IDocumentNode user in users) {
+        foreach (IUserNode user in users) {
             try {
                 workareaModel.RemoveProcedure(user);
             } catch (System.Exception ex) {
@@ -40,15 +40,15 @@ internal class DropUsersAction : CommandBase, ITagCollection, IRequestPipeline {
     [System.Runtime.CompilerServices.SpecialName]
     public IEnumerable<string> UserNames() {
         // The selector delegate is created on first use and cached for later calls.
-        return Enumerable.Select<IDocumentNode, string>((IEnumerable<IDocumentNode>)users, DropUsersAction.UserNameSelector.cachedNameSelector ?? (DropUsersAction.UserNameSelector.cachedNameSelector = new System.Func<IDocumentNode, string>(DropUsersAction.UserNameSelector.instance.SelectName)));
+        return Enumerable.Select<IUserNode, string>((IEnumerable<IUserNode>)users, DropUsersAction.UserNameSelector.cachedNameSelector ?? (DropUsersAction.UserNameSelector.cachedNameSelector = new System.Func<IUserNode, string>(DropUsersAction.UserNameSelector.instance.SelectName)));
     }
     [System.Serializable]
     private sealed class UserNameSelector {
-        public static System.Func<IDocumentNode, string> cachedNameSelector;
+        public static System.Func<IUserNode, string> cachedNameSelector;
         public static readonly DropUsersAction.UserNameSelector instance = new DropUsersAction.UserNameSelector();
         public UserNameSelector() {
         }
-        internal string SelectName(IDocumentNode user) {
+        internal string SelectName(IUserNode user) {
             return user.Name;
         }
     }

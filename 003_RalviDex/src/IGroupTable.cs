@@ -7,7 +7,7 @@ internal interface IGroupTable : IStyledControl
 {
 	void Initialize(IMongoRepository repository);
 
-	void LoadUser(IDocumentNode user);
+	void LoadUser(IUserNode user);
 
 	string[] LookupDatabases(string prefix);
 

@@ -5,7 +5,7 @@ internal interface IOwnedLinker
 {
 	void CreateUser(UserDefinition user);
 
-	void DropUser(IDocumentNode node);
+	void DropUser(IUserNode node);
 
-	void UpdateUser(IDocumentNode node, UserDefinition user);
+	void UpdateUser(IUserNode node, UserDefinition user);
 }

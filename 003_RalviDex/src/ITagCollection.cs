@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 internal interface ITagCollection : IRequestPipeline
 {
-	void Load(IEnumerable<IDocumentNode> nodes);
+	void Load(IEnumerable<IUserNode> nodes);
 
 	IEnumerable<string> UserNames();
 }

@@ -5,7 +5,7 @@ internal interface IUserAccount : IRequestPipeline
 {
 	void Initialize(IMongoRepository repository);
 
-	void LoadUser(IDocumentNode user);
+	void LoadUser(IUserNode user);
 
 	bool CanSave();
 

@@ -49,11 +49,11 @@ internal interface IWorkspace : IWorkspaceBase
 
 	void RemoveView(IDocumentStore store);
 
-	IDocumentNode AddProcedure(IMongoRepository database, UserDefinition user);
+	IUserNode AddProcedure(IMongoRepository database, UserDefinition user);
 
-	void UpdateProcedure(IDocumentNode node, UserDefinition user);
+	void UpdateProcedure(IUserNode node, UserDefinition user);
 
-	void RemoveProcedure(IDocumentNode node);
+	void RemoveProcedure(IUserNode node);
 
 	IEntityBinding AddFunction(IMongoRepository database, ServerFunction function);
 

@@ -193,9 +193,9 @@ public interface IMongoRepository : IItem, IPaintHandler, IPaintSource
     /// collection is a different document.
     /// </summary>
     BsonDocument FindById(string collectionName, BsonObjectId id);
-    IDocumentNode OpenIndex(UserDefinition user);
-    void CloseIndex(IDocumentNode node);
-    void RebuildIndex(IDocumentNode node, UserDefinition user);
+    IUserNode OpenIndex(UserDefinition user);
+    void CloseIndex(IUserNode node);
+    void RebuildIndex(IUserNode node, UserDefinition user);
     IEntityBinding OpenBinding(ServerFunction function);
     void CloseBinding(IEntityBinding binding);
     void UpdateBinding(IEntityBinding binding, ServerFunction function);
@@ -218,7 +218,7 @@ public interface IMongoRepository : IItem, IPaintHandler, IPaintSource
     bool IsReadOnly { get; }
     ItemCollection2<IMongoStore> Collections { get; }
     ItemCollection2<ISession2> Sessions { get; }
-    ItemCollection2<IDocumentNode> Indexes { get; }
+    ItemCollection2<IUserNode> Indexes { get; }
     ItemCollection2<IDatabaseSource> Databases { get; }
     ItemCollection2<IEntityBinding> Bindings { get; }
     ItemCollection2<IDocumentStore> Views { get; }

@@ -484,8 +484,8 @@ throw new System.ArgumentNullException("editUserAction");
 this.editUserAction = editUserAction;
 }
 public void Handle(IItem item, ActionContext context) {
-if (item is IDocumentNode) {
-IDocumentNode node = (IDocumentNode)item;
+if (item is IUserNode) {
+IUserNode node = (IUserNode)item;
 editUserAction.Execute(node);
 return;
 }
@@ -698,8 +698,8 @@ throw new System.ArgumentNullException("diContainer");
 container = diContainer;
 }
 public void Handle(IItem item, ActionContext context) {
-if (item is IDocumentNode) {
-container.Resolve<IEditUserAction>().Execute((IDocumentNode)item);
+if (item is IUserNode) {
+container.Resolve<IEditUserAction>().Execute((IUserNode)item);
 }
 }
 private readonly IDiContainer container;
@@ -852,13 +852,13 @@ throw new System.ArgumentNullException("diContainer");
 }
 public void Handle(IItem item, ActionContext context) {
 DocumentNodeSelection selection = context as DocumentNodeSelection;
-System.Collections.Generic.List<IDocumentNode> nodes;
-// An empty selection falls back to the clicked item when it is an IDocumentNode. Otherwise the
+System.Collections.Generic.List<IUserNode> nodes;
+// An empty selection falls back to the clicked item when it is an IUserNode. Otherwise the
 // handler does nothing.
 if (selection != null && selection.GetSelectedItems().Length != 0) {
-nodes = System.Linq.Enumerable.ToList<IDocumentNode>(selection.GetSelectedItems());
-} else if (item is IDocumentNode) {
-nodes = new System.Collections.Generic.List<IDocumentNode>(){(IDocumentNode)item};
+nodes = System.Linq.Enumerable.ToList<IUserNode>(selection.GetSelectedItems());
+} else if (item is IUserNode) {
+nodes = new System.Collections.Generic.List<IUserNode>(){(IUserNode)item};
 } else {
 return;
 }

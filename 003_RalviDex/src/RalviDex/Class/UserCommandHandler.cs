@@ -19,7 +19,7 @@ namespace RalviDex.Class
             }
             this.databaseEngine = databaseEngine;
         }
-        public void DropUser(IDocumentNode node)
+        public void DropUser(IUserNode node)
         {
             UserKind kind = node.Definition.GetKind();
             switch (kind)
@@ -51,7 +51,7 @@ namespace RalviDex.Class
                     throw new ArgumentOutOfRangeException();
             }
         }
-        public void UpdateUser(IDocumentNode node, UserDefinition definition)
+        public void UpdateUser(IUserNode node, UserDefinition definition)
         {
             switch (definition.GetKind())
             {

@@ -6,7 +6,7 @@ namespace RalviDex.Class
     /// Tree node for one user. Edits arrive through UpdateDefinition and keep the same definition
     /// instance.
     /// </summary>
-    internal class UserNode : DatabaseScopedNode, IDocumentNode, IItem, IBindable2
+    internal class UserNode : DatabaseScopedNode, IUserNode, IItem, IBindable2
     {
         private readonly UserDefinition definition;
         private const string CreateUserCommandName = "db.createUser";

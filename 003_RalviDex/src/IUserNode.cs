@@ -1,0 +1,10 @@
+using RalviDex.Class;
+
+/// <summary>
+/// A user's tree node (UserNode): its definition, plus the title of any item (UserNode also lists IBindable2).
+/// Written from UserNode's members; IDocumentNode.cs is the edit-document dialog, another interface.
+/// </summary>
+public interface IUserNode : IItem
+{
+	UserDefinition Definition { get; }
+}
