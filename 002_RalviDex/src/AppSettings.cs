@@ -101,7 +101,7 @@ internal sealed class ShellOptions : IEntityWriter
     {
         GetScanPaths().Clear();
         string sBin;
-        string sGitLocation = Path.Combine(ProcessHelper.GetBaseDirectory(), "Resources");
+        string sGitLocation = Path.Combine(EnvironmentInfo.GetBaseDirectory(), "Resources");
         string[] sPrograms = new string[] { StringLookup.GetString(-1399713237), StringLookup.GetString(-1399713210), StringLookup.GetString(-1399713194), StringLookup.GetString(-1399713182) };
         foreach (var item in sPrograms)
         {

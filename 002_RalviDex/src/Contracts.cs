@@ -858,8 +858,6 @@ internal delegate void ClickHandler3(IRunner runner);
 /// </summary>
 internal delegate IEnumerable<LabelledValue> AutocompleteSource(string text, string context);
 
-internal delegate void SettingChangedHandler();
-
 internal delegate void ItemEventHandler();
 
 internal interface IIndexNotifier
