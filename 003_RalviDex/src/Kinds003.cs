@@ -103,13 +103,6 @@ public enum EditMode
 	Data2 = 1
 }
 
-public enum EditorLanguage
-{
-	Custom = 0,
-	JS = 1,
-	JavaScript = 2
-}
-
 public enum EncodingMode
 {
 	None = 0,
@@ -235,17 +228,6 @@ public enum ImportPage
 	JsonOptions = 9,
 	ImportOptions = 10,
 	Log = 11
-}
-
-public enum ItemChangeKind
-{
-	Added = 0,
-	Removed = 1,
-	SelectionChanged = 2,
-	StateChanged = 3,
-	SelectableChanged = 4,
-	AnyInteraction = 5,
-	ActiveItemChanged = 6
 }
 
 public enum ItemChangeType
@@ -788,13 +770,6 @@ public enum ThemeChoice
 	Blue = 2,
 	Caramel = 3,
 	MoneyTwins = 4
-}
-
-public enum UpdateEvent
-{
-	None2 = 0,
-	Start2 = 1,
-	Reset2 = 2
 }
 
 public enum UserKind
