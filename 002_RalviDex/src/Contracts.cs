@@ -45,6 +45,10 @@ internal enum AuthMechanism : int
     GSSAPI = 5,
     X509 = 6,
     MONGODB_AWS = 7,
+    // 003's names for the same mechanisms
+    const_0 = None, const_1 = MONGODB_CR, const_2 = SCRAM_SHA_1, const_3 = PLAIN, const_4 = GSSAPI, const_5 = X509,
+    MongoCr = MONGODB_CR, MongoDbCr = MONGODB_CR, UserPassword = MONGODB_CR,
+    ScramSha1 = SCRAM_SHA_1, ScramSha256 = SCRAM_SHA_256, Plain = PLAIN, Gssapi = GSSAPI,
 }
 
 internal delegate void StateChangedHandler();
