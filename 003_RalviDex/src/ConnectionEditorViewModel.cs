@@ -10,7 +10,7 @@ using System.Windows.Forms;
 /// current input. Secret fields hold a fixed mask while the real value is kept in a private field,
 /// so an untouched mask saves the stored secret unchanged.
 /// </summary>
-internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewModel, IRequestPipeline
+internal class ConnectionEditorViewModel : CommandBase, IDocumentSettings, IRequestPipeline
 {
     private StringValue connectionModeSelection;
     private IToggleControl openConnectionDetailsCommand;
@@ -51,7 +51,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     private IToggleControl importCommand;
     private IToggleControl copyCommand;
     private MembersChangedHandler membersChanged;
-    private SelectionChangedHandler selectionChanged;
+    private ScrollChangedHandler selectionChanged;
     private readonly IWorkspace workareaModel;
     private readonly IItemList dbExplorerTreeModel;
     private readonly IDiContainer diContainer;
@@ -60,8 +60,8 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     private ServerProperties connectionInfo;
     private bool editMode;
     private IServer connection;
-    private readonly List<ReplicaSetMember> replicaMembers;
-    private ConnectionMode connectionMode;
+    private readonly List<ServerSettings> replicaMembers;
+    private ConnectionTopology connectionMode;
     private int selectedMember;
     private string generatedAlias;
     private string pkcS12CertificatePassword;
@@ -103,7 +103,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
         this.diContainer = diContainer;
         this.appInfo = appInfo;
         this.notFreewareFeatureAction = notFreewareFeatureAction;
-        this.replicaMembers = new List<ReplicaSetMember>();
+        this.replicaMembers = new List<ServerSettings>();
         this.generatedAlias = string.Empty;
         // Each command button is wired to its handler once, here in the constructor.
         this.SetOpenConnectionDetailsCommand(new ChangeNotifier(new ActionHandler(this.OpenConnectionDetails)));
@@ -111,7 +111,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
         this.SetConnectionModeSelection(new StringValue());
         // The mode is set before ConnectionMode_Changed is subscribed, so this first assignment
         // does not trigger the alias logic while the other fields are still null.
-        this.SetConnectionMode(ConnectionMode.Standalone);
+        this.SetConnectionMode(ConnectionTopology.Standalone);
         this.ConnectionModeSelection().AddChanging(new ValueChangedHandler<string>(this.ConnectionMode_Changed));
         this.SetHostName(new StringValue());
         this.HostName().AddChanging(new ValueChangedHandler<string>(this.HostName_Changed));
@@ -236,7 +236,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
         {
             feature = "x509 authentication";
         }
-        else if (this.connectionInfo.Settings.UsesSshTunnel())
+        else if (this.connectionInfo.Settings.HasFlaggedHost())
         {
             feature = "SSH tunneling";
         }
@@ -254,7 +254,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     /// </summary>
     public void EditConnection(IServer server)
     {
-        if (server.IsOpen())
+        if (server.IsConnected)
         {
             this.diContainer.Resolve<IMessageBox>().ShowMessage("You should disconnect the server to edit its connection properties.", "OK", "Information");
             return;
@@ -307,7 +307,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     private void TestSshConnection()
     {
         this.AssembleConnectionInfo();
-        this.diContainer.Resolve<ISshConnectionTestCommand>().Execute(this.connectionInfo.Settings.Endpoint().Ssh);
+        this.diContainer.Resolve<ISshConnectionTestCommand>().Execute(this.connectionInfo.Settings.Host.Options);
     }
 
     /// <summary>
@@ -327,7 +327,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
             return false;
         }
         string newAlias;
-        if (this.GetConnectionMode() == ConnectionMode.ReplicaSet)
+        if (this.GetConnectionMode() == ConnectionTopology.ReplicaSet)
         {
             if (!this.ReplicaSetName().IsEmpty())
             {
@@ -335,7 +335,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
             }
             else if (this.replicaMembers.Count != 0)
             {
-                newAlias = this.replicaMembers[0].Host();
+                newAlias = this.replicaMembers[0].Name();
             }
             else
             {
@@ -365,25 +365,25 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     private void ViewConnectionInfo(ServerProperties properties, bool loadAlias)
     {
         ConnectionSettings settings = properties.Settings;
-        SshSettings ssh = settings.Host.Ssh;
+        ExportSettings ssh = settings.Host.Options;
         this.HostName().SetCurrent(settings.Host.Host);
         this.Port().SetCurrent(settings.Host.Port);
-        this.IsFavoriteBox().SetCurrent(properties.IsFavorite());
+        this.IsFavoriteBox().SetCurrent(properties.IsPinned);
         this.ViewAuthentication(settings);
         this.ViewTls(settings);
         this.ConnectTimeout().SetCurrent(settings.ConnectTimeoutSeconds);
         this.SocketTimeout().SetCurrent(settings.MaxIdleTimeSeconds);
-        this.UseSshTunnel().SetCurrent(settings.Host.UseSshTunnel);
-        this.SshHost().SetCurrent(ssh.Host());
+        this.UseSshTunnel().SetCurrent(settings.Host.UseSsl);
+        this.SshHost().SetCurrent(ssh.Prefix());
         // Ssh.Port is unsigned, and the field is int.
-        this.SshPort().SetCurrent((int)ssh.Port());
-        if (settings.Host.UseSshTunnel)
+        this.SshPort().SetCurrent((int)ssh.MaxLength());
+        if (settings.Host.UseSsl)
         {
-            this.SshUsername().SetCurrent(ssh.User());
-            this.SetSshPassword(ssh.Password());
-            this.UseSshKey().SetCurrent(ssh.UseKey());
-            this.SshKeyFile().SetCurrent(ssh.KeyFile());
-            this.SetSshKeyPassphrase(ssh.KeyPassphrase());
+            this.SshUsername().SetCurrent(ssh.Separator());
+            this.SetSshPassword(ssh.Terminator());
+            this.UseSshKey().SetCurrent(ssh.HasHeader());
+            this.SshKeyFile().SetCurrent(ssh.Suffix());
+            this.SetSshKeyPassphrase(ssh.Pattern());
         }
         else
         {
@@ -394,7 +394,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
             this.SetSshKeyPassphrase(string.Empty);
         }
         this.AutoConnectBox().SetCurrent(properties.AutoConnect);
-        this.ServerColor().SetCurrent(properties.Color());
+        this.ServerColor().SetCurrent(properties.TagColor);
         // Tags are joined with ", ", the same separator that AssembleConnectionInfo splits on and
         // trims. For example, tags a and b become "a, b".
         string tagText = string.Empty;
@@ -412,7 +412,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
         this.ViewConnectionMode(settings);
         if (loadAlias)
         {
-            this.Alias().SetCurrent(properties.Alias());
+            this.Alias().SetCurrent(properties.ProfileName);
         }
     }
 
@@ -429,7 +429,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
         this.SetPkcS12CertificatePassword(settings.SslPemKeyPassword);
         this.SshUser().SetCurrent(settings.SslCaFile);
         this.SshUseAgent().SetCurrent(settings.AllowInvalidCertificates);
-        this.ConnectionUri().SetCurrent(settings.CertificateSubject());
+        this.ConnectionUri().SetCurrent(settings.Label);
     }
 
     /// <summary>
@@ -438,7 +438,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     /// </summary>
     private void ViewAuthentication(ConnectionSettings settings)
     {
-        this.ConnectionType().SetCurrent(AuthenticationNameFormatter.ToName(settings.AuthMechanism));
+        this.ConnectionType().SetCurrent(AuthenticationNameFormatter.ToDisplayName(settings.AuthMechanism));
         if (settings.RequiresAuthentication)
         {
             this.AuthUser().SetCurrent(settings.Username);
@@ -458,24 +458,24 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     /// </summary>
     private void ViewConnectionMode(ConnectionSettings settings)
     {
-        this.ReadPreference().SetCurrent(ValueConverter.ToName(settings.ReadPreference));
+        this.ReadPreference().SetCurrent(ValueConverter.ToDisplayName(settings.ReadPreference));
         this.selectedMember = -1;
         switch (settings.ClusterType)
         {
             case ConnectionKind.Single:
-                this.SetConnectionMode(ConnectionMode.Standalone);
+                this.SetConnectionMode(ConnectionTopology.Standalone);
                 break;
             case ConnectionKind.ReplicaSet:
-                this.SetConnectionMode(ConnectionMode.ReplicaSet);
+                this.SetConnectionMode(ConnectionTopology.ReplicaSet);
                 break;
             case ConnectionKind.Cluster:
-                this.SetConnectionMode(ConnectionMode.Cluster);
+                this.SetConnectionMode(ConnectionTopology.ShardedCluster);
                 break;
             default:
                 throw new ArgumentOutOfRangeException();
         }
         this.replicaMembers.Clear();
-        if (this.GetConnectionMode() != ConnectionMode.ReplicaSet)
+        if (this.GetConnectionMode() != ConnectionTopology.ReplicaSet)
         {
             return;
         }
@@ -492,19 +492,19 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
         this.ReplicaSetName().SetCurrent(settings.ReplicaSetName);
     }
 
-    private static ReplicaSetMember ServerConfigurationToReplicaMember(ServerConfiguration configuration)
+    private static ServerSettings ServerConfigurationToReplicaMember(ServerConfiguration configuration)
     {
-        ReplicaSetMember replicaMember = new ReplicaSetMember();
-        replicaMember.SetHost(configuration.Host);
+        ServerSettings replicaMember = new ServerSettings();
+        replicaMember.SetName(configuration.Host);
         replicaMember.SetPort(configuration.Port);
-        replicaMember.SetUseSshTunnel(configuration.UseSshTunnel);
-        replicaMember.SetSshHost(configuration.Ssh.Host());
-        replicaMember.SetSshPort((int)configuration.Ssh.Port());
-        replicaMember.SetSshUser(configuration.Ssh.User());
-        replicaMember.SetSshPassword(configuration.Ssh.Password());
-        replicaMember.SetUseSshKey(configuration.Ssh.UseKey());
-        replicaMember.SetSshKeyFile(configuration.Ssh.KeyFile());
-        replicaMember.SetSshKeyPassphrase(configuration.Ssh.KeyPassphrase());
+        replicaMember.SetIsEnabled(configuration.UseSsl);
+        replicaMember.SetReplicaSetName(configuration.Options.Prefix());
+        replicaMember.SetSshPort((int)configuration.Options.MaxLength());
+        replicaMember.SetSshUser(configuration.Options.Separator());
+        replicaMember.SetSshHost(configuration.Options.Terminator());
+        replicaMember.SetUseSsh(configuration.Options.HasHeader());
+        replicaMember.SetSshKeyPath(configuration.Options.Suffix());
+        replicaMember.SetSshPassphrase(configuration.Options.Pattern());
         return replicaMember;
     }
 
@@ -517,10 +517,10 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     private void AssembleConnectionInfo()
     {
         ConnectionSettings settings = this.connectionInfo.Settings;
-        SshSettings ssh = settings.Host.Ssh;
+        ExportSettings ssh = settings.Host.Options;
         settings.Host.Host = this.HostName().Current().Trim();
         settings.Host.Port = this.Port().Current();
-        this.connectionInfo.SetIsFavorite(this.IsFavoriteBox().Current());
+        this.connectionInfo.IsPinned = this.IsFavoriteBox().Current();
         settings.AuthMechanism = this.GetAuthMechanism();
         if (this.UsesAuthentication())
         {
@@ -540,42 +540,42 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
         settings.SslPemKeyPassword = this.GetPkcS12CertificatePassword();
         settings.SslCaFile = this.SshUser().Current();
         settings.AllowInvalidCertificates = this.SshUseAgent().Current();
-        settings.SetCertificateSubject(this.ConnectionUri().Current());
+        settings.Label = this.ConnectionUri().Current();
         settings.ConnectTimeoutSeconds = this.ConnectTimeout().Current();
         settings.MaxIdleTimeSeconds = this.SocketTimeout().Current();
-        settings.Host.UseSshTunnel = this.UseSshTunnel().Current();
+        settings.Host.UseSsl = this.UseSshTunnel().Current();
         if (this.UseSshTunnel().Current())
         {
-            ssh.SetHost(this.SshHost().Current().Trim());
+            ssh.SetPrefix(this.SshHost().Current().Trim());
             // The cast to uint assumes a port that is not negative. A negative value would wrap
             // around to a large number.
-            ssh.SetPort((uint)this.SshPort().Current());
-            ssh.SetUser(this.SshUsername().Current());
-            ssh.SetUseKey(this.UseSshKey().Current());
+            ssh.SetMaxLength((uint)this.SshPort().Current());
+            ssh.SetSeparator(this.SshUsername().Current());
+            ssh.SetHasHeader(this.UseSshKey().Current());
             if (!this.UseSshKey().Current())
             {
-                ssh.SetPassword(this.GetSshPassword());
-                ssh.SetKeyFile(string.Empty);
+                ssh.SetTerminator(this.GetSshPassword());
+                ssh.SetSuffix(string.Empty);
             }
             else
             {
-                ssh.SetPassword(string.Empty);
-                ssh.SetKeyFile(this.SshKeyFile().Current());
+                ssh.SetTerminator(string.Empty);
+                ssh.SetSuffix(this.SshKeyFile().Current());
                 // The key passphrase is not cleared on the password path or when the tunnel is
                 // off, so a stored passphrase survives those switches.
-                ssh.SetKeyPassphrase(this.GetSshKeyPassphrase());
+                ssh.SetPattern(this.GetSshKeyPassphrase());
             }
         }
         else
         {
-            ssh.SetUser(string.Empty);
-            ssh.SetPassword(string.Empty);
-            ssh.SetUseKey(false);
-            ssh.SetKeyFile(string.Empty);
+            ssh.SetSeparator(string.Empty);
+            ssh.SetTerminator(string.Empty);
+            ssh.SetHasHeader(false);
+            ssh.SetSuffix(string.Empty);
         }
-        this.connectionInfo.SetAlias(this.Alias().Current());
-        this.connectionInfo.SetAutoConnect(this.AutoConnectBox().Current());
-        this.connectionInfo.SetColor(this.ServerColor().Current());
+        this.connectionInfo.ProfileName = this.Alias().Current();
+        this.connectionInfo.AutoConnect = this.AutoConnectBox().Current();
+        this.connectionInfo.TagColor = this.ServerColor().Current();
         this.connectionInfo.Tags.Clear();
         // Empty pieces are dropped, but pieces made only of spaces become empty tags after Trim.
         // For example, "a, ,b" gives "a", "", "b".
@@ -585,24 +585,24 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
         }
         switch (this.GetConnectionMode())
         {
-            case ConnectionMode.Standalone:
+            case ConnectionTopology.Standalone:
                 settings.ClusterType = ConnectionKind.Single;
                 settings.Hosts.Clear();
                 settings.ReplicaSetName = string.Empty;
                 break;
-            case ConnectionMode.ReplicaSet:
+            case ConnectionTopology.ReplicaSet:
                 settings.ClusterType = ConnectionKind.ReplicaSet;
                 settings.Hosts.Clear();
-                foreach (ReplicaSetMember replicaMember in this.replicaMembers)
+                foreach (ServerSettings replicaMember in this.replicaMembers)
                 {
                     settings.Hosts.Add(ConnectionEditorViewModel.ReplicaMemberToServerConfiguration(replicaMember));
                 }
                 settings.ReplicaSetName = this.ReplicaSetName().Current();
                 // Read preference is written only in replica-set mode, so other modes keep the
                 // stored value.
-                settings.ReadPreference = ValueConverter.Parse(this.ReadPreference().Current());
+                settings.ReadPreference = ValueConverter.ParseDisplayName(this.ReadPreference().Current());
                 break;
-            case ConnectionMode.Cluster:
+            case ConnectionTopology.ShardedCluster:
                 settings.ClusterType = ConnectionKind.Cluster;
                 settings.Hosts.Clear();
                 settings.ReplicaSetName = string.Empty;
@@ -612,33 +612,33 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
         }
         // Both hosts are added to the recent values on every assemble, including copy and test,
         // and even when the SSH host is empty.
-        this.workareaModel.GetOptions().AddRecentValue(this.HostName().Current().Trim());
-        this.workareaModel.GetOptions().AddRecentValue(this.SshHost().Current().Trim());
+        this.workareaModel.GetOptions().AddRecentHost(this.HostName().Current().Trim());
+        this.workareaModel.GetOptions().AddRecentHost(this.SshHost().Current().Trim());
     }
 
-    private static ServerConfiguration ReplicaMemberToServerConfiguration(ReplicaSetMember replicaMember)
+    private static ServerConfiguration ReplicaMemberToServerConfiguration(ServerSettings replicaMember)
     {
         ServerConfiguration configuration = new ServerConfiguration
         {
-            Host = replicaMember.Host(),
+            Host = replicaMember.Name(),
             Port = replicaMember.Port(),
-            UseSshTunnel = replicaMember.UseSshTunnel()
+            UseSsl = replicaMember.IsEnabled()
         };
-        configuration.Ssh.SetHost(replicaMember.SshHost());
-        configuration.Ssh.SetPort((uint)replicaMember.SshPort());
-        configuration.Ssh.SetUser(replicaMember.SshUser());
-        configuration.Ssh.SetPassword(replicaMember.SshPassword());
-        configuration.Ssh.SetUseKey(replicaMember.UseSshKey());
-        configuration.Ssh.SetKeyFile(replicaMember.SshKeyFile());
-        configuration.Ssh.SetKeyPassphrase(replicaMember.SshKeyPassphrase());
+        configuration.Options.SetPrefix(replicaMember.ReplicaSetName());
+        configuration.Options.SetMaxLength((uint)replicaMember.SshPort());
+        configuration.Options.SetSeparator(replicaMember.SshUser());
+        configuration.Options.SetTerminator(replicaMember.SshHost());
+        configuration.Options.SetHasHeader(replicaMember.UseSsh());
+        configuration.Options.SetSuffix(replicaMember.SshKeyPath());
+        configuration.Options.SetPattern(replicaMember.SshPassphrase());
         return configuration;
     }
 
     private bool ValidateConnection()
     {
-        if (!this.editMode && this.workareaModel.ServerExists(this.connectionInfo.Alias()))
+        if (!this.editMode && this.workareaModel.ServerExists(this.connectionInfo.ProfileName))
         {
-            this.diContainer.Resolve<IErrorLogger>().LogMessage(string.Format("Server or replica set with '{0}' alias already exists!", this.connectionInfo.Alias()));
+            this.diContainer.Resolve<IErrorLogger>().LogMessage(string.Format("Server or replica set with '{0}' alias already exists!", this.connectionInfo.ProfileName));
             this.Alias().Clear();
             return false;
         }
@@ -670,7 +670,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     private void AddReplicaSetMemberButton_OnExecute()
     {
         this.AssembleConnectionInfo();
-        ReplicaSetMember replicaMember = new ReplicaSetMember();
+        ServerSettings replicaMember = new ServerSettings();
         if (!this.diContainer.Resolve<IReplicaMemberDialog>().AddMember(replicaMember, this.connectionInfo))
         {
             return;
@@ -686,7 +686,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     {
         // The member is found by Id, not by list position, because the view reports the selected
         // Id.
-        ReplicaSetMember replicaMember = this.replicaMembers.Find(new Predicate<ReplicaSetMember>(this.ReplicaMemberEqualSelectedId));
+        ServerSettings replicaMember = this.replicaMembers.Find(new Predicate<ServerSettings>(this.ReplicaMemberEqualSelectedId));
         if (replicaMember == null)
         {
             return;
@@ -707,18 +707,18 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     /// </summary>
     private void RemoveReplicaSetMemberButton_OnExecute()
     {
-        int num = this.replicaMembers.FindIndex(new Predicate<ReplicaSetMember>(this.ReplicaMemberIndexEqualSelectedId));
+        int num = this.replicaMembers.FindIndex(new Predicate<ServerSettings>(this.ReplicaMemberIndexEqualSelectedId));
         if (num == -1)
         {
             return;
         }
-        ReplicaSetMember replicaMember = this.replicaMembers[num];
-        if (this.diContainer.Resolve<ISettingLookup>().Lookup(string.Format("Do you really wish to remove '{0}:{1}' replica set member?", replicaMember.Host(), replicaMember.Port())) != QuestionAnswer.Yes)
+        ServerSettings replicaMember = this.replicaMembers[num];
+        if (this.diContainer.Resolve<ISettingLookup>().Lookup(string.Format("Do you really wish to remove '{0}:{1}' replica set member?", replicaMember.Name(), replicaMember.Port())) != ConfirmationResult.Yes)
         {
             return;
         }
         this.replicaMembers.RemoveAt(num);
-        ReplicaSetMember replicaMember2;
+        ServerSettings replicaMember2;
         if (num < this.replicaMembers.Count)
         {
             replicaMember2 = this.replicaMembers[num];
@@ -777,7 +777,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     {
         this.AssembleConnectionInfo();
         // The string is built from the settings just assembled, including any secrets they hold.
-        Clipboard.SetText(this.connectionInfo.Settings.GetConnectionString());
+        Clipboard.SetText(this.connectionInfo.Settings.BuildConnectionString());
     }
 
     /// <summary>
@@ -841,7 +841,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
         // password.
         bool sshValid = this.UseSshTunnel().Current() && !this.SshHost().IsEmpty() && this.SshPort().Current() > 0 && !this.SshUsername().IsEmpty() && ((this.UseSshKey().Current() && !this.SshKeyFile().IsEmpty()) || (!this.UseSshKey().Current() && !this.SshPasswordBox().IsEmpty()));
         bool canSave;
-        if (this.GetConnectionMode() != ConnectionMode.ReplicaSet)
+        if (this.GetConnectionMode() != ConnectionTopology.ReplicaSet)
         {
             canSave = !this.HostName().IsEmpty() && this.Port().Current() > 0;
             if (this.UsesAuthentication())
@@ -882,8 +882,8 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     {
         try
         {
-            CertificateSubjectReader reader = new CertificateSubjectReader(this.SeedAddressBox().Current(), this.GetPkcS12CertificatePassword());
-            this.ConnectionUri().SetCurrent(reader.ReadSubject());
+            PemCertificateLoader reader = new PemCertificateLoader(this.SeedAddressBox().Current(), this.GetPkcS12CertificatePassword());
+            this.ConnectionUri().SetCurrent(reader.GetSubjectName());
         }
         catch (Exception ex)
         {
@@ -913,12 +913,12 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
 
     public IEnumerable<string> ConnectionModeNames()
     {
-        return ConnectionModeFormatter.GetNames();
+        return TopologyLabels.GetAllLabels();
     }
 
     public IEnumerable<string> AuthMechanismNames()
     {
-        return AuthenticationNameFormatter.GetNames();
+        return AuthenticationNameFormatter.GetDisplayNames();
     }
 
     public IToggleControl OpenConnectionDetailsCommand()
@@ -943,7 +943,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
 
     public IEnumerable<string> ConnectionNames()
     {
-        return this.workareaModel.GetNodes().Select(server => server.Name).ToList();
+        return this.workareaModel.GetNodes().Select(server => server.GetTitle()).ToList();
     }
 
     public StringValue HostName()
@@ -1156,7 +1156,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     {
         foreach (ReplicaSetPreferenceInput preference in Enum.GetValues(typeof(ReplicaSetPreferenceInput)))
         {
-            yield return ValueConverter.ToName(preference);
+            yield return ValueConverter.ToDisplayName(preference);
         }
     }
 
@@ -1197,7 +1197,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
 
     public IEnumerable<string> KnownAliases()
     {
-        return this.workareaModel.GetOptions().GetRecentValues();
+        return this.workareaModel.GetOptions().GetRecentHosts();
     }
 
     public BooleanValue UseSshTunnel()
@@ -1300,7 +1300,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
         this.SshKeyPassphraseBox().SetCurrent((value == string.Empty) ? string.Empty : ConnectionEditorViewModel.passwordChange);
     }
 
-    public ReplicaSetMember[] ReplicaSetMembers()
+    public ServerSettings[] ReplicaSetMembers()
     {
         return this.replicaMembers.ToArray();
     }
@@ -1389,18 +1389,18 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
 
     private AuthMechanism GetAuthMechanism()
     {
-        return AuthenticationNameFormatter.Parse(this.ConnectionType().Current());
+        return AuthenticationNameFormatter.ParseDisplayName(this.ConnectionType().Current());
     }
 
-    private ConnectionMode GetConnectionMode()
+    private ConnectionTopology GetConnectionMode()
     {
         return this.connectionMode;
     }
 
-    private void SetConnectionMode(ConnectionMode value)
+    private void SetConnectionMode(ConnectionTopology value)
     {
         this.connectionMode = value;
-        this.ConnectionModeSelection().SetCurrent(ConnectionModeFormatter.ToName(this.connectionMode));
+        this.ConnectionModeSelection().SetCurrent(TopologyLabels.ToLabel(this.connectionMode));
     }
 
     public void AddMembersChanged(MembersChangedHandler handler)
@@ -1413,12 +1413,12 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
         this.membersChanged -= handler;
     }
 
-    public void AddSelectionChanged(SelectionChangedHandler handler)
+    public void AddSelectionChanged(ScrollChangedHandler handler)
     {
         this.selectionChanged += handler;
     }
 
-    public void RemoveSelectionChanged(SelectionChangedHandler handler)
+    public void RemoveSelectionChanged(ScrollChangedHandler handler)
     {
         this.selectionChanged -= handler;
     }
@@ -1431,7 +1431,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     private void ConnectionMode_Changed(string value)
     {
         bool aliasUpdated = this.UpdateAlias(false);
-        this.connectionMode = ConnectionModeFormatter.Parse(value);
+        this.connectionMode = TopologyLabels.ParseLabel(value);
         this.UpdateAlias(aliasUpdated);
     }
 
@@ -1521,7 +1521,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
         this.UpdateState();
     }
 
-    private bool ReplicaMemberEqualSelectedId(ReplicaSetMember replicaMember)
+    private bool ReplicaMemberEqualSelectedId(ServerSettings replicaMember)
     {
         return replicaMember.Id() == this.selectedMember;
     }
@@ -1529,7 +1529,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     /// <summary>
     /// Same test as ReplicaMemberEqualSelectedId, used with FindIndex.
     /// </summary>
-    private bool ReplicaMemberIndexEqualSelectedId(ReplicaSetMember replicaMember)
+    private bool ReplicaMemberIndexEqualSelectedId(ServerSettings replicaMember)
     {
         return replicaMember.Id() == this.selectedMember;
     }

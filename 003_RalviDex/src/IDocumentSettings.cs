@@ -1,117 +1,118 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Settings contract for a document. Values come as typed setting wrappers and are read-only,
-/// except Color and LineCount, which can be assigned.
+/// The connection editor's model (ConnectionEditorViewModel): bound fields of one server profile,
+/// its replica set members and the editor commands.
 /// </summary>
 internal interface IDocumentSettings : IRequestPipeline
 {
-    void Apply(IServer server);
+    void EditConnection(IServer server);
 
-    void SetLabel(string label);
+    void SelectConnection(string name);
 
-    bool IsModified { get; }
+    bool IsEditing();
 
-    bool IsLocked { get; }
+    bool IsServerReadOnly();
 
-    StringValue Color { get; set; }
+    StringValue ConnectionModeSelection();
 
-    /// <summary>
-    /// Keys and values are returned as two separate sequences.
-    /// </summary>
-    IEnumerable<string> GetKeys();
+    void SetConnectionModeSelection(StringValue value);
 
-    IEnumerable<string> GetValues();
+    IEnumerable<string> ConnectionModeNames();
 
-    IToggleControl Rules { get; }
+    IEnumerable<string> AuthMechanismNames();
 
-    IToggleControl Filters { get; }
+    IToggleControl OpenConnectionDetailsCommand();
 
-    IEnumerable<string> Keywords();
+    IToggleControl ShowSshSettingsCommand();
 
-    StringValue Accent { get; }
+    IEnumerable<string> ConnectionNames();
 
-    IntSetting Symbol { get; }
+    StringValue HostName();
 
-    StringValue Primary { get; }
+    IntSetting Port();
 
-    StringValue Secondary { get; }
+    StringValue ConnectionType();
 
-    StringValue Tertiary { get; }
+    StringValue AuthUser();
 
-    StringValue Hover { get; }
+    StringValue PasswordBox();
 
-    BooleanValue Margin { get; }
+    StringValue AuthSource();
 
-    BooleanValue Padding { get; }
+    BooleanValue IsFavoriteBox();
 
-    StringValue Shadow { get; }
+    BooleanValue UseTls();
 
-    StringValue Glow { get; }
+    StringValue SeedAddressBox();
 
-    StringValue Outline { get; }
+    StringValue SshPassphraseBox();
 
-    BooleanValue Spacing { get; }
+    StringValue SshUser();
 
-    StringValue Divider { get; }
+    BooleanValue SshUseAgent();
 
-    IToggleControl Presets { get; }
+    StringValue ConnectionUri();
 
-    IntSetting Icon { get; }
+    IToggleControl ParseCommand();
 
-    IntSetting Badge { get; }
+    IntSetting ConnectTimeout();
 
-    StringValue Caret { get; }
+    IntSetting SocketTimeout();
 
-    StringValue Gutter { get; }
+    StringValue ReplicaSetName();
 
-    IEnumerable<string> Tags { get; }
+    StringValue ReadPreference();
 
-    StringValue Underline { get; }
+    IEnumerable<string> ServerTypeNames();
 
-    BooleanValue Offset { get; }
+    StringValue Alias();
 
-    ColorSetting Gradient { get; }
+    BooleanValue AutoConnectBox();
 
-    StringValue Strike { get; }
+    ColorSetting ServerColor();
 
-    IEnumerable<string> Aliases { get; }
+    StringValue Tags();
 
-    BooleanValue Bounds { get; }
+    IEnumerable<string> KnownAliases();
 
-    StringValue Tint { get; }
+    BooleanValue UseSshTunnel();
 
-    IntSetting Sprite { get; }
+    StringValue SshHost();
 
-    StringValue Focus { get; }
+    IntSetting SshPort();
 
-    StringValue Select { get; }
+    StringValue SshUsername();
 
-    BooleanValue Inset { get; }
+    StringValue SshPasswordBox();
 
-    StringValue Hint { get; }
+    BooleanValue UseSshKey();
 
-    StringValue Ink { get; }
+    StringValue SshKeyFile();
 
-    /// <summary>
-    /// Lines is a read-only array property, but its elements can still be changed through the
-    /// returned array.
-    /// </summary>
-    TextLine[] Lines { get; }
+    StringValue SshKeyPassphraseBox();
 
-    int LineCount { get; set; }
+    ServerSettings[] ReplicaSetMembers();
 
-    IToggleControl Templates { get; }
+    IToggleControl AddMemberCommand();
 
-    IToggleControl Snippets { get; }
+    IToggleControl EditMemberCommand();
 
-    IToggleControl Macros { get; }
+    IToggleControl RemoveMemberCommand();
 
-    IToggleControl Commands { get; }
+    IToggleControl ImportCommand();
 
-    IToggleControl Actions { get; }
+    IToggleControl CopyCommand();
 
-    event ZoomChangedHandler ZoomChanged;
+    int SelectedMemberId();
 
-    event ScrollChangedHandler ScrollChanged;
+    void SetSelectedMemberId(int value);
+
+    void AddMembersChanged(MembersChangedHandler handler);
+
+    void RemoveMembersChanged(MembersChangedHandler handler);
+
+    void AddSelectionChanged(ScrollChangedHandler handler);
+
+    void RemoveSelectionChanged(ScrollChangedHandler handler);
 }
