@@ -3,10 +3,10 @@ public enum ConnectionMode
 {
 	None = 0, Default = 0, Direct = 0,
 	Standalone = 1, StandaloneHost = 1,
-	ReplicaSet = 2, SeedList = 2,
+	ReplicaSet = 2,
 	Cluster = 3, Sharded = 3, ShardRouter = 3,
 	ConnectionString = 4, Uri = 4,
-	Srv = 5, DnsSrv = 5, StandaloneSrv = 5,
+	Srv = 5, DnsSrv = 5, StandaloneSrv = 5, SeedList = 5,
 	ReplicaSetSrv = 6,
 	Restricted = 7, Filtered = 8, NoSql = 9
 }

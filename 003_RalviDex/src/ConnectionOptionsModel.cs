@@ -30,27 +30,27 @@ internal class ConnectionOptionsModel : IMapperFeed
         // parses it back, so "2" becomes 2.
         this.strengthProperty = new ChoiceProperty("3", new string[] { "1", "2", "3", "4", "5" });
         this.caseLevelSetting = new BoolSetting(false);
-        this.caseFirstProperty = new ChoiceProperty(CaseFirstConverter.ToCaseFirstString(CaseFirstMode.const_2), CaseFirstConverter.CaseFirstOptions());
+        this.caseFirstProperty = new ChoiceProperty(CaseFirstConverter.ToName(CaseFirstMode.const_2), CaseFirstConverter.AllCaseFirstNames());
         this.numericOrderingSetting = new BoolSetting(false);
-        this.alternateProperty = new ChoiceProperty(CollationAlternateConverter2.ToName(AlternateMode.NonIgnorable), CollationAlternateConverter2.GetNames());
-        this.maxVariableProperty = new ChoiceProperty(CollationMaxVariableConverter.ToName(CollationMaxVariable.Default2), CollationMaxVariableConverter.GetNames());
+        this.alternateProperty = new ChoiceProperty(CollationAlternateConverter.ToText(AlternateHandling.NonIgnorable), CollationAlternateConverter.GetAllTexts());
+        this.maxVariableProperty = new ChoiceProperty(MaxVariableConverter.ToName(EncodingMode.None), MaxVariableConverter.AllMaxVariableNames());
         this.backwardsSetting = new BoolSetting(false);
         this.normalizationSetting = new BoolSetting(false);
     }
 
     public void AddMapper(CollationOptions options)
     {
-        this.GetRecordSet().imethod_2(options.Locale());
+        this.GetRecordSet().imethod_2(options.GetLocale());
         // The invariant culture keeps the text in the form that int.Parse in RemoveMapper reads
         // back.
-        this.GetWriteSet().imethod_2(options.Strength().ToString(CultureInfo.InvariantCulture));
-        this.GetDocumentSet().imethod_2(options.CaseLevel());
-        this.GetReadSet().imethod_2(CaseFirstConverter.ToCaseFirstString(options.CaseFirst()));
-        this.GetFilterSet().imethod_2(options.NumericOrdering());
-        this.GetSortSet().imethod_2(CollationAlternateConverter2.ToName(options.Alternate()));
-        this.GetTargetSet().imethod_2(CollationMaxVariableConverter.ToName(options.MaxVariable()));
-        this.GetIndexSet().imethod_2(options.Backwards());
-        this.GetKeySet().imethod_2(options.Normalization());
+        this.GetWriteSet().imethod_2(options.GetStrength().ToString(CultureInfo.InvariantCulture));
+        this.GetDocumentSet().imethod_2(options.GetCaseLevel());
+        this.GetReadSet().imethod_2(CaseFirstConverter.ToName(options.GetCaseFirst()));
+        this.GetFilterSet().imethod_2(options.GetNumericOrdering());
+        this.GetSortSet().imethod_2(CollationAlternateConverter.ToText(options.GetAlternate()));
+        this.GetTargetSet().imethod_2(MaxVariableConverter.ToName(options.GetMaxVariable()));
+        this.GetIndexSet().imethod_2(options.GetBackwards());
+        this.GetKeySet().imethod_2(options.GetNormalization());
     }
 
     public void RemoveMapper(CollationOptions options)
@@ -59,10 +59,10 @@ internal class ConnectionOptionsModel : IMapperFeed
         // int.Parse throws FormatException if the stored strength text is not an integer.
         options.SetStrength(int.Parse(this.GetWriteSet().imethod_1(), CultureInfo.InvariantCulture));
         options.SetCaseLevel(this.GetDocumentSet().imethod_1());
-        options.SetCaseFirst(CaseFirstConverter.FromCaseFirstString(this.GetReadSet().imethod_1()));
+        options.SetCaseFirst(CaseFirstConverter.FromName(this.GetReadSet().imethod_1()));
         options.SetNumericOrdering(this.GetFilterSet().imethod_1());
-        options.SetAlternate(CollationAlternateConverter2.FromName(this.GetSortSet().imethod_1()));
-        options.SetMaxVariable(CollationMaxVariableConverter.FromName(this.GetTargetSet().imethod_1()));
+        options.SetAlternate(CollationAlternateConverter.FromText(this.GetSortSet().imethod_1()));
+        options.SetMaxVariable(MaxVariableConverter.FromName(this.GetTargetSet().imethod_1()));
         options.SetBackwards(this.GetIndexSet().imethod_1());
         options.SetNormalization(this.GetKeySet().imethod_1());
     }

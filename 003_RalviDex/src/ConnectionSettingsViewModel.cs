@@ -144,19 +144,19 @@ internal class ConnectionSettingsViewModel : CommandBase, ILockableItem, IReques
         // Works on a copy of the configured properties, forced to standalone, so testing does not
         // change the template.
         ServerProperties databaseTemplateData = new ServerProperties(this.properties);
-        databaseTemplateData.method_0().method_6(ConnectionKind.Standalone);
-        ServerConfiguration databaseItemData = databaseTemplateData.method_0().method_7();
-        databaseItemData.String_0 = this.Glyph().Current();
-        databaseItemData.Int32_0 = this.Emblem().Current();
+        databaseTemplateData.Settings.ClusterType = ConnectionKind.Standalone;
+        ServerConfiguration databaseItemData = databaseTemplateData.Settings.Host;
+        databaseItemData.Host = this.Glyph().Current();
+        databaseItemData.Port = this.Emblem().Current();
 
         if (this.Mark().Current())
         {
-            databaseItemData.Boolean_0 = true;
-            databaseItemData.Class629_0 = this.BuildSshSettings();
+            databaseItemData.UseSsl = true;
+            databaseItemData.Options = this.BuildSshSettings();
         }
 
-        IConnectionTestCommand processView = this.diContainer.imethod_4<IConnectionTestCommand>();
-        processView.imethod_0(databaseTemplateData);
+        IFormControl processView = this.diContainer.imethod_4<IFormControl>();
+        processView.Attach(databaseTemplateData);
     }
 
     public bool IsPinned()
@@ -180,7 +180,7 @@ internal class ConnectionSettingsViewModel : CommandBase, ILockableItem, IReques
 
     public IEnumerable<string> Ribbons()
     {
-        return this.workareaModel.GetOptions().method_42();
+        return this.workareaModel.GetOptions().GetRecentHosts();
     }
 
     #endregion

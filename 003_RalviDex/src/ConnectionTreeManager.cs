@@ -72,7 +72,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 			default:
 				throw new ArgumentOutOfRangeException();
 			}
-			connection.AuthMechanism = AuthenticationNameFormatter.Parse(stored.GetAuthMechanism());
+			connection.AuthMechanism = AuthenticationNameFormatter.ParseMechanism(stored.GetAuthMechanism());
 			connection.Username = stored.GetUser();
 			connection.Password = stored.GetPassword();
 			connection.AuthDatabase = stored.GetAuthDatabase();
@@ -88,11 +88,11 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 			connection.SslPemKeyPassword = stored.GetSslPemKeyPassword();
 			connection.SslCaFile = stored.GetSslCaKeyFile();
 			connection.AllowInvalidCertificates = stored.GetSslAllowInvalidCertificates();
-			connection.SetX509Name(stored.GetX509Name());
+			connection.Label = stored.GetX509Name();
 			connection.ConnectTimeoutSeconds = stored.GetConnectionTimeout();
 			connection.MaxIdleTimeSeconds = stored.GetMaxConnectionIdleTime();
 			connection.ReplicaSetName = stored.GetReplicaSetName();
-			connection.ReadPreference = ValueConverter.ParseReadPreference(stored.GetReplicaSetPreferenceMode());
+			connection.ReadPreference = ValueConverter.ParseDriverName(stored.GetReplicaSetPreferenceMode());
 			properties.ProfileName = stored.GetAlias();
 			properties.AutoConnect = stored.GetAutoconnectOnStartup();
 			properties.TagColor = stored.GetWindowTabColor();
@@ -118,7 +118,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 			ConnectionSettings connection = server.Properties.Settings;
 			ConnectionSettings3 settings = new ConnectionSettings3();
 			settings.SetConnectionType(ConnectionTreeManager.ToRepoConnectionType(connection.ClusterType));
-			settings.SetAuthMechanism(AuthenticationNameFormatter.ToName(connection.AuthMechanism));
+			settings.SetAuthMechanism(AuthenticationNameFormatter.ToMechanismName(connection.AuthMechanism));
 			settings.SetUser(connection.Username);
 			settings.SetPassword(connection.Password);
 			settings.SetAuthDatabase(connection.AuthDatabase);
@@ -128,7 +128,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 			settings.SetSslPemKeyPassword(connection.SslPemKeyPassword);
 			settings.SetSslCaKeyFile(connection.SslCaFile);
 			settings.SetSslAllowInvalidCertificates(connection.AllowInvalidCertificates);
-			settings.SetX509Name(connection.GetX509Name());
+			settings.SetX509Name(connection.Label);
 			settings.SetAlias(server.Properties.ProfileName);
 			settings.SetAutoconnectOnStartup(server.Properties.AutoConnect);
 			settings.SetWindowTabColor(server.Properties.TagColor);
@@ -136,7 +136,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 			settings.SetConnectionTimeout(connection.ConnectTimeoutSeconds);
 			settings.SetMaxConnectionIdleTime(connection.MaxIdleTimeSeconds);
 			settings.SetReplicaSetName(connection.ReplicaSetName);
-			settings.SetReplicaSetPreferenceMode(ValueConverter.ReadPreferenceToString(connection.ReadPreference));
+			settings.SetReplicaSetPreferenceMode(ValueConverter.ToDriverName(connection.ReadPreference));
 			// This switch has no Direct case, so a server still set to Direct throws here. Loading
 			// never produces Direct, because stored Direct becomes Standalone.
 			switch (connection.ClusterType)

@@ -701,7 +701,7 @@ internal class CollectionOptions : NamedItem, ICloneable
   {
     CollectionOptions options = (CollectionOptions) other;
     if (base.IsEqualTo(other) && this.GetIsCapped() == options.GetIsCapped() && (this.GetMaxSize() == options.GetMaxSize() && this.GetMaxCount() == options.GetMaxCount()) && this.GetIsReadOnly() == options.GetIsReadOnly() && (this.GetAllowDiskUse() == options.GetAllowDiskUse() && (this.GetValidator() == null && options.GetValidator() == null || this.GetValidator() != null && this.GetValidator().Equals((object) options.GetValidator())) && (this.GetValidationLevel() == options.GetValidationLevel() && this.GetCollation().Equals((object) options.GetCollation()) && this.GetSortOrder() == options.GetSortOrder())) && this.GetCollectionType() == options.GetCollectionType())
-      return this.GetEncryptionSettings().IsEquivalentTo(options.GetEncryptionSettings());
+      return this.GetEncryptionSettings().Equals(options.GetEncryptionSettings());
     return false;
   }
 

@@ -6,7 +6,7 @@ using System;
 /// </summary>
 internal class UnsupportedAuthenticationException : Exception
 {
-	internal UnsupportedAuthenticationException(AuthMechanism mechanism) : base(string.Concat(string.Format("Sorry, '{0}'", AuthenticationNameFormatter.Format(mechanism)), " authentication is supported on 64-bit Windows only."))
+	internal UnsupportedAuthenticationException(AuthMechanism mechanism) : base(string.Concat(string.Format("Sorry, '{0}'", AuthenticationNameFormatter.ToMechanismName(mechanism)), " authentication is supported on 64-bit Windows only."))
 	{
 	}
 }
