@@ -86,7 +86,7 @@ partial class HttpConsoleForm {
 		// 
 		// edError
 		// 
-		edError.set_Message("");
+		edError.Message = "";
 		edError.Location = new Point(20, 20);
 		edError.Margin = new Padding(4);
 		edError.Name = "edError";

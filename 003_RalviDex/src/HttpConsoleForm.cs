@@ -38,7 +38,7 @@ partial class HttpConsoleForm : BaseChildForm, IDocumentSaver, IWidget {
 	/// </summary>
 	public void Load(string message) {
 		laWait.Visible = false;
-		edError.set_Message(message);
+		edError.Message = message;
 		edError.Visible = true;
 	}
 

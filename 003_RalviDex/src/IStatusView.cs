@@ -2,22 +2,22 @@ using MongoDB.Bson;
 
 internal interface IStatusView : IWidget
 {
-    IColumnView Outline { get; }
+    IColumnView RefreshAction { get; }
 
-    IColumnView Sections { get; }
+    IColumnView ExportAction { get; }
 
-    IColumnView Summary { get; }
+    IColumnView CopyAction { get; }
 
-    void SetWrap(bool wrap);
+    void SetRefreshing(bool refreshing);
 
-    void SetTitle(string title);
+    void ShowError(string errorMessage);
 
     /// <summary>
-    /// Import takes names and documents as two separate arrays.
+    /// LoadPages takes names and documents as two separate arrays.
     /// </summary>
-    void Import(string[] names, BsonDocument[] documents);
+    void LoadPages(string[] keys, BsonDocument[] results);
 
-    string FileName { get; set; }
+    string SelectedPageTitle { get; set; }
 
-    event DetailsChangedHandler FileSaved;
+    event DetailsChangedHandler PageSelectionChanged;
 }

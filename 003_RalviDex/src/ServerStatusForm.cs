@@ -104,7 +104,7 @@ class ServerStatusForm : BaseChildForm, IStatusView, IWidget
                 // Each tab holds a single status document, so the type column and total summary
                 // are turned off.
                 viewer.SetTypeColumnVisible( false );
-                viewer.Target.ShowTotalSummary( false );
+                viewer.SetBarsVisible( false );
                 viewer.InsertOne( results[i], true );
             }
         }
