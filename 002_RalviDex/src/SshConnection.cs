@@ -37,7 +37,7 @@ internal sealed class SshConnection : SshConnectorBase
             try
             {
                 Unlock();
-                StartForwarding();
+                Clear();
             }
             catch (Renci.SshNet.Common.SshAuthenticationException ex)
             {
@@ -72,7 +72,7 @@ internal sealed class SshConnection : SshConnectorBase
         }
     }
 
-    public void StartForwarding()
+    public void Clear()
     {
         lock (syncRoot)
         {

@@ -73,7 +73,7 @@ public class DeleteShardForm : BaseChildForm, IFileActions, IWidget
 
     protected override Image GetIconImage()
     {
-        return ImageResources.smethod_34();
+        return ImageResources2.GetShardRemoveIcon();
     }
 
     public void SetShardName(string shardName)
@@ -117,17 +117,17 @@ public class DeleteShardForm : BaseChildForm, IFileActions, IWidget
         switch (state)
         {
             case "Start":
-                pictureBox.Image = ImageResources.smethod_7();
+                pictureBox.Image = ImageResources2.GetCurrent48Icon();
                 break;
             case "Success":
-                pictureBox.Image = ImageResources.smethod_39();
+                pictureBox.Image = ImageResources2.GetSuccess48Icon();
                 break;
             case "Error":
-                pictureBox.Image = ImageResources.smethod_10();
+                pictureBox.Image = ImageResources2.GetError48Icon();
                 isError = true;
                 break;
             case "None":
-                pictureBox.Image = ImageResources.smethod_24();
+                pictureBox.Image = ImageResources2.GetNone48Icon();
                 break;
             default:
                 return;
@@ -424,21 +424,21 @@ public class DeleteShardForm : BaseChildForm, IFileActions, IWidget
         laCaption1.Size = new Size(620, 16);
         laCaption1.TabIndex = 14;
         laCaption1.Text = "Remove shard '{0}' from the shard cluster";
-        pbFinalization.Image = ImageResources.smethod_13();
+        pbFinalization.Image = ImageResources2.GetFive48Icon();
         pbFinalization.Location = new Point(20, 324);
         pbFinalization.Name = "pbFinalization";
         pbFinalization.Size = new Size(48, 48);
         pbFinalization.SizeMode = PictureBoxSizeMode.AutoSize;
         pbFinalization.TabIndex = 12;
         pbFinalization.TabStop = false;
-        pbMoveData.Image = ImageResources.smethod_14();
+        pbMoveData.Image = ImageResources2.GetFour48Icon();
         pbMoveData.Location = new Point(20, 262);
         pbMoveData.Name = "pbMoveData";
         pbMoveData.Size = new Size(48, 48);
         pbMoveData.SizeMode = PictureBoxSizeMode.AutoSize;
         pbMoveData.TabIndex = 10;
         pbMoveData.TabStop = false;
-        pbCheckStatus.Image = ImageResources.smethod_41();
+        pbCheckStatus.Image = ImageResources2.GetThree48Icon();
         pbCheckStatus.Location = new Point(20, 202);
         pbCheckStatus.Name = "pbCheckStatus";
         pbCheckStatus.Size = new Size(48, 48);
@@ -454,14 +454,14 @@ public class DeleteShardForm : BaseChildForm, IFileActions, IWidget
         laRemoveShard.Size = new Size(740, 0);
         laRemoveShard.TabIndex = 7;
         laRemoveShard.Text = "<b></b><br>";
-        pbRemoveShard.Image = ImageResources.smethod_42();
+        pbRemoveShard.Image = ImageResources2.GetTwo48Icon();
         pbRemoveShard.Location = new Point(20, 140);
         pbRemoveShard.Name = "pbRemoveShard";
         pbRemoveShard.Size = new Size(48, 48);
         pbRemoveShard.SizeMode = PictureBoxSizeMode.AutoSize;
         pbRemoveShard.TabIndex = 5;
         pbRemoveShard.TabStop = false;
-        pbEnsureBalancer.Image = ImageResources.smethod_25();
+        pbEnsureBalancer.Image = ImageResources2.GetOne48Icon();
         pbEnsureBalancer.Location = new Point(20, 80);
         pbEnsureBalancer.Name = "pbEnsureBalancer";
         pbEnsureBalancer.Size = new Size(48, 48);

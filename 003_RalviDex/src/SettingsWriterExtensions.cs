@@ -40,6 +40,8 @@ public static class SettingsWriterExtensions
 
 	public static void SetIntFlag(this ISettingsWriter writer, string name, int value, bool skipZero) => writer.WriteInt(name, value, skipZero);
 
+	public static void SetBoolFlag(this ISettingsWriter writer, string name, bool value) => writer.WriteBool(name, value);
+
 	public static void SetUIntFlag(this ISettingsWriter writer, string name, uint value, bool skipZero) => writer.WriteUInt(name, value, skipZero);
 
 	public static void SetLongFlag(this ISettingsWriter writer, string name, long value, bool skipZero) => writer.WriteLong(name, value, skipZero);

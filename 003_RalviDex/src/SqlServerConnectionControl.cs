@@ -31,7 +31,7 @@ public class SqlServerConnectionControl : UserControl, ITreeNodeEvents
     {
         if (settingsChanged != null)
         {
-            settingsChanged(sender);
+            settingsChanged();
         }
     }
 
