@@ -433,7 +433,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
     public IDatabaseSource OpenView(DatabaseRef role)
     {
         FunctionEditor functionEditor = new FunctionEditor(this.mongoCommand);
-        functionEditor.Create(role, null);
+        functionEditor.Add(role, null);
         FunctionNode2 roleNode = new FunctionNode2(role, this);
         this.rolesNode.AddChild(roleNode);
         this.rolesCache.Add(roleNode);
@@ -456,7 +456,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
     public void UpdateView(IDatabaseSource roleNode)
     {
         FunctionEditor functionEditor = new FunctionEditor(this.mongoCommand);
-        functionEditor.Drop(roleNode, null);
+        functionEditor.Delete(roleNode, null);
         this.rolesNode.RemoveChild(roleNode);
         this.rolesCache.Remove(roleNode);
     }

@@ -265,7 +265,7 @@ internal class CollectionTreeNode : ExplorerNode, IItem, IParentRef, IEntityNode
     {
         get
         {
-            return Properties().Name();
+            return GetMember().GetName();
         }
     }
 
@@ -277,7 +277,7 @@ internal class CollectionTreeNode : ExplorerNode, IItem, IParentRef, IEntityNode
     {
         get
         {
-            switch (Properties().State())
+            switch (GetMember().State())
             {
                 case MemberState.Startup:
                 case MemberState.Primary:
@@ -310,7 +310,7 @@ internal class CollectionTreeNode : ExplorerNode, IItem, IParentRef, IEntityNode
 
     public override EntityBase GetScriptObject()
     {
-        return Properties();
+        return GetMember();
     }
 
     protected override ItemCollection3 GetItems()
@@ -324,7 +324,7 @@ internal class CollectionTreeNode : ExplorerNode, IItem, IParentRef, IEntityNode
         items.Add(new RemoveMemberCommand(Title));
         // Promotion-related actions are offered only for data-bearing secondaries, never for
         // arbiters.
-        if (!Properties().IsArbiter() && Properties().State() == MemberState.Secondary)
+        if (!GetMember().IsArbiter() && GetMember().State() == MemberState.Secondary)
         {
             items.Add(new SecondaryMemberCommand(Title));
         }
@@ -353,15 +353,15 @@ internal class CollectionTreeNode : ExplorerNode, IItem, IParentRef, IEntityNode
     {
         string result = string.Format("Replica set name: {0}\r\nid: {1}\r\nHost: {2}\r\nPort: {3}\r\nPriority: {4}\r\nState: {5}\r\nHealth: {6}", new object[]
         {
-            server.ReplicaSetStatus.ReplicaSetName(),
-            Properties().Id(),
-            Properties().Host(),
-            Properties().Port(),
-            Properties().Priority(),
-            MemberStateFormatter.Format(Properties().State()),
-            MemberHealthFormatter.Format(Properties().Health())
+            server.ClusterInfo.GetReplicaSetName(),
+            GetMember().Id(),
+            GetMember().Host(),
+            GetMember().Port(),
+            GetMember().Priority(),
+            MemberStateFormatter.Format(GetMember().State()),
+            MemberHealthFormatter.Format(GetMember().Health())
         });
-        if (Properties().IsArbiter())
+        if (GetMember().IsArbiter())
         {
             result += "\r\narbiterOnly: true";
         }
@@ -373,10 +373,10 @@ internal class CollectionTreeNode : ExplorerNode, IItem, IParentRef, IEntityNode
     {
         // For example, a member with Title "db1:27017" in the Primary state shows as "db1:27017 ("
         // followed by the formatted state and ")".
-        return string.Format("{0} ({1})", Title, MemberStateFormatter.Format(Properties().State()));
+        return string.Format("{0} ({1})", Title, MemberStateFormatter.Format(GetMember().State()));
     }
 
-    public ReplicaMember Properties()
+    public ReplicaMember GetMember()
     {
         return properties;
     }
@@ -435,17 +435,17 @@ internal class CollectionsContainer : ExplorerNode, IParentRef
     /// </summary>
     protected override string ComputeTitle()
     {
-        if (server.ReplicaSetStatus.ReplicaSetName() == string.Empty)
+        if (server.ClusterInfo.GetReplicaSetName() == string.Empty)
         {
             return base.ComputeTitle();
         }
 
-        string text = string.Format("Replica set name: {0}\r\nMembers: {1}", server.ReplicaSetStatus.ReplicaSetName(), server.Members.ItemCount());
-        foreach (IEntityNode current in server.Members)
+        string text = string.Format("Replica set name: {0}\r\nMembers: {1}", server.ClusterInfo.GetReplicaSetName(), server.Collections.Count());
+        foreach (IEntityNode current in server.Collections)
         {
-            if (current.Properties().State() == MemberState.Primary)
+            if (current.GetMember().State() == MemberState.Primary)
             {
-                text += string.Format("\r\nPrimary: {0}", current.Properties().Name());
+                text += string.Format("\r\nPrimary: {0}", current.GetMember().GetName());
             }
         }
 
@@ -478,6 +478,14 @@ internal class CollectionsContainer : ExplorerNode, IParentRef
     {
         return server;
     }
+
+    /// <summary>
+    /// The replica set folder has no script of its own.
+    /// </summary>
+    public override EntityBase GetScriptObject()
+    {
+        return null;
+    }
 }
 
 internal class FunctionEditor : IPairLinker
@@ -494,7 +502,7 @@ internal class FunctionEditor : IPairLinker
         this.databaseEngine = databaseEngine;
     }
 
-    public void DropRole(IDatabaseSource source, ProtocolOptions writeConcern)
+    public void Delete(IDatabaseSource source, ProtocolOptions writeConcern)
     {
         // The role is identified only by the node's Title. The command runs against whatever
         // database the engine is bound to.
@@ -514,7 +522,7 @@ internal class FunctionEditor : IPairLinker
         databaseEngine.RunDocumentCommand(bsonDocument);
     }
 
-    public void UpdateRole(IDatabaseSource source, DatabaseRef role, ProtocolOptions writeConcern)
+    public void Update(IDatabaseSource source, DatabaseRef role, ProtocolOptions writeConcern)
     {
         MongoDB.Bson.BsonDocument bsonDocument = new MongoDB.Bson.BsonDocument();
         // The server takes the command name from the first field, so "updateRole" has to be added
@@ -529,12 +537,12 @@ internal class FunctionEditor : IPairLinker
         databaseEngine.RunDocumentCommand(bsonDocument);
     }
 
-    public void CreateRole(DatabaseRef role, ProtocolOptions writeConcern)
+    public void Add(DatabaseRef role, ProtocolOptions writeConcern)
     {
         MongoDB.Bson.BsonDocument bsonDocument = new MongoDB.Bson.BsonDocument();
-        // As in UpdateRole, "createRole" must be the first field, so it is added before the role's
+        // As in Update, "createRole" must be the first field, so it is added before the role's
         // own fields.
-        bsonDocument.Add("createRole", role.Name());
+        bsonDocument.Add("createRole", role.GetName());
         role.AddToDocument(bsonDocument);
         if (writeConcern != null)
         {
@@ -1027,11 +1035,11 @@ internal class RoleReader : IPairProvider
         this.databaseEngine = databaseEngine;
     }
 
-    public System.Collections.Generic.IEnumerable<DatabaseRef> GetRoles()
+    public System.Collections.Generic.IEnumerable<DatabaseRef> GetAll()
     {
         System.Collections.Generic.List<DatabaseRef> list = new System.Collections.Generic.List<DatabaseRef>();
         // On servers without role support no command is sent and the result is empty, never null.
-        if (databaseEngine.Version.SupportsRoles())
+        if (databaseEngine.Version.IsAtLeast2_6())
         {
             this.LoadRoles(list);
         }
@@ -1187,7 +1195,7 @@ internal class FunctionNode2 : DatabaseScopedNode, IDatabaseSource, IItem, IBind
     {
         get
         {
-            return role.Name();
+            return role.GetName();
         }
     }
 
