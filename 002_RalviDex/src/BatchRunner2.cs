@@ -609,7 +609,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
 
     public override Color? GetColor()
     {
-        return documentEntry.GetClusterSettings()?.GetConnection()?.GetAccentColor();
+        return documentEntry.GetClusterSettings()?.GetConnection()?.GetHighlightColor();
     }
 
     public override Account GetStyle()

@@ -138,14 +138,14 @@ internal sealed class ProjectScriptBuilder : IRetryPolicy
     private bool m_enEjecucion;
     private readonly MongoConnector m_consulta;
     private readonly List<NamedReference> m_bases;
-    private readonly ViewSettings m_conexion;
+    private readonly ServerProfile m_conexion;
     private readonly bool m_base;
     private readonly bool m_colección;
     private readonly List<DocumentQuery> m_colecciones;
     private readonly List<SnapshotRecord> m_roles;
     private ExportSettings2 m_declaraciones;
 
-    internal ProjectScriptBuilder (ViewSettings conexion, bool base_, bool colección)
+    internal ProjectScriptBuilder (ServerProfile conexion, bool base_, bool colección)
     {
         m_conexion = conexion ?? throw new ArgumentNullException (StringLookup.GetString(-1399453210));
         m_base = base_;

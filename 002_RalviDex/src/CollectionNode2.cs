@@ -27,7 +27,7 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 
 	private ServerInfoLoader2 refreshTask;
 
-	private ViewSettings settings;
+	private ServerProfile settings;
 
 	private readonly bool nodeOption1;
 
@@ -73,7 +73,7 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 	/// viewSettings and provider must be non-null. The three child group nodes and their name lists
 	/// are created once here and are only ever cleared, never replaced.
 	/// </summary>
-	internal CollectionNode2(ViewSettings viewSettings, ISchemaProvider provider, bool option1, bool noSnapshots, bool noQueries, bool option2, bool option3)
+	internal CollectionNode2(ServerProfile viewSettings, ISchemaProvider provider, bool option1, bool noSnapshots, bool noQueries, bool option2, bool option3)
 		: base(StringLookup.GetString(-1399677324))
 	{
 		settings = viewSettings ?? throw new ArgumentNullException(StringLookup.GetString(-1399447341));
@@ -226,10 +226,10 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 		databases.RemoveItem(entry);
 	}
 
-	void IUserStore.UpdateSettings(ViewSettings newSettings)
+	void IUserStore.UpdateSettings(ServerProfile newSettings)
 	{
 		// A copy is stored, so later changes by the caller to newSettings do not reach this node.
-		settings = new ViewSettings(newSettings);
+		settings = new ServerProfile(newSettings);
 		UpdateState();
 	}
 
@@ -351,7 +351,7 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 		return snapshots.SynchronizeWith(records, snapshotNode, AddSnapshotNode);
 	}
 
-	ViewSettings IUserStore.GetConnection()
+	ServerProfile IUserStore.GetConnection()
 	{
 		return settings;
 	}

@@ -50,7 +50,7 @@ internal sealed partial class ConnectionSettingsPresenter : StatefulBase, IConfi
     /// <summary>
     /// The view settings.
     /// </summary>
-    private ViewSettings _ViewSettings;
+    private ServerProfile _ViewSettings;
 
     /// <summary>
     /// The constructor for the presenter.
@@ -203,7 +203,7 @@ internal sealed partial class ConnectionSettingsPresenter : StatefulBase, IConfi
         return _Storage.Host().IsDefault();
     }
 
-    public void SetViewSettings(ViewSettings viewSettings)
+    public void SetViewSettings(ServerProfile viewSettings)
     {
         _ViewSettings = viewSettings;
     }

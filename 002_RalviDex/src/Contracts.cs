@@ -208,8 +208,8 @@ internal interface IFileManager
 
 internal interface IModelMapper
 {
-    bool IsAllowed(ConnectionSettings6 settings, ViewSettings view);
-    bool IsDenied(ConnectionSettings6 settings, ViewSettings view);
+    bool IsAllowed(ConnectionSettings6 settings, ServerProfile view);
+    bool IsDenied(ConnectionSettings6 settings, ServerProfile view);
 }
 
 internal delegate void CancelHandler3();

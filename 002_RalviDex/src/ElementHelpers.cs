@@ -94,7 +94,7 @@ internal static class ElementHelpers
 		if (userStore != null)
 		{
 			stringBuilder.AppendLine(StringLookup.GetString(-1399452995) + userStore.GetTooltip());
-			ConnectionSettings7 settings = userStore.GetConnection().Settings;
+			ConnectionSettings7 settings = userStore.GetConnection().Options;
 			ConnectionMode mode = settings.GetMode();
 			switch (mode)
 			{

@@ -8,16 +8,16 @@ internal interface IStorageService : INodeView, ISchemaProvider
 {
 	void Register(INodeBase node);
 
-	ViewSettings CreateSettings();
+	ServerProfile CreateSettings();
 
-	ViewSettings GetSettings(IUserStore store);
+	ServerProfile GetSettings(IUserStore store);
 
-	void SaveSettings(IUserStore store, ViewSettings settings);
+	void SaveSettings(IUserStore store, ServerProfile settings);
 
 	/// <summary>
 	/// Returns the store opened with these settings. Pair each Connect with a Disconnect.
 	/// </summary>
-	IUserStore Connect(ViewSettings settings, string name);
+	IUserStore Connect(ServerProfile settings, string name);
 
 	void Disconnect(IUserStore store);
 

@@ -15,7 +15,7 @@ internal interface IUserStore : INodeCollection, INodeBase, Account, IFieldProvi
     /// </summary>
     IDocumentEntry GetUserRoles(string? name);
     void RemoveUser(string name);
-    void SetViewSettings(ViewSettings settings);
+    void UpdateSettings(ServerProfile settings);
     IDocumentEntry GetDatabase(string name);
     INodeView2 FindNode(DocumentQuery query);
     void AddRole(INodeView2 role);
@@ -40,7 +40,7 @@ internal interface IUserStore : INodeCollection, INodeBase, Account, IFieldProvi
     string[] GetDatabaseNames();
     int[] GetVersionNumbers();
 
-    ViewSettings GetConnection();
+    ServerProfile GetConnection();
 
     ExportSettings2 GetSettings();
 

@@ -48,7 +48,7 @@ internal sealed class JobRunner : StatefulBase, IMetaSource, IPageActions
         resultMessage = string.Empty;
     }
 
-    public void AddMetaExtensions(ViewSettings settings)
+    public void AddMetaExtensions(ServerProfile settings)
     {
         PrimaryStage().SetText(StringLookup.GetString(-1399671547));
         // All per-run state is cleared here so that a restart never reports the previous result.
@@ -84,7 +84,7 @@ internal sealed class JobRunner : StatefulBase, IMetaSource, IPageActions
         base.ResetStages();
     }
 
-    private void RunChecks(ViewSettings settings)
+    private void RunChecks(ServerProfile settings)
     {
         try
         {
@@ -221,7 +221,7 @@ internal sealed class JobRunner : StatefulBase, IMetaSource, IPageActions
         LogInfo(StringLookup.GetString(-1399672818));
     }
 
-    private void TestConnection(ViewSettings settings)
+    private void TestConnection(ServerProfile settings)
     {
         var builder = (ProjectScriptBuilder)new CollectionNode2(settings, storageService, false, false, false, false, false).GetCredential();
         try

@@ -468,10 +468,10 @@ internal abstract class LogMonitorBase : CommandBase2, IPageCollectionView, IDat
     {
         if (this.ActiveDocument() != null)
         {
-            return this.ActiveDocument()?.GetClusterSettings()?.GetConnection()?.krc();
+            return this.ActiveDocument()?.GetClusterSettings()?.GetConnection()?.GetHighlightColor();
         }
 
-        return this.BaseDocument()?.GetConnection()?.krc();
+        return this.BaseDocument()?.GetConnection()?.GetHighlightColor();
     }
 
     public override Account GetStyle()

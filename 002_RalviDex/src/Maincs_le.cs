@@ -32,7 +32,7 @@ internal sealed class ConnectionWatcher : CommandBase2, IPageFilter, IDataNode
         // Cleared after the base reset so callbacks from this run are not suppressed by a previous
         // stop.
         stopped = false;
-        ConnectionSettings7 settings = userStore.GetConnection ().xev;
+        ConnectionSettings7 settings = userStore.GetConnection ().Options;
 
         switch (settings.GetMode ())
         {
@@ -156,7 +156,7 @@ internal sealed class ConnectionWatcher : CommandBase2, IPageFilter, IDataNode
 
     public override Color? GetColor ()
     {
-        return userStore?.GetConnection ()?.krc ();
+        return userStore?.GetConnection ()?.GetHighlightColor ();
     }
 
     public override Account GetStyle ()

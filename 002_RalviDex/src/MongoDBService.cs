@@ -484,7 +484,7 @@ internal sealed class UserRolesEditor : CommandBase2, ISchemaReader, IDataNode
 
     public override Color? GetColor()
     {
-        return entry.GetClusterSettings()?.GetConnection()?.GetDisplayColor();
+        return entry.GetClusterSettings()?.GetConnection()?.GetHighlightColor();
     }
 
     public override Account GetStyle()

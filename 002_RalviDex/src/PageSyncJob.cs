@@ -522,7 +522,7 @@ internal sealed class PageSyncJob : CommandBase2, ISortEditor, IDataNode
 
     public override Color? GetColor()
     {
-        return userStore?.GetConnection()?.ToColor();
+        return userStore?.GetConnection()?.GetHighlightColor();
     }
 
     public override Account GetStyle()

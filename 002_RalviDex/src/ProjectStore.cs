@@ -38,7 +38,7 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
         // UserName); SaveTo uses the same pairings, so any change must be made in both methods.
         foreach (ConnectionSettings22 connection in configurationP.GetConnections())
         {
-            ViewSettings view = new ViewSettings();
+            ServerProfile view = new ServerProfile();
             ConnectionSettings7 settings = view.Options;
             // ToMode maps Default to Standalone, so the Default case below is reached only if that
             // mapping changes.
@@ -248,14 +248,14 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
 
     public void Register(INodeBase nodeP) => this.TryDisconnect(nodeP);
 
-    ViewSettings IStorageService.CreateSettings() => new ViewSettings();
+    ServerProfile IStorageService.CreateSettings() => new ServerProfile();
 
-    ViewSettings IStorageService.GetSettings(IUserStore storeP) => new ViewSettings(storeP.GetConnection());
+    ServerProfile IStorageService.GetSettings(IUserStore storeP) => new ServerProfile(storeP.GetConnection());
 
     /// <summary>
     /// Titles must be unique across stores; a duplicate throws before anything is added.
     /// </summary>
-    IUserStore IStorageService.Connect(ViewSettings settingsP, string folderNameP)
+    IUserStore IStorageService.Connect(ServerProfile settingsP, string folderNameP)
     {
         if (this.FindEntry(settingsP.GetTitle()) != null)
         {
@@ -269,7 +269,7 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
     /// On a rename, the new title is checked for uniqueness first, then the host and the tree are
     /// renamed, and only then are the settings applied.
     /// </summary>
-    void IStorageService.SaveSettings(IUserStore storeP, ViewSettings settingsP)
+    void IStorageService.SaveSettings(IUserStore storeP, ServerProfile settingsP)
     {
         if (storeP.GetTooltip() != settingsP.GetTitle())
         {
@@ -282,7 +282,7 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
             this.documentTree.RenameNode(storeP.GetTooltip(), settingsP.GetTitle());
         }
 
-        storeP.ApplySettings(settingsP);
+        storeP.UpdateSettings(settingsP);
         this.Notify(storeP, ChangeKind.Changed);
         this.Notify(storeP, ChangeKind.StateChanged);
     }
@@ -642,7 +642,7 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
     /// <summary>
     /// Unknown folder names leave the store in the list but not under any folder.
     /// </summary>
-    private IUserStore AddStore(ViewSettings settingsP, string folderNameP)
+    private IUserStore AddStore(ServerProfile settingsP, string folderNameP)
     {
         CollectionNode2 store = new CollectionNode2(settingsP, this, this.Host().GetSettings().GetRegistry(), this.Host().GetSettings().GetPrimaryOption(), this.Host().GetSettings().GetSecondaryOption(), true, this.Host().GetSettings().GetTertiaryOption());
         this.stores.AddItem(store);

@@ -110,8 +110,8 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 	public override Color? GetColor()
 	{
 		if(mDocumentEntry == null)
-			return mUserStore?.GetConnection()?.GetDisplayColor();
-		return mDocumentEntry.GetClusterSettings()?.GetConnection()?.GetDisplayColor();
+			return mUserStore?.GetConnection()?.GetHighlightColor();
+		return mDocumentEntry.GetClusterSettings()?.GetConnection()?.GetHighlightColor();
 	}
 
 	public override Account GetStyle()
@@ -175,7 +175,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		UpdateCommands();
 		RaiseError(StringLookup.GetString(-1399402387));
 		IUserStore Store = mUserStore ?? mDocumentEntry.GetClusterSettings();
-		ConnectionSettings7 Settings = Store.GetConnection().Settings;
+		ConnectionSettings7 Settings = Store.GetConnection().Options;
 		// The shown code never clears mSessionStarting before the finally block, so CanEdit stays
 		// false until the start-up scripts have finished or failed.
 		try
@@ -263,7 +263,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 	private List<AuthenticationInfo> GetInitialCommands(DescriptorBase repository)
 	{
 		List<AuthenticationInfo> Commands = new List<AuthenticationInfo>();
-		ConnectionSettings7 Settings = (mUserStore ?? mDocumentEntry.GetClusterSettings()).GetConnection().Settings;
+		ConnectionSettings7 Settings = (mUserStore ?? mDocumentEntry.GetClusterSettings()).GetConnection().Options;
 		if(Settings.ProxyKind == MongoRole.Custom && Settings.Label.Length != 0)
 			Commands.Add(new AuthenticationInfo(string.Format(StringLookup.GetString(-1399400902), (object)Settings.Label), StringLookup.GetString(-1399400539), false));
 		string DocumentName = mDocumentEntry != null ? mDocumentEntry.GetTooltip() : string.Empty;
@@ -610,7 +610,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		if(!ProcessHelper.Is64Bit())
 			throw new AbortException();
 		IUserStore Store = mUserStore ?? mDocumentEntry.GetClusterSettings();
-		ConnectionSettings7 Settings = Store.GetConnection().Settings;
+		ConnectionSettings7 Settings = Store.GetConnection().Options;
 		RequestContext Context;
 		if(Store.GetLogger().UsesAlternateShell())
 			Context = new RequestContext(System.IO.Path.Combine(StringLookup.GetString(-1399400646), StringLookup.GetString(-1399400626)), new SessionIdentifier(), ServerVersion2.Version200_3_9());

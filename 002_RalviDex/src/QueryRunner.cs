@@ -318,7 +318,7 @@ internal sealed class QueryRunner : CommandBase2, IDatabaseBrowser, IDataNode
 
     public override Color? GetColor()
     {
-        return entry.GetClusterSettings()?.GetConnection()?.GetDisplayColor();
+        return entry.GetClusterSettings()?.GetConnection()?.GetHighlightColor();
     }
 
     public override Account GetStyle()

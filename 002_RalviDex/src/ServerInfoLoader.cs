@@ -10,7 +10,7 @@ using System.Collections.Generic;
 internal sealed class ServerInfoLoader2 : IRegistry
 {
     private FlagHandler2 progressHandler;
-    private readonly ViewSettings viewSettings;
+    private readonly ServerProfile viewSettings;
     private readonly IPageDetails pageDetails;
     private readonly bool loadRoles;
     private readonly bool loadCollections;
@@ -18,7 +18,7 @@ internal sealed class ServerInfoLoader2 : IRegistry
     private readonly List<DocumentQuery> collections;
     private readonly List<SnapshotRecord> roles;
     private ExportSettings capabilities;
-    internal ServerInfoLoader2(ViewSettings viewSettings, IPageDetails pageDetails, bool loadRoles, bool loadCollections)
+    internal ServerInfoLoader2(ServerProfile viewSettings, IPageDetails pageDetails, bool loadRoles, bool loadCollections)
     {
         this.viewSettings = viewSettings;
         this.pageDetails = pageDetails;

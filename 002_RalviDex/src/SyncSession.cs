@@ -700,7 +700,7 @@ sealed class SyncSession : CommandBase2, ITableView2, IDataNode
 
     public override Color? GetColor()
     {
-        return _document?.GetClusterSettings()?.GetConnection()?.GetDisplayColor();
+        return _document?.GetClusterSettings()?.GetConnection()?.GetHighlightColor();
     }
 
     public override Account GetStyle()

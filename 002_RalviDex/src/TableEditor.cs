@@ -412,7 +412,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
     }
 
     public override Color? GetColor()
-    { return account.GetClusterSettings()?.GetConnection()?.GetDisplayColor(); }
+    { return account.GetClusterSettings()?.GetConnection()?.GetHighlightColor(); }
 
     public override Account GetStyle()
     { return account; }

@@ -794,7 +794,7 @@ internal sealed class DocumentLoadPage : CommandBase2, IPageFieldSet, IDataNode 
   GetColor()
   {
     // Yields null when no user store has been set or it has no connection.
-    return userStore?.GetConnection()?.GetTabColor();
+    return userStore?.GetConnection()?.GetHighlightColor();
   }
 
   public override Account GetStyle() {
