@@ -36,11 +36,11 @@ internal class ServerEditorModel2 : ObservableModelBase, IPropertyView, IGrouped
         this.SetName(server.Title);
         // The database section is shown when the connection has credentials, and the SSH section
         // when the primary host has UseSsl.
-        this.SetIsEnabled(server.Properties.GetConnectionSettings().HasCredentials());
-        this.SetIsVisible(server.Properties.GetConnectionSettings().GetPrimaryHost().UseSsl);
-        this.SetPrimary(new ColorBrush(server.Properties.GetConnectionSettings().GetUsername()));
+        this.SetIsEnabled(server.Properties.Settings.RequiresAuthentication);
+        this.SetIsVisible(server.Properties.Settings.Host.UseSsl);
+        this.SetPrimary(new ColorBrush(server.Properties.Settings.Username));
         this.Primary().AddValueChanged(this.OnPrimaryChanged);
-        this.SetTooltip(new ColorBrush(server.Properties.GetConnectionSettings().GetPrimaryHost().Ssh.GetUser()));
+        this.SetTooltip(new ColorBrush(server.Properties.Settings.Host.Options.Separator()));
         this.GetTooltip().AddValueChanged(this.OnTooltipChanged);
         // Passwords always start empty and are never prefilled.
         this.SetSecondary(new ColorBrush(string.Empty));
@@ -54,12 +54,12 @@ internal class ServerEditorModel2 : ObservableModelBase, IPropertyView, IGrouped
     public override void Pause() {
         if (this.IsEnabled()) {
             // Writes back only the sections that were shown, so hidden settings stay as they were.
-            this.server.Properties.GetConnectionSettings().SetUsername(this.Primary().GetValue());
-            this.server.Properties.GetConnectionSettings().SetPassword(this.Secondary().GetValue());
+            this.server.Properties.Settings.Username = this.Primary().GetValue();
+            this.server.Properties.Settings.Password = this.Secondary().GetValue();
         }
         if (this.IsVisible()) {
-            this.server.Properties.GetConnectionSettings().GetPrimaryHost().Ssh.SetUser(this.GetTooltip().GetValue());
-            this.server.Properties.GetConnectionSettings().GetPrimaryHost().Ssh.SetPassword(this.GetDetails().GetValue());
+            this.server.Properties.Settings.Host.Options.SetSeparator(this.GetTooltip().GetValue());
+            this.server.Properties.Settings.Host.Options.SetTerminator(this.GetDetails().GetValue());
         }
         this.accepted = true;
         this.Stop();

@@ -117,8 +117,8 @@ internal class HttpConsoleTool : MenuCommand
 	{
         return 
             serverNode.IsConnected
-            || serverNode.Properties.GetInstanceProperties().GetClusterKind() == ClusterKind.Direct
-            || serverNode.Properties.GetInstanceProperties().GetClusterKind() == ClusterKind.Custom2;
+            || serverNode.Properties.Settings.ClusterType == ConnectionKind.Standalone
+            || serverNode.Properties.Settings.ClusterType == ConnectionKind.Sharded;
 	}
 
     public override Image Icon
