@@ -943,7 +943,7 @@ internal class ConnectionEditorViewModel : CommandBase, IDocumentSettings, IRequ
 
     public IEnumerable<string> ConnectionNames()
     {
-        return this.workareaModel.GetNodes().Select(server => server.GetTitle()).ToList();
+        return this.workareaModel.GetNodes().Select(server => server.Title).ToList();
     }
 
     public StringValue HostName()

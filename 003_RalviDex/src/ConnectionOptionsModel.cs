@@ -33,7 +33,7 @@ internal class ConnectionOptionsModel : IMapperFeed
         this.caseFirstProperty = new ChoiceProperty(CaseFirstConverter.ToName(CaseFirstMode.const_2), CaseFirstConverter.AllCaseFirstNames());
         this.numericOrderingSetting = new BoolSetting(false);
         this.alternateProperty = new ChoiceProperty(CollationAlternateConverter.ToText(AlternateHandling.NonIgnorable), CollationAlternateConverter.GetAllTexts());
-        this.maxVariableProperty = new ChoiceProperty(MaxVariableConverter.ToName(EncodingMode.None), MaxVariableConverter.AllMaxVariableNames());
+        this.maxVariableProperty = new ChoiceProperty(CollationMaxVariableConverter.ToName(EncodingMode.None), CollationMaxVariableConverter.GetNames());
         this.backwardsSetting = new BoolSetting(false);
         this.normalizationSetting = new BoolSetting(false);
     }
@@ -48,7 +48,7 @@ internal class ConnectionOptionsModel : IMapperFeed
         this.GetReadSet().imethod_2(CaseFirstConverter.ToName(options.GetCaseFirst()));
         this.GetFilterSet().imethod_2(options.GetNumericOrdering());
         this.GetSortSet().imethod_2(CollationAlternateConverter.ToText(options.GetAlternate()));
-        this.GetTargetSet().imethod_2(MaxVariableConverter.ToName(options.GetMaxVariable()));
+        this.GetTargetSet().imethod_2(CollationMaxVariableConverter.ToName(options.GetMaxVariable()));
         this.GetIndexSet().imethod_2(options.GetBackwards());
         this.GetKeySet().imethod_2(options.GetNormalization());
     }
@@ -62,7 +62,7 @@ internal class ConnectionOptionsModel : IMapperFeed
         options.SetCaseFirst(CaseFirstConverter.FromName(this.GetReadSet().imethod_1()));
         options.SetNumericOrdering(this.GetFilterSet().imethod_1());
         options.SetAlternate(CollationAlternateConverter.FromText(this.GetSortSet().imethod_1()));
-        options.SetMaxVariable(MaxVariableConverter.FromName(this.GetTargetSet().imethod_1()));
+        options.SetMaxVariable(CollationMaxVariableConverter.FromName(this.GetTargetSet().imethod_1()));
         options.SetBackwards(this.GetIndexSet().imethod_1());
         options.SetNormalization(this.GetKeySet().imethod_1());
     }
