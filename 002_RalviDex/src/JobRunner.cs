@@ -279,7 +279,7 @@ internal sealed class JobRunner : StatefulBase, IMetaSource, IPageActions
         tunnel.SetPassword(sshSettings.Password);
         tunnel.SetEnabled(sshSettings.UseSsl);
         tunnel.SetFileName(sshSettings.Database);
-        tunnel.SetCollection(sshSettings.Collection);
+        tunnel.SetFolder(sshSettings.Collection);
         tunnel.SetTimeoutSeconds(timeoutSeconds);
 
         LogInfo($"{StringLookup.GetString(-1399404836)}{sshSettings.Host}{StringLookup.GetString(-1399684180)}{sshSettings.Port}{StringLookup.GetString(-1399655142)}");
@@ -292,7 +292,7 @@ internal sealed class JobRunner : StatefulBase, IMetaSource, IPageActions
         try
         {
             LogInfo($"{StringLookup.GetString(-1399404804)}{host}{StringLookup.GetString(-1399684180)}{port}{StringLookup.GetString(-1399655142)}");
-            tunnel.Connect();
+            tunnel.Lock();
             LogInfo(StringLookup.GetString(-1399672818));
         }
         finally

@@ -94,13 +94,13 @@ internal sealed class ConnectionWatcher : CommandBase2, IPageFilter, IDataNode
 
     private void StartTunnel (ConnectionSettings5 settings)
     {
-        SshConnection tunnel = new SshConnection (settings.ExtraSettings.xfh);
-        tunnel.SetPort (settings.ExtraSettings.xfi);
-        tunnel.SetUserName (settings.ExtraSettings.xfj);
-        tunnel.SetPassword (settings.ExtraSettings.xfk);
-        tunnel.SetEnabled (settings.ExtraSettings.xfl);
-        tunnel.SetFileName (settings.ExtraSettings.xfm);
-        tunnel.__n9baec2a75fb68d3b47d7252a (settings.ExtraSettings.xfn);
+        SshConnection tunnel = new SshConnection (settings.ExtraSettings.Host);
+        tunnel.SetPort (settings.ExtraSettings.Port);
+        tunnel.SetUserName (settings.ExtraSettings.UserName);
+        tunnel.SetPassword (settings.ExtraSettings.Password);
+        tunnel.SetEnabled (settings.ExtraSettings.UseSsl);
+        tunnel.SetFileName (settings.ExtraSettings.Database);
+        tunnel.SetFolder (settings.ExtraSettings.Collection);
         tunnel.SetSessionId (settings.GetHost ());
         // The tunnel timeout is set from the port plus 1000, and its value later becomes the port
         // in the address text.

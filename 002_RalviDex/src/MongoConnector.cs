@@ -170,7 +170,7 @@ internal sealed class MongoConnector : IPageDetails
 					sshTunnel.SetPassword(server.GetAuthSource());
 					sshTunnel.SetEnabled(server.GetUseSsh());
 					sshTunnel.SetFileName(server.GetReplicaSet());
-					sshTunnel.SetPassphrase(server.GetDatabase());
+					sshTunnel.SetFolder(server.GetDatabase());
 					sshTunnel.SetTimeoutSeconds(GetWidth());
 
 					try

@@ -445,14 +445,14 @@ internal static class ConnectionSettingsMapper2 {
     private static ConnectionInfo ToConnectionInfo(ConnectionSettings5 settings) {
         ConnectionInfo info = new ConnectionInfo(settings.GetHost(), settings.GetPort());
         info.SetUseTls(settings.ExtraFlag);
-        info.SetUsername(settings.ExtraSettings.Username);
+        info.SetUsername(settings.ExtraSettings.Host);
         // The SSH port is cast to int before it is stored.
-        info.SetSshPort((int)settings.ExtraSettings.SshPort);
-        info.SetPassword(settings.ExtraSettings.Password);
-        info.SetAuthSource(settings.ExtraSettings.AuthSource);
-        info.SetUseSsh(settings.ExtraSettings.UseSsh);
-        info.SetReplicaSet(settings.ExtraSettings.ReplicaSet);
-        info.SetDatabase(settings.ExtraSettings.Database);
+        info.SetSshPort((int)settings.ExtraSettings.Port);
+        info.SetPassword(settings.ExtraSettings.UserName);
+        info.SetAuthSource(settings.ExtraSettings.Password);
+        info.SetUseSsh(settings.ExtraSettings.UseSsl);
+        info.SetReplicaSet(settings.ExtraSettings.Database);
+        info.SetDatabase(settings.ExtraSettings.Collection);
         return info;
     }
 
