@@ -37,7 +37,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
     private CancellationTokenSource cancellationSource;
     private readonly object syncRoot = new object();
 
-    public BatchRunner2(IStorageService storage, IConnectionSettings connectionSettings, IPageSettings2 pageSettings, IPageTextWriter textWriter, IPageDocumentStore documentStore, IConverterRegistry converters, IValueReader valueReader, IErrorLogger2 errorLogger, ISchemaLookup schemaLookup, ISettingsProvider settingsProvider, IPageInfo pageInfo, IRenameable2 renameable, IErrorReporter2 errorReporter)
+    public BatchRunner2(IStorageService storage, IAffixSettings connectionSettings, IPageSettings2 pageSettings, IPageTextWriter textWriter, IPageDocumentStore documentStore, IConverterRegistry converters, IValueReader valueReader, IErrorLogger2 errorLogger, ISchemaLookup schemaLookup, ISettingsProvider settingsProvider, IPageInfo pageInfo, IRenameable2 renameable, IErrorReporter2 errorReporter)
         : base(storage, connectionSettings, pageSettings, textWriter, valueReader, errorLogger, schemaLookup, pageInfo, renameable)
     {
         // Every dependency except textWriter is required; a null argument fails construction here
@@ -53,10 +53,10 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         this.documentStore.SetFlag(true);
         string user = StringLookup.GetString(-1399772387);
         pageSettings.SetUser(user);
-        connectionSettings.SetUser(user);
+        connectionSettings.SetSuffix(user);
         string password = StringLookup.GetString(-1399404542);
         pageSettings.SetPassword(password);
-        connectionSettings.SetPassword(password);
+        connectionSettings.SetSeparator(password);
         // LockedFlag starts from the same option that StopOnError reads, so the page state matches
         // the stop-on-error behaviour.
         LockedFlag().SetValue(this.storage.Host().GetExportOptions().GetIncludeHeader());

@@ -33,7 +33,7 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
     private readonly IDocumentBatch2 DocumentBatch;
     private readonly IChangeNotifier2 ChangeNotifier;
     private readonly IPageSettings2 SaveDialog;
-    private readonly IConnectionSettings OpenDialog;
+    private readonly IAffixSettings OpenDialog;
     private readonly IEntryFactory EntryFactory;
     private readonly ISettingsProvider SettingsProvider;
     private readonly IRenameable2 MessageSink;
@@ -56,7 +56,7 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
         IDocumentBatch2      documentBatch,
         IChangeNotifier2     changeNotifier,
         IPageSettings2      saveDialog,
-        IConnectionSettings openDialog,
+        IAffixSettings openDialog,
         IEntryFactory       entryFactory,
         ISettingsProvider   settingsProvider,
         IRenameable2         messageSink
@@ -120,13 +120,13 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
 
         string fileFilter = StringLookup.GetString(-1399679354);
         SaveDialog.SetUser(fileFilter);
-        OpenDialog.SetUser(fileFilter);
+        OpenDialog.SetSuffix(fileFilter);
 
         // The save and open dialogs get the same filter and extension, so a saved script can be
         // found and opened again.
         string fileExtension = StringLookup.GetString(-1399680992);
         SaveDialog.SetPassword(fileExtension);
-        OpenDialog.SetPassword(fileExtension);
+        OpenDialog.SetSeparator(fileExtension);
     }
 
     #endregion
@@ -370,7 +370,7 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
     public void OpenFile()
     {
         string fileName = GetServerName();
-        if (!OpenDialog.ShowDialog(ref fileName))
+        if (!OpenDialog.TryParse(ref fileName))
             return;
 
         SetServerName(fileName);

@@ -40,7 +40,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 	public event FlagsHandler ItemChanged;
 	public event IntPairHandler ItemStarting;
 
-	public QueryConsoleSession(IStorageService storage, IConnectionSettings connectionSettings, IPageSettings2 pageSettings, IPageTextWriter textWriter, IPageDocumentStore documentStore, IConverterRegistry converters, IValueReader valueReader, IErrorLogger2 errorLogger, ISchemaLookup schemaLookup, ISettingsProvider settingsProvider, IPageInfo pageInfo, IRenameable2 renameable, IErrorReporter2 errorReporter)
+	public QueryConsoleSession(IStorageService storage, IAffixSettings connectionSettings, IPageSettings2 pageSettings, IPageTextWriter textWriter, IPageDocumentStore documentStore, IConverterRegistry converters, IValueReader valueReader, IErrorLogger2 errorLogger, ISchemaLookup schemaLookup, ISettingsProvider settingsProvider, IPageInfo pageInfo, IRenameable2 renameable, IErrorReporter2 errorReporter)
 		: base(storage, connectionSettings, pageSettings, textWriter, valueReader, errorLogger, schemaLookup, pageInfo, renameable)
 	{
 		mStorage = storage ?? throw new ArgumentNullException(StringLookup.GetString(-1399402222));
@@ -51,10 +51,10 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		mDocumentStore.SetFlag(true);
 		string User = StringLookup.GetString(-1399772387);
 		pageSettings.SetUser(User);
-		connectionSettings.SetUser(User);
+		connectionSettings.SetSuffix(User);
 		string Password = StringLookup.GetString(-1399402167);
 		pageSettings.SetPassword(Password);
-		connectionSettings.SetPassword(Password);
+		connectionSettings.SetSeparator(Password);
 		ResultsPane = new StateNotifier();
 		// Each pane's end handler starts an explain in a different verbosity mode.
 		StatusPane = new StateNotifier(new PageEndHandler(ExplainExecutionStats));

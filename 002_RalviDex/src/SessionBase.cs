@@ -51,7 +51,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
     protected bool IsFindOne;
     protected bool IsOnEndMarker;
     private readonly INodeView nodeView;
-    private readonly IConnectionSettings connectionSettings;
+    private readonly IAffixSettings connectionSettings;
     private readonly IPageSettings2 pageSettings;
     private readonly IPageTextWriter textWriter;
     private readonly IValueReader valueReader;
@@ -89,7 +89,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
     public abstract string DisplayName();
     public abstract int MaxItems();
 
-    protected SessionBase(INodeView nodeView, IConnectionSettings connectionSettings, IPageSettings2 pageSettings, IPageTextWriter textWriter, IValueReader valueReader, IErrorLogger2 errorLogger, ISchemaLookup schemaLookup, IPageInfo pageInfo, IRenameable2 renameable)
+    protected SessionBase(INodeView nodeView, IAffixSettings connectionSettings, IPageSettings2 pageSettings, IPageTextWriter textWriter, IValueReader valueReader, IErrorLogger2 errorLogger, ISchemaLookup schemaLookup, IPageInfo pageInfo, IRenameable2 renameable)
     {
         if (nodeView == null) { throw new ArgumentNullException(StringLookup.GetString(-1399682639)); }
         if (connectionSettings == null) { throw new ArgumentNullException(StringLookup.GetString(-1399682620)); }
@@ -126,7 +126,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
         SetReloadCommand(new StateNotifier(new PageEndHandler(() =>
         {
             var path = SelectedFile().FilePath();
-            if (!connectionSettings.ChoosePath(ref path))
+            if (!connectionSettings.TryParse(ref path))
             {
                 return;
             }

@@ -122,14 +122,14 @@ internal sealed partial class HandlerRegistry : IAccessor
 internal sealed class FileImportAction : IPageRefresher
 {
 	private readonly INodeView nodeView;
-	private readonly IConnectionSettings settings;
+	private readonly IAffixSettings settings;
 	private readonly IPageTextWriter textWriter;
 	private readonly IErrorLogger2 errorLogger;
 	/// <summary>
 	/// All four collaborators are required, and the constructor rejects null before any field is
 	/// set.
 	/// </summary>
-	public FileImportAction(INodeView view, IConnectionSettings connectionSettings, IPageTextWriter writer, IErrorLogger2 logger)
+	public FileImportAction(INodeView view, IAffixSettings connectionSettings, IPageTextWriter writer, IErrorLogger2 logger)
 	{
 		if (view == null)
 		{
@@ -154,12 +154,12 @@ internal sealed class FileImportAction : IPageRefresher
 	}
 	public void Refresh()
 	{
-		settings.SetDialogTitle(StringLookup.GetString(-1399680992));
-		settings.SetDialogFilter(StringLookup.GetString(-1399680942));
+		settings.SetSeparator(StringLookup.GetString(-1399680992));
+		settings.SetSuffix(StringLookup.GetString(-1399680942));
 		string path = StringLookup.GetString(-1399672956);
 		// A false result means no file was chosen, so nothing further happens. The path starts
 		// from a preset default and is replaced by the selection.
-		if (!settings.TryPickFile(ref path))
+		if (!settings.TryParse(ref path))
 		{
 			return;
 		}
