@@ -107,7 +107,7 @@ internal sealed class ServerStatusItem : CachedNodeBase, INodeView2, INodeBase, 
     /// </summary>
     protected override string ComputeUncachedName()
     {
-        var name = StringLookup.GetString(-1399453119) + _store.GetSettings().GetDisplayName() +
+        var name = StringLookup.GetString(-1399453119) + _store.GetSettings().GetLabel() +
                    StringLookup.GetString(-1399453094) + GetRootNode().GetRank() +
                    StringLookup.GetString(-1399453073) + GetRootNode().GetKey() +
                    StringLookup.GetString(-1399453058) + GetRootNode().GetLimit() +

@@ -50,7 +50,7 @@ internal sealed class ServerStatusMonitor : CommandBase2, IFilterNode, IDataNode
         // message and nothing starts.
         if (this.settingsProvider.IsEnabled())
         {
-            this.notifier.ShowMessage(StringLookup.GetString(-1399397065));
+            this.notifier.Rename(StringLookup.GetString(-1399397065));
             return false;
         }
         this.userStore = store;
@@ -112,7 +112,7 @@ internal sealed class ServerStatusMonitor : CommandBase2, IFilterNode, IDataNode
                     // Checks for pending samples every 0.5 s for the first 100 samples, then every
                     // 5 s, and posts publishing to the UI scheduler rather than raising events
                     // from this worker thread.
-                    while (!this.cancellation.IsCancellationRequested && !this.IsClosed())
+                    while (!this.cancellation.IsCancellationRequested && !this.IsExecuted())
                     {
                         lock (this.syncRoot)
                         {
@@ -127,7 +127,7 @@ internal sealed class ServerStatusMonitor : CommandBase2, IFilterNode, IDataNode
 
     private void PublishSamples()
     {
-        if (this.cancellation.IsCancellationRequested || this.IsClosed())
+        if (this.cancellation.IsCancellationRequested || this.IsExecuted())
             return;
         // Copies and clears under the lock shared with the sampler, so a sample added mid-publish
         // is kept for the next batch.
@@ -221,7 +221,7 @@ internal sealed class ServerStatusMonitor : CommandBase2, IFilterNode, IDataNode
     /// <summary>
     /// A missing key reads as 0, so absent counters never fail the sample.
     /// </summary>
-    private long ReadLong(BsonDocument document, string key) => !document.TryGetValue(key, out BsonValue value) ? 0L : BsonConverter.ToInt64(value);
+    private long ReadLong(BsonDocument document, string key) => !document.TryGetValue(key, out BsonValue value) ? 0L : BsonConverter.ToLongValue(value);
 
     private void Stop() => this.cancellation?.Cancel();
 
@@ -240,7 +240,7 @@ internal sealed class ServerStatusMonitor : CommandBase2, IFilterNode, IDataNode
 
     public int GetFilterCount() => 500;
 
-    public override System.Drawing.Color? GetColor() => this.userStore?.GetConnection()?.GetColor();
+    public override System.Drawing.Color? GetColor() => this.userStore?.GetConnection()?.GetHighlightColor();
 
     public override Account GetStyle() => this.userStore;
 
@@ -316,7 +316,7 @@ internal sealed class ServerStatusMonitor : CommandBase2, IFilterNode, IDataNode
         {
             this.previousSample = this.owner.ReadSample();
             // The first read only seeds the baseline; rates start from the second sample.
-            while (!this.owner.cancellation.IsCancellationRequested && !this.owner.IsClosed() && this.owner.errorCount < 100)
+            while (!this.owner.cancellation.IsCancellationRequested && !this.owner.IsExecuted() && this.owner.errorCount < 100)
             {
                 // Waits 1 s per started block of 500 samples, e.g. 1 s for samples 0-499 and 2 s
                 // for 500-999, capped at intervalMs.
