@@ -301,7 +301,7 @@ internal class ConnectionEditorViewModel : CommandBase, IDocumentSettings, IRequ
     private void OpenConnectionDetails()
     {
         this.AssembleConnectionInfo();
-        this.diContainer.Resolve<IConnectionDetailsDialog>().Show(this.connectionInfo);
+        this.diContainer.Resolve<IDocumentReader>().ReadDocument(this.connectionInfo);
     }
 
     private void TestSshConnection()
@@ -671,7 +671,7 @@ internal class ConnectionEditorViewModel : CommandBase, IDocumentSettings, IRequ
     {
         this.AssembleConnectionInfo();
         ServerSettings replicaMember = new ServerSettings();
-        if (!this.diContainer.Resolve<IReplicaMemberDialog>().AddMember(replicaMember, this.connectionInfo))
+        if (!this.diContainer.Resolve<IComparisonPolicy>().IsEqualTo(replicaMember, this.connectionInfo))
         {
             return;
         }
@@ -694,7 +694,7 @@ internal class ConnectionEditorViewModel : CommandBase, IDocumentSettings, IRequ
         // The member is edited in place, so a confirmed dialog only needs the list event to be
         // raised.
         this.AssembleConnectionInfo();
-        if (this.diContainer.Resolve<IReplicaMemberDialog>().EditMember(replicaMember, this.connectionInfo))
+        if (this.diContainer.Resolve<IComparisonPolicy>().IsSameValue(replicaMember, this.connectionInfo))
         {
             this.membersChanged();
             this.UpdateState();

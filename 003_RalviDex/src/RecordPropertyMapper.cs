@@ -18,30 +18,30 @@ class RecordPropertyMapper : IComparisonPolicy
         this._diContainer = diContainer;
     }
 
-    public bool IsEqualTo(ServerSettings settings, ConnectionProfile profile)
+    public bool IsEqualTo(ServerSettings settings, ServerProperties profile)
     {
-        IGeometryScreen screen = this._diContainer.imethod_4<IGeometryScreen>();
-        screen.imethod_0().SetFlags(profile);
-        LoadIntoEditor(settings, screen.imethod_0());
-        // This check uses IsEnabled. IsSameValue differs only in using IsVisible.
-        if (!screen.imethod_0().IsEnabled())
+        IAddReplicaSetHostModel screen = this._diContainer.imethod_4<IAddReplicaSetHostModel>();
+        screen.Subject().Configure(profile);
+        LoadIntoEditor(settings, screen.Subject());
+        // This check uses IsLocked (add). IsSameValue differs only in using IsHidden (edit).
+        if (!screen.Subject().IsLocked())
         {
             return false;
         }
-        SaveFromEditor(screen.imethod_0(), settings);
+        SaveFromEditor(screen.Subject(), settings);
         return true;
     }
 
-    public bool IsSameValue(ServerSettings settings, ConnectionProfile profile)
+    public bool IsSameValue(ServerSettings settings, ServerProperties profile)
     {
-        IGeometryScreen screen = this._diContainer.imethod_4<IGeometryScreen>();
-        screen.imethod_0().SetFlags(profile);
-        LoadIntoEditor(settings, screen.imethod_0());
-        if (!screen.imethod_0().IsVisible())
+        IAddReplicaSetHostModel screen = this._diContainer.imethod_4<IAddReplicaSetHostModel>();
+        screen.Subject().Configure(profile);
+        LoadIntoEditor(settings, screen.Subject());
+        if (!screen.Subject().IsHidden())
         {
             return false;
         }
-        SaveFromEditor(screen.imethod_0(), settings);
+        SaveFromEditor(screen.Subject(), settings);
         return true;
     }
 
@@ -49,33 +49,33 @@ class RecordPropertyMapper : IComparisonPolicy
     /// Must mirror LoadIntoEditor field for field, or a round trip would move values between
     /// fields.
     /// </summary>
-    private static void SaveFromEditor(IEntityFlags editor, ServerSettings settings)
+    private static void SaveFromEditor(ILockableItem editor, ServerSettings settings)
     {
-        settings.SetName(editor.GetFlagSet().imethod_1());
-        settings.SetPort(editor.GetFlagMap().imethod_1());
-        settings.SetIsEnabled(editor.GetFlagList().imethod_1());
-        settings.SetReplicaSetName(editor.GetFlagTable().imethod_1());
-        settings.SetSshPort(editor.GetFlagMatrix().imethod_1());
-        settings.SetSshUser(editor.GetFlagRows().imethod_1());
-        // The SSH host and passphrase use direct accessors instead of the flag objects used for
-        // the other fields.
-        settings.SetSshHost(editor.GetFlagLabel());
-        settings.SetUseSsh(editor.GetFlagValues().imethod_1());
-        settings.SetSshKeyPath(editor.GetFlagKeys().imethod_1());
-        settings.SetSshPassphrase(editor.GetFlagCaption());
+        settings.SetName(editor.Glyph().Current());
+        settings.SetPort(editor.Emblem().Current());
+        settings.SetIsEnabled(editor.Mark().Current());
+        settings.SetReplicaSetName(editor.Stamp().Current());
+        settings.SetSshPort(editor.Seal().Current());
+        settings.SetSshUser(editor.Sticker().Current());
+        // The SSH password and passphrase use the editor's secret accessors instead of the bound
+        // fields used for the other values.
+        settings.SetSshHost(editor.Caption());
+        settings.SetUseSsh(editor.Gutter().Current());
+        settings.SetSshKeyPath(editor.Outline().Current());
+        settings.SetSshPassphrase(editor.Signature());
     }
 
-    private static void LoadIntoEditor(ServerSettings settings, IEntityFlags editor)
+    private static void LoadIntoEditor(ServerSettings settings, ILockableItem editor)
     {
-        editor.GetFlagSet().imethod_2(settings.Name());
-        editor.GetFlagMap().imethod_2(settings.Port());
-        editor.GetFlagList().imethod_2(settings.IsEnabled());
-        editor.GetFlagTable().imethod_2(settings.ReplicaSetName());
-        editor.GetFlagMatrix().imethod_2(settings.SshPort());
-        editor.GetFlagRows().imethod_2(settings.SshUser());
-        editor.SetFlagLabel(settings.SshHost());
-        editor.GetFlagValues().imethod_2(settings.UseSsh());
-        editor.GetFlagKeys().imethod_2(settings.SshKeyPath());
-        editor.SetFlagCaption(settings.SshPassphrase());
+        editor.Glyph().SetCurrent(settings.Name());
+        editor.Emblem().SetCurrent(settings.Port());
+        editor.Mark().SetCurrent(settings.IsEnabled());
+        editor.Stamp().SetCurrent(settings.ReplicaSetName());
+        editor.Seal().SetCurrent(settings.SshPort());
+        editor.Sticker().SetCurrent(settings.SshUser());
+        editor.Caption(settings.SshHost());
+        editor.Gutter().SetCurrent(settings.UseSsh());
+        editor.Outline().SetCurrent(settings.SshKeyPath());
+        editor.Signature(settings.SshPassphrase());
     }
 }

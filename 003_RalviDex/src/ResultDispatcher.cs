@@ -16,8 +16,8 @@ internal class ResultDispatcher : IDocumentReader
 	/// <summary>
 	/// The sink is resolved on each call.
 	/// </summary>
-	public void ReadDocument(ConnectionProfile profile)
+	public void ReadDocument(ServerProperties profile)
 	{
-		this.diContainer.imethod_4<IResultSink>().imethod_0().imethod_10(profile);
+		this.diContainer.imethod_4<ICollectionAddPresenter>().Subject().Attach(profile);
 	}
 }
