@@ -359,7 +359,7 @@ internal sealed class QueryTextBuilder
     internal static BsonDocument ToDocument (QueryState estado)
     {
         BsonDocument documento = new BsonDocument();
-        foreach (BsonFieldView campo in estado.GetFields())
+        foreach (BsonFieldView campo in estado.GetKeys())
             documento.Add(campo.GetName(), campo.GetValue());
         return documento;
     }
@@ -371,39 +371,39 @@ internal sealed class QueryTextBuilder
     private static BsonDocument CrearOpciones (QueryState estado, ProductVersion version)
     {
         BsonDocument opciones = new BsonDocument();
-        if (estado.GetTextOption() != string.Empty)
-            opciones.Add(StringLookup.GetString(-1399710458), estado.GetTextOption());
-        if (estado.GetFlagOne())
+        if (estado.GetName() != string.Empty)
+            opciones.Add(StringLookup.GetString(-1399710458), estado.GetName());
+        if (estado.GetSparse())
             opciones.Add(StringLookup.GetString(-1399448232), true);
-        if (estado.GetFlagTwo())
+        if (estado.GetUnique())
         {
             opciones.Add(StringLookup.GetString(-1399738266), true);
             // This flag applies only while the second flag is on and the server is older than 3.
-            if (estado.GetFlagThree() && !version.IsAtLeast3())
+            if (estado.GetDropDuplicates() && !version.IsAtLeast3())
                 opciones.Add(StringLookup.GetString(-1399448215), true);
         }
-        if (estado.GetFlagFour())
+        if (estado.GetBackground())
             opciones.Add(StringLookup.GetString(-1399448200), true);
-        if (estado.GetTextSettings().GetFirstText() != string.Empty)
-            opciones.Add(StringLookup.GetString(-1399450995), estado.GetTextSettings().GetFirstText());
-        if (estado.GetTextSettings().GetSecondText() != string.Empty)
-            opciones.Add(StringLookup.GetString(-1399450972), estado.GetTextSettings().GetSecondText());
-        if (estado.GetTextSettings().GetDocument() != null)
-            opciones.Add(StringLookup.GetString(-1399450948), estado.GetTextSettings().GetDocument());
+        if (estado.GetTextOptions().GetDefaultLanguage() != string.Empty)
+            opciones.Add(StringLookup.GetString(-1399450995), estado.GetTextOptions().GetDefaultLanguage());
+        if (estado.GetTextOptions().GetLanguageOverride() != string.Empty)
+            opciones.Add(StringLookup.GetString(-1399450972), estado.GetTextOptions().GetLanguageOverride());
+        if (estado.GetTextOptions().GetWeights() != null)
+            opciones.Add(StringLookup.GetString(-1399450948), estado.GetTextOptions().GetWeights());
         // The legacy option is sent only to servers below 5.
-        if (version.IsBelow5() && estado.GetLegacyOption().HasValue())
-            opciones.Add(StringLookup.GetString(-1399450942), estado.GetLegacyOption().GetValue());
-        if (estado.GetLimits().HasFirst())
-            opciones.Add(StringLookup.GetString(-1399450925), estado.GetLimits().GetFirst());
-        if (estado.GetLimits().HasSecond())
-            opciones.Add(StringLookup.GetString(-1399450906), estado.GetLimits().GetSecond());
-        if (estado.GetLimits().HasThird())
-            opciones.Add(StringLookup.GetString(-1399450904), estado.GetLimits().GetThird());
+        if (version.IsBelow5() && estado.GetBucketSize().HasValue())
+            opciones.Add(StringLookup.GetString(-1399450942), estado.GetBucketSize().GetValue());
+        if (estado.GetGeoOptions().HasBits())
+            opciones.Add(StringLookup.GetString(-1399450925), estado.GetGeoOptions().GetBits());
+        if (estado.GetGeoOptions().HasMin())
+            opciones.Add(StringLookup.GetString(-1399450906), estado.GetGeoOptions().GetMin());
+        if (estado.GetGeoOptions().HasMax())
+            opciones.Add(StringLookup.GetString(-1399450904), estado.GetGeoOptions().GetMax());
         // The extra document needs a server of 3.2 or later and at least one element.
-        if (version.IsAtLeast3_2() && estado.GetExtraDocument().ElementCount != 0)
-            opciones.Add(StringLookup.GetString(-1399450894), estado.GetExtraDocument());
-        if (estado.HasNumericOption())
-            opciones.Add(StringLookup.GetString(-1399451120), estado.GetNumericOption());
+        if (version.IsAtLeast3_2() && estado.GetExtraOptions().ElementCount != 0)
+            opciones.Add(StringLookup.GetString(-1399450894), estado.GetExtraOptions());
+        if (estado.GetExpireEnabled())
+            opciones.Add(StringLookup.GetString(-1399451120), estado.GetExpireAfterSeconds());
         return opciones;
     }
 }

@@ -1,57 +1,57 @@
 /// <summary>
-/// Tracks minimum, maximum and last value, using double.MinValue as the marker for "not set".
+/// Bits, minimum and maximum of a geo index, using double.MinValue as the marker for "not set".
 /// </summary>
 internal sealed class ExtremaTracker
 {
-    private double minValue;
-    private double maxValue;
-    private double lastValue;
+    private double bits;
+    private double min;
+    private double max;
 
     internal ExtremaTracker()
     {
         // The maximum starts at double.MinValue as well, meaning unset rather than a real lower
         // bound.
-        this.SetMinValue(double.MinValue);
-        this.SetMaxValue(double.MinValue);
-        this.SetLastValue(double.MinValue);
+        this.SetBits(double.MinValue);
+        this.SetMin(double.MinValue);
+        this.SetMax(double.MinValue);
     }
 
-    internal double GetMinValue() => this.minValue;
+    internal double GetBits() => this.bits;
 
-    internal void SetMinValue(double value) => this.minValue = value;
+    internal void SetBits(double value) => this.bits = value;
 
-    internal double GetMaxValue() => this.maxValue;
+    internal double GetMin() => this.min;
 
-    internal void SetMaxValue(double value) => this.maxValue = value;
+    internal void SetMin(double value) => this.min = value;
 
-    internal double GetLastValue() => this.lastValue;
+    internal double GetMax() => this.max;
 
-    internal void SetLastValue(double value) => this.lastValue = value;
+    internal void SetMax(double value) => this.max = value;
 
-    internal bool HasMinValue() => !DoubleComparer.IsNearlyMinValue(this.GetMinValue());
+    internal bool HasBits() => !DoubleComparer.IsNearMinValue(this.GetBits());
 
     /// <summary>
     /// Passing true does nothing; a value becomes present only by setting a real number.
     /// </summary>
-    internal void SetHasMinValue(bool value)
+    internal void SetHasBits(bool value)
     {
         if (!value)
-            this.SetMinValue(double.MinValue);
+            this.SetBits(double.MinValue);
     }
 
-    internal bool HasMaxValue() => !DoubleComparer.IsNearlyMinValue(this.GetMaxValue());
+    internal bool HasMin() => !DoubleComparer.IsNearMinValue(this.GetMin());
 
-    internal void SetHasMaxValue(bool value)
+    internal void SetHasMin(bool value)
     {
         if (!value)
-            this.SetMaxValue(double.MinValue);
+            this.SetMin(double.MinValue);
     }
 
-    internal bool HasLastValue() => !DoubleComparer.IsNearlyMinValue(this.GetLastValue());
+    internal bool HasMax() => !DoubleComparer.IsNearMinValue(this.GetMax());
 
-    internal void SetHasLastValue(bool value)
+    internal void SetHasMax(bool value)
     {
         if (!value)
-            this.SetLastValue(double.MinValue);
+            this.SetMax(double.MinValue);
     }
 }

@@ -66,72 +66,72 @@ internal sealed class IndexCreator : IndexWriterBase
     {
         var options = new CreateIndexOptions<BsonDocument>();
 
-        if (model.Name() != String.Empty)
+        if (model.GetName() != String.Empty)
         {
-            options.Name = model.Name();
+            options.Name = model.GetName();
         }
 
-        if (model.BackgroundBuild())
+        if (model.GetBackground())
         {
             options.Background = true;
         }
 
-        if (model.IsUnique())
+        if (model.GetUnique())
         {
             options.Unique = true;
         }
 
-        if (model.IsSparse())
+        if (model.GetSparse())
         {
             options.Sparse = true;
         }
 
-        if (model.Text().Language() != String.Empty)
+        if (model.GetTextOptions().GetDefaultLanguage() != String.Empty)
         {
-            options.DefaultLanguage = model.Text().Language();
+            options.DefaultLanguage = model.GetTextOptions().GetDefaultLanguage();
         }
 
-        if (model.Text().LanguageOverride() != String.Empty)
+        if (model.GetTextOptions().GetLanguageOverride() != String.Empty)
         {
-            options.LanguageOverride = model.Text().LanguageOverride();
+            options.LanguageOverride = model.GetTextOptions().GetLanguageOverride();
         }
 
-        if (model.Text().Weight() != null)
+        if (model.GetTextOptions().GetWeights() != null)
         {
-            options.Weights = model.Text().Weight();
+            options.Weights = model.GetTextOptions().GetWeights();
         }
 
         // Bucket size is sent only to servers below 5, and the partial filter only to servers at
         // 3.2 or later; otherwise these settings are silently dropped.
-        if (version.IsBelow5() && model.Geospatial().HasValue())
+        if (version.IsBelow5() && model.GetBucketSize().HasValue())
         {
-            options.BucketSize = model.Geospatial().Value();
+            options.BucketSize = model.GetBucketSize().GetValue();
         }
 
-        if (model.Hashed().HasBits())
+        if (model.GetGeoOptions().HasBits())
         {
-            options.Bits = (int)model.Hashed().Bits();
+            options.Bits = (int)model.GetGeoOptions().GetBits();
         }
 
-        if (model.Hashed().HasMinimumValue())
+        if (model.GetGeoOptions().HasMin())
         {
-            options.Min = model.Hashed().Minimum();
+            options.Min = model.GetGeoOptions().GetMin();
         }
 
-        if (model.Hashed().HasMaximumValue())
+        if (model.GetGeoOptions().HasMax())
         {
-            options.Max = model.Hashed().Maximum();
+            options.Max = model.GetGeoOptions().GetMax();
         }
 
-        if (version.IsAtLeast3_2() && model.Partial().ElementCount > 0)
+        if (version.IsAtLeast3_2() && model.GetExtraOptions().ElementCount > 0)
         {
-            options.PartialFilterExpression = new BsonDocumentFilterDefinition<BsonDocument>(model.Partial());
+            options.PartialFilterExpression = new BsonDocumentFilterDefinition<BsonDocument>(model.GetExtraOptions());
         }
 
         // Expire is in seconds, so 3600 gives an expiry of one hour.
-        if (model.IsExpire())
+        if (model.GetExpireEnabled())
         {
-            options.ExpireAfter = TimeSpan.FromSeconds(model.Expire());
+            options.ExpireAfter = TimeSpan.FromSeconds(model.GetExpireAfterSeconds());
         }
 
         return options;

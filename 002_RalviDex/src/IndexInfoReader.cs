@@ -74,7 +74,7 @@ internal sealed class IndexInfoReader : IRecordProvider
     {
         MongoDB.Driver.IMongoCollection<MongoDB.Bson.BsonDocument> collection = this.store.GetCollection(StringLookup.GetString(-1399450722));
         QueryState index;
-        MongoDB.Bson.BsonValue bits, textVersion, sphereVersion, bucketSize, min, max;
+        MongoDB.Bson.BsonValue sphereVersion, textVersion, bucketSize, bits, min, max;
         // Matches index entries whose namespace field equals the entry tooltip, a separator, then
         // the editor tooltip.
         MongoDB.Driver.FilterDefinition<MongoDB.Bson.BsonDocument> filter = MongoDB.Driver.Builders<MongoDB.Bson.BsonDocument>.Filter.Eq<string>((MongoDB.Driver.FieldDefinition<MongoDB.Bson.BsonDocument, string>)StringLookup.GetString(-1399720842), editor.GetEntry().GetTooltip() + StringLookup.GetString(-1399670158) + editor.GetTooltip());
@@ -84,8 +84,8 @@ internal sealed class IndexInfoReader : IRecordProvider
             index.SetName(document[StringLookup.GetString(-1399710458)].AsString);
             index.SetVersion(document[StringLookup.GetString(-1399450709)].AsInt32);
             index.SetUnique(document.Contains(StringLookup.GetString(-1399738266)) && document[StringLookup.GetString(-1399738266)].AsBoolean);
-            index.SetSparse(document.Contains(StringLookup.GetString(-1399448215)) && document[StringLookup.GetString(-1399448215)].AsBoolean);
-            index.SetDropDuplicates(document.Contains(StringLookup.GetString(-1399448232)) && document[StringLookup.GetString(-1399448232)].AsBoolean);
+            index.SetDropDuplicates(document.Contains(StringLookup.GetString(-1399448215)) && document[StringLookup.GetString(-1399448215)].AsBoolean);
+            index.SetSparse(document.Contains(StringLookup.GetString(-1399448232)) && document[StringLookup.GetString(-1399448232)].AsBoolean);
             index.SetBackground(document.Contains(StringLookup.GetString(-1399448200)) && document[StringLookup.GetString(-1399448200)].AsBoolean);
             if (document.TryGetValue(StringLookup.GetString(-1399450701), out textVersion))
             {
@@ -102,17 +102,17 @@ internal sealed class IndexInfoReader : IRecordProvider
             MongoDB.Bson.BsonValue weights;
             if (document.TryGetValue(StringLookup.GetString(-1399450948), out weights) && weights.IsBsonDocument)
                 index.GetTextOptions().SetWeights(weights.AsBsonDocument);
-            // The sphere version is read only when the server reports support for it.
-            if (this.store.GetServer().SupportsSphereVersion() && document.TryGetValue(StringLookup.GetString(-1399450942), out sphereVersion))
-            {
-                if (sphereVersion.IsDouble || sphereVersion.IsNumeric)
-                    index.GetSphereOptions().SetIndexVersion(sphereVersion.ToDouble());
-            }
-
-            if (document.TryGetValue(StringLookup.GetString(-1399450925), out bucketSize))
+            // The bucket size is read only when the server reports support for it.
+            if (this.store.GetServer().SupportsSphereVersion() && document.TryGetValue(StringLookup.GetString(-1399450942), out bucketSize))
             {
                 if (bucketSize.IsDouble || bucketSize.IsNumeric)
-                    index.GetGeoOptions().SetBucketSize(bucketSize.ToDouble());
+                    index.GetBucketSize().SetValue(bucketSize.ToDouble());
+            }
+
+            if (document.TryGetValue(StringLookup.GetString(-1399450925), out bits))
+            {
+                if (bits.IsDouble || bits.IsNumeric)
+                    index.GetGeoOptions().SetBits(bits.ToDouble());
             }
 
             if (document.TryGetValue(StringLookup.GetString(-1399450906), out min))
@@ -128,16 +128,16 @@ internal sealed class IndexInfoReader : IRecordProvider
             }
 
             // Numeric values of any BSON numeric type are truncated to Int32 by ToInt32.
-            if (document.TryGetValue(StringLookup.GetString(-1399450678), out bits))
+            if (document.TryGetValue(StringLookup.GetString(-1399450678), out sphereVersion))
             {
-                if (bits.IsInt32 || bits.IsInt64 || bits.IsDouble || bits.IsNumeric)
-                    index.GetPrecisionOptions().SetBits(bits.ToInt32());
+                if (sphereVersion.IsInt32 || sphereVersion.IsInt64 || sphereVersion.IsDouble || sphereVersion.IsNumeric)
+                    index.GetSphereOptions().SetIndexVersion(sphereVersion.ToInt32());
             }
 
             MongoDB.Bson.BsonValue expiration;
             if (document.TryGetValue(StringLookup.GetString(-1399451120), out expiration))
             {
-                index.SetHasExpiration(true);
+                index.SetExpireEnabled(true);
                 index.SetExpireAfterSeconds(BsonConverter.ToInt32(expiration));
             }
 
@@ -227,17 +227,17 @@ internal sealed class IndexInfoReader : IRecordProvider
     {
         ReadFlags(document, index);
         ReadTextOptions(document, index);
-        ReadSphereOptions(document, index);
+        ReadBucketSize(document, index);
         ReadGeoOptions(document, index);
         this.ReadPartialFilter(document, index);
         this.ReadExpiration(document, index);
     }
 
-    private static void ReadSphereOptions(MongoDB.Bson.BsonDocument document, QueryState index)
+    private static void ReadBucketSize(MongoDB.Bson.BsonDocument document, QueryState index)
     {
-        MongoDB.Bson.BsonValue sphereVersion;
-        if (document.TryGetValue(StringLookup.GetString(-1399450942), out sphereVersion))
-            index.GetSphereOptions().SetIndexVersion(BsonConverter.ToDouble(sphereVersion));
+        MongoDB.Bson.BsonValue bucketSize;
+        if (document.TryGetValue(StringLookup.GetString(-1399450942), out bucketSize))
+            index.GetBucketSize().SetValue(BsonConverter.ToDouble(bucketSize));
     }
 
     private static void ReadGeoOptions(MongoDB.Bson.BsonDocument document, QueryState index)
@@ -248,9 +248,9 @@ internal sealed class IndexInfoReader : IRecordProvider
         MongoDB.Bson.BsonValue max;
         if (document.TryGetValue(StringLookup.GetString(-1399450904), out max))
             index.GetGeoOptions().SetMax(BsonConverter.ToDouble(max));
-        MongoDB.Bson.BsonValue bucketSize;
-        if (document.TryGetValue(StringLookup.GetString(-1399450925), out bucketSize))
-            index.GetGeoOptions().SetBucketSize(BsonConverter.ToDouble(bucketSize));
+        MongoDB.Bson.BsonValue bits;
+        if (document.TryGetValue(StringLookup.GetString(-1399450925), out bits))
+            index.GetGeoOptions().SetBits(BsonConverter.ToDouble(bits));
     }
 
     /// <summary>
@@ -264,7 +264,7 @@ internal sealed class IndexInfoReader : IRecordProvider
         if (!document.TryGetValue(StringLookup.GetString(-1399450894), out filter))
             return;
         if (filter.IsBsonDocument)
-            index.SetPartialFilter(filter.AsBsonDocument);
+            index.SetExtraOptions(filter.AsBsonDocument);
     }
 
     /// <summary>
@@ -275,11 +275,11 @@ internal sealed class IndexInfoReader : IRecordProvider
         MongoDB.Bson.BsonValue expiration;
         if (!document.TryGetValue(StringLookup.GetString(-1399451120), out expiration))
         {
-            index.SetHasExpiration(false);
+            index.SetExpireEnabled(false);
             return;
         }
 
-        index.SetHasExpiration(true);
+        index.SetExpireEnabled(true);
         index.SetExpireAfterSeconds(BsonConverter.ToInt32(expiration));
     }
 

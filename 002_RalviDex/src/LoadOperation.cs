@@ -188,7 +188,7 @@ internal sealed class LoadOperation
             return false;
         }
 
-        return name.AsString == query.hgi();
+        return name.AsString == query.GetName();
     }
 
 
@@ -212,7 +212,7 @@ internal sealed class LoadOperation
             return false;
         }
 
-        return name.AsString == query.hgi();
+        return name.AsString == query.GetName();
     }
 
 
@@ -242,7 +242,7 @@ internal sealed class LoadOperation
             return false;
         }
 
-        return name.AsString == query.hgi();
+        return name.AsString == query.GetName();
     }
 
 

@@ -1,5 +1,5 @@
 /// <summary>
-/// Mutable priority that starts at 1.
+/// Index version of a 2dsphere index; starts at 1.
 /// </summary>
 internal sealed class PriorityHolder
 {
@@ -7,15 +7,15 @@ internal sealed class PriorityHolder
 
     internal PriorityHolder()
     {
-        SetPriority(1);
+        SetIndexVersion(1);
     }
 
-    internal int GetPriority()
+    internal int GetIndexVersion()
     {
         return priority;
     }
 
-    internal void SetPriority(int value)
+    internal void SetIndexVersion(int value)
     {
         priority = value;
     }

@@ -2,65 +2,100 @@ using System.Collections.Generic;
 using MongoDB.Bson;
 
 /// <summary>
-/// Holds the state of a query page.
+/// Holds one index definition.
 /// </summary>
 internal sealed class QueryState
 {
+	private string name;
+	private bool background;
+	private bool unique;
+	private bool sparse;
+	private int version;
+	private bool dropDuplicates;
+	private bool expireEnabled;
+	private int expireAfterSeconds;
+	private IndexKind indexKind;
+	private IList<BsonFieldView> keys;
+	private CursorState textOptions;
+	private TimeoutSetting bucketSize;
+	private ExtremaTracker geoOptions;
+	private PriorityHolder sphereOptions;
+	private BsonDocument extraOptions;
+
 	/// <summary>
 	/// Every collection and helper object is created here, so none of them is null after
-	/// construction; Skip and the flag properties keep their default values.
+	/// construction; the version and the flags keep their default values.
 	/// </summary>
 	internal QueryState()
 	{
-		QueryText = string.Empty;
-		Fields = new List<BsonFieldView>();
-		IndexKind = default;
-		Cursor = new CursorState();
-		Timeout = new TimeoutSetting();
-		Extrema = new ExtremaTracker();
-		Priority = new PriorityHolder();
-		ResultDocument = new BsonDocument();
-		IsPaged = false;
-		Limit = 0;
+		name = string.Empty;
+		keys = new List<BsonFieldView>();
+		indexKind = default;
+		textOptions = new CursorState();
+		bucketSize = new TimeoutSetting();
+		geoOptions = new ExtremaTracker();
+		sphereOptions = new PriorityHolder();
+		extraOptions = new BsonDocument();
+		expireEnabled = false;
+		expireAfterSeconds = 0;
 	}
 
-	internal string QueryText { get; set; }
+	internal string GetName() => name;
 
-	internal bool IsExecuting { get; set; }
+	internal void SetName(string value) => name = value;
 
-	internal bool IsModified { get; set; }
+	internal bool GetBackground() => background;
 
-	internal bool IsBusy { get; set; }
+	internal void SetBackground(bool value) => background = value;
 
-	internal int Skip { get; set; }
+	internal bool GetUnique() => unique;
 
-	internal bool IsLimited { get; set; }
+	internal void SetUnique(bool value) => unique = value;
 
-	internal bool IsPaged { get; set; }
+	internal bool GetSparse() => sparse;
 
-	internal int Limit { get; set; }
+	internal void SetSparse(bool value) => sparse = value;
+
+	internal int GetVersion() => version;
+
+	internal void SetVersion(int value) => version = value;
+
+	internal bool GetDropDuplicates() => dropDuplicates;
+
+	internal void SetDropDuplicates(bool value) => dropDuplicates = value;
+
+	internal bool GetExpireEnabled() => expireEnabled;
+
+	internal void SetExpireEnabled(bool value) => expireEnabled = value;
+
+	internal int GetExpireAfterSeconds() => expireAfterSeconds;
+
+	internal void SetExpireAfterSeconds(int value) => expireAfterSeconds = value;
 
 	/// <summary>
-	/// This compares the query text exactly with a fixed string, so any change in whitespace or
+	/// This compares the name exactly with a fixed string, so any change in whitespace or
 	/// case makes it false.
 	/// </summary>
-	internal bool IsPresetQuery => QueryText == StringLookup.GetString(-1399454916);
+	internal bool IsDefaultIndex() => name == StringLookup.GetString(-1399454916);
 
-	internal IndexKind IndexKind { get; set; }
+	internal IndexKind GetIndexKind() => indexKind;
+
+	internal void SetKind(IndexKind value) => indexKind = value;
 
 	/// <summary>
-	/// Fields, Cursor, Timeout, Extrema and Priority have private setters, so callers can change
-	/// their contents but cannot replace them.
+	/// The keys and the option objects cannot be replaced; callers change their contents.
 	/// </summary>
-	internal IList<BsonFieldView> Fields { get; private set; }
+	internal IList<BsonFieldView> GetKeys() => keys;
 
-	internal CursorState Cursor { get; private set; }
+	internal CursorState GetTextOptions() => textOptions;
 
-	internal TimeoutSetting Timeout { get; private set; }
+	internal TimeoutSetting GetBucketSize() => bucketSize;
 
-	internal ExtremaTracker Extrema { get; private set; }
+	internal ExtremaTracker GetGeoOptions() => geoOptions;
 
-	internal PriorityHolder Priority { get; private set; }
+	internal PriorityHolder GetSphereOptions() => sphereOptions;
 
-	internal BsonDocument ResultDocument { get; set; }
+	internal BsonDocument GetExtraOptions() => extraOptions;
+
+	internal void SetExtraOptions(BsonDocument value) => extraOptions = value;
 }

@@ -711,15 +711,15 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
         TableEditorIndex index = new TableEditorIndex(creating)
         {
             Name = options.GetName(),
-            Sparse = options.IsSparse(),
-            Unique = options.IsUnique(),
+            Sparse = options.GetSparse(),
+            Unique = options.GetUnique(),
             Version = options.GetVersion(),
             Keys = string.Empty,
             IndexType = options.GetIndexKind() != default ? DisplayNames.GetDisplayName(options.GetIndexKind()) : string.Empty,
             TextOptions = { DefaultLanguage = options.GetTextOptions().GetDefaultLanguage(), LanguageOverride = options.GetTextOptions().GetLanguageOverride() },
-            GeoHaystackOptions = { BucketSize = options.GetHaystackOptions().GetBucketSize() },
-            TwoDIndexOptions = { Bits = options.GetTwoDOptions().GetBits(), Min = options.GetTwoDOptions().GetMin(), Max = options.GetTwoDOptions().GetMax() },
-            IsTTL = options.IsTtl(),
+            GeoHaystackOptions = { BucketSize = options.GetBucketSize().GetValue() },
+            TwoDIndexOptions = { Bits = options.GetGeoOptions().GetBits(), Min = options.GetGeoOptions().GetMin(), Max = options.GetGeoOptions().GetMax() },
+            IsTTL = options.GetExpireEnabled(),
             ExpireAfterSeconds = options.GetExpireAfterSeconds()
         };
         foreach (BsonFieldView key in options.GetKeys())
@@ -1419,7 +1419,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
     {
         // Creation runs in the foreground only when the options do not ask for background and the
         // cluster does not require background indexing.
-        return !options.IsBackground() && !account.GetClusterSettings().GetCapabilities().RequiresBackgroundIndexing();
+        return !options.GetBackground() && !account.GetClusterSettings().GetCapabilities().RequiresBackgroundIndexing();
     }
 
     public IndexCallback GetHandlerCallback { get; set; }

@@ -10,29 +10,29 @@ internal sealed class TimeoutSetting
     /// <summary>
     ///     Inicializes a new instance of the <see cref="TimeoutSetting" /> class.
     /// </summary>
-    internal TimeoutSetting() => SetTimeout( -1 );
+    internal TimeoutSetting() => SetValue( -1 );
 
     #endregion Construtores
 
     #region Métodos
 
-    internal double GetTimeout() => _timeoutValue;
+    internal double GetValue() => _timeoutValue;
 
-    internal void SetTimeout( double value ) => _timeoutValue = value;
+    internal void SetValue( double value ) => _timeoutValue = value;
 
     /// <summary>
     /// Any value above -1 counts as a timeout, including 0.
     /// </summary>
-    internal bool HasTimeout() => this.GetTimeout() > -1;
+    internal bool HasValue() => this.GetValue() > -1;
 
     /// <summary>
     /// Passing true doesn't restore a value; the timeout must be set again.
     /// </summary>
-    internal void SetEnabled( bool value )
+    internal void SetHasValue( bool value )
     {
         if( value == false )
         {
-            this.SetTimeout( -1 );
+            this.SetValue( -1 );
         }
     }
 

@@ -161,7 +161,7 @@ override string GetTooltip()
 
 {
 return
-GetSource().GetTitle();}
+GetSource().GetName();}
 [System.Runtime.CompilerServices.SpecialName]public
 override System.Drawing.Image GetImage()
 

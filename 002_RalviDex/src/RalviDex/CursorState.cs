@@ -35,20 +35,20 @@ internal sealed class CursorState
     {
         // A new cursor starts with a batch size of 1 and empty id and token. The filter stays null
         // until it is set.
-        SetBatchSize(1);
-        SetCursorId(string.Empty);
-        SetContinuationToken(string.Empty);
+        SetTextIndexVersion(1);
+        SetDefaultLanguage(string.Empty);
+        SetLanguageOverride(string.Empty);
     }
 
     /// <summary>
     /// [讀取/設定] 批次大小
     /// </summary>
-    internal int GetBatchSize()
+    internal int GetTextIndexVersion()
     {
         return batchSize;
     }
 
-    internal void SetBatchSize(int value)
+    internal void SetTextIndexVersion(int value)
     {
         batchSize = value;
     }
@@ -56,12 +56,12 @@ internal sealed class CursorState
     /// <summary>
     /// [讀取/設定] 游標識別碼
     /// </summary>
-    internal string GetCursorId()
+    internal string GetDefaultLanguage()
     {
         return cursorId;
     }
 
-    internal void SetCursorId(string value)
+    internal void SetDefaultLanguage(string value)
     {
         cursorId = value;
     }
@@ -69,12 +69,12 @@ internal sealed class CursorState
     /// <summary>
     /// [讀取/設定] 接續權杖
     /// </summary>
-    internal string GetContinuationToken()
+    internal string GetLanguageOverride()
     {
         return continuationToken;
     }
 
-    internal void SetContinuationToken(string value)
+    internal void SetLanguageOverride(string value)
     {
         continuationToken = value;
     }
@@ -82,12 +82,12 @@ internal sealed class CursorState
     /// <summary>
     /// [讀取/設定] 篩選文件
     /// </summary>
-    internal BsonDocument GetFilter()
+    internal BsonDocument GetWeights()
     {
         return filter;
     }
 
-    internal void SetFilter(BsonDocument value)
+    internal void SetWeights(BsonDocument value)
     {
         filter = value;
     }
