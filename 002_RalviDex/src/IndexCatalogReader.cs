@@ -27,7 +27,7 @@ internal sealed class IndexCatalogReader : IEntryCollection
         return GetAll(string.Empty);
     }
 
-    public DocumentBase GetByName(string name)
+    public DocumentBase Find(string name)
     {
         // Only the first result is used when a name matches several entries.
         List<DocumentBase> possibilities = GetAll(name);

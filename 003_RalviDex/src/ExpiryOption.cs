@@ -1,5 +1,5 @@
 /// <summary>
-/// Expiry is "unset" when the value is -1 or below; any value above -1, including 0, counts as set.
+/// Bucket size of a geoHaystack index; "unset" when the value is -1 or below; any value above -1, including 0, counts as set.
 /// </summary>
 internal class ExpiryOption
 {
@@ -7,32 +7,32 @@ internal class ExpiryOption
 
     internal ExpiryOption()
     {
-        this.SetValue(-1.0);
+        this.SetBucketSize(-1.0);
     }
 
-    internal double Value()
+    internal double BucketSize()
     {
         return this.value;
     }
 
-    internal void SetValue(double newValue)
+    internal void SetBucketSize(double newValue)
     {
         this.value = newValue;
     }
 
-    internal bool HasValue()
+    internal bool HasBucketSize()
     {
-        return (this.Value() > -1.0);
+        return (this.BucketSize() > -1.0);
     }
 
     /// <summary>
     /// Enabling does not restore a value; the caller must set one after enabling.
     /// </summary>
-    internal void SetEnabled(bool enabled)
+    internal void SetHasBucketSize(bool enabled)
     {
         if (!enabled)
         {
-            this.SetValue(-1.0);
+            this.SetBucketSize(-1.0);
         }
     }
 }

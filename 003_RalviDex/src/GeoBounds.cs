@@ -7,15 +7,27 @@ using System.Runtime.CompilerServices;
 /// </summary>
 internal class GeoBounds
 {
+    private double bits;
     private double min;
     private double max;
-    private double precision;
 
     internal GeoBounds()
     {
+        this.SetBits(double.MinValue);
         this.SetMin(double.MinValue);
         this.SetMax(double.MinValue);
-        this.SetPrecision(double.MinValue);
+    }
+
+    [SpecialName]
+    internal double Bits()
+    {
+        return this.bits;
+    }
+
+    [SpecialName]
+    internal void SetBits(double value)
+    {
+        this.bits = value;
     }
 
     [SpecialName]
@@ -42,31 +54,34 @@ internal class GeoBounds
         this.max = value;
     }
 
-    [SpecialName]
-    internal double Precision()
-    {
-        return this.precision;
-    }
-
-    [SpecialName]
-    internal void SetPrecision(double value)
-    {
-        this.precision = value;
-    }
-
     /// <summary>
     /// Set means the stored value is not the double.MinValue marker, compared through
     /// FloatComparer.
     /// </summary>
+    [SpecialName]
+    internal bool HasBits()
+    {
+        return !FloatComparer.IsMinValue(this.Bits());
+    }
+
+    /// <summary>
+    /// Passing true leaves the current value untouched; only false clears it back to the marker.
+    /// </summary>
+    [SpecialName]
+    internal void SetBitsEnabled(bool enabled)
+    {
+        if (!enabled)
+        {
+            this.SetBits(double.MinValue);
+        }
+    }
+
     [SpecialName]
     internal bool HasMin()
     {
         return !FloatComparer.IsMinValue(this.Min());
     }
 
-    /// <summary>
-    /// Passing true leaves the current value untouched; only false clears it back to the marker.
-    /// </summary>
     [SpecialName]
     internal void SetMinEnabled(bool enabled)
     {
@@ -88,21 +103,6 @@ internal class GeoBounds
         if (!enabled)
         {
             this.SetMax(double.MinValue);
-        }
-    }
-
-    [SpecialName]
-    internal bool HasPrecision()
-    {
-        return !FloatComparer.IsMinValue(this.Precision());
-    }
-
-    [SpecialName]
-    internal void SetPrecisionEnabled(bool enabled)
-    {
-        if (!enabled)
-        {
-            this.SetPrecision(double.MinValue);
         }
     }
 }

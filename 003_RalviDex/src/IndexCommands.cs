@@ -19,9 +19,9 @@ class IndexCommands : IStringWriter
     }
     public void CreateIndex2(string collectionName, IndexModel index)
     {
-        MongoDB.Driver.IndexKeysDocument indexKeysDocument = IndexConverter.ToKeys(index);
+        MongoDB.Driver.IndexKeysDocument indexKeysDocument = IndexConverter.BuildKeys(index);
         // The server version decides which index options are written.
-        MongoDB.Driver.IndexOptionsDocument indexOptionsDocument = IndexConverter.ToOptions(index, databaseEngine.Version);
+        MongoDB.Driver.IndexOptionsDocument indexOptionsDocument = IndexConverter.BuildOptions(index, databaseEngine.Version);
         databaseEngine.GetCollection(collectionName).CreateIndex(indexKeysDocument, indexOptionsDocument);
     }
     public void DropIndex(IMongoStore collection, string indexName)

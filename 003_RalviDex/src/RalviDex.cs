@@ -271,7 +271,7 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 		{
 			IndexConverter indexConverter = new IndexConverter();
 			IndexModel index = this.BuildIndex();
-			this.showCommandAction.Show(indexConverter.BuildCommand(index, this.table.Name, this.table.GetDatabase.Connection.ServerInfo));
+			this.showCommandAction.Show(indexConverter.Build(index, this.table.Name, this.table.GetDatabase.Connection.ServerInfo));
 		}
 		catch (Exception ex)
 		{
@@ -306,15 +306,15 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 		this.GetFirstLink().SetCurrent(index.Background());
 		this.GetSecondLink().SetCurrent(index.Unique());
 		this.GetFourthLink().SetCurrent(index.Enabled());
-		this.GetThirdValue().SetCurrent(index.TextOptions().GetLanguageOverride());
-		this.GetSecondValue().SetCurrent(index.TextOptions().GetLanguage());
-		this.GetFourthValue().SetCurrent((index.TextOptions().GetWeights() != null) ? this.converter.ToJson(index.TextOptions().GetWeights()) : string.Empty);
+		this.GetThirdValue().SetCurrent(index.TextOptions().LanguageOverride());
+		this.GetSecondValue().SetCurrent(index.TextOptions().DefaultLanguage());
+		this.GetFourthValue().SetCurrent((index.TextOptions().Weights() != null) ? this.converter.ToJson(index.TextOptions().Weights()) : string.Empty);
 		// Optional numbers are shown as empty text when unset; BuildIndex maps empty text back to
 		// "not set".
-		this.GetFifthValue().SetCurrent(index.ExpireAfter().HasBucketSize() ? BsonConverter.FormatNumber(index.ExpireAfter().GetBucketSize()) : string.Empty);
-		this.GetSixthValue().SetCurrent(index.GeoOptions().HasBits() ? BsonConverter.FormatNumber(index.GeoOptions().GetBits()) : string.Empty);
-		this.GetSeventhValue().SetCurrent(index.GeoOptions().HasMin() ? BsonConverter.FormatNumber(index.GeoOptions().GetMin()) : string.Empty);
-		this.GetEighthValue().SetCurrent(index.GeoOptions().HasMax() ? BsonConverter.FormatNumber(index.GeoOptions().GetMax()) : string.Empty);
+		this.GetFifthValue().SetCurrent(index.ExpireAfter().HasBucketSize() ? BsonConverter.FormatDouble(index.ExpireAfter().BucketSize()) : string.Empty);
+		this.GetSixthValue().SetCurrent(index.GeoOptions().HasBits() ? BsonConverter.FormatDouble(index.GeoOptions().Bits()) : string.Empty);
+		this.GetSeventhValue().SetCurrent(index.GeoOptions().HasMin() ? BsonConverter.FormatDouble(index.GeoOptions().Min()) : string.Empty);
+		this.GetEighthValue().SetCurrent(index.GeoOptions().HasMax() ? BsonConverter.FormatDouble(index.GeoOptions().Max()) : string.Empty);
 		// Keys are rendered as a document with one key per line. Example: two keys give "{\r\n
 		// a,\r\n    b\r\n}".
 		string text = "{";
@@ -345,7 +345,7 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 		index.SetUnique(this.GetSecondLink().Current());
 		index.SetEnabled(this.GetFourthLink().Current());
 		index.TextOptions().SetLanguageOverride(this.GetThirdValue().Current());
-		index.TextOptions().SetLanguage(this.GetSecondValue().Current());
+		index.TextOptions().SetDefaultLanguage(this.GetSecondValue().Current());
 		IndexModel current = index;
 		// Weights are trimmed first, so whitespace-only text means no weights rather than a parse
 		// error.
@@ -361,7 +361,7 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 		}
 		if (this.GetSixthValue().IsEmpty())
 		{
-			index.GeoOptions().SetHasBits(false);
+			index.GeoOptions().SetBitsEnabled(false);
 		}
 		else
 		{
@@ -369,7 +369,7 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 		}
 		if (this.GetSeventhValue().IsEmpty())
 		{
-			index.GeoOptions().SetHasMin(false);
+			index.GeoOptions().SetMinEnabled(false);
 		}
 		else
 		{
@@ -377,7 +377,7 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 		}
 		if (this.GetEighthValue().IsEmpty())
 		{
-			index.GeoOptions().SetHasMax(false);
+			index.GeoOptions().SetMaxEnabled(false);
 		}
 		else
 		{
@@ -441,7 +441,7 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 		double result;
 		try
 		{
-			result = BsonConverter.ParseNumber(text);
+			result = BsonConverter.ParseDouble(text);
 		}
 		catch
 		{
