@@ -19,7 +19,7 @@ internal interface ICollectionStore : ITreeNode, IOwned
 	/// <summary>
 	/// A page is built from an IndexModel, and GetPages returns the pages as IRecordEntry items.
 	/// </summary>
-	IRecordEntry CreatePage(IndexModel2 index);
+	IRecordEntry CreatePage(IndexModel index);
 
 	void RemoveIndex(string name);
 

@@ -6,5 +6,5 @@ using System.Runtime.CompilerServices;
 internal interface IRecordEntry : ITreeNode
 {
 	[SpecialName]
-	IndexModel2 Record();
+	IndexModel Record();
 }

@@ -5,5 +5,5 @@ internal interface IRecordLookup
 	/// <summary>
 	/// Returns the IndexModel records for the given collection store.
 	/// </summary>
-	IEnumerable<IndexModel2> FindRecords(IMongoStore collection);
+	IEnumerable<IndexModel> FindRecords(IMongoStore collection);
 }

@@ -17,11 +17,11 @@ internal class IndexBuildMonitor
 	private Exception error;
 	private readonly IMongoStore collection;
 	private readonly IMongoRepository database;
-	private readonly IndexModel2 indexProperties;
+	private readonly IndexModel indexProperties;
 	private Task buildTask;
 	private Task progressTask;
 
-	internal IndexBuildMonitor(IMongoStore table, IndexModel2 indexProperties)
+	internal IndexBuildMonitor(IMongoStore table, IndexModel indexProperties)
 	{
 		if (table == null)
 		{
@@ -174,7 +174,7 @@ internal class IndexBuildMonitor
 			BsonValue name;
 			if (indexes.AsBsonArray[0].AsBsonDocument.TryGetValue("name", out name) && name.IsString)
 			{
-				return name.AsString == this.indexProperties.GetName();
+				return name.AsString == this.indexProperties.Name();
 			}
 		}
 		return false;
@@ -197,7 +197,7 @@ internal class IndexBuildMonitor
 				BsonValue name;
 				if (insert.AsBsonDocument.TryGetValue("name", out name) && name.IsString)
 				{
-					return name.AsString == this.indexProperties.GetName();
+					return name.AsString == this.indexProperties.Name();
 				}
 			}
 		}
@@ -211,7 +211,7 @@ internal class IndexBuildMonitor
 		return this.buildTask.Wait(timeout);
 	}
 
-	internal IndexModel2 Properties()
+	internal IndexModel Properties()
 	{
 		return this.indexProperties;
 	}

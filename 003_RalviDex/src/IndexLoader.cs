@@ -125,7 +125,7 @@ internal class IndexLoader : IOwnedQuery
         BsonConverter converter = new BsonConverter();
         foreach (BsonElement item in keys)
         {
-            DocumentFieldItem field = new DocumentFieldItem(item);
+            BsonElementEntry field = new BsonElementEntry(item);
             index.Keys().Add(field);
             IndexKind kind = ParseIndexKind(converter.FormatValue(item.Value));
             if (IndexKind.const_0 != kind)

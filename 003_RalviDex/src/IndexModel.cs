@@ -15,7 +15,7 @@ public class IndexModel
     private int limit;
     private bool enabled;
     private IndexKind kind;
-    private IList<DocumentFieldItem> keys;
+    private IList<BsonElementEntry> keys;
     private TextIndexOptions textOptions;
     private ExpiryOption expireAfter;
     private GeoBounds geoOptions;
@@ -28,7 +28,7 @@ public class IndexModel
     internal IndexModel()
     {
         this.SetName(string.Empty);
-        this.SetKeys(new List<DocumentFieldItem>());
+        this.SetKeys(new List<BsonElementEntry>());
         this.SetKind(IndexKind.Ordinary);
         this.SetTextOptions(new TextIndexOptions());
         this.SetExpireAfter(new ExpiryOption());
@@ -131,7 +131,7 @@ public class IndexModel
     }
 
     [SpecialName]
-    internal IList<DocumentFieldItem> Keys()
+    internal IList<BsonElementEntry> Keys()
     {
         return this.keys;
     }
@@ -141,7 +141,7 @@ public class IndexModel
     /// callers, who mutate them directly.
     /// </summary>
     [SpecialName]
-    private void SetKeys(IList<DocumentFieldItem> value)
+    private void SetKeys(IList<BsonElementEntry> value)
     {
         this.keys = value;
     }

@@ -6,11 +6,11 @@ using System.Windows.Forms;
 internal class IndexNode : TreeItem, ITreeNode, IRecordEntry
 {
     #region fields
-    private readonly IndexModel2 _record;
+    private readonly IndexModel _record;
     #endregion
     #region constructors
     private static Bitmap _icon;
-    internal IndexNode(IndexModel2 properties) : base("index")
+    internal IndexNode(IndexModel properties) : base("index")
     {
         if (properties == null)
         {
@@ -26,7 +26,7 @@ internal class IndexNode : TreeItem, ITreeNode, IRecordEntry
     {
         get
         {
-            return  this.Record().GetName();
+            return  this.Record().Name();
         }
     }
 
@@ -60,7 +60,7 @@ internal class IndexNode : TreeItem, ITreeNode, IRecordEntry
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public IndexModel2 Record()
+    public IndexModel Record()
     {
         return this._record;
     }

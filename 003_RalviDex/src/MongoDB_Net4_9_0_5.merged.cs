@@ -163,9 +163,9 @@ internal class IndexLister : IRecordLookup
 		public IndexNameMatcher()
 		{
 		}
-		internal bool Matches(IndexModel2 index)
+		internal bool Matches(IndexModel index)
 		{
-			return index.GetName() == this.Name;
+			return index.Name() == this.Name;
 		}
 	}
 
@@ -184,9 +184,9 @@ internal class IndexLister : IRecordLookup
 	/// Returns whatever the sources yield. An empty list means neither system.indexes nor collstats
 	/// reported an index.
 	/// </summary>
-	public IEnumerable<IndexModel2> FindRecords(IMongoStore collection)
+	public IEnumerable<IndexModel> FindRecords(IMongoStore collection)
 	{
-		List<IndexModel2> list = new List<IndexModel2>();
+		List<IndexModel> list = new List<IndexModel>();
 		this.ReadFromSystemIndexes(collection, list);
 		if (this.database.ServerVersion().method_5())
 		{
@@ -195,67 +195,67 @@ internal class IndexLister : IRecordLookup
 		return list;
 	}
 
-	private void ReadFromSystemIndexes(IMongoStore collection, List<IndexModel2> indexes)
+	private void ReadFromSystemIndexes(IMongoStore collection, List<IndexModel> indexes)
 	{
 		MongoCollection<BsonDocument> mongoCollection = this.database.GetCollection("system.indexes");
 		// The namespace is "<database>.<collection>", e.g. "shop.orders".
 		IMongoQuery query = Query.EQ("ns", collection.GetDatabase.Title + "." + collection.Title);
 		foreach (BsonDocument current in mongoCollection.Find(query))
 		{
-			IndexModel2 index = new IndexModel2();
+			IndexModel index = new IndexModel();
 			// name, v and key are read with the indexer and As* accessors. A document missing one
 			// of them, or holding another BSON type, throws and ends the listing.
 			index.SetName(current["name"].AsString);
-			index.SetOrder(current["v"].AsInt32);
+			index.SetLimit(current["v"].AsInt32);
 			index.SetSparse(current.Contains("unique") && current["unique"].AsBoolean);
 			index.SetUnique(current.Contains("dropDups") && current["dropDups"].AsBoolean);
 			index.SetBackground(current.Contains("background") && current["background"].AsBoolean);
-			index.SetDropDuplicates(current.Contains("sparse") && current["sparse"].AsBoolean);
+			index.SetEnabled(current.Contains("sparse") && current["sparse"].AsBoolean);
 			BsonValue bsonValue;
 			// Int64 and Double versions are accepted and converted with ToInt32.
 			if (current.TryGetValue("textIndexVersion", out bsonValue) && (bsonValue.IsInt32 || bsonValue.IsInt64 || bsonValue.IsDouble))
 			{
-				index.GetOptions().method_1(bsonValue.ToInt32());
+				index.TextOptions().SetVersion(bsonValue.ToInt32());
 			}
 			BsonValue bsonValue2;
 			if (current.TryGetValue("default_language", out bsonValue2) && bsonValue2.IsString)
 			{
-				index.GetOptions().method_5(bsonValue2.AsString);
+				index.TextOptions().SetDefaultLanguage(bsonValue2.AsString);
 			}
 			BsonValue bsonValue3;
 			if (current.TryGetValue("language_override", out bsonValue3) && bsonValue3.IsString)
 			{
-				index.GetOptions().method_3(bsonValue3.AsString);
+				index.TextOptions().SetLanguageOverride(bsonValue3.AsString);
 			}
 			BsonValue bsonValue4;
 			if (current.TryGetValue("weights", out bsonValue4) && bsonValue4.IsBsonDocument)
 			{
-				index.GetOptions().method_7(bsonValue4.AsBsonDocument);
+				index.TextOptions().SetWeights(bsonValue4.AsBsonDocument);
 			}
 			BsonValue bsonValue5;
 			if (current.TryGetValue("bucketSize", out bsonValue5) && (bsonValue5.IsDouble || bsonValue5.IsNumeric))
 			{
-				index.GetExpireAfter().method_1(bsonValue5.ToDouble());
+				index.ExpireAfter().SetBucketSize(bsonValue5.ToDouble());
 			}
 			BsonValue bsonValue6;
 			if (current.TryGetValue("bits", out bsonValue6) && (bsonValue6.IsDouble || bsonValue6.IsNumeric))
 			{
-				index.GetGeoRange().method_1(bsonValue6.ToDouble());
+				index.GeoOptions().SetBits(bsonValue6.ToDouble());
 			}
 			BsonValue bsonValue7;
 			if (current.TryGetValue("min", out bsonValue7) && (bsonValue7.IsDouble || bsonValue7.IsNumeric))
 			{
-				index.GetGeoRange().method_3(bsonValue7.ToDouble());
+				index.GeoOptions().SetMin(bsonValue7.ToDouble());
 			}
 			BsonValue bsonValue8;
 			if (current.TryGetValue("max", out bsonValue8) && (bsonValue8.IsDouble || bsonValue8.IsNumeric))
 			{
-				index.GetGeoRange().method_5(bsonValue8.ToDouble());
+				index.GeoOptions().SetMax(bsonValue8.ToDouble());
 			}
 			BsonValue bsonValue9;
 			if (current.TryGetValue("2dsphereIndexVersion", out bsonValue9) && (bsonValue9.IsInt32 || bsonValue9.IsInt64 || bsonValue9.IsDouble || bsonValue9.IsNumeric))
 			{
-				index.GetIndexVersion().method_1(bsonValue9.ToInt32());
+				index.BitOptions().SetBits(bsonValue9.ToInt32());
 			}
 			IndexLister.AddKeys(current["key"].AsBsonDocument, index);
 			indexes.Add(index);
@@ -267,22 +267,22 @@ internal class IndexLister : IRecordLookup
 	/// the last such key wins; for {a:1, b:"text"} the type is const_1. Other values leave the type
 	/// unchanged.
 	/// </summary>
-	private static void AddKeys(IEnumerable<BsonElement> keys, IndexModel2 index)
+	private static void AddKeys(IEnumerable<BsonElement> keys, IndexModel index)
 	{
 		BsonConverter converter = new BsonConverter();
 		foreach (BsonElement current in keys)
 		{
 			BsonElementEntry item = new BsonElementEntry(current);
-			index.GetKeys().Add(item);
+			index.Keys().Add(item);
 			IndexKind kind = IndexLister.ParseIndexKind(converter.FormatValue(current.Value));
 			if (kind != IndexKind.const_0)
 			{
-				index.SetIndexType(kind);
+				index.SetKind(kind);
 			}
 		}
 	}
 
-	private void ReadFromCollStats(IMongoStore collection, List<IndexModel2> indexes)
+	private void ReadFromCollStats(IMongoStore collection, List<IndexModel> indexes)
 	{
 		BsonValue indexDetails;
 		// method_6 decides whether the collstats command is sent with indexDetails:true. A reply
@@ -312,7 +312,7 @@ internal class IndexLister : IRecordLookup
 			// The entry is skipped when the name is already listed, or when metadata.infoObj is
 			// missing or is not a string. Only a string infoObj can be parsed into the index
 			// definition.
-			if (indexes.Find(new Predicate<IndexModel2>(matcher.Matches)) != null || !current.Value.AsBsonDocument.TryGetValue("metadata", out metadata) || !metadata.IsBsonDocument || !metadata.AsBsonDocument.TryGetValue("infoObj", out infoObj) || !infoObj.IsString)
+			if (indexes.Find(new Predicate<IndexModel>(matcher.Matches)) != null || !current.Value.AsBsonDocument.TryGetValue("metadata", out metadata) || !metadata.IsBsonDocument || !metadata.AsBsonDocument.TryGetValue("infoObj", out infoObj) || !infoObj.IsString)
 			{
 				continue;
 			}
@@ -331,7 +331,7 @@ internal class IndexLister : IRecordLookup
 			{
 				continue;
 			}
-			IndexModel2 index = new IndexModel2();
+			IndexModel index = new IndexModel();
 			index.SetName(matcher.Name);
 			BsonValue key;
 			if (!info.TryGetValue("key", out key) || !key.IsBsonDocument)
@@ -352,35 +352,35 @@ internal class IndexLister : IRecordLookup
 	/// In this path bucketSize, min, max and bits are read only when stored as Int32. Other numeric
 	/// types are ignored.
 	/// </summary>
-	private static void ReadHaystackOptions(BsonDocument document, IndexModel2 index)
+	private static void ReadHaystackOptions(BsonDocument document, IndexModel index)
 	{
 		BsonValue bsonValue;
 		if (document.TryGetValue("bucketSize", out bsonValue) && bsonValue.IsInt32)
 		{
-			index.GetExpireAfter().method_1(bsonValue.AsInt32);
+			index.ExpireAfter().SetBucketSize(bsonValue.AsInt32);
 		}
 	}
 
-	private static void ReadGeoOptions(BsonDocument document, IndexModel2 index)
+	private static void ReadGeoOptions(BsonDocument document, IndexModel index)
 	{
 		BsonValue bsonValue;
 		if (document.TryGetValue("min", out bsonValue) && bsonValue.IsInt32)
 		{
-			index.GetGeoRange().method_3(bsonValue.AsInt32);
+			index.GeoOptions().SetMin(bsonValue.AsInt32);
 		}
 		BsonValue bsonValue2;
 		if (document.TryGetValue("max", out bsonValue2) && bsonValue2.IsInt32)
 		{
-			index.GetGeoRange().method_5(bsonValue2.AsInt32);
+			index.GeoOptions().SetMax(bsonValue2.AsInt32);
 		}
 		BsonValue bsonValue3;
 		if (document.TryGetValue("bits", out bsonValue3) && bsonValue3.IsInt32)
 		{
-			index.GetGeoRange().method_1(bsonValue3.AsInt32);
+			index.GeoOptions().SetBits(bsonValue3.AsInt32);
 		}
 	}
 
-	private void ReadPartialFilter(BsonDocument document, IndexModel2 index)
+	private void ReadPartialFilter(BsonDocument document, IndexModel index)
 	{
 		// partialFilterExpression is read only when the server version passes method_7.
 		if (!this.database.ServerVersion().method_7())
@@ -394,19 +394,19 @@ internal class IndexLister : IRecordLookup
 		}
 		if (bsonValue.IsBsonDocument)
 		{
-			index.SetExtraFields(bsonValue.AsBsonDocument);
+			index.SetRaw(bsonValue.AsBsonDocument);
 		}
 	}
 
 	/// <summary>
 	/// Only true flags are applied. A false or non-boolean value leaves the model's default.
 	/// </summary>
-	private static void ReadBaseOptions(BsonDocument document, IndexModel2 index)
+	private static void ReadBaseOptions(BsonDocument document, IndexModel index)
 	{
 		BsonValue bsonValue;
 		if (document.TryGetValue("v", out bsonValue) && bsonValue.IsInt32)
 		{
-			index.SetOrder(bsonValue.AsInt32);
+			index.SetLimit(bsonValue.AsInt32);
 		}
 		BsonValue bsonValue2;
 		if (document.TryGetValue("unique", out bsonValue2) && bsonValue2.IsBoolean && bsonValue2.AsBoolean)
@@ -416,31 +416,31 @@ internal class IndexLister : IRecordLookup
 		BsonValue bsonValue3;
 		if (document.TryGetValue("sparse", out bsonValue3) && bsonValue3.IsBoolean && bsonValue3.AsBoolean)
 		{
-			index.SetDropDuplicates(true);
+			index.SetEnabled(true);
 		}
 	}
 
-	private static void ReadTextOptions(BsonDocument document, IndexModel2 index)
+	private static void ReadTextOptions(BsonDocument document, IndexModel index)
 	{
 		BsonValue bsonValue;
 		if (document.TryGetValue("weights", out bsonValue) && bsonValue.IsBsonDocument)
 		{
-			index.GetOptions().method_7(bsonValue.AsBsonDocument);
+			index.TextOptions().SetWeights(bsonValue.AsBsonDocument);
 		}
 		BsonValue bsonValue2;
 		if (document.TryGetValue("default_language", out bsonValue2) && bsonValue2.IsString)
 		{
-			index.GetOptions().method_5(bsonValue2.AsString);
+			index.TextOptions().SetDefaultLanguage(bsonValue2.AsString);
 		}
 		BsonValue bsonValue3;
 		if (document.TryGetValue("language_override", out bsonValue3) && bsonValue3.IsString)
 		{
-			index.GetOptions().method_3(bsonValue3.AsString);
+			index.TextOptions().SetLanguageOverride(bsonValue3.AsString);
 		}
 		BsonValue bsonValue4;
 		if (document.TryGetValue("textIndexVersion", out bsonValue4) && bsonValue4.IsNumeric)
 		{
-			index.GetOptions().method_1(bsonValue4.ToInt32());
+			index.TextOptions().SetVersion(bsonValue4.ToInt32());
 		}
 	}
 

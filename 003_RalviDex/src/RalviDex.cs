@@ -387,7 +387,7 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 		// error here.
 		foreach (BsonElement bsonElement in IndexEditorModel.ParseDocumentField(this.GetFirstValue().Current(), "Keys"))
 		{
-			DocumentFieldItem item = new DocumentFieldItem(bsonElement);
+			BsonElementEntry item = new BsonElementEntry(bsonElement);
 			index.Keys().Add(item);
 		}
 		if (this.SupportsPartialFilter())

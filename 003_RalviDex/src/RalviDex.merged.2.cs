@@ -635,62 +635,62 @@ internal static class ValidationLevelConverter {
 internal class IndexScriptBuilder {
     internal IndexScriptBuilder() {
     }
-    internal string BuildScript(IndexModel2 index, string collectionName, ProtocolVersion version) {
+    internal string BuildScript(IndexModel index, string collectionName, ProtocolVersion version) {
         BsonConverter converter = new BsonConverter();
         string keys = converter.ToJson(BuildKeys(index));
         string options = converter.ToJson(BuildOptions(index, version));
         return string.Format("db.{0}.createIndex(\r\n{1},\r\n{2})", collectionName, keys, options);
     }
-    internal static MongoDB.Driver.IndexKeysDocument BuildKeys(IndexModel2 index) {
+    internal static MongoDB.Driver.IndexKeysDocument BuildKeys(IndexModel index) {
         MongoDB.Driver.IndexKeysDocument keys = new MongoDB.Driver.IndexKeysDocument();
-        foreach (BsonElementEntry entry in index.GetKeys()) {
+        foreach (BsonElementEntry entry in index.Keys()) {
             keys.Add(entry.GetName(), entry.GetValue());
         }
         return keys;
     }
-    internal static MongoDB.Driver.IndexOptionsDocument BuildOptions(IndexModel2 index, ProtocolVersion version) {
+    internal static MongoDB.Driver.IndexOptionsDocument BuildOptions(IndexModel index, ProtocolVersion version) {
         MongoDB.Driver.IndexOptionsDocument options = new MongoDB.Driver.IndexOptionsDocument();
-        if (index.GetName() != string.Empty) {
-            options.Add("name", index.GetName());
+        if (index.Name() != string.Empty) {
+            options.Add("name", index.Name());
         }
-        if (index.GetBackground()) {
+        if (index.Background()) {
             options.Add("background", true);
         }
-        if (index.GetSparse()) {
+        if (index.Sparse()) {
             options.Add("unique", true);
-            if (index.GetUnique()) {
+            if (index.Unique()) {
                 options.Add("dropDups", true);
             }
         }
-        if (index.GetDropDuplicates()) {
+        if (index.Enabled()) {
             options.Add("sparse", true);
         }
-        if (index.GetOrder() != 0) {
-            options.Add("v", index.GetOrder());
+        if (index.Limit() != 0) {
+            options.Add("v", index.Limit());
         }
-        if (index.GetOptions().GetDefaultLanguage() != string.Empty) {
-            options.Add("default_language", index.GetOptions().GetDefaultLanguage());
+        if (index.TextOptions().DefaultLanguage() != string.Empty) {
+            options.Add("default_language", index.TextOptions().DefaultLanguage());
         }
-        if (index.GetOptions().GetLanguageOverride() != string.Empty) {
-            options.Add("language_override", index.GetOptions().GetLanguageOverride());
+        if (index.TextOptions().LanguageOverride() != string.Empty) {
+            options.Add("language_override", index.TextOptions().LanguageOverride());
         }
-        if (index.GetOptions().GetWeights() != null) {
-            options.Add("weights", index.GetOptions().GetWeights());
+        if (index.TextOptions().Weights() != null) {
+            options.Add("weights", index.TextOptions().Weights());
         }
-        if (index.GetExpireAfter().HasBucketSize()) {
-            options.Add("bucketSize", index.GetExpireAfter().GetBucketSize());
+        if (index.ExpireAfter().HasBucketSize()) {
+            options.Add("bucketSize", index.ExpireAfter().BucketSize());
         }
-        if (index.GetGeoRange().HasBits()) {
-            options.Add("bits", index.GetGeoRange().GetBits());
+        if (index.GeoOptions().HasBits()) {
+            options.Add("bits", index.GeoOptions().Bits());
         }
-        if (index.GetGeoRange().HasMin()) {
-            options.Add("min", index.GetGeoRange().GetMin());
+        if (index.GeoOptions().HasMin()) {
+            options.Add("min", index.GeoOptions().Min());
         }
-        if (index.GetGeoRange().HasMax()) {
-            options.Add("max", index.GetGeoRange().GetMax());
+        if (index.GeoOptions().HasMax()) {
+            options.Add("max", index.GeoOptions().Max());
         }
-        if (version.IsAtLeast3_2() && index.GetExtraFields().ElementCount != 0) {
-            options.Add("partialFilterExpression", index.GetExtraFields());
+        if (version.IsAtLeast3_2() && index.Raw().ElementCount != 0) {
+            options.Add("partialFilterExpression", index.Raw());
         }
         return options;
     }

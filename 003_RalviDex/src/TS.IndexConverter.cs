@@ -20,7 +20,7 @@ internal class IndexConverter
 	{
 		IndexKeysDocument indexKeysDocument = new IndexKeysDocument();
 		// Keys keep the order of index.Keys(), which sets the order of a compound index.
-		foreach (DocumentFieldItem field in index.Keys())
+		foreach (BsonElementEntry field in index.Keys())
 		{
 			indexKeysDocument.Add(field.GetName(), field.GetValue());
 		}

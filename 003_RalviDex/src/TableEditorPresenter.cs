@@ -2120,35 +2120,35 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The <see cref="TableEditorIndex"/>.
     /// </returns>
-    private SolbeDex.MongoDB.Common.TableEditorIndex CreateIndexItem(IndexModel2 index, bool canView)
+    private SolbeDex.MongoDB.Common.TableEditorIndex CreateIndexItem(IndexModel index, bool canView)
     {
         var item = new SolbeDex.MongoDB.Common.TableEditorIndex(canView)
                {
-                   Name = index.GetName(),
-                   Sparse = index.GetDropDuplicates(),
-                   Unique = index.GetSparse(),
-                   Version = index.GetOrder(),
+                   Name = index.Name(),
+                   Sparse = index.Enabled(),
+                   Unique = index.Sparse(),
+                   Version = index.Limit(),
                    Keys = string.Empty,
-                   IndexType = index.GetIndexType() != Enum15.RegularIndex
-                                   ? IndexTypeNames.ToIndexTypeName(index.GetIndexType())
+                   IndexType = index.Kind() != Enum15.RegularIndex
+                                   ? IndexTypeFormatter.Format(index.Kind())
                                    : string.Empty,
                    TextOptions =
                    {
-                       DefaultLanguage = index.GetOptions().method_4(),
-                       LanguageOverride = index.GetOptions().method_2()
+                       DefaultLanguage = index.TextOptions().DefaultLanguage(),
+                       LanguageOverride = index.TextOptions().LanguageOverride()
                    },
                    GeoHaystackOptions =
                    {
-                       BucketSize = index.GetExpireAfter().method_0()
+                       BucketSize = index.ExpireAfter().BucketSize()
                    },
                    TwoDIndexOptions =
                    {
-                       Bits = index.GetGeoRange().method_0(),
-                       Min = index.GetGeoRange().method_2(),
-                       Max = index.GetGeoRange().method_4()
+                       Bits = index.GeoOptions().Bits(),
+                       Min = index.GeoOptions().Min(),
+                       Max = index.GeoOptions().Max()
                    }
                };
-        foreach (BsonElementEntry key in index.GetKeys())
+        foreach (BsonElementEntry key in index.Keys())
         {
             if (item.Keys != string.Empty)
             {
@@ -2588,12 +2588,12 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The <see cref="bool"/>.
     /// </returns>
-    private bool OnIndexCreating(IndexModel2 newIndex)
+    private bool OnIndexCreating(IndexModel newIndex)
     {
         // The name is checked against the list shown, which includes builds still in progress.
-        if (this.indexes.Find(_ => _.Name == newIndex.GetName()) != null)
+        if (this.indexes.Find(_ => _.Name == newIndex.Name()) != null)
         {
-            this.errorDialog.LogMessage(string.Format("Index '{0}' already exists.", newIndex.GetName()));
+            this.errorDialog.LogMessage(string.Format("Index '{0}' already exists.", newIndex.Name()));
             return false;
         }
 
@@ -2624,9 +2624,9 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
 
                 this.SelectIndex(creation.Result().String_0);
             }
-            else if (newIndex.GetBackground())
+            else if (newIndex.Background())
             {
-                this.SelectIndex(newIndex.GetName());
+                this.SelectIndex(newIndex.Name());
             }
             else
             {
@@ -2667,7 +2667,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
             this.indexCreatingWaitDialogAction.Decrement();
             // Errors are shown in a message only for foreground builds.
             if (creation.Error() != null
-                && !creation.Properties().GetBackground())
+                && !creation.Properties().Background())
             {
                 this.errorDialog.LogMessage(creation.Error().Message);
             }
@@ -2675,7 +2675,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
             // A failed background build is still registered when UpdateIndexes runs below, so its
             // error text is carried onto its list item.
             if (creation.Error() == null
-                || !creation.Properties().GetBackground())
+                || !creation.Properties().Background())
             {
                 this.RemoveIndexCreation(creation);
             }
@@ -2697,12 +2697,12 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     {
         // Background builds report progress to subscribers together with the index name.
         // Foreground builds move the wait dialog instead.
-        if (creation.Properties().GetBackground())
+        if (creation.Properties().Background())
         {
             if (this.savingHandler != null)
             {
                 this.savingHandler(
-                    creation.Properties().GetName(),
+                    creation.Properties().Name(),
                     creation.ProgressPercent());
             }
         }
