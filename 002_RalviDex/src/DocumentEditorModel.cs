@@ -261,8 +261,8 @@ internal sealed class DocumentEditorModel : StatefulBase, IEditorPane, IPageActi
             // The progress callback is set only for the length of this run and is cleared in
             // finally. A later run or a different owner of the handler then gets no stale progress
             // calls.
-            queryHandler.SetProgressCallback(new IndexCallback(OnProgress));
-            await queryHandler.RunAsync(state);
+            queryHandler.ProgressCallback = new IndexCallback(OnProgress);
+            await queryHandler.CreateIndexAsync(state);
         }
         catch (Exception ex)
         {
@@ -274,7 +274,7 @@ internal sealed class DocumentEditorModel : StatefulBase, IEditorPane, IPageActi
             // The flag is cleared in finally so the controls never stay locked after a failure.
             // UpdateControls runs after the block, so it sees the cleared state.
             isRunning = false;
-            queryHandler.SetProgressCallback(null);
+            queryHandler.ProgressCallback = null;
             if (handled)
             {
                 hideHandler?.Invoke();
@@ -300,8 +300,8 @@ internal sealed class DocumentEditorModel : StatefulBase, IEditorPane, IPageActi
         GetTitleLabel().SetValue(state.GetName());
         GetSidePanel().SetValue(state.GetUnique());
         GetBodyPanel().SetValue(state.GetBackground());
-        GetSideOption().SetValue(state.GetDropDuplicates());
-        GetExtraOption().SetValue(state.GetSparse());
+        GetHeaderPanel().SetValue(state.GetDropDuplicates());
+        GetFooterPanel().SetValue(state.GetSparse());
         GetThirdField().SetValue(state.GetTextOptions().GetDefaultLanguage());
         GetSecondField().SetValue(state.GetTextOptions().GetLanguageOverride());
         GetFourthField().SetValue(state.GetTextOptions().GetWeights() != null ? converter.ToJson(state.GetTextOptions().GetWeights()) : string.Empty);
@@ -345,8 +345,8 @@ internal sealed class DocumentEditorModel : StatefulBase, IEditorPane, IPageActi
         state.SetName(GetTitleLabel().GetValue());
         state.SetUnique(GetSidePanel().GetValue());
         state.SetBackground(GetBodyPanel().GetValue());
-        state.SetDropDuplicates(GetSideOption().GetValue());
-        state.SetSparse(GetExtraOption().GetValue());
+        state.SetDropDuplicates(GetHeaderPanel().GetValue());
+        state.SetSparse(GetFooterPanel().GetValue());
         state.GetTextOptions().SetDefaultLanguage(GetThirdField().GetValue());
         state.GetTextOptions().SetLanguageOverride(GetSecondField().GetValue());
         // Blank or whitespace-only weights become null rather than an empty document.
@@ -424,9 +424,9 @@ internal sealed class DocumentEditorModel : StatefulBase, IEditorPane, IPageActi
         GetSaveButton().SetLocked(!isRunning);
         GetTitleLabel().SetEnabled(!IsDirty());
         GetBodyPanel().SetEnabled(!IsDirty());
-        GetSideOption().SetEnabled(!IsDirty() && GetSidePanel().GetValue());
+        GetHeaderPanel().SetEnabled(!IsDirty() && GetSidePanel().GetValue());
         GetSidePanel().SetEnabled(!IsDirty());
-        GetExtraOption().SetEnabled(!IsDirty());
+        GetFooterPanel().SetEnabled(!IsDirty());
         GetFirstField().SetEnabled(!IsDirty());
         GetSecondField().SetEnabled(!IsDirty());
         GetThirdField().SetEnabled(!IsDirty());

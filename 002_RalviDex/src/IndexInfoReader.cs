@@ -18,12 +18,12 @@ internal sealed class IndexInfoReader : IRecordProvider
     /// Sources are combined in order: listIndexes first, then either collection stats or the system
     /// index collection.
     /// </summary>
-    public System.Collections.Generic.IEnumerable<QueryState> GetRecords(IUserEditor editor)
+    public System.Collections.Generic.IEnumerable<QueryState> GetQueries(IUserEditor editor)
     {
         System.Collections.Generic.List<QueryState> indexes = new System.Collections.Generic.List<QueryState>();
-        if (this.store.GetServer().SupportsListIndexes())
+        if (this.store.GetServer().IsAtLeast3())
             this.ReadFromListIndexes(editor, indexes);
-        if (this.store.GetServer().SupportsIndexDetails())
+        if (this.store.GetServer().IsAtLeast2_8())
             this.ReadFromCollectionStats(editor, indexes);
         else
         {
@@ -102,8 +102,8 @@ internal sealed class IndexInfoReader : IRecordProvider
             MongoDB.Bson.BsonValue weights;
             if (document.TryGetValue(StringLookup.GetString(-1399450948), out weights) && weights.IsBsonDocument)
                 index.GetTextOptions().SetWeights(weights.AsBsonDocument);
-            // The bucket size is read only when the server reports support for it.
-            if (this.store.GetServer().SupportsSphereVersion() && document.TryGetValue(StringLookup.GetString(-1399450942), out bucketSize))
+            // The bucket size is read only from servers below 5.
+            if (this.store.GetServer().IsBelow5() && document.TryGetValue(StringLookup.GetString(-1399450942), out bucketSize))
             {
                 if (bucketSize.IsDouble || bucketSize.IsNumeric)
                     index.GetBucketSize().SetValue(bucketSize.ToDouble());
@@ -176,7 +176,7 @@ internal sealed class IndexInfoReader : IRecordProvider
         MongoDB.Bson.BsonValue details;
         // The indexDetails option is sent only to non-sharded servers that require it; otherwise
         // the plain stats command is run.
-        if (!(this.store.GetServer().RequiresIndexDetailsOption() && !this.store.GetServer().IsShardedCluster() ? this.store.RunCommandDocument(StringLookup.GetString(-1399449091), editor.GetConnection().GetName(), new MongoDB.Bson.BsonDocument(StringLookup.GetString(-1399450643), new MongoDB.Bson.BsonBoolean(true))) : this.store.RunCommandString(StringLookup.GetString(-1399449091), editor.GetConnection().GetName())).TryGetValue(StringLookup.GetString(-1399450643), out details))
+        if (!(this.store.GetServer().IsAtLeast3() && !this.store.GetServer().IsShardedCluster() ? this.store.RunCommandDocument(StringLookup.GetString(-1399449091), editor.GetConnection().GetName(), new MongoDB.Bson.BsonDocument(StringLookup.GetString(-1399450643), new MongoDB.Bson.BsonBoolean(true))) : this.store.RunCommandString(StringLookup.GetString(-1399449091), editor.GetConnection().GetName())).TryGetValue(StringLookup.GetString(-1399450643), out details))
             return;
         if (!details.IsBsonDocument)
             return;
@@ -258,7 +258,7 @@ internal sealed class IndexInfoReader : IRecordProvider
     /// </summary>
     private void ReadPartialFilter(MongoDB.Bson.BsonDocument document, QueryState index)
     {
-        if (!this.store.GetServer().SupportsPartialFilter())
+        if (!this.store.GetServer().IsAtLeast3_2())
             return;
         MongoDB.Bson.BsonValue filter;
         if (!document.TryGetValue(StringLookup.GetString(-1399450894), out filter))

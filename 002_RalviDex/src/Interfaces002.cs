@@ -112,6 +112,10 @@ internal interface IConfigSection : IPageActions
 internal interface IAsyncHandler
 {
 	bool CanHandle(QueryState options);
+
+	System.Threading.Tasks.Task CreateIndexAsync(QueryState options);
+
+	IndexCallback ProgressCallback { get; set; }
 }
 
 internal interface IRowCounter

@@ -267,7 +267,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	public NamedItemCollection2<IDatabaseAware> GetUsers()
 	{
 		var reader = new IndexInfoReader(_database);
-		IEnumerable<QueryState> entries = reader.ReadEntries(this);
+		IEnumerable<QueryState> entries = reader.GetQueries(this);
 
 		var users = new NamedItemCollection2<IDatabaseAware>();
 		foreach (QueryState entry in entries)

@@ -1388,7 +1388,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
         // completion arrives later through OnIndexOperationCompleted.
         if (CanHandle(options))
         {
-            operation.AddProgressHandler(new ResultHandler(current => GetHandlerCallback?.Invoke(current.GetProgress())));
+            operation.AddProgressHandler(new ResultHandler(current => ProgressCallback?.Invoke(current.GetProgress())));
             await operation.StartLoad();
             if (operation.GetFailure() != null)
             {
@@ -1422,7 +1422,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
         return !options.GetBackground() && !account.GetClusterSettings().GetCapabilities().RequiresBackgroundIndexing();
     }
 
-    public IndexCallback GetHandlerCallback { get; set; }
+    public IndexCallback ProgressCallback { get; set; }
 
     private bool IsFiltered()
     {
