@@ -3,7 +3,7 @@
 /// </summary>
 internal interface IListLinker
 {
-	void Add(IndexInfo index);
+	void AddShard(IndexInfo index);
 
-	void Delete(IListNode node);
+	void OnChanged(IListNode node);
 }

@@ -3,5 +3,5 @@
 /// </summary>
 internal interface IListProvider
 {
-	System.Collections.Generic.List<IndexInfo> GetAll();
+	System.Collections.Generic.List<IndexInfo> ListShards();
 }
