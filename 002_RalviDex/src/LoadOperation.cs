@@ -64,7 +64,7 @@ internal sealed class LoadOperation
             {
                 // Exceptions are stored instead of rethrown, so the task always completes normally
                 // and callers must check GetFailure.
-                result = editor.CreateIndex(query);
+                result = editor.LoadUser(query);
             } catch (Exception ex)
             {
                 result = null;

@@ -788,7 +788,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
                 }
                 LoadProperties();
                 MessageRaised?.Invoke(StringLookup.GetString(-1399403263));
-                NamedItemCollection2<IDatabaseAware> items = await userEditor.GetIndexesAsync();
+                NamedItemCollection2<IDatabaseAware> items = await userEditor.GetUsersAsync();
                 if (IsClosed())
                 {
                     return;

@@ -75,7 +75,7 @@ internal class IndexBuildMonitor
 					try
 					{
 						BsonDocument operations;
-						if (this.database.Server.ClusterInfo.IsCreateIndexesSupported())
+						if (this.database.Server.ServerVersion.IsAtLeast3())
 						{
 							BsonDocument filter = new BsonDocument
 							{
@@ -156,7 +156,7 @@ internal class IndexBuildMonitor
 		// The first matching in-progress operation wins.
 		foreach (BsonValue operation in operations)
 		{
-			if (operation.IsBsonDocument && (this.database.Server.ClusterInfo.IsCreateIndexesSupported() ? this.IsCreateIndexesOperation(operation.AsBsonDocument) : this.IsInsertIndexOperation(operation.AsBsonDocument)))
+			if (operation.IsBsonDocument && (this.database.Server.ServerVersion.IsAtLeast3() ? this.IsCreateIndexesOperation(operation.AsBsonDocument) : this.IsInsertIndexOperation(operation.AsBsonDocument)))
 			{
 				return operation.AsBsonDocument;
 			}

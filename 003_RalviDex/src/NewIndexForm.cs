@@ -724,7 +724,7 @@ public class NewIndexForm : DialogForm, IColumnCollection
         // 
         bShowCommand.Appearance.Font = new System.Drawing.Font("Tahoma", 10F);
         bShowCommand.Appearance.Options.UseFont = true;
-        bShowCommand.Image = ImageResources.GetShowCommandImage();
+        bShowCommand.Image = ImageResources2.GetShowCommandIcon();
         bShowCommand.Location = new System.Drawing.Point(12, 14);
         bShowCommand.Name = "bShowCommand";
         bShowCommand.Size = new System.Drawing.Size(128, 25);
