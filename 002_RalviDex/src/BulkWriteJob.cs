@@ -127,7 +127,7 @@ internal sealed class BulkWriteJob {
         if (copyData) {
             var targetCollection = target.GetCollection(GetCollectionName());
             var findFluent = MongoDB.Driver.IMongoCollectionExtensions.Find(sourceCollection, FilterFactory.Empty(),
-                                                                            new FindOptions
+                                                                            new MongoDB.Driver.FindOptions
                                                                             {
                                                                                 BatchSize = batchSize
                                                                             });

@@ -60,8 +60,8 @@ internal sealed class IndexCatalogReader : IEntryCollection
         else
         {
             command = new BsonDocument { { StringLookup.GetString(-1399451344), nameFilter } };
-            // The extra flag is added only when the server reports extended info support.
-            if (m_Store.GetServer().SupportsExtendedInfo())
+            // The extra flag is added only for servers at 3.6 or later.
+            if (m_Store.GetServer().IsAtLeast3_6())
             {
                 command.Add(StringLookup.GetString(-1399451328), true);
             }
@@ -82,9 +82,9 @@ internal sealed class IndexCatalogReader : IEntryCollection
                 entry.SetFilter(null);
             }
 
-            // The order is read only when the server supports extended info, even if the document
+            // The order is read only from servers at 3.6 or later, even if the document
             // contains the field.
-            if (m_Store.GetServer().SupportsExtendedInfo() && document.TryGetValue(StringLookup.GetString(-1399449982), out BsonValue orderValue))
+            if (m_Store.GetServer().IsAtLeast3_6() && document.TryGetValue(StringLookup.GetString(-1399449982), out BsonValue orderValue))
             {
                 entry.SetOrder(orderValue.AsBsonArray);
             }

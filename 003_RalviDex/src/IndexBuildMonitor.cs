@@ -13,7 +13,7 @@ internal class IndexBuildMonitor
 	private bool isDone;
 	private IndexCompletedHandler completed;
 	private IndexProgressHandler progress;
-	private IRecordEntry result;
+	private IOwnedNode result;
 	private Exception error;
 	private readonly IMongoStore collection;
 	private readonly IMongoRepository database;
@@ -221,7 +221,7 @@ internal class IndexBuildMonitor
 		return this.error;
 	}
 
-	internal IRecordEntry Result()
+	internal IOwnedNode Result()
 	{
 		return this.result;
 	}

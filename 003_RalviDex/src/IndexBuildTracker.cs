@@ -38,7 +38,7 @@ public class IndexBuildTracker
 		}
 
 		this.table = table;
-		repository = table.imethod_8();
+		repository = table.GetDatabase;
 		this.indexProperties = indexProperties;
 	}
 
@@ -110,7 +110,7 @@ public class IndexBuildTracker
 		foreach (BsonValue item in operations)
 		{
 			// The first matching operation wins; the check used depends on the flag from method_6.
-			if (item.IsBsonDocument && (repository.Interface189_0.Class547_0.method_6() ? IsCreateIndexesOperation(item.AsBsonDocument) : IsInsertIndexOperation(item.AsBsonDocument)))
+			if (item.IsBsonDocument && (repository.Server.ServerVersion.IsAtLeast3() ? IsCreateIndexesOperation(item.AsBsonDocument) : IsInsertIndexOperation(item.AsBsonDocument)))
 			{
 				return item.AsBsonDocument;
 			}
@@ -160,7 +160,7 @@ public class IndexBuildTracker
 			{
 				// The namespace must be "database.collection" for this table before the index name
 				// is compared.
-				if (value2.AsString != string.Format("{0}.{1}", repository.String_0, table.Title))
+				if (value2.AsString != string.Format("{0}.{1}", repository.Title, table.Title))
 				{
 					return false;
 				}
@@ -249,7 +249,7 @@ public class IndexBuildTracker
 
 				try
 				{
-					BsonDocument currentOp = repository.Interface189_0.Class547_0.method_6() ? repository.Interface189_0.imethod_19(new BsonDocument("currentOp", new BsonDocument(new BsonElement("query.createIndexes", table.Title)))) : repository.CreateDocument();
+					BsonDocument currentOp = repository.Server.ServerVersion.IsAtLeast3() ? repository.Server.RunDatabaseCommand(new BsonDocument("currentOp", new BsonDocument(new BsonElement("query.createIndexes", table.Title)))) : repository.CreateDocument();
 					UpdateProgress(currentOp);
 				}
 				catch (Exception)
