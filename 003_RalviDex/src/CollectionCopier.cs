@@ -50,7 +50,7 @@ internal class CollectionCopier
 		this.ReportInfo(string.Format("'{0}': started.", this.GetCollectionName()));
 		MongoCollection<BsonDocument> mongoCollection = this.sourceDatabase.GetCollection(this.GetCollectionName());
 		CollectionCommands commands = new CollectionCommands(this.destinationDatabase);
-		DocumentWriter writer = new DocumentWriter(this.destinationDatabase);
+		IndexCommands writer = new IndexCommands(this.destinationDatabase);
 		if (this.dropExisting && this.destinationDatabase.CollectionExists(this.GetCollectionName()))
 		{
 			commands.SetDocumentName(this.GetCollectionName());
@@ -67,7 +67,7 @@ internal class CollectionCopier
 				// collection.
 				if (!index.IsIdIndex())
 				{
-					writer.CreateIndex(this.job.GetCollectionInfo().GetName(), index);
+					writer.CreateIndex2(this.job.GetCollectionInfo().GetName(), index);
 				}
 			}
 			// Fires once the structure exists, before any document is copied. It does not fire
