@@ -43,6 +43,14 @@ internal class IndexNode : TreeItem, ITreeNode, IRecordEntry
         }
     }
 
+    /// <summary>
+    /// An index has no settings entity, as with the folder nodes.
+    /// </summary>
+    public override NamedItem GetSettings()
+    {
+        return null;
+    }
+
     protected override InitWindowsMenu BuildMenu()
     {
         // The menu is empty, so an index node offers no commands.

@@ -48,6 +48,13 @@ namespace RalviDex.Class
                 return this.Title != string.Empty && this.Title == "_id_";
             }
         }
+        /// <summary>
+        /// An index has no entity to script, as with the folder nodes.
+        /// </summary>
+        public override EntityBase GetScriptObject()
+        {
+            return null;
+        }
         public IndexModel GetProperties()
         {
             return this.properties;
