@@ -188,7 +188,7 @@ internal class IndexLister : IRecordLookup
 	{
 		List<IndexModel> list = new List<IndexModel>();
 		this.ReadFromSystemIndexes(collection, list);
-		if (this.database.ServerVersion().method_5())
+		if (this.database.ServerVersion().IsAtLeast2_8())
 		{
 			this.ReadFromCollStats(collection, list);
 		}
@@ -285,9 +285,9 @@ internal class IndexLister : IRecordLookup
 	private void ReadFromCollStats(IMongoStore collection, List<IndexModel> indexes)
 	{
 		BsonValue indexDetails;
-		// method_6 decides whether the collstats command is sent with indexDetails:true. A reply
+		// IsAtLeast3_0 decides whether the collstats command is sent with indexDetails:true. A reply
 		// without an indexDetails document adds nothing.
-		if (!(this.database.ServerVersion().method_6()
+		if (!(this.database.ServerVersion().IsAtLeast3_0()
 			? this.database.RunStringCommand("collstats", collection.Options.GetName(), new BsonDocument("indexDetails", new BsonBoolean(true)))
 			: this.database.RunStringCommand("collstats", collection.Options.GetName())).TryGetValue("indexDetails", out indexDetails))
 		{
@@ -382,8 +382,8 @@ internal class IndexLister : IRecordLookup
 
 	private void ReadPartialFilter(BsonDocument document, IndexModel index)
 	{
-		// partialFilterExpression is read only when the server version passes method_7.
-		if (!this.database.ServerVersion().method_7())
+		// partialFilterExpression is read only when the server version is 3.2 or later.
+		if (!this.database.ServerVersion().IsAtLeast3_2())
 		{
 			return;
 		}
