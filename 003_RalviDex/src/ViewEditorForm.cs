@@ -205,9 +205,9 @@ public class ViewEditorForm: BaseObjectEditorForm, IConnectionSettings, IWidget
 
 	#endregion
 
-	protected override void OnFormLoadingCompleted()
+	protected override void OnShown()
 	{
-		base.OnFormLoadingCompleted();
+		base.OnShown();
 		// A preferred height stored through MaxRetries is applied only once loading has completed;
 		// zero or less keeps the designer height.
 		if (_queryPanelPreferredHeight > 0)
@@ -226,12 +226,12 @@ public class ViewEditorForm: BaseObjectEditorForm, IConnectionSettings, IWidget
 		_tabControlEventsDisabled--;
 	}
 
-	protected override Image GetFormImage()
+	protected override Image GetIconImage()
 	{
 		return ImageResources.ViewImage();
 	}
 
-	protected override int GetTabImageIndex()
+	protected override int GetHelpTopicId()
 	{
 		return -1;
 	}
@@ -448,7 +448,7 @@ public class ViewEditorForm: BaseObjectEditorForm, IConnectionSettings, IWidget
 	public int MaxRetries
 	{
 		// Reads the current panel height, but the setter only stores a preferred height applied in
-		// OnFormLoadingCompleted.
+		// OnShown.
 		get { return lpQuery.Height; }
 		set { _queryPanelPreferredHeight = value; }
 	}
@@ -480,10 +480,10 @@ public class ViewEditorForm: BaseObjectEditorForm, IConnectionSettings, IWidget
 	}
 	#endregion
 
-	protected override BarManager[] BarManagers
+	protected override BarManager[] GetBarManagers()
 	{
-		// A new array is built on every read.
-		get { return new[] { barManager1 }; }
+		// A new array is built on every call.
+		return new[] { barManager1 };
 	}
 
     protected override void Dispose(bool disposing)

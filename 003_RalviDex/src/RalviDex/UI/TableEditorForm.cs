@@ -121,9 +121,9 @@ namespace RalviDex.UI
 		/// <summary>
 		/// A saved height of 0 means none was stored, and the designer height is kept.
 		/// </summary>
-		protected override void ApplySavedLayout()
+		protected override void OnShown()
 		{
-			base.ApplySavedLayout();
+			base.OnShown();
 			if (this.savedQueryPanelHeight > 0)
 			{
 				this.lpQuery.Height = this.savedQueryPanelHeight;
@@ -322,7 +322,7 @@ namespace RalviDex.UI
 		/// <summary>
 		/// The Validation page falls through to the default of 150.
 		/// </summary>
-		protected override int GetDesiredHeight()
+		protected override int GetHelpTopicId()
 		{
 			if (this.tcMain.SelectedTabPage == this.tpProperties)
 			{
@@ -661,7 +661,7 @@ namespace RalviDex.UI
 			return string.Format("Creating index '{0}' ({1}%)...", name, progress);
 		}
 
-		protected override Image GetIcon()
+		protected override Image GetIconImage()
 		{
 			return ImageResources.CollectionImage();
 		}
@@ -752,7 +752,7 @@ namespace RalviDex.UI
 
 		/// <summary>
 		/// The getter reads the live panel height. The setter only stores the value until
-		/// ApplySavedLayout runs.
+		/// OnShown runs.
 		/// </summary>
 		public int PageSize
 		{
