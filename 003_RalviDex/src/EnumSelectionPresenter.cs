@@ -11,50 +11,50 @@ class EnumSelectionPresenter : WindowPresenterBase<IQueryPlan, IWorkspaceOptions
     public EnumSelectionPresenter(IQueryPlan subject, IWorkspaceOptions provider, IBinder2 binder)
         : base(subject, provider, binder)
     {
-        this.Subject().AddCleared(new ClearedHandler(this.OnCleared));
-        this.Subject().AddMessage(new MessageHandler(this.OnMessage));
-        this.Subject().AddModeChanged(new ModeChangedHandler(this.OnModeChanged));
-        this.Subject().AddResultChanged(new ResultChangedHandler(this.OnResultChanged));
-        BindingExtensions.BindTo(this.Subject().RunCommand(), this.Provider().RunButton());
-        BindingExtensions.BindTo(this.Subject().StopCommand(), this.Provider().StopButton());
-        BindingExtensions2.BindIntegerEditor(this.Subject().PageSize(), this.Provider().PageSizeEditor());
-        BindingExtensions.BindTo(this.Subject().NextCommand(), this.Provider().NextButton());
-        BindingExtensions.BindTo(this.Subject().PreviousCommand(), this.Provider().PreviousButton());
-        BindingExtensions2.BindLabelEditor(this.Subject().PageLabel(), this.Provider().PageLabel());
-        BindingExtensions.BindTo(this.Subject().ExportCommand(), this.Provider().ExportButton());
-        BindingExtensions.BindTo(this.Subject().CopyCommand(), this.Provider().CopyButton());
-        BindingExtensions2.BindTextEditor(this.Subject().Query(), this.Provider().QueryEditor());
-        BindingExtensions2.BindTextEditor(this.Subject().Projection(), this.Provider().ProjectionEditor());
-        BindingExtensions2.BindTextEditor(this.Subject().Sort(), this.Provider().SortEditor());
-        ModelViewBinder.CopyValues(this.Subject().Options(), this.Provider().OptionsEditor());
-        BindingExtensions2.BindTextEditor(this.Subject().Hint(), this.Provider().HintEditor());
-        BindingExtensions2.BindTextEditor(this.Subject().Comment(), this.Provider().CommentEditor());
-        BindingExtensions2.BindTextEditor(this.Subject().MaxTime(), this.Provider().MaxTimeEditor());
-        BindingExtensions.BindTo(this.Subject().ClearCommand(), this.Provider().ClearButton());
-        BindingExtensions.BindTo(this.Subject().SaveCommand(), this.Provider().SaveButton());
-        BindingExtensions2.BindLabelEditor(this.Subject().StatusLabel(), this.Provider().StatusLabel());
-        this.Provider().AddPageChanged(new PageChangedHandler(this.OnPageChanged));
-        this.Provider().AddModeSelected(new ModeSelectedHandler(this.OnModeSelected));
+        this.Subject().AddQueryFinished(new QueryFinishedHandler(this.OnCleared));
+        this.Subject().AddQueryFailed(new QueryFailedHandler(this.OnMessage));
+        this.Subject().AddQueryStarted(new QueryStartedHandler(this.OnModeChanged));
+        this.Subject().AddPageLoaded(new PageLoadedHandler(this.OnResultChanged));
+        BindingExtensions.BindTo(this.Subject().FirstPageCommand(), this.Provider().GetRunButton());
+        BindingExtensions.BindTo(this.Subject().PreviousPageCommand(), this.Provider().GetFirstPageButton());
+        BindingExtensions2.BindIntegerEditor(this.Subject().PageNumber(), this.Provider().GetPageSizeBinding());
+        BindingExtensions.BindTo(this.Subject().NextPageCommand(), this.Provider().GetPreviousPageButton());
+        BindingExtensions.BindTo(this.Subject().LastPageCommand(), this.Provider().GetNextPageButton());
+        BindingExtensions2.BindLabelEditor(this.Subject().QueryText(), this.Provider().GetPageNumberBinding());
+        BindingExtensions.BindTo(this.Subject().RunQueryCommand(), this.Provider().GetClearButton());
+        BindingExtensions.BindTo(this.Subject().ClearQueryCommand(), this.Provider().GetImportButton());
+        BindingExtensions2.BindTextEditor(this.Subject().ProjectionText(), this.Provider().GetQueryEditor());
+        BindingExtensions2.BindTextEditor(this.Subject().SortText(), this.Provider().GetProjectionEditor());
+        BindingExtensions2.BindTextEditor(this.Subject().SkipText(), this.Provider().GetSortEditor());
+        ModelViewBinder.CopyValues(this.Subject().ResultsView(), this.Provider().GetCollationEditor());
+        BindingExtensions2.BindTextEditor(this.Subject().HintText(), this.Provider().GetSkipEditor());
+        BindingExtensions2.BindTextEditor(this.Subject().CollationText(), this.Provider().GetHintEditor());
+        BindingExtensions2.BindTextEditor(this.Subject().CountText(), this.Provider().GetStatusEditor());
+        BindingExtensions.BindTo(this.Subject().ExportCommand(), this.Provider().GetLastPageButton());
+        BindingExtensions.BindTo(this.Subject().ImportCommand(), this.Provider().GetExportButton());
+        BindingExtensions2.BindLabelEditor(this.Subject().StatusText(), this.Provider().GetCountBinding());
+        this.Provider().AddPageRequested(new RecentQueryHandler2(this.OnPageChanged));
+        this.Provider().AddQueryRequested(new QueryRequestedHandler(this.OnModeSelected));
     }
 
     //Private methods
 
     private void OnModeChanged()
     {
-        this.Provider().SetSelectedMode(ToViewMode(this.Subject().Mode()));
+        this.Provider().SetViewMode(ToEditMode(this.Subject().GetViewMode()));
     }
 
     /// <summary>
-    /// Only Tree and Text are mapped. Any other DisplayMode throws.
+    /// Only const_0 (properties page) and const_1 (data page) are mapped. Any other value throws.
     /// </summary>
-    private static ViewMode ToViewMode(DisplayMode mode)
+    private static EditMode ToEditMode(Enum0 mode)
     {
         switch (mode)
         {
-            case DisplayMode.Tree:
-                return ViewMode.Tree;
-            case DisplayMode.Text:
-                return ViewMode.Text;
+            case Enum0.const_0:
+                return EditMode.Properties;
+            case Enum0.const_1:
+                return EditMode.Data2;
             default:
                 throw new ArgumentOutOfRangeException();
         }
@@ -66,23 +66,23 @@ class EnumSelectionPresenter : WindowPresenterBase<IQueryPlan, IWorkspaceOptions
     /// </summary>
     private void OnMessage(string message)
     {
-        this.Provider().AppendMessage(message);
-        this.Provider().SetMessages(this.Subject().Messages());
+        this.Provider().ShowMessage(message);
+        this.Provider().SetRecentQueries(this.Subject().RecentQueries());
     }
 
     private void OnCleared()
     {
-        this.Provider().ClearResults();
+        this.Provider().Reset();
     }
 
-    private void OnResultChanged()
+    private void OnResultChanged(string name)
     {
-        this.Provider().SetResult(this.Subject().Result());
+        this.Provider().SetKeywords(this.Subject().Keywords());
     }
 
     private void OnPageChanged(int page)
     {
-        this.Subject().SetPage(page);
+        this.Subject().GoToPage(page);
     }
 
     /// <summary>
@@ -91,13 +91,13 @@ class EnumSelectionPresenter : WindowPresenterBase<IQueryPlan, IWorkspaceOptions
     /// </summary>
     private void OnModeSelected()
     {
-        switch (this.Provider().SelectedMode())
+        switch (this.Provider().GetViewMode())
         {
-            case ViewMode.Tree:
-                this.Subject().SetMode(DisplayMode.Tree);
+            case EditMode.Properties:
+                this.Subject().SetViewMode(Enum0.const_0);
                 return;
-            case ViewMode.Text:
-                this.Subject().SetMode(DisplayMode.Text);
+            case EditMode.Data2:
+                this.Subject().SetViewMode(Enum0.const_1);
                 return;
         }
         throw new ArgumentOutOfRangeException();
@@ -109,24 +109,24 @@ class EnumSelectionPresenter : WindowPresenterBase<IQueryPlan, IWorkspaceOptions
     {
         // Panel sizes are restored from the model when the window is applied, and OnReverting
         // saves them back.
-        this.Provider().SetQueryPanelHeight(this.Subject().QueryPanelHeight());
-        this.Provider().SetResultsPanelWidth(this.Subject().ResultsPanelWidth());
-        this.Provider().SetResult(this.Subject().Result());
-        this.Provider().SetMessages(this.Subject().Messages());
-        this.Provider().SetSelectedMode(ToViewMode(this.Subject().Mode()));
+        this.Provider().SetCurrentPage(this.Subject().GetPageSize());
+        this.Provider().SetQueryPanelVisible(this.Subject().IsQueryPanelVisible());
+        this.Provider().SetKeywords(this.Subject().Keywords());
+        this.Provider().SetRecentQueries(this.Subject().RecentQueries());
+        this.Provider().SetViewMode(ToEditMode(this.Subject().GetViewMode()));
     }
 
     protected override void OnReverting()
     {
         // Sizes are read from the view before the handlers are removed, so the values saved are
         // the ones the window had when it closed.
-        this.Subject().SetQueryPanelHeight(this.Provider().QueryPanelHeight());
-        this.Subject().SetResultsPanelWidth(this.Provider().ResultsPanelWidth());
-        this.Subject().RemoveCleared(new ClearedHandler(this.OnCleared));
-        this.Subject().RemoveMessage(new MessageHandler(this.OnMessage));
-        this.Subject().RemoveModeChanged(new ModeChangedHandler(this.OnModeChanged));
-        this.Subject().RemoveResultChanged(new ResultChangedHandler(this.OnResultChanged));
-        this.Provider().RemovePageChanged(new PageChangedHandler(this.OnPageChanged));
-        this.Provider().RemoveModeSelected(new ModeSelectedHandler(this.OnModeSelected));
+        this.Subject().SetPageSize(this.Provider().GetCurrentPage());
+        this.Subject().SetQueryPanelVisible(this.Provider().IsQueryPanelVisible());
+        this.Subject().RemoveQueryFinished(new QueryFinishedHandler(this.OnCleared));
+        this.Subject().RemoveQueryFailed(new QueryFailedHandler(this.OnMessage));
+        this.Subject().RemoveQueryStarted(new QueryStartedHandler(this.OnModeChanged));
+        this.Subject().RemovePageLoaded(new PageLoadedHandler(this.OnResultChanged));
+        this.Provider().RemovePageRequested(new RecentQueryHandler2(this.OnPageChanged));
+        this.Provider().RemoveQueryRequested(new QueryRequestedHandler(this.OnModeSelected));
     }
 }

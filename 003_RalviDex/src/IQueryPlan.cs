@@ -63,9 +63,9 @@ internal interface IQueryPlan : IStyledControl
 	/// </summary>
 	ICollection<string> RecentQueries();
 
-	ResultViewMode GetViewMode();
+	Enum0 GetViewMode();
 
-	void SetViewMode(ResultViewMode viewMode);
+	void SetViewMode(Enum0 viewMode);
 
 	IQueryExecutor QueryExecutor();
 

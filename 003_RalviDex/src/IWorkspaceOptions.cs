@@ -17,9 +17,9 @@ internal interface IWorkspaceOptions : IWidget
 
 	void SetRecentQueries(ICollection<string> queries);
 
-	DisplayMode GetViewMode();
+	EditMode GetViewMode();
 
-	void SetViewMode(DisplayMode viewMode);
+	void SetViewMode(EditMode viewMode);
 
 	IColumnView GetRunButton();
 
@@ -75,9 +75,9 @@ internal interface IWorkspaceOptions : IWidget
 	/// PageRequested signals navigation and QueryRequested signals a new run; each Add needs a
 	/// matching Remove.
 	/// </summary>
-	void AddPageRequested(PageRequestedHandler handler);
+	void AddPageRequested(RecentQueryHandler2 handler);
 
-	void RemovePageRequested(PageRequestedHandler handler);
+	void RemovePageRequested(RecentQueryHandler2 handler);
 
 	void AddQueryRequested(QueryRequestedHandler handler);
 

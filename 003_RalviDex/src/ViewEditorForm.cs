@@ -7,26 +7,26 @@ using DevExpress.XtraTab;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 
-public class ViewEditorForm: BaseObjectEditorForm, IConnectionSettings, IWidget
+internal class ViewEditorForm: BaseObjectEditorForm, IWorkspaceOptions, IWidget
 {
-	private readonly IEditorBinding _edQuery;
-	private readonly IEditorBinding _edProjection;
-	private readonly IEditorBinding _edOrder;
-	private readonly ILabelHandle _laQueryHint;
-	private readonly ITextEdit _bRequeryData;
-	private readonly ITextEdit _bDiscardQuery;
-	private readonly IEditorBinding _edName;
-	private readonly IEditorBinding _edSourceTable;
-	private readonly IEditorBinding _edPipeline;
-	private readonly IViewModelSource _CollationEditor;
-	private readonly ITextEdit _bbRefresh;
-	private readonly ITextEdit _bbOptions;
-	private readonly ITextEdit _bbExportData;
-	private readonly ITextEdit _bbShowCommand;
+	private readonly ITextBinding _edQuery;
+	private readonly ITextBinding _edProjection;
+	private readonly ITextBinding _edOrder;
+	private readonly IControlBinding _laQueryHint;
+	private readonly IColumnView _bRequeryData;
+	private readonly IColumnView _bDiscardQuery;
+	private readonly ITextBinding _edName;
+	private readonly ITextBinding _edSourceTable;
+	private readonly ITextBinding _edPipeline;
+	private readonly ICollationEditor _CollationEditor;
+	private readonly IColumnView _bbRefresh;
+	private readonly IColumnView _bbOptions;
+	private readonly IColumnView _bbExportData;
+	private readonly IColumnView _bbShowCommand;
 	private readonly INumericBinding _bbRecLimit;
-	private readonly ITextEdit _bbNextPage;
-	private readonly ITextEdit _bCancelLoadingData;
-	private readonly ILabelHandle _laLoadingData;
+	private readonly IColumnView _bbNextPage;
+	private readonly IColumnView _bCancelLoadingData;
+	private readonly IControlBinding _laLoadingData;
 	private readonly DataEditorControl _DataEditorControl;
 
 	/// <summary>
@@ -87,9 +87,9 @@ public class ViewEditorForm: BaseObjectEditorForm, IConnectionSettings, IWidget
     private ScriptEditorControl edPipeline;
     private BarButtonItem bbShowCommand;
 
-	public event RecentQueryHandler2 StateChanged;
+	private RecentQueryHandler2 PageRequested;
 
-	public event ErrorRaisedHandler ErrorRaised;
+	private QueryRequestedHandler QueryRequested;
 
 	/// <summary>
 	/// Creates only the layout controls; the bindings and the data editor stay null.
@@ -99,7 +99,7 @@ public class ViewEditorForm: BaseObjectEditorForm, IConnectionSettings, IWidget
 		InitializeComponent();
 	}
 
-	public ViewEditorForm(IControlFactory viewControlFactory, DataEditorControl dataEditorControl)
+	public ViewEditorForm(IControlBinder viewControlFactory, DataEditorControl dataEditorControl)
 	{
 		if (viewControlFactory == null)
 			throw new ArgumentNullException(nameof(viewControlFactory));
@@ -124,41 +124,41 @@ public class ViewEditorForm: BaseObjectEditorForm, IConnectionSettings, IWidget
 
 		_DataEditorControl.Parent = paData;
 		_DataEditorControl.Dock = System.Windows.Forms.DockStyle.Fill;
-		// Hidden until SetName reports a load without error.
+		// Hidden until ShowMessage reports a load without error.
 		_DataEditorControl.Visible = false;
 
-		_edName = viewControlFactory.CreateTextEdit(edName, laName);
-		_edSourceTable = viewControlFactory.CreateTextEdit(edSourceTable, laSourceTable);
-		_edPipeline = viewControlFactory.CreateScriptEditor(edPipeline, null);
+		_edName = viewControlFactory.imethod_1(edName, laName);
+		_edSourceTable = viewControlFactory.imethod_1(edSourceTable, laSourceTable);
+		_edPipeline = viewControlFactory.imethod_2(edPipeline, null);
 		_CollationEditor = CollationEditor;
 
-		_bbRefresh = viewControlFactory.CreateBarItem(bbRefresh);
-		_bbOptions = viewControlFactory.CreateBarItem(bbOptions);
-		_bbExportData = viewControlFactory.CreateBarItem(bbExportData);
-		_bbShowCommand = viewControlFactory.CreateBarItem(bbShowCommand);
+		_bbRefresh = viewControlFactory.imethod_11(bbRefresh);
+		_bbOptions = viewControlFactory.imethod_11(bbOptions);
+		_bbExportData = viewControlFactory.imethod_11(bbExportData);
+		_bbShowCommand = viewControlFactory.imethod_11(bbShowCommand);
 		// The spin editor accepts whole numbers from 1 to 10,000,000 and steps by 100.
-		_bbRecLimit = viewControlFactory.CreateBarSpinEdit(bbRecLimit);
-		_bbNextPage = viewControlFactory.CreateBarItem(bbNextPage);
-		_bCancelLoadingData = viewControlFactory.CreateSimpleButton(bCancelLoadingData);
-		_laLoadingData = viewControlFactory.CreateControlHost(laLoadingData);
-		_bRequeryData = viewControlFactory.CreateSimpleButton(bRequeryData);
-		_bDiscardQuery = viewControlFactory.CreateSimpleButton(bDiscardQuery);
-		_laQueryHint = viewControlFactory.CreateControlHost(laQueryHint);
-		_edQuery = viewControlFactory.CreateScriptEditor(edQuery, null);
-		_edProjection = viewControlFactory.CreateScriptEditor(edProjection, null);
-		_edOrder = viewControlFactory.CreateScriptEditor(edOrder, null);
+		_bbRecLimit = viewControlFactory.imethod_3(bbRecLimit);
+		_bbNextPage = viewControlFactory.imethod_11(bbNextPage);
+		_bCancelLoadingData = viewControlFactory.imethod_13(bCancelLoadingData);
+		_laLoadingData = viewControlFactory.imethod_8(laLoadingData);
+		_bRequeryData = viewControlFactory.imethod_13(bRequeryData);
+		_bDiscardQuery = viewControlFactory.imethod_13(bDiscardQuery);
+		_laQueryHint = viewControlFactory.imethod_8(laQueryHint);
+		_edQuery = viewControlFactory.imethod_2(edQuery, null);
+		_edProjection = viewControlFactory.imethod_2(edProjection, null);
+		_edOrder = viewControlFactory.imethod_2(edOrder, null);
 
 		SetQueryPanelVisible(true);
 		ShowDataErrorMessage(string.Empty);
 		SetLoadingDataPanelVisible(false);
 	}
 
-	#region IConnectionSettings Members
+	#region IWorkspaceOptions Members
 
 	public void Reset()
 	{
 		ShowDataErrorMessage(string.Empty);
-		// Clears any earlier error and swaps the query/data panel for the wait panel until SetName
+		// Clears any earlier error and swaps the query/data panel for the wait panel until ShowMessage
 		// reports the result.
 		SetLoadingDataPanelVisible(true);
 	}
@@ -167,7 +167,7 @@ public class ViewEditorForm: BaseObjectEditorForm, IConnectionSettings, IWidget
 	/// Only string.Empty counts as success and shows the data editor; any other value, including
 	/// null, takes the error branch and keeps the editor hidden.
 	/// </summary>
-	public void SetName(string errorMessage)
+	public void ShowMessage(string errorMessage)
 	{
 		laShowDataHint.Visible = false;
 		SetLoadingDataPanelVisible(false);
@@ -177,7 +177,7 @@ public class ViewEditorForm: BaseObjectEditorForm, IConnectionSettings, IWidget
 		_DataEditorControl.Visible = errorMessage == string.Empty;
 	}
 
-	public void SetTags(IEnumerable<string> queries)
+	public void SetKeywords(IEnumerable<string> queries)
 	{
 		pmRecentQueries.ClearLinks();
         int Index = 0;
@@ -185,7 +185,7 @@ public class ViewEditorForm: BaseObjectEditorForm, IConnectionSettings, IWidget
 		foreach (var query in queries)
 		{
 			// Tag holds the position in enumeration order; BarButtonItem_Click casts it back to
-			// int and passes it on with StateChanged.
+			// int and passes it on with PageRequested.
 			var TempBarButtonItem = new BarButtonItem(barManager1, query) { Tag = Index++ };
 			TempBarButtonItem.ItemClick += BarButtonItem_Click;
 			pmRecentQueries.ItemLinks.Add(TempBarButtonItem).BeginGroup = true;
@@ -196,7 +196,7 @@ public class ViewEditorForm: BaseObjectEditorForm, IConnectionSettings, IWidget
 		bRecentQueries.Enabled = Added;
 	}
 
-	public void SetLabels(ICollection<string> queries)
+	public void SetRecentQueries(ICollection<string> queries)
 	{
 		edQuery.SetKeywordCollection(queries);
 		edProjection.SetKeywordCollection(queries);
@@ -208,27 +208,27 @@ public class ViewEditorForm: BaseObjectEditorForm, IConnectionSettings, IWidget
 	protected override void OnShown()
 	{
 		base.OnShown();
-		// A preferred height stored through MaxRetries is applied only once loading has completed;
+		// A preferred height stored through SetCurrentPage is applied only once loading has completed;
 		// zero or less keeps the designer height.
 		if (_queryPanelPreferredHeight > 0)
 			lpQuery.Height = _queryPanelPreferredHeight;
 	}
 
-	public void Save()
+	public void Activate()
 	{
 		// Save and Cancel raise and lower the counter that silences tab-change notifications, so
-		// each Save must be matched by one Cancel; until then tab switches raise no ErrorRaised.
+		// each Activate must be matched by one Deactivate; until then tab switches raise no QueryRequested.
 		_tabControlEventsDisabled++;
 	}
 
-	public void Cancel()
+	public void Deactivate()
 	{
 		_tabControlEventsDisabled--;
 	}
 
 	protected override Image GetIconImage()
 	{
-		return ImageResources.ViewImage();
+		return ResourceImages.GetViewIcon();
 	}
 
 	protected override int GetHelpTopicId()
@@ -264,7 +264,7 @@ public class ViewEditorForm: BaseObjectEditorForm, IConnectionSettings, IWidget
 		paDataError.Visible = false;
 	}
 
-	private void SetQueryPanelVisible(bool visible)
+	public void SetQueryPanelVisible(bool visible)
 	{
 		lpQuery.Visible = visible;
 		spQueryData.Visible = visible;
@@ -300,7 +300,7 @@ public class ViewEditorForm: BaseObjectEditorForm, IConnectionSettings, IWidget
 	private void tcMain_SelectedPageChanged(object sender, TabPageChangedEventArgs e)
 	{
 		if (_tabControlEventsDisabled == 0)
-			ErrorRaised?.Invoke();
+			QueryRequested?.Invoke();
 	}
 
 	private void bbQuery_ItemClick(object sender, ItemClickEventArgs e)
@@ -311,7 +311,7 @@ public class ViewEditorForm: BaseObjectEditorForm, IConnectionSettings, IWidget
 	private void BarButtonItem_Click(object sender, ItemClickEventArgs e)
 	{
 		int Index = (int)e.Item.Tag;
-		StateChanged?.Invoke(Index);
+		PageRequested?.Invoke(Index);
 	}
 
 	private void ViewEditorForm_SizeChanged(object sender, EventArgs e)
@@ -324,45 +324,43 @@ public class ViewEditorForm: BaseObjectEditorForm, IConnectionSettings, IWidget
 		AdjustQueryPanelHeight();
 	}
 
-	#region IConnectionSettings Members
+	#region IWorkspaceOptions Members
 
-	public EditMode Mode
+	public EditMode GetViewMode()
 	{
-		get
-		{
-			// Throws when the selected page is neither the properties page nor the data page.
-			if (tcMain.SelectedTabPage == tpProperties)
-				return EditMode.Properties;
-			if (tcMain.SelectedTabPage == tpData)
-				return EditMode.Data2;
+		// Throws when the selected page is neither the properties page nor the data page.
+		if (tcMain.SelectedTabPage == tpProperties)
+			return EditMode.Properties;
+		if (tcMain.SelectedTabPage == tpData)
+			return EditMode.Data2;
 
-			throw new ArgumentOutOfRangeException();
-		}
-		set
+		throw new ArgumentOutOfRangeException();
+	}
+
+	public void SetViewMode(EditMode value)
+	{
+		// The counter stops tcMain_SelectedPageChanged from raising QueryRequested while the page
+		// is switched from code; the finally block lowers it again even when an unknown mode
+		// throws.
+		_tabControlEventsDisabled++;
+		try
 		{
-			// The counter stops tcMain_SelectedPageChanged from raising ErrorRaised while the page
-			// is switched from code; the finally block lowers it again even when an unknown mode
-			// throws.
-			_tabControlEventsDisabled++;
-			try
+			switch (value)
 			{
-				switch (value)
-				{
-					case EditMode.Data2:
-						tcMain.SelectedTabPage = tpData;
-						break;
-					case EditMode.Properties:
-						tcMain.SelectedTabPage = tpProperties;
-						break;
-					default: throw new ArgumentOutOfRangeException(nameof(value));
-				}
-				// The query-panel toggle only appears on the data tab.
-				bbQuery.Visibility = value == EditMode.Data2 ? BarItemVisibility.Always : BarItemVisibility.Never;
+				case EditMode.Data2:
+					tcMain.SelectedTabPage = tpData;
+					break;
+				case EditMode.Properties:
+					tcMain.SelectedTabPage = tpProperties;
+					break;
+				default: throw new ArgumentOutOfRangeException(nameof(value));
 			}
-			finally
-			{
-				_tabControlEventsDisabled--;
-			}
+			// The query-panel toggle only appears on the data tab.
+			bbQuery.Visibility = value == EditMode.Data2 ? BarItemVisibility.Always : BarItemVisibility.Never;
+		}
+		finally
+		{
+			_tabControlEventsDisabled--;
 		}
 	}
 
@@ -370,113 +368,138 @@ public class ViewEditorForm: BaseObjectEditorForm, IConnectionSettings, IWidget
 	/// These members return the bindings created in the constructor; each returns the same instance
 	/// for the form's lifetime.
 	/// </summary>
-	public ITextEdit Connection
+	public IColumnView GetRunButton()
 	{
-		get { return _bbRefresh; }
+		return _bbRefresh;
 	}
 
-	public ITextEdit Storage
+	public IColumnView GetClearButton()
 	{
-		get { return _bbOptions; }
+		return _bbOptions;
 	}
 
-	public ITextEdit Retries
+	public IColumnView GetPreviousPageButton()
 	{
-		get { return _bbExportData; }
+		return _bbExportData;
 	}
 
-	public ITextEdit Network
+	public IColumnView GetImportButton()
 	{
-		get { return _bbShowCommand; }
+		return _bbShowCommand;
 	}
 
-	public IEditorBinding Host
+	public ITextBinding GetQueryEditor()
 	{
-		get { return _edName; }
+		return _edName;
 	}
 
-	public IEditorBinding Port
+	public ITextBinding GetProjectionEditor()
 	{
-		get { return _edSourceTable; }
+		return _edSourceTable;
 	}
 
-	public IEditorBinding Suffix
+	public ITextBinding GetSkipEditor()
 	{
-		get { return _edQuery; }
+		return _edQuery;
 	}
 
-	public IEditorBinding Format
+	public ITextBinding GetHintEditor()
 	{
-		get { return _edProjection; }
+		return _edProjection;
 	}
 
-	public IEditorBinding Encoding
+	public ITextBinding GetStatusEditor()
 	{
-		get { return _edOrder; }
+		return _edOrder;
 	}
 
-	public ITextEdit Channel
+	public IColumnView GetLastPageButton()
 	{
-		get { return _bRequeryData; }
+		return _bRequeryData;
 	}
 
-	public ITextEdit Endpoint
+	public IColumnView GetExportButton()
 	{
-		get { return _bDiscardQuery; }
+		return _bDiscardQuery;
 	}
 
-	public ITextEdit Schedule
+	public IColumnView GetNextPageButton()
 	{
-		get { return _bCancelLoadingData; }
+		return _bCancelLoadingData;
 	}
 
-	public ILabelHandle Route
+	public IControlBinding GetCountBinding()
 	{
-		get { return _laQueryHint; }
+		return _laQueryHint;
 	}
 
-	public IEditorBinding User
+	public ITextBinding GetSortEditor()
 	{
-		get { return _edPipeline; }
+		return _edPipeline;
 	}
 
-	public IViewModelSource Caption
+	public ICollationEditor GetCollationEditor()
 	{
-		get { return _CollationEditor; }
+		return _CollationEditor;
 	}
 
-	public int MaxRetries
+	/// <summary>
+	/// Reads the current query panel height; the setter only stores a preferred height applied in
+	/// OnShown.
+	/// </summary>
+	public int GetCurrentPage()
 	{
-		// Reads the current panel height, but the setter only stores a preferred height applied in
-		// OnShown.
-		get { return lpQuery.Height; }
-		set { _queryPanelPreferredHeight = value; }
+		return lpQuery.Height;
 	}
 
-	public bool IsEnabled
+	public void SetCurrentPage(int value)
 	{
-		get { return bbQuery.Down; }
-		set { SetQueryPanelVisible(value); }
+		_queryPanelPreferredHeight = value;
 	}
 
-	public ILabelHandle Prefix
+	public bool IsQueryPanelVisible()
 	{
-		get { return _laLoadingData; }
+		return bbQuery.Down;
 	}
 
-	public INumericBinding Level
+	public void AddPageRequested(RecentQueryHandler2 handler)
 	{
-		get { return _bbRecLimit; }
+		PageRequested += handler;
 	}
 
-	public ITextEdit Timeout
+	public void RemovePageRequested(RecentQueryHandler2 handler)
 	{
-		get { return _bbNextPage; }
+		PageRequested -= handler;
 	}
 
-	public ICollectionWriter Scope
+	public void AddQueryRequested(QueryRequestedHandler handler)
 	{
-		get { return _DataEditorControl; }
+		QueryRequested += handler;
+	}
+
+	public void RemoveQueryRequested(QueryRequestedHandler handler)
+	{
+		QueryRequested -= handler;
+	}
+
+	public IControlBinding GetPageNumberBinding()
+	{
+		return _laLoadingData;
+	}
+
+	public INumericBinding GetPageSizeBinding()
+	{
+		return _bbRecLimit;
+	}
+
+	public IColumnView GetFirstPageButton()
+	{
+		return _bbNextPage;
+	}
+
+	public IBatchWriter GetDataEditor()
+	{
+		return _DataEditorControl;
 	}
 	#endregion
 
@@ -659,7 +682,7 @@ public class ViewEditorForm: BaseObjectEditorForm, IConnectionSettings, IWidget
         // 
         // pbDataError
         // 
-        this.pbDataError.Image = ImageResources.RemovePropertyHS();
+        this.pbDataError.Image = ImageResources2.GetErrorIcon();
         this.pbDataError.Location = new System.Drawing.Point(15, 15);
         this.pbDataError.Name = "pbDataError";
         this.pbDataError.Size = new System.Drawing.Size(32, 32);

@@ -663,7 +663,7 @@ namespace RalviDex.UI
 
 		protected override Image GetIconImage()
 		{
-			return ImageResources.CollectionImage();
+			return ResourceImages.GetTableIcon();
 		}
 
 		public TableEditorIndex SelectedIndex
@@ -1113,7 +1113,7 @@ namespace RalviDex.UI
 			// 
 			// pbDataError
 			// 
-			this.pbDataError.Image = ImageResources.ErrorImage();
+			this.pbDataError.Image = ImageResources2.GetErrorIcon();
 			this.pbDataError.Location = new System.Drawing.Point(15, 15);
 			this.pbDataError.Name = "pbDataError";
 			this.pbDataError.Size = new System.Drawing.Size(32, 32);
