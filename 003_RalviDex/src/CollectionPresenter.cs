@@ -8,11 +8,11 @@ class CollectionPresenter : WindowPresenterBase<IListBoxModel, ITreeModel>, IClo
 {
     //Private variables
 
-    private readonly ICollectionValidationPresenter validationPresenter;
+    private readonly ILayoutConfigurator validationPresenter;
 
     //Constructors
 
-    public CollectionPresenter(IListBoxModel subject, ITreeModel provider, IBinder2 binder, ICollectionValidationPresenter collectionValidationPresenter)
+    public CollectionPresenter(IListBoxModel subject, ITreeModel provider, IBinder2 binder, ILayoutConfigurator collectionValidationPresenter)
         : base(subject, provider, binder)
     {
         // The validation presenter is checked before any handler is added, so a null argument
@@ -25,7 +25,7 @@ class CollectionPresenter : WindowPresenterBase<IListBoxModel, ITreeModel>, IClo
         this.Subject().AddSortHandler(new SortHandler(this.OnSort));
         this.Subject().AddFilterHandler(new FilterHandler(this.OnFilter));
         this.Subject().AddGroupHandler(new GroupHandler(this.OnGroup));
-        this.Subject().AddItemHandler(new ItemHandler(this.OnItemMoved));
+        this.Subject().AddItemHandler(new CommittedHandler(this.OnItemMoved));
         BindingExtensions.BindTo(this.Subject().GetPrimaryView(), this.Provider().GetRootNode());
         BindingExtensions.BindTo(this.Subject().GetTertiaryView(), this.Provider().GetNodeView());
         BindingExtensions2.BindIntegerEditor(this.Subject().GetItemCollection(), this.Provider().GetNodeIndex());
@@ -45,7 +45,7 @@ class CollectionPresenter : WindowPresenterBase<IListBoxModel, ITreeModel>, IClo
         // This uses CopyValues where the other parts use BindTo, so nothing here shows this part
         // being kept in step after construction.
         ModelViewBinder.CopyValues(this.Subject().GetSelectionSet(), this.Provider().GetNodeTooltip());
-        this.validationPresenter.Bind(this.Subject().GetSelectionPolicy(), this.Provider().GetNodeBinding());
+        this.validationPresenter.Configure(this.Subject().GetSelectionPolicy(), this.Provider().GetNodeBinding());
         BindingExtensions2.BindTextEditor(this.Subject().GetFirstMarker(), this.Provider().GetNodeHost());
         BindingExtensions2.BindTextEditor(this.Subject().GetSecondMarker(), this.Provider().GetNodeOwner());
         BindingExtensions2.BindTextEditor(this.Subject().GetThirdMarker(), this.Provider().GetNodeParent());
@@ -53,7 +53,7 @@ class CollectionPresenter : WindowPresenterBase<IListBoxModel, ITreeModel>, IClo
         BindingExtensions.BindTo(this.Subject().GetHeaderPresenter(), this.Provider().GetNodeSiblings());
         BindingExtensions2.BindLabelEditor(this.Subject().GetEmptyPresenter(), this.Provider().GetNodeHierarchy());
         BindingExtensions.BindTo(this.Subject().GetSecondaryView(), this.Provider().GetNodeLabel());
-        this.Provider().AddNodeHandler(new NodeHandler(this.OnNode));
+        this.Provider().AddNodeHandler(new ActionRequestedHandler2(this.OnNode));
         this.Provider().AddExpandHandler(new ExpandHandler(this.OnExpand));
         this.Provider().AddCollapseHandler(new CollapseHandler(this.OnCollapse));
         this.Provider().GetLeafNode().AddChangeHandler(new ValueChangedCallback(this.OnLeafCommand));
@@ -156,8 +156,8 @@ class CollectionPresenter : WindowPresenterBase<IListBoxModel, ITreeModel>, IClo
         this.Subject().RemoveSortHandler(new SortHandler(this.OnSort));
         this.Subject().RemoveFilterHandler(new FilterHandler(this.OnFilter));
         this.Subject().RemoveGroupHandler(new GroupHandler(this.OnGroup));
-        this.Subject().RemoveItemHandler(new ItemHandler(this.OnItemMoved));
-        this.Provider().RemoveNodeHandler(new NodeHandler(this.OnNode));
+        this.Subject().RemoveItemHandler(new CommittedHandler(this.OnItemMoved));
+        this.Provider().RemoveNodeHandler(new ActionRequestedHandler2(this.OnNode));
         this.Provider().RemoveExpandHandler(new ExpandHandler(this.OnExpand));
         this.Provider().RemoveCollapseHandler(new CollapseHandler(this.OnCollapse));
         this.Provider().GetLeafNode().RemoveChangeHandler(new ValueChangedCallback(this.OnLeafCommand));
@@ -165,14 +165,14 @@ class CollectionPresenter : WindowPresenterBase<IListBoxModel, ITreeModel>, IClo
         this.Provider().GetExpandedNode().RemoveChangeHandler(new ValueChangedCallback(this.OnExpandedCommand));
     }
 
-    private void OnNode(NodeEventArgs args)
+    private void OnNode(TableActionEventArgs args)
     {
         switch (args.Kind())
         {
-            case NodeEventKind.StateChanged:
+            case TableAction.PageChanged:
                 this.Subject().SetItemState(this.Provider().GetEntryState());
                 return;
-            case NodeEventKind.CurrentChanged:
+            case TableAction.IndexChanged:
                 this.Subject().SetCurrentEntry(this.Provider().GetCurrentEntry());
                 return;
         }

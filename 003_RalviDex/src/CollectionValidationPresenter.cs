@@ -171,7 +171,7 @@ internal class CollectionValidationPresenter : WindowPresenterBase2<IDocumentPag
     /// </summary>
     private void OnActionRequested(TableActionEventArgs e)
     {
-        switch (e.method_0())
+        switch (e.Kind())
         {
             case TableAction.const_0:
                 base.First.SetSelectedIndex(base.Second.SelectedIndex);

@@ -14,7 +14,7 @@ internal class DataLoader : IChangeSource
 
    private StartingHandler starting;
 
-   private CompletedHandler completed;
+   private StatusHandler completed;
 
    private readonly IDocumentBatch dataViewerModel;
 
@@ -125,7 +125,7 @@ internal class DataLoader : IChangeSource
       while ((object)val != (object)val2);
    }
 
-   public void AddCompleted(CompletedHandler handler)
+   public void AddCompleted(StatusHandler handler)
    {
       System.Delegate val = this.completed;
       System.Delegate val2;
@@ -133,12 +133,12 @@ internal class DataLoader : IChangeSource
       {
          val2 = val;
          System.Delegate val3 = (System.Delegate)global::System.Delegate.Combine((global::System.Delegate)val2, (global::System.Delegate)handler);
-         val = global::System.Threading.Interlocked.CompareExchange<CompletedHandler>(ref this.completed, (CompletedHandler)val3, (CompletedHandler)val2);
+         val = global::System.Threading.Interlocked.CompareExchange<StatusHandler>(ref this.completed, (StatusHandler)val3, (StatusHandler)val2);
       }
       while ((object)val != (object)val2);
    }
 
-   public void RemoveCompleted(CompletedHandler handler)
+   public void RemoveCompleted(StatusHandler handler)
    {
       System.Delegate val = this.completed;
       System.Delegate val2;
@@ -146,7 +146,7 @@ internal class DataLoader : IChangeSource
       {
          val2 = val;
          System.Delegate val3 = (System.Delegate)global::System.Delegate.Remove((global::System.Delegate)val2, (global::System.Delegate)handler);
-         val = global::System.Threading.Interlocked.CompareExchange<CompletedHandler>(ref this.completed, (CompletedHandler)val3, (CompletedHandler)val2);
+         val = global::System.Threading.Interlocked.CompareExchange<StatusHandler>(ref this.completed, (StatusHandler)val3, (StatusHandler)val2);
       }
       while ((object)val != (object)val2);
    }

@@ -39,8 +39,8 @@ internal interface IChangeSource
 	void RemoveStarting(StartingHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void AddCompleted(CompletedHandler handler);
+	void AddCompleted(StatusHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveCompleted(CompletedHandler handler);
+	void RemoveCompleted(StatusHandler handler);
 }

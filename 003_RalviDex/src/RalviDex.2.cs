@@ -385,11 +385,11 @@ internal interface IListBoxModel : IStyledControl
     void SetIsEmpty(bool isEmpty);
     IEnumerable<string> GetNames();
     ICollection<string> GetNameList();
-    IEnumerable<ItemInfo> GetEntries();
-    ItemState GetItemState();
-    void SetItemState(ItemState state);
-    ItemInfo GetCurrentEntry();
-    void SetCurrentEntry(ItemInfo entry);
+    IEnumerable<SolbeDex.MongoDB.Common.TableEditorIndex> GetEntries();
+    SolbeDex.MongoDB.Common.TableEditorActivePage GetItemState();
+    void SetItemState(SolbeDex.MongoDB.Common.TableEditorActivePage state);
+    SolbeDex.MongoDB.Common.TableEditorIndex GetCurrentEntry();
+    void SetCurrentEntry(SolbeDex.MongoDB.Common.TableEditorIndex entry);
     IQueryExecutor GetEntryHost();
     IDocumentBatch GetEntryFactory();
     void AddSelectionHandler(SelectionHandler3 handler);
@@ -400,8 +400,8 @@ internal interface IListBoxModel : IStyledControl
     void RemoveFilterHandler(FilterHandler handler);
     void AddGroupHandler(GroupHandler handler);
     void RemoveGroupHandler(GroupHandler handler);
-    void AddItemHandler(ItemHandler handler);
-    void RemoveItemHandler(ItemHandler handler);
+    void AddItemHandler(CommittedHandler handler);
+    void RemoveItemHandler(CommittedHandler handler);
 }
 
 internal interface ITreeModel : IWidget
@@ -409,8 +409,8 @@ internal interface ITreeModel : IWidget
     void Reset();
     void Refresh();
     void SetFlags(bool first, bool second);
-    void AddEntries(IEnumerable<ItemInfo> entries);
-    void AddEntry(ItemInfo entry);
+    void AddEntries(IEnumerable<SolbeDex.MongoDB.Common.TableEditorIndex> entries);
+    void AddEntry(SolbeDex.MongoDB.Common.TableEditorIndex entry);
     /// <summary>
     /// The entry is identified by name. RemoveNamed and MoveEntry also take that name, so the name
     /// serves as the lookup key.
@@ -426,10 +426,10 @@ internal interface ITreeModel : IWidget
     /// </summary>
     void MoveEntry(int index, string name);
     void MoveEntryWithFlags(int index, string name, bool first, bool second);
-    ItemState GetEntryState();
-    void SetEntryState(ItemState state);
-    ItemInfo GetCurrentEntry();
-    void SetCurrentEntry(ItemInfo entry);
+    SolbeDex.MongoDB.Common.TableEditorActivePage GetEntryState();
+    void SetEntryState(SolbeDex.MongoDB.Common.TableEditorActivePage state);
+    SolbeDex.MongoDB.Common.TableEditorIndex GetCurrentEntry();
+    void SetCurrentEntry(SolbeDex.MongoDB.Common.TableEditorIndex entry);
     IColumnView GetRootNode();
     ITextBinding GetParentNode();
     IColumnView GetChildNode();
@@ -464,8 +464,8 @@ internal interface ITreeModel : IWidget
     IColumnView GetNodeSource();
     IDocumentWriter GetNodeFactory();
     IBatchWriter GetNodeResolver();
-    void AddNodeHandler(NodeHandler handler);
-    void RemoveNodeHandler(NodeHandler handler);
+    void AddNodeHandler(ActionRequestedHandler2 handler);
+    void RemoveNodeHandler(ActionRequestedHandler2 handler);
     void AddExpandHandler(ExpandHandler handler);
     void RemoveExpandHandler(ExpandHandler handler);
     void AddCollapseHandler(CollapseHandler handler);

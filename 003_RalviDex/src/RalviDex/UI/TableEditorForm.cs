@@ -9,20 +9,20 @@ using SolbeDex.MongoDB.Common;
 
 namespace RalviDex.UI
 {
-	public class TableEditorForm : BaseObjectEditorForm, ITableEditor, IWidget
+	internal class TableEditorForm : BaseObjectEditorForm, ITreeModel, IWidget
 	{
-		public event ActionRequestedHandler2 IndexChanged;
+		private ActionRequestedHandler2 IndexChanged;
 
-		public event RecentQueryHandler RowAdded;
+		private ExpandHandler RowAdded;
 
-		public event PageChangeValidationHandler Saved;
+		private CollapseHandler Saved;
 
 		public TableEditorForm()
 		{
 			this.InitializeComponent();
 		}
 
-		public TableEditorForm(IControlFactory viewControlFactory, DataEditorControl dataEditorControl,
+		public TableEditorForm(IControlBinder viewControlFactory, DataEditorControl dataEditorControl,
 			DataViewerControl dataViewerControl)
 		{
 			if (viewControlFactory == null)
@@ -56,13 +56,13 @@ namespace RalviDex.UI
 			ccControl.Parent = this.tpCollation;
 			ccControl.Location = new Point(12, 15);
 
-			this.Label = ccControl;
+			this.nodeTooltip = ccControl;
 
 			CollectionValidationControl collValControl = new CollectionValidationControl(viewControlFactory);
 			collValControl.Parent = tpValidation;
 			collValControl.Dock = DockStyle.Fill;
 
-			this.Owner = collValControl;
+			this.nodeBinding = collValControl;
 
 			this.dataEditor.Parent = this.paData;
 			this.dataEditor.Dock = DockStyle.Fill;
@@ -77,40 +77,40 @@ namespace RalviDex.UI
 
 			this.barManager.SetPopupContextMenu(this.tlIndexes, this.pmIndex);
 
-			this.Grid = viewControlFactory.CreateBarItem(this.bbCreateNewIndex);
-			this.Sidebar = viewControlFactory.CreateBarItem(this.bbDropIndex);
-			this.Toolbar = viewControlFactory.CreateBarItem(this.bbRefresh);
-			this.Menu = viewControlFactory.CreateBarItem(this.bbDuplicateIndex);
+			this.leafNode = viewControlFactory.imethod_11(this.bbCreateNewIndex);
+			this.branchNode = viewControlFactory.imethod_11(this.bbDropIndex);
+			this.rootNode = viewControlFactory.imethod_11(this.bbRefresh);
+			this.expandedNode = viewControlFactory.imethod_11(this.bbDuplicateIndex);
 
-			this.Title = viewControlFactory.CreateTextEdit(this.edName, null);
-			this.Header = viewControlFactory.CreateSimpleButton(this.bRenameTable);
-			this.Footer = viewControlFactory.CreateBarItem(this.bbApplyChanges);
+			this.parentNode = viewControlFactory.imethod_1(this.edName, null);
+			this.childNode = viewControlFactory.imethod_13(this.bRenameTable);
+			this.siblingNode = viewControlFactory.imethod_11(this.bbApplyChanges);
 
-			this.Status = viewControlFactory.CreateBarSpinEdit(this.bbRecLimit);
-			this.Filters = viewControlFactory.CreateBarItem(this.bbNextPage);
-			this.Columns = viewControlFactory.CreateBarItem(this.bbExportData);
-			this.Rows = viewControlFactory.CreateBarItem(this.bbImportFile);
-			this.Tabs = viewControlFactory.CreateBarItem(this.bbDuplicateTable);
-			this.Panels = viewControlFactory.CreateBarItem(this.bbCopyTable);
+			this.nodeIndex = viewControlFactory.imethod_3(this.bbRecLimit);
+			this.nodeView = viewControlFactory.imethod_11(this.bbNextPage);
+			this.nodeFilter = viewControlFactory.imethod_11(this.bbExportData);
+			this.nodeSorter = viewControlFactory.imethod_11(this.bbImportFile);
+			this.nodeSelection = viewControlFactory.imethod_11(this.bbDuplicateTable);
+			this.nodeGroup = viewControlFactory.imethod_11(this.bbCopyTable);
 
-			this.Buttons = viewControlFactory.CreateSimpleButton(this.bCancelLoadingData);
-			this.Summary = viewControlFactory.CreateControlHost(this.laLoadingData);
-			this.Body = viewControlFactory.CreateSimpleButton(this.bRequeryData);
-			this.Legend = viewControlFactory.CreateSimpleButton(this.bDiscardQuery);
-			this.Details = viewControlFactory.CreateControlHost(this.laQueryHint);
-			this.Caption = viewControlFactory.CreateScriptEditor(this.edQuery, null);
-			this.Subtitle = viewControlFactory.CreateScriptEditor(this.edProjection, null);
-			this.Tooltip = viewControlFactory.CreateScriptEditor(this.edOrder, null);
-			this.Mode = viewControlFactory.CreateSpinEdit(this.edFilterLimit, null);
-			this.Level = viewControlFactory.CreateSpinEdit(this.edFilterSkip, null);
+			this.nodeMarker = viewControlFactory.imethod_13(this.bCancelLoadingData);
+			this.nodeTemplate = viewControlFactory.imethod_8(this.laLoadingData);
+			this.nodeChildren = viewControlFactory.imethod_13(this.bRequeryData);
+			this.nodeSiblings = viewControlFactory.imethod_13(this.bDiscardQuery);
+			this.nodeHierarchy = viewControlFactory.imethod_8(this.laQueryHint);
+			this.nodeHost = viewControlFactory.imethod_2(this.edQuery, null);
+			this.nodeOwner = viewControlFactory.imethod_2(this.edProjection, null);
+			this.nodeParent = viewControlFactory.imethod_2(this.edOrder, null);
+			this.filterLimit = viewControlFactory.imethod_4(this.edFilterLimit, null);
+			this.filterSkip = viewControlFactory.imethod_4(this.edFilterSkip, null);
 
-			this.Container = viewControlFactory.CreateBarItem(this.bbOptions);
-			this.Options = viewControlFactory.CreateBarItem(this.bbViewIndex);
+			this.nodeSource = viewControlFactory.imethod_11(this.bbOptions);
+			this.nodeLabel = viewControlFactory.imethod_11(this.bbViewIndex);
 
-			this.State = new ScriptEditorItemBinder(this.edValidator, this.laValidator);
+			this.nodeDepth = viewControlFactory.imethod_2(this.edValidator, this.laValidator);
 
-			this.Flags = viewControlFactory.CreateComboEdit(edValidationLevel, laValidationLevel);
-			this.Marks = viewControlFactory.CreateComboEdit(edValidationAction, laValidationAction);
+			this.nodeBadge = viewControlFactory.imethod_5(edValidationLevel, laValidationLevel);
+			this.nodeIcon = viewControlFactory.imethod_5(edValidationAction, laValidationAction);
 
 			// Start with the query panel shown, no error and no wait panel.
 			this.SetQueryPanelVisible(true);
@@ -241,21 +241,21 @@ namespace RalviDex.UI
 			switch (e.KeyCode)
 			{
 			case Keys.Delete:
-				if (ctrlPressed && this.Sidebar.Enabled)
+				if (ctrlPressed && this.branchNode.IsEnabled())
 				{
-					this.Sidebar.Focus();
+					this.branchNode.Clear();
 				}
 				break;
 			case Keys.Insert:
-				if (ctrlPressed && this.Grid.Enabled)
+				if (ctrlPressed && this.leafNode.IsEnabled())
 				{
-					this.Grid.Focus();
+					this.leafNode.Clear();
 				}
 				break;
 			case Keys.Return:
-				if (this.Options.Enabled)
+				if (this.nodeLabel.IsEnabled())
 				{
-					this.Options.Focus();
+					this.nodeLabel.Clear();
 				}
 				break;
 			}
@@ -313,9 +313,9 @@ namespace RalviDex.UI
 		{
 			// Only a hit on a cell counts, so double-clicking headers or empty space does nothing.
 			if (this.tlIndexes.CalcHitInfo(e.Location).HitInfoType == DevExpress.XtraTreeList.HitInfoType.Cell &&
-				this.Options.Enabled)
+				this.nodeLabel.IsEnabled())
 			{
-				this.Options.Focus();
+				this.nodeLabel.Clear();
 			}
 		}
 
@@ -342,13 +342,13 @@ namespace RalviDex.UI
 		/// <summary>
 		/// Clears any previous error and shows the wait panel while documents load.
 		/// </summary>
-		public void ClearSelection()
+		public void Clear()
 		{
 			this.ShowDataError(string.Empty);
 			this.ShowWaitPanel(true);
 		}
 
-		public void RemoveColumn(string errorMessage)
+		public void RemoveNamed(string errorMessage)
 		{
 			this.laShowDataHint.Visible = false;
 			this.ShowWaitPanel(false);
@@ -360,7 +360,7 @@ namespace RalviDex.UI
 		/// Rebuilds the recent-query menu. Each item's Tag is its 0-based position in queries,
 		/// handed back through RowAdded. An empty sequence disables the drop-down button.
 		/// </summary>
-		public void HideColumns(System.Collections.Generic.IEnumerable<string> queries)
+		public void RemoveEntries(System.Collections.Generic.IEnumerable<string> queries)
 		{
 			this.pmRecentQueries.ClearLinks();
 			int num = 0;
@@ -380,7 +380,7 @@ namespace RalviDex.UI
 		/// <summary>
 		/// All three query editors share one keyword list for autocomplete.
 		/// </summary>
-		public void ShowColumns(System.Collections.Generic.ICollection<string> items)
+		public void RemoveNames(System.Collections.Generic.ICollection<string> items)
 		{
 			this.edQuery.SetKeywordCollection(items);
 			this.edProjection.SetKeywordCollection(items);
@@ -391,7 +391,7 @@ namespace RalviDex.UI
 		/// Each notification is its own bottom-docked bar tagged with barId, so UpdateCell can find
 		/// it later.
 		/// </summary>
-		public void SetCellValue(int barId, string message)
+		public void MoveEntry(int barId, string message)
 		{
 			Bar bar = new Bar(this.barManager);
 			bar.DockStyle = BarDockStyle.Bottom;
@@ -414,7 +414,7 @@ namespace RalviDex.UI
 		/// updates the earliest bar. Its progress item is replaced by the result text and a Hide
 		/// button.
 		/// </summary>
-		public void UpdateCell(int barId, string text, bool removeBar, bool isError)
+		public void MoveEntryWithFlags(int barId, string text, bool removeBar, bool isError)
 		{
 			Bar bar = null;
 			int index = -1;
@@ -457,75 +457,73 @@ namespace RalviDex.UI
 		/// <summary>
 		/// Any selected page other than the four listed makes the getter throw.
 		/// </summary>
-		public TableEditorActivePage ActivePage
+		public TableEditorActivePage GetEntryState()
 		{
-			get
+			if (this.tcMain.SelectedTabPage == this.tpProperties)
+				return TableEditorActivePage.Properties;
+			if (this.tcMain.SelectedTabPage == this.tpData)
+				return TableEditorActivePage.Data;
+			if (this.tcMain.SelectedTabPage == this.tpStats)
+				return TableEditorActivePage.Stats;
+			if (this.tcMain.SelectedTabPage != this.tpValidation)
+				throw new ArgumentOutOfRangeException();
+			return TableEditorActivePage.Validator;
+		}
+
+		public void SetEntryState(TableEditorActivePage value)
+		{
+			// Selecting a page from code must not raise PageChanged back to listeners.
+			// tcMain_SelectedPageChanging does not check this counter, so Saved is still
+			// asked.
+			++this.eventSuppressionLevel;
+			try
 			{
-				if (this.tcMain.SelectedTabPage == this.tpProperties)
-					return TableEditorActivePage.Properties;
-				if (this.tcMain.SelectedTabPage == this.tpData)
-					return TableEditorActivePage.Data;
-				if (this.tcMain.SelectedTabPage == this.tpStats)
-					return TableEditorActivePage.Stats;
-				if (this.tcMain.SelectedTabPage != this.tpValidation)
-					throw new ArgumentOutOfRangeException();
-				return TableEditorActivePage.Validator;
+				switch (value)
+				{
+					case TableEditorActivePage.Properties:
+						this.tcMain.SelectedTabPage = this.tpProperties;
+						break;
+					case TableEditorActivePage.Data:
+						this.tcMain.SelectedTabPage = this.tpData;
+						break;
+					case TableEditorActivePage.Stats:
+						this.tcMain.SelectedTabPage = this.tpStats;
+						break;
+					case TableEditorActivePage.Validator:
+						this.tcMain.SelectedTabPage = this.tpValidation;
+						break;
+					default:
+						throw new ArgumentOutOfRangeException("value");
+				}
+				this.bbQuery.Visibility = value == TableEditorActivePage.Data
+					? BarItemVisibility.Always
+					: BarItemVisibility.Never;
+				this.bbRefresh.Visibility = value == TableEditorActivePage.Validator
+					? BarItemVisibility.Never
+					: BarItemVisibility.Always;
+				this.bbExportStatsData.Visibility = value == TableEditorActivePage.Stats
+					? BarItemVisibility.Always
+					: BarItemVisibility.Never;
+				// Data export, duplicate, copy and import show on the Properties and Data
+				// pages. Index commands show only on Properties, and Refresh is hidden only on
+				// Validator.
+				var barItemVisibility =
+					(value == TableEditorActivePage.Properties ||
+					 value == TableEditorActivePage.Data ? BarItemVisibility.Always : BarItemVisibility.Never);
+				this.bbExportData.Visibility = barItemVisibility;
+				this.bbDuplicateTable.Visibility = barItemVisibility;
+				this.bbImportFile.Visibility = barItemVisibility;
+				this.bbCopyTable.Visibility = barItemVisibility;
+				var indexVisibility = (value == TableEditorActivePage.Properties ? BarItemVisibility.Always : BarItemVisibility.Never);
+				this.bbCreateNewIndex.Visibility = indexVisibility;
+				this.bbDuplicateIndex.Visibility = indexVisibility;
+				this.bbDropIndex.Visibility = indexVisibility;
+				this.bbDuplicateIndex.Visibility = indexVisibility;
+				this.bbViewIndex.Visibility = indexVisibility;
 			}
-			set
+			finally
 			{
-				// Selecting a page from code must not raise PageChanged back to listeners.
-				// tcMain_SelectedPageChanging does not check this counter, so Saved is still
-				// asked.
-				++this.eventSuppressionLevel;
-				try
-				{
-					switch (value)
-					{
-						case TableEditorActivePage.Properties:
-							this.tcMain.SelectedTabPage = this.tpProperties;
-							break;
-						case TableEditorActivePage.Data:
-							this.tcMain.SelectedTabPage = this.tpData;
-							break;
-						case TableEditorActivePage.Stats:
-							this.tcMain.SelectedTabPage = this.tpStats;
-							break;
-						case TableEditorActivePage.Validator:
-							this.tcMain.SelectedTabPage = this.tpValidation;
-							break;
-						default:
-							throw new ArgumentOutOfRangeException("value");
-					}
-					this.bbQuery.Visibility = value == TableEditorActivePage.Data
-						? BarItemVisibility.Always
-						: BarItemVisibility.Never;
-					this.bbRefresh.Visibility = value == TableEditorActivePage.Validator
-						? BarItemVisibility.Never
-						: BarItemVisibility.Always;
-					this.bbExportStatsData.Visibility = value == TableEditorActivePage.Stats
-						? BarItemVisibility.Always
-						: BarItemVisibility.Never;
-					// Data export, duplicate, copy and import show on the Properties and Data
-					// pages. Index commands show only on Properties, and Refresh is hidden only on
-					// Validator.
-					var barItemVisibility =
-						(value == TableEditorActivePage.Properties ||
-						 value == TableEditorActivePage.Data ? BarItemVisibility.Always : BarItemVisibility.Never);
-					this.bbExportData.Visibility = barItemVisibility;
-					this.bbDuplicateTable.Visibility = barItemVisibility;
-					this.bbImportFile.Visibility = barItemVisibility;
-					this.bbCopyTable.Visibility = barItemVisibility;
-					var indexVisibility = (value == TableEditorActivePage.Properties ? BarItemVisibility.Always : BarItemVisibility.Never);
-					this.bbCreateNewIndex.Visibility = indexVisibility;
-					this.bbDuplicateIndex.Visibility = indexVisibility;
-					this.bbDropIndex.Visibility = indexVisibility;
-					this.bbDuplicateIndex.Visibility = indexVisibility;
-					this.bbViewIndex.Visibility = indexVisibility;
-				}
-				finally
-				{
-					--this.eventSuppressionLevel;
-				}
+				--this.eventSuppressionLevel;
 			}
 		}
 
@@ -533,13 +531,13 @@ namespace RalviDex.UI
 		/// Must be paired with Reload. Between them the index tree is in BeginUpdate and focus
 		/// changes raise nothing.
 		/// </summary>
-		public new void Refresh()
+		public void Reset()
 		{
 			++this.eventSuppressionLevel;
 			this.tlIndexes.BeginUpdate();
 		}
 
-		public void Reload()
+		public new void Refresh()
 		{
 			--this.eventSuppressionLevel;
 			this.tlIndexes.EndUpdate();
@@ -555,9 +553,9 @@ namespace RalviDex.UI
 		/// Rebuilds the whole tree inside Refresh/Reload, so clearing and appending nodes raise no
 		/// IndexChanged. The finally ensures the pair is balanced even if an index throws.
 		/// </summary>
-		public void AddIndexes(System.Collections.Generic.IEnumerable<TableEditorIndex> indexes)
+		public void AddEntries(System.Collections.Generic.IEnumerable<TableEditorIndex> indexes)
 		{
-			this.Refresh();
+			this.Reset();
 			try
 			{
 				this.tlIndexes.ClearNodes();
@@ -594,7 +592,7 @@ namespace RalviDex.UI
 			}
 			finally
 			{
-				this.Reload();
+				this.Refresh();
 			}
 		}
 
@@ -602,7 +600,7 @@ namespace RalviDex.UI
 		/// Removes the node whose Tag is this same instance and does nothing if it is absent.
 		/// Suppression keeps the focus move caused by the deletion from raising IndexChanged.
 		/// </summary>
-		public void AddIndex(TableEditorIndex index)
+		public void AddEntry(TableEditorIndex index)
 		{
 			++this.eventSuppressionLevel;
 			try
@@ -624,11 +622,11 @@ namespace RalviDex.UI
 		/// May be called off the UI thread. BeginInvoke queues the call and returns at once, so the
 		/// node is updated later on the UI thread, not before this method returns.
 		/// </summary>
-		public void SelectColumn(string name, int progress)
+		public void AddNamedEntry(string name, int progress)
 		{
 			if (this.InvokeRequired)
 			{
-				this.BeginInvoke(new TableEditorForm.IndexProgressHandler(this.SelectColumn), name, progress);
+				this.BeginInvoke(new TableEditorForm.IndexProgressHandler(this.AddNamedEntry), name, progress);
 			}
 			else
 			{
@@ -666,134 +664,294 @@ namespace RalviDex.UI
 			return ResourceImages.GetTableIcon();
 		}
 
-		public TableEditorIndex SelectedIndex
+		public TableEditorIndex GetCurrentEntry()
 		{
-			get
+			return this.selectedIndex;
+		}
+
+		// The value is stored even when no node matches, and focus is then left as it was. The
+		// counter is not raised here, so the focus change reaches
+		// tlIndexes_FocusedNodeChanged.
+		public void SetCurrentEntry(TableEditorIndex value)
+		{
+			this.selectedIndex = value;
+			if (value == null)
 			{
-				return this.selectedIndex;
+				this.tlIndexes.SetFocusedNode((TreeListNode) null);
 			}
-			// The value is stored even when no node matches, and focus is then left as it was. The
-			// counter is not raised here, so the focus change reaches
-			// tlIndexes_FocusedNodeChanged.
-			set
+			else
 			{
-				this.selectedIndex = value;
-				if (value == null)
-				{
-					this.tlIndexes.SetFocusedNode((TreeListNode) null);
-				}
-				else
-				{
-					TreeListNode node = this.FindNode(value);
-					if (node == null)
-						return;
-					this.tlIndexes.SetFocusedNode(node);
-				}
+				TreeListNode node = this.FindNode(value);
+				if (node == null)
+					return;
+				this.tlIndexes.SetFocusedNode(node);
 			}
 		}
 
-		public ITextEdit Toolbar { get; private set; }
+		private IColumnView rootNode;
 
-		public IEditorBinding Title { get; private set; }
+		public IColumnView GetRootNode()
+		{
+			return this.rootNode;
+		}
 
-		public ITextEdit Header { get; }
+		private ITextBinding parentNode;
 
-		public ITextEdit Footer { get; }
+		public ITextBinding GetParentNode()
+		{
+			return this.parentNode;
+		}
 
-		public ITextEdit Grid { get; private set; }
+		private IColumnView childNode;
 
-		public ITextEdit Sidebar { get; private set; }
+		public IColumnView GetChildNode()
+		{
+			return this.childNode;
+		}
 
-		public ITextEdit Menu { get; private set; }
+		private IColumnView siblingNode;
 
-		public INumericBinding Status { get; private set; }
+		public IColumnView GetSiblingNode()
+		{
+			return this.siblingNode;
+		}
 
-		public ITextEdit Filters { get; private set; }
+		private IColumnView leafNode;
 
-		public ITextEdit Columns { get; private set; }
+		public IColumnView GetLeafNode()
+		{
+			return this.leafNode;
+		}
 
-		public ITextEdit Rows { get; }
+		private IColumnView branchNode;
 
-		public ITextEdit Panels { get; private set; }
+		public IColumnView GetBranchNode()
+		{
+			return this.branchNode;
+		}
 
-		public ITextEdit Tabs { get; private set; }
+		private IColumnView expandedNode;
 
-		public ITextEdit Buttons { get; private set; }
+		public IColumnView GetExpandedNode()
+		{
+			return this.expandedNode;
+		}
 
-		public ILabelHandle Summary { get; private set; }
+		private INumericBinding nodeIndex;
 
-		public IEditorBinding Caption { get; }
+		public INumericBinding GetNodeIndex()
+		{
+			return this.nodeIndex;
+		}
 
-		public IEditorBinding Subtitle { get; }
+		private IColumnView nodeView;
 
-		public IEditorBinding Tooltip { get; }
+		public IColumnView GetNodeView()
+		{
+			return this.nodeView;
+		}
 
-		public ITextEdit Body { get; private set; }
+		private IColumnView nodeFilter;
 
-		public ITextEdit Legend { get; private set; }
+		public IColumnView GetNodeFilter()
+		{
+			return this.nodeFilter;
+		}
 
-		public ILabelHandle Details { get; }
+		private IColumnView nodeSorter;
 
-		public INumericBinding Mode { get; }
+		public IColumnView GetNodeSorter()
+		{
+			return this.nodeSorter;
+		}
 
-		public INumericBinding Level { get; }
+		private IColumnView nodeGroup;
 
-		public ITextEdit Options { get; }
+		public IColumnView GetNodeGroup()
+		{
+			return this.nodeGroup;
+		}
 
-		public ITextList State { get; }
+		private IColumnView nodeSelection;
 
-		public IComboEdit Flags { get; }
+		public IColumnView GetNodeSelection()
+		{
+			return this.nodeSelection;
+		}
 
-		public IComboEdit Marks { get; }
+		private IColumnView nodeMarker;
 
-		public IViewModelSource Label { get; }
+		public IColumnView GetNodeMarker()
+		{
+			return this.nodeMarker;
+		}
 
-		public IScheduler Owner { get; }
+		private IControlBinding nodeTemplate;
+
+		public IControlBinding GetNodeTemplate()
+		{
+			return this.nodeTemplate;
+		}
+
+		private ITextBinding nodeHost;
+
+		public ITextBinding GetNodeHost()
+		{
+			return this.nodeHost;
+		}
+
+		private ITextBinding nodeOwner;
+
+		public ITextBinding GetNodeOwner()
+		{
+			return this.nodeOwner;
+		}
+
+		private ITextBinding nodeParent;
+
+		public ITextBinding GetNodeParent()
+		{
+			return this.nodeParent;
+		}
+
+		private IColumnView nodeChildren;
+
+		public IColumnView GetNodeChildren()
+		{
+			return this.nodeChildren;
+		}
+
+		private IColumnView nodeSiblings;
+
+		public IColumnView GetNodeSiblings()
+		{
+			return this.nodeSiblings;
+		}
+
+		private IControlBinding nodeHierarchy;
+
+		public IControlBinding GetNodeHierarchy()
+		{
+			return this.nodeHierarchy;
+		}
+
+		// Filter limit and skip editors: the tree model binds neither.
+		private INumericBinding filterLimit;
+
+		// Filter limit and skip editors: the tree model binds neither.
+		private INumericBinding filterSkip;
+
+		private IColumnView nodeLabel;
+
+		public IColumnView GetNodeLabel()
+		{
+			return this.nodeLabel;
+		}
+
+		private IScriptEditorBinding nodeDepth;
+
+		public IScriptEditorBinding GetNodeDepth()
+		{
+			return this.nodeDepth;
+		}
+
+		private ITaggable nodeBadge;
+
+		public ITaggable GetNodeBadge()
+		{
+			return this.nodeBadge;
+		}
+
+		private ITaggable nodeIcon;
+
+		public ITaggable GetNodeIcon()
+		{
+			return this.nodeIcon;
+		}
+
+		private ICollationEditor nodeTooltip;
+
+		public ICollationEditor GetNodeTooltip()
+		{
+			return this.nodeTooltip;
+		}
+
+		private ICollectionValidationView nodeBinding;
+
+		public ICollectionValidationView GetNodeBinding()
+		{
+			return this.nodeBinding;
+		}
 
 		/// <summary>
 		/// The getter reads the live panel height. The setter only stores the value until
 		/// OnShown runs.
 		/// </summary>
-		public int PageSize
+		public int GetNodeCount()
 		{
-			get
-			{
-				return this.lpQuery.Height;
-			}
-			set
-			{
-				this.savedQueryPanelHeight = value;
-			}
+			return this.lpQuery.Height;
 		}
 
-		public bool IsDirty
+		public void SetNodeCount(int value)
 		{
-			get
-			{
-				return this.bbQuery.Down;
-			}
-			set
-			{
-				this.SetQueryPanelVisible(value);
-			}
+			this.savedQueryPanelHeight = value;
 		}
 
-		public new ITextEdit Container { get; private set; }
-
-		public IDocumentWriter Selection
+		public bool GetNodeExpanded()
 		{
-			get
-			{
-				return this.dataViewer;
-			}
+			return this.bbQuery.Down;
 		}
 
-		public ICollectionWriter Scope
+		public void SetNodeExpanded(bool value)
 		{
-			get
-			{
-				return this.dataEditor;
-			}
+			this.SetQueryPanelVisible(value);
+		}
+
+		private IColumnView nodeSource;
+
+		public IColumnView GetNodeSource()
+		{
+			return this.nodeSource;
+		}
+
+		public IDocumentWriter GetNodeFactory()
+		{
+			return this.dataViewer;
+		}
+
+		public IBatchWriter GetNodeResolver()
+		{
+			return this.dataEditor;
+		}
+
+		public void AddNodeHandler(ActionRequestedHandler2 handler)
+		{
+			this.IndexChanged += handler;
+		}
+
+		public void RemoveNodeHandler(ActionRequestedHandler2 handler)
+		{
+			this.IndexChanged -= handler;
+		}
+
+		public void AddExpandHandler(ExpandHandler handler)
+		{
+			this.RowAdded += handler;
+		}
+
+		public void RemoveExpandHandler(ExpandHandler handler)
+		{
+			this.RowAdded -= handler;
+		}
+
+		public void AddCollapseHandler(CollapseHandler handler)
+		{
+			this.Saved += handler;
+		}
+
+		public void RemoveCollapseHandler(CollapseHandler handler)
+		{
+			this.Saved -= handler;
 		}
 
 		protected override BarManager[] GetBarManagers()
