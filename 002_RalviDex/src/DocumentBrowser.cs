@@ -459,7 +459,7 @@ internal sealed class DocumentBrowser : PlaceholderPanel, ICursorSession, IDispo
     private IList<DataColumn> AddTableRow(LinkedListNode<TreeRowModel> node)
     {
         List<DataColumn> addedColumns = new List<DataColumn>();
-        DataRow row = converter.AddDocumentRow(node.Value.GetDocument(), table, addedColumns);
+        DataRow row = converter.AddDataRow(node.Value.GetDocument(), table, addedColumns);
         int lines = 1;
         // The loop starts at 1 to skip the node column. The row height factor is the largest line
         // count over the string cells, and it is at least 1.
@@ -765,7 +765,7 @@ internal sealed class DocumentBrowser : PlaceholderPanel, ICursorSession, IDispo
     {
         BsonConverter formatter = new BsonConverter(options.GetKind(), options.GetTimeMode());
         formatter.SetIndent(false);
-        formatter.SetObjectIdJson(true);
+        formatter.SetObjectIdAsJson(true);
         formatter.SetTimestampAsJson(true);
         return TextHelpers2.Truncate(formatter.FormatValue(value, false), 25);
     }
@@ -1575,7 +1575,7 @@ internal sealed class DocumentBrowser : PlaceholderPanel, ICursorSession, IDispo
         pagedCursor.SetSessionId(entry.GetName());
         pagedCursor.SetSessionType(BsonTypeMapper.FromBsonType(entry.GetValue().BsonType));
         pagedCursor.SetTimeouts(options.GetTimeMode());
-        pagedCursor.SetContext(converter.ToClrValue(entry.GetValue()));
+        pagedCursor.SetContext(converter.ToNativeValue(entry.GetValue()));
         pagedCursor.SetActive(!entry.HasArrayParent());
         if (!pagedCursor.ShowForCreate())
         {

@@ -166,7 +166,7 @@ internal sealed class DocumentEditorDialog : ConfirmationDialog2, IDataSource, I
     }
     else
     {
-      bsonDocument = BsonConverter.ParseLooseDocument(codeEditor.GetText());
+      bsonDocument = BsonConverter.ParseLenientDocument(codeEditor.GetText());
       // A document typed without "_id" gets a newly generated ObjectId, but only on submit (addId
       // true), never in previews or syncs.
       if (addId && !bsonDocument.Contains("_id"))
