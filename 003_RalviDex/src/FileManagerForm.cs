@@ -9,7 +9,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 
-public class FileManagerForm : BaseChildForm, IConnectionEditor, IWidget
+internal class FileManagerForm : BaseChildForm, IRecordDocument, IWidget
 {
     /// <summary>
     /// Nesting counter for suppressing Connected. While it is above zero, focus changes in tlFiles
@@ -18,22 +18,22 @@ public class FileManagerForm : BaseChildForm, IConnectionEditor, IWidget
     int _disableFileSelectEvents;
 
     //raised when the user selects a file node
-    public event ActionRequestedHandler Connected;
+    private ActionRequestedHandler Connected;
 
     public FileManagerForm() {
         InitializeComponent();
     }
 
-    public FileManagerForm(IControlFactory barItems) {
+    public FileManagerForm(IControlBinder barItems) {
 
         this.InitializeComponent();
 
-        this.Options = barItems.CreateBarItem(this.bbRefresh);
-        this.Host = barItems.CreateBarItem(bbAddFiles);
-        this.Database = barItems.CreateBarItem(bbRemoveFile);
-        this.User = barItems.CreateBarItem(bbOpenFile);
-        this.Password = barItems.CreateBarItem(bbSaveToDisk);
-        this.Security = barItems.CreateBarComboEdit(beCollectionName);
+        this.refreshButton = barItems.imethod_11(this.bbRefresh);
+        this.saveButton = barItems.imethod_11(bbAddFiles);
+        this.cancelButton = barItems.imethod_11(bbRemoveFile);
+        this.previousButton = barItems.imethod_11(bbOpenFile);
+        this.nextButton = barItems.imethod_11(bbSaveToDisk);
+        this.formatBinding = barItems.imethod_6(beCollectionName);
 
         this.barManager1.SetPopupContextMenu(this.tlFiles, this.pmFiles);
 
@@ -62,11 +62,11 @@ public class FileManagerForm : BaseChildForm, IConnectionEditor, IWidget
         // Only a double-click on a cell of a real row acts. Header and empty-area clicks are
         // ignored, as is any click while the wrapped open item is disabled.
         if ((hit.HitInfoType == DevExpress.XtraTreeList.HitInfoType.Cell) && (hit.Node != null))
-            if (this.User.Enabled)
-                this.User.Focus();
+            if (this.previousButton.IsEnabled())
+                this.previousButton.Clear();
     }
 
-    public void Connect() {
+    public void Activate() {
         // Opens a batch load and must be paired with Disconnect. The counter stays raised until
         // then, so focus moves while nodes are appended raise no event.
         this._disableFileSelectEvents++;
@@ -74,7 +74,7 @@ public class FileManagerForm : BaseChildForm, IConnectionEditor, IWidget
         this.tlFiles.BeginUnboundLoad();
     }
 
-    public void Disconnect() {
+    public void Deactivate() {
         // Closes the load and the update in the reverse order of Connect.
         this.tlFiles.EndUnboundLoad();
         this.tlFiles.EndUpdate();
@@ -85,14 +85,13 @@ public class FileManagerForm : BaseChildForm, IConnectionEditor, IWidget
     }
 
     /// <summary>
-    /// Hides Control.Validate. Calls made through a base-class reference still reach the base
-    /// method, not this one.
+    /// Removes every file row.
     /// </summary>
-    public new void Validate() {
+    public void Reset() {
         this.tlFiles.ClearNodes();
     }
 
-    public void ConfigureConnection(string id, string filename, string uploaddate, string contenttype, int filesize, BsonDocument doc) {
+    public void Load(string id, string filename, string uploaddate, string contenttype, int filesize, BsonDocument doc) {
 
         // A null parent makes every file a top-level node, which is the only level FindNode scans.
         TreeListNode node = this.tlFiles.AppendNode(null, null);
@@ -116,7 +115,7 @@ public class FileManagerForm : BaseChildForm, IConnectionEditor, IWidget
         
         node.SetValue(this.tlcFileSize, strsize);
 
-        // FindNode and ConnectionName cast every node's Tag to FileEntry, so each node must be
+        // FindNode and GetDocumentText cast every node's Tag to FileEntry, so each node must be
         // created here.
         FileEntry data = new FileEntry(id, doc);
         node.Tag = data;
@@ -124,7 +123,7 @@ public class FileManagerForm : BaseChildForm, IConnectionEditor, IWidget
 
     }
 
-    public void SelectDatabase(string id) {
+    public void ShowError(string id) {
 
         TreeListNode node = this.FindNode(id);
         if (node != null) {
@@ -140,42 +139,68 @@ public class FileManagerForm : BaseChildForm, IConnectionEditor, IWidget
         }
     }
 
-    public ITextEdit Host { get; private set; }
+    private IColumnView saveButton;
+    private IColumnView cancelButton;
+    private IColumnView previousButton;
+    private IColumnView nextButton;
+    private IColumnView refreshButton;
+    private ITaggable formatBinding;
 
-    public ITextEdit Database { get; private set; }
+    public IColumnView GetSaveButton() {
+        return this.saveButton;
+    }
 
-    public ITextEdit User { get; private set; }
+    public IColumnView GetCancelButton() {
+        return this.cancelButton;
+    }
 
-    public ITextEdit Password { get; private set; }
+    public IColumnView GetPreviousButton() {
+        return this.previousButton;
+    }
 
-    public ITextEdit Options { get; private set; }
+    public IColumnView GetNextButton() {
+        return this.nextButton;
+    }
 
-    public IComboEdit Security { get; private set; }
+    public IColumnView GetRefreshButton() {
+        return this.refreshButton;
+    }
 
-    public string ConnectionName {
-        get {
-            // With no focused row this returns null, matching the setter's deselect value.
-            if (this.tlFiles.FocusedNode == null) return null;
-            return ((FileEntry)this.tlFiles.FocusedNode.Tag).FileId();
+    public ITaggable GetFormatBinding() {
+        return this.formatBinding;
+    }
+
+    public void AddDocumentSaved(ActionRequestedHandler handler) {
+        this.Connected += handler;
+    }
+
+    public void RemoveDocumentSaved(ActionRequestedHandler handler) {
+        this.Connected -= handler;
+    }
+
+    public string GetDocumentText() {
+        // With no focused row this returns null, matching the setter's deselect value.
+        if (this.tlFiles.FocusedNode == null) return null;
+        return ((FileEntry)this.tlFiles.FocusedNode.Tag).FileId();
+    }
+
+    public void SetDocumentText(string value) {
+        TreeListNode node; //null value = deselect
+        if (value == null)
+            node = null;
+        else {
+            // An id that is not in the list leaves the current focus unchanged.
+            node = FindNode(value);
+            if (node == null)
+                return;
         }
-        set {
-            TreeListNode node; //null value = deselect
-            if (value == null)
-                node = null;
-            else {
-                // An id that is not in the list leaves the current focus unchanged.
-                node = FindNode(value);
-                if (node == null)
-                    return;
-            }
 
-            this._disableFileSelectEvents++;
-            try {
-                this.tlFiles.SetFocusedNode(node);
-            }
-            finally {
-                this._disableFileSelectEvents--;
-            }
+        this._disableFileSelectEvents++;
+        try {
+            this.tlFiles.SetFocusedNode(node);
+        }
+        finally {
+            this._disableFileSelectEvents--;
         }
     }
 

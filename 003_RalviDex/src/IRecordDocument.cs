@@ -35,7 +35,7 @@ internal interface IRecordDocument : IWidget
 
 	void SetDocumentText(string text);
 
-	void AddDocumentSaved(DocumentSavedHandler handler);
+	void AddDocumentSaved(ActionRequestedHandler handler);
 
-	void RemoveDocumentSaved(DocumentSavedHandler handler);
+	void RemoveDocumentSaved(ActionRequestedHandler handler);
 }

@@ -13,34 +13,34 @@ class ItemsPresenter : WindowPresenterBase<IFileEntry, IRecordDocument>, IClosea
         : base(subject, provider, binder)
     {
         this.Subject().AddStatusChanged(new StatusHandler(this.OnStatusChanged));
-        this.Provider().AddViewEvent(new ViewEventHandler(this.OnViewEvent));
+        this.Provider().AddDocumentSaved(new ActionRequestedHandler(this.OnViewEvent));
         // The command handlers are registered on deactivation, so each action runs when the
         // command is released.
-        this.Provider().RefreshCommand().AddDeactivatedHandler(new ValueChangedCallback(this.OnRefresh));
-        this.Provider().StartCommand().AddDeactivatedHandler(new ValueChangedCallback(this.OnStart));
-        this.Provider().PauseCommand().AddDeactivatedHandler(new ValueChangedCallback(this.OnPause));
-        this.Provider().ResumeCommand().AddDeactivatedHandler(new ValueChangedCallback(this.OnResume));
-        this.Provider().StopCommand().AddDeactivatedHandler(new ValueChangedCallback(this.OnStop));
-        this.Provider().FilterEditor().AddValueChanged(new ValueChangedHandler2<string>(this.OnFilterChanged));
+        this.Provider().GetRefreshButton().AddChangeHandler(new ValueChangedCallback(this.OnRefresh));
+        this.Provider().GetSaveButton().AddChangeHandler(new ValueChangedCallback(this.OnStart));
+        this.Provider().GetCancelButton().AddChangeHandler(new ValueChangedCallback(this.OnPause));
+        this.Provider().GetPreviousButton().AddChangeHandler(new ValueChangedCallback(this.OnResume));
+        this.Provider().GetNextButton().AddChangeHandler(new ValueChangedCallback(this.OnStop));
+        this.Provider().GetFormatBinding().AddValueChanged(new ValueChangedHandler2<string>(this.OnFilterChanged));
     }
 
     //Private methods
 
-    private void OnViewEvent(ViewEventKind eventType)
+    private void OnViewEvent(EventKind eventType)
     {
         switch (eventType)
         {
             // The model is updated with the view's selection first, so UpdateCommands reads the
             // Can* checks that apply to the new selection.
-            case ViewEventKind.SelectionChanged:
+            case EventKind.Connected:
                 {
-                    this.Subject().SetSelectedEntry(this.Provider().SelectedEntry());
+                    this.Subject().SetSelectedFile(this.Provider().GetDocumentText());
                     this.UpdateCommands();
 
                     return;
                 }
         }
-        // Any view event other than SelectionChanged throws.
+        // Any view event other than the selection change (Connected) throws.
         throw new ArgumentOutOfRangeException("eventType");
     }
 
@@ -58,17 +58,17 @@ class ItemsPresenter : WindowPresenterBase<IFileEntry, IRecordDocument>, IClosea
             // and finally closes that pair even when a removal throws.
             case StatusCode.Starting:
                 {
-                    this.Provider().BeginUpdate();
+                    this.Provider().Activate();
                     try
                     {
                         // This needs every item in Entries() to be an OperationEntry, because the
                         // foreach cast throws on any other type.
                         foreach (OperationEntry entry in args.Entries())
-                            this.Provider().RemoveEntry(entry.Id());
+                            this.Provider().ShowError(entry.Id());
                     }
                     finally
                     {
-                        this.Provider().EndUpdate();
+                        this.Provider().Deactivate();
                     }
                     this.UpdateCommands();
 
@@ -76,18 +76,18 @@ class ItemsPresenter : WindowPresenterBase<IFileEntry, IRecordDocument>, IClosea
                 }
             case StatusCode.Running:
                 {
-                    this.Provider().BeginUpdate();
+                    this.Provider().Activate();
                     try
                     {
                         // Duration is narrowed to int for the view, so a fractional duration drops
                         // its fractional part, for example 12.9 becomes 12.
                         foreach (OperationEntry entry in args.Entries())
-                            this.Provider().AddEntry(entry.Id(), entry.Operation(), entry.Namespace(), entry.Client(), (int)entry.Duration(), entry.Details());
+                            this.Provider().Load(entry.Id(), entry.Operation(), entry.Namespace(), entry.Client(), (int)entry.Duration(), entry.Details());
                         this.UpdateCommands();
                     }
                     finally
                     {
-                        this.Provider().EndUpdate();
+                        this.Provider().Deactivate();
                     }
 
                     return;
@@ -96,17 +96,17 @@ class ItemsPresenter : WindowPresenterBase<IFileEntry, IRecordDocument>, IClosea
             // refreshes the commands.
             case StatusCode.Pausing:
                 {
-                    this.Provider().SetCurrentEntry(this.Subject().CurrentEntry());
+                    this.Provider().SetDocumentText(this.Subject().GetSelectedFile());
                     this.UpdateCommands();
 
                     return;
                 }
-            // Paused and Stopped change only whether the filter editor can be edited. The entries
+            // Paused and Stopped only reload the recent filter list of the filter editor. The entries
             // and commands stay as they are.
             case StatusCode.Paused:
             case StatusCode.Stopped:
                 {
-                    this.Provider().FilterEditor().SetEnabled(this.Subject().IsEditable());
+                    this.Provider().GetFormatBinding().imethod_13(this.Subject().GetRecentFilters());
 
                     return;
                 }
@@ -121,36 +121,36 @@ class ItemsPresenter : WindowPresenterBase<IFileEntry, IRecordDocument>, IClosea
     /// </summary>
     private void LoadAll()
     {
-        this.Provider().BeginUpdate();
+        this.Provider().Activate();
         try
         {
-            this.Provider().FilterEditor().SetEnabled(this.Subject().IsEditable());
-            this.Provider().FilterEditor().SetValue(this.Subject().Filter());
+            this.Provider().GetFormatBinding().imethod_13(this.Subject().GetRecentFilters());
+            this.Provider().GetFormatBinding().SetValue(this.Subject().GetFilter());
             // The view is cleared before the rows are added, so reloading never leaves an entry
             // listed twice.
-            this.Provider().ClearEntries();
+            this.Provider().Reset();
 
             IEnumerable entries = this.Subject().Entries();
             foreach (OperationEntry entry in entries)
-                this.Provider().AddEntry(entry.Id(), entry.Operation(), entry.Namespace(), entry.Client(), (int)entry.Duration(), entry.Details());
+                this.Provider().Load(entry.Id(), entry.Operation(), entry.Namespace(), entry.Client(), (int)entry.Duration(), entry.Details());
 
-            this.Provider().SetCurrentEntry(this.Subject().CurrentEntry());
+            this.Provider().SetDocumentText(this.Subject().GetSelectedFile());
             this.UpdateCommands();
         }
         finally
         {
 
-            this.Provider().EndUpdate();
+            this.Provider().Deactivate();
         }
     }
 
     private void UpdateCommands()
     {
-        this.Provider().RefreshCommand().SetEnabled(this.Subject().CanRefresh());
-        this.Provider().StartCommand().SetEnabled(this.Subject().CanStart());
-        this.Provider().PauseCommand().SetEnabled(this.Subject().CanPause());
-        this.Provider().ResumeCommand().SetEnabled(this.Subject().CanResume());
-        this.Provider().StopCommand().SetEnabled(this.Subject().CanStop());
+        this.Provider().GetRefreshButton().SetEnabled(this.Subject().CanRefresh());
+        this.Provider().GetSaveButton().SetEnabled(this.Subject().CanUpload());
+        this.Provider().GetCancelButton().SetEnabled(this.Subject().CanDelete());
+        this.Provider().GetPreviousButton().SetEnabled(this.Subject().CanOpen());
+        this.Provider().GetNextButton().SetEnabled(this.Subject().CanDownload());
     }
 
     //Protected methods
@@ -172,22 +172,22 @@ class ItemsPresenter : WindowPresenterBase<IFileEntry, IRecordDocument>, IClosea
 
     private void OnStart(IColumnView command)
     {
-        this.Subject().Start();
+        this.Subject().Upload();
     }
 
     private void OnPause(IColumnView command)
     {
-        this.Subject().Pause();
+        this.Subject().Delete();
     }
 
     private void OnResume(IColumnView command)
     {
-        this.Subject().Resume();
+        this.Subject().Open();
     }
 
     private void OnStop(IColumnView command)
     {
-        this.Subject().Stop();
+        this.Subject().Download();
     }
 
     /// <summary>
@@ -196,7 +196,7 @@ class ItemsPresenter : WindowPresenterBase<IFileEntry, IRecordDocument>, IClosea
     /// </summary>
     private void OnFilterChanged(IValueChangedArgs<string> args)
     {
-        this.Subject().SetFilter(this.Provider().FilterEditor().Value());
+        this.Subject().SetFilter(this.Provider().GetFormatBinding().GetValue());
         this.Subject().Refresh();
     }
 }
