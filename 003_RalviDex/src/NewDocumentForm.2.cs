@@ -32,30 +32,30 @@ internal partial class NewDocumentForm : DialogForm, IAccessible, IDocumentForm
 
 	public override void ShowForm()
 	{
-		elementEditorControl.ClearEnumItems();
+		elementEditorControl.ClearAllEditors();
 		// Each opening starts with an unedited JSON template holding a new ObjectId.
 		mNeedSynchronize = false;
 		Synchronize();
-		elementEditorControl.EditMode = EditMode;
+		elementEditorControl.DateTimeRepresentation = EditMode;
 
 		// Only the first showing resets the id to a new ObjectId; later showings keep the last tab
 		// and value.
 		if (mSetFocusToId)
 		{
 			tcDocument.SelectedTabPage = tpDocumentId;
-			elementEditorControl.Type = BsonDataType.ObjectId;
-			elementEditorControl.Value = ObjectId.GenerateNewId().ToString();
-			elementEditorControl.SetFocus();
+			elementEditorControl.CurrentValueKind = BsonDataType.ObjectId;
+			elementEditorControl.SetValue(ObjectId.GenerateNewId().ToString());
+			elementEditorControl.FocusCurrentEditor();
 
 			mSetFocusToId = false;
 		}
 		else if (IsDocumentId)
 		{
-			elementEditorControl.SetFocus();
+			elementEditorControl.FocusCurrentEditor();
 		}
 		else
 		{
-			edJson.Editor.SetFocus();
+			edJson.GetEditor().SelectAll();
 		}
 
 		UpdateState();
@@ -82,7 +82,7 @@ internal partial class NewDocumentForm : DialogForm, IAccessible, IDocumentForm
 		// The id tab can always add; the JSON tab needs some text.
 		bOk.Enabled =
 			IsDocumentId ||
-			edJson.GetText() != String.Empty;
+			edJson.GetEditorText() != String.Empty;
 
 		bAddAndContinue.Enabled = bOk.Enabled;
 
@@ -104,35 +104,35 @@ internal partial class NewDocumentForm : DialogForm, IAccessible, IDocumentForm
 
 		if (IsDocumentId)
 		{
-			elementEditorControl.SetFocus();
+			elementEditorControl.FocusCurrentEditor();
 
 			// Only ObjectId ids get a new value after adding; other types keep the previous value
 			// for the user to change.
-			if (elementEditorControl.Type == BsonDataType.ObjectId)
-				elementEditorControl.Value = ObjectId.GenerateNewId().ToString();
+			if (elementEditorControl.CurrentValueKind == BsonDataType.ObjectId)
+				elementEditorControl.SetValue(ObjectId.GenerateNewId().ToString());
 		}
 		else
 		{
-			edJson.Editor.Focus();
+			edJson.GetEditor().Focus();
 
 			// Если стандартный документ, то курсор ставим на id.
-			string text = edJson.GetText();
+			string text = edJson.GetEditorText();
 
 			// The caret is placed only when the text has the exact layout of a one-field document,
 			// opening brace, two-space indent, "_id" key, closing brace on its own line; any other
 			// layout leaves the caret unchanged.
 			if (text.StartsWith("{\r\n  \"_id\" :") && text.EndsWith("\r\n}"))
 			{
-				edJson.Editor.SelectionStart = "{\r\n  \"_id\" :".Length;
+				edJson.GetEditor().SelectionStart = "{\r\n  \"_id\" :".Length;
 
 				// Selects everything between the key and the closing brace, the id value with its
 				// leading space, so typing replaces it for the next document.
-				edJson.Editor.SelectionLength = text.Length - "{\r\n  \"_id\" :".Length - "\r\n}".Length;
+				edJson.GetEditor().SelectionLength = text.Length - "{\r\n  \"_id\" :".Length - "\r\n}".Length;
 
 				return;
 			}
 
-			edJson.Editor.SetFocus();
+			edJson.GetEditor().SelectAll();
 		}
 	}
 
@@ -172,12 +172,12 @@ internal partial class NewDocumentForm : DialogForm, IAccessible, IDocumentForm
 
 		if (IsDocumentId)
 		{
-			document = new BsonDocument("_id", BsonConverter.CreateBsonValue(elementEditorControl.Type, elementEditorControl.Value));
+			document = new BsonDocument("_id", BsonConverter.CreateBsonValue(elementEditorControl.CurrentValueKind, elementEditorControl.GetValue()));
 		}
 		else
 		{
 			// Получение вставляемого документа из второй вкладки.
-			document = BsonConverter.ParseLenientDocument(edJson.GetText());
+			document = BsonConverter.ParseLenientDocument(edJson.GetEditorText());
 
 			// A JSON document without "_id" gets a fresh ObjectId on store; validation passes
 			// false so checking the JSON never changes it.
@@ -231,7 +231,7 @@ internal partial class NewDocumentForm : DialogForm, IAccessible, IDocumentForm
 		{
 			BsonDocument document = new BsonDocument("_id", ObjectId.GenerateNewId());
 			BsonConverter support = new BsonConverter();
-			edJson.SetText(support.ToJson(document));
+			edJson.SetEditorText(support.ToJson(document));
 		}
 		finally
 		{
@@ -247,7 +247,7 @@ internal partial class NewDocumentForm : DialogForm, IAccessible, IDocumentForm
 		{
 			BsonDocument document = GetDocument(false); ;
 			BsonConverter support = new BsonConverter();
-			edJson.SetText(support.ToJson(document));
+			edJson.SetEditorText(support.ToJson(document));
 		}
 		catch
 		{
@@ -279,15 +279,15 @@ internal partial class NewDocumentForm : DialogForm, IAccessible, IDocumentForm
 
 	public void SetIdTypeEditable(bool value)
 	{
-		elementEditorControl.TypeEditable = value;
+		elementEditorControl.Decimal128Enabled = value;
 	}
 
 	public void SetFont(string fontName, int fontSize)
 	{
 		Font font = new Font(fontName, fontSize * 1f);
 
-		edJson.Editor.Font = font;
-		elementEditorControl.SetEditorFont(font);
+		edJson.GetEditor().Font = font;
+		elementEditorControl.ApplyEditorFont(font);
 	}
 
 	public event DocumentValidator DocumentValidating
