@@ -59,8 +59,8 @@ internal class CreateCollectionViewModel : CommandBase, IViewModelHost, IRequest
         validatorValue = new StringValue();
         // Validation level starts at Strict and action at Error, and each list offers every name
         // its mapper knows.
-        validationLevelValue = new StringListValue(ValidationLevelMapper.ToName(CollectionType.Strict), (IEnumerable<string>)ValidationLevelMapper.GetAllNames());
-        validationActionValue = new StringListValue(ValidationActionMapper.ToName(CollectionLocation.Error), (IEnumerable<string>)ValidationActionMapper.GetAllNames());
+        validationLevelValue = new StringListValue(ValidationLevelMapper.ToName(CollectionType.Strict), (IEnumerable<string>)ValidationLevelMapper.GetNames());
+        validationActionValue = new StringListValue(ValidationActionMapper.ToName(CollectionLocation.Error), (IEnumerable<string>)ValidationActionMapper.GetNames());
         showScriptCommand = new ChangeNotifier(new ActionHandler(ShowScript));
         // Collation is edited through a separate field editor and copied into the collection info
         // only when the server supports collation.
@@ -86,7 +86,7 @@ internal class CreateCollectionViewModel : CommandBase, IViewModelHost, IRequest
     /// </summary>
     public void SetOwnerModel(IMongoRepository database) {
         this.database = database;
-        GetPrimaryModel().SetCurrent(database.Collections.GetUniqueName("collection", true));
+        GetPrimaryModel().SetCurrent(database.Collections.MakeUniqueName("collection", true));
         GetQuaternaryModel().SetCurrent(string.Empty);
         GetTertiaryModel().SetCurrent(string.Empty);
         GetFirstHost().SetCurrent(true);
@@ -209,21 +209,21 @@ internal class CreateCollectionViewModel : CommandBase, IViewModelHost, IRequest
     /// </summary>
     [System.Runtime.CompilerServices.SpecialName]
     public bool GetIsBusy() {
-        return database.Server.Features.SupportsStorageEngine();
+        return database.Server.ServerVersion.SupportsStorageEngine();
     }
     /// <summary>
     /// Despite the name, this reports whether the server supports document validation.
     /// </summary>
     [System.Runtime.CompilerServices.SpecialName]
     public bool GetIsLoaded() {
-        return database.Server.Features.SupportsValidation();
+        return database.Server.ServerVersion.SupportsValidation();
     }
     /// <summary>
     /// Despite the name, this reports whether the server supports collation.
     /// </summary>
     [System.Runtime.CompilerServices.SpecialName]
     public bool GetIsDirty() {
-        return database.Server.Features.SupportsCollation();
+        return database.Server.ServerVersion.SupportsCollation();
     }
     /// <summary>
     /// Builds the collection info from the form. Blank limit fields mean no limit, while non-blank
@@ -251,8 +251,8 @@ internal class CreateCollectionViewModel : CommandBase, IViewModelHost, IRequest
         if (GetIsLoaded()) {
             // A blank validator becomes an empty document rather than a parse error.
             info.ExtraOptions = !GetSecondItem().IsEmpty() ? ParseDocument(GetSecondItem().Current(), "Validator") : new BsonDocument();
-            info.Direction = ValidationLevelMapper.FromName(GetFirstBinding().Current());
-            info.Kind = ValidationActionMapper.FromName(GetSecondBinding().Current());
+            info.Direction = ValidationLevelMapper.ParseName(GetFirstBinding().Current());
+            info.Kind = ValidationActionMapper.ParseName(GetSecondBinding().Current());
         }
         if (GetIsDirty()) {
             GetCommandSet().Collect(info.Collation);
@@ -266,7 +266,7 @@ internal class CreateCollectionViewModel : CommandBase, IViewModelHost, IRequest
     private void ShowScript() {
         try {
             CollectionInfo info = BuildCollectionInfo();
-            CollectionScriptBuilder builder = new CollectionScriptBuilder(database.Server.Features);
+            CollectionScriptBuilder builder = new CollectionScriptBuilder(database.Server.ServerVersion);
             string script = builder.CreateScript(info, CollectionAction.Create);
             showCommandAction.Show(script);
         } catch (System.Exception ex) {

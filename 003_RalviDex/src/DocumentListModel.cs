@@ -85,23 +85,23 @@ internal class DocumentListModel : IDocumentBatch, IDocumentLoader
 
 	public bool HasSsl()
 	{
-		return workareaModel.GetOptions().GetDocumentSettings().HasSsl();
+		return workareaModel.GetOptions().GetTableEditorOptions().ShowArrayLengthInTableView;
 	}
 
 	public bool HasAuthentication()
 	{
-		return workareaModel.GetOptions().GetDocumentSettings().HasAuthentication();
+		return workareaModel.GetOptions().GetTableEditorOptions().ShowDocumentIconInTableView;
 	}
 
 	public bool HasCompression()
 	{
-		return workareaModel.GetOptions().GetDocumentSettings().HasCompression();
+		return workareaModel.GetOptions().GetTableEditorOptions().ShowBinaryIconInTableView;
 	}
 
 	public AuthenticationMode AuthMode()
 	{
 		// Any AuthenticationSetting not listed throws, so a new setting value must be added here.
-		return workareaModel.GetOptions().GetDocumentSettings().GetAuthenticationSetting() switch
+		return workareaModel.GetOptions().GetTableEditorOptions().UuidEncoding switch
 		{
 			AuthenticationSetting.None => AuthenticationMode.None, 
 			AuthenticationSetting.Basic => AuthenticationMode.Basic, 
@@ -113,12 +113,12 @@ internal class DocumentListModel : IDocumentBatch, IDocumentLoader
 
 	public DateTimeFormat ConnectionType()
 	{
-		return workareaModel.GetOptions().GetDocumentSettings().GetDateTimeFormat();
+		return workareaModel.GetOptions().GetTableEditorOptions().DateTimeFormat;
 	}
 
 	public FieldOrder ReadPreference()
 	{
-		return workareaModel.GetOptions().GetDocumentSettings().GetFieldOrder();
+		return workareaModel.GetOptions().GetTableEditorOptions().FieldsOrderBy;
 	}
 
 	private void PublishRefresh()

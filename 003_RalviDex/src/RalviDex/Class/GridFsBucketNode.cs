@@ -21,7 +21,7 @@ namespace RalviDex.Class
         {
             // True only when both collections named by the bucket are absent from the database's
             // collection list.
-            return this.GetDatabase.Collections.method_4(this.Session().GetFilesCollectionName()) == null && this.GetDatabase.Collections.method_4(this.Session().GetChunksCollectionName()) == null;
+            return this.GetDatabase.Collections.FindByName(this.Session().GetFilesCollectionName()) == null && this.GetDatabase.Collections.FindByName(this.Session().GetChunksCollectionName()) == null;
         }
         public GridFsBucketInfo Session()
         {
