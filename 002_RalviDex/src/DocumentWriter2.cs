@@ -22,7 +22,7 @@ internal sealed class DocumentWriter2 : IPageSink
         BsonDocument tCommand = new BsonDocument() { { StringLookup.GetString(-1399440949), tBuilder.BuildDocumentFromStages(query) } };
 
         // The page index is only advanced if the command does not throw.
-        mStore.ExecuteCommand(tCommand);
+        mStore.RunCommand(tCommand);
 
         ExportSettings2 tSettings = mStore.GetSettings();
         // Example: index 4 becomes 5 after a successful write.
@@ -37,7 +37,7 @@ internal sealed class DocumentWriter2 : IPageSink
 
         try
         {
-            mStore.ExecuteCommand(tCommand);
+            mStore.RunCommand(tCommand);
         }
         catch (Exception ex)
         {
@@ -59,7 +59,7 @@ internal sealed class DocumentWriter2 : IPageSink
 
         try
         {
-            mStore.ExecuteCommand(tCommand);
+            mStore.RunCommand(tCommand);
         }
         catch (Exception ex)
         {

@@ -214,10 +214,10 @@ internal sealed class NamedItemCollection2<T> : IEnumerable<T> where T : class, 
                 // changes follow afterwards, in reverse index order.
                 changesMade.Add(new Change(correspondingEntity, ChangeKind2.Added));
             }
-            else if (!correspondingEntity.GetMenu().IsSameAs(propertiesExpectation))
+            else if (!correspondingEntity.GetMenu().IsEqualTo(propertiesExpectation))
             {
                 // Might need updating
-                correspondingEntity.GetMenu().BecomeEqualTo(propertiesExpectation);
+                correspondingEntity.GetMenu().CopyFrom(propertiesExpectation);
                 changesMade.Add(new Change(correspondingEntity, ChangeKind2.Updated));
             }
         }

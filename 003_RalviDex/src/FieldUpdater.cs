@@ -76,10 +76,10 @@ internal class FieldUpdater : IBsonUpdater
    /// </summary>
    private void AddFieldInBackground(string fieldName, BsonValue fieldValue, bool matchQuery)
    {
-      // Each background action gets its own id so BeginAction and the later EndAction pair up even
+      // Each background action gets its own id so the starting and the closing WriteRow pair up even
       // when several run at once.
       int next = NextOperationId();
-      this.backgroundActionProvider.BeginAction(next, string.Format("Adding '{0}' field, please wait", fieldName));
+      this.backgroundActionProvider.WriteRow(next, string.Format("Adding '{0}' field, please wait", fieldName));
       long ret = 0L;
       Exception error = null;
       Task task = new Task(delegate
@@ -87,7 +87,7 @@ internal class FieldUpdater : IBsonUpdater
          try
          {
             // ParseQuery runs inside the try, so malformed query JSON is reported through
-            // EndAction as a failed action instead of escaping the task.
+            // closing WriteRow as a failed action instead of escaping the task.
             ret = matchQuery ? this.table.CountWhere(fieldName, fieldValue, this.ParseQuery()) : this.table.Count(fieldName, fieldValue);
          }
          catch (System.Exception e)
@@ -104,7 +104,7 @@ internal class FieldUpdater : IBsonUpdater
          // On failure only the exception message is shown; on success the count, for example "3
          // 'age' fields added".
          string message = error != null ? error.Message : string.Format("{0} '{1}' fields added. Reload data to see changes.", ret, fieldName);
-         backgroundActionProvider.EndAction(next, message, false, error != null);
+         backgroundActionProvider.WriteRow(next, message, false, error != null);
       }, ts);
 
       task.Start();
@@ -113,7 +113,7 @@ internal class FieldUpdater : IBsonUpdater
    private void RemoveFieldInBackground(string fieldName, bool matchQuery)
    {
       int next = NextOperationId();
-      this.backgroundActionProvider.BeginAction(next, string.Format("Removing '{0}' field, please wait", fieldName));
+      this.backgroundActionProvider.WriteRow(next, string.Format("Removing '{0}' field, please wait", fieldName));
       long ret = 0L;
       Exception error = null;
       Task task = new Task(delegate
@@ -132,7 +132,7 @@ internal class FieldUpdater : IBsonUpdater
       task.ContinueWith(delegate(Task completedTask)
       {
          string message = error != null ? error.Message : string.Format("{0} '{1}' fields removed. Reload data to see changes.", ret, fieldName);
-         backgroundActionProvider.EndAction(next, message, false, error != null);
+         backgroundActionProvider.WriteRow(next, message, false, error != null);
       }, ts);
 
       task.Start();
@@ -169,6 +169,6 @@ internal class FieldUpdater : IBsonUpdater
 
    public string Name()
    {
-      return table?.Name ?? string.Empty;
+      return table?.Title ?? string.Empty;
    }
 }

@@ -73,7 +73,7 @@ namespace RalviDex.UI
 			this.dataViewer.Parent = this.tpStats;
 			this.dataViewer.Dock = DockStyle.Fill;
 
-			this.dataViewer.TypeColumnVisible(false);
+			this.dataViewer.SetTypeColumnVisible(false);
 
 			this.barManager.SetPopupContextMenu(this.tlIndexes, this.pmIndex);
 
@@ -228,7 +228,7 @@ namespace RalviDex.UI
 
 		private void bbExportStatsData_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			this.dataViewer.ReaderSettings().Focus();
+			this.dataViewer.Target.Clear();
 		}
 
 		/// <summary>
