@@ -18,14 +18,14 @@ internal class IndexDropper : IEntityMapper
 	/// </summary>
 	public void MapEntity(IMongoStore store, IRecordEntry index)
 	{
-		if (!this.diContainer.imethod_4<IValueParser>().IsValid(string.Format("Do you really want to drop index '{0}'?", index.String_0)))
+		if (!this.diContainer.imethod_4<IValueParser>().IsValid(string.Format("Do you really want to drop index '{0}'?", index.Title)))
 		{
 			return;
 		}
 		// Failures are logged and not rethrown to the caller.
 		try
 		{
-			store.Drop(index.String_0);
+			store.Drop(index.Title);
 		}
 		catch (Exception ex)
 		{

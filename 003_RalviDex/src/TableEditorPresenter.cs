@@ -2622,7 +2622,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
                     return false;
                 }
 
-                this.SelectIndex(creation.Result().String_0);
+                this.SelectIndex(creation.Result().Title);
             }
             else if (newIndex.GetBackground())
             {

@@ -1,0 +1,7 @@
+/// <summary>
+/// Action run on one collection.
+/// </summary>
+internal interface IEntityRemover
+{
+	void Remove(IMongoStore collectionStore);
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Action run on one collection.
+/// </summary>
+internal interface IEntityUpdater
+{
+	void Update(IMongoStore collectionStore);
+}
