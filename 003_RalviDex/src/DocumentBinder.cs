@@ -26,7 +26,7 @@ internal class DocumentBinder : WindowPresenterBase<IGridView, IPanelContent>, I
         BindingExtensions2.BindBoolEditor(Subject().Spacing(), Provider().Base());
         BindingExtensions2.BindTextEditor(Subject().Shadow(), Provider().Extra());
         // Items are filled before the binding so the bound text can match an entry in the list.
-        Provider().Overlay().Items = Subject().Captions;
+        Provider().Overlay().imethod_13(Subject().Captions());
         BindingExtensions2.BindTextEditor(Subject().Fill(), Provider().Overlay());
         // Each handler added here has a matching removal in OnReverting; adding an event means
         // adding both.
@@ -45,10 +45,10 @@ internal class DocumentBinder : WindowPresenterBase<IGridView, IPanelContent>, I
     {
         // The page is set before the item lists, so the layout exists when its editors are filled.
         Provider().SetLayout(ToImportPage(Subject().Alignment()));
-        Provider().Lower().Items = Subject().HeaderNames;
-        Provider().Upper().Items = Subject().FooterNames;
-        Provider().Middle().Items = Subject().CellNames;
-        Provider().Inner().Items = Subject().Tags2;
+        Provider().Lower().imethod_13(Subject().HeaderNames());
+        Provider().Upper().imethod_13(Subject().FooterNames());
+        Provider().Middle().imethod_13(Subject().CellNames());
+        Provider().Inner().imethod_13(Subject().Tags2());
         Provider().Mode(ToFileKind(Subject().Orientation()));
     }
 
@@ -74,7 +74,7 @@ internal class DocumentBinder : WindowPresenterBase<IGridView, IPanelContent>, I
         switch (modelPage)
         {
             case ImportPage.UserDefined:
-                Provider().Extra().Items = Subject().Notes;
+                Provider().Extra().imethod_13(Subject().Notes());
                 break;
             default:
                 throw new ArgumentOutOfRangeException();
@@ -139,7 +139,7 @@ internal class DocumentBinder : WindowPresenterBase<IGridView, IPanelContent>, I
 
     private void OnFieldEdited(int index, CsvFieldDefinition field)
     {
-        Subject().SetColumn(index, new FieldDefinition(field.FieldName, field.FieldType, field.IsNullable));
+        Subject().SetColumn(index, new FieldDefinition(field.FieldName, field.FieldType, field.IsUnique));
     }
 
     /// <summary>
