@@ -1,0 +1,8 @@
+internal interface IBatchCounter
+{
+	void Increment();
+
+	void Decrement();
+
+	void SetCount(int percentageProgress);
+}

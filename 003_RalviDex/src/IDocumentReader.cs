@@ -1,0 +1,4 @@
+internal interface IDocumentReader
+{
+	void ReadDocument(ConnectionProfile profile);
+}

@@ -1,0 +1,4 @@
+internal interface IEntityChecker
+{
+	void Check(IMongoRepository session, string title = "");
+}

@@ -1,0 +1,4 @@
+internal interface IEntityHandler
+{
+	void HandleEntity(IEntityBinding documentRef);
+}

@@ -1,0 +1,4 @@
+internal interface IEntityLocator
+{
+	void LocateEntity(IMongoRepository session);
+}

@@ -1,0 +1,4 @@
+internal interface IEntityMapper
+{
+	void MapEntity(IMongoStore store, IRecordEntry index);
+}

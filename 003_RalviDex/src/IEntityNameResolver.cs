@@ -1,0 +1,4 @@
+internal interface IEntityNameResolver
+{
+	void ResolveName(IMongoRepository session, string text = "");
+}

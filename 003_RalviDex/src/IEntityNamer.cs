@@ -1,0 +1,4 @@
+internal interface IEntityNamer
+{
+	void AssignName(IMongoStore collectionStore, string name);
+}

@@ -1,0 +1,4 @@
+internal interface IEntityRelationLinker
+{
+	void LinkEntities(IMongoRepository session, IMongoStore collectionStore);
+}

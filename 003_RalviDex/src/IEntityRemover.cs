@@ -1,0 +1,4 @@
+internal interface IEntityRemover
+{
+	void Remove(IMongoStore collectionStore);
+}

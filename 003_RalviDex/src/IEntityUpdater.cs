@@ -1,0 +1,4 @@
+internal interface IEntityUpdater
+{
+	void Update(IMongoStore collectionStore);
+}

@@ -1,0 +1,4 @@
+internal interface IEntityValidator
+{
+	void Validate(IMongoRepository session, string title = "");
+}

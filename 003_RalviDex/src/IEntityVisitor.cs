@@ -1,0 +1,4 @@
+internal interface IEntityVisitor
+{
+	void Visit(IEntityCriteria criteria);
+}

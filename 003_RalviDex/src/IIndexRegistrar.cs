@@ -1,0 +1,4 @@
+internal interface IIndexRegistrar
+{
+	void RegisterIndex(IStorageProvider provider);
+}
