@@ -148,9 +148,9 @@ internal static class AppBootstrap
 		container.imethod_0<ISourceGroup, DropCollectionsAction>();
 		container.imethod_0<IEntryBatch, DropTableConfirmForm>();
 		container.imethod_0<IStoreListPresenter, ValueBinding>();
-		container.imethod_0<INewIndexService, NewIndexService>();
+		container.imethod_0<INewIndexService, CommandRunner>();
 		container.imethod_0<IEntityNamer, FilterExecutor>();
-		container.imethod_0<IIndexPresenter, IndexPresenter>();
+		container.imethod_0<IIndexPresenter, FilterEventSource>();
 		container.imethod_0<IChangeNotifier, IndexEditorModel>();
 		container.imethod_0<IColumnCollection, NewIndexForm>();
 		container.imethod_0<IDetailBinding, DetailBinding>();
@@ -182,7 +182,7 @@ internal static class AppBootstrap
 		container.imethod_0<IItemCollection, MongoConnectionPage>();
 		container.imethod_0<IBindable, MongoStartPageForm>();
 		container.imethod_0<IWindowListPresenter, WindowListPresenter>();
-		container.imethod_2<IFileManagerAction, FileManagerService>();
+		container.imethod_2<IFileManagerAction, DocumentTabOpener>();
 		container.imethod_1<IActionHandler, FileManagerHandler>("FileManager");
 		container.imethod_0<IFileEntry, FileManagerPresenter>();
 		container.imethod_0<IRecordDocument, FileManagerForm>();
@@ -197,7 +197,7 @@ internal static class AppBootstrap
 		container.imethod_0<ISelectionModel, CopyCollectionsPresenter>();
 		container.imethod_0<IListModel, CopyCollectionsForm>();
 		container.imethod_0<IReportViewBinding, ReportViewBinding>();
-		container.imethod_2<IImportSqlService, ImportSqlService>();
+		container.imethod_2<IItemWriter, ServerWindowOpener>();
 		container.imethod_1<IActionHandler, ImportSqlDatabaseCommand2>("ImportSqlDatabase");
 		container.imethod_0<IEntity, ImportSqlPresenter>();
 		container.imethod_0<IEditableRange, ImportSqlDatabaseForm>();
@@ -217,7 +217,7 @@ internal static class AppBootstrap
 		container.imethod_0<IBinder, Talnelio.RalviDex.GUI.MongoDB.ManageIndexes.DocumentPresenter>();
 		container.imethod_0<IDocumentBatch, DocumentListModel>();
 		container.imethod_0<IFunctionStore, ModelViewBinder2>();
-		container.imethod_2<IDatabaseActions, MapReduceModel>();
+		container.imethod_2<IDatabaseActions, CollectionOpener>();
 		container.imethod_0<IListBoxModel, TableEditorPresenter>();
 		container.imethod_0<ITreeModel, TableEditorForm>();
 		container.imethod_0<ICollectionPresenter, CollectionPresenter>();
@@ -237,8 +237,8 @@ internal static class AppBootstrap
 		// The user keys ("newuser", "edituser", "deleteuser") are lower case, like the other
 		// object commands.
 		container.imethod_1<IActionHandler, DocumentOpenHandler>("newuser");
-		container.imethod_0<IDocumentViewer, UserService>();
-		container.imethod_0<IRoleService, AttachmentHelper>();
+		container.imethod_0<IDocumentViewer, ItemRemover>();
+		container.imethod_0<IFieldReader, AttachmentHelper>();
 		container.imethod_0<ITagCollection, DropUsersAction>();
 		container.imethod_0<IAssetList, DropUsersConfirmationForm>();
 		container.imethod_0<IIndexListPresenter, ValueBinding2>();
@@ -247,7 +247,7 @@ internal static class AppBootstrap
 		container.imethod_0<ITableView, MapReduceEditorPresenter>();
 		container.imethod_0<IFolderNode, MapReduceEditorForm>();
 		container.imethod_0<IFormPresenter, FormPresenter>();
-		container.imethod_2<IMapReduceRunner, MapReduceRunner>();
+		container.imethod_2<IIdCollector, DocumentInserter>();
 		container.imethod_0<IDocumentSource3, AddFilesPresenter>();
 		container.imethod_0<ILayoutSlots, AddFilesForm>();
 		container.imethod_0<IDataExportPresenter, PageOptionsBinder>();
@@ -273,7 +273,7 @@ internal static class AppBootstrap
 		container.imethod_0<IHandlerRegistry, DropCollectionsViewModel>();
 		container.imethod_0<IExclusionList, DeleteRoleForm>();
 		container.imethod_0<IDatabaseListPresenter, CheckBinder>();
-		container.imethod_2<IShellService, ShellService>();
+		container.imethod_2<IShellAction, ViewOpener>();
 		container.imethod_0<IDataRow, ShellSessionController>();
 		container.imethod_0<IChartSeries, ShellForm>();
 		container.imethod_0<IQueryViewBinding, QueryViewBinding>();
@@ -288,9 +288,9 @@ internal static class AppBootstrap
 		container.imethod_0<INewDatabaseView, NewDatabaseForm>();
 		container.imethod_0<INodePresenter, StringBindingBinder>();
 		container.imethod_1<IActionHandler, ShowItemPropertiesAction>("NewDatabase");
-		container.imethod_0<IDatabaseSelection, DeleteDatabaseService>();
+		container.imethod_0<IDatabaseSelection, DatabaseDropper>();
 		container.imethod_1<IActionHandler, SelectedItemsAction>("DeleteDatabase");
-		container.imethod_0<IProgressDialog, DatabaseMigrator>();
+		container.imethod_0<IProgressDialog, WaitDialogService>();
 		container.imethod_0<IBatchCounter, IndexWaitDialog>();
 		container.imethod_0<IDocumentReader, ResultDispatcher>();
 		container.imethod_0<ISshConnectionTestCommand, SshConnectionTestCommand>();
@@ -318,7 +318,7 @@ internal static class AppBootstrap
 		container.imethod_0<ISymbolView, MongoRestoreToolForm>();
 		container.imethod_0<IDatabasePresenter, DatabaseWindowPresenter>();
 		container.imethod_1<IActionHandler, ScriptGenerationHandler>("mongorestore");
-		container.imethod_2<IMongoToolService, MongoToolService>();
+		container.imethod_2<IReferenceResolver, EditorTabManager>();
 		container.imethod_1<IActionHandler, ObjectOpenHandler>("mongotop");
 		container.imethod_0<IFreewareFeatureAware, TopViewModel>();
 		container.imethod_0<IReportView, MongoTopToolForm>();
@@ -356,7 +356,7 @@ internal static class AppBootstrap
 		container.imethod_0<IItemSet, BatchOperation>();
 		container.imethod_0<IValueList, DeleteTableForm2>();
 		container.imethod_0<INodeListPresenter, FlagBinding>();
-		container.imethod_2<ICollectionActions, ViewService>();
+		container.imethod_2<ICollectionActions, CollectionTabOpener>();
 		container.imethod_0<IQueryPlan, ViewEditorPresenter>();
 		container.imethod_0<IWorkspaceOptions, ViewEditorForm>();
 		container.imethod_0<IEnumSelectionPresenter, EnumSelectionPresenter>();

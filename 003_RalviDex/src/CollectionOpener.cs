@@ -5,7 +5,7 @@ using System.Linq;
 /// <summary>
 /// One pager per collection store, shared across instances through a static table.
 /// </summary>
-internal class CollectionOpener : IEntityInserter
+internal class CollectionOpener : IDatabaseActions
 {
 	private readonly IDiContainer diContainer;
 
@@ -28,7 +28,7 @@ internal class CollectionOpener : IEntityInserter
 		this.windowManager = windowManager;
 	}
 
-	public void Insert(IMongoStore store)
+	public void Execute(IMongoStore store)
 	{
 		IDocumentPager existing = (IDocumentPager)CollectionOpener.collectionPagers[store];
 		if (existing != null)

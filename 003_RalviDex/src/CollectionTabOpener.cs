@@ -4,7 +4,7 @@ using System.Linq;
 /// <summary>
 /// One collection tab per collection handle, shared across instances through a static table.
 /// </summary>
-internal class CollectionTabOpener : IAttributeBinder
+internal class CollectionTabOpener : ICollectionActions
 {
     private static readonly Hashtable collectionTabs = new Hashtable();
 
@@ -26,7 +26,7 @@ internal class CollectionTabOpener : IAttributeBinder
 		this.windowManager = windowManager;
 	}
 
-	public void BindAttribute(ICollectionHandle collection)
+	public void Execute(IDocumentStore collection)
 	{
         ICollectionTab existing = (ICollectionTab)CollectionTabOpener.collectionTabs[collection];
 		if (existing != null)
@@ -53,11 +53,11 @@ internal class CollectionTabOpener : IAttributeBinder
 	private static void OnCollectionTabClosed(IColorSource page)
 	{
         page.Clicked -= new ClickedHandler2(CollectionTabOpener.OnCollectionTabClosed);
-		ICollectionHandle collection = System.Linq.Enumerable.Where<DictionaryEntry>(CollectionTabOpener.collectionTabs.Cast<DictionaryEntry>(), 
+		IDocumentStore collection = System.Linq.Enumerable.Where<DictionaryEntry>(CollectionTabOpener.collectionTabs.Cast<DictionaryEntry>(), 
             (DictionaryEntry entry) => 
             entry.Value == page)
-            .Select<DictionaryEntry, ICollectionHandle>((DictionaryEntry x) => (ICollectionHandle)x.Key)
-            .FirstOrDefault<ICollectionHandle>();
+            .Select<DictionaryEntry, IDocumentStore>((DictionaryEntry x) => (IDocumentStore)x.Key)
+            .FirstOrDefault<IDocumentStore>();
 		// The page must be in the table; Hashtable.Remove throws on a null key.
 		CollectionTabOpener.collectionTabs.Remove(collection);
 	}

@@ -120,7 +120,7 @@ internal class CommandRouter : IColorResolver
         // The node is locked in the tree before the editor opens, and only once the collection is
         // known to exist.
         this.dbExplorerTreeModel.SetLocked(collection, true);
-        this.tableEditorAction.imethod_0(collection);
+        this.tableEditorAction.Execute(collection);
         return true;
     }
 
@@ -137,7 +137,7 @@ internal class CommandRouter : IColorResolver
             return false;
 
         this.dbExplorerTreeModel.SetLocked(collection, true);
-        this.viewEditorAction.imethod_0(collection);
+        this.viewEditorAction.Execute(collection);
         return true;
     }
 

@@ -1,6 +1,6 @@
 using System;
 
-internal class CommandRunner : IChangeNotifier
+internal class CommandRunner : INewIndexService
 {
 	private FilterHandler3 changeObservers;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-internal class DatabaseDropper : IEntityBatchWriter
+internal class DatabaseDropper : IDatabaseSelection
 {
 	private readonly IDatabaseSession2 workareaModel;
 
@@ -25,7 +25,7 @@ internal class DatabaseDropper : IEntityBatchWriter
 	/// <summary>
 	/// The input is materialized once so the prompt count and the loop see the same items.
 	/// </summary>
-	public void WriteEntities(IEnumerable<IMongoRepository> databases)
+	public void Select(IEnumerable<IMongoRepository> databases)
 	{
 		IMongoRepository[] array = databases.ToArray<IMongoRepository>();
 		// With one database the prompt names it; any other count, including zero, shows the

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-class FilterEventSource : IEventNotifier
+class FilterEventSource : IIndexPresenter
 {
     private FilterHandler3 _changeHandler;
     private readonly IDiContainer _diContainer;

@@ -1,6 +1,6 @@
 using System;
 
-internal class ItemRemover : IEntityDetacher
+internal class ItemRemover : IDocumentViewer
 {
 	private readonly IDiContainer diContainer;
 
@@ -16,7 +16,7 @@ internal class ItemRemover : IEntityDetacher
 	/// <summary>
 	/// The service is resolved on each call.
 	/// </summary>
-	public void Detach(IMongoRepository session)
+	public void Begin(IMongoRepository session)
 	{
 		this.diContainer.imethod_4<IItemRemovalService>().imethod_0().imethod_10(session);
 	}

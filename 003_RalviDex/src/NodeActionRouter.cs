@@ -9,18 +9,18 @@ internal class NodeActionRouter : IColorProvider
 {
     readonly IDatabaseSession2 _workareaModel;
     readonly IItemCollection2 _dbExplorerTreeModel;
-    readonly IEntityInserter _tableEditorAction;
-    readonly IAttributeBinder _viewEditorAction;
+    readonly IDatabaseActions _tableEditorAction;
+    readonly ICollectionActions _viewEditorAction;
     readonly IEntityHandler _functionEditorAction;
-    readonly IDocumentSaver _shellAction;
+    readonly IShellAction _shellAction;
     readonly IFieldReader _editUserAction;
     readonly IEntityVisitor _roleEditorAction;
     readonly IEntityChecker _linqQueryAction;
 
     public NodeActionRouter(
         IDatabaseSession2 workareaModel, IItemCollection2 dbExplorerTreeModel, 
-        IEntityInserter tableEditorAction, IAttributeBinder viewEditorAction, 
-        IEntityHandler functionEditorAction, IDocumentSaver shellAction, 
+        IDatabaseActions tableEditorAction, ICollectionActions viewEditorAction, 
+        IEntityHandler functionEditorAction, IShellAction shellAction, 
         IFieldReader editUserAction, IEntityVisitor roleEditorAction,
         IEntityChecker linqQueryAction)
     {
@@ -88,7 +88,7 @@ internal class NodeActionRouter : IColorProvider
         // selection as it was.
         _dbExplorerTreeModel.SetItemSelected(model, true);
 
-        _tableEditorAction.Insert(model);
+        _tableEditorAction.Execute(model);
 
         return true;
     }
@@ -103,7 +103,7 @@ internal class NodeActionRouter : IColorProvider
 
         _dbExplorerTreeModel.SetItemSelected(model, true);
 
-        _viewEditorAction.BindAttribute(model);
+        _viewEditorAction.Execute(model);
 
         return true;
     }
@@ -134,7 +134,7 @@ internal class NodeActionRouter : IColorProvider
 
             _dbExplorerTreeModel.SetItemSelected(connection, true);
 
-            _shellAction.SaveEntity(connection, true, "");
+            _shellAction.OpenDatabase(connection, true, "");
         }
         else
         {
@@ -143,7 +143,7 @@ internal class NodeActionRouter : IColorProvider
 
             _dbExplorerTreeModel.SetItemSelected(server, true);
 
-            _shellAction.SaveDocument(server, true);
+            _shellAction.OpenServer(server, true);
         }
 
         return true;

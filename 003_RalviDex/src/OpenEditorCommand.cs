@@ -34,13 +34,13 @@ internal class OpenEditorCommand : IEntityMover
 		// The return keeps a node implementing both interfaces from being handled twice.
 		if (node is IMongoStore)
 		{
-			diContainer.At<IEntityInserter>().Insert((IMongoStore)node);
+			diContainer.At<IDatabaseActions>().Execute((IMongoStore)node);
 			return;
 		}
 
-		if (node is ICollectionHandle)
+		if (node is IDocumentStore)
 		{
-			diContainer.At<IAttributeBinder>().BindAttribute((ICollectionHandle)node);
+			diContainer.At<ICollectionActions>().Execute((IDocumentStore)node);
 		}
 	}
 

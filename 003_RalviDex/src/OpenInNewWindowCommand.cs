@@ -39,14 +39,14 @@ internal class OpenInNewWindowCommand : IEntityMover
 			var provider = diContainer.At<IQueryTabFactory>();
 
 			// The window-request handler is attached before Bind and before the page is shown.
-			provider.GetService().AddWindowRequestedHandler(r => QueryTabOpener.RegisterQueryTab(r, provider.GetService()));
+			provider.GetService().AddWindowRequestedHandler(r => AttachmentHelper.Attach(r, provider.GetService()));
 			provider.GetService().Bind(collectionNode);
 
 			windowManager.SetCurrentPage(provider.GetService());
 		}
 		else
 		{
-			diContainer.At<IEntityDetacher>().Detach(collectionNode);
+			diContainer.At<IDocumentViewer>().Begin(collectionNode);
 		}
 	}
 

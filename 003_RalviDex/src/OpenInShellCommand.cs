@@ -6,13 +6,13 @@ internal class OpenInShellCommand : IEntityMover
 {
 	#region Fields
 
-	private readonly IDocumentSaver shellAction;
+	private readonly IShellAction shellAction;
 
 	#endregion
 
 	#region Construction
 
-	public OpenInShellCommand(IDocumentSaver shellAction)
+	public OpenInShellCommand(IShellAction shellAction)
 	{
 		if (shellAction == null)
 			throw new ArgumentNullException("shellAction");
@@ -33,13 +33,13 @@ internal class OpenInShellCommand : IEntityMover
 
 		if (collectionNode != null)
 		{
-			shellAction.SaveEntity(collectionNode, false, "");
+			shellAction.OpenDatabase(collectionNode, false, "");
 			return;
 		}
 
 		var serverNode = NodeHelper.AsConnectionNode(node);
 
-		shellAction.SaveDocument(serverNode, false);
+		shellAction.OpenServer(serverNode, false);
 	}
 
 	#endregion

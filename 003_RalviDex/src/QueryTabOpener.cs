@@ -4,18 +4,18 @@ using System.Collections.Generic;
 /// <summary>
 /// Routes a filter by its kind; only one kind opens a query tab.
 /// </summary>
-internal class QueryTabOpener : IFieldReader
+internal class AttachmentHelper : IFieldReader
 {
 	private readonly IDiContainer diContainer;
 
 	private readonly IPageNavigator windowManager;
 
 	/// <summary>
-	/// Static, so one tab per filter across all instances; RegisterQueryTab adds to it as well.
+	/// Static, so one tab per filter across all instances; Attach adds to it as well.
 	/// </summary>
 	private static readonly Dictionary<IFilterHandle, IColorSource> queryTabs = new Dictionary<IFilterHandle, IColorSource>();
 
-	public QueryTabOpener(IDiContainer diContainer, IPageNavigator windowManager)
+	public AttachmentHelper(IDiContainer diContainer, IPageNavigator windowManager)
 	{
 		if (diContainer == null)
 		{
@@ -48,17 +48,17 @@ internal class QueryTabOpener : IFieldReader
 		case ExistingUserKind.const_2:
 		{
             IColorSource existing;
-			if (QueryTabOpener.queryTabs.TryGetValue(filter, out existing))
+			if (AttachmentHelper.queryTabs.TryGetValue(filter, out existing))
 			{
 				this.windowManager.SetCurrentPage(existing);
 				return;
 			}
 			IQueryTabFactory factory = this.diContainer.imethod_4<IQueryTabFactory>();
-			factory.imethod_0().add_Clicked(new ClickedHandler2(QueryTabOpener.OnQueryTabClosed));
+			factory.imethod_0().add_Clicked(new ClickedHandler2(AttachmentHelper.OnQueryTabClosed));
 			factory.imethod_0().imethod_15(filter);
 			this.windowManager.SetCurrentPage(factory.imethod_0());
 			// Tracked only after the tab is shown; Dictionary.Add throws on a duplicate filter.
-			QueryTabOpener.queryTabs.Add(filter, (IColorSource)factory.imethod_0());
+			AttachmentHelper.queryTabs.Add(filter, (IColorSource)factory.imethod_0());
 			return;
 		}
 		}
@@ -66,18 +66,18 @@ internal class QueryTabOpener : IFieldReader
 
 	private static void OnQueryTabClosed(IColorSource page)
 	{
-		page.Clicked -= new ClickedHandler2(QueryTabOpener.OnQueryTabClosed);
+		page.Clicked -= new ClickedHandler2(AttachmentHelper.OnQueryTabClosed);
 		// Removing while enumerating invalidates the enumerator, so the loop must break right
 		// after Remove.
 		using (Dictionary<IFilterHandle, IColorSource>.Enumerator enumerator = 
-            QueryTabOpener.queryTabs.GetEnumerator())
+            AttachmentHelper.queryTabs.GetEnumerator())
 		{
             while (enumerator.MoveNext())
 			{
 				KeyValuePair<IFilterHandle, IColorSource> keyValuePair = enumerator.Current;
 				if ((object)keyValuePair.Value == (object)page)
 				{
-					QueryTabOpener.queryTabs.Remove(keyValuePair.Key);
+					AttachmentHelper.queryTabs.Remove(keyValuePair.Key);
 					break;
 				}
 			}
@@ -88,9 +88,9 @@ internal class QueryTabOpener : IFieldReader
 	/// Lets a tab created elsewhere join the one-per-filter tracking; throws if the filter is
 	/// already registered.
 	/// </summary>
-	internal static void RegisterQueryTab(IFilterHandle filter, IQueryTab queryTab)
+	internal static void Attach(IFilterHandle filter, IQueryTab queryTab)
 	{
-		QueryTabOpener.queryTabs.Add(filter, (IColorSource)queryTab);
-		queryTab.add_Clicked(new ClickedHandler2(QueryTabOpener.OnQueryTabClosed));
+		AttachmentHelper.queryTabs.Add(filter, (IColorSource)queryTab);
+		queryTab.add_Clicked(new ClickedHandler2(AttachmentHelper.OnQueryTabClosed));
 	}
 }

@@ -6,13 +6,13 @@ internal class ShowFileManagerCommand : IEntityMover
 {
 	#region Fields
 
-	private readonly IEntityFinder fileManagerAction;
+	private readonly IFileManagerAction fileManagerAction;
 
 	#endregion
 
 	#region Construction
 
-	public ShowFileManagerCommand(IEntityFinder fileManagerAction)
+	public ShowFileManagerCommand(IFileManagerAction fileManagerAction)
 	{
 		if (fileManagerAction == null)
 			throw new ArgumentNullException("fileManagerAction");
@@ -30,7 +30,7 @@ internal class ShowFileManagerCommand : IEntityMover
 		// Nodes without storage pass an empty collection name.
 		var collectionName = node is IStorageProvider ? ((IStorageProvider)node).Storage().GetName() : string.Empty;
 
-		fileManagerAction.FindEntity(databaseNode, collectionName);
+		fileManagerAction.Edit(databaseNode, collectionName);
 	}
 
 	#endregion

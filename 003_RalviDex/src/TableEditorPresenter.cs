@@ -84,7 +84,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <summary>
     /// The new index action.
     /// </summary>
-    private readonly IChangeNotifier newIndexAction;
+    private readonly INewIndexService newIndexAction;
 
     /// <summary>
     /// The delete index action.
@@ -94,7 +94,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <summary>
     /// The duplicate index action.
     /// </summary>
-    private readonly IEventNotifier duplicateIndexAction;
+    private readonly IIndexPresenter duplicateIndexAction;
 
     /// <summary>
     /// The export data action.
@@ -437,9 +437,9 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         ILogger errorDialog,
         IValueParser confirmationDialog,
         IMessageBox informationDialog,
-        IChangeNotifier newIndexAction,
+        INewIndexService newIndexAction,
         IEntityMapper deleteIndexAction,
-        IEventNotifier duplicateIndexAction,
+        IIndexPresenter duplicateIndexAction,
         IDocumentChangeListener exportDataAction,
         IStateMachine showOptionsAction,
         IEntityUpdater duplicateTableAction,

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-class WaitDialogService : ICommandRunner
+class WaitDialogService : IProgressDialog
 {
     private readonly Form _mainForm;
     private WaitDialogForm _waitDialogForm;
@@ -18,16 +18,16 @@ class WaitDialogService : ICommandRunner
     /// <summary>
     /// Each call makes a new dialog and drops the reference to the previous one.
     /// </summary>
-    public void RunCommand(string initialText)
+    public void Show(string initialText)
     {
         _waitDialogForm = new WaitDialogForm(_mainForm);
         _waitDialogForm.ShowWait(initialText);
     }
 
     /// <summary>
-    /// Must follow RunCommand. Only the most recently opened dialog is closed.
+    /// Must follow Show. Only the most recently opened dialog is closed.
     /// </summary>
-    public void ResetCommand()
+    public void Close()
     {
         _waitDialogForm.Hide();
         this._waitDialogForm.CloseWait();

@@ -1,0 +1,4 @@
+internal interface ICollectionActions
+{
+	void Execute(IDocumentStore view);
+}

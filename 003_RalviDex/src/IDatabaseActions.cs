@@ -1,0 +1,4 @@
+internal interface IDatabaseActions
+{
+	void Execute(IMongoStore collection);
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+internal interface IDatabaseSelection
+{
+	void Select(IEnumerable<IMongoRepository> databases);
+}

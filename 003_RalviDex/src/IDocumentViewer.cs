@@ -1,0 +1,4 @@
+internal interface IDocumentViewer
+{
+	void Begin(IMongoRepository session);
+}

@@ -1,0 +1,4 @@
+internal interface IFieldReader
+{
+	void ReadField(IFilterHandle filter);
+}

@@ -1,0 +1,4 @@
+internal interface IFileManagerAction
+{
+	void Edit(IMongoRepository session, string text = "");
+}

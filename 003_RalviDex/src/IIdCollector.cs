@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+internal interface IIdCollector
+{
+	void CollectIds(IMongoRepository session, string collectionName, out IEnumerable<MongoDB.Bson.BsonObjectId> ids);
+}

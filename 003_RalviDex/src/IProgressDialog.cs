@@ -1,0 +1,6 @@
+internal interface IProgressDialog
+{
+	void Show(string initialText);
+
+	void Close();
+}

@@ -1,0 +1,6 @@
+internal interface IReferenceResolver
+{
+	void ResolveReference(IServer entity);
+
+	void ResolveEntity(IMongoRepository session);
+}
