@@ -9,7 +9,7 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
     /// Binds a collection validation view to its change source and forwards loading start and
     /// completion to the view.
     /// </summary>
-    internal class DataViewerBinder : IDataViewerBinder
+    internal class DataViewerBinder : ILayoutConfigurator
     {
         private readonly IDataViewerPresenter dataViewerPresenter;
 
@@ -32,7 +32,7 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         /// Model and view are not null-checked here; a null argument fails on the first call made
         /// on it.
         /// </summary>
-        public void Bind(IChangeSource model, ICollectionValidationView view)
+        public void Configure(IChangeSource model, ICollectionValidationView view)
         {
             BindingExtensions2.BindBoolEditor(model.Loading(), view.LoadingEditor());
             BindingExtensions2.BindBoolEditor(model.CancelEnabled(), view.CancelEditor());
