@@ -39,7 +39,7 @@ internal class CollectionOpener : IDatabaseActions
 		ICollectionViewFactory factory = this.diContainer.imethod_4<ICollectionViewFactory>();
 		// The pager and toolbar are registered before the handler is attached and before Load.
 		this.diContainer.imethod_4<ILifetimeRegistry>().imethod_0(factory.imethod_0().Pager(), factory.imethod_1().imethod_62());
-		this.diContainer.imethod_4<IRecordWriter>().WriteRecord(factory.imethod_0().Toolbar(), factory.imethod_1().imethod_61());
+		this.diContainer.imethod_4<IFunctionStore>().Bind(factory.imethod_0().Toolbar(), factory.imethod_1().imethod_61());
 		factory.imethod_0().add_Clicked(new ClickedHandler2(this.OnPagerClosed));
 		factory.imethod_0().Load(store);
 		this.windowManager.SetCurrentPage(factory.imethod_0());

@@ -40,7 +40,7 @@ class DocumentWindowCache : IEntityChecker
 
         IDocumentWindowFactory wrapper = _diContainer.imethod_4<IDocumentWindowFactory>();
         // The window's menu is written before the window is stored and shown.
-        _diContainer.imethod_4<IRecordWriter>().WriteRecord(wrapper.imethod_0().Menu(), wrapper.imethod_1().imethod_23());
+        _diContainer.imethod_4<IFunctionStore>().Bind(wrapper.imethod_0().Menu(), wrapper.imethod_1().imethod_23());
         _windowManagerTable.Add(session, wrapper.imethod_0());
         wrapper.imethod_0().add_Clicked(new ClickedHandler2(OnWindowClosed));
         wrapper.imethod_0().ConfigureOwner(session, title);

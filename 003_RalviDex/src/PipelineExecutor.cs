@@ -1,8 +1,8 @@
 internal class PipelineExecutor : IExecutor
 {
-	private readonly IRecordWriter recordWriter;
+	private readonly IFunctionStore recordWriter;
 
-	public PipelineExecutor(IRecordWriter recordWriter)
+	public PipelineExecutor(IFunctionStore recordWriter)
 	{
 		// The writer is required, because Execute calls it without a null check.
 		if (recordWriter == null)
@@ -21,7 +21,7 @@ internal class PipelineExecutor : IExecutor
 		ModelBinder.BindFlag(runner.GetOptions(), callbacks.scheduler.OptionsCheck());
 		ControlBinder.BindView(runner.GetStage(), callbacks.scheduler.StageView());
 		// Result output goes through the injected writer, not through a direct binding.
-		this.recordWriter.WriteRecord(runner.GetResultHandler(), callbacks.scheduler.ResultView());
+		this.recordWriter.Bind(runner.GetResultHandler(), callbacks.scheduler.ResultView());
 		runner.AddRunHandler(new StartingHandler(callbacks.scheduler.OnStarting));
 		// Every call attaches fresh handlers to the runner, so running Execute twice on one runner
 		// subscribes twice.

@@ -2,12 +2,12 @@ using System.Windows.Forms;
 
 public class ScriptCommandForm : ShowCommandForm
 {
-	public ScriptCommandForm(IControlFactory viewControlFactory, Form owner) : base(viewControlFactory, owner)
+	public ScriptCommandForm(IControlBinder viewControlFactory, Form owner) : base(viewControlFactory, owner)
 	{
 	}
 
 	/// <summary>
-	/// Supplies the editor that SetLinkText in the base form requires.
+	/// Supplies the editor that Locate in the base form requires.
 	/// </summary>
 	protected override ScriptEditorControlBase CreateEditorControl()
 	{

@@ -3,14 +3,14 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
-public class ShowCommandForm : DialogForm2, INode, ILinkSetter
+public class ShowCommandForm : DialogForm, ILocator
 {
 	public ShowCommandForm()
 	{
 		this.InitializeComponent();
 	}
 
-	public ITextEdit GetLinkTarget()
+	public IColumnView Target()
 	{
 		return this.copyToClipboardBinding;
 	}
@@ -18,7 +18,7 @@ public class ShowCommandForm : DialogForm2, INode, ILinkSetter
 	/// <summary>
 	/// The editor is built on the first call only; later calls just replace its text.
 	/// </summary>
-	public void SetLinkText(string text)
+	public void Locate(string text)
 	{
 		if (this.scriptEditor == null)
 		{
@@ -40,17 +40,17 @@ public class ShowCommandForm : DialogForm2, INode, ILinkSetter
 	}
 
 	/// <summary>
-	/// Subclasses must return an editor, because SetLinkText uses the result without a null check.
+	/// Subclasses must return an editor, because Locate uses the result without a null check.
 	/// </summary>
 	protected virtual ScriptEditorControlBase CreateEditorControl()
 	{
 		return null;
 	}
 
-	public ShowCommandForm(IControlFactory viewControlFactory, Form owner) : base(viewControlFactory, owner)
+	public ShowCommandForm(IControlBinder viewControlFactory, Form owner) : base(viewControlFactory, owner)
 	{
 		this.InitializeComponent();
-		this.copyToClipboardBinding = viewControlFactory.CreateSimpleButton(this.bCopyToClipboard);
+		this.copyToClipboardBinding = viewControlFactory.BindButton(this.bCopyToClipboard);
 	}
     protected override void Dispose(bool disposing)
 	{
@@ -106,7 +106,7 @@ public class ShowCommandForm : DialogForm2, INode, ILinkSetter
 		base.ResumeLayout(false);
 	}
 
-	private readonly ITextEdit copyToClipboardBinding;
+	private readonly IColumnView copyToClipboardBinding;
 
 	private ScriptEditorControlBase scriptEditor;
 

@@ -11,14 +11,14 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
     /// </summary>
     internal class DataViewerBinder : ILayoutConfigurator
     {
-        private readonly IDataViewerPresenter dataViewerPresenter;
+        private readonly IFunctionStore dataViewerPresenter;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="T:Talnelio.RalviDex.GUI.MongoDB.ManageIndexes.DataViewerBinder" /> class.
         /// </summary>
         /// <param name="dataViewerPresenter">Presenter that binds the data viewer.</param>
         /// <exception cref="T:System.ArgumentNullException"><paramref name="dataViewerPresenter" /> is <c>null</c>.</exception>
-        public DataViewerBinder(IDataViewerPresenter dataViewerPresenter)
+        public DataViewerBinder(IFunctionStore dataViewerPresenter)
         {
             if (dataViewerPresenter == null)
             {

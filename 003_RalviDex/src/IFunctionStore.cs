@@ -1,0 +1,4 @@
+internal interface IFunctionStore
+{
+	void Bind(IDocumentBatch model, IDocumentWriter view);
+}
