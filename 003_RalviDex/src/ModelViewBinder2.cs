@@ -4,7 +4,7 @@ using System;
 /// Binds a document batch model to a writer view and pushes the model's settings and documents to
 /// the view each time the model reports an Execute state.
 /// </summary>
-class ModelViewBinder2 : IFunctionStore
+class ModelViewBinder2 : IDocumentBinder
 {
     //Private variables
 

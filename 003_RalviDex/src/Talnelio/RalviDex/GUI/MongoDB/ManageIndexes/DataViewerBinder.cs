@@ -9,16 +9,16 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
     /// Binds a collection validation view to its change source and forwards loading start and
     /// completion to the view.
     /// </summary>
-    internal class DataViewerBinder : ILayoutConfigurator
+    internal class DataViewerBinder : IDataViewerBinder
     {
-        private readonly IFunctionStore dataViewerPresenter;
+        private readonly IDataViewerPresenter dataViewerPresenter;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="T:Talnelio.RalviDex.GUI.MongoDB.ManageIndexes.DataViewerBinder" /> class.
         /// </summary>
         /// <param name="dataViewerPresenter">Presenter that binds the data viewer.</param>
         /// <exception cref="T:System.ArgumentNullException"><paramref name="dataViewerPresenter" /> is <c>null</c>.</exception>
-        public DataViewerBinder(IFunctionStore dataViewerPresenter)
+        public DataViewerBinder(IDataViewerPresenter dataViewerPresenter)
         {
             if (dataViewerPresenter == null)
             {
@@ -32,7 +32,7 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         /// Model and view are not null-checked here; a null argument fails on the first call made
         /// on it.
         /// </summary>
-        public void Configure(IChangeSource model, ICollectionValidationView view)
+        public void Bind(IChangeSource model, ICollectionValidationView view)
         {
             BindingExtensions2.BindBoolEditor(model.Loading(), view.LoadingEditor());
             BindingExtensions2.BindBoolEditor(model.CancelEnabled(), view.CancelEditor());
