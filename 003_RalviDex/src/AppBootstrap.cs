@@ -285,7 +285,7 @@ internal static class AppBootstrap
 		container.imethod_0<ISelectionPresenterBase, SelectionPresenter>();
 		container.imethod_1<IActionHandler, PresenterRefreshHandler>("CopyDatabase");
 		container.imethod_0<IConfigurable2, NewDatabaseModel>();
-		container.imethod_0<INewDatabaseView, NewDatabaseForm>();
+		container.imethod_0<IDatabaseListView, NewDatabaseForm>();
 		container.imethod_0<INodePresenter, StringBindingBinder>();
 		container.imethod_1<IActionHandler, ShowItemPropertiesAction>("NewDatabase");
 		container.imethod_0<IDatabaseSelection, DatabaseDropper>();

@@ -20,6 +20,6 @@ internal class ShowItemPropertiesAction : IActionHandler
 	public void Handle(IItem item, ActionContext context)
 	{
 		IServer server = NodeExtensions.GetServerNode(item);
-		presenter.Subject().Show(server);
+		presenter.Subject().Configure(server);
 	}
 }

@@ -24,10 +24,10 @@ internal class StringBindingBinder : PresenterBase<IConfigurable2, IDatabaseList
 
     private void RefreshView()
     {
-        Provider().AcceptButton.Enabled = Subject().IsReady;
+        Provider().AcceptButton.SetEnabled(Subject().IsReady());
         // If writing the same value back raises ValueChanged again, this becomes a loop; it ends
         // only if the editor skips unchanged values.
-        Provider().DatabaseEditor.Value = Subject().Version;
+        Provider().DatabaseEditor.Value = Subject().Version();
     }
 
     private void OnDatabaseChanged(IValueChangedArgs<string> args)
