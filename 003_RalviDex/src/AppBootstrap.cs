@@ -304,7 +304,7 @@ internal static class AppBootstrap
 		container.imethod_0<IPageRegions, NewGridFSBucketForm>();
 		container.imethod_0<ISelectionPresenter2, SelectionPresenter2>();
 		container.imethod_1<IActionHandler, ViewOpenHandler>("deletegridfsbucket");
-		container.imethod_0<IIndexRegistrar, QueryDispatcher>();
+		container.imethod_0<IViewOpenAction, QueryDispatcher>();
 		container.imethod_0<IRuleSet, DeleteGridFsBucketPresenter>();
 		container.imethod_0<IRenamable, DeleteGridFSBucketForm>();
 		container.imethod_0<IToolMenuPresenter, SimpleValueBinder>();

@@ -1,6 +1,6 @@
 using System;
 
-internal class QueryDispatcher : IIndexRegistrar
+internal class QueryDispatcher : IViewOpenAction
 {
 	private readonly IDiContainer diContainer;
 
@@ -14,10 +14,10 @@ internal class QueryDispatcher : IIndexRegistrar
 	}
 
 	/// <summary>
-	/// The executor is resolved on each call, not at construction.
+	/// The presenter is resolved on each call, not at construction.
 	/// </summary>
-	public void RegisterIndex(IStorageProvider provider)
+	public void Execute(ISession2 session)
 	{
-		this.diContainer.imethod_4<IQueryExecutor>().imethod_0().imethod_10(provider);
+		this.diContainer.imethod_4<IToolMenuPresenter>().Subject().Apply(session);
 	}
 }

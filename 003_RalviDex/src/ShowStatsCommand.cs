@@ -30,7 +30,7 @@ internal class ShowStatsCommand : IEntityMover
 		if (node is IStorageProvider)
 		{
 			var nodeModel = (IStorageProvider)node;
-			diContainer.At<IIndexRegistrar>().RegisterIndex(nodeModel);
+			diContainer.At<IViewOpenAction>().Execute(nodeModel);
 		}
 	}
 

@@ -1,4 +1,0 @@
-internal interface IIndexRegistrar
-{
-	void RegisterIndex(IStorageProvider provider);
-}

@@ -1,0 +1,4 @@
+internal interface IViewOpenAction
+{
+	void Execute(ISession2 session);
+}
