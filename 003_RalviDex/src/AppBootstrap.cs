@@ -96,12 +96,12 @@ internal static class AppBootstrap
 		container.imethod_0<IEntryView, DuplicateTableForm>();
 		container.imethod_0<IPageBinding, PageBinding>();
 		container.imethod_1<IActionHandler, DuplicateTableHandler>("DuplicateTable");
-		container.imethod_0<IEntityUpdater, DetailsForwarder>();
+		container.imethod_0<IDuplicateTableAction, DetailsForwarder>();
 		container.imethod_0<IWidget2, RenameTablePresenter>();
 		container.imethod_0<IRecentDocument, RenameTableForm>();
 		container.imethod_0<ISimpleBinding, SimpleBinding>();
 		container.imethod_1<IActionHandler, RenameTableHandler>("renametable");
-		container.imethod_0<IEntityRemover, ItemDisplayForwarder>();
+		container.imethod_0<IRenameTableAction, ItemDisplayForwarder>();
 		container.imethod_1<IActionHandler, OpenSupportCommand>("TechnicalSupport");
 		container.imethod_1<IActionHandler, OpenWebsiteCommand>("HomePage");
 		container.imethod_1<IActionHandler, OpenPurchaseCommand>("Purchase");
@@ -192,7 +192,7 @@ internal static class AppBootstrap
 		container.imethod_0<IDataGridModel, OperationMonitorPresenter>();
 		container.imethod_0<IDocumentSet, OperationMonitorForm>();
 		container.imethod_0<IReportEditBinding, ReportEditBinding>();
-		container.imethod_2<IEntityValidator, NamedDocumentOpener>();
+		container.imethod_2<ICopyCollectionsAction, NamedDocumentOpener>();
 		container.imethod_1<IActionHandler, CopyCollectionsHandler>("CopyCollections");
 		container.imethod_0<ISelectionModel, CopyCollectionsPresenter>();
 		container.imethod_0<IListModel, CopyCollectionsForm>();
@@ -203,15 +203,15 @@ internal static class AppBootstrap
 		container.imethod_0<IEditableRange, ImportSqlDatabaseForm>();
 		container.imethod_0<IImportSqlModel, CompositePresenter>();
 		container.imethod_0<IDataAccess, MongoImportHandler>();
-		container.imethod_2<IEntityRelationLinker, DocumentViewOpener>();
+		container.imethod_2<IImportFileAction, DocumentViewOpener>();
 		container.imethod_1<IActionHandler, ImportFileHandler>("ImportFile");
 		container.imethod_0<IGridView, ImportFilePresenter>();
 		container.imethod_0<IPanelContent, ImportFileForm>();
 		container.imethod_0<IDocumentPresenter, DocumentBinder>();
-		container.imethod_2<IEntityNameResolver, NumberedTaskQueue>();
+		container.imethod_2<IMapReduceEditorAction, NumberedTaskQueue>();
 		container.imethod_0<IItemBinder, MapReduceSettings>();
 		container.imethod_1<IActionHandler, MapReduceEditHandler>("MapReduceEditor");
-		container.imethod_2<IEntityNameResolver, NumberedTaskQueue>();
+		container.imethod_2<IMapReduceEditorAction, NumberedTaskQueue>();
 		container.imethod_1<IActionHandler, MapReduceEditHandler>("MapReduceEditor");
 		container.imethod_0<IQueryExecutor, DataSourceService>();
 		container.imethod_0<IBinder, Talnelio.RalviDex.GUI.MongoDB.ManageIndexes.DocumentPresenter>();
@@ -243,7 +243,7 @@ internal static class AppBootstrap
 		container.imethod_0<IAssetList, DropUsersConfirmationForm>();
 		container.imethod_0<IIndexListPresenter, ValueBinding2>();
 		container.imethod_1<IActionHandler, IndexCollectorHandler>("deleteuser");
-		container.imethod_2<IEntityNameResolver, NumberedTaskQueue>();
+		container.imethod_2<IMapReduceEditorAction, NumberedTaskQueue>();
 		container.imethod_0<ITableView, MapReduceEditorPresenter>();
 		container.imethod_0<IFolderNode, MapReduceEditorForm>();
 		container.imethod_0<IFormPresenter, FormPresenter>();
@@ -257,7 +257,7 @@ internal static class AppBootstrap
 		// The function keys are "newfunction", "editfunction" and "deletefunction".
 		container.imethod_1<IActionHandler, ObjectEditWindowHandler>("newfunction");
 		container.imethod_1<IActionHandler, ScriptItemActionHandler>("editfunction");
-		container.imethod_0<IEntityHandler, ViewActivator>();
+		container.imethod_0<IScriptItemAction, ViewActivator>();
 		container.imethod_1<IActionHandler, SelectedEntriesAction>("deletefunction");
 		container.imethod_0<IDeleteItemPresenter, DeleteItemPresenter>();
 		container.imethod_0<IDropConfirmation, DeleteTableForm>();
@@ -299,7 +299,7 @@ internal static class AppBootstrap
 		// The GridFS bucket create and delete commands are keyed "newgridfsbucket" and
 		// "deletegridfsbucket".
 		container.imethod_1<IActionHandler, FunctionDropHandler>("newgridfsbucket");
-		container.imethod_0<IEntityLocator, ItemRefresher>();
+		container.imethod_0<IFunctionDropAction, ItemRefresher>();
 		container.imethod_0<IDispatchRecord, CreateGridFsBucketCommand>();
 		container.imethod_0<IPageRegions, NewGridFSBucketForm>();
 		container.imethod_0<ISelectionPresenter2, SelectionPresenter2>();
@@ -318,7 +318,7 @@ internal static class AppBootstrap
 		container.imethod_0<ISymbolView, MongoRestoreToolForm>();
 		container.imethod_0<IDatabasePresenter, DatabaseWindowPresenter>();
 		container.imethod_1<IActionHandler, ScriptGenerationHandler>("mongorestore");
-		container.imethod_2<IReferenceResolver, EditorTabManager>();
+		container.imethod_2<IObjectOpenAction, EditorTabManager>();
 		container.imethod_1<IActionHandler, ObjectOpenHandler>("mongotop");
 		container.imethod_0<IFreewareFeatureAware, TopViewModel>();
 		container.imethod_0<IReportView, MongoTopToolForm>();

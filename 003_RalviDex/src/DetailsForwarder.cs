@@ -1,6 +1,6 @@
 using System;
 
-class DetailsForwarder : IEntityUpdater
+class DetailsForwarder : IDuplicateTableAction
 {
     private readonly IDiContainer _diContainer;
 
@@ -16,7 +16,7 @@ class DetailsForwarder : IEntityUpdater
     /// <summary>
     /// Fetches the service anew on each call and only forwards the collection store.
     /// </summary>
-    public void Update(IMongoStore collectionStore)
+    public void Execute(IMongoStore collectionStore)
     {
         this._diContainer.imethod_4<IDetailsService>().imethod_0().imethod_10(collectionStore);
     }

@@ -4,7 +4,7 @@ using System;
 /// Opens a document view for a session, creating a fresh one each time with no reuse of earlier
 /// views.
 /// </summary>
-class DocumentViewOpener : IEntityRelationLinker
+class DocumentViewOpener : IImportFileAction
 {
     private readonly IDiContainer _diContainer;
     private readonly IPageNavigator _windowManager;
@@ -23,7 +23,7 @@ class DocumentViewOpener : IEntityRelationLinker
         this._windowManager = windowManager;
     }
 
-    public void LinkEntities(IMongoRepository session, IMongoStore collectionStore)
+    public void Execute(IMongoRepository session, IMongoStore collectionStore)
     {
         IDocumentViewService wrapper = this._diContainer.imethod_4<IDocumentViewService>();
         wrapper.imethod_0().imethod_14(session, collectionStore);
@@ -35,6 +35,6 @@ class DocumentViewOpener : IEntityRelationLinker
     /// </summary>
     public void UnlinkEntities(IMongoRepository session)
     {
-        this.LinkEntities(session, null);
+        this.Execute(session, null);
     }
 }

@@ -5,7 +5,7 @@ using System.Linq;
 /// <summary>
 /// Keeps at most one editor per tree node, per instance, until that editor raises Clicked.
 /// </summary>
-internal class EditorTabManager : IReferenceResolver
+internal class EditorTabManager : IObjectOpenAction
 {
 	private readonly IDiContainer diContainer;
 
@@ -32,7 +32,7 @@ internal class EditorTabManager : IReferenceResolver
 	/// Initial setup runs only on a newly created editor; a second request only brings the existing
 	/// one to the front.
 	/// </summary>
-	public void ResolveReference(IServer entity)
+	public void OpenServer(IServer entity)
 	{
         IEntityCollectionEvents editor = this.OpenEditor(entity);
 		if (editor == null)
@@ -43,7 +43,7 @@ internal class EditorTabManager : IReferenceResolver
 		this.windowManager.SetCurrentPage(editor);
 	}
 
-	public void ResolveEntity(IMongoRepository session)
+	public void OpenDatabase(IMongoRepository session)
 	{
         IEntityCollectionEvents editor = this.OpenEditor(session);
 		if (editor == null)

@@ -1,6 +1,6 @@
 using System;
 
-class ItemDisplayForwarder : IEntityRemover
+class ItemDisplayForwarder : IRenameTableAction
 {
     private readonly IDiContainer _diContainer;
 
@@ -16,7 +16,7 @@ class ItemDisplayForwarder : IEntityRemover
     /// <summary>
     /// Forwards to the service fetched on each call and keeps no state.
     /// </summary>
-    public void Remove(IMongoStore collectionStore)
+    public void Execute(IMongoStore collectionStore)
     {
         this._diContainer.imethod_4<IItemDisplayService>().imethod_0().imethod_10(collectionStore);
     }

@@ -1,6 +1,6 @@
 using System;
 
-internal class ItemRefresher : IEntityLocator
+internal class ItemRefresher : IFunctionDropAction
 {
 	private readonly IDiContainer diContainer;
 
@@ -16,7 +16,7 @@ internal class ItemRefresher : IEntityLocator
 	/// <summary>
 	/// The presenter is resolved on each call.
 	/// </summary>
-	public void LocateEntity(IMongoRepository session)
+	public void Execute(IMongoRepository session)
 	{
 		this.diContainer.imethod_4<IHeaderPresenter>().imethod_0().imethod_10(session);
 	}

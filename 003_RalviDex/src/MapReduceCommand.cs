@@ -6,13 +6,13 @@ internal class MapReduceCommand : IEntityMover
 {
 	#region Fields
 
-	private readonly IEntityNameResolver mapReduceEditorAction;
+	private readonly IMapReduceEditorAction mapReduceEditorAction;
 
 	#endregion
 
 	#region Construction
 
-	public MapReduceCommand(IEntityNameResolver mapReduceEditorAction)
+	public MapReduceCommand(IMapReduceEditorAction mapReduceEditorAction)
 	{
 		if (mapReduceEditorAction == null)
 			throw new ArgumentNullException("mapReduceEditorAction");
@@ -31,7 +31,7 @@ internal class MapReduceCommand : IEntityMover
 		var collectionNode = NodeHelper.AsDatabaseNode(node);
 		var mongoDBDriver = NodeHelper.GetNodeName(node);
 		
-		mapReduceEditorAction.ResolveName(collectionNode, mongoDBDriver);
+		mapReduceEditorAction.Execute(collectionNode, mongoDBDriver);
 	}
 
 	#endregion

@@ -1,6 +1,6 @@
 using System;
 
-class NamedDocumentOpener : IEntityValidator
+class NamedDocumentOpener : ICopyCollectionsAction
 {
     private readonly IDiContainer _diContainer;
     private readonly IPageNavigator _windowManager;
@@ -22,7 +22,7 @@ class NamedDocumentOpener : IEntityValidator
     /// <summary>
     /// Each call opens a new page. The title defaults to empty.
     /// </summary>
-    public void Validate(IMongoRepository session, string title = "")
+    public void Execute(IMongoRepository session, string title = "")
     {
         INamedDocumentService wrapper = this._diContainer.imethod_4<INamedDocumentService>();
         wrapper.imethod_0().imethod_14(session, title);

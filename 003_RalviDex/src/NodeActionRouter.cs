@@ -11,7 +11,7 @@ internal class NodeActionRouter : IColorProvider
     readonly IItemCollection2 _dbExplorerTreeModel;
     readonly IDatabaseActions _tableEditorAction;
     readonly ICollectionActions _viewEditorAction;
-    readonly IEntityHandler _functionEditorAction;
+    readonly IScriptItemAction _functionEditorAction;
     readonly IShellAction _shellAction;
     readonly IFieldReader _editUserAction;
     readonly IEntityVisitor _roleEditorAction;
@@ -20,7 +20,7 @@ internal class NodeActionRouter : IColorProvider
     public NodeActionRouter(
         IDatabaseSession2 workareaModel, IItemCollection2 dbExplorerTreeModel, 
         IDatabaseActions tableEditorAction, ICollectionActions viewEditorAction, 
-        IEntityHandler functionEditorAction, IShellAction shellAction, 
+        IScriptItemAction functionEditorAction, IShellAction shellAction, 
         IFieldReader editUserAction, IEntityVisitor roleEditorAction,
         IEntityChecker linqQueryAction)
     {
@@ -118,7 +118,7 @@ internal class NodeActionRouter : IColorProvider
 
         _dbExplorerTreeModel.SetItemSelected(model, true);
 
-        _functionEditorAction.HandleEntity(model);
+        _functionEditorAction.Execute(model);
 
         return true;
     }

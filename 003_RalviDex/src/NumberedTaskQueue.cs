@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Numbers each opened page; numbering restarts only after every page has closed.
 /// </summary>
-internal class NumberedTaskQueue : IEntityNameResolver
+internal class NumberedTaskQueue : IMapReduceEditorAction
 {
 	private readonly IDiContainer diContainer;
 
@@ -30,7 +30,7 @@ internal class NumberedTaskQueue : IEntityNameResolver
 		this.counter = 0;
 	}
 
-	public void ResolveName(IMongoRepository session, string text = "")
+	public void Execute(IMongoRepository session, string text = "")
 	{
 		IMappingPresenter presenter = this.diContainer.imethod_4<IMappingPresenter>();
 		this.openPages.Add((IColorSource)presenter.imethod_0());

@@ -28,7 +28,7 @@ internal class ShowDiagnosticsCommand : IEntityMover
 	{
 		// The database node is passed on unchecked, whatever node was clicked.
 		var databaseNode = NodeHelper.AsDatabaseNode(node);
-		diContainer.At<IEntityLocator>().LocateEntity(databaseNode);
+		diContainer.At<IFunctionDropAction>().Execute(databaseNode);
 	}
 
 	#endregion

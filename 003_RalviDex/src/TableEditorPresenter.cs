@@ -109,22 +109,22 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <summary>
     /// The duplicate table action.
     /// </summary>
-    private readonly IEntityUpdater duplicateTableAction;
+    private readonly IDuplicateTableAction duplicateTableAction;
 
     /// <summary>
     /// The copy collections action.
     /// </summary>
-    private readonly IEntityValidator copyCollectionsAction;
+    private readonly ICopyCollectionsAction copyCollectionsAction;
 
     /// <summary>
     /// The import file action.
     /// </summary>
-    private readonly IEntityRelationLinker importFileAction;
+    private readonly IImportFileAction importFileAction;
 
     /// <summary>
     /// The rename table action.
     /// </summary>
-    private readonly IEntityRemover renameTableAction;
+    private readonly IRenameTableAction renameTableAction;
 
     /// <summary>
     /// The index creating wait dialog action.
@@ -442,10 +442,10 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         IIndexPresenter duplicateIndexAction,
         IDocumentChangeListener exportDataAction,
         IStateMachine showOptionsAction,
-        IEntityUpdater duplicateTableAction,
-        IEntityValidator copyCollectionsAction,
-        IEntityRelationLinker importFileAction,
-        IEntityRemover renameTableAction,
+        IDuplicateTableAction duplicateTableAction,
+        ICopyCollectionsAction copyCollectionsAction,
+        IImportFileAction importFileAction,
+        IRenameTableAction renameTableAction,
         IBatchCounter tableIndexCreatingWaitDialogAction,
         IEntityNamer viewIndexAction,
         IPipelineRunner collectionValidationModel)
@@ -1895,7 +1895,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </summary>
     private void ImportFile()
     {
-        this.importFileAction.LinkEntities(this.database, this.collection);
+        this.importFileAction.Execute(this.database, this.collection);
     }
 
     /// <summary>
@@ -1903,7 +1903,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </summary>
     private void CopyCollection()
     {
-        this.copyCollectionsAction.Validate(this.database, this.collection.Title);
+        this.copyCollectionsAction.Execute(this.database, this.collection.Title);
     }
 
     /// <summary>
@@ -1911,7 +1911,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </summary>
     private void DuplicateTable()
     {
-        this.duplicateTableAction.Update(this.collection);
+        this.duplicateTableAction.Execute(this.collection);
     }
 
     /// <summary>
@@ -2863,7 +2863,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </summary>
     private void RenameTable()
     {
-        this.renameTableAction.Remove(this.collection);
+        this.renameTableAction.Execute(this.collection);
     }
 
     /// <summary>

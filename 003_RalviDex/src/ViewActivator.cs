@@ -7,7 +7,7 @@ using System.Linq;
 /// Keeps one open editor window per document reference, so reopening a document brings its window
 /// forward.
 /// </summary>
-class ViewActivator : IEntityHandler
+class ViewActivator : IScriptItemAction
 {
     /// <summary>
     /// Static, so every instance shares the same map of open windows.
@@ -31,7 +31,7 @@ class ViewActivator : IEntityHandler
         this._windowManager = windowManager;
     }
 
-    public void HandleEntity(IEntityBinding documentRef)
+    public void Execute(IEntityBinding documentRef)
     {
         IRelationEvents window = (IRelationEvents)_viewTable[documentRef];
         if (window != null)

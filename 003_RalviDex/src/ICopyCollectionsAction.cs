@@ -1,0 +1,4 @@
+internal interface ICopyCollectionsAction
+{
+	void Execute(IMongoRepository session, string title = "");
+}

@@ -1,0 +1,4 @@
+internal interface IDuplicateTableAction
+{
+	void Execute(IMongoStore collectionStore);
+}

@@ -1,4 +1,0 @@
-internal interface IEntityHandler
-{
-	void HandleEntity(IEntityBinding documentRef);
-}

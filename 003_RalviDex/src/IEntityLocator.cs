@@ -1,4 +1,0 @@
-internal interface IEntityLocator
-{
-	void LocateEntity(IMongoRepository session);
-}

@@ -1,4 +1,0 @@
-internal interface IEntityNameResolver
-{
-	void ResolveName(IMongoRepository session, string text = "");
-}

@@ -1,4 +1,0 @@
-internal interface IEntityRelationLinker
-{
-	void LinkEntities(IMongoRepository session, IMongoStore collectionStore);
-}

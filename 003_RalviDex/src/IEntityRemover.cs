@@ -1,4 +1,0 @@
-internal interface IEntityRemover
-{
-	void Remove(IMongoStore collectionStore);
-}

@@ -1,4 +1,0 @@
-internal interface IEntityUpdater
-{
-	void Update(IMongoStore collectionStore);
-}

@@ -1,4 +1,0 @@
-internal interface IEntityValidator
-{
-	void Validate(IMongoRepository session, string title = "");
-}

@@ -1,0 +1,4 @@
+internal interface IFunctionDropAction
+{
+	void Execute(IMongoRepository session);
+}

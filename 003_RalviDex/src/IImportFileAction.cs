@@ -1,0 +1,4 @@
+internal interface IImportFileAction
+{
+	void Execute(IMongoRepository session, IMongoStore collectionStore);
+}

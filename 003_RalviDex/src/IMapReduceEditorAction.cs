@@ -1,0 +1,4 @@
+internal interface IMapReduceEditorAction
+{
+	void Execute(IMongoRepository session, string text = "");
+}

@@ -1,0 +1,6 @@
+internal interface IObjectOpenAction
+{
+	void OpenServer(IServer entity);
+
+	void OpenDatabase(IMongoRepository session);
+}

@@ -1,6 +1,0 @@
-internal interface IReferenceResolver
-{
-	void ResolveReference(IServer entity);
-
-	void ResolveEntity(IMongoRepository session);
-}

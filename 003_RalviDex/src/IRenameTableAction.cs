@@ -1,0 +1,4 @@
+internal interface IRenameTableAction
+{
+	void Execute(IMongoStore collectionStore);
+}

@@ -1,0 +1,4 @@
+internal interface IScriptItemAction
+{
+	void Execute(IEntityBinding documentRef);
+}
