@@ -18,6 +18,6 @@ class DetailsForwarder : IDuplicateTableAction
     /// </summary>
     public void Execute(IMongoStore collectionStore)
     {
-        this._diContainer.imethod_4<IDetailsService>().imethod_0().imethod_10(collectionStore);
+        this._diContainer.imethod_4<IPageBinding>().Subject().Register(collectionStore);
     }
 }

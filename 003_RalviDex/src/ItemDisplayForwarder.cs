@@ -18,6 +18,6 @@ class ItemDisplayForwarder : IRenameTableAction
     /// </summary>
     public void Execute(IMongoStore collectionStore)
     {
-        this._diContainer.imethod_4<IItemDisplayService>().imethod_0().imethod_10(collectionStore);
+        this._diContainer.imethod_4<ISimpleBinding>().Subject().Attach(collectionStore);
     }
 }
