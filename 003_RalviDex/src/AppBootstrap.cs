@@ -259,7 +259,7 @@ internal static class AppBootstrap
 		container.imethod_1<IActionHandler, ScriptItemActionHandler>("editfunction");
 		container.imethod_0<IScriptItemAction, ViewActivator>();
 		container.imethod_1<IActionHandler, SelectedEntriesAction>("deletefunction");
-		container.imethod_0<IDeleteItemPresenter, DeleteItemPresenter>();
+		container.imethod_0<IConfigModeModel, DeleteItemPresenter>();
 		container.imethod_0<IDropConfirmation, DeleteTableForm>();
 		container.imethod_0<IFunctionSet, ValueCopyBinder>();
 		container.imethod_0<IRenderContext, RoleEditorPresenter>();

@@ -6,6 +6,6 @@ internal class ValueCopyBinder(IConfigModeModel subject, IDropConfirmation provi
 {
     protected override void UpdateView()
     {
-        Provider().ShowMode(Subject().ModeText);
+        Provider().ConfirmDrop(Subject().ModeText);
     }
 }
