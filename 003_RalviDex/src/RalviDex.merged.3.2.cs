@@ -501,7 +501,7 @@ this.presenter = presenter;
 }
 public void Handle(IItem item, ActionContext context) {
 IMongoRepository database = NodeExtensions.GetDatabase(item);
-presenter.Subject().Open(database);
+presenter.Subject().Attach(database);
 }
 private readonly ISelectionPresenterBase presenter;
 }
