@@ -317,7 +317,7 @@ container = diContainer;
 }
 public void Handle(IItem item, ActionContext context) {
 IServer server = NodeExtensions.GetServerNode(item);
-container.Resolve<IServerSelectionPresenter>().Subject().Open(server);
+container.Resolve<IServerSelectionPresenter>().Subject().Rebuild(server);
 }
 private readonly IDiContainer container;
 }
