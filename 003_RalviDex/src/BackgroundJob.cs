@@ -15,9 +15,9 @@ internal class BackgroundJob : IWriterHandle, IWindowHost
 
     private SimpleCallback finished;
 
-    private MessageCallback messageReported;
+    private JobMessageCallback messageReported;
 
-    private ErrorCallback failed;
+    private JobErrorCallback failed;
 
     private SimpleCallback closeRequested;
 
@@ -247,53 +247,53 @@ internal class BackgroundJob : IWriterHandle, IWindowHost
         while (current != previous);
     }
 
-    public void AddMoved(MessageCallback handler)
+    public void AddMoved(JobMessageCallback handler)
     {
-        MessageCallback current = messageReported;
-        MessageCallback previous;
+        JobMessageCallback current = messageReported;
+        JobMessageCallback previous;
         do
         {
             previous = current;
-            MessageCallback combined = (MessageCallback)Delegate.Combine(previous, handler);
+            JobMessageCallback combined = (JobMessageCallback)Delegate.Combine(previous, handler);
             current = Interlocked.CompareExchange(ref messageReported, combined, previous);
         }
         while (current != previous);
     }
 
-    public void RemoveMoved(MessageCallback handler)
+    public void RemoveMoved(JobMessageCallback handler)
     {
-        MessageCallback current = messageReported;
-        MessageCallback previous;
+        JobMessageCallback current = messageReported;
+        JobMessageCallback previous;
         do
         {
             previous = current;
-            MessageCallback remaining = (MessageCallback)Delegate.Remove(previous, handler);
+            JobMessageCallback remaining = (JobMessageCallback)Delegate.Remove(previous, handler);
             current = Interlocked.CompareExchange(ref messageReported, remaining, previous);
         }
         while (current != previous);
     }
 
-    public void AddDropped(ErrorCallback handler)
+    public void AddDropped(JobErrorCallback handler)
     {
-        ErrorCallback current = failed;
-        ErrorCallback previous;
+        JobErrorCallback current = failed;
+        JobErrorCallback previous;
         do
         {
             previous = current;
-            ErrorCallback combined = (ErrorCallback)Delegate.Combine(previous, handler);
+            JobErrorCallback combined = (JobErrorCallback)Delegate.Combine(previous, handler);
             current = Interlocked.CompareExchange(ref failed, combined, previous);
         }
         while (current != previous);
     }
 
-    public void RemoveDropped(ErrorCallback handler)
+    public void RemoveDropped(JobErrorCallback handler)
     {
-        ErrorCallback current = failed;
-        ErrorCallback previous;
+        JobErrorCallback current = failed;
+        JobErrorCallback previous;
         do
         {
             previous = current;
-            ErrorCallback remaining = (ErrorCallback)Delegate.Remove(previous, handler);
+            JobErrorCallback remaining = (JobErrorCallback)Delegate.Remove(previous, handler);
             current = Interlocked.CompareExchange(ref failed, remaining, previous);
         }
         while (current != previous);

@@ -202,20 +202,20 @@ internal interface IWindowHost
     void RemoveResized(SimpleCallback handler);
 
     /// <summary>
-    /// Moved uses MessageCallback and Dropped uses ErrorCallback, while the other events share
+    /// Moved uses JobMessageCallback and Dropped uses JobErrorCallback, while the other events share
     /// SimpleCallback. Handlers are not interchangeable between them.
     /// </summary>
     [System.Runtime.CompilerServices.SpecialName]
-    void AddMoved(MessageCallback handler);
+    void AddMoved(JobMessageCallback handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void RemoveMoved(MessageCallback handler);
+    void RemoveMoved(JobMessageCallback handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void AddDropped(ErrorCallback handler);
+    void AddDropped(JobErrorCallback handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void RemoveDropped(ErrorCallback handler);
+    void RemoveDropped(JobErrorCallback handler);
 
     [System.Runtime.CompilerServices.SpecialName]
     void AddActivated(SimpleCallback handler);
