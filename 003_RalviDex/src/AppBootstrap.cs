@@ -182,7 +182,7 @@ internal static class AppBootstrap
 		container.imethod_0<IItemCollection, MongoConnectionPage>();
 		container.imethod_0<IBindable, MongoStartPageForm>();
 		container.imethod_0<IWindowListPresenter, WindowListPresenter>();
-		container.imethod_2<IFileManagerAction, DocumentTabOpener>();
+		container.imethod_2<IFileManagerAction, FileManagerService>();
 		container.imethod_1<IActionHandler, FileManagerHandler>("FileManager");
 		container.imethod_0<IFileEntry, FileManagerPresenter>();
 		container.imethod_0<IRecordDocument, FileManagerForm>();
@@ -273,7 +273,7 @@ internal static class AppBootstrap
 		container.imethod_0<IHandlerRegistry, DropCollectionsViewModel>();
 		container.imethod_0<IExclusionList, DeleteRoleForm>();
 		container.imethod_0<IDatabaseListPresenter, CheckBinder>();
-		container.imethod_2<IShellAction, ViewOpener>();
+		container.imethod_2<IShellService, ShellService>();
 		container.imethod_0<IDataRow, ShellSessionController>();
 		container.imethod_0<IChartSeries, ShellForm>();
 		container.imethod_0<IQueryViewBinding, QueryViewBinding>();

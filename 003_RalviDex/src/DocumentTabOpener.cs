@@ -5,7 +5,7 @@ using System.Linq;
 /// <summary>
 /// One document tab per session, per instance.
 /// </summary>
-internal class DocumentTabOpener : IFileManagerAction
+internal class FileManagerService : IFileManagerAction
 {
 	private readonly IDiContainer diContainer;
 
@@ -13,7 +13,7 @@ internal class DocumentTabOpener : IFileManagerAction
 
 	private readonly Hashtable documentTabs;
 
-	public DocumentTabOpener(IDiContainer diContainer, IPageNavigator windowManagerModel)
+	public FileManagerService(IDiContainer diContainer, IPageNavigator windowManagerModel)
 	{
 		if (diContainer == null)
 		{

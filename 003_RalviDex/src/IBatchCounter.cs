@@ -1,3 +1,6 @@
+/// <summary>
+/// Progress of running batches: one more, one less, and the percentage reached.
+/// </summary>
 internal interface IBatchCounter
 {
 	void Increment();

@@ -1,3 +1,6 @@
+/// <summary>
+/// Action run on one index of a collection.
+/// </summary>
 internal interface IEntityMapper
 {
 	void MapEntity(IMongoStore store, IRecordEntry index);

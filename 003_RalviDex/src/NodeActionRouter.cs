@@ -12,7 +12,7 @@ internal class NodeActionRouter : IColorProvider
     readonly IDatabaseActions _tableEditorAction;
     readonly ICollectionActions _viewEditorAction;
     readonly IScriptItemAction _functionEditorAction;
-    readonly IShellAction _shellAction;
+    readonly IDocumentSaver _shellAction;
     readonly IFieldReader _editUserAction;
     readonly IEntityVisitor _roleEditorAction;
     readonly IEntityChecker _linqQueryAction;
@@ -20,7 +20,7 @@ internal class NodeActionRouter : IColorProvider
     public NodeActionRouter(
         IDatabaseSession2 workareaModel, IItemCollection2 dbExplorerTreeModel, 
         IDatabaseActions tableEditorAction, ICollectionActions viewEditorAction, 
-        IScriptItemAction functionEditorAction, IShellAction shellAction, 
+        IScriptItemAction functionEditorAction, IDocumentSaver shellAction, 
         IFieldReader editUserAction, IEntityVisitor roleEditorAction,
         IEntityChecker linqQueryAction)
     {
@@ -134,7 +134,7 @@ internal class NodeActionRouter : IColorProvider
 
             _dbExplorerTreeModel.SetItemSelected(connection, true);
 
-            _shellAction.OpenDatabase(connection, true, "");
+            _shellAction.SaveEntity(connection, true, "");
         }
         else
         {
@@ -143,7 +143,7 @@ internal class NodeActionRouter : IColorProvider
 
             _dbExplorerTreeModel.SetItemSelected(server, true);
 
-            _shellAction.OpenServer(server, true);
+            _shellAction.SaveDocument(server, true);
         }
 
         return true;

@@ -6,13 +6,13 @@ internal class OpenInShellCommand : IEntityMover
 {
 	#region Fields
 
-	private readonly IShellAction shellAction;
+	private readonly IDocumentSaver shellAction;
 
 	#endregion
 
 	#region Construction
 
-	public OpenInShellCommand(IShellAction shellAction)
+	public OpenInShellCommand(IDocumentSaver shellAction)
 	{
 		if (shellAction == null)
 			throw new ArgumentNullException("shellAction");
@@ -33,13 +33,13 @@ internal class OpenInShellCommand : IEntityMover
 
 		if (collectionNode != null)
 		{
-			shellAction.OpenDatabase(collectionNode, false, "");
+			shellAction.SaveEntity(collectionNode, false, "");
 			return;
 		}
 
 		var serverNode = NodeHelper.AsConnectionNode(node);
 
-		shellAction.OpenServer(serverNode, false);
+		shellAction.SaveDocument(serverNode, false);
 	}
 
 	#endregion

@@ -5,7 +5,7 @@ using System.Linq;
 /// <summary>
 /// Opens tab views for a database node, or else for its connection node.
 /// </summary>
-internal class ViewOpener : IShellAction
+internal class ViewOpener : IDocumentSaver
 {
     /// <summary>
     /// Static, so views are shared across all ViewOpener instances.
@@ -46,12 +46,12 @@ internal class ViewOpener : IShellAction
 	/// <summary>
 	/// Passing an empty text means no text is forwarded to the view.
 	/// </summary>
-	public void OpenServer(IServer entity, bool reuseExisting)
+	public void SaveDocument(IServer entity, bool reuseExisting)
 	{
 		this.OpenView(entity, reuseExisting, string.Empty);
 	}
 
-	public void OpenDatabase(IMongoRepository session, bool reuseExisting, string text = "")
+	public void SaveEntity(IMongoRepository session, bool reuseExisting, string text = "")
 	{
 		this.OpenView(session, reuseExisting, text);
 	}
