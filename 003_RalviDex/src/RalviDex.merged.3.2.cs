@@ -330,7 +330,7 @@ container = diContainer;
 }
 public void Handle(IItem item, ActionContext context) {
 if (item is IListNode) {
-container.Resolve<IColumnEditorPresenter>().Subject().Open((IListNode)item);
+container.Resolve<IColumnEditorPresenter>().Subject().AddRange((IListNode)item);
 }
 }
 private readonly IDiContainer container;
