@@ -257,7 +257,7 @@ internal static class AppBootstrap
 		// The function keys are "newfunction", "editfunction" and "deletefunction".
 		container.imethod_1<IActionHandler, ObjectEditWindowHandler>("newfunction");
 		container.imethod_1<IActionHandler, ScriptItemActionHandler>("editfunction");
-		container.imethod_0<IScriptItemAction, ViewActivator>();
+		container.imethod_0<IScriptItemAction, ObjectEditorHelper>();
 		container.imethod_1<IActionHandler, SelectedEntriesAction>("deletefunction");
 		container.imethod_0<IConfigModeModel, DeleteItemPresenter>();
 		container.imethod_0<IDropConfirmation, DeleteTableForm>();

@@ -7,7 +7,7 @@ using System.Linq;
 /// Keeps one open editor window per document reference, so reopening a document brings its window
 /// forward.
 /// </summary>
-class ViewActivator : IScriptItemAction
+class ObjectEditorHelper : IScriptItemAction
 {
     /// <summary>
     /// Static, so every instance shares the same map of open windows.
@@ -15,9 +15,9 @@ class ViewActivator : IScriptItemAction
     private static readonly Hashtable _viewTable = new Hashtable();
 
     private readonly IDiContainer _diContainer;
-    private readonly IPageNavigator _windowManager;
+    private readonly IHierarchyNode _windowManager;
 
-    public ViewActivator(IDiContainer diContainer, IPageNavigator windowManager)
+    public ObjectEditorHelper(IDiContainer diContainer, IHierarchyNode windowManager)
     {
         if (diContainer == null)
         {
@@ -33,37 +33,37 @@ class ViewActivator : IScriptItemAction
 
     public void Execute(IEntityBinding documentRef)
     {
-        IRelationEvents window = (IRelationEvents)_viewTable[documentRef];
+        IFunctionEditorPresenter window = (IFunctionEditorPresenter)_viewTable[documentRef];
         if (window != null)
         {
-            this._windowManager.SetCurrentPage(window);
+            this._windowManager.SetParent(window);
             return;
         }
         // No window exists yet. Create one, watch for its close, bind the document, show it, then
         // record it.
-        IEditorPresenter wrapper = this._diContainer.imethod_4<IEditorPresenter>();
-        wrapper.imethod_0().add_Clicked(new ClickedHandler2(ViewActivator.OnViewClosed));
-        wrapper.imethod_0().AddLink(documentRef);
-        this._windowManager.SetCurrentPage(wrapper.imethod_0());
-        _viewTable.Add(documentRef, wrapper.imethod_0());
+        IObjectEditorPresenter wrapper = this._diContainer.imethod_4<IObjectEditorPresenter>();
+        wrapper.Subject().AddExecuted(new ModelChangedHandler(ObjectEditorHelper.OnViewClosed));
+        wrapper.Subject().SetFunction(documentRef);
+        this._windowManager.SetParent(wrapper.Subject());
+        _viewTable.Add(documentRef, wrapper.Subject());
     }
 
     /// <summary>
     /// Hashtable.Add throws if this document reference is already registered.
     /// </summary>
-    internal static void RegisterView(IEntityBinding documentRef, IRelationEvents view)
+    internal static void ApplySaved(IEntityBinding documentRef, IFunctionEditorPresenter view)
     {
         _viewTable.Add(documentRef, view);
-        view.add_Clicked(new ClickedHandler2(ViewActivator.OnViewClosed));
+        view.AddExecuted(new ModelChangedHandler(ObjectEditorHelper.OnViewClosed));
     }
 
     /// <summary>
     /// Delegates to the same static method compare equal, so a new delegate removes the earlier
     /// subscription.
     /// </summary>
-    private static void OnViewClosed(IColorSource window)
+    private static void OnViewClosed(IStyledControl window)
     {
-        window.Clicked -= new ClickedHandler2(ViewActivator.OnViewClosed);
+        window.RemoveExecuted(new ModelChangedHandler(ObjectEditorHelper.OnViewClosed));
         // Reverse lookup by reference identity of the window, because the table is keyed by
         // document.
         IEntityBinding documentRef = _viewTable.Cast<DictionaryEntry>()
