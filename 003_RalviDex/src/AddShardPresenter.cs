@@ -94,16 +94,17 @@ internal class AddShardPresenter : CommandBase, IHighlightStyle, IRequestPipelin
 		get { return this.maxSize; }
 	}
 
-	public override bool CanExecute()
-	{
-		return !this.host.IsEmpty();
-	}
 
 	/// <summary>
 	/// On failure the error is shown and the dialog stays open for corrections.
 	/// </summary>
 	public override void Execute()
 	{
+		if (this.host.IsEmpty())
+		{
+			this.errorDialog.LogMessage("Enter the host of the shard.");
+			return;
+		}
 		try
 		{
 			IndexInfo shard = new IndexInfo(this.shardName.Current().Trim(), this.host.Current().Trim(), this.port.Current());

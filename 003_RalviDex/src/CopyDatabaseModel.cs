@@ -63,10 +63,6 @@ internal class CopyDatabaseModel : CommandBase, IConfigurable, IRequestPipeline
 		return this.targetServerName != this.source.Server.Title || this.targetDatabaseName != this.source.Title;
 	}
 
-	public override bool CanExecute()
-	{
-		return Verify();
-	}
 
 	public string Name()
 	{
@@ -114,6 +110,10 @@ internal class CopyDatabaseModel : CommandBase, IConfigurable, IRequestPipeline
 	/// </summary>
 	public override void Execute()
 	{
+		if (!Verify())
+		{
+			return;
+		}
 		try
 		{
 			IServer sourceServer = this.source.Server;

@@ -50,16 +50,16 @@ internal class NewDatabaseModel : CommandBase, IConfigurable2, IRequestPipeline
 		this.databaseName = version ?? string.Empty;
 	}
 
-	public override bool CanExecute()
-	{
-		return IsReady();
-	}
 
 	/// <summary>
 	/// On failure the error is shown and the dialog stays open.
 	/// </summary>
 	public override void Execute()
 	{
+		if (!IsReady())
+		{
+			return;
+		}
 		try
 		{
 			IMongoRepository database = this.server.AddDatabase(this.databaseName);

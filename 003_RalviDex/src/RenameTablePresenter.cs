@@ -60,16 +60,17 @@ internal class RenameTablePresenter : CommandBase, IWidget2, IRequestPipeline
 		get { return this.dropTarget; }
 	}
 
-	public override bool CanExecute()
-	{
-		return !this.newName.IsEmpty() && this.newName.Current() != this.store.Title;
-	}
 
 	/// <summary>
 	/// The dialog closes only when the rename succeeds; a failure is shown and the dialog stays.
 	/// </summary>
 	public override void Execute()
 	{
+		if (this.newName.IsEmpty() || this.newName.Current().Trim() == this.store.Title)
+		{
+			this.errorDialog.LogMessage("Enter a new name for the collection.");
+			return;
+		}
 		try
 		{
 			this.workareaModel.RenameCollection(this.store, this.newName.Current().Trim(), this.dropTarget.Current());
