@@ -238,7 +238,7 @@ internal static class AppBootstrap
 		// object commands.
 		container.imethod_1<IActionHandler, DocumentOpenHandler>("newuser");
 		container.imethod_0<IDocumentViewer, ItemRemover>();
-		container.imethod_0<IFieldReader, AttachmentHelper>();
+		container.imethod_0<IEditUserAction, AttachmentHelper>();
 		container.imethod_0<ITagCollection, DropUsersAction>();
 		container.imethod_0<IAssetList, DropUsersConfirmationForm>();
 		container.imethod_0<IIndexListPresenter, ValueBinding2>();

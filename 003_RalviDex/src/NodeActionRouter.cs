@@ -13,7 +13,7 @@ internal class NodeActionRouter : IColorProvider
     readonly ICollectionActions _viewEditorAction;
     readonly IScriptItemAction _functionEditorAction;
     readonly IDocumentSaver _shellAction;
-    readonly IFieldReader _editUserAction;
+    readonly IEditUserAction _editUserAction;
     readonly IEntityVisitor _roleEditorAction;
     readonly IEntityChecker _linqQueryAction;
 
@@ -21,7 +21,7 @@ internal class NodeActionRouter : IColorProvider
         IDatabaseSession2 workareaModel, IItemCollection2 dbExplorerTreeModel, 
         IDatabaseActions tableEditorAction, ICollectionActions viewEditorAction, 
         IScriptItemAction functionEditorAction, IDocumentSaver shellAction, 
-        IFieldReader editUserAction, IEntityVisitor roleEditorAction,
+        IEditUserAction editUserAction, IEntityVisitor roleEditorAction,
         IEntityChecker linqQueryAction)
     {
         if (workareaModel == null) { throw new ArgumentNullException("workareaModel"); }
@@ -159,7 +159,7 @@ internal class NodeActionRouter : IColorProvider
 
         _dbExplorerTreeModel.SetItemSelected(model, true);
 
-        _editUserAction.ReadField(model);
+        _editUserAction.Execute(model);
 
         return true;
     }

@@ -30,7 +30,7 @@ internal class OpenItemCommand : IEntityMover
 		var container = node as IFilterHandle;
 
 		if (container != null)
-			diContainer.At<IFieldReader>().ReadField(container);
+			diContainer.At<IEditUserAction>().Execute(container);
 	}
 
 	#endregion

@@ -2,20 +2,21 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// Routes a filter by its kind; only one kind opens a query tab.
+/// Opens a user for editing by its kind: legacy users in the user dialog, role-based users in a
+/// user editor window (one window per user).
 /// </summary>
-internal class AttachmentHelper : IFieldReader
+internal class AttachmentHelper : IEditUserAction
 {
 	private readonly IDiContainer diContainer;
 
-	private readonly IPageNavigator windowManager;
+	private readonly IHierarchyNode windowManager;
 
 	/// <summary>
-	/// Static, so one tab per filter across all instances; Attach adds to it as well.
+	/// Static, so one editor per user across all instances; Attach adds to it as well.
 	/// </summary>
-	private static readonly Dictionary<IFilterHandle, IColorSource> queryTabs = new Dictionary<IFilterHandle, IColorSource>();
+	private static readonly Dictionary<IUserNode, IGroupTable> userEditors = new Dictionary<IUserNode, IGroupTable>();
 
-	public AttachmentHelper(IDiContainer diContainer, IPageNavigator windowManager)
+	public AttachmentHelper(IDiContainer diContainer, IHierarchyNode windowManager)
 	{
 		if (diContainer == null)
 		{
@@ -29,68 +30,59 @@ internal class AttachmentHelper : IFieldReader
 		this.windowManager = windowManager;
 	}
 
-	public void ReadField(IFilterHandle filter)
+	public void Execute(IUserNode user)
 	{
-        ExistingUserKind kind = filter.FilterExpression.vmethod_3();
-		switch (kind)
+		switch (user.Definition.GetKind())
 		{
 		// Any kind other than the three handled below throws.
 		default:
-            throw new ArgumentOutOfRangeException();
-		// These two kinds go to the removal service and open no tab.
-		case ExistingUserKind.const_0:
-		case ExistingUserKind.const_1:
-		{
-			IItemRemovalService removalService = this.diContainer.imethod_4<IItemRemovalService>();
-			removalService.imethod_0().imethod_11(filter);
+			throw new ArgumentOutOfRangeException();
+		// Legacy users are edited in the user dialog and open no window.
+		case UserKind.ReadOnly:
+		case UserKind.RoleBased:
+			this.diContainer.imethod_4<IToolbarBinding>().Subject().LoadUser(user);
 			return;
-		}
-		case ExistingUserKind.const_2:
+		case UserKind.UserInfo:
 		{
-            IColorSource existing;
-			if (AttachmentHelper.queryTabs.TryGetValue(filter, out existing))
+			IGroupTable existing;
+			if (AttachmentHelper.userEditors.TryGetValue(user, out existing))
 			{
-				this.windowManager.SetCurrentPage(existing);
+				this.windowManager.SetParent(existing);
 				return;
 			}
-			IQueryTabFactory factory = this.diContainer.imethod_4<IQueryTabFactory>();
-			factory.imethod_0().add_Clicked(new ClickedHandler2(AttachmentHelper.OnQueryTabClosed));
-			factory.imethod_0().imethod_15(filter);
-			this.windowManager.SetCurrentPage(factory.imethod_0());
-			// Tracked only after the tab is shown; Dictionary.Add throws on a duplicate filter.
-			AttachmentHelper.queryTabs.Add(filter, (IColorSource)factory.imethod_0());
+			IViewModel presenter = this.diContainer.imethod_4<IViewModel>();
+			presenter.Subject().AddExecuted(new ModelChangedHandler(AttachmentHelper.OnEditorClosed));
+			presenter.Subject().LoadUser(user);
+			this.windowManager.SetParent(presenter.Subject());
+			// Tracked only after the window is shown; Dictionary.Add throws on a duplicate user.
+			AttachmentHelper.userEditors.Add(user, presenter.Subject());
 			return;
 		}
 		}
 	}
 
-	private static void OnQueryTabClosed(IColorSource page)
+	private static void OnEditorClosed(IStyledControl editor)
 	{
-		page.Clicked -= new ClickedHandler2(AttachmentHelper.OnQueryTabClosed);
+		editor.RemoveExecuted(new ModelChangedHandler(AttachmentHelper.OnEditorClosed));
 		// Removing while enumerating invalidates the enumerator, so the loop must break right
 		// after Remove.
-		using (Dictionary<IFilterHandle, IColorSource>.Enumerator enumerator = 
-            AttachmentHelper.queryTabs.GetEnumerator())
+		foreach (KeyValuePair<IUserNode, IGroupTable> entry in AttachmentHelper.userEditors)
 		{
-            while (enumerator.MoveNext())
+			if ((object)entry.Value == (object)editor)
 			{
-				KeyValuePair<IFilterHandle, IColorSource> keyValuePair = enumerator.Current;
-				if ((object)keyValuePair.Value == (object)page)
-				{
-					AttachmentHelper.queryTabs.Remove(keyValuePair.Key);
-					break;
-				}
+				AttachmentHelper.userEditors.Remove(entry.Key);
+				break;
 			}
 		}
 	}
 
 	/// <summary>
-	/// Lets a tab created elsewhere join the one-per-filter tracking; throws if the filter is
-	/// already registered.
+	/// Lets an editor opened elsewhere (for a user just created) join the one-per-user tracking;
+	/// throws if the user is already registered.
 	/// </summary>
-	internal static void Attach(IFilterHandle filter, IQueryTab queryTab)
+	internal static void Attach(IUserNode user, IGroupTable editor)
 	{
-		AttachmentHelper.queryTabs.Add(filter, (IColorSource)queryTab);
-		queryTab.add_Clicked(new ClickedHandler2(AttachmentHelper.OnQueryTabClosed));
+		AttachmentHelper.userEditors.Add(user, editor);
+		editor.AddExecuted(new ModelChangedHandler(AttachmentHelper.OnEditorClosed));
 	}
 }

@@ -1,0 +1,4 @@
+internal interface IEditUserAction
+{
+	void Execute(IUserNode user);
+}

@@ -1,4 +1,0 @@
-internal interface IFieldReader
-{
-	void ReadField(IFilterHandle filter);
-}
