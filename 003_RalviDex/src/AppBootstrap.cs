@@ -268,7 +268,7 @@ internal static class AppBootstrap
 		// The role keys are "newrole", "editrole" and "deleterole".
 		container.imethod_1<IActionHandler, TableEditWindowHandler>("newrole");
 		container.imethod_1<IActionHandler, OpenTableHandler>("editrole");
-		container.imethod_0<IEntityVisitor, WindowRegistry>();
+		container.imethod_0<IOpenTableAction, TableEditorHelper>();
 		container.imethod_1<IActionHandler, ListCollectorHandler>("deleterole");
 		container.imethod_0<IHandlerRegistry, DropCollectionsViewModel>();
 		container.imethod_0<IExclusionList, DeleteRoleForm>();

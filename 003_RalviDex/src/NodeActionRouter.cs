@@ -14,14 +14,14 @@ internal class NodeActionRouter : IColorProvider
     readonly IScriptItemAction _functionEditorAction;
     readonly IDocumentSaver _shellAction;
     readonly IEditUserAction _editUserAction;
-    readonly IEntityVisitor _roleEditorAction;
+    readonly IOpenTableAction _roleEditorAction;
     readonly IEntityChecker _linqQueryAction;
 
     public NodeActionRouter(
         IDatabaseSession2 workareaModel, IItemCollection2 dbExplorerTreeModel, 
         IDatabaseActions tableEditorAction, ICollectionActions viewEditorAction, 
         IScriptItemAction functionEditorAction, IDocumentSaver shellAction, 
-        IEditUserAction editUserAction, IEntityVisitor roleEditorAction,
+        IEditUserAction editUserAction, IOpenTableAction roleEditorAction,
         IEntityChecker linqQueryAction)
     {
         if (workareaModel == null) { throw new ArgumentNullException("workareaModel"); }
@@ -174,7 +174,7 @@ internal class NodeActionRouter : IColorProvider
 
         _dbExplorerTreeModel.SetItemSelected(model, true);
 
-        _roleEditorAction.Visit(model);
+        _roleEditorAction.Execute(model);
 
         return true;
     }

@@ -2,20 +2,20 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// One list window per criteria, shared across instances through a static dictionary.
+/// One role editor window per role, shared across instances through a static dictionary.
 /// </summary>
-class WindowRegistry : IEntityVisitor
+class TableEditorHelper : IOpenTableAction
 {
     /// <summary>
     /// Lookup uses the Equals and GetHashCode of IEntityCriteria, so equal criteria reuse one
     /// window.
     /// </summary>
-    private static readonly Dictionary<IEntityCriteria, IColorSource> _windows = new Dictionary<IEntityCriteria, IColorSource>();
+    private static readonly Dictionary<IDatabaseSource, IRenderContext> _windows = new Dictionary<IDatabaseSource, IRenderContext>();
 
     private readonly IDiContainer _diContainer;
-    private readonly IPageNavigator _windowManager;
+    private readonly IHierarchyNode _windowManager;
 
-    public WindowRegistry(IDiContainer diContainer, IPageNavigator windowManager)
+    public TableEditorHelper(IDiContainer diContainer, IHierarchyNode windowManager)
     {
         if (diContainer == null)
         {
@@ -29,24 +29,24 @@ class WindowRegistry : IEntityVisitor
         this._windowManager = windowManager;
     }
 
-    public void Visit(IEntityCriteria criteria)
+    public void Execute(IDatabaseSource criteria)
     {
-        IColorSource windowModel;
+        IRenderContext windowModel;
         if (_windows.TryGetValue(criteria, out windowModel))
         {
-            this._windowManager.SetCurrentPage(windowModel);
+            this._windowManager.SetParent(windowModel);
             return;
         }
-        IListScreen listScreen = _diContainer.imethod_4<IListScreen>();
-        listScreen.imethod_0().add_Clicked(new ClickedHandler2(WindowRegistry.OnWindowClosed));
-        listScreen.imethod_0().AssignFilter(criteria);
-        _windowManager.SetCurrentPage(listScreen.imethod_0());
-        _windows.Add(criteria, (IColorSource)listScreen.imethod_0());
+        ITableEditorPresenter listScreen = _diContainer.imethod_4<ITableEditorPresenter>();
+        listScreen.Subject().AddExecuted(new ModelChangedHandler(TableEditorHelper.OnWindowClosed));
+        listScreen.Subject().Display(criteria);
+        _windowManager.SetParent(listScreen.Subject());
+        _windows.Add(criteria, listScreen.Subject());
     }
 
-    private static void OnWindowClosed(IColorSource window)
+    private static void OnWindowClosed(IStyledControl window)
     {
-        window.Clicked -= new ClickedHandler2(OnWindowClosed);
+        window.RemoveExecuted(new ModelChangedHandler(OnWindowClosed));
         foreach (var entry in _windows)
         {
             if (entry.Value != window)
@@ -61,9 +61,9 @@ class WindowRegistry : IEntityVisitor
     /// <summary>
     /// Dictionary.Add throws if these criteria already have a window.
     /// </summary>
-    internal static void RegisterWindow(IEntityCriteria criteria, IRoleEditor2 window)
+    internal static void ApplySaved(IDatabaseSource criteria, IRenderContext window)
     {
-        _windows.Add(criteria, (IColorSource)window);
-        window.Clicked += new ClickedHandler2(OnWindowClosed);
+        _windows.Add(criteria, window);
+        window.AddExecuted(new ModelChangedHandler(OnWindowClosed));
     }
 }

@@ -1,4 +1,0 @@
-internal interface IEntityVisitor
-{
-	void Visit(IEntityCriteria criteria);
-}

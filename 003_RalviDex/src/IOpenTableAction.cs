@@ -1,0 +1,4 @@
+internal interface IOpenTableAction
+{
+	void Execute(IDatabaseSource role);
+}
