@@ -9,11 +9,11 @@ internal class EditorTabManager : IObjectOpenAction
 {
 	private readonly IDiContainer diContainer;
 
-	private readonly IPageNavigator windowManager;
+	private readonly IHierarchyNode windowManager;
 
 	private readonly Hashtable editors;
 
-	public EditorTabManager(IDiContainer diContainer, IPageNavigator windowManagerModel)
+	public EditorTabManager(IDiContainer diContainer, IHierarchyNode windowManagerModel)
 	{
 		if (diContainer == null)
 		{
@@ -34,57 +34,57 @@ internal class EditorTabManager : IObjectOpenAction
 	/// </summary>
 	public void OpenServer(IServer entity)
 	{
-        IEntityCollectionEvents editor = this.OpenEditor(entity);
+        IFreewareFeatureAware editor = this.OpenEditor(entity);
 		if (editor == null)
 		{
 			return;
 		}
-		editor.SetOwner(entity);
-		this.windowManager.SetCurrentPage(editor);
+		editor.SetProject(entity);
+		this.windowManager.SetParent(editor);
 	}
 
 	public void OpenDatabase(IMongoRepository session)
 	{
-        IEntityCollectionEvents editor = this.OpenEditor(session);
+        IFreewareFeatureAware editor = this.OpenEditor(session);
 		if (editor == null)
 		{
 			return;
 		}
-		editor.OnEntityReady(session);
-		this.windowManager.SetCurrentPage(editor);
+		editor.SetConfiguration(session);
+		this.windowManager.SetParent(editor);
 	}
 
     /// <summary>
     /// Returns null when an editor already exists, after focusing it, so callers skip setup.
     /// </summary>
-    private IEntityCollectionEvents OpenEditor(ITreeNode node)
+    private IFreewareFeatureAware OpenEditor(IItem node)
 	{
-        IEntityCollectionEvents existing = (IEntityCollectionEvents)this.editors[node];
+        IFreewareFeatureAware existing = (IFreewareFeatureAware)this.editors[node];
 		if (existing != null)
 		{
-			this.windowManager.SetCurrentPage(existing);
+			this.windowManager.SetParent(existing);
 			return null;
 		}
-		IEditorFactory factory = this.diContainer.imethod_4<IEditorFactory>();
+		IShardPresenter factory = this.diContainer.imethod_4<IShardPresenter>();
 		// Tracked before its handler is attached; Hashtable.Add throws if the node is already a
 		// key.
-		this.editors.Add(node, factory.imethod_0());
-		factory.imethod_0().add_Clicked(new ClickedHandler2(this.OnEditorClosed));
-		return factory.imethod_0();
+		this.editors.Add(node, factory.Subject());
+		factory.Subject().AddExecuted(new ModelChangedHandler(this.OnEditorClosed));
+		return factory.Subject();
 	}
 
 	/// <summary>
 	/// A new delegate with the same target and method compares equal, so this removal works.
 	/// </summary>
-	private void OnEditorClosed(IColorSource page)
+	private void OnEditorClosed(IStyledControl page)
 	{
-        page.Clicked -= new ClickedHandler2(this.OnEditorClosed);
-		ITreeNode node = 
-            System.Linq.Enumerable.FirstOrDefault<ITreeNode>
-            (System.Linq.Enumerable.Select<DictionaryEntry, ITreeNode>
+        page.RemoveExecuted(new ModelChangedHandler(this.OnEditorClosed));
+		IItem node = 
+            System.Linq.Enumerable.FirstOrDefault<IItem>
+            (System.Linq.Enumerable.Select<DictionaryEntry, IItem>
                 (System.Linq.Enumerable.Where<DictionaryEntry>(this.editors.Cast<DictionaryEntry>(), 
                     (DictionaryEntry entry) => entry.Value == page), 
-                (DictionaryEntry x) => (ITreeNode)x.Key));
+                (DictionaryEntry x) => (IItem)x.Key));
 		// Hashtable.Remove throws on a null key, so the closed page must still be in the table.
 		this.editors.Remove(node);
 	}

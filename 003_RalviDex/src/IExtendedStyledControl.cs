@@ -11,6 +11,8 @@ internal interface IExtendedStyledControl : IStyledControl
 	/// </summary>
 	void SetConfiguration(IMongoRepository repository);
 
+	void SetProject(IServer server);
+
 	[System.Runtime.CompilerServices.SpecialName]
 	bool GetIsRunning();
 
