@@ -187,7 +187,7 @@ internal static class AppBootstrap
 		container.imethod_0<IFileEntry, FileManagerPresenter>();
 		container.imethod_0<IRecordDocument, FileManagerForm>();
 		container.imethod_0<IItemsPresenter, ItemsPresenter>();
-		container.imethod_2<IEntityChecker, DocumentWindowCache>();
+		container.imethod_2<IDetailsAction, ObjectEditorManager>();
 		container.imethod_1<IActionHandler, DetailsHandler>("OperationMonitor");
 		container.imethod_0<IDataGridModel, OperationMonitorPresenter>();
 		container.imethod_0<IDocumentSet, OperationMonitorForm>();

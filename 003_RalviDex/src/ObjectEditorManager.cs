@@ -5,15 +5,15 @@ using System.Linq;
 /// <summary>
 /// One object editor per document entity, per instance.
 /// </summary>
-internal class ObjectEditorManager : IDocumentLoader
+internal class ObjectEditorManager : IDetailsAction
 {
 	private readonly IDiContainer diContainer;
 
-	private readonly IPageNavigator windowManager;
+	private readonly IHierarchyNode windowManager;
 
 	private readonly Hashtable editors;
 
-	public ObjectEditorManager(IDiContainer diContainer, IPageNavigator windowManagerModel)
+	public ObjectEditorManager(IDiContainer diContainer, IHierarchyNode windowManagerModel)
 	{
 		if (diContainer == null)
 		{
@@ -28,32 +28,32 @@ internal class ObjectEditorManager : IDocumentLoader
 		this.editors = new Hashtable();
 	}
 
-	public void LoadDocument(IServer entity)
+	public void Execute(IServer entity)
 	{
-		IObjectEditor existing = (IObjectEditor)this.editors[entity];
+		IDataGridModel existing = (IDataGridModel)this.editors[entity];
 		if (existing != null)
 		{
-			this.windowManager.SetCurrentPage(existing);
+			this.windowManager.SetParent(existing);
 			return;
 		}
-		IObjectEditorFactory factory =
-			this.diContainer.imethod_4<IObjectEditorFactory>();
-		// The handler is attached before loading, while the entity is tracked only if imethod_14
+		IReportEditBinding factory =
+			this.diContainer.imethod_4<IReportEditBinding>();
+		// The handler is attached before loading, while the entity is tracked only if ContainsItem
 		// returns true.
-		factory.imethod_0().add_Clicked(new ClickedHandler2(this.OnEditorClosed));
-		if (factory.imethod_0().imethod_14(entity))
+		factory.Subject().AddExecuted(new ModelChangedHandler(this.OnEditorClosed));
+		if (factory.Subject().ContainsItem(entity))
 		{
-			this.editors.Add(entity, factory.imethod_0());
-			this.windowManager.SetCurrentPage(factory.imethod_0());
+			this.editors.Add(entity, factory.Subject());
+			this.windowManager.SetParent(factory.Subject());
 		}
 	}
 
 	/// <summary>
 	/// Finds the key by reference match on the page value.
 	/// </summary>
-	private void OnEditorClosed(IColorSource page)
+	private void OnEditorClosed(IStyledControl page)
 	{
-		page.Clicked -= new ClickedHandler2(this.OnEditorClosed);
+		page.RemoveExecuted(new ModelChangedHandler(this.OnEditorClosed));
 		IServer entity = System.Linq.Enumerable.Where<DictionaryEntry>(this.editors.Cast<DictionaryEntry>(), 
             (DictionaryEntry entry) => 
             entry.Value == page).Select<DictionaryEntry, IServer>((DictionaryEntry x) => (IServer)x.Key).FirstOrDefault<IServer>();

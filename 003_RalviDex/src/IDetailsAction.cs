@@ -1,0 +1,4 @@
+internal interface IDetailsAction
+{
+	void Execute(IServer server);
+}
