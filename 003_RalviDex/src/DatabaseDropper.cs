@@ -4,11 +4,11 @@ using System.Linq;
 
 internal class DatabaseDropper : IDatabaseSelection
 {
-	private readonly IDatabaseSession2 workareaModel;
+	private readonly IWorkspace workareaModel;
 
 	private readonly IDiContainer diContainer;
 
-	public DatabaseDropper(IDatabaseSession2 workareaModel, IDiContainer diContainer)
+	public DatabaseDropper(IWorkspace workareaModel, IDiContainer diContainer)
 	{
 		if (workareaModel == null)
 		{
@@ -30,7 +30,7 @@ internal class DatabaseDropper : IDatabaseSelection
 		IMongoRepository[] array = databases.ToArray<IMongoRepository>();
 		// With one database the prompt names it; any other count, including zero, shows the
 		// number.
-		if (this.diContainer.imethod_4<IValueParser>().IsValid((array.Length == 1) ? string.Format("Are you sure you want to drop '{0}' database?", array[0].Title) : string.Format("Are you sure you want to drop {0} databases?", array.Length)))
+		if (this.diContainer.imethod_4<ISettingLookup>().Contains((array.Length == 1) ? string.Format("Are you sure you want to drop '{0}' database?", array[0].Title) : string.Format("Are you sure you want to drop {0} databases?", array.Length)))
 		{
 			IMongoRepository[] toDrop = array;
 			for (int i = 0; i < toDrop.Length; i++)
@@ -39,11 +39,11 @@ internal class DatabaseDropper : IDatabaseSelection
 				// A failed drop is logged and the remaining databases are still processed.
 				try
 				{
-					this.workareaModel.RemoveEntry(database);
+					this.workareaModel.RemoveDatabase(database);
 				}
 				catch (Exception ex)
 				{
-					this.diContainer.imethod_4<ILogger>().LogError(ex);
+					this.diContainer.imethod_4<IErrorLogger>().LogException(ex);
 				}
 			}
 		}

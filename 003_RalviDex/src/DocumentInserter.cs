@@ -20,8 +20,8 @@ internal class DocumentInserter : IIdCollector
     public void CollectIds(IMongoRepository session, string collectionName, 
         out IEnumerable<MongoDB.Bson.BsonObjectId> ids)
 	{
-		IDocumentStore store = this.diContainer.imethod_4<IDocumentStore>();
-		store.imethod_0().imethod_10(session, collectionName);
-		ids = store.imethod_0().imethod_24();
+		IDataExportPresenter store = this.diContainer.imethod_4<IDataExportPresenter>();
+		store.Subject().Attach(session, collectionName);
+		ids = store.Subject().Ids();
 	}
 }

@@ -7,9 +7,9 @@ using System;
 class DocumentViewOpener : IImportFileAction
 {
     private readonly IDiContainer _diContainer;
-    private readonly IPageNavigator _windowManager;
+    private readonly IHierarchyNode _windowManager;
 
-    public DocumentViewOpener(IDiContainer diContainer, IPageNavigator windowManager)
+    public DocumentViewOpener(IDiContainer diContainer, IHierarchyNode windowManager)
     {
         if (diContainer == null)
         {
@@ -25,9 +25,9 @@ class DocumentViewOpener : IImportFileAction
 
     public void Execute(IMongoRepository session, IMongoStore collectionStore)
     {
-        IDocumentViewService wrapper = this._diContainer.imethod_4<IDocumentViewService>();
-        wrapper.imethod_0().imethod_14(session, collectionStore);
-        this._windowManager.SetCurrentPage(wrapper.imethod_0());
+        IDocumentPresenter wrapper = this._diContainer.imethod_4<IDocumentPresenter>();
+        wrapper.Subject().Bind(session, collectionStore);
+        this._windowManager.SetParent(wrapper.Subject());
     }
 
     /// <summary>

@@ -18,6 +18,6 @@ internal class ItemRemover : IDocumentViewer
 	/// </summary>
 	public void Begin(IMongoRepository session)
 	{
-		this.diContainer.imethod_4<IItemRemovalService>().imethod_0().imethod_10(session);
+		this.diContainer.imethod_4<IToolbarBinding>().Subject().Initialize(session);
 	}
 }

@@ -3,9 +3,9 @@ using System;
 class NamedDocumentOpener : ICopyCollectionsAction
 {
     private readonly IDiContainer _diContainer;
-    private readonly IPageNavigator _windowManager;
+    private readonly IHierarchyNode _windowManager;
 
-    public NamedDocumentOpener(IDiContainer diContainer, IPageNavigator windowManager)
+    public NamedDocumentOpener(IDiContainer diContainer, IHierarchyNode windowManager)
     {
         if (diContainer == null)
         {
@@ -24,8 +24,8 @@ class NamedDocumentOpener : ICopyCollectionsAction
     /// </summary>
     public void Execute(IMongoRepository session, string title = "")
     {
-        INamedDocumentService wrapper = this._diContainer.imethod_4<INamedDocumentService>();
-        wrapper.imethod_0().imethod_14(session, title);
-        this._windowManager.SetCurrentPage(wrapper.imethod_0());
+        IReportViewBinding wrapper = this._diContainer.imethod_4<IReportViewBinding>();
+        wrapper.Subject().SelectItem(session, title);
+        this._windowManager.SetParent(wrapper.Subject());
     }
 }

@@ -8,13 +8,13 @@ internal class NumberedTaskQueue : IMapReduceEditorAction
 {
 	private readonly IDiContainer diContainer;
 
-	private readonly IPageNavigator windowManager;
+	private readonly IHierarchyNode windowManager;
 
-	private readonly List<IColorSource> openPages;
+	private readonly List<IStyledControl> openPages;
 
 	private int counter;
 
-	public NumberedTaskQueue(IDiContainer diContainer, IPageNavigator windowManager)
+	public NumberedTaskQueue(IDiContainer diContainer, IHierarchyNode windowManager)
 	{
 		if (diContainer == null)
 		{
@@ -26,28 +26,28 @@ internal class NumberedTaskQueue : IMapReduceEditorAction
 		}
 		this.diContainer = diContainer;
 		this.windowManager = windowManager;
-		this.openPages = new List<IColorSource>();
+		this.openPages = new List<IStyledControl>();
 		this.counter = 0;
 	}
 
 	public void Execute(IMongoRepository session, string text = "")
 	{
-		IMappingPresenter presenter = this.diContainer.imethod_4<IMappingPresenter>();
-		this.openPages.Add((IColorSource)presenter.imethod_0());
-		presenter.imethod_0().add_Clicked(new ClickedHandler2(this.OnPageClosed));
-		IMappingModel model = presenter.imethod_0();
+		IFormPresenter presenter = this.diContainer.imethod_4<IFormPresenter>();
+		this.openPages.Add(presenter.Subject());
+		presenter.Subject().AddExecuted(new ModelChangedHandler(this.OnPageClosed));
+		ITableView model = presenter.Subject();
 		IMongoRepository target = session;
 		// Example: open three pages, numbered 1, 2, 3; close page 2 and the next is 4; close all
 		// and the next is 1.
 		int number = this.counter + 1;
 		this.counter = number;
-		model.imethod_14(target, number, text);
-		this.windowManager.SetCurrentPage(presenter.imethod_0());
+		model.Load(target, number, text);
+		this.windowManager.SetParent(presenter.Subject());
 	}
 
-	private void OnPageClosed(IColorSource page)
+	private void OnPageClosed(IStyledControl page)
 	{
-		page.Clicked -= new ClickedHandler2(this.OnPageClosed);
+		page.RemoveExecuted(new ModelChangedHandler(this.OnPageClosed));
 		this.openPages.Remove(page);
 		// A reset happens only at zero open pages, so numbers are never reused while any page is
 		// open.
