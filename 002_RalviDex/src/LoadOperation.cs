@@ -64,7 +64,7 @@ internal sealed class LoadOperation
             {
                 // Exceptions are stored instead of rethrown, so the task always completes normally
                 // and callers must check GetFailure.
-                result = editor.CreateIndex(query);
+                result = editor.LoadUser(query);
             } catch (Exception ex)
             {
                 result = null;
@@ -188,7 +188,7 @@ internal sealed class LoadOperation
             return false;
         }
 
-        return name.AsString == query.hgi();
+        return name.AsString == query.GetName();
     }
 
 
@@ -212,7 +212,7 @@ internal sealed class LoadOperation
             return false;
         }
 
-        return name.AsString == query.hgi();
+        return name.AsString == query.GetName();
     }
 
 
@@ -242,7 +242,7 @@ internal sealed class LoadOperation
             return false;
         }
 
-        return name.AsString == query.hgi();
+        return name.AsString == query.GetName();
     }
 
 

@@ -711,15 +711,15 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
         TableEditorIndex index = new TableEditorIndex(creating)
         {
             Name = options.GetName(),
-            Sparse = options.IsSparse(),
-            Unique = options.IsUnique(),
+            Sparse = options.GetSparse(),
+            Unique = options.GetUnique(),
             Version = options.GetVersion(),
             Keys = string.Empty,
             IndexType = options.GetIndexKind() != default ? DisplayNames.GetDisplayName(options.GetIndexKind()) : string.Empty,
             TextOptions = { DefaultLanguage = options.GetTextOptions().GetDefaultLanguage(), LanguageOverride = options.GetTextOptions().GetLanguageOverride() },
-            GeoHaystackOptions = { BucketSize = options.GetHaystackOptions().GetBucketSize() },
-            TwoDIndexOptions = { Bits = options.GetTwoDOptions().GetBits(), Min = options.GetTwoDOptions().GetMin(), Max = options.GetTwoDOptions().GetMax() },
-            IsTTL = options.IsTtl(),
+            GeoHaystackOptions = { BucketSize = options.GetBucketSize().GetValue() },
+            TwoDIndexOptions = { Bits = options.GetGeoOptions().GetBits(), Min = options.GetGeoOptions().GetMin(), Max = options.GetGeoOptions().GetMax() },
+            IsTTL = options.GetExpireEnabled(),
             ExpireAfterSeconds = options.GetExpireAfterSeconds()
         };
         foreach (BsonFieldView key in options.GetKeys())
@@ -788,7 +788,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
                 }
                 LoadProperties();
                 MessageRaised?.Invoke(StringLookup.GetString(-1399403263));
-                NamedItemCollection2<IDatabaseAware> items = await userEditor.GetIndexesAsync();
+                NamedItemCollection2<IDatabaseAware> items = await userEditor.GetUsersAsync();
                 if (IsClosed())
                 {
                     return;
@@ -1088,7 +1088,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
     {
         try
         {
-            return BsonConverter.ParseLooseDocument(ProjectionText.GetValue());
+            return BsonConverter.ParseLenientDocument(ProjectionText.GetValue());
         }
         catch (Exception ex)
         {
@@ -1100,7 +1100,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
     {
         try
         {
-            return BsonConverter.ParseLooseDocument(SortText.GetValue());
+            return BsonConverter.ParseLenientDocument(SortText.GetValue());
         }
         catch (Exception ex)
         {
@@ -1112,7 +1112,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
     {
         try
         {
-            return BsonConverter.ParseLooseDocument(KeysText.GetValue());
+            return BsonConverter.ParseLenientDocument(KeysText.GetValue());
         }
         catch (Exception ex)
         {
@@ -1344,7 +1344,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
     {
         try
         {
-            account.UpdateDocumentOptions(userEditor, BsonConverter.ParseLooseDocument(ValidatorText.GetValue()), LevelConverter.ParseLevelText(ValidationLevelOptions.GetValue()), SeverityLabels.ParseSeverity(ValidationActionOptions.GetValue()));
+            account.UpdateDocumentOptions(userEditor, BsonConverter.ParseLenientDocument(ValidatorText.GetValue()), LevelConverter.ParseLevelText(ValidationLevelOptions.GetValue()), SeverityLabels.ParseSeverity(ValidationActionOptions.GetValue()));
             // Cleared only on success, so after a failed apply the command stays available for a
             // retry.
             validationChanged = false;
@@ -1388,7 +1388,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
         // completion arrives later through OnIndexOperationCompleted.
         if (CanHandle(options))
         {
-            operation.AddProgressHandler(new ResultHandler(current => GetHandlerCallback?.Invoke(current.GetProgress())));
+            operation.AddProgressHandler(new ResultHandler(current => ProgressCallback?.Invoke(current.GetProgress())));
             await operation.StartLoad();
             if (operation.GetFailure() != null)
             {
@@ -1419,10 +1419,10 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
     {
         // Creation runs in the foreground only when the options do not ask for background and the
         // cluster does not require background indexing.
-        return !options.IsBackground() && !account.GetClusterSettings().GetCapabilities().RequiresBackgroundIndexing();
+        return !options.GetBackground() && !account.GetClusterSettings().GetCapabilities().RequiresBackgroundIndexing();
     }
 
-    public IndexCallback GetHandlerCallback { get; set; }
+    public IndexCallback ProgressCallback { get; set; }
 
     private bool IsFiltered()
     {
