@@ -1,6 +1,6 @@
 internal interface IComparisonPolicy
 {
-	bool IsEqualTo(ServerSettings settings, ConnectionProfile profile);
+	bool IsEqualTo(ServerSettings settings, ServerProperties profile);
 
-	bool IsSameValue(ServerSettings settings, ConnectionProfile profile);
+	bool IsSameValue(ServerSettings settings, ServerProperties profile);
 }

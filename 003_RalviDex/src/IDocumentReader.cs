@@ -1,4 +1,4 @@
 internal interface IDocumentReader
 {
-	void ReadDocument(ConnectionProfile profile);
+	void ReadDocument(ServerProperties profile);
 }
