@@ -1225,7 +1225,7 @@ internal class FunctionNode2 : DatabaseScopedNode, IDatabaseSource, IItem, IBind
     {
         ItemCollection3 items = new ItemCollection3();
         items.Add(new ExportItem());
-        items.Add(new EditRoleCommand(Title)
+        items.Add(new EditRoleItem(Title)
         {
             IsDefault = true
         });

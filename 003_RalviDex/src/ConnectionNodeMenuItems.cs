@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
 
-// The replica set nodes' menu commands (CollectionsContainer and CollectionTreeNode in
-// connecticon_save.cs), each the ActionContext form of the MenuCommand the other naming's replica
-// set nodes add at the same place: same command name, text and icon.
+// The replica set and role nodes' menu commands (CollectionsContainer, CollectionTreeNode and
+// FunctionNode2 in connecticon_save.cs), each the ActionContext form of the MenuCommand the other
+// naming's nodes add at the same place: same command name, text and icon.
 
 /// <summary>
 /// Adds a member to the replica set.
@@ -96,5 +96,56 @@ internal class SecondaryMemberCommand : ActionContext
 	public override string Caption
 	{
 		get { return string.Format("Force '{0}' to become Primary", this.memberName); }
+	}
+}
+
+/// <summary>
+/// Opens one role in the role editor (the role node's default command).
+/// </summary>
+internal class EditRoleItem : ActionContext
+{
+	private readonly string name;
+
+	public EditRoleItem(string name) : base("editrole")
+	{
+		if (name == null)
+		{
+			throw new ArgumentNullException("name");
+		}
+
+		this.name = name;
+	}
+
+	public override Image Icon
+	{
+		get { return IconResources.GetRoleEditIcon(); }
+	}
+
+	public override string Caption
+	{
+		get { return string.Format("编辑 '{0}' 角色", this.name); }
+	}
+}
+
+/// <summary>
+/// Drops one role.
+/// </summary>
+internal class DropRoleCommand : ActionContext
+{
+	private readonly string name;
+
+	public DropRoleCommand(string name) : base("deleterole")
+	{
+		this.name = name;
+	}
+
+	public override Image Icon
+	{
+		get { return IconResources.GetRoleRemoveIcon(); }
+	}
+
+	public override string Caption
+	{
+		get { return string.Format("删除 '{0}' 角色", this.name); }
 	}
 }
