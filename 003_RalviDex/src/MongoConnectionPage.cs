@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 
 /// <summary>
-/// Start page whose primary button starts the new-connection action from the connection catalog.
+/// Start page whose primary button runs the new-connection action ("registerserver") in the workspace.
 /// </summary>
 internal class MongoConnectionPage : StartPageBase
 {
@@ -27,9 +27,9 @@ internal class MongoConnectionPage : StartPageBase
 
 	protected override void RefreshData()
 	{
-		// The catalog is resolved on each click rather than held, so the container must stay
+		// The workspace is resolved on each click rather than held, so the container must stay
 		// usable for the page's lifetime.
-		diContainer.Resolve<IConnectionCatalog>().GetNewConnectionAction().Run();
+		diContainer.Resolve<IWorkspaceBase>().ExecuteAction(new ExpandFeature());
 	}
 
 	public override Color? HighlightColor()
