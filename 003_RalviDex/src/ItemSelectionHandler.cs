@@ -14,7 +14,7 @@ internal class ItemSelectionHandler : IActionHandler
 	public void Handle(IItem model, ActionContext context)
 	{
 		NodeExtensions.GetServerNode(model);
-		this.diContainer.GetInstance<IConnectionCatalog>().Item.Select((IServer)model);
+		this.diContainer.GetInstance<IConnectionCatalog>().Subject().EditConnection((IServer)model);
 	}
 
 	private readonly IDiContainer diContainer;

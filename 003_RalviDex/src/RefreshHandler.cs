@@ -13,7 +13,7 @@ internal class RefreshHandler : IActionHandler
 
 	public void Handle(IItem model, ActionContext context)
 	{
-		this.diContainer.GetInstance<IConnectionCatalog>().Item.Refresh();
+		this.diContainer.GetInstance<IConnectionCatalog>().Subject().Refresh2();
 	}
 
 	private readonly IDiContainer diContainer;
