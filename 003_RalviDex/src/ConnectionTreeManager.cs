@@ -252,7 +252,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 	/// </summary>
 	IMongoStore IWorkspace.FindCollection(IMongoRepository database, string name)
 	{
-		CollectionInfo info = ((DatabaseObjectLoader)((IPaintSource)database).GetLoader()).FindCollection(name);
+		CollectionInfo info = ((DatabaseObjectLoader)((IPaintSource)database).CreateQuery()).FindCollection(name);
 		IMongoStore collection = null;
 		if (info != null)
 		{
@@ -359,13 +359,13 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 
 	public void UpdateProcedure(IUserNode node, UserDefinition definition)
 	{
-		node.GetServer().RebuildIndex(node, definition);
+		node.GetDatabase.RebuildIndex(node, definition);
 		Notify(node, ConnectionEventKind.Updated);
 	}
 
 	public void RemoveProcedure(IUserNode node)
 	{
-		node.GetServer().CloseIndex(node);
+		node.GetDatabase.CloseIndex(node);
 		Notify(node, ConnectionEventKind.Removed);
 	}
 

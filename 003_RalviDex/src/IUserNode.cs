@@ -7,4 +7,7 @@ using RalviDex.Class;
 public interface IUserNode : IItem
 {
 	UserDefinition Definition { get; }
+
+	/// <summary>The database whose users folder holds the node.</summary>
+	IMongoRepository GetDatabase { get; }
 }
