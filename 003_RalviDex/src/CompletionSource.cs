@@ -7,7 +7,7 @@ using System.Drawing;
 /// procedure names, then shared shell keywords and functions, then collection members when the
 /// prefix names a known collection.
 /// </summary>
-internal class CompletionSource : IEntrySource
+internal class CompletionSource : FastColoredTextBoxNS.IAutocompleteItemProvider
 {
     private readonly List<string> tableNames;
     private readonly List<string> procedureNames;
@@ -24,7 +24,7 @@ internal class CompletionSource : IEntrySource
     /// The enumeration is lazy, so the name lists are read as the caller iterates; replacing them
     /// mid-iteration throws from the List enumerator.
     /// </summary>
-    public IEnumerator<FastColoredTextBoxNS.AutocompleteItem> Enumerate(string prefix)
+    public IEnumerator<FastColoredTextBoxNS.AutocompleteItem> GetItemEnumerator(string prefix, bool forced)
     {
         foreach (string tableName in this.tableNames)
         {
@@ -32,11 +32,11 @@ internal class CompletionSource : IEntrySource
         }
         foreach (string procedureName in this.procedureNames)
         {
-            ProcedureItem procedureItem = new ProcedureItem(procedureName)
+            ColoredAutocompleteItem procedureItem = new ColoredAutocompleteItem(procedureName)
             {
-                int_0 = -1
+                ImageIndex = -1
             };
-            procedureItem.SetColor(Palette.GetProcedureColor());
+            procedureItem.ForeColor = Palette.GetProcedureColor();
             yield return procedureItem;
         }
         CompletionSource.EnsureKeywordItems();
@@ -86,13 +86,13 @@ internal class CompletionSource : IEntrySource
             KeywordInfo member = members[i];
             // An empty member prefix, as in "db.users.", lists every member; otherwise a
             // case-insensitive substring match is used.
-            if (memberPrefix == string.Empty || member.method_2().ToLowerInvariant().Contains(memberPrefix.ToLowerInvariant()))
+            if (memberPrefix == string.Empty || member.GetName().ToLowerInvariant().Contains(memberPrefix.ToLowerInvariant()))
             {
-                KeywordItem memberItem = new KeywordItem("", member.method_2());
-                memberItem.vmethod_4(member.method_4());
-                memberItem.vmethod_6(member.method_6());
-                memberItem.int_0 = Palette.GetDefaultKind();
-                memberItem.SetColor(Palette.GetMemberColor());
+                KeywordItem memberItem = new KeywordItem("", member.GetName());
+                memberItem.ToolTipTitle = member.GetTitle();
+                memberItem.ToolTipText = member.GetDescription();
+                memberItem.ImageIndex = Palette.GetDefaultKind();
+                memberItem.ForeColor = Palette.GetMemberColor();
                 yield return memberItem;
             }
         }
@@ -143,28 +143,28 @@ internal class CompletionSource : IEntrySource
     {
         foreach (KeywordInfo current in keywords)
         {
-            KeywordItem item = new KeywordItem(current.method_0(), current.method_2());
-            item.vmethod_4(current.method_4());
-            item.vmethod_6(current.method_6());
-            item.int_0 = Palette.GetDefaultKind();
-            item.SetColor(Palette.GetMemberColor());
+            KeywordItem item = new KeywordItem(current.GetObjectName(), current.GetName());
+            item.ToolTipTitle = current.GetTitle();
+            item.ToolTipText = current.GetDescription();
+            item.ImageIndex = Palette.GetDefaultKind();
+            item.ForeColor = Palette.GetMemberColor();
             items.Add(item);
         }
     }
 
     /// <summary>
     /// Keyword-derived procedures are entered here with priority -1, the same value given to user
-    /// procedures in Enumerate.
+    /// procedures in GetItemEnumerator.
     /// </summary>
     private static void AddProcedures(ICollection<FastColoredTextBoxNS.AutocompleteItem> items, IEnumerable<KeywordInfo> keywords, Color color, int priority = -1)
     {
         foreach (KeywordInfo current in keywords)
         {
-            ProcedureItem item = new ProcedureItem(current.method_2());
-            item.vmethod_4(current.method_4());
-            item.vmethod_6(current.method_6());
-            item.int_0 = priority;
-            item.SetColor(color);
+            ColoredAutocompleteItem item = new ColoredAutocompleteItem(current.GetName());
+            item.ToolTipTitle = current.GetTitle();
+            item.ToolTipText = current.GetDescription();
+            item.ImageIndex = priority;
+            item.ForeColor = color;
             items.Add(item);
         }
     }

@@ -91,15 +91,15 @@ partial class EditDocumentForm
         // edJson
         // 
         this.edJson.Dock = System.Windows.Forms.DockStyle.Fill;
-        this.edJson.DocumentPreviewVisible = true;
+        this.edJson.SetAutocompleteEnabled(true);
         this.edJson.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
-        this.edJson.IsDocumentPreviewCollapsed = false;
+        this.edJson.SetAutoRefresh(false);
         this.edJson.Location = new System.Drawing.Point(0, 0);
         this.edJson.Margin = new System.Windows.Forms.Padding(4);
         this.edJson.Name = "edJson";
         this.edJson.Padding = new System.Windows.Forms.Padding(12);
-        this.edJson.ShowValidationErrors = false;
-        this.edJson.SetText("");
+        this.edJson.SetReadOnly(false);
+        this.edJson.SetEditorText("");
         this.edJson.Size = new System.Drawing.Size(769, 515);
         this.edJson.TabIndex = 1;
         // 

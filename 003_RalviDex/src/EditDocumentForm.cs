@@ -57,7 +57,7 @@ partial class EditDocumentForm : DialogForm, IAccessible, IDocumentEditor
     {
         var font = new Font(fontName, fontSize);
 
-        edJson.TextEditor.Font = font;
+        edJson.GetEditor().Font = font;
     }
 
     public BsonDocument GetResultDocument()
@@ -100,7 +100,7 @@ partial class EditDocumentForm : DialogForm, IAccessible, IDocumentEditor
             }
 
             var strJson = bsonDocumentConverter.Convert(bsonDocument);
-            edJson.SetText(strJson);
+            edJson.SetEditorText(strJson);
             if (strHighlightValue != String.Empty)
             {
                 var iIndex = strJson.IndexOf(strHighlightValue, System.StringComparison.Ordinal);
@@ -108,14 +108,14 @@ partial class EditDocumentForm : DialogForm, IAccessible, IDocumentEditor
                 {
                     // Selects only the value, skipping the three-character prefix, so the user can
                     // overtype the id directly.
-                    edJson.TextEditor.SelectionStart = iIndex + " : ".Length;
-                    edJson.TextEditor.SelectionLength = strHighlightValue.Length - " : ".Length;
+                    edJson.GetEditor().SelectionStart = iIndex + " : ".Length;
+                    edJson.GetEditor().SelectionLength = strHighlightValue.Length - " : ".Length;
                 }
             }
         }
         else
         {
-            edJson.SetText(bsonDocumentConverter.Convert(m_bsonDocument));
+            edJson.SetEditorText(bsonDocumentConverter.Convert(m_bsonDocument));
         }
     }
 
@@ -126,7 +126,7 @@ partial class EditDocumentForm : DialogForm, IAccessible, IDocumentEditor
 
         try
         {
-            var bsonDocument = BsonConverter.ConvertToBsonDocument(edJson.CurrentText);
+            var bsonDocument = BsonConverter.ConvertToBsonDocument(edJson.GetEditorText());
             // Validate-only runs skip the id check, so Validate JSON can report success for text
             // that OK would still reject.
             if (bValidateIdModified == true && m_bDuplicateMode == false)
@@ -155,7 +155,7 @@ partial class EditDocumentForm : DialogForm, IAccessible, IDocumentEditor
         {
             ShowErrorMessageBox(exception.Message);
             // Restarts checking so the editor marks the parse error the exception reported.
-            edJson.StartScriptChecking();
+            edJson.FocusEditor();
             return false;
         }
 
@@ -166,7 +166,7 @@ partial class EditDocumentForm : DialogForm, IAccessible, IDocumentEditor
     {
         // OK is disabled only for completely empty text; whitespace-only text still enables it and
         // is rejected by the parse.
-        bOk.Enabled = edJson.CurrentText != String.Empty;
+        bOk.Enabled = edJson.GetEditorText() != String.Empty;
     }
 
     private static void ShowErrorMessageBox(string strMessage)
@@ -203,12 +203,12 @@ partial class EditDocumentForm : DialogForm, IAccessible, IDocumentEditor
 
     private void EditDocumentForm_Load(object sender, EventArgs e)
     {
-        edJson.StartScriptChecking();
+        edJson.FocusEditor();
     }
 
     private void EditDocumentForm_Shown(object sender, EventArgs e)
     {
-        edJson.StartScriptChecking();
+        edJson.FocusEditor();
     }
 
     #endregion

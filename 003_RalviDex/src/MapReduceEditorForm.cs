@@ -276,12 +276,12 @@ internal partial class MapReduceEditorForm : BaseChildForm, IFolderNode, IWidget
 		return new BarManager[]
 		{
 			this.barManager,
-			this.seQuery.method_10(),
-			this.seScope.method_10(),
-			this.seSort.method_10(),
-			this.seMap.method_10(),
-			this.seReduce.method_10(),
-			this.seFinalization.method_10()
+			this.seQuery.GetBarManager(),
+			this.seScope.GetBarManager(),
+			this.seSort.GetBarManager(),
+			this.seMap.GetBarManager(),
+			this.seReduce.GetBarManager(),
+			this.seFinalization.GetBarManager()
 		};
 	}
 }

@@ -55,7 +55,7 @@ internal partial class NewDocumentForm : DialogForm, IAccessible, IDocumentForm
 		}
 		else
 		{
-			edJson.Editor.SetFocus();
+			edJson.FocusEditor();
 		}
 
 		UpdateState();
@@ -82,7 +82,7 @@ internal partial class NewDocumentForm : DialogForm, IAccessible, IDocumentForm
 		// The id tab can always add; the JSON tab needs some text.
 		bOk.Enabled =
 			IsDocumentId ||
-			edJson.GetText() != String.Empty;
+			edJson.GetEditorText() != String.Empty;
 
 		bAddAndContinue.Enabled = bOk.Enabled;
 
@@ -113,26 +113,26 @@ internal partial class NewDocumentForm : DialogForm, IAccessible, IDocumentForm
 		}
 		else
 		{
-			edJson.Editor.Focus();
+			edJson.GetEditor().Focus();
 
 			// Если стандартный документ, то курсор ставим на id.
-			string text = edJson.GetText();
+			string text = edJson.GetEditorText();
 
 			// The caret is placed only when the text has the exact layout of a one-field document,
 			// opening brace, two-space indent, "_id" key, closing brace on its own line; any other
 			// layout leaves the caret unchanged.
 			if (text.StartsWith("{\r\n  \"_id\" :") && text.EndsWith("\r\n}"))
 			{
-				edJson.Editor.SelectionStart = "{\r\n  \"_id\" :".Length;
+				edJson.GetEditor().SelectionStart = "{\r\n  \"_id\" :".Length;
 
 				// Selects everything between the key and the closing brace, the id value with its
 				// leading space, so typing replaces it for the next document.
-				edJson.Editor.SelectionLength = text.Length - "{\r\n  \"_id\" :".Length - "\r\n}".Length;
+				edJson.GetEditor().SelectionLength = text.Length - "{\r\n  \"_id\" :".Length - "\r\n}".Length;
 
 				return;
 			}
 
-			edJson.Editor.SetFocus();
+			edJson.FocusEditor();
 		}
 	}
 
@@ -177,7 +177,7 @@ internal partial class NewDocumentForm : DialogForm, IAccessible, IDocumentForm
 		else
 		{
 			// Получение вставляемого документа из второй вкладки.
-			document = BsonConverter.DeserializeDocument(edJson.GetText());
+			document = BsonConverter.DeserializeDocument(edJson.GetEditorText());
 
 			// A JSON document without "_id" gets a fresh ObjectId on store; validation passes
 			// false so checking the JSON never changes it.
@@ -231,7 +231,7 @@ internal partial class NewDocumentForm : DialogForm, IAccessible, IDocumentForm
 		{
 			BsonDocument document = new BsonDocument("_id", ObjectId.GenerateNewId());
 			BsonConverter support = new BsonConverter();
-			edJson.SetText(support.SerializeMainDocument(document));
+			edJson.SetEditorText(support.SerializeMainDocument(document));
 		}
 		finally
 		{
@@ -247,7 +247,7 @@ internal partial class NewDocumentForm : DialogForm, IAccessible, IDocumentForm
 		{
 			BsonDocument document = GetDocument(false); ;
 			BsonConverter support = new BsonConverter();
-			edJson.SetText(support.SerializeMainDocument(document));
+			edJson.SetEditorText(support.SerializeMainDocument(document));
 		}
 		catch
 		{
@@ -286,7 +286,7 @@ internal partial class NewDocumentForm : DialogForm, IAccessible, IDocumentForm
 	{
 		Font font = new Font(fontName, fontSize * 1f);
 
-		edJson.Editor.Font = font;
+		edJson.GetEditor().Font = font;
 		elementEditorControl.SetEditorFont(font);
 	}
 

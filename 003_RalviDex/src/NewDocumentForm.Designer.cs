@@ -164,14 +164,14 @@ partial class NewDocumentForm
 		// 
 		// edJson
 		// 
-		edJson.JsonSyntax = true;
+		edJson.SetAutocompleteEnabled(true);
 		edJson.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
-		edJson.Intellisense = false;
+		edJson.SetAutoRefresh(false);
 		edJson.Location = new System.Drawing.Point(12, 12);
 		edJson.Margin = new System.Windows.Forms.Padding(4);
 		edJson.Name = "edJson";
-		edJson.ReadOnly = false;
-		edJson.SetText("");
+		edJson.SetReadOnly(false);
+		edJson.SetEditorText("");
 		edJson.Size = new System.Drawing.Size(507, 332);
 		edJson.TabIndex = 0;
 		edJson.OnTextChanged = new JsonChangedHandler(edJson_OnTextChanged);

@@ -229,14 +229,14 @@ internal partial class NewTableForm {
 			// 
 			// edStorageEngine
 			// 
-			this.edStorageEngine.method_26(true);
+			this.edStorageEngine.SetAutocompleteEnabled(true);
 			this.edStorageEngine.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
-			this.edStorageEngine.method_24(true);
+			this.edStorageEngine.SetAutoRefresh(true);
 			this.edStorageEngine.Location = new System.Drawing.Point(130, 14);
 			this.edStorageEngine.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
 			this.edStorageEngine.Name = "edStorageEngine";
-			this.edStorageEngine.method_12(false);
-			this.edStorageEngine.method_8("");
+			this.edStorageEngine.SetReadOnly(false);
+			this.edStorageEngine.SetEditorText("");
 			this.edStorageEngine.Size = new System.Drawing.Size(426, 280);
 			this.edStorageEngine.TabIndex = 8;
 			// 
@@ -315,14 +315,14 @@ internal partial class NewTableForm {
 			// 
 			// edValidator
 			// 
-			this.edValidator.method_26(true);
+			this.edValidator.SetAutocompleteEnabled(true);
 			this.edValidator.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
-			this.edValidator.method_24(true);
+			this.edValidator.SetAutoRefresh(true);
 			this.edValidator.Location = new System.Drawing.Point(129, 14);
 			this.edValidator.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
 			this.edValidator.Name = "edValidator";
-			this.edValidator.method_12(false);
-			this.edValidator.method_8("");
+			this.edValidator.SetReadOnly(false);
+			this.edValidator.SetEditorText("");
 			this.edValidator.Size = new System.Drawing.Size(427, 216);
 			this.edValidator.TabIndex = 12;
 			// 

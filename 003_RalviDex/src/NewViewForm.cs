@@ -176,14 +176,14 @@ internal class NewViewForm : DialogForm, ISettingsHost, IAccessible
 		this.tpPipeline.Size = new Size(807, 356);
 		this.tpPipeline.Text = "Pipeline";
 		this.edPipeline.Dock = DockStyle.Fill;
-		this.edPipeline.method_26(true);
+		this.edPipeline.SetAutocompleteEnabled(true);
 		this.edPipeline.Font = new Font("Microsoft Sans Serif", 10f);
-		this.edPipeline.method_24(true);
+		this.edPipeline.SetAutoRefresh(true);
 		this.edPipeline.Location = new Point(0, 0);
 		this.edPipeline.Margin = new Padding(4);
 		this.edPipeline.Name = "edPipeline";
-		this.edPipeline.method_12(false);
-		this.edPipeline.method_8("");
+		this.edPipeline.SetReadOnly(false);
+		this.edPipeline.SetEditorText("");
 		this.edPipeline.Size = new Size(807, 356);
 		this.edPipeline.TabIndex = 8;
 		this.tpCollation.Appearance.PageClient.BackColor = SystemColors.Control;

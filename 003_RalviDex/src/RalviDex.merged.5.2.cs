@@ -321,7 +321,7 @@ public class DataViewerControl : UserControl, IDocumentWriter {
             case ViewMode.Text: {
                 // Text has no per-document steps, so Prev and Next are always off. First and Last
                 // only move to the first or last line and need some text.
-                bool hasText = edTextView.ScriptText != string.Empty;
+                bool hasText = edTextView.GetEditorText() != string.Empty;
                 bbPrev.Enabled = false;
                 bbFirst.Enabled = hasText;
                 bbNext.Enabled = false;
@@ -364,7 +364,7 @@ public class DataViewerControl : UserControl, IDocumentWriter {
         if (documents == null) {
             return;
         }
-        edTextView.ScriptText = converter.ToText(documents);
+        edTextView.SetEditorText(converter.ToText(documents));
         textFilled = true;
     }
 
@@ -447,7 +447,7 @@ public class DataViewerControl : UserControl, IDocumentWriter {
                 edView.MoveFirst();
                 break;
             case ViewMode.Text:
-                edTextView.MoveToFirstLine();
+                edTextView.ClearAndGoToStart();
                 break;
             default:
                 throw new ArgumentOutOfRangeException();
@@ -469,7 +469,7 @@ public class DataViewerControl : UserControl, IDocumentWriter {
                 edView.MoveLast();
                 break;
             case ViewMode.Text:
-                edTextView.MoveToLastLine();
+                edTextView.ClearAndGoToEnd();
                 break;
             default:
                 throw new ArgumentOutOfRangeException();
@@ -966,14 +966,14 @@ public class DataViewerControl : UserControl, IDocumentWriter {
         tpTextView.Size = new System.Drawing.Size(668, 289);
         tpTextView.Text = "Text View";
         edTextView.Dock = System.Windows.Forms.DockStyle.Fill;
-        edTextView.WordWrap = true;
+        edTextView.SetAutocompleteEnabled(true);
         edTextView.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
-        edTextView.ShowHorzScrollBar = true;
+        edTextView.SetAutoRefresh(true);
         edTextView.Location = new Point(0, 0);
         edTextView.Margin = new System.Windows.Forms.Padding(4);
         edTextView.Name = "edTextView";
-        edTextView.ReadOnly = true;
-        edTextView.ScriptText = "";
+        edTextView.SetReadOnly(true);
+        edTextView.SetEditorText("");
         edTextView.Size = new System.Drawing.Size(668, 289);
         edTextView.TabIndex = 0;
         tpTableView.Controls.Add(edGrid);

@@ -25,29 +25,29 @@ public partial class ScriptEditorControl : ScriptEditorControlBase
 		InitializeComponent();
 		
 		autocompletesyntax = new DbSyntaxHighlighter();
-		this.GetEditor().method_136(autocompletesyntax);
+		this.GetEditor().SyntaxHighlighter = autocompletesyntax;
 		
 		autocompleteMenu = new AutocompleteMenu(this.GetEditor());
 		autocompleteMenu.Font = new System.Drawing.Font(this.GetEditor().Font.FontFamily, this.GetEditor().Font.Size);
-		autocompleteMenu.method_13(true);
-		autocompleteMenu.method_31(ilAutocomplete);
-		autocompleteMenu.method_3(KeywordLists.string_0);
+		autocompleteMenu.AutoPopup = true;
+		autocompleteMenu.ImageList = ilAutocomplete;
+		autocompleteMenu.SearchPattern = Keywords.string_0;
 		
 		this.fieldSource = new CompletionSource();
-		this.autocompleteMenu.method_26().method_35(this.fieldSource);
+		this.autocompleteMenu.Items.SetAutocompleteItemProvider(this.fieldSource);
 		
 		this.formatJsonItem = new BarButtonItem(menuBarManager, "Format Selected JSON");
 		this.formatJsonItem.ItemPress += new ItemClickEventHandler(this.formatJsonItem_ItemPress);
 		this.formatJsonItem.ShortcutKeyDisplayString = "Ctrl+Shift+F";
 		// The display string only labels the menu item. This mapping makes the key fire
 		// CustomAction1, which OnCustomAction routes to the handler.
-		this.GetEditor().method_95()[Keys.Control | Keys.Shift | Keys.F] = FastColoredTextBoxNS.FCTBAction.CustomAction1;
-		this.GetEditor().method_240(new EventHandler<CustomActionEventArgs>(this.OnCustomAction));
+		this.GetEditor().HotkeysMapping[Keys.Control | Keys.Shift | Keys.F] = FastColoredTextBoxNS.FCTBAction.CustomAction1;
+		this.GetEditor().CustomAction += new EventHandler<CustomActionEventArgs>(this.OnCustomAction);
 		
 		this.newObjectIdItem = new BarButtonItem(menuBarManager, "Generate New ObjectId");
 		this.newObjectIdItem.ItemPress += new ItemClickEventHandler(this.newObjectIdItem_ItemPress);
 		this.newObjectIdItem.ShortcutKeyDisplayString = "Alt+G";
-		this.GetEditor().method_95()[Keys.Alt | Keys.G] = FastColoredTextBoxNS.FCTBAction.CustomAction2;
+		this.GetEditor().HotkeysMapping[Keys.Alt | Keys.G] = FastColoredTextBoxNS.FCTBAction.CustomAction2;
 		
 		// Inserting at Count - 1 keeps the existing last link at the end, so the list must already
 		// hold one link. The format item starts a group (true) and the ObjectId item follows it.
@@ -57,13 +57,13 @@ public partial class ScriptEditorControl : ScriptEditorControlBase
 
 	public void RefreshSuggestions()
 	{
-		this.autocompletesyntax.Highlight(this.GetEditor().method_150());
+		this.autocompletesyntax.Highlight(this.GetEditor().Range);
 	}
 	
 	protected override void OnPopupOpening()
 	{
 		base.OnPopupOpening();
-		this.formatJsonItem.Enabled = !this.IsReadOnly() && this.GetEditor().method_176().Trim() != string.Empty;
+		this.formatJsonItem.Enabled = !this.IsReadOnly() && this.GetEditor().SelectedText.Trim() != string.Empty;
 		this.newObjectIdItem.Enabled = !this.IsReadOnly();
 	}
 	
@@ -71,31 +71,31 @@ public partial class ScriptEditorControl : ScriptEditorControlBase
 	{
 		// Shortcuts reach this handler without the popup's Enabled check, so the blank-text test
 		// is repeated here.
-		if (this.GetEditor().method_176().Trim() != string.Empty)
+		if (this.GetEditor().SelectedText.Trim() != string.Empty)
 		{
 			var converter = new BsonConverter();
 
 			try
 			{
-				TextPosition start ;
+				Place start ;
 				// Takes the earlier of the two positions: int_1 decides, and int_0 breaks a tie.
 				// With (3,7) and (3,2) the second wins, and its int_0 goes to ReformatJson.
-				if (this.GetEditor().method_151().method_5().int_1 < this.GetEditor().method_151().method_7().int_1)
+				if (this.GetEditor().Selection.Start.iLine < this.GetEditor().Selection.End.iLine)
 				{
-					start = this.GetEditor().method_151().method_5();
+					start = this.GetEditor().Selection.Start;
 				}
-				else if (this.GetEditor().method_151().method_5().int_1 == this.GetEditor().method_151().method_7().int_1)
+				else if (this.GetEditor().Selection.Start.iLine == this.GetEditor().Selection.End.iLine)
 				{
-					start = (this.GetEditor().method_151().method_5().int_0 <= this.GetEditor().method_151().method_7().int_0) ? this.GetEditor().method_151().method_5() : this.GetEditor().method_151().method_7();
+					start = (this.GetEditor().Selection.Start.iChar <= this.GetEditor().Selection.End.iChar) ? this.GetEditor().Selection.Start : this.GetEditor().Selection.End;
 				}
 				else
 				{
-					start = this.GetEditor().method_151().method_7();
+					start = this.GetEditor().Selection.End;
 				}
 				
 				// An empty char array makes TrimStart strip leading white space.
-				string json = converter.ReformatJson(this.GetEditor().method_176(), start.int_0).TrimStart(new char[0]);
-				this.GetEditor().method_177(json);
+				string json = converter.ReformatJson(this.GetEditor().SelectedText, start.iChar).TrimStart(new char[0]);
+				this.GetEditor().SelectedText = json;
 			}
 			catch (Exception ex)
 			{
@@ -108,12 +108,12 @@ public partial class ScriptEditorControl : ScriptEditorControlBase
 	private void newObjectIdItem_ItemPress(object sender, ItemClickEventArgs e)
 	{
 		var query = new BsonObjectId(ObjectId.GenerateNewId()).ToJson();
-		this.GetEditor().method_177(query);
+		this.GetEditor().SelectedText = query;
 	}
 	
 	private void OnCustomAction(object sender, CustomActionEventArgs e)
 	{
-	    switch(e.method_0())
+	    switch(e.Action)
 	    {
 	        case FastColoredTextBoxNS.FCTBAction.CustomAction2:
 	            this.newObjectIdItem_ItemPress(null, null);
@@ -136,12 +136,12 @@ public partial class ScriptEditorControl : ScriptEditorControlBase
 	
 	public bool IsAutocompleteEnabled()
 	{
-		return !(this.GetEditor().method_135() == null);
+		return !(this.GetEditor().SyntaxHighlighter == null);
 	}
 	
 	public void SetAutocompleteEnabled(bool enabled)
 	{
-		this.GetEditor().method_136((enabled ? this.autocompletesyntax : null));
+		this.GetEditor().SyntaxHighlighter = (enabled ? this.autocompletesyntax : null);
 	}
 	
 	public void SetKeywords(System.Collections.Generic.IEnumerable<string> tableNames)
@@ -149,7 +149,7 @@ public partial class ScriptEditorControl : ScriptEditorControlBase
 		// The input is enumerated once, and the same list goes to both fieldSource and the
 		// highlighter before refreshing.
 		var list = new System.Collections.Generic.List<string>(tableNames);
-		this.fieldSource.method_0(list);
+		this.fieldSource.SetTableNames(list);
 		this.autocompletesyntax.SetTableNames(list);
 		
 		this.RefreshSuggestions();
@@ -158,7 +158,7 @@ public partial class ScriptEditorControl : ScriptEditorControlBase
 	public void SetKeywordCollection(System.Collections.Generic.ICollection<string> methodNames)
 	{
 		var list = new System.Collections.Generic.List<string>(methodNames);
-		this.fieldSource.method_1(list);
+		this.fieldSource.SetProcedureNames(list);
 		this.autocompletesyntax.SetMethodNames(list);
 		
 		this.RefreshSuggestions();

@@ -272,7 +272,7 @@ internal class ShellForm : ScriptEditorFormBase, IChartSeries, IWidget, IRecordS
 	{
 		base.Rename(message);
 		this.tcResult.Visible = false;
-		this.edTextView.SetText(string.Empty);
+		this.edTextView.SetEditorText(string.Empty);
 		this.paWait.Visible = true;
 		this.laRowsCount.Text = "0";
 		this.laPleaseWait.Text = message;
@@ -293,12 +293,12 @@ internal class ShellForm : ScriptEditorFormBase, IChartSeries, IWidget, IRecordS
 	{
 		ScriptEditorControl scriptEditorControl = new ScriptEditorControl();
 		scriptEditorControl.SetKeywords(this.keywords);
-		scriptEditorControl.RegisterBarItem(this.bbSaveFile, false);
-		scriptEditorControl.RegisterBarItem(this.bbOpenFile, true);
-		scriptEditorControl.RegisterBarItem(this.explainSubItem, true);
-		scriptEditorControl.RegisterBarItem(this.bbExecuteSelected, false);
-		scriptEditorControl.RegisterBarItem(this.bbExecuteUnderCursor, false);
-		scriptEditorControl.RegisterBarItem(this.bbExecute, false);
+		scriptEditorControl.AddPopupItem(this.bbSaveFile, false);
+		scriptEditorControl.AddPopupItem(this.bbOpenFile, true);
+		scriptEditorControl.AddPopupItem(this.explainSubItem, true);
+		scriptEditorControl.AddPopupItem(this.bbExecuteSelected, false);
+		scriptEditorControl.AddPopupItem(this.bbExecuteUnderCursor, false);
+		scriptEditorControl.AddPopupItem(this.bbExecute, false);
 		return scriptEditorControl;
 	}
 
@@ -323,7 +323,7 @@ internal class ShellForm : ScriptEditorFormBase, IChartSeries, IWidget, IRecordS
 		}
 		// Syntax highlighting is switched off above 500,000 characters. A 600,000-character result
 		// loads as plain text, while exactly 500,000 is still highlighted.
-		this.edTextView.SetSyntaxHighlighting(text.Length <= 500000);
+		this.edTextView.SetAutocompleteEnabled(text.Length <= 500000);
 		this.edTextView.GetEditor().Text = text;
 	}
 
@@ -462,14 +462,14 @@ internal class ShellForm : ScriptEditorFormBase, IChartSeries, IWidget, IRecordS
 		// tcScripts is given a page that belongs to tcResult.
 		this.tcScripts.SelectedTabPage = this.tpTextView;
 		this.edTextView.Dock = DockStyle.Fill;
-		this.edTextView.SetSyntaxHighlighting(true);
+		this.edTextView.SetAutocompleteEnabled(true);
 		this.edTextView.Font = new Font("Microsoft Sans Serif", 10f);
-		this.edTextView.SetWordWrap(false);
+		this.edTextView.SetAutoRefresh(false);
 		this.edTextView.Location = new Point(0, 0);
 		this.edTextView.Margin = new Padding(4);
 		this.edTextView.Name = "edTextView";
 		this.edTextView.SetReadOnly(true);
-		this.edTextView.SetText("");
+		this.edTextView.SetEditorText("");
 		this.edTextView.Size = new Size(686, 271);
 		this.edTextView.TabIndex = 3;
 		this.bsiLinesReceived.AutoSize = BarStaticItemSize.None;

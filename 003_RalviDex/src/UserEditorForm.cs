@@ -658,14 +658,14 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
             // edCustomData
             // 
             edCustomData.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            edCustomData.SetBorderVisible(true);
+            edCustomData.SetAutocompleteEnabled(true);
             edCustomData.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
-            edCustomData.SetHighlightCurrentLine(false);
+            edCustomData.SetAutoRefresh(false);
             edCustomData.Location = new System.Drawing.Point(135, 7);
             edCustomData.Margin = new System.Windows.Forms.Padding(4);
             edCustomData.Name = "edCustomData";
             edCustomData.SetReadOnly(false);
-            edCustomData.SetScript("");
+            edCustomData.SetEditorText("");
             edCustomData.Size = new System.Drawing.Size(678, 136);
             edCustomData.TabIndex = 3;
             // 
