@@ -18,7 +18,7 @@ using System.Windows.Forms;
 /// Every tab page in tcScripts must carry a ScriptTabInfo in its Tag, because GetTabInfos,
 /// GetActiveEditor and the tab event handlers all cast Tag without checking.
 /// </summary>
-public class ScriptEditorFormBase : BaseChildForm, IWidget, IDatabaseEvents
+internal class ScriptEditorFormBase : BaseChildForm, IWidget, IRecordSet
 {
   /// <summary>
   /// Immutable link between a caller-chosen tab id, its page and its editor. Editor is null for the
@@ -72,49 +72,49 @@ public class ScriptEditorFormBase : BaseChildForm, IWidget, IDatabaseEvents
     }
   }
 
-  private ITextEdit addScriptButton;
+  private IColumnView addScriptButton;
 
-  private ITextEdit removeScriptButton;
+  private IColumnView removeScriptButton;
 
-  private ITextEdit addFavoriteButton;
+  private IColumnView addFavoriteButton;
 
-  private ITextEdit removeFavoriteButton;
+  private IColumnView removeFavoriteButton;
 
-  private ITextEdit executeButton;
+  private IColumnView executeButton;
 
-  private ITextEdit executeSelectedButton;
+  private IColumnView executeSelectedButton;
 
-  private ITextEdit executeUnderCursorButton;
+  private IColumnView executeUnderCursorButton;
 
-  private ITextEdit abortButton;
+  private IColumnView abortButton;
 
-  private readonly ITextEdit executeFromFileButton;
+  private readonly IColumnView executeFromFileButton;
 
-  private ITextEdit openFileButton;
+  private IColumnView openFileButton;
 
-  private ITextEdit saveFileButton;
+  private IColumnView saveFileButton;
 
-  private ITextEdit optionsButton;
+  private IColumnView optionsButton;
 
-  private readonly IEditorBinding scriptFileEdit;
+  private readonly ITextBinding scriptFileEdit;
 
   private readonly ICheckBinding logToFileCheck;
 
-  private readonly IEditorBinding logFileEdit;
+  private readonly ITextBinding logFileEdit;
 
   private readonly ICheckBinding abortOnErrorCheck;
 
-  private TextChangedHandler textChangedHandler;
+  private ScriptTextChangedHandler textChangedHandler;
 
-  private TabSwitchedHandler tabSwitchedHandler;
+  private SelectedIndexChangedHandler tabSwitchedHandler;
 
-  private TabClosedHandler tabClosedHandler;
+  private ScriptClosedHandler tabClosedHandler;
 
-  private StatusTextHandler statusTextHandler;
+  private SelectedTextChangedHandler statusTextHandler;
 
-  private CursorLineHandler cursorLineHandler;
+  private SelectedLineChangedHandler cursorLineHandler;
 
-  private FavoriteSelectedHandler favoriteSelectedHandler;
+  private FavoriteOpenedHandler favoriteSelectedHandler;
 
   /// <summary>
   /// A counter rather than a flag, so nested suppressed sections still suppress until the outermost
@@ -220,27 +220,27 @@ public class ScriptEditorFormBase : BaseChildForm, IWidget, IDatabaseEvents
   /// added. bbAddFavorite starts as the only favourites entry, and ConfigureSecurity removes it
   /// once the first favourite arrives.
   /// </summary>
-  public ScriptEditorFormBase(IControlFactory controlFactory)
+  public ScriptEditorFormBase(IControlBinder controlFactory)
   {
     InitializeComponent();
     bsiExecTime.Caption = string.Empty;
-    SetExecuteButton(controlFactory.CreateBarItem(bbExecute));
-    SetExecuteSelectedButton(controlFactory.CreateBarItem(bbExecuteSelected));
-    SetExecuteUnderCursorButton(controlFactory.CreateBarItem(bbExecuteUnderCursor));
-    SetAbortButton(controlFactory.CreateBarItem(bbiAbort));
-    executeFromFileButton = controlFactory.CreateBarItem(bbExecuteFromFile);
-    SetSaveFileButton(controlFactory.CreateBarItem(bbSaveFile));
-    SetOpenFileButton(controlFactory.CreateBarItem(bbOpenFile));
-    SetAddScriptButton(controlFactory.CreateBarItem(bbAddScript));
-    SetRemoveScriptButton(controlFactory.CreateBarItem(bbRemoveScript));
-    SetOptionsButton(controlFactory.CreateBarItem(bbOptions));
-    SetAddFavoriteButton(controlFactory.CreateBarItem(bbAddFavorite));
-    SetRemoveFavoriteButton(controlFactory.CreateBarItem(bbRemoveFavorite));
+    SetExecuteButton(controlFactory.BindBarItem(bbExecute));
+    SetExecuteSelectedButton(controlFactory.BindBarItem(bbExecuteSelected));
+    SetExecuteUnderCursorButton(controlFactory.BindBarItem(bbExecuteUnderCursor));
+    SetAbortButton(controlFactory.BindBarItem(bbiAbort));
+    executeFromFileButton = controlFactory.BindBarItem(bbExecuteFromFile);
+    SetSaveFileButton(controlFactory.BindBarItem(bbSaveFile));
+    SetOpenFileButton(controlFactory.BindBarItem(bbOpenFile));
+    SetAddScriptButton(controlFactory.BindBarItem(bbAddScript));
+    SetRemoveScriptButton(controlFactory.BindBarItem(bbRemoveScript));
+    SetOptionsButton(controlFactory.BindBarItem(bbOptions));
+    SetAddFavoriteButton(controlFactory.BindBarItem(bbAddFavorite));
+    SetRemoveFavoriteButton(controlFactory.BindBarItem(bbRemoveFavorite));
     scriptFromFileControl = new ScriptFromFileControl();
-    scriptFileEdit = controlFactory.CreateTextEdit(scriptFromFileControl.ScriptFileText(), null);
-    logToFileCheck = controlFactory.CreateCheckEdit(scriptFromFileControl.LogToFileCheck(), null);
-    logFileEdit = controlFactory.CreateTextEdit(scriptFromFileControl.LogFileText(), scriptFromFileControl.LogFileLabel());
-    abortOnErrorCheck = controlFactory.CreateCheckEdit(scriptFromFileControl.AbortOnErrorCheck(), null);
+    scriptFileEdit = controlFactory.BindTextEdit(scriptFromFileControl.ScriptFileText(), null);
+    logToFileCheck = controlFactory.BindCheck(scriptFromFileControl.LogToFileCheck(), null);
+    logFileEdit = controlFactory.BindTextEdit(scriptFromFileControl.LogFileText(), scriptFromFileControl.LogFileLabel());
+    abortOnErrorCheck = controlFactory.BindCheck(scriptFromFileControl.AbortOnErrorCheck(), null);
     tcScripts.TabPages.Clear();
     bbFavorites.AddItem(bbAddFavorite);
     savedSplitterPosition = 0;
@@ -262,7 +262,7 @@ public class ScriptEditorFormBase : BaseChildForm, IWidget, IDatabaseEvents
   /// Starts the running clock. lastRefreshTime is reset too, so WriteOutput's first refresh comes
   /// about one second after the start.
   /// </summary>
-  public virtual void SetDatabaseName(string text)
+  public virtual void Rename(string text)
   {
     isExecuting = true;
     bsiExecTime.Caption = "Executing...";
@@ -284,27 +284,27 @@ public class ScriptEditorFormBase : BaseChildForm, IWidget, IDatabaseEvents
   /// BeginInvoke queues the call on the UI thread and returns at once. Queued calls run in the
   /// order they were posted, so output fragments keep their order.
   /// </summary>
-  public void SetCollectionName(string text)
+  public void Import(string text)
   {
     if (InvokeRequired)
     {
-      BeginInvoke(new ScriptEditorFormBase.AppendOutputHandler(SetCollectionName), text);
+      BeginInvoke(new ScriptEditorFormBase.AppendOutputHandler(Import), text);
       return;
     }
     WriteOutput(text, false);
   }
 
-  public void SetUserName(string text)
+  public void Export(string text)
   {
     if (InvokeRequired)
     {
-      BeginInvoke(new ScriptEditorFormBase.AppendOutputLineHandler(SetUserName), text);
+      BeginInvoke(new ScriptEditorFormBase.AppendOutputLineHandler(Export), text);
       return;
     }
     WriteOutput(text, true);
   }
 
-  public void SetTimeout(TimeSpan elapsed)
+  public void Wait(TimeSpan elapsed)
   {
     ShowExecutionTime(elapsed, true);
   }
@@ -328,7 +328,7 @@ public class ScriptEditorFormBase : BaseChildForm, IWidget, IDatabaseEvents
   /// CreateScriptEditor's result is used without a null check, and the base version returns null,
   /// so a subclass must override it before tabs can be added.
   /// </summary>
-  public void ConfigureServer(int tabId, string scriptText, string caption, bool isFavorite)
+  public void AddEntry(int tabId, string scriptText, string caption, bool isFavorite)
   {
     suppressEventsCount++;
     try
@@ -354,7 +354,7 @@ public class ScriptEditorFormBase : BaseChildForm, IWidget, IDatabaseEvents
     }
   }
 
-  public void SetMaxConnections(int tabId)
+  public void Delete(int tabId)
   {
     suppressEventsCount++;
     try
@@ -379,7 +379,7 @@ public class ScriptEditorFormBase : BaseChildForm, IWidget, IDatabaseEvents
   /// <summary>
   /// tabId must name an existing tab, because FindTab returns null when none matches.
   /// </summary>
-  public void ConfigureRoute(int tabId, string caption, bool isFavorite)
+  public void Update(int tabId, string caption, bool isFavorite)
   {
     ScriptTabInfo tabInfo = FindTab(tabId);
     tabInfo.TabPage.Text = ShortenCaption(caption, true);
@@ -417,7 +417,7 @@ public class ScriptEditorFormBase : BaseChildForm, IWidget, IDatabaseEvents
     }
   }
 
-  public void ConfigureSecurity(int favoriteId, string scriptText, string description)
+  public void Replace(int favoriteId, string scriptText, string description)
   {
     // Drops the placeholder entry when it is the only entry, so the menu holds favourites only.
     if (bbFavorites.ItemLinks.Count == 1 && bbFavorites.ItemLinks[0].Item == bbAddFavorite)
@@ -439,7 +439,7 @@ public class ScriptEditorFormBase : BaseChildForm, IWidget, IDatabaseEvents
   /// <summary>
   /// Removes only the first link whose id matches.
   /// </summary>
-  public void SetPoolSize(int favoriteId)
+  public void Retire(int favoriteId)
   {
     for (int index = 0; index < bbFavorites.ItemLinks.Count; index++)
     {
@@ -455,7 +455,7 @@ public class ScriptEditorFormBase : BaseChildForm, IWidget, IDatabaseEvents
   /// Applies to existing editors and, through GetEditorFont, to editors created later. Tabs without
   /// an editor are skipped.
   /// </summary>
-  public virtual void SetLimit(string fontName, int fontSize)
+  public virtual void Assign(string fontName, int fontSize)
   {
     editorFont = new Font(fontName, fontSize);
     foreach (ScriptTabInfo current in GetTabInfos())
@@ -467,7 +467,7 @@ public class ScriptEditorFormBase : BaseChildForm, IWidget, IDatabaseEvents
     }
   }
 
-  public int MaxDepth()
+  public int Length()
   {
     return sccMain.SplitterPosition;
   }
@@ -476,7 +476,7 @@ public class ScriptEditorFormBase : BaseChildForm, IWidget, IDatabaseEvents
   /// Only stored here. Load applies it, so it must be set before the form loads. A value of 0 or
   /// less keeps the designer's 150.
   /// </summary>
-  public void SetMaxDepth(int splitterPosition)
+  public void SetLength(int splitterPosition)
   {
     savedSplitterPosition = splitterPosition;
   }
@@ -485,7 +485,7 @@ public class ScriptEditorFormBase : BaseChildForm, IWidget, IDatabaseEvents
   /// Suppression keeps this programmatic replacement from reaching textChangedHandler. The selected
   /// tab must have an editor, because GetActiveEditor returns null for the file tab.
   /// </summary>
-  public void SetPassword(string text)
+  public void Remove(string text)
   {
     suppressEventsCount++;
     try
@@ -503,7 +503,7 @@ public class ScriptEditorFormBase : BaseChildForm, IWidget, IDatabaseEvents
   /// text and cursor line are pushed instead, because OnEditorTextChanged reports only for the
   /// active editor.
   /// </summary>
-  public void SetBatchSize(int tabId)
+  public void Skip(int tabId)
   {
     suppressEventsCount++;
     try
@@ -513,12 +513,12 @@ public class ScriptEditorFormBase : BaseChildForm, IWidget, IDatabaseEvents
       if (tabInfo.HasEditor)
       {
         tabInfo.Editor.FocusEditor();
-        StatusTextHandler statusHandler = statusTextHandler;
+        SelectedTextChangedHandler statusHandler = statusTextHandler;
         if (statusHandler != null)
         {
           statusHandler(tabInfo.Editor.GetEditor().SelectedText);
         }
-        CursorLineHandler cursorHandler = cursorLineHandler;
+        SelectedLineChangedHandler cursorHandler = cursorLineHandler;
         if (cursorHandler != null)
         {
           cursorHandler(tabInfo.Editor.GetEditor().Selection.Start.iLine);
@@ -549,35 +549,35 @@ public class ScriptEditorFormBase : BaseChildForm, IWidget, IDatabaseEvents
   /// designer's shortcut texts. These keys are consumed even when the button is disabled, so the
   /// base form never sees them.
   /// </summary>
-  protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+  protected override bool ProcessCmdKey(ref Message msg, System.Windows.Forms.Keys keyData)
   {
-    if (keyData != Keys.F5)
+    if (keyData != System.Windows.Forms.Keys.F5)
     {
-      if (keyData != Keys.F6)
+      if (keyData != System.Windows.Forms.Keys.F6)
       {
-        if (keyData == Keys.F9)
+        if (keyData == System.Windows.Forms.Keys.F9)
         {
-          if (WriterSettings().Enabled)
+          if (Keys().IsEnabled())
           {
-            WriterSettings().Focus();
+            Keys().Clear();
           }
           return true;
         }
       }
       else
       {
-        if (ReadPreference().Enabled)
+        if (Values().IsEnabled())
         {
-          ReadPreference().Focus();
+          Values().Clear();
         }
         return true;
       }
     }
     else
     {
-      if (ReaderSettings().Enabled)
+      if (Items().IsEnabled())
       {
-        ReaderSettings().Focus();
+        Items().Clear();
       }
       return true;
     }
@@ -636,12 +636,12 @@ public class ScriptEditorFormBase : BaseChildForm, IWidget, IDatabaseEvents
     {
       return;
     }
-    StatusTextHandler statusHandler = statusTextHandler;
+    SelectedTextChangedHandler statusHandler = statusTextHandler;
     if (statusHandler != null)
     {
       statusHandler(statusText);
     }
-    CursorLineHandler cursorHandler = cursorLineHandler;
+    SelectedLineChangedHandler cursorHandler = cursorLineHandler;
     if (cursorHandler != null)
     {
       cursorHandler(editor.GetEditor().Selection.Start.iLine);
@@ -671,122 +671,122 @@ public class ScriptEditorFormBase : BaseChildForm, IWidget, IDatabaseEvents
     favoriteSelectedHandler(favoriteId);
   }
 
-  public ITextEdit ServerSettings()
+  public IColumnView Indexes()
   {
     return addScriptButton;
   }
 
-  private void SetAddScriptButton(ITextEdit button)
+  private void SetAddScriptButton(IColumnView button)
   {
     addScriptButton = button;
   }
 
-  public ITextEdit RetrySettings()
+  public IColumnView Options()
   {
     return removeScriptButton;
   }
 
-  private void SetRemoveScriptButton(ITextEdit button)
+  private void SetRemoveScriptButton(IColumnView button)
   {
     removeScriptButton = button;
   }
 
-  public ITextEdit TimeoutSettings()
+  public IColumnView Sessions()
   {
     return addFavoriteButton;
   }
 
-  private void SetAddFavoriteButton(ITextEdit button)
+  private void SetAddFavoriteButton(IColumnView button)
   {
     addFavoriteButton = button;
   }
 
-  public ITextEdit LoggingSettings()
+  public IColumnView Cursors()
   {
     return removeFavoriteButton;
   }
 
-  private void SetRemoveFavoriteButton(ITextEdit button)
+  private void SetRemoveFavoriteButton(IColumnView button)
   {
     removeFavoriteButton = button;
   }
 
-  public ITextEdit ReaderSettings()
+  public IColumnView Items()
   {
     return executeButton;
   }
 
-  private void SetExecuteButton(ITextEdit button)
+  private void SetExecuteButton(IColumnView button)
   {
     executeButton = button;
   }
 
-  public ITextEdit WriterSettings()
+  public IColumnView Keys()
   {
     return executeSelectedButton;
   }
 
-  private void SetExecuteSelectedButton(ITextEdit button)
+  private void SetExecuteSelectedButton(IColumnView button)
   {
     executeSelectedButton = button;
   }
 
-  public ITextEdit ReadPreference()
+  public IColumnView Values()
   {
     return executeUnderCursorButton;
   }
 
-  private void SetExecuteUnderCursorButton(ITextEdit button)
+  private void SetExecuteUnderCursorButton(IColumnView button)
   {
     executeUnderCursorButton = button;
   }
 
-  public ITextEdit WriteConcern()
+  public IColumnView Filters()
   {
     return abortButton;
   }
 
-  private void SetAbortButton(ITextEdit button)
+  private void SetAbortButton(IColumnView button)
   {
     abortButton = button;
   }
 
-  public ITextEdit Collation()
+  public IColumnView Collation()
   {
     return executeFromFileButton;
   }
 
-  public ITextEdit ConnectionSettings()
+  public IColumnView Sorts()
   {
     return openFileButton;
   }
 
-  private void SetOpenFileButton(ITextEdit button)
+  private void SetOpenFileButton(IColumnView button)
   {
     openFileButton = button;
   }
 
-  public ITextEdit ClusterSettings()
+  public IColumnView Projections()
   {
     return saveFileButton;
   }
 
-  private void SetSaveFileButton(ITextEdit button)
+  private void SetSaveFileButton(IColumnView button)
   {
     saveFileButton = button;
   }
 
-  public ITextEdit SecuritySettings()
+  public IColumnView Transactions()
   {
     return optionsButton;
   }
 
-  private void SetOptionsButton(ITextEdit button)
+  private void SetOptionsButton(IColumnView button)
   {
     optionsButton = button;
   }
 
-  public IEditorBinding CursorSettings()
+  public ITextBinding CursorSettings()
   {
     return scriptFileEdit;
   }
@@ -796,7 +796,7 @@ public class ScriptEditorFormBase : BaseChildForm, IWidget, IDatabaseEvents
     return logToFileCheck;
   }
 
-  public IEditorBinding ProjectionSettings()
+  public ITextBinding ProjectionSettings()
   {
     return logFileEdit;
   }
@@ -815,157 +815,157 @@ public class ScriptEditorFormBase : BaseChildForm, IWidget, IDatabaseEvents
   /// Lock-free add. It retries until no other thread replaced the delegate between the read and the
   /// exchange. The other Add and Remove methods follow the same pattern.
   /// </summary>
-  public void AddStateChangedHandler(TextChangedHandler handler)
+  public void AddChanged(ScriptTextChangedHandler handler)
   {
-    TextChangedHandler current = textChangedHandler;
-    TextChangedHandler previous;
+    ScriptTextChangedHandler current = textChangedHandler;
+    ScriptTextChangedHandler previous;
     do
     {
       previous = current;
-      TextChangedHandler combined = (TextChangedHandler)Delegate.Combine(previous, handler);
+      ScriptTextChangedHandler combined = (ScriptTextChangedHandler)Delegate.Combine(previous, handler);
       current = Interlocked.CompareExchange(ref textChangedHandler, combined, previous);
     }
     while (current != previous);
   }
 
-  public void RemoveStateChangedHandler(TextChangedHandler handler)
+  public void RemoveChanged(ScriptTextChangedHandler handler)
   {
-    TextChangedHandler current = textChangedHandler;
-    TextChangedHandler previous;
+    ScriptTextChangedHandler current = textChangedHandler;
+    ScriptTextChangedHandler previous;
     do
     {
       previous = current;
-      TextChangedHandler combined = (TextChangedHandler)Delegate.Remove(previous, handler);
+      ScriptTextChangedHandler combined = (ScriptTextChangedHandler)Delegate.Remove(previous, handler);
       current = Interlocked.CompareExchange(ref textChangedHandler, combined, previous);
     }
     while (current != previous);
   }
 
-  public void AddOpenedHandler(TabSwitchedHandler handler)
+  public void AddLoaded(SelectedIndexChangedHandler handler)
   {
-    TabSwitchedHandler current = tabSwitchedHandler;
-    TabSwitchedHandler previous;
+    SelectedIndexChangedHandler current = tabSwitchedHandler;
+    SelectedIndexChangedHandler previous;
     do
     {
       previous = current;
-      TabSwitchedHandler combined = (TabSwitchedHandler)Delegate.Combine(previous, handler);
+      SelectedIndexChangedHandler combined = (SelectedIndexChangedHandler)Delegate.Combine(previous, handler);
       current = Interlocked.CompareExchange(ref tabSwitchedHandler, combined, previous);
     }
     while (current != previous);
   }
 
-  public void RemoveOpenedHandler(TabSwitchedHandler handler)
+  public void RemoveLoaded(SelectedIndexChangedHandler handler)
   {
-    TabSwitchedHandler current = tabSwitchedHandler;
-    TabSwitchedHandler previous;
+    SelectedIndexChangedHandler current = tabSwitchedHandler;
+    SelectedIndexChangedHandler previous;
     do
     {
       previous = current;
-      TabSwitchedHandler combined = (TabSwitchedHandler)Delegate.Remove(previous, handler);
+      SelectedIndexChangedHandler combined = (SelectedIndexChangedHandler)Delegate.Remove(previous, handler);
       current = Interlocked.CompareExchange(ref tabSwitchedHandler, combined, previous);
     }
     while (current != previous);
   }
 
-  public void AddClosedHandler(TabClosedHandler handler)
+  public void AddSaved(ScriptClosedHandler handler)
   {
-    TabClosedHandler current = tabClosedHandler;
-    TabClosedHandler previous;
+    ScriptClosedHandler current = tabClosedHandler;
+    ScriptClosedHandler previous;
     do
     {
       previous = current;
-      TabClosedHandler combined = (TabClosedHandler)Delegate.Combine(previous, handler);
+      ScriptClosedHandler combined = (ScriptClosedHandler)Delegate.Combine(previous, handler);
       current = Interlocked.CompareExchange(ref tabClosedHandler, combined, previous);
     }
     while (current != previous);
   }
 
-  public void RemoveClosedHandler(TabClosedHandler handler)
+  public void RemoveSaved(ScriptClosedHandler handler)
   {
-    TabClosedHandler current = tabClosedHandler;
-    TabClosedHandler previous;
+    ScriptClosedHandler current = tabClosedHandler;
+    ScriptClosedHandler previous;
     do
     {
       previous = current;
-      TabClosedHandler combined = (TabClosedHandler)Delegate.Remove(previous, handler);
+      ScriptClosedHandler combined = (ScriptClosedHandler)Delegate.Remove(previous, handler);
       current = Interlocked.CompareExchange(ref tabClosedHandler, combined, previous);
     }
     while (current != previous);
   }
 
-  public void AddFailedHandler(StatusTextHandler handler)
+  public void AddFailed(SelectedTextChangedHandler handler)
   {
-    StatusTextHandler current = statusTextHandler;
-    StatusTextHandler previous;
+    SelectedTextChangedHandler current = statusTextHandler;
+    SelectedTextChangedHandler previous;
     do
     {
       previous = current;
-      StatusTextHandler combined = (StatusTextHandler)Delegate.Combine(previous, handler);
+      SelectedTextChangedHandler combined = (SelectedTextChangedHandler)Delegate.Combine(previous, handler);
       current = Interlocked.CompareExchange(ref statusTextHandler, combined, previous);
     }
     while (current != previous);
   }
 
-  public void RemoveFailedHandler(StatusTextHandler handler)
+  public void RemoveFailed(SelectedTextChangedHandler handler)
   {
-    StatusTextHandler current = statusTextHandler;
-    StatusTextHandler previous;
+    SelectedTextChangedHandler current = statusTextHandler;
+    SelectedTextChangedHandler previous;
     do
     {
       previous = current;
-      StatusTextHandler combined = (StatusTextHandler)Delegate.Remove(previous, handler);
+      SelectedTextChangedHandler combined = (SelectedTextChangedHandler)Delegate.Remove(previous, handler);
       current = Interlocked.CompareExchange(ref statusTextHandler, combined, previous);
     }
     while (current != previous);
   }
 
-  public void AddErrorHandler(CursorLineHandler handler)
+  public void AddClosed(SelectedLineChangedHandler handler)
   {
-    CursorLineHandler current = cursorLineHandler;
-    CursorLineHandler previous;
+    SelectedLineChangedHandler current = cursorLineHandler;
+    SelectedLineChangedHandler previous;
     do
     {
       previous = current;
-      CursorLineHandler combined = (CursorLineHandler)Delegate.Combine(previous, handler);
+      SelectedLineChangedHandler combined = (SelectedLineChangedHandler)Delegate.Combine(previous, handler);
       current = Interlocked.CompareExchange(ref cursorLineHandler, combined, previous);
     }
     while (current != previous);
   }
 
-  public void RemoveErrorHandler(CursorLineHandler handler)
+  public void RemoveClosed(SelectedLineChangedHandler handler)
   {
-    CursorLineHandler current = cursorLineHandler;
-    CursorLineHandler previous;
+    SelectedLineChangedHandler current = cursorLineHandler;
+    SelectedLineChangedHandler previous;
     do
     {
       previous = current;
-      CursorLineHandler combined = (CursorLineHandler)Delegate.Remove(previous, handler);
+      SelectedLineChangedHandler combined = (SelectedLineChangedHandler)Delegate.Remove(previous, handler);
       current = Interlocked.CompareExchange(ref cursorLineHandler, combined, previous);
     }
     while (current != previous);
   }
 
-  public void AddCompletedHandler(FavoriteSelectedHandler handler)
+  public void AddRefreshed(FavoriteOpenedHandler handler)
   {
-    FavoriteSelectedHandler current = favoriteSelectedHandler;
-    FavoriteSelectedHandler previous;
+    FavoriteOpenedHandler current = favoriteSelectedHandler;
+    FavoriteOpenedHandler previous;
     do
     {
       previous = current;
-      FavoriteSelectedHandler combined = (FavoriteSelectedHandler)Delegate.Combine(previous, handler);
+      FavoriteOpenedHandler combined = (FavoriteOpenedHandler)Delegate.Combine(previous, handler);
       current = Interlocked.CompareExchange(ref favoriteSelectedHandler, combined, previous);
     }
     while (current != previous);
   }
 
-  public void RemoveCompletedHandler(FavoriteSelectedHandler handler)
+  public void RemoveRefreshed(FavoriteOpenedHandler handler)
   {
-    FavoriteSelectedHandler current = favoriteSelectedHandler;
-    FavoriteSelectedHandler previous;
+    FavoriteOpenedHandler current = favoriteSelectedHandler;
+    FavoriteOpenedHandler previous;
     do
     {
       previous = current;
-      FavoriteSelectedHandler combined = (FavoriteSelectedHandler)Delegate.Remove(previous, handler);
+      FavoriteOpenedHandler combined = (FavoriteOpenedHandler)Delegate.Remove(previous, handler);
       current = Interlocked.CompareExchange(ref favoriteSelectedHandler, combined, previous);
     }
     while (current != previous);
@@ -1012,9 +1012,9 @@ public class ScriptEditorFormBase : BaseChildForm, IWidget, IDatabaseEvents
   /// </summary>
   private void tcScripts_CustomHeaderButtonClick(object sender, CustomHeaderButtonEventArgs e)
   {
-    if (ServerSettings().Enabled)
+    if (Indexes().IsEnabled())
     {
-      ServerSettings().Focus();
+      Indexes().Clear();
     }
   }
 
@@ -1330,13 +1330,13 @@ public class ScriptEditorFormBase : BaseChildForm, IWidget, IDatabaseEvents
     bbOpenFile.CategoryGuid = new Guid("3a745051-05a4-4c39-8b80-c47a89cede08");
     bbOpenFile.Id = 2;
     bbOpenFile.ImageIndex = 3;
-    bbOpenFile.ItemShortcut = new BarShortcut(Keys.O | Keys.Control);
+    bbOpenFile.ItemShortcut = new BarShortcut(System.Windows.Forms.Keys.O | System.Windows.Forms.Keys.Control);
     bbOpenFile.Name = "bbOpenFile";
     bbSaveFile.Caption = "Save File...";
     bbSaveFile.CategoryGuid = new Guid("3a745051-05a4-4c39-8b80-c47a89cede08");
     bbSaveFile.Id = 4;
     bbSaveFile.ImageIndex = 4;
-    bbSaveFile.ItemShortcut = new BarShortcut(Keys.S | Keys.Control);
+    bbSaveFile.ItemShortcut = new BarShortcut(System.Windows.Forms.Keys.S | System.Windows.Forms.Keys.Control);
     bbSaveFile.Name = "bbSaveFile";
     bbAddScript.Caption = "Add New Script";
     bbAddScript.CategoryGuid = new Guid("3a745051-05a4-4c39-8b80-c47a89cede08");

@@ -80,7 +80,7 @@ internal class ShellForm : ScriptEditorFormBase, IChartSeries, IWidget, IRecordS
 			throw new ArgumentNullException("dataEditor");
 		}
 		InitializeShellComponent();
-		this.DataEditor = dataEditor;
+		this.dataEditor = dataEditor;
 		this.tcResult.SelectedTabPage = this.tpTextView;
 		this.tpDocumentView.PageVisible = false;
 		this.paWait.Visible = false;
@@ -88,7 +88,7 @@ internal class ShellForm : ScriptEditorFormBase, IChartSeries, IWidget, IRecordS
 		dataEditor.Dock = DockStyle.Fill;
 		dataEditor.BorderStyle = BorderStyle.FixedSingle;
 		dataEditor.SetBuffered(false);
-		this.AbortBinding = controlBinder.BindButton(this.bAbortExecuting);
+		this.abortBinding = controlBinder.BindButton(this.bAbortExecuting);
 		// 13 is the "ExplainUnderCursor.png" index in ilMain. All three explain modes share that
 		// icon with their submenu.
 		BarButtonItem barButtonItem = new BarButtonItem(this.barManager, "Explain Query under Cursor (queryPlanner mode)", 13);
@@ -104,23 +104,23 @@ internal class ShellForm : ScriptEditorFormBase, IChartSeries, IWidget, IRecordS
 		};
 		// The order here sets the toolbar order, and true starts a new group with a separator
 		// before the item.
-		this.barMain.LinksPersistInfo.Add(new LinkPersistInfo(this.explainSubItem, true));
-		this.barMain.LinksPersistInfo.Add(new LinkPersistInfo(this.bbSaveFile, true));
-		this.barMain.LinksPersistInfo.Add(new LinkPersistInfo(this.bbOpenFile));
-		this.barMain.LinksPersistInfo.Add(new LinkPersistInfo(this.bbAddScript, true));
-		this.barMain.LinksPersistInfo.Add(new LinkPersistInfo(this.bbRemoveScript));
-		this.barMain.LinksPersistInfo.Add(new LinkPersistInfo(this.bbAddFavorite, true));
-		this.barMain.LinksPersistInfo.Add(new LinkPersistInfo(this.bbRemoveFavorite));
-		this.barMain.LinksPersistInfo.Add(new LinkPersistInfo(this.bbFavorites));
-		this.barMain.LinksPersistInfo.Add(new LinkPersistInfo(this.bbOptions, true));
+		this.toolBar.LinksPersistInfo.Add(new LinkPersistInfo(this.explainSubItem, true));
+		this.toolBar.LinksPersistInfo.Add(new LinkPersistInfo(this.bbSaveFile, true));
+		this.toolBar.LinksPersistInfo.Add(new LinkPersistInfo(this.bbOpenFile));
+		this.toolBar.LinksPersistInfo.Add(new LinkPersistInfo(this.bbAddScript, true));
+		this.toolBar.LinksPersistInfo.Add(new LinkPersistInfo(this.bbRemoveScript));
+		this.toolBar.LinksPersistInfo.Add(new LinkPersistInfo(this.bbAddFavorite, true));
+		this.toolBar.LinksPersistInfo.Add(new LinkPersistInfo(this.bbRemoveFavorite));
+		this.toolBar.LinksPersistInfo.Add(new LinkPersistInfo(this.bbFavorites));
+		this.toolBar.LinksPersistInfo.Add(new LinkPersistInfo(this.bbOptions, true));
 		// The binding order does not match the menu order. AllPlansBinding is bound to the third
 		// item, "allPlansExecution", and ExecutionStatsBinding to the second.
-		this.ExplainMenuBinding = controlBinder.BindBarItem(this.explainSubItem);
-		this.QueryPlannerBinding = controlBinder.BindBarItem(barButtonItem);
-		this.AllPlansBinding = controlBinder.BindBarItem(barButtonItem3);
-		this.ExecutionStatsBinding = controlBinder.BindBarItem(barButtonItem2);
+		this.explainMenuBinding = controlBinder.BindBarItem(this.explainSubItem);
+		this.queryPlannerBinding = controlBinder.BindBarItem(barButtonItem);
+		this.allPlansBinding = controlBinder.BindBarItem(barButtonItem3);
+		this.executionStatsBinding = controlBinder.BindBarItem(barButtonItem2);
 		this.saveToFileBinding = controlBinder.BindCheck(this.edSaveToFile, null);
-		this.fileNameBinding = controlBinder.BindText(this.edFileName.GetTextEdit(), this.laFileName);
+		this.fileNameBinding = controlBinder.BindTextEdit(this.edFileName.GetEditor(), this.laFileName);
 		this.replaceFileBinding = controlBinder.BindCheck(this.edReplaceFile, null);
 		this.keywords = new List<string>();
 	}
@@ -166,7 +166,7 @@ internal class ShellForm : ScriptEditorFormBase, IChartSeries, IWidget, IRecordS
 	}
 
 	/// <summary>
-	/// Stores a copy of the keywords for editors created later in CreateEditor, and pushes it to
+	/// Stores a copy of the keywords for editors created later in CreateScriptEditor, and pushes it to
 	/// every open script tab. Each tab's Tag must be a ScriptTabInfo whose Editor is a
 	/// ScriptEditorControl, or the cast throws.
 	/// </summary>
@@ -289,7 +289,7 @@ internal class ShellForm : ScriptEditorFormBase, IChartSeries, IWidget, IRecordS
 	/// Every new script tab gets the current keywords and registers the same shared bar items as
 	/// other editors, so their enabled state follows the active editor.
 	/// </summary>
-	protected override ScriptEditorControlBase CreateEditor()
+	protected override ScriptEditorControlBase CreateScriptEditor()
 	{
 		ScriptEditorControl scriptEditorControl = new ScriptEditorControl();
 		scriptEditorControl.SetKeywords(this.keywords);
@@ -302,12 +302,12 @@ internal class ShellForm : ScriptEditorFormBase, IChartSeries, IWidget, IRecordS
 		return scriptEditorControl;
 	}
 
-	protected override Image GetFormImage()
+	protected override Image GetIconImage()
 	{
 		return ImageResources2.GetShellIcon();
 	}
 
-	protected override int GetDefaultHeight()
+	protected override int GetHelpTopicId()
 	{
 		return 650;
 	}
@@ -315,7 +315,7 @@ internal class ShellForm : ScriptEditorFormBase, IChartSeries, IWidget, IRecordS
 	/// <summary>
 	/// When quiet is true the wait label keeps its current text.
 	/// </summary>
-	protected override void DisplayText(string text, bool quiet)
+	protected override void OnOutputWritten(string text, bool quiet)
 	{
 		if (!quiet)
 		{
@@ -330,7 +330,7 @@ internal class ShellForm : ScriptEditorFormBase, IChartSeries, IWidget, IRecordS
 	public override void Assign(string fontName, int fontSize)
 	{
 		base.Assign(fontName, fontSize);
-		this.edTextView.GetEditor().Font = this.GetScriptFont();
+		this.edTextView.GetEditor().Font = this.GetEditorFont();
 	}
 
 	/// <summary>
@@ -344,40 +344,61 @@ internal class ShellForm : ScriptEditorFormBase, IChartSeries, IWidget, IRecordS
 		this.bAbortExecuting.Update();
 	}
 
-	public IBatchWriter DataEditor { get; private set; }
+	private IBatchWriter dataEditor;
 
-	public IColumnView AbortBinding { get; private set; }
-
-	public IColumnView ExplainMenuBinding { get; private set; }
-
-	public IColumnView QueryPlannerBinding { get; private set; }
-
-	public IColumnView ExecutionStatsBinding { get; private set; }
-
-	public IColumnView AllPlansBinding { get; private set; }
-
-	public ICheckBinding SaveToFileBinding
+	public IBatchWriter DataEditor()
 	{
-		get
-		{
-			return this.saveToFileBinding;
-		}
+		return this.dataEditor;
 	}
 
-	public ITextBinding FileNameBinding
+	private IColumnView abortBinding;
+
+	public IColumnView AbortBinding()
 	{
-		get
-		{
-			return this.fileNameBinding;
-		}
+		return this.abortBinding;
 	}
 
-	public ICheckBinding ReplaceFileBinding
+	private IColumnView explainMenuBinding;
+
+	public IColumnView ExplainMenuBinding()
 	{
-		get
-		{
-			return this.replaceFileBinding;
-		}
+		return this.explainMenuBinding;
+	}
+
+	private IColumnView queryPlannerBinding;
+
+	public IColumnView QueryPlannerBinding()
+	{
+		return this.queryPlannerBinding;
+	}
+
+	private IColumnView executionStatsBinding;
+
+	public IColumnView ExecutionStatsBinding()
+	{
+		return this.executionStatsBinding;
+	}
+
+	private IColumnView allPlansBinding;
+
+	public IColumnView AllPlansBinding()
+	{
+		return this.allPlansBinding;
+	}
+
+	public ICheckBinding SaveToFileBinding()
+	{
+		return this.saveToFileBinding;
+	}
+
+	public ITextBinding FileNameBinding()
+	{
+		return this.fileNameBinding;
+	}
+
+	public ICheckBinding ReplaceFileBinding()
+	{
+		return this.replaceFileBinding;
 	}
 
 	/// <summary>
@@ -414,7 +435,7 @@ internal class ShellForm : ScriptEditorFormBase, IChartSeries, IWidget, IRecordS
 		this.sccMain.SuspendLayout();
 		((ISupportInitialize)this.paMain).BeginInit();
 		this.paMain.SuspendLayout();
-		((ISupportInitialize)this.ilMain).BeginInit();
+		((ISupportInitialize)this.imageCollection).BeginInit();
 		((ISupportInitialize)this.tcScripts).BeginInit();
 		((ISupportInitialize)this.tcResult).BeginInit();
 		this.tcResult.SuspendLayout();
@@ -433,26 +454,26 @@ internal class ShellForm : ScriptEditorFormBase, IChartSeries, IWidget, IRecordS
 		this.paMain.LookAndFeel.Style = LookAndFeelStyle.UltraFlat;
 		this.paMain.LookAndFeel.UseDefaultLookAndFeel = false;
 		this.paMain.Size = new Size(694, 456);
-		this.ilMain.ImageStream = (ImageCollectionStreamer)componentResourceManager.GetObject("ilMain.ImageStream");
-		this.ilMain.Images.SetKeyName(0, "refresh.png");
-		this.ilMain.Images.SetKeyName(1, "Symbol Cancel.png");
-		this.ilMain.Images.SetKeyName(2, "Symbol OK.png");
-		this.ilMain.Images.SetKeyName(3, "open_file.png");
-		this.ilMain.Images.SetKeyName(4, "save_file.png");
-		this.ilMain.Images.SetKeyName(5, "ExecuteAll.png");
-		this.ilMain.Images.SetKeyName(6, "cancel.png");
+		this.imageCollection.ImageStream = (ImageCollectionStreamer)componentResourceManager.GetObject("ilMain.ImageStream");
+		this.imageCollection.Images.SetKeyName(0, "refresh.png");
+		this.imageCollection.Images.SetKeyName(1, "Symbol Cancel.png");
+		this.imageCollection.Images.SetKeyName(2, "Symbol OK.png");
+		this.imageCollection.Images.SetKeyName(3, "open_file.png");
+		this.imageCollection.Images.SetKeyName(4, "save_file.png");
+		this.imageCollection.Images.SetKeyName(5, "ExecuteAll.png");
+		this.imageCollection.Images.SetKeyName(6, "cancel.png");
 		// Index 7 gets no key name here.
-		this.ilMain.Images.SetKeyName(8, "script_remove.png");
-		this.ilMain.Images.SetKeyName(9, "ExecuteNextResult.png");
-		this.ilMain.Images.SetKeyName(10, "ExecuteSelected.png");
-		this.ilMain.Images.SetKeyName(11, "ExecuteUnderCursor.png");
-		this.ilMain.Images.SetKeyName(12, "options2.png");
-		this.ilMain.Images.SetKeyName(13, "ExplainUnderCursor.png");
-		this.ilMain.Images.SetKeyName(14, "favorite.png");
-		this.ilMain.Images.SetKeyName(15, "favorite_add.png");
-		this.ilMain.Images.SetKeyName(16, "favorite_remove.png");
-		this.ilMain.Images.SetKeyName(17, "success.png");
-		this.ilMain.Images.SetKeyName(18, "error_small.png");
+		this.imageCollection.Images.SetKeyName(8, "script_remove.png");
+		this.imageCollection.Images.SetKeyName(9, "ExecuteNextResult.png");
+		this.imageCollection.Images.SetKeyName(10, "ExecuteSelected.png");
+		this.imageCollection.Images.SetKeyName(11, "ExecuteUnderCursor.png");
+		this.imageCollection.Images.SetKeyName(12, "options2.png");
+		this.imageCollection.Images.SetKeyName(13, "ExplainUnderCursor.png");
+		this.imageCollection.Images.SetKeyName(14, "favorite.png");
+		this.imageCollection.Images.SetKeyName(15, "favorite_add.png");
+		this.imageCollection.Images.SetKeyName(16, "favorite_remove.png");
+		this.imageCollection.Images.SetKeyName(17, "success.png");
+		this.imageCollection.Images.SetKeyName(18, "error_small.png");
 		this.tcScripts.Appearance.Font = new Font("Tahoma", 10f);
 		this.tcScripts.Appearance.Options.UseFont = true;
 		this.tcScripts.AppearancePage.Header.Font = new Font("Tahoma", 10f);
@@ -522,13 +543,13 @@ internal class ShellForm : ScriptEditorFormBase, IChartSeries, IWidget, IRecordS
 		this.edReplaceFile.Properties.Caption = "Replace existing file, otherwise existing file is appended";
 		this.edReplaceFile.Size = new Size(578, 21);
 		this.edReplaceFile.TabIndex = 9;
-		this.edFileName.SetDefaultExtension("");
-		this.edFileName.SetFilter("All files|*.*|TXT Files|*.txt");
 		this.edFileName.SetFileName("");
+		this.edFileName.SetFilter("All files|*.*|TXT Files|*.txt");
+		this.edFileName.SetInitialDirectory("");
 		this.edFileName.Location = new Point(123, 45);
 		this.edFileName.Margin = new Padding(7, 6, 7, 6);
 		this.edFileName.Name = "edFileName";
-		this.edFileName.SetSaveDialog(true);
+		this.edFileName.SetSaveMode(true);
 		this.edFileName.Size = new Size(470, 25);
 		this.edFileName.TabIndex = 8;
 		this.laFileName.Appearance.Font = new Font("Tahoma", 10f);
@@ -570,7 +591,7 @@ internal class ShellForm : ScriptEditorFormBase, IChartSeries, IWidget, IRecordS
 		this.bAbortExecuting.Appearance.Font = new Font("Tahoma", 10f);
 		this.bAbortExecuting.Appearance.Options.UseFont = true;
 		this.bAbortExecuting.ImageIndex = 6;
-		this.bAbortExecuting.ImageList = this.ilMain;
+		this.bAbortExecuting.ImageList = this.imageCollection;
 		this.bAbortExecuting.Location = new Point(164, 66);
 		this.bAbortExecuting.Name = "bAbortExecuting";
 		this.bAbortExecuting.Size = new Size(70, 25);
@@ -594,7 +615,7 @@ internal class ShellForm : ScriptEditorFormBase, IChartSeries, IWidget, IRecordS
 		this.sccMain.ResumeLayout(false);
 		((ISupportInitialize)this.paMain).EndInit();
 		this.paMain.ResumeLayout(false);
-		((ISupportInitialize)this.ilMain).EndInit();
+		((ISupportInitialize)this.imageCollection).EndInit();
 		((ISupportInitialize)this.tcScripts).EndInit();
 		((ISupportInitialize)this.tcResult).EndInit();
 		this.tcResult.ResumeLayout(false);
