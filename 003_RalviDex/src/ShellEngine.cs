@@ -44,14 +44,14 @@ internal class ShellEngine
 		Task task = new Task(delegate
 		{
 			this.processRunner = new ProcessRunner();
-			LineHandler onError = delegate(string line)
+			ValueCallback onError = delegate(string line)
 			{
 				lock (syncRoot)
 				{
 					output.AppendLine("Error: " + line);
 				}
 			};
-			LineHandler onOutput = delegate(string line)
+			ValueCallback onOutput = delegate(string line)
 			{
 				lock (syncRoot)
 				{
@@ -65,7 +65,7 @@ internal class ShellEngine
 					}
 				}
 			};
-			Delegate77 onExit = delegate(int exitCode)
+			IndexHandler onExit = delegate(int exitCode)
 			{
 				lock (syncRoot)
 				{
@@ -73,9 +73,9 @@ internal class ShellEngine
 					failed = true;
 				}
 			};
-			this.processRunner.method_11(onError);
-			this.processRunner.method_9(onOutput);
-			this.processRunner.method_13(onExit);
+			this.processRunner.AddErrorReceived(onError);
+			this.processRunner.AddOutputReceived(onOutput);
+			this.processRunner.AddExited(onExit);
 			List<StatusHint> commands = new List<StatusHint>();
 			commands.Add(new StatusHint(string.Format("var prompt = function() {{print(\"{0}\"); return \">\"; }}", PromptMarker), ""));
 			statements.ForEach(delegate(TextRange statement)
@@ -84,7 +84,7 @@ internal class ShellEngine
 			});
 			try
 			{
-				this.processRunner.method_0(shellExe, shellArguments);
+				this.processRunner.StartProcess(shellExe, shellArguments);
 				foreach (StatusHint current in commands)
 				{
 					if (this.stopRequested)
@@ -99,7 +99,7 @@ internal class ShellEngine
 							output.AppendLine(current.Hint());
 						}
 					}
-					this.processRunner.method_4(current.Text());
+					this.processRunner.WriteLine(current.Text());
 					int remaining = timeoutMs;
 					while (!this.stopRequested)
 					{
@@ -132,14 +132,14 @@ internal class ShellEngine
 					failed = true;
 				}
 			}
-			this.processRunner.method_12(onError);
-			this.processRunner.method_10(onOutput);
-			this.processRunner.method_14(onExit);
+			this.processRunner.RemoveErrorReceived(onError);
+			this.processRunner.RemoveOutputReceived(onOutput);
+			this.processRunner.RemoveExited(onExit);
 			if (failed || this.stopRequested)
 			{
-				if (this.processRunner.method_5())
+				if (this.processRunner.IsRunning())
 				{
-					this.processRunner.method_1();
+					this.processRunner.Kill();
 				}
 			}
 		});
@@ -153,9 +153,9 @@ internal class ShellEngine
 			if (!failed)
 			{
 				this.isActive = true;
-				this.processRunner.method_11(new LineHandler(this.OnErrorLine));
-				this.processRunner.method_9(new LineHandler(this.OnOutputLine));
-				this.processRunner.method_13(new Delegate77(this.OnProcessExit));
+				this.processRunner.AddErrorReceived(new ValueCallback(this.OnErrorLine));
+				this.processRunner.AddOutputReceived(new ValueCallback(this.OnOutputLine));
+				this.processRunner.AddExited(new IndexHandler(this.OnProcessExit));
 			}
 			onStarted?.Invoke(result, failed);
 		}, scheduler);
@@ -177,7 +177,7 @@ internal class ShellEngine
 		this.stopRequested = false;
 		try
 		{
-			this.processRunner.method_4(command);
+			this.processRunner.WriteLine(command);
 		}
 		catch (Exception ex)
 		{
@@ -215,12 +215,12 @@ internal class ShellEngine
 	{
 		if (this.isActive && !this.isBusy)
 		{
-			this.processRunner.method_4("quit()");
-			this.processRunner.method_3(200);
+			this.processRunner.WriteLine("quit()");
+			this.processRunner.WaitForExit(200);
 		}
 		if (this.isActive && this.processRunner != null)
 		{
-			this.processRunner.method_1();
+			this.processRunner.Kill();
 		}
 	}
 
@@ -241,7 +241,7 @@ internal class ShellEngine
 				if (this.moreResults && !this.stopRequested)
 				{
 					this.moreResults = false;
-					this.processRunner.method_4(MoreResultsCommand);
+					this.processRunner.WriteLine(MoreResultsCommand);
 				}
 				else
 				{
@@ -279,9 +279,9 @@ internal class ShellEngine
 
 	private void OnProcessExit(int exitCode)
 	{
-		this.processRunner.method_12(new LineHandler(this.OnErrorLine));
-		this.processRunner.method_10(new LineHandler(this.OnOutputLine));
-		this.processRunner.method_14(new Delegate77(this.OnProcessExit));
+		this.processRunner.RemoveErrorReceived(new ValueCallback(this.OnErrorLine));
+		this.processRunner.RemoveOutputReceived(new ValueCallback(this.OnOutputLine));
+		this.processRunner.RemoveExited(new IndexHandler(this.OnProcessExit));
 		this.isActive = false;
 		this.isBusy = false;
 		if (this.exited != null)

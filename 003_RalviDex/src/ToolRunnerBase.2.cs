@@ -225,13 +225,13 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 	private void BackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
 	{
 		this.processRunner = new ProcessRunner();
-		this.processRunner.method_11(new LineHandler(this.OnOutputLine));
-		this.processRunner.method_9(new LineHandler(this.OnErrorLine));
+		this.processRunner.AddErrorReceived(new ValueCallback(this.OnOutputLine));
+		this.processRunner.AddOutputReceived(new ValueCallback(this.OnErrorLine));
 		this.Prepare();
 		while (!this.stopRequested && this.HasMoreItems())
 		{
-			this.processRunner.method_0(this.GetExecutablePath(), this.GetArguments());
-			this.processRunner.method_2();
+			this.processRunner.StartProcess(this.GetExecutablePath(), this.GetArguments());
+			this.processRunner.WaitForExit();
 		}
 	}
 
@@ -250,8 +250,8 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 		this.SetRunDuration(DateTime.Now.Subtract(this.startTime));
 		// Detaches the line handlers before dropping the runner, so a late line cannot reach a
 		// worker that has finished.
-		this.processRunner.method_12(new LineHandler(this.OnOutputLine));
-		this.processRunner.method_10(new LineHandler(this.OnErrorLine));
+		this.processRunner.RemoveErrorReceived(new ValueCallback(this.OnOutputLine));
+		this.processRunner.RemoveOutputReceived(new ValueCallback(this.OnErrorLine));
 		this.processRunner = null;
 		this.OnRunCompleted();
 		this.UpdateButtons();
@@ -358,20 +358,20 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 		}
 		this.stopRequested = true;
 		this.UpdateButtons();
-		if (this.processRunner.method_5())
+		if (this.processRunner.IsRunning())
 		{
 			// Sends Ctrl+C first so the tool can exit cleanly, then polls every 100 ms for up to
 			// 2000 ms before forcing termination.
-			this.processRunner.method_4("\u0003");
+			this.processRunner.WriteLine("\u0003");
 			int remaining = 2000;
-			while (this.processRunner.method_5() && remaining > 0)
+			while (this.processRunner.IsRunning() && remaining > 0)
 			{
 				Thread.Sleep(100);
 				remaining -= 100;
 			}
-			if (this.processRunner.method_5())
+			if (this.processRunner.IsRunning())
 			{
-				this.processRunner.method_1();
+				this.processRunner.Kill();
 			}
 		}
 	}
@@ -426,14 +426,14 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 		}
 		collector.output = new StringBuilder();
 		ProcessRunner runner = new ProcessRunner();
-		runner.method_9(new LineHandler(collector.AppendOutputLine));
+		runner.AddOutputReceived(new ValueCallback(collector.AppendOutputLine));
 		// The output is read only through the handler registered with method_9. The wait is capped
 		// at 3000 ms, after which the process is forced to stop.
-		runner.method_0(text, "--version");
-		runner.method_3(3000);
-		if (runner.method_5())
+		runner.StartProcess(text, "--version");
+		runner.WaitForExit(3000);
+		if (runner.IsRunning())
 		{
-			runner.method_1();
+			runner.Kill();
 		}
 		// When parsing returns null, the version stays at DefaultVersion, set above.
 		Version detected = TextHelpers.ParseVersion(collector.output.ToString());
