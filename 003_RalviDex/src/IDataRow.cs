@@ -20,22 +20,22 @@ internal interface IDataRow : IStyledControl, IFormSettings
 		get;
 	}
 
-	IToggleControl FirstToggle
+	IToggleControl ExplainCommand
 	{
 		get;
 	}
 
-	IToggleControl SecondToggle
+	IToggleControl ExplainQueryPlannerCommand
 	{
 		get;
 	}
 
-	IToggleControl ThirdToggle
+	IToggleControl ExplainExecutionStatsCommand
 	{
 		get;
 	}
 
-	IToggleControl FourthToggle
+	IToggleControl ExplainAllPlansCommand
 	{
 		get;
 	}

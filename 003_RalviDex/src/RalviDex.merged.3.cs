@@ -450,8 +450,8 @@ public class EditDocumentForm2 : DialogForm2, INode, IDocumentNode
                     // The offset skips the " : " prefix so only the id value is addressed. For
                     // example, a match at index 10 gives a start of 13 and a length of
                     // idText.Length - 3.
-                    this.edJson.GetEditor().method_179(index + " : ".Length);
-                    this.edJson.GetEditor().method_181(idText.Length - " : ".Length);
+                    this.edJson.GetEditor().SelectionStart = index + " : ".Length;
+                    this.edJson.GetEditor().SelectionLength = idText.Length - " : ".Length;
                     return;
                 }
             }

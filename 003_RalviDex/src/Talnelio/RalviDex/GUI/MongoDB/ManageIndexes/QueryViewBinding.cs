@@ -20,9 +20,9 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
             // The explain commands are properties while the stop command is a method, and both are
             // bound the same way.
             BindingExtensions.BindTo(base.Subject().ExplainCommand, base.Provider().ExplainMenuBinding());
-            BindingExtensions.BindTo(base.Subject().AllPlansCommand, base.Provider().AllPlansBinding());
-            BindingExtensions.BindTo(base.Subject().ExecutionStatsCommand, base.Provider().ExecutionStatsBinding());
-            BindingExtensions.BindTo(base.Subject().QueryPlannerCommand, base.Provider().QueryPlannerBinding());
+            BindingExtensions.BindTo(base.Subject().ExplainAllPlansCommand, base.Provider().AllPlansBinding());
+            BindingExtensions.BindTo(base.Subject().ExplainExecutionStatsCommand, base.Provider().ExecutionStatsBinding());
+            BindingExtensions.BindTo(base.Subject().ExplainQueryPlannerCommand, base.Provider().QueryPlannerBinding());
             BindingExtensions2.BindBoolEditor(base.Subject().HeaderRow, base.Provider().SaveToFileBinding());
             BindingExtensions2.BindTextEditor(base.Subject().FooterRow, base.Provider().FileNameBinding());
             BindingExtensions2.BindBoolEditor(base.Subject().DetailRow, base.Provider().ReplaceFileBinding());
