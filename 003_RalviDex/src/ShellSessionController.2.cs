@@ -247,9 +247,9 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	protected override IEnumerable<ScriptReference> LoadScripts()
 	{
 		List<ScriptReference> list = new List<ScriptReference>();
-		foreach (ScriptEntry entry in this.GetShellConfiguration().Scripts())
+		foreach (NamedReference2 entry in this.GetShellConfiguration().Entries())
 		{
-			list.Add(new ScriptReference(entry.Id(), entry.Text()));
+			list.Add(new ScriptReference(entry.GetVersion(), entry.GetName()));
 		}
 		return list;
 	}
@@ -257,30 +257,30 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	protected override IEnumerable<Favorite> LoadFavorites()
 	{
 		List<Favorite> list = new List<Favorite>();
-		foreach (ShellProfileEntry entry in this.GetShellConfiguration().ProfileEntries())
+		foreach (Message2 entry in this.GetShellConfiguration().Links())
 		{
-			list.Add(new Favorite(entry.Id(), entry.Text(), entry.Name()));
+			list.Add(new Favorite(entry.GetCode(), entry.GetBody(), entry.GetTitle()));
 		}
 		return list;
 	}
 
 	protected override void SaveScripts(IList<ScriptReference> scripts)
 	{
-		ShellConfiguration configuration = this.GetShellConfiguration();
-		configuration.Scripts().Clear();
+		PersistentState configuration = this.GetShellConfiguration();
+		configuration.Entries().Clear();
 		foreach (ScriptReference script in scripts)
 		{
-			configuration.Scripts().Add(new ScriptEntry(script.Id, script.Text));
+			configuration.Entries().Add(new NamedReference2(script.Id, script.Text, string.Empty));
 		}
 	}
 
 	protected override void SaveFavorites(IList<Favorite> favorites)
 	{
-		ShellConfiguration configuration = this.GetShellConfiguration();
-		configuration.ProfileEntries().Clear();
+		PersistentState configuration = this.GetShellConfiguration();
+		configuration.Links().Clear();
 		foreach (Favorite favorite in favorites)
 		{
-			configuration.ProfileEntries().Add(new ShellProfileEntry(favorite.Id(), favorite.FavoriteName(), favorite.Text()));
+			configuration.Links().Add(new Message2(favorite.Id(), favorite.FavoriteName(), favorite.Text()));
 		}
 	}
 
@@ -752,13 +752,13 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		}
 	}
 
-	private ShellConfiguration GetShellConfiguration()
+	private PersistentState GetShellConfiguration()
 	{
 		if (this.database != null)
 		{
-			return this.GetShellOptions().GetConfigurations().GetForDatabase(this.database.Server.Name, this.database.Name);
+			return this.GetShellOptions().GetProviders().FindOrAdd(this.database.Server.Name, this.database.Name);
 		}
-		return this.GetShellOptions().GetConfigurations().GetForServer(this.server.Name);
+		return this.GetShellOptions().GetProviders().FindOrAdd(this.server.Name);
 	}
 
 	/// <summary>
@@ -798,8 +798,8 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	/// </summary>
 	private void LoadResultFileName()
 	{
-		ShellConfiguration configuration = this.GetShellConfiguration();
-		this.FooterRow.SetCurrent(configuration.ResultFileName());
+		PersistentState configuration = this.GetShellConfiguration();
+		this.FooterRow.SetCurrent(configuration.GetTitle());
 		if (this.FooterRow.Current() == string.Empty)
 		{
 			this.FooterRow.SetCurrent(Path.Combine(this.appConsts.GetDataDirectory(), "result.txt"));
@@ -808,7 +808,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 
 	private void SaveResultFileName()
 	{
-		this.GetShellConfiguration().SetResultFileName(this.FooterRow.Current());
+		this.GetShellConfiguration().SetTitle(this.FooterRow.Current());
 	}
 
 	private void OnShellSettingsChanged()
