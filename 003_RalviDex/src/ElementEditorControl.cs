@@ -18,7 +18,7 @@ public class ElementEditorControl : UserControl
     private bool selectingPage;
     private BsonDataType currentValueKind;
     private bool dateTimeAsLong;
-    private HexBinaryBuffer binaryBuffer;
+    private Be.Windows.Forms.DynamicByteProvider binaryBuffer;
     private BsonConverter converter;
     private DateTimeFormat dateTimeRepresentation;
     private System.ComponentModel.IContainer components;
@@ -30,7 +30,7 @@ public class ElementEditorControl : UserControl
     private MemoEdit edString;
     private XtraTabPage tpArray;
     private XtraTabPage tpBinary;
-    private BinaryEditorControl edBinary;
+    private Be.Windows.Forms.HexBox edBinary;
     private XtraTabPage tpBoolean;
     private CheckEdit edBoolFalse;
     private CheckEdit edBoolTrue;
@@ -316,9 +316,9 @@ public class ElementEditorControl : UserControl
                 // each time it shows data; in Base64 view they come from the text.
                 if (IsBinaryView)
                 {
-                    binaryBuffer.imethod_8();
+                    binaryBuffer.ApplyChanges();
 
-                    return new BsonBinaryData(binaryBuffer.method_2().ToArray(), subType);
+                    return new BsonBinaryData(binaryBuffer.Bytes.ToArray(), subType);
                 }
                 else
                 {
@@ -540,8 +540,8 @@ public class ElementEditorControl : UserControl
 
             if (binaryView)
             {
-                binaryBuffer = new HexBinaryBuffer(data.Bytes);
-                edBinary.method_103(binaryBuffer);
+                binaryBuffer = new Be.Windows.Forms.DynamicByteProvider(data.Bytes);
+                edBinary.ByteProvider = binaryBuffer;
             }
             else
             {
@@ -900,7 +900,7 @@ public class ElementEditorControl : UserControl
         edBinaryType = new ComboBoxEdit();
         laBinaryType = new LabelControl();
         labelControl7 = new LabelControl();
-        edBinary = new BinaryEditorControl();
+        edBinary = new Be.Windows.Forms.HexBox();
         edBinaryBase64 = new MemoEdit();
         tpNull = new XtraTabPage();
         labelControl15 = new LabelControl();
@@ -1007,7 +1007,7 @@ public class ElementEditorControl : UserControl
         tpObjectId.Text = "ObjectId";
         bGenerateId.Appearance.Font = new Font("Tahoma", 10f);
         bGenerateId.Appearance.Options.UseFont = true;
-        bGenerateId.Image = ImageResources.smethod_4();
+        bGenerateId.Image = ImageResources3.Add();
         bGenerateId.ImageIndex = 4;
         bGenerateId.Location = new Point(365, 12);
         bGenerateId.Name = "bGenerateId";
@@ -1369,11 +1369,11 @@ public class ElementEditorControl : UserControl
         labelControl7.Text = "Data";
         edBinary.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
         edBinary.Font = new Font("Courier New", 10f, FontStyle.Regular, GraphicsUnit.Point, 0);
-        edBinary.method_119(Color.Empty);
+        edBinary.LineInfoForeColor = Color.Empty;
         edBinary.Location = new Point(70, 44);
         edBinary.Margin = new Padding(4);
         edBinary.Name = "edBinary";
-        edBinary.method_127(Color.FromArgb(100, 60, 188, 255));
+        edBinary.ShadowSelectionColor = Color.FromArgb(100, 60, 188, 255);
         edBinary.Size = new Size(301, 188);
         edBinary.TabIndex = 3;
         edBinaryBase64.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
