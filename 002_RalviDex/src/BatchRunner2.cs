@@ -214,12 +214,12 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         return ElementHelpers.BuildDescription(GetStyle());
     }
 
-    protected override IEnumerable<FileEntry> GetFiles()
+    protected override IEnumerable<ScriptReference> GetFiles()
     {
-        List<FileEntry> files = new List<FileEntry>();
+        List<ScriptReference> files = new List<ScriptReference>();
         foreach (NamedReference2 reference in GetScanSettings().GetItems())
         {
-            files.Add(new FileEntry(reference.GetVersion(), reference.GetName(), reference.GetPath()));
+            files.Add(new ScriptReference(reference.GetVersion(), reference.GetName(), reference.GetPath()));
         }
         return files;
     }
@@ -237,13 +237,13 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
     /// <summary>
     /// The stored list is replaced rather than merged; an empty input clears every saved file link.
     /// </summary>
-    protected override void SaveFiles(IList<FileEntry> files)
+    protected override void SaveFiles(IList<ScriptReference> files)
     {
         ScanSettings settings = GetScanSettings();
         settings.GetItems().Clear();
-        foreach (FileEntry file in files)
+        foreach (ScriptReference file in files)
         {
-            settings.GetItems().Add(new NamedReference2(file.Index(), file.Label(), file.FilePath()));
+            settings.GetItems().Add(new NamedReference2(file.Id, file.Text, file.FilePath()));
         }
     }
 

@@ -329,12 +329,12 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		return ElementHelpers.BuildDescription(GetStyle());
 	}
 
-	protected override IEnumerable<FileEntry> GetFiles()
+	protected override IEnumerable<ScriptReference> GetFiles()
 	{
-		var Entries = new List<FileEntry>();
+		var Entries = new List<ScriptReference>();
 		foreach(NamedReference2 CHE in LoadPersistentState().Entries())
 		{
-			Entries.Add(new FileEntry(CHE.GetVersion(), CHE.GetName(), CHE.GetPath()));
+			Entries.Add(new ScriptReference(CHE.GetVersion(), CHE.GetName(), CHE.GetPath()));
 		}
 		return Entries;
 	}
@@ -349,15 +349,15 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		return Entries;
 	}
 
-	protected override void SaveFiles(IList<FileEntry> newEntries)
+	protected override void SaveFiles(IList<ScriptReference> newEntries)
 	{
 		PersistentState State = LoadPersistentState();
 		// The stored list is cleared and rebuilt, so the new entries replace it in the given
 		// order.
 		State.Entries().Clear();
-		foreach(FileEntry HE in newEntries)
+		foreach(ScriptReference HE in newEntries)
 		{
-			State.Entries().Add(new NamedReference2(HE.Index(), HE.Label(), HE.FilePath()));
+			State.Entries().Add(new NamedReference2(HE.Id, HE.Text, HE.FilePath()));
 		}
 	}
 

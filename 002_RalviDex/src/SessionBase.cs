@@ -69,16 +69,16 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
     /// -1 until the first page is selected. int.MaxValue means the input-file page is selected.
     /// </summary>
     private int selectedIndex;
-    private readonly List<FileEntry> files;
+    private readonly List<ScriptReference> files;
     private readonly List<ValueDescriptor> entries;
     private DateTime startTime;
     private string searchText;
     private CancellationTokenSource cancellation;
 
-    protected abstract IEnumerable<FileEntry> GetFiles();
+    protected abstract IEnumerable<ScriptReference> GetFiles();
     protected abstract IEnumerable<ValueDescriptor> GetEntries();
     protected abstract void RunOperation();
-    protected abstract void SaveFiles(IList<FileEntry> fileList);
+    protected abstract void SaveFiles(IList<ScriptReference> fileList);
     protected abstract void SaveEntries(IList<ValueDescriptor> entryList);
     protected abstract void ShowMatches(IList<ScanState> matches);
     protected abstract bool TryScan(string text, out IList<ScanState> matches);
@@ -109,7 +109,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
         this.schemaLookup = schemaLookup;
         this.pageInfo = pageInfo;
         this.renameable = renameable;
-        files = new List<FileEntry>();
+        files = new List<ScriptReference>();
         entries = new List<ValueDescriptor>();
         // No page is selected yet, so SelectedFile() returns null until Reset or AddFile selects
         // one.
@@ -145,7 +145,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
                     return;
                 }
                 // The loaded text becomes a new page with a fresh index and is selected.
-                AddFile(new FileEntry(NextIndex(), text, path), true);
+                AddFile(new ScriptReference(NextIndex(), text, path), true);
             }
         })));
         SetSaveFileCommand(new StateNotifier(new PageEndHandler(Save)));
@@ -218,7 +218,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
         // of 2 selects position 1.
         if (index == selectedIndex)
         {
-            SelectedIndex(files.Count > position ? files[position].Index() : files[files.Count - 1].Index());
+            SelectedIndex(files.Count > position ? files[position].Id : files[files.Count - 1].Id);
         }
         UpdateCommands();
     }
@@ -227,7 +227,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
     /// Asks whether to save a dirty file. It returns false only on Cancel. Yes writes the file to
     /// its existing path before returning true.
     /// </summary>
-    private bool ConfirmSave(FileEntry file)
+    private bool ConfirmSave(ScriptReference file)
     {
         var message = StringLookup.GetString(-1399681506) + file.FilePath() + StringLookup.GetString(-1399681306);
         switch (schemaLookup.ResolveState(message))
@@ -260,10 +260,10 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
         var file = FindFile(entry.GetSortOrder());
         if (file != null)
         {
-            SelectedIndex(file.Index());
+            SelectedIndex(file.Id);
             return;
         }
-        AddFile(new FileEntry(entry.GetSortOrder(), entry.GetDisplayName(), string.Empty), true);
+        AddFile(new ScriptReference(entry.GetSortOrder(), entry.GetDisplayName(), string.Empty), true);
     }
 
     /// <summary>
@@ -285,7 +285,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
 
     public void AddItem(string text)
     {
-        AddFile(new FileEntry(NextIndex(), text, string.Empty), true);
+        AddFile(new ScriptReference(NextIndex(), text, string.Empty), true);
     }
 
     /// <summary>
@@ -309,11 +309,11 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
             {
                 try
                 {
-                    file.SetLabel(File.ReadAllText(file.FilePath()));
+                    file.Text = File.ReadAllText(file.FilePath());
                 }
                 catch (Exception ex)
                 {
-                    file.SetLabel($"{StringLookup.GetString(-1399681501)}{file.FilePath()}{StringLookup.GetString(-1399669951)}{StringLookup.GetString(-1399676686)}{ex.Message}");
+                    file.Text = $"{StringLookup.GetString(-1399681501)}{file.FilePath()}{StringLookup.GetString(-1399669951)}{StringLookup.GetString(-1399676686)}{ex.Message}";
                 }
                 file.SetDirty(false);
             }
@@ -327,7 +327,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
         }
         else
         {
-            SelectedIndex(files[0].Index());
+            SelectedIndex(files[0].Id);
         }
         UpdateCommands();
         base.Reset();
@@ -357,7 +357,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
     protected override void Execute()
     {
         SaveEntries(entries);
-        SaveFiles(files.FindAll(file => file.Index() != int.MaxValue));
+        SaveFiles(files.FindAll(file => file.Id != int.MaxValue));
         Stop();
         SaveCommand().Deactivate();
         ReplaceCommand().Deactivate();
@@ -603,9 +603,9 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
         var highest = 0;
         foreach (var file in files)
         {
-            if (file.Index() != int.MaxValue && file.Index() > highest)
+            if (file.Id != int.MaxValue && file.Id > highest)
             {
-                highest = file.Index();
+                highest = file.Id;
             }
         }
         foreach (var entry in entries)
@@ -618,7 +618,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
         return highest + 1;
     }
 
-    private void SaveFile(FileEntry file, bool saveAs)
+    private void SaveFile(ScriptReference file, bool saveAs)
     {
         var path = file.FilePath();
         // The | binds tighter than &&, so the dialog is shown when the path is empty or saveAs is
@@ -632,9 +632,9 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
         using (var stream = new FileStream(path, FileMode.Create))
         using (var writer = new StreamWriter(stream))
         {
-            writer.Write(file.Label());
+            writer.Write(file.Text);
         }
-        var name = file.GetDisplayName();
+        var name = file.Describe();
         file.SetDirty(false);
         // After a save to a new path, the page adopts that path. The save captions are refreshed
         // only when this page is the selected one.
@@ -648,9 +648,9 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
         }
         // A rename is reported only when the display name changed and the page is not a saved
         // query, because queries keep their own names.
-        if (file.GetDisplayName() != name && FindEntry(file.Index()) == null)
+        if (file.Describe() != name && FindEntry(file.Id) == null)
         {
-            itemRenamed.Invoke(file.Index(), file.GetDisplayName(), false);
+            itemRenamed.Invoke(file.Id, file.Describe(), false);
         }
     }
 
@@ -747,7 +747,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
 
     private void AddItem()
     {
-        AddFile(new FileEntry(NextIndex(), DefaultText(), string.Empty), true);
+        AddFile(new ScriptReference(NextIndex(), DefaultText(), string.Empty), true);
     }
 
     protected virtual string DefaultText()
@@ -759,14 +759,14 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
     /// The caption is the query's name when an entry has the same index, and the page's display
     /// name otherwise. The last argument tells subscribers which case applies.
     /// </summary>
-    private void AddFile(FileEntry file, bool select)
+    private void AddFile(ScriptReference file, bool select)
     {
         files.Add(file);
-        var entry = FindEntry(file.Index());
-        itemAdded.Invoke(file.Index(), file.Label(), entry != null ? entry.GetServerName() : file.GetDisplayName(), entry != null);
+        var entry = FindEntry(file.Id);
+        itemAdded.Invoke(file.Id, file.Text, entry != null ? entry.GetServerName() : file.Describe(), entry != null);
         if (select)
         {
-            SelectedIndex(file.Index());
+            SelectedIndex(file.Id);
         }
     }
 
@@ -777,15 +777,15 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
     {
         if (FindFile(int.MaxValue) == null)
         {
-            files.Add(new FileEntry(int.MaxValue, string.Empty, string.Empty));
+            files.Add(new ScriptReference(int.MaxValue, string.Empty, string.Empty));
         }
         endMarkerAdded?.Invoke(int.MaxValue);
         SelectedIndex(int.MaxValue);
     }
 
-    private FileEntry FindFile(int index)
+    private ScriptReference FindFile(int index)
     {
-        return files.Find(file => file.Index() == index);
+        return files.Find(file => file.Id == index);
     }
 
     private ValueDescriptor FindEntry(int index)
@@ -805,7 +805,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
             renameable.Prompt(StringLookup.GetString(-1399681576));
             return;
         }
-        var name = SelectedFile().GetDisplayName();
+        var name = SelectedFile().Describe();
         while (true)
         {
             if (!valueReader.Prompt(StringLookup.GetString(-1399681546), StringLookup.GetString(-1399681778), ref name, false))
@@ -847,7 +847,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
         }
         entries.Remove(entry);
         entryRemoved.Invoke(entry.GetSortOrder());
-        itemRenamed.Invoke(SelectedFile().Index(), SelectedFile().GetDisplayName(), false);
+        itemRenamed.Invoke(SelectedFile().Id, SelectedFile().Describe(), false);
         UpdateCommands();
     }
 
@@ -862,7 +862,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
 
     public string CurrentText()
     {
-        return SelectedFile().Label();
+        return SelectedFile().Text;
     }
 
     /// <summary>
@@ -871,13 +871,13 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
     /// </summary>
     public void CurrentText(string text)
     {
-        var name = SelectedFile().GetDisplayName();
-        SelectedFile().SetLabel(text);
+        var name = SelectedFile().Describe();
+        SelectedFile().Text = text;
         UpdateCommands();
         contentChanged.Invoke();
-        if (SelectedFile().GetDisplayName() != name && FindEntry(SelectedFile().Index()) == null)
+        if (SelectedFile().Describe() != name && FindEntry(SelectedFile().Id) == null)
         {
-            itemRenamed.Invoke(SelectedFile().Index(), SelectedFile().GetDisplayName(), false);
+            itemRenamed.Invoke(SelectedFile().Id, SelectedFile().Describe(), false);
         }
     }
 
@@ -1078,7 +1078,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
         caretRange = range;
     }
 
-    private FileEntry SelectedFile()
+    private ScriptReference SelectedFile()
     {
         return FindFile(selectedIndex);
     }
