@@ -749,8 +749,8 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 	private PersistentState LoadPersistentState()
 	{
 		if(mDocumentEntry != null)
-			return GetAppSettings().GetProviders().GetState(mDocumentEntry.GetClusterSettings().GetTooltip(), mDocumentEntry.GetTooltip());
-		return GetAppSettings().GetProviders().GetState(mUserStore.GetTooltip());
+			return GetAppSettings().GetProviders().FindOrAdd(mDocumentEntry.GetClusterSettings().GetTooltip(), mDocumentEntry.GetTooltip());
+		return GetAppSettings().GetProviders().FindOrAdd(mUserStore.GetTooltip());
 	}
 
 	private void RunExplain(ExplainMode mode)
