@@ -298,7 +298,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	[SpecialName]
 	public override bool HasSelection
 	{
-		get { return this.workspace.GetOptions().GetShellOptions().WordWrap(); }
+		get { return this.workspace.GetOptions().GetShellOptions().IsVerbose(); }
 	}
 
 	[SpecialName]
@@ -414,7 +414,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		}
 		stringBuilder.AppendLine(string.Format("// {0}", DateTime.Now));
 		stringBuilder.AppendLine(string.Format("// Command #{0}:", this.statementIndex + 1));
-		if (!this.workspace.GetOptions().GetShellOptions().HideCommandText())
+		if (!this.workspace.GetOptions().GetShellOptions().ShowNoticeEnabled())
 		{
 			foreach (string text in command.Split(new string[]
 			{
@@ -545,7 +545,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 			bool flag = ShellSessionController.IsShellNoise(text);
 			// Noise lines are dropped before the result header, so a statement whose only output
 			// is noise gets no "Execution time" or "Result" lines.
-			if (flag && this.GetShellOptions().HideShellNoise())
+			if (flag && this.GetShellOptions().IsCompact())
 			{
 				return;
 			}
