@@ -20,7 +20,7 @@ internal class CommandRouter : IColorResolver
     /// <param name="editUserAction">编辑用户操作。</param>
     /// <param name="roleEditorAction">角色编辑器操作。</param>
     /// <exception cref="ArgumentNullException"><paramref name="workareaModel"/> 为 <c>null</c> 或 <paramref name="dbExplorerTreeModel"/> 为 <c>null</c> 或 <paramref name="tableEditorAction"/> 为 <c>null</c> 或 <paramref name="viewEditorAction"/> 为 <c>null</c> 或 <paramref name="functionEditorAction"/> 为 <c>null</c> 或 <paramref name="shellAction"/> 为 <c>null</c> 或 <paramref name="editUserAction"/> 为 <c>null</c> 或 <paramref name="roleEditorAction"/> 为 <c>null</c>。</exception>
-    public CommandRouter(IWorkspace workareaModel, IItemList dbExplorerTreeModel, IDatabaseActions tableEditorAction, ICollectionActions viewEditorAction, IFunctionEditorAction functionEditorAction, IShellAction shellAction, IUserEditorAction editUserAction, IRoleEditorAction roleEditorAction)
+    public CommandRouter(IWorkspace workareaModel, IItemList dbExplorerTreeModel, IDatabaseActions tableEditorAction, ICollectionActions viewEditorAction, IFunctionEditorAction functionEditorAction, IShellService shellAction, IUserEditorAction editUserAction, IRoleEditorAction roleEditorAction)
     {
         if (workareaModel == null)
             throw new ArgumentNullException("workareaModel");
@@ -279,7 +279,7 @@ internal class CommandRouter : IColorResolver
     private readonly IDatabaseActions tableEditorAction;
     private readonly ICollectionActions viewEditorAction;
     private readonly IFunctionEditorAction functionEditorAction;
-    private readonly IShellAction shellAction;
+    private readonly IShellService shellAction;
     private readonly IUserEditorAction editUserAction;
     private readonly IRoleEditorAction roleEditorAction;
 }

@@ -2,7 +2,7 @@
 /// Opens a shell window on a server or on one database; the script, when not empty, is put in the
 /// new shell. The flag says whether the window opens in front.
 /// </summary>
-public interface IShellAction
+public interface IShellService
 {
 	void OpenServer(IServer server, bool activate);
 

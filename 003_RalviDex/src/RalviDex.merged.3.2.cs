@@ -49,7 +49,7 @@ ObjectEditorHelper.ApplySaved(binding, Presenter.Subject());
 }
 }
 internal class ViewDataHandler : IActionHandler {
-public ViewDataHandler(IShellAction shellAction) {
+public ViewDataHandler(IShellService shellAction) {
 this.shellAction = shellAction;
 }
 public void Handle(IItem item, ActionContext context) {
@@ -62,7 +62,7 @@ return;
 IMongoRepository database = NodeExtensions.GetDatabase(item);
 shellAction.OpenDatabase(database, true, item.BuildScript(viewContext.GetTemplate()));
 }
-private readonly IShellAction shellAction;
+private readonly IShellService shellAction;
 }
 internal class RefreshViewHandler : IActionHandler {
 public RefreshViewHandler(IDiContainer diContainer) {
@@ -672,7 +672,7 @@ private IWindowHost host;
 private IWriterHandle writer;
 }
 internal class ShellOpenHandler : IActionHandler {
-public ShellOpenHandler(IShellAction shellAction) {
+public ShellOpenHandler(IShellService shellAction) {
 if (shellAction == null) {
 throw new System.ArgumentNullException("shellAction");
 }
@@ -688,7 +688,7 @@ return;
 IServer server = NodeExtensions.GetServerNode(item);
 shellAction.OpenServer(server, false);
 }
-private readonly IShellAction shellAction;
+private readonly IShellService shellAction;
 }
 internal class EditorOpenHandler : IActionHandler {
 public EditorOpenHandler(IDiContainer diContainer) {
