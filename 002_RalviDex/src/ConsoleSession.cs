@@ -58,7 +58,7 @@ internal sealed class ConsoleSession
     // Flags are reset before handlers are attached so that early output sees a fresh start state.
     this.commandRunning = false;
     this.starting = true;
-    if (this.context.GetRepository().UsesPipe())
+    if (this.context.GetRepository().IsEnabled())
     {
       this.pipe = new PipeChannel(this.context.GetRepository());
       this.pipe.AddReceivedHandler(new LabelCallback(reader.OnLine));
@@ -214,7 +214,7 @@ internal sealed class ConsoleSession
       return;
     try
     {
-      string text = this.context.GetRepository().FormatCommand(aCommand);
+      string text = this.context.GetRepository().FormatName(aCommand);
       if (this.pipe != null)
       {
         this.pipe.ThrowIfFailed();
@@ -368,7 +368,7 @@ internal sealed class ConsoleSession
     {
       if (this.lineReady == null)
         return;
-      if (aLine == this.owner.context.GetRepository().GetReadyMarker() || aLine == this.owner.context.GetRepository().GetPrompt())
+      if (aLine == this.owner.context.GetRepository().GetValue() || aLine == this.owner.context.GetRepository().GetPrompt())
       {
         this.promptReady.Set();
         return;
@@ -406,7 +406,7 @@ internal sealed class ConsoleSession
       try
       {
         this.owner.pipe?.ThrowIfFailed();
-        if (this.owner.context.GetRepository().HasReadyMarker())
+        if (this.owner.context.GetRepository().HasValue())
         {
           this.WaitFor(this.promptReady);
         }

@@ -286,7 +286,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 				}
 			}
 		}
-		foreach(string Command in repository.GetInitCommands())
+		foreach(string Command in repository.GetDefaults())
 		{
 			Commands.Add(new AuthenticationInfo(Command, string.Empty, true));
 		}
