@@ -25,168 +25,91 @@ internal interface IFormSettings : IStyledControl
 	void AddScript(string text);
 
 	/// <summary>
-	/// ScriptText and SelectedIndex are read and write pairs exposed as separate accessor methods.
+	/// ScriptText and SelectedIndex are read and write properties.
 	/// </summary>
-	[System.Runtime.CompilerServices.SpecialName]
-	string ScriptText();
+	string ScriptText { get; set; }
 
-	[System.Runtime.CompilerServices.SpecialName]
-	void ScriptText(string value);
-
-	[System.Runtime.CompilerServices.SpecialName]
-	int SelectedIndex();
-
-	[System.Runtime.CompilerServices.SpecialName]
-	void SelectedIndex(int value);
+	int SelectedIndex { get; set; }
 
 	/// <summary>
 	/// IsExecuting and ExecutionTime describe the current or last run; the Stop command is relevant
 	/// only while running.
 	/// </summary>
-	[System.Runtime.CompilerServices.SpecialName]
-	bool IsExecuting();
+	bool IsExecuting { get; }
 
-	[System.Runtime.CompilerServices.SpecialName]
-	TimeSpan ExecutionTime();
+	TimeSpan ExecutionTime { get; }
 
 	/// <summary>
 	/// Each command is a toggle control so its enabled state can follow the form's state, such as
 	/// HasSelection.
 	/// </summary>
-	[System.Runtime.CompilerServices.SpecialName]
-	IToggleControl ExecuteCommand();
+	IToggleControl ExecuteCommand { get; }
 
-	[System.Runtime.CompilerServices.SpecialName]
-	IToggleControl ExecuteSelectionCommand();
+	IToggleControl ExecuteSelectionCommand { get; }
 
-	[System.Runtime.CompilerServices.SpecialName]
-	IToggleControl ExecuteStatementCommand();
+	IToggleControl ExecuteStatementCommand { get; }
 
-	[System.Runtime.CompilerServices.SpecialName]
-	IToggleControl OpenCommand();
+	IToggleControl OpenCommand { get; }
 
-	[System.Runtime.CompilerServices.SpecialName]
-	IToggleControl SaveCommand();
+	IToggleControl SaveCommand { get; }
 
-	[System.Runtime.CompilerServices.SpecialName]
-	IToggleControl StopCommand();
+	IToggleControl StopCommand { get; }
 
-	[System.Runtime.CompilerServices.SpecialName]
-	IToggleControl NewCommand();
+	IToggleControl NewCommand { get; }
 
-	[System.Runtime.CompilerServices.SpecialName]
-	IToggleControl RemoveCommand();
+	IToggleControl RemoveCommand { get; }
 
-	[System.Runtime.CompilerServices.SpecialName]
-	IToggleControl AddFavoriteCommand();
+	IToggleControl AddFavoriteCommand { get; }
 
-	[System.Runtime.CompilerServices.SpecialName]
-	IToggleControl RemoveFavoriteCommand();
+	IToggleControl RemoveFavoriteCommand { get; }
 
-	[System.Runtime.CompilerServices.SpecialName]
-	IToggleControl ResetCommand();
+	IToggleControl ResetCommand { get; }
 
-	[System.Runtime.CompilerServices.SpecialName]
-	bool HasSelection();
+	bool HasSelection { get; }
 
-	[System.Runtime.CompilerServices.SpecialName]
-	string Title();
+	string Title { get; }
 
 	/// <summary>
 	/// CaretPosition is read-only here; moving the caret is done through the selection setters.
 	/// </summary>
-	[System.Runtime.CompilerServices.SpecialName]
-	int CaretPosition();
+	int CaretPosition { get; }
 
 	/// <summary>
-	/// EditorFontSize has a getter and setter.
+	/// EditorFontSize is read and write.
 	/// </summary>
-	[System.Runtime.CompilerServices.SpecialName]
-	int EditorFontSize();
-
-	[System.Runtime.CompilerServices.SpecialName]
-	void EditorFontSize(int value);
+	int EditorFontSize { get; set; }
 
 	/// <summary>
-	/// Event subscription members here lack an Add prefix but still pair with a Remove member of
-	/// the same handler type.
+	/// Each event takes its own handler type.
 	/// </summary>
-	[System.Runtime.CompilerServices.SpecialName]
-	void ExecutionStarted(ExecutionStartedHandler handler);
+	event ExecutionStartedHandler ExecutionStarted;
 
-	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveExecutionStarted(ExecutionStartedHandler handler);
+	event ExecutionFinishedHandler ExecutionFinished;
 
-	[System.Runtime.CompilerServices.SpecialName]
-	void ExecutionFinished(ExecutionFinishedHandler handler);
+	event QueryTextChangedHandler TextChanged;
 
-	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveExecutionFinished(ExecutionFinishedHandler handler);
+	event ScriptStatusChangedHandler StatusChanged;
 
-	[System.Runtime.CompilerServices.SpecialName]
-	void TextChanged(QueryTextChangedHandler handler);
+	event MessageRaisedHandler MessageRaised;
 
-	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveTextChanged(QueryTextChangedHandler handler);
-
-	[System.Runtime.CompilerServices.SpecialName]
-	void StatusChanged(StatusChangedHandler handler);
-
-	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveStatusChanged(StatusChangedHandler handler);
-
-	[System.Runtime.CompilerServices.SpecialName]
-	void MessageRaised(MessageRaisedHandler handler);
-
-	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveMessageRaised(MessageRaisedHandler handler);
-
-	[System.Runtime.CompilerServices.SpecialName]
-	void SelectionChanged(SelectionChangedHandler handler);
-
-	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveSelectionChanged(SelectionChangedHandler handler);
+	event ScriptSelectionChangedHandler SelectionChanged;
 
 	/// <summary>
 	/// Favourite events cover add, load, delete and state change separately; a listener tracking
 	/// favourites needs all four.
 	/// </summary>
-	[System.Runtime.CompilerServices.SpecialName]
-	void FavoriteAdded(FavoriteAddedHandler handler);
+	event FavoriteAddedHandler FavoriteAdded;
 
-	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveFavoriteAdded(FavoriteAddedHandler handler);
+	event ScriptRemovedHandler ScriptRemoved;
 
-	[System.Runtime.CompilerServices.SpecialName]
-	void ScriptRemoved(ScriptRemovedHandler handler);
+	event FavoriteLoadedHandler FavoriteLoaded;
 
-	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveScriptRemoved(ScriptRemovedHandler handler);
+	event FavoriteDeletedHandler FavoriteDeleted;
 
-	[System.Runtime.CompilerServices.SpecialName]
-	void FavoriteLoaded(FavoriteLoadedHandler handler);
-
-	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveFavoriteLoaded(FavoriteLoadedHandler handler);
-
-	[System.Runtime.CompilerServices.SpecialName]
-	void FavoriteDeleted(FavoriteDeletedHandler handler);
-
-	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveFavoriteDeleted(FavoriteDeletedHandler handler);
-
-	[System.Runtime.CompilerServices.SpecialName]
-	void FavoriteStateChanged(FavoriteStateChangedHandler handler);
-
-	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveFavoriteStateChanged(FavoriteStateChangedHandler handler);
+	event FavoriteStateChangedHandler FavoriteStateChanged;
 
 	/// <summary>
 	/// ContentChanged is a separate event from TextChanged and takes its own handler type.
 	/// </summary>
-	[System.Runtime.CompilerServices.SpecialName]
-	void ContentChanged(ContentChangedHandler2 handler);
-
-	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveContentChanged(ContentChangedHandler2 handler);
+	event ContentChangedHandler2 ContentChanged;
 }

@@ -15,29 +15,29 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         {
             // Every subscription made here is paired with a removal in OnReverting; adding one
             // without the other keeps this presenter reachable from the model.
-            base.Subject().ExecutionStarted(new ExecutionStartedHandler(this.OnExecutionStarted));
-            base.Subject().ExecutionFinished(new ExecutionFinishedHandler(this.OnExecutionFinished));
-            base.Subject().StatusChanged(new StatusChangedHandler(this.OnStatusChanged));
-            base.Subject().MessageRaised(new MessageRaisedHandler(this.OnMessageRaised));
-            base.Subject().TextChanged(new QueryTextChangedHandler(this.OnTextChanged));
-            base.Subject().FavoriteAdded(new FavoriteAddedHandler(this.OnFavoriteAdded));
-            base.Subject().ScriptRemoved(new ScriptRemovedHandler(this.OnScriptRemoved));
-            base.Subject().SelectionChanged(new SelectionChangedHandler(this.OnSelectionChanged));
-            base.Subject().FavoriteLoaded(new FavoriteLoadedHandler(this.OnFavoriteLoaded));
-            base.Subject().FavoriteDeleted(new FavoriteDeletedHandler(this.OnFavoriteDeleted));
-            base.Subject().FavoriteStateChanged(new FavoriteStateChangedHandler(this.OnFavoriteStateChanged));
-            base.Subject().ContentChanged(new ContentChangedHandler2(this.OnContentChanged));
-            BindingExtensions.BindTo(base.Subject().ExecuteCommand(), base.Provider().Items());
-            BindingExtensions.BindTo(base.Subject().ExecuteSelectionCommand(), base.Provider().Keys());
-            BindingExtensions.BindTo(base.Subject().ExecuteStatementCommand(), base.Provider().Values());
-            BindingExtensions.BindTo(base.Subject().StopCommand(), base.Provider().Filters());
-            BindingExtensions.BindTo(base.Subject().OpenCommand(), base.Provider().Sorts());
-            BindingExtensions.BindTo(base.Subject().SaveCommand(), base.Provider().Projections());
-            BindingExtensions.BindTo(base.Subject().NewCommand(), base.Provider().Indexes());
-            BindingExtensions.BindTo(base.Subject().RemoveCommand(), base.Provider().Options());
-            BindingExtensions.BindTo(base.Subject().ResetCommand(), base.Provider().Transactions());
-            BindingExtensions.BindTo(base.Subject().AddFavoriteCommand(), base.Provider().Sessions());
-            BindingExtensions.BindTo(base.Subject().RemoveFavoriteCommand(), base.Provider().Cursors());
+            base.Subject().ExecutionStarted += new ExecutionStartedHandler(this.OnExecutionStarted);
+            base.Subject().ExecutionFinished += new ExecutionFinishedHandler(this.OnExecutionFinished);
+            base.Subject().StatusChanged += new ScriptStatusChangedHandler(this.OnStatusChanged);
+            base.Subject().MessageRaised += new MessageRaisedHandler(this.OnMessageRaised);
+            base.Subject().TextChanged += new QueryTextChangedHandler(this.OnTextChanged);
+            base.Subject().FavoriteAdded += new FavoriteAddedHandler(this.OnFavoriteAdded);
+            base.Subject().ScriptRemoved += new ScriptRemovedHandler(this.OnScriptRemoved);
+            base.Subject().SelectionChanged += new ScriptSelectionChangedHandler(this.OnSelectionChanged);
+            base.Subject().FavoriteLoaded += new FavoriteLoadedHandler(this.OnFavoriteLoaded);
+            base.Subject().FavoriteDeleted += new FavoriteDeletedHandler(this.OnFavoriteDeleted);
+            base.Subject().FavoriteStateChanged += new FavoriteStateChangedHandler(this.OnFavoriteStateChanged);
+            base.Subject().ContentChanged += new ContentChangedHandler2(this.OnContentChanged);
+            BindingExtensions.BindTo(base.Subject().ExecuteCommand, base.Provider().Items());
+            BindingExtensions.BindTo(base.Subject().ExecuteSelectionCommand, base.Provider().Keys());
+            BindingExtensions.BindTo(base.Subject().ExecuteStatementCommand, base.Provider().Values());
+            BindingExtensions.BindTo(base.Subject().StopCommand, base.Provider().Filters());
+            BindingExtensions.BindTo(base.Subject().OpenCommand, base.Provider().Sorts());
+            BindingExtensions.BindTo(base.Subject().SaveCommand, base.Provider().Projections());
+            BindingExtensions.BindTo(base.Subject().NewCommand, base.Provider().Indexes());
+            BindingExtensions.BindTo(base.Subject().RemoveCommand, base.Provider().Options());
+            BindingExtensions.BindTo(base.Subject().ResetCommand, base.Provider().Transactions());
+            BindingExtensions.BindTo(base.Subject().AddFavoriteCommand, base.Provider().Sessions());
+            BindingExtensions.BindTo(base.Subject().RemoveFavoriteCommand, base.Provider().Cursors());
             base.Provider().AddChanged(new ScriptTextChangedHandler(this.OnScriptTextChanged));
             base.Provider().AddLoaded(new SelectedIndexChangedHandler(this.OnSelectedIndexChanged));
             base.Provider().AddFailed(new SelectedTextChangedHandler(this.OnSelectedTextChanged));
@@ -45,13 +45,13 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
             base.Provider().AddSaved(new ScriptClosedHandler(this.OnScriptClosed));
             base.Provider().AddRefreshed(new FavoriteOpenedHandler(this.OnFavoriteOpened));
             // The editor font size flows model to view here and view back to model when reverting.
-            base.Provider().SetLength(base.Subject().EditorFontSize());
+            base.Provider().SetLength(base.Subject().EditorFontSize);
         }
 
         private void OnContentChanged()
         {
             // Content changes and applying both push title and caret position together.
-            base.Provider().Assign(base.Subject().Title(), base.Subject().CaretPosition());
+            base.Provider().Assign(base.Subject().Title, base.Subject().CaretPosition);
         }
         
         private void OnFavoriteLoaded(int index, string name, string text)
@@ -91,7 +91,7 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         private void OnTextChanged()
         {
             // The model's script text is sent to the view through Remove.
-            base.Provider().Remove(base.Subject().ScriptText());
+            base.Provider().Remove(base.Subject().ScriptText);
         }
         
         private void OnFavoriteStateChanged(int index, string name, bool state)
@@ -101,12 +101,12 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         
         private void OnSelectedIndexChanged(int index)
         {
-            base.Subject().SelectedIndex(index);
+            base.Subject().SelectedIndex = index;
         }
         
         private void OnScriptTextChanged(string text)
         {
-            base.Subject().ScriptText(text);
+            base.Subject().ScriptText = text;
         }
         
         private void OnFavoriteOpened(int index)
@@ -118,7 +118,7 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         {
             // The model's selected index is sent to the view through Skip after a selection
             // change.
-            base.Provider().Skip(base.Subject().SelectedIndex());
+            base.Provider().Skip(base.Subject().SelectedIndex);
         }
         
         private void OnFavoriteAdded(int index, string name, string text, bool state)
@@ -138,23 +138,23 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         
         protected override void OnApplying()
         {
-            base.Provider().Assign(base.Subject().Title(), base.Subject().CaretPosition());
+            base.Provider().Assign(base.Subject().Title, base.Subject().CaretPosition);
         }
         
         protected override void OnReverting()
         {
-            base.Subject().RemoveExecutionStarted(new ExecutionStartedHandler(this.OnExecutionStarted));
-            base.Subject().RemoveExecutionFinished(new ExecutionFinishedHandler(this.OnExecutionFinished));
-            base.Subject().RemoveStatusChanged(new StatusChangedHandler(this.OnStatusChanged));
-            base.Subject().RemoveMessageRaised(new MessageRaisedHandler(this.OnMessageRaised));
-            base.Subject().RemoveTextChanged(new QueryTextChangedHandler(this.OnTextChanged));
-            base.Subject().RemoveFavoriteAdded(new FavoriteAddedHandler(this.OnFavoriteAdded));
-            base.Subject().RemoveScriptRemoved(new ScriptRemovedHandler(this.OnScriptRemoved));
-            base.Subject().RemoveSelectionChanged(new SelectionChangedHandler(this.OnSelectionChanged));
-            base.Subject().RemoveFavoriteLoaded(new FavoriteLoadedHandler(this.OnFavoriteLoaded));
-            base.Subject().RemoveFavoriteDeleted(new FavoriteDeletedHandler(this.OnFavoriteDeleted));
-            base.Subject().RemoveFavoriteStateChanged(new FavoriteStateChangedHandler(this.OnFavoriteStateChanged));
-            base.Subject().RemoveContentChanged(new ContentChangedHandler2(this.OnContentChanged));
+            base.Subject().ExecutionStarted -= new ExecutionStartedHandler(this.OnExecutionStarted);
+            base.Subject().ExecutionFinished -= new ExecutionFinishedHandler(this.OnExecutionFinished);
+            base.Subject().StatusChanged -= new ScriptStatusChangedHandler(this.OnStatusChanged);
+            base.Subject().MessageRaised -= new MessageRaisedHandler(this.OnMessageRaised);
+            base.Subject().TextChanged -= new QueryTextChangedHandler(this.OnTextChanged);
+            base.Subject().FavoriteAdded -= new FavoriteAddedHandler(this.OnFavoriteAdded);
+            base.Subject().ScriptRemoved -= new ScriptRemovedHandler(this.OnScriptRemoved);
+            base.Subject().SelectionChanged -= new ScriptSelectionChangedHandler(this.OnSelectionChanged);
+            base.Subject().FavoriteLoaded -= new FavoriteLoadedHandler(this.OnFavoriteLoaded);
+            base.Subject().FavoriteDeleted -= new FavoriteDeletedHandler(this.OnFavoriteDeleted);
+            base.Subject().FavoriteStateChanged -= new FavoriteStateChangedHandler(this.OnFavoriteStateChanged);
+            base.Subject().ContentChanged -= new ContentChangedHandler2(this.OnContentChanged);
             base.Provider().RemoveChanged(new ScriptTextChangedHandler(this.OnScriptTextChanged));
             base.Provider().RemoveFailed(new SelectedTextChangedHandler(this.OnSelectedTextChanged));
             base.Provider().RemoveClosed(new SelectedLineChangedHandler(this.OnSelectedLineChanged));
@@ -163,7 +163,7 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
             base.Provider().RemoveRefreshed(new FavoriteOpenedHandler(this.OnFavoriteOpened));
             // Saves the view's current length back as the editor font size, so a size changed in
             // the view survives closing.
-            base.Subject().EditorFontSize(base.Provider().Length());
+            base.Subject().EditorFontSize = base.Provider().Length();
         }
         
         private void OnExecutionStarted(string name)
@@ -176,7 +176,7 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         /// </summary>
         private void OnExecutionFinished()
         {
-            base.Provider().Wait(base.Subject().ExecutionTime());
+            base.Provider().Wait(base.Subject().ExecutionTime);
             base.Provider().Reset();
         }
     }

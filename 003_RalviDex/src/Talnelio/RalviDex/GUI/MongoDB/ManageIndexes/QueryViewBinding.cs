@@ -16,7 +16,7 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
             base.Subject().AddResultsFetched(new ResultsFetchedHandler(this.OnResultsFetched));
             base.Subject().AddOutputReceived(new OutputReceivedHandler(this.OnOutputReceived));
             base.Subject().AddOutputDetail(new OutputDetailHandler(this.OnOutputDetail));
-            BindingExtensions.BindTo(base.Subject().StopCommand(), base.Provider().AbortBinding());
+            BindingExtensions.BindTo(base.Subject().StopCommand, base.Provider().AbortBinding());
             // The explain commands are properties while the stop command is a method, and both are
             // bound the same way.
             BindingExtensions.BindTo(base.Subject().ExplainCommand, base.Provider().ExplainMenuBinding());
