@@ -289,14 +289,14 @@ internal sealed class CodeEditorControl2 : PlaceholderPanel, IRefreshable4
     {
         ColorScheme updatedTheme;
         // Any active theme other than Dark falls back to the light scheme.
-        if (ThemedForm.GetActiveTheme() != PlatformKind.Dark)
+        if (ThemedForm.GetPlatformKind() != PlatformKind.Dark)
             updatedTheme = new LightColorScheme();
         else
             updatedTheme = new DarkColorScheme();
 
         SetTheme(updatedTheme);
 
-        Color selectionColor = ThemedForm.GetActiveTheme() == PlatformKind.Dark ? Color.FromArgb(255, 109, 109, 109) : Color.FromArgb(255, 176, 213, 252);
+        Color selectionColor = ThemedForm.GetPlatformKind() == PlatformKind.Dark ? Color.FromArgb(255, 109, 109, 109) : Color.FromArgb(255, 176, 213, 252);
 
         // The first call creates the styles. Later calls change only their brushes, so the style
         // instances already registered with the box stay valid and no second AddStyle is needed.
