@@ -54,7 +54,7 @@ class FunctionEditorForm : BaseChildForm, IFunctionEditView, IWidget
         this.SetApplyCommand(binder.imethod_11(this.bbApply));
         this.SetCancelCommand(binder.imethod_11(this.bbCancel));
         this.SetNameBinding(binder.imethod_1(this.edName, null));
-        this.SetCodeBinding(new ScriptEditorAdapter(this.edCode, null));
+        this.SetCodeBinding(binder.imethod_2(this.edCode, null));
     }
 
     protected override int GetHelpTopicId()

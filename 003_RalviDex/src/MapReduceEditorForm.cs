@@ -74,12 +74,12 @@ internal partial class MapReduceEditorForm : BaseChildForm, IFolderNode, IWidget
 		this.SetCollectionNameBinding(binder.imethod_1(this.edCollectionName, null));
 		this.SetDatabaseNameBinding(binder.imethod_1(this.edDatabaseName, null));
 
-		this._mapEditor = new ScriptEditorAdapter(this.seMap, null);
-		this._reduceEditor = new ScriptEditorAdapter(this.seReduce, null);
-		this._finalizationEditor = new ScriptEditorAdapter(this.seFinalization, null);
-		this._queryEditor = new ScriptEditorAdapter(this.seQuery, null);
-		this._scopeEditor = new ScriptEditorAdapter(this.seScope, null);
-		this._sortEditor = new ScriptEditorAdapter(this.seSort, null);
+		this._mapEditor = binder.imethod_2(this.seMap, null);
+		this._reduceEditor = binder.imethod_2(this.seReduce, null);
+		this._finalizationEditor = binder.imethod_2(this.seFinalization, null);
+		this._queryEditor = binder.imethod_2(this.seQuery, null);
+		this._scopeEditor = binder.imethod_2(this.seScope, null);
+		this._sortEditor = binder.imethod_2(this.seSort, null);
 
 		// The result pane starts collapsed and stays hidden until the first ShowDataResult or
 		// ShowLogResult call expands it.
