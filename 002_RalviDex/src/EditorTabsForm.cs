@@ -218,10 +218,10 @@ internal partial class EditorTabsForm : ManagedUserControl, IFormView, IWidget
         try
         {
             var editor = CreateEditor();
-            ThemedForm.nez(editor, true);
+            ThemedForm.ApplyTheme(editor, true);
 
             var tab = new XtraTabPage();
-            ThemedForm.nez(tab, true);
+            ThemedForm.ApplyTheme(tab, true);
 
             tab.Text = SummarizeCommand(header);
             tab.Tooltip = header;
@@ -310,7 +310,7 @@ internal partial class EditorTabsForm : ManagedUserControl, IFormView, IWidget
             optionsPanel.Parent = tab;
             optionsPanel.Dock = DockStyle.Fill;
 
-            ThemedForm.nez(optionsPanel, true);
+            ThemedForm.ApplyTheme(optionsPanel, true);
         }
         finally
         {
@@ -383,7 +383,7 @@ internal partial class EditorTabsForm : ManagedUserControl, IFormView, IWidget
         splitterPosition = position;
     }
 
-    public void SetCode(string code)
+    public void SetStatus(string code)
     {
         updateDepth++;
         try
@@ -874,6 +874,15 @@ internal partial class EditorTabsForm : ManagedUserControl, IFormView, IWidget
             var tabIndex = ((TabEntry)tabControl.SelectedTabPage.Tag).TabIndex();
             countHandler.Invoke(tabIndex);
         }
+    }
+
+    /// <summary>
+    /// The page is not removed here; the host is told which tab to close and removes it.
+    /// </summary>
+    private void OnCloseButtonClick(object sender, EventArgs e)
+    {
+        var page = (XtraTabPage)((ClosePageButtonEventArgs)e).Page;
+        updateHandler?.Invoke(((TabEntry)page.Tag).TabIndex());
     }
 
     private void OnCustomHeaderButtonClick(object sender, DevExpress.XtraTab.ViewInfo.CustomHeaderButtonEventArgs e)
