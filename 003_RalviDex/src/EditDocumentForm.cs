@@ -18,7 +18,7 @@ partial class EditDocumentForm : DialogForm, IAccessible, IDocumentEditor
     {
         InitializeComponent();
         
-        edJson.AddTextChangedHandler(OnTextChanged);
+        edJson.AddEditorActionHandler(OnTextChanged);
 
         bCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
         bOk.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;

@@ -174,7 +174,7 @@ partial class NewDocumentForm
 		edJson.SetEditorText("");
 		edJson.Size = new System.Drawing.Size(507, 332);
 		edJson.TabIndex = 0;
-		edJson.OnTextChanged = new JsonChangedHandler(edJson_OnTextChanged);
+		edJson.AddEditorActionHandler(new EditorActionHandler(edJson_OnTextChanged));
 		// 
 		// bValidate
 		// 

@@ -47,8 +47,8 @@ internal partial class NewTableForm : DialogForm, IPanelLayout, IAccessible
 		this.SetMaxBinding(binder.imethod_1(this.edMax, this.laMax as Control));
 		this.SetAutoIndexIdBinding(binder.imethod_7(this.edAutoIndexId, null));
 		this.SetNoPaddingBinding(binder.imethod_7(this.edNoPadding, null));
-		this.SetStorageEngineBinding(new ScriptEditorAdapter(this.edStorageEngine, null));
-		this.validatorBinding = new ScriptEditorAdapter(this.edValidator, null);
+		this.SetStorageEngineBinding(binder.imethod_2(this.edStorageEngine, null));
+		this.validatorBinding = binder.imethod_2(this.edValidator, null);
 		this.validationLevelBinding = binder.imethod_5(this.edValidationLevel, null);
 		this.validationActionBinding = binder.imethod_5(this.edValidationAction, null);
 		this.showCommandButton = binder.imethod_13(this.bShowCommand);

@@ -36,7 +36,7 @@ internal class NewViewForm : DialogForm, ISettingsHost, IAccessible
 		this.showCommandBinding = window.imethod_13(this.bShowCommand);
 		this.viewNameBinding = window.imethod_1(this.edViewName, null);
 		this.sourceCollectionBinding = window.imethod_5(this.edSourceCollection, null);
-		this.pipelineBinding = new ScriptEditorAdapter(this.edPipeline, null);
+		this.pipelineBinding = window.imethod_2(this.edPipeline, null);
 		// The collation editor is created in code and parented to the collation tab, placed at
 		// 15,15 inside the page.
 		var collationEditorControl = new CollationEditorControl(window);
