@@ -32,26 +32,26 @@ internal partial class NewDocumentForm : DialogForm, IAccessible, IDocumentForm
 
 	public override void ShowForm()
 	{
-		elementEditorControl.ClearEnumItems();
+		elementEditorControl.ClearAllEditors();
 		// Each opening starts with an unedited JSON template holding a new ObjectId.
 		mNeedSynchronize = false;
 		Synchronize();
-		elementEditorControl.EditMode = EditMode;
+		elementEditorControl.DateTimeRepresentation = EditMode;
 
 		// Only the first showing resets the id to a new ObjectId; later showings keep the last tab
 		// and value.
 		if (mSetFocusToId)
 		{
 			tcDocument.SelectedTabPage = tpDocumentId;
-			elementEditorControl.Type = BsonDataType.ObjectId;
-			elementEditorControl.Value = ObjectId.GenerateNewId().ToString();
-			elementEditorControl.SetFocus();
+			elementEditorControl.CurrentValueKind = BsonDataType.ObjectId;
+			elementEditorControl.SetValue(ObjectId.GenerateNewId().ToString());
+			elementEditorControl.FocusCurrentEditor();
 
 			mSetFocusToId = false;
 		}
 		else if (IsDocumentId)
 		{
-			elementEditorControl.SetFocus();
+			elementEditorControl.FocusCurrentEditor();
 		}
 		else
 		{
@@ -104,12 +104,12 @@ internal partial class NewDocumentForm : DialogForm, IAccessible, IDocumentForm
 
 		if (IsDocumentId)
 		{
-			elementEditorControl.SetFocus();
+			elementEditorControl.FocusCurrentEditor();
 
 			// Only ObjectId ids get a new value after adding; other types keep the previous value
 			// for the user to change.
-			if (elementEditorControl.Type == BsonDataType.ObjectId)
-				elementEditorControl.Value = ObjectId.GenerateNewId().ToString();
+			if (elementEditorControl.CurrentValueKind == BsonDataType.ObjectId)
+				elementEditorControl.SetValue(ObjectId.GenerateNewId().ToString());
 		}
 		else
 		{
@@ -172,7 +172,7 @@ internal partial class NewDocumentForm : DialogForm, IAccessible, IDocumentForm
 
 		if (IsDocumentId)
 		{
-			document = new BsonDocument("_id", BsonConverter.DeserializeValue(elementEditorControl.Type, elementEditorControl.Value));
+			document = new BsonDocument("_id", BsonConverter.DeserializeValue(elementEditorControl.CurrentValueKind, elementEditorControl.GetValue()));
 		}
 		else
 		{
@@ -279,7 +279,7 @@ internal partial class NewDocumentForm : DialogForm, IAccessible, IDocumentForm
 
 	public void SetIdTypeEditable(bool value)
 	{
-		elementEditorControl.TypeEditable = value;
+		elementEditorControl.Decimal128Enabled = value;
 	}
 
 	public void SetFont(string fontName, int fontSize)
@@ -287,7 +287,7 @@ internal partial class NewDocumentForm : DialogForm, IAccessible, IDocumentForm
 		Font font = new Font(fontName, fontSize * 1f);
 
 		edJson.GetEditor().Font = font;
-		elementEditorControl.SetEditorFont(font);
+		elementEditorControl.ApplyEditorFont(font);
 	}
 
 	public event DocumentValidator DocumentValidating
