@@ -17,22 +17,22 @@ internal class RoleScriptBuilder
                 BsonDocument document = new BsonDocument {
                     { 
                         "role",
-                        role.Name()
+                        role.GetName()
                     }
                 };
                 // "role" is added first so it leads the generated document, before fields written
                 // by the role.
-                role.WriteTo(document);
+                role.AddToDocument(document);
                 return string.Format("db.createRole({0})", converter.ToJson(document));
             }
             case ScriptType.Update:
             {
                 BsonDocument updateDocument = new BsonDocument();
-                role.WriteTo(updateDocument);
-                return string.Format("db.updateRole({0}, {1})", TextHelpers.IsExternalReference(role.Name()), converter.ToJson(updateDocument));
+                role.AddToDocument(updateDocument);
+                return string.Format("db.updateRole({0}, {1})", TextHelpers.IsExternalReference(role.GetName()), converter.ToJson(updateDocument));
             }
             case ScriptType.Drop:
-                return string.Format("db.dropRole({0})", TextHelpers.IsExternalReference(role.Name()));
+                return string.Format("db.dropRole({0})", TextHelpers.IsExternalReference(role.GetName()));
         }
         // Any script type other than Create, Update or Drop throws.
         throw new ArgumentOutOfRangeException("scriptType", scriptType, null);
