@@ -7,8 +7,11 @@ using System;
 internal interface IExtendedStyledControl : IStyledControl
 {
 	/// <summary>
-	/// SetConfiguration supplies the database repository the control runs against.
+	/// SetProject supplies the server, SetConfiguration the database repository the control runs
+	/// against.
 	/// </summary>
+	void SetProject(IServer server);
+
 	void SetConfiguration(IMongoRepository repository);
 
 	[System.Runtime.CompilerServices.SpecialName]

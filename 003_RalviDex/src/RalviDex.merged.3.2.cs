@@ -358,7 +358,7 @@ throw new System.ArgumentNullException("diContainer");
 container = diContainer;
 }
 public void Handle(IItem item, ActionContext context) {
-IObjectOpenAction action = container.Resolve<IObjectOpenAction>();
+IMongoToolService action = container.Resolve<IMongoToolService>();
 IMongoRepository database = NodeExtensions.GetDatabase(item);
 // A database is preferred. The server path is taken only when the item resolves to no database.
 if (database != null) {
