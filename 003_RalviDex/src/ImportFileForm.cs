@@ -180,7 +180,7 @@ private LabelControl laJsonFileEncoding;
 }
 	public void Clear()
 {
-	this.edMessages.ClearText();
+	this.edMessages.GetEditor().Clear();
 }
 	public void Show(string message, bool isInfo)
 {
@@ -190,16 +190,16 @@ private LabelControl laJsonFileEncoding;
 	}
 	else
 	{
-		this.edMessages.Append(message + "\r\n");
+		this.edMessages.AppendText(message + "\r\n");
 	}
 	// Scrolls the log so the newest message is visible.
-	this.edMessages.GoToLastLine();
+	this.edMessages.ClearAndGoToEnd();
 }
 	public void Hide(string message)
 {
 	// Reports the message in the log as an error.
-	this.edMessages.AppendError(message + "\r\n");
-	this.edMessages.GoToLastLine();
+	this.edMessages.AppendColoredText(message + "\r\n");
+	this.edMessages.ClearAndGoToEnd();
 }
 	public void LoadMatrix(List<List<string>> rows)
 {
@@ -983,7 +983,7 @@ this.edMessages.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
 this.edMessages.Location = new System.Drawing.Point(12, 97);
 this.edMessages.Margin = new System.Windows.Forms.Padding(4);
 this.edMessages.Name = "edMessages";
-this.edMessages.IsReadOnly = true;
+this.edMessages.SetReadOnly(true);
 this.edMessages.Size = new System.Drawing.Size(739, 349);
 this.edMessages.TabIndex = 38;
 // 

@@ -207,7 +207,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 				treeListNode.SetValue(this.tlLogStatus, "Waiting");
 				logNodes[name] = treeListNode;
 			}
-			edMessages.GetDocument().Clear();
+			edMessages.GetEditor().Clear();
 		}
 		finally
 		{
@@ -245,7 +245,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 	public void SetConditions(IEnumerable<RequestOptions> entries)
 	{
 		this.tlLog.BeginUpdate();
-		this.edMessages.GetDocument().BeginUpdate();
+		this.edMessages.GetEditor().BeginUpdate();
 		TreeListNode treeListNode = null;
 		try
 		{
@@ -254,7 +254,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 				if (current.IsHidden())
 				{
 					this.edMessages.AppendText(current.Path() + "\r\n");
-					this.edMessages.ScrollToCaret();
+					this.edMessages.ClearAndGoToEnd();
 				}
 				else
 				{
@@ -262,13 +262,13 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 					{
 						if (!current.IsRecursive())
 						{
-							this.edMessages.BeginText(current.Path() + "\r\n");
-							this.edMessages.ScrollToCaret();
+							this.edMessages.AppendWarning(current.Path() + "\r\n");
+							this.edMessages.ClearAndGoToEnd();
 						}
 						else
 						{
-							this.edMessages.Error(current.Path() + "\r\n");
-							this.edMessages.ScrollToCaret();
+							this.edMessages.AppendColoredText(current.Path() + "\r\n");
+							this.edMessages.ClearAndGoToEnd();
 						}
 					}
 					else
@@ -304,7 +304,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 		}
 		finally
 		{
-			this.edMessages.GetDocument().EndUpdate();
+			this.edMessages.GetEditor().EndUpdate();
 			this.tlLog.EndUpdate();
 		}
 		// Focus is moved only after both EndUpdate calls, once the grid is out of update mode.

@@ -567,7 +567,7 @@ partial class MapReduceEditorForm
 		this.edLog.Location = new System.Drawing.Point(0, 0);
 		this.edLog.Margin = new System.Windows.Forms.Padding(4);
 		this.edLog.Name = "edLog";
-		this.edLog.IsReadOnly = true;
+		this.edLog.SetReadOnly(true);
 		this.edLog.Size = new System.Drawing.Size(822, 199);
 		this.edLog.TabIndex = 0;
 		this.pmData.Manager = this.barManager;

@@ -113,8 +113,8 @@ internal partial class MapReduceEditorForm : BaseChildForm, IFolderNode, IWidget
 	/// </summary>
 	public void ShowDataResult(string text)
 	{
-		this.edLog.Editor.method_274();
-		this.edLog.Append(text);
+		this.edLog.GetEditor().Clear();
+		this.edLog.AppendText(text);
 		this.tpData.PageVisible = true;
 		this.tcResult.SelectedTabPage = this.tpData;
 		this.ExpandResultPanel();
@@ -126,8 +126,8 @@ internal partial class MapReduceEditorForm : BaseChildForm, IFolderNode, IWidget
 	/// </summary>
 	public void ShowLogResult(string text)
 	{
-		this.edLog.Editor.method_274();
-		this.edLog.AppendError(text);
+		this.edLog.GetEditor().Clear();
+		this.edLog.AppendColoredText(text);
 		this.tpData.PageVisible = false;
 		this.tcResult.SelectedTabPage = this.tpLog;
 		this.ExpandResultPanel();

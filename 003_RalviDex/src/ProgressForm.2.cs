@@ -63,16 +63,16 @@ internal class ProgressForm : BaseDialogForm, IOperationStatus {
         // Error lines take the error style; both paths scroll to the last line so the newest
         // message stays visible.
         if (isError) {
-            edMessages.AppendError(message + "\r\n");
-            edMessages.GoToLastLine();
+            edMessages.AppendColoredText(message + "\r\n");
+            edMessages.ClearAndGoToEnd();
             return;
         }
         AppendLine(message);
     }
 
     private void AppendLine(string message) {
-        edMessages.Append(message + "\r\n");
-        edMessages.GoToLastLine();
+        edMessages.AppendText(message + "\r\n");
+        edMessages.ClearAndGoToEnd();
     }
 
     /// <summary>
@@ -86,7 +86,7 @@ internal class ProgressForm : BaseDialogForm, IOperationStatus {
         }
         hasError = true;
         Text = "Error";
-        edMessages.AppendError(exception.Message + "\r\n");
+        edMessages.AppendColoredText(exception.Message + "\r\n");
     }
 
     /// <summary>
@@ -227,7 +227,7 @@ internal class ProgressForm : BaseDialogForm, IOperationStatus {
         this.edMessages.Location = new System.Drawing.Point(12, 12);
         this.edMessages.Margin = new System.Windows.Forms.Padding(4);
         this.edMessages.Name = "edMessages";
-        this.edMessages.IsReadOnly = true;
+        this.edMessages.SetReadOnly(true);
         this.edMessages.Size = new System.Drawing.Size(550, 218);
         this.edMessages.TabIndex = 6;
         // 

@@ -73,7 +73,7 @@ partial class TestConnectionForm
 		this.edLog.Location = new System.Drawing.Point(15, 43);
 		this.edLog.Margin = new System.Windows.Forms.Padding(4);
 		this.edLog.Name = "edLog";
-		this.edLog.IsReadOnly = true;
+		this.edLog.SetReadOnly(true);
 		this.edLog.Size = new System.Drawing.Size(600, 278);
 		this.edLog.TabIndex = 8;
 		// 

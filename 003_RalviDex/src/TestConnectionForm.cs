@@ -43,11 +43,11 @@ partial class TestConnectionForm : DialogForm, IToolbarState, IAccessible
 		else
 		{
 			if (error)
-				edLog.AppendError(message + "\r\n");
+				edLog.AppendColoredText(message + "\r\n");
 			else
-				edLog.Append(message + "\r\n");
+				edLog.AppendText(message + "\r\n");
 
-			edLog.GoToLastLine();
+			edLog.ClearAndGoToEnd();
 		}
 	}
 
@@ -59,11 +59,11 @@ partial class TestConnectionForm : DialogForm, IToolbarState, IAccessible
 		laHint.Text = "Diagnosing connection has been finished.";
 
 		if (error)
-			edLog.AppendError(message + "\r\n");
+			edLog.AppendColoredText(message + "\r\n");
 		else
 			edLog.AppendInfo(message + "\r\n");
 
-		edLog.GoToLastLine();
+		edLog.ClearAndGoToEnd();
 	}
 
 	public override void CancelForm()
