@@ -102,7 +102,7 @@ internal sealed class CodeEditorControl2 : PlaceholderPanel, IRefreshable4
         fctbBox.AddStyle(BraceColours);
         fctbBox.AddStyle(ReplaceTypes);
         #endregion
-        fctbBox.ImeMode = ThemedForm.IsImeModeActive() ? ImeMode.On : ImeMode.Off;
+        fctbBox.ImeMode = ThemedForm.IsFeatureEnabled() ? ImeMode.On : ImeMode.Off;
         fctbBox.LeftPadding = 16;
     }
     #endregion

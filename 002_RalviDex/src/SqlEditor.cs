@@ -31,7 +31,7 @@ internal sealed class SqlEditor : CodeEditor, IRefreshable4
         // The timer delay follows the menu's appear interval, replacing the 200 set during
         // initialisation.
         autocompleteTimer.Interval = autocompleteMenu.AppearInterval;
-        GetTextBox().ImeMode = ThemedForm.IsImeEnabled() ? ImeMode.On : ImeMode.Off;
+        GetTextBox().ImeMode = ThemedForm.IsFeatureEnabled() ? ImeMode.On : ImeMode.Off;
     }
 
     /// <summary>

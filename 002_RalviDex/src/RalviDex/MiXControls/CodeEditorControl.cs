@@ -80,7 +80,7 @@ namespace RalviDex.MiXControls
             popupMenu.LinksPersistInfo.Insert(popupMenu.LinksPersistInfo.Count - 1, new LinkPersistInfo(formatButton, true));
             popupMenu.LinksPersistInfo.Insert(popupMenu.LinksPersistInfo.Count - 1, new LinkPersistInfo(insertObjectIdButton));
 
-            GetTextBox().ImeMode = ThemedForm.IsImeEnabled() ? ImeMode.On : ImeMode.Off;
+            GetTextBox().ImeMode = ThemedForm.IsFeatureEnabled() ? ImeMode.On : ImeMode.Off;
         }
 
         protected override void OnControlDisposed(object a, EventArgs b)
