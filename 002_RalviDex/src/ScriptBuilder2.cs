@@ -48,9 +48,9 @@ internal sealed class ScriptBuilder2
     {
         return new MongoDB.Bson.BsonDocument()
         {
-            { StringLookup.GetString(-1399715747), (MongoDB.Bson.BsonValue)userStore.GetSettings().ghs() },
-            { StringLookup.GetString(-1399717360), (MongoDB.Bson.BsonValue)(userStore.GetSettings().ghu() + 1) },
-            { StringLookup.GetString(-1399447990), (MongoDB.Bson.BsonValue)userStore.GetSettings().ghw() },
+            { StringLookup.GetString(-1399715747), (MongoDB.Bson.BsonValue)userStore.GetSettings().GetLabel() },
+            { StringLookup.GetString(-1399717360), (MongoDB.Bson.BsonValue)(userStore.GetSettings().GetPageIndex() + 1) },
+            { StringLookup.GetString(-1399447990), (MongoDB.Bson.BsonValue)userStore.GetSettings().GetPageSize() },
             { StringLookup.GetString(-1399448038), (MongoDB.Bson.BsonValue)schemaMessage }
         };
     }
