@@ -42,9 +42,9 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
         this.iEditPassword = editor.RegisterEdit(this.edPassword, this.laPassword);
         this.iEditConfirmPassword = editor.RegisterEdit(this.edConfirmPassword, this.laConfirmPassword);
 
-        // Unlike the text edits, custom data is wrapped directly rather than registered with the
-        // binder, and no label is passed.
-        _CustomData = new ScriptEditorAdapter(this.edCustomData, null);
+        // Custom data is a script editor, bound through the binder's script editor binding with no
+        // label.
+        _CustomData = editor.imethod_2(this.edCustomData, null);
     }
 
     protected override int GetHelpTopicId()
