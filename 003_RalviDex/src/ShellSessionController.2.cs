@@ -469,7 +469,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		{
 			enginePath = "m30.dll";
 		}
-		else if (settings.AuthMechanism != AuthMechanism.Talnelio && settings.AuthMechanism != AuthMechanism.X509 && !settings.UseSsl)
+		else if (settings.AuthMechanism != AuthMechanism.GSSAPI && settings.AuthMechanism != AuthMechanism.X509 && !settings.UseSsl)
 		{
 			if (currentServer.BuildInfo.IsVersion34() && EnvironmentInfo.Is64BitProcess())
 			{
