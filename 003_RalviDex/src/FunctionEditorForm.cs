@@ -54,7 +54,7 @@ class FunctionEditorForm : BaseChildForm, IFunctionEditView, IWidget
         this.SetApplyCommand(binder.imethod_11(this.bbApply));
         this.SetCancelCommand(binder.imethod_11(this.bbCancel));
         this.SetNameBinding(binder.imethod_1(this.edName, null));
-        this.SetCodeBinding(new ScriptEditorAdapter(this.edCode, null));
+        this.SetCodeBinding(binder.imethod_2(this.edCode, null));
     }
 
     protected override int GetHelpTopicId()
@@ -115,7 +115,7 @@ class FunctionEditorForm : BaseChildForm, IFunctionEditView, IWidget
         return new BarManager[]
         {
             this.barManager,
-            this.edCode.method_10()
+            this.edCode.GetBarManager()
         };
     }
 
@@ -193,14 +193,14 @@ class FunctionEditorForm : BaseChildForm, IFunctionEditView, IWidget
         // edCode
         // 
         this.edCode.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-        this.edCode.method_26(true);
+        this.edCode.SetAutocompleteEnabled(true);
         this.edCode.Font = new Font("Microsoft Sans Serif", 10f);
-        this.edCode.method_24(false);
+        this.edCode.SetAutoRefresh(false);
         this.edCode.Location = new Point(12, 0);
         this.edCode.Margin = new Padding(4);
         this.edCode.Name = "edCode";
-        this.edCode.method_12(false);
-        this.edCode.method_8("");
+        this.edCode.SetReadOnly(false);
+        this.edCode.SetEditorText("");
         this.edCode.Size = new Size(796, 308);
         this.edCode.TabIndex = 0;
         // 

@@ -113,7 +113,7 @@ private LabelControl laJsonFileEncoding;
 	this.abortCommand = binder.SetCommandHandler(this.bbAbort);
 	this.nextCommand = binder.SetCommandHandler(this.bbNext);
 	this.prevCommand = binder.SetCommandHandler(this.bbPrev);
-	this.fileNameBinding = binder.SetFileControlHandler(this.edFileName.GetEdit(), null);
+	this.fileNameBinding = binder.SetFileControlHandler(this.edFileName.GetEditor(), null);
 	this.fieldDelimiterBinding = binder.SetComboBoxControlHandler(this.edCsvFieldDelimiter, null);
 	this.csvEncodingBinding = binder.SetComboBoxControlHandler(this.edCsvFileEncoding, null);
 	this.textQuoteBinding = binder.SetComboBoxControlHandler(this.edCsvTextQuote, null);
@@ -164,19 +164,19 @@ private LabelControl laJsonFileEncoding;
 {
 	// Renumbers the import-options and log captions, because the JSON path has one step fewer than
 	// the CSV path: JSON gives steps 3 and 4, CSV gives steps 4 and 5.
-	StringBuilder stringBuilder = new StringBuilder(this.paImportOptionsInfoPanel.Caption);
+	StringBuilder stringBuilder = new StringBuilder(this.paImportOptionsInfoPanel.GetWizardCaption());
 	// Overwrites the sixth character of the caption with the first digit of the step number, so
 	// the caption must keep the form "Step N." with a single-digit N; "Step 4. Import options"
 	// with stepNumber 3 becomes "Step 3. Import options". A step of 10 or more would write only
 	// its first digit.
 	stringBuilder[5] = stepNumber.ToString()[0];
 	StringBuilder @string = stringBuilder;
-	this.paImportOptionsInfoPanel.Caption = @string.ToString();
-	StringBuilder string2 = new StringBuilder(this.paLogInfoPanel.Caption);
+	this.paImportOptionsInfoPanel.SetWizardCaption(@string.ToString());
+	StringBuilder string2 = new StringBuilder(this.paLogInfoPanel.GetWizardCaption());
 	// The log page is always numbered one step after the import-options page.
 	string2[5] = (stepNumber + 1).ToString()[0];
 	@string = string2;
-	this.paLogInfoPanel.Caption = @string.ToString();
+	this.paLogInfoPanel.SetWizardCaption(@string.ToString());
 }
 	public void Clear()
 {
@@ -205,7 +205,7 @@ private LabelControl laJsonFileEncoding;
 {
 	// The file preview reads the "first line contains names" check box each time, so it must be
 	// reloaded after that option changes.
-	ImportFileForm.FillTreeList(this.tlCsvFilePreview, rows, this.Hint().IsChecked());
+	ImportFileForm.FillTreeList(this.tlCsvFilePreview, rows, this.Hint().Value);
 }
 	public void LoadLabels(IEnumerable<string> fieldTypes)
 {
@@ -254,7 +254,7 @@ private LabelControl laJsonFileEncoding;
 	// by LoadGrid throws.
 	DevExpress.XtraTreeList.Columns.TreeListColumn treeListColumn = this.tlCsvCollectionPreview.Columns[index];
 	treeListColumn.Caption = field.FieldName;
-	treeListColumn.Visible = field.Import;
+	treeListColumn.Visible = field.IsUnique;
 	foreach (TreeListNode treeListNode in this.tlCsvCollectonFields.Nodes)
 	{
 		// Nodes are matched by the field index stored in their tag, not by position, so the lookup
@@ -324,7 +324,7 @@ private LabelControl laJsonFileEncoding;
 	node.Tag = new ImportFileForm.FieldNodeTag(field, index);
 	node.SetValue(this.tlcCsvFieldName, field.FieldName);
 	node.SetValue(this.tlcCsvFieldType, field.FieldType);
-	node.SetValue(this.tlcCsvFieldImport, field.Import);
+	node.SetValue(this.tlcCsvFieldImport, field.IsUnique);
 }
 	private void edCsv_CheckedChanged(object sender, EventArgs e)
 {
@@ -355,7 +355,7 @@ private LabelControl laJsonFileEncoding;
 	CsvFieldDefinition csvField = new CsvFieldDefinition((string)e.Node.GetValue(this.tlcCsvFieldName), (string)e.Node.GetValue(this.tlcCsvFieldType), (bool)e.Node.GetValue(this.tlcCsvFieldImport));
 	// Edits that leave name, type and import flag equal to the values in the node tag raise no
 	// event, so re-selecting the same value does not notify listeners.
-	if (csvField.IsEqual(tag.GetCsvField()))
+	if (csvField.IsSameAs(tag.GetCsvField()))
 	{
 		return;
 	}
@@ -665,9 +665,9 @@ this.paSourceFile.TabIndex = 0;
 // 
 // edFileName
 // 
-this.edFileName.DefaultExt = "";
-this.edFileName.Filter = "All files|*.*|CSV files|*.csv|JSON files|*.json|Text files|*.txt";
-this.edFileName.InitialDirectory = "";
+this.edFileName.SetDefaultExtension("");
+this.edFileName.SetFilter("All files|*.*|CSV files|*.csv|JSON files|*.json|Text files|*.txt");
+this.edFileName.SetInitialDirectory("");
 this.edFileName.Location = new System.Drawing.Point(101, 202);
 this.edFileName.Margin = new System.Windows.Forms.Padding(4);
 this.edFileName.Name = "edFileName";
@@ -687,16 +687,16 @@ this.laFileName.Text = "File name";
 // 
 // paFileTypeInfoPanel
 // 
-this.paFileTypeInfoPanel.Caption = "Step 1. Source file";
-this.paFileTypeInfoPanel.CaptionFont = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);
-this.paFileTypeInfoPanel.Description = "Specify the source file format and filename. Click 'Next >' button to continue.";
-this.paFileTypeInfoPanel.DescriptionFont = new System.Drawing.Font("Tahoma", 10F);
+this.paFileTypeInfoPanel.SetWizardCaption("Step 1. Source file");
+this.paFileTypeInfoPanel.SetWizardCaptionFont(new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold));
+this.paFileTypeInfoPanel.SetComment("Specify the source file format and filename. Click 'Next >' button to continue.");
+this.paFileTypeInfoPanel.SetCommentFont(new System.Drawing.Font("Tahoma", 10F));
 this.paFileTypeInfoPanel.Dock = System.Windows.Forms.DockStyle.Top;
 this.paFileTypeInfoPanel.Font = new System.Drawing.Font("Tahoma", 10F);
 this.paFileTypeInfoPanel.Location = new System.Drawing.Point(0, 0);
 this.paFileTypeInfoPanel.Margin = new System.Windows.Forms.Padding(5);
 this.paFileTypeInfoPanel.Name = "paFileTypeInfoPanel";
-this.paFileTypeInfoPanel.PictureIndex = 0;
+this.paFileTypeInfoPanel.SetCommentIndex(0);
 this.paFileTypeInfoPanel.Size = new System.Drawing.Size(765, 68);
 this.paFileTypeInfoPanel.TabIndex = 34;
 // 
@@ -944,16 +944,16 @@ this.laJsonFileEncoding.Text = "File encoding";
 // 
 // paJsonOptionsInfoPanel
 // 
-this.paJsonOptionsInfoPanel.Caption = "Step 2. JSON Options";
-this.paJsonOptionsInfoPanel.CaptionFont = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);
-this.paJsonOptionsInfoPanel.Description = "Adjust JSON options.";
-this.paJsonOptionsInfoPanel.DescriptionFont = new System.Drawing.Font("Tahoma", 10F);
+this.paJsonOptionsInfoPanel.SetWizardCaption("Step 2. JSON Options");
+this.paJsonOptionsInfoPanel.SetWizardCaptionFont(new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold));
+this.paJsonOptionsInfoPanel.SetComment("Adjust JSON options.");
+this.paJsonOptionsInfoPanel.SetCommentFont(new System.Drawing.Font("Tahoma", 10F));
 this.paJsonOptionsInfoPanel.Dock = System.Windows.Forms.DockStyle.Top;
 this.paJsonOptionsInfoPanel.Font = new System.Drawing.Font("Tahoma", 10F);
 this.paJsonOptionsInfoPanel.Location = new System.Drawing.Point(0, 0);
 this.paJsonOptionsInfoPanel.Margin = new System.Windows.Forms.Padding(5);
 this.paJsonOptionsInfoPanel.Name = "paJsonOptionsInfoPanel";
-this.paJsonOptionsInfoPanel.PictureIndex = 0;
+this.paJsonOptionsInfoPanel.SetCommentIndex(0);
 this.paJsonOptionsInfoPanel.Size = new System.Drawing.Size(765, 68);
 this.paJsonOptionsInfoPanel.TabIndex = 35;
 // 
@@ -998,16 +998,16 @@ this.laLogMessages.Text = "Import log";
 // 
 // paLogInfoPanel
 // 
-this.paLogInfoPanel.Caption = "Step 6. Import Progress";
-this.paLogInfoPanel.CaptionFont = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);
-this.paLogInfoPanel.Description = "Data importing progress";
-this.paLogInfoPanel.DescriptionFont = new System.Drawing.Font("Tahoma", 10F);
+this.paLogInfoPanel.SetWizardCaption("Step 6. Import Progress");
+this.paLogInfoPanel.SetWizardCaptionFont(new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold));
+this.paLogInfoPanel.SetComment("Data importing progress");
+this.paLogInfoPanel.SetCommentFont(new System.Drawing.Font("Tahoma", 10F));
 this.paLogInfoPanel.Dock = System.Windows.Forms.DockStyle.Top;
 this.paLogInfoPanel.Font = new System.Drawing.Font("Tahoma", 10F);
 this.paLogInfoPanel.Location = new System.Drawing.Point(0, 0);
 this.paLogInfoPanel.Margin = new System.Windows.Forms.Padding(5);
 this.paLogInfoPanel.Name = "paLogInfoPanel";
-this.paLogInfoPanel.PictureIndex = 0;
+this.paLogInfoPanel.SetCommentIndex(0);
 this.paLogInfoPanel.Size = new System.Drawing.Size(765, 68);
 this.paLogInfoPanel.TabIndex = 36;
 // 
@@ -1196,16 +1196,16 @@ this.laCsvQuote.Text = "String quote";
 // 
 // paCsvOptionsInfoPanel
 // 
-this.paCsvOptionsInfoPanel.Caption = "Step 2. CSV options";
-this.paCsvOptionsInfoPanel.CaptionFont = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);
-this.paCsvOptionsInfoPanel.Description = "Adjust CSV file options.";
-this.paCsvOptionsInfoPanel.DescriptionFont = new System.Drawing.Font("Tahoma", 10F);
+this.paCsvOptionsInfoPanel.SetWizardCaption("Step 2. CSV options");
+this.paCsvOptionsInfoPanel.SetWizardCaptionFont(new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold));
+this.paCsvOptionsInfoPanel.SetComment("Adjust CSV file options.");
+this.paCsvOptionsInfoPanel.SetCommentFont(new System.Drawing.Font("Tahoma", 10F));
 this.paCsvOptionsInfoPanel.Dock = System.Windows.Forms.DockStyle.Top;
 this.paCsvOptionsInfoPanel.Font = new System.Drawing.Font("Tahoma", 10F);
 this.paCsvOptionsInfoPanel.Location = new System.Drawing.Point(0, 0);
 this.paCsvOptionsInfoPanel.Margin = new System.Windows.Forms.Padding(5);
 this.paCsvOptionsInfoPanel.Name = "paCsvOptionsInfoPanel";
-this.paCsvOptionsInfoPanel.PictureIndex = 0;
+this.paCsvOptionsInfoPanel.SetCommentIndex(0);
 this.paCsvOptionsInfoPanel.Size = new System.Drawing.Size(765, 68);
 this.paCsvOptionsInfoPanel.TabIndex = 35;
 // 
@@ -1343,16 +1343,16 @@ this.laExistingCollectionName.Text = "Collection name";
 // 
 // paImportOptionsInfoPanel
 // 
-this.paImportOptionsInfoPanel.Caption = "Step 4. Import options";
-this.paImportOptionsInfoPanel.CaptionFont = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);
-this.paImportOptionsInfoPanel.Description = "Adjust import options and click Execute button to start the import.";
-this.paImportOptionsInfoPanel.DescriptionFont = new System.Drawing.Font("Tahoma", 10F);
+this.paImportOptionsInfoPanel.SetWizardCaption("Step 4. Import options");
+this.paImportOptionsInfoPanel.SetWizardCaptionFont(new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold));
+this.paImportOptionsInfoPanel.SetComment("Adjust import options and click Execute button to start the import.");
+this.paImportOptionsInfoPanel.SetCommentFont(new System.Drawing.Font("Tahoma", 10F));
 this.paImportOptionsInfoPanel.Dock = System.Windows.Forms.DockStyle.Top;
 this.paImportOptionsInfoPanel.Font = new System.Drawing.Font("Tahoma", 10F);
 this.paImportOptionsInfoPanel.Location = new System.Drawing.Point(0, 0);
 this.paImportOptionsInfoPanel.Margin = new System.Windows.Forms.Padding(5);
 this.paImportOptionsInfoPanel.Name = "paImportOptionsInfoPanel";
-this.paImportOptionsInfoPanel.PictureIndex = 0;
+this.paImportOptionsInfoPanel.SetCommentIndex(0);
 this.paImportOptionsInfoPanel.Size = new System.Drawing.Size(765, 68);
 this.paImportOptionsInfoPanel.TabIndex = 36;
 // 
@@ -1509,16 +1509,16 @@ this.treeListColumn2.Width = 113;
 // 
 // paCsvOptionsInfoPanel2
 // 
-this.paCsvOptionsInfoPanel2.Caption = "Step 3. MongoDB collection options";
-this.paCsvOptionsInfoPanel2.CaptionFont = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);
-this.paCsvOptionsInfoPanel2.Description = "Adjust MongoDB collection options.";
-this.paCsvOptionsInfoPanel2.DescriptionFont = new System.Drawing.Font("Tahoma", 10F);
+this.paCsvOptionsInfoPanel2.SetWizardCaption("Step 3. MongoDB collection options");
+this.paCsvOptionsInfoPanel2.SetWizardCaptionFont(new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold));
+this.paCsvOptionsInfoPanel2.SetComment("Adjust MongoDB collection options.");
+this.paCsvOptionsInfoPanel2.SetCommentFont(new System.Drawing.Font("Tahoma", 10F));
 this.paCsvOptionsInfoPanel2.Dock = System.Windows.Forms.DockStyle.Top;
 this.paCsvOptionsInfoPanel2.Font = new System.Drawing.Font("Tahoma", 10F);
 this.paCsvOptionsInfoPanel2.Location = new System.Drawing.Point(0, 0);
 this.paCsvOptionsInfoPanel2.Margin = new System.Windows.Forms.Padding(5);
 this.paCsvOptionsInfoPanel2.Name = "paCsvOptionsInfoPanel2";
-this.paCsvOptionsInfoPanel2.PictureIndex = 0;
+this.paCsvOptionsInfoPanel2.SetCommentIndex(0);
 this.paCsvOptionsInfoPanel2.Size = new System.Drawing.Size(765, 68);
 this.paCsvOptionsInfoPanel2.TabIndex = 35;
 // 

@@ -74,12 +74,12 @@ internal partial class MapReduceEditorForm : BaseChildForm, IFolderNode, IWidget
 		this.SetCollectionNameBinding(binder.imethod_1(this.edCollectionName, null));
 		this.SetDatabaseNameBinding(binder.imethod_1(this.edDatabaseName, null));
 
-		this._mapEditor = new ScriptEditorAdapter(this.seMap, null);
-		this._reduceEditor = new ScriptEditorAdapter(this.seReduce, null);
-		this._finalizationEditor = new ScriptEditorAdapter(this.seFinalization, null);
-		this._queryEditor = new ScriptEditorAdapter(this.seQuery, null);
-		this._scopeEditor = new ScriptEditorAdapter(this.seScope, null);
-		this._sortEditor = new ScriptEditorAdapter(this.seSort, null);
+		this._mapEditor = binder.imethod_2(this.seMap, null);
+		this._reduceEditor = binder.imethod_2(this.seReduce, null);
+		this._finalizationEditor = binder.imethod_2(this.seFinalization, null);
+		this._queryEditor = binder.imethod_2(this.seQuery, null);
+		this._scopeEditor = binder.imethod_2(this.seScope, null);
+		this._sortEditor = binder.imethod_2(this.seSort, null);
 
 		// The result pane starts collapsed and stays hidden until the first ShowDataResult or
 		// ShowLogResult call expands it.
@@ -113,7 +113,7 @@ internal partial class MapReduceEditorForm : BaseChildForm, IFolderNode, IWidget
 	/// </summary>
 	public void ShowDataResult(string text)
 	{
-		this.edLog.Editor.method_274();
+		this.edLog.Editor.Clear();
 		this.edLog.Append(text);
 		this.tpData.PageVisible = true;
 		this.tcResult.SelectedTabPage = this.tpData;
@@ -126,7 +126,7 @@ internal partial class MapReduceEditorForm : BaseChildForm, IFolderNode, IWidget
 	/// </summary>
 	public void ShowLogResult(string text)
 	{
-		this.edLog.Editor.method_274();
+		this.edLog.Editor.Clear();
 		this.edLog.AppendError(text);
 		this.tpData.PageVisible = false;
 		this.tcResult.SelectedTabPage = this.tpLog;
@@ -276,12 +276,12 @@ internal partial class MapReduceEditorForm : BaseChildForm, IFolderNode, IWidget
 		return new BarManager[]
 		{
 			this.barManager,
-			this.seQuery.method_10(),
-			this.seScope.method_10(),
-			this.seSort.method_10(),
-			this.seMap.method_10(),
-			this.seReduce.method_10(),
-			this.seFinalization.method_10()
+			this.seQuery.GetBarManager(),
+			this.seScope.GetBarManager(),
+			this.seSort.GetBarManager(),
+			this.seMap.GetBarManager(),
+			this.seReduce.GetBarManager(),
+			this.seFinalization.GetBarManager()
 		};
 	}
 }

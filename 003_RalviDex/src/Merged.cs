@@ -102,6 +102,11 @@ public class FileEditControl : BaseUserControl
         this.openFileDialog.Filter = value;
         this.saveFileDialog.Filter = value;
     }
+    public void SetDefaultExtension (string value)
+    {
+        this.openFileDialog.DefaultExt = value;
+        this.saveFileDialog.DefaultExt = value;
+    }
     [System.Runtime.CompilerServices.SpecialName]
     public bool GetSaveMode ()
     {

@@ -34,10 +34,10 @@ public partial class MongoOptionsForm : OptionsForm, IDetailView, INode, IBindab
         // SetExtraChoiceBinding.
         SetExtraChoiceBinding(new ComboBoxEditAdapter(edServersOrder, null));
 
-        // Binds the inner editor exposed by BTE, not the FolderEditControl itself.
-        mongoDumpPathSetting = factory.CreateTextEdit(edPathToMongoDump.BTE, null);
-        mongoRestorePathSetting = factory.CreateTextEdit(edPathToMongoRestore.BTE, null);
-        mongoTopPathSetting = factory.CreateTextEdit(edPathToTop.BTE, null);
+        // Binds the inner editor, not the FolderEditControl itself.
+        mongoDumpPathSetting = factory.CreateTextEdit(edPathToMongoDump.GetFolderEditor(), null);
+        mongoRestorePathSetting = factory.CreateTextEdit(edPathToMongoRestore.GetFolderEditor(), null);
+        mongoTopPathSetting = factory.CreateTextEdit(edPathToTop.GetFolderEditor(), null);
 
         // This stays bound even though the designer sets the check box to hidden.
         shellAbortOnErrorSetting = factory.CreateCheckEdit(ceShellAbortExecutionOnError, null);
@@ -113,10 +113,10 @@ public partial class MongoOptionsForm : OptionsForm, IDetailView, INode, IBindab
         }
     }
     /// <summary>
-    /// Returns the pixel height for the selected page. Pages not listed, such as
+    /// Returns the help topic for the selected page. Pages not listed, such as
     /// tpOperationMonitor, fall back to 570.
     /// </summary>
-    protected override int GetPageHeight()
+    protected override int GetHelpTopicId()
     {
         if (tcPages.SelectedTabPage == xtraTabPage1)
             return 600;

@@ -401,7 +401,7 @@ partial class MongoOptionsForm
         // 
         // edPathToTop
         // 
-        this.edPathToTop.Label = "";
+        this.edPathToTop.SetFolderPath("");
         this.edPathToTop.Location = new System.Drawing.Point(152, 71);
         this.edPathToTop.Margin = new System.Windows.Forms.Padding(7, 6, 7, 6);
         this.edPathToTop.Name = "edPathToTop";
@@ -420,7 +420,7 @@ partial class MongoOptionsForm
         // 
         // edPathToMongoRestore
         // 
-        this.edPathToMongoRestore.Label = "";
+        this.edPathToMongoRestore.SetFolderPath("");
         this.edPathToMongoRestore.Location = new System.Drawing.Point(152, 41);
         this.edPathToMongoRestore.Margin = new System.Windows.Forms.Padding(5);
         this.edPathToMongoRestore.Name = "edPathToMongoRestore";
@@ -429,7 +429,7 @@ partial class MongoOptionsForm
         // 
         // edPathToMongoDump
         // 
-        this.edPathToMongoDump.Label = "";
+        this.edPathToMongoDump.SetFolderPath("");
         this.edPathToMongoDump.Location = new System.Drawing.Point(152, 11);
         this.edPathToMongoDump.Margin = new System.Windows.Forms.Padding(4);
         this.edPathToMongoDump.Name = "edPathToMongoDump";

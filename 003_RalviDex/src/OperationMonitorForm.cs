@@ -96,13 +96,13 @@ internal class OperationMonitorForm : BaseChildForm, IDocumentSet, IWidget
     {
         _bRefresh = viewForm.CreateBarButtonItemBinding(bbRefresh);
         _bKillOperation = viewForm.CreateBarButtonItemBinding(bbKillOperation);
-        _edMessage = viewForm.CreateControlBinding(edMessage, null);
-        _edDocument = viewForm.CreateControlBinding(edDocument, null);
-        _edLocks = viewForm.CreateControlBinding(edLocks, null);
-        _edLockStats = viewForm.CreateControlBinding(edLockStats, null);
+        _edMessage = viewForm.imethod_2(edMessage, null);
+        _edDocument = viewForm.imethod_2(edDocument, null);
+        _edLocks = viewForm.imethod_2(edLocks, null);
+        _edLockStats = viewForm.imethod_2(edLockStats, null);
         _edShowOwnOnly = viewForm.CreateCheckEditBinding(edShowOwnOnly, null);
         _edShowActiveOnly = viewForm.CreateCheckEditBinding(edShowActiveOnly, null);
-        _edFilter = viewForm.CreateControlBinding(edFilter, null);
+        _edFilter = viewForm.imethod_2(edFilter, null);
         _bApplyFilter = viewForm.CreateButtonBinding(bApplyFilter);
         _bDiscardFilter = viewForm.CreateButtonBinding(bDiscardFilter);
         _bOptions = viewForm.CreateBarButtonItemBinding(bbOptions);
@@ -912,14 +912,14 @@ internal class OperationMonitorForm : BaseChildForm, IDocumentSet, IWidget
         // 
         // edFilter
         // 
-        edFilter.SetWordWrap(true);
+        edFilter.SetAutocompleteEnabled(true);
         edFilter.Font = new Font("Microsoft Sans Serif", 10F);
-        edFilter.SetShowLineNumbers(false);
+        edFilter.SetAutoRefresh(false);
         edFilter.Location = new Point(76, 66);
         edFilter.Margin = new Padding(5, 5, 5, 2);
         edFilter.Name = "edFilter";
         edFilter.SetReadOnly(false);
-        edFilter.SetScriptText("");
+        edFilter.SetEditorText("");
         edFilter.Size = new Size(732, 70);
         edFilter.TabIndex = 15;
         // 
@@ -982,28 +982,28 @@ internal class OperationMonitorForm : BaseChildForm, IDocumentSet, IWidget
         // edLockStats
         // 
         edLockStats.Dock = DockStyle.Fill;
-        edLockStats.SetWordWrap(true);
+        edLockStats.SetAutocompleteEnabled(true);
         edLockStats.Font = new Font("Microsoft Sans Serif", 10F);
-        edLockStats.SetShowLineNumbers(false);
+        edLockStats.SetAutoRefresh(false);
         edLockStats.Location = new Point(104, 220);
         edLockStats.Margin = new Padding(4);
         edLockStats.Name = "edLockStats";
         edLockStats.SetReadOnly(false);
-        edLockStats.SetScriptText("");
+        edLockStats.SetEditorText("");
         edLockStats.Size = new Size(713, 67);
         edLockStats.TabIndex = 20;
         // 
         // edLocks
         // 
         edLocks.Dock = DockStyle.Fill;
-        edLocks.SetWordWrap(true);
+        edLocks.SetAutocompleteEnabled(true);
         edLocks.Font = new Font("Microsoft Sans Serif", 10F);
-        edLocks.SetShowLineNumbers(false);
+        edLocks.SetAutoRefresh(false);
         edLocks.Location = new Point(104, 148);
         edLocks.Margin = new Padding(4);
         edLocks.Name = "edLocks";
         edLocks.SetReadOnly(false);
-        edLocks.SetScriptText("");
+        edLocks.SetEditorText("");
         edLocks.Size = new Size(713, 64);
         edLocks.TabIndex = 19;
         // 
@@ -1021,14 +1021,14 @@ internal class OperationMonitorForm : BaseChildForm, IDocumentSet, IWidget
         // edDocument
         // 
         edDocument.Dock = DockStyle.Fill;
-        edDocument.SetWordWrap(true);
+        edDocument.SetAutocompleteEnabled(true);
         edDocument.Font = new Font("Microsoft Sans Serif", 10F);
-        edDocument.SetShowLineNumbers(false);
+        edDocument.SetAutoRefresh(false);
         edDocument.Location = new Point(104, 76);
         edDocument.Margin = new Padding(4);
         edDocument.Name = "edDocument";
         edDocument.SetReadOnly(false);
-        edDocument.SetScriptText("");
+        edDocument.SetEditorText("");
         edDocument.Size = new Size(713, 64);
         edDocument.TabIndex = 18;
         // 
@@ -1046,14 +1046,14 @@ internal class OperationMonitorForm : BaseChildForm, IDocumentSet, IWidget
         // edMessage
         // 
         edMessage.Dock = DockStyle.Fill;
-        edMessage.SetWordWrap(true);
+        edMessage.SetAutocompleteEnabled(true);
         edMessage.Font = new Font("Microsoft Sans Serif", 10F);
-        edMessage.SetShowLineNumbers(false);
+        edMessage.SetAutoRefresh(false);
         edMessage.Location = new Point(104, 4);
         edMessage.Margin = new Padding(4);
         edMessage.Name = "edMessage";
         edMessage.SetReadOnly(false);
-        edMessage.SetScriptText("");
+        edMessage.SetEditorText("");
         edMessage.Size = new Size(713, 64);
         edMessage.TabIndex = 17;
         // 

@@ -42,9 +42,8 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
         this.iEditPassword = editor.RegisterEdit(this.edPassword, this.laPassword);
         this.iEditConfirmPassword = editor.RegisterEdit(this.edConfirmPassword, this.laConfirmPassword);
 
-        // Unlike the text edits, custom data is wrapped directly rather than registered with the
-        // binder, and no label is passed.
-        _CustomData = new ScriptEditorAdapter(this.edCustomData, null);
+        // Custom data is bound as a script editor, with no label passed.
+        _CustomData = editor.imethod_2(this.edCustomData, null);
     }
 
     protected override int GetHelpTopicId()
@@ -658,14 +657,14 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
             // edCustomData
             // 
             edCustomData.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            edCustomData.SetBorderVisible(true);
+            edCustomData.SetAutocompleteEnabled(true);
             edCustomData.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
-            edCustomData.SetHighlightCurrentLine(false);
+            edCustomData.SetAutoRefresh(false);
             edCustomData.Location = new System.Drawing.Point(135, 7);
             edCustomData.Margin = new System.Windows.Forms.Padding(4);
             edCustomData.Name = "edCustomData";
             edCustomData.SetReadOnly(false);
-            edCustomData.SetScript("");
+            edCustomData.SetEditorText("");
             edCustomData.Size = new System.Drawing.Size(678, 136);
             edCustomData.TabIndex = 3;
             // 
