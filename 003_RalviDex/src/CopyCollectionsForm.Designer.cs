@@ -396,17 +396,17 @@ partial class CopyCollectionsForm {
         | System.Windows.Forms.AnchorStyles.Left) 
         | System.Windows.Forms.AnchorStyles.Right)));
         this.edCollections.Font = new System.Drawing.Font("Tahoma", 10F);
-        this.edCollections.Images = null;
-        this.edCollections.AvailableCaption = "Available";
+        this.edCollections.SetSelectImages(null);
+        this.edCollections.SetLeftCaption("Available");
         this.edCollections.Location = new System.Drawing.Point(12, 324);
         this.edCollections.Margin = new System.Windows.Forms.Padding(0);
         this.edCollections.Name = "edCollections";
-        this.edCollections.Sorted = false;
-        this.edCollections.SelectedCaption = "Selected";
+        this.edCollections.SetCustomDrawEnabled(false);
+        this.edCollections.SetRightCaption("Selected");
         this.edCollections.Size = new System.Drawing.Size(740, 99);
         this.edCollections.TabIndex = 2;
-        this.edCollections.ItemAdded += new DualListItemAddedHandler(this.edCollections_ItemsChanged);
-        this.edCollections.ItemRemoved += new DualListItemRemovedHandler(this.edCollections_ItemsChanged);
+        this.edCollections.AddRightMovedHandler(new ItemMovedRightHandler(this.edCollections_ItemsChanged));
+        this.edCollections.AddLeftMovedHandler(new ItemMovedLeftHandler(this.edCollections_ItemsChanged));
         // 
         // gbDestination
         // 

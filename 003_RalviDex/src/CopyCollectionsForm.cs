@@ -42,16 +42,16 @@ public partial class CopyCollectionsForm : BaseChildForm, ITagList, IWidget
     /// rebuild and are re-enabled even if enumeration throws.
     /// </summary>
     public void AddTags(IEnumerable<string> collections) {
-        edCollections.DisableItemsClicked();
+        edCollections.BeginUpdateBoth();
         try {
-            edCollections.DeleteAllItems();
+            edCollections.ClearAllNodes();
             int listeIndex = 0;
             foreach (string collection in collections) {
-                edCollections.AddItem(collection,0,listeIndex++);
+                edCollections.AddLeftNode(collection,0,listeIndex++);
             }
         }
         finally {
-            edCollections.EnableItemsClicked();
+            edCollections.EndUpdateBoth();
         }
     }
 
@@ -151,7 +151,7 @@ public partial class CopyCollectionsForm : BaseChildForm, ITagList, IWidget
 
     public IEnumerable<string> TagNames {
         get {
-            foreach (string item in edCollections.GetChecked())
+            foreach (string item in edCollections.GetRightItems())
             {
                 yield return item;
             }
@@ -160,14 +160,14 @@ public partial class CopyCollectionsForm : BaseChildForm, ITagList, IWidget
             // The counter keeps edCollections_ItemsChanged from raising Cleared while items are
             // selected here. A counter rather than a flag allows nested suppression.
             suppressEvents++;
-            edCollections.DisableItemsClicked();
+            edCollections.BeginUpdateBoth();
             try {
                 foreach (string name in value) {
-                    edCollections.SelectItem(name);
+                    edCollections.SelectLeftItem(name);
                 }
             }
             finally {
-                edCollections.EnableItemsClicked();
+                edCollections.EndUpdateBoth();
                 suppressEvents--;
             }
         }
@@ -312,7 +312,7 @@ public partial class CopyCollectionsForm : BaseChildForm, ITagList, IWidget
     }
 
     protected override Image GetIconImage() {
-        return ImageResources.GetCopyCollectionsIcon();
+        return ImageResources2.GetCopyTableIcon();
     }
 
     #endregion

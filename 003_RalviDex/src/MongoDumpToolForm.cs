@@ -95,8 +95,8 @@ public class MongoDumpToolForm : ConsoleToolBaseForm, ITimedOperation, IRefresha
         archiveBinding = controlFactory.CreateComboEdit(edArchive, laArchive);
         useGZipBinding = controlFactory.CreateCheckEdit(edUseGZip, null);
         numParallelCollectionsBinding = controlFactory.CreateSpinEdit(edNumParallelCollections, null);
-        bOpenDir.Image = ImageResources.GetOpenFolderImage();
-        bOpenArchive.Image = ImageResources.GetBrowseFileImage();
+        bOpenDir.Image = ImageResources.GetFolderImage();
+        bOpenArchive.Image = ImageResources.GetOpenFileImage();
     }
 
     /// <summary>
@@ -104,9 +104,9 @@ public class MongoDumpToolForm : ConsoleToolBaseForm, ITimedOperation, IRefresha
     /// argument, so three items get 0, 1 and 2.
     /// </summary>
     public void AddItems(IEnumerable<string> items) {
-        edCollections.GetAvailableTree().ClearNodes();
+        edCollections.GetLeftTree().ClearNodes();
         int num = 0;
-        foreach (string item in items) { edCollections.AddAvailableItem(item, -1, num++); }
+        foreach (string item in items) { edCollections.AddLeftNode(item, -1, num++); }
     }
 
     /// <summary>
@@ -114,14 +114,14 @@ public class MongoDumpToolForm : ConsoleToolBaseForm, ITimedOperation, IRefresha
     /// raises neither Refreshed nor Loaded.
     /// </summary>
     public void RemoveItems(IEnumerable<string> items) {
-        edCollections.GetSelectedTree().ClearNodes();
-        // The try/finally keeps the counter balanced if SelectItem throws; otherwise every later
+        edCollections.GetRightTree().ClearNodes();
+        // The try/finally keeps the counter balanced if SelectLeftItem throws; otherwise every later
         // user change would be silenced.
-        foreach (string item in items) { suppressEventCount++; try { edCollections.SelectItem(item); } finally { suppressEventCount--; } }
+        foreach (string item in items) { suppressEventCount++; try { edCollections.SelectLeftItem(item); } finally { suppressEventCount--; } }
     }
 
     protected override Image GetIconImage() {
-        return ImageResources.GetDumpIcon();
+        return ImageResources2.GetMongodumpIcon();
     }
 
     public IComboEdit Filters {
@@ -292,17 +292,17 @@ public class MongoDumpToolForm : ConsoleToolBaseForm, ITimedOperation, IRefresha
         laCollections.TabIndex = 0;
         laCollections.Text = "Collections";
         edCollections.Font = new Font("Tahoma", 10F);
-        edCollections.SetImageList(null);
-        edCollections.SetAvailableCaption("Available");
+        edCollections.SetSelectImages(null);
+        edCollections.SetLeftCaption("Available");
         edCollections.Location = new Point(12, 25);
         edCollections.Margin = new Padding(0);
         edCollections.Name = "edCollections";
-        edCollections.SetSorted(false);
-        edCollections.SetSelectedCaption("Selected");
+        edCollections.SetCustomDrawEnabled(false);
+        edCollections.SetRightCaption("Selected");
         edCollections.Size = new Size(771, 129);
         edCollections.TabIndex = 1;
-        edCollections.AddItemAddedHandler(OnCollectionAdded);
-        edCollections.AddItemRemovedHandler(OnCollectionRemoved);
+        edCollections.AddRightMovedHandler(OnCollectionAdded);
+        edCollections.AddLeftMovedHandler(OnCollectionRemoved);
         laDbPath.Appearance.Font = new Font("Tahoma", 10F);
         laDbPath.Location = new Point(12, 232);
         laDbPath.Name = "laDbPath";
@@ -389,7 +389,7 @@ public class MongoDumpToolForm : ConsoleToolBaseForm, ITimedOperation, IRefresha
             "s)";
         bOpenArchive.Anchor = AnchorStyles.Right | AnchorStyles.Top;
         bOpenArchive.CausesValidation = false;
-        bOpenArchive.Image = ImageResources.GetBrowseFileImage();
+        bOpenArchive.Image = ImageResources.GetOpenFileImage();
         bOpenArchive.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
         bOpenArchive.Location = new Point(761, 198);
         bOpenArchive.Name = "bOpenArchive";
@@ -398,7 +398,7 @@ public class MongoDumpToolForm : ConsoleToolBaseForm, ITimedOperation, IRefresha
         bOpenArchive.Click += bOpenArchive_Click;
         bOpenDir.Anchor = AnchorStyles.Right | AnchorStyles.Top;
         bOpenDir.CausesValidation = false;
-        bOpenDir.Image = ImageResources.GetOpenFolderImage();
+        bOpenDir.Image = ImageResources.GetFolderImage();
         bOpenDir.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
         bOpenDir.Location = new Point(761, 167);
         bOpenDir.Name = "bOpenDir";

@@ -163,7 +163,7 @@ partial class MongoRestoreToolForm {
     // 
     this.bOpenArchive.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
     this.bOpenArchive.CausesValidation = false;
-    this.bOpenArchive.Image = ImageResources.GetSelectFolderImage();
+    this.bOpenArchive.Image = ImageResources.GetFolderImage();
     this.bOpenArchive.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
     this.bOpenArchive.Location = new System.Drawing.Point(750, 44);
     this.bOpenArchive.Name = "bOpenArchive";
@@ -175,7 +175,7 @@ partial class MongoRestoreToolForm {
     // 
     this.bOpenDir.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
     this.bOpenDir.CausesValidation = false;
-    this.bOpenDir.Image = ImageResources.GetSelectFolderImage();
+    this.bOpenDir.Image = ImageResources.GetFolderImage();
     this.bOpenDir.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
     this.bOpenDir.Location = new System.Drawing.Point(750, 15);
     this.bOpenDir.Name = "bOpenDir";

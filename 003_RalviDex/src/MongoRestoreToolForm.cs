@@ -9,7 +9,7 @@ using DevExpress.XtraTreeList.Nodes;
 
 public partial class MongoRestoreToolForm : ConsoleToolBaseForm, IGridRoot, ITimedOperation, IWidget {
   protected override Image GetIconImage() {
-    return ImageResources.GetMongoRestoreImage();
+    return ImageResources2.GetMongorestoreIcon();
   }
 
   /// <summary>
@@ -52,8 +52,8 @@ public partial class MongoRestoreToolForm : ConsoleToolBaseForm, IGridRoot, ITim
     eBypassDocumentValidation = controlFactory.CreateCheckEdit(edBypassDocumentValidation, null);
 
     // set button images
-    bOpenDir.Image = ImageResources.GetSelectFolderImage();
-    bOpenArchive.Image = ImageResources.GetSelectFolderImage();
+    bOpenDir.Image = ImageResources.GetFolderImage();
+    bOpenArchive.Image = ImageResources.GetFolderImage();
     tcOptions.SelectedTabPage = tpCoreOptions;
   }
 

@@ -49,7 +49,7 @@ internal partial class MongoTopToolForm : ConsoleToolBaseForm, IOutputSink, IRep
             foreach (var item in data) {
                 // Matching is by exact ns text against root nodes only, so a namespace repeated in
                 // data updates one row twice and the last values win.
-                TreeListNode parentForRootNode = FindVisitRootNode(item.Ns);
+                TreeListNode parentForRootNode = FindVisitRootNode(item.Namespace);
                 if (parentForRootNode == null) {
                     parentForRootNode = tlItems.AppendNode(null, null);
                 }
@@ -78,10 +78,10 @@ internal partial class MongoTopToolForm : ConsoleToolBaseForm, IOutputSink, IRep
     }
 
     void PopulateTreeNode(TreeListNode treeListNode, NamespaceStats item, Guid newNodeFilter) {
-        treeListNode.SetValue(tlcNs, item.Ns);
+        treeListNode.SetValue(tlcNs, item.Namespace);
         treeListNode.SetValue(tlcTotal, item.Total);
-        treeListNode.SetValue(tlcRead, item.Reads);
-        treeListNode.SetValue(tlcWrite, item.Writes);
+        treeListNode.SetValue(tlcRead, item.Read);
+        treeListNode.SetValue(tlcWrite, item.Write);
         treeListNode.Tag = newNodeFilter;
     }
 

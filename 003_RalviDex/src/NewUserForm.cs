@@ -21,9 +21,9 @@ internal partial class NewUserForm : DialogForm, IFilterOptions, IAccessible
         UserNameBinding = parentForm.GetTextBinding(edUserName, null);
         ReadOnlyBinding = parentForm.GetCheckBinding(ceReadOnly22, null);
         UsePasswordBinding = parentForm.GetCheckBinding(cbUsePassword, null);
-        UsePasswordBinding.AfterSetValueEvent += new ValueChangedHandler2<bool>(HandleUsePasswordAfterSetValueEvent);
+        UsePasswordBinding.ValueChanged += new ValueChangedHandler6<bool>(HandleUsePasswordAfterSetValueEvent);
         UseUserSourceBinding = parentForm.GetCheckBinding(cbUseUserSource, null);
-        UseUserSourceBinding.AfterSetValueEvent += new ValueChangedHandler2<bool>(HandleUseUserSourceAfterSetValueEvent);
+        UseUserSourceBinding.ValueChanged += new ValueChangedHandler6<bool>(HandleUseUserSourceAfterSetValueEvent);
         UserSourceBinding = parentForm.GetTextBinding(edUserSource, null);
         UpdateUIForUseUserSourceOption(UseUserSourceBinding.Value);
     }
@@ -134,16 +134,27 @@ internal partial class NewUserForm : DialogForm, IFilterOptions, IAccessible
     public ICheckBinding UseUserSourceBinding { get; private set; }
     public ITextBinding UserSourceBinding { get; private set; }
 
+    // IFilterOptions reads the bindings and the role selection as methods.
+    string[] IFilterOptions.SelectedRoles() => SelectedRoles;
+    void IFilterOptions.SelectedRoles(string[] roles) => SelectedRoles = roles;
+    ITextBinding IFilterOptions.UserNameBinding() => UserNameBinding;
+    ITextBinding IFilterOptions.PasswordBinding() => PasswordBinding;
+    ITextBinding IFilterOptions.ConfirmPasswordBinding() => ConfirmPasswordBinding;
+    ICheckBinding IFilterOptions.ReadOnlyBinding() => ReadOnlyBinding;
+    ICheckBinding IFilterOptions.UsePasswordBinding() => UsePasswordBinding;
+    ICheckBinding IFilterOptions.UseUserSourceBinding() => UseUserSourceBinding;
+    ITextBinding IFilterOptions.UserSourceBinding() => UserSourceBinding;
+
     /// <summary>
     /// Either option's binding change funnels into the same update, so toggling one always sets the
     /// other to the opposite state.
     /// </summary>
-    private void HandleUsePasswordAfterSetValueEvent(IValueChangedArgs<bool> e)
+    private void HandleUsePasswordAfterSetValueEvent(IValueHolder<bool> e)
     {
         UpdateUIForUseUserSourceOption(!UsePasswordBinding.Value);
     }
 
-    private void HandleUseUserSourceAfterSetValueEvent(IValueChangedArgs<bool> e)
+    private void HandleUseUserSourceAfterSetValueEvent(IValueHolder<bool> e)
     {
         UpdateUIForUseUserSourceOption(UseUserSourceBinding.Value);
     }

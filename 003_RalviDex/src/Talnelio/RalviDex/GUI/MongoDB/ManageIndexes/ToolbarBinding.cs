@@ -25,11 +25,11 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
             base.Provider().ConfirmPasswordBinding().RemoveValueChanged(new ValueChangedHandler2<string>(this.OnTextValueChanged));
             if (base.Subject().IsRoleUser())
             {
-                base.Provider().UsePasswordBinding().RemoveValueChanged(new ValueChangedHandler2<bool>(this.OnBoolValueChanged));
-                base.Provider().UseUserSourceBinding().RemoveValueChanged(new ValueChangedHandler2<bool>(this.OnBoolValueChanged));
+                base.Provider().UsePasswordBinding().ValueChanged -= new ValueChangedHandler6<bool>(this.OnBoolValueChanged);
+                base.Provider().UseUserSourceBinding().ValueChanged -= new ValueChangedHandler6<bool>(this.OnBoolValueChanged);
                 base.Provider().UserSourceBinding().RemoveValueChanged(new ValueChangedHandler2<string>(this.OnTextValueChanged));
             }
-            base.Provider().SaveButton().RemoveActivatedHandler(new VetoHandler(this.OnSaveActivated));
+            base.Provider().GetOkBinding().RemoveVetoHandler(new VetoHandler(this.OnSaveActivated));
         }
         
         protected override void UpdateView()
@@ -43,14 +43,14 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
             base.Provider().ConfirmPasswordBinding().AddValueChanged(new ValueChangedHandler2<string>(this.OnTextValueChanged));
             if (base.Subject().IsRoleUser())
             {
-                base.Provider().UsePasswordBinding().AddValueChanged(new ValueChangedHandler2<bool>(this.OnBoolValueChanged));
-                base.Provider().UseUserSourceBinding().AddValueChanged(new ValueChangedHandler2<bool>(this.OnBoolValueChanged));
+                base.Provider().UsePasswordBinding().ValueChanged += new ValueChangedHandler6<bool>(this.OnBoolValueChanged);
+                base.Provider().UseUserSourceBinding().ValueChanged += new ValueChangedHandler6<bool>(this.OnBoolValueChanged);
                 base.Provider().UserSourceBinding().AddValueChanged(new ValueChangedHandler2<string>(this.OnTextValueChanged));
                 // Roles are loaded only for role users, before the selected roles are set in
                 // LoadValues.
                 base.Provider().LoadRoles(base.Subject().RoleNames());
             }
-            base.Provider().SaveButton().AddActivatedHandler(new VetoHandler(this.OnSaveActivated));
+            base.Provider().GetOkBinding().AddVetoHandler(new VetoHandler(this.OnSaveActivated));
             this.LoadValues();
         }
 
@@ -72,21 +72,21 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
             base.Subject().SetUserName(base.Provider().UserNameBinding().GetValue());
             base.Subject().SetPassword(base.Provider().PasswordBinding().GetValue());
             base.Subject().SetConfirmPassword(base.Provider().ConfirmPasswordBinding().GetValue());
-            base.Subject().SetUseCustomRoles(base.Provider().ReadOnlyBinding().GetValue());
-            base.Subject().SetHasCustomRoleName(base.Provider().UseUserSourceBinding().GetValue());
+            base.Subject().SetUseCustomRoles(base.Provider().ReadOnlyBinding().Value);
+            base.Subject().SetHasCustomRoleName(base.Provider().UseUserSourceBinding().Value);
             base.Subject().SetCustomRoleName(base.Provider().UserSourceBinding().GetValue());
             base.Subject().SetSelectedRoles(base.Provider().SelectedRoles());
             this.UpdateSaveState();
         }
         
-        private void OnBoolValueChanged(IValueChangedArgs<bool> args)
+        private void OnBoolValueChanged(IValueHolder<bool> sender)
         {
             this.OnTextValueChanged(null);
         }
         
         private void UpdateSaveState()
         {
-            base.Provider().SaveButton().SetEnabled(base.Subject().CanSave());
+            base.Provider().GetOkBinding().SetEnabled(base.Subject().CanSave());
         }
         
         private void LoadValues()
@@ -94,10 +94,10 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
             base.Provider().UserNameBinding().SetValue(base.Subject().UserName());
             base.Provider().PasswordBinding().SetValue(base.Subject().Password());
             base.Provider().ConfirmPasswordBinding().SetValue(base.Subject().ConfirmPassword());
-            base.Provider().ReadOnlyBinding().SetValue(base.Subject().UseCustomRoles());
+            base.Provider().ReadOnlyBinding().Value = base.Subject().UseCustomRoles();
             // The two option editors get opposite values, so exactly one of them is selected.
-            base.Provider().UsePasswordBinding().SetValue(!base.Subject().HasCustomRoleName());
-            base.Provider().UseUserSourceBinding().SetValue(base.Subject().HasCustomRoleName());
+            base.Provider().UsePasswordBinding().Value = !base.Subject().HasCustomRoleName();
+            base.Provider().UseUserSourceBinding().Value = base.Subject().HasCustomRoleName();
             base.Provider().UserSourceBinding().SetValue(base.Subject().CustomRoleName());
             base.Provider().SelectedRoles(base.Subject().SelectedRoles());
             this.UpdateSaveState();
