@@ -2,7 +2,7 @@
 /// Server model contract; Start and Stop control its work, and IsReady reports whether it can be
 /// used.
 /// </summary>
-internal interface IServerView
+internal interface IServerContract
 {
     void SetTarget(IPageInfo target);
     void SendCommand(MenuNode command);

@@ -4,6 +4,6 @@
 internal interface IWorkspace2
 {
     void PushState();
-    IServerView Model();
+    IServerContract Model();
     IPageView View();
 }

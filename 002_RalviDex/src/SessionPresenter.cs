@@ -6,10 +6,10 @@ using System;
 /// </summary>
 internal sealed class SessionPresenter : IWorkspace2
 {
-    private readonly IServerView server;
+    private readonly IServerContract server;
     private readonly IPageView view;
 
-    public SessionPresenter(IServerView server, IPageView view)
+    public SessionPresenter(IServerContract server, IPageView view)
     {
         if (server == null)
         {
@@ -53,7 +53,7 @@ internal sealed class SessionPresenter : IWorkspace2
         view.Initialize();
     }
 
-    public IServerView Model()
+    public IServerContract Model()
     {
         return server;
     }

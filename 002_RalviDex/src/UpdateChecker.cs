@@ -14,7 +14,7 @@ internal sealed class UpdateChecker : StatefulBase, IPageCommandsBase, IPageActi
 {
 	private string _releaseNotes;
 	private BeginHandler _updateListeners;
-	private readonly IServerView _serverView;
+	private readonly IServerContract _serverView;
 	private readonly INodeView _nodeView;
 	private readonly ISessionCommands _session;
 	private readonly ISettingsProvider _settings;
@@ -26,7 +26,7 @@ internal sealed class UpdateChecker : StatefulBase, IPageCommandsBase, IPageActi
 	private static UpdateChecker _current;
 	private Exception _error;
 
-	public UpdateChecker(ISettingsProvider settings, IPageInfo pageInfo, UsageLimit usageLimit, IServerView serverView, INodeView nodeView, ISessionCommands session)
+	public UpdateChecker(ISettingsProvider settings, IPageInfo pageInfo, UsageLimit usageLimit, IServerContract serverView, INodeView nodeView, ISessionCommands session)
 	{
 		if (settings == null)
 		{

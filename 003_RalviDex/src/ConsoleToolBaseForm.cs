@@ -9,9 +9,9 @@ using DevExpress.XtraEditors.Controls;
 
 public partial class ConsoleToolBaseForm : BaseChildForm, ITimedOperation, IWidget
 {
-    private ITextEdit FExecuteButton;
-    private ITextEdit FAbortButton;
-    private ITextEdit FDisplayCommandButton;
+    private IColumnView FExecuteButton;
+    private IColumnView FAbortButton;
+    private IColumnView FDisplayCommandButton;
 
     public ConsoleToolBaseForm()
 	{
@@ -19,22 +19,22 @@ public partial class ConsoleToolBaseForm : BaseChildForm, ITimedOperation, IWidg
     }
 
     /// <summary>
-    /// Start, End and Current are only set here. With the parameterless constructor they stay null.
+    /// The three command bindings are only set here. With the parameterless constructor they stay null.
     /// </summary>
-    public ConsoleToolBaseForm(IControlFactory controlFactory)
+    public ConsoleToolBaseForm(IControlBinder controlFactory)
     {
         InitializeComponent();
         bsiExecTime.Caption = string.Empty;
-        Start = controlFactory.CreateBarItem(bbExecute);
-        End = controlFactory.CreateBarItem(bbiAbort);
-        Current = controlFactory.CreateBarItem(bbDisplayCommand);
+        FExecuteButton = controlFactory.imethod_11(bbExecute);
+        FAbortButton = controlFactory.imethod_11(bbiAbort);
+        FDisplayCommandButton = controlFactory.imethod_11(bbDisplayCommand);
         edOutput.SetAutoRefresh(true);
     }
 
     /// <summary>
     /// Call before each run. It clears the output and resets the message cap and the refresh timer.
     /// </summary>
-    public void Begin()
+    public void BeginRun()
     {
         edOutput.SetEditorText(string.Empty);
         bsiExecTime.Caption = "Executing...";
@@ -47,7 +47,7 @@ public partial class ConsoleToolBaseForm : BaseChildForm, ITimedOperation, IWidg
     /// Stops showing output after cMaxMessageCount messages. The 3000th message is replaced by a
     /// notice, and every later one is dropped until Begin runs again.
     /// </summary>
-    public void Write(string s)
+    public void AppendOutput(string s)
     {
         if (FMessageLimit)
             return;
@@ -60,12 +60,12 @@ public partial class ConsoleToolBaseForm : BaseChildForm, ITimedOperation, IWidg
         // Off the UI thread, the call is re-queued through BeginInvoke so the editor is only
         // touched on the UI thread. The caller does not wait for it.
         if (InvokeRequired)
-            BeginInvoke(new OutputLineHandler(Write), new object[] { s });
+            BeginInvoke(new OutputLineHandler(AppendOutput), new object[] { s });
         else
             DoStatusMessage(s);
     }
 
-    public void WriteLine(string s)
+    public void AppendMessage(string s)
     {
         if (FMessageLimit)
             return;
@@ -76,25 +76,25 @@ public partial class ConsoleToolBaseForm : BaseChildForm, ITimedOperation, IWidg
             s = "Cannot display - too many messages.";
         }
         if (InvokeRequired)
-            BeginInvoke(new OutputMessageHandler(WriteLine), new object[] { s });
+            BeginInvoke(new OutputMessageHandler(AppendMessage), new object[] { s });
         else
             DoStatusMessage(s);
     }
 
-    public void Delay(TimeSpan timeSpan)
+    public void ShowRunDuration(TimeSpan timeSpan)
     {
         // One decimal place, so 2.345 seconds shows as "Execution time: 2.3s".
         bsiExecTime.Caption = string.Format("Execution time: {0:N1}s", timeSpan.TotalSeconds);
     }
 
-    public void Finish()
+    public void EndRun()
     {
         edOutput.ClearAndGoToEnd();
     }
 
     /// <summary>
     /// Text is appended right away, but the editor view is refreshed at most once every 2 seconds
-    /// to keep floods cheap. Finish does the final refresh.
+    /// to keep floods cheap. EndRun does the final refresh.
     /// </summary>
     private void DoStatusMessage(string s)
     {
@@ -106,40 +106,19 @@ public partial class ConsoleToolBaseForm : BaseChildForm, ITimedOperation, IWidg
         }
     }
 
-    public ITextEdit Start
+    public IColumnView StartButton()
     {
-        get
-        {
-            return FExecuteButton;
-        }
-        private set
-        {
-            FExecuteButton = value;
-        }
+        return FExecuteButton;
     }
 
-    public ITextEdit End
+    public IColumnView StopButton()
     {
-        get
-        {
-            return FAbortButton;
-        }
-        private set
-        {
-            FAbortButton = value;
-        }
+        return FAbortButton;
     }
 
-    public ITextEdit Current
+    public IColumnView LogButton()
     {
-        get
-        {
-            return FDisplayCommandButton;
-        }
-        private set
-        {
-            FDisplayCommandButton = value;
-        }
+        return FDisplayCommandButton;
     }
 
     protected override DevExpress.XtraBars.BarManager[] GetBarManagers()

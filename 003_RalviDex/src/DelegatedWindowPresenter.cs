@@ -4,7 +4,7 @@
 /// </summary>
 internal class DelegatedWindowPresenter<T, U> : WindowPresenterBase<T, U>, IBindablePresenter<T, U>, ICloseablePresenter<T, U>, IPairedSource<T, U>
     where T : class, IExtendedStyledControl
-    where U : class, IOutputSink
+    where U : class, ITimedOperation
 {
     public DelegatedWindowPresenter(T model, U view, IBinder2 windowManagerPresenter) : base(model, view, windowManagerPresenter)
     {

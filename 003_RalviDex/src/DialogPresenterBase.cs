@@ -4,9 +4,9 @@ internal class DialogPresenterBase<T, U> : WindowPresenterBase2<T, U>, IPresente
 		First.AddSavedHandler(new FinishedHandler(OnFinished));
 		First.AddDeletedHandler(new OutputHandler(OnOutput));
 		First.AddLoadedHandler(new LogHandler(OnLog));
-		ControlBinder.BindView(First.GetSavingEvent(), Second.Start);
-		ControlBinder.BindView(First.GetSavedEvent(), Second.End);
-		ControlBinder.BindView(First.GetDeletedEvent(), Second.Current);
+		ControlBinder.BindView(First.GetSavingEvent(), Second.StartButton());
+		ControlBinder.BindView(First.GetSavedEvent(), Second.StopButton());
+		ControlBinder.BindView(First.GetDeletedEvent(), Second.LogButton());
 	}
 	
 	protected override void CreateBindings() {
@@ -22,25 +22,25 @@ internal class DialogPresenterBase<T, U> : WindowPresenterBase2<T, U>, IPresente
 	}
 	
 	/// <summary>
-	/// Loaded events reach WriteLine, while Deleted events reach Write.
+	/// Loaded events reach AppendMessage, while Deleted events reach AppendOutput.
 	/// </summary>
 	private void OnLog(string text) {
-		Second.WriteLine(text);
+		Second.AppendMessage(text);
 	}
 	
 	private void OnOutput(string text) {
-		Second.Write(text);
+		Second.AppendOutput(text);
 	}
 	
 	private void OnStarted() {
-		Second.Begin();
+		Second.BeginRun();
 	}
 	
 	/// <summary>
-	/// The model's timeout goes to the view's Delay before Finish is called.
+	/// The model's timeout goes to the view's ShowRunDuration before EndRun is called.
 	/// </summary>
 	private void OnFinished() {
-		Second.Delay(First.GetTimeout());
-		Second.Finish();
+		Second.ShowRunDuration(First.GetTimeout());
+		Second.EndRun();
 	}
 }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Builds on ITimedOperation, so implementers also supply Begin, Write, Delay and Finish.
+/// Builds on ITimedOperation, so implementers also supply BeginRun, AppendOutput, ShowRunDuration and EndRun.
 /// </summary>
 public interface IRefreshableView : ITimedOperation, IWidget
 {

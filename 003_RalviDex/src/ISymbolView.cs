@@ -1,46 +1,43 @@
 /// <summary>
-/// Copy-data view; each binding mirrors a value of the copy-data settings.
+/// The mongorestore window; each binding mirrors a value of the restore settings.
 /// </summary>
-internal interface ISymbolView : IOutputSink, IWidget
+internal interface ISymbolView : ITimedOperation, IWidget
 {
-	ITaggable SourceDatabaseBinding();
+	ITaggable MainBox();
 
-	ITaggable SourceCollectionBinding();
+	ITaggable FirstBox();
 
-	ITaggable TargetDatabaseBinding();
+	ITaggable SecondBox();
 
-	ITaggable TargetCollectionBinding();
+	ITaggable ThirdBox();
 
-	ICheckBinding IncludeIndexesBinding();
+	ICheckBinding FlagCheck1();
 
-	ICheckBinding DropExistingBinding();
+	ICheckBinding FlagCheck2();
 
-	ICheckBinding CopyUsersBinding();
+	ICheckBinding FlagCheck3();
 
-	ICheckBinding CopyRolesBinding();
+	ICheckBinding FlagCheck4();
 
-	ICheckBinding UseQueryBinding();
+	ICheckBinding FlagCheck5();
 
-	ICheckBinding UseProjectionBinding();
+	ICheckBinding FlagCheck6();
 
-	ICheckBinding UseSortBinding();
+	ICheckBinding FlagCheck7();
 
-	ICheckBinding UseLimitBinding();
+	ICheckBinding FlagCheck8();
 
-	IScriptEditorBinding FilterTextBinding();
+	IScriptEditorBinding ExtraTextBox();
 
-	ICheckBinding UseBatchBinding();
+	ICheckBinding FlagCheck9();
 
-	/// <summary>
-	/// Mode lists the choices for how copied documents are written.
-	/// </summary>
-	ITaggable ModeBinding();
+	ITaggable FourthBox();
 
-	INumericBinding BatchSizeBinding();
+	INumericBinding FirstNumberBox();
 
-	INumericBinding TimeoutBinding();
+	INumericBinding SecondNumberBox();
 
-	ICheckBinding ContinueOnErrorBinding();
+	ICheckBinding FlagCheck10();
 
-	ICheckBinding VerboseBinding();
+	ICheckBinding FlagCheck11();
 }

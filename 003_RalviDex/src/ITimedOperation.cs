@@ -1,24 +1,28 @@
 using System;
 
+/// <summary>
+/// A tool window run by DelegatedWindowPresenter: start, stop and log commands, and the run's
+/// output, messages and duration.
+/// </summary>
 public interface ITimedOperation : IWidget
 {
-	ITextEdit Start { get; }
+	IColumnView StartButton();
 
-	ITextEdit End { get; }
+	IColumnView StopButton();
 
-	ITextEdit Current { get; }
+	IColumnView LogButton();
 
-	void Begin();
+	void BeginRun();
 
-	void Write(string text);
+	void AppendOutput(string text);
 
-	void WriteLine(string text);
+	void AppendMessage(string text);
 
 	/// <summary>
 	/// Takes a TimeSpan, so the unit comes from the caller's TimeSpan, and TimeSpan.Zero is a valid
 	/// argument.
 	/// </summary>
-	void Delay(TimeSpan delay);
+	void ShowRunDuration(TimeSpan delay);
 
-	void Finish();
+	void EndRun();
 }

@@ -5,8 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
-public class MongoDumpToolForm : ConsoleToolBaseForm, ITimedOperation, IRefreshableView, IWidget {
-    private readonly IComboEdit outDirBinding;
+public class MongoDumpToolForm : ConsoleToolBaseForm, ITimedOperation, IServerView, IWidget {
+    private readonly ITaggable outDirBinding;
 
     private readonly ICheckBinding repairBinding;
 
@@ -14,19 +14,19 @@ public class MongoDumpToolForm : ConsoleToolBaseForm, ITimedOperation, IRefresha
 
     private readonly ICheckBinding dumpDbUsersAndRolesBinding;
 
-    private readonly IComboEdit dbPathBinding;
+    private readonly ITaggable dbPathBinding;
 
     private readonly ICheckBinding directoryPerDbBinding;
 
     private readonly ICheckBinding useGZipBinding;
 
-    private readonly IComboEdit archiveBinding;
+    private readonly ITaggable archiveBinding;
 
     private readonly INumericBinding numParallelCollectionsBinding;
 
-    public event RefreshedHandler Refreshed;
+    private event RefreshedHandler Refreshed;
 
-    public event LoadedHandler Loaded;
+    private event LoadedHandler Loaded;
 
     /// <summary>
     /// Nesting counter rather than a flag. While it is above zero, the collection list's add and
@@ -78,7 +78,7 @@ public class MongoDumpToolForm : ConsoleToolBaseForm, ITimedOperation, IRefresha
         InitializeComponent();
     }
 
-    public MongoDumpToolForm(IControlFactory controlFactory)
+    public MongoDumpToolForm(IControlBinder controlFactory)
         : base(controlFactory) {
         // Runs first so the control fields exist before the bindings below wrap them. The position
         // and size set here override the values InitializeComponent gave edCollections.
@@ -86,15 +86,15 @@ public class MongoDumpToolForm : ConsoleToolBaseForm, ITimedOperation, IRefresha
         edCollections.Location = new Point(12, 27);
         edCollections.Size = new Size(771, 131);
         edCollections.Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right;
-        outDirBinding = controlFactory.CreateComboEdit(edOutDir, null);
-        repairBinding = controlFactory.CreateCheckEdit(edRepair, null);
-        forceTableScanBinding = controlFactory.CreateCheckEdit(edForceTableScan, null);
-        dumpDbUsersAndRolesBinding = controlFactory.CreateCheckEdit(edDumpDbUsersAndRoles, null);
-        dbPathBinding = controlFactory.CreateComboEdit(edDbPath, laDbPath);
-        directoryPerDbBinding = controlFactory.CreateCheckEdit(edDirectoryperDb, null);
-        archiveBinding = controlFactory.CreateComboEdit(edArchive, laArchive);
-        useGZipBinding = controlFactory.CreateCheckEdit(edUseGZip, null);
-        numParallelCollectionsBinding = controlFactory.CreateSpinEdit(edNumParallelCollections, null);
+        outDirBinding = controlFactory.imethod_5(edOutDir, null);
+        repairBinding = controlFactory.imethod_7(edRepair, null);
+        forceTableScanBinding = controlFactory.imethod_7(edForceTableScan, null);
+        dumpDbUsersAndRolesBinding = controlFactory.imethod_7(edDumpDbUsersAndRoles, null);
+        dbPathBinding = controlFactory.imethod_5(edDbPath, laDbPath);
+        directoryPerDbBinding = controlFactory.imethod_7(edDirectoryperDb, null);
+        archiveBinding = controlFactory.imethod_5(edArchive, laArchive);
+        useGZipBinding = controlFactory.imethod_7(edUseGZip, null);
+        numParallelCollectionsBinding = controlFactory.imethod_4(edNumParallelCollections, null);
         bOpenDir.Image = ImageResources.GetFolderImage();
         bOpenArchive.Image = ImageResources.GetOpenFileImage();
     }
@@ -103,7 +103,7 @@ public class MongoDumpToolForm : ConsoleToolBaseForm, ITimedOperation, IRefresha
     /// Replaces the available list. Each item gets its position in the sequence as the last
     /// argument, so three items get 0, 1 and 2.
     /// </summary>
-    public void AddItems(IEnumerable<string> items) {
+    public void ShowTitleText(IEnumerable<string> items) {
         edCollections.GetLeftTree().ClearNodes();
         int num = 0;
         foreach (string item in items) { edCollections.AddLeftNode(item, -1, num++); }
@@ -113,7 +113,7 @@ public class MongoDumpToolForm : ConsoleToolBaseForm, ITimedOperation, IRefresha
     /// Replaces the selected list. Items are selected with events suppressed, so filling the list
     /// raises neither Refreshed nor Loaded.
     /// </summary>
-    public void RemoveItems(IEnumerable<string> items) {
+    public void ShowStatusText(IEnumerable<string> items) {
         edCollections.GetRightTree().ClearNodes();
         // The try/finally keeps the counter balanced if SelectLeftItem throws; otherwise every later
         // user change would be silenced.
@@ -124,40 +124,56 @@ public class MongoDumpToolForm : ConsoleToolBaseForm, ITimedOperation, IRefresha
         return ImageResources2.GetMongodumpIcon();
     }
 
-    public IComboEdit Filters {
-        get { return outDirBinding; }
+    public ITaggable MainBox() {
+        return outDirBinding;
     }
 
-    public ICheckBinding Entries {
-        get { return repairBinding; }
+    public ICheckBinding FlagCheck1() {
+        return repairBinding;
     }
 
-    public ICheckBinding Rows {
-        get { return forceTableScanBinding; }
+    public ICheckBinding FlagCheck2() {
+        return forceTableScanBinding;
     }
 
-    public ICheckBinding Columns {
-        get { return dumpDbUsersAndRolesBinding; }
+    public ICheckBinding FlagCheck3() {
+        return dumpDbUsersAndRolesBinding;
     }
 
-    public IComboEdit Markers {
-        get { return dbPathBinding; }
+    public ITaggable SecondBox() {
+        return dbPathBinding;
     }
 
-    public ICheckBinding Labels {
-        get { return directoryPerDbBinding; }
+    public ICheckBinding FlagCheck4() {
+        return directoryPerDbBinding;
     }
 
-    public ICheckBinding Groups {
-        get { return useGZipBinding; }
+    public ICheckBinding FlagCheck5() {
+        return useGZipBinding;
     }
 
-    public IComboEdit Badges {
-        get { return archiveBinding; }
+    public ITaggable ThirdBox() {
+        return archiveBinding;
     }
 
-    public INumericBinding Progress {
-        get { return numParallelCollectionsBinding; }
+    public INumericBinding NumberBox() {
+        return numParallelCollectionsBinding;
+    }
+
+    public void AddTitleChanged(RefreshedHandler handler) {
+        Refreshed += handler;
+    }
+
+    public void RemoveTitleChanged(RefreshedHandler handler) {
+        Refreshed -= handler;
+    }
+
+    public void AddStatusChanged(LoadedHandler handler) {
+        Loaded += handler;
+    }
+
+    public void RemoveStatusChanged(LoadedHandler handler) {
+        Loaded -= handler;
     }
 
     /// <summary>

@@ -7,13 +7,13 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 
-public partial class MongoRestoreToolForm : ConsoleToolBaseForm, IGridRoot, ITimedOperation, IWidget {
+public partial class MongoRestoreToolForm : ConsoleToolBaseForm, ISymbolView, ITimedOperation, IWidget {
   protected override Image GetIconImage() {
     return ImageResources2.GetMongorestoreIcon();
   }
 
   /// <summary>
-  /// Designer-only constructor: no bindings are created, so every IGridRoot getter returns null on
+  /// Designer-only constructor: no bindings are created, so every ISymbolView getter returns null on
   /// an instance built this way.
   /// </summary>
   public MongoRestoreToolForm() {
@@ -23,33 +23,32 @@ public partial class MongoRestoreToolForm : ConsoleToolBaseForm, IGridRoot, ITim
   /// <summary>
   /// The readonly bindings get their values only in this constructor, one wrapper per editor.
   /// </summary>
-  public MongoRestoreToolForm(IControlFactory controlFactory) : base(controlFactory) {
+  public MongoRestoreToolForm(IControlBinder controlFactory) : base(controlFactory) {
     InitializeComponent();
     // set up page bindings
-    eDatabase = controlFactory.CreateComboEdit(edDatabase, null);
-    eCollection = controlFactory.CreateComboEdit(edCollection, null);
-    eDumpPath = controlFactory.CreateComboEdit(edDumpPath, null);
-    eDataFilesDirectory = controlFactory.CreateComboEdit(edDbPath, laDbPath);
+    eDatabase = controlFactory.imethod_5(edDatabase, null);
+    eCollection = controlFactory.imethod_5(edCollection, null);
+    eDumpPath = controlFactory.imethod_5(edDumpPath, null);
+    eDataFilesDirectory = controlFactory.imethod_5(edDbPath, laDbPath);
     // Bindings pair by control, not by field name: eDirectoryJournal wraps the --directoryperdb
     // box and eDataConsistencyChecks wraps the --journal box.
-    eDirectoryJournal = controlFactory.CreateCheckEdit(edDirectoryperDb, null);
-    eDataConsistencyChecks = controlFactory.CreateCheckEdit(edJournal, null);
-    eSkipDataCheck = controlFactory.CreateCheckEdit(edObjCheck, null);
-    eDropCollections = controlFactory.CreateCheckEdit(edDrop, null);
-    eSkipIndexVersionUpgrade = controlFactory.CreateCheckEdit(edKeepIndexVersion, null);
-    eSkipIndexRestoration = controlFactory.CreateCheckEdit(edNoIndexRestore, null);
-    eRestoreOptions = controlFactory.CreateCheckEdit(edNoOptionsRestore, null);
-    eRestoreUsersRoles = controlFactory.CreateCheckEdit(edRestoreDbUsersAndRoles, null);
-    // The JSON filter editor is wrapped directly rather than through the factory.
-    eFilter = new ScriptEditorItemBinder(edFilter, null);
-    eDecompressing = controlFactory.CreateCheckEdit(edUseGZip, null);
-    eArchive = controlFactory.CreateComboEdit(edArchive, laArchive);
+    eDirectoryJournal = controlFactory.imethod_7(edDirectoryperDb, null);
+    eDataConsistencyChecks = controlFactory.imethod_7(edJournal, null);
+    eSkipDataCheck = controlFactory.imethod_7(edObjCheck, null);
+    eDropCollections = controlFactory.imethod_7(edDrop, null);
+    eSkipIndexVersionUpgrade = controlFactory.imethod_7(edKeepIndexVersion, null);
+    eSkipIndexRestoration = controlFactory.imethod_7(edNoIndexRestore, null);
+    eRestoreOptions = controlFactory.imethod_7(edNoOptionsRestore, null);
+    eRestoreUsersRoles = controlFactory.imethod_7(edRestoreDbUsersAndRoles, null);
+    eFilter = controlFactory.imethod_2(edFilter, null);
+    eDecompressing = controlFactory.imethod_7(edUseGZip, null);
+    eArchive = controlFactory.imethod_5(edArchive, laArchive);
     // The designer limits both spin edits to whole numbers from 1 to 100, starting at 4 parallel
     // collections and 1 insertion worker per collection.
-    eNumParallelCollections = controlFactory.CreateSpinEdit(edNumParallelCollections, null);
-    eNumInsertionWorkersPerCollection = controlFactory.CreateSpinEdit(edNumInsertionWorkersPerCollection, null);
-    eStopOnError = controlFactory.CreateCheckEdit(edStopOnError, null);
-    eBypassDocumentValidation = controlFactory.CreateCheckEdit(edBypassDocumentValidation, null);
+    eNumParallelCollections = controlFactory.imethod_4(edNumParallelCollections, null);
+    eNumInsertionWorkersPerCollection = controlFactory.imethod_4(edNumInsertionWorkersPerCollection, null);
+    eStopOnError = controlFactory.imethod_7(edStopOnError, null);
+    eBypassDocumentValidation = controlFactory.imethod_7(edBypassDocumentValidation, null);
 
     // set button images
     bOpenDir.Image = ImageResources.GetFolderImage();
@@ -75,76 +74,76 @@ public partial class MongoRestoreToolForm : ConsoleToolBaseForm, IGridRoot, ITim
     }
   }
 
-  #region IGridRoot members
+  #region ISymbolView members
   /// <summary>
   /// Each getter hands out one fixed binding, and callers reach the options through these slots, so
   /// changing a return changes which setting the caller reads.
   /// </summary>
-  public IComboEdit GetPrimaryColumn() {
-    return eDatabase;
-  }
-  public IComboEdit GetSecondaryColumn() {
-    return eCollection;
-  }
-  public IComboEdit GetTertiaryColumn() {
+  public ITaggable MainBox() {
     return eDumpPath;
   }
-  public IComboEdit GetFooterColumn() {
+  public ITaggable FirstBox() {
+    return eDatabase;
+  }
+  public ITaggable SecondBox() {
+    return eCollection;
+  }
+  public ITaggable ThirdBox() {
     return eDataFilesDirectory;
   }
-  public ICheckBinding GetLeftPanel() {
+  public ICheckBinding FlagCheck1() {
     return eDirectoryJournal;
   }
-  public ICheckBinding GetRightPanel() {
+  public ICheckBinding FlagCheck2() {
     return eDataConsistencyChecks;
   }
-  public ICheckBinding GetTopPanel() {
+  public ICheckBinding FlagCheck3() {
     return eSkipDataCheck;
   }
-  public ICheckBinding GetBottomPanel() {
+  public ICheckBinding FlagCheck4() {
     return eDropCollections;
   }
 
-  public ICheckBinding GetSortPanel() {
+  public ICheckBinding FlagCheck6() {
     return eSkipIndexRestoration;
   }
-  public ICheckBinding GetFilterPanel() {
+  public ICheckBinding FlagCheck5() {
     return eSkipIndexVersionUpgrade;
   }
-  public ICheckBinding GetGroupPanel() {
+  public ICheckBinding FlagCheck7() {
     return eRestoreOptions;
   }
 
-  public ICheckBinding GetSummaryPanel() {
+  public ICheckBinding FlagCheck8() {
     return eRestoreUsersRoles;
   }
-  public ITextList GetRowSource() {
+  public IScriptEditorBinding ExtraTextBox() {
     return eFilter;
   }
-  public ICheckBinding GetCellStyle() {
+  public ICheckBinding FlagCheck9() {
     return eDecompressing;
   }
-  public IComboEdit GetHeaderStyle() {
+  public ITaggable FourthBox() {
     return eArchive;
   }
-  public INumericBinding GetRowFormat() {
+  public INumericBinding FirstNumberBox() {
     return eNumParallelCollections;
   }
-  public INumericBinding GetColumnFormat() {
+  public INumericBinding SecondNumberBox() {
     return eNumInsertionWorkersPerCollection;
   }
-  public ICheckBinding GetSelectionBrush() {
+  public ICheckBinding FlagCheck10() {
     return eStopOnError;
   }
-  public ICheckBinding GetHoverBrush() {
+  public ICheckBinding FlagCheck11() {
     return eBypassDocumentValidation;
   }
 
   // logic members    
-  IComboEdit eDatabase;
-  IComboEdit eCollection;
-  IComboEdit eDumpPath;
-  IComboEdit eDataFilesDirectory;
+  ITaggable eDatabase;
+  ITaggable eCollection;
+  ITaggable eDumpPath;
+  ITaggable eDataFilesDirectory;
   ICheckBinding eDirectoryJournal;
   ICheckBinding eDataConsistencyChecks;
   ICheckBinding eSkipDataCheck;
@@ -153,12 +152,12 @@ public partial class MongoRestoreToolForm : ConsoleToolBaseForm, IGridRoot, ITim
   ICheckBinding eSkipIndexRestoration;
   ICheckBinding eRestoreOptions;
   ICheckBinding eRestoreUsersRoles;
-  ITextList eFilter;
+  IScriptEditorBinding eFilter;
   readonly ICheckBinding eDecompressing;
-  readonly IComboEdit eArchive;
+  readonly ITaggable eArchive;
   readonly INumericBinding eNumParallelCollections;
   readonly INumericBinding eNumInsertionWorkersPerCollection;
   readonly ICheckBinding eStopOnError;
   readonly ICheckBinding eBypassDocumentValidation;
-  #endregion IGridRoot members
+  #endregion ISymbolView members
 }

@@ -33,7 +33,7 @@ partial class MongoTopToolForm {
         ((System.ComponentModel.ISupportInitialize)(this.paOptions)).BeginInit();
         this.paOptions.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)(this.paOutput)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.imageCollection)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.ToolbarImages)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.edLocks.Properties)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.paOptions2)).BeginInit();
         this.paOptions2.SuspendLayout();
@@ -61,12 +61,12 @@ partial class MongoTopToolForm {
         // 
         // imageCollection
         // 
-        this.imageCollection.ImageStream = ((DevExpress.Utils.ImageCollectionStreamer)(resources.GetObject("ilMain.ImageStream")));
-        this.imageCollection.Images.SetKeyName(0, "Execute.png");
-        this.imageCollection.Images.SetKeyName(1, "cancel.png");
-        this.imageCollection.Images.SetKeyName(2, "script_text.png");
-        this.imageCollection.Images.SetKeyName(3, "refresh.png");
-        this.imageCollection.Images.SetKeyName(4, "options2.png");
+        this.ToolbarImages.ImageStream = ((DevExpress.Utils.ImageCollectionStreamer)(resources.GetObject("ilMain.ImageStream")));
+        this.ToolbarImages.Images.SetKeyName(0, "Execute.png");
+        this.ToolbarImages.Images.SetKeyName(1, "cancel.png");
+        this.ToolbarImages.Images.SetKeyName(2, "script_text.png");
+        this.ToolbarImages.Images.SetKeyName(3, "refresh.png");
+        this.ToolbarImages.Images.SetKeyName(4, "options2.png");
         // 
         // edLocks
         // 
@@ -262,7 +262,7 @@ partial class MongoTopToolForm {
         ((System.ComponentModel.ISupportInitialize)(this.paOptions)).EndInit();
         this.paOptions.ResumeLayout(false);
         ((System.ComponentModel.ISupportInitialize)(this.paOutput)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.imageCollection)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.ToolbarImages)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.edLocks.Properties)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.paOptions2)).EndInit();
         this.paOptions2.ResumeLayout(false);

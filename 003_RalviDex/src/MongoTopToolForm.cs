@@ -8,7 +8,7 @@ using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 
-internal partial class MongoTopToolForm : ConsoleToolBaseForm, IOutputSink, IReportView, IWidget {
+internal partial class MongoTopToolForm : ConsoleToolBaseForm, ITimedOperation, IReportView, IWidget {
     readonly ICheckBinding locksBinding;
     readonly INumericBinding autoRefreshBinding;
     readonly ITaggable namespaceBinding;
@@ -97,11 +97,11 @@ internal partial class MongoTopToolForm : ConsoleToolBaseForm, IOutputSink, IRep
         return null;
     }
 
-    public ICheckBinding Header => locksBinding;
+    public ICheckBinding Header() => locksBinding;
 
-    public INumericBinding Footer => autoRefreshBinding;
+    public INumericBinding Footer() => autoRefreshBinding;
 
-    public ITaggable Body => namespaceBinding;
+    public ITaggable Body() => namespaceBinding;
 
-    public IControlBinding Sidebar => lastRefreshBinding;
+    public IControlBinding Sidebar() => lastRefreshBinding;
 }
