@@ -44,13 +44,13 @@ internal partial class EditDbRoleForm : DialogForm {
 	internal bool EditRole(string[] databases, DbRole role) {
 		this.Text = @"Edit Database Role";
 		this.LoadLists(databases);
-		this.edDatabase.Text = role.Database;
+		this.edDatabase.Text = role.GetDatabase();
 		this.edRole.Properties.Items.Clear();
-		this.edRole.Text = role.Role;
+		this.edRole.Text = role.GetDbRole();
 		if (this.ShowDialog() != DialogResult.OK) { return false; }
 		// Changes the passed role in place, and only on OK. Cancel leaves it unchanged.
-		role.Role = this.edRole.Text;
-		role.Database = this.edDatabase.Text;
+		role.SetDbRole(this.edRole.Text);
+		role.SetDatabase(this.edDatabase.Text);
 		return true;
 	}
 

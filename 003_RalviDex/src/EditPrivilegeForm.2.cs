@@ -53,18 +53,18 @@ internal partial class EditPrivilegeForm : DialogForm {
 	internal Privilege EditPrivilege(string[] databases, string[] selectableActions, Privilege privilege) {
 		this.Text = @"Edit Privilege";
 		this.LoadLists(databases, selectableActions);
-		switch (privilege.ResourceType) {
-			case ExportFormat.Csv:
+		switch (privilege.GetResourceKind()) {
+			case PrivilegeResourceType.Collection:
 				this.cbDatabasePrivilege.Checked = true;
-				this.edDatabase.Text = privilege.Database;
-				this.edCollection.Text = privilege.Collection;
+				this.edDatabase.Text = privilege.GetDatabase();
+				this.edCollection.Text = privilege.GetCollection();
 				break;
-			case ExportFormat.Json:
+			case PrivilegeResourceType.Cluster:
 				this.cbClusterResource.Checked = true;
 				this.edDatabase.Text = string.Empty;
 				this.edCollection.Text = string.Empty;
 				break;
-			case ExportFormat.Xml:
+			case PrivilegeResourceType.AnyResource:
 				this.cbAnyResource.Checked = true;
 				this.edDatabase.Text = string.Empty;
 				this.edCollection.Text = string.Empty;
@@ -72,7 +72,7 @@ internal partial class EditPrivilegeForm : DialogForm {
 			default:
 				throw new ArgumentOutOfRangeException();
 		}
-		foreach (string action in privilege.Actions) {
+		foreach (string action in privilege.GetActions()) {
 			// Items are looked up by value, so LoadLists must run first to create an item for each
 			// action.
 			this.cbActions.Items[(object)action].CheckState = CheckState.Checked;
@@ -100,16 +100,16 @@ internal partial class EditPrivilegeForm : DialogForm {
 	private Privilege CreatePrivilege() {
 		Privilege privilege;
 		if (this.cbDatabasePrivilege.Checked) {
-			privilege = Privilege.ForDB(this.edDatabase.Text, this.edCollection.Text);
+			privilege = Privilege.CollectionResource(this.edDatabase.Text, this.edCollection.Text);
 		} else if (this.cbClusterResource.Checked) {
-			privilege = Privilege.ForCluster();
+			privilege = Privilege.ClusterResource();
 		} else if (this.cbAnyResource.Checked) {
-			privilege = Privilege.ForAny();
+			privilege = Privilege.AnyResource();
 		} else {
 			privilege = null;
 		}
 		foreach (CheckedListBoxItem item in this.cbActions.Items) {
-			if (item.CheckState == CheckState.Checked) { privilege.Actions.Add((string)item.Value); }
+			if (item.CheckState == CheckState.Checked) { privilege.GetActions().Add((string)item.Value); }
 		}
 		return privilege;
 	}

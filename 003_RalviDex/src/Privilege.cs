@@ -85,6 +85,40 @@ internal class Privilege
 			&& ListEquality.AreEqual(this.GetActions(), other.GetActions());
 	}
 
+	/// <summary>
+	/// The resource as the role editor shows it: db and collection, cluster or anyResource.
+	/// </summary>
+	internal string Describe()
+	{
+		switch (this.GetResourceKind())
+		{
+			case PrivilegeResourceType.Collection:
+				return string.Format("db: \"{0}\", collection: \"{1}\"", this.GetDatabase(), this.GetCollection());
+			case PrivilegeResourceType.Cluster:
+				return "cluster: true";
+			case PrivilegeResourceType.AnyResource:
+				return "anyResource: true";
+		}
+		throw new ArgumentOutOfRangeException();
+	}
+
+	/// <summary>
+	/// The actions quoted and joined with ", "; an empty list gives an empty string.
+	/// </summary>
+	internal string JoinNames()
+	{
+		string result = string.Empty;
+		foreach (string action in this.GetActions())
+		{
+			if (result != string.Empty)
+			{
+				result = result + ", ";
+			}
+			result = result + "\"" + action + "\"";
+		}
+		return result;
+	}
+
 	#endregion Methods
 
 	#region Properties

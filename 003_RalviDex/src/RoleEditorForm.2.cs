@@ -105,8 +105,8 @@ internal class RoleEditorForm: BaseChildForm, IDialogForm, IWidget {
 		if (node == null) {
 			node						= tlRoles.AppendNode(null, null);
 		}
-		node.SetValue(tlRolesDb, sender.Db);
-		node.SetValue(tlRolesRole, sender.Role);
+		node.SetValue(tlRolesDb, sender.GetDatabase());
+		node.SetValue(tlRolesRole, sender.GetDbRole());
 		// GetRoles and bEditRole_Click read the role back from Tag rather than from the cells, so
 		// every node must carry its DbRole here.
 		node.Tag					= sender;
@@ -117,8 +117,8 @@ internal class RoleEditorForm: BaseChildForm, IDialogForm, IWidget {
 		if (node == null) {
 			node						= tlPrivileges.AppendNode(null, null);
 		}
-		node.SetValue(tlPrivilegesResource, sender.Resource);
-		node.SetValue(tlPrivilegesActions, sender.Actions);
+		node.SetValue(tlPrivilegesResource, sender.Describe());
+		node.SetValue(tlPrivilegesActions, sender.JoinNames());
 		// GetPrivileges and bEditPrivilege_Click read the privilege back from Tag, so every node
 		// must carry it.
 		node.Tag					= sender;
@@ -145,9 +145,9 @@ internal class RoleEditorForm: BaseChildForm, IDialogForm, IWidget {
 
 		// Forwards the dialog's lookup to whatever handler is attached to RoleLookup when the
 		// lookup runs.
-		form.AddRolesLookup(delegate(string db, out string[] result) {
+		form.RolesLookup += delegate(string db, out string[] result) {
 			RoleLookup(db, out result);
-		});
+		};
 
 		DbRole role						= form.AddRole(_Databases, _SelectCurrentDb);
 		if (role != null) {
@@ -166,9 +166,9 @@ internal class RoleEditorForm: BaseChildForm, IDialogForm, IWidget {
 	void bEditRole_Click(object sender, EventArgs e) {
 		EditDbRoleForm form				= new EditDbRoleForm(tmStateManager, Form.ActiveForm);
 
-		form.AddRolesLookup(delegate(string db, out string[] result) {
+		form.RolesLookup += delegate(string db, out string[] result) {
 			RoleLookup(db, out result);
-		});
+		};
 
 		TreeListNode node				= tlRoles.FocusedNode;
 
@@ -214,9 +214,9 @@ internal class RoleEditorForm: BaseChildForm, IDialogForm, IWidget {
 
 		// Forwards the dialog's lookup to whatever handler is attached to PrivilegeLookup when the
 		// lookup runs.
-		form.AddCollectionsLookup(delegate(string db, out string[] result) {
+		form.CollectionsLookup += delegate(string db, out string[] result) {
 			PrivilegeLookup(db, out result);
-		});
+		};
 
 		Privilege privilege				= form.AddPrivilege(_Databases, _Collections, _SelectCurrentDb);
 		if (privilege != null) {
@@ -234,9 +234,9 @@ internal class RoleEditorForm: BaseChildForm, IDialogForm, IWidget {
 	void bEditPrivilege_Click(object sender, EventArgs e) {
 		EditPrivilegeForm form			= new EditPrivilegeForm(tmStateManager, Form.ActiveForm);
 
-		form.AddCollectionsLookup(delegate(string db, out string[] result) {
+		form.CollectionsLookup += delegate(string db, out string[] result) {
 			PrivilegeLookup(db, out result);
-		});
+		};
 
 		TreeListNode node				= tlPrivileges.FocusedNode;
 
