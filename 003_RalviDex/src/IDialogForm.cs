@@ -1,40 +1,49 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Contract for a dialog window: file methods take whole arrays of names, and its bars and lists
-/// are reached only through binding interfaces.
+/// The role editor window as FilterBinder drives it: apply, cancel and show-command commands, the
+/// name and write-concern editors, the roles (Layers) and privileges (Effects) lists with their
+/// change events, and the database/collection lookups.
 /// </summary>
 internal interface IDialogForm : IWidget
 {
-    void OpenFiles(string[] files);
+    void SetPaths(string[] databases);
 
-    void CloseFiles(string[] files);
+    void SetPatterns(string[] collections);
 
-    void RenameFile(string name);
+    void SetTheme(string current);
 
-    IColumnView Toolbar { get; }
+    IColumnView ApplyButton { get; }
 
-    IColumnView StatusBar { get; }
+    IColumnView CancelButton { get; }
 
-    IColumnView Menu { get; }
+    IColumnView HelpButton { get; }
 
-    ITextBinding Explorer { get; }
+    ITextBinding NameEditor { get; }
 
-    ITextBinding Editor { get; }
+    ITextBinding DescriptionEditor { get; }
 
-    ICheckBinding TabStrip { get; }
+    ICheckBinding EnabledEditor { get; }
 
-    INumericBinding BookmarkList { get; }
+    INumericBinding LimitEditor { get; }
 
-    List<DbRole> BookmarkItems { get; set; }
+    List<DbRole> Layers { get; set; }
 
-    List<Privilege> Errors { get; set; }
+    List<Privilege> Effects { get; set; }
 
-    event FilterHandler2 SelectionChanged;
+    void AddLayersChanged(FilterHandler2 handler);
 
-    event OptionsHandler DocumentClosed;
+    void RemoveLayersChanged(FilterHandler2 handler);
 
-    event RoleLookupCallback TextChanged;
+    void AddEffectsChanged(OptionsHandler handler);
 
-    event CollectionsLookup KeyPressed;
+    void RemoveEffectsChanged(OptionsHandler handler);
+
+    void AddRoleLookup(RoleLookupCallback handler);
+
+    void RemoveRoleLookup(RoleLookupCallback handler);
+
+    void AddCollectionsLookup(CollectionsLookup handler);
+
+    void RemoveCollectionsLookup(CollectionsLookup handler);
 }

@@ -83,8 +83,8 @@ internal class RoleEditorForm: BaseChildForm, IDialogForm, IWidget {
 		ApplyCommand					= tmStateManager.BindBarItem(bbApply);
 		CancelCommand					= tmStateManager.BindBarItem(bbCancel);
 		_BbShowCommand					= tmStateManager.BindBarItem(bbShowCommand);
-		NameEditor						= tmStateManager.BindText(edName, null);
-		WOptionEditor					= tmStateManager.BindText(edWOption, null);
+		NameEditor						= tmStateManager.BindTextEdit(edName, null);
+		WOptionEditor					= tmStateManager.BindTextEdit(edWOption, null);
 		JOptionEditor					= tmStateManager.BindCheck(edJOption, null);
 		WTimeoutEditor					= tmStateManager.BindNumeric(edWTimeout, laWTimeout);
 	}
@@ -382,6 +382,45 @@ internal class RoleEditorForm: BaseChildForm, IDialogForm, IWidget {
 		// edit and remove.
 		UpdateButtons();
 	}
+
+	// IDialogForm, by the names FilterBinder uses.
+	void IDialogForm.SetPaths(string[] databases) { SetDatabaseNames(databases); }
+
+	void IDialogForm.SetPatterns(string[] collections) { SetResourceNames(collections); }
+
+	void IDialogForm.SetTheme(string current) { SetDefaultDatabase(current); }
+
+	IColumnView IDialogForm.ApplyButton { get { return ApplyCommand; } }
+
+	IColumnView IDialogForm.CancelButton { get { return CancelCommand; } }
+
+	IColumnView IDialogForm.HelpButton { get { return ShowCommand; } }
+
+	ITextBinding IDialogForm.DescriptionEditor { get { return WOptionEditor; } }
+
+	ICheckBinding IDialogForm.EnabledEditor { get { return JOptionEditor; } }
+
+	INumericBinding IDialogForm.LimitEditor { get { return WTimeoutEditor; } }
+
+	List<DbRole> IDialogForm.Layers { get { return GetRoles(); } set { SetRoles(value); } }
+
+	List<Privilege> IDialogForm.Effects { get { return GetPrivileges(); } set { SetPrivileges(value); } }
+
+	void IDialogForm.AddLayersChanged(FilterHandler2 handler) { RolesChanged += handler; }
+
+	void IDialogForm.RemoveLayersChanged(FilterHandler2 handler) { RolesChanged -= handler; }
+
+	void IDialogForm.AddEffectsChanged(OptionsHandler handler) { PrivilegesChanged += handler; }
+
+	void IDialogForm.RemoveEffectsChanged(OptionsHandler handler) { PrivilegesChanged -= handler; }
+
+	void IDialogForm.AddRoleLookup(RoleLookupCallback handler) { RoleLookup += handler; }
+
+	void IDialogForm.RemoveRoleLookup(RoleLookupCallback handler) { RoleLookup -= handler; }
+
+	void IDialogForm.AddCollectionsLookup(CollectionsLookup handler) { PrivilegeLookup += handler; }
+
+	void IDialogForm.RemoveCollectionsLookup(CollectionsLookup handler) { PrivilegeLookup -= handler; }
 
 	protected override DevExpress.XtraBars.BarManager[] GetBarManagers() {
 		return new DevExpress.XtraBars.BarManager[] {
