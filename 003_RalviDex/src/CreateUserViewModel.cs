@@ -54,12 +54,12 @@ internal class CreateUserViewModel : CommandBase, IUserAccount, IRequestPipeline
         try {
             // Saving is refused for servers with user-info users; the resulting exception goes to
             // the error dialog.
-            if (database.Server.Features.HasUserInfoUsers()) {
+            if (database.Server.ServerVersion.IsAtLeast2_6()) {
                 throw new System.InvalidOperationException();
             }
             UserDefinition definition;
             // Role-based servers get a role-flag user, and all others get a read-only-flag user.
-            if (database.Server.Features.HasRoleUsers()) {
+            if (database.Server.ServerVersion.IsAtLeast2_4()) {
                 definition = CreateRoleFlagUser();
             } else {
                 definition = CreateReadOnlyUser();
@@ -80,7 +80,7 @@ internal class CreateUserViewModel : CommandBase, IUserAccount, IRequestPipeline
         }
     }
     private UserDefinition CreateReadOnlyUser() {
-        ReadOnlyUser user = new ReadOnlyUser(UserName());
+        RalviDex.Class.ReadOnlyUser user = new RalviDex.Class.ReadOnlyUser(UserName());
         user.SetPassword(GetPasswordHash());
         // The read-only flag is taken from the UseCustomRoles value.
         user.SetReadOnly(UseCustomRoles());
@@ -113,7 +113,7 @@ internal class CreateUserViewModel : CommandBase, IUserAccount, IRequestPipeline
         }
         this.database = database;
         // The suggested name is unique among the names in database.Indexes.
-        SetUserName(this.database.Indexes.GetUniqueName("user", true));
+        SetUserName(this.database.Indexes.MakeUniqueName("user", true));
         SetPassword(string.Empty);
         SetConfirmPassword(string.Empty);
         SetUseCustomRoles(false);
@@ -130,14 +130,14 @@ internal class CreateUserViewModel : CommandBase, IUserAccount, IRequestPipeline
         // Setting existingUser switches the dialog into edit mode, which affects both
         // GetPasswordHash and Execute.
         existingUser = user;
-        database = user.GetDatabase();
-        SetUserName(user.Name);
+        database = user.GetDatabase;
+        SetUserName(user.Title);
         SetPassword(PasswordPlaceholder);
         SetConfirmPassword(PasswordPlaceholder);
         UserKind kind = user.Definition.GetKind();
         switch (kind) {
         case UserKind.ReadOnly:
-            ReadOnlyUser readOnlyUser = (ReadOnlyUser)user.Definition;
+            RalviDex.Class.ReadOnlyUser readOnlyUser = (RalviDex.Class.ReadOnlyUser)user.Definition;
             SetUseCustomRoles(readOnlyUser.IsReadOnly());
             existingPasswordHash = readOnlyUser.GetPassword();
             break;
@@ -225,11 +225,11 @@ internal class CreateUserViewModel : CommandBase, IUserAccount, IRequestPipeline
     }
     [System.Runtime.CompilerServices.SpecialName]
     public bool IsRoleUser() {
-        return database.Server.Features.HasRoleUsers();
+        return database.Server.ServerVersion.IsAtLeast2_4();
     }
     [System.Runtime.CompilerServices.SpecialName]
     public bool IsUserInfoUser() {
-        return database.Server.Features.HasUserInfoUsers();
+        return database.Server.ServerVersion.IsAtLeast2_6();
     }
     [System.Runtime.CompilerServices.SpecialName]
     public bool HasCustomRoleName() {

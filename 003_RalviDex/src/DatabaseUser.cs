@@ -86,8 +86,8 @@ internal class DatabaseUser : UserBase
         foreach(DatabaseRole role in this.GetRoles())
         {
             BsonDocument bsonDocument = new BsonDocument();
-            bsonDocument.Add("role", role.GetRole());
-            bsonDocument.Add("db", role.GetDatabase());
+            bsonDocument.Add("role", role.DbRole);
+            bsonDocument.Add("db", role.Database);
             bsonArray.Add(bsonDocument);
         }
         return bsonArray;

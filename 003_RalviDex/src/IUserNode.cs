@@ -7,4 +7,8 @@ using RalviDex.Class;
 public interface IUserNode : IItem
 {
 	UserDefinition Definition { get; }
+
+	string Title { get; }
+
+	IMongoRepository GetDatabase { get; }
 }

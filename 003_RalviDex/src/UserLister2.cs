@@ -21,14 +21,14 @@ internal class UserLister2 : IOwnedProvider
         this.databaseEngine = databaseEngine;
     }
 
-    public IEnumerable<UserDefinition> imethod_0()
+    public IEnumerable<UserDefinition> GetAll()
     {
         List<UserDefinition> list = new List<UserDefinition>();
-        if (databaseEngine.Version.method_4())
+        if (databaseEngine.Version.IsAtLeast2_6())
         {
             LoadFromUsersInfo(list);
         }
-        else if (databaseEngine.Version.method_2())
+        else if (databaseEngine.Version.IsAtLeast2_4())
         {
             LoadRoleFlagUsers(list);
         }
@@ -44,7 +44,7 @@ internal class UserLister2 : IOwnedProvider
         foreach (BsonDocument document in databaseEngine.GetCollection("system.users").FindAll())
         {
             // The user and pwd fields are required here; a document missing either one throws.
-            ReadOnlyUser user = new ReadOnlyUser(document["user"].AsString);
+            RalviDex.Class.ReadOnlyUser user = new RalviDex.Class.ReadOnlyUser(document["user"].AsString);
             user.SetPassword(document["pwd"].AsString);
             BsonElement readOnly;
             if (document.TryGetElement("readOnly", out readOnly))

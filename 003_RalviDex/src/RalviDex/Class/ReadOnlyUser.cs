@@ -14,7 +14,7 @@ namespace RalviDex.Class
         }
         public override object Clone()
         {
-            ReadOnlyUser copy = new ReadOnlyUser(this.method_1());
+            ReadOnlyUser copy = new ReadOnlyUser(this.GetName());
             copy.CopyFrom(this);
             return copy;
         }
@@ -22,7 +22,7 @@ namespace RalviDex.Class
         {
             // Fields are overwritten in place, and all three are always written, including an
             // empty password.
-            document["user"] = this.method_1();
+            document["user"] = this.GetName();
             document["readOnly"] = this.IsReadOnly();
             document["pwd"] = this.GetPassword();
         }

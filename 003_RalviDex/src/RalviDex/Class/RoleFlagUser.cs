@@ -19,7 +19,7 @@ namespace RalviDex.Class
         }
         public override object Clone()
         {
-            RoleFlagUser copy = new RoleFlagUser(this.method_1());
+            RoleFlagUser copy = new RoleFlagUser(this.GetName());
             copy.CopyFrom(this);
             return copy;
         }
@@ -29,7 +29,7 @@ namespace RalviDex.Class
             document.Remove("userSource");
             // Old role fields are cleared first so a saved document keeps no stale entries.
             document.Remove("roles");
-            document["user"] = this.method_1();
+            document["user"] = this.GetName();
             // A non-empty password is written as "pwd". Otherwise "userSource" is written, even if
             // it is empty, so exactly one of the two is stored.
             if (this.GetPassword() != string.Empty)

@@ -25,7 +25,7 @@ namespace RalviDex.Class
         }
         public override object Clone()
         {
-            RoleListUser copy = new RoleListUser(this.method_1(), this.omitPassword);
+            RoleListUser copy = new RoleListUser(this.GetName(), this.omitPassword);
             copy.CopyFrom(this);
             return copy;
         }

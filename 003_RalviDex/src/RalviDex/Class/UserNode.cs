@@ -38,7 +38,7 @@ namespace RalviDex.Class
         {
             get
             {
-                return this.definition.method_1();
+                return this.definition.GetName();
             }
         }
         public override Image Icon
