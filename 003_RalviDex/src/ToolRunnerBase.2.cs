@@ -32,7 +32,7 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 
 	private OutputHandler outputReceived;
 
-	private MessageHandler2 messageReceived;
+	private MessageHandler messageReceived;
 
 	protected readonly IMessageBox messageBox;
 
@@ -178,8 +178,8 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 	{
 		// A repository, when set, takes precedence over the server; one of the two must be
 		// non-null or this throws.
-		IServer projectServer = (this.repository != null) ? this.repository.Interface189_0 : this.server;
-		builder.Append(projectServer.imethod_22(false));
+		IServer projectServer = (this.repository != null) ? this.repository.Server : this.server;
+		builder.Append(projectServer.GetConnectionString(false));
 	}
 
 	/// <summary>
@@ -225,13 +225,13 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 	private void BackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
 	{
 		this.processRunner = new ProcessRunner();
-		this.processRunner.method_11(new LineHandler(this.OnOutputLine));
-		this.processRunner.method_9(new LineHandler(this.OnErrorLine));
+		this.processRunner.AddOutputReceived(new ValueCallback(this.OnOutputLine));
+		this.processRunner.AddErrorReceived(new ValueCallback(this.OnErrorLine));
 		this.Prepare();
 		while (!this.stopRequested && this.HasMoreItems())
 		{
-			this.processRunner.method_0(this.GetExecutablePath(), this.GetArguments());
-			this.processRunner.method_2();
+			this.processRunner.StartProcess(this.GetExecutablePath(), this.GetArguments());
+			this.processRunner.WaitForExit();
 		}
 	}
 
@@ -250,8 +250,8 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 		this.SetRunDuration(DateTime.Now.Subtract(this.startTime));
 		// Detaches the line handlers before dropping the runner, so a late line cannot reach a
 		// worker that has finished.
-		this.processRunner.method_12(new LineHandler(this.OnOutputLine));
-		this.processRunner.method_10(new LineHandler(this.OnErrorLine));
+		this.processRunner.RemoveOutputReceived(new ValueCallback(this.OnOutputLine));
+		this.processRunner.RemoveErrorReceived(new ValueCallback(this.OnErrorLine));
 		this.processRunner = null;
 		this.OnRunCompleted();
 		this.UpdateButtons();
@@ -358,20 +358,20 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 		}
 		this.stopRequested = true;
 		this.UpdateButtons();
-		if (this.processRunner.method_5())
+		if (this.processRunner.IsRunning())
 		{
 			// Sends Ctrl+C first so the tool can exit cleanly, then polls every 100 ms for up to
 			// 2000 ms before forcing termination.
-			this.processRunner.method_4("\u0003");
+			this.processRunner.WriteLine("\u0003");
 			int remaining = 2000;
-			while (this.processRunner.method_5() && remaining > 0)
+			while (this.processRunner.IsRunning() && remaining > 0)
 			{
 				Thread.Sleep(100);
 				remaining -= 100;
 			}
-			if (this.processRunner.method_5())
+			if (this.processRunner.IsRunning())
 			{
-				this.processRunner.method_1();
+				this.processRunner.Kill();
 			}
 		}
 	}
@@ -398,7 +398,7 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 		string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(this.GetExecutableName());
 		if (this.repository != null)
 		{
-			this.SetName(this.repository.String_0 + "." + fileNameWithoutExtension);
+			this.SetName(this.repository.Title + "." + fileNameWithoutExtension);
 			return;
 		}
 		// Without a repository, the server must be set here or this throws.
@@ -426,14 +426,14 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 		}
 		collector.output = new StringBuilder();
 		ProcessRunner runner = new ProcessRunner();
-		runner.method_9(new LineHandler(collector.AppendOutputLine));
-		// The output is read only through the handler registered with method_9. The wait is capped
+		runner.AddErrorReceived(new ValueCallback(collector.AppendOutputLine));
+		// The output is read only through the handler registered with AddErrorReceived. The wait is capped
 		// at 3000 ms, after which the process is forced to stop.
-		runner.method_0(text, "--version");
-		runner.method_3(3000);
-		if (runner.method_5())
+		runner.StartProcess(text, "--version");
+		runner.WaitForExit(3000);
+		if (runner.IsRunning())
 		{
-			runner.method_1();
+			runner.Kill();
 		}
 		// When parsing returns null, the version stays at DefaultVersion, set above.
 		Version detected = TextHelpers.ParseVersion(collector.output.ToString());
@@ -492,9 +492,9 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 	{
 		if (this.repository == null)
 		{
-			return this.server?.Class385_0?.method_7();
+			return this.server?.Properties?.TagColor;
 		}
-		return this.repository?.Interface189_0?.Class385_0?.method_7();
+		return this.repository?.Server?.Properties?.TagColor;
 	}
 
 	public override IPaintHandler Host()
@@ -624,28 +624,28 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 		while (current != previous);
 	}
 
-	public void AddMessageReceived(MessageHandler2 handler)
+	public void AddMessageReceived(MessageHandler handler)
 	{
-		MessageHandler2 current = this.messageReceived;
-		MessageHandler2 previous;
+		MessageHandler current = this.messageReceived;
+		MessageHandler previous;
 		do
 		{
 			previous = current;
-			MessageHandler2 value = (MessageHandler2)Delegate.Combine(previous, handler);
-			current = Interlocked.CompareExchange<MessageHandler2>(ref this.messageReceived, value, previous);
+			MessageHandler value = (MessageHandler)Delegate.Combine(previous, handler);
+			current = Interlocked.CompareExchange<MessageHandler>(ref this.messageReceived, value, previous);
 		}
 		while (current != previous);
 	}
 
-	public void RemoveMessageReceived(MessageHandler2 handler)
+	public void RemoveMessageReceived(MessageHandler handler)
 	{
-		MessageHandler2 current = this.messageReceived;
-		MessageHandler2 previous;
+		MessageHandler current = this.messageReceived;
+		MessageHandler previous;
 		do
 		{
 			previous = current;
-			MessageHandler2 value = (MessageHandler2)Delegate.Remove(previous, handler);
-			current = Interlocked.CompareExchange<MessageHandler2>(ref this.messageReceived, value, previous);
+			MessageHandler value = (MessageHandler)Delegate.Remove(previous, handler);
+			current = Interlocked.CompareExchange<MessageHandler>(ref this.messageReceived, value, previous);
 		}
 		while (current != previous);
 	}
