@@ -84,6 +84,11 @@ class CopyDatabaseForm : DialogForm, IContentNode, IAccessible
         private set;
     }
 
+    // IContentNode reads the three bindings as methods.
+    ITaggable IContentNode.Content() => Content;
+    ITextBinding IContentNode.Container() => Container;
+    ICheckBinding IContentNode.Header() => Header;
+
     #endregion
 
     #region Component Designer generated code

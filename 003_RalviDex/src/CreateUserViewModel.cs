@@ -130,7 +130,7 @@ internal class CreateUserViewModel : CommandBase, IUserAccount, IRequestPipeline
         // Setting existingUser switches the dialog into edit mode, which affects both
         // GetPasswordHash and Execute.
         existingUser = user;
-        database = user.GetDatabase;
+        database = NodeExtensions.GetDatabase(user);
         SetUserName(user.Title);
         SetPassword(PasswordPlaceholder);
         SetConfirmPassword(PasswordPlaceholder);

@@ -5,7 +5,7 @@ using System.Linq;
 /// <summary>
 /// One document tab per session, per instance.
 /// </summary>
-internal class DocumentTabOpener : IEntityFinder
+internal class FileManagerService : IFileManagerAction
 {
 	private readonly IDiContainer diContainer;
 
@@ -13,7 +13,7 @@ internal class DocumentTabOpener : IEntityFinder
 
 	private readonly Hashtable documentTabs;
 
-	public DocumentTabOpener(IDiContainer diContainer, IPageNavigator windowManagerModel)
+	public FileManagerService(IDiContainer diContainer, IPageNavigator windowManagerModel)
 	{
 		if (diContainer == null)
 		{
@@ -31,7 +31,7 @@ internal class DocumentTabOpener : IEntityFinder
 	/// <summary>
 	/// An existing tab is focused and receives the text only if it is non-empty.
 	/// </summary>
-	public void FindEntity(IMongoRepository session, string text = "")
+	public void Edit(IMongoRepository session, string text = "")
 	{
 		IDocumentTab existing = (IDocumentTab)this.documentTabs[session];
 		if (existing != null)

@@ -7,8 +7,4 @@ using RalviDex.Class;
 public interface IUserNode : IItem
 {
 	UserDefinition Definition { get; }
-
-	string Title { get; }
-
-	IMongoRepository GetDatabase { get; }
 }

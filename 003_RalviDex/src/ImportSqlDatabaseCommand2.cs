@@ -5,8 +5,8 @@ using System;
 /// </summary>
 internal class ImportSqlDatabaseCommand2 : IActionHandler
 {
-    private readonly IImportSqlDatabaseAction importSqlDatabaseAction;
-    public ImportSqlDatabaseCommand2(IImportSqlDatabaseAction importSqlDatabaseAction)
+    private readonly IImportSqlService importSqlDatabaseAction;
+    public ImportSqlDatabaseCommand2(IImportSqlService importSqlDatabaseAction)
     {
         if (importSqlDatabaseAction == null)
         {

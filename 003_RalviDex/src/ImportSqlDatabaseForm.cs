@@ -397,7 +397,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 		{
 			return;
 		}
-		if (!new ConfirmationDialog(null).Execute("Warning: If the destination database collection has the same name as an imported collection, the existing collection and data will be deleted.\r\nDo you really wish to replace existing collections with the new ones?"))
+		if (!new ConfirmationDialog(null).AskYesNo("Warning: If the destination database collection has the same name as an imported collection, the existing collection and data will be deleted.\r\nDo you really wish to replace existing collections with the new ones?"))
 		{
 			e.Cancel = true;
 		}

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 
   internal class ImportWorker
   {
-    private LogHandler logged;
+    private ImportLoggedHandler logged;
     private NextItemHandler nextItemRequested;
     private SchemaHandler schemaCreated;
     private readonly DatabaseProvider importEngine;
@@ -178,28 +178,28 @@ using System.Threading.Tasks;
     /// Lock-free add: retries until no other thread replaced the delegate between read and swap.
     /// The remove and other handler methods follow the same pattern.
     /// </summary>
-    public void AddLogged(LogHandler handler)
+    public void AddLogged(ImportLoggedHandler handler)
     {
-      LogHandler current = this.logged;
-      LogHandler previous;
+      ImportLoggedHandler current = this.logged;
+      ImportLoggedHandler previous;
       do
       {
         previous = current;
-        LogHandler combined = (LogHandler) Delegate.Combine((Delegate) previous, (Delegate) handler);
-        current = Interlocked.CompareExchange<LogHandler>(ref this.logged, combined, previous);
+        ImportLoggedHandler combined = (ImportLoggedHandler) Delegate.Combine((Delegate) previous, (Delegate) handler);
+        current = Interlocked.CompareExchange<ImportLoggedHandler>(ref this.logged, combined, previous);
       }
       while (current != previous);
     }
 
-    public void RemoveLogged(LogHandler handler)
+    public void RemoveLogged(ImportLoggedHandler handler)
     {
-      LogHandler current = this.logged;
-      LogHandler previous;
+      ImportLoggedHandler current = this.logged;
+      ImportLoggedHandler previous;
       do
       {
         previous = current;
-        LogHandler combined = (LogHandler) Delegate.Remove((Delegate) previous, (Delegate) handler);
-        current = Interlocked.CompareExchange<LogHandler>(ref this.logged, combined, previous);
+        ImportLoggedHandler combined = (ImportLoggedHandler) Delegate.Remove((Delegate) previous, (Delegate) handler);
+        current = Interlocked.CompareExchange<ImportLoggedHandler>(ref this.logged, combined, previous);
       }
       while (current != previous);
     }
