@@ -80,8 +80,8 @@ internal sealed class CsvImporter : DocumentMapping {
         var importer = this;
 
         var csvReader = new CsvReader(this.stream, this.GetEncoding());
-        csvReader.SetQuote(this.GetQuoteChar());
-        csvReader.SetDelimiter(this.GetSeparator());
+        csvReader.QuoteCharacter = this.GetQuoteChar();
+        csvReader.FieldSeparator = this.GetSeparator();
         importer.reader = csvReader;
         rowNumber = 0;
         int remaining = this.GetSkipRows();

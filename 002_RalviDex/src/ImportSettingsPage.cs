@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;

@@ -527,8 +527,8 @@ internal sealed class ImportWorkflow : CommandBase2, IWizardPage, IDataNode
             CsvReader reader = new CsvReader(stream, encoding);
             // The quote and separator labels must be keys of the tables below; any other value
             // throws KeyNotFoundException.
-            reader.SetQuote(quotes[GetQuote().GetValue()]);
-            reader.SetDelimiter(separators[GetServerType().GetValue()]);
+            reader.QuoteCharacter = quotes[GetQuote().GetValue()];
+            reader.FieldSeparator = separators[GetServerType().GetValue()];
             List<string> row = reader.ReadFields();
             int skip = GetSkipRows().GetValue();
             // Skipping stops early at end of file. With skip 3 and a 2-line file, the preview is
@@ -545,7 +545,7 @@ internal sealed class ImportWorkflow : CommandBase2, IWizardPage, IDataNode
                 // throws with the reader offset and both counts.
                 if (previewRows.Count != 0 && previewRows[0].Count != row.Count)
                 {
-                    throw new ColumnCountException(reader.GetOffset(), previewRows[0].Count, row.Count);
+                    throw new ImportColumnCountException(reader.PreviousFieldCount, previewRows[0].Count, row.Count);
                 }
 
                 previewRows.Add(row);

@@ -92,6 +92,7 @@ public enum ExportFormat : int
     Csv = 0,
     Json = 1,
     Xml = 2,
+    Excel = 3,
 }
 
 /// <summary>
