@@ -191,7 +191,7 @@ internal sealed class ExportController : IPageArchive
         // the source.
         if (this._pageInfo.IsActive())
         {
-            this._renameable.ShowNotice(StringLookup.GetString(-1399680837));
+            this._renameable.Rename(StringLookup.GetString(-1399680837));
         }
         if (source == null)
         {
@@ -488,7 +488,7 @@ internal sealed class ExportController : IPageArchive
     {
         if (this._pageInfo.IsActive())
         {
-            this._renameable.ShowNotice(StringLookup.GetString(-1399680837));
+            this._renameable.Rename(StringLookup.GetString(-1399680837));
             return;
         }
         // The chosen file path is stored on the host before the export, so that a later AddEntry

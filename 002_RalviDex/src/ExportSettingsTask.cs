@@ -139,7 +139,7 @@ internal sealed class ExportSettingsTask : StatefulBase, IEditorBase, IPageActio
    {
       this.entry = documentEntry;
       // A generated unique name is used, so it does not clash with existing documents.
-      this.GetNameText().SetValue(documentEntry.GetDocuments().GetUniqueName("name", true));
+      this.GetNameText().SetValue(documentEntry.GetDocuments().GenerateUniqueName("name", true));
       this.GetMaxDocumentsText().SetValue(string.Empty);
       this.GetPathText().SetValue(string.Empty);
       this.GetHostLabel().SetValue(true);

@@ -115,7 +115,7 @@ internal sealed class ImportWorkflow : CommandBase2, IWizardPage, IDataNode
                 // entry's collections. For example, "orders.csv" gives "orders", or some variant
                 // of it if that name is already taken.
                 GetSchema().SetValue(
-                    entry.GetDocuments().GetUniqueName(fileName, false));
+                    entry.GetDocuments().GenerateUniqueName(fileName, false));
                 // reachedStep takes the step that SetStep has just applied, so it records
                 // CsvFileOptions or JsonFileOptions.
                 reachedStep = GetCluster();
@@ -235,7 +235,7 @@ internal sealed class ImportWorkflow : CommandBase2, IWizardPage, IDataNode
         // and nothing starts.
         if (settings.IsEnabled())
         {
-            renameable.ShowMessage("PROCESS_RUNNING");
+            renameable.Rename("PROCESS_RUNNING");
             return;
         }
         SetStep(PageSourceKind.Log);
@@ -333,7 +333,7 @@ internal sealed class ImportWorkflow : CommandBase2, IWizardPage, IDataNode
         if (entry == null) throw new ArgumentNullException(nameof (entry));
         if (settings.IsEnabled())
         {
-            renameable.ShowMessage("PROCESS_RUNNING");
+            renameable.Rename("PROCESS_RUNNING");
         }
 
         this.entry = entry;

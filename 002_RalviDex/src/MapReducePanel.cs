@@ -327,7 +327,7 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
         // and refuses to run.
         if (SettingsProvider.IsEnabled())
         {
-            MessageSink.ShowMessage(StringLookup.GetString(-1399415100));
+            MessageSink.Rename(StringLookup.GetString(-1399415100));
         }
 
         base.Reset();
@@ -451,7 +451,7 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
     {
         if (SettingsProvider.IsEnabled())
         {
-            MessageSink.ShowMessage(StringLookup.GetString(-1399415100));
+            MessageSink.Rename(StringLookup.GetString(-1399415100));
             return;
         }
 
@@ -553,7 +553,7 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
     /// </summary>
     private void ExecuteMapReduceQuery()
     {
-        IUserEditor collection = Database.GetDocuments().FindCollection(SelectedCollectionName.GetValue());
+        IUserEditor collection = Database.GetDocuments().FindByName(SelectedCollectionName.GetValue());
         if (collection == null)
         {
             throw new RoleEditorException(SelectedCollectionName.GetValue());
