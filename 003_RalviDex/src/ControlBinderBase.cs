@@ -2,7 +2,7 @@
 /// Base class for settings binders. The model asks for view values through PushRequested instead of
 /// having each editor write back live.
 /// </summary>
-internal abstract class ControlBinderBase<T, U> : PresenterBase<T, U>, IProvider<T, U>, IPagedBinder<T, U> where T : class, IExtendedPipeline where U : class, IBindableView
+internal abstract class ControlBinderBase<T, U> : PresenterBase<T, U>, IProvider<T, U>, IPagedBinder<T, U> where T : class, IExtendedPipeline where U : class, IOptionsDialogView
 {
     protected ControlBinderBase(T subject, U provider) : base(subject, provider)
     {

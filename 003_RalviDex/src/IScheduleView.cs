@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 /// Schedule view joining accessible and bindable view contracts, with ranges, markers and transfer
 /// calls.
 /// </summary>
-internal interface IScheduleView : IAccessible, IBindableView
+internal interface IScheduleView : IOptionsDialogView
 {
 	/// <summary>
 	/// Status takes a sort order to apply.
@@ -133,8 +133,8 @@ internal interface IScheduleView : IAccessible, IBindableView
 	/// Refreshed comes as a plain and a second method taking the same handler type.
 	/// </summary>
 	[SpecialName]
-	void Refreshed(PageChangedHandler handler);
+	void Refreshed(ChangeHandler handler);
 
 	[SpecialName]
-	void Refreshed2(PageChangedHandler handler);
+	void Refreshed2(ChangeHandler handler);
 }

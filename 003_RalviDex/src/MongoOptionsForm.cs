@@ -7,7 +7,7 @@ using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 
-public partial class MongoOptionsForm : OptionsForm, IDetailView, INode, IBindableNode
+public partial class MongoOptionsForm : OptionsForm, IScheduleView
 {
     /// <summary>
     /// This constructor binds no settings and leaves every setting field null. Only the factory
@@ -18,59 +18,59 @@ public partial class MongoOptionsForm : OptionsForm, IDetailView, INode, IBindab
         InitializeComponent();
     }
 
-    public MongoOptionsForm(IControlFactory factory)
+    public MongoOptionsForm(IControlBinder factory)
         : base(factory)
     {
         InitializeComponent();
 
         // The designer limits this spin edit to integers from 1 to 100000.
-        documentLimitSetting = factory.CreateSpinEdit(edDocumentLimit, null);
-        defaultTabSetting = factory.CreateComboEdit(edDefaultTab, null);
+        documentLimitSetting = factory.imethod_4(edDocumentLimit, null);
+        defaultTabSetting = factory.imethod_5(edDefaultTab, null);
 
-        hideSystemCollectionsSetting = factory.CreateCheckEdit(edHideSystemCollections, null);
-        hideShardsSetting = factory.CreateCheckEdit(edHideShards, null);
-        hideReplicaSetsSetting = factory.CreateCheckEdit(edHideReplicaSets, null);
+        hideSystemCollectionsSetting = factory.imethod_7(edHideSystemCollections, null);
+        hideShardsSetting = factory.imethod_7(edHideShards, null);
+        hideReplicaSetsSetting = factory.imethod_7(edHideReplicaSets, null);
         // The server order combo has no field or getter. Its binding goes only to
         // SetExtraChoiceBinding.
-        SetExtraChoiceBinding(new ComboBoxEditAdapter(edServersOrder, null));
+        SetExtraChoiceBinding(factory.imethod_5(edServersOrder, null));
 
         // Binds the inner editor, not the FolderEditControl itself.
-        mongoDumpPathSetting = factory.CreateTextEdit(edPathToMongoDump.GetFolderEditor(), null);
-        mongoRestorePathSetting = factory.CreateTextEdit(edPathToMongoRestore.GetFolderEditor(), null);
-        mongoTopPathSetting = factory.CreateTextEdit(edPathToTop.GetFolderEditor(), null);
+        mongoDumpPathSetting = factory.imethod_1(edPathToMongoDump.GetFolderEditor(), null);
+        mongoRestorePathSetting = factory.imethod_1(edPathToMongoRestore.GetFolderEditor(), null);
+        mongoTopPathSetting = factory.imethod_1(edPathToTop.GetFolderEditor(), null);
 
         // This stays bound even though the designer sets the check box to hidden.
-        shellAbortOnErrorSetting = factory.CreateCheckEdit(ceShellAbortExecutionOnError, null);
+        shellAbortOnErrorSetting = factory.imethod_7(ceShellAbortExecutionOnError, null);
 
-        showArrayCaptionSetting = factory.CreateCheckEdit(edShowArrayCaption, null);
-        showDocumentCaptionSetting = factory.CreateCheckEdit(edShowDocumentCaption, null);
-        showBinaryCaptionSetting = factory.CreateCheckEdit(edShowBinaryCaption, null);
+        showArrayCaptionSetting = factory.imethod_7(edShowArrayCaption, null);
+        showDocumentCaptionSetting = factory.imethod_7(edShowDocumentCaption, null);
+        showBinaryCaptionSetting = factory.imethod_7(edShowBinaryCaption, null);
 
-        expandCollectionsOnConnectionSetting = factory.CreateCheckEdit(edExpandCollectionsOnConnection, null);
-        dataFontSetting = factory.CreateComboEdit(edDataFont, null);
-        dataFontSizeSetting = factory.CreateComboEdit(edDataFontSize, null);
+        expandCollectionsOnConnectionSetting = factory.imethod_7(edExpandCollectionsOnConnection, null);
+        dataFontSetting = factory.imethod_5(edDataFont, null);
+        dataFontSizeSetting = factory.imethod_5(edDataFontSize, null);
 
         // The combo offers a fixed list of day counts: 1, 5, 10, 30 and 90.
-        checkUpdatesSetting = factory.CreateComboEdit(edCheckUpdates, null);
-        uuidEncodingSetting = factory.CreateComboEdit(edUuidEncoding, null);
+        checkUpdatesSetting = factory.imethod_5(edCheckUpdates, null);
+        uuidEncodingSetting = factory.imethod_5(edUuidEncoding, null);
 
-        dateTimeFormatSetting = factory.CreateComboEdit(edDateTimeFormat, null);
-        fieldsOrderBySetting = factory.CreateComboEdit(edFieldsOrderBy, null);
+        dateTimeFormatSetting = factory.imethod_5(edDateTimeFormat, null);
+        fieldsOrderBySetting = factory.imethod_5(edFieldsOrderBy, null);
 
-        dontLoadDocumentsAutomaticallySetting = factory.CreateCheckEdit(edDontLoadDocumnetsAutomatically, null);
+        dontLoadDocumentsAutomaticallySetting = factory.imethod_7(edDontLoadDocumnetsAutomatically, null);
 
         // "Shell"
-        useF5ToExecuteSetting = factory.CreateCheckEdit(edUseF5ToExecuteSelected, null);
-        dontOutputWarningsSetting = factory.CreateCheckEdit(edDontOutputWarnings, null);
-        dontOutputCommandDetailsSetting = factory.CreateCheckEdit(edDontOutputCommandDetails, null);
-        addJavaScriptLibAction = factory.CreateSimpleButton(bAddJavaScriptLib);
-        removeJavaScriptLibAction = factory.CreateSimpleButton(bRemoveJavaScriptLib);
-        shellFontNameSetting = factory.CreateComboEdit(edShellFontName, null);
-        shellFontSizeSetting = factory.CreateComboEdit(edShellFontSize, null);
+        useF5ToExecuteSetting = factory.imethod_7(edUseF5ToExecuteSelected, null);
+        dontOutputWarningsSetting = factory.imethod_7(edDontOutputWarnings, null);
+        dontOutputCommandDetailsSetting = factory.imethod_7(edDontOutputCommandDetails, null);
+        addJavaScriptLibAction = factory.imethod_13(bAddJavaScriptLib);
+        removeJavaScriptLibAction = factory.imethod_13(bRemoveJavaScriptLib);
+        shellFontNameSetting = factory.imethod_5(edShellFontName, null);
+        shellFontSizeSetting = factory.imethod_5(edShellFontSize, null);
 
         // Same 1 to 100000 integer range as the document limit. The unit shown beside the field is
         // seconds.
-        autoRefreshIntervalSetting = factory.CreateSpinEdit(edAutoRefreshInterval, null);
+        autoRefreshIntervalSetting = factory.imethod_4(edAutoRefreshInterval, null);
         
         // Called last, after InitializeComponent has created every tab page.
         PopulatePageTree();
@@ -137,33 +137,33 @@ public partial class MongoOptionsForm : OptionsForm, IDetailView, INode, IBindab
 
 
     private readonly INumericBinding documentLimitSetting;
-    private readonly IComboEdit defaultTabSetting;
+    private readonly ITaggable defaultTabSetting;
     private readonly ICheckBinding hideSystemCollectionsSetting;
     private readonly ICheckBinding hideShardsSetting;
     private readonly ICheckBinding hideReplicaSetsSetting;
-    private readonly IEditorBinding mongoDumpPathSetting;
-    private readonly IEditorBinding mongoRestorePathSetting;
-    private readonly IEditorBinding mongoTopPathSetting;
+    private readonly ITextBinding mongoDumpPathSetting;
+    private readonly ITextBinding mongoRestorePathSetting;
+    private readonly ITextBinding mongoTopPathSetting;
     private readonly ICheckBinding shellAbortOnErrorSetting;
     private readonly ICheckBinding showArrayCaptionSetting;
     private readonly ICheckBinding showDocumentCaptionSetting;
     private readonly ICheckBinding showBinaryCaptionSetting;
     private readonly ICheckBinding expandCollectionsOnConnectionSetting;
-    private readonly IComboEdit checkUpdatesSetting;
-    private readonly IComboEdit uuidEncodingSetting;
-    private readonly IComboEdit dateTimeFormatSetting;
-    private readonly IComboEdit fieldsOrderBySetting;
-    private readonly IComboEdit dataFontSetting;
-    private readonly IComboEdit dataFontSizeSetting;
+    private readonly ITaggable checkUpdatesSetting;
+    private readonly ITaggable uuidEncodingSetting;
+    private readonly ITaggable dateTimeFormatSetting;
+    private readonly ITaggable fieldsOrderBySetting;
+    private readonly ITaggable dataFontSetting;
+    private readonly ITaggable dataFontSizeSetting;
     private readonly ICheckBinding dontLoadDocumentsAutomaticallySetting;
     private readonly ICheckBinding dontOutputCommandDetailsSetting;
     private readonly ICheckBinding useF5ToExecuteSetting;
     private readonly ICheckBinding dontOutputWarningsSetting;
     private readonly INumericBinding autoRefreshIntervalSetting;
-    private readonly IComboEdit shellFontNameSetting;
-    private readonly IComboEdit shellFontSizeSetting;
-    private readonly ITextEdit addJavaScriptLibAction;
-    private readonly ITextEdit removeJavaScriptLibAction;
+    private readonly ITaggable shellFontNameSetting;
+    private readonly ITaggable shellFontSizeSetting;
+    private readonly IColumnView addJavaScriptLibAction;
+    private readonly IColumnView removeJavaScriptLibAction;
 
     /// <summary>
     /// Listeners are reached only through AddFocusedNodeChangedHandler and
@@ -176,7 +176,7 @@ public partial class MongoOptionsForm : OptionsForm, IDetailView, INode, IBindab
         return documentLimitSetting;
     }
 
-    public IComboEdit GetDefaultTabSetting()
+    public ITaggable GetDefaultTabSetting()
     {
         return defaultTabSetting;
     }
@@ -196,17 +196,17 @@ public partial class MongoOptionsForm : OptionsForm, IDetailView, INode, IBindab
         return hideReplicaSetsSetting;
     }
 
-    public IEditorBinding GetMongoDumpPathSetting()
+    public ITextBinding GetMongoDumpPathSetting()
     {
         return mongoDumpPathSetting;
     }
 
-    public IEditorBinding GetMongoRestorePathSetting()
+    public ITextBinding GetMongoRestorePathSetting()
     {
         return mongoRestorePathSetting;
     }
 
-    public IEditorBinding GetMongoTopPathSetting()
+    public ITextBinding GetMongoTopPathSetting()
     {
         return mongoTopPathSetting;
     }
@@ -236,32 +236,32 @@ public partial class MongoOptionsForm : OptionsForm, IDetailView, INode, IBindab
         return expandCollectionsOnConnectionSetting;
     }
 
-    public IComboEdit GetCheckUpdatesSetting()
+    public ITaggable GetCheckUpdatesSetting()
     {
         return checkUpdatesSetting;
     }
 
-    public IComboEdit GetUuidEncodingSetting()
+    public ITaggable GetUuidEncodingSetting()
     {
         return uuidEncodingSetting;
     }
 
-    public IComboEdit GetDateTimeFormatSetting()
+    public ITaggable GetDateTimeFormatSetting()
     {
         return dateTimeFormatSetting;
     }
 
-    public IComboEdit GetFieldsOrderBySetting()
+    public ITaggable GetFieldsOrderBySetting()
     {
         return fieldsOrderBySetting;
     }
 
-    public IComboEdit GetDataFontSetting()
+    public ITaggable GetDataFontSetting()
     {
         return dataFontSetting;
     }
 
-    public IComboEdit GetDataFontSizeSetting()
+    public ITaggable GetDataFontSizeSetting()
     {
         return dataFontSizeSetting;
     }
@@ -291,22 +291,22 @@ public partial class MongoOptionsForm : OptionsForm, IDetailView, INode, IBindab
         return autoRefreshIntervalSetting;
     }
 
-    public IComboEdit GetShellFontNameSetting()
+    public ITaggable GetShellFontNameSetting()
     {
         return shellFontNameSetting;
     }
 
-    public IComboEdit GetShellFontSizeSetting()
+    public ITaggable GetShellFontSizeSetting()
     {
         return shellFontSizeSetting;
     }
 
-    public ITextEdit GetAddJavaScriptLibAction()
+    public IColumnView GetAddJavaScriptLibAction()
     {
         return addJavaScriptLibAction;
     }
 
-    public ITextEdit GetRemoveJavaScriptLibAction()
+    public IColumnView GetRemoveJavaScriptLibAction()
     {
         return removeJavaScriptLibAction;
     }
@@ -429,6 +429,73 @@ public partial class MongoOptionsForm : OptionsForm, IDetailView, INode, IBindab
         if (handler != null)
             handler();
     }
+
+    // IScheduleView, by the names SettingsFormBinder uses (in the order of the getters above).
+    void IScheduleView.Status(SortOrder order)
+    {
+        switch (order)
+        {
+            case SortOrder.None:
+                ShowOptionsPage(OptionsPage.General);
+                break;
+            case SortOrder.Name:
+                ShowOptionsPage(OptionsPage.CollectionEditor);
+                break;
+            case SortOrder.Size:
+                ShowOptionsPage(OptionsPage.Shell);
+                break;
+            case SortOrder.Count:
+                ShowOptionsPage(OptionsPage.MongoUtilities);
+                break;
+            case SortOrder.Created:
+                ShowOptionsPage(OptionsPage.ExternalTools);
+                break;
+            case SortOrder.Modified:
+                ShowOptionsPage(OptionsPage.DataView);
+                break;
+            case SortOrder.Type:
+                ShowOptionsPage(OptionsPage.OperationMonitor);
+                break;
+            default:
+                throw new ArgumentOutOfRangeException("order");
+        }
+    }
+
+    INumericBinding IScheduleView.Range() => GetDocumentLimitSetting();
+    ITaggable IScheduleView.Slot() => GetDefaultTabSetting();
+    ICheckBinding IScheduleView.Index() => GetHideSystemCollectionsSetting();
+    ICheckBinding IScheduleView.Cursor2() => GetHideShardsSetting();
+    ICheckBinding IScheduleView.Pointer() => GetHideReplicaSetsSetting();
+    ITextBinding IScheduleView.Bounds() => GetMongoDumpPathSetting();
+    ITextBinding IScheduleView.Span() => GetMongoRestorePathSetting();
+    ITextBinding IScheduleView.Extent() => GetMongoTopPathSetting();
+    ICheckBinding IScheduleView.Start() => GetShellAbortOnErrorSetting();
+    ICheckBinding IScheduleView.Stop() => GetShowArrayCaptionSetting();
+    ICheckBinding IScheduleView.Begin() => GetShowDocumentCaptionSetting();
+    ICheckBinding IScheduleView.End() => GetShowBinaryCaptionSetting();
+    ICheckBinding IScheduleView.Finish() => GetExpandCollectionsOnConnectionSetting();
+    ITaggable IScheduleView.Minimum() => GetCheckUpdatesSetting();
+    ITaggable IScheduleView.Maximum() => GetUuidEncodingSetting();
+    ITaggable IScheduleView.Lowest() => GetDateTimeFormatSetting();
+    ITaggable IScheduleView.Highest() => GetFieldsOrderBySetting();
+    ITaggable IScheduleView.Floor() => GetDataFontSetting();
+    ITaggable IScheduleView.Ceiling() => GetDataFontSizeSetting();
+    ICheckBinding IScheduleView.Offset() => GetDontLoadDocumentsAutomaticallySetting();
+    ICheckBinding IScheduleView.Shift() => GetDontOutputCommandDetailsSetting();
+    ICheckBinding IScheduleView.Step() => GetUseF5ToExecuteSetting();
+    ICheckBinding IScheduleView.Stride() => GetDontOutputWarningsSetting();
+    void IScheduleView.Import(IEnumerable<string> items) => SetJavaScriptLibraries(items);
+    void IScheduleView.Export(string path) => AddJavaScriptLibrary(path);
+    void IScheduleView.Transfer(string target) => RemoveJavaScriptLibrary(target);
+    INumericBinding IScheduleView.Zone() => GetAutoRefreshIntervalSetting();
+    ITaggable IScheduleView.Sector() => GetShellFontNameSetting();
+    ITaggable IScheduleView.Region() => GetShellFontSizeSetting();
+    IColumnView IScheduleView.Grade() => GetAddJavaScriptLibAction();
+    IColumnView IScheduleView.Rank() => GetRemoveJavaScriptLibAction();
+    string IScheduleView.Token() => GetSelectedJavaScriptLibrary();
+    void IScheduleView.Token(string value) => SelectJavaScriptLibrary(value);
+    void IScheduleView.Refreshed(ChangeHandler handler) => AddFocusedNodeChangedHandler(handler);
+    void IScheduleView.Refreshed2(ChangeHandler handler) => RemoveFocusedNodeChangedHandler(handler);
 
     /// <summary>
     /// Greater than zero while SetJavaScriptLibraries, AddJavaScriptLibrary,

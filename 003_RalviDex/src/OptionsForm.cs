@@ -7,7 +7,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTab;
 
-public class OptionsForm : BaseEditorForm, INode, IBindableNode
+public class OptionsForm : BaseEditorForm, IOptionsDialogView
 {
 	/// <summary>
 	/// Without a factory, every binding stays null and the getters return null.
@@ -21,20 +21,20 @@ public class OptionsForm : BaseEditorForm, INode, IBindableNode
 	/// Bindings wrap controls created by InitializeComponent, so it must run before any factory
 	/// call.
 	/// </summary>
-	public OptionsForm(IControlFactory viewControlFactory)
+	public OptionsForm(IControlBinder viewControlFactory)
 	{
 		if (viewControlFactory == null)
 		{
 			throw new ArgumentNullException("viewControlFactory");
 		}
 		this.InitializeComponent();
-		this.SetConfirmExitBinding(viewControlFactory.CreateCheckEdit(this.edConfirmExit, null));
-		this.SetShowStartPageBinding(viewControlFactory.CreateCheckEdit(this.edShowStartPage, null));
-		this.showPasswordsBinding = viewControlFactory.CreateCheckEdit(this.edShowPasswordsOnInput, null);
-		this.skinBinding = viewControlFactory.CreateComboEdit(this.edVisualSkin, null);
-		this.fontSizeBinding = viewControlFactory.CreateComboEdit(this.edFontSize, null);
-		this.SetOkButtonBinding(viewControlFactory.CreateSimpleButton(this.bOk));
-		this.SetCancelButtonBinding(viewControlFactory.CreateSimpleButton(this.bCancel));
+		this.SetConfirmExitBinding(viewControlFactory.imethod_7(this.edConfirmExit, null));
+		this.SetShowStartPageBinding(viewControlFactory.imethod_7(this.edShowStartPage, null));
+		this.showPasswordsBinding = viewControlFactory.imethod_7(this.edShowPasswordsOnInput, null);
+		this.skinBinding = viewControlFactory.imethod_5(this.edVisualSkin, null);
+		this.fontSizeBinding = viewControlFactory.imethod_5(this.edFontSize, null);
+		this.SetOkButtonBinding(viewControlFactory.imethod_13(this.bOk));
+		this.SetCancelButtonBinding(viewControlFactory.imethod_13(this.bCancel));
 		// Replaces the designer caption so that it names the current Windows user.
 		this.edConfigCurrentUser.Text = string.Format("只能当前用户 ({0})", Environment.UserName);
 	}
@@ -42,32 +42,32 @@ public class OptionsForm : BaseEditorForm, INode, IBindableNode
 	/// <summary>
 	/// Blocks until the dialog closes; the DialogResult is discarded.
 	/// </summary>
-	public void ShowModal()
+	public void ShowForm()
 	{
 		base.ShowDialog();
 	}
 
-	public void CancelDialog()
+	public void CancelForm()
 	{
 		base.Close();
 	}
 
-    public ITextEdit GetOkButtonBinding()
+    public IColumnView GetOkBinding()
     {
         return this.okButtonBinding;
     }
 
-    private void SetOkButtonBinding(ITextEdit binding)
+    private void SetOkButtonBinding(IColumnView binding)
     {
         this.okButtonBinding = binding;
     }
 
-    public ITextEdit GetCancelButtonBinding()
+    public IColumnView GetCancelBinding()
     {
         return this.cancelButtonBinding;
     }
 
-    private void SetCancelButtonBinding(ITextEdit binding)
+    private void SetCancelButtonBinding(IColumnView binding)
     {
         this.cancelButtonBinding = binding;
     }
@@ -92,7 +92,7 @@ public class OptionsForm : BaseEditorForm, INode, IBindableNode
         this.showStartPageBinding = binding;
     }
 
-    public IComboEdit GetExtraChoiceBinding()
+    public ITaggable GetExtraChoiceBinding()
     {
         return this.extraChoiceBinding;
     }
@@ -101,7 +101,7 @@ public class OptionsForm : BaseEditorForm, INode, IBindableNode
     /// <summary>
     /// Only a subclass can set this binding; otherwise the getter returns null.
     /// </summary>
-    protected void SetExtraChoiceBinding(IComboEdit binding)
+    protected void SetExtraChoiceBinding(ITaggable binding)
     {
         this.extraChoiceBinding = binding;
     }
@@ -111,12 +111,12 @@ public class OptionsForm : BaseEditorForm, INode, IBindableNode
         return this.showPasswordsBinding;
     }
 
-    public IComboEdit GetSkinBinding()
+    public ITaggable GetSkinBinding()
     {
         return this.skinBinding;
     }
 
-    public IComboEdit GetFontSizeBinding()
+    public ITaggable GetFontSizeBinding()
     {
         return this.fontSizeBinding;
     }
@@ -136,6 +136,26 @@ public class OptionsForm : BaseEditorForm, INode, IBindableNode
     {
         this.edConfigAllUsers.Checked = allUsers;
         this.edConfigCurrentUser.Checked = !allUsers;
+    }
+
+    // IOptionsDialogView, by the names ControlBinderBase uses (in the order the other naming's
+    // ExtendedPresenter binds the same settings).
+    ITaggable IOptionsDialogView.LanguageEditor => this.GetExtraChoiceBinding();
+
+    ICheckBinding IOptionsDialogView.RememberLayoutEditor => this.GetShowPasswordsBinding();
+
+    ITaggable IOptionsDialogView.EncodingEditor => this.GetSkinBinding();
+
+    ITaggable IOptionsDialogView.ThemeEditor => this.GetFontSizeBinding();
+
+    ICheckBinding IOptionsDialogView.ConnectTimeoutEditor => this.GetConfirmExitBinding();
+
+    ICheckBinding IOptionsDialogView.QueryTimeoutEditor => this.GetShowStartPageBinding();
+
+    bool IOptionsDialogView.Selection
+    {
+        get { return this.IsAllUsersSelected(); }
+        set { this.SetAllUsersSelected(value); }
     }
 
     protected override void Dispose(bool disposing)
@@ -369,21 +389,21 @@ public class OptionsForm : BaseEditorForm, INode, IBindableNode
 		base.ResumeLayout(false);
 	}
 
-	private ITextEdit okButtonBinding;
+	private IColumnView okButtonBinding;
 
-	private ITextEdit cancelButtonBinding;
+	private IColumnView cancelButtonBinding;
 
 	private ICheckBinding confirmExitBinding;
 
 	private ICheckBinding showStartPageBinding;
 
-	private IComboEdit extraChoiceBinding;
+	private ITaggable extraChoiceBinding;
 
 	private readonly ICheckBinding showPasswordsBinding;
 
-	private readonly IComboEdit skinBinding;
+	private readonly ITaggable skinBinding;
 
-	private readonly IComboEdit fontSizeBinding;
+	private readonly ITaggable fontSizeBinding;
 
 	private IContainer components;
 
