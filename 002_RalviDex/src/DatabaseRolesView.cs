@@ -329,6 +329,27 @@ internal sealed class DatabaseRolesView : ManagedUserControl, IRoleEditor3, IWid
 		remove => m_DeleteUser = (PageFilterPredicate?) Delegate.Remove(m_DeleteUser, value);
 	}
 
+	// IRoleEditor3, by its own member names (same order as the members above).
+	void IRoleEditor3.SetRoles(IReadOnlyList<string> roles) => SetUserRoles(roles);
+	void IRoleEditor3.SetPrivileges(IReadOnlyList<string> privileges) => SetAssignableDatabases(privileges);
+	IColumnView IRoleEditor3.AddButton() => OnNewUserUserName_Button;
+	IColumnView IRoleEditor3.RemoveButton() => OnNewUserDatabaseName_Button;
+	IColumnView IRoleEditor3.SaveButton() => OnEditUserRoles_Button;
+	IColumnView IRoleEditor3.CancelButton() => RefreshUsers_Button;
+	TextBinding IRoleEditor3.NameBinding() => NewUserUserName_TextEdit;
+	TextBinding IRoleEditor3.DatabaseBinding() => NewUserPassword_TextEdit;
+	TextBinding IRoleEditor3.FilterBinding() => NewUserDatabase_TextEdit;
+	IPageSet IRoleEditor3.RolesPage() => AccountsBinder;
+	IPageSet IRoleEditor3.PrivilegesPage() => DatabaseBinder;
+	IReadOnlyList<string> IRoleEditor3.SelectedRoles() => UserRolesList;
+	void IRoleEditor3.SetSelectedRoles(IReadOnlyList<string> roles) => UserRolesList = roles;
+	void IRoleEditor3.AddChangedHandler(ChangedHandler handler) => OnRolesChanged += handler;
+	void IRoleEditor3.RemoveChangedHandler(ChangedHandler handler) => OnRolesChanged -= handler;
+	void IRoleEditor3.AddRolesLookupHandler(RolesLookupHandler handler) => OnGetUserRoles += handler;
+	void IRoleEditor3.RemoveRolesLookupHandler(RolesLookupHandler handler) => OnGetUserRoles -= handler;
+	void IRoleEditor3.AddFilterHandler(PageFilterPredicate handler) => OnDeleteUser += handler;
+	void IRoleEditor3.RemoveFilterHandler(PageFilterPredicate handler) => OnDeleteUser -= handler;
+
 	protected override void Dispose(bool disposing)
 	{
 		// m_components owns the bar manager and the image collection, so disposing it releases

@@ -104,7 +104,7 @@ internal sealed class RoleEditorView : ManagedUserControl, IListView, IWidget
         }
     }
 
-    public void DisplayRoleInfoList(IReadOnlyList<RoleEditorDBRole> dbroles)
+    public void SetRoles(IReadOnlyList<RoleEditorDBRole> dbroles)
     {
         treeList_DB2Role.BeginUpdate();
 

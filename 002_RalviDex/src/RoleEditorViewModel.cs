@@ -100,11 +100,11 @@ internal sealed class RoleEditorViewModel : CommandBase2, IRoleEditorView, IData
 		this.SetNameText(new TextObservable());
 		this.NameText().AddChangedHandler(OnNameChanged);
 		this.SetCursorText(new TextObservable());
-		this.CursorText().AddChangedHandler(OnCursorChanged);
+		this.DatabaseText().AddChangedHandler(OnCursorChanged);
 		this.SetEnabledToggle(new BoolSetting());
 		this.EnabledToggle().AddChangedHandler(OnEnabledChanged);
 		this.SetPageIndexValue(new IntegerValue());
-		this.PageIndexValue().AddChangedHandler(OnPageIndexChanged);
+		this.CountValue().AddChangedHandler(OnPageIndexChanged);
 		this.databaseRoles = new System.Collections.Generic.List<SolbeDex.MongoDB.Common.RoleEditorDBRole>();
 		this.scanPosition = new ScanPosition();
 	}
@@ -130,7 +130,7 @@ internal sealed class RoleEditorViewModel : CommandBase2, IRoleEditorView, IData
 	{
 		// A draft gets a name unique among existing views and starts modified, so closing it
 		// prompts to save.
-		this.document = new RoleDocument(a.GetViews().GetUniqueName(StringLookup.GetString(-1399657190), true));
+		this.document = new RoleDocument(a.GetViews().GenerateUniqueName(StringLookup.GetString(-1399657190), true));
 		this.entry = a;
 		this.LoadFromDocument();
 		this.isModified = true;
@@ -184,9 +184,9 @@ internal sealed class RoleEditorViewModel : CommandBase2, IRoleEditorView, IData
 		this.RevertCommand().Deactivate();
 		this.CopyCommand().Deactivate();
 		this.NameText().Deactivate();
-		this.CursorText().Deactivate();
+		this.DatabaseText().Deactivate();
 		this.EnabledToggle().Deactivate();
-		this.PageIndexValue().Deactivate();
+		this.CountValue().Deactivate();
 		this.savedHandlers = null;
 		this.refreshHandlers = null;
 	}
@@ -231,7 +231,7 @@ internal sealed class RoleEditorViewModel : CommandBase2, IRoleEditorView, IData
 		this.nameText = a;
 	}
 
-	public TextObservable CursorText()
+	public TextObservable DatabaseText()
 	{
 		return this.cursorText;
 	}
@@ -251,7 +251,7 @@ internal sealed class RoleEditorViewModel : CommandBase2, IRoleEditorView, IData
 		this.enabledToggle = a;
 	}
 
-	public IntegerValue PageIndexValue()
+	public IntegerValue CountValue()
 	{
 		return this.pageIndexValue;
 	}
@@ -266,7 +266,7 @@ internal sealed class RoleEditorViewModel : CommandBase2, IRoleEditorView, IData
 		return this.databaseRoles;
 	}
 
-	public System.Collections.Generic.IReadOnlyList<NamePair> PrivilegeNames()
+	public System.Collections.Generic.IReadOnlyList<NamePair> Privileges()
 	{
 		// Built fresh on each call; callers get a snapshot, not a live view of the privileges.
 		return this.document.GetPrivileges().Select(ToNamePair).ToList();
@@ -396,13 +396,13 @@ internal sealed class RoleEditorViewModel : CommandBase2, IRoleEditorView, IData
 		SearchCriteria editableRole;
 		switch (a.RoleResource)
 		{
-			case SolbeDex.MongoDB.Common.RoleEditorRoleResource.DB:
+			case SolbeDex.MongoDB.Common.RoleEditorRoleResource.Database:
 				editableRole = SearchCriteria.CreateFieldMatch(a.Database, a.Collection);
 				break;
 			case SolbeDex.MongoDB.Common.RoleEditorRoleResource.Cluster:
 				editableRole = SearchCriteria.CreateMatchAll();
 				break;
-			case SolbeDex.MongoDB.Common.RoleEditorRoleResource.Anyresource:
+			case SolbeDex.MongoDB.Common.RoleEditorRoleResource.Any:
 				editableRole = SearchCriteria.CreateMatchNone();
 				break;
 			default:
@@ -450,7 +450,7 @@ internal sealed class RoleEditorViewModel : CommandBase2, IRoleEditorView, IData
 		return this.document.GetPrivileges().Find(x => x.ToDisplayString() == db && x.JoinTags() == coll);
 	}
 
-	public string[] TargetDatabases()
+	public string[] AvailableResources()
 	{
 		System.Collections.Generic.List<string> outputStorage;
 		// A real tooltip on the entry limits the choice to that one database; a sentinel value
@@ -612,9 +612,9 @@ internal sealed class RoleEditorViewModel : CommandBase2, IRoleEditorView, IData
 
 		// These values come from scanPosition, not from the document, so they are the same on
 		// every load.
-		this.CursorText().SetValue(this.scanPosition.GetCursorToken());
+		this.DatabaseText().SetValue(this.scanPosition.GetCursorToken());
 		this.EnabledToggle().SetValue(this.scanPosition.IsComplete());
-		this.PageIndexValue().SetValue(this.scanPosition.GetPageIndex());
+		this.CountValue().SetValue(this.scanPosition.GetPageIndex());
 	}
 
 	private static NamePair ToNamePair(SearchCriteria a)
@@ -657,14 +657,14 @@ internal sealed class RoleEditorViewModel : CommandBase2, IRoleEditorView, IData
 			.SetLocked(!this.NameText().HasText());
 		var enable = true;
 		// Compared in lower case so the keyword matches whatever case is typed.
-		if (this.CursorText().GetValue().ToLower() == StringLookup.GetString(-1399398920))
+		if (this.DatabaseText().GetValue().ToLower() == StringLookup.GetString(-1399398920))
 		{
 			enable = false;
 		}
 		else
 		{
 			int number;
-			if (int.TryParse(this.CursorText().GetValue(), out number))
+			if (int.TryParse(this.DatabaseText().GetValue(), out number))
 			{
 				// A numeric cursor enables the page index only above 1, e.g. "2" enables and "1"
 				// or "0" disables; non-numeric text leaves it enabled.
@@ -672,7 +672,7 @@ internal sealed class RoleEditorViewModel : CommandBase2, IRoleEditorView, IData
 			}
 		}
 
-		this.PageIndexValue().SetEnabled(enable);
+		this.CountValue().SetEnabled(enable);
 	}
 
 	private void MarkModified()

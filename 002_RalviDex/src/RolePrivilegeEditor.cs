@@ -197,7 +197,7 @@ internal sealed class RolePrivilegeEditor : StatefulBase, IPrivilegeEditor2, IPa
         foreach (string action in privilege.Actions)
           this.clusterActions.Add(action);
         break;
-      case RoleEditorRoleResource.AnyResource:
+      case RoleEditorRoleResource.Any:
         this.GetAdminLabel().SetValue(true);
         this.GetName().SetValue(string.Empty);
         this.GetRoleLabel().SetValue(string.Empty);
