@@ -20,7 +20,7 @@ internal sealed class ClipboardCopyHandler : IPageMapper
       return;
     try
     {
-      Clipboard.SetText(indexForm.GetText(item.GetLabel()));
+      Clipboard.SetText(indexForm.FormatName(item.GetLabel()));
     }
     catch (Exception ex)
     {

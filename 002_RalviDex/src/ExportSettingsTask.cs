@@ -314,26 +314,27 @@ internal sealed class ExportSettingsTask : StatefulBase, IEditorBase, IPageActio
    }
 
    /// <summary>
-   /// Each of these four checks asks the server capabilities whether a section of options applies.
+   /// Each of these four checks asks the server version whether a section of options applies:
+   /// validator and validation options from 3.2, storage engine from 3.0, collation from 3.4.
    /// </summary>
    public bool IsEnabled()
    {
-      return this.entry.GetClusterSettings().GetLogger().SupportsValidator();
+      return this.entry.GetClusterSettings().GetLogger().IsAtLeast3_2();
    }
 
    public bool IsVisible()
    {
-      return this.entry.GetClusterSettings().GetLogger().SupportsValidationOptions();
+      return this.entry.GetClusterSettings().GetLogger().IsAtLeast3_2();
    }
 
    public bool IsReadOnly()
    {
-      return this.entry.GetClusterSettings().GetLogger().SupportsStorageEngine();
+      return this.entry.GetClusterSettings().GetLogger().IsAtLeast3();
    }
 
    public bool IsDirty()
    {
-      return this.entry.GetClusterSettings().GetLogger().SupportsCollation();
+      return this.entry.GetClusterSettings().GetLogger().IsAtLeast3_4();
    }
 
    /// <summary>
