@@ -943,213 +943,212 @@ internal class RowInfo
 
 internal class OperationInfo
 {
-    private readonly int capacity;
+    private readonly int operationId;
 
-    private bool useTls;
+    private bool isActive;
 
-    private long maxMessageBytes;
+    private long durationMs;
 
-    private bool retryWrites;
+    private bool isKillPending;
 
-    private string username;
+    private string operationIdText;
 
-    private string password;
+    private string description;
 
-    private string authDatabase;
+    private string threadId;
 
-    private string replicaSetName;
+    private string connectionId;
 
-    private string certificateFile;
+    private string operationType;
 
-    private string certificatePassword;
+    private string namespaceName;
 
-    private string caFile;
+    private string client;
 
-    private string keyFile;
+    private string appName;
 
-    private string compressor;
+    private string progress;
 
     /// <summary>
-    /// Every string option starts empty rather than null, while the TLS and retry flags start false
-    /// and the message size limit starts at 0.
+    /// One row of the operation monitor. Every text starts empty rather than null, the flags start
+    /// false and the duration at 0.
     /// </summary>
-    public OperationInfo(int capacityValue)
+    public OperationInfo(int operationIdValue)
     {
-        this.username = System.String.Empty;
-        this.password = System.String.Empty;
-        this.authDatabase = System.String.Empty;
-        this.replicaSetName = System.String.Empty;
-        this.certificateFile = System.String.Empty;
-        this.certificatePassword = System.String.Empty;
-        this.caFile = System.String.Empty;
-        this.keyFile = System.String.Empty;
-        this.compressor = System.String.Empty;
-        // Capacity is readonly and fixed here, unlike every other option in this class, which
-        // stays settable.
-        this.capacity = capacityValue;
+        this.operationIdText = System.String.Empty;
+        this.description = System.String.Empty;
+        this.threadId = System.String.Empty;
+        this.connectionId = System.String.Empty;
+        this.operationType = System.String.Empty;
+        this.namespaceName = System.String.Empty;
+        this.client = System.String.Empty;
+        this.appName = System.String.Empty;
+        this.progress = System.String.Empty;
+        // The operation id is readonly and fixed here; every other value stays settable.
+        this.operationId = operationIdValue;
         return;
     }
 
-    public int Capacity
+    public int OperationId
     {
         get
         {
-            return this.capacity;
+            return this.operationId;
         }
     }
 
-    public string Username
+    public string OperationIdText
     {
         get
         {
-            return this.username;
+            return this.operationIdText;
         }
         set
         {
-            this.username = value;
+            this.operationIdText = value;
             return;
         }
     }
 
-    public string Password
+    public string Description
     {
         get
         {
-            return this.password;
+            return this.description;
         }
         set
         {
-            this.password = value;
+            this.description = value;
             return;
         }
     }
 
-    public string AuthDatabase
+    public string ThreadId
     {
         get
         {
-            return this.authDatabase;
+            return this.threadId;
         }
         set
         {
-            this.authDatabase = value;
+            this.threadId = value;
             return;
         }
     }
 
-    public string ReplicaSetName
+    public string ConnectionId
     {
         get
         {
-            return this.replicaSetName;
+            return this.connectionId;
         }
         set
         {
-            this.replicaSetName = value;
+            this.connectionId = value;
             return;
         }
     }
 
-    public bool UseTls
+    public bool IsActive
     {
         get
         {
-            return this.useTls;
+            return this.isActive;
         }
         set
         {
-            this.useTls = value;
+            this.isActive = value;
             return;
         }
     }
 
-    public long MaxMessageBytes
+    public long DurationMs
     {
         get
         {
-            return this.maxMessageBytes;
+            return this.durationMs;
         }
         set
         {
-            this.maxMessageBytes = value;
+            this.durationMs = value;
             return;
         }
     }
 
-    public string CertificateFile
+    public string OperationType
     {
         get
         {
-            return this.certificateFile;
+            return this.operationType;
         }
         set
         {
-            this.certificateFile = value;
+            this.operationType = value;
             return;
         }
     }
 
-    public string CertificatePassword
+    public string Namespace
     {
         get
         {
-            return this.certificatePassword;
+            return this.namespaceName;
         }
         set
         {
-            this.certificatePassword = value;
+            this.namespaceName = value;
             return;
         }
     }
 
-    public string CaFile
+    public string Client
     {
         get
         {
-            return this.caFile;
+            return this.client;
         }
         set
         {
-            this.caFile = value;
+            this.client = value;
             return;
         }
     }
 
-    public string KeyFile
+    public string AppName
     {
         get
         {
-            return this.keyFile;
+            return this.appName;
         }
         set
         {
-            this.keyFile = value;
+            this.appName = value;
             return;
         }
     }
 
-    public string Compressor
+    public string Progress
     {
         get
         {
-            return this.compressor;
+            return this.progress;
         }
         set
         {
-            this.compressor = value;
+            this.progress = value;
             return;
         }
     }
 
-    public bool RetryWrites
+    public bool IsKillPending
     {
         get
         {
-            return this.retryWrites;
+            return this.isKillPending;
         }
         set
         {
-            this.retryWrites = value;
+            this.isKillPending = value;
             return;
         }
     }

@@ -99,9 +99,10 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         
         private static OperationInfo ToOperationInfo(OperationProgress progress)
         {
-            // A start tick count of zero or less shows as an empty string; positive values print
-            // with invariant culture, for example 637000000000000000 with no group separators.
-            return new OperationInfo(progress.Index){IndexLabel = progress.IndexLabel, IsCancelled = progress.IsCancelled, Label = progress.Label, Scope = progress.Scope, StartTicksText = ((progress.StartTicks > 0L) ? progress.StartTicks.ToString(System.Globalization.CultureInfo.InvariantCulture) : string.Empty), Title = progress.Title, EndTicks = progress.EndTicks, IsRunning = progress.IsRunning, Target = progress.Target, Description = progress.Description, Source = progress.Source, ProgressText = progress.ProgressText};
+            // OperationInfo's members take OperationProgress's by declaration order. A start tick
+            // count of zero or less shows as an empty string; positive values print with invariant
+            // culture, for example 637000000000000000 with no group separators.
+            return new OperationInfo(progress.Index){ConnectionId = progress.IndexLabel, IsActive = progress.IsCancelled, AppName = progress.Label, Client = progress.Scope, ThreadId = ((progress.StartTicks > 0L) ? progress.StartTicks.ToString(System.Globalization.CultureInfo.InvariantCulture) : string.Empty), OperationIdText = progress.Title, DurationMs = progress.EndTicks, IsKillPending = progress.IsRunning, Namespace = progress.Target, Description = progress.Description, OperationType = progress.Source, Progress = progress.ProgressText};
         }
     }
 }
