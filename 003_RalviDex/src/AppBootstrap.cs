@@ -318,7 +318,7 @@ internal static class AppBootstrap
 		container.imethod_0<ISymbolView, MongoRestoreToolForm>();
 		container.imethod_0<IDatabasePresenter, DatabaseWindowPresenter>();
 		container.imethod_1<IActionHandler, ScriptGenerationHandler>("mongorestore");
-		container.imethod_2<IObjectOpenAction, EditorTabManager>();
+		container.imethod_2<IMongoToolService, MongoToolService>();
 		container.imethod_1<IActionHandler, ObjectOpenHandler>("mongotop");
 		container.imethod_0<IFreewareFeatureAware, TopViewModel>();
 		container.imethod_0<IReportView, MongoTopToolForm>();

@@ -5,15 +5,15 @@ using System.Linq;
 /// <summary>
 /// Keeps at most one editor per tree node, per instance, until that editor raises Clicked.
 /// </summary>
-internal class EditorTabManager : IObjectOpenAction
+internal class EditorTabManager : IReferenceResolver
 {
 	private readonly IDiContainer diContainer;
 
-	private readonly IHierarchyNode windowManager;
+	private readonly IPageNavigator windowManager;
 
 	private readonly Hashtable editors;
 
-	public EditorTabManager(IDiContainer diContainer, IHierarchyNode windowManagerModel)
+	public EditorTabManager(IDiContainer diContainer, IPageNavigator windowManagerModel)
 	{
 		if (diContainer == null)
 		{
@@ -32,59 +32,59 @@ internal class EditorTabManager : IObjectOpenAction
 	/// Initial setup runs only on a newly created editor; a second request only brings the existing
 	/// one to the front.
 	/// </summary>
-	public void OpenServer(IServer entity)
+	public void ResolveReference(IDocumentEntity entity)
 	{
-        IFreewareFeatureAware editor = this.OpenEditor(entity);
+        IEntityCollectionEvents editor = this.OpenEditor(entity);
 		if (editor == null)
 		{
 			return;
 		}
-		editor.SetProject(entity);
-		this.windowManager.SetParent(editor);
+		editor.SetOwner(entity);
+		this.windowManager.SetCurrentPage(editor);
 	}
 
-	public void OpenDatabase(IMongoRepository session)
+	public void ResolveEntity(IDatabaseSession session)
 	{
-        IFreewareFeatureAware editor = this.OpenEditor(session);
+        IEntityCollectionEvents editor = this.OpenEditor(session);
 		if (editor == null)
 		{
 			return;
 		}
-		editor.SetConfiguration(session);
-		this.windowManager.SetParent(editor);
+		editor.OnEntityReady(session);
+		this.windowManager.SetCurrentPage(editor);
 	}
 
     /// <summary>
     /// Returns null when an editor already exists, after focusing it, so callers skip setup.
     /// </summary>
-    private IFreewareFeatureAware OpenEditor(IItem node)
+    private IEntityCollectionEvents OpenEditor(ITreeNode node)
 	{
-        IFreewareFeatureAware existing = (IFreewareFeatureAware)this.editors[node];
+        IEntityCollectionEvents existing = (IEntityCollectionEvents)this.editors[node];
 		if (existing != null)
 		{
-			this.windowManager.SetParent(existing);
+			this.windowManager.SetCurrentPage(existing);
 			return null;
 		}
-		IShardPresenter factory = this.diContainer.imethod_4<IShardPresenter>();
+		IEditorFactory factory = this.diContainer.imethod_4<IEditorFactory>();
 		// Tracked before its handler is attached; Hashtable.Add throws if the node is already a
 		// key.
-		this.editors.Add(node, factory.Subject());
-		factory.Subject().AddExecuted(new ModelChangedHandler(this.OnEditorClosed));
-		return factory.Subject();
+		this.editors.Add(node, factory.imethod_0());
+		factory.imethod_0().add_Clicked(new ClickedHandler2(this.OnEditorClosed));
+		return factory.imethod_0();
 	}
 
 	/// <summary>
 	/// A new delegate with the same target and method compares equal, so this removal works.
 	/// </summary>
-	private void OnEditorClosed(IStyledControl page)
+	private void OnEditorClosed(IColorSource page)
 	{
-        page.RemoveExecuted(new ModelChangedHandler(this.OnEditorClosed));
-		IItem node = 
-            System.Linq.Enumerable.FirstOrDefault<IItem>
-            (System.Linq.Enumerable.Select<DictionaryEntry, IItem>
+        page.remove_Clicked(new ClickedHandler2(this.OnEditorClosed));
+		ITreeNode node = 
+            System.Linq.Enumerable.FirstOrDefault<ITreeNode>
+            (System.Linq.Enumerable.Select<DictionaryEntry, ITreeNode>
                 (System.Linq.Enumerable.Where<DictionaryEntry>(this.editors.Cast<DictionaryEntry>(), 
                     (DictionaryEntry entry) => entry.Value == page), 
-                (DictionaryEntry x) => (IItem)x.Key));
+                (DictionaryEntry x) => (ITreeNode)x.Key));
 		// Hashtable.Remove throws on a null key, so the closed page must still be in the table.
 		this.editors.Remove(node);
 	}

@@ -1,6 +1,0 @@
-internal interface IObjectOpenAction
-{
-	void OpenServer(IServer entity);
-
-	void OpenDatabase(IMongoRepository session);
-}
