@@ -612,8 +612,8 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
         }
         // Both hosts are added to the recent values on every assemble, including copy and test,
         // and even when the SSH host is empty.
-        this.workareaModel.GetOptions().AddRecentValue(this.HostName().Current().Trim());
-        this.workareaModel.GetOptions().AddRecentValue(this.SshHost().Current().Trim());
+        this.workareaModel.GetOptions().AddRecentHost(this.HostName().Current().Trim());
+        this.workareaModel.GetOptions().AddRecentHost(this.SshHost().Current().Trim());
     }
 
     private static ServerConfiguration ReplicaMemberToServerConfiguration(ReplicaSetMember replicaMember)
@@ -898,7 +898,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
 
     public bool IsServerReadOnly()
     {
-        return this.workareaModel.GetOptions().IsReadOnly();
+        return this.workareaModel.GetOptions().GetShowPasswordsOnInput();
     }
 
     public StringValue ConnectionModeSelection()
@@ -1197,7 +1197,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
 
     public IEnumerable<string> KnownAliases()
     {
-        return this.workareaModel.GetOptions().GetRecentValues();
+        return this.workareaModel.GetOptions().GetRecentHosts();
     }
 
     public BooleanValue UseSshTunnel()

@@ -338,7 +338,7 @@ internal class ConnectionPropertiesModel : ObservableModelBase, IPropertyEditor,
 
     public bool IsSelected()
     {
-        return workareaModel.GetMetadataSet().IsSshTunnelingAllowed();
+        return workareaModel.GetMetadataSet().GetShowPasswordsOnInput();
     }
 
     public ColorBrush Selection()
@@ -640,7 +640,7 @@ internal class ConnectionPropertiesModel : ObservableModelBase, IPropertyEditor,
 
     public IEnumerable<string> Categories()
     {
-        return workareaModel.GetMetadataSet().GetKnownLabels();
+        return workareaModel.GetMetadataSet().GetRecentHosts();
     }
 
     public BoolSetting Mark()
@@ -1190,8 +1190,8 @@ internal class ConnectionPropertiesModel : ObservableModelBase, IPropertyEditor,
 
         // Both host names are recorded on every save, including the SSH host when tunneling is
         // off.
-        workareaModel.GetMetadataSet().AddKnownHost(Content().GetValue().Trim());
-        workareaModel.GetMetadataSet().AddKnownHost(Ribbon().GetValue().Trim());
+        workareaModel.GetMetadataSet().AddRecentHost(Content().GetValue().Trim());
+        workareaModel.GetMetadataSet().AddRecentHost(Ribbon().GetValue().Trim());
     }
 
     /// <summary>

@@ -111,7 +111,7 @@ internal class LinqQueryViewModel : DocumentViewModelBase, IMenuButton
         this.collectionName = collectionName;
         // OnClosed detaches this handler with imethod_10.
         this.workareaModel.imethod_9(OnModelChanged);
-        this.workareaModel.GetMetadataSet().method_33().method_16(OnOptionsChanged);
+        this.workareaModel.GetMetadataSet().GetShellOptions().AddChangedHandler(OnOptionsChanged);
         // If String_0 is "db1", the title becomes "db1.LINQ Query".
         this.SetTitle($"{this.database.Title}.LINQ Query");
         this.LoadSettings();
@@ -358,12 +358,12 @@ internal class LinqQueryViewModel : DocumentViewModelBase, IMenuButton
 
     public string Tag()
     {
-        return this.workareaModel.GetMetadataSet().method_33().method_10();
+        return this.workareaModel.GetMetadataSet().GetShellOptions().GetFontFamily();
     }
 
     public int Width()
     {
-        return this.workareaModel.GetMetadataSet().method_33().method_12();
+        return this.workareaModel.GetMetadataSet().GetShellOptions().GetFontSize();
     }
 
     public int Height()

@@ -144,11 +144,11 @@ internal class MongoImportTarget : IDataStore
 	{
 		get
 		{
-			return this.workareaModel.GetMetadataSet().GetImportSettings().GetTargetName();
+			return this.workareaModel.GetMetadataSet().GetInitialFolders().GetCacheFolder();
 		}
 		set
 		{
-			this.workareaModel.GetMetadataSet().GetImportSettings().SetTargetName(value);
+			this.workareaModel.GetMetadataSet().GetInitialFolders().SetCacheFolder(value);
 		}
 	}
 
@@ -159,11 +159,11 @@ internal class MongoImportTarget : IDataStore
 	{
 		get
 		{
-			return this.workareaModel.GetMetadataSet().GetImportSettings().GetTargetTitle();
+			return this.workareaModel.GetMetadataSet().GetInitialFolders().GetConfigFolder();
 		}
 		set
 		{
-			this.workareaModel.GetMetadataSet().GetImportSettings().SetTargetTitle(value);
+			this.workareaModel.GetMetadataSet().GetInitialFolders().SetConfigFolder(value);
 		}
 	}
 

@@ -84,7 +84,7 @@ internal class ReplicaMemberViewModel : CommandBase, IMessageRoute, IRequestPipe
         {
             // The host is recorded in the workspace options before the member is built, even if
             // the add or update then fails.
-            this.workareaModel.GetOptions().method_30(this.Payload().Current());
+            this.workareaModel.GetOptions().AddRecentHost(this.Payload().Current());
 
             ReplicaMember replicaSetInformation = new ReplicaMember(this.Payload().Current(), this.Envelope().Current());
             // An edited member keeps its id; a new one takes the next free id.
@@ -150,7 +150,7 @@ internal class ReplicaMemberViewModel : CommandBase, IMessageRoute, IRequestPipe
     /// </summary>
     public IEnumerable<string> Triggers()
     {
-        return this.workareaModel.GetOptions().method_42();
+        return this.workareaModel.GetOptions().GetRecentHosts();
     }
 
     #endregion

@@ -573,7 +573,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         SetLane(new ObservableState(AbortDataLoading));
         // Both the data limit and the query limit start from the global documents limit. Saved
         // collection settings override them in Load.
-        SetCell(new IntValue(this.workareaModel.GetMetadataSet().method_35().get_QueryDocsLimit()));
+        SetCell(new IntValue(this.workareaModel.GetMetadataSet().GetTableEditorOptions().QueryDocsLimit));
         SetHeading(new ColorBrush());
         SetDivider(new ObservableState(ShowOptions));
         SetSeparator(new ColorBrush());
@@ -597,7 +597,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         SetCaret(new ObservableState(ApplyQuery));
         SetCursor(new ObservableState(DiscardQuery));
         queryHint = new ColorBrush();
-        queryLimit = new IntValue(this.workareaModel.GetMetadataSet().method_35().get_QueryDocsLimit());
+        queryLimit = new IntValue(this.workareaModel.GetMetadataSet().GetTableEditorOptions().QueryDocsLimit);
         querySkip = new IntValue(0);
         SetDirtyFlag(true);
         indexes = new List<SolbeDex.MongoDB.Common.TableEditorIndex>();
@@ -1774,7 +1774,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </param>
     public void SetField(string propertyName, BsonValue value)
     {
-        ViewSettings viewSettings = this.workareaModel.GetMetadataSet().method_35();
+        ViewSettings viewSettings = this.workareaModel.GetMetadataSet().GetTableEditorOptions();
         // The value is formatted with the workarea's UUID and date settings, so the generated
         // filter matches the text form used elsewhere in the editor. For example, a field "age"
         // with value 5 gives { "age" : 5 }. Applying it switches the query on.
@@ -1799,8 +1799,8 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </summary>
     private void LoadCollectionSettings()
     {
-        CollectionSettings documentsLayout = this.workareaModel.GetMetadataSet().method_35().get_DbCollections().method_0(this.database.Server.Title, this.database.Title);
-        ActivePageKind pageKind = this.workareaModel.GetMetadataSet().method_35().get_OpenOnPage();
+        CollectionSettings documentsLayout = this.workareaModel.GetMetadataSet().GetTableEditorOptions().DbCollections.method_0(this.database.Server.Title, this.database.Title);
+        ActivePageKind pageKind = this.workareaModel.GetMetadataSet().GetTableEditorOptions().OpenOnPage;
         CollectionOptions2 options = documentsLayout.FindCollection(this.collection.Title);
         if (options != null)
         {
@@ -1839,7 +1839,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     private void SaveCollectionSettings()
     {
         CollectionSettings documentsLayout =
-            this.workareaModel.GetMetadataSet().method_35().get_DbCollections().method_0(
+            this.workareaModel.GetMetadataSet().GetTableEditorOptions().DbCollections.method_0(
                 this.database.Server.Title, this.database.Title);
         // A new entry is built on every save, so the stored settings for this collection are
         // replaced as a whole. That includes a copy of the current query history.
@@ -3047,7 +3047,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </returns>
     private bool IsDocumentLoadingDisabled()
     {
-        return this.workareaModel.GetMetadataSet().method_35().get_DontLoadDocuments();
+        return this.workareaModel.GetMetadataSet().GetTableEditorOptions().DontLoadDocuments;
     }
 
     /// <summary>
