@@ -96,8 +96,8 @@ internal class CommandRouter : IColorResolver
         ShellFactory castCommand = command as ShellFactory;
         IServer server = this.FindServer(castCommand, false);
         // Color.Empty is returned both when the server is not found and when it has no colour set.
-        return server != null && server.Prop_0.HasValue
-            ? server.Prop_0.Value
+        return server != null && server.HighlightColor.HasValue
+            ? server.HighlightColor.Value
             : Color.Empty;
     }
 
@@ -255,7 +255,7 @@ internal class CommandRouter : IColorResolver
         if (server == null)
             return null;
 
-        IMongoRepository database = server.Prop_2.method_4(command.String_4);
+        IMongoRepository database = server.Databases.FindByName(command.String_4);
 
         if (database == null)
             return null;

@@ -254,7 +254,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
     /// </summary>
     public void EditConnection(IServer server)
     {
-        if (server.IsOpen())
+        if (server.IsConnected)
         {
             this.diContainer.Resolve<IMessageBox>().ShowMessage("You should disconnect the server to edit its connection properties.", "OK", "Information");
             return;
@@ -943,7 +943,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
 
     public IEnumerable<string> ConnectionNames()
     {
-        return this.workareaModel.GetNodes().Select(server => server.Name).ToList();
+        return this.workareaModel.GetNodes().Select(server => server.Title).ToList();
     }
 
     public StringValue HostName()

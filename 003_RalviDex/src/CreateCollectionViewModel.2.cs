@@ -209,21 +209,21 @@ internal class CreateCollectionViewModel : CommandBase, IViewModelHost, IRequest
     /// </summary>
     [System.Runtime.CompilerServices.SpecialName]
     public bool GetIsBusy() {
-        return database.Server.Features.SupportsStorageEngine();
+        return database.Server.ServerVersion.IsAtLeast2_8();
     }
     /// <summary>
     /// Despite the name, this reports whether the server supports document validation.
     /// </summary>
     [System.Runtime.CompilerServices.SpecialName]
     public bool GetIsLoaded() {
-        return database.Server.Features.SupportsValidation();
+        return database.Server.ServerVersion.IsAtLeast3_2();
     }
     /// <summary>
     /// Despite the name, this reports whether the server supports collation.
     /// </summary>
     [System.Runtime.CompilerServices.SpecialName]
     public bool GetIsDirty() {
-        return database.Server.Features.SupportsCollation();
+        return database.Server.ServerVersion.IsAtLeast3_4();
     }
     /// <summary>
     /// Builds the collection info from the form. Blank limit fields mean no limit, while non-blank
@@ -266,7 +266,7 @@ internal class CreateCollectionViewModel : CommandBase, IViewModelHost, IRequest
     private void ShowScript() {
         try {
             CollectionInfo info = BuildCollectionInfo();
-            CollectionScriptBuilder builder = new CollectionScriptBuilder(database.Server.Features);
+            CollectionScriptBuilder builder = new CollectionScriptBuilder(database.Server.ServerVersion);
             string script = builder.CreateScript(info, CollectionAction.Create);
             showCommandAction.Show(script);
         } catch (System.Exception ex) {

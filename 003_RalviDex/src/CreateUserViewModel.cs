@@ -54,12 +54,12 @@ internal class CreateUserViewModel : CommandBase, IUserAccount, IRequestPipeline
         try {
             // Saving is refused for servers with user-info users; the resulting exception goes to
             // the error dialog.
-            if (database.Server.Features.HasUserInfoUsers()) {
+            if (database.Server.ServerVersion.IsAtLeast2_6()) {
                 throw new System.InvalidOperationException();
             }
             UserDefinition definition;
             // Role-based servers get a role-flag user, and all others get a read-only-flag user.
-            if (database.Server.Features.HasRoleUsers()) {
+            if (database.Server.ServerVersion.IsAtLeast2_4()) {
                 definition = CreateRoleFlagUser();
             } else {
                 definition = CreateReadOnlyUser();
@@ -225,11 +225,11 @@ internal class CreateUserViewModel : CommandBase, IUserAccount, IRequestPipeline
     }
     [System.Runtime.CompilerServices.SpecialName]
     public bool IsRoleUser() {
-        return database.Server.Features.HasRoleUsers();
+        return database.Server.ServerVersion.IsAtLeast2_4();
     }
     [System.Runtime.CompilerServices.SpecialName]
     public bool IsUserInfoUser() {
-        return database.Server.Features.HasUserInfoUsers();
+        return database.Server.ServerVersion.IsAtLeast2_6();
     }
     [System.Runtime.CompilerServices.SpecialName]
     public bool HasCustomRoleName() {

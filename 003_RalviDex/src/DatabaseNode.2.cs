@@ -155,7 +155,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
             }
             // The views folder is added only when the server reports view support; otherwise views
             // are not loaded.
-            if (this.serverNode.Features.SupportsViews())
+            if (this.serverNode.ServerVersion.IsAtLeast3_2_9())
             {
                 this.AddChild(this.viewsNode);
                 foreach (ViewProperties current4 in mongoDatabase.GetViews())
@@ -174,7 +174,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
             this.usersCache.Add(userNode);
         }
         // Roles need both server support and a non-system database.
-        if (this.serverNode.Features.SupportsRoles() && !this.IsReadOnly)
+        if (this.serverNode.ServerVersion.IsAtLeast2_6() && !this.IsReadOnly)
         {
             this.AddChild(this.rolesNode);
             foreach (DatabaseRef current6 in mongoDatabase.GetRoles())
@@ -706,7 +706,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
                 {
                     BeginGroup = true
                 });
-                if (Server.Features.SupportsViews())
+                if (Server.ServerVersion.IsAtLeast3_2_9())
                 {
                     items.Add(new ImportItem());
                 }
@@ -714,7 +714,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
                 items.Add(new DefaultCommand());
             }
             items.Add(new PropertiesItem());
-            if (Server.Features.SupportsRoles() && !this.IsReadOnly)
+            if (Server.ServerVersion.IsAtLeast2_6() && !this.IsReadOnly)
             {
                 items.Add(new ExportItem());
             }

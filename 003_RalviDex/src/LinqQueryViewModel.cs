@@ -536,7 +536,7 @@ internal class LinqQueryViewModel : DocumentViewModelBase, IMenuButton
     {
         get
         {
-            return this.database?.Server?.Class308_0?.method_7();
+            return this.database?.Server?.Properties?.TagColor;
         }
     }
 

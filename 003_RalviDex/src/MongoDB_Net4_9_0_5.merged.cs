@@ -81,7 +81,7 @@ internal class UserItem : DatabaseItemNode, IFilterHandle, ITreeNode, IOwned
         menu.Add(new NewUserCommand());
 		// The edit command is added only when this check passes. The other items always appear, in
 		// the order added.
-		if (this.Owner().Server.GClass133_0.method_2())
+		if (this.Owner().Server.ServerVersion.IsAtLeast2_4())
 		{
             menu.Add(new EditUserCommand(this.Title)
 			{

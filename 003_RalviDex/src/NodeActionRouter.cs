@@ -73,7 +73,7 @@ internal class NodeActionRouter : IColorProvider
         var connectionEvent = linkHandledEventArgs as ConnectionInfoModel;
         // Passes false so that asking for a color never connects. An unknown connection name gives
         // Color.Empty.
-        return getConnection(connectionEvent, false)?.LinkColor ?? System.Drawing.Color.Empty;
+        return getConnection(connectionEvent, false)?.HighlightColor ?? System.Drawing.Color.Empty;
     }
 
     private bool handleTableEditorLink(ConnectionInfoModel connectionEvent)

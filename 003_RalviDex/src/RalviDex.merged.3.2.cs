@@ -749,8 +749,8 @@ if (server == null) {
 return;
 }
 source = server;
-refreshContext.ObjectName = server.Name;
-refreshContext.ObjectType = server.TypeName;
+refreshContext.ObjectName = server.Title;
+refreshContext.ObjectType = server.ItemType;
 }
 // A new host is taken from the provider on every refresh and is kept in a field for OnRefreshed.
 host = contextProvider.GetContext();

@@ -40,7 +40,7 @@ internal class ReplSetReconfigCommand : IEntityRelation
         config.Add("version", (int) (this.server.ClusterInfo.Version() + 1));
         BsonArray members = new BsonArray();
         config.Add("members", (BsonValue) members);
-        foreach (IEntityNode node in this.server.Members)
+        foreach (IEntityNode node in this.server.Collections)
         {
             ReplicaMember member = node.GetMember();
             bool writeArbiterFlag = false;
@@ -97,7 +97,7 @@ internal class ReplSetReconfigCommand : IEntityRelation
         BsonDocument config = this.BuildConfig(member, null, null);
         BsonDocument command = new BsonDocument();
         command.Add("replSetReconfig", config);
-        this.server.RunCommand(command);
+        this.server.RunDatabaseCommand(command);
         ClusterInfo clusterInfo = this.server.ClusterInfo;
         int version = clusterInfo.Version();
         // The cached version is bumped only after the command succeeds, keeping it in step with
@@ -114,7 +114,7 @@ internal class ReplSetReconfigCommand : IEntityRelation
         // and the version still advances.
         try
         {
-            this.server.RunCommand(command);
+            this.server.RunDatabaseCommand(command);
         }
         catch (Exception exception)
         {
@@ -135,7 +135,7 @@ internal class ReplSetReconfigCommand : IEntityRelation
         command.Add("replSetReconfig", config);
         try
         {
-            this.server.RunCommand(command);
+            this.server.RunDatabaseCommand(command);
         }
         catch (Exception exception)
         {

@@ -127,7 +127,7 @@ internal class ReplicaMemberViewModel : CommandBase, IMessageRoute, IRequestPipe
     {
         int serverPriority = -1;
 
-        foreach (IEntityNode item in this.server.Prop_3)
+        foreach (IEntityNode item in this.server.Collections)
         {
             if (serverPriority < item.imethod_9().Id())
                 serverPriority = item.imethod_9().Id();

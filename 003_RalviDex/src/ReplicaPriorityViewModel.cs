@@ -48,7 +48,7 @@ internal class ReplicaPriorityViewModel : CommandBase, IPrimerCoat, IRequestPipe
 
         // newPriority is the highest priority among the server's members plus one. Example:
         // priorities 1, 2 and 0.5 give 3. With no members, or none above 0, it is 1.
-        foreach (IEntityNode item in this.server.Prop_3)
+        foreach (IEntityNode item in this.server.Collections)
         {
             if (item.imethod_9().Priority() > this.newPriority)
                 this.newPriority = item.imethod_9().Priority();

@@ -164,7 +164,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		this.ownerThreadId = Thread.CurrentThread.ManagedThreadId;
 		this.workspace.AddStateChanged(new ConnectionChangedHandler(OnWorkspaceStateChanged));
 		this.workspace.GetOptions().GetShellOptions().AddChangedHandler(new SettingChangedHandler(OnShellSettingsChanged));
-		this.SetName(string.Format("{0}.Shell", this.server != null ? this.server.Name : this.database.Name));
+		this.SetName(string.Format("{0}.Shell", this.server != null ? this.server.Title : this.database.Title));
 		this.LoadResultFileName();
 		ShellReadyHandler readyHandler = this.shellReady;
 		if (readyHandler != null)
@@ -182,7 +182,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		string arguments;
 		string initializeFile;
 		this.GetShellStartInfo(out enginePath, out arguments, out initializeFile);
-		ConnectionSettings settings = (this.server ?? this.database.Server).Profile.GetSettings();
+		ConnectionSettings settings = (this.server ?? this.database.Server).Properties.Settings;
 		this.shellEngine = new ShellEngine();
 		// The timeout setting is in seconds and is passed in milliseconds: for example, 30 becomes
 		// 30000.
@@ -197,7 +197,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	private List<TextRange> BuildStartupCommands(string databaseName)
 	{
 		List<TextRange> list = new List<TextRange>();
-		ConnectionSettings settings = (this.server ?? this.database.Server).Profile.GetSettings();
+		ConnectionSettings settings = (this.server ?? this.database.Server).Properties.Settings;
 		if (settings.AuthMechanism == AuthMechanism.X509 && settings.X509UserName().Length != 0)
 		{
 			list.Add(new TextRange(string.Format("db.getSiblingDB(\"$external\").auth(\r\n{{\r\n    mechanism: \"MONGODB-X509\",\r\n    user: \"{0}\"\r\n}})", settings.X509UserName()), "MONGODB-X509 authorizing..."));
@@ -462,7 +462,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	private void GetShellStartInfo(out string enginePath, out string arguments, out string initialDatabase)
 	{
 		IServer currentServer = this.server ?? this.database.Server;
-		ConnectionSettings settings = currentServer.Profile.GetSettings();
+		ConnectionSettings settings = currentServer.Properties.Settings;
 		bool flag = false;
 		// A 3.2.0 release candidate server always uses the 3.0 engine, whatever the auth settings.
 		if (currentServer.BuildInfo.Version().StartsWith("3.2.0-rc"))
@@ -471,20 +471,20 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		}
 		else if (settings.AuthMechanism != AuthMechanism.Talnelio && settings.AuthMechanism != AuthMechanism.X509 && !settings.UseSsl)
 		{
-			if (currentServer.BuildInfo.IsVersion34() && EnvironmentInfo.Is64BitProcess())
+			if (currentServer.ServerVersion.IsAtLeast3_4() && EnvironmentInfo.Is64BitProcess())
 			{
 				enginePath = Path.Combine("lib34", "m34e.dll");
 				flag = true;
 			}
-			else if (currentServer.BuildInfo.IsVersion32() && EnvironmentInfo.Is64BitProcess())
+			else if (currentServer.ServerVersion.IsAtLeast3_2() && EnvironmentInfo.Is64BitProcess())
 			{
 				enginePath = "m32e.dll";
 			}
-			else if (currentServer.BuildInfo.IsVersion30())
+			else if (currentServer.ServerVersion.IsAtLeast3())
 			{
 				enginePath = "m30.dll";
 			}
-			else if (currentServer.BuildInfo.IsVersion26())
+			else if (currentServer.ServerVersion.IsAtLeast2_6())
 			{
 				enginePath = "m26.dll";
 			}
@@ -503,7 +503,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 				}
 				throw new UnsupportedAuthenticationException(settings.AuthMechanism);
 			}
-			else if (currentServer.BuildInfo.IsVersion34())
+			else if (currentServer.ServerVersion.IsAtLeast3_4())
 			{
 				enginePath = Path.Combine("lib34", "m34e.dll");
 				flag = true;
@@ -516,7 +516,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		enginePath = Path.Combine(EnvironmentInfo.GetBaseDirectory(), enginePath);
 		arguments = this.BuildShellArguments(flag);
 		// Non-short-circuit "&" is harmless here because both operands are plain bools.
-		initialDatabase = ((this.database != null & flag) ? this.database.Name : string.Empty);
+		initialDatabase = ((this.database != null & flag) ? this.database.Title : string.Empty);
 	}
 
 	private string BuildShellArguments(bool useNewEngine)
@@ -526,7 +526,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		stringBuilder.Append(targetServer.GetShellArguments(useNewEngine));
 		if (this.database != null && !useNewEngine)
 		{
-			stringBuilder.AppendFormat(" {0}", this.database.Name);
+			stringBuilder.AppendFormat(" {0}", this.database.Title);
 		}
 		stringBuilder.Append(" --quiet");
 		stringBuilder.Append(" --norc");
@@ -756,9 +756,9 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	{
 		if (this.database != null)
 		{
-			return this.GetShellOptions().GetConfigurations().GetForDatabase(this.database.Server.Name, this.database.Name);
+			return this.GetShellOptions().GetConfigurations().GetForDatabase(this.database.Server.Title, this.database.Title);
 		}
-		return this.GetShellOptions().GetConfigurations().GetForServer(this.server.Name);
+		return this.GetShellOptions().GetConfigurations().GetForServer(this.server.Title);
 	}
 
 	/// <summary>
@@ -909,9 +909,9 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	{
 		if (this.database == null)
 		{
-			return this.server == null || this.server.Profile == null ? null : this.server.Profile.GetColor();
+			return this.server == null || this.server.Properties == null ? (System.Drawing.Color?)null : this.server.Properties.TagColor;
 		}
-		return this.database.Server == null || this.database.Server.Profile == null ? null : this.database.Server.Profile.GetColor();
+		return this.database.Server == null || this.database.Server.Properties == null ? (System.Drawing.Color?)null : this.database.Server.Properties.TagColor;
 	}
 
 	[SpecialName]

@@ -16,7 +16,7 @@ internal class NodeRemover : IListLinker
 	/// Sends addShard with "host:port". maxSize is included only when it is not negative, and name
 	/// only when it is non-empty.
 	/// </summary>
-	public void AddShard(IndexInfo shard)
+	public void Add(IndexInfo shard)
 	{
 		BsonDocument bsonDocument = new BsonDocument();
 		bsonDocument.Add("addShard", shard.GetAddress());
@@ -28,10 +28,10 @@ internal class NodeRemover : IListLinker
 		{
 			bsonDocument.Add("name", shard.GetName());
 		}
-		server.RunCommand(bsonDocument);
+		server.RunDatabaseCommand(bsonDocument);
 	}
 
-	public void OnChanged(IListNode node)
+	public void Delete(IListNode node)
 	{
 	}
 

@@ -102,7 +102,7 @@ internal class ServerChildrenProvider : IEventNotifier
 		UserLister lister = new UserLister(session);
 		try
 		{
-			shards.AddRange(lister.ListShards());
+			shards.AddRange(lister.GetAll());
 		}
 		catch (MongoQueryException ex)
 		{

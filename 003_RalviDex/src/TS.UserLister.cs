@@ -17,7 +17,7 @@ internal class UserLister : IListProvider
 	/// <summary>
 	/// Reads every entry of config.shards. An entry without a string _id or host throws.
 	/// </summary>
-	public List<IndexInfo> ListShards()
+	public List<IndexInfo> GetAll()
 	{
 		List<IndexInfo> list = new List<IndexInfo>();
 		foreach (BsonDocument bsonDocument in session.GetDatabase("config").GetCollection("shards").FindAll())

@@ -1350,7 +1350,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     {
         // These checks go to the server capability object of the current database, so Load must
         // have run before they are called.
-        return this.database.Server.GClass133_0.method_10();
+        return this.database.Server.ServerVersion.IsAtLeast3_4Alt();
     }
 
     /// <summary>
@@ -1361,7 +1361,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </returns>
     public bool IsReady2()
     {
-        return this.database.Server.GClass133_0.method_12();
+        return this.database.Server.ServerVersion.IsAtLeast3_4Alt3();
     }
 
     /// <summary>
@@ -1670,7 +1670,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     {
         // Without a connection, or without the object that supplies the color, the editor has no
         // identity color.
-        return this.database.Server == null || this.database.Server.Class308_0 == null ? (System.Drawing.Color?)null : this.database.Server.Class308_0.method_7();
+        return this.database.Server == null || this.database.Server.Properties == null ? (System.Drawing.Color?)null : this.database.Server.Properties.TagColor;
     }
     /// <summary>
     /// The get database.
@@ -3058,7 +3058,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </returns>
     private bool CanEditValidator()
     {
-        return this.database.Server.GClass133_0.method_7();
+        return this.database.Server.ServerVersion.IsAtLeast3_2();
     }
 
     /// <summary>

@@ -179,7 +179,7 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 		// A repository, when set, takes precedence over the server; one of the two must be
 		// non-null or this throws.
 		IServer projectServer = (this.repository != null) ? this.repository.Interface189_0 : this.server;
-		builder.Append(projectServer.imethod_22(false));
+		builder.Append(projectServer.GetConnectionString(false));
 	}
 
 	/// <summary>
@@ -492,7 +492,7 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 	{
 		if (this.repository == null)
 		{
-			return this.server?.Class385_0?.method_7();
+			return this.server?.Properties?.TagColor;
 		}
 		return this.repository?.Interface189_0?.Class385_0?.method_7();
 	}

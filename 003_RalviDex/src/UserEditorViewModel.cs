@@ -102,13 +102,13 @@ internal class UserEditorViewModel : ObservableModelBase, IUserEditor, IGroupedI
 	[CompilerGenerated]
 	public bool IsUpdateModeSupported()
 	{
-		return this.database.Server.GClass133_0.method_2();
+		return this.database.Server.ServerVersion.IsAtLeast2_4();
 	}
 
 	[CompilerGenerated]
 	public bool IsReadOnlyDatabase()
 	{
-		return this.database.Server.GClass133_0.method_4();
+		return this.database.Server.ServerVersion.IsAtLeast2_6();
 	}
 
 	[CompilerGenerated]
@@ -210,13 +210,13 @@ internal class UserEditorViewModel : ObservableModelBase, IUserEditor, IGroupedI
 	{
 		try
 		{
-			if (this.database.Server.GClass133_0.method_4())
+			if (this.database.Server.ServerVersion.IsAtLeast2_6())
 			{
 				throw new InvalidOperationException();
 			}
 			UserBase parameters;
 			// method_2 picks the role-set user shape; otherwise the read-only user shape is built.
-			if (this.database.Server.GClass133_0.method_2())
+			if (this.database.Server.ServerVersion.IsAtLeast2_4())
 			{
 				parameters = this.CreateRoleSetUser();
 			}
