@@ -4,7 +4,7 @@
 /// </summary>
 internal class DelegatedWindowPresenter<T, U> : WindowPresenterBase<T, U>, IBindablePresenter<T, U>, ICloseablePresenter<T, U>, IPairedSource<T, U>
     where T : class, IExtendedStyledControl
-    where U : class, IOutputSink
+    where U : class, ITimedOperation
 {
     public DelegatedWindowPresenter(T model, U view, IBinder2 windowManagerPresenter) : base(model, view, windowManagerPresenter)
     {
@@ -14,9 +14,9 @@ internal class DelegatedWindowPresenter<T, U> : WindowPresenterBase<T, U>, IBind
         Subject().AddRunFinished(this.OnRunFinished);
         Subject().AddOutputReceived(this.OnOutputReceived);
         Subject().AddMessageReceived(this.OnMessageReceived);
-        BindingExtensions.BindTo(Subject().GetStartButton(), Provider().StartButton());
-        BindingExtensions.BindTo(Subject().GetStopButton(), Provider().StopButton());
-        BindingExtensions.BindTo(Subject().GetLogButton(), Provider().LogButton());
+        BindingExtensions.BindTo(Subject().GetStartButton(), Provider().Start);
+        BindingExtensions.BindTo(Subject().GetStopButton(), Provider().End);
+        BindingExtensions.BindTo(Subject().GetLogButton(), Provider().Current);
     }
     protected override void OnApplying()
     {
@@ -30,15 +30,15 @@ internal class DelegatedWindowPresenter<T, U> : WindowPresenterBase<T, U>, IBind
     }
     private void OnMessageReceived(string message)
     {
-        Provider().AppendMessage(message);
+        Provider().WriteLine(message);
     }
     private void OnOutputReceived(string output)
     {
-        Provider().AppendOutput(output);
+        Provider().Write(output);
     }
     private void OnRunStarted()
     {
-        Provider().BeginRun();
+        Provider().Begin();
     }
     /// <summary>
     /// The duration is shown before EndRun, so it goes to the view while the view still counts the
@@ -46,7 +46,7 @@ internal class DelegatedWindowPresenter<T, U> : WindowPresenterBase<T, U>, IBind
     /// </summary>
     private void OnRunFinished()
     {
-        Provider().ShowRunDuration(Subject().GetRunDuration());
-        Provider().EndRun();
+        Provider().Delay(Subject().GetRunDuration());
+        Provider().Finish();
     }
 }

@@ -48,8 +48,8 @@ internal interface IExtendedStyledControl : IStyledControl
 	void RemoveOutputReceived(OutputHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void AddMessageReceived(MessageHandler2 handler);
+	void AddMessageReceived(MessageHandler3 handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveMessageReceived(MessageHandler2 handler);
+	void RemoveMessageReceived(MessageHandler3 handler);
 }

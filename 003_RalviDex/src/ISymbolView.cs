@@ -1,7 +1,7 @@
 /// <summary>
 /// Copy-data view; each binding mirrors a value of the copy-data settings.
 /// </summary>
-internal interface ISymbolView : IOutputSink, IWidget
+internal interface ISymbolView : ITimedOperation, IWidget
 {
 	ITaggable SourceDatabaseBinding();
 

@@ -32,7 +32,7 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 
 	private OutputHandler outputReceived;
 
-	private MessageHandler2 messageReceived;
+	private MessageHandler3 messageReceived;
 
 	protected readonly IMessageBox messageBox;
 
@@ -624,28 +624,28 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 		while (current != previous);
 	}
 
-	public void AddMessageReceived(MessageHandler2 handler)
+	public void AddMessageReceived(MessageHandler3 handler)
 	{
-		MessageHandler2 current = this.messageReceived;
-		MessageHandler2 previous;
+		MessageHandler3 current = this.messageReceived;
+		MessageHandler3 previous;
 		do
 		{
 			previous = current;
-			MessageHandler2 value = (MessageHandler2)Delegate.Combine(previous, handler);
-			current = Interlocked.CompareExchange<MessageHandler2>(ref this.messageReceived, value, previous);
+			MessageHandler3 value = (MessageHandler3)Delegate.Combine(previous, handler);
+			current = Interlocked.CompareExchange<MessageHandler3>(ref this.messageReceived, value, previous);
 		}
 		while (current != previous);
 	}
 
-	public void RemoveMessageReceived(MessageHandler2 handler)
+	public void RemoveMessageReceived(MessageHandler3 handler)
 	{
-		MessageHandler2 current = this.messageReceived;
-		MessageHandler2 previous;
+		MessageHandler3 current = this.messageReceived;
+		MessageHandler3 previous;
 		do
 		{
 			previous = current;
-			MessageHandler2 value = (MessageHandler2)Delegate.Remove(previous, handler);
-			current = Interlocked.CompareExchange<MessageHandler2>(ref this.messageReceived, value, previous);
+			MessageHandler3 value = (MessageHandler3)Delegate.Remove(previous, handler);
+			current = Interlocked.CompareExchange<MessageHandler3>(ref this.messageReceived, value, previous);
 		}
 		while (current != previous);
 	}

@@ -38,7 +38,7 @@ internal interface IEntrySource
 /// Report surface that is also an output sink and a command provider. Implementers must satisfy
 /// both base contracts.
 /// </summary>
-internal interface IReportView : IOutputSink, IWidget
+internal interface IReportView : ITimedOperation, IWidget
 {
     #region Methods
 
