@@ -171,7 +171,7 @@ internal class CollectionNode : DatabaseScopedNode, IMongoStore, IItem, IBindabl
 		{
 			BeginGroup = true
 		});
-		FeatureBuilder.AddFeatures(items, false);
+		FeatureBuilder.AddStandardItems(items, false);
 		RolesItem roles = new RolesItem(new ActionContext[]
 		{
 			new OpenItem(),

@@ -31,6 +31,11 @@ internal class CollectionsNode : DatabaseScopedNode {
 	{
 	}
 
+	public override EntityBase GetScriptObject()
+	{
+		return null;
+	}
+
 	protected override ItemCollection3 GetItems()
 	{
 		ItemCollection3 items = new ItemCollection3(new ActionContext[]
@@ -49,7 +54,7 @@ internal class CollectionsNode : DatabaseScopedNode {
 				BeginGroup = true
 			}
 		});
-		FeatureBuilder.AddFeatures(items, false);
+		FeatureBuilder.AddStandardItems(items, false);
 		return items;
 	}
 }

@@ -723,7 +723,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
         // command instead.
         if (this.collectionsLoaded && !this.IsReadOnly)
         {
-            FeatureBuilder.AddCommonItems(items, false);
+            FeatureBuilder.AddStandardItems(items, false);
         }
         else
         {

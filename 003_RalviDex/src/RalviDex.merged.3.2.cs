@@ -532,7 +532,7 @@ DatabaseNameFeature selection = context as DatabaseNameFeature;
 System.Collections.Generic.List<IDocumentStore> stores;
 // An empty selection falls back to the clicked item when it is an IDocumentStore. Otherwise the
 // handler does nothing.
-if (selection != null && selection.GetSelectedItems().Length != 0) {
+if (selection != null && selection.GetItems().Length != 0) {
 stores = System.Linq.Enumerable.ToList<IDocumentStore>(selection.GetSelectedItems());
 } else if (item is IDocumentStore) {
 stores = new System.Collections.Generic.List<IDocumentStore>(){(IDocumentStore)item};

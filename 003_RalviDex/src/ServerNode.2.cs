@@ -493,7 +493,7 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 				BeginGroup = true
 			});
 		}
-		items.Add(FeatureBuilder.CreateFeature(this.isConnected, true, true));
+		items.Add(FeatureBuilder.CreateConnectionItem(this.isConnected, true, true));
 		if (this.isConnected)
 		{
 			items.Add(new RefreshCommand());

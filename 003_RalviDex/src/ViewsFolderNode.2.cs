@@ -12,6 +12,11 @@ class ViewsFolderNode : DatabaseScopedNode
         : base("views", database)
     {
     }
+    public override EntityBase GetScriptObject()
+    {
+        return null;
+    }
+
     protected override ItemCollection3 GetItems()
     {
         ItemCollection3 items = new ItemCollection3(new ActionContext[]
