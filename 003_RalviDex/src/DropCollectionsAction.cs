@@ -53,7 +53,7 @@ internal class DropCollectionsAction : CommandBase, ISourceGroup, IRequestPipeli
         public CollectionNameSelector() {
         }
         internal string SelectName(IMongoStore collection) {
-            return collection.Name;
+            return collection.Title;
         }
     }
 }

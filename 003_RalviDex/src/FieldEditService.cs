@@ -147,7 +147,7 @@ internal class FieldEditService : IBsonUpdater
     {
         IMongoStore store = this.table;
         // Returns an empty string when the store or its String_0 is null.
-        return store?.String_0 ?? string.Empty;
+        return store?.Title ?? string.Empty;
     }
 
     private sealed class AddFieldOperation

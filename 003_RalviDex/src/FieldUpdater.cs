@@ -169,6 +169,6 @@ internal class FieldUpdater : IBsonUpdater
 
    public string Name()
    {
-      return table?.Name ?? string.Empty;
+      return table?.Title ?? string.Empty;
    }
 }

@@ -38,7 +38,7 @@ public class IndexBuildTracker
 		}
 
 		this.table = table;
-		repository = table.imethod_8();
+		repository = table.GetDatabase;
 		this.indexProperties = indexProperties;
 	}
 
@@ -160,7 +160,7 @@ public class IndexBuildTracker
 			{
 				// The namespace must be "database.collection" for this table before the index name
 				// is compared.
-				if (value2.AsString != string.Format("{0}.{1}", repository.String_0, table.Title))
+				if (value2.AsString != string.Format("{0}.{1}", repository.Title, table.Title))
 				{
 					return false;
 				}

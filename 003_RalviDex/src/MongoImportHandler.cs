@@ -24,7 +24,7 @@ internal class MongoImportHandler : IDataAccess
         if (database == null) throw new ArgumentNullException("database");
 
         repository = (IMongoRepository)database;
-        dbEngine = repository.Interface189_0.imethod_21(repository.String_0);
+        dbEngine = repository.Server.GetDatabase(repository.Title);
     }
 
     /// <summary>
@@ -51,7 +51,7 @@ internal class MongoImportHandler : IDataAccess
         CollectionCommands commands = new CollectionCommands(dbEngine);
         commands.CreateCollection(collectionInfo);
 
-        return new MongoBulkWriter(repository.Interface189_0.imethod_21(repository.String_0), destTableName, tableSchema);
+        return new MongoBulkWriter(repository.Server.GetDatabase(repository.Title), destTableName, tableSchema);
     }
 
     public void SaveCollection(IDataResultSet resultSet)
@@ -77,7 +77,7 @@ internal class MongoImportHandler : IDataAccess
     [System.Runtime.CompilerServices.SpecialName]
     public Color? CollectionColor()
     {
-        return repository?.Interface189_0?.Class385_0?.method_7();
+        return repository?.Server?.Properties?.TagColor;
     }
 
     [System.Runtime.CompilerServices.SpecialName]

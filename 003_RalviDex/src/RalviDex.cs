@@ -44,10 +44,10 @@ internal class DuplicateCollectionCommand : CommandBase, IInitializableCommand, 
 
     public void Initialize(IMongoStore table) {
         this.table = table;
-        this.SetCollectionName(table.Name);
+        this.SetCollectionName(table.Title);
         // The target defaults to a unique name derived from the source collection name, so an
         // immediate Execute does not collide with an existing collection.
-        this.SetTargetName(table.GetDatabase.Collections.MakeUniqueName(table.Name, true));
+        this.SetTargetName(table.GetDatabase.Collections.MakeUniqueName(table.Title, true));
         this.Refresh2();
     }
 
@@ -271,7 +271,7 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 		{
 			IndexConverter indexConverter = new IndexConverter();
 			IndexModel index = this.BuildIndex();
-			this.showCommandAction.Show(indexConverter.BuildCommand(index, this.table.Name, this.table.GetDatabase.Connection.ServerInfo));
+			this.showCommandAction.Show(indexConverter.BuildCommand(index, this.table.Title, this.table.GetDatabase.Connection.ServerInfo));
 		}
 		catch (Exception ex)
 		{

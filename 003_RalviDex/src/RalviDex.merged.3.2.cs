@@ -138,7 +138,7 @@ if (node == null) {
 return;
 }
 // The removal proceeds only when this lookup returns true for the formatted message.
-if (!container.Resolve<ISettingLookup>().Contains(string.Format("Are you sure you want to remove '{0}' member?", node.Name))) {
+if (!container.Resolve<ISettingLookup>().Contains(string.Format("Are you sure you want to remove '{0}' member?", node.Title))) {
 return;
 }
 // Exceptions from the removal are logged and not rethrown, so the menu action never propagates
@@ -416,7 +416,7 @@ public void Handle(IItem item, ActionContext context) {
 IMongoRepository database = NodeExtensions.GetDatabase(item);
 // A collection name is passed only when a collection node was chosen. Otherwise it is an empty
 // string, not null.
-string collectionName = item is IMongoStore ? item.Name : string.Empty;
+string collectionName = item is IMongoStore ? item.Title : string.Empty;
 copyCollectionsAction.Execute(database, collectionName);
 }
 private readonly ICopyCollectionsAction copyCollectionsAction;
@@ -554,7 +554,7 @@ public void Handle(IItem item, ActionContext context) {
 IMongoRepository database = NodeExtensions.GetDatabase(item);
 ICopyNamePresenter presenter = container.Resolve<ICopyNamePresenter>();
 // An empty string means that no collection node was chosen.
-string collectionName = item is IMongoStore ? item.Name : string.Empty;
+string collectionName = item is IMongoStore ? item.Title : string.Empty;
 presenter.Subject().Open(database, collectionName);
 }
 private readonly IDiContainer container;
@@ -630,7 +630,7 @@ router.AddProgressHandler(new LoadProgressHandler(OnProgress));
 writer = progressWriter;
 try {
 System.Diagnostics.Stopwatch stopwatch = System.Diagnostics.Stopwatch.StartNew();
-progressWriter.Write(string.Format("Establishing connection to '{0}'...", connectingItem.Name), false);
+progressWriter.Write(string.Format("Establishing connection to '{0}'...", connectingItem.Title), false);
 router.Connect();
 // When IsOpen reports true after connecting, the job stops here and metadata is not retrieved.
 if (progressWriter.IsOpen()) {
@@ -741,8 +741,8 @@ IMongoRepository database = NodeExtensions.GetDatabase(item);
 // silently ignored when there is none.
 if (database != null) {
 source = database;
-refreshContext.ObjectName = database.Name;
-refreshContext.ObjectType = database.TypeName;
+refreshContext.ObjectName = database.Title;
+refreshContext.ObjectType = database.ItemType;
 } else {
 IServer server = NodeExtensions.GetServerNode(item);
 if (server == null) {

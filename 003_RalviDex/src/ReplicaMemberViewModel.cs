@@ -67,10 +67,10 @@ internal class ReplicaMemberViewModel : CommandBase, IMessageRoute, IRequestPipe
 
         this.member = replicaSet;
         this.server = replicaSet.GetServer();
-        this.Payload().SetCurrent(replicaSet.imethod_9().Host());
-        this.Envelope().SetCurrent(replicaSet.imethod_9().Port());
-        this.Packet().SetCurrent(replicaSet.imethod_9().Priority());
-        this.Chunk().SetCurrent(replicaSet.imethod_9().IsArbiter());
+        this.Payload().SetCurrent(replicaSet.GetMember().Host());
+        this.Envelope().SetCurrent(replicaSet.GetMember().Port());
+        this.Packet().SetCurrent(replicaSet.GetMember().Priority());
+        this.Chunk().SetCurrent(replicaSet.GetMember().IsArbiter());
         this.isEditing = true;
         this.Refresh2();
     }
@@ -89,7 +89,7 @@ internal class ReplicaMemberViewModel : CommandBase, IMessageRoute, IRequestPipe
             ReplicaMember replicaSetInformation = new ReplicaMember(this.Payload().Current(), this.Envelope().Current());
             // An edited member keeps its id; a new one takes the next free id.
             replicaSetInformation.SetId(this.isEditing
-                ? this.member.imethod_9().Id()
+                ? this.member.GetMember().Id()
                 : this.NextMemberId());
             replicaSetInformation.SetPriority(this.Packet().Current());
             replicaSetInformation.SetIsArbiter(this.Chunk().Current());
@@ -129,8 +129,8 @@ internal class ReplicaMemberViewModel : CommandBase, IMessageRoute, IRequestPipe
 
         foreach (IEntityNode item in this.server.Collections)
         {
-            if (serverPriority < item.imethod_9().Id())
-                serverPriority = item.imethod_9().Id();
+            if (serverPriority < item.GetMember().Id())
+                serverPriority = item.GetMember().Id();
         }
 
         return serverPriority + 1;

@@ -141,7 +141,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		}
 		foreach (IMongoStore collection in this.database.Collections)
 		{
-			yield return collection.Name;
+			yield return collection.Title;
 		}
 	}
 

@@ -178,7 +178,7 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 	{
 		// A repository, when set, takes precedence over the server; one of the two must be
 		// non-null or this throws.
-		IServer projectServer = (this.repository != null) ? this.repository.Interface189_0 : this.server;
+		IServer projectServer = (this.repository != null) ? this.repository.Server : this.server;
 		builder.Append(projectServer.GetConnectionString(false));
 	}
 
@@ -398,7 +398,7 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 		string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(this.GetExecutableName());
 		if (this.repository != null)
 		{
-			this.SetName(this.repository.String_0 + "." + fileNameWithoutExtension);
+			this.SetName(this.repository.Title + "." + fileNameWithoutExtension);
 			return;
 		}
 		// Without a repository, the server must be set here or this throws.
@@ -494,7 +494,7 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 		{
 			return this.server?.Properties?.TagColor;
 		}
-		return this.repository?.Interface189_0?.Class385_0?.method_7();
+		return this.repository?.Server?.Properties?.TagColor;
 	}
 
 	public override IPaintHandler Host()

@@ -58,7 +58,7 @@ internal class TopViewModel : ToolRunnerBase, IExtendedStyledControl, IFreewareF
       list.AddRange(d5.Databases.GetNames());
       this.NamespaceFilter().SetItems(list.ToArray());
       // Preselects the configured database when one exists, otherwise shows all namespaces.
-      this.NamespaceFilter().SetCurrent(GetConfiguration() != null ? this.GetConfiguration().DatabaseName : TopViewModel.ShowAll);
+      this.NamespaceFilter().SetCurrent(GetConfiguration() != null ? this.GetConfiguration().Title : TopViewModel.ShowAll);
 
       base.RaiseCompleted();
       this.GetStartButton().Reset();

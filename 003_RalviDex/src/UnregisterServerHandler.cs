@@ -19,7 +19,7 @@ internal class UnregisterServerHandler : IActionHandler
 	public void Handle(IItem model, ActionContext context)
 	{
 		NodeExtensions.GetServerNode(model);
-		if (this.diContainer.GetInstance<ISettingLookup>().Lookup(string.Format("Do you really wish to unregister '{0}' server?", model.Name)) != QuestionAnswer.Yes)
+		if (this.diContainer.GetInstance<ISettingLookup>().Lookup(string.Format("Do you really wish to unregister '{0}' server?", model.Title)) != QuestionAnswer.Yes)
 		{
 			return;
 		}
