@@ -86,7 +86,7 @@ internal class CreateCollectionViewModel : CommandBase, IViewModelHost, IRequest
     /// </summary>
     public void SetOwnerModel(IMongoRepository database) {
         this.database = database;
-        GetPrimaryModel().SetCurrent(database.Collections.GetUniqueName("collection", true));
+        GetPrimaryModel().SetCurrent(database.Collections.MakeUniqueName("collection", true));
         GetQuaternaryModel().SetCurrent(string.Empty);
         GetTertiaryModel().SetCurrent(string.Empty);
         GetFirstHost().SetCurrent(true);

@@ -113,7 +113,7 @@ internal class CreateUserViewModel : CommandBase, IUserAccount, IRequestPipeline
         }
         this.database = database;
         // The suggested name is unique among the names in database.Indexes.
-        SetUserName(this.database.Indexes.GetUniqueName("user", true));
+        SetUserName(this.database.Indexes.MakeUniqueName("user", true));
         SetPassword(string.Empty);
         SetConfirmPassword(string.Empty);
         SetUseCustomRoles(false);

@@ -29,7 +29,7 @@ internal class GridFsBucketNode : DatabaseItemNode, IStorageProvider, ITreeNode,
     /// </summary>
     public bool IsAvailable()
     {
-        return this.Owner().Collections.method_4(this.Storage().FilesCollectionName()) == null && this.Owner().Collections.method_4(this.Storage().ChunksCollectionName()) == null;
+        return this.Owner().Collections.FindByName(this.Storage().FilesCollectionName()) == null && this.Owner().Collections.FindByName(this.Storage().ChunksCollectionName()) == null;
     }
 
     [System.Runtime.CompilerServices.SpecialName]

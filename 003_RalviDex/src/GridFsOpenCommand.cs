@@ -67,7 +67,7 @@ internal class GridFsOpenCommand : ObservableModelBase, IFilterMetadata, IGroupe
 	protected override void OnStarting()
 	{
 		// Proposes a bucket name from the "fs" base that is unique within the session's Sorts.
-		this.SetFilterName(this.session.Sessions.GetUniqueName("fs", true));
+		this.SetFilterName(this.session.Sessions.MakeUniqueName("fs", true));
 	}
 
 	public string GetFilterName()

@@ -81,7 +81,7 @@ internal class NodeActionRouter : IColorProvider
         var connection = getDatabase(connectionEvent);
         if (connection == null) { return false; }
 
-        var model = connection.Collections.GetItem(connectionEvent.Name);
+        var model = connection.Collections.FindByName(connectionEvent.Name);
         if (model == null) { return false; }
 
         // The tree selection changes only after the lookup succeeds, so a failed link leaves the
@@ -98,7 +98,7 @@ internal class NodeActionRouter : IColorProvider
         var connection = getDatabase(connectionEvent);
         if (connection == null) { return false; }
 
-        var model = connection.Views.GetItem(connectionEvent.Name);
+        var model = connection.Views.FindByName(connectionEvent.Name);
         if (model == null) { return false; }
 
         _dbExplorerTreeModel.SetItemSelected(model, true);
@@ -113,7 +113,7 @@ internal class NodeActionRouter : IColorProvider
         var connection = getDatabase(connectionEvent);
         if (connection == null) { return false; }
 
-        var model = connection.Bindings.GetItem(connectionEvent.Name);
+        var model = connection.Bindings.FindByName(connectionEvent.Name);
         if (model == null) { return false; }
 
         _dbExplorerTreeModel.SetItemSelected(model, true);
@@ -154,7 +154,7 @@ internal class NodeActionRouter : IColorProvider
         var connection = getDatabase(connectionEvent);
         if (connection == null) { return false; }
 
-        var model = connection.Indexes.GetItem(connectionEvent.Name);
+        var model = connection.Indexes.FindByName(connectionEvent.Name);
         if (model == null) { return false; }
 
         _dbExplorerTreeModel.SetItemSelected(model, true);
@@ -169,7 +169,7 @@ internal class NodeActionRouter : IColorProvider
         var connection = getDatabase(connectionEvent);
         if (connection == null) { return false; }
 
-        var model = connection.Databases.GetItem(connectionEvent.Name);
+        var model = connection.Databases.FindByName(connectionEvent.Name);
         if (model == null) { return false; }
 
         _dbExplorerTreeModel.SetItemSelected(model, true);
@@ -227,7 +227,7 @@ internal class NodeActionRouter : IColorProvider
         IServer connection = getConnection(connectionEvent, shouldMakeOnline);
         if (connection == null) { return null; }
 
-        var database = connection.Databases.GetItem(connectionEvent.Database);
+        var database = connection.Databases.FindByName(connectionEvent.Database);
         if (database == null) { return null; }
 
         if (shouldMakeOnline

@@ -1068,7 +1068,7 @@ internal class ToolsGroup : ActionGroup
 /// </summary>
 /// <typeparam name="T"></typeparam>
 [DefaultMember("Item")]
-public class ItemCollection2<T> : IEnumerable, IEnumerable<T> where T : class, IItem
+public partial class ItemCollection2<T> : IEnumerable, IEnumerable<T> where T : class, IItem
 {
     private readonly List<T> items;
 

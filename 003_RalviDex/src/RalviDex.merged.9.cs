@@ -614,7 +614,7 @@ internal class QueryEditorPresenter : CommandBase, IAuditLog, IRequestPipeline
 	public void Load(IMongoRepository repository, string sourceName)
 	{
 		this.repository = repository;
-		CollectionText().SetCurrent(repository.Views.GetUniqueName("view", true));
+		CollectionText().SetCurrent(repository.Views.MakeUniqueName("view", true));
 		SetSelectedItem(new StringListValue(sourceName, repository.Collections.GetNames()));
 		SelectedItem().AddChanging(OnSourceChanging);
 		PipelineText().SetCurrent("[\r\n  { $collStats : { } },\r\n  { $project : { } },\r\n  { $match : { } },\r\n  { $redact : { } },\r\n  { $limit : { } },\r\n  { $skip : { } },\r\n  { $unwind : { } },\r\n  { $group : { } },\r\n  { $sample : { } },\r\n  { $sort : { } },\r\n  { $geoNear : { } },\r\n  { $lookup : { } },                                                                                                                                                                    \r\n  { $out : { } },\r\n  { $indexStats : { } },\r\n  { $facet : { } },\r\n  { $bucket : { } },\r\n  { $bucketAuto : { } },\r\n  { $sortByCount : { } },\r\n  { $addFields : { } },\r\n  { $replaceRoot : { } },\r\n  { $count : { } },\r\n  { $graphLookup : { } }\r\n]");

@@ -71,7 +71,7 @@ internal class ReplicaSetNode : TreeItem, IKeyedItem
 		{
 			return base.ComputeDisplayName();
 		}
-		string result = string.Format("Replica set name: {0}\r\nMembers: {1}", this.server.ClusterInfo.method_2(), this.server.Collections.method_11());
+		string result = string.Format("Replica set name: {0}\r\nMembers: {1}", this.server.ClusterInfo.GetReplicaSetName(), this.server.Collections.GetCount());
 		// Every member in state const_1 adds its own "Primary:" line. The tooltip can show none,
 		// one or several.
 		foreach (IMappingEntry current in this.server.Collections)

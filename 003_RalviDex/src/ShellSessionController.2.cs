@@ -739,7 +739,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 					// statement collected documents; with no match, the grid gets no updater and
 					// is read-only.
 					string collectionName = new ShellCommandParser().ExtractCollectionName(this.statements[this.statementIndex].Text);
-					collection = ((collectionName != string.Empty) ? this.database.Collections.GetByName(collectionName) : null);
+					collection = ((collectionName != string.Empty) ? this.database.Collections.FindByName(collectionName) : null);
 				}
 				this.queryExecutor.SetUpdater((collection != null) ? new FieldUpdater(this, collection) : null);
 				this.queryExecutor.SetSource((this.database != null) ? this.database.Server : this.server, null);

@@ -293,7 +293,7 @@ internal class UserEditorViewModel : ObservableModelBase, IUserEditor, IGroupedI
 			throw new ArgumentNullException("database");
 		}
 		this.database = database;
-		this.SetUserName(this.database.Indexes.method_8("user", true));
+		this.SetUserName(this.database.Indexes.MakeUniqueName("user", true));
 		this.SetPassword(string.Empty);
 		this.SetConfirmPassword(string.Empty);
 		this.SetIsLocked(false);
