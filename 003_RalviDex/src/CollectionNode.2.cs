@@ -98,7 +98,7 @@ internal class CollectionNode : DatabaseScopedNode, IMongoStore, IItem, IBindabl
 	/// </summary>
 	public override string GetScriptFor(string scriptName)
 	{
-		CollectionScriptBuilder builder = new CollectionScriptBuilder(this.engine.GetDatabaseName());
+		CollectionScriptBuilder builder = new CollectionScriptBuilder(this.engine.Version);
 		string result;
 		if (scriptName == "collection.create")
 		{
@@ -244,12 +244,12 @@ internal class CollectionNode : DatabaseScopedNode, IMongoStore, IItem, IBindabl
 				scanData
 			}
 		};
-		return this.engine.ExecuteCommandDocument(commandDocument);
+		return this.engine.ExecuteCommand(commandDocument);
 	}
 
 	public BsonDocument Document()
 	{
-		return this.engine.RunCollectionCommand("collstats", this.Title);
+		return this.engine.RunStringCommand("collstats", this.Title);
 	}
 
 	public void Insert(BsonDocument document)
@@ -259,27 +259,27 @@ internal class CollectionNode : DatabaseScopedNode, IMongoStore, IItem, IBindabl
 
 	public void Save(BsonDocument document)
 	{
-		this.engine.SaveDocument(this.Title, document);
+		this.engine.Save2(this.Title, document);
 	}
 
 	public void Delete(BsonValue id)
 	{
-		this.engine.DeleteDocument(this.Title, id);
+		this.engine.RemoveDocument(this.Title, id);
 	}
 
 	public BsonDocument Update(BsonValue id, string field, BsonValue value)
 	{
-		return this.engine.UpdateField(this.Title, id, field, value);
+		return this.engine.FindAndAddElement(this.Title, id, field, value);
 	}
 
 	public long Count(string field, BsonValue value)
 	{
-		return this.engine.CountByField(this.Title, field, value);
+		return this.engine.SetFieldInAll(this.Title, field, value);
 	}
 
 	public long CountWhere(string field, BsonValue value, BsonDocument query)
 	{
-		return this.engine.CountByFieldWhere(this.Title, field, value, query);
+		return this.engine.SetFieldWhere(this.Title, field, value, query);
 	}
 
 	/// <summary>
@@ -298,23 +298,23 @@ internal class CollectionNode : DatabaseScopedNode, IMongoStore, IItem, IBindabl
 			}
 			string arrayField = field.Substring(0, num);
 			BsonObjectId marker = new BsonObjectId(ObjectId.GenerateNewId());
-			this.engine.UpdateField(this.Title, id, field, marker);
-			this.engine.RemoveArrayItem(this.Title, id, arrayField, marker);
+			this.engine.FindAndAddElement(this.Title, id, field, marker);
+			this.engine.PushElement(this.Title, id, arrayField, marker);
 		}
 		else
 		{
-			this.engine.IncrementField(this.Title, id, field);
+			this.engine.PullElement(this.Title, id, field);
 		}
 	}
 
 	public long Size(string field)
 	{
-		return this.engine.GetFieldSize(this.Title, field);
+		return this.engine.UnsetFieldInAll(this.Title, field);
 	}
 
 	public long SizeWhere(string field, BsonDocument query)
 	{
-		return this.engine.GetFieldSizeWhere(this.Title, field, query);
+		return this.engine.UnsetFieldWhere(this.Title, field, query);
 	}
 
 	/// <summary>
@@ -329,27 +329,27 @@ internal class CollectionNode : DatabaseScopedNode, IMongoStore, IItem, IBindabl
 		BsonValue value;
 		if (bsonDocument.TryGetValue("ns", out value))
 		{
-			stringBuilder.AppendFormat("Namespace: {0}\r\n", converter.Format(value));
+			stringBuilder.AppendFormat("Namespace: {0}\r\n", converter.FormatValue(value));
 		}
 		BsonValue value2;
 		if (bsonDocument.TryGetValue("count", out value2))
 		{
-			stringBuilder.AppendFormat("Number of documents: {0}\r\n", BsonConverter.ToInt64(value2));
+			stringBuilder.AppendFormat("Number of documents: {0}\r\n", BsonConverter.ToLongValue(value2));
 		}
 		BsonValue value3;
 		if (bsonDocument.TryGetValue("size", out value3))
 		{
-			stringBuilder.AppendFormat("Collection size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToInt64(value3)));
+			stringBuilder.AppendFormat("Collection size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToLongValue(value3)));
 		}
 		BsonValue value4;
 		if (bsonDocument.TryGetValue("avgObjSize", out value4))
 		{
-			stringBuilder.AppendFormat("Average object size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToInt64(value4)));
+			stringBuilder.AppendFormat("Average object size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToLongValue(value4)));
 		}
 		BsonValue value5;
 		if (bsonDocument.TryGetValue("totalIndexSize", out value5))
 		{
-			stringBuilder.AppendFormat("Total index size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToInt64(value5)));
+			stringBuilder.AppendFormat("Total index size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToLongValue(value5)));
 		}
 		return stringBuilder.ToString();
 	}

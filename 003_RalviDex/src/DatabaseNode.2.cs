@@ -254,12 +254,12 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
 
     public BsonDocument Transform(BsonDocument bsonDocument_0)
     {
-        return this.mongoCommand.Transform(bsonDocument_0);
+        return this.mongoCommand.RunDocumentCommand(bsonDocument_0);
     }
 
     public BsonDocument CreateDocument()
     {
-        return this.mongoCommand.CreateDocument();
+        return this.mongoCommand.GetCurrentOp();
     }
 
     /// <summary>
@@ -349,17 +349,17 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
 
     void IMongoRepository.SetField(string string_2, BsonValue bsonValue_0)
     {
-        this.mongoCommand.SetField(string_2, bsonValue_0);
+        this.mongoCommand.DeleteGridFsFile(string_2, bsonValue_0);
     }
 
     void IMongoRepository.SetFileField(string string_2, BsonValue bsonValue_0, Stream stream_0)
     {
-        this.mongoCommand.SetFileField(string_2, bsonValue_0, stream_0);
+        this.mongoCommand.DownloadGridFsFile(string_2, bsonValue_0, stream_0);
     }
 
     public BsonObjectId InsertFile(string fileName, string database, string collection, string local = "")
     {
-        return this.mongoCommand.InsertFile(fileName, database, collection, local);
+        return this.mongoCommand.UploadGridFsFile(fileName, database, collection, local);
     }
 
     IEnumerable<BsonDocument> IMongoRepository.FindDocuments(string string_2)
@@ -504,43 +504,43 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
             // This count comes from the local cache, so it can differ from the server's
             // collections figure printed below.
             stringBuilder.AppendFormat("\r\nNumber of collections: {0}\r\n", this.Collections.Count());
-            BsonDocument stats = this.mongoCommand.RunCommand("dbStats", 1);
+            BsonDocument stats = this.mongoCommand.RunIntCommand("dbStats", 1);
             BsonConverter converter = new BsonConverter();
             BsonValue dbBsonValue;
             if (stats.TryGetValue("db", out dbBsonValue))
             {
-                stringBuilder.AppendFormat("Database name: {0}\r\n", converter.ToDisplayString(dbBsonValue));
+                stringBuilder.AppendFormat("Database name: {0}\r\n", converter.FormatValue(dbBsonValue));
             }
             BsonValue collectionsBsonValue;
             if (stats.TryGetValue("collections", out collectionsBsonValue))
             {
-                stringBuilder.AppendFormat("Number of collections: {0}\r\n", BsonConverter.ToInt64(collectionsBsonValue));
+                stringBuilder.AppendFormat("Number of collections: {0}\r\n", BsonConverter.ToLongValue(collectionsBsonValue));
             }
             BsonValue objectsBsonValue;
             if (stats.TryGetValue("objects", out objectsBsonValue))
             {
-                stringBuilder.AppendFormat("Number of objects: {0}\r\n", BsonConverter.ToInt64(objectsBsonValue));
+                stringBuilder.AppendFormat("Number of objects: {0}\r\n", BsonConverter.ToLongValue(objectsBsonValue));
             }
             BsonValue dataSizeBsonValue;
             if (stats.TryGetValue("dataSize", out dataSizeBsonValue))
             {
                 // Size fields are read as 64-bit counts and passed through FormatSize for display.
-                stringBuilder.AppendFormat("Data size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToInt64(dataSizeBsonValue)));
+                stringBuilder.AppendFormat("Data size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToLongValue(dataSizeBsonValue)));
             }
             BsonValue storageSizeBsonValue;
             if (stats.TryGetValue("storageSize", out storageSizeBsonValue))
             {
-                stringBuilder.AppendFormat("Storage size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToInt64(storageSizeBsonValue)));
+                stringBuilder.AppendFormat("Storage size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToLongValue(storageSizeBsonValue)));
             }
             BsonValue indexesBsonValue;
             if (stats.TryGetValue("indexes", out indexesBsonValue))
             {
-                stringBuilder.AppendFormat("Number of indexes: {0}\r\n", BsonConverter.ToInt64(indexesBsonValue));
+                stringBuilder.AppendFormat("Number of indexes: {0}\r\n", BsonConverter.ToLongValue(indexesBsonValue));
             }
             BsonValue indexSizeBsonValue;
             if (stats.TryGetValue("indexSize", out indexSizeBsonValue))
             {
-                stringBuilder.AppendFormat("Indexes size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToInt64(indexSizeBsonValue)));
+                stringBuilder.AppendFormat("Indexes size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToLongValue(indexSizeBsonValue)));
             }
         }
         return stringBuilder.ToString();
