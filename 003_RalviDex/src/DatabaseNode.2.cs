@@ -102,7 +102,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
     /// </summary>
     IMessageRouter IPaintHandler.CreateLoader()
     {
-        this.mongoDatabase = new DatabaseLoadTask(Server.ConnectionManager.GetConnection(), database, loadObjectsFromJson);
+        this.mongoDatabase = new DatabaseLoadTask(Server.Properties.Settings, database, loadObjectsFromJson);
         return this.mongoDatabase;
     }
 
