@@ -11,6 +11,6 @@ internal class CopyValueCommand : IActionHandler
             return;
         }
         // Must run on an STA thread, as Clipboard requires.
-        System.Windows.Forms.Clipboard.SetText(item.GetScript(command.Script()));
+        System.Windows.Forms.Clipboard.SetText(item.GetScriptFor(command.Script()));
     }
 }

@@ -34,9 +34,9 @@ internal static class FeatureBuilder
 		{
 			IsEnabled = shellEnabled
 		});
-		items.Add(new FileManagerItem());
+		items.Add(new EditItem());
 		items.Add(new AddDatabaseCommand());
-		items.Add(new MapReduceEditorItem());
+		items.Add(new ExportCommand());
 		items.Add(new LinqQueryItem());
 	}
 
@@ -555,9 +555,9 @@ internal class EditConnectionCommand : ActionContext
 /// <summary>
 /// The GridFS file manager.
 /// </summary>
-internal class FileManagerItem : ActionContext
+internal class EditItem : ActionContext
 {
-	public FileManagerItem() : base("FileManager")
+	public EditItem() : base("FileManager")
 	{
 	}
 
@@ -575,9 +575,9 @@ internal class FileManagerItem : ActionContext
 /// <summary>
 /// The map-reduce editor.
 /// </summary>
-internal class MapReduceEditorItem : ActionContext
+internal class ExportCommand : ActionContext
 {
-	public MapReduceEditorItem() : base("MapReduceEditor")
+	public ExportCommand() : base("MapReduceEditor")
 	{
 	}
 
@@ -651,5 +651,68 @@ internal class SecurityFeature : ActionContext
 	public override string Caption
 	{
 		get { return "导出View视图数据..."; }
+	}
+}
+
+/// <summary>
+/// "Script ... to": the item's script, by name, to the shell editor or the clipboard.
+/// </summary>
+internal class CommandItem : ActionGroup
+{
+	private readonly string itemName;
+
+	private readonly string caption;
+
+	public CommandItem(string itemName, string menuText) : base("ItemScriptAs", new ActionContext[]
+	{
+		new ViewDataContext(itemName),
+		new ScriptToClipboardCommand(itemName)
+	})
+	{
+		this.itemName = itemName;
+		this.caption = menuText + " to";
+	}
+
+	public string GetItemName()
+	{
+		return this.itemName;
+	}
+
+	public override Image Icon
+	{
+		get { return IconResources.GetScriptAsIcon(); }
+	}
+
+	public override string Caption
+	{
+		get { return this.caption; }
+	}
+}
+
+/// <summary>
+/// The item's script, by name, opened in the shell.
+/// </summary>
+internal class ViewDataContext : ActionContext
+{
+	private readonly string template;
+
+	public ViewDataContext(string template) : base("ItemScriptToEditor")
+	{
+		this.template = template;
+	}
+
+	public string GetTemplate()
+	{
+		return this.template;
+	}
+
+	public override Image Icon
+	{
+		get { return IconResources.GetShellIcon(); }
+	}
+
+	public override string Caption
+	{
+		get { return "Shell"; }
 	}
 }

@@ -60,7 +60,7 @@ if (viewContext == null) {
 return;
 }
 IMongoRepository database = NodeExtensions.GetDatabase(item);
-shellAction.OpenDatabase(database, true, item.BuildScript(viewContext.GetTemplate()));
+shellAction.OpenDatabase(database, true, item.GetScriptFor(viewContext.GetTemplate()));
 }
 private readonly IShellAction shellAction;
 }

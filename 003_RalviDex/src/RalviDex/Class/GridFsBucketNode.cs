@@ -21,7 +21,7 @@ namespace RalviDex.Class
         {
             // True only when both collections named by the bucket are absent from the database's
             // collection list.
-            return this.GetDatabase.Collections.method_4(this.Session().GetFilesCollectionName()) == null && this.GetDatabase.Collections.method_4(this.Session().GetChunksCollectionName()) == null;
+            return this.GetDatabase.Collections.FindByName(this.Session().GetFilesCollectionName()) == null && this.GetDatabase.Collections.FindByName(this.Session().GetChunksCollectionName()) == null;
         }
         public GridFsBucketInfo Session()
         {
@@ -59,7 +59,7 @@ namespace RalviDex.Class
             ItemCollection3 items = new ItemCollection3();
             items.Add(new CollapseItem
             {
-                Boolean_0 = true
+                BeginGroup = true
             });
             if (!this.IsOpen())
             {
@@ -68,17 +68,17 @@ namespace RalviDex.Class
             }
             items.Add(new DisconnectCommand
             {
-                Boolean_0 = true
+                BeginGroup = true
             });
             items.Add(new RefreshCommand());
             items.Add(new ExpandFeature
             {
-                Boolean_0 = true
+                BeginGroup = true
             });
             items.Add(new EditItem
             {
-                Boolean_0 = true,
-                Boolean_1 = true
+                BeginGroup = true,
+                IsDefault = true
             });
             items.Add(new ListCommand());
             items.Add(new ExportCommand());

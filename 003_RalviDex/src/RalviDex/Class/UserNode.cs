@@ -65,23 +65,23 @@ namespace RalviDex.Class
             {
                 items.Add(new Class43(this.Title)
                 {
-                    Boolean_1 = true
+                    IsDefault = true
                 });
             }
             items.Add(new Class11(this.Title));
             this.AddScriptAsGroup(items);
             items.Add(new DisconnectCommand
             {
-                Boolean_0 = true
+                BeginGroup = true
             });
             items.Add(new RefreshCommand());
             items.Add(new ExpandFeature
             {
-                Boolean_0 = true
+                BeginGroup = true
             });
             items.Add(new ListCommand
             {
-                Boolean_0 = true
+                BeginGroup = true
             });
             items.Add(new EditItem());
             items.Add(new ExportCommand());

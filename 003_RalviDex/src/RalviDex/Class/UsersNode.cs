@@ -10,6 +10,11 @@ namespace RalviDex.Class
         internal UsersNode(IMongoRepository repository) : base("users", repository)
         {
         }
+        public override EntityBase GetScriptObject()
+        {
+            return null;
+        }
+
         protected override ItemCollection3 GetItems()
         {
             ItemCollection3 items = new ItemCollection3();
@@ -17,16 +22,16 @@ namespace RalviDex.Class
             items.Add(new PropertiesItem());
             items.Add(new DisconnectCommand
             {
-                Boolean_0 = true
+                BeginGroup = true
             });
             items.Add(new RefreshCommand());
             items.Add(new ExpandFeature
             {
-                Boolean_0 = true
+                BeginGroup = true
             });
             items.Add(new ListCommand
             {
-                Boolean_0 = true
+                BeginGroup = true
             });
             items.Add(new EditItem());
             items.Add(new ExportCommand());
