@@ -37,8 +37,8 @@ internal interface IWorkspaceBase
 	void RemoveStateChanged(ConnectionChangedHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void AddRefreshRequested(RefreshHandler3 handler);
+	void AddRefreshRequested(RefreshRequestedHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveRefreshRequested(RefreshHandler3 handler);
+	void RemoveRefreshRequested(RefreshRequestedHandler handler);
 }

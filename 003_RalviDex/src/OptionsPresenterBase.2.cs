@@ -19,7 +19,7 @@ internal abstract class OptionsPresenterBase<T> : IWorkspaceBase where T : Optio
 
 	private ConnectionChangedHandler stateChanged;
 
-	private RefreshHandler3 refreshRequested;
+	private RefreshRequestedHandler refreshRequested;
 
 	private static OptionsPresenterBase<T> instance;
 
@@ -93,28 +93,28 @@ internal abstract class OptionsPresenterBase<T> : IWorkspaceBase where T : Optio
 		while (current != previous);
 	}
 
-	public void AddRefreshRequested(RefreshHandler3 handler)
+	public void AddRefreshRequested(RefreshRequestedHandler handler)
 	{
-		RefreshHandler3 current = refreshRequested;
-		RefreshHandler3 previous;
+		RefreshRequestedHandler current = refreshRequested;
+		RefreshRequestedHandler previous;
 		do
 		{
 			previous = current;
-			RefreshHandler3 value = (RefreshHandler3)Delegate.Combine(previous, handler);
-			current = Interlocked.CompareExchange<RefreshHandler3>(ref this.refreshRequested, value, previous);
+			RefreshRequestedHandler value = (RefreshRequestedHandler)Delegate.Combine(previous, handler);
+			current = Interlocked.CompareExchange<RefreshRequestedHandler>(ref this.refreshRequested, value, previous);
 		}
 		while (current != previous);
 	}
 
-	public void RemoveRefreshRequested(RefreshHandler3 handler)
+	public void RemoveRefreshRequested(RefreshRequestedHandler handler)
 	{
-		RefreshHandler3 current = this.refreshRequested;
-		RefreshHandler3 previous;
+		RefreshRequestedHandler current = this.refreshRequested;
+		RefreshRequestedHandler previous;
 		do
 		{
 			previous = current;
-			RefreshHandler3 value = (RefreshHandler3)Delegate.Remove(previous, handler);
-			current = Interlocked.CompareExchange<RefreshHandler3>(ref this.refreshRequested, value, previous);
+			RefreshRequestedHandler value = (RefreshRequestedHandler)Delegate.Remove(previous, handler);
+			current = Interlocked.CompareExchange<RefreshRequestedHandler>(ref this.refreshRequested, value, previous);
 		}
 		while (current != previous);
 	}
@@ -205,7 +205,7 @@ internal abstract class OptionsPresenterBase<T> : IWorkspaceBase where T : Optio
 		GetOptionsData().SetLicenseKey(text);
 		if (refreshRequested != null)
 		{
-			refreshRequested;
+			refreshRequested();
 		}
 	}
 
