@@ -130,10 +130,10 @@ internal interface IFormSettings : IStyledControl
 	void RemoveTextChanged(QueryTextChangedHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void StatusChanged(StatusChangedHandler handler);
+	void StatusChanged(StatusTextHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveStatusChanged(StatusChangedHandler handler);
+	void RemoveStatusChanged(StatusTextHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
 	void MessageRaised(MessageRaisedHandler handler);
@@ -142,10 +142,10 @@ internal interface IFormSettings : IStyledControl
 	void RemoveMessageRaised(MessageRaisedHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void SelectionChanged(SelectionChangedHandler handler);
+	void SelectionChanged(SelectionChangedHandler2 handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveSelectionChanged(SelectionChangedHandler handler);
+	void RemoveSelectionChanged(SelectionChangedHandler2 handler);
 
 	/// <summary>
 	/// Favourite events cover add, load, delete and state change separately; a listener tracking

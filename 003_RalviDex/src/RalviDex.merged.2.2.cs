@@ -1,4 +1,4 @@
-internal abstract class FavoriteScriptsEditor : ViewModelBase, IStyledControl, IFormSettings
+internal abstract partial class FavoriteScriptsEditor : ViewModelBase, IStyledControl, IFormSettings
 {
     public event ExecutionStartedHandler ExecutionStarted;
 
@@ -6,11 +6,11 @@ internal abstract class FavoriteScriptsEditor : ViewModelBase, IStyledControl, I
 
     public event QueryTextChangedHandler TextChanged;
 
-    public event StatusChangedHandler StatusChanged;
+    public event StatusTextHandler StatusChanged;
 
     public event MessageRaisedHandler MessageRaised;
 
-    public event SelectionChangedHandler SelectionChanged;
+    public event SelectionChangedHandler2 SelectionChanged;
 
     public event FavoriteAddedHandler FavoriteAdded;
 
@@ -554,7 +554,7 @@ internal abstract class FavoriteScriptsEditor : ViewModelBase, IStyledControl, I
         // FavoriteAdded fires for every tab, favorite or not, and has no null check, so a handler
         // must be attached first. A favorite's tab shows the favorite name, and any other tab
         // shows script.Describe().
-        this.FavoriteAdded(script.Id, script.Text, (favorite != null) ? favorite.FavoriteName : script.Describe(), favorite != null);
+        this.FavoriteAdded(script.Id, script.Text, (favorite != null) ? favorite.FavoriteName() : script.Describe(), favorite != null);
         if (select)
         {
             this.SelectedIndex = script.Id;

@@ -17,12 +17,12 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
             // without the other keeps this presenter reachable from the model.
             base.Subject().ExecutionStarted(new ExecutionStartedHandler(this.OnExecutionStarted));
             base.Subject().ExecutionFinished(new ExecutionFinishedHandler(this.OnExecutionFinished));
-            base.Subject().StatusChanged(new StatusChangedHandler(this.OnStatusChanged));
+            base.Subject().StatusChanged(new StatusTextHandler(this.OnStatusChanged));
             base.Subject().MessageRaised(new MessageRaisedHandler(this.OnMessageRaised));
             base.Subject().TextChanged(new QueryTextChangedHandler(this.OnTextChanged));
             base.Subject().FavoriteAdded(new FavoriteAddedHandler(this.OnFavoriteAdded));
             base.Subject().ScriptRemoved(new ScriptRemovedHandler(this.OnScriptRemoved));
-            base.Subject().SelectionChanged(new SelectionChangedHandler(this.OnSelectionChanged));
+            base.Subject().SelectionChanged(new SelectionChangedHandler2(this.OnSelectionChanged));
             base.Subject().FavoriteLoaded(new FavoriteLoadedHandler(this.OnFavoriteLoaded));
             base.Subject().FavoriteDeleted(new FavoriteDeletedHandler(this.OnFavoriteDeleted));
             base.Subject().FavoriteStateChanged(new FavoriteStateChangedHandler(this.OnFavoriteStateChanged));
@@ -145,12 +145,12 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         {
             base.Subject().RemoveExecutionStarted(new ExecutionStartedHandler(this.OnExecutionStarted));
             base.Subject().RemoveExecutionFinished(new ExecutionFinishedHandler(this.OnExecutionFinished));
-            base.Subject().RemoveStatusChanged(new StatusChangedHandler(this.OnStatusChanged));
+            base.Subject().RemoveStatusChanged(new StatusTextHandler(this.OnStatusChanged));
             base.Subject().RemoveMessageRaised(new MessageRaisedHandler(this.OnMessageRaised));
             base.Subject().RemoveTextChanged(new QueryTextChangedHandler(this.OnTextChanged));
             base.Subject().RemoveFavoriteAdded(new FavoriteAddedHandler(this.OnFavoriteAdded));
             base.Subject().RemoveScriptRemoved(new ScriptRemovedHandler(this.OnScriptRemoved));
-            base.Subject().RemoveSelectionChanged(new SelectionChangedHandler(this.OnSelectionChanged));
+            base.Subject().RemoveSelectionChanged(new SelectionChangedHandler2(this.OnSelectionChanged));
             base.Subject().RemoveFavoriteLoaded(new FavoriteLoadedHandler(this.OnFavoriteLoaded));
             base.Subject().RemoveFavoriteDeleted(new FavoriteDeletedHandler(this.OnFavoriteDeleted));
             base.Subject().RemoveFavoriteStateChanged(new FavoriteStateChangedHandler(this.OnFavoriteStateChanged));
