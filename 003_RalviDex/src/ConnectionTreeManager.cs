@@ -252,7 +252,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 	/// </summary>
 	IMongoStore IWorkspace.FindCollection(IMongoRepository database, string name)
 	{
-		CollectionInfo info = ((DatabaseObjectLoader)((IPaintSource)database).GetLoader()).FindCollection(name);
+		CollectionInfo info = ((DatabaseObjectLoader)((IPaintSource)database).CreateQuery()).FindCollection(name);
 		IMongoStore collection = null;
 		if (info != null)
 		{

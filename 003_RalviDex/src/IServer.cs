@@ -5,7 +5,7 @@ using MongoDB.Bson;
 /// A registered server in the explorer tree (ServerNode): its properties, cluster facts, child
 /// containers and the server-level commands run through its session.
 /// </summary>
-public interface IServer : IItem
+public interface IServer : IItem, IPaintHandler, IPaintSource
 {
 	ServerProperties Properties { get; }
 

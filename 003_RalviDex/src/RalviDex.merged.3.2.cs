@@ -533,7 +533,7 @@ System.Collections.Generic.List<IDocumentStore> stores;
 // An empty selection falls back to the clicked item when it is an IDocumentStore. Otherwise the
 // handler does nothing.
 if (selection != null && selection.GetItems().Length != 0) {
-stores = System.Linq.Enumerable.ToList<IDocumentStore>(selection.GetSelectedItems());
+stores = System.Linq.Enumerable.ToList<IDocumentStore>(selection.GetItems());
 } else if (item is IDocumentStore) {
 stores = new System.Collections.Generic.List<IDocumentStore>(){(IDocumentStore)item};
 } else {
@@ -605,7 +605,7 @@ host = contextProvider.GetContext();
 host.SetEnabled(true);
 host.SetVisible(true);
 host.AddResized(new SimpleCallback(OnConnected));
-router = paintHandler.CreateRouter();
+router = paintHandler.CreateLoader();
 // Connect runs as the host's job. OnConnected was subscribed just above, so it is in place before
 // the job can finish.
 host.Subscribe(new JobWork(Connect));
@@ -619,7 +619,7 @@ private void OnConnected() {
 host.RemoveResized(new SimpleCallback(OnConnected));
 // The router is attached only after the background job has finished. The item's IsLoaded flag is
 // then set before Reload and Expand are applied in that order.
-paintHandler.AttachRouter(router);
+paintHandler.LoadChildren(router);
 connectingItem.IsLoaded = true;
 workspace.ApplyChanges(new ItemSetting[]{new ItemSetting(connectingItem, ItemMode.Reload), new ItemSetting(connectingItem, ItemMode.Expand)});
 }
@@ -759,7 +759,7 @@ host.SetVisible(true);
 host.AddResized(new SimpleCallback(OnRefreshed));
 // The loader is stored on the handler so that both the background job (through owner) and
 // OnRefreshed use the same notifier.
-notifier = source.CreateLoader();
+notifier = source.CreateQuery();
 host.Subscribe(new JobWork(refreshContext.RunRefresh));
 }
 private void OnRefreshed() {
@@ -767,7 +767,7 @@ private void OnRefreshed() {
 // workspace only when the host is not read-only.
 host.RemoveResized(new SimpleCallback(OnRefreshed));
 if (!host.IsReadOnly()) {
-System.Collections.Generic.IEnumerable<ItemSetting> changes = source.GetChanges(notifier);
+System.Collections.Generic.IEnumerable<ItemSetting> changes = source.QueryChildren(notifier);
 workspace.ApplyChanges(changes);
 }
 }

@@ -353,7 +353,7 @@ internal class CollectionTreeNode : ExplorerNode, IItem, IParentRef, IEntityNode
     {
         string result = string.Format("Replica set name: {0}\r\nid: {1}\r\nHost: {2}\r\nPort: {3}\r\nPriority: {4}\r\nState: {5}\r\nHealth: {6}", new object[]
         {
-            server.ReplicaSetStatus.ReplicaSetName(),
+            server.ClusterInfo.GetReplicaSetName(),
             Properties().Id(),
             Properties().Host(),
             Properties().Port(),
@@ -435,13 +435,13 @@ internal class CollectionsContainer : ExplorerNode, IParentRef
     /// </summary>
     protected override string ComputeTitle()
     {
-        if (server.ReplicaSetStatus.ReplicaSetName() == string.Empty)
+        if (server.ClusterInfo.GetReplicaSetName() == string.Empty)
         {
             return base.ComputeTitle();
         }
 
-        string text = string.Format("Replica set name: {0}\r\nMembers: {1}", server.ReplicaSetStatus.ReplicaSetName(), server.Members.ItemCount());
-        foreach (IEntityNode current in server.Members)
+        string text = string.Format("Replica set name: {0}\r\nMembers: {1}", server.ClusterInfo.GetReplicaSetName(), server.Collections.GetCount());
+        foreach (IEntityNode current in server.Collections)
         {
             if (current.Properties().State() == MemberState.Primary)
             {
