@@ -364,14 +364,14 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
 
     IEnumerable<BsonDocument> IMongoRepository.FindDocuments(string string_2)
     {
-        DocumentReader documentReader = new DocumentReader(this, this.mongoCommand);
-        return documentReader.GetDocuments(string_2);
+        DocumentRepository documentReader = new DocumentRepository(this, this.mongoCommand);
+        return documentReader.FindAll(string_2);
     }
 
     BsonDocument IMongoRepository.FindById(string string_2, BsonObjectId objectId_0)
     {
-        DocumentReader documentReader = new DocumentReader(this, this.mongoCommand);
-        return documentReader.GetDocument(string_2, objectId_0);
+        DocumentRepository documentReader = new DocumentRepository(this, this.mongoCommand);
+        return documentReader.FindById(string_2, objectId_0);
     }
 
     /// <summary>
@@ -433,7 +433,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
     public IDatabaseSource OpenView(DatabaseRef role)
     {
         FunctionEditor functionEditor = new FunctionEditor(this.mongoCommand);
-        functionEditor.Create(role, null);
+        functionEditor.Add(role, null);
         FunctionNode2 roleNode = new FunctionNode2(role, this);
         this.rolesNode.AddChild(roleNode);
         this.rolesCache.Add(roleNode);
@@ -456,7 +456,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
     public void UpdateView(IDatabaseSource roleNode)
     {
         FunctionEditor functionEditor = new FunctionEditor(this.mongoCommand);
-        functionEditor.Drop(roleNode, null);
+        functionEditor.Delete(roleNode, null);
         this.rolesNode.RemoveChild(roleNode);
         this.rolesCache.Remove(roleNode);
     }

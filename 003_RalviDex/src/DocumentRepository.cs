@@ -8,13 +8,13 @@ internal class DocumentRepository : IDocumentRepository
 {
 	private readonly IMongoRepository database;
 
-	private readonly IDatabase databaseEngine;
+	private readonly IDatabaseEngine databaseEngine;
 
 	/// <summary>
 	/// Both dependencies are required. A null argument throws ArgumentNullException naming that
 	/// parameter.
 	/// </summary>
-	internal DocumentRepository(IMongoRepository database, IDatabase databaseEngine)
+	internal DocumentRepository(IMongoRepository database, IDatabaseEngine databaseEngine)
 	{
 		if (database == null)
 		{
@@ -31,12 +31,12 @@ internal class DocumentRepository : IDocumentRepository
 	/// <summary>
 	/// The collection name goes to the engine unchanged, and all lookups here use databaseEngine.
 	/// </summary>
-	public IEnumerable<BsonDocument> FindAllDocuments(string collectionName)
+	public IEnumerable<BsonDocument> FindAll(string collectionName)
 	{
 		return this.databaseEngine.GetCollection(collectionName).FindAll();
 	}
 
-	public BsonDocument FindDocumentById(string collectionName, BsonObjectId id)
+	public BsonDocument FindById(string collectionName, BsonObjectId id)
 	{
 		return this.databaseEngine.GetCollection(collectionName).FindOneById(id);
 	}

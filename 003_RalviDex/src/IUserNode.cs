@@ -7,4 +7,6 @@ using RalviDex.Class;
 public interface IUserNode : IItem
 {
 	UserDefinition Definition { get; }
+
+	void UpdateDefinition(UserDefinition definition);
 }

@@ -494,7 +494,7 @@ internal class FunctionEditor : IPairLinker
         this.databaseEngine = databaseEngine;
     }
 
-    public void DropRole(IDatabaseSource source, ProtocolOptions writeConcern)
+    public void Delete(IDatabaseSource source, ProtocolOptions writeConcern)
     {
         // The role is identified only by the node's Title. The command runs against whatever
         // database the engine is bound to.
@@ -514,7 +514,7 @@ internal class FunctionEditor : IPairLinker
         databaseEngine.RunDocumentCommand(bsonDocument);
     }
 
-    public void UpdateRole(IDatabaseSource source, DatabaseRef role, ProtocolOptions writeConcern)
+    public void Update(IDatabaseSource source, DatabaseRef role, ProtocolOptions writeConcern)
     {
         MongoDB.Bson.BsonDocument bsonDocument = new MongoDB.Bson.BsonDocument();
         // The server takes the command name from the first field, so "updateRole" has to be added
@@ -529,7 +529,7 @@ internal class FunctionEditor : IPairLinker
         databaseEngine.RunDocumentCommand(bsonDocument);
     }
 
-    public void CreateRole(DatabaseRef role, ProtocolOptions writeConcern)
+    public void Add(DatabaseRef role, ProtocolOptions writeConcern)
     {
         MongoDB.Bson.BsonDocument bsonDocument = new MongoDB.Bson.BsonDocument();
         // As in UpdateRole, "createRole" must be the first field, so it is added before the role's
