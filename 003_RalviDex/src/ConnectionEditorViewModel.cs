@@ -713,7 +713,7 @@ internal class ConnectionEditorViewModel : CommandBase, IConnectionEditorViewMod
             return;
         }
         ReplicaSetMember replicaMember = this.replicaMembers[num];
-        if (this.diContainer.Resolve<ISettingLookup>().Lookup(string.Format("Do you really wish to remove '{0}:{1}' replica set member?", replicaMember.Host(), replicaMember.Port())) != QuestionAnswer.Yes)
+        if (this.diContainer.Resolve<ISettingLookup>().Lookup(string.Format("Do you really wish to remove '{0}:{1}' replica set member?", replicaMember.Host(), replicaMember.Port())) != ConfirmationResult.Yes2)
         {
             return;
         }

@@ -66,7 +66,7 @@ internal class DatabaseObjectLoader : IEventNotifier
 		this.ReportProgress("Retrieving gridfs buckets...", false);
 		GridFsBucketReader reader = new GridFsBucketReader();
         // If collections were skipped or empty, no buckets are found.
-        this.gridFsBuckets.AddRange(reader.FindBuckets(this.collections));
+        this.gridFsBuckets.AddRange(reader.MapRecords(this.collections));
 		if (this.sortResults)
 		{
             this.gridFsBuckets.Sort();
@@ -155,7 +155,7 @@ internal class DatabaseObjectLoader : IEventNotifier
 	private void LoadViews()
 	{
 		// Servers without view support skip this step with no progress message.
-		if (!this.databaseEngine.Version.SupportsViews())
+		if (!this.databaseEngine.Version.IsAtLeast3_2_9())
 		{
 			return;
 		}

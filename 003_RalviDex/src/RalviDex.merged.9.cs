@@ -548,7 +548,7 @@ internal class BatchOperation : CommandBase, IItemSet, IRequestPipeline
 	[SpecialName]
 	public IEnumerable<string> ItemNames()
 	{
-		return items.Select((IDocumentStore item) => item.Name);
+		return items.Select((IDocumentStore item) => item.Title);
 	}
 }
 /// <summary>
@@ -654,7 +654,7 @@ internal class QueryEditorPresenter : CommandBase, IAuditLog, IRequestPipeline
 	private ViewProperties BuildViewProperties()
 	{
 		ViewProperties properties = new ViewProperties();
-		properties.Name = CollectionText().Current();
+		properties.SetName(CollectionText().Current());
 		properties.ViewOn = SelectedItem().Current();
 		properties.Pipeline = BsonConverter.ToBsonArray(PipelineText().Current());
 		ResultsPanel().Collect(properties.Collation);

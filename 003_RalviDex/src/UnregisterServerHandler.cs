@@ -19,11 +19,11 @@ internal class UnregisterServerHandler : IActionHandler
 	public void Handle(IItem model, ActionContext context)
 	{
 		NodeExtensions.GetServerNode(model);
-		if (this.diContainer.GetInstance<ISettingLookup>().Lookup(string.Format("Do you really wish to unregister '{0}' server?", model.Title)) != QuestionAnswer.Yes)
+		if (this.diContainer.GetInstance<ISettingLookup>().Lookup(string.Format("Do you really wish to unregister '{0}' server?", model.Title)) != ConfirmationResult.Yes2)
 		{
 			return;
 		}
-		this.workareaModel.UnregisterServer((IServer)model);
+		this.workareaModel.RemoveServer((IServer)model);
 	}
 
 	private readonly IWorkspace workareaModel;

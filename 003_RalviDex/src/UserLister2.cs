@@ -21,7 +21,7 @@ internal class UserLister2 : IOwnedProvider
         this.databaseEngine = databaseEngine;
     }
 
-    public IEnumerable<UserDefinition> imethod_0()
+    public IEnumerable<UserDefinition> GetAll()
     {
         List<UserDefinition> list = new List<UserDefinition>();
         if (databaseEngine.Version.method_4())

@@ -39,7 +39,7 @@ class ViewNode : DatabaseScopedNode, IDocumentStore, IItem, IBindable2
         get
         {
             // The node title is the view name.
-            return ConnectionOptions.Name();
+            return ConnectionOptions.GetName();
         }
     }
     public override Image Icon
@@ -119,7 +119,7 @@ class ViewNode : DatabaseScopedNode, IDocumentStore, IItem, IBindable2
         get
         {
             // Case-sensitive prefix test: "system.views" matches, "System.views" does not.
-            return ConnectionOptions.Name().IndexOf("system.", StringComparison.InvariantCulture) == 0;
+            return ConnectionOptions.GetName().IndexOf("system.", StringComparison.InvariantCulture) == 0;
         }
     }
     public MongoCollection<BsonDocument> Collection()

@@ -1027,7 +1027,7 @@ internal class RoleReader : IPairProvider
         this.databaseEngine = databaseEngine;
     }
 
-    public System.Collections.Generic.IEnumerable<DatabaseRef> GetRoles()
+    public System.Collections.Generic.IEnumerable<DatabaseRef> GetAll()
     {
         System.Collections.Generic.List<DatabaseRef> list = new System.Collections.Generic.List<DatabaseRef>();
         // On servers without role support no command is sent and the result is empty, never null.
