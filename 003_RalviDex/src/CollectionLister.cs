@@ -60,7 +60,7 @@ internal class CollectionLister : IPageSource
         }
         // The fallback runs only when the first source found nothing, so results from the two
         // sources are never mixed.
-        if ((list.Count == 0) && databaseEngine.Version.method_5())
+        if ((list.Count == 0) && databaseEngine.Version.IsAtLeast2_8())
         {
             LoadFromListCollections(name, list);
         }
@@ -250,7 +250,7 @@ internal class CollectionLister : IPageSource
     {
         // Collation is read only when the engine reports collation support; otherwise any
         // collation field is ignored.
-        if (!databaseEngine.Version.method_11())
+        if (!databaseEngine.Version.IsAtLeast3_4Alt2())
         {
             return;
         }

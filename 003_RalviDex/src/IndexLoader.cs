@@ -28,7 +28,7 @@ internal class IndexLoader : IOwnedQuery
     {
         List<IndexModel> list = new List<IndexModel>();
         LoadFromSystemIndexes(store, list);
-        if (databaseEngine.Version.method_5())
+        if (databaseEngine.Version.IsAtLeast2_8())
         {
             LoadFromIndexDetails(store, list);
         }
@@ -143,7 +143,7 @@ internal class IndexLoader : IOwnedQuery
     private void LoadFromIndexDetails(IMongoStore store, List<IndexModel> indexes)
     {
         BsonValue indexDetails;
-        if (!(databaseEngine.Version.method_6() ? databaseEngine.RunCommandWithArgs("collstats", store.Options.GetName(), new BsonDocument("indexDetails", (BsonValue)new BsonBoolean(true))) : databaseEngine.RunStringCommand("collstats", store.Options.GetName())).TryGetValue("indexDetails", out indexDetails))
+        if (!(databaseEngine.Version.IsAtLeast3() ? databaseEngine.RunCommandWithArgs("collstats", store.Options.GetName(), new BsonDocument("indexDetails", (BsonValue)new BsonBoolean(true))) : databaseEngine.RunStringCommand("collstats", store.Options.GetName())).TryGetValue("indexDetails", out indexDetails))
         {
             return;
         }
@@ -237,7 +237,7 @@ internal class IndexLoader : IOwnedQuery
     /// </summary>
     private void ReadPartialFilter(BsonDocument document, IndexModel index)
     {
-        if (!databaseEngine.Version.method_7())
+        if (!databaseEngine.Version.IsAtLeast3_2())
         {
             return;
         }

@@ -188,7 +188,7 @@ internal class IndexLister : IRecordLookup
 	{
 		List<IndexModel2> list = new List<IndexModel2>();
 		this.ReadFromSystemIndexes(collection, list);
-		if (this.database.ServerVersion().method_5())
+		if (this.database.ServerVersion().IsAtLeast2_8())
 		{
 			this.ReadFromCollStats(collection, list);
 		}
@@ -287,7 +287,7 @@ internal class IndexLister : IRecordLookup
 		BsonValue indexDetails;
 		// method_6 decides whether the collstats command is sent with indexDetails:true. A reply
 		// without an indexDetails document adds nothing.
-		if (!(this.database.ServerVersion().method_6()
+		if (!(this.database.ServerVersion().IsAtLeast3_0()
 			? this.database.RunStringCommand("collstats", collection.Options.GetName(), new BsonDocument("indexDetails", new BsonBoolean(true)))
 			: this.database.RunStringCommand("collstats", collection.Options.GetName())).TryGetValue("indexDetails", out indexDetails))
 		{
@@ -383,7 +383,7 @@ internal class IndexLister : IRecordLookup
 	private void ReadPartialFilter(BsonDocument document, IndexModel2 index)
 	{
 		// partialFilterExpression is read only when the server version passes method_7.
-		if (!this.database.ServerVersion().method_7())
+		if (!this.database.ServerVersion().IsAtLeast3_2())
 		{
 			return;
 		}
@@ -542,7 +542,7 @@ internal class CollectionLister2 : IClassRegistry
 		}
 		// listCollections is used only when system.namespaces gave nothing and the version passes
 		// method_5.
-		if (list.Count == 0 && this.database.ServerVersion().method_5())
+		if (list.Count == 0 && this.database.ServerVersion().IsAtLeast2_8())
 		{
 			this.ReadFromListCollections(name, list);
 		}
@@ -753,7 +753,7 @@ internal class CollectionLister2 : IClassRegistry
 	{
 		// Collation is read only when the version passes method_12. Each field is optional and
 		// applied only when it has the expected BSON type.
-		if (!this.database.ServerVersion().method_12())
+		if (!this.database.ServerVersion().SupportsRetryWrites())
 		{
 			return;
 		}
@@ -830,13 +830,13 @@ internal class UserLister3 : IRecordSource2
 	public IEnumerable<UserBase> GetRecords()
 	{
 		List<UserBase> list = new List<UserBase>();
-		if (this.database.ServerVersion().method_4())
+		if (this.database.ServerVersion().IsAtLeast2_6())
 		{
 			this.ReadUsersInfo(list);
 		}
 		else
 		{
-			if (this.database.ServerVersion().method_2())
+			if (this.database.ServerVersion().IsAtLeast2_4())
 			{
 				this.ReadRoleSetUsers(list);
 			}

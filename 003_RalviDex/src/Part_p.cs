@@ -426,7 +426,7 @@ internal class DatabaseMetadataLoader : IEventSource
 
 	private void LoadViews()
 	{
-		if (database.ServerVersion().method_13())
+		if (database.ServerVersion().SupportsLegacyProtocol())
 		{
 			ReportProgress("", false);
 			RoleLoader2 loader = new RoleLoader2(database);

@@ -26,7 +26,7 @@ internal class RoleLoader : IRelationSource
 	public IEnumerable<RoleDefinition> GetRelations()
 	{
 		var roles = new List<RoleDefinition>();
-        if (this.database.ServerVersion().method_4())
+        if (this.database.ServerVersion().IsAtLeast2_6())
 		{
             LoadRoles(roles);
 		}

@@ -24,11 +24,11 @@ internal class UserLister2 : IOwnedProvider
     public IEnumerable<UserDefinition> GetAll()
     {
         List<UserDefinition> list = new List<UserDefinition>();
-        if (databaseEngine.Version.method_4())
+        if (databaseEngine.Version.IsAtLeast2_6())
         {
             LoadFromUsersInfo(list);
         }
-        else if (databaseEngine.Version.method_2())
+        else if (databaseEngine.Version.IsAtLeast2_4())
         {
             LoadRoleFlagUsers(list);
         }
