@@ -215,47 +215,47 @@ internal class IndexLister : IRecordLookup
 			// Int64 and Double versions are accepted and converted with ToInt32.
 			if (current.TryGetValue("textIndexVersion", out bsonValue) && (bsonValue.IsInt32 || bsonValue.IsInt64 || bsonValue.IsDouble))
 			{
-				index.GetOptions().method_1(bsonValue.ToInt32());
+				index.GetOptions().SetVersion(bsonValue.ToInt32());
 			}
 			BsonValue bsonValue2;
 			if (current.TryGetValue("default_language", out bsonValue2) && bsonValue2.IsString)
 			{
-				index.GetOptions().method_5(bsonValue2.AsString);
+				index.GetOptions().SetDefaultLanguage(bsonValue2.AsString);
 			}
 			BsonValue bsonValue3;
 			if (current.TryGetValue("language_override", out bsonValue3) && bsonValue3.IsString)
 			{
-				index.GetOptions().method_3(bsonValue3.AsString);
+				index.GetOptions().SetName(bsonValue3.AsString);
 			}
 			BsonValue bsonValue4;
 			if (current.TryGetValue("weights", out bsonValue4) && bsonValue4.IsBsonDocument)
 			{
-				index.GetOptions().method_7(bsonValue4.AsBsonDocument);
+				index.GetOptions().SetStorageOptions(bsonValue4.AsBsonDocument);
 			}
 			BsonValue bsonValue5;
 			if (current.TryGetValue("bucketSize", out bsonValue5) && (bsonValue5.IsDouble || bsonValue5.IsNumeric))
 			{
-				index.GetExpireAfter().method_1(bsonValue5.ToDouble());
+				index.GetExpireAfter().SetSeconds(bsonValue5.ToDouble());
 			}
 			BsonValue bsonValue6;
 			if (current.TryGetValue("bits", out bsonValue6) && (bsonValue6.IsDouble || bsonValue6.IsNumeric))
 			{
-				index.GetGeoRange().method_1(bsonValue6.ToDouble());
+				index.GetGeoRange().SetMinimum(bsonValue6.ToDouble());
 			}
 			BsonValue bsonValue7;
 			if (current.TryGetValue("min", out bsonValue7) && (bsonValue7.IsDouble || bsonValue7.IsNumeric))
 			{
-				index.GetGeoRange().method_3(bsonValue7.ToDouble());
+				index.GetGeoRange().SetMaximum(bsonValue7.ToDouble());
 			}
 			BsonValue bsonValue8;
 			if (current.TryGetValue("max", out bsonValue8) && (bsonValue8.IsDouble || bsonValue8.IsNumeric))
 			{
-				index.GetGeoRange().method_5(bsonValue8.ToDouble());
+				index.GetGeoRange().SetScale(bsonValue8.ToDouble());
 			}
 			BsonValue bsonValue9;
 			if (current.TryGetValue("2dsphereIndexVersion", out bsonValue9) && (bsonValue9.IsInt32 || bsonValue9.IsInt64 || bsonValue9.IsDouble || bsonValue9.IsNumeric))
 			{
-				index.GetIndexVersion().method_1(bsonValue9.ToInt32());
+				index.GetIndexVersion().SetVersion(bsonValue9.ToInt32());
 			}
 			IndexLister.AddKeys(current["key"].AsBsonDocument, index);
 			indexes.Add(index);
@@ -357,7 +357,7 @@ internal class IndexLister : IRecordLookup
 		BsonValue bsonValue;
 		if (document.TryGetValue("bucketSize", out bsonValue) && bsonValue.IsInt32)
 		{
-			index.GetExpireAfter().method_1(bsonValue.AsInt32);
+			index.GetExpireAfter().SetSeconds(bsonValue.AsInt32);
 		}
 	}
 
@@ -366,17 +366,17 @@ internal class IndexLister : IRecordLookup
 		BsonValue bsonValue;
 		if (document.TryGetValue("min", out bsonValue) && bsonValue.IsInt32)
 		{
-			index.GetGeoRange().method_3(bsonValue.AsInt32);
+			index.GetGeoRange().SetMaximum(bsonValue.AsInt32);
 		}
 		BsonValue bsonValue2;
 		if (document.TryGetValue("max", out bsonValue2) && bsonValue2.IsInt32)
 		{
-			index.GetGeoRange().method_5(bsonValue2.AsInt32);
+			index.GetGeoRange().SetScale(bsonValue2.AsInt32);
 		}
 		BsonValue bsonValue3;
 		if (document.TryGetValue("bits", out bsonValue3) && bsonValue3.IsInt32)
 		{
-			index.GetGeoRange().method_1(bsonValue3.AsInt32);
+			index.GetGeoRange().SetMinimum(bsonValue3.AsInt32);
 		}
 	}
 
@@ -425,22 +425,22 @@ internal class IndexLister : IRecordLookup
 		BsonValue bsonValue;
 		if (document.TryGetValue("weights", out bsonValue) && bsonValue.IsBsonDocument)
 		{
-			index.GetOptions().method_7(bsonValue.AsBsonDocument);
+			index.GetOptions().SetStorageOptions(bsonValue.AsBsonDocument);
 		}
 		BsonValue bsonValue2;
 		if (document.TryGetValue("default_language", out bsonValue2) && bsonValue2.IsString)
 		{
-			index.GetOptions().method_5(bsonValue2.AsString);
+			index.GetOptions().SetDefaultLanguage(bsonValue2.AsString);
 		}
 		BsonValue bsonValue3;
 		if (document.TryGetValue("language_override", out bsonValue3) && bsonValue3.IsString)
 		{
-			index.GetOptions().method_3(bsonValue3.AsString);
+			index.GetOptions().SetName(bsonValue3.AsString);
 		}
 		BsonValue bsonValue4;
 		if (document.TryGetValue("textIndexVersion", out bsonValue4) && bsonValue4.IsNumeric)
 		{
-			index.GetOptions().method_1(bsonValue4.ToInt32());
+			index.GetOptions().SetVersion(bsonValue4.ToInt32());
 		}
 	}
 
@@ -766,47 +766,47 @@ internal class CollectionLister2 : IClassRegistry
 		BsonValue bsonValue2;
 		if (asBsonDocument.TryGetValue("locale", out bsonValue2) && bsonValue2.IsString)
 		{
-			collection.GetEncryptionSettings().method_4(bsonValue2.AsString);
+			collection.GetEncryptionSettings().SetLocale(bsonValue2.AsString);
 		}
 		BsonValue bsonValue3;
 		if (asBsonDocument.TryGetValue("caseLevel", out bsonValue3) && bsonValue3.IsBoolean)
 		{
-			collection.GetEncryptionSettings().method_8(bsonValue3.AsBoolean);
+			collection.GetEncryptionSettings().SetCaseLevel(bsonValue3.AsBoolean);
 		}
 		BsonValue bsonValue4;
 		if (asBsonDocument.TryGetValue("caseFirst", out bsonValue4) && bsonValue4.IsString)
 		{
-			collection.GetEncryptionSettings().method_10(CaseFirstConverter.FromCaseFirstString(bsonValue4.AsString));
+			collection.GetEncryptionSettings().SetCaseFirst(CaseFirstConverter.FromCaseFirstString(bsonValue4.AsString));
 		}
 		BsonValue bsonValue5;
 		if (asBsonDocument.TryGetValue("strength", out bsonValue5) && bsonValue5.IsNumeric)
 		{
-			collection.GetEncryptionSettings().method_6(bsonValue5.ToInt32());
+			collection.GetEncryptionSettings().SetStrength(bsonValue5.ToInt32());
 		}
 		BsonValue bsonValue6;
 		if (asBsonDocument.TryGetValue("numericOrdering", out bsonValue6) && bsonValue6.IsBoolean)
 		{
-			collection.GetEncryptionSettings().method_12(bsonValue6.AsBoolean);
+			collection.GetEncryptionSettings().SetNumericOrdering(bsonValue6.AsBoolean);
 		}
 		BsonValue bsonValue7;
 		if (asBsonDocument.TryGetValue("alternate", out bsonValue7) && bsonValue7.IsString)
 		{
-			collection.GetEncryptionSettings().method_14(CollationAlternateConverter2.FromName(bsonValue7.AsString));
+			collection.GetEncryptionSettings().SetAlternate(CollationAlternateConverter2.FromName(bsonValue7.AsString));
 		}
 		BsonValue bsonValue8;
 		if (asBsonDocument.TryGetValue("maxVariable", out bsonValue8) && bsonValue8.IsString)
 		{
-			collection.GetEncryptionSettings().method_16(CollationMaxVariableConverter.FromName(bsonValue8.AsString));
+			collection.GetEncryptionSettings().SetMaxVariable(CollationMaxVariableConverter.FromName(bsonValue8.AsString));
 		}
 		BsonValue bsonValue9;
 		if (asBsonDocument.TryGetValue("normalization", out bsonValue9) && bsonValue9.IsBoolean)
 		{
-			collection.GetEncryptionSettings().method_20(bsonValue9.AsBoolean);
+			collection.GetEncryptionSettings().SetNormalization(bsonValue9.AsBoolean);
 		}
 		BsonValue bsonValue10;
 		if (asBsonDocument.TryGetValue("backwards", out bsonValue10) && bsonValue10.IsBoolean)
 		{
-			collection.GetEncryptionSettings().method_18(bsonValue10.AsBoolean);
+			collection.GetEncryptionSettings().SetBackwards(bsonValue10.AsBoolean);
 		}
 	}
 }
