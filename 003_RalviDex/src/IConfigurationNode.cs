@@ -5,8 +5,8 @@ using System.Runtime.CompilerServices;
 using MongoDB.Bson;
 
 /// <summary>
-/// Describes one server connection (host, port, credentials, tunnel and cluster kind) and runs
-/// server-level operations through it.
+/// Describes one server connection (cluster kind, credentials, SSL, timeouts, servers added with
+/// ApplySettings) and runs server-level operations through it.
 /// </summary>
 public interface IConfigurationNode
 {
@@ -15,54 +15,6 @@ public interface IConfigurationNode
 
 	[SpecialName]
 	void SetClusterType(ClusterType clusterType);
-
-	[SpecialName]
-	string GetName();
-
-	[SpecialName]
-	void SetName(string name);
-
-	[SpecialName]
-	string GetHost();
-
-	[SpecialName]
-	void SetHost(string host);
-
-	[SpecialName]
-	int GetPort();
-
-	[SpecialName]
-	void SetPort(int port);
-
-	[SpecialName]
-	int GetTimeout();
-
-	[SpecialName]
-	void SetTimeout(int timeout);
-
-	[SpecialName]
-	string GetFilterText();
-
-	[SpecialName]
-	void SetFilterText(string filterText);
-
-	[SpecialName]
-	FilterMode GetFilterMode();
-
-	[SpecialName]
-	void SetFilterMode(FilterMode filterMode);
-
-	[SpecialName]
-	string GetReplicaSetName();
-
-	[SpecialName]
-	void SetReplicaSetName(string replicaSetName);
-
-	[SpecialName]
-	bool GetUseSsl();
-
-	[SpecialName]
-	void SetUseSsl(bool useSsl);
 
 	[SpecialName]
 	string GetUserName();
@@ -77,28 +29,76 @@ public interface IConfigurationNode
 	void SetPassword(string password);
 
 	[SpecialName]
-	string GetAuthDatabase();
+	int GetConnectTimeout();
 
 	[SpecialName]
-	void SetAuthDatabase(string authDatabase);
+	void SetConnectTimeout(int seconds);
 
 	[SpecialName]
-	bool GetUseTunnel();
+	int GetMaxIdleTime();
 
 	[SpecialName]
-	void SetUseTunnel(bool useTunnel);
+	void SetMaxIdleTime(int seconds);
 
 	[SpecialName]
-	string GetTunnelHost();
+	string GetReplicaSetName();
 
 	[SpecialName]
-	void SetTunnelHost(string tunnelHost);
+	void SetReplicaSetName(string name);
 
 	[SpecialName]
-	string GetTunnelUser();
+	FilterMode GetReadPreference();
 
 	[SpecialName]
-	void SetTunnelUser(string tunnelUser);
+	void SetReadPreference(FilterMode mode);
+
+	[SpecialName]
+	string GetSrvAddress();
+
+	[SpecialName]
+	void SetSrvAddress(string address);
+
+	[SpecialName]
+	bool GetUseSsl();
+
+	[SpecialName]
+	void SetUseSsl(bool useSsl);
+
+	[SpecialName]
+	string GetSslPemKeyFile();
+
+	[SpecialName]
+	void SetSslPemKeyFile(string path);
+
+	[SpecialName]
+	string GetSslPemKeyPassword();
+
+	[SpecialName]
+	void SetSslPemKeyPassword(string password);
+
+	[SpecialName]
+	string GetSslCaFile();
+
+	[SpecialName]
+	void SetSslCaFile(string path);
+
+	[SpecialName]
+	bool GetAllowInvalidCertificates();
+
+	[SpecialName]
+	void SetAllowInvalidCertificates(bool allow);
+
+	[SpecialName]
+	string GetLabel();
+
+	[SpecialName]
+	void SetLabel(string label);
+
+	[SpecialName]
+	string GetAuthenticationDatabase();
+
+	[SpecialName]
+	void SetAuthenticationDatabase(string name);
 
 	[SpecialName]
 	AuthMechanism2 GetAuthMechanism();
@@ -107,7 +107,7 @@ public interface IConfigurationNode
 	void SetAuthMechanism(AuthMechanism2 authMechanism);
 
 	/// <summary>
-	/// GetHosts and GetPorts return arrays, unlike the single-valued GetHost and GetPort.
+	/// GetHosts and GetPorts return the servers added with ApplySettings, index by index.
 	/// </summary>
 	string[] GetHosts();
 
@@ -122,7 +122,7 @@ public interface IConfigurationNode
 	Version GetServerVersion();
 
 	[SpecialName]
-	string GetServerInfo();
+	string GetVersionLabel();
 
 	void ApplySettings(ServerSettings2 settings);
 

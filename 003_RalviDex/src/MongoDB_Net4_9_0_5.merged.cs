@@ -962,57 +962,57 @@ internal static class ConnectionSettingsMapper
 		switch (kind)
 		{
 		case ClusterKind.Direct:
-			node.imethod_1(ClusterType.const_0);
+			node.SetClusterType(ClusterType.const_0);
 			{
 				ServerSettings2 server = ConnectionSettingsMapper.ToServerSettings(settings.GetPrimaryHost());
-				node.imethod_38(server);
+				node.ApplySettings(server);
 				break;
 			}
 		case ClusterKind.Group:
-			node.imethod_1(ClusterType.const_1);
+			node.SetClusterType(ClusterType.const_1);
 			foreach (ConnectionSettings current in settings.GetHosts())
 			{
 				ServerSettings2 server2 = ConnectionSettingsMapper.ToServerSettings(current);
-				node.imethod_38(server2);
+				node.ApplySettings(server2);
 			}
-			node.imethod_11(settings.GetReplicaSetName());
-			node.imethod_13(ConnectionSettingsMapper.ToFilterMode(settings.GetReadPreference()));
+			node.SetReplicaSetName(settings.GetReplicaSetName());
+			node.SetReadPreference(ConnectionSettingsMapper.ToFilterMode(settings.GetReadPreference()));
 			break;
 		case ClusterKind.Custom2:
-			node.imethod_1(ClusterType.const_2);
+			node.SetClusterType(ClusterType.const_2);
 			{
 				ServerSettings2 server3 = ConnectionSettingsMapper.ToServerSettings(settings.GetPrimaryHost());
-				node.imethod_38(server3);
+				node.ApplySettings(server3);
 				break;
 			}
 		case ClusterKind.Stored:
-			node.imethod_1(ClusterType.const_3);
-			node.imethod_15(settings.GetDatabaseName());
+			node.SetClusterType(ClusterType.const_3);
+			node.SetSrvAddress(settings.GetDatabaseName());
 			break;
 		default:
 			// An unknown kind throws before anything is written to the node.
 			throw new ArgumentOutOfRangeException();
 		}
-		node.imethod_31(ConnectionSettingsMapper.ToAuthMechanism(settings.GetAuthMechanism()));
+		node.SetAuthMechanism(ConnectionSettingsMapper.ToAuthMechanism(settings.GetAuthMechanism()));
 		if (settings.HasCredentials())
 		{
-			node.imethod_3(settings.GetUsername());
-			node.imethod_5(settings.GetPassword());
-			node.imethod_29(settings.GetAuthSource());
+			node.SetUserName(settings.GetUsername());
+			node.SetPassword(settings.GetPassword());
+			node.SetAuthenticationDatabase(settings.GetAuthSource());
 		}
 		else
 		{
-			node.imethod_3(string.Empty);
-			node.imethod_5(string.Empty);
+			node.SetUserName(string.Empty);
+			node.SetPassword(string.Empty);
 		}
-		node.imethod_17(settings.GetUseSsl());
-		node.imethod_19(settings.GetSslPemKeyFile());
-		node.imethod_21(settings.GetSslPemKeyPassword());
-		node.imethod_23(settings.GetSslCaFile());
-		node.imethod_25(settings.GetAllowInvalidCertificates());
-		node.imethod_27(settings.GetTag());
-		node.imethod_7(settings.GetConnectTimeoutSeconds());
-		node.imethod_9(settings.GetMaxIdleTimeSeconds());
+		node.SetUseSsl(settings.GetUseSsl());
+		node.SetSslPemKeyFile(settings.GetSslPemKeyFile());
+		node.SetSslPemKeyPassword(settings.GetSslPemKeyPassword());
+		node.SetSslCaFile(settings.GetSslCaFile());
+		node.SetAllowInvalidCertificates(settings.GetAllowInvalidCertificates());
+		node.SetLabel(settings.GetTag());
+		node.SetConnectTimeout(settings.GetConnectTimeoutSeconds());
+		node.SetMaxIdleTime(settings.GetMaxIdleTimeSeconds());
 	}
 
 	/// <summary>

@@ -527,13 +527,13 @@ internal class ServerConnector : IProcessor
 	{
 		server = new MongoServer();
 		ConnectionSettingsMapper.ApplySettings(settings, server);
-		if (server.imethod_28() == string.Empty)
+		if (server.GetAuthenticationDatabase() == string.Empty)
 		{
-			server.imethod_29(databaseName);
+			server.SetAuthenticationDatabase(databaseName);
 		}
-		server.imethod_50(OnProgress);
-		server.imethod_39();
-		database = server.imethod_42(databaseName);
+		server.AddChangedHandler(OnProgress);
+		server.Connect();
+		database = server.GetDatabase(databaseName);
 	}
 
 	void IProcessor.Load()
@@ -552,8 +552,8 @@ internal class ServerConnector : IProcessor
 
 	void IProcessor.Disconnect()
 	{
-		server.imethod_51(OnProgress);
-		server.imethod_40();
+		server.RemoveChangedHandler(OnProgress);
+		server.Disconnect();
 	}
 
 	private void OnProgress(string message, bool done)

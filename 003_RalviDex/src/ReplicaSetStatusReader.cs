@@ -62,7 +62,7 @@ internal class ReplicaSetStatusReader : IMappingSource
 
     private void GetMembersFromReplSetGetStatus(List<ReplicaSetMember> list)
     {
-        var replSetGetStatus = _serverEngine.ExecuteCommand("replSetGetStatus", "1");
+        var replSetGetStatus = _serverEngine.RunCommand("replSetGetStatus", "1");
         _setVersion = replSetGetStatus["set"].AsString;
 
         var members = replSetGetStatus["members"].AsBsonArray;
