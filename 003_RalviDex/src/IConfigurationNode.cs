@@ -47,10 +47,10 @@ public interface IConfigurationNode
 	void SetReplicaSetName(string name);
 
 	[SpecialName]
-	FilterMode GetReadPreference();
+	ReplicaSetPreference GetReadPreference();
 
 	[SpecialName]
-	void SetReadPreference(FilterMode mode);
+	void SetReadPreference(ReplicaSetPreference mode);
 
 	[SpecialName]
 	string GetSrvAddress();

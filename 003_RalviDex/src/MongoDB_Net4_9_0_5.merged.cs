@@ -962,31 +962,31 @@ internal static class ConnectionSettingsMapper
 		switch (kind)
 		{
 		case ClusterKind.Direct:
-			node.SetClusterType(ClusterType.const_0);
+			node.SetClusterType(ClusterType.StandaloneHost);
 			{
 				ServerSettings2 server = ConnectionSettingsMapper.ToServerSettings(settings.GetPrimaryHost());
 				node.ApplySettings(server);
 				break;
 			}
 		case ClusterKind.Group:
-			node.SetClusterType(ClusterType.const_1);
+			node.SetClusterType(ClusterType.ReplicaSet);
 			foreach (ConnectionSettings current in settings.GetHosts())
 			{
 				ServerSettings2 server2 = ConnectionSettingsMapper.ToServerSettings(current);
 				node.ApplySettings(server2);
 			}
 			node.SetReplicaSetName(settings.GetReplicaSetName());
-			node.SetReadPreference(ConnectionSettingsMapper.ToFilterMode(settings.GetReadPreference()));
+			node.SetReadPreference(ConnectionSettingsMapper.ToReplicaSetPreference(settings.GetReadPreference()));
 			break;
 		case ClusterKind.Custom2:
-			node.SetClusterType(ClusterType.const_2);
+			node.SetClusterType(ClusterType.ShardRouter);
 			{
 				ServerSettings2 server3 = ConnectionSettingsMapper.ToServerSettings(settings.GetPrimaryHost());
 				node.ApplySettings(server3);
 				break;
 			}
 		case ClusterKind.Stored:
-			node.SetClusterType(ClusterType.const_3);
+			node.SetClusterType(ClusterType.MongoSrv);
 			node.SetSrvAddress(settings.GetDatabaseName());
 			break;
 		default:
@@ -1019,20 +1019,20 @@ internal static class ConnectionSettingsMapper
 	/// The mapping is one to one. A value without a case throws ArgumentOutOfRangeException, so new
 	/// members need a case here.
 	/// </summary>
-	private static FilterMode ToFilterMode(ReadPreferenceMode replicaSetPreferenceMode)
+	private static ReplicaSetPreference ToReplicaSetPreference(ReadPreferenceMode replicaSetPreferenceMode)
 	{
 		switch (replicaSetPreferenceMode)
 		{
 		case ReadPreferenceMode.Primary:
-			return FilterMode.const_0;
+			return ReplicaSetPreference.PrimaryOnly;
 		case ReadPreferenceMode.PrimaryPreferred:
-			return FilterMode.const_1;
+			return ReplicaSetPreference.PrimaryPreferred;
 		case ReadPreferenceMode.Secondary:
-			return FilterMode.const_2;
+			return ReplicaSetPreference.SecondaryOnly;
 		case ReadPreferenceMode.SecondaryPreferred:
-			return FilterMode.const_3;
+			return ReplicaSetPreference.SecondaryPreferred;
 		case ReadPreferenceMode.Nearest:
-			return FilterMode.const_4;
+			return ReplicaSetPreference.Nearest;
 		default:
 			throw new ArgumentOutOfRangeException("replicaSetPreferenceMode");
 		}
