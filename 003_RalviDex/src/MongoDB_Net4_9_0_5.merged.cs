@@ -970,7 +970,7 @@ internal static class ConnectionSettingsMapper
 			}
 		case ClusterKind.Group:
 			node.SetClusterType(ClusterType.ReplicaSet);
-			foreach (ConnectionSettings current in settings.GetHosts())
+			foreach (ServerConfiguration current in settings.GetHosts())
 			{
 				ServerSettings2 server2 = ConnectionSettingsMapper.ToServerSettings(current);
 				node.ApplySettings(server2);
@@ -1038,18 +1038,18 @@ internal static class ConnectionSettingsMapper
 		}
 	}
 
-	private static ServerSettings2 ToServerSettings(ConnectionSettings connection)
+	private static ServerSettings2 ToServerSettings(ServerConfiguration connection)
 	{
 		return new ServerSettings2(connection.Host, connection.Port)
 		{
 			UseTls = connection.UseSsl,
-			Username = connection.GClass173_0.method_4(),
-			Timeout = (int)connection.GClass173_0.method_6(),
-			AuthSource = connection.GClass173_0.method_8(),
-			ReplicaSet = connection.GClass173_0.method_10(),
-			AllowInvalidCertificates = connection.GClass173_0.method_12(),
-			Password = connection.GClass173_0.method_14(),
-			Label = connection.GClass173_0.method_16()
+			Username = connection.Options.Prefix(),
+			Timeout = (int)connection.Options.MaxLength(),
+			AuthSource = connection.Options.Separator(),
+			ReplicaSet = connection.Options.Terminator(),
+			AllowInvalidCertificates = connection.Options.HasHeader(),
+			Password = connection.Options.Suffix(),
+			Label = connection.Options.Pattern()
 		};
 	}
 
