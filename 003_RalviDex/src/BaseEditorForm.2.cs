@@ -13,19 +13,19 @@ public class BaseEditorForm : BaseDialogForm
         InitializeComponent();
     }
 
-    protected void LoadPagesIntoTree()
+    protected void PopulatePageTree()
     {
         // BeginUpdate/EndUpdate keep the tree from redrawing for each node; the finally block ends
         // the update even if appending throws.
         tlPage.BeginUpdate();
         try
         {
-            foreach (XtraTabPage page in tpPages.TabPages)
+            foreach (XtraTabPage page in tcPages.TabPages)
             {
                 // Hidden pages get no node, so the tree shows only pages the user can reach.
                 if (page.PageVisible)
                 {
-                    // The tab page is stored as the node's Tag, which SelectTreeNodeForPage and
+                    // The tab page is stored as the node's Tag, which SelectPageNode and
                     // FocusedNodeChanged rely on to map between nodes and pages.
                     TreeListNode node = tlPage.AppendNode(null, null, page);
                     node.StateImageIndex = page.ImageIndex;
@@ -44,10 +44,10 @@ public class BaseEditorForm : BaseDialogForm
             tlPage.EndUpdate();
         }
         // The tree replaces the tab headers as the way to move between pages.
-        tpPages.ShowTabHeader = DefaultBoolean.False;
+        tcPages.ShowTabHeader = DefaultBoolean.False;
     }
 
-    protected void SelectTreeNodeForPage(XtraTabPage page)
+    protected void SelectPageNode(XtraTabPage page)
     {
         foreach (TreeListNode node in tlPage.Nodes)
         {
@@ -62,8 +62,8 @@ public class BaseEditorForm : BaseDialogForm
 
     private void tlPage_FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
     {
-        // Assumes every node's Tag is an XtraTabPage set by LoadPagesIntoTree.
-        tpPages.SelectedTabPage = (XtraTabPage) e.Node.Tag;
+        // Assumes every node's Tag is an XtraTabPage set by PopulatePageTree.
+        tcPages.SelectedTabPage = (XtraTabPage) e.Node.Tag;
     }
 
 #region Methods
@@ -92,8 +92,8 @@ public class BaseEditorForm : BaseDialogForm
         bevelLine1 = new BevelLine();
         pcTop = new DevExpress.XtraEditors.PanelControl();
         pcPages = new DevExpress.XtraEditors.PanelControl();
-        tpPages = new DevExpress.XtraTab.XtraTabControl();
-        pageImages = new DevExpress.Utils.ImageCollection();
+        tcPages = new DevExpress.XtraTab.XtraTabControl();
+        imageCollection = new DevExpress.Utils.ImageCollection();
         xtraTabPage1 = new DevExpress.XtraTab.XtraTabPage();
         pcLeft = new DevExpress.XtraEditors.PanelControl();
         tlPage = new DevExpress.XtraTreeList.TreeList();
@@ -106,9 +106,9 @@ public class BaseEditorForm : BaseDialogForm
         pcTop.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)(pcPages)).BeginInit();
         pcPages.SuspendLayout();
-        ((System.ComponentModel.ISupportInitialize)(tpPages)).BeginInit();
-        tpPages.SuspendLayout();
-        ((System.ComponentModel.ISupportInitialize)(pageImages)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(tcPages)).BeginInit();
+        tcPages.SuspendLayout();
+        ((System.ComponentModel.ISupportInitialize)(imageCollection)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(pcLeft)).BeginInit();
         pcLeft.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)(tlPage)).BeginInit();
@@ -198,33 +198,33 @@ public class BaseEditorForm : BaseDialogForm
         // pcPages
         // 
         pcPages.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-        pcPages.Controls.Add(tpPages);
+        pcPages.Controls.Add(tcPages);
         pcPages.Dock = System.Windows.Forms.DockStyle.Fill;
         pcPages.Location = new System.Drawing.Point(153, 0);
         pcPages.Name = "pcPages";
         pcPages.Size = new System.Drawing.Size(329, 268);
         pcPages.TabIndex = 6;
         // 
-        // tpPages
+        // tcPages
         // 
-        tpPages.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-        tpPages.BorderStylePage = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-        tpPages.Dock = System.Windows.Forms.DockStyle.Fill;
-        tpPages.HeaderLocation = DevExpress.XtraTab.TabHeaderLocation.Bottom;
-        tpPages.Images = pageImages;
-        tpPages.Location = new System.Drawing.Point(0, 0);
-        tpPages.Name = "tpPages";
-        tpPages.PaintStyleName = "Flat";
-        tpPages.SelectedTabPage = xtraTabPage1;
-        tpPages.ShowHeaderFocus = DevExpress.Utils.DefaultBoolean.False;
-        tpPages.Size = new System.Drawing.Size(329, 268);
-        tpPages.TabIndex = 0;
-        tpPages.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] {
+        tcPages.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+        tcPages.BorderStylePage = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+        tcPages.Dock = System.Windows.Forms.DockStyle.Fill;
+        tcPages.HeaderLocation = DevExpress.XtraTab.TabHeaderLocation.Bottom;
+        tcPages.Images = imageCollection;
+        tcPages.Location = new System.Drawing.Point(0, 0);
+        tcPages.Name = "tcPages";
+        tcPages.PaintStyleName = "Flat";
+        tcPages.SelectedTabPage = xtraTabPage1;
+        tcPages.ShowHeaderFocus = DevExpress.Utils.DefaultBoolean.False;
+        tcPages.Size = new System.Drawing.Size(329, 268);
+        tcPages.TabIndex = 0;
+        tcPages.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] {
         xtraTabPage1});
         // 
-        // pageImages
+        // imageCollection
         // 
-        pageImages.ImageStream = ((DevExpress.Utils.ImageCollectionStreamer)(resources.GetObject("icMain.ImageStream")));
+        imageCollection.ImageStream = ((DevExpress.Utils.ImageCollectionStreamer)(resources.GetObject("icMain.ImageStream")));
         // 
         // xtraTabPage1
         // 
@@ -264,7 +264,7 @@ public class BaseEditorForm : BaseDialogForm
         tlPage.OptionsView.ShowRoot = false;
         tlPage.OptionsView.ShowVertLines = false;
         tlPage.Size = new System.Drawing.Size(145, 260);
-        tlPage.StateImageList = pageImages;
+        tlPage.StateImageList = imageCollection;
         tlPage.TabIndex = 0;
         tlPage.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(tlPage_FocusedNodeChanged);
         // 
@@ -295,9 +295,9 @@ public class BaseEditorForm : BaseDialogForm
         pcTop.ResumeLayout(false);
         ((System.ComponentModel.ISupportInitialize)(pcPages)).EndInit();
         pcPages.ResumeLayout(false);
-        ((System.ComponentModel.ISupportInitialize)(tpPages)).EndInit();
-        tpPages.ResumeLayout(false);
-        ((System.ComponentModel.ISupportInitialize)(pageImages)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(tcPages)).EndInit();
+        tcPages.ResumeLayout(false);
+        ((System.ComponentModel.ISupportInitialize)(imageCollection)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(pcLeft)).EndInit();
         pcLeft.ResumeLayout(false);
         ((System.ComponentModel.ISupportInitialize)(tlPage)).EndInit();
@@ -314,8 +314,8 @@ public class BaseEditorForm : BaseDialogForm
     protected DevExpress.XtraEditors.PanelControl pcLeft;
     private DevExpress.XtraTreeList.TreeList tlPage;
     private DevExpress.XtraTreeList.Columns.TreeListColumn tlName;
-    public DevExpress.Utils.ImageCollection pageImages;
-    public DevExpress.XtraTab.XtraTabControl tpPages;
+    public DevExpress.Utils.ImageCollection imageCollection;
+    public DevExpress.XtraTab.XtraTabControl tcPages;
     public DevExpress.XtraTab.XtraTabPage xtraTabPage1;
     protected DevExpress.XtraEditors.PanelControl paAntiMove;
     public DevExpress.XtraEditors.SimpleButton bOk;
