@@ -131,7 +131,7 @@ internal class CreateUserViewModel : CommandBase, IUserAccount, IRequestPipeline
         // GetPasswordHash and Execute.
         existingUser = user;
         database = user.GetDatabase();
-        SetUserName(user.Name);
+        SetUserName(user.Title);
         SetPassword(PasswordPlaceholder);
         SetConfirmPassword(PasswordPlaceholder);
         UserKind kind = user.Definition.GetKind();

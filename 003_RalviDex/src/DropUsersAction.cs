@@ -49,7 +49,7 @@ internal class DropUsersAction : CommandBase, ITagCollection, IRequestPipeline {
         public UserNameSelector() {
         }
         internal string SelectName(IUserNode user) {
-            return user.Name;
+            return user.Title;
         }
     }
 }

@@ -19,7 +19,7 @@ internal class NamedResultWriter : IEventBus
 
 	public void RegisterCollection(IDocumentStore propertyToProcess)
 	{
-		this.ShowResults(new CommandRequest(propertyToProcess), propertyToProcess.Name);
+		this.ShowResults(new CommandRequest(propertyToProcess), propertyToProcess.Title);
 	}
 
 	public void RegisterDatabaseWithOptions(IMongoStore propertyToProcess, MongoDB.Bson.BsonDocument query, MongoDB.Bson.BsonDocument fields, MongoDB.Bson.BsonDocument sort)
@@ -29,7 +29,7 @@ internal class NamedResultWriter : IEventBus
 
 	public void RegisterCollectionWithOptions(IDocumentStore propertyToProcess, MongoDB.Bson.BsonDocument query, MongoDB.Bson.BsonDocument fields, MongoDB.Bson.BsonDocument sort)
 	{
-		this.ShowResults(new CommandRequest(propertyToProcess, query, fields, sort), propertyToProcess.Name);
+		this.ShowResults(new CommandRequest(propertyToProcess, query, fields, sort), propertyToProcess.Title);
 	}
 
 	void IEventBus.Submit(IDocumentLoader operationResultsToProcess)

@@ -17,7 +17,7 @@ internal class RoleScriptBuilder
                 BsonDocument document = new BsonDocument {
                     { 
                         "role",
-                        role.Name()
+                        role.GetName()
                     }
                 };
                 // "role" is added first so it leads the generated document, before fields written
@@ -29,10 +29,10 @@ internal class RoleScriptBuilder
             {
                 BsonDocument updateDocument = new BsonDocument();
                 role.WriteTo(updateDocument);
-                return string.Format("db.updateRole({0}, {1})", TextHelpers.IsExternalReference(role.Name()), converter.ToJson(updateDocument));
+                return string.Format("db.updateRole({0}, {1})", TextHelpers.IsExternalReference(role.GetName()), converter.ToJson(updateDocument));
             }
             case ScriptType.Drop:
-                return string.Format("db.dropRole({0})", TextHelpers.IsExternalReference(role.Name()));
+                return string.Format("db.dropRole({0})", TextHelpers.IsExternalReference(role.GetName()));
         }
         // Any script type other than Create, Update or Drop throws.
         throw new ArgumentOutOfRangeException("scriptType", scriptType, null);

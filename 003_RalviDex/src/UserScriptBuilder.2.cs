@@ -18,7 +18,7 @@ class UserScriptBuilder
                 {
                     // createUser takes the name inside the document, so it goes in before the
                     // other fields.
-                    BsonDocument bsonDocument = new BsonDocument { { "user", user.Name() } };
+                    BsonDocument bsonDocument = new BsonDocument { { "user", user.GetName() } };
                     user.WriteDocument(bsonDocument);
                     return string.Format("db.createUser({0})", converter.DocumentToJson(bsonDocument));
                 }
@@ -28,10 +28,10 @@ class UserScriptBuilder
                     // leaves it out.
                     BsonDocument bsonDocument2 = new BsonDocument();
                     user.WriteDocument(bsonDocument2);
-                    return string.Format("db.updateUser({0}, {1})", TextHelpers.IsExternalReference(user.Name()), converter.DocumentToJson(bsonDocument2));
+                    return string.Format("db.updateUser({0}, {1})", TextHelpers.IsExternalReference(user.GetName()), converter.DocumentToJson(bsonDocument2));
                 }
             case ScriptKind.Drop:
-                return string.Format("db.dropUser({0})", TextHelpers.IsExternalReference(user.Name()));
+                return string.Format("db.dropUser({0})", TextHelpers.IsExternalReference(user.GetName()));
         }
     }
 }

@@ -17,15 +17,15 @@ class ViewScriptBuilder
                 return BuildCreateScript(view);
             case ScriptFormat.Drop:
                 // Views are dropped and queried with the same shell calls as collections.
-                return string.Format("db.{0}.drop()", view.Name());
+                return string.Format("db.{0}.drop()", view.GetName());
             case ScriptFormat.Find:
-                return string.Format("db.{0}.find({{}})", view.Name());
+                return string.Format("db.{0}.find({{}})", view.GetName());
         }
     }
     internal BsonDocument BuildCommand(ViewProperties view)
     {
         BsonDocument bsonDocument = new BsonDocument();
-        bsonDocument.Add("create", view.Name());
+        bsonDocument.Add("create", view.GetName());
         bsonDocument.Add("viewOn", view.ViewOn);
         bsonDocument.Add("pipeline", view.Pipeline);
         // An empty locale means no collation was set, so the key is left out.
@@ -44,7 +44,7 @@ class ViewScriptBuilder
         // before it.
         string text = string.Format("db.createView({0},\r\n  {1},\r\n  {2}", new object[]
         {
-            TextHelpers.IsExternalSymbol(view.Name()),
+            TextHelpers.IsExternalSymbol(view.GetName()),
             TextHelpers.IsExternalSymbol(view.ViewOn),
             jsonConverter.ValueToJson(view.Pipeline)
         });

@@ -534,7 +534,7 @@ internal class FunctionEditor : IPairLinker
         MongoDB.Bson.BsonDocument bsonDocument = new MongoDB.Bson.BsonDocument();
         // As in UpdateRole, "createRole" must be the first field, so it is added before the role's
         // own fields.
-        bsonDocument.Add("createRole", role.Name());
+        bsonDocument.Add("createRole", role.GetName());
         role.AddToDocument(bsonDocument);
         if (writeConcern != null)
         {
@@ -1187,7 +1187,7 @@ internal class FunctionNode2 : DatabaseScopedNode, IDatabaseSource, IItem, IBind
     {
         get
         {
-            return role.Name();
+            return role.GetName();
         }
     }
 
