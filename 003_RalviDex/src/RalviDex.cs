@@ -306,15 +306,15 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 		this.GetFirstLink().SetCurrent(index.Background());
 		this.GetSecondLink().SetCurrent(index.Unique());
 		this.GetFourthLink().SetCurrent(index.Enabled());
-		this.GetThirdValue().SetCurrent(index.TextOptions().GetLanguageOverride());
-		this.GetSecondValue().SetCurrent(index.TextOptions().GetLanguage());
-		this.GetFourthValue().SetCurrent((index.TextOptions().GetWeights() != null) ? this.converter.ToJson(index.TextOptions().GetWeights()) : string.Empty);
+		this.GetThirdValue().SetCurrent(index.TextOptions().LanguageOverride());
+		this.GetSecondValue().SetCurrent(index.TextOptions().DefaultLanguage());
+		this.GetFourthValue().SetCurrent((index.TextOptions().Weights() != null) ? this.converter.ToJson(index.TextOptions().Weights()) : string.Empty);
 		// Optional numbers are shown as empty text when unset; BuildIndex maps empty text back to
 		// "not set".
-		this.GetFifthValue().SetCurrent(index.ExpireAfter().HasBucketSize() ? BsonConverter.FormatNumber(index.ExpireAfter().GetBucketSize()) : string.Empty);
-		this.GetSixthValue().SetCurrent(index.GeoOptions().HasBits() ? BsonConverter.FormatNumber(index.GeoOptions().GetBits()) : string.Empty);
-		this.GetSeventhValue().SetCurrent(index.GeoOptions().HasMin() ? BsonConverter.FormatNumber(index.GeoOptions().GetMin()) : string.Empty);
-		this.GetEighthValue().SetCurrent(index.GeoOptions().HasMax() ? BsonConverter.FormatNumber(index.GeoOptions().GetMax()) : string.Empty);
+		this.GetFifthValue().SetCurrent(index.ExpireAfter().HasValue() ? BsonConverter.FormatNumber(index.ExpireAfter().Value()) : string.Empty);
+		this.GetSixthValue().SetCurrent(index.GeoOptions().HasPrecision() ? BsonConverter.FormatNumber(index.GeoOptions().Precision()) : string.Empty);
+		this.GetSeventhValue().SetCurrent(index.GeoOptions().HasMin() ? BsonConverter.FormatNumber(index.GeoOptions().Min()) : string.Empty);
+		this.GetEighthValue().SetCurrent(index.GeoOptions().HasMax() ? BsonConverter.FormatNumber(index.GeoOptions().Max()) : string.Empty);
 		// Keys are rendered as a document with one key per line. Example: two keys give "{\r\n
 		// a,\r\n    b\r\n}".
 		string text = "{";
@@ -345,7 +345,7 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 		index.SetUnique(this.GetSecondLink().Current());
 		index.SetEnabled(this.GetFourthLink().Current());
 		index.TextOptions().SetLanguageOverride(this.GetThirdValue().Current());
-		index.TextOptions().SetLanguage(this.GetSecondValue().Current());
+		index.TextOptions().SetDefaultLanguage(this.GetSecondValue().Current());
 		IndexModel current = index;
 		// Weights are trimmed first, so whitespace-only text means no weights rather than a parse
 		// error.
@@ -353,23 +353,23 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 		current.TextOptions().SetWeights((text == string.Empty) ? null : IndexEditorModel.ParseDocumentField(text, "Weights"));
 		if (this.GetFifthValue().IsEmpty())
 		{
-			index.ExpireAfter().SetHasBucketSize(false);
+			index.ExpireAfter().SetEnabled(false);
 		}
 		else
 		{
-			index.ExpireAfter().SetBucketSize(IndexEditorModel.ParseNumberField(this.GetFifthValue().Current(), "Bucket size"));
+			index.ExpireAfter().SetValue(IndexEditorModel.ParseNumberField(this.GetFifthValue().Current(), "Bucket size"));
 		}
 		if (this.GetSixthValue().IsEmpty())
 		{
-			index.GeoOptions().SetHasBits(false);
+			index.GeoOptions().SetPrecisionEnabled(false);
 		}
 		else
 		{
-			index.GeoOptions().SetBits(IndexEditorModel.ParseNumberField(this.GetSixthValue().Current(), "Bits"));
+			index.GeoOptions().SetPrecision(IndexEditorModel.ParseNumberField(this.GetSixthValue().Current(), "Bits"));
 		}
 		if (this.GetSeventhValue().IsEmpty())
 		{
-			index.GeoOptions().SetHasMin(false);
+			index.GeoOptions().SetMinEnabled(false);
 		}
 		else
 		{
@@ -377,7 +377,7 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 		}
 		if (this.GetEighthValue().IsEmpty())
 		{
-			index.GeoOptions().SetHasMax(false);
+			index.GeoOptions().SetMaxEnabled(false);
 		}
 		else
 		{

@@ -671,23 +671,23 @@ internal class IndexScriptBuilder {
         if (index.GetOptions().GetDefaultLanguage() != string.Empty) {
             options.Add("default_language", index.GetOptions().GetDefaultLanguage());
         }
-        if (index.GetOptions().GetLanguageOverride() != string.Empty) {
-            options.Add("language_override", index.GetOptions().GetLanguageOverride());
+        if (index.GetOptions().GetName() != string.Empty) {
+            options.Add("language_override", index.GetOptions().GetName());
         }
-        if (index.GetOptions().GetWeights() != null) {
-            options.Add("weights", index.GetOptions().GetWeights());
+        if (index.GetOptions().GetStorageOptions() != null) {
+            options.Add("weights", index.GetOptions().GetStorageOptions());
         }
-        if (index.GetExpireAfter().HasBucketSize()) {
-            options.Add("bucketSize", index.GetExpireAfter().GetBucketSize());
+        if (index.GetExpireAfter().HasSeconds()) {
+            options.Add("bucketSize", index.GetExpireAfter().GetSeconds());
         }
-        if (index.GetGeoRange().HasBits()) {
-            options.Add("bits", index.GetGeoRange().GetBits());
+        if (index.GetGeoRange().HasMinimum()) {
+            options.Add("bits", index.GetGeoRange().GetMinimum());
         }
-        if (index.GetGeoRange().HasMin()) {
-            options.Add("min", index.GetGeoRange().GetMin());
+        if (index.GetGeoRange().HasMaximum()) {
+            options.Add("min", index.GetGeoRange().GetMaximum());
         }
-        if (index.GetGeoRange().HasMax()) {
-            options.Add("max", index.GetGeoRange().GetMax());
+        if (index.GetGeoRange().HasScale()) {
+            options.Add("max", index.GetGeoRange().GetScale());
         }
         if (version.IsAtLeast3_2() && index.GetExtraFields().ElementCount != 0) {
             options.Add("partialFilterExpression", index.GetExtraFields());
