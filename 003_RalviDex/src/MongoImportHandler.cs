@@ -61,7 +61,7 @@ internal class MongoImportHandler : IDataAccess
 
         if (store == null)
         {
-            workspace.imethod_26(repository, writer.DestTableName());
+            workspace.FindCollection(repository, writer.DestTableName());
         }
         else
         {

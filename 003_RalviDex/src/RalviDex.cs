@@ -35,7 +35,7 @@ internal class DuplicateCollectionCommand : CommandBase, IInitializableCommand, 
             if (bsonDocument.TryGetElement("retval", out bsonElement) && bsonElement.Value.IsNumeric)
                 message += string.Format("\r\n{0} documents has been copied.", bsonElement.Value.ToInt64());
             dialog.ShowMessage(message, "OK", "Information");
-            this.workareaModel.LoadCollection(db, GetTargetName());
+            this.workareaModel.FindCollection(db, GetTargetName());
         }
         catch (Exception e) {
             this.diContainer.Resolve<IErrorLogger>().LogMessage(e.Message);
@@ -90,7 +90,7 @@ internal class DuplicateCollectionCommand : CommandBase, IInitializableCommand, 
                 this.diContainer.Resolve<IErrorLogger>().LogMessage(result2);
             } else {
                 this.diContainer.Resolve<IMessageBox>().ShowMessage(result1, "OK", "Information");
-                this.workareaModel.LoadCollection(database, this.GetTargetName());
+                this.workareaModel.FindCollection(database, this.GetTargetName());
             }
         }, ui);
         // The task starts before the dialog is shown; if it is modal, Show blocks here until the
