@@ -62,51 +62,51 @@ internal class IndexLoader : IOwnedQuery
             // Int32, so only Int32 versions pass through here.
             if (item.TryGetValue("textIndexVersion", out textIndexVersion) && ((textIndexVersion.IsInt32 || textIndexVersion.IsInt64) || textIndexVersion.IsDouble))
             {
-                index.TextOptions().method_1(textIndexVersion.AsInt32);
+                index.TextOptions().SetVersion(textIndexVersion.AsInt32);
             }
             BsonValue defaultLanguage;
             if (item.TryGetValue("default_language", out defaultLanguage) && defaultLanguage.IsString)
             {
-                index.TextOptions().method_5(defaultLanguage.AsString);
+                index.TextOptions().SetDefaultLanguage(defaultLanguage.AsString);
             }
             BsonValue languageOverride;
             if (item.TryGetValue("language_override", out languageOverride) && languageOverride.IsString)
             {
-                index.TextOptions().method_3(languageOverride.AsString);
+                index.TextOptions().SetLanguageOverride(languageOverride.AsString);
             }
             BsonValue weights;
             if (item.TryGetValue("weights", out weights) && weights.IsBsonDocument)
             {
-                index.TextOptions().method_7(weights.AsBsonDocument);
+                index.TextOptions().SetWeights(weights.AsBsonDocument);
             }
             BsonValue bucketSize;
             // IsNumeric already covers Double, so any numeric bucketSize is admitted; AsDouble
             // then throws for Int32 or Int64 values.
             if (item.TryGetValue("bucketSize", out bucketSize) && ((bucketSize.IsDouble || bucketSize.IsNumeric)))
             {
-                index.ExpireAfter().method_1(bucketSize.AsDouble);
+                index.ExpireAfter().SetValue(bucketSize.AsDouble);
             }
             BsonValue bits;
             if (item.TryGetValue("bits", out bits) && ((bits.IsDouble || bits.IsNumeric)))
             {
-                index.GeoOptions().method_1(bits.AsDouble);
+                index.GeoOptions().SetPrecision(bits.AsDouble);
             }
             BsonValue min;
             if (item.TryGetValue("min", out min) && ((min.IsDouble || min.IsNumeric)))
             {
-                index.GeoOptions().method_3(min.AsDouble);
+                index.GeoOptions().SetMin(min.AsDouble);
             }
             BsonValue max;
             if (item.TryGetValue("max", out max) && ((max.IsDouble || max.IsNumeric)))
             {
-                index.GeoOptions().method_5(max.AsDouble);
+                index.GeoOptions().SetMax(max.AsDouble);
             }
             BsonValue sphereVersion;
             // As with textIndexVersion, the wider type test does not widen what AsInt32 will
             // accept.
             if (item.TryGetValue("2dsphereIndexVersion", out sphereVersion) && (((sphereVersion.IsInt32 || sphereVersion.IsInt64) || sphereVersion.IsDouble) || sphereVersion.IsNumeric))
             {
-                index.BitOptions().method_1(sphereVersion.AsInt32);
+                index.BitOptions().SetBits(sphereVersion.AsInt32);
             }
             // Keys are added after the options because AddKeys may also set the index kind from
             // the key values.
@@ -208,7 +208,7 @@ internal class IndexLoader : IOwnedQuery
         BsonValue bucketSize;
         if (document.TryGetValue("bucketSize", out bucketSize) && bucketSize.IsInt32)
         {
-            index.ExpireAfter().method_1(bucketSize.AsInt32);
+            index.ExpireAfter().SetValue(bucketSize.AsInt32);
         }
     }
 
@@ -217,17 +217,17 @@ internal class IndexLoader : IOwnedQuery
         BsonValue min;
         if (document.TryGetValue("min", out min) && min.IsInt32)
         {
-            index.GeoOptions().method_3((double)min.AsInt32);
+            index.GeoOptions().SetMin((double)min.AsInt32);
         }
         BsonValue max;
         if (document.TryGetValue("max", out max) && max.IsInt32)
         {
-            index.GeoOptions().method_5((double)max.AsInt32);
+            index.GeoOptions().SetMax((double)max.AsInt32);
         }
         BsonValue bits;
         if (document.TryGetValue("bits", out bits) && bits.IsInt32)
         {
-            index.GeoOptions().method_1(bits.AsInt32);
+            index.GeoOptions().SetPrecision(bits.AsInt32);
         }
     }
 
@@ -280,23 +280,23 @@ internal class IndexLoader : IOwnedQuery
         BsonValue weights;
         if (document.TryGetValue("weights", out weights) && weights.IsBsonDocument)
         {
-            index.TextOptions().method_7(weights.AsBsonDocument);
+            index.TextOptions().SetWeights(weights.AsBsonDocument);
         }
         BsonValue defaultLanguage;
         if (document.TryGetValue("default_language", out defaultLanguage) && defaultLanguage.IsString)
         {
-            index.TextOptions().method_5(defaultLanguage.AsString);
+            index.TextOptions().SetDefaultLanguage(defaultLanguage.AsString);
         }
         BsonValue languageOverride;
         if (document.TryGetValue("language_override", out languageOverride) && languageOverride.IsString)
         {
-            index.TextOptions().method_3(languageOverride.AsString);
+            index.TextOptions().SetLanguageOverride(languageOverride.AsString);
         }
         BsonValue textIndexVersion;
         // IsNumeric admits Int64 and Double, but AsInt32 throws for them.
         if (document.TryGetValue("textIndexVersion", out textIndexVersion) && textIndexVersion.IsNumeric)
         {
-            index.TextOptions().method_1(textIndexVersion.AsInt32);
+            index.TextOptions().SetVersion(textIndexVersion.AsInt32);
         }
     }
 

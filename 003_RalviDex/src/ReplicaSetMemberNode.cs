@@ -120,7 +120,7 @@ internal class ReplicaSetMemberNode : TreeItem, ITreeNode, IKeyedItem, IMappingE
 	{
         string str = string.Format("Replica set name: {0}\r\nid: {1}\r\nHost: {2}\r\nPort: {3}\r\nPriority: {4}\r\nState: {5}\r\nHealth: {6}", new object[]
         {
-            this.server.ClusterInfo.method_2(),
+            this.server.ClusterInfo.GetReplicaSetName(),
             this.Mapping().GetMemberId(),
             this.Mapping().GetAddress(),
             this.Mapping().GetPort(),

@@ -67,7 +67,7 @@ internal class ReplicaSetNode : TreeItem, IKeyedItem
 	protected override string ComputeDisplayName()
 	{
 		// With an empty set name, the base tooltip is used and no member lines are built.
-		if (this.server.ClusterInfo.method_2() == string.Empty)
+		if (this.server.ClusterInfo.GetReplicaSetName() == string.Empty)
 		{
 			return base.ComputeDisplayName();
 		}

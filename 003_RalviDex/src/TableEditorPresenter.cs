@@ -2134,18 +2134,18 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
                                    : string.Empty,
                    TextOptions =
                    {
-                       DefaultLanguage = index.GetOptions().method_4(),
-                       LanguageOverride = index.GetOptions().method_2()
+                       DefaultLanguage = index.GetOptions().GetDefaultLanguage(),
+                       LanguageOverride = index.GetOptions().GetName()
                    },
                    GeoHaystackOptions =
                    {
-                       BucketSize = index.GetExpireAfter().method_0()
+                       BucketSize = index.GetExpireAfter().GetSeconds()
                    },
                    TwoDIndexOptions =
                    {
-                       Bits = index.GetGeoRange().method_0(),
-                       Min = index.GetGeoRange().method_2(),
-                       Max = index.GetGeoRange().method_4()
+                       Bits = index.GetGeoRange().GetMinimum(),
+                       Min = index.GetGeoRange().GetMaximum(),
+                       Max = index.GetGeoRange().GetScale()
                    }
                };
         foreach (BsonElementEntry key in index.GetKeys())
