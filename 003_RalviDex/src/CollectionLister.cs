@@ -180,23 +180,23 @@ internal class CollectionLister : IPageSource
         BsonValue capped;
         if (options.TryGetValue("capped", out capped) && capped.IsBoolean)
         {
-            collection.method_4(capped.AsBoolean);
+            collection.IsSparse = capped.AsBoolean;
         }
         BsonValue size;
         if (options.TryGetValue("size", out size))
         {
             if (size.IsInt32)
             {
-                collection.method_6(size.AsInt32);
+                collection.TtlSeconds = size.AsInt32;
             }
             else if (size.IsInt64)
             {
-                collection.method_6(size.AsInt64);
+                collection.TtlSeconds = size.AsInt64;
             }
             else if (size.IsDouble)
             {
                 // A Double size is truncated toward zero, e.g. 1024.9 gives 1024.
-                collection.method_6((long)size.AsDouble);
+                collection.TtlSeconds = (long)size.AsDouble;
             }
         }
         BsonValue max;
@@ -204,22 +204,22 @@ internal class CollectionLister : IPageSource
         {
             if (max.IsInt32)
             {
-                collection.method_10(max.AsInt32);
+                collection.CappedSize = max.AsInt32;
             }
             else if (max.IsInt64)
             {
-                collection.method_10(max.AsInt64);
+                collection.CappedSize = max.AsInt64;
             }
         }
         BsonValue autoIndexId;
         if (options.TryGetValue("autoIndexId", out autoIndexId) && autoIndexId.IsBoolean)
         {
-            collection.method_14(autoIndexId.AsBoolean);
+            collection.AutoIndex = autoIndexId.AsBoolean;
         }
         BsonValue storageEngine;
         if (options.TryGetValue("storageEngine", out storageEngine) && storageEngine.IsBsonDocument)
         {
-            collection.method_18(storageEngine.AsBsonDocument);
+            collection.PartialFilter = storageEngine.AsBsonDocument;
         }
         ReadValidation(options, collection);
         ReadCollation(options, collection);
@@ -232,16 +232,16 @@ internal class CollectionLister : IPageSource
         {
             // Level and action are read only when a validator document is present, since they have
             // no effect without one.
-            collection.method_20(validator.AsBsonDocument);
+            collection.ExtraOptions = validator.AsBsonDocument;
             BsonValue validationLevel;
             if (options.TryGetValue("validationLevel", out validationLevel) && validationLevel.IsString)
             {
-                collection.method_22(ValidationLevelMapper.smethod_1(validationLevel.AsString));
+                collection.Direction = ValidationLevelMapper.smethod_1(validationLevel.AsString);
             }
             BsonValue validationAction;
             if (options.TryGetValue("validationAction", out validationAction) && validationAction.IsString)
             {
-                collection.method_24(ValidationActionMapper.smethod_1(validationAction.AsString));
+                collection.Kind = ValidationActionMapper.smethod_1(validationAction.AsString);
             }
         }
     }
@@ -261,48 +261,48 @@ internal class CollectionLister : IPageSource
             BsonValue locale;
             if (collation.TryGetValue("locale", out locale) && locale.IsString)
             {
-                collection.method_27().method_4(locale.AsString);
+                collection.Collation.SetLocale(locale.AsString);
             }
             BsonValue caseLevel;
             if (collation.TryGetValue("caseLevel", out caseLevel) && caseLevel.IsBoolean)
             {
-                collection.method_27().method_8(caseLevel.AsBoolean);
+                collection.Collation.SetCaseLevel(caseLevel.AsBoolean);
             }
             BsonValue caseFirst;
             if (collation.TryGetValue("caseFirst", out caseFirst) && caseFirst.IsString)
             {
-                collection.method_27().method_10(CaseFirstConverter.FromName(caseFirst.AsString));
+                collection.Collation.SetCaseFirst(CaseFirstConverter.FromName(caseFirst.AsString));
             }
             BsonValue strength;
             if (collation.TryGetValue("strength", out strength) && strength.IsNumeric)
             {
                 // IsNumeric admits Int64 and Double, but AsInt32 throws for them.
-                collection.method_27().method_6(strength.AsInt32);
+                collection.Collation.SetStrength(strength.AsInt32);
             }
             BsonValue numericOrdering;
             if (collation.TryGetValue("numericOrdering", out numericOrdering) && numericOrdering.IsBoolean)
             {
-                collection.method_27().method_12(numericOrdering.AsBoolean);
+                collection.Collation.SetNumericOrdering(numericOrdering.AsBoolean);
             }
             BsonValue alternate;
             if (collation.TryGetValue("alternate", out alternate) && alternate.IsString)
             {
-                collection.method_27().method_14(CollationAlternateConverter.FromText(alternate.AsString));
+                collection.Collation.SetAlternate(CollationAlternateConverter.FromText(alternate.AsString));
             }
             BsonValue maxVariable;
             if (collation.TryGetValue("maxVariable", out maxVariable) && maxVariable.IsString)
             {
-                collection.method_27().method_16(MaxVariableConverter.FromName(maxVariable.AsString));
+                collection.Collation.SetMaxVariable(MaxVariableConverter.FromName(maxVariable.AsString));
             }
             BsonValue normalization;
             if (collation.TryGetValue("normalization", out normalization) && normalization.IsBoolean)
             {
-                collection.method_27().method_20(normalization.AsBoolean);
+                collection.Collation.SetNormalization(normalization.AsBoolean);
             }
             BsonValue backwards;
             if (collation.TryGetValue("backwards", out backwards) && backwards.IsBoolean)
             {
-                collection.method_27().method_18(backwards.AsBoolean);
+                collection.Collation.SetBackwards(backwards.AsBoolean);
             }
         }
     }

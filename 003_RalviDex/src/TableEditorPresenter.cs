@@ -2080,11 +2080,11 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         if (this.IsBusy())
         {
             this.Overlay().imethod_2(
-                this.collection.Options.method_19().ElementCount == 0
+                this.collection.Options.ExtraOptions.ElementCount == 0
                     ? string.Empty
-                    : new BsonConverter().ToJson(this.collection.Options.method_19()));
-            this.Scroll().imethod_2(ValidationLevelConverter.FormatMode(this.collection.Options.method_21()));
-            this.Wheel().imethod_2(LogLevelConverter.FormatLevel(this.collection.Options.method_23()));
+                    : new BsonConverter().ToJson(this.collection.Options.ExtraOptions));
+            this.Scroll().imethod_2(ValidationLevelConverter.FormatMode(this.collection.Options.Direction));
+            this.Wheel().imethod_2(LogLevelConverter.FormatLevel(this.collection.Options.Kind));
             this.Overlay().method_0(true);
             this.Scroll().method_0(true);
             this.Wheel().method_0(true);
@@ -2102,7 +2102,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
 
         if (this.IsReady2())
         {
-            this.Document().AddMapper(this.collection.Options.method_27());
+            this.Document().AddMapper(this.collection.Options.Collation);
         }
 
         return true;
