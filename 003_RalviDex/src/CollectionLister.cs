@@ -236,12 +236,12 @@ internal class CollectionLister : IPageSource
             BsonValue validationLevel;
             if (options.TryGetValue("validationLevel", out validationLevel) && validationLevel.IsString)
             {
-                collection.Direction = ValidationLevelMapper.smethod_1(validationLevel.AsString);
+                collection.Direction = ValidationLevelMapper.ParseName(validationLevel.AsString);
             }
             BsonValue validationAction;
             if (options.TryGetValue("validationAction", out validationAction) && validationAction.IsString)
             {
-                collection.Kind = ValidationActionMapper.smethod_1(validationAction.AsString);
+                collection.Kind = ValidationActionMapper.ParseName(validationAction.AsString);
             }
         }
     }

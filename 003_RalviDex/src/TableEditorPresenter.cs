@@ -2083,8 +2083,8 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
                 this.collection.Options.ExtraOptions.ElementCount == 0
                     ? string.Empty
                     : new BsonConverter().ToJson(this.collection.Options.ExtraOptions));
-            this.Scroll().imethod_2(ValidationLevelConverter.FormatMode(this.collection.Options.Direction));
-            this.Wheel().imethod_2(LogLevelConverter.FormatLevel(this.collection.Options.Kind));
+            this.Scroll().imethod_2(ValidationLevelMapper.FormatLevel(this.collection.Options.Direction));
+            this.Wheel().imethod_2(ValidationActionMapper.FormatLevel(this.collection.Options.Kind));
             this.Overlay().method_0(true);
             this.Scroll().method_0(true);
             this.Wheel().method_0(true);
