@@ -716,3 +716,95 @@ internal class ViewDataContext : ActionContext
 		get { return "Shell"; }
 	}
 }
+
+/// <summary>
+/// Add a member to the replica set.
+/// </summary>
+internal class AddMemberCommand : ActionContext
+{
+	public AddMemberCommand() : base("addreplicaset")
+	{
+	}
+
+	public override Image Icon
+	{
+		get { return IconResources.GetReplicaSetAddIcon(); }
+	}
+
+	public override string Caption
+	{
+		get { return "Add Member to Replica Set..."; }
+	}
+}
+
+/// <summary>
+/// Edit a replica set member.
+/// </summary>
+internal class EditMemberCommand : ActionContext
+{
+	private readonly string name;
+
+	public EditMemberCommand(string name) : base("editreplicaset")
+	{
+		if (name == null)
+		{
+			throw new System.ArgumentNullException("name");
+		}
+		this.name = name;
+	}
+
+	public override Image Icon
+	{
+		get { return IconResources.GetReplicaSetEditIcon(); }
+	}
+
+	public override string Caption
+	{
+		get { return string.Format("Edit '{0}' Replica Set Member", this.name); }
+	}
+}
+
+/// <summary>
+/// Remove a member from the replica set.
+/// </summary>
+internal class RemoveMemberCommand : ActionContext
+{
+	private readonly string memberName;
+
+	public RemoveMemberCommand(string member) : base("deletereplicaset")
+	{
+		this.memberName = member;
+	}
+
+	public override Image Icon
+	{
+		get { return IconResources.GetReplicaSetDeleteIcon(); }
+	}
+
+	public override string Caption
+	{
+		get { return string.Format("Remove '{0}' Member from Replica Set", this.memberName); }
+	}
+}
+
+/// <summary>
+/// Make a secondary the primary.
+/// </summary>
+internal class SecondaryMemberCommand : ActionContext
+{
+	private readonly string memberName;
+
+	public SecondaryMemberCommand(string member) : base("setprimaryreplicaset")
+	{
+		if (member == null)
+		{
+			throw new System.ArgumentNullException("name");
+		}
+		this.memberName = member;
+	}
+
+	public override string Caption
+	{
+		get { return string.Format("Force '{0}' to become Primary", this.memberName); }
+	}
+}

@@ -265,7 +265,7 @@ internal class CollectionTreeNode : ExplorerNode, IItem, IParentRef, IEntityNode
     {
         get
         {
-            return Properties().Name();
+            return GetMember().GetName();
         }
     }
 
@@ -277,7 +277,7 @@ internal class CollectionTreeNode : ExplorerNode, IItem, IParentRef, IEntityNode
     {
         get
         {
-            switch (Properties().State())
+            switch (GetMember().State())
             {
                 case MemberState.Startup:
                 case MemberState.Primary:
@@ -310,7 +310,7 @@ internal class CollectionTreeNode : ExplorerNode, IItem, IParentRef, IEntityNode
 
     public override EntityBase GetScriptObject()
     {
-        return Properties();
+        return GetMember();
     }
 
     protected override ItemCollection3 GetItems()
@@ -324,7 +324,7 @@ internal class CollectionTreeNode : ExplorerNode, IItem, IParentRef, IEntityNode
         items.Add(new RemoveMemberCommand(Title));
         // Promotion-related actions are offered only for data-bearing secondaries, never for
         // arbiters.
-        if (!Properties().IsArbiter() && Properties().State() == MemberState.Secondary)
+        if (!GetMember().IsArbiter() && GetMember().State() == MemberState.Secondary)
         {
             items.Add(new SecondaryMemberCommand(Title));
         }
@@ -354,14 +354,14 @@ internal class CollectionTreeNode : ExplorerNode, IItem, IParentRef, IEntityNode
         string result = string.Format("Replica set name: {0}\r\nid: {1}\r\nHost: {2}\r\nPort: {3}\r\nPriority: {4}\r\nState: {5}\r\nHealth: {6}", new object[]
         {
             server.ClusterInfo.GetReplicaSetName(),
-            Properties().Id(),
-            Properties().Host(),
-            Properties().Port(),
-            Properties().Priority(),
-            MemberStateFormatter.Format(Properties().State()),
-            MemberHealthFormatter.Format(Properties().Health())
+            GetMember().Id(),
+            GetMember().Host(),
+            GetMember().Port(),
+            GetMember().Priority(),
+            MemberStateFormatter.Format(GetMember().State()),
+            MemberHealthFormatter.Format(GetMember().Health())
         });
-        if (Properties().IsArbiter())
+        if (GetMember().IsArbiter())
         {
             result += "\r\narbiterOnly: true";
         }
@@ -373,10 +373,10 @@ internal class CollectionTreeNode : ExplorerNode, IItem, IParentRef, IEntityNode
     {
         // For example, a member with Title "db1:27017" in the Primary state shows as "db1:27017 ("
         // followed by the formatted state and ")".
-        return string.Format("{0} ({1})", Title, MemberStateFormatter.Format(Properties().State()));
+        return string.Format("{0} ({1})", Title, MemberStateFormatter.Format(GetMember().State()));
     }
 
-    public ReplicaMember Properties()
+    public ReplicaMember GetMember()
     {
         return properties;
     }
@@ -406,6 +406,11 @@ internal class CollectionsContainer : ExplorerNode, IParentRef
         }
 
         this.server = server;
+    }
+
+    public override EntityBase GetScriptObject()
+    {
+        return null;
     }
 
     protected override ItemCollection3 GetItems()
@@ -443,9 +448,9 @@ internal class CollectionsContainer : ExplorerNode, IParentRef
         string text = string.Format("Replica set name: {0}\r\nMembers: {1}", server.ClusterInfo.GetReplicaSetName(), server.Collections.GetCount());
         foreach (IEntityNode current in server.Collections)
         {
-            if (current.Properties().State() == MemberState.Primary)
+            if (current.GetMember().State() == MemberState.Primary)
             {
-                text += string.Format("\r\nPrimary: {0}", current.Properties().Name());
+                text += string.Format("\r\nPrimary: {0}", current.GetMember().GetName());
             }
         }
 
