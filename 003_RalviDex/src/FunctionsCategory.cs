@@ -8,6 +8,11 @@ internal class FunctionsCategory : DatabaseScopedNode
     {
     }
 
+    public override EntityBase GetScriptObject()
+    {
+        return null;
+    }
+
     protected override ItemCollection3 GetItems()
     {
         // Menu order matters: BeginGroup starts a new separator group before disconnect, expand

@@ -12,6 +12,11 @@ internal class GridFsBucketsNode : DatabaseScopedNode
     {
     }
 
+    public override EntityBase GetScriptObject()
+    {
+        return null;
+    }
+
     /// <summary>
     /// Fixed menu; the edit entry is the default action.
     /// </summary>

@@ -4,5 +4,5 @@
 public interface IListNode : IItem, IParentRef
 {
 	[System.Runtime.CompilerServices.SpecialName]
-	IndexInfo GetIndexInfo();
+	IndexInfo GetShardInfo();
 }

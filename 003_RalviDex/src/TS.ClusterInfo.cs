@@ -8,7 +8,7 @@ public class ClusterInfo
 	{
 		SetVersion(new ServerVersion());
 		SetReplicaSetName(string.Empty);
-		SetMemberCount(0);
+		SetConfigVersion(0);
 		SetIsSharded(false);
 	}
 
@@ -32,14 +32,14 @@ public class ClusterInfo
 		replicaSetName = value;
 	}
 
-	internal int GetMemberCount()
+	internal int GetConfigVersion()
 	{
-		return memberCount;
+		return configVersion;
 	}
 
-	internal void SetMemberCount(int value)
+	internal void SetConfigVersion(int value)
 	{
-		memberCount = value;
+		configVersion = value;
 	}
 
 	internal bool GetIsSharded()
@@ -56,7 +56,7 @@ public class ClusterInfo
 
 	private string replicaSetName;
 
-	private int memberCount;
+	private int configVersion;
 
 	private bool isSharded;
 }
