@@ -102,7 +102,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
     /// </summary>
     IMessageRouter IPaintHandler.CreateLoader()
     {
-        this.mongoDatabase = new DatabaseLoadTask(Server.ConnectionManager.GetConnection(), database, loadObjectsFromJson);
+        this.mongoDatabase = new DatabaseLoadTask(Server.Properties.Settings, database, loadObjectsFromJson);
         return this.mongoDatabase;
     }
 
@@ -155,7 +155,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
             }
             // The views folder is added only when the server reports view support; otherwise views
             // are not loaded.
-            if (this.serverNode.Features.SupportsViews())
+            if (this.serverNode.ServerVersion.IsAtLeast3_2_9())
             {
                 this.AddChild(this.viewsNode);
                 foreach (ViewProperties current4 in mongoDatabase.GetViews())
@@ -174,7 +174,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
             this.usersCache.Add(userNode);
         }
         // Roles need both server support and a non-system database.
-        if (this.serverNode.Features.SupportsRoles() && !this.IsReadOnly)
+        if (this.serverNode.ServerVersion.IsAtLeast2_6() && !this.IsReadOnly)
         {
             this.AddChild(this.rolesNode);
             foreach (DatabaseRef current6 in mongoDatabase.GetRoles())
@@ -254,12 +254,12 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
 
     public BsonDocument Transform(BsonDocument bsonDocument_0)
     {
-        return this.mongoCommand.Transform(bsonDocument_0);
+        return this.mongoCommand.RunDocumentCommand(bsonDocument_0);
     }
 
     public BsonDocument CreateDocument()
     {
-        return this.mongoCommand.CreateDocument();
+        return this.mongoCommand.GetCurrentOp();
     }
 
     /// <summary>
@@ -349,29 +349,29 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
 
     void IMongoRepository.SetField(string string_2, BsonValue bsonValue_0)
     {
-        this.mongoCommand.SetField(string_2, bsonValue_0);
+        this.mongoCommand.DeleteGridFsFile(string_2, bsonValue_0);
     }
 
     void IMongoRepository.SetFileField(string string_2, BsonValue bsonValue_0, Stream stream_0)
     {
-        this.mongoCommand.SetFileField(string_2, bsonValue_0, stream_0);
+        this.mongoCommand.DownloadGridFsFile(string_2, bsonValue_0, stream_0);
     }
 
     public BsonObjectId InsertFile(string fileName, string database, string collection, string local = "")
     {
-        return this.mongoCommand.InsertFile(fileName, database, collection, local);
+        return this.mongoCommand.UploadGridFsFile(fileName, database, collection, local);
     }
 
     IEnumerable<BsonDocument> IMongoRepository.FindDocuments(string string_2)
     {
-        DocumentReader documentReader = new DocumentReader(this, this.mongoCommand);
-        return documentReader.GetDocuments(string_2);
+        DocumentRepository documentReader = new DocumentRepository(this, this.mongoCommand);
+        return documentReader.FindAll(string_2);
     }
 
     BsonDocument IMongoRepository.FindById(string string_2, BsonObjectId objectId_0)
     {
-        DocumentReader documentReader = new DocumentReader(this, this.mongoCommand);
-        return documentReader.GetDocument(string_2, objectId_0);
+        DocumentRepository documentReader = new DocumentRepository(this, this.mongoCommand);
+        return documentReader.FindById(string_2, objectId_0);
     }
 
     /// <summary>
@@ -504,43 +504,43 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
             // This count comes from the local cache, so it can differ from the server's
             // collections figure printed below.
             stringBuilder.AppendFormat("\r\nNumber of collections: {0}\r\n", this.Collections.Count());
-            BsonDocument stats = this.mongoCommand.RunCommand("dbStats", 1);
+            BsonDocument stats = this.mongoCommand.RunIntCommand("dbStats", 1);
             BsonConverter converter = new BsonConverter();
             BsonValue dbBsonValue;
             if (stats.TryGetValue("db", out dbBsonValue))
             {
-                stringBuilder.AppendFormat("Database name: {0}\r\n", converter.ToDisplayString(dbBsonValue));
+                stringBuilder.AppendFormat("Database name: {0}\r\n", converter.FormatValue(dbBsonValue));
             }
             BsonValue collectionsBsonValue;
             if (stats.TryGetValue("collections", out collectionsBsonValue))
             {
-                stringBuilder.AppendFormat("Number of collections: {0}\r\n", BsonConverter.ToInt64(collectionsBsonValue));
+                stringBuilder.AppendFormat("Number of collections: {0}\r\n", BsonConverter.ToLongValue(collectionsBsonValue));
             }
             BsonValue objectsBsonValue;
             if (stats.TryGetValue("objects", out objectsBsonValue))
             {
-                stringBuilder.AppendFormat("Number of objects: {0}\r\n", BsonConverter.ToInt64(objectsBsonValue));
+                stringBuilder.AppendFormat("Number of objects: {0}\r\n", BsonConverter.ToLongValue(objectsBsonValue));
             }
             BsonValue dataSizeBsonValue;
             if (stats.TryGetValue("dataSize", out dataSizeBsonValue))
             {
                 // Size fields are read as 64-bit counts and passed through FormatSize for display.
-                stringBuilder.AppendFormat("Data size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToInt64(dataSizeBsonValue)));
+                stringBuilder.AppendFormat("Data size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToLongValue(dataSizeBsonValue)));
             }
             BsonValue storageSizeBsonValue;
             if (stats.TryGetValue("storageSize", out storageSizeBsonValue))
             {
-                stringBuilder.AppendFormat("Storage size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToInt64(storageSizeBsonValue)));
+                stringBuilder.AppendFormat("Storage size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToLongValue(storageSizeBsonValue)));
             }
             BsonValue indexesBsonValue;
             if (stats.TryGetValue("indexes", out indexesBsonValue))
             {
-                stringBuilder.AppendFormat("Number of indexes: {0}\r\n", BsonConverter.ToInt64(indexesBsonValue));
+                stringBuilder.AppendFormat("Number of indexes: {0}\r\n", BsonConverter.ToLongValue(indexesBsonValue));
             }
             BsonValue indexSizeBsonValue;
             if (stats.TryGetValue("indexSize", out indexSizeBsonValue))
             {
-                stringBuilder.AppendFormat("Indexes size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToInt64(indexSizeBsonValue)));
+                stringBuilder.AppendFormat("Indexes size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToLongValue(indexSizeBsonValue)));
             }
         }
         return stringBuilder.ToString();
@@ -706,7 +706,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
                 {
                     BeginGroup = true
                 });
-                if (Server.Features.SupportsViews())
+                if (Server.ServerVersion.IsAtLeast3_2_9())
                 {
                     items.Add(new ImportItem());
                 }
@@ -714,7 +714,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
                 items.Add(new DefaultCommand());
             }
             items.Add(new PropertiesItem());
-            if (Server.Features.SupportsRoles() && !this.IsReadOnly)
+            if (Server.ServerVersion.IsAtLeast2_6() && !this.IsReadOnly)
             {
                 items.Add(new ExportItem());
             }
@@ -723,7 +723,7 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
         // command instead.
         if (this.collectionsLoaded && !this.IsReadOnly)
         {
-            FeatureBuilder.AddCommonItems(items, false);
+            FeatureBuilder.AddStandardItems(items, false);
         }
         else
         {

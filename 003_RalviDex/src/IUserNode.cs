@@ -10,4 +10,5 @@ public interface IUserNode : IItem
 
 	/// <summary>The database whose users folder holds the node.</summary>
 	IMongoRepository GetDatabase { get; }
+	void UpdateDefinition(UserDefinition definition);
 }

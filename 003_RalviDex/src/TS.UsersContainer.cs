@@ -15,6 +15,11 @@ internal class UsersContainer : ExplorerNode, IParentRef
 		this.server = server;
 	}
 
+	public override EntityBase GetScriptObject()
+	{
+		return null;
+	}
+
 	protected override ItemCollection3 GetItems()
 	{
 		// Entries after the array are appended by the collection initializer, so the order is add,
@@ -50,7 +55,7 @@ internal class UsersContainer : ExplorerNode, IParentRef
 		// Entries are joined with line breaks, with no trailing break. No shards gives an empty
 		// string.
 		string text = string.Empty;
-		foreach (IListNode node in server.Shards)
+		foreach (IListNode node in server.Users)
 		{
 			if (text != string.Empty)
 			{

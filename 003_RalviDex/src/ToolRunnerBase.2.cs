@@ -32,7 +32,7 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 
 	private OutputHandler outputReceived;
 
-	private MessageHandler2 messageReceived;
+	private MessageHandler3 messageReceived;
 
 	protected readonly IMessageBox messageBox;
 
@@ -178,8 +178,8 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 	{
 		// A repository, when set, takes precedence over the server; one of the two must be
 		// non-null or this throws.
-		IServer projectServer = (this.repository != null) ? this.repository.Interface189_0 : this.server;
-		builder.Append(projectServer.imethod_22(false));
+		IServer projectServer = (this.repository != null) ? this.repository.Server : this.server;
+		builder.Append(projectServer.GetConnectionString(false));
 	}
 
 	/// <summary>
@@ -398,7 +398,7 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 		string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(this.GetExecutableName());
 		if (this.repository != null)
 		{
-			this.SetName(this.repository.String_0 + "." + fileNameWithoutExtension);
+			this.SetName(this.repository.Title + "." + fileNameWithoutExtension);
 			return;
 		}
 		// Without a repository, the server must be set here or this throws.
@@ -492,9 +492,9 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 	{
 		if (this.repository == null)
 		{
-			return this.server?.Class385_0?.method_7();
+			return this.server?.Properties?.TagColor;
 		}
-		return this.repository?.Interface189_0?.Class385_0?.method_7();
+		return this.repository?.Server?.Properties?.TagColor;
 	}
 
 	public override IPaintHandler Host()
@@ -624,28 +624,28 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 		while (current != previous);
 	}
 
-	public void AddMessageReceived(MessageHandler2 handler)
+	public void AddMessageReceived(MessageHandler3 handler)
 	{
-		MessageHandler2 current = this.messageReceived;
-		MessageHandler2 previous;
+		MessageHandler3 current = this.messageReceived;
+		MessageHandler3 previous;
 		do
 		{
 			previous = current;
-			MessageHandler2 value = (MessageHandler2)Delegate.Combine(previous, handler);
-			current = Interlocked.CompareExchange<MessageHandler2>(ref this.messageReceived, value, previous);
+			MessageHandler3 value = (MessageHandler3)Delegate.Combine(previous, handler);
+			current = Interlocked.CompareExchange<MessageHandler3>(ref this.messageReceived, value, previous);
 		}
 		while (current != previous);
 	}
 
-	public void RemoveMessageReceived(MessageHandler2 handler)
+	public void RemoveMessageReceived(MessageHandler3 handler)
 	{
-		MessageHandler2 current = this.messageReceived;
-		MessageHandler2 previous;
+		MessageHandler3 current = this.messageReceived;
+		MessageHandler3 previous;
 		do
 		{
 			previous = current;
-			MessageHandler2 value = (MessageHandler2)Delegate.Remove(previous, handler);
-			current = Interlocked.CompareExchange<MessageHandler2>(ref this.messageReceived, value, previous);
+			MessageHandler3 value = (MessageHandler3)Delegate.Remove(previous, handler);
+			current = Interlocked.CompareExchange<MessageHandler3>(ref this.messageReceived, value, previous);
 		}
 		while (current != previous);
 	}
