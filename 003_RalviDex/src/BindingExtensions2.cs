@@ -65,66 +65,66 @@ internal static class BindingExtensions2
 
     public static void BindBoolEditor(this BooleanValue value, ICheckBinding editor)
     {
-        editor.SetValue(value.Current());
-        editor.SetVisible(value.IsLoaded());
-        editor.SetReadOnly(value.IsBusy());
-        editor.SetRequired(value.IsDirty());
-        value.AddChanging(isChecked => editor.SetValue(isChecked));
-        value.AddChanged(visible => editor.SetVisible(visible));
-        value.AddLoading(readOnly => editor.SetReadOnly(readOnly));
-        value.AddLoadedValue(required => editor.SetRequired(required));
-        value.AddSaving(editor.Refresh);
-        editor.AddValueChanged(
-            args => value.SetCurrent(args.NewValue()));
+        editor.Value = value.Current();
+        editor.Enabled = value.IsLoaded();
+        editor.Visible = value.IsBusy();
+        editor.ReadOnly = value.IsDirty();
+        value.AddChanging(isChecked => editor.Value = isChecked);
+        value.AddChanged(visible => editor.Enabled = visible);
+        value.AddLoading(readOnly => editor.Visible = readOnly);
+        value.AddLoadedValue(required => editor.ReadOnly = required);
+        value.AddSaving(editor.Focus2);
+        editor.ValueChanged +=
+            sender => value.SetCurrent(sender.Value);
     }
 
     public static void BindIntegerEditor(this IntSetting value, INumericBinding editor)
     {
-        editor.SetValue(value.Current());
-        editor.SetVisible(value.IsLoaded());
-        editor.SetReadOnly(value.IsBusy());
-        editor.SetRequired(value.IsDirty());
-        value.AddChanging(number => editor.SetValue(number));
-        value.AddChanged(visible => editor.SetVisible(visible));
-        value.AddLoading(readOnly => editor.SetReadOnly(readOnly));
-        value.AddLoadedValue(required => editor.SetRequired(required));
-        value.AddSaving(editor.Refresh);
+        editor.Value = value.Current();
+        editor.Enabled = value.IsLoaded();
+        editor.Visible = value.IsBusy();
+        editor.ReadOnly = value.IsDirty();
+        value.AddChanging(number => editor.Value = number);
+        value.AddChanged(visible => editor.Enabled = visible);
+        value.AddLoading(readOnly => editor.Visible = readOnly);
+        value.AddLoadedValue(required => editor.ReadOnly = required);
+        value.AddSaving(editor.Focus2);
         // The numeric editor returns a decimal, and the explicit int cast throws if the value is
         // outside the int range.
-        editor.AddValueChanged(
-            args => value.SetCurrent((int)args.NewValue()));
+        editor.ValueChanged +=
+            sender => value.SetCurrent((int)sender.Value);
     }
 
     public static void BindColorEditor(this ColorSetting value, IColorBinding editor)
     {
-        editor.SetValue(value.Current());
-        editor.SetVisible(value.IsLoaded());
-        editor.SetReadOnly(value.IsBusy());
-        editor.SetRequired(value.IsDirty());
-        value.AddChanging(color => editor.SetValue(color));
-        value.AddChanged(visible => editor.SetVisible(visible));
-        value.AddLoading(readOnly => editor.SetReadOnly(readOnly));
-        value.AddLoadedValue(required => editor.SetRequired(required));
-        value.AddSaving(editor.Refresh);
-        editor.AddValueChanged(
-            args => value.SetCurrent(args.NewValue()));
+        editor.Value = value.Current();
+        editor.Enabled = value.IsLoaded();
+        editor.Visible = value.IsBusy();
+        editor.ReadOnly = value.IsDirty();
+        value.AddChanging(color => editor.Value = color);
+        value.AddChanged(visible => editor.Enabled = visible);
+        value.AddLoading(readOnly => editor.Visible = readOnly);
+        value.AddLoadedValue(required => editor.ReadOnly = required);
+        value.AddSaving(editor.Focus2);
+        editor.ValueChanged +=
+            sender => value.SetCurrent(sender.Value);
     }
 
     public static void BindDoubleEditor(this DoubleSetting value, INumericBinding editor)
     {
         // Casting a double to decimal throws OverflowException for NaN, infinity or numbers beyond
         // the decimal range.
-        editor.SetValue((decimal)value.Current());
-        editor.SetVisible(value.IsLoaded());
-        editor.SetReadOnly(value.IsBusy());
-        editor.SetRequired(value.IsDirty());
-        value.AddChanging(number => editor.SetValue((decimal)number));
-        value.AddChanged(visible => editor.SetVisible(visible));
-        value.AddLoading(readOnly => editor.SetReadOnly(readOnly));
-        value.AddLoadedValue(required => editor.SetRequired(required));
-        value.AddSaving(editor.Refresh);
+        editor.Value = (decimal)value.Current();
+        editor.Enabled = value.IsLoaded();
+        editor.Visible = value.IsBusy();
+        editor.ReadOnly = value.IsDirty();
+        value.AddChanging(number => editor.Value = (decimal)number);
+        value.AddChanged(visible => editor.Enabled = visible);
+        value.AddLoading(readOnly => editor.Visible = readOnly);
+        value.AddLoadedValue(required => editor.ReadOnly = required);
+        value.AddSaving(editor.Focus2);
         // Turning the editor's decimal back into a double can lose precision in the last digits.
-        editor.AddValueChanged(
-            args => value.SetCurrent((double)args.NewValue()));
+        editor.ValueChanged +=
+            sender => value.SetCurrent((double)sender.Value);
     }
 }

@@ -18,56 +18,56 @@ internal class BsonDataTypeMapper
     {
         switch (dataType)
         {
-            case BsonDataType.const_0:
+            case BsonDataType.Unknown:
                 return "Unknown";
-            case BsonDataType.const_1:
+            case BsonDataType.Double:
                 return "Double";
-            case BsonDataType.const_2:
+            case BsonDataType.Decimal128:
                 return "Decimal128";
-            case BsonDataType.const_3:
+            case BsonDataType.String:
                 return "String";
-            case BsonDataType.const_4:
+            case BsonDataType.Document:
                 return "Document";
-            case BsonDataType.const_5:
+            case BsonDataType.Array:
                 return "Array";
-            case BsonDataType.const_6:
+            case BsonDataType.Binary:
                 return "Binary";
-            case BsonDataType.const_7:
+            case BsonDataType.ObjectId:
                 return "ObjectId";
-            case BsonDataType.const_8:
+            case BsonDataType.Boolean:
                 return "Boolean";
-            case BsonDataType.const_9:
+            case BsonDataType.DateTime:
                 return "DateTime";
-            case BsonDataType.const_10:
+            case BsonDataType.RegularExpression:
                 return "Regular Expression";
-            case BsonDataType.const_11:
+            case BsonDataType.JavaScript:
                 return "Java Script";
-            case BsonDataType.const_12:
+            case BsonDataType.Symbol:
                 return "Symbol";
-            case BsonDataType.const_13:
+            case BsonDataType.JavaScriptWithScope:
                 return "Java Script with Scope";
-            case BsonDataType.const_14:
+            case BsonDataType.Int32:
                 return "Int32";
-            case BsonDataType.const_15:
+            case BsonDataType.Timestamp:
                 return "Timestamp";
-            case BsonDataType.const_16:
+            case BsonDataType.Int64:
                 return "Int64";
-            case BsonDataType.const_17:
+            case BsonDataType.Null:
                 return "Null";
-            case BsonDataType.const_18:
+            case BsonDataType.MinKey:
                 return "MinKey";
-            case BsonDataType.const_19:
+            case BsonDataType.MaxKey:
                 return "MaxKey";
             // Lowercase unlike the other names; ParseDataType ignores case, so this does not
             // affect round-tripping.
-            case BsonDataType.const_20:
+            case BsonDataType.Undefined:
                 return "undefined";
             default:
                 throw new ArgumentOutOfRangeException("dataType");
         }
     }
     /// <summary>
-    /// Accepts any casing of a display name, e.g. "int32" yields const_14. A null str throws
+    /// Accepts any casing of a display name, e.g. "int32" yields Int32. A null str throws
     /// NullReferenceException on the first comparison, and an unmatched name throws
     /// ArgumentOutOfRangeException.
     /// </summary>
@@ -91,22 +91,22 @@ internal class BsonDataTypeMapper
     {
         return new BsonDataType[]
         {
-            BsonDataType.const_3,  // String
-            BsonDataType.const_14, // Int32
-            BsonDataType.const_16, // Int64
-            BsonDataType.const_1,  // Double
-            BsonDataType.const_2,  // Decimal128
-            BsonDataType.const_9,  // DateTime
-            BsonDataType.const_15, // Timestamp
-            BsonDataType.const_4,  // Document
-            BsonDataType.const_5,  // Array
-            BsonDataType.const_6,  // Binary
-            BsonDataType.const_7,  // ObjectId
-            BsonDataType.const_8,  // Boolean
-            BsonDataType.const_10, // Regular Expression
-            BsonDataType.const_11, // Java Script
-            BsonDataType.const_12, // Symbol
-            BsonDataType.const_13, // Java Script with Scope
+            BsonDataType.String,  // String
+            BsonDataType.Int32, // Int32
+            BsonDataType.Int64, // Int64
+            BsonDataType.Double,  // Double
+            BsonDataType.Decimal128,  // Decimal128
+            BsonDataType.DateTime,  // DateTime
+            BsonDataType.Timestamp, // Timestamp
+            BsonDataType.Document,  // Document
+            BsonDataType.Array,  // Array
+            BsonDataType.Binary,  // Binary
+            BsonDataType.ObjectId,  // ObjectId
+            BsonDataType.Boolean,  // Boolean
+            BsonDataType.RegularExpression, // Regular Expression
+            BsonDataType.JavaScript, // Java Script
+            BsonDataType.Symbol, // Symbol
+            BsonDataType.JavaScriptWithScope, // Java Script with Scope
         };
     }
     /// <summary>
@@ -118,47 +118,47 @@ internal class BsonDataTypeMapper
         switch (bsonType)
         {
             case BsonType.MinKey:
-                return BsonDataType.const_18;
+                return BsonDataType.MinKey;
             case BsonType.MaxKey:
-                return BsonDataType.const_19;
+                return BsonDataType.MaxKey;
             case BsonType.EndOfDocument:
-                return BsonDataType.const_0;
+                return BsonDataType.Unknown;
             case BsonType.Double:
-                return BsonDataType.const_1;
+                return BsonDataType.Double;
             case BsonType.String:
-                return BsonDataType.const_3;
+                return BsonDataType.String;
             case BsonType.Document:
-                return BsonDataType.const_4;
+                return BsonDataType.Document;
             case BsonType.Array:
-                return BsonDataType.const_5;
+                return BsonDataType.Array;
             case BsonType.Binary:
-                return BsonDataType.const_6;
+                return BsonDataType.Binary;
             case BsonType.Undefined:
-                return BsonDataType.const_20;
+                return BsonDataType.Undefined;
             case BsonType.ObjectId:
-                return BsonDataType.const_7;
+                return BsonDataType.ObjectId;
             case BsonType.Boolean:
-                return BsonDataType.const_8;
+                return BsonDataType.Boolean;
             case BsonType.DateTime:
-                return BsonDataType.const_9;
+                return BsonDataType.DateTime;
             case BsonType.Null:
-                return BsonDataType.const_17;
+                return BsonDataType.Null;
             case BsonType.RegularExpression:
-                return BsonDataType.const_10;
+                return BsonDataType.RegularExpression;
             case BsonType.JavaScript:
-                return BsonDataType.const_11;
+                return BsonDataType.JavaScript;
             case BsonType.Symbol:
-                return BsonDataType.const_12;
+                return BsonDataType.Symbol;
             case BsonType.JavaScriptWithScope:
-                return BsonDataType.const_13;
+                return BsonDataType.JavaScriptWithScope;
             case BsonType.Int32:
-                return BsonDataType.const_14;
+                return BsonDataType.Int32;
             case BsonType.Timestamp:
-                return BsonDataType.const_15;
+                return BsonDataType.Timestamp;
             case BsonType.Int64:
-                return BsonDataType.const_16;
+                return BsonDataType.Int64;
             case BsonType.Decimal128:
-                return BsonDataType.const_2;
+                return BsonDataType.Decimal128;
             default:
                 throw new ArgumentOutOfRangeException("bsonType");
         }

@@ -6,20 +6,20 @@ internal class ButtonPanelBinder : WindowPresenterBase<IServerView2, IStatusView
 {
     public ButtonPanelBinder(IServerView2 subject, IStatusView provider, IBinder2 binder) : base(subject, provider, binder)
     {
-        Subject().AddNewRequested((ClickHandler)OnNewRequested);
-        Subject().AddDetailsRequested((ClickHandler)OnDetailsRequested);
-        Subject().AddTextRequested((ClickHandler)OnTextRequested);
+        Subject().TextEdited += OnNewRequested;
+        Subject().TextSaved += OnDetailsRequested;
+        Subject().TextLoaded += OnTextRequested;
         // The button handlers are not removed in OnReverting, unlike the model and details
         // handlers.
-        Provider().NewButton.AddDeactivatedHandler(OnNewClicked);
-        Provider().EditButton.AddDeactivatedHandler(OnEditClicked);
-        Provider().DeleteButton.AddDeactivatedHandler(OnDeleteClicked);
-        Provider().AddDetailsChanged((DetailsChangedHandler)OnDetailsChanged);
+        Provider().Outline.AddChangeHandler(OnNewClicked);
+        Provider().Sections.AddChangeHandler(OnEditClicked);
+        Provider().Summary.AddChangeHandler(OnDeleteClicked);
+        Provider().FileSaved += OnDetailsChanged;
     }
 
     private void OnDetailsChanged()
     {
-        Subject().UpdateDetails(Provider().Details);
+        Subject().Query = Provider().FileName;
     }
 
     /// <summary>
@@ -29,25 +29,25 @@ internal class ButtonPanelBinder : WindowPresenterBase<IServerView2, IStatusView
     private void OnTextRequested()
     {
         UpdateButtons();
-        Provider().SetEditable(false);
-        Provider().SetHeader(Subject().CurrentName, Subject().CurrentKind);
-        Provider().SetText(Subject().CurrentText);
+        Provider().SetWrap(false);
+        Provider().Import(Subject().Columns, Subject().Documents);
+        Provider().SetTitle(Subject().ConnectionString);
     }
 
     private void OnNewRequested()
     {
         UpdateButtons();
-        Provider().SetEditable(true);
+        Provider().SetWrap(true);
         // A new item starts with empty, editable text and no header.
-        Provider().SetText(string.Empty);
+        Provider().SetTitle(string.Empty);
     }
 
     private void OnDetailsRequested()
     {
         UpdateButtons();
-        Provider().SetEditable(false);
-        Provider().SetHeader(Subject().CurrentName, Subject().CurrentKind);
-        Provider().ShowDetails(Subject().CurrentDetails);
+        Provider().SetWrap(false);
+        Provider().Import(Subject().Columns, Subject().Documents);
+        Provider().FileName = Subject().Query;
     }
 
     protected override void OnApplying()
@@ -56,10 +56,10 @@ internal class ButtonPanelBinder : WindowPresenterBase<IServerView2, IStatusView
 
     protected override void OnReverting()
     {
-        Provider().RemoveDetailsChanged((DetailsChangedHandler)OnDetailsChanged);
-        Subject().RemoveNewRequested((ClickHandler)OnNewRequested);
-        Subject().RemoveDetailsRequested((ClickHandler)OnDetailsRequested);
-        Subject().RemoveTextRequested((ClickHandler)OnTextRequested);
+        Provider().FileSaved -= OnDetailsChanged;
+        Subject().TextEdited -= OnNewRequested;
+        Subject().TextSaved -= OnDetailsRequested;
+        Subject().TextLoaded -= OnTextRequested;
     }
 
     /// <summary>
@@ -67,23 +67,23 @@ internal class ButtonPanelBinder : WindowPresenterBase<IServerView2, IStatusView
     /// </summary>
     private void UpdateButtons()
     {
-        Provider().NewButton.Enabled = Subject().CanCreate;
-        Provider().EditButton.Enabled = Subject().CanEdit;
-        Provider().DeleteButton.Enabled = Subject().CanRemove;
+        Provider().Outline.SetEnabled(Subject().IsEmpty());
+        Provider().Sections.SetEnabled(Subject().IsActive());
+        Provider().Summary.SetEnabled(Subject().IsRunning());
     }
 
     private void OnNewClicked(IColumnView button)
     {
-        Subject().Create();
+        Subject().Reset();
     }
 
     private void OnEditClicked(IColumnView button)
     {
-        Subject().Edit();
+        Subject().Refresh();
     }
 
     private void OnDeleteClicked(IColumnView button)
     {
-        Subject().Remove();
+        Subject().Start();
     }
 }
