@@ -23,7 +23,7 @@ internal sealed class SortSpecBuilder
         {
             // The result uses MongoDB's sort direction convention. DESC becomes -1, and ASC or an
             // unspecified order becomes 1.
-            int ascDesc = (element.SortOrder == SortOrder.Descending) ? -1 : 1;
+            int ascDesc = (element.SortOrder == Microsoft.SqlServer.TransactSql.ScriptDom.SortOrder.Descending) ? -1 : 1;
             string fieldName = GetFieldNameFromScalarExpression(element.Expression);
 
             // BsonDocument.Add throws if a field appears twice in ORDER BY.
