@@ -28,7 +28,7 @@ internal delegate void OutStringsHandler(out IEnumerable<string> arr);
 
 internal delegate void VoidHandler();
 
-public delegate void ActionHandler2();
+public delegate void ActionHandler5();
 
 internal delegate void IntHandler(int count);
 

@@ -315,7 +315,7 @@ internal interface IPageBuilder : IFormLayout, IResultGrid
 
 internal interface IIndexNode : IDataNode
 {
-	void AddEventHandler(ActionHandler2 handler);
+	void AddEventHandler(ActionHandler5 handler);
 	void AddIndexSink(TextPairFlagHandler handler);
 	void AddIndexSource(StartHandler3 handler);
 	void AddOpenCallback(OpenCallback callback);
@@ -327,7 +327,7 @@ internal interface IIndexNode : IDataNode
 	TextObservable GetIndexRight();
 	IEditorState GetIndexState();
 	int GetIndexTotal();
-	void RemoveEventHandler(ActionHandler2 handler);
+	void RemoveEventHandler(ActionHandler5 handler);
 	void RemoveIndexSink(TextPairFlagHandler handler);
 	void RemoveIndexSource(StartHandler3 handler);
 	void RemoveOpenCallback(OpenCallback callback);

@@ -374,12 +374,12 @@ internal sealed class MongoQuerySource : CommandBase2, IIndexNode, IDataNode
         _openCallbacks -= callback;
     }
 
-    public void AddEventHandler(ActionHandler2 handler)
+    public void AddEventHandler(ActionHandler5 handler)
     {
         _eventHandlers += handler;
     }
 
-    public void RemoveEventHandler(ActionHandler2 handler)
+    public void RemoveEventHandler(ActionHandler5 handler)
     {
         _eventHandlers -= handler;
     }
@@ -433,7 +433,7 @@ internal sealed class MongoQuerySource : CommandBase2, IIndexNode, IDataNode
 
     private OpenCallback _openCallbacks;
 
-    private ActionHandler2 _eventHandlers;
+    private ActionHandler5 _eventHandlers;
 
     private volatile bool _isRunning;
 

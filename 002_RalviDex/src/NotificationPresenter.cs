@@ -19,7 +19,7 @@ internal sealed class NotificationPresenter :
         GetFirst().AddIndexSource(new StartHandler3(___onStarted));
         GetFirst().AddIndexSink(new TextPairFlagHandler(___onShowPage));
         GetFirst().AddOpenCallback(new OpenCallback(___onOpened));
-        GetFirst().AddEventHandler(new ActionHandler2(___onSelectTab));
+        GetFirst().AddEventHandler(new ActionHandler5(___onSelectTab));
     }
 
 
@@ -68,6 +68,6 @@ internal sealed class NotificationPresenter :
         GetFirst().RemoveIndexSource(new StartHandler3(___onStarted));
         GetFirst().RemoveIndexSink(new TextPairFlagHandler(___onShowPage));
         GetFirst().RemoveOpenCallback(new OpenCallback(___onOpened));
-        GetFirst().RemoveEventHandler(new ActionHandler2(___onSelectTab));
+        GetFirst().RemoveEventHandler(new ActionHandler5(___onSelectTab));
     }
 }

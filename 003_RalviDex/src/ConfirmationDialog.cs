@@ -30,7 +30,7 @@ internal class ConfirmationDialog : MessageDialogForm
 		// Setting this reruns LayoutButtons, so the third button is placed before the dialog
 		// shows.
 		ThirdButtonVisible = true;
-		switch (ShowDialog(owner))
+		switch (ShowDialog(OwnerForm))
 		{
 		case DialogResult.No:
 			return DialogChoice.No;
@@ -45,7 +45,7 @@ internal class ConfirmationDialog : MessageDialogForm
 	{
 		MessageText = message;
 		ThirdButtonVisible = false;
-		return ShowDialog(owner) == DialogResult.Yes;
+		return ShowDialog(OwnerForm) == DialogResult.Yes;
 	}
 
 	internal bool ThirdButtonVisible
@@ -70,8 +70,8 @@ internal class ConfirmationDialog : MessageDialogForm
 			// 454 and width 75 puts Cancel at 367.
 			bCancel2.Left = paButtons.Width - bCancel2.Width - 12;
 			bCancel.Left = bCancel2.Left - bCancel.Width - 6;
-			bOk.Left = bCancel.Left - bOk.Width - 6;
-			SimpleButton simpleButton = bOk;
+			OkButton.Left = bCancel.Left - OkButton.Width - 6;
+			SimpleButton simpleButton = OkButton;
 			SimpleButton simpleButton2 = bCancel;
 			int top = 15;
 			bCancel2.Top = top;
@@ -82,7 +82,7 @@ internal class ConfirmationDialog : MessageDialogForm
 		{
 			// Without the third button, No takes the rightmost slot and Yes sits 6 px to its left.
 			bCancel.Left = paButtons.Width - bCancel.Width - 12;
-			bOk.Left = bCancel.Left - bOk.Width - 6;
+			OkButton.Left = bCancel.Left - OkButton.Width - 6;
 		}
 	}
 
@@ -124,19 +124,19 @@ internal class ConfirmationDialog : MessageDialogForm
 		this.paButtons.Margin = new global::System.Windows.Forms.Padding(4);
 		this.paButtons.Size = new global::System.Drawing.Size(454, 50);
 		this.paButtons.Controls.SetChildIndex(this.bCancel, 0);
-		this.paButtons.Controls.SetChildIndex(this.bOk, 0);
+		this.paButtons.Controls.SetChildIndex(this.OkButton, 0);
 		this.paButtons.Controls.SetChildIndex(this.bCancel2, 0);
 		this.paMain.Controls.Add(this.laText);
 		this.paMain.Controls.Add(this.pictureEdit1);
 		this.paMain.Margin = new global::System.Windows.Forms.Padding(4);
 		this.paMain.Size = new global::System.Drawing.Size(454, 91);
-		this.bOk.Anchor = AnchorStyles.Right;
-		this.bOk.Appearance.Font = new global::System.Drawing.Font("Tahoma", 10f);
-		this.bOk.Appearance.Options.UseFont = true;
-		this.bOk.DialogResult = DialogResult.Yes;
-		this.bOk.Location = new global::System.Drawing.Point(228, 12);
-		this.bOk.Margin = new global::System.Windows.Forms.Padding(4);
-		this.bOk.Text = "Yes";
+		this.OkButton.Anchor = AnchorStyles.Right;
+		this.OkButton.Appearance.Font = new global::System.Drawing.Font("Tahoma", 10f);
+		this.OkButton.Appearance.Options.UseFont = true;
+		this.OkButton.DialogResult = DialogResult.Yes;
+		this.OkButton.Location = new global::System.Drawing.Point(228, 12);
+		this.OkButton.Margin = new global::System.Windows.Forms.Padding(4);
+		this.OkButton.Text = "Yes";
 		this.bCancel.Anchor = AnchorStyles.Right;
 		this.bCancel.Appearance.Font = new global::System.Drawing.Font("Tahoma", 10f);
 		this.bCancel.Appearance.Options.UseFont = true;

@@ -8,7 +8,7 @@ internal class FilterBinder : WindowPresenterBase<IRenderContext, IDialogForm>, 
     {
         // A failure reloads the whole view from the model, discarding unsaved layer and effect
         // edits.
-        Subject().Failed((ActionHandler2)OnFailed);
+        Subject().Failed((ActionHandler5)OnFailed);
         BindingExtensions.BindTo(Subject().Scale2(), Provider().Toolbar);
         BindingExtensions.BindTo(Subject().Offset2(), Provider().StatusBar);
         BindingExtensions.BindTo(Subject().Rotation(), Provider().Menu);
@@ -60,7 +60,7 @@ internal class FilterBinder : WindowPresenterBase<IRenderContext, IDialogForm>, 
 
     protected override void OnReverting()
     {
-        Subject().Failed2((ActionHandler2)OnFailed);
+        Subject().Failed2((ActionHandler5)OnFailed);
         Provider().SelectionChanged -= OnLayersChanged;
         Provider().DocumentClosed -= OnEffectsChanged;
         Provider().TextChanged -= OnRoleLookup;

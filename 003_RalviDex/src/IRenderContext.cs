@@ -78,8 +78,8 @@ internal interface IRenderContext : IStyledControl
 	void Ready2(ReadyHandler handler);
 
 	[SpecialName]
-	void Failed(ActionHandler2 handler);
+	void Failed(ActionHandler5 handler);
 
 	[SpecialName]
-	void Failed2(ActionHandler2 handler);
+	void Failed2(ActionHandler5 handler);
 }

@@ -9,24 +9,24 @@ internal class InformationDialogService : IMessageDialog
     {
         this.informationDialogForm = new InformationDialogForm(System.Windows.Forms.Form.ActiveForm);
         this.informationDialogForm.Text = caption;
-        this.informationDialogForm.bOk.Text = buttonText;
+        this.informationDialogForm.OkButton.Text = buttonText;
         this.informationDialogForm.ShowInformation(text);
     }
 
     public void Dismiss()
     {
-        this.informationDialogForm.HideAndClose();
+        this.informationDialogForm.Dismiss();
         this.informationDialogForm = null;
     }
 
     public string Caption()
     {
-        return this.informationDialogForm.GetInformationText();
+        return this.informationDialogForm.InformationText;
     }
 
     public void SetCaption(string text)
     {
-        this.informationDialogForm.SetInformationText(text);
+        this.informationDialogForm.InformationText = text;
     }
 
     /// <summary>

@@ -8,7 +8,7 @@ internal class SimpleInformationService : IMessageBox
         new InformationDialogForm(System.Windows.Forms.Form.ActiveForm)
         {
             Text = caption,
-            bOk =
+            OkButton =
             {
                 Text = buttonText
             }
