@@ -9,9 +9,9 @@ using System.Globalization;
 internal sealed class ArgumentWriter : ISettingsWriter
 {
     private readonly IStatusView2 statusView;
-    private readonly IStringTransformer transformer;
+    private readonly IStringSettings transformer;
 
-    public ArgumentWriter(IStatusView2 statusView, IStringTransformer transformer)
+    public ArgumentWriter(IStatusView2 statusView, IStringSettings transformer)
     {
         if (statusView == null)
         {
@@ -44,7 +44,7 @@ internal sealed class ArgumentWriter : ISettingsWriter
         {
             this.SetParameter(PrefixFormatting.FormatPrefixed(i), items[i]);
         }
-        this.statusView.EndList();
+        this.statusView.Close();
     }
 
     public void WriteStringList(string name, IList<string> items)
@@ -54,7 +54,7 @@ internal sealed class ArgumentWriter : ISettingsWriter
         {
             this.SetStringFlag(PrefixFormatting.FormatPrefixed(i), items[i], false);
         }
-        this.statusView.EndList();
+        this.statusView.Close();
     }
 
     /// <summary>
@@ -68,9 +68,9 @@ internal sealed class ArgumentWriter : ISettingsWriter
             {
                 // Fails only when a transform is requested for a non-null value and no transformer
                 // was supplied.
-                throw new StartupException2();
+                throw new CryptorNotDefinedException();
             }
-            this.statusView.SetStatus(name, this.transformer.Decode(value));
+            this.statusView.SetStatus(name, this.transformer.Encrypt(value));
             return;
         }
         this.statusView.SetStatus(name, value);

@@ -75,7 +75,7 @@ internal abstract partial class ChannelHostBase : ISession
 
 	public void Commit()
 	{
-		if (!CanStart())
+		if (!IsReady())
 		{
 			return;
 		}

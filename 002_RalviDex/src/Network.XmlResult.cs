@@ -103,7 +103,7 @@ internal sealed class XPathReader : ReaderBase
         }
     }
 
-    public bool Select(string nodeset, out int startIndex, out int length)
+    public bool TryParseRange(string nodeset, out int startIndex, out int length)
     {
         startIndex = 0;
 

@@ -8,7 +8,7 @@ using System.Text;
 internal sealed class PageWriter
 {
   private Encoding encoding;
-  private readonly IStringTransformer transformer;
+  private readonly IStringSettings transformer;
 
   /// <summary>
   /// No transformer is set on this path, so ArgumentWriter and SettingsReader receive null.
@@ -18,7 +18,7 @@ internal sealed class PageWriter
     this.SetEncoding(Encoding.UTF8);
   }
 
-  public PageWriter(IStringTransformer transformer)
+  public PageWriter(IStringSettings transformer)
   {
     this.transformer = transformer;
     this.SetEncoding(Encoding.UTF8);

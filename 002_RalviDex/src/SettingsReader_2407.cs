@@ -7,9 +7,9 @@ internal sealed partial class SettingsReader : ISettingsStore
 {
 	private readonly ReaderBase reader;
 
-	private readonly IStringTransformer transformer;
+	private readonly IStringSettings transformer;
 
-	public SettingsReader(ReaderBase reader, IStringTransformer transformer)
+	public SettingsReader(ReaderBase reader, IStringSettings transformer)
 	{
 		if (reader == null)
 		{
@@ -25,7 +25,7 @@ internal sealed partial class SettingsReader : ISettingsStore
 	/// </summary>
 	public void ReadObject(IEntityWriter sink, string key, bool required = false)
 	{
-		if (!reader.TryEnterSection(key, out var start, out var count))
+		if (!reader.TryParseRange(key, out var start, out var count))
 		{
 			if (required)
 			{
@@ -64,7 +64,7 @@ internal sealed partial class SettingsReader : ISettingsStore
 	public void ReadObjectList<T>(IList<T> list, string key) where T : IEntityWriter, new()
 	{
 		list.Clear();
-		if (!reader.TryEnterSection(key, out var start, out var count))
+		if (!reader.TryParseRange(key, out var start, out var count))
 		{
 			return;
 		}
@@ -86,7 +86,7 @@ internal sealed partial class SettingsReader : ISettingsStore
 	public void ReadStringList(IList<string> list, string key)
 	{
 		list.Clear();
-		if (!reader.TryEnterSection(key, out var start, out var count))
+		if (!reader.TryParseRange(key, out var start, out var count))
 		{
 			return;
 		}
@@ -118,9 +118,9 @@ internal sealed partial class SettingsReader : ISettingsStore
 		{
 			if (transformer == null)
 			{
-				throw new StartupException2();
+				throw new CryptorNotDefinedException();
 			}
-			value = (transformer.IsValid(text) ? transformer.Encode(text) : text);
+			value = (transformer.IsEncrypted(text) ? transformer.Decrypt(text) : text);
 		}
 		else
 		{
