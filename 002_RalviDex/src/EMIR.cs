@@ -25,7 +25,7 @@ internal sealed class ExecuteStage : BindingBase<SourceNode, IKeyCollector>, ICo
 
     protected override void PushToView()
     {
-        GetSecond().SetInsertedIds(GetFirst().GetInsertedIds());
+        GetSecond().SetKeys(GetFirst().GetInsertedIds());
     }
 }
 

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 internal interface IPageReader : INodeBase
 {
-	void Read(string name);
+	void Rename(string name);
 
 	IEnumerable<INodeCollection> GetTypedItems();
 }

@@ -28,7 +28,7 @@ internal abstract class ItemBase : CachedNodeBase, IPageReader, INodeBase, IInde
     /// The name is checked before assignment, so a null or empty name leaves the old name in place
     /// and throws.
     /// </summary>
-    public void RenameRole(string newName)
+    public void Rename(string newName)
     {
         if (string.IsNullOrEmpty(newName))
         {

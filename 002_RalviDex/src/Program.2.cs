@@ -39,7 +39,7 @@ internal sealed class StatusReporter2 : StatefulBase, IPageCommands, IPageAction
         status = value;
     }
     public string GetTitle() {
-        return pageInfo.GetAppName();
+        return pageInfo.GetName();
     }
     /// <summary>
     /// Returns the settings locale, not a file name; callers rely on this mapping as it stands.

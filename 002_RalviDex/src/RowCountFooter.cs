@@ -9,7 +9,7 @@ internal sealed class RowCountFooter : ItemHolder<IFolderView>
     [System.Runtime.CompilerServices.SpecialName] public override Image GetImage() { return ImageResources7.LoadBitmap77(); }
     public override void SetItems(INodeBase[] nodes)
     {
-        base.SetNodes(nodes);
+        base.SetItems(nodes);
         // The caption is rebuilt after the base has stored the nodes, so the count reflects the
         // new set; setting it first would show the old count.
         SetName($"{StringLookup.GetString(-1399598815)}{GetItems().Length}{StringLookup.GetString(-1399416667)}");

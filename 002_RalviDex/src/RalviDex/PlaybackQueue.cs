@@ -154,7 +154,7 @@ internal sealed class PlaybackQueue : IDocumentTree
     {
         // Unhooks first so a panel released twice adds its result only once.
         node.RemoveValidation(OnNodeReleased);
-        CommandResult result = node.GetCommandResult();
+        CommandResult result = node.GetResult();
         if (result == null)
         {
             return;
