@@ -112,7 +112,7 @@ internal class CommandRouter : IColorResolver
         if (database == null)
             return false;
 
-        IMongoStore collection = database.Collections.method_4(command.String_5);
+        IMongoStore collection = database.Collections.FindByName(command.String_5);
 
         if (collection == null)
             return false;
@@ -131,7 +131,7 @@ internal class CommandRouter : IColorResolver
         if (database == null)
             return false;
 
-        IDocumentStore collection = database.Views.method_4(command.String_5);
+        IDocumentStore collection = database.Views.FindByName(command.String_5);
 
         if (collection == null)
             return false;
@@ -148,7 +148,7 @@ internal class CommandRouter : IColorResolver
         if (database == null)
             return false;
 
-        IEntityBinding function = database.Bindings.method_4(command.String_5);
+        IEntityBinding function = database.Bindings.FindByName(command.String_5);
 
         if (function == null)
             return false;
@@ -193,7 +193,7 @@ internal class CommandRouter : IColorResolver
         if (database == null)
             return false;
 
-        IUserNode user = database.Indexes.method_4(command.String_5);
+        IUserNode user = database.Indexes.FindByName(command.String_5);
 
         if (user == null)
             return false;
@@ -210,7 +210,7 @@ internal class CommandRouter : IColorResolver
         if (database == null)
             return false;
 
-        IDatabaseSource role = database.Databases.method_4(command.String_5);
+        IDatabaseSource role = database.Databases.FindByName(command.String_5);
 
         if (role == null)
             return false;
@@ -255,7 +255,7 @@ internal class CommandRouter : IColorResolver
         if (server == null)
             return null;
 
-        IMongoRepository database = server.Prop_2.method_4(command.String_4);
+        IMongoRepository database = server.Databases.FindByName(command.String_4);
 
         if (database == null)
             return null;

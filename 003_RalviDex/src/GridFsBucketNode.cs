@@ -24,12 +24,12 @@ internal class GridFsBucketNode : DatabaseItemNode, IStorageProvider, ITreeNode,
     #endregion
     #region properties
     /// <summary>
-    /// True only when method_4 returns null for both the files and the chunks collection names of
+    /// True only when FindByName returns null for both the files and the chunks collection names of
     /// the bucket.
     /// </summary>
     public bool IsAvailable()
     {
-        return this.Owner().Collections.method_4(this.Storage().FilesCollectionName()) == null && this.Owner().Collections.method_4(this.Storage().ChunksCollectionName()) == null;
+        return this.Owner().Collections.FindByName(this.Storage().FilesCollectionName()) == null && this.Owner().Collections.FindByName(this.Storage().ChunksCollectionName()) == null;
     }
 
     [System.Runtime.CompilerServices.SpecialName]

@@ -57,7 +57,7 @@ internal class MongoImportHandler : IDataAccess
     public void SaveCollection(IDataResultSet resultSet)
     {
         MongoBulkWriter writer = (MongoBulkWriter)resultSet;
-        IMongoStore store = repository.Collections.method_4(writer.DestTableName());
+        IMongoStore store = repository.Collections.FindByName(writer.DestTableName());
 
         if (store == null)
         {

@@ -1178,7 +1178,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
             return;
         }
 
-        IRecordEntry index = this.collection.Results().method_4(this.selectedIndex.Name);
+        IRecordEntry index = this.collection.Results().FindByName(this.selectedIndex.Name);
         if (index == null)
         {
             return;
