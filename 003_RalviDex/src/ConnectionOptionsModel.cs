@@ -33,7 +33,7 @@ internal class ConnectionOptionsModel : IMapperFeed
         this.caseFirstProperty = new ChoiceProperty(CaseFirstConverter.ToCaseFirstString(CaseFirstMode.const_2), CaseFirstConverter.CaseFirstOptions());
         this.numericOrderingSetting = new BoolSetting(false);
         this.alternateProperty = new ChoiceProperty(CollationAlternateConverter2.ToName(AlternateMode.NonIgnorable), CollationAlternateConverter2.GetNames());
-        this.maxVariableProperty = new ChoiceProperty(CollationMaxVariableConverter.ToName(CollationMaxVariable.Default2), CollationMaxVariableConverter.GetNames());
+        this.maxVariableProperty = new ChoiceProperty(CollationMaxVariableConverter.ToName(EncodingMode.None), CollationMaxVariableConverter.GetNames());
         this.backwardsSetting = new BoolSetting(false);
         this.normalizationSetting = new BoolSetting(false);
     }

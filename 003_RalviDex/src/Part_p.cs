@@ -11,37 +11,37 @@ using System.Threading.Tasks;
 
 internal static class CollationMaxVariableConverter
 {
-	internal static string ToName(CollationMaxVariable value)
+	internal static string ToName(EncodingMode value)
 	{
 		switch (value)
 		{
 		default:
 			throw new ArgumentOutOfRangeException("value", value, null);
-		case CollationMaxVariable.Default2:
+		case EncodingMode.None:
 			return "";
-		case CollationMaxVariable.Punctuation:
+		case EncodingMode.Punct:
 			return "punct";
-		case CollationMaxVariable.Space2:
+		case EncodingMode.Space:
 			return "space";
 		}
 	}
 
-	internal static CollationMaxVariable FromName(string name)
+	internal static EncodingMode FromName(string name)
 	{
 		switch (name)
 		{
 		default:
 			if (name == "punct")
 			{
-				return CollationMaxVariable.Punctuation;
+				return EncodingMode.Punct;
 			}
 			if (name == "space")
 			{
-				return CollationMaxVariable.Space2;
+				return EncodingMode.Space;
 			}
 			throw new ArgumentOutOfRangeException("value", name, null);
 		case "":
-			return CollationMaxVariable.Default2;
+			return EncodingMode.None;
 		}
 	}
 
@@ -49,9 +49,9 @@ internal static class CollationMaxVariableConverter
 	{
 		return new string[3]
 		{
-			ToName(CollationMaxVariable.Default2),
-			ToName(CollationMaxVariable.Punctuation),
-			ToName(CollationMaxVariable.Space2)
+			ToName(EncodingMode.None),
+			ToName(EncodingMode.Punct),
+			ToName(EncodingMode.Space)
 		};
 	}
 }
