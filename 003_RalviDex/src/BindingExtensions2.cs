@@ -34,14 +34,14 @@ internal static class BindingExtensions2
         editor.SetRequired(value.IsDirty());
         // The tag carries the list of items, so it is set before handlers are added and refreshed
         // whenever the items change.
-        editor.imethod_13(value.GetItems());
+        editor.SetItems(value.GetItems());
         value.AddChanging(text => editor.SetValue(text));
         value.AddChanged(visible => editor.SetVisible(visible));
         value.AddLoading(readOnly => editor.SetReadOnly(readOnly));
         value.AddLoadedValue(required => editor.SetRequired(required));
         value.AddSaving(editor.Refresh);
         // Reads the items again on every change instead of keeping a copy.
-        value.AddItemsChanged(() => editor.imethod_13(value.GetItems()));
+        value.AddItemsChanged(() => editor.SetItems(value.GetItems()));
         editor.AddValueChanged(
             args => value.SetCurrent(args.NewValue()));
     }

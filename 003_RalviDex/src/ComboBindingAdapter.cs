@@ -12,7 +12,7 @@ public class ComboBindingAdapter : TextBindingAdapter, ITaggable
 		this.combo = combo;
 	}
 
-	public void imethod_13(IEnumerable<string> tags)
+	public void SetItems(IEnumerable<string> tags)
 	{
 		combo.SetComboItems(tags);
 	}

@@ -26,7 +26,7 @@ internal class DocumentBinder : WindowPresenterBase<IGridView, IPanelContent>, I
         BindingExtensions2.BindBoolEditor(Subject().Spacing(), Provider().Base());
         BindingExtensions2.BindTextEditor(Subject().Shadow(), Provider().Extra());
         // Items are filled before the binding so the bound text can match an entry in the list.
-        Provider().Overlay().Items = Subject().Captions;
+        Provider().Overlay().SetItems(Subject().Captions);
         BindingExtensions2.BindTextEditor(Subject().Fill(), Provider().Overlay());
         // Each handler added here has a matching removal in OnReverting; adding an event means
         // adding both.
@@ -45,10 +45,10 @@ internal class DocumentBinder : WindowPresenterBase<IGridView, IPanelContent>, I
     {
         // The page is set before the item lists, so the layout exists when its editors are filled.
         Provider().SetLayout(ToImportPage(Subject().Alignment()));
-        Provider().Lower().Items = Subject().HeaderNames;
-        Provider().Upper().Items = Subject().FooterNames;
-        Provider().Middle().Items = Subject().CellNames;
-        Provider().Inner().Items = Subject().Tags2;
+        Provider().Lower().SetItems(Subject().HeaderNames);
+        Provider().Upper().SetItems(Subject().FooterNames);
+        Provider().Middle().SetItems(Subject().CellNames);
+        Provider().Inner().SetItems(Subject().Tags2);
         Provider().Mode(ToFileKind(Subject().Orientation()));
     }
 
@@ -74,7 +74,7 @@ internal class DocumentBinder : WindowPresenterBase<IGridView, IPanelContent>, I
         switch (modelPage)
         {
             case ImportPage.UserDefined:
-                Provider().Extra().Items = Subject().Notes;
+                Provider().Extra().SetItems(Subject().Notes);
                 break;
             default:
                 throw new ArgumentOutOfRangeException();

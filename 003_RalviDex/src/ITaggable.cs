@@ -2,5 +2,5 @@
 /// Text command value that also accepts a sequence of tags.
 /// </summary>
 public interface ITaggable : IValueChangedArgs<string>, ITextBinding, IPageFlags {
-    void imethod_13(System.Collections.Generic.IEnumerable<string> tags);
+    void SetItems(System.Collections.Generic.IEnumerable<string> tags);
 }

@@ -75,7 +75,7 @@ internal class PageOptionsBinder : PresenterBase<IDocumentSource3, ILayoutSlots>
         Provider().Root().Value = Subject().Comment();
         // Items are set before Value so that the title can be chosen from the freshly loaded key
         // list.
-        Provider().Layout().Items = Subject().Keys;
+        Provider().Layout().SetItems(Subject().Keys);
         Provider().Layout().Value = Subject().Title();
         UpdateEnabledStates();
     }

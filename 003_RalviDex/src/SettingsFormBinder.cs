@@ -18,7 +18,7 @@ internal class SettingsFormBinder : ControlBinderBase<IThemeSet, IScheduleView>,
         // back to int, dropping any fraction, so 25.7 becomes 25.
         Provider().Range().Value = (decimal)Subject().Settings().Paging.PageSize;
         // Items are set before Value so the key can be found among the entries.
-        Provider().Slot().Items = Subject().Entries;
+        Provider().Slot().SetItems(Subject().Entries);
         Provider().Slot().Value = Subject().Key();
         Provider().Index().Value = Subject().Settings().Display.FontName;
         BindingExtensions2.BindTextEditor(Subject().Icon(), Provider().Bounds());
@@ -31,13 +31,13 @@ internal class SettingsFormBinder : ControlBinderBase<IThemeSet, IScheduleView>,
         BindingExtensions2.BindBoolEditor(Subject().Tone(), Provider().End());
         BindingExtensions2.BindBoolEditor(Subject().Glow(), Provider().Finish());
         BindingExtensions2.BindTextEditor(Subject().Cover(), Provider().Minimum());
-        Provider().Maximum().Items = Subject().Keywords;
+        Provider().Maximum().SetItems(Subject().Keywords);
         BindingExtensions2.BindTextEditor(Subject().Poster(), Provider().Maximum());
-        Provider().Lowest().Items = Subject().Aliases2;
+        Provider().Lowest().SetItems(Subject().Aliases2);
         BindingExtensions2.BindTextEditor(Subject().Thumbnail(), Provider().Lowest());
         BindingExtensions2.BindListEditor(Subject().Texture(), Provider().Floor());
         BindingExtensions2.BindListEditor(Subject().Atlas(), Provider().Ceiling());
-        Provider().Highest().Items = Subject().Summaries;
+        Provider().Highest().SetItems(Subject().Summaries);
         BindingExtensions2.BindTextEditor(Subject().Preview(), Provider().Highest());
         BindingExtensions2.BindBoolEditor(Subject().Weight(), Provider().Offset());
         BindingExtensions2.BindBoolEditor(Subject().Height(), Provider().Shift());
