@@ -34,13 +34,13 @@ internal class ReplSetReconfigCommand : IEntityRelation
     private BsonDocument BuildConfig(ReplicaMember addedMember, ReplicaMember removedMember, ReplicaMember replacedMember)
     {
         BsonDocument config = new BsonDocument();
-        config.Add("_id", this.server.ClusterInfo.ReplicaSetName());
+        config.Add("_id", this.server.ClusterInfo.GetReplicaSetName());
         // The new config version is the cached version plus one, e.g. 4 becomes 5; the server must
         // see a higher version than its current one.
-        config.Add("version", (int) (this.server.ClusterInfo.Version() + 1));
+        config.Add("version", (int) (this.server.ClusterInfo.GetMemberCount() + 1));
         BsonArray members = new BsonArray();
         config.Add("members", (BsonValue) members);
-        foreach (IEntityNode node in this.server.Members)
+        foreach (IEntityNode node in this.server.Collections)
         {
             ReplicaMember member = node.GetMember();
             bool writeArbiterFlag = false;
@@ -79,7 +79,7 @@ internal class ReplSetReconfigCommand : IEntityRelation
     {
         BsonDocument document = new BsonDocument();
         document.Add("_id", member.Id());
-        document.Add("host", member.Name());
+        document.Add("host", member.GetName());
         document.Add("priority", member.Priority());
         if (member.IsArbiter())
         {
@@ -97,12 +97,12 @@ internal class ReplSetReconfigCommand : IEntityRelation
         BsonDocument config = this.BuildConfig(member, null, null);
         BsonDocument command = new BsonDocument();
         command.Add("replSetReconfig", config);
-        this.server.RunCommand(command);
+        this.server.RunDatabaseCommand(command);
         ClusterInfo clusterInfo = this.server.ClusterInfo;
-        int version = clusterInfo.Version();
+        int version = clusterInfo.GetMemberCount();
         // The cached version is bumped only after the command succeeds, keeping it in step with
         // the version just sent.
-        clusterInfo.SetVersion(version + 1);
+        clusterInfo.SetMemberCount(version + 1);
     }
 
     public void RemoveMember(IEntityNode node)
@@ -114,7 +114,7 @@ internal class ReplSetReconfigCommand : IEntityRelation
         // and the version still advances.
         try
         {
-            this.server.RunCommand(command);
+            this.server.RunDatabaseCommand(command);
         }
         catch (Exception exception)
         {
@@ -124,8 +124,8 @@ internal class ReplSetReconfigCommand : IEntityRelation
             }
         }
         ClusterInfo clusterInfo = this.server.ClusterInfo;
-        int version = clusterInfo.Version();
-        clusterInfo.SetVersion(version + 1);
+        int version = clusterInfo.GetMemberCount();
+        clusterInfo.SetMemberCount(version + 1);
     }
 
     public void ReplaceMember(IEntityNode node, ReplicaMember member)
@@ -135,7 +135,7 @@ internal class ReplSetReconfigCommand : IEntityRelation
         command.Add("replSetReconfig", config);
         try
         {
-            this.server.RunCommand(command);
+            this.server.RunDatabaseCommand(command);
         }
         catch (Exception exception)
         {
@@ -145,7 +145,7 @@ internal class ReplSetReconfigCommand : IEntityRelation
             }
         }
         ClusterInfo clusterInfo = this.server.ClusterInfo;
-        int version = clusterInfo.Version();
-        clusterInfo.SetVersion(version + 1);
+        int version = clusterInfo.GetMemberCount();
+        clusterInfo.SetMemberCount(version + 1);
     }
 }
