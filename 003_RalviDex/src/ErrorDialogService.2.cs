@@ -14,13 +14,13 @@ internal class ErrorDialogService : IErrorLogger
     public void LogMessage(string message)
     {
         ErrorDialogForm errorDialogForm = new ErrorDialogForm(System.Windows.Forms.Form.ActiveForm);
-        errorDialogForm.ShowErrorMessage(message);
+        errorDialogForm.ShowError(message);
     }
 
     public void LogEntry(string message, string stackTrace)
     {
         ErrorDialogForm errorDialogForm = new ErrorDialogForm(System.Windows.Forms.Form.ActiveForm);
         // The stack trace is appended to the same text block under its own label.
-        errorDialogForm.ShowErrorMessage(message + "\r\nStack trace: " + stackTrace);
+        errorDialogForm.ShowError(message + "\r\nStack trace: " + stackTrace);
     }
 }

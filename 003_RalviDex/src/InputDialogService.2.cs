@@ -7,7 +7,7 @@ internal class InputDialogService : IPathResolver
     public bool TryResolve(string caption, string prompt, ref string value, bool allowEmpty = false)
     {
         InputDialogForm inputDialogForm = new InputDialogForm(System.Windows.Forms.Form.ActiveForm);
-        inputDialogForm.SetAllowEmpty(allowEmpty);
-        return inputDialogForm.ShowInput(caption, prompt, ref value);
+        inputDialogForm.AllowEmpty = allowEmpty;
+        return inputDialogForm.PromptValue(caption, prompt, ref value);
     }
 }
