@@ -33,7 +33,7 @@ internal sealed class BsonDocumentWriter : FileWriterBase
         // The header flag controls converter indentation and the footer flag controls strict mode,
         // despite their names.
         encodingService.SetIndent(GetWriteHeader());
-        encodingService.SetStrictMode(GetWriteFooter());
+        encodingService.SetShellMode(GetWriteFooter());
 
         openingBracketAppliedStreamService.converter = jsonEncodingService;
 

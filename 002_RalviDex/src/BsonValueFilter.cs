@@ -21,7 +21,7 @@ internal sealed class BsonValueFilter : FunctionCallHandler
         }
 
         var fileId = GetLong(0);
-        return BsonConverter.ParseInt64(StringLookup.GetString(-1399772684) + BsonConverter.FormatEpochMillis(fileId) + StringLookup.GetString(-1399599078));
+        return BsonConverter.ParseInt64(StringLookup.GetString(-1399772684) + BsonConverter.FormatInt64(fileId) + StringLookup.GetString(-1399599078));
     }
 
 }

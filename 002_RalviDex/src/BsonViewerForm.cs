@@ -456,7 +456,7 @@ internal sealed partial class BsonViewerForm : PlaceholderPanel, IDocumentEditor
 			{
 				return;
 			}
-			codeEditorText.SetText(_converter.ToNumberedText(_documents));
+			codeEditorText.SetText(_converter.ToNumberedJson(_documents));
 			_textBuilt = true;
 		}
 	}

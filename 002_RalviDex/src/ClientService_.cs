@@ -150,7 +150,7 @@ internal sealed class AsyncCollectionWriter : IDocumentEditor2
         try {
             // Called from inside the background task, so the parsing failure is wrapped and
             // surfaces through the task's caught error rather than on the calling thread.
-            return BsonConverter.ParseLooseDocument (eventLogger.KeysText ());
+            return BsonConverter.ParseLenientDocument(eventLogger.KeysText ());
         }
         catch (Exception ex) {
             throw new ContextualException (StringLookup.GetString (-1399418772), ex);

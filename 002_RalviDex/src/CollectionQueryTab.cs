@@ -699,7 +699,7 @@ internal sealed class CollectionQueryTab : CommandBase2, IPageTable, IDataNode
 
         try
         {
-            result = BsonConverter.ParseLooseDocument(this.GetSeventhRow().GetValue());
+            result = BsonConverter.ParseLenientDocument(this.GetSeventhRow().GetValue());
         }
         catch (Exception innerException)
         {
@@ -715,7 +715,7 @@ internal sealed class CollectionQueryTab : CommandBase2, IPageTable, IDataNode
 
         try
         {
-            result = BsonConverter.ParseLooseDocument(this.GetSixthRow().GetValue());
+            result = BsonConverter.ParseLenientDocument(this.GetSixthRow().GetValue());
         }
         catch (Exception innerException)
         {
@@ -731,7 +731,7 @@ internal sealed class CollectionQueryTab : CommandBase2, IPageTable, IDataNode
 
         try
         {
-            result = BsonConverter.ParseLooseDocument(this.GetFifthRow().GetValue());
+            result = BsonConverter.ParseLenientDocument(this.GetFifthRow().GetValue());
         }
         catch (Exception innerException)
         {

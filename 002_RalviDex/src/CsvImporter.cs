@@ -131,10 +131,10 @@ internal sealed class CsvImporter : DocumentMapping {
                     try {
                         bsonValue = IsNullLiteral(value)
                                         ? MongoDB.Bson.BsonNull.Value
-                                        : BsonConverter.ParseJsonValue(value, this.GetColumns()[i].GetOwner());
+                                        : BsonConverter.ParseValue(value, (BsonDataType)this.GetColumns()[i].GetOwner());
                     }
                     catch (System.FormatException) {
-                        bsonValue = BsonConverter.ParseJsonValue(value, BsonKind.String);
+                        bsonValue = BsonConverter.ParseValue(value, BsonDataType.String);
                     }
                 }
 

@@ -15,6 +15,6 @@ internal sealed class DateTimeValue : FunctionCallHandler
 		string value = GetString(0); 
 		// The argument is wrapped between two lookup strings before parsing into epoch
 		// milliseconds.
-		return new BsonDateTime(BsonConverter.ParseEpochMillis(StringLookup.GetString(-1399773134) + value + StringLookup.GetString(-1399599078))); 
+		return new BsonDateTime(BsonConverter.ParseMillisecondsSinceEpoch(StringLookup.GetString(-1399773134) + value + StringLookup.GetString(-1399599078))); 
 	} 
 } 

@@ -26,7 +26,7 @@ internal sealed class DocumentBatchReader : IDocumentSource2
     /// </summary>
     public async Task<IEnumerable<string>> GetNamesAsync()
     {
-        var list = await BsonConverter.GetFieldNamesAsync(_enumerable, 1000);
+        var list = await BsonConverter.GetFieldPathsAsync(_enumerable, 1000);
         return list;
     }
 

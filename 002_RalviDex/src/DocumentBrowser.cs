@@ -459,7 +459,7 @@ internal sealed class DocumentBrowser : PlaceholderPanel, ICursorSession, IDispo
     private IList<DataColumn> AddTableRow(LinkedListNode<TreeRowModel> node)
     {
         List<DataColumn> addedColumns = new List<DataColumn>();
-        DataRow row = converter.AddDocumentRow(node.Value.GetDocument(), table, addedColumns);
+        DataRow row = converter.AddDataRow(node.Value.GetDocument(), table, addedColumns);
         int lines = 1;
         // The loop starts at 1 to skip the node column. The row height factor is the largest line
         // count over the string cells, and it is at least 1.
@@ -765,7 +765,7 @@ internal sealed class DocumentBrowser : PlaceholderPanel, ICursorSession, IDispo
     {
         BsonConverter formatter = new BsonConverter(options.GetKind(), options.GetTimeMode());
         formatter.SetIndent(false);
-        formatter.SetObjectIdJson(true);
+        formatter.SetObjectIdAsJson(true);
         formatter.SetTimestampAsJson(true);
         return TextHelpers2.Truncate(formatter.FormatValue(value, false), 25);
     }
@@ -1575,7 +1575,7 @@ internal sealed class DocumentBrowser : PlaceholderPanel, ICursorSession, IDispo
         pagedCursor.SetSessionId(entry.GetName());
         pagedCursor.SetSessionType(BsonTypeMapper.FromBsonType(entry.GetValue().BsonType));
         pagedCursor.SetTimeouts(options.GetTimeMode());
-        pagedCursor.SetContext(converter.ToClrValue(entry.GetValue()));
+        pagedCursor.SetContext(converter.ToNativeValue(entry.GetValue()));
         pagedCursor.SetActive(!entry.HasArrayParent());
         if (!pagedCursor.ShowForCreate())
         {
@@ -1587,7 +1587,7 @@ internal sealed class DocumentBrowser : PlaceholderPanel, ICursorSession, IDispo
         }
         try
         {
-            BsonValue newValue = BsonConverter.FromClrValue(pagedCursor.GetSessionType(), pagedCursor.GetContext());
+            BsonValue newValue = BsonConverter.CreateBsonValue((BsonDataType)pagedCursor.GetSessionType(), pagedCursor.GetContext());
             // The host save happens before the local value is replaced. If it throws, the entry
             // and the document keep their old value.
             documentSavedHandler.Invoke(document, entry.GetPath(), newValue);
@@ -3312,7 +3312,7 @@ internal sealed class DocumentBrowser : PlaceholderPanel, ICursorSession, IDispo
                     }
                     path += name;
                 }
-                value = BsonConverter.FromClrValue(owner.queryService.GetSessionType(), owner.queryService.GetContext());
+                value = BsonConverter.CreateBsonValue((BsonDataType)owner.queryService.GetSessionType(), owner.queryService.GetContext());
                 // The host is told about the new field before the local document changes. If it
                 // throws, the document and the views stay as they were.
                 owner.documentLoadedHandler?.Invoke(owner.currentDocument.Value.GetDocument(), path, value, owner.queryService.GetOptions());

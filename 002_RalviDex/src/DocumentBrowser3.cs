@@ -341,13 +341,13 @@ internal sealed class DocumentBrowser3 : CommandBase2, IBatchWriter2, IDataNode 
 		case "createdAt":
 		case "updatedAt":
 		{
-			long num2 = BsonConverter.ToInt64(element.Value);
+			long num2 = BsonConverter.ToLongValue(element.Value);
 			return new BsonElement(element.Name, TextHelpers2.FormatMilliseconds(num2 * 1000) + "(" + num2 + ")");
 		}
 		// This value is already in milliseconds and is formatted without scaling.
 		case "__operationId":
 		{
-			long num = BsonConverter.ToInt64(element.Value);
+			long num = BsonConverter.ToLongValue(element.Value);
 			return new BsonElement(element.Name, TextHelpers2.FormatMilliseconds(num) + "(" + num + ")");
 		}
 		default:

@@ -162,11 +162,11 @@ internal sealed class DocumentEditorDialog : ConfirmationDialog2, IDataSource, I
     BsonDocument bsonDocument;
     if (IsSimpleMode())
     {
-      bsonDocument = new BsonDocument("_id", BsonConverter.FromClrValue(valueEditor.ValueType, valueEditor.GetValue()));
+      bsonDocument = new BsonDocument("_id", BsonConverter.CreateBsonValue((BsonDataType)valueEditor.ValueType, valueEditor.GetValue()));
     }
     else
     {
-      bsonDocument = BsonConverter.ParseLooseDocument(codeEditor.GetText());
+      bsonDocument = BsonConverter.ParseLenientDocument(codeEditor.GetText());
       // A document typed without "_id" gets a newly generated ObjectId, but only on submit (addId
       // true), never in previews or syncs.
       if (addId && !bsonDocument.Contains("_id"))

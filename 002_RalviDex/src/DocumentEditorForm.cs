@@ -94,7 +94,7 @@ internal sealed class DocumentEditorForm : ConfirmationDialog2, IPageCursor, IDi
         try
         {
             BsonDocument document;
-            document = BsonConverter.ParseLooseDocument(editor.GetText());
+            document = BsonConverter.ParseLenientDocument(editor.GetText());
 
             if (checkId && !isNewDocument)
             {

@@ -465,7 +465,7 @@ internal sealed class DocumentEditorModel : StatefulBase, IEditorPane, IPageActi
     {
         try
         {
-            return BsonConverter.ParseLooseDocument(text);
+            return BsonConverter.ParseLenientDocument(text);
         }
         catch
         {

@@ -112,7 +112,7 @@ internal sealed class DocumentFeed : IDocumentBatch2, IDocumentSource2
     {
         // At most 1000 documents are scanned for field names; a null list is passed straight
         // through.
-        return await BsonConverter.GetFieldNamesAsync(m_Documents, 1000);
+        return await BsonConverter.GetFieldPathsAsync(m_Documents, 1000);
     }
 
     /// <summary>

@@ -49,7 +49,7 @@ internal sealed class EntryRepository : IEntryListProvider
         // The offset field is optional and left at the record's default when absent.
         if (document.TryGetValue(StringLookup.GetString(-1399441082), out value))
         {
-            entry.SetOffset(BsonConverter.ToInt64(value));
+            entry.SetOffset(BsonConverter.ToLongValue(value));
         }
         return entry;
     }

@@ -189,7 +189,7 @@ internal sealed class ExportSettingsTask : StatefulBase, IEditorBase, IPageActio
       MongoDB.Bson.BsonDocument result;
       try
       {
-         result = BsonConverter.ParseLooseDocument(text);
+         result = BsonConverter.ParseLenientDocument(text);
       }
       catch
       {

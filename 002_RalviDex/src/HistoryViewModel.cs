@@ -277,7 +277,7 @@ internal sealed class HistoryViewModel : CommandBase2, IQueryResult, IDataNode
             {
                 // Free-text fields overwrite earlier keys of the same name, including the command
                 // key and the flags above.
-                foreach (BsonElement element in BsonConverter.ParseLooseDocument(TrailingRows().GetValue()))
+                foreach (BsonElement element in BsonConverter.ParseLenientDocument(TrailingRows().GetValue()))
                 {
                     command[element.Name] = element.Value;
                 }
@@ -333,7 +333,7 @@ internal sealed class HistoryViewModel : CommandBase2, IQueryResult, IDataNode
 
             if (document.TryGetValue(StringLookup.GetString(-1399397128), out BsonValue count) && count.IsNumeric)
             {
-                status.SetCount(BsonConverter.ToInt64(count));
+                status.SetCount(BsonConverter.ToLongValue(count));
             }
 
             if (document.TryGetValue(StringLookup.GetString(-1399397365), out BsonValue progress) && progress.IsNumeric)
@@ -350,14 +350,14 @@ internal sealed class HistoryViewModel : CommandBase2, IQueryResult, IDataNode
             if (document.TryGetValue(StringLookup.GetString(-1399397346), out BsonValue seconds) && seconds.IsNumeric)
             {
                 // Seconds are stored in milliseconds, e.g. 12 becomes 12000.
-                status.SetBytesDone(BsonConverter.ToInt64(seconds) * 1000L);
+                status.SetBytesDone(BsonConverter.ToLongValue(seconds) * 1000L);
             }
 
             // When exact values are supported and present, they override the value derived from
             // seconds.
             if (userStore.GetLogger().UsesExactBytes() && document.TryGetValue(StringLookup.GetString(-1399397335), out BsonValue exact) && exact.IsNumeric)
             {
-                status.SetBytesDone(BsonConverter.ToInt64(exact));
+                status.SetBytesDone(BsonConverter.ToLongValue(exact));
             }
 
             if (document.TryGetValue(StringLookup.GetString(-1399397311), out BsonValue message) && message.IsString)
@@ -390,12 +390,12 @@ internal sealed class HistoryViewModel : CommandBase2, IQueryResult, IDataNode
                 BsonDocument totalsDocument = totals.AsBsonDocument;
                 if (totalsDocument.TryGetValue(StringLookup.GetString(-1399419190), out BsonValue done) && done.IsNumeric)
                 {
-                    status.SetTotalDone(BsonConverter.ToInt64(done));
+                    status.SetTotalDone(BsonConverter.ToLongValue(done));
                 }
 
                 if (totalsDocument.TryGetValue(StringLookup.GetString(-1399720573), out BsonValue size) && size.IsNumeric)
                 {
-                    status.SetTotalSize(BsonConverter.ToInt64(size));
+                    status.SetTotalSize(BsonConverter.ToLongValue(size));
                 }
             }
 

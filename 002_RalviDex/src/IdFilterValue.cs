@@ -21,6 +21,6 @@ internal sealed class IdFilterValue : FunctionCallHandler
             return BsonConverter.ParseInt32(StringLookup.GetString(-1399772727) + text + StringLookup.GetString(-1399599078));
         }
         int num = GetInt(0);
-        return BsonConverter.ParseInt32(StringLookup.GetString(-1399772727) + BsonConverter.FormatEpochMillis(num) + StringLookup.GetString(-1399599078));
+        return BsonConverter.ParseInt32(StringLookup.GetString(-1399772727) + BsonConverter.FormatInt64(num) + StringLookup.GetString(-1399599078));
     }
 }

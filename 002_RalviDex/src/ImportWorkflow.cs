@@ -591,7 +591,7 @@ internal sealed class ImportWorkflow : CommandBase2, IWizardPage, IDataNode
                     BsonKind kind;
                     if (!(value == string.Empty))
                     {
-                        kind = BsonConverter.GetBsonKind(value);
+                        kind = (BsonKind)BsonConverter.DetectBsonType(value);
                         // A value whose kind cannot be determined counts as String.
                         if (kind == BsonKind.Unknown) kind = BsonKind.String;
                     }
@@ -679,9 +679,9 @@ internal sealed class ImportWorkflow : CommandBase2, IWizardPage, IDataNode
         BsonKind target = BsonTypeMapper.ParseTypeName(setting.GetValue());
         for (row = 1; row < resultRows.Count; row++)
         {
-            kind = BsonConverter.GetBsonKind(resultRows[row][index]);
+            kind = (BsonKind)BsonConverter.DetectBsonType(resultRows[row][index]);
             if (kind == BsonKind.Unknown) kind = BsonKind.String;
-            if (kind == target || BsonConverter.IsConvertibleKind(kind, target))
+            if (kind == target || BsonConverter.IsCompatibleType((BsonDataType)kind, (BsonDataType)target))
             {
                 converted++;
             }

@@ -117,13 +117,13 @@ internal sealed class LoadOperation
             return;
         }
 
-        long storageSize = BsonConverter.ToInt64(storageSizeValue);
+        long storageSize = BsonConverter.ToLongValue(storageSizeValue);
         // Skips the ratio when storage size is zero, which would otherwise divide by zero.
         if (storageSize == 0) return;
 
         // Index size over storage size, as a percent; for example 300 of 1200 bytes gives 25. The
         // value can go above 100.
-        int percent = (int)((double)BsonConverter.ToInt64(indexSizeValue) / (double)storageSize * 100);
+        int percent = (int)((double)BsonConverter.ToLongValue(indexSizeValue) / (double)storageSize * 100);
         // Progress only ever rises, so a smaller or equal reading raises no event.
         if (percent <= GetProgress())
         {

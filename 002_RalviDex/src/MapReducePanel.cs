@@ -572,17 +572,17 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
         // document, and text that does not parse makes the run fail with the parser's message.
         if (Filter.GetValue() != string.Empty)
         {
-            MapReduceOptions.Filter = new BsonDocumentFilterDefinition<BsonDocument>(BsonConverter.ParseLooseDocument(Filter.GetValue()));
+            MapReduceOptions.Filter = new BsonDocumentFilterDefinition<BsonDocument>(BsonConverter.ParseLenientDocument(Filter.GetValue()));
         }
 
         if (Scope.GetValue() != string.Empty)
         {
-            MapReduceOptions.Scope = BsonConverter.ParseLooseDocument(Scope.GetValue());
+            MapReduceOptions.Scope = BsonConverter.ParseLenientDocument(Scope.GetValue());
         }
 
         if (Sort.GetValue() != string.Empty)
         {
-            MapReduceOptions.Sort = new BsonDocumentSortDefinition<BsonDocument>(BsonConverter.ParseLooseDocument(Sort.GetValue()));
+            MapReduceOptions.Sort = new BsonDocumentSortDefinition<BsonDocument>(BsonConverter.ParseLenientDocument(Sort.GetValue()));
         }
 
         if (LimitEnabled.GetValue())

@@ -708,7 +708,7 @@ internal sealed class UserRolesEditor : CommandBase2, ISchemaReader, IDataNode
         // An empty filter text is stored as null rather than an empty document, and the ordering
         // is stored only when the server supports it and the text is not an empty array.
         filter.SetFilter(!BsonConverter.IsEmptyDocument(GetSpanRows().GetValue())
-            ? BsonConverter.ParseLooseDocument(GetSpanRows().GetValue())
+            ? BsonConverter.ParseLenientDocument(GetSpanRows().GetValue())
             : null);
         filter.SetOrder(entry.GetClusterSettings().GetLogger().SupportsOrdering() &&
                         !BsonConverter.IsEmptyArray(GetOffsetRows().GetValue())

@@ -215,7 +215,7 @@ internal sealed class MongoFieldLoader : IDocumentSource2
         }
 
         // The skip stays the same so the sampled documents match what the query returns.
-        List<String> fieldList = new List<String>(BsonConverter.GetFieldNames(EnumerateDocuments(limit, _Skip), 3000));
+        List<String> fieldList = new List<String>(BsonConverter.GetFieldPaths(EnumerateDocuments(limit, _Skip), 3000));
 
         // Remove First.
         foreach (String fieldName in removeList)

@@ -18,7 +18,7 @@ internal sealed class DocumentBatch2 : IDocumentSource2 {
 
     public async Task<IEnumerable<string>> GetNamesAsync() {
         // Field names come only from this single document; 1000 is passed to the helper unchanged.
-        return await BsonConverter.GetFieldNamesAsync(new List<BsonDocument> { document }, 1000);
+        return await BsonConverter.GetFieldPathsAsync(new List<BsonDocument> { document }, 1000);
     }
 
     /// <summary>

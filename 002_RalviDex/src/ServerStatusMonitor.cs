@@ -221,7 +221,7 @@ internal sealed class ServerStatusMonitor : CommandBase2, IFilterNode, IDataNode
     /// <summary>
     /// A missing key reads as 0, so absent counters never fail the sample.
     /// </summary>
-    private long ReadLong(BsonDocument document, string key) => !document.TryGetValue(key, out BsonValue value) ? 0L : BsonConverter.ToInt64(value);
+    private long ReadLong(BsonDocument document, string key) => !document.TryGetValue(key, out BsonValue value) ? 0L : BsonConverter.ToLongValue(value);
 
     private void Stop() => this.cancellation?.Cancel();
 

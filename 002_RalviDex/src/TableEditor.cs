@@ -474,8 +474,8 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
         SearchSettings settings = storage.Host().GetSettings();
         BsonConverter converter = new BsonConverter(LanguageConverter.ToRuntimeKind(settings.GetFormatKind()), settings.GetTimeZoneKind());
         converter.SetIndent(true);
-        converter.SetDateTimeWrapped(true);
-        converter.SetObjectIdJson(true);
+        converter.SetIsoDateFormat(true);
+        converter.SetObjectIdAsJson(true);
         converter.SetTimestampAsJson(true);
         // The whole filter is replaced by a single-field document holding the value in the
         // converter's JSON form, and the query runs at once.
@@ -1088,7 +1088,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
     {
         try
         {
-            return BsonConverter.ParseLooseDocument(ProjectionText.GetValue());
+            return BsonConverter.ParseLenientDocument(ProjectionText.GetValue());
         }
         catch (Exception ex)
         {
@@ -1100,7 +1100,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
     {
         try
         {
-            return BsonConverter.ParseLooseDocument(SortText.GetValue());
+            return BsonConverter.ParseLenientDocument(SortText.GetValue());
         }
         catch (Exception ex)
         {
@@ -1112,7 +1112,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
     {
         try
         {
-            return BsonConverter.ParseLooseDocument(KeysText.GetValue());
+            return BsonConverter.ParseLenientDocument(KeysText.GetValue());
         }
         catch (Exception ex)
         {
@@ -1344,7 +1344,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
     {
         try
         {
-            account.UpdateDocumentOptions(userEditor, BsonConverter.ParseLooseDocument(ValidatorText.GetValue()), LevelConverter.ParseLevelText(ValidationLevelOptions.GetValue()), SeverityLabels.ParseSeverity(ValidationActionOptions.GetValue()));
+            account.UpdateDocumentOptions(userEditor, BsonConverter.ParseLenientDocument(ValidatorText.GetValue()), LevelConverter.ParseLevelText(ValidationLevelOptions.GetValue()), SeverityLabels.ParseSeverity(ValidationActionOptions.GetValue()));
             // Cleared only on success, so after a failed apply the command stays available for a
             // retry.
             validationChanged = false;

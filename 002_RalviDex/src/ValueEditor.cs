@@ -220,7 +220,7 @@ internal sealed class ValueEditor : PlaceholderPanel
                 lblPageDateTimeVisual.Visible = !dateTimeIsSeconds;
                 if (dateTimeIsSeconds)
                 {
-                    dteEditRaw.Text = BsonConverter.FormatEpochMillis((long)value);
+                    dteEditRaw.Text = BsonConverter.FormatInt64((long)value);
                 }
                 else
                 {
@@ -276,7 +276,7 @@ internal sealed class ValueEditor : PlaceholderPanel
             case BsonKind.String:
                 return mEditStringPage.Text;
             case BsonKind.Document:
-                return BsonConverter.ParseLooseDocument(memoEditDocumentPage.GetText());
+                return BsonConverter.ParseLenientDocument(memoEditDocumentPage.GetText());
             case BsonKind.Array:
                 return BsonConverter.ParseArray(memoEditArrayPage.GetText());
             case BsonKind.Binary:
@@ -961,7 +961,7 @@ internal sealed class ValueEditor : PlaceholderPanel
             {
                 try
                 {
-                    BsonConverter.ParseLooseDocument(memoEditDocumentPage.GetText());
+                    BsonConverter.ParseLenientDocument(memoEditDocumentPage.GetText());
                     new MessageDialogService().ShowMessage(StringLookup.GetString(-1399809808), StringLookup.GetString(-1399672818), StringLookup.GetString(-1399674446));
                 }
                 catch (Exception e)

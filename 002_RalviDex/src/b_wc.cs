@@ -755,21 +755,21 @@ internal static class LiteralBsonConverter
         {
             // Each SQL literal kind is parsed from its source text into the matching BSON type.
             case LiteralType.Integer:
-                return BsonConverter.ParseJsonValue(literal.Value, BsonKind.Int32);
+                return BsonConverter.ParseValue(literal.Value, BsonDataType.Int32);
             case LiteralType.Real:
             // Money has no BSON counterpart and is stored as a double alongside Real.
             case LiteralType.Money:
-                return BsonConverter.ParseJsonValue(literal.Value, BsonKind.Double);
+                return BsonConverter.ParseValue(literal.Value, BsonDataType.Double);
             case LiteralType.Binary:
-                return BsonConverter.ParseJsonValue(literal.Value, BsonKind.Binary);
+                return BsonConverter.ParseValue(literal.Value, BsonDataType.Binary);
             case LiteralType.String:
-                return BsonConverter.ParseJsonValue(literal.Value, BsonKind.String);
+                return BsonConverter.ParseValue(literal.Value, BsonDataType.String);
             case LiteralType.Null:
-                return BsonConverter.ParseJsonValue(literal.Value, BsonKind.Null);
+                return BsonConverter.ParseValue(literal.Value, BsonDataType.Null);
             case LiteralType.Numeric:
                 // Numeric goes to Decimal128 so its decimal digits are kept exactly rather than
                 // rounded to binary floating point.
-                return BsonConverter.ParseJsonValue(literal.Value, BsonKind.Decimal128);
+                return BsonConverter.ParseValue(literal.Value, BsonDataType.Decimal128);
             // These kinds carry no value that maps to a BSON type, so they are refused outright.
             case LiteralType.Default:
             case LiteralType.Max:

@@ -649,7 +649,7 @@ internal sealed class WMongoDatabaseAreasActionsCollection : CommandBase2, IPage
         BsonValue bsonContentSize;
         if (document.TryGetValue(StringLookup.GetString(-1399744364), out bsonContentSize))
         {
-            long size = BsonConverter.ToInt64(bsonContentSize);
+            long size = BsonConverter.ToLongValue(bsonContentSize);
             // Only a positive size is kept; zero or negative sizes leave the sort order unset.
             if (size > 0)
             {

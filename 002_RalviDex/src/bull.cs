@@ -411,14 +411,14 @@ internal sealed class CodeSnippetFormatter
         {
             var limitBuilder = builder.Append(StringLookup.GetString(-1399774378));
             count = request.GetLimit();
-            limitBuilder.Append(BsonConverter.FormatEpochMillis(count.Value)).Append(')');
+            limitBuilder.Append(BsonConverter.FormatInt64(count.Value)).Append(')');
         }
         count = request.GetSkip();
         if (count.HasValue)
         {
             var skipBuilder = builder.Append(StringLookup.GetString(-1399774373));
             count = request.GetSkip();
-            skipBuilder.Append(BsonConverter.FormatEpochMillis(count.Value)).Append(')');
+            skipBuilder.Append(BsonConverter.FormatInt64(count.Value)).Append(')');
         }
         if (request.GetWithCount())
         {

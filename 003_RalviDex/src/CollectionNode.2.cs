@@ -329,27 +329,27 @@ internal class CollectionNode : DatabaseScopedNode, IMongoStore, IItem, IBindabl
 		BsonValue value;
 		if (bsonDocument.TryGetValue("ns", out value))
 		{
-			stringBuilder.AppendFormat("Namespace: {0}\r\n", converter.Format(value));
+			stringBuilder.AppendFormat("Namespace: {0}\r\n", converter.FormatValue(value));
 		}
 		BsonValue value2;
 		if (bsonDocument.TryGetValue("count", out value2))
 		{
-			stringBuilder.AppendFormat("Number of documents: {0}\r\n", BsonConverter.ToInt64(value2));
+			stringBuilder.AppendFormat("Number of documents: {0}\r\n", BsonConverter.ToLongValue(value2));
 		}
 		BsonValue value3;
 		if (bsonDocument.TryGetValue("size", out value3))
 		{
-			stringBuilder.AppendFormat("Collection size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToInt64(value3)));
+			stringBuilder.AppendFormat("Collection size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToLongValue(value3)));
 		}
 		BsonValue value4;
 		if (bsonDocument.TryGetValue("avgObjSize", out value4))
 		{
-			stringBuilder.AppendFormat("Average object size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToInt64(value4)));
+			stringBuilder.AppendFormat("Average object size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToLongValue(value4)));
 		}
 		BsonValue value5;
 		if (bsonDocument.TryGetValue("totalIndexSize", out value5))
 		{
-			stringBuilder.AppendFormat("Total index size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToInt64(value5)));
+			stringBuilder.AppendFormat("Total index size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToLongValue(value5)));
 		}
 		return stringBuilder.ToString();
 	}

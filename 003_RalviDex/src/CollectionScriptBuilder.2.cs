@@ -96,9 +96,9 @@ class CollectionScriptBuilder
         if (bsonDocument.ElementCount != 0)
         {
             BsonConverter converter = new BsonConverter();
-            converter.SetIndented(true);
+            converter.SetIndent(true);
             BsonConverter jsonConverter = converter;
-            text = string.Format(",\r\n{0}", jsonConverter.DocumentToJson(bsonDocument));
+            text = string.Format(",\r\n{0}", jsonConverter.ToJson(bsonDocument));
         }
         return string.Format("db.createCollection({0}{1})", TextHelpers.IsExternalSymbol(collection.GetName()), text);
     }

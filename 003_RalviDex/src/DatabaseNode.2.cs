@@ -509,38 +509,38 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
             BsonValue dbBsonValue;
             if (stats.TryGetValue("db", out dbBsonValue))
             {
-                stringBuilder.AppendFormat("Database name: {0}\r\n", converter.ToDisplayString(dbBsonValue));
+                stringBuilder.AppendFormat("Database name: {0}\r\n", converter.FormatValue(dbBsonValue));
             }
             BsonValue collectionsBsonValue;
             if (stats.TryGetValue("collections", out collectionsBsonValue))
             {
-                stringBuilder.AppendFormat("Number of collections: {0}\r\n", BsonConverter.ToInt64(collectionsBsonValue));
+                stringBuilder.AppendFormat("Number of collections: {0}\r\n", BsonConverter.ToLongValue(collectionsBsonValue));
             }
             BsonValue objectsBsonValue;
             if (stats.TryGetValue("objects", out objectsBsonValue))
             {
-                stringBuilder.AppendFormat("Number of objects: {0}\r\n", BsonConverter.ToInt64(objectsBsonValue));
+                stringBuilder.AppendFormat("Number of objects: {0}\r\n", BsonConverter.ToLongValue(objectsBsonValue));
             }
             BsonValue dataSizeBsonValue;
             if (stats.TryGetValue("dataSize", out dataSizeBsonValue))
             {
                 // Size fields are read as 64-bit counts and passed through FormatSize for display.
-                stringBuilder.AppendFormat("Data size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToInt64(dataSizeBsonValue)));
+                stringBuilder.AppendFormat("Data size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToLongValue(dataSizeBsonValue)));
             }
             BsonValue storageSizeBsonValue;
             if (stats.TryGetValue("storageSize", out storageSizeBsonValue))
             {
-                stringBuilder.AppendFormat("Storage size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToInt64(storageSizeBsonValue)));
+                stringBuilder.AppendFormat("Storage size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToLongValue(storageSizeBsonValue)));
             }
             BsonValue indexesBsonValue;
             if (stats.TryGetValue("indexes", out indexesBsonValue))
             {
-                stringBuilder.AppendFormat("Number of indexes: {0}\r\n", BsonConverter.ToInt64(indexesBsonValue));
+                stringBuilder.AppendFormat("Number of indexes: {0}\r\n", BsonConverter.ToLongValue(indexesBsonValue));
             }
             BsonValue indexSizeBsonValue;
             if (stats.TryGetValue("indexSize", out indexSizeBsonValue))
             {
-                stringBuilder.AppendFormat("Indexes size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToInt64(indexSizeBsonValue)));
+                stringBuilder.AppendFormat("Indexes size: {0}\r\n", StringHelper.FormatSize(BsonConverter.ToLongValue(indexSizeBsonValue)));
             }
         }
         return stringBuilder.ToString();

@@ -16,7 +16,7 @@ internal class DocumentBatch : IDocumentLoader
 
 	public async Task<IEnumerable<string>> GetNamesAsync()
 	{
-		return await BsonConverter.ExtractNamesAsync(this.documents, 1000);
+		return await BsonConverter.GetFieldPathsAsync(this.documents, 1000);
 	}
 
 	public void SetNames(IEnumerable<string> value)

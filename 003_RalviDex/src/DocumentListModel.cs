@@ -56,7 +56,7 @@ internal class DocumentListModel : IDocumentBatch, IDocumentLoader
 	public async Task<IEnumerable<string>> GetNamesAsync()
 	{
 		// Field names are collected from at most 1000 documents.
-		return await BsonConverter.GetFieldNamesAsync(documents, 1000);
+		return await BsonConverter.GetFieldPathsAsync(documents, 1000);
 	}
 
 	public void SetNames(IEnumerable<string> names)

@@ -99,7 +99,7 @@ partial class EditDocumentForm : DialogForm, IAccessible, IDocumentEditor
                 strHighlightValue = " : " + bsonDocument["_id"].ToJson();
             }
 
-            var strJson = bsonDocumentConverter.Convert(bsonDocument);
+            var strJson = bsonDocumentConverter.ToJson(bsonDocument);
             edJson.SetText(strJson);
             if (strHighlightValue != String.Empty)
             {
@@ -115,7 +115,7 @@ partial class EditDocumentForm : DialogForm, IAccessible, IDocumentEditor
         }
         else
         {
-            edJson.SetText(bsonDocumentConverter.Convert(m_bsonDocument));
+            edJson.SetText(bsonDocumentConverter.ToJson(m_bsonDocument));
         }
     }
 
@@ -126,7 +126,7 @@ partial class EditDocumentForm : DialogForm, IAccessible, IDocumentEditor
 
         try
         {
-            var bsonDocument = BsonConverter.ConvertToBsonDocument(edJson.CurrentText);
+            var bsonDocument = BsonConverter.ParseDocument(edJson.CurrentText);
             // Validate-only runs skip the id check, so Validate JSON can report success for text
             // that OK would still reject.
             if (bValidateIdModified == true && m_bDuplicateMode == false)

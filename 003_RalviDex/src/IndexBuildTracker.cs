@@ -79,13 +79,13 @@ public class IndexBuildTracker
 
 				if ((asBsonDocument = value2.AsBsonDocument).TryGetValue("done", out value3) && value3.IsNumeric && asBsonDocument.TryGetValue("total", out value4) && value4.IsNumeric)
 				{
-					long num = BsonConverter.smethod_0(value4);
+					long num = BsonConverter.ToLongValue(value4);
 					// A zero total leaves Percent unchanged rather than dividing by zero.
 					if (num != 0)
 					{
 						// Example: done 250 of total 1000 gives 25; the cast truncates, so 999 of
 						// 1000 gives 99.
-						int num2 = (int)((double)BsonConverter.smethod_0(value3) / (double)num * 100.0);
+						int num2 = (int)((double)BsonConverter.ToLongValue(value3) / (double)num * 100.0);
 						// ProgressChanged fires only when the whole-number percentage actually
 						// changes.
 						if (num2 != Percent)

@@ -127,7 +127,7 @@ internal class IndexLoader : IOwnedQuery
         {
             DocumentFieldItem field = new DocumentFieldItem(item);
             index.Keys().Add(field);
-            IndexKind kind = ParseIndexKind(converter.method_0(item.Value));
+            IndexKind kind = ParseIndexKind(converter.FormatValue(item.Value));
             if (IndexKind.const_0 != kind)
             {
                 index.SetKind(kind);

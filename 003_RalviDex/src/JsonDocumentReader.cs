@@ -151,7 +151,7 @@ internal class JsonDocumentReader : FileAbstract
             prevChar = c;
         }
 
-        return BsonConverter.smethod_15(stringBuilder.ToString());
+        return BsonConverter.ParseDocument(stringBuilder.ToString());
     }
 
     internal override void Close2()

@@ -84,7 +84,7 @@ internal class MongoBulkWriter : IDataResultSet
         BsonDocument document = new BsonDocument();
         for (int i = 0; i < dataReader.FieldCount; i++)
         {
-            BsonValue value = BsonConverter.smethod_35(fieldTypes[i], dataReader[i]);
+            BsonValue value = BsonConverter.ToBsonValue(fieldTypes[i], dataReader[i]);
             document.Add(fieldNames[i], value);
         }
         return document;

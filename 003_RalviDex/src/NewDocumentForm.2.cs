@@ -172,12 +172,12 @@ internal partial class NewDocumentForm : DialogForm, IAccessible, IDocumentForm
 
 		if (IsDocumentId)
 		{
-			document = new BsonDocument("_id", BsonConverter.DeserializeValue(elementEditorControl.Type, elementEditorControl.Value));
+			document = new BsonDocument("_id", BsonConverter.CreateBsonValue(elementEditorControl.Type, elementEditorControl.Value));
 		}
 		else
 		{
 			// Получение вставляемого документа из второй вкладки.
-			document = BsonConverter.DeserializeDocument(edJson.GetText());
+			document = BsonConverter.ParseDocument(edJson.GetText());
 
 			// A JSON document without "_id" gets a fresh ObjectId on store; validation passes
 			// false so checking the JSON never changes it.
@@ -231,7 +231,7 @@ internal partial class NewDocumentForm : DialogForm, IAccessible, IDocumentForm
 		{
 			BsonDocument document = new BsonDocument("_id", ObjectId.GenerateNewId());
 			BsonConverter support = new BsonConverter();
-			edJson.SetText(support.SerializeMainDocument(document));
+			edJson.SetText(support.ToJson(document));
 		}
 		finally
 		{
@@ -247,7 +247,7 @@ internal partial class NewDocumentForm : DialogForm, IAccessible, IDocumentForm
 		{
 			BsonDocument document = GetDocument(false); ;
 			BsonConverter support = new BsonConverter();
-			edJson.SetText(support.SerializeMainDocument(document));
+			edJson.SetText(support.ToJson(document));
 		}
 		catch
 		{

@@ -311,10 +311,10 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 		this.GetFourthValue().SetCurrent((index.TextOptions().GetWeights() != null) ? this.converter.ToJson(index.TextOptions().GetWeights()) : string.Empty);
 		// Optional numbers are shown as empty text when unset; BuildIndex maps empty text back to
 		// "not set".
-		this.GetFifthValue().SetCurrent(index.ExpireAfter().HasBucketSize() ? BsonConverter.FormatNumber(index.ExpireAfter().GetBucketSize()) : string.Empty);
-		this.GetSixthValue().SetCurrent(index.GeoOptions().HasBits() ? BsonConverter.FormatNumber(index.GeoOptions().GetBits()) : string.Empty);
-		this.GetSeventhValue().SetCurrent(index.GeoOptions().HasMin() ? BsonConverter.FormatNumber(index.GeoOptions().GetMin()) : string.Empty);
-		this.GetEighthValue().SetCurrent(index.GeoOptions().HasMax() ? BsonConverter.FormatNumber(index.GeoOptions().GetMax()) : string.Empty);
+		this.GetFifthValue().SetCurrent(index.ExpireAfter().HasBucketSize() ? BsonConverter.FormatDouble(index.ExpireAfter().GetBucketSize()) : string.Empty);
+		this.GetSixthValue().SetCurrent(index.GeoOptions().HasBits() ? BsonConverter.FormatDouble(index.GeoOptions().GetBits()) : string.Empty);
+		this.GetSeventhValue().SetCurrent(index.GeoOptions().HasMin() ? BsonConverter.FormatDouble(index.GeoOptions().GetMin()) : string.Empty);
+		this.GetEighthValue().SetCurrent(index.GeoOptions().HasMax() ? BsonConverter.FormatDouble(index.GeoOptions().GetMax()) : string.Empty);
 		// Keys are rendered as a document with one key per line. Example: two keys give "{\r\n
 		// a,\r\n    b\r\n}".
 		string text = "{";
@@ -441,7 +441,7 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 		double result;
 		try
 		{
-			result = BsonConverter.ParseNumber(text);
+			result = BsonConverter.ParseDouble(text);
 		}
 		catch
 		{

@@ -364,7 +364,7 @@ public class DataViewerControl : UserControl, IDocumentWriter {
         if (documents == null) {
             return;
         }
-        edTextView.ScriptText = converter.ToText(documents);
+        edTextView.ScriptText = converter.ToNumberedJson(documents);
         textFilled = true;
     }
 

@@ -656,7 +656,7 @@ internal class QueryEditorPresenter : CommandBase, IAuditLog, IRequestPipeline
 		ViewProperties properties = new ViewProperties();
 		properties.Name = CollectionText().Current();
 		properties.ViewOn = SelectedItem().Current();
-		properties.Pipeline = BsonConverter.ToBsonArray(PipelineText().Current());
+		properties.Pipeline = BsonConverter.ParseArray(PipelineText().Current());
 		ResultsPanel().Collect(properties.Collation);
 		return properties;
 	}

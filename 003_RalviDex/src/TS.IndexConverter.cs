@@ -9,8 +9,8 @@ internal class IndexConverter
 	internal string Build(IndexModel index, string collectionName, ServerVersion version)
 	{
 		BsonConverter converter = new BsonConverter();
-		string keys = converter.ToJsonString(BuildKeys(index));
-		string options = converter.ToJsonString(BuildOptions(index, version));
+		string keys = converter.ToJson(BuildKeys(index));
+		string options = converter.ToJson(BuildOptions(index, version));
 		// Produces e.g. db.users.createIndex(\r\n{ "a" : 1 },\r\n{ "name" : "a_1" }). The
 		// collection name is inserted unchanged.
 		return string.Format("db.{0}.createIndex(\r\n{1},\r\n{2})", collectionName, keys, options);

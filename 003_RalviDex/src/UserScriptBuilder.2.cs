@@ -20,7 +20,7 @@ class UserScriptBuilder
                     // other fields.
                     BsonDocument bsonDocument = new BsonDocument { { "user", user.Name() } };
                     user.WriteDocument(bsonDocument);
-                    return string.Format("db.createUser({0})", converter.DocumentToJson(bsonDocument));
+                    return string.Format("db.createUser({0})", converter.ToJson(bsonDocument));
                 }
             case ScriptKind.Update:
                 {
@@ -28,7 +28,7 @@ class UserScriptBuilder
                     // leaves it out.
                     BsonDocument bsonDocument2 = new BsonDocument();
                     user.WriteDocument(bsonDocument2);
-                    return string.Format("db.updateUser({0}, {1})", TextHelpers.IsExternalReference(user.Name()), converter.DocumentToJson(bsonDocument2));
+                    return string.Format("db.updateUser({0}, {1})", TextHelpers.IsExternalReference(user.Name()), converter.ToJson(bsonDocument2));
                 }
             case ScriptKind.Drop:
                 return string.Format("db.dropUser({0})", TextHelpers.IsExternalReference(user.Name()));

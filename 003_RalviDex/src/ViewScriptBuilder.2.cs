@@ -38,7 +38,7 @@ class ViewScriptBuilder
     private string BuildCreateScript(ViewProperties view)
     {
         BsonConverter converter = new BsonConverter();
-        converter.SetIndented(true);
+        converter.SetIndent(true);
         BsonConverter jsonConverter = converter;
         // The closing parenthesis is added at the end so an optional collation argument can come
         // before it.
@@ -46,14 +46,14 @@ class ViewScriptBuilder
         {
             TextHelpers.IsExternalSymbol(view.Name()),
             TextHelpers.IsExternalSymbol(view.ViewOn),
-            jsonConverter.ValueToJson(view.Pipeline)
+            jsonConverter.FormatValue(view.Pipeline)
         });
         if (!view.Collation.IsEmptyLocale())
         {
             BsonDocument bson = new BsonDocument("collation", view.Collation.ToBsonDocument());
             // The collation document is indented two spaces to line up with the arguments above
             // it.
-            string str = StringHelper.Indent(jsonConverter.ValueToJson(bson), 2);
+            string str = StringHelper.Indent(jsonConverter.FormatValue(bson), 2);
             text += string.Format(",\r\n{0}", str);
         }
         return text + "\r\n)";

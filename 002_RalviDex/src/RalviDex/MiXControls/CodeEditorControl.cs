@@ -184,7 +184,7 @@ namespace RalviDex.MiXControls
 
                 // The leading whitespace is trimmed because the first line is already at the
                 // selection's column.
-                string text = convertor.ToJsonTruncated(GetTextBox().SelectedText, place.iChar).TrimStart();
+                string text = convertor.ReformatJson(GetTextBox().SelectedText, place.iChar).TrimStart();
                 GetTextBox().SelectedText = text;
             }
             catch (Exception ex)

@@ -25,7 +25,7 @@ namespace RalviDex.Class
             else
             {
                 BsonConverter converter = new BsonConverter();
-                text = converter.method_0(this.GetValue());
+                text = converter.FormatValue(this.GetValue());
             }
             return this.GetName() + ": " + text;
         }
