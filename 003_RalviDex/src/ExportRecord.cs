@@ -1,6 +1,6 @@
 using System;
 
-internal class ExportRecord
+public class ExportRecord
 {
 	public static ExportRecord Create(string title)
 	{

@@ -152,7 +152,7 @@ public delegate void RecentQueryHandler2(int value);
 public delegate void RefreshHandler5();
 public delegate void RefreshedHandler(string name);
 public delegate void RefreshingHandler();
-internal delegate void RemoveHandler(IEnumerable<IndexEntry> entries);
+internal delegate void RemoveHandler(IEnumerable<LogMessages> entries);
 public delegate void RenameHandler();
 public delegate void RenamedHandler();
 public delegate BsonDocument ReplaceDocumentHandler(BsonValue id, string fieldName, BsonValue value, NodeState state);

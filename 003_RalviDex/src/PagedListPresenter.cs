@@ -101,10 +101,10 @@ public class PagedListPresenter : WindowPresenterBase2<IRecordSource, IFilterCon
     /// Builds the list eagerly, so the pages are enumerated exactly once. An empty input gives an
     /// empty list.
     /// </summary>
-    private IEnumerable<RequestOptions> ToRequestOptions(IEnumerable<PageSource> pages)
+    private IEnumerable<RequestOptions> ToRequestOptions(IEnumerable<ExportRecord> pages)
     {
         List<RequestOptions> options = new List<RequestOptions>();
-        foreach (PageSource page in pages)
+        foreach (ExportRecord page in pages)
         {
             options.Add(ToRequestOption(page));
         }
@@ -115,25 +115,25 @@ public class PagedListPresenter : WindowPresenterBase2<IRecordSource, IFilterCon
     /// Flags are tested in a fixed order and the first one set wins: hidden, enabled, read-only,
     /// recursive, then a plain path. A page that is both hidden and enabled gets FromPathAndFlag.
     /// </summary>
-    private static RequestOptions ToRequestOption(PageSource page)
+    private static RequestOptions ToRequestOption(ExportRecord page)
     {
-        if (page.IsHidden)
+        if (page.IsEnabled())
         {
-            return RequestOptions.FromPathAndFlag(page.Path);
+            return RequestOptions.FromPathAndFlag(page.Title());
         }
-        if (page.IsEnabled)
+        if (page.IsLocked())
         {
-            return RequestOptions.FromPathAndRange(page.Name, page.Limit, page.Timeout);
+            return RequestOptions.FromPathAndRange(page.Name(), page.Length(), page.Index());
         }
-        if (page.IsReadOnly)
+        if (page.IsDefault())
         {
-            return RequestOptions.FromPathAndPattern(page.Name, page.Pattern);
+            return RequestOptions.FromPathAndPattern(page.Name(), page.Category());
         }
-        if (page.IsRecursive)
+        if (page.IsHidden())
         {
-            return RequestOptions.FromPathAndRecursive(page.Path);
+            return RequestOptions.FromPathAndRecursive(page.Title());
         }
-        return RequestOptions.FromPath(page.Path);
+        return RequestOptions.FromPath(page.Title());
     }
 
     /// <summary>
@@ -162,7 +162,7 @@ public class PagedListPresenter : WindowPresenterBase2<IRecordSource, IFilterCon
         }
     }
 
-    private void Model_PagesChanged(IEnumerable<PageSource> pages)
+    private void Model_PagesChanged(IEnumerable<ExportRecord> pages)
     {
         Second.SetConditions(ToRequestOptions(pages));
     }

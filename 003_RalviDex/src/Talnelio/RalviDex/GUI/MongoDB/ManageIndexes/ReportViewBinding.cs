@@ -36,15 +36,15 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         /// The view receives a fresh list of rows each time; an empty entry sequence clears the
         /// records.
         /// </summary>
-        private void OnEntriesChanged(IEnumerable<IndexEntry> entries)
+        private void OnEntriesChanged(IEnumerable<LogMessages> entries)
         {
             base.Provider().SetRecords(ReportViewBinding.ToRows(entries));
         }
         
-        private static IEnumerable<RowInfo> ToRows(IEnumerable<IndexEntry> entries)
+        private static IEnumerable<RowInfo> ToRows(IEnumerable<LogMessages> entries)
         {
             List<RowInfo> rows = new List<RowInfo>();
-            foreach (IndexEntry entry in entries)
+            foreach (LogMessages entry in entries)
             {
                 rows.Add(ReportViewBinding.ToRow(entry));
             }
@@ -55,23 +55,21 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         /// Checks run in order and the first match wins: name only, then range, then expression,
         /// otherwise name with value.
         /// </summary>
-        private static RowInfo ToRow(IndexEntry entry)
+        private static RowInfo ToRow(LogMessages entry)
         {
-            if (entry.IsNameOnly())
+            if (entry.Recursive)
             {
-                return RowInfo.FromName(entry.GetName());
+                return RowInfo.FromName(entry.Name);
             }
-            if (entry.IsRange())
+            if (entry.HasRange)
             {
-                // The second value is passed before the first value, reversing the order the entry
-                // names them.
-                return RowInfo.FromRange(entry.GetField(), entry.GetSecondValue(), entry.GetFirstValue());
+                return RowInfo.FromNameAndRange(entry.Path, entry.Offset, entry.Length);
             }
-            if (entry.IsExpression())
+            if (entry.HasAlias)
             {
-                return RowInfo.FromExpression(entry.GetField(), entry.GetExpression());
+                return RowInfo.FromNameAndValue(entry.Path, entry.Alias);
             }
-            return RowInfo.FromNameValue(entry.GetName(), entry.GetValue());
+            return RowInfo.FromNameAndFlag(entry.Name, entry.Overwrite);
         }
         
         private void OnSelectionChanged()
