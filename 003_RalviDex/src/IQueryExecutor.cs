@@ -106,26 +106,26 @@ internal interface IQueryExecutor
 	/// matching handler type.
 	/// </summary>
 	[System.Runtime.CompilerServices.SpecialName]
-	void AddStarted(Delegate58 handler);
+	void AddStarted(ApplyQueryHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveStarted(Delegate58 handler);
+	void RemoveStarted(ApplyQueryHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void AddFinished(Delegate59 handler);
+	void AddFinished(DocumentsHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveFinished(Delegate59 handler);
+	void RemoveFinished(DocumentsHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void AddChanged(Delegate60 handler);
+	void AddChanged(NameHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveChanged(Delegate60 handler);
+	void RemoveChanged(NameHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void AddFailed(Delegate61 handler);
+	void AddFailed(CountHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveFailed(Delegate61 handler);
+	void RemoveFailed(CountHandler handler);
 }
