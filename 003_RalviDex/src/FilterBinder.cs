@@ -9,17 +9,17 @@ internal class FilterBinder : WindowPresenterBase<IRenderContext, IDialogForm>, 
         // A failure reloads the whole view from the model, discarding unsaved layer and effect
         // edits.
         Subject().Failed((ActionHandler5)OnFailed);
-        BindingExtensions.BindTo(Subject().Scale2(), Provider().Toolbar);
-        BindingExtensions.BindTo(Subject().Offset2(), Provider().StatusBar);
-        BindingExtensions.BindTo(Subject().Rotation(), Provider().Menu);
-        BindingExtensions2.BindTextEditor(Subject().Tint2(), Provider().Explorer);
-        BindingExtensions2.BindTextEditor(Subject().Glare(), Provider().Editor);
-        BindingExtensions2.BindBoolEditor(Subject().Ratio(), Provider().TabStrip);
-        BindingExtensions2.BindIntegerEditor(Subject().Mask(), Provider().BookmarkList);
-        Provider().SelectionChanged += OnLayersChanged;
-        Provider().DocumentClosed += OnEffectsChanged;
-        Provider().TextChanged += OnRoleLookup;
-        Provider().KeyPressed += OnCollectionsLookup;
+        BindingExtensions.BindTo(Subject().Scale2(), Provider().ApplyButton);
+        BindingExtensions.BindTo(Subject().Offset2(), Provider().CancelButton);
+        BindingExtensions.BindTo(Subject().Rotation(), Provider().HelpButton);
+        BindingExtensions2.BindTextEditor(Subject().Tint2(), Provider().NameEditor);
+        BindingExtensions2.BindTextEditor(Subject().Glare(), Provider().DescriptionEditor);
+        BindingExtensions2.BindBoolEditor(Subject().Ratio(), Provider().EnabledEditor);
+        BindingExtensions2.BindIntegerEditor(Subject().Mask(), Provider().LimitEditor);
+        Provider().AddLayersChanged(OnLayersChanged);
+        Provider().AddEffectsChanged(OnEffectsChanged);
+        Provider().AddRoleLookup(OnRoleLookup);
+        Provider().AddCollectionsLookup(OnCollectionsLookup);
     }
 
     /// <summary>
@@ -43,12 +43,12 @@ internal class FilterBinder : WindowPresenterBase<IRenderContext, IDialogForm>, 
 
     private void OnEffectsChanged()
     {
-        Subject().Effects(Provider().Errors);
+        Subject().Effects(Provider().Effects);
     }
 
     private void OnLayersChanged()
     {
-        Subject().Layers(Provider().BookmarkItems);
+        Subject().Layers(Provider().Layers);
     }
 
     protected override void OnApplying()
@@ -61,20 +61,20 @@ internal class FilterBinder : WindowPresenterBase<IRenderContext, IDialogForm>, 
     protected override void OnReverting()
     {
         Subject().Failed2((ActionHandler5)OnFailed);
-        Provider().SelectionChanged -= OnLayersChanged;
-        Provider().DocumentClosed -= OnEffectsChanged;
-        Provider().TextChanged -= OnRoleLookup;
-        Provider().KeyPressed -= OnCollectionsLookup;
+        Provider().RemoveLayersChanged(OnLayersChanged);
+        Provider().RemoveEffectsChanged(OnEffectsChanged);
+        Provider().RemoveRoleLookup(OnRoleLookup);
+        Provider().RemoveCollectionsLookup(OnCollectionsLookup);
     }
 
     private void RefreshView()
     {
         // Layers and effects are set on the view, which may raise its change events and copy the
         // same values back into the model.
-        Provider().BookmarkItems = Subject().Layers();
-        Provider().Errors = Subject().Effects();
-        Provider().OpenFiles(Subject().Paths());
-        Provider().CloseFiles(Subject().Patterns());
-        Provider().RenameFile(Subject().Theme());
+        Provider().Layers = Subject().Layers();
+        Provider().Effects = Subject().Effects();
+        Provider().SetPaths(Subject().Paths());
+        Provider().SetPatterns(Subject().Patterns());
+        Provider().SetTheme(Subject().Theme());
     }
 }
