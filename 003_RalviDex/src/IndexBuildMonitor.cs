@@ -13,15 +13,15 @@ internal class IndexBuildMonitor
 	private bool isDone;
 	private IndexCompletedHandler completed;
 	private IndexProgressHandler progress;
-	private IRecordEntry result;
+	private IOwnedNode result;
 	private Exception error;
 	private readonly IMongoStore collection;
 	private readonly IMongoRepository database;
-	private readonly IndexModel2 indexProperties;
+	private readonly IndexModel indexProperties;
 	private Task buildTask;
 	private Task progressTask;
 
-	internal IndexBuildMonitor(IMongoStore table, IndexModel2 indexProperties)
+	internal IndexBuildMonitor(IMongoStore table, IndexModel indexProperties)
 	{
 		if (table == null)
 		{
@@ -75,7 +75,7 @@ internal class IndexBuildMonitor
 					try
 					{
 						BsonDocument operations;
-						if (this.database.Server.ClusterInfo.IsCreateIndexesSupported())
+						if (this.database.Server.ServerVersion.IsAtLeast3())
 						{
 							BsonDocument filter = new BsonDocument
 							{
@@ -156,7 +156,7 @@ internal class IndexBuildMonitor
 		// The first matching in-progress operation wins.
 		foreach (BsonValue operation in operations)
 		{
-			if (operation.IsBsonDocument && (this.database.Server.ClusterInfo.IsCreateIndexesSupported() ? this.IsCreateIndexesOperation(operation.AsBsonDocument) : this.IsInsertIndexOperation(operation.AsBsonDocument)))
+			if (operation.IsBsonDocument && (this.database.Server.ServerVersion.IsAtLeast3() ? this.IsCreateIndexesOperation(operation.AsBsonDocument) : this.IsInsertIndexOperation(operation.AsBsonDocument)))
 			{
 				return operation.AsBsonDocument;
 			}
@@ -174,7 +174,7 @@ internal class IndexBuildMonitor
 			BsonValue name;
 			if (indexes.AsBsonArray[0].AsBsonDocument.TryGetValue("name", out name) && name.IsString)
 			{
-				return name.AsString == this.indexProperties.GetName();
+				return name.AsString == this.indexProperties.Name();
 			}
 		}
 		return false;
@@ -197,7 +197,7 @@ internal class IndexBuildMonitor
 				BsonValue name;
 				if (insert.AsBsonDocument.TryGetValue("name", out name) && name.IsString)
 				{
-					return name.AsString == this.indexProperties.GetName();
+					return name.AsString == this.indexProperties.Name();
 				}
 			}
 		}
@@ -211,7 +211,7 @@ internal class IndexBuildMonitor
 		return this.buildTask.Wait(timeout);
 	}
 
-	internal IndexModel2 Properties()
+	internal IndexModel Properties()
 	{
 		return this.indexProperties;
 	}
@@ -221,7 +221,7 @@ internal class IndexBuildMonitor
 		return this.error;
 	}
 
-	internal IRecordEntry Result()
+	internal IOwnedNode Result()
 	{
 		return this.result;
 	}

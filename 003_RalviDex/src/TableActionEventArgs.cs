@@ -1,6 +1,5 @@
 /// <summary>
-/// What the table editor view asks its presenter to do: take the selected index or the active
-/// page from the view.
+/// Carries what the table editor view changed: the selected index or the active page.
 /// </summary>
 public class TableActionEventArgs
 {
@@ -11,7 +10,7 @@ public class TableActionEventArgs
 		this.action = action;
 	}
 
-	public TableAction method_0()
+	public TableAction Kind()
 	{
 		return action;
 	}
