@@ -106,7 +106,7 @@ class ItemsPresenter : WindowPresenterBase<IFileEntry, IRecordDocument>, IClosea
             case StatusCode.Paused:
             case StatusCode.Stopped:
                 {
-                    this.Provider().GetFormatBinding().imethod_13(this.Subject().GetRecentFilters());
+                    this.Provider().GetFormatBinding().SetItems(this.Subject().GetRecentFilters());
 
                     return;
                 }
@@ -124,7 +124,7 @@ class ItemsPresenter : WindowPresenterBase<IFileEntry, IRecordDocument>, IClosea
         this.Provider().Activate();
         try
         {
-            this.Provider().GetFormatBinding().imethod_13(this.Subject().GetRecentFilters());
+            this.Provider().GetFormatBinding().SetItems(this.Subject().GetRecentFilters());
             this.Provider().GetFormatBinding().SetValue(this.Subject().GetFilter());
             // The view is cleared before the rows are added, so reloading never leaves an entry
             // listed twice.

@@ -32,37 +32,37 @@ internal class MainPresenter : PresenterBase2<IGridControl, IViewController>, IP
       BindingExtensions2.BindTextEditor(this.Subject().Validator(), this.Provider().MiddleRange());
       // After binding a text editor, its choice list is filled. MiddleRange, InnerRange,
       // FooterRange and Tooltip get Keys, and the paired ranges get Values.
-      this.Provider().MiddleRange().imethod_13(this.Subject().Keys());
+      this.Provider().MiddleRange().SetItems(this.Subject().Keys());
       BindingExtensions2.BindTextEditor(this.Subject().Converter(), this.Provider().BottomRange());
-      this.Provider().BottomRange().imethod_13(this.Subject().Values());
+      this.Provider().BottomRange().SetItems(this.Subject().Values());
       BindingExtensions2.BindBoolEditor(this.Subject().Sorter(), this.Provider().LeftPanel());
       BindingExtensions2.BindTextEditor(this.Subject().Grouper(), this.Provider().CenterRange());
       BindingExtensions2.BindTextEditor(this.Subject().Aggregator(), this.Provider().InnerRange());
-      this.Provider().InnerRange().imethod_13(this.Subject().Keys());
+      this.Provider().InnerRange().SetItems(this.Subject().Keys());
       BindingExtensions2.BindTextEditor(this.Subject().Summarizer(), this.Provider().OuterRange());
-      this.Provider().OuterRange().imethod_13(this.Subject().Values());
+      this.Provider().OuterRange().SetItems(this.Subject().Values());
       BindingExtensions2.BindBoolEditor(this.Subject().Template(), this.Provider().NorthPanel());
       BindingExtensions2.BindBoolEditor(this.Subject().Style(), this.Provider().SouthPanel());
       BindingExtensions2.BindTextEditor(this.Subject().Tooltip(), this.Provider().EastRange());
       BindingExtensions2.BindTextEditor(this.Subject().Menu(), this.Provider().WestRange());
       // WestRange and CornerRange get their lists here and again in RefreshView, so they stay
       // current after a Opened refresh.
-      this.Provider().WestRange().imethod_13(this.Subject().Options());
+      this.Provider().WestRange().SetItems(this.Subject().Options());
       BindingExtensions2.BindTextEditor(this.Subject().Toolbar(), this.Provider().CornerRange());
-      this.Provider().CornerRange().imethod_13(this.Subject().Tabs());
+      this.Provider().CornerRange().SetItems(this.Subject().Tabs());
       BindingExtensions2.BindBoolEditor(this.Subject().Panel(), this.Provider().HeaderPanel());
       BindingExtensions2.BindTextEditor(this.Subject().Legend(), this.Provider().FooterRange());
-      this.Provider().FooterRange().imethod_13(this.Subject().Keys());
+      this.Provider().FooterRange().SetItems(this.Subject().Keys());
       BindingExtensions2.BindTextEditor(this.Subject().Axis(), this.Provider().BannerRange());
-      this.Provider().BannerRange().imethod_13(this.Subject().Values());
+      this.Provider().BannerRange().SetItems(this.Subject().Values());
       BindingExtensions2.BindBoolEditor(this.Subject().Grid(), this.Provider().CaptionPanel());
       BindingExtensions2.BindBoolEditor(this.Subject().Chart(), this.Provider().SubtitlePanel());
       BindingExtensions2.BindBoolEditor(this.Subject().Pager(), this.Provider().LabelPanel());
       BindingExtensions2.BindBoolEditor(this.Subject().Scroller(), this.Provider().BadgePanel());
       BindingExtensions2.BindTextEditor(this.Subject().Anchor(), this.Provider().Tooltip());
-      this.Provider().Tooltip().imethod_13(this.Subject().Keys());
+      this.Provider().Tooltip().SetItems(this.Subject().Keys());
       BindingExtensions2.BindTextEditor(this.Subject().Placeholder(), this.Provider().Hint());
-      this.Provider().Hint().imethod_13(this.Subject().Values());
+      this.Provider().Hint().SetItems(this.Subject().Values());
       BindingExtensions2.BindTextEditor(this.Subject().Button(), this.Provider().Source());
       BindingExtensions.BindTo(this.Subject().Checkbox(), this.Provider().Target());
       this.Subject().AddSelecting(new FieldAddedHandler(this.OnSelecting));
@@ -157,11 +157,11 @@ internal class MainPresenter : PresenterBase2<IGridControl, IViewController>, IP
       this.Provider().SetVisible(this.Subject().IsVisible());
       this.Provider().SetSort(this.Subject().Mode());
       this.Provider().SetMode(this.Subject().Alignment());
-      this.Provider().CenterRange().imethod_13(this.Subject().Choices());
-      this.Provider().TopRange().imethod_13(this.Subject().Choices());
-      this.Provider().WestRange().imethod_13(this.Subject().Options());
-      this.Provider().CornerRange().imethod_13(this.Subject().Tabs());
-      this.Provider().EastRange().imethod_13(this.Subject().Choices());
+      this.Provider().CenterRange().SetItems(this.Subject().Choices());
+      this.Provider().TopRange().SetItems(this.Subject().Choices());
+      this.Provider().WestRange().SetItems(this.Subject().Options());
+      this.Provider().CornerRange().SetItems(this.Subject().Tabs());
+      this.Provider().EastRange().SetItems(this.Subject().Choices());
    }
 
    /// <summary>
