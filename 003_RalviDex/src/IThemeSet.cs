@@ -139,16 +139,16 @@ internal interface IThemeSet : IRequestPipeline, IExtendedPipeline
 	/// type.
 	/// </summary>
 	[SpecialName]
-	void Started(SortChangedHandler handler);
+	void Started(SortChangedHandler2 handler);
 
 	[SpecialName]
-	void Started2(SortChangedHandler handler);
+	void Started2(SortChangedHandler2 handler);
 
 	[SpecialName]
-	void Stopped(TitleChangedHandler handler);
+	void Stopped(TitleChangedHandler2 handler);
 
 	[SpecialName]
-	void Stopped2(TitleChangedHandler handler);
+	void Stopped2(TitleChangedHandler2 handler);
 
 	[SpecialName]
 	void Paused(SaveHandler handler);

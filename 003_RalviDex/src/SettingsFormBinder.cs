@@ -16,28 +16,28 @@ internal class SettingsFormBinder : ControlBinderBase<IThemeSet, IScheduleView>,
         Provider().Status(ToSortOrder(Subject().Category()));
         // The page size is widened to decimal for the numeric editor; PushViewToModel casts it
         // back to int, dropping any fraction, so 25.7 becomes 25.
-        Provider().Range().Value = (decimal)Subject().Settings().Paging.PageSize;
+        Provider().Range().Value = (decimal)Subject().Settings().GetTableEditorOptions().QueryDocsLimit;
         // Items are set before Value so the key can be found among the entries.
-        Provider().Slot().SetItems(Subject().Entries);
+        Provider().Slot().SetItems(Subject().Entries());
         Provider().Slot().Value = Subject().Key();
-        Provider().Index().Value = Subject().Settings().Display.FontName;
+        Provider().Index().Value = Subject().Settings().GetTableEditorOptions().ShowArrayLengthInTableView;
         BindingExtensions2.BindTextEditor(Subject().Icon(), Provider().Bounds());
         BindingExtensions2.BindTextEditor(Subject().Logo(), Provider().Span());
         BindingExtensions2.BindTextEditor(Subject().Badge(), Provider().Extent());
-        Provider().Cursor2().Value = Subject().Settings().Display.ShowGridLines;
-        Provider().Pointer().Value = Subject().Settings().Display.AutoExpand;
+        Provider().Cursor2().Value = Subject().Settings().GetTableEditorOptions().ShowDocumentIconInTableView;
+        Provider().Pointer().Value = Subject().Settings().GetTableEditorOptions().ShowBinaryIconInTableView;
         BindingExtensions2.BindBoolEditor(Subject().Shade(), Provider().Stop());
         BindingExtensions2.BindBoolEditor(Subject().Hue(), Provider().Begin());
         BindingExtensions2.BindBoolEditor(Subject().Tone(), Provider().End());
         BindingExtensions2.BindBoolEditor(Subject().Glow(), Provider().Finish());
         BindingExtensions2.BindTextEditor(Subject().Cover(), Provider().Minimum());
-        Provider().Maximum().SetItems(Subject().Keywords);
+        Provider().Maximum().SetItems(Subject().Keywords());
         BindingExtensions2.BindTextEditor(Subject().Poster(), Provider().Maximum());
-        Provider().Lowest().SetItems(Subject().Aliases2);
+        Provider().Lowest().SetItems(Subject().Aliases2());
         BindingExtensions2.BindTextEditor(Subject().Thumbnail(), Provider().Lowest());
         BindingExtensions2.BindListEditor(Subject().Texture(), Provider().Floor());
         BindingExtensions2.BindListEditor(Subject().Atlas(), Provider().Ceiling());
-        Provider().Highest().SetItems(Subject().Summaries);
+        Provider().Highest().SetItems(Subject().Summaries());
         BindingExtensions2.BindTextEditor(Subject().Preview(), Provider().Highest());
         BindingExtensions2.BindBoolEditor(Subject().Weight(), Provider().Offset());
         BindingExtensions2.BindBoolEditor(Subject().Height(), Provider().Shift());
@@ -88,11 +88,11 @@ internal class SettingsFormBinder : ControlBinderBase<IThemeSet, IScheduleView>,
     protected override void PushViewToModel()
     {
         base.PushViewToModel();
-        Subject().Settings().Paging.PageSize = (int)Provider().Range().Value;
+        Subject().Settings().GetTableEditorOptions().QueryDocsLimit = (int)Provider().Range().Value;
         Subject().Key(Provider().Slot().Value);
-        Subject().Settings().Display.FontName = Provider().Index().Value;
-        Subject().Settings().Display.ShowGridLines = Provider().Cursor2().Value;
-        Subject().Settings().Display.AutoExpand = Provider().Pointer().Value;
+        Subject().Settings().GetTableEditorOptions().ShowArrayLengthInTableView = Provider().Index().Value;
+        Subject().Settings().GetTableEditorOptions().ShowDocumentIconInTableView = Provider().Cursor2().Value;
+        Subject().Settings().GetTableEditorOptions().ShowBinaryIconInTableView = Provider().Pointer().Value;
     }
 
     private void OnSaved()
