@@ -6,7 +6,7 @@ using MongoDB.Bson;
 /// Binds the three record navigation commands of the view to the matching scope items of the model
 /// when the binding is constructed.
 /// </summary>
-internal sealed class RecordViewBinding : BindingBase<IStatsProvider, IBindableView>, IBindable, IHandlePair<IStatsProvider, IBindableView> {
+internal sealed class RecordViewBinding : BindingBase<IStatsProvider, IBindableView>, IRecordViewBinding, IHandlePair<IStatsProvider, IBindableView> {
 	public RecordViewBinding(IStatsProvider model, IBindableView data) : base(model, data) {
 		BindingExtensions3.BindEditor(GetFirst().GetScopeRows(), GetSecond().LoadFirst());
 		BindingExtensions3.BindEditor(GetFirst().GetScopeSpan(), GetSecond().LoadNext());
