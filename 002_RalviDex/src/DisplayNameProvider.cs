@@ -19,7 +19,7 @@ internal sealed class DisplayNameProvider : IPageInfo
     this.usageLimit = usageLimit;
   }
 
-  public string GetDisplayName()
+  public string GetName()
   {
     return this.settings.GetDisplayName();
   }

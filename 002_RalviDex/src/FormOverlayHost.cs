@@ -20,7 +20,7 @@ internal sealed class FormOverlayHost : INotifier2
         owner = form;
     }
 
-    public void Show(string message)
+    public void ShowMessage(string message)
     {
         // Each call creates a new dialog, so a second Show before Refresh loses the reference to
         // the first one.

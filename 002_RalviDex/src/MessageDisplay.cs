@@ -46,7 +46,7 @@ internal sealed class MessageDisplay : IErrorLogger2
     /// <param name="okText">Testo del pulsante di conferma.</param>
     /// <param name="cancelText">Testo del pulsante di annullamento.</param>
     /// <returns>True se l'utente conferma, false altrimenti.</returns>
-    public bool ShowQuestion(string message, string okText, string cancelText)
+    public bool Confirm(string message, string okText, string cancelText)
     {
         MessageDialog dialog = new MessageDialog(Form.ActiveForm);
         // True when the user presses the confirm button; the dialog treats only Abort as refusal.

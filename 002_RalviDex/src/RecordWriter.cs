@@ -19,7 +19,7 @@ internal sealed class RecordWriter : IRenderable
    /// <summary>
    /// The filename field is always written; the other two are added only when the record has them.
    /// </summary>
-   public void Render(SnapshotRecord record)
+   public void ApplySnapshot(SnapshotRecord record)
    {
       MongoDB.Bson.BsonDocument bsonDocument = new MongoDB.Bson.BsonDocument();
       bsonDocument.Add("filename", record.Describe());

@@ -12,7 +12,7 @@ sealed class SelectionDialog : PreviewDialog, IKeyCollector, IFormLayout
         InitializeComponent();
     }
 
-    public void ShowKeys(IEnumerable<string> keys)
+    public void SetKeys(IEnumerable<string> keys)
     {
         var list = keys.ToList();
         // Exactly one key is shown as -key-; zero or several show Mixed(n), e.g. Mixed(0) for none

@@ -16,17 +16,17 @@ internal sealed class StringListBinder : TextEditorAdapter, IPageSet, TextBindin
 		_editor = editor;
 	}
 
-	public void AddKeywords(IEnumerable<string> keywords)
+	public void SetPrimaryFilters(IEnumerable<string> keywords)
 	{
 		_editor.AddKeywords(keywords);
 	}
 
-	public void AddSnippets(ICollection<string> snippets)
+	public void CopyItemsTo(ICollection<string> snippets)
 	{
 		_editor.AddSnippets(snippets);
 	}
 
-	public void AddMethods(IEnumerable<string> methods)
+	public void SetSecondaryFilters(IEnumerable<string> methods)
 	{
 		_editor.AddMethods(methods);
 	}

@@ -15,7 +15,7 @@ internal sealed class SummaryDialog : PreviewDialog, IFilterSink2, IFormLayout
         InitializeComponent();
     }
 
-    public void SetItemNames(IEnumerable<string> names)
+    public void SetFilters(IEnumerable<string> names)
     {
         // Materialized once so the count and first element come from the same enumeration.
         List<string> list = names.ToList<string>();

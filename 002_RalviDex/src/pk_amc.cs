@@ -654,7 +654,7 @@ internal sealed class DocumentSink : IPageBinder
 		this.store = helper;
 	}
 
-	public void Create(ScriptDocument settings)
+	public void CreateFunction(ScriptDocument settings)
 	{
 		IndexCommandBuilder converter = new IndexCommandBuilder();
 		MongoDB.Bson.BsonDocument a = converter.ToDocument(settings);
