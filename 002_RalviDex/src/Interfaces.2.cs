@@ -616,8 +616,8 @@ internal interface IPageRefresher
 
 internal interface IPageTextWriter
 {
-    void WriteText(string tableName, string column, string text);
-    void ClearText(string tableName2, string column2);
+    void ShowMessage(string message, string buttonText, string title);
+    void ShowInfoMessage(string message, string buttonText);
 }
 
 internal delegate void PageItemHandler(LegendItem item);

@@ -115,7 +115,7 @@ internal abstract class LogMonitorBase : CommandBase2, IPageCollectionView, IDat
     {
         if (!File.Exists(this.GetFilePath()))
         {
-            this.messageService.__n374d63045eefe4415cc691f6(R.GetString(-1399417505) + this.GetFileName() + R.GetString(-1399417474), R.GetString(-1399672818), R.GetString(-1399674446));
+            this.messageService.ShowMessage(R.GetString(-1399417505) + this.GetFileName() + R.GetString(-1399417474), R.GetString(-1399672818), R.GetString(-1399674446));
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.DefaultExt = R.GetString(-1399779525);
             openFileDialog.Filter = R.GetString(-1399420273);

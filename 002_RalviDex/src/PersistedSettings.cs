@@ -21,12 +21,12 @@ internal sealed class PersistedSettings : IEntityWriter
     public void SaveTo(ISettingsWriter setter)
     {
         // The keys here must match the ones read in LoadFrom, or stored values are not found.
-        setter.SetValue<int>(StringLookup.GetString(-1399709283), this.GetLeft());
-        setter.SetValue<int>(StringLookup.GetString(-1399709279), this.GetTop());
+        setter.SetIntFlag(StringLookup.GetString(-1399709283), this.GetLeft(), false);
+        setter.SetIntFlag(StringLookup.GetString(-1399709279), this.GetTop(), false);
         setter.SetStringFlag(StringLookup.GetString(-1399709258), EnumNameMapper.ToName(this.GetLayout()), false);
-        setter.SetValue<int>(StringLookup.GetString(-1399709255), this.GetWidth());
-        setter.SetValue<int>(StringLookup.GetString(-1399709227), this.GetHeight());
-        setter.SetValue<bool>(StringLookup.GetString(-1399709214), this.GetVisible());
+        setter.SetIntFlag(StringLookup.GetString(-1399709255), this.GetWidth(), false);
+        setter.SetIntFlag(StringLookup.GetString(-1399709227), this.GetHeight(), false);
+        setter.SetBool(StringLookup.GetString(-1399709214), this.GetVisible());
     }
 
     /// <summary>Reads the settings from the reader.</summary>

@@ -45,8 +45,8 @@ internal sealed class ProfileSettings2 : IEntityWriter {
         GetPrimaryStore().LoadFrom(reader, version);
         // An empty recent list falls back to the user's application data folder, so it never stays
         // empty after loading.
-        if (GetPrimaryStore().GetCount() == 0) {
-            GetPrimaryStore().Add(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData));
+        if (GetPrimaryStore().Count() == 0) {
+            GetPrimaryStore().AddRecent(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData));
         }
         GetItems().LoadFrom(reader, version);
         GetSecondaryStore().LoadFrom(reader, version);

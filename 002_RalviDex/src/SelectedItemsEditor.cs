@@ -57,7 +57,7 @@ internal sealed class SelectedItemsEditor : LogMonitorBase, IItemSource, IPageCo
         }
         if (this.settingsProvider.IsEnabled())
         {
-            this.renameable.Notify(StringLookup.GetString(-1399394803));
+            this.renameable.Rename(StringLookup.GetString(-1399394803));
         }
         base.SetOwner(entry);
     }
@@ -184,10 +184,10 @@ internal sealed class SelectedItemsEditor : LogMonitorBase, IItemSource, IPageCo
         // Recent entries are stored after the base run, keyed by cluster and document tooltip, so
         // later suggestions come from GetNames, GetSortKeys and GetAliases.
         base.Execute();
-        this.GetProfileSettings().GetPrimaryStore().AddEntry(this.GetIndexes().GetValue());
-        CompositeWriter a = this.GetProfileSettings().GetItems().GetWriter(this.ActiveDocument().GetClusterSettings().GetTooltip(), this.ActiveDocument().GetTooltip());
-        a.FirstWriter().AddEntry(this.GetFilters().GetValue());
-        a.SecondWriter().AddEntry(this.GetSecondaryIndexes().GetValue());
+        this.GetProfileSettings().GetPrimaryStore().AddRecent(this.GetIndexes().GetValue());
+        CompositeWriter a = this.GetProfileSettings().GetItems().FindOrAdd(this.ActiveDocument().GetClusterSettings().GetTooltip(), this.ActiveDocument().GetTooltip());
+        a.FirstWriter().AddRecent(this.GetFilters().GetValue());
+        a.SecondWriter().AddRecent(this.GetSecondaryIndexes().GetValue());
         // Every option is deactivated after a run.
         this.GetIndexes().Deactivate();
         this.GetFilters().Deactivate();
@@ -209,7 +209,7 @@ internal sealed class SelectedItemsEditor : LogMonitorBase, IItemSource, IPageCo
         // sends.
         if (this.settingsProvider.IsEnabled())
         {
-            this.renameable.Notify(StringLookup.GetString(-1399394803));
+            this.renameable.Rename(StringLookup.GetString(-1399394803));
             return false;
         }
         if (this.GetSecondaryIndexes().IsLocked() && !this.GetSecondaryIndexes().HasText() && !this.GetIndexes().HasText())
@@ -284,7 +284,7 @@ internal sealed class SelectedItemsEditor : LogMonitorBase, IItemSource, IPageCo
     }
     public IEnumerable<string> GetSortKeys()
     {
-        return this.GetProfileSettings().GetItems().GetWriter(this.ActiveDocument().GetClusterSettings().GetTooltip(),
+        return this.GetProfileSettings().GetItems().FindOrAdd(this.ActiveDocument().GetClusterSettings().GetTooltip(),
                                     this.ActiveDocument().GetTooltip()).FirstWriter();
     }
     public BoolSetting GetSortField()
@@ -301,7 +301,7 @@ internal sealed class SelectedItemsEditor : LogMonitorBase, IItemSource, IPageCo
     }
     public IEnumerable<string> GetAliases()
     {
-        return this.GetProfileSettings().GetItems().GetWriter(this.ActiveDocument().GetClusterSettings().GetTooltip(),
+        return this.GetProfileSettings().GetItems().FindOrAdd(this.ActiveDocument().GetClusterSettings().GetTooltip(),
                                     this.ActiveDocument().GetTooltip()).SecondWriter();
     }
     public BoolSetting GetAlias2()

@@ -164,7 +164,7 @@ internal sealed class ExportPage : LogMonitorBase, IStoreBrowser, IPageCollectio
     {
         if (this.settingsProvider.IsEnabled())
         {
-            this.renamer.ShowNotice(StringLookup.GetString(-1399397699));
+            this.renamer.Rename(StringLookup.GetString(-1399397699));
         }
         base.Reset();
     }
@@ -183,7 +183,7 @@ internal sealed class ExportPage : LogMonitorBase, IStoreBrowser, IPageCollectio
         // by contrast, shows the same notice but still resets.
         if (this.settingsProvider.IsEnabled())
         {
-            this.renamer.ShowNotice(StringLookup.GetString(-1399397699));
+            this.renamer.Rename(StringLookup.GetString(-1399397699));
             return false;
         }
         // This refuses to start when the tenth value is locked and neither it nor the tertiary
@@ -220,9 +220,9 @@ internal sealed class ExportPage : LogMonitorBase, IStoreBrowser, IPageCollectio
     /// </summary>
     protected override void UpdateState()
     {
-        this.GetFirstCursor().SetVisible(!this.IsQueryMode());
-        this.GetSecondCursor().SetVisible(this.IsQueryMode());
-        this.GetThirdCursor().SetVisible(!this.IsQueryMode());
+        this.GetFirstCursor().SetSelected(!this.IsQueryMode());
+        this.GetSecondCursor().SetSelected(this.IsQueryMode());
+        this.GetThirdCursor().SetSelected(!this.IsQueryMode());
         this.GetTenthNames().SetEnabled(this.HasSecondaryResults());
         if (!this.GetTenthNames().IsLocked())
         {
@@ -430,9 +430,9 @@ internal sealed class ExportPage : LogMonitorBase, IStoreBrowser, IPageCollectio
     {
         if (this.ActiveDocument() != null)
         {
-            return this.GetProfile().GetItems().GetOrCreate(this.ActiveDocument().GetClusterSettings().GetTooltip(), this.ActiveDocument().GetTooltip());
+            return this.GetProfile().GetItems().FindOrAdd(this.ActiveDocument().GetClusterSettings().GetTooltip(), this.ActiveDocument().GetTooltip());
         }
-        return this.GetProfile().GetItems().GetOrCreate(this.BaseDocument().GetTooltip());
+        return this.GetProfile().GetItems().FindOrAdd(this.BaseDocument().GetTooltip());
     }
     public TextObservable GetPrimaryNames()
     {
