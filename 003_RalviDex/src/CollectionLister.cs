@@ -250,7 +250,7 @@ internal class CollectionLister : IPageSource
     {
         // Collation is read only when the engine reports collation support; otherwise any
         // collation field is ignored.
-        if (!databaseEngine.Version.IsAtLeast3_4Alt2())
+        if (!databaseEngine.Version.SupportsCollation())
         {
             return;
         }

@@ -97,19 +97,35 @@ public class ServerVersion
         return this.GetMajor() > 3 || this.GetMajor() == 3 && !(this.GetMinor() < 4);
     }
 
-    public bool IsAtLeast3_2Alt()
+    public bool SupportsValidation()
     {
         return this.IsAtLeast3_2();
     }
 
-    public bool IsAtLeast3_4Alt()
+    public bool SupportsViews()
     {
         return this.IsAtLeast3_4();
     }
 
-    public bool IsAtLeast3_4Alt2()
+    public bool SupportsCollation()
     {
         return this.IsAtLeast3_4();
+    }
+
+    /// <summary>
+    /// The storageEngine option of create (3.0, whose development versions were 2.8).
+    /// </summary>
+    public bool SupportsStorageEngine()
+    {
+        return this.IsAtLeast2_8();
+    }
+
+    /// <summary>
+    /// User-defined roles (2.6).
+    /// </summary>
+    public bool SupportsRoles()
+    {
+        return this.IsAtLeast2_6();
     }
 
     public bool IsAtLeast3_4Alt3()
