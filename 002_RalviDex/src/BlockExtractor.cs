@@ -58,7 +58,7 @@ internal sealed class BlockExtractor
       throw new MissingConfigurationException();
     // The result runs from the start of the opener through the end of the closer. For example, an
     // opener at 2 and a one-character closer at 10 give Substring(2, 9).
-    return aText.Substring(vStart.GetOwner().eit(), vEnd.GetOwner().eit() - vStart.GetOwner().eit() + vEnd.GetName().Length);
+    return aText.Substring(vStart.GetOwner().GetFirst(), vEnd.GetOwner().GetFirst() - vStart.GetOwner().GetFirst() + vEnd.GetName().Length);
   }
 
 

@@ -98,18 +98,18 @@ internal sealed class SegmentSplitter
         // Inclusive end offset. For example, if the first token starts at offset 10 and the last
         // starts at 20 with a 3-character name, the end is 22 and the span text is 13 characters
         // long.
-        int endOffset = last.GetOwner().eit() + last.GetName().Length - 1;
+        int endOffset = last.GetOwner().GetFirst() + last.GetName().Length - 1;
 
-        string spanText = text.Substring(first.GetOwner().eit(), endOffset - first.GetOwner().eit() + 1);
+        string spanText = text.Substring(first.GetOwner().GetFirst(), endOffset - first.GetOwner().GetFirst() + 1);
 
         TokenSpan span = new TokenSpan();
 
         span.SetTokenText(spanText);
-        span.SetStartOffset(first.GetOwner().eit());
-        span.SetEndOffset(first.GetOwner().eiu() - 1);
-        span.SetStartLine(first.GetOwner().eiv() - 1);
-        span.SetStartColumn(last.GetOwner().eiu() - 1);
-        span.SetEndLine(last.GetOwner().eiv() - 1 + last.GetName().Length - 1);
+        span.SetStartOffset(first.GetOwner().GetFirst());
+        span.SetEndOffset(first.GetOwner().GetSecond() - 1);
+        span.SetStartLine(first.GetOwner().GetThird() - 1);
+        span.SetStartColumn(last.GetOwner().GetSecond() - 1);
+        span.SetEndLine(last.GetOwner().GetThird() - 1 + last.GetName().Length - 1);
 
         return span;
     }

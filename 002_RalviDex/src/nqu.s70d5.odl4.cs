@@ -358,16 +358,16 @@ internal sealed class StatementSplitter : IFilterSource2
   /// </summary>
   private static ScanState CreateScanState(string text, NamedItem3 first, NamedItem3 last)
   {
-    int endIndex = last.GetOwner().GetIndex() + last.GetName().Length - 1;
-    string statementText = text.Substring(first.GetOwner().GetIndex(), endIndex - first.GetOwner().GetIndex() + 1);
+    int endIndex = last.GetOwner().GetFirst() + last.GetName().Length - 1;
+    string statementText = text.Substring(first.GetOwner().GetFirst(), endIndex - first.GetOwner().GetFirst() + 1);
     // A single-line statement whose trimmed text starts with this prefix returns null, and callers
     // skip it. Multi-line statements are kept even when they start with it.
-    if ((first.GetOwner().GetLine() == last.GetOwner().GetLine()) && statementText.Trim().StartsWith(StringLookup.GetString(-1399813202)))
+    if ((first.GetOwner().GetSecond() == last.GetOwner().GetSecond()) && statementText.Trim().StartsWith(StringLookup.GetString(-1399813202)))
     {
       return null;
     }
     // Line and column are passed zero-based, one less than the tokenizer's values.
-    return new ScanState(statementText, first.GetOwner().GetIndex(), first.GetOwner().GetLine() - 1, first.GetOwner().GetColumn() - 1);
+    return new ScanState(statementText, first.GetOwner().GetFirst(), first.GetOwner().GetSecond() - 1, first.GetOwner().GetThird() - 1);
   }
   private void Tokenize(string text)
   {
