@@ -113,11 +113,11 @@ internal abstract class ColorScheme
 
 	internal abstract System.Drawing.Color GetHoverColor();
 
-	internal abstract System.Drawing.Color GetPressedColor();
+	internal abstract System.Drawing.Color GetCommentColor();
 
 	internal abstract System.Drawing.Color GetDisabledColor();
 
-	internal abstract System.Drawing.Color GetSelectionColor();
+	internal abstract System.Drawing.Color GetMarkerColor();
 
 	internal abstract System.Drawing.Color GetFocusColor();
 
