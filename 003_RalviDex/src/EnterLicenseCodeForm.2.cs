@@ -8,6 +8,16 @@ internal partial class EnterLicenseCodeForm : DialogForm, IAccessible, IFilterab
 
 	public ITextBinding Origin { get; private set; }
 
+	IColumnView IFilterable.Scope()
+	{
+		return this.Scope;
+	}
+
+	ITextBinding IFilterable.Origin()
+	{
+		return this.Origin;
+	}
+
 	public EnterLicenseCodeForm()
 	{
 		this.InitializeComponent();
@@ -17,7 +27,7 @@ internal partial class EnterLicenseCodeForm : DialogForm, IAccessible, IFilterab
 	{
 		this.InitializeComponent();
 		this.Scope = binder.BindButton(this.bPurchase);
-		this.Origin = binder.BindText(this.edKey, null);
+		this.Origin = binder.BindTextEdit(this.edKey, null);
 	}
 
 	protected override void LayoutButtons()
