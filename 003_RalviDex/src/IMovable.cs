@@ -9,8 +9,8 @@ internal interface IMovable {
     INumericBinding Extent();
     ITaggable Label();
     /// <summary>
-    /// The move subscription uses the DatabaseListRetriever delegate type.
+    /// The move subscription uses the DatabaseListHandler delegate type.
     /// </summary>
-    void AddMovedHandler(DatabaseListRetriever handler);
-    void RemoveMovedHandler(DatabaseListRetriever handler);
+    void AddMovedHandler(DatabaseListHandler handler);
+    void RemoveMovedHandler(DatabaseListHandler handler);
 }

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// Binds a database model to a movable view and answers the view's table list requests from the
 /// model.
 /// </summary>
-internal class ModelViewBinder3 : Interface285
+internal class ModelViewBinder3 : IListPresenter
 {
    public ModelViewBinder3(IMySqlDatabase model, IMovable view)
    {
@@ -25,7 +25,7 @@ internal class ModelViewBinder3 : Interface285
       // The connected event triggers OnSettingsChanged, which drops both subscriptions, so table
       // requests are served only until the model first raises it.
       this.model.AddConnected(new MySqlSettingsChangedHandler(this.OnSettingsChanged));
-      this.view.AddMovedHandler(new DatabaseListRetriever(this.RetrieveTables));
+      this.view.AddMovedHandler(new DatabaseListHandler(this.RetrieveTables));
    }
    /// <summary>
    ///  Omg resource leak, Auto dispose of subscribtion 
@@ -35,10 +35,10 @@ internal class ModelViewBinder3 : Interface285
       // Removal uses new delegates over the same target and method; delegate equality makes them
       // match the ones added in the constructor.
       this.model.RemoveConnected(new MySqlSettingsChangedHandler(this.OnSettingsChanged));
-      this.view.RemoveMovedHandler(new DatabaseListRetriever(this.RetrieveTables));
+      this.view.RemoveMovedHandler(new DatabaseListHandler(this.RetrieveTables));
    }
    /// <summary>
-   /// Out parameter shape follows the DatabaseListRetriever delegate; the result is whatever
+   /// Out parameter shape follows the DatabaseListHandler delegate; the result is whatever
    /// ListTables returns, passed on unchanged.
    /// </summary>
    private void RetrieveTables(out IEnumerable<string> tables)

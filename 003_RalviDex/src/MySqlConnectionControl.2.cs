@@ -14,7 +14,7 @@ internal class MySqlConnectionControl : UserControl, IMovable
    private ITextBinding passwordBinding;
    private INumericBinding timeoutBinding;
    private ITaggable databaseBinding;
-   private DatabaseListRetriever databaseListRetriever;
+   private DatabaseListHandler databaseListRetriever;
    private IContainer components;
    public LabelControl laHost;
    private OpenFileDialog openFileDialog;
@@ -168,14 +168,14 @@ internal class MySqlConnectionControl : UserControl, IMovable
    /// <summary>
    /// Handlers are multicast-combined; adding the same delegate twice makes it run twice per popup.
    /// </summary>
-   public void AddMovedHandler(DatabaseListRetriever handler)
+   public void AddMovedHandler(DatabaseListHandler handler)
    {
-      this.databaseListRetriever = (DatabaseListRetriever)System.Delegate.Combine(this.databaseListRetriever, handler);
+      this.databaseListRetriever = (DatabaseListHandler)System.Delegate.Combine(this.databaseListRetriever, handler);
    }
 
-   public void RemoveMovedHandler(DatabaseListRetriever handler)
+   public void RemoveMovedHandler(DatabaseListHandler handler)
    {
-      this.databaseListRetriever = (DatabaseListRetriever)System.Delegate.Remove(this.databaseListRetriever, handler);
+      this.databaseListRetriever = (DatabaseListHandler)System.Delegate.Remove(this.databaseListRetriever, handler);
    }
 
    protected override void Dispose(bool disposing)

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// Binds a SQL database model to an expandable view, serving table lists on expand and view lists
 /// on collapse.
 /// </summary>
-internal class PanelBinder : Interface286
+internal class PanelBinder : IDetailsPresenter
 {
    public PanelBinder(ISqlDatabase model, IExpandable view)
    {
