@@ -95,7 +95,7 @@ internal sealed class DatabaseListLoader : IFieldItemsSource
     private void LoadConfiguration(List<DocumentQuery> queries)
     {
         var converter = new BsonConverter();
-        var collection = _details.GetDatabase(StringLookup.GetString(-1399713288)).GetCollection(StringLookup.GetString(-1399448003));
+        var collection = _details.GetStore(StringLookup.GetString(-1399713288)).GetCollection(StringLookup.GetString(-1399448003));
         // The configuration wins for the name and for each member's rank, overwriting the status
         // values.
         foreach (var configuration in collection.Find(FilterFactory.Empty()).ToEnumerable())

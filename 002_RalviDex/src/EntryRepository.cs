@@ -25,7 +25,7 @@ internal sealed class EntryRepository : IEntryListProvider
         List<SnapshotRecord> entries = new List<SnapshotRecord>();
         // Empty filter reads every document; the cursor is disposed even if parsing an entry
         // throws.
-        using (IAsyncCursor<BsonDocument> cursor = client.GetDatabase(StringLookup.GetString(-1399714510)).GetCollection(StringLookup.GetString(-1399448123)).Find(FilterFactory.Empty(), null).ToCursor())
+        using (IAsyncCursor<BsonDocument> cursor = client.GetStore(StringLookup.GetString(-1399714510)).GetCollection(StringLookup.GetString(-1399448123)).Find(FilterFactory.Empty(), null).ToCursor())
         {
             while (cursor.MoveNext())
             {

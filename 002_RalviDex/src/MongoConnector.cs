@@ -395,7 +395,7 @@ internal sealed class MongoConnector : IPageDetails
 		return list;
 	}
 
-	public IMongoStore2 GetDatabase(string databaseName)
+	public IMongoStore2 GetStore(string databaseName)
 	{
 		EnsureConnected();
 		return new MongoStore(mongoClient.GetDatabase(databaseName), databaseName, this);
@@ -434,7 +434,7 @@ internal sealed class MongoConnector : IPageDetails
 			throw new QuotedToken(dbName);
 		}
 
-		var database = GetDatabase(dbName);
+		var database = GetStore(dbName);
 		database.RunCommandString("createUser", "SYS_TEMP_USER");
 		return database;
 	}
@@ -446,12 +446,12 @@ internal sealed class MongoConnector : IPageDetails
 
 	public BsonDocument GetDocument(string databaseName, string method)
 	{
-		return GetDatabase("admin").RunCommandString(databaseName, method);
+		return GetStore("admin").RunCommandString(databaseName, method);
 	}
 
 	public BsonDocument GetDocument(BsonDocument cmd)
 	{
-		return GetDatabase("admin").RunDocument(cmd);
+		return GetStore("admin").RunDocument(cmd);
 	}
 
 	#endregion Public Method

@@ -817,7 +817,7 @@ sealed class SyncSession : CommandBase2, ITableView2, IDataNode
             throw new Exception(StringLookup.GetString(-1399420846));
         }
 
-        return _scriptBuilder.GetConnection().GetDatabase(GetSecondPanel().GetValue());
+        return _scriptBuilder.GetConnection().GetStore(GetSecondPanel().GetValue());
     }
 
     private void OnMessages(object state)
