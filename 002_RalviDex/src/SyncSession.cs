@@ -174,7 +174,7 @@ sealed class SyncSession : CommandBase2, ITableView2, IDataNode
 
         if (_settings.IsEnabled())
         {
-            _renameable.Notify(StringLookup.GetString(-1399419960));
+            _renameable.Rename(StringLookup.GetString(-1399419960));
         }
 
         base.Reset();
@@ -249,7 +249,7 @@ sealed class SyncSession : CommandBase2, ITableView2, IDataNode
     {
         if (_settings.IsEnabled())
         {
-            _renameable.Notify(StringLookup.GetString(-1399419960));
+            _renameable.Rename(StringLookup.GetString(-1399419960));
 
             return;
         }
