@@ -42,7 +42,7 @@ internal sealed class Node : IEntityWriter
     {
         writer.SetStringFlag(StringLookup.GetString(-1399711444), GetHost(), false);
         writer.SetIntFlag(StringLookup.GetString(-1399711433), GetPort(), false);
-        writer.__n8c4f5c36edcdd46d5d37eace(StringLookup.GetString(-1399711430), IsAuthenticationEnabled());
+        writer.SetBool(StringLookup.GetString(-1399711430), IsAuthenticationEnabled());
 
         if (IsAuthenticationEnabled())
         {
@@ -51,7 +51,7 @@ internal sealed class Node : IEntityWriter
             // Password values go through SetStringFlags with an extra true argument, unlike the
             // plain string settings.
             writer.SetStringFlags(StringLookup.GetString(-1399711389), GetPassword(), true, false);
-            writer.__n8c4f5c36edcdd46d5d37eace(StringLookup.GetString(-1399711375), IsSslEnabled());
+            writer.SetBool(StringLookup.GetString(-1399711375), IsSslEnabled());
 
             if (IsSslEnabled())
             {

@@ -31,11 +31,7 @@ internal sealed class ResultDialog : PreviewDialog, ISelectionSink, IFormLayout
 		// Zero shards also take this branch, which gives "Redirect Queries To 0 Shards?".
 		if (list.Count != 1)
 		{
-			DefaultInterpolatedStringHandler defaultInterpolatedStringHandler = new DefaultInterpolatedStringHandler(37, 1);
-			defaultInterpolatedStringHandler.AppendLiteral("Redirect Queries To ");
-			defaultInterpolatedStringHandler.AppendFormatted(list.Count);
-			defaultInterpolatedStringHandler.AppendLiteral(" Shards?");
-			message = defaultInterpolatedStringHandler.ToStringAndClear();
+			message = "Redirect Queries To " + list.Count + " Shards?";
 		}
 		else
 		{

@@ -15,8 +15,8 @@ internal sealed class VisibilitySetting : IEntityWriter
 
     public void SaveTo(ISettingsWriter writer)
     {
-        writer.__n8c4f5c36edcdd46d5d37eace(StringLookup.GetString(-1399711518), IsEnabled());
-        writer.__n8c4f5c36edcdd46d5d37eace(StringLookup.GetString(-1399711730), IsVisible());
+        writer.SetBool(StringLookup.GetString(-1399711518), IsEnabled());
+        writer.SetBool(StringLookup.GetString(-1399711730), IsVisible());
         writer.SetStringFlag(StringLookup.GetString(-1399711699), GetComment(), false);
     }
 
