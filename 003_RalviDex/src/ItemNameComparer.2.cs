@@ -9,6 +9,6 @@ internal class ItemNameComparer : IComparer<IItem>
 {
     public int Compare(IItem x, IItem y)
     {
-        return string.Compare(x.Name, y.Name, StringComparison.Ordinal);
+        return string.Compare(x.Title, y.Title, StringComparison.Ordinal);
     }
 }
