@@ -73,8 +73,8 @@ internal sealed class DataTableBulkWriter : IRowCounter
 
         foreach( DataRow row in this.columnsValue.Rows )
         {
-            var before = ( (string)row[eTextColumns.ColumnName] );
-            var type = ( (Type)row[eAbstractionColumns.ValueType] );
+            var before = ( (string)row[System.Data.Common.SchemaTableColumn.ColumnName] );
+            var type = ( (Type)row[System.Data.Common.SchemaTableColumn.DataType] );
 
             var buffer = TextEscaper.ToMemberName( before );
             var counter = 0;
