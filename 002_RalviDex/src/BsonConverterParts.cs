@@ -9,6 +9,56 @@ using MongoDB.Bson.Serialization;
 /// </summary>
 public partial class BsonConverter
 {
+   /// <summary>
+   /// 002's constructors: its DisplayFlags counts and Platform GUID layouts are 003's
+   /// SummaryOptions and UuidRepresentation under other names (the count flags are tested the same
+   /// way in both copies' row code).
+   /// </summary>
+   internal BsonConverter(Platform platform, DateTimeFormat timeKind)
+      : this(default(SummaryOptions), ToUuidRepresentation(platform), timeKind)
+   {
+   }
+
+   internal BsonConverter(DisplayFlags displayFlags, Platform platform, DateTimeFormat timeKind)
+      : this(ToSummaryOptions(displayFlags), ToUuidRepresentation(platform), timeKind)
+   {
+   }
+
+   private static SummaryOptions ToSummaryOptions(DisplayFlags flags)
+   {
+      SummaryOptions options = SummaryOptions.None;
+      if ((flags & DisplayFlags.ArrayCount) == DisplayFlags.ArrayCount)
+      {
+         options |= SummaryOptions.SummarizeArrays;
+      }
+      if ((flags & DisplayFlags.ObjectCount) == DisplayFlags.ObjectCount)
+      {
+         options |= SummaryOptions.SummarizeDocuments;
+      }
+      if ((flags & DisplayFlags.EmbeddedBinaryCount) == DisplayFlags.EmbeddedBinaryCount)
+      {
+         options |= SummaryOptions.SummarizeBinary;
+      }
+      return options;
+   }
+
+   private static UuidRepresentation ToUuidRepresentation(Platform platform)
+   {
+      switch (platform)
+      {
+      case Platform.Native:
+         return UuidRepresentation.Standard;
+      case Platform.Net:
+         return UuidRepresentation.CSharpLegacy;
+      case Platform.Java:
+         return UuidRepresentation.JavaLegacy;
+      case Platform.Python:
+         return UuidRepresentation.PythonLegacy;
+      default:
+         throw new ArgumentOutOfRangeException("platform", platform, null);
+      }
+   }
+
    public static double ToDouble(BsonValue value)
    {
       BsonType bsonType = value.BsonType;
