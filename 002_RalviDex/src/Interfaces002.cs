@@ -136,11 +136,13 @@ internal interface ISchemaReader : IDataNode
 	TextObservable GetLeadingRows();
 	TextObservable GetMiddleRows();
 	TextObservable GetOffsetRows();
+	TextObservable GetPasswordField();
 	IEditorState GetPrimaryRecords();
 	IEditorState GetQuaternaryRecords();
 	IReadOnlyList<string> GetRoleNames();
 	IEditorState GetSecondaryRecords();
 	TextObservable GetSpanRows();
+	IReadOnlyList<string> GetUserDatabaseNames();
 	IEditorState GetTertiaryRecords();
 	bool HasSchema(string db);
 	void RemoveConfigEntry(SaveHandler value);

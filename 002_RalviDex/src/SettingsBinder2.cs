@@ -13,24 +13,24 @@ internal sealed class SettingsBinder2 : ViewPresenterBase<ISchemaReader, IRoleEd
 
         // Each records source is paired with its own editor; swapping a pair would show one list's
         // data in another's control.
-        BindingExtensions22.BindOptions(GetFirst().GetPrimaryRecords(), GetSecond().GetPrimaryEditor());
-        BindingExtensions22.BindOptions(GetFirst().GetSecondaryRecords(), GetSecond().GetSecondaryEditor());
-        BindingExtensions22.BindOptions(GetFirst().GetTertiaryRecords(), GetSecond().GetTertiaryEditor());
-        BindingExtensions22.BindOptions(GetFirst().GetQuaternaryRecords(), GetSecond().GetQuaternaryEditor());
+        BindingExtensions22.BindOptions(GetFirst().GetPrimaryRecords(), GetSecond().AddButton());
+        BindingExtensions22.BindOptions(GetFirst().GetSecondaryRecords(), GetSecond().RemoveButton());
+        BindingExtensions22.BindOptions(GetFirst().GetTertiaryRecords(), GetSecond().SaveButton());
+        BindingExtensions22.BindOptions(GetFirst().GetQuaternaryRecords(), GetSecond().CancelButton());
 
-        BindingExtensions3.BindEditor(GetFirst().GetLeadingRows(), GetSecond().GetLeadingEditor());
-        BindingExtensions3.BindEditor(GetFirst().GetTrailingRows(), GetSecond().GetTrailingEditor());
-        BindingExtensions3.BindEditor(GetFirst().GetMiddleRows(), GetSecond().GetMiddleEditor());
+        BindingExtensions3.BindEditor(GetFirst().GetLeadingRows(), GetSecond().NameBinding());
+        BindingExtensions3.BindEditor(GetFirst().GetPasswordField(), GetSecond().DatabaseBinding());
+        BindingExtensions3.BindEditor(GetFirst().GetMiddleRows(), GetSecond().FilterBinding());
         // These two editors are cast to TextBinding; the cast throws if the editor returns a
         // different type.
-        BindingExtensions3.BindEditor(GetFirst().GetSpanRows(), (TextBinding)GetSecond().GetSpanEditor());
-        BindingExtensions3.BindEditor(GetFirst().GetOffsetRows(), (TextBinding)GetSecond().GetOffsetEditor());
+        BindingExtensions3.BindEditor(GetFirst().GetSpanRows(), (TextBinding)GetSecond().RolesPage());
+        BindingExtensions3.BindEditor(GetFirst().GetOffsetRows(), (TextBinding)GetSecond().PrivilegesPage());
 
         // Role edits flow back to the reader, while role lookups and schema checks are answered
         // from the reader.
-        GetSecond().AddRolesChangedHandler(new ChangedHandler(OnRolesChanged));
-        GetSecond().AddRolesLookup(new RolesLookupHandler(TryGetRoles));
-        GetSecond().AddSchemaFilter(new PageFilterPredicate(HasSchema));
+        GetSecond().AddChangedHandler(new ChangedHandler(OnRolesChanged));
+        GetSecond().AddRolesLookupHandler(new RolesLookupHandler(TryGetRoles));
+        GetSecond().AddFilterHandler(new PageFilterPredicate(HasSchema));
     }
 
     private bool TryGetRoles(string name, out IReadOnlyList<string> roles)
@@ -50,7 +50,7 @@ internal sealed class SettingsBinder2 : ViewPresenterBase<ISchemaReader, IRoleEd
 
     private void OnRolesChanged()
     {
-        GetFirst().SetRoleNames(GetSecond().GetRoleNames());
+        GetFirst().SetRoleNames(GetSecond().SelectedRoles());
     }
 
     protected override void OnInitialize()
@@ -65,9 +65,9 @@ internal sealed class SettingsBinder2 : ViewPresenterBase<ISchemaReader, IRoleEd
     protected override void DetachHandlers()
     {
         GetFirst().RemoveConfigEntry(new SaveHandler(OnSaved));
-        GetSecond().RemoveRolesChangedHandler(new ChangedHandler(OnRolesChanged));
-        GetSecond().RemoveRolesLookup(new RolesLookupHandler(TryGetRoles));
-        GetSecond().RemoveSchemaFilter(new PageFilterPredicate(HasSchema));
+        GetSecond().RemoveChangedHandler(new ChangedHandler(OnRolesChanged));
+        GetSecond().RemoveRolesLookupHandler(new RolesLookupHandler(TryGetRoles));
+        GetSecond().RemoveFilterHandler(new PageFilterPredicate(HasSchema));
     }
 
     /// <summary>
@@ -75,9 +75,9 @@ internal sealed class SettingsBinder2 : ViewPresenterBase<ISchemaReader, IRoleEd
     /// </summary>
     private void Refresh()
     {
-        GetSecond().SetConnectionInfo(GetFirst().GetConnectionInfo());
-        GetSecond().SetIndexNames(GetFirst().GetIndexNamesList());
+        GetSecond().SetRoles(GetFirst().GetUserDatabaseNames());
+        GetSecond().SetPrivileges(GetFirst().GetIndexNamesList());
         GetSecond().SetDatabaseRoles(GetFirst().GetDatabaseRoles());
-        GetSecond().SetRoleNames(GetFirst().GetRoleNames());
+        GetSecond().SetSelectedRoles(GetFirst().GetRoleNames());
     }
 }
