@@ -5,15 +5,15 @@ sealed class RecordEditor : ViewPresenterBase<IFilterEditor, IUsageDisplay>, IVi
     public RecordEditor(IFilterEditor view, IUsageDisplay display, ViewContext context) : base(view, display, context)
     {
         // Each binding ties one view property to one display option for the presenter's lifetime.
-        BindingExtensions22.BindOptions(view.StopCommand, GetSecond().GetStopOption());
+        BindingExtensions22.BindOptions(view.StopCommand(), GetSecond().GetRefreshAction());
         BindingExtensions22.BindOptions(view.RunCommand(), GetSecond().GetFilterText());
         BindingExtensions3.BindEditor(view.SelectedCollectionName(), GetSecond().GetSortOrder());
-        BindingExtensions3.BindEditor(view.SelectedDocuments, GetSecond().GetSelectedRows());
-        BindingExtensions3.BindEditor(view.IsTextMode, GetSecond().GetChangedRows());
-        BindingExtensions3.BindEditor(view.IsJsonMode, GetSecond().GetInsertedRows());
-        BindingExtensions3.BindEditor(view.IsBinaryMode, GetSecond().GetDeletedRows());
-        BindingExtensions3.BindEditor(view.PageSize, GetSecond().GetPageSize());
-        BindingExtensions3.BindEditor(view.IsInteractive, GetSecond().GetRowCount());
+        BindingExtensions3.BindEditor(view.IsAggregateMode(), GetSecond().GetSelectedRows());
+        BindingExtensions3.BindEditor(view.IsTextMode(), GetSecond().GetChangedRows());
+        BindingExtensions3.BindEditor(view.IsJsonMode(), GetSecond().GetInsertedRows());
+        BindingExtensions3.BindEditor(view.IsBinaryMode(), GetSecond().GetDeletedRows());
+        BindingExtensions3.BindEditor(view.LimitValue(), GetSecond().GetPageSize());
+        BindingExtensions3.BindEditor(view.IsInteractive(), GetSecond().GetRowCount());
     }
 
     protected override void OnInitialize()
@@ -41,7 +41,7 @@ sealed class RecordEditor : ViewPresenterBase<IFilterEditor, IUsageDisplay>, IVi
 
     private void OnStarted()
     {
-        GetSecond().BeginLoading();
+        GetSecond().Clear();
     }
 
     private void OnFinished()
@@ -51,7 +51,7 @@ sealed class RecordEditor : ViewPresenterBase<IFilterEditor, IUsageDisplay>, IVi
         if (GetFirst().StatusMessage() != string.Empty)
             groups = new List<SegmentGroup>();
         else
-            groups = (IReadOnlyList<SegmentGroup>)BuildGroups(GetFirst().Result, GetFirst().Result.GetRevision());
+            groups = (IReadOnlyList<SegmentGroup>)BuildGroups(GetFirst().Results(), GetFirst().Results().GetRevision());
         GetSecond().SetColumns(groups, GetFirst().StatusMessage());
     }
 
