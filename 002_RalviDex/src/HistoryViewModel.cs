@@ -116,7 +116,7 @@ internal sealed class HistoryViewModel : CommandBase2, IQueryResult, IDataNode
         // timer is registered.
         if (settings.IsEnabled())
         {
-            renameable.Show(StringLookup.GetString(-1399718245));
+            renameable.Rename(StringLookup.GetString(-1399718245));
             return false;
         }
 

@@ -148,7 +148,7 @@ internal sealed class QueryExecutor : CommandBase2, IFilterEditor, IDataNode
     {
         // Shows the message but still opens; ExecuteAsync instead refuses to stream in the same
         // state.
-        if (mSettings.IsEnabled()) { mRenameable.ShowMessage(StringLookup.GetString(-1399399102)); }
+        if (mSettings.IsEnabled()) { mRenameable.Rename(StringLookup.GetString(-1399399102)); }
 
         // Null Check
         //---------------------------------------------------------
@@ -293,7 +293,7 @@ internal sealed class QueryExecutor : CommandBase2, IFilterEditor, IDataNode
         // Refuses to stream while the settings flag is enabled, before any state changes.
         if (mSettings.IsEnabled())
         {
-            mRenameable.ShowMessage(StringLookup.GetString(-1399399102));
+            mRenameable.Rename(StringLookup.GetString(-1399399102));
             return;
         }
 
