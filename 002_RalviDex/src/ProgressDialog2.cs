@@ -121,6 +121,11 @@ internal sealed class ProgressDialog2 : ConfirmationDialog2, IPageLogger, IFormL
         get { return actionView; }
     }
 
+    IColumnView IPageLogger.GetLogView()
+    {
+        return actionView;
+    }
+
 
     protected override void Dispose(bool disposing)
     {

@@ -32,7 +32,7 @@ internal sealed class SettingsAdapter : IHostEnvironment
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public Platform GetLanguage()
+    public Platform GetPlatform()
     {
         // Fails with ArgumentOutOfRangeException on a stored runtime kind outside the four mapped
         // ones.

@@ -10,7 +10,7 @@ sealed partial class StepProgressForm : ManagedUserControl, IPageBuilder2, IWidg
 {
 	protected override Image GetIcon() { return ImageResources3.LoadBitmap37(); }
 	public void SetTitle4(string _Host) { lblTitle.Text = string.Format(StringLookup.GetString(-1399739050), _Host); }
-	public void SetStepStatus(string _ver, string _type, string _msg)
+	public void ReportError(string _ver, string _type, string _msg)
 	{
 		PictureBox pic;
 		LabelControl lbl;

@@ -23,7 +23,7 @@ sealed partial class StepProgressForm : ManagedUserControl, IPageBuilder2, IWidg
 
 		SetFirstColumn(_pvm.CreateSimpleButtonAdapter(simpleButton1));
 		SetSecondColumn(_pvm.CreateSimpleButtonAdapter(simpleButton3));
-		// Captured after InitializeComponent so SetStepStatus can restore this color before
+		// Captured after InitializeComponent so ReportError can restore this color before
 		// highlighting a success step.
 		foreClr = lblTitle.Appearance.ForeColor;
 	}
