@@ -386,12 +386,12 @@ internal class NavigationPage : ManagedUserControl, IPanelView, IWidget, IRefres
         return topButton;
     }
 
-    public IColumnView GetProfileLinkView()
+    public IColumnView GetMiddleButton()
     {
         return profileLinkView;
     }
 
-    public IColumnView GetHelpLinkView()
+    public IColumnView GetLeftButton()
     {
         return helpLinkView;
     }
