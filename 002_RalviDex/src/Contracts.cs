@@ -91,10 +91,10 @@ internal interface IItemSource : IPageCollectionView, IDataNode
     TextObservable GetFilters();
     IEnumerable<string> GetSortKeys();
     BoolSetting GetSortField();
-    TextObservable GetSortText();
+    TextObservable GetSecondaryIndexes();
     IEnumerable<string> GetAliases();
     BoolSetting GetAlias2();
-    IntegerValue GetLimit();
+    IntegerValue GetLevel();
 }
 
 internal interface IFlagProvider
