@@ -16,7 +16,7 @@ internal sealed class ObjectEventRouter : IPageMapper
     {
         if (node is IUserEditor editor)
         {
-            sink.__n501811cbefb6dfcfe6dead89(editor);
+            sink.Delete(editor);
         }
     }
 }

@@ -16,6 +16,6 @@ internal sealed class RequestHandler3 : IPageMapper
     {
         // The menu argument is not read; only the sender decides what gets passed on.
         IDocumentEntry entry = ElementHelpers.AsElementNode(sender);
-        exportService.__n978bbf205e0aaec45a05c4f3(entry, false, string.Empty);
+        exportService.Subscribe(entry, false, string.Empty);
     }
 }

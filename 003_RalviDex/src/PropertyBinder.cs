@@ -4,14 +4,14 @@ internal static class PropertyBinder {
 	/// four use flag binding.
 	/// </summary>
 	internal static void CopyProperties(IMapperFeed mapperFeed, IViewModelSource viewModelSource) {
-		ModelBinder.BindSelection(mapperFeed.GetRecordSet(), viewModelSource.imethod_0());
-		ModelBinder.BindSelection(mapperFeed.GetWriteSet(), viewModelSource.imethod_1());
-		ModelBinder.BindFlag(mapperFeed.GetDocumentSet(), viewModelSource.imethod_2());
-		ModelBinder.BindSelection(mapperFeed.GetReadSet(), viewModelSource.imethod_3());
-		ModelBinder.BindFlag(mapperFeed.GetFilterSet(), viewModelSource.imethod_4());
-		ModelBinder.BindSelection(mapperFeed.GetSortSet(), viewModelSource.imethod_5());
-		ModelBinder.BindSelection(mapperFeed.GetTargetSet(), viewModelSource.imethod_6());
-		ModelBinder.BindFlag(mapperFeed.GetIndexSet(), viewModelSource.imethod_7());
-		ModelBinder.BindFlag(mapperFeed.GetKeySet(), viewModelSource.imethod_8());
+		ModelBinder.BindSelection(mapperFeed.GetRecordSet(), viewModelSource.GetComboBinding1());
+		ModelBinder.BindSelection(mapperFeed.GetWriteSet(), viewModelSource.GetComboBinding2());
+		ModelBinder.BindFlag(mapperFeed.GetDocumentSet(), viewModelSource.GetCheckBinding1());
+		ModelBinder.BindSelection(mapperFeed.GetReadSet(), viewModelSource.GetComboBinding3());
+		ModelBinder.BindFlag(mapperFeed.GetFilterSet(), viewModelSource.GetCheckBinding2());
+		ModelBinder.BindSelection(mapperFeed.GetSortSet(), viewModelSource.GetComboBinding4());
+		ModelBinder.BindSelection(mapperFeed.GetTargetSet(), viewModelSource.GetComboBinding5());
+		ModelBinder.BindFlag(mapperFeed.GetIndexSet(), viewModelSource.GetCheckBinding3());
+		ModelBinder.BindFlag(mapperFeed.GetKeySet(), viewModelSource.GetCheckBinding4());
 	}
 }
