@@ -448,7 +448,7 @@ internal class CodeEditor : PlaceholderPanel, IRefreshable4
 			// The dropped item's text always gets a trailing space, and it gets a leading space
 			// too unless it lands at position 0. For example, "name" dropped mid-text becomes "
 			// name ", but at the very start it becomes "name ".
-			string text = ClipboardService.GetContext().__n17c2a82d43bec29643f9fb59() + " ";
+			string text = ClipboardService.GetContext().GetDisplayName() + " ";
 			if (num != 0)
 			{
 				text = " " + text;
