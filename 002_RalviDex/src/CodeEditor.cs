@@ -125,8 +125,8 @@ internal class CodeEditor : PlaceholderPanel, IRefreshable4
 		textChangeHooks = new List<EditorChangedHandler>();
 		selectionChangeHooks = new List<ItemNameCallback>();
 		wordClickHooks = new List<AmcHandler>();
-		appendTextStyle = new TextStyle(new SolidBrush(ThemedForm.nfk()), null, FontStyle.Regular);
-		linkStyle = new TextStyle(new SolidBrush(ThemedForm.nfm()), null, FontStyle.Underline);
+		appendTextStyle = new TextStyle(new SolidBrush(ThemedForm.GetEmphasisColor()), null, FontStyle.Regular);
+		linkStyle = new TextStyle(new SolidBrush(ThemedForm.GetInfoColor()), null, FontStyle.Underline);
 		linkWords = new List<string>();
 		lineMarkers = new List<LineMarker>();
 		InitializeComponent();
@@ -143,7 +143,7 @@ internal class CodeEditor : PlaceholderPanel, IRefreshable4
 		textBox.AddStyle(linkStyle);
 		textBox.AddStyle(appendTextStyle);
 		Disposed += OnControlDisposed;
-		ThemedForm.nfb(textBox);
+		ThemedForm.ThemeTextBox(textBox);
 		// This item is created outside the designer code, so it is not in the barManager.Items
 		// list there. It is appended last to the "more" submenu, behind a separator.
 		copyHtmlItem = new BarButtonItem(barManager, "Copy to HTML");
@@ -605,9 +605,9 @@ internal class CodeEditor : PlaceholderPanel, IRefreshable4
 	/// </summary>
 	public virtual void ApplyTheme()
 	{
-		textBox.BackColor = ThemedForm.nfe();
-		appendTextStyle.ForeBrush = new SolidBrush(ThemedForm.nfk());
-		linkStyle.ForeBrush = new SolidBrush(ThemedForm.nfm());
+		textBox.BackColor = ThemedForm.GetWindowColor();
+		appendTextStyle.ForeBrush = new SolidBrush(ThemedForm.GetEmphasisColor());
+		linkStyle.ForeBrush = new SolidBrush(ThemedForm.GetInfoColor());
 	}
 
 	protected override void Dispose(bool disposing)

@@ -218,10 +218,10 @@ internal partial class EditorTabsForm : ManagedUserControl, IFormView, IWidget
         try
         {
             var editor = CreateEditor();
-            ThemedForm.nez(editor, true);
+            ThemedForm.ApplyTheme(editor, true);
 
             var tab = new XtraTabPage();
-            ThemedForm.nez(tab, true);
+            ThemedForm.ApplyTheme(tab, true);
 
             tab.Text = SummarizeCommand(header);
             tab.Tooltip = header;
@@ -310,7 +310,7 @@ internal partial class EditorTabsForm : ManagedUserControl, IFormView, IWidget
             optionsPanel.Parent = tab;
             optionsPanel.Dock = DockStyle.Fill;
 
-            ThemedForm.nez(optionsPanel, true);
+            ThemedForm.ApplyTheme(optionsPanel, true);
         }
         finally
         {

@@ -420,11 +420,11 @@ internal sealed partial class ExplorerPanel : ManagedUserControl, IDocumentEdito
             e.Graphics.FillRectangle(doneBrush, doneRect);
         }
 
-        SolidBrush restBrush = new SolidBrush(ThemedForm.nfe());
+        SolidBrush restBrush = new SolidBrush(ThemedForm.GetWindowColor());
         Rectangle restRect = new Rectangle(e.Bounds.X + doneWidth, e.Bounds.Y, e.Bounds.Width - doneWidth, e.Bounds.Height);
         e.Graphics.FillRectangle(restBrush, restRect);
 
-        SolidBrush textBrush = new SolidBrush(ThemedForm.nfc());
+        SolidBrush textBrush = new SolidBrush(ThemedForm.GetTextColor());
         e.Graphics.DrawString(e.CellText, e.Appearance.Font, textBrush, e.Bounds, e.Appearance.GetStringFormat());
         // Marks the cell as drawn so the tree list does not paint its default content over the
         // bar.

@@ -47,9 +47,9 @@ internal sealed class RotatingMessagePanel : PlaceholderPanel, IRefreshable4
     {
         // Uses theme colors in place of the fixed white set during designer setup, so call this
         // after the panel is built.
-        panel.Appearance.BackColor = ThemedForm.nff();
-        _leftLabel.Appearance.ForeColor = ThemedForm.nfg();
-        messageLabel.Appearance.ForeColor = ThemedForm.nfg();
+        panel.Appearance.BackColor = ThemedForm.GetEditorBackColor();
+        _leftLabel.Appearance.ForeColor = ThemedForm.GetEditorForeColor();
+        messageLabel.Appearance.ForeColor = ThemedForm.GetEditorForeColor();
     }
 
     /// <summary>
