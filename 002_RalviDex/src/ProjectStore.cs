@@ -34,8 +34,8 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
 
     private void LoadConnections(AppConfiguration configurationP)
     {
-        // The field pairings are not one-to-one by name (for example tunnel host goes to
-        // UserName); SaveTo uses the same pairings, so any change must be made in both methods.
+        // The field pairings are not one-to-one by name (for example the tunnel key file goes to
+        // Database); SaveTo uses the same pairings, so any change must be made in both methods.
         foreach (ConnectionSettings22 connection in configurationP.GetConnections())
         {
             ViewSettings view = new ViewSettings();
@@ -52,15 +52,15 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
                     settings.PrimaryEntry.SetHost(connection.GetHost());
                     settings.PrimaryEntry.SetPort(connection.GetPort());
                     settings.PrimaryEntry.ExtraFlag = connection.GetUseTunnel();
-                    settings.PrimaryEntry.ExtraSettings.UserName = connection.GetTunnelHost();
+                    settings.PrimaryEntry.ExtraSettings.Host = connection.GetTunnelHost();
                     // Casting an int to uint wraps negative ports to large values; SaveTo casts
                     // back with the reverse conversion.
-                    settings.PrimaryEntry.ExtraSettings.Timeout = (uint)connection.GetTunnelPort();
-                    settings.PrimaryEntry.ExtraSettings.Password = connection.GetTunnelUser();
+                    settings.PrimaryEntry.ExtraSettings.Port = (uint)connection.GetTunnelPort();
+                    settings.PrimaryEntry.ExtraSettings.UserName = connection.GetTunnelUser();
                     settings.PrimaryEntry.ExtraSettings.Database = connection.GetTunnelKeyFile();
-                    settings.PrimaryEntry.ExtraSettings.SslEnabled = connection.GetTunnelUseKey();
-                    settings.PrimaryEntry.ExtraSettings.CertificateFile = connection.GetTunnelPassword();
-                    settings.PrimaryEntry.ExtraSettings.CertificatePassword = connection.GetTunnelPassphrase();
+                    settings.PrimaryEntry.ExtraSettings.UseSsl = connection.GetTunnelUseKey();
+                    settings.PrimaryEntry.ExtraSettings.Password = connection.GetTunnelPassword();
+                    settings.PrimaryEntry.ExtraSettings.Collection = connection.GetTunnelPassphrase();
                     break;
                 case ConnectionMode.ReplicaSet:
                     foreach (Node node in connection.GetNodes())
@@ -205,13 +205,13 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
                         connection.SetHost(settings.PrimaryEntry.GetHost());
                         connection.SetPort(settings.PrimaryEntry.GetPort());
                         connection.SetUseTunnel(settings.PrimaryEntry.ExtraFlag);
-                        connection.SetTunnelHost(settings.PrimaryEntry.ExtraSettings.UserName);
-                        connection.SetTunnelPort((int)settings.PrimaryEntry.ExtraSettings.Timeout);
-                        connection.SetTunnelUser(settings.PrimaryEntry.ExtraSettings.Password);
+                        connection.SetTunnelHost(settings.PrimaryEntry.ExtraSettings.Host);
+                        connection.SetTunnelPort((int)settings.PrimaryEntry.ExtraSettings.Port);
+                        connection.SetTunnelUser(settings.PrimaryEntry.ExtraSettings.UserName);
                         connection.SetTunnelKeyFile(settings.PrimaryEntry.ExtraSettings.Database);
-                        connection.SetTunnelUseKey(settings.PrimaryEntry.ExtraSettings.SslEnabled);
-                        connection.SetTunnelPassword(settings.PrimaryEntry.ExtraSettings.CertificateFile);
-                        connection.SetTunnelPassphrase(settings.PrimaryEntry.ExtraSettings.CertificatePassword);
+                        connection.SetTunnelUseKey(settings.PrimaryEntry.ExtraSettings.UseSsl);
+                        connection.SetTunnelPassword(settings.PrimaryEntry.ExtraSettings.Password);
+                        connection.SetTunnelPassphrase(settings.PrimaryEntry.ExtraSettings.Collection);
                         break;
                     case ConnectionMode.ReplicaSet:
                         foreach (ConnectionSettings5 entry in settings.GetItems())
@@ -701,13 +701,13 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
         node.SetHost(settingsP.GetHost());
         node.SetPort(settingsP.GetPort());
         node.SetAuthenticationEnabled(settingsP.ExtraFlag);
-        node.SetUserName(settingsP.ExtraSettings.UserName);
-        node.SetTimeout(settingsP.ExtraSettings.Timeout);
-        node.SetPassword(settingsP.ExtraSettings.Password);
+        node.SetUserName(settingsP.ExtraSettings.Host);
+        node.SetTimeout(settingsP.ExtraSettings.Port);
+        node.SetPassword(settingsP.ExtraSettings.UserName);
         node.SetDatabase(settingsP.ExtraSettings.Database);
-        node.SetSslEnabled(settingsP.ExtraSettings.SslEnabled);
-        node.SetCertificateFile(settingsP.ExtraSettings.CertificateFile);
-        node.SetCertificatePassword(settingsP.ExtraSettings.CertificatePassword);
+        node.SetSslEnabled(settingsP.ExtraSettings.UseSsl);
+        node.SetCertificateFile(settingsP.ExtraSettings.Password);
+        node.SetCertificatePassword(settingsP.ExtraSettings.Collection);
         return node;
     }
 
@@ -717,13 +717,13 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
         settings.SetHost(nodeP.GetHost());
         settings.SetPort(nodeP.GetPort());
         settings.ExtraFlag = nodeP.IsAuthenticationEnabled();
-        settings.ExtraSettings.UserName = nodeP.GetUserName();
-        settings.ExtraSettings.Timeout = nodeP.GetTimeout();
-        settings.ExtraSettings.Password = nodeP.GetPassword();
+        settings.ExtraSettings.Host = nodeP.GetUserName();
+        settings.ExtraSettings.Port = nodeP.GetTimeout();
+        settings.ExtraSettings.UserName = nodeP.GetPassword();
         settings.ExtraSettings.Database = nodeP.GetDatabase();
-        settings.ExtraSettings.SslEnabled = nodeP.IsSslEnabled();
-        settings.ExtraSettings.CertificateFile = nodeP.GetCertificateFile();
-        settings.ExtraSettings.CertificatePassword = nodeP.GetCertificatePassword();
+        settings.ExtraSettings.UseSsl = nodeP.IsSslEnabled();
+        settings.ExtraSettings.Password = nodeP.GetCertificateFile();
+        settings.ExtraSettings.Collection = nodeP.GetCertificatePassword();
         return settings;
     }
 }
