@@ -37,7 +37,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
     private CancellationTokenSource cancellationSource;
     private readonly object syncRoot = new object();
 
-    public BatchRunner2(IStorageService storage, IConnectionSettings connectionSettings, IPageSettings2 pageSettings, IPageTextWriter textWriter, IPageDocumentStore documentStore, IConverterRegistry converters, IValueReader valueReader, IErrorLogger2 errorLogger, ISchemaLookup schemaLookup, ISettingsProvider settingsProvider, IPageInfo pageInfo, IRenameable2 renameable, IErrorReporter2 errorReporter)
+    public BatchRunner2(IStorageService storage, IAffixSettings connectionSettings, IPageSettings2 pageSettings, IPageTextWriter textWriter, IPageDocumentStore documentStore, IConverterRegistry converters, IValueReader valueReader, IErrorLogger2 errorLogger, ISchemaLookup schemaLookup, ISettingsProvider settingsProvider, IPageInfo pageInfo, IRenameable2 renameable, IErrorReporter2 errorReporter)
         : base(storage, connectionSettings, pageSettings, textWriter, valueReader, errorLogger, schemaLookup, pageInfo, renameable)
     {
         // Every dependency except textWriter is required; a null argument fails construction here
@@ -53,10 +53,10 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         this.documentStore.SetFlag(true);
         string user = StringLookup.GetString(-1399772387);
         pageSettings.SetUser(user);
-        connectionSettings.SetUser(user);
+        connectionSettings.SetSuffix(user);
         string password = StringLookup.GetString(-1399404542);
         pageSettings.SetPassword(password);
-        connectionSettings.SetPassword(password);
+        connectionSettings.SetSeparator(password);
         // LockedFlag starts from the same option that StopOnError reads, so the page state matches
         // the stop-on-error behaviour.
         LockedFlag().SetValue(this.storage.Host().GetExportOptions().GetIncludeHeader());
@@ -214,12 +214,12 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         return ElementHelpers.BuildDescription(GetStyle());
     }
 
-    protected override IEnumerable<FileEntry> GetFiles()
+    protected override IEnumerable<ScriptReference> GetFiles()
     {
-        List<FileEntry> files = new List<FileEntry>();
+        List<ScriptReference> files = new List<ScriptReference>();
         foreach (NamedReference2 reference in GetScanSettings().GetItems())
         {
-            files.Add(new FileEntry(reference.GetVersion(), reference.GetName(), reference.GetPath()));
+            files.Add(new ScriptReference(reference.GetVersion(), reference.GetName(), reference.GetPath()));
         }
         return files;
     }
@@ -237,13 +237,13 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
     /// <summary>
     /// The stored list is replaced rather than merged; an empty input clears every saved file link.
     /// </summary>
-    protected override void SaveFiles(IList<FileEntry> files)
+    protected override void SaveFiles(IList<ScriptReference> files)
     {
         ScanSettings settings = GetScanSettings();
         settings.GetItems().Clear();
-        foreach (FileEntry file in files)
+        foreach (ScriptReference file in files)
         {
-            settings.GetItems().Add(new NamedReference2(file.Index(), file.Label(), file.FilePath()));
+            settings.GetItems().Add(new NamedReference2(file.Id, file.Text, file.FilePath()));
         }
     }
 
@@ -609,7 +609,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
 
     public override Color? GetColor()
     {
-        return documentEntry.GetClusterSettings()?.GetConnection()?.GetAccentColor();
+        return documentEntry.GetClusterSettings()?.GetConnection()?.GetHighlightColor();
     }
 
     public override Account GetStyle()

@@ -383,7 +383,7 @@ internal partial class EditorTabsForm : ManagedUserControl, IFormView, IWidget
         splitterPosition = position;
     }
 
-    public void SetCode(string code)
+    public void SetStatus(string code)
     {
         updateDepth++;
         try
@@ -874,6 +874,15 @@ internal partial class EditorTabsForm : ManagedUserControl, IFormView, IWidget
             var tabIndex = ((TabEntry)tabControl.SelectedTabPage.Tag).TabIndex();
             countHandler.Invoke(tabIndex);
         }
+    }
+
+    /// <summary>
+    /// The page is not removed here; the host is told which tab to close and removes it.
+    /// </summary>
+    private void OnCloseButtonClick(object sender, EventArgs e)
+    {
+        var page = (XtraTabPage)((ClosePageButtonEventArgs)e).Page;
+        updateHandler?.Invoke(((TabEntry)page.Tag).TabIndex());
     }
 
     private void OnCustomHeaderButtonClick(object sender, DevExpress.XtraTab.ViewInfo.CustomHeaderButtonEventArgs e)

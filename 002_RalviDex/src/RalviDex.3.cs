@@ -449,9 +449,9 @@ internal static class ConnectionSettingsMapper2 {
         // The SSH port is cast to int before it is stored.
         info.SetSshPort((int)settings.ExtraSettings.Port);
         info.SetPassword(settings.ExtraSettings.UserName);
-        info.SetAuthSource(settings.ExtraSettings.Database);
+        info.SetAuthSource(settings.ExtraSettings.Password);
         info.SetUseSsh(settings.ExtraSettings.UseSsl);
-        info.SetReplicaSet(settings.ExtraSettings.Password);
+        info.SetReplicaSet(settings.ExtraSettings.Database);
         info.SetDatabase(settings.ExtraSettings.Collection);
         return info;
     }

@@ -32,7 +32,7 @@ internal class EditorTabManager : IReferenceResolver
 	/// Initial setup runs only on a newly created editor; a second request only brings the existing
 	/// one to the front.
 	/// </summary>
-	public void ResolveReference(IServer entity)
+	public void ResolveReference(IDocumentEntity entity)
 	{
         IEntityCollectionEvents editor = this.OpenEditor(entity);
 		if (editor == null)
@@ -43,7 +43,7 @@ internal class EditorTabManager : IReferenceResolver
 		this.windowManager.SetCurrentPage(editor);
 	}
 
-	public void ResolveEntity(IMongoRepository session)
+	public void ResolveEntity(IDatabaseSession session)
 	{
         IEntityCollectionEvents editor = this.OpenEditor(session);
 		if (editor == null)
@@ -78,7 +78,7 @@ internal class EditorTabManager : IReferenceResolver
 	/// </summary>
 	private void OnEditorClosed(IColorSource page)
 	{
-        page.Clicked -= new ClickedHandler2(this.OnEditorClosed);
+        page.remove_Clicked(new ClickedHandler2(this.OnEditorClosed));
 		ITreeNode node = 
             System.Linq.Enumerable.FirstOrDefault<ITreeNode>
             (System.Linq.Enumerable.Select<DictionaryEntry, ITreeNode>

@@ -36,7 +36,7 @@ internal class NewViewForm : DialogForm, ISettingsHost, IAccessible
 		this.showCommandBinding = window.imethod_13(this.bShowCommand);
 		this.viewNameBinding = window.imethod_1(this.edViewName, null);
 		this.sourceCollectionBinding = window.imethod_5(this.edSourceCollection, null);
-		this.pipelineBinding = new ScriptEditorAdapter(this.edPipeline, null);
+		this.pipelineBinding = window.imethod_2(this.edPipeline, null);
 		// The collation editor is created in code and parented to the collation tab, placed at
 		// 15,15 inside the page.
 		var collationEditorControl = new CollationEditorControl(window);
@@ -176,14 +176,14 @@ internal class NewViewForm : DialogForm, ISettingsHost, IAccessible
 		this.tpPipeline.Size = new Size(807, 356);
 		this.tpPipeline.Text = "Pipeline";
 		this.edPipeline.Dock = DockStyle.Fill;
-		this.edPipeline.method_26(true);
+		this.edPipeline.SetAutocompleteEnabled(true);
 		this.edPipeline.Font = new Font("Microsoft Sans Serif", 10f);
-		this.edPipeline.method_24(true);
+		this.edPipeline.SetAutoRefresh(true);
 		this.edPipeline.Location = new Point(0, 0);
 		this.edPipeline.Margin = new Padding(4);
 		this.edPipeline.Name = "edPipeline";
-		this.edPipeline.method_12(false);
-		this.edPipeline.method_8("");
+		this.edPipeline.SetReadOnly(false);
+		this.edPipeline.SetEditorText("");
 		this.edPipeline.Size = new Size(807, 356);
 		this.edPipeline.TabIndex = 8;
 		this.tpCollation.Appearance.PageClient.BackColor = SystemColors.Control;

@@ -2,9 +2,9 @@ using System;
 using Microsoft.SqlServer.TransactSql.ScriptDom;
 
 /// <summary>
-/// Thrown when a parsed SQL statement holds a construct that cannot be turned into a MongoDB query;
-/// keeps the position of the offending fragment (offset, line and column, zero-based like
-/// SqlScriptException's) so the error can point at it.
+/// Thrown when a parsed SQL statement holds a construct that cannot be turned into a MongoDB query.
+/// Keeps the zero-based offset, line and column of the offending fragment (-1 when there is none),
+/// so the error can point at it.
 /// </summary>
 internal sealed class ScriptParseException : Exception
 {
@@ -14,19 +14,12 @@ internal sealed class ScriptParseException : Exception
 
 	private readonly int column;
 
-	/// <summary>
-	/// Without a fragment the line is -1 (no position), and no progress marker is placed.
-	/// </summary>
 	internal ScriptParseException(string message, TSqlFragment fragment)
-		: this(message, fragment != null ? fragment.StartOffset : 0, fragment != null ? fragment.StartLine - 1 : -1, fragment != null ? fragment.StartColumn - 1 : 0)
+		: this(message, fragment != null ? fragment.StartOffset : -1, fragment != null ? fragment.StartLine - 1 : -1, fragment != null ? fragment.StartColumn - 1 : -1)
 	{
 	}
 
-	/// <summary>
-	/// FragmentParser rethrows with the position moved from the statement into the whole script.
-	/// </summary>
-	internal ScriptParseException(string message, int offset, int line, int column)
-		: base(message)
+	internal ScriptParseException(string message, int offset, int line, int column) : base(message)
 	{
 		this.offset = offset;
 		this.line = line;

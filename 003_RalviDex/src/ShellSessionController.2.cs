@@ -232,7 +232,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		base.Finish();
 		this.workspace.RemoveStateChanged(new ConnectionChangedHandler(OnWorkspaceStateChanged));
 		this.workspace.GetOptions().GetShellOptions().RemoveChangedHandler(new SettingChangedHandler(OnShellSettingsChanged));
-		this.queryExecutor.Detach();
+		this.queryExecutor.Cancel();
 		if (this.shellEngine != null)
 		{
 			this.shellEngine.RemoveErrorReceived(new ShellErrorHandler(OnShellError));
@@ -247,9 +247,9 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	protected override IEnumerable<ScriptReference> LoadScripts()
 	{
 		List<ScriptReference> list = new List<ScriptReference>();
-		foreach (ScriptEntry entry in this.GetShellConfiguration().Scripts())
+		foreach (NamedReference2 entry in this.GetShellConfiguration().Entries())
 		{
-			list.Add(new ScriptReference(entry.Id(), entry.Text()));
+			list.Add(new ScriptReference(entry.GetVersion(), entry.GetName()));
 		}
 		return list;
 	}
@@ -257,30 +257,30 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	protected override IEnumerable<Favorite> LoadFavorites()
 	{
 		List<Favorite> list = new List<Favorite>();
-		foreach (ShellProfileEntry entry in this.GetShellConfiguration().ProfileEntries())
+		foreach (Message2 entry in this.GetShellConfiguration().Links())
 		{
-			list.Add(new Favorite(entry.Id(), entry.Text(), entry.Name()));
+			list.Add(new Favorite(entry.GetCode(), entry.GetBody(), entry.GetTitle()));
 		}
 		return list;
 	}
 
 	protected override void SaveScripts(IList<ScriptReference> scripts)
 	{
-		ShellConfiguration configuration = this.GetShellConfiguration();
-		configuration.Scripts().Clear();
+		PersistentState configuration = this.GetShellConfiguration();
+		configuration.Entries().Clear();
 		foreach (ScriptReference script in scripts)
 		{
-			configuration.Scripts().Add(new ScriptEntry(script.Id, script.Text));
+			configuration.Entries().Add(new NamedReference2(script.Id, script.Text, string.Empty));
 		}
 	}
 
 	protected override void SaveFavorites(IList<Favorite> favorites)
 	{
-		ShellConfiguration configuration = this.GetShellConfiguration();
-		configuration.ProfileEntries().Clear();
+		PersistentState configuration = this.GetShellConfiguration();
+		configuration.Links().Clear();
 		foreach (Favorite favorite in favorites)
 		{
-			configuration.ProfileEntries().Add(new ShellProfileEntry(favorite.Id(), favorite.FavoriteName(), favorite.Text()));
+			configuration.Links().Add(new Message2(favorite.Id(), favorite.FavoriteName(), favorite.Text()));
 		}
 	}
 
@@ -298,7 +298,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	[SpecialName]
 	public override bool HasSelection
 	{
-		get { return this.workspace.GetOptions().GetShellOptions().WordWrap(); }
+		get { return this.workspace.GetOptions().GetShellOptions().IsVerbose(); }
 	}
 
 	[SpecialName]
@@ -400,7 +400,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		// Only the last statement of a run collects documents for the grid; for earlier statements
 		// the list is null, so their output only goes to the text buffer.
 		this.fetchedDocuments = ((this.statementIndex == this.statements.Length - 1) ? new List<BsonDocument>() : null);
-		this.queryExecutor.BeginQuery();
+		this.queryExecutor.Refresh();
 		this.statementStartTime = DateTime.Now;
 		this.shellEngine.SendInput(statement.Text);
 	}
@@ -414,7 +414,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		}
 		stringBuilder.AppendLine(string.Format("// {0}", DateTime.Now));
 		stringBuilder.AppendLine(string.Format("// Command #{0}:", this.statementIndex + 1));
-		if (!this.workspace.GetOptions().GetShellOptions().HideCommandText())
+		if (!this.workspace.GetOptions().GetShellOptions().ShowNoticeEnabled())
 		{
 			foreach (string text in command.Split(new string[]
 			{
@@ -469,7 +469,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		{
 			enginePath = "m30.dll";
 		}
-		else if (settings.AuthMechanism != AuthMechanism.Talnelio && settings.AuthMechanism != AuthMechanism.X509 && !settings.UseSsl)
+		else if (settings.AuthMechanism != AuthMechanism.GSSAPI && settings.AuthMechanism != AuthMechanism.X509 && !settings.UseSsl)
 		{
 			if (currentServer.BuildInfo.IsVersion34() && EnvironmentInfo.Is64BitProcess())
 			{
@@ -545,7 +545,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 			bool flag = ShellSessionController.IsShellNoise(text);
 			// Noise lines are dropped before the result header, so a statement whose only output
 			// is noise gets no "Execution time" or "Result" lines.
-			if (flag && this.GetShellOptions().HideShellNoise())
+			if (flag && this.GetShellOptions().IsCompact())
 			{
 				return;
 			}
@@ -742,23 +742,23 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 					collection = ((collectionName != string.Empty) ? this.database.Collections.GetByName(collectionName) : null);
 				}
 				this.queryExecutor.SetUpdater((collection != null) ? new FieldUpdater(this, collection) : null);
-				this.queryExecutor.SetSource((this.database != null) ? this.database.Server : this.server, null);
-				this.queryExecutor.SetDocuments(this.fetchedDocuments);
+				this.queryExecutor.CopyDatabases((this.database != null) ? this.database.Server : this.server, null);
+				this.queryExecutor.ShowDocuments(this.fetchedDocuments);
 				string text = string.Format("Documents fetched: {0}", this.fetchedDocuments.Count);
-				this.queryExecutor.SetStatus(string.Empty, text);
+				this.queryExecutor.RenameField(string.Empty, text);
 			}
 			// The buffer is cleared after it is shown so the next run starts empty.
 			this.output.Clear();
 		}
 	}
 
-	private ShellConfiguration GetShellConfiguration()
+	private PersistentState GetShellConfiguration()
 	{
 		if (this.database != null)
 		{
-			return this.GetShellOptions().GetConfigurations().GetForDatabase(this.database.Server.Name, this.database.Name);
+			return this.GetShellOptions().GetProviders().FindOrAdd(this.database.Server.Name, this.database.Name);
 		}
-		return this.GetShellOptions().GetConfigurations().GetForServer(this.server.Name);
+		return this.GetShellOptions().GetProviders().FindOrAdd(this.server.Name);
 	}
 
 	/// <summary>
@@ -798,8 +798,8 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	/// </summary>
 	private void LoadResultFileName()
 	{
-		ShellConfiguration configuration = this.GetShellConfiguration();
-		this.FooterRow.SetCurrent(configuration.ResultFileName());
+		PersistentState configuration = this.GetShellConfiguration();
+		this.FooterRow.SetCurrent(configuration.GetTitle());
 		if (this.FooterRow.Current() == string.Empty)
 		{
 			this.FooterRow.SetCurrent(Path.Combine(this.appConsts.GetDataDirectory(), "result.txt"));
@@ -808,7 +808,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 
 	private void SaveResultFileName()
 	{
-		this.GetShellConfiguration().SetResultFileName(this.FooterRow.Current());
+		this.GetShellConfiguration().SetTitle(this.FooterRow.Current());
 	}
 
 	private void OnShellSettingsChanged()

@@ -38,7 +38,7 @@ internal interface IEntrySource
 /// Report surface that is also an output sink and a command provider. Implementers must satisfy
 /// both base contracts.
 /// </summary>
-internal interface IReportView : IOutputSink, IWidget
+internal interface IReportView : ITimedOperation, IWidget
 {
     #region Methods
 
@@ -202,20 +202,20 @@ internal interface IWindowHost
     void RemoveResized(SimpleCallback handler);
 
     /// <summary>
-    /// Moved uses MessageCallback and Dropped uses ErrorCallback, while the other events share
+    /// Moved uses JobMessageCallback and Dropped uses JobErrorCallback, while the other events share
     /// SimpleCallback. Handlers are not interchangeable between them.
     /// </summary>
     [System.Runtime.CompilerServices.SpecialName]
-    void AddMoved(MessageCallback handler);
+    void AddMoved(JobMessageCallback handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void RemoveMoved(MessageCallback handler);
+    void RemoveMoved(JobMessageCallback handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void AddDropped(ErrorCallback handler);
+    void AddDropped(JobErrorCallback handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void RemoveDropped(ErrorCallback handler);
+    void RemoveDropped(JobErrorCallback handler);
 
     [System.Runtime.CompilerServices.SpecialName]
     void AddActivated(SimpleCallback handler);
