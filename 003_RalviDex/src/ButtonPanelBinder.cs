@@ -11,15 +11,15 @@ internal class ButtonPanelBinder : WindowPresenterBase<IServerView2, IStatusView
         Subject().TextLoaded += OnTextRequested;
         // The button handlers are not removed in OnReverting, unlike the model and details
         // handlers.
-        Provider().Outline.AddChangeHandler(OnNewClicked);
-        Provider().Sections.AddChangeHandler(OnEditClicked);
-        Provider().Summary.AddChangeHandler(OnDeleteClicked);
-        Provider().FileSaved += OnDetailsChanged;
+        Provider().RefreshAction.AddChangeHandler(OnNewClicked);
+        Provider().ExportAction.AddChangeHandler(OnEditClicked);
+        Provider().CopyAction.AddChangeHandler(OnDeleteClicked);
+        Provider().PageSelectionChanged += OnDetailsChanged;
     }
 
     private void OnDetailsChanged()
     {
-        Subject().Query = Provider().FileName;
+        Subject().Query = Provider().SelectedPageTitle;
     }
 
     /// <summary>
@@ -29,25 +29,25 @@ internal class ButtonPanelBinder : WindowPresenterBase<IServerView2, IStatusView
     private void OnTextRequested()
     {
         UpdateButtons();
-        Provider().SetWrap(false);
-        Provider().Import(Subject().Columns, Subject().Documents);
-        Provider().SetTitle(Subject().ConnectionString);
+        Provider().SetRefreshing(false);
+        Provider().LoadPages(Subject().Columns, Subject().Documents);
+        Provider().ShowError(Subject().ConnectionString);
     }
 
     private void OnNewRequested()
     {
         UpdateButtons();
-        Provider().SetWrap(true);
+        Provider().SetRefreshing(true);
         // A new item starts with empty, editable text and no header.
-        Provider().SetTitle(string.Empty);
+        Provider().ShowError(string.Empty);
     }
 
     private void OnDetailsRequested()
     {
         UpdateButtons();
-        Provider().SetWrap(false);
-        Provider().Import(Subject().Columns, Subject().Documents);
-        Provider().FileName = Subject().Query;
+        Provider().SetRefreshing(false);
+        Provider().LoadPages(Subject().Columns, Subject().Documents);
+        Provider().SelectedPageTitle = Subject().Query;
     }
 
     protected override void OnApplying()
@@ -56,7 +56,7 @@ internal class ButtonPanelBinder : WindowPresenterBase<IServerView2, IStatusView
 
     protected override void OnReverting()
     {
-        Provider().FileSaved -= OnDetailsChanged;
+        Provider().PageSelectionChanged -= OnDetailsChanged;
         Subject().TextEdited -= OnNewRequested;
         Subject().TextSaved -= OnDetailsRequested;
         Subject().TextLoaded -= OnTextRequested;
@@ -67,9 +67,9 @@ internal class ButtonPanelBinder : WindowPresenterBase<IServerView2, IStatusView
     /// </summary>
     private void UpdateButtons()
     {
-        Provider().Outline.SetEnabled(Subject().IsEmpty());
-        Provider().Sections.SetEnabled(Subject().IsActive());
-        Provider().Summary.SetEnabled(Subject().IsRunning());
+        Provider().RefreshAction.SetEnabled(Subject().IsEmpty());
+        Provider().ExportAction.SetEnabled(Subject().IsActive());
+        Provider().CopyAction.SetEnabled(Subject().IsRunning());
     }
 
     private void OnNewClicked(IColumnView button)
