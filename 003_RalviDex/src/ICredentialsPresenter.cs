@@ -1,6 +1,6 @@
 /// <summary>
 /// The presenter SummaryBinder: its model (ISummaryModel) and its view (IServerLoginView).
 /// </summary>
-internal interface ICredentialsPresenter : IProvider<ISummaryModel, IServerLoginView>
+internal interface ICredentialsPresenter : IProvider<IFieldValidator, IServerLoginView>
 {
 }
