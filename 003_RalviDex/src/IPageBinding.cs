@@ -1,6 +1,6 @@
 /// <summary>
-/// The presenter PageBinding: its model (IInitializableCommand) and its view (IPageView).
+/// The presenter PageBinding: its model (IInitializableCommand) and its view (IEntryView).
 /// </summary>
-internal interface IPageBinding : IProvider<IInitializableCommand, IPageView>
+internal interface IPageBinding : IProvider<IInitializableCommand, IEntryView>
 {
 }

@@ -5,11 +5,11 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
     /// Pushes every edit in the value editor straight into the model, then rereads items, value and
     /// apply state from it.
     /// </summary>
-    internal class PageBinding : PresenterBase<IInitializableCommand, IPageView>, IProvider<IInitializableCommand, IPageView>, IPageBinding
+    internal class PageBinding : PresenterBase<IInitializableCommand, IEntryView>, IProvider<IInitializableCommand, IEntryView>, IPageBinding
     {
-        public PageBinding(IInitializableCommand model, IPageView view) : base(model, view)
+        public PageBinding(IInitializableCommand model, IEntryView view) : base(model, view)
         {
-            this.Provider().ValueEditor().AddValueChanged(new ValueChangedHandler2<string>(this.OnValueChanged));
+            this.Provider().GetNameBinding().AddValueChanged(new ValueChangedHandler2<string>(this.OnValueChanged));
         }
 
         protected override void UpdateView()
@@ -23,7 +23,7 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         /// </summary>
         private void ApplyValue()
         {
-            this.Subject().SetValue(this.Provider().ValueEditor().GetValue());
+            this.Subject().Value = this.Provider().GetNameBinding().GetValue();
             this.RefreshView();
         }
 
@@ -33,9 +33,9 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         /// </summary>
         private void RefreshView()
         {
-            this.Provider().SetItems(this.Subject().Items());
-            this.Provider().ValueEditor().SetValue(this.Subject().Value);
-            this.Provider().ApplyButton().SetEnabled(this.Subject().CanApply());
+            this.Provider().SetDocumentName(this.Subject().Key);
+            this.Provider().GetNameBinding().SetValue(this.Subject().Value);
+            this.Provider().GetOkBinding().SetEnabled(this.Subject().IsDirty());
         }
 
         private void OnValueChanged(IValueChangedArgs<string> args)
