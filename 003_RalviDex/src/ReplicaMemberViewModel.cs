@@ -67,10 +67,10 @@ internal class ReplicaMemberViewModel : CommandBase, IMessageRoute, IRequestPipe
 
         this.member = replicaSet;
         this.server = replicaSet.GetServer();
-        this.Payload().SetCurrent(replicaSet.imethod_9().Host());
-        this.Envelope().SetCurrent(replicaSet.imethod_9().Port());
-        this.Packet().SetCurrent(replicaSet.imethod_9().Priority());
-        this.Chunk().SetCurrent(replicaSet.imethod_9().IsArbiter());
+        this.Payload().SetCurrent(replicaSet.GetMember().Host());
+        this.Envelope().SetCurrent(replicaSet.GetMember().Port());
+        this.Packet().SetCurrent(replicaSet.GetMember().Priority());
+        this.Chunk().SetCurrent(replicaSet.GetMember().IsArbiter());
         this.isEditing = true;
         this.Refresh2();
     }
@@ -84,12 +84,12 @@ internal class ReplicaMemberViewModel : CommandBase, IMessageRoute, IRequestPipe
         {
             // The host is recorded in the workspace options before the member is built, even if
             // the add or update then fails.
-            this.workareaModel.GetOptions().method_30(this.Payload().Current());
+            this.workareaModel.GetOptions().AddRecentHost(this.Payload().Current());
 
             ReplicaMember replicaSetInformation = new ReplicaMember(this.Payload().Current(), this.Envelope().Current());
             // An edited member keeps its id; a new one takes the next free id.
             replicaSetInformation.SetId(this.isEditing
-                ? this.member.imethod_9().Id()
+                ? this.member.GetMember().Id()
                 : this.NextMemberId());
             replicaSetInformation.SetPriority(this.Packet().Current());
             replicaSetInformation.SetIsArbiter(this.Chunk().Current());
@@ -127,10 +127,10 @@ internal class ReplicaMemberViewModel : CommandBase, IMessageRoute, IRequestPipe
     {
         int serverPriority = -1;
 
-        foreach (IEntityNode item in this.server.Prop_3)
+        foreach (IEntityNode item in this.server.Collections)
         {
-            if (serverPriority < item.imethod_9().Id())
-                serverPriority = item.imethod_9().Id();
+            if (serverPriority < item.GetMember().Id())
+                serverPriority = item.GetMember().Id();
         }
 
         return serverPriority + 1;
@@ -150,7 +150,7 @@ internal class ReplicaMemberViewModel : CommandBase, IMessageRoute, IRequestPipe
     /// </summary>
     public IEnumerable<string> Triggers()
     {
-        return this.workareaModel.GetOptions().method_42();
+        return this.workareaModel.GetOptions().GetRecentHosts();
     }
 
     #endregion

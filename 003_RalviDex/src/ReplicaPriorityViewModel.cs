@@ -43,15 +43,15 @@ internal class ReplicaPriorityViewModel : CommandBase, IPrimerCoat, IRequestPipe
         this.member = replicaSet;
         this.server = replicaSet.GetServer();
         this.Primer().SetCurrent(replicaSet.imethod_6());
-        this.Layer().SetCurrent(replicaSet.imethod_9().Priority().ToString(CultureInfo.InvariantCulture));
+        this.Layer().SetCurrent(replicaSet.GetMember().Priority().ToString(CultureInfo.InvariantCulture));
         this.newPriority = 0;
 
         // newPriority is the highest priority among the server's members plus one. Example:
         // priorities 1, 2 and 0.5 give 3. With no members, or none above 0, it is 1.
-        foreach (IEntityNode item in this.server.Prop_3)
+        foreach (IEntityNode item in this.server.Collections)
         {
-            if (item.imethod_9().Priority() > this.newPriority)
-                this.newPriority = item.imethod_9().Priority();
+            if (item.GetMember().Priority() > this.newPriority)
+                this.newPriority = item.GetMember().Priority();
         }
 
         this.newPriority++;
@@ -68,7 +68,7 @@ internal class ReplicaPriorityViewModel : CommandBase, IPrimerCoat, IRequestPipe
         {
             // The member's info is cloned so it is not modified unless the update succeeds;
             // failures go to the error dialog and the dialog stays open.
-            ReplicaMember replicaSetInformation = (ReplicaMember)this.member.imethod_9().Clone();
+            ReplicaMember replicaSetInformation = (ReplicaMember)this.member.GetMember().Clone();
             replicaSetInformation.SetPriority(this.newPriority);
             this.workareaModel.UpdateUser(this.member, replicaSetInformation);
             base.Refreshed();
