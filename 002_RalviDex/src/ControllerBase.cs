@@ -35,11 +35,11 @@ internal abstract class ControllerBase<T0, T1> : ViewPresenterBase<T0, T1>, IMod
         // commands, so adding a binding here needs a release there too.
         BindingExtensions22.BindOptions(GetFirst().SaveCommand(), GetSecond().GetFirstField());
         BindingExtensions22.BindOptions(GetFirst().ReplaceCommand(), GetSecond().GetSecondField());
-        BindingExtensions22.BindOptions(GetFirst().FindCommand(), GetSecond().GetThirdField());
+        BindingExtensions22.BindOptions(GetFirst().FindAtCaretCommand(), GetSecond().GetThirdField());
         BindingExtensions22.BindOptions(GetFirst().StopCommand(), GetSecond().GetFourthField());
         BindingExtensions22.BindOptions(GetFirst().FindPreviousCommand(), GetSecond().GetFifthField());
         BindingExtensions22.BindOptions(GetFirst().ReloadCommand(), GetSecond().GetSixthField());
-        BindingExtensions22.BindOptions(GetFirst().OpenCommand(), GetSecond().GetSeventhField());
+        BindingExtensions22.BindOptions(GetFirst().SaveFileCommand(), GetSecond().GetSeventhField());
         BindingExtensions22.BindOptions(GetFirst().SaveAsCommand(), GetSecond().GetEighthField());
         BindingExtensions22.BindOptions(GetFirst().NewItemCommand3(), GetSecond().GetNinthField());
         BindingExtensions22.BindOptions(GetFirst().DeleteCommand(), GetSecond().GetTenthField());
@@ -48,8 +48,8 @@ internal abstract class ControllerBase<T0, T1> : ViewPresenterBase<T0, T1>, IMod
         BindingExtensions22.BindOptions(GetFirst().RemoveEntryCommand(), GetSecond().GetTwelfthField());
         // Editor values are bound to view labels, buttons and the timer; these five are also
         // released on detach.
-        BindingExtensions3.BindEditor(GetFirst().TitleField(), GetSecond().GetFirstLabel());
-        BindingExtensions3.BindEditor(GetFirst().BusyFlag(), GetSecond().GetFirstButton());
+        BindingExtensions3.BindEditor(GetFirst().InputPath(), GetSecond().GetFirstLabel());
+        BindingExtensions3.BindEditor(GetFirst().WriteOutput(), GetSecond().GetFirstButton());
         BindingExtensions3.BindEditor(GetFirst().StatusField(), GetSecond().GetSecondLabel());
         BindingExtensions3.BindEditor(GetFirst().LockedFlag(), GetSecond().GetSecondButton());
         BindingExtensions3.BindEditor(GetFirst().MessageField(), GetSecond().GetTimer());
@@ -188,19 +188,19 @@ internal abstract class ControllerBase<T0, T1> : ViewPresenterBase<T0, T1>, IMod
         GetFirst().RemoveCleared(HandleCleared);
         GetFirst().SaveCommand().Deactivate();
         GetFirst().ReplaceCommand().Deactivate();
-        GetFirst().FindCommand().Deactivate();
+        GetFirst().FindAtCaretCommand().Deactivate();
         GetFirst().StopCommand().Deactivate();
         GetFirst().FindPreviousCommand().Deactivate();
         GetFirst().ReloadCommand().Deactivate();
-        GetFirst().OpenCommand().Deactivate();
+        GetFirst().SaveFileCommand().Deactivate();
         GetFirst().SaveAsCommand().Deactivate();
         GetFirst().NewItemCommand3().Deactivate();
         GetFirst().DeleteCommand().Deactivate();
         GetFirst().RevertCommand().Deactivate();
         GetFirst().AddEntryCommand().Deactivate();
         GetFirst().RemoveEntryCommand().Deactivate();
-        GetFirst().TitleField().Deactivate();
-        GetFirst().BusyFlag().Deactivate();
+        GetFirst().InputPath().Deactivate();
+        GetFirst().WriteOutput().Deactivate();
         GetFirst().StatusField().Deactivate();
         GetFirst().LockedFlag().Deactivate();
         GetFirst().MessageField().Deactivate();

@@ -140,17 +140,17 @@ internal sealed class Coordinates
     /// </summary>
     public static Coordinates Empty = new Coordinates();
 
-    public int GetX()
+    public int GetOffset()
     {
         return _x;
     }
 
-    public int GetY()
+    public int GetLine()
     {
         return _y;
     }
 
-    public int GetZ()
+    public int GetColumn()
     {
         return _z;
     }
@@ -160,6 +160,6 @@ internal sealed class Coordinates
     /// </summary>
     public bool IsUnset()
     {
-        return GetX() == -1;
+        return GetOffset() == -1;
     }
 }

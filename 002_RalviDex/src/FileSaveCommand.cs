@@ -27,7 +27,7 @@ internal sealed class FileSaveCommand : IFlushable
 
         string fileName = StringLookup.GetString(-1399672956);
         // If TryGetFileName returns false, the command stops without saving.
-        if (!m_Settings.TryGetFileName(ref fileName))
+        if (!m_Settings.ShowDialog(ref fileName))
         {
             return;
         }

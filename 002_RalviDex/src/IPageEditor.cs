@@ -31,9 +31,9 @@ internal interface IPageEditor : IDataNode
 	void SelectedIndex(int index);
 
 	/// <summary>
-	/// Reports whether there are unsaved edits.
+	/// Reports whether an operation is running (Elapsed gives its time).
 	/// </summary>
-	bool IsModified();
+	bool IsRunning();
 
 	TimeSpan Elapsed();
 
@@ -45,7 +45,7 @@ internal interface IPageEditor : IDataNode
 
 	IEditorState ReplaceCommand();
 
-	IEditorState FindCommand();
+	IEditorState FindAtCaretCommand();
 
 	IEditorState FindPreviousCommand();
 
@@ -53,7 +53,7 @@ internal interface IPageEditor : IDataNode
 
 	IEditorState ReloadCommand();
 
-	IEditorState OpenCommand();
+	IEditorState SaveFileCommand();
 
 	IEditorState SaveAsCommand();
 
@@ -68,9 +68,9 @@ internal interface IPageEditor : IDataNode
 	/// <summary>
 	/// These observables expose the title, status and message text, and the busy and locked flags.
 	/// </summary>
-	TextObservable TitleField();
+	TextObservable InputPath();
 
-	BoolSetting BusyFlag();
+	BoolSetting WriteOutput();
 
 	TextObservable StatusField();
 

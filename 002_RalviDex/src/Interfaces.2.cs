@@ -86,10 +86,10 @@ internal interface IPageSettings2
     int GetPort();
     void SetPort(int value);
     /// <summary>
-    /// Validate takes the key by reference, so an implementation can hand back a changed key
-    /// alongside the result.
+    /// Shows the file dialog. The path is passed by reference: it is the initial file name and, on
+    /// confirmation, receives the chosen one; false means the dialog was cancelled.
     /// </summary>
-    bool Validate(ref string key);
+    bool ShowDialog(ref string path);
 }
 
 internal interface IPageCollectionView : IDataNode

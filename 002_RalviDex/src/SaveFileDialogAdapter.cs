@@ -27,7 +27,7 @@ internal sealed class SaveFileDialogAdapter : IPageSettings2
     /// </summary>
     void IPageSettings2.SetPort(int value) => _dialog.FilterIndex = value;
 
-    bool IPageSettings2.Open(ref string fileName)
+    bool IPageSettings2.ShowDialog(ref string fileName)
     {
         _dialog.FileName = fileName;
         // Any result other than OK, including Cancel, counts as not confirmed.

@@ -283,7 +283,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
         UpdateCommands();
     }
 
-    public void AddItem(string text)
+    public void InsertText(string text)
     {
         AddFile(new ScriptReference(NextIndex(), text, string.Empty), true);
     }
@@ -527,12 +527,12 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
             // A match whose text covers the caret column wins at once. Otherwise the first match
             // whose line span covers the caret line is used. For example, a match at position 3
             // whose CountOccurrences is 2 covers lines 3 to 4.
-            if (match.GetStartIndex() <= CaretRange().GetX() && match.GetStartIndex() + match.GetSourceName().Length > CaretRange().GetX())
+            if (match.GetStartIndex() <= CaretRange().GetOffset() && match.GetStartIndex() + match.GetSourceName().Length > CaretRange().GetOffset())
             {
                 atColumn = match;
                 break;
             }
-            if (ReferenceEquals(atLine, ScanState.Empty) && match.GetPosition() <= CaretRange().GetY() && match.GetPosition() + TextHelpers2.CountOccurrences(match.GetSourceName()) - 1 >= CaretRange().GetY())
+            if (ReferenceEquals(atLine, ScanState.Empty) && match.GetPosition() <= CaretRange().GetLine() && match.GetPosition() + TextHelpers2.CountOccurrences(match.GetSourceName()) - 1 >= CaretRange().GetLine())
             {
                 atLine = match;
             }
@@ -624,7 +624,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
         // The | binds tighter than &&, so the dialog is shown when the path is empty or saveAs is
         // set. Declining the dialog saves nothing. A page that already has a path and no saveAs
         // request is written without a prompt.
-        if (path == string.Empty | saveAs && !pageSettings.ChoosePath(ref path))
+        if (path == string.Empty | saveAs && !pageSettings.ShowDialog(ref path))
         {
             return;
         }
