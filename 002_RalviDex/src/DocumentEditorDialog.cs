@@ -162,7 +162,7 @@ internal sealed class DocumentEditorDialog : ConfirmationDialog2, IDataSource, I
     BsonDocument bsonDocument;
     if (IsSimpleMode())
     {
-      bsonDocument = new BsonDocument("_id", BsonConverter.FromClrValue(valueEditor.ValueType, valueEditor.GetValue()));
+      bsonDocument = new BsonDocument("_id", BsonConverter.CreateBsonValue((BsonDataType)valueEditor.ValueType, valueEditor.GetValue()));
     }
     else
     {

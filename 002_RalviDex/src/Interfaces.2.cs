@@ -86,10 +86,10 @@ internal interface IPageSettings2
     int GetPort();
     void SetPort(int value);
     /// <summary>
-    /// Validate takes the key by reference, so an implementation can hand back a changed key
-    /// alongside the result.
+    /// Shows the file dialog. The path is passed by reference: it is the initial file name and, on
+    /// confirmation, receives the chosen one; false means the dialog was cancelled.
     /// </summary>
-    bool Validate(ref string key);
+    bool ShowDialog(ref string path);
 }
 
 internal interface IPageCollectionView : IDataNode
@@ -616,8 +616,8 @@ internal interface IPageRefresher
 
 internal interface IPageTextWriter
 {
-    void WriteText(string tableName, string column, string text);
-    void ClearText(string tableName2, string column2);
+    void ShowMessage(string message, string buttonText, string title);
+    void ShowInfoMessage(string message, string buttonText);
 }
 
 internal delegate void PageItemHandler(LegendItem item);

@@ -474,8 +474,8 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
         SearchSettings settings = storage.Host().GetSettings();
         BsonConverter converter = new BsonConverter(LanguageConverter.ToRuntimeKind(settings.GetFormatKind()), settings.GetTimeZoneKind());
         converter.SetIndent(true);
-        converter.SetDateTimeWrapped(true);
-        converter.SetObjectIdJson(true);
+        converter.SetIsoDateFormat(true);
+        converter.SetObjectIdAsJson(true);
         converter.SetTimestampAsJson(true);
         // The whole filter is replaced by a single-field document holding the value in the
         // converter's JSON form, and the query runs at once.
