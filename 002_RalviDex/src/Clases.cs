@@ -209,7 +209,7 @@ internal sealed class ProjectScriptBuilder : IRetryPolicy
     /// </summary>
     public void ResetRetry()
     {
-        ServerMetadataLoader cargador = new ServerMetadataLoader(m_conexion, m_consulta, m_base, m_colección);
+        ServerInfoLoader2 cargador = new ServerInfoLoader2(m_conexion, m_consulta, m_base, m_colección);
         cargador.Register(new FlagHandler2(MiembroIniciarEncargado));
         cargador.Reset();
         m_declaraciones = cargador.GetCapabilities();
@@ -238,7 +238,7 @@ internal sealed class ProjectScriptBuilder : IRetryPolicy
     /// </summary>
     internal IEnumerable<string> GetNames()
     {
-        ServerMetadataLoader cargador = new ServerMetadataLoader(m_conexion, m_consulta, m_base, m_colección);
+        ServerInfoLoader2 cargador = new ServerInfoLoader2(m_conexion, m_consulta, m_base, m_colección);
         cargador.LoadDatabaseNames();
         return cargador.GetDatabases().Select(baseDatos => baseDatos.GetName());
     }
@@ -528,7 +528,7 @@ internal abstract class DualSourceBinding<T0, T1> : BindingBase<T0, T1>, IViewBi
     protected DualSourceBinding (T0 vista, T1 resultado) : base(vista, resultado)
     {
         GetFirst().AddApplyHandler(new NotifyHandler2(ApplyViewValues));
-        BindingExtensions3.BindEditor(GetFirst().GetFirstPanel(), resultado.MainOption());
+        BindingExtensions3.BindEditor(GetFirst().GetValues(), resultado.FieldList());
         BindingExtensions3.BindEditor(GetFirst().GetSecondPanel(), resultado.ExtraOption());
         BindingExtensions3.BindEditor(GetFirst().GetFirstLabel(), GetSecond().FirstComboValue());
         BindingExtensions3.BindEditor(GetFirst().GetSecondLabel(), GetSecond().SecondComboValue());
@@ -537,7 +537,7 @@ internal abstract class DualSourceBinding<T0, T1> : BindingBase<T0, T1>, IViewBi
 
     protected override void PushToView()
     {
-        GetSecond().AcceptCommand().SetValue(GetFirst().GetFirstSelector().GetFirstValue());
+        GetSecond().ConfirmCommand().SetValue(GetFirst().GetFirstSelector().GetFirstValue());
         GetSecond().CancelCommand().SetValue(GetFirst().GetFirstSelector().GetSecondValue());
         GetSecond().UseCurrentUser(GetFirst().IsEnabled());
     }
@@ -551,7 +551,7 @@ internal abstract class DualSourceBinding<T0, T1> : BindingBase<T0, T1>, IViewBi
 
     protected virtual void ApplyViewValues()
     {
-        GetFirst().GetFirstSelector().SetFirstValue(GetSecond().AcceptCommand().GetValue());
+        GetFirst().GetFirstSelector().SetFirstValue(GetSecond().ConfirmCommand().GetValue());
         GetFirst().GetFirstSelector().SetSecondValue(GetSecond().CancelCommand().GetValue());
         GetFirst().SetEnabled(GetSecond().UseCurrentUser());
     }

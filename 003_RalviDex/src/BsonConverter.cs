@@ -10,7 +10,7 @@ using MongoDB.Bson.IO;
 using MongoDB.Bson.Serialization;
 using MongoDB.Bson.Serialization.Serializers;
 
-public class BsonConverter
+public partial class BsonConverter
 {
 	private bool objectIdAsJson;
 

@@ -28,7 +28,7 @@ internal class NodeRemover : IListLinker
 		{
 			bsonDocument.Add("name", shard.GetName());
 		}
-		server.RunCommand(bsonDocument);
+		server.RunDatabaseCommand(bsonDocument);
 	}
 
 	public void OnChanged(IListNode node)

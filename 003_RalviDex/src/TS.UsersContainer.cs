@@ -50,7 +50,7 @@ internal class UsersContainer : ExplorerNode, IParentRef
 		// Entries are joined with line breaks, with no trailing break. No shards gives an empty
 		// string.
 		string text = string.Empty;
-		foreach (IListNode node in server.Shards)
+		foreach (IListNode node in server.Users)
 		{
 			if (text != string.Empty)
 			{
