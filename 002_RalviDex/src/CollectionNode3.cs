@@ -47,17 +47,17 @@ internal sealed class CollectionNode3 : OwnedItemBase, ICollectionHandle, INodeB
 
         if (key == StringLookup.GetString(-1399455353))
         {
-            return builder.BuildCommand(GetCollectionInfo(), PageOperation.Create);
+            return builder.ToScript(GetCollectionInfo(), PageOperation.Create);
         }
 
         if (key == StringLookup.GetString(-1399455343))
         {
-            return builder.BuildCommand(GetCollectionInfo(), PageOperation.Drop);
+            return builder.ToScript(GetCollectionInfo(), PageOperation.Drop);
         }
 
         if (key == StringLookup.GetString(-1399452477))
         {
-            return builder.BuildCommand(GetCollectionInfo(), PageOperation.Find);
+            return builder.ToScript(GetCollectionInfo(), PageOperation.Find);
         }
 
         return string.Empty;

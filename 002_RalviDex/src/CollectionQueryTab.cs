@@ -860,7 +860,7 @@ internal sealed class CollectionQueryTab : CommandBase2, IPageTable, IDataNode
     private void OnCreateIndexCommand()
     {
         IndexCommandBuilder builder = new IndexCommandBuilder();
-        this.textSink.__nacafab58d21d2796a96c65c2(builder.hfe(this.collection.GetCollectionInfo(), PageOperation.Create));
+        this.textSink.WriteText(builder.ToScript(this.collection.GetCollectionInfo(), PageOperation.Create));
     }
 
     public ViewMode GetStorage()

@@ -182,7 +182,7 @@ internal sealed class ExportJob : StatefulBase, IJob, IPageActions
                 IndexCommandBuilder jsonHandler = new IndexCommandBuilder();
                 string jsonCode = jsonHandler.ToScript(c, PageOperation.Create);
 
-                this.textSink.Write(jsonCode);
+                this.textSink.WriteText(jsonCode);
             }
             catch (Exception ex)
             {
