@@ -230,7 +230,7 @@ internal sealed class DocumentEditorModel : StatefulBase, IEditorPane, IPageActi
         {
             QueryTextBuilder builder = new QueryTextBuilder();
             QueryState state = BuildState();
-            textSink.WriteText(builder.BuildQuery(state, editor.GetTooltip(), editor.GetEntry().GetServer().GetServerInfo()));
+            textSink.WriteText(builder.BuildQuery(state, editor.GetTooltip(), editor.GetEntry().GetClusterSettings().GetLogger()));
         }
         catch (Exception ex)
         {
@@ -545,7 +545,7 @@ internal sealed class DocumentEditorModel : StatefulBase, IEditorPane, IPageActi
 
     public bool IsReadOnly()
     {
-        return editor.GetEntry().GetServer().GetServerInfo().IsReadOnly();
+        return editor.GetEntry().GetClusterSettings().GetSettings().IsExpanded();
     }
 
     public TextObservable GetFifthField()
@@ -593,7 +593,7 @@ internal sealed class DocumentEditorModel : StatefulBase, IEditorPane, IPageActi
 
     private bool SupportsExtraOptions()
     {
-        return editor.GetEntry().GetServer().GetServerInfo().SupportsExtraOptions();
+        return editor.GetEntry().GetClusterSettings().GetLogger().IsAtLeast3_2();
     }
 
     public void AddShowHandler(ShowHandler2 value)

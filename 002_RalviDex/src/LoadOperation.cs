@@ -148,7 +148,7 @@ internal sealed class LoadOperation
                 if(entry.GetClusterSettings().GetServerInfo().SupportsOperationDescription())
                 {
                     matches = MatchesOperationDescription(operation.AsBsonDocument);
-                } else if (entry.GetClusterSettings().GetServerInfo().SupportsCurrentOp())
+                } else if (entry.GetClusterSettings().GetLogger().IsAtLeast3())
                 {
                     matches = MatchesCommand(operation.AsBsonDocument);
                 } else
@@ -390,7 +390,7 @@ internal sealed class LoadOperation
             try
             {
                 BsonDocument status;
-                if (entry.GetClusterSettings().GetServerInfo().SupportsCurrentOp())
+                if (entry.GetClusterSettings().GetLogger().IsAtLeast3())
                 {
                     status = entry.GetClusterSettings().RunCommand(new BsonDocument("tableRename", new BsonDocument("previousName", editor.GetTooltip())));
                 } else
