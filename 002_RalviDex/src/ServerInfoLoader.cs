@@ -17,7 +17,7 @@ internal sealed class ServerInfoLoader2 : IRegistry
     private readonly List<NamedReference> databases;
     private readonly List<DocumentQuery> collections;
     private readonly List<SnapshotRecord> roles;
-    private ExportSettings2 capabilities;
+    private ExportSettings capabilities;
     internal ServerInfoLoader2(ViewSettings viewSettings, IPageDetails pageDetails, bool loadRoles, bool loadCollections)
     {
         this.viewSettings = viewSettings;
@@ -27,7 +27,7 @@ internal sealed class ServerInfoLoader2 : IRegistry
         databases = new List<NamedReference>();
         collections = new List<DocumentQuery>();
         roles = new List<SnapshotRecord>();
-        capabilities = new ExportSettings2();
+        capabilities = new ExportSettings();
     }
     /// <summary>
     /// Capabilities are rebuilt first so the collection step below writes its paging values into
@@ -111,7 +111,7 @@ internal sealed class ServerInfoLoader2 : IRegistry
     private void InitializeCapabilities()
     {
         ServerInfoLoader2 loader = this;
-        ExportSettings2 settings = new ExportSettings2();
+        ExportSettings settings = new ExportSettings();
         settings.SetTree(pageDetails.GetLayout());
         settings.SetExpanded(pageDetails.IsReadOnly());
         loader.capabilities = settings;
@@ -205,7 +205,7 @@ internal sealed class ServerInfoLoader2 : IRegistry
     {
         return roles;
     }
-    internal ExportSettings2 GetCapabilities()
+    internal ExportSettings GetCapabilities()
     {
         return capabilities;
     }
