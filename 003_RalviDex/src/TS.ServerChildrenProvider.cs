@@ -37,7 +37,7 @@ internal class ServerChildrenProvider : IEventNotifier
 			ReportProgress("Retrieving replica sets...", false);
 			LoadReplicaSets();
 		}
-		if (loadShards && serverProperties.GetConnection().GetKind() == ConnectionKind.Mongos)
+		if (loadShards && serverProperties.Settings.ClusterType == ConnectionKind.Mongos)
 		{
 			ReportProgress("Retrieving shards...", false);
 			LoadShards();
@@ -53,9 +53,9 @@ internal class ServerChildrenProvider : IEventNotifier
 			IList<string> list;
 			// A configured name list takes priority over asking the server, so a user without
 			// rights to list all databases can still browse.
-			if (hasConfiguredNames = (serverProperties.GetDatabaseNames().Count != 0))
+			if (hasConfiguredNames = (serverProperties.Tags.Count != 0))
 			{
-				list = serverProperties.GetDatabaseNames();
+				list = serverProperties.Tags;
 			}
 			else
 			{
@@ -81,7 +81,7 @@ internal class ServerChildrenProvider : IEventNotifier
 		{
 			// Authorization failures on authenticated connections become NonAdminAccessException
 			// with advice. Every other error is rethrown unchanged.
-			if (serverProperties.GetConnection().GetAuthenticationMode() != AuthenticationMode.None && MongoErrorClassifier.IsAuthorizationError(ex))
+			if (serverProperties.Settings.AuthMechanism != AuthMechanism.None && MongoErrorClassifier.IsAuthorizationError(ex))
 			{
 				throw new NonAdminAccessException(ex);
 			}
@@ -93,7 +93,7 @@ internal class ServerChildrenProvider : IEventNotifier
 	{
 		clusterInfo = new ClusterInfo();
 		clusterInfo.SetVersion(new ServerVersion(session.GetServerVersion().Major, session.GetServerVersion().Minor, session.GetServerVersion().Build, session.GetServerVersion().Revision, session.GetVersionTag()));
-		clusterInfo.SetIsSharded(serverProperties.GetConnection().GetKind() == ConnectionKind.Mongos);
+		clusterInfo.SetIsSharded(serverProperties.Settings.ClusterType == ConnectionKind.Mongos);
 	}
 
 	private void LoadShards()
@@ -131,9 +131,9 @@ internal class ServerChildrenProvider : IEventNotifier
 			clusterInfo.SetReplicaSetName(reader.ReplicaSetName());
 			// The replica set name is filled in only when the connection's name is empty, so a
 			// name the user entered is never overwritten.
-			if (serverProperties.GetConnection().GetKind() == ConnectionKind.ReplSet && serverProperties.GetConnection().GetReplicaSetName() == string.Empty)
+			if (serverProperties.Settings.ClusterType == ConnectionKind.ReplSet && serverProperties.Settings.ReplicaSetName == string.Empty)
 			{
-				serverProperties.GetConnection().SetReplicaSetName(reader.ReplicaSetName());
+				serverProperties.Settings.ReplicaSetName = reader.ReplicaSetName();
 			}
 		}
 		catch (MongoQueryException ex)
