@@ -9,6 +9,11 @@ internal class FunctionsFolder : DatabaseScopedNode
 	{
 	}
 
+	public override EntityBase GetScriptObject()
+	{
+		return null;
+	}
+
 	protected override ItemCollection3 GetItems()
 	{
 		return new ItemCollection3(new ActionContext[]

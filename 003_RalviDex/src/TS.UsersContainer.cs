@@ -15,6 +15,11 @@ internal class UsersContainer : ExplorerNode, IParentRef
 		this.server = server;
 	}
 
+	public override EntityBase GetScriptObject()
+	{
+		return null;
+	}
+
 	protected override ItemCollection3 GetItems()
 	{
 		// Entries after the array are appended by the collection initializer, so the order is add,
