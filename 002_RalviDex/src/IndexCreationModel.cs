@@ -67,8 +67,8 @@ internal sealed partial class IndexCreationModel : StatefulBase, IPageOptions2, 
 
         IUserStore schema = cc_fields.GetClusterSettings();
         SetPath(schema.GetTooltip());
-        // The key is whatever GenerateUniqueName gives for the owner's tooltip in that store's user list.
-        SetKey(schema.GetUsers().GenerateUniqueName(cc_fields.GetTooltip(), true));
+        // The key is whatever jyp gives for the owner's tooltip in that store's user list.
+        SetKey(schema.GetUsers().jyp(cc_fields.GetTooltip(), true));
 
         // Called only after the tags, path and key are all set.
         NotifyIfReady();
