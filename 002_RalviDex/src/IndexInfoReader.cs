@@ -174,9 +174,9 @@ internal sealed class IndexInfoReader : IRecordProvider
         QueryState index;
         IndexInfoReader.NameMatcher matcher;
         MongoDB.Bson.BsonValue details;
-        // The indexDetails option is sent only to non-sharded servers that require it; otherwise
-        // the plain stats command is run.
-        if (!(this.store.GetServer().IsAtLeast3() && !this.store.GetServer().IsShardedCluster() ? this.store.RunCommandDocument(StringLookup.GetString(-1399449091), editor.GetConnection().GetName(), new MongoDB.Bson.BsonDocument(StringLookup.GetString(-1399450643), new MongoDB.Bson.BsonBoolean(true))) : this.store.RunCommandString(StringLookup.GetString(-1399449091), editor.GetConnection().GetName())).TryGetValue(StringLookup.GetString(-1399450643), out details))
+        // The indexDetails option is sent only to servers without the version flag (ProductVersion.IsPreview,
+        // which MongoConnector sets for hosted servers); otherwise the plain stats command is run.
+        if (!(this.store.GetServer().IsAtLeast3() && !this.store.GetServer().IsPreview() ? this.store.RunCommandDocument(StringLookup.GetString(-1399449091), editor.GetConnection().GetName(), new MongoDB.Bson.BsonDocument(StringLookup.GetString(-1399450643), new MongoDB.Bson.BsonBoolean(true))) : this.store.RunCommandString(StringLookup.GetString(-1399449091), editor.GetConnection().GetName())).TryGetValue(StringLookup.GetString(-1399450643), out details))
             return;
         if (!details.IsBsonDocument)
             return;
