@@ -145,7 +145,7 @@ internal sealed class LoadOperation
 
                 // The matcher depends on what the server supports: an operation description, then
                 // a command, then a query filter.
-                if(entry.GetClusterSettings().GetServerInfo().SupportsOperationDescription())
+                if(entry.GetClusterSettings().GetLogger().IsAtLeast3_6())
                 {
                     matches = MatchesOperationDescription(operation.AsBsonDocument);
                 } else if (entry.GetClusterSettings().GetLogger().IsAtLeast3())
