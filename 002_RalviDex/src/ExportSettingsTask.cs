@@ -139,7 +139,7 @@ internal sealed class ExportSettingsTask : StatefulBase, IEditorBase, IPageActio
    {
       this.entry = documentEntry;
       // A generated unique name is used, so it does not clash with existing documents.
-      this.GetNameText().SetValue(documentEntry.GetDocuments().GetUniqueName("name", true));
+      this.GetNameText().SetValue(documentEntry.GetDocuments().GenerateUniqueName("name", true));
       this.GetMaxDocumentsText().SetValue(string.Empty);
       this.GetPathText().SetValue(string.Empty);
       this.GetHostLabel().SetValue(true);
@@ -189,7 +189,7 @@ internal sealed class ExportSettingsTask : StatefulBase, IEditorBase, IPageActio
       MongoDB.Bson.BsonDocument result;
       try
       {
-         result = BsonConverter.ParseLooseDocument(text);
+         result = BsonConverter.ParseLenientDocument(text);
       }
       catch
       {
@@ -314,26 +314,27 @@ internal sealed class ExportSettingsTask : StatefulBase, IEditorBase, IPageActio
    }
 
    /// <summary>
-   /// Each of these four checks asks the server capabilities whether a section of options applies.
+   /// Each of these four checks asks the server version whether a section of options applies:
+   /// validator and validation options from 3.2, storage engine from 3.0, collation from 3.4.
    /// </summary>
    public bool IsEnabled()
    {
-      return this.entry.GetClusterSettings().GetLogger().SupportsValidator();
+      return this.entry.GetClusterSettings().GetLogger().IsAtLeast3_2();
    }
 
    public bool IsVisible()
    {
-      return this.entry.GetClusterSettings().GetLogger().SupportsValidationOptions();
+      return this.entry.GetClusterSettings().GetLogger().IsAtLeast3_2();
    }
 
    public bool IsReadOnly()
    {
-      return this.entry.GetClusterSettings().GetLogger().SupportsStorageEngine();
+      return this.entry.GetClusterSettings().GetLogger().IsAtLeast3();
    }
 
    public bool IsDirty()
    {
-      return this.entry.GetClusterSettings().GetLogger().SupportsCollation();
+      return this.entry.GetClusterSettings().GetLogger().IsAtLeast3_4();
    }
 
    /// <summary>

@@ -38,7 +38,7 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
         // UserName); SaveTo uses the same pairings, so any change must be made in both methods.
         foreach (ConnectionSettings22 connection in configurationP.GetConnections())
         {
-            ViewSettings view = new ViewSettings();
+            ServerProfile view = new ServerProfile();
             ConnectionSettings7 settings = view.Options;
             // ToMode maps Default to Standalone, so the Default case below is reached only if that
             // mapping changes.
@@ -52,15 +52,15 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
                     settings.PrimaryEntry.SetHost(connection.GetHost());
                     settings.PrimaryEntry.SetPort(connection.GetPort());
                     settings.PrimaryEntry.ExtraFlag = connection.GetUseTunnel();
-                    settings.PrimaryEntry.ExtraSettings.UserName = connection.GetTunnelHost();
+                    settings.PrimaryEntry.ExtraSettings.Host = connection.GetTunnelHost();
                     // Casting an int to uint wraps negative ports to large values; SaveTo casts
                     // back with the reverse conversion.
-                    settings.PrimaryEntry.ExtraSettings.Timeout = (uint)connection.GetTunnelPort();
-                    settings.PrimaryEntry.ExtraSettings.Password = connection.GetTunnelUser();
+                    settings.PrimaryEntry.ExtraSettings.Port = (uint)connection.GetTunnelPort();
+                    settings.PrimaryEntry.ExtraSettings.UserName = connection.GetTunnelUser();
                     settings.PrimaryEntry.ExtraSettings.Database = connection.GetTunnelKeyFile();
-                    settings.PrimaryEntry.ExtraSettings.SslEnabled = connection.GetTunnelUseKey();
-                    settings.PrimaryEntry.ExtraSettings.CertificateFile = connection.GetTunnelPassword();
-                    settings.PrimaryEntry.ExtraSettings.CertificatePassword = connection.GetTunnelPassphrase();
+                    settings.PrimaryEntry.ExtraSettings.UseSsl = connection.GetTunnelUseKey();
+                    settings.PrimaryEntry.ExtraSettings.Password = connection.GetTunnelPassword();
+                    settings.PrimaryEntry.ExtraSettings.Collection = connection.GetTunnelPassphrase();
                     break;
                 case ConnectionMode.ReplicaSet:
                     foreach (Node node in connection.GetNodes())
@@ -205,13 +205,13 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
                         connection.SetHost(settings.PrimaryEntry.GetHost());
                         connection.SetPort(settings.PrimaryEntry.GetPort());
                         connection.SetUseTunnel(settings.PrimaryEntry.ExtraFlag);
-                        connection.SetTunnelHost(settings.PrimaryEntry.ExtraSettings.UserName);
-                        connection.SetTunnelPort((int)settings.PrimaryEntry.ExtraSettings.Timeout);
-                        connection.SetTunnelUser(settings.PrimaryEntry.ExtraSettings.Password);
+                        connection.SetTunnelHost(settings.PrimaryEntry.ExtraSettings.Host);
+                        connection.SetTunnelPort((int)settings.PrimaryEntry.ExtraSettings.Port);
+                        connection.SetTunnelUser(settings.PrimaryEntry.ExtraSettings.UserName);
                         connection.SetTunnelKeyFile(settings.PrimaryEntry.ExtraSettings.Database);
-                        connection.SetTunnelUseKey(settings.PrimaryEntry.ExtraSettings.SslEnabled);
-                        connection.SetTunnelPassword(settings.PrimaryEntry.ExtraSettings.CertificateFile);
-                        connection.SetTunnelPassphrase(settings.PrimaryEntry.ExtraSettings.CertificatePassword);
+                        connection.SetTunnelUseKey(settings.PrimaryEntry.ExtraSettings.UseSsl);
+                        connection.SetTunnelPassword(settings.PrimaryEntry.ExtraSettings.Password);
+                        connection.SetTunnelPassphrase(settings.PrimaryEntry.ExtraSettings.Collection);
                         break;
                     case ConnectionMode.ReplicaSet:
                         foreach (ConnectionSettings5 entry in settings.GetItems())
@@ -248,14 +248,14 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
 
     public void Register(INodeBase nodeP) => this.TryDisconnect(nodeP);
 
-    ViewSettings IStorageService.CreateSettings() => new ViewSettings();
+    ServerProfile IStorageService.CreateSettings() => new ServerProfile();
 
-    ViewSettings IStorageService.GetSettings(IUserStore storeP) => new ViewSettings(storeP.GetConnection());
+    ServerProfile IStorageService.GetSettings(IUserStore storeP) => new ServerProfile(storeP.GetConnection());
 
     /// <summary>
     /// Titles must be unique across stores; a duplicate throws before anything is added.
     /// </summary>
-    IUserStore IStorageService.Connect(ViewSettings settingsP, string folderNameP)
+    IUserStore IStorageService.Connect(ServerProfile settingsP, string folderNameP)
     {
         if (this.FindEntry(settingsP.GetTitle()) != null)
         {
@@ -269,7 +269,7 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
     /// On a rename, the new title is checked for uniqueness first, then the host and the tree are
     /// renamed, and only then are the settings applied.
     /// </summary>
-    void IStorageService.SaveSettings(IUserStore storeP, ViewSettings settingsP)
+    void IStorageService.SaveSettings(IUserStore storeP, ServerProfile settingsP)
     {
         if (storeP.GetTooltip() != settingsP.GetTitle())
         {
@@ -282,7 +282,7 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
             this.documentTree.RenameNode(storeP.GetTooltip(), settingsP.GetTitle());
         }
 
-        storeP.ApplySettings(settingsP);
+        storeP.UpdateSettings(settingsP);
         this.Notify(storeP, ChangeKind.Changed);
         this.Notify(storeP, ChangeKind.StateChanged);
     }
@@ -642,7 +642,7 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
     /// <summary>
     /// Unknown folder names leave the store in the list but not under any folder.
     /// </summary>
-    private IUserStore AddStore(ViewSettings settingsP, string folderNameP)
+    private IUserStore AddStore(ServerProfile settingsP, string folderNameP)
     {
         CollectionNode2 store = new CollectionNode2(settingsP, this, this.Host().GetSettings().GetRegistry(), this.Host().GetSettings().GetPrimaryOption(), this.Host().GetSettings().GetSecondaryOption(), true, this.Host().GetSettings().GetTertiaryOption());
         this.stores.AddItem(store);
@@ -701,13 +701,13 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
         node.SetHost(settingsP.GetHost());
         node.SetPort(settingsP.GetPort());
         node.SetAuthenticationEnabled(settingsP.ExtraFlag);
-        node.SetUserName(settingsP.ExtraSettings.UserName);
-        node.SetTimeout(settingsP.ExtraSettings.Timeout);
-        node.SetPassword(settingsP.ExtraSettings.Password);
+        node.SetUserName(settingsP.ExtraSettings.Host);
+        node.SetTimeout(settingsP.ExtraSettings.Port);
+        node.SetPassword(settingsP.ExtraSettings.UserName);
         node.SetDatabase(settingsP.ExtraSettings.Database);
-        node.SetSslEnabled(settingsP.ExtraSettings.SslEnabled);
-        node.SetCertificateFile(settingsP.ExtraSettings.CertificateFile);
-        node.SetCertificatePassword(settingsP.ExtraSettings.CertificatePassword);
+        node.SetSslEnabled(settingsP.ExtraSettings.UseSsl);
+        node.SetCertificateFile(settingsP.ExtraSettings.Password);
+        node.SetCertificatePassword(settingsP.ExtraSettings.Collection);
         return node;
     }
 
@@ -717,13 +717,13 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
         settings.SetHost(nodeP.GetHost());
         settings.SetPort(nodeP.GetPort());
         settings.ExtraFlag = nodeP.IsAuthenticationEnabled();
-        settings.ExtraSettings.UserName = nodeP.GetUserName();
-        settings.ExtraSettings.Timeout = nodeP.GetTimeout();
-        settings.ExtraSettings.Password = nodeP.GetPassword();
+        settings.ExtraSettings.Host = nodeP.GetUserName();
+        settings.ExtraSettings.Port = nodeP.GetTimeout();
+        settings.ExtraSettings.UserName = nodeP.GetPassword();
         settings.ExtraSettings.Database = nodeP.GetDatabase();
-        settings.ExtraSettings.SslEnabled = nodeP.IsSslEnabled();
-        settings.ExtraSettings.CertificateFile = nodeP.GetCertificateFile();
-        settings.ExtraSettings.CertificatePassword = nodeP.GetCertificatePassword();
+        settings.ExtraSettings.UseSsl = nodeP.IsSslEnabled();
+        settings.ExtraSettings.Password = nodeP.GetCertificateFile();
+        settings.ExtraSettings.Collection = nodeP.GetCertificatePassword();
         return settings;
     }
 }

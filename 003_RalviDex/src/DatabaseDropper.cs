@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-internal class DatabaseDropper : IEntityBatchWriter
+internal class DatabaseDropper : IDatabaseSelection
 {
-	private readonly IDatabaseSession2 workareaModel;
+	private readonly IWorkspace workareaModel;
 
 	private readonly IDiContainer diContainer;
 
-	public DatabaseDropper(IDatabaseSession2 workareaModel, IDiContainer diContainer)
+	public DatabaseDropper(IWorkspace workareaModel, IDiContainer diContainer)
 	{
 		if (workareaModel == null)
 		{
@@ -25,12 +25,12 @@ internal class DatabaseDropper : IEntityBatchWriter
 	/// <summary>
 	/// The input is materialized once so the prompt count and the loop see the same items.
 	/// </summary>
-	public void WriteEntities(IEnumerable<IMongoRepository> databases)
+	public void Select(IEnumerable<IMongoRepository> databases)
 	{
 		IMongoRepository[] array = databases.ToArray<IMongoRepository>();
 		// With one database the prompt names it; any other count, including zero, shows the
 		// number.
-		if (this.diContainer.imethod_4<IValueParser>().IsValid((array.Length == 1) ? string.Format("Are you sure you want to drop '{0}' database?", array[0].Title) : string.Format("Are you sure you want to drop {0} databases?", array.Length)))
+		if (this.diContainer.imethod_4<ISettingLookup>().Contains((array.Length == 1) ? string.Format("Are you sure you want to drop '{0}' database?", array[0].Title) : string.Format("Are you sure you want to drop {0} databases?", array.Length)))
 		{
 			IMongoRepository[] toDrop = array;
 			for (int i = 0; i < toDrop.Length; i++)
@@ -39,11 +39,11 @@ internal class DatabaseDropper : IEntityBatchWriter
 				// A failed drop is logged and the remaining databases are still processed.
 				try
 				{
-					this.workareaModel.RemoveEntry(database);
+					this.workareaModel.RemoveDatabase(database);
 				}
 				catch (Exception ex)
 				{
-					this.diContainer.imethod_4<ILogger>().LogError(ex);
+					this.diContainer.imethod_4<IErrorLogger>().LogException(ex);
 				}
 			}
 		}

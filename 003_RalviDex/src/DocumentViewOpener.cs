@@ -4,12 +4,12 @@ using System;
 /// Opens a document view for a session, creating a fresh one each time with no reuse of earlier
 /// views.
 /// </summary>
-class DocumentViewOpener : IEntityRelationLinker
+class DocumentViewOpener : IImportFileAction
 {
     private readonly IDiContainer _diContainer;
-    private readonly IPageNavigator _windowManager;
+    private readonly IHierarchyNode _windowManager;
 
-    public DocumentViewOpener(IDiContainer diContainer, IPageNavigator windowManager)
+    public DocumentViewOpener(IDiContainer diContainer, IHierarchyNode windowManager)
     {
         if (diContainer == null)
         {
@@ -23,11 +23,11 @@ class DocumentViewOpener : IEntityRelationLinker
         this._windowManager = windowManager;
     }
 
-    public void LinkEntities(IMongoRepository session, IMongoStore collectionStore)
+    public void Execute(IMongoRepository session, IMongoStore collectionStore)
     {
-        IDocumentViewService wrapper = this._diContainer.imethod_4<IDocumentViewService>();
-        wrapper.imethod_0().imethod_14(session, collectionStore);
-        this._windowManager.SetCurrentPage(wrapper.imethod_0());
+        IDocumentPresenter wrapper = this._diContainer.imethod_4<IDocumentPresenter>();
+        wrapper.Subject().Bind(session, collectionStore);
+        this._windowManager.SetParent(wrapper.Subject());
     }
 
     /// <summary>
@@ -35,6 +35,6 @@ class DocumentViewOpener : IEntityRelationLinker
     /// </summary>
     public void UnlinkEntities(IMongoRepository session)
     {
-        this.LinkEntities(session, null);
+        this.Execute(session, null);
     }
 }

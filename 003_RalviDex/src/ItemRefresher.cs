@@ -1,6 +1,6 @@
 using System;
 
-internal class ItemRefresher : IEntityLocator
+internal class ItemRefresher : IFunctionDropAction
 {
 	private readonly IDiContainer diContainer;
 
@@ -16,8 +16,8 @@ internal class ItemRefresher : IEntityLocator
 	/// <summary>
 	/// The presenter is resolved on each call.
 	/// </summary>
-	public void LocateEntity(IMongoRepository session)
+	public void Execute(IMongoRepository session)
 	{
-		this.diContainer.imethod_4<IHeaderPresenter>().imethod_0().imethod_10(session);
+		this.diContainer.imethod_4<ISelectionPresenter2>().Subject().Dispatch(session);
 	}
 }

@@ -9,19 +9,19 @@ internal class NodeActionRouter : IColorProvider
 {
     readonly IDatabaseSession2 _workareaModel;
     readonly IItemCollection2 _dbExplorerTreeModel;
-    readonly IEntityInserter _tableEditorAction;
-    readonly IAttributeBinder _viewEditorAction;
-    readonly IEntityHandler _functionEditorAction;
+    readonly IDatabaseActions _tableEditorAction;
+    readonly ICollectionActions _viewEditorAction;
+    readonly IScriptItemAction _functionEditorAction;
     readonly IDocumentSaver _shellAction;
-    readonly IFieldReader _editUserAction;
-    readonly IEntityVisitor _roleEditorAction;
+    readonly IEditUserAction _editUserAction;
+    readonly IOpenTableAction _roleEditorAction;
     readonly IEntityChecker _linqQueryAction;
 
     public NodeActionRouter(
         IDatabaseSession2 workareaModel, IItemCollection2 dbExplorerTreeModel, 
-        IEntityInserter tableEditorAction, IAttributeBinder viewEditorAction, 
-        IEntityHandler functionEditorAction, IDocumentSaver shellAction, 
-        IFieldReader editUserAction, IEntityVisitor roleEditorAction,
+        IDatabaseActions tableEditorAction, ICollectionActions viewEditorAction, 
+        IScriptItemAction functionEditorAction, IDocumentSaver shellAction, 
+        IEditUserAction editUserAction, IOpenTableAction roleEditorAction,
         IEntityChecker linqQueryAction)
     {
         if (workareaModel == null) { throw new ArgumentNullException("workareaModel"); }
@@ -88,7 +88,7 @@ internal class NodeActionRouter : IColorProvider
         // selection as it was.
         _dbExplorerTreeModel.SetItemSelected(model, true);
 
-        _tableEditorAction.Insert(model);
+        _tableEditorAction.Execute(model);
 
         return true;
     }
@@ -103,7 +103,7 @@ internal class NodeActionRouter : IColorProvider
 
         _dbExplorerTreeModel.SetItemSelected(model, true);
 
-        _viewEditorAction.BindAttribute(model);
+        _viewEditorAction.Execute(model);
 
         return true;
     }
@@ -118,7 +118,7 @@ internal class NodeActionRouter : IColorProvider
 
         _dbExplorerTreeModel.SetItemSelected(model, true);
 
-        _functionEditorAction.HandleEntity(model);
+        _functionEditorAction.Execute(model);
 
         return true;
     }
@@ -159,7 +159,7 @@ internal class NodeActionRouter : IColorProvider
 
         _dbExplorerTreeModel.SetItemSelected(model, true);
 
-        _editUserAction.ReadField(model);
+        _editUserAction.Execute(model);
 
         return true;
     }
@@ -174,7 +174,7 @@ internal class NodeActionRouter : IColorProvider
 
         _dbExplorerTreeModel.SetItemSelected(model, true);
 
-        _roleEditorAction.Visit(model);
+        _roleEditorAction.Execute(model);
 
         return true;
     }

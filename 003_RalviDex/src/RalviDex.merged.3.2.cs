@@ -49,7 +49,7 @@ ObjectEditorHelper.ApplySaved(binding, Presenter.Subject());
 }
 }
 internal class ViewDataHandler : IActionHandler {
-public ViewDataHandler(IShellAction shellAction) {
+public ViewDataHandler(IShellService shellAction) {
 this.shellAction = shellAction;
 }
 public void Handle(IItem item, ActionContext context) {
@@ -62,7 +62,7 @@ return;
 IMongoRepository database = NodeExtensions.GetDatabase(item);
 shellAction.OpenDatabase(database, true, item.BuildScript(viewContext.GetTemplate()));
 }
-private readonly IShellAction shellAction;
+private readonly IShellService shellAction;
 }
 internal class RefreshViewHandler : IActionHandler {
 public RefreshViewHandler(IDiContainer diContainer) {
@@ -317,7 +317,7 @@ container = diContainer;
 }
 public void Handle(IItem item, ActionContext context) {
 IServer server = NodeExtensions.GetServerNode(item);
-container.Resolve<IServerSelectionPresenter>().Subject().Open(server);
+container.Resolve<IServerSelectionPresenter>().Subject().Rebuild(server);
 }
 private readonly IDiContainer container;
 }
@@ -330,7 +330,7 @@ container = diContainer;
 }
 public void Handle(IItem item, ActionContext context) {
 if (item is IListNode) {
-container.Resolve<IColumnEditorPresenter>().Subject().Open((IListNode)item);
+container.Resolve<IColumnEditorPresenter>().Subject().AddRange((IListNode)item);
 }
 }
 private readonly IDiContainer container;
@@ -358,7 +358,7 @@ throw new System.ArgumentNullException("diContainer");
 container = diContainer;
 }
 public void Handle(IItem item, ActionContext context) {
-IObjectOpenAction action = container.Resolve<IObjectOpenAction>();
+IMongoToolService action = container.Resolve<IMongoToolService>();
 IMongoRepository database = NodeExtensions.GetDatabase(item);
 // A database is preferred. The server path is taken only when the item resolves to no database.
 if (database != null) {
@@ -501,7 +501,7 @@ this.presenter = presenter;
 }
 public void Handle(IItem item, ActionContext context) {
 IMongoRepository database = NodeExtensions.GetDatabase(item);
-presenter.Subject().Open(database);
+presenter.Subject().Attach(database);
 }
 private readonly ISelectionPresenterBase presenter;
 }
@@ -672,7 +672,7 @@ private IWindowHost host;
 private IWriterHandle writer;
 }
 internal class ShellOpenHandler : IActionHandler {
-public ShellOpenHandler(IShellAction shellAction) {
+public ShellOpenHandler(IShellService shellAction) {
 if (shellAction == null) {
 throw new System.ArgumentNullException("shellAction");
 }
@@ -688,7 +688,7 @@ return;
 IServer server = NodeExtensions.GetServerNode(item);
 shellAction.OpenServer(server, false);
 }
-private readonly IShellAction shellAction;
+private readonly IShellService shellAction;
 }
 internal class EditorOpenHandler : IActionHandler {
 public EditorOpenHandler(IDiContainer diContainer) {

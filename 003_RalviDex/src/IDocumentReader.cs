@@ -1,0 +1,4 @@
+internal interface IDocumentReader
+{
+	void ReadDocument(ServerProperties profile);
+}
