@@ -68,7 +68,7 @@ namespace RalviDex.UI
 			this.dataEditor.Dock = DockStyle.Fill;
 			// The editor stays hidden until a load finishes with an empty error message.
 			this.dataEditor.Visible = false;
-			this.dataEditor.SetFlagThree(true);
+			this.dataEditor.SetBuffered(true);
 
 			this.dataViewer.Parent = this.tpStats;
 			this.dataViewer.Dock = DockStyle.Fill;
