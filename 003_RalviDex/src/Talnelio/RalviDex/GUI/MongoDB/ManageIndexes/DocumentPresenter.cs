@@ -34,15 +34,15 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
             this.model = model;
             this.view = view;
 
-            this.model.AddQueryStarted(new QueryStartedHandler(this.OnQueryStarted));
-            this.model.AddQueryFailed(new QueryFailedHandler(this.OnQueryFailed));
-            this.model.AddDocumentsLoaded(new DocumentsLoadedHandler(this.OnDocumentsLoaded));
-            this.model.AddPagingChanged(new PagingChangedHandler(this.OnPagingChanged));
+            this.model.AddStarted(new Delegate58(this.OnQueryStarted));
+            this.model.AddFinished(new Delegate59(this.OnQueryFailed));
+            this.model.AddChanged(new Delegate60(this.OnDocumentsLoaded));
+            this.model.AddFailed(new Delegate61(this.OnPagingChanged));
 
-            BindingExtensions2.BindLabelEditor(this.model.TitleText(), this.view.Writer());
-            BindingExtensions2.BindLabelEditor(this.model.StatusText(), this.view.Reader());
-            BindingExtensions.BindTo(this.model.PrimaryCommand(), this.view.Outbox());
-            BindingExtensions.BindTo(this.model.SecondaryCommand(), this.view.Inbox());
+            BindingExtensions2.BindLabelEditor(this.model.QueryText(), this.view.Writer());
+            BindingExtensions2.BindLabelEditor(this.model.ProjectionText(), this.view.Reader());
+            BindingExtensions.BindTo(this.model.ExecuteCommand(), this.view.Outbox());
+            BindingExtensions.BindTo(this.model.CancelCommand(), this.view.Inbox());
             this.view.AddProgress(new DocumentInsertHandler(this.OnInsertDocument));
             this.view.AddCompleted(new DocumentUpdateHandler(this.OnUpdateDocument));
             this.view.AddError(new DocumentsDeleteHandler(this.OnDeleteDocuments));
@@ -57,10 +57,10 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         /// </summary>
         public void Unbind()
         {
-            this.model.RemoveQueryStarted(new QueryStartedHandler(this.OnQueryStarted));
-            this.model.RemoveQueryFailed(new QueryFailedHandler(this.OnQueryFailed));
-            this.model.RemoveDocumentsLoaded(new DocumentsLoadedHandler(this.OnDocumentsLoaded));
-            this.model.RemovePagingChanged(new PagingChangedHandler(this.OnPagingChanged));
+            this.model.RemoveStarted(new Delegate58(this.OnQueryStarted));
+            this.model.RemoveFinished(new Delegate59(this.OnQueryFailed));
+            this.model.RemoveChanged(new Delegate60(this.OnDocumentsLoaded));
+            this.model.RemoveFailed(new Delegate61(this.OnPagingChanged));
         }
         
         private void OnDocumentsLoaded(IEnumerable<BsonDocument> documents)
@@ -81,24 +81,24 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         {
             this.view.Start();
             ViewData viewData = new ViewData();
-            viewData.SetShowTypeColumn(this.model.ShowTypeColumn());
-            viewData.SetShowValueColumn(this.model.ShowValueColumn());
-            viewData.SetFieldColumnWidth(this.model.FieldColumnWidth());
-            viewData.SetValueColumnWidth(this.model.ValueColumnWidth());
-            viewData.SetTypeColumnWidth(this.model.TypeColumnWidth());
-            viewData.SetExpandLevel(this.model.ExpandLevel());
-            viewData.SetTargetKind(DocumentPresenter.ToTargetKind(this.model.SortOrder()));
+            viewData.SetAllowPartial(this.model.HasSsl());
+            viewData.SetSecondaryPreferred(this.model.HasAuthentication());
+            viewData.SetCacheResults(this.model.HasCompression());
+            viewData.SetReadPreference(this.model.AuthMode());
+            viewData.SetWriteConcern(this.model.DateFormat());
+            viewData.SetBatchSize(this.model.PageSize());
+            viewData.SetCursor(DocumentPresenter.ToTargetKind(this.model.SortOrder()));
             this.view.Apply(viewData);
             // Paging is configured again on every paging change, not only at query start.
-            this.view.Configure(this.model.CollectionName(), this.model.PageSize());
-            this.view.SetVerbose(this.model.IsVerbose());
-            this.view.Select(this.model.SelectedFields());
-            this.view.SetEnabled(this.model.IsEditable());
+            this.view.Configure(this.model.DatabaseName(), this.model.Limit());
+            this.view.SetVerbose(this.model.IsReadOnly());
+            this.view.Select(this.model.FieldNames());
+            this.view.SetEnabled(this.model.IsBusy());
         }
 
         private void OnPagingChanged()
         {
-            this.view.Configure(this.model.CollectionName(), this.model.PageSize());
+            this.view.Configure(this.model.DatabaseName(), this.model.Limit());
         }
 
         /// <summary>
@@ -126,11 +126,11 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         {
             switch (mode)
             {
-                case RemoveMode.Default:
+                case RemoveMode.rmCurrent:
                     return ModeKind.Default;
-                case RemoveMode.Compact:
+                case RemoveMode.rmAll:
                     return ModeKind.Compact;
-                case RemoveMode.Expanded:
+                case RemoveMode.rmFiltered:
                     return ModeKind.Expanded;
                 default:
                     throw new ArgumentOutOfRangeException("value", mode, null);
@@ -157,12 +157,12 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         /// </summary>
         private BsonDocument OnModifyField(BsonValue id, string fieldName, BsonValue value, RemoveMode mode)
         {
-            return this.model.ModifyField(id, fieldName, value, DocumentPresenter.ToModeKind(mode));
+            return this.model.FindDocument(id, fieldName, value, DocumentPresenter.ToModeKind(mode));
         }
         
         private void OnSetField(BsonValue id, string fieldName, BsonValue value)
         {
-            this.model.SetField(id, fieldName, value);
+            this.model.SetFieldValue(id, fieldName, value);
         }
 
         private void OnRemoveField(BsonValue id, string fieldName, bool flag, RemoveMode mode)
