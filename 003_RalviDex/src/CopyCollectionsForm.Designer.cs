@@ -595,7 +595,7 @@ partial class CopyCollectionsForm {
         this.edMessages.Location = new System.Drawing.Point(13, 29);
         this.edMessages.Margin = new System.Windows.Forms.Padding(4);
         this.edMessages.Name = "edMessages";
-        this.edMessages.ReadOnly = true;
+        this.edMessages.IsReadOnly = true;
         this.edMessages.Size = new System.Drawing.Size(739, 154);
         this.edMessages.TabIndex = 24;
         // 

@@ -74,7 +74,7 @@ public partial class CopyCollectionsForm : BaseChildForm, ITagList, IWidget
             // ShowProperties(true) reads Items.Value, so the copy-documents binding must already
             // be set by the constructor.
             ShowProperties(true);
-            edMessages.Logger.Clear();
+            edMessages.Clear();
         }
         finally {
             tlLog.EndUnboundLoad();
@@ -95,20 +95,20 @@ public partial class CopyCollectionsForm : BaseChildForm, ITagList, IWidget
     /// </summary>
     public void SetTagItems(IEnumerable<ResourceRequest> messages) {            
         tlLog.BeginUpdate();
-        edMessages.Logger.BeginUpdate();
+        edMessages.BeginUpdate();
         TreeListNode node = null;
         try {
             foreach (ResourceRequest message in messages) {
                 if (message.Recursive) {
                     edMessages.AppendError(message.Name + "\r\n");
-                    edMessages.ScrollToEnd();
+                    edMessages.GoToLastLine();
                 }
                 else if (!message.HasAlias && !message.HasRange) {
                     if (!message.Overwrite)
                         edMessages.AppendWarning(message.Name + "\r\n");
                     else
                         edMessages.Append(message.Name + "\r\n");
-                    edMessages.ScrollToEnd();
+                    edMessages.GoToLastLine();
                 }                    
                 else {
                     TreeListNode collectionNode;
@@ -134,7 +134,7 @@ public partial class CopyCollectionsForm : BaseChildForm, ITagList, IWidget
             }
         }
         finally {
-            edMessages.Logger.EndUpdate();
+            edMessages.EndUpdate();
             tlLog.EndUpdate();
         }
 

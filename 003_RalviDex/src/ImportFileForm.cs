@@ -180,7 +180,7 @@ private LabelControl laJsonFileEncoding;
 }
 	public void Clear()
 {
-	this.edMessages.ClearText();
+	this.edMessages.Clear();
 }
 	public void Show(string message, bool isInfo)
 {

@@ -207,7 +207,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 				treeListNode.SetValue(this.tlLogStatus, "Waiting");
 				logNodes[name] = treeListNode;
 			}
-			edMessages.GetDocument().Clear();
+			edMessages.Clear();
 		}
 		finally
 		{
@@ -245,7 +245,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 	public void SetConditions(IEnumerable<RequestOptions> entries)
 	{
 		this.tlLog.BeginUpdate();
-		this.edMessages.GetDocument().BeginUpdate();
+		this.edMessages.BeginUpdate();
 		TreeListNode treeListNode = null;
 		try
 		{
@@ -253,8 +253,8 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 			{
 				if (current.IsHidden())
 				{
-					this.edMessages.AppendText(current.Path() + "\r\n");
-					this.edMessages.ScrollToCaret();
+					this.edMessages.Append(current.Path() + "\r\n");
+					this.edMessages.GoToLastLine();
 				}
 				else
 				{
@@ -262,13 +262,13 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 					{
 						if (!current.IsRecursive())
 						{
-							this.edMessages.BeginText(current.Path() + "\r\n");
-							this.edMessages.ScrollToCaret();
+							this.edMessages.AppendWarning(current.Path() + "\r\n");
+							this.edMessages.GoToLastLine();
 						}
 						else
 						{
-							this.edMessages.Error(current.Path() + "\r\n");
-							this.edMessages.ScrollToCaret();
+							this.edMessages.AppendError(current.Path() + "\r\n");
+							this.edMessages.GoToLastLine();
 						}
 					}
 					else
@@ -304,7 +304,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 		}
 		finally
 		{
-			this.edMessages.GetDocument().EndUpdate();
+			this.edMessages.EndUpdate();
 			this.tlLog.EndUpdate();
 		}
 		// Focus is moved only after both EndUpdate calls, once the grid is out of update mode.
@@ -1086,7 +1086,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
         this.edMessages.Location = new System.Drawing.Point(13, 29);
         this.edMessages.Margin = new System.Windows.Forms.Padding(4);
         this.edMessages.Name = "edMessages";
-        this.edMessages.SetReadOnly(true);
+        this.edMessages.IsReadOnly = true;
         this.edMessages.Size = new System.Drawing.Size(739, 164);
         this.edMessages.TabIndex = 24;
         // 

@@ -113,7 +113,7 @@ internal partial class MapReduceEditorForm : BaseChildForm, IFolderNode, IWidget
 	/// </summary>
 	public void ShowDataResult(string text)
 	{
-		this.edLog.Editor.method_274();
+		this.edLog.Clear();
 		this.edLog.Append(text);
 		this.tpData.PageVisible = true;
 		this.tcResult.SelectedTabPage = this.tpData;
@@ -126,7 +126,7 @@ internal partial class MapReduceEditorForm : BaseChildForm, IFolderNode, IWidget
 	/// </summary>
 	public void ShowLogResult(string text)
 	{
-		this.edLog.Editor.method_274();
+		this.edLog.Clear();
 		this.edLog.AppendError(text);
 		this.tpData.PageVisible = false;
 		this.tcResult.SelectedTabPage = this.tpLog;
