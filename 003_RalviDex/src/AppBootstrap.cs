@@ -96,12 +96,12 @@ internal static class AppBootstrap
 		container.imethod_0<IEntryView, DuplicateTableForm>();
 		container.imethod_0<IPageBinding, PageBinding>();
 		container.imethod_1<IActionHandler, DuplicateTableHandler>("DuplicateTable");
-		container.imethod_0<IEntityUpdater, DetailsForwarder>();
+		container.imethod_0<IDuplicateTableAction, DetailsForwarder>();
 		container.imethod_0<IWidget2, RenameTablePresenter>();
 		container.imethod_0<IRecentDocument, RenameTableForm>();
 		container.imethod_0<ISimpleBinding, SimpleBinding>();
 		container.imethod_1<IActionHandler, RenameTableHandler>("renametable");
-		container.imethod_0<IEntityRemover, ItemDisplayForwarder>();
+		container.imethod_0<IRenameTableAction, ItemDisplayForwarder>();
 		container.imethod_1<IActionHandler, OpenSupportCommand>("TechnicalSupport");
 		container.imethod_1<IActionHandler, OpenWebsiteCommand>("HomePage");
 		container.imethod_1<IActionHandler, OpenPurchaseCommand>("Purchase");
@@ -129,7 +129,7 @@ internal static class AppBootstrap
 		// The value is read from the static field at the moment this line runs.
 		container.imethod_1<IActionHandler, ItemSelectionHandler>(CommandNames.EditServerCommand);
 		container.imethod_1<IActionHandler, UnregisterServerHandler>("unregisterserver");
-		container.imethod_0<IFieldValidator, ServerLoginPresenter>();
+		container.imethod_0<IPropertyView, ServerEditorModel2>();
 		container.imethod_0<IServerLoginView, ServerLoginForm>();
 		container.imethod_0<ICredentialsPresenter, SummaryBinder>();
 		container.imethod_1<IActionHandler, ServerViewHandler>("ServerStatus");
@@ -148,9 +148,9 @@ internal static class AppBootstrap
 		container.imethod_0<ISourceGroup, DropCollectionsAction>();
 		container.imethod_0<IEntryBatch, DropTableConfirmForm>();
 		container.imethod_0<IStoreListPresenter, ValueBinding>();
-		container.imethod_0<INewIndexService, NewIndexService>();
+		container.imethod_0<INewIndexService, CommandRunner>();
 		container.imethod_0<IEntityNamer, FilterExecutor>();
-		container.imethod_0<IIndexPresenter, IndexPresenter>();
+		container.imethod_0<IIndexPresenter, FilterEventSource>();
 		container.imethod_0<IChangeNotifier, IndexEditorModel>();
 		container.imethod_0<IColumnCollection, NewIndexForm>();
 		container.imethod_0<IDetailBinding, DetailBinding>();
@@ -187,37 +187,37 @@ internal static class AppBootstrap
 		container.imethod_0<IFileEntry, FileManagerPresenter>();
 		container.imethod_0<IRecordDocument, FileManagerForm>();
 		container.imethod_0<IItemsPresenter, ItemsPresenter>();
-		container.imethod_2<IEntityChecker, DocumentWindowCache>();
+		container.imethod_2<IDetailsAction, ObjectEditorManager>();
 		container.imethod_1<IActionHandler, DetailsHandler>("OperationMonitor");
 		container.imethod_0<IDataGridModel, OperationMonitorPresenter>();
 		container.imethod_0<IDocumentSet, OperationMonitorForm>();
 		container.imethod_0<IReportEditBinding, ReportEditBinding>();
-		container.imethod_2<IEntityValidator, NamedDocumentOpener>();
+		container.imethod_2<ICopyCollectionsAction, NamedDocumentOpener>();
 		container.imethod_1<IActionHandler, CopyCollectionsHandler>("CopyCollections");
 		container.imethod_0<ISelectionModel, CopyCollectionsPresenter>();
 		container.imethod_0<IListModel, CopyCollectionsForm>();
 		container.imethod_0<IReportViewBinding, ReportViewBinding>();
-		container.imethod_2<IImportSqlService, ImportSqlService>();
+		container.imethod_2<IItemWriter, ServerWindowOpener>();
 		container.imethod_1<IActionHandler, ImportSqlDatabaseCommand2>("ImportSqlDatabase");
 		container.imethod_0<IEntity, ImportSqlPresenter>();
 		container.imethod_0<IEditableRange, ImportSqlDatabaseForm>();
 		container.imethod_0<IImportSqlModel, CompositePresenter>();
 		container.imethod_0<IDataAccess, MongoImportHandler>();
-		container.imethod_2<IEntityRelationLinker, DocumentViewOpener>();
+		container.imethod_2<IImportFileAction, DocumentViewOpener>();
 		container.imethod_1<IActionHandler, ImportFileHandler>("ImportFile");
 		container.imethod_0<IGridView, ImportFilePresenter>();
 		container.imethod_0<IPanelContent, ImportFileForm>();
 		container.imethod_0<IDocumentPresenter, DocumentBinder>();
-		container.imethod_2<IEntityNameResolver, NumberedTaskQueue>();
+		container.imethod_2<IMapReduceEditorAction, NumberedTaskQueue>();
 		container.imethod_0<IItemBinder, MapReduceSettings>();
 		container.imethod_1<IActionHandler, MapReduceEditHandler>("MapReduceEditor");
-		container.imethod_2<IEntityNameResolver, NumberedTaskQueue>();
+		container.imethod_2<IMapReduceEditorAction, NumberedTaskQueue>();
 		container.imethod_1<IActionHandler, MapReduceEditHandler>("MapReduceEditor");
 		container.imethod_0<IQueryExecutor, DataSourceService>();
 		container.imethod_0<IBinder, Talnelio.RalviDex.GUI.MongoDB.ManageIndexes.DocumentPresenter>();
 		container.imethod_0<IDocumentBatch, DocumentListModel>();
 		container.imethod_0<IFunctionStore, ModelViewBinder2>();
-		container.imethod_2<IDatabaseActions, MapReduceModel>();
+		container.imethod_2<IDatabaseActions, CollectionOpener>();
 		container.imethod_0<IListBoxModel, TableEditorPresenter>();
 		container.imethod_0<ITreeModel, TableEditorForm>();
 		container.imethod_0<ICollectionPresenter, CollectionPresenter>();
@@ -237,17 +237,17 @@ internal static class AppBootstrap
 		// The user keys ("newuser", "edituser", "deleteuser") are lower case, like the other
 		// object commands.
 		container.imethod_1<IActionHandler, DocumentOpenHandler>("newuser");
-		container.imethod_0<IDocumentViewer, UserService>();
-		container.imethod_0<IRoleService, AttachmentHelper>();
+		container.imethod_0<IDocumentViewer, ItemRemover>();
+		container.imethod_0<IEditUserAction, AttachmentHelper>();
 		container.imethod_0<ITagCollection, DropUsersAction>();
 		container.imethod_0<IAssetList, DropUsersConfirmationForm>();
 		container.imethod_0<IIndexListPresenter, ValueBinding2>();
 		container.imethod_1<IActionHandler, IndexCollectorHandler>("deleteuser");
-		container.imethod_2<IEntityNameResolver, NumberedTaskQueue>();
+		container.imethod_2<IMapReduceEditorAction, NumberedTaskQueue>();
 		container.imethod_0<ITableView, MapReduceEditorPresenter>();
 		container.imethod_0<IFolderNode, MapReduceEditorForm>();
 		container.imethod_0<IFormPresenter, FormPresenter>();
-		container.imethod_2<IMapReduceRunner, MapReduceRunner>();
+		container.imethod_2<IIdCollector, DocumentInserter>();
 		container.imethod_0<IDocumentSource3, AddFilesPresenter>();
 		container.imethod_0<ILayoutSlots, AddFilesForm>();
 		container.imethod_0<IDataExportPresenter, PageOptionsBinder>();
@@ -257,9 +257,9 @@ internal static class AppBootstrap
 		// The function keys are "newfunction", "editfunction" and "deletefunction".
 		container.imethod_1<IActionHandler, ObjectEditWindowHandler>("newfunction");
 		container.imethod_1<IActionHandler, ScriptItemActionHandler>("editfunction");
-		container.imethod_0<IEntityHandler, ViewActivator>();
+		container.imethod_0<IScriptItemAction, ObjectEditorHelper>();
 		container.imethod_1<IActionHandler, SelectedEntriesAction>("deletefunction");
-		container.imethod_0<IDeleteItemPresenter, DeleteItemPresenter>();
+		container.imethod_0<IConfigModeModel, DeleteItemPresenter>();
 		container.imethod_0<IDropConfirmation, DeleteTableForm>();
 		container.imethod_0<IFunctionSet, ValueCopyBinder>();
 		container.imethod_0<IRenderContext, RoleEditorPresenter>();
@@ -268,7 +268,7 @@ internal static class AppBootstrap
 		// The role keys are "newrole", "editrole" and "deleterole".
 		container.imethod_1<IActionHandler, TableEditWindowHandler>("newrole");
 		container.imethod_1<IActionHandler, OpenTableHandler>("editrole");
-		container.imethod_0<IEntityVisitor, WindowRegistry>();
+		container.imethod_0<IOpenTableAction, TableEditorHelper>();
 		container.imethod_1<IActionHandler, ListCollectorHandler>("deleterole");
 		container.imethod_0<IHandlerRegistry, DropCollectionsViewModel>();
 		container.imethod_0<IExclusionList, DeleteRoleForm>();
@@ -285,12 +285,12 @@ internal static class AppBootstrap
 		container.imethod_0<ISelectionPresenterBase, SelectionPresenter>();
 		container.imethod_1<IActionHandler, PresenterRefreshHandler>("CopyDatabase");
 		container.imethod_0<IConfigurable2, NewDatabaseModel>();
-		container.imethod_0<INewDatabaseView, NewDatabaseForm>();
+		container.imethod_0<IDatabaseListView, NewDatabaseForm>();
 		container.imethod_0<INodePresenter, StringBindingBinder>();
 		container.imethod_1<IActionHandler, ShowItemPropertiesAction>("NewDatabase");
-		container.imethod_0<IDatabaseSelection, DeleteDatabaseService>();
+		container.imethod_0<IDatabaseSelection, DatabaseDropper>();
 		container.imethod_1<IActionHandler, SelectedItemsAction>("DeleteDatabase");
-		container.imethod_0<IProgressDialog, DatabaseMigrator>();
+		container.imethod_0<IProgressDialog, WaitDialogService>();
 		container.imethod_0<IBatchCounter, IndexWaitDialog>();
 		container.imethod_0<IDocumentReader, ResultDispatcher>();
 		container.imethod_0<ISshConnectionTestCommand, SshConnectionTestCommand>();
@@ -299,12 +299,12 @@ internal static class AppBootstrap
 		// The GridFS bucket create and delete commands are keyed "newgridfsbucket" and
 		// "deletegridfsbucket".
 		container.imethod_1<IActionHandler, FunctionDropHandler>("newgridfsbucket");
-		container.imethod_0<IEntityLocator, ItemRefresher>();
+		container.imethod_0<IFunctionDropAction, ItemRefresher>();
 		container.imethod_0<IDispatchRecord, CreateGridFsBucketCommand>();
 		container.imethod_0<IPageRegions, NewGridFSBucketForm>();
 		container.imethod_0<ISelectionPresenter2, SelectionPresenter2>();
 		container.imethod_1<IActionHandler, ViewOpenHandler>("deletegridfsbucket");
-		container.imethod_0<IIndexRegistrar, QueryDispatcher>();
+		container.imethod_0<IViewOpenAction, QueryDispatcher>();
 		container.imethod_0<IRuleSet, DeleteGridFsBucketPresenter>();
 		container.imethod_0<IRenamable, DeleteGridFSBucketForm>();
 		container.imethod_0<IToolMenuPresenter, SimpleValueBinder>();
@@ -318,7 +318,7 @@ internal static class AppBootstrap
 		container.imethod_0<ISymbolView, MongoRestoreToolForm>();
 		container.imethod_0<IDatabasePresenter, DatabaseWindowPresenter>();
 		container.imethod_1<IActionHandler, ScriptGenerationHandler>("mongorestore");
-		container.imethod_2<IMongoToolService, MongoToolService>();
+		container.imethod_2<IObjectOpenAction, EditorTabManager>();
 		container.imethod_1<IActionHandler, ObjectOpenHandler>("mongotop");
 		container.imethod_0<IFreewareFeatureAware, TopViewModel>();
 		container.imethod_0<IReportView, MongoTopToolForm>();
@@ -356,7 +356,7 @@ internal static class AppBootstrap
 		container.imethod_0<IItemSet, BatchOperation>();
 		container.imethod_0<IValueList, DeleteTableForm2>();
 		container.imethod_0<INodeListPresenter, FlagBinding>();
-		container.imethod_2<ICollectionActions, ViewService>();
+		container.imethod_2<ICollectionActions, CollectionTabOpener>();
 		container.imethod_0<IQueryPlan, ViewEditorPresenter>();
 		container.imethod_0<IWorkspaceOptions, ViewEditorForm>();
 		container.imethod_0<IEnumSelectionPresenter, EnumSelectionPresenter>();
@@ -364,7 +364,7 @@ internal static class AppBootstrap
 		container.imethod_1<IActionHandler, CopyValueCommand>("ItemScriptToClipboard");
 		container.imethod_1<IActionHandler, ViewDataHandler>("ItemScriptToEditor");
 		container.imethod_0<IScheduledItem, CopyViewModel>();
-		container.imethod_0<ILocator, Form0>();
+		container.imethod_0<ILocator, ScriptCommandForm>();
 		container.imethod_0<ISettingsSectionPresenter, SettingsSectionPresenter>();
 		container.imethod_0<IShowCommandAction, SetTitleCommand>();
 		container.imethod_0<IChangeSource, DataLoader>();

@@ -5,7 +5,7 @@ using System.Linq;
 /// <summary>
 /// One pager per collection store, shared across instances through a static table.
 /// </summary>
-internal class CollectionOpener : IEntityInserter
+internal class CollectionOpener : IDatabaseActions
 {
 	private readonly IDiContainer diContainer;
 
@@ -28,7 +28,7 @@ internal class CollectionOpener : IEntityInserter
 		this.windowManager = windowManager;
 	}
 
-	public void Insert(IMongoStore store)
+	public void Execute(IMongoStore store)
 	{
 		IDocumentPager existing = (IDocumentPager)CollectionOpener.collectionPagers[store];
 		if (existing != null)
@@ -39,7 +39,7 @@ internal class CollectionOpener : IEntityInserter
 		ICollectionViewFactory factory = this.diContainer.imethod_4<ICollectionViewFactory>();
 		// The pager and toolbar are registered before the handler is attached and before Load.
 		this.diContainer.imethod_4<ILifetimeRegistry>().imethod_0(factory.imethod_0().Pager(), factory.imethod_1().imethod_62());
-		this.diContainer.imethod_4<IRecordWriter>().WriteRecord(factory.imethod_0().Toolbar(), factory.imethod_1().imethod_61());
+		this.diContainer.imethod_4<IFunctionStore>().Bind(factory.imethod_0().Toolbar(), factory.imethod_1().imethod_61());
 		factory.imethod_0().add_Clicked(new ClickedHandler2(this.OnPagerClosed));
 		factory.imethod_0().Load(store);
 		this.windowManager.SetCurrentPage(factory.imethod_0());

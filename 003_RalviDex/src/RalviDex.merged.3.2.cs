@@ -317,7 +317,7 @@ container = diContainer;
 }
 public void Handle(IItem item, ActionContext context) {
 IServer server = NodeExtensions.GetServerNode(item);
-container.Resolve<IServerSelectionPresenter>().Subject().Open(server);
+container.Resolve<IServerSelectionPresenter>().Subject().Rebuild(server);
 }
 private readonly IDiContainer container;
 }
@@ -330,7 +330,7 @@ container = diContainer;
 }
 public void Handle(IItem item, ActionContext context) {
 if (item is IListNode) {
-container.Resolve<IColumnEditorPresenter>().Subject().Open((IListNode)item);
+container.Resolve<IColumnEditorPresenter>().Subject().AddRange((IListNode)item);
 }
 }
 private readonly IDiContainer container;
@@ -501,7 +501,7 @@ this.presenter = presenter;
 }
 public void Handle(IItem item, ActionContext context) {
 IMongoRepository database = NodeExtensions.GetDatabase(item);
-presenter.Subject().Open(database);
+presenter.Subject().Attach(database);
 }
 private readonly ISelectionPresenterBase presenter;
 }
