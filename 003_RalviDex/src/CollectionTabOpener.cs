@@ -10,9 +10,9 @@ internal class CollectionTabOpener : ICollectionActions
 
     private readonly IDiContainer diContainer;
 
-	private readonly IPageNavigator windowManager;
+	private readonly IHierarchyNode windowManager;
 
-	public CollectionTabOpener(IDiContainer diContainer, IPageNavigator windowManager)
+	public CollectionTabOpener(IDiContainer diContainer, IHierarchyNode windowManager)
 	{
 		if (diContainer == null)
 		{
@@ -28,31 +28,31 @@ internal class CollectionTabOpener : ICollectionActions
 
 	public void Execute(IDocumentStore collection)
 	{
-        ICollectionTab existing = (ICollectionTab)CollectionTabOpener.collectionTabs[collection];
+        IQueryPlan existing = (IQueryPlan)CollectionTabOpener.collectionTabs[collection];
 		if (existing != null)
 		{
-			this.windowManager.SetCurrentPage(existing);
+			this.windowManager.SetParent(existing);
 			return;
 		}
-		ICollectionTabFactory factory = 
-            this.diContainer.imethod_4<ICollectionTabFactory>();
+		IEnumSelectionPresenter factory = 
+            this.diContainer.imethod_4<IEnumSelectionPresenter>();
 		// Registration happens before the handler is attached and the collection is loaded.
-		this.diContainer.imethod_4<ILifetimeRegistry>().imethod_0(
-            factory.imethod_0().imethod_42(), factory.imethod_1().imethod_24());
-		factory.imethod_0().add_Clicked(new ClickedHandler2(CollectionTabOpener.OnCollectionTabClosed));
-		factory.imethod_0().imethod_14(collection);
-		this.windowManager.SetCurrentPage(factory.imethod_0());
+		this.diContainer.imethod_4<IBinder>().Bind(
+            factory.Subject().QueryExecutor(), factory.Provider().GetDataEditor());
+		factory.Subject().AddExecuted(new ModelChangedHandler(CollectionTabOpener.OnCollectionTabClosed));
+		factory.Subject().Load(collection);
+		this.windowManager.SetParent(factory.Subject());
 		// Added last, so if loading or navigation throws, the tab is not tracked and the next call
 		// creates another.
-		CollectionTabOpener.collectionTabs.Add(collection, factory.imethod_0());
+		CollectionTabOpener.collectionTabs.Add(collection, factory.Subject());
 	}
 
 	/// <summary>
 	/// Static handler, so removing it with a new delegate matches the one added.
 	/// </summary>
-	private static void OnCollectionTabClosed(IColorSource page)
+	private static void OnCollectionTabClosed(IStyledControl page)
 	{
-        page.Clicked -= new ClickedHandler2(CollectionTabOpener.OnCollectionTabClosed);
+        page.RemoveExecuted(new ModelChangedHandler(CollectionTabOpener.OnCollectionTabClosed));
 		IDocumentStore collection = System.Linq.Enumerable.Where<DictionaryEntry>(CollectionTabOpener.collectionTabs.Cast<DictionaryEntry>(), 
             (DictionaryEntry entry) => 
             entry.Value == page)

@@ -31,20 +31,21 @@ internal interface IQueryExecutor
 	void RemoveField(BsonValue id, string field, bool flag, ModeKind mode);
 
 	/// <summary>
-	/// CopyDatabases and CopyCollections take the target server and the names to copy; only the
-	/// listed names are affected.
+	/// SetSource starts a new result from the server (and the collection or view) with the
+	/// projected field names; SetDocuments hands on each batch, SetStatus ends it with the error
+	/// (empty on success) and a summary.
 	/// </summary>
-	void CopyDatabases(IServer server, IEnumerable<string> names);
+	void SetSource(IServer server, IEnumerable<string> names);
 
-	void CopyCollections(IServer server, IDocumentStore store, IEnumerable<string> names);
+	void SetSource(IServer server, IDocumentStore store, IEnumerable<string> names);
 
-	void ShowDocuments(IList<BsonDocument> documents);
+	void SetDocuments(IList<BsonDocument> documents);
 
-	void RenameField(string oldName, string newName);
+	void SetStatus(string error, string summary);
 
-	void Refresh();
+	void BeginQuery();
 
-	void Cancel();
+	void Detach();
 
 	/// <summary>
 	/// Query and projection texts are observable values, so editors bound to them see changes
@@ -93,13 +94,13 @@ internal interface IQueryExecutor
 	int Limit();
 
 	[System.Runtime.CompilerServices.SpecialName]
-	bool IsReadOnly();
+	bool WrapText();
 
 	[System.Runtime.CompilerServices.SpecialName]
 	IEnumerable<string> FieldNames();
 
 	[System.Runtime.CompilerServices.SpecialName]
-	bool IsBusy();
+	bool IsEditable();
 
 	/// <summary>
 	/// Started, Finished, Changed and Failed events each come as an Add and Remove pair with a

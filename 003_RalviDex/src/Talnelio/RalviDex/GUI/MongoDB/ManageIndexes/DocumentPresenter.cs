@@ -91,9 +91,9 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
             this.view.Apply(viewData);
             // Paging is configured again on every paging change, not only at query start.
             this.view.Configure(this.model.DatabaseName(), this.model.Limit());
-            this.view.SetVerbose(this.model.IsReadOnly());
+            this.view.SetVerbose(this.model.WrapText());
             this.view.Select(this.model.FieldNames());
-            this.view.SetEnabled(this.model.IsBusy());
+            this.view.SetEnabled(this.model.IsEditable());
         }
 
         private void OnPagingChanged()
