@@ -9,11 +9,11 @@ internal class FileManagerService : IFileManagerAction
 {
 	private readonly IDiContainer diContainer;
 
-	private readonly IPageNavigator windowManager;
+	private readonly IHierarchyNode windowManager;
 
 	private readonly Hashtable documentTabs;
 
-	public FileManagerService(IDiContainer diContainer, IPageNavigator windowManagerModel)
+	public FileManagerService(IDiContainer diContainer, IHierarchyNode windowManagerModel)
 	{
 		if (diContainer == null)
 		{
@@ -33,30 +33,31 @@ internal class FileManagerService : IFileManagerAction
 	/// </summary>
 	public void Edit(IMongoRepository session, string text = "")
 	{
-		IDocumentTab existing = (IDocumentTab)this.documentTabs[session];
+		IFileEntry existing = (IFileEntry)this.documentTabs[session];
 		if (existing != null)
 		{
-			this.windowManager.SetCurrentPage(existing);
+			this.windowManager.SetParent(existing);
 			if (text != string.Empty)
 			{
-				existing.imethod_29(text);
+				existing.SetFilter(text);
+				existing.Refresh();
 			}
 			return;
 		}
-		IDocumentTabFactory factory = this.diContainer.imethod_4<IDocumentTabFactory>();
+		IItemsPresenter factory = this.diContainer.imethod_4<IItemsPresenter>();
 		// Hashtable.Add throws if the session is already a key.
-		this.documentTabs.Add(session, factory.imethod_0());
-		factory.imethod_0().add_Clicked(new ClickedHandler2(this.OnTabClosed));
-		factory.imethod_0().imethod_14(session, text);
-		this.windowManager.SetCurrentPage(factory.imethod_0());
+		this.documentTabs.Add(session, factory.Subject());
+		factory.Subject().AddExecuted(new ModelChangedHandler(this.OnTabClosed));
+		factory.Subject().Load(session, text);
+		this.windowManager.SetParent(factory.Subject());
 	}
 
 	/// <summary>
 	/// A new delegate with the same target and method compares equal, so this removal works.
 	/// </summary>
-	private void OnTabClosed(IColorSource page)
+	private void OnTabClosed(IStyledControl page)
 	{
-		page.Clicked -= new ClickedHandler2(this.OnTabClosed);
+		page.RemoveExecuted(new ModelChangedHandler(this.OnTabClosed));
         IMongoRepository session = 
             this.documentTabs.Cast<DictionaryEntry>().Where(entry => 
                 entry.Value == page).

@@ -14,7 +14,7 @@ internal class FileManagerHandler : IActionHandler
 	public void Handle(IItem model, ActionContext context)
 	{
 		IMongoRepository item = NodeExtensions.GetDatabase(model);
-		string text = (model is ISession2) ? ((ISession2)model).Session().GetDatabaseName() : string.Empty;
+		string text = (model is ISession2) ? ((ISession2)model).Session().GetName() : string.Empty;
 		this.fileManagerAction.Edit(item, text);
 	}
 

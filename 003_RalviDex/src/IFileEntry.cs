@@ -35,7 +35,10 @@ internal interface IFileEntry : IStyledControl
 
 	void SetFilter(string filter);
 
-	IEnumerable<FileItem> GetFiles();
+	/// <summary>
+	/// The files of the bucket, as StoredFileEntry.
+	/// </summary>
+	System.Collections.IEnumerable Entries();
 
 	string GetSelectedFile();
 
@@ -43,7 +46,7 @@ internal interface IFileEntry : IStyledControl
 
 	IEnumerable<string> GetRecentFilters();
 
-	void AddSelectionChanged(FileSelectionChangedHandler handler);
+	void AddStatusChanged(FileListChangedHandler handler);
 
-	void RemoveSelectionChanged(FileSelectionChangedHandler handler);
+	void RemoveStatusChanged(FileListChangedHandler handler);
 }

@@ -12,7 +12,7 @@ class ItemsPresenter : WindowPresenterBase<IFileEntry, IRecordDocument>, IClosea
     public ItemsPresenter(IFileEntry subject, IRecordDocument provider, IBinder2 binder)
         : base(subject, provider, binder)
     {
-        this.Subject().AddStatusChanged(new StatusHandler(this.OnStatusChanged));
+        this.Subject().AddStatusChanged(new FileListChangedHandler(this.OnStatusChanged));
         this.Provider().AddDocumentSaved(new ActionRequestedHandler(this.OnViewEvent));
         // The command handlers are registered on deactivation, so each action runs when the
         // command is released.
@@ -44,7 +44,7 @@ class ItemsPresenter : WindowPresenterBase<IFileEntry, IRecordDocument>, IClosea
         throw new ArgumentOutOfRangeException("eventType");
     }
 
-    private void OnStatusChanged(StatusEventArgs args)
+    private void OnStatusChanged(FileListEventArgs args)
     {
         StatusCode status = args.Status();
         switch (status)
@@ -61,9 +61,9 @@ class ItemsPresenter : WindowPresenterBase<IFileEntry, IRecordDocument>, IClosea
                     this.Provider().Activate();
                     try
                     {
-                        // This needs every item in Entries() to be an OperationEntry, because the
+                        // This needs every item in Entries() to be a StoredFileEntry, because the
                         // foreach cast throws on any other type.
-                        foreach (OperationEntry entry in args.Entries())
+                        foreach (StoredFileEntry entry in args.Entries())
                             this.Provider().ShowError(entry.Id());
                     }
                     finally
@@ -79,10 +79,9 @@ class ItemsPresenter : WindowPresenterBase<IFileEntry, IRecordDocument>, IClosea
                     this.Provider().Activate();
                     try
                     {
-                        // Duration is narrowed to int for the view, so a fractional duration drops
-                        // its fractional part, for example 12.9 becomes 12.
-                        foreach (OperationEntry entry in args.Entries())
-                            this.Provider().Load(entry.Id(), entry.Operation(), entry.Namespace(), entry.Client(), (int)entry.Duration(), entry.Details());
+                        // The length is narrowed to int for the view.
+                        foreach (StoredFileEntry entry in args.Entries())
+                            this.Provider().Load(entry.Id(), entry.FileName(), entry.UploadDate(), entry.ContentType(), (int)entry.Length(), entry.Document());
                         this.UpdateCommands();
                     }
                     finally
@@ -131,8 +130,8 @@ class ItemsPresenter : WindowPresenterBase<IFileEntry, IRecordDocument>, IClosea
             this.Provider().Reset();
 
             IEnumerable entries = this.Subject().Entries();
-            foreach (OperationEntry entry in entries)
-                this.Provider().Load(entry.Id(), entry.Operation(), entry.Namespace(), entry.Client(), (int)entry.Duration(), entry.Details());
+            foreach (StoredFileEntry entry in entries)
+                this.Provider().Load(entry.Id(), entry.FileName(), entry.UploadDate(), entry.ContentType(), (int)entry.Length(), entry.Document());
 
             this.Provider().SetDocumentText(this.Subject().GetSelectedFile());
             this.UpdateCommands();
