@@ -232,19 +232,7 @@ internal class DataSourceService : IQueryExecutor
 
 	public AuthenticationMode AuthMode()
 	{
-		switch (this.Options.UuidEncoding)
-		{
-		case AuthenticationSetting.None:
-			return AuthenticationMode.None;
-		case AuthenticationSetting.Basic:
-			return AuthenticationMode.Basic;
-		case AuthenticationSetting.Integrated:
-			return AuthenticationMode.Integrated;
-		case AuthenticationSetting.Certificate:
-			return AuthenticationMode.Certificate;
-		default:
-			throw new ArgumentOutOfRangeException();
-		}
+		return (AuthenticationMode)(int)UuidEncodingConverter.ToRepresentation(this.Options.UuidEncoding);
 	}
 
 	public DateTimeFormat DateFormat()

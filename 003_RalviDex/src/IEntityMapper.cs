@@ -3,5 +3,5 @@
 /// </summary>
 internal interface IEntityMapper
 {
-	void MapEntity(IMongoStore store, IRecordEntry index);
+	void MapEntity(IMongoStore store, IOwnedNode index);
 }

@@ -16,16 +16,16 @@ internal class IndexDropper : IEntityMapper
 	/// <summary>
 	/// Declining the prompt leaves the index untouched.
 	/// </summary>
-	public void MapEntity(IMongoStore store, IRecordEntry index)
+	public void MapEntity(IMongoStore store, IOwnedNode index)
 	{
-		if (!this.diContainer.imethod_4<IValueParser>().IsValid(string.Format("Do you really want to drop index '{0}'?", index.Record().Name())))
+		if (!this.diContainer.imethod_4<IValueParser>().IsValid(string.Format("Do you really want to drop index '{0}'?", index.GetProperties().Name())))
 		{
 			return;
 		}
 		// Failures are logged and not rethrown to the caller.
 		try
 		{
-			store.Drop(index.Record().Name());
+			store.Drop(index.GetProperties().Name());
 		}
 		catch (Exception ex)
 		{

@@ -25,6 +25,30 @@ internal static class UuidEncodingConverter
 		}
 	}
 
+	/// <summary>
+	/// The GUID byte order a UUID encoding setting shows binary UUIDs in.
+	/// </summary>
+	public static UuidRepresentation ToRepresentation(AuthenticationSetting uuidEncoding)
+	{
+		switch (uuidEncoding)
+		{
+		default:
+			throw new ArgumentOutOfRangeException("uuidEncoding");
+		case AuthenticationSetting.None:
+		case AuthenticationSetting.Native:
+			return UuidRepresentation.Standard;
+		case AuthenticationSetting.Basic:
+		case AuthenticationSetting.DotNet:
+			return UuidRepresentation.CSharpLegacy;
+		case AuthenticationSetting.Integrated:
+		case AuthenticationSetting.Java:
+			return UuidRepresentation.JavaLegacy;
+		case AuthenticationSetting.Certificate:
+		case AuthenticationSetting.Python:
+			return UuidRepresentation.PythonLegacy;
+		}
+	}
+
 	public static AuthenticationSetting ParseUuidEncodingDisplayName(string uuidEncoding)
 	{
 		if (uuidEncoding == UuidEncodingDisplayName(AuthenticationSetting.Native))
