@@ -9,12 +9,12 @@ internal class CollectionOpener : IDatabaseActions
 {
 	private readonly IDiContainer diContainer;
 
-	private readonly IPageNavigator windowManager;
+	private readonly IHierarchyNode windowManager;
 
 	private static readonly Hashtable collectionPagers = 
         new Hashtable();
 
-	public CollectionOpener(IDiContainer diContainer, IPageNavigator windowManager)
+	public CollectionOpener(IDiContainer diContainer, IHierarchyNode windowManager)
 	{
 		if (diContainer == null)
 		{
@@ -30,30 +30,30 @@ internal class CollectionOpener : IDatabaseActions
 
 	public void Execute(IMongoStore store)
 	{
-		IDocumentPager existing = (IDocumentPager)CollectionOpener.collectionPagers[store];
+		IListBoxModel existing = (IListBoxModel)CollectionOpener.collectionPagers[store];
 		if (existing != null)
 		{
-			this.windowManager.SetCurrentPage(existing);
+			this.windowManager.SetParent(existing);
 			return;
 		}
-		ICollectionViewFactory factory = this.diContainer.imethod_4<ICollectionViewFactory>();
+		ICollectionPresenter factory = this.diContainer.imethod_4<ICollectionPresenter>();
 		// The pager and toolbar are registered before the handler is attached and before Load.
-		this.diContainer.imethod_4<ILifetimeRegistry>().imethod_0(factory.imethod_0().Pager(), factory.imethod_1().imethod_62());
-		this.diContainer.imethod_4<IFunctionStore>().Bind(factory.imethod_0().Toolbar(), factory.imethod_1().imethod_61());
-		factory.imethod_0().add_Clicked(new ClickedHandler2(this.OnPagerClosed));
-		factory.imethod_0().Load(store);
-		this.windowManager.SetCurrentPage(factory.imethod_0());
+		this.diContainer.imethod_4<IBinder>().Bind(factory.Subject().GetEntryHost(), factory.Provider().GetNodeResolver());
+		this.diContainer.imethod_4<IFunctionStore>().Bind(factory.Subject().GetEntryFactory(), factory.Provider().GetNodeFactory());
+		factory.Subject().AddExecuted(new ModelChangedHandler(this.OnPagerClosed));
+		factory.Subject().AddItem(store);
+		this.windowManager.SetParent(factory.Subject());
 		// Tracked last, so if Load or navigation throws, the store is not tracked and a later call
 		// builds a new pager.
-		CollectionOpener.collectionPagers.Add(store, factory.imethod_0());
+		CollectionOpener.collectionPagers.Add(store, factory.Subject());
 	}
 
 	/// <summary>
 	/// Instance handler that updates the static table.
 	/// </summary>
-	private void OnPagerClosed(IColorSource page)
+	private void OnPagerClosed(IStyledControl page)
 	{
-		page.Clicked -= new ClickedHandler2(this.OnPagerClosed);
+		page.RemoveExecuted(new ModelChangedHandler(this.OnPagerClosed));
 		IMongoStore store = 
             CollectionOpener.collectionPagers.Cast<DictionaryEntry>().
             Where(entry => entry.Value == 

@@ -100,15 +100,8 @@ internal class DocumentListModel : IDocumentBatch, IDocumentLoader
 
 	public AuthenticationMode AuthMode()
 	{
-		// Any AuthenticationSetting not listed throws, so a new setting value must be added here.
-		return workareaModel.GetOptions().GetTableEditorOptions().UuidEncoding switch
-		{
-			AuthenticationSetting.None => AuthenticationMode.None, 
-			AuthenticationSetting.Basic => AuthenticationMode.Basic, 
-			AuthenticationSetting.Integrated => AuthenticationMode.Integrated, 
-			AuthenticationSetting.Certificate => AuthenticationMode.Certificate, 
-			_ => throw new ArgumentOutOfRangeException(), 
-		};
+		// The setting's UUID encodings (shown as is, .Net, Java, Python) in the order of the modes.
+		return (AuthenticationMode)(int)UuidEncodingConverter.ToRepresentation(workareaModel.GetOptions().GetTableEditorOptions().UuidEncoding);
 	}
 
 	public DateTimeFormat ConnectionType()
