@@ -277,6 +277,17 @@ internal class ViewEditorPresenter : ViewModelBase, IQueryPlan, IStyledControl
 	}
 
 	/// <summary>
+	/// The recent windows list reopens the view editor from this.
+	/// </summary>
+	public override ConnectionDescriptor GetContext()
+	{
+		if (this.view == null)
+			return null;
+		IMongoRepository database = this.view.GetDatabase;
+		return new ShellFactory(this.Caption(), database.Server.Title + "/" + database.Title + "/" + this.view.Title, "vieweditor", database.Server.Title, database.Title, this.view.Title);
+	}
+
+	/// <summary>
 	/// Closing stops a load that is still running.
 	/// </summary>
 	protected override bool CanExecute()
