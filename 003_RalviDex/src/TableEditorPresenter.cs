@@ -1349,7 +1349,7 @@ internal class TableEditorPresenter : ViewModelBase, IListBoxModel, ICursorReade
     {
         // These checks go to the server capability object of the current database, so Load must
         // have run before they are called.
-        return this.database.Server.ServerVersion.IsAtLeast3_2();
+        return this.database.Server.ServerVersion.IsAtLeast3_4Alt();
     }
 
     /// <summary>
@@ -1360,7 +1360,7 @@ internal class TableEditorPresenter : ViewModelBase, IListBoxModel, ICursorReade
     /// </returns>
     public bool GetIsSorted()
     {
-        return this.database.Server.ServerVersion.IsAtLeast3_4();
+        return this.database.Server.ServerVersion.IsAtLeast3_4Alt3();
     }
 
     /// <summary>
