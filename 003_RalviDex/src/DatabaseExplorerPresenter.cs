@@ -8,7 +8,7 @@ using System.Linq;
 /// it through NotifyChanged. Creates report const_0, updates report const_3 and drops report
 /// const_1.
 /// </summary>
-internal class DatabaseExplorerPresenter : OptionsPresenterBase<ApplicationOptions>, IDatabaseSession2, IDocumentEditor
+internal class DatabaseExplorerPresenter : OptionsPresenterBase<ApplicationOptions>, IDatabaseSession2, IDocumentEditor5
 {
     private readonly IPageNavigator windowManager;
     private readonly ItemCollection2<IServer> connections;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// The registered servers and the explorer model (DatabaseExplorerPresenter): each create, update
 /// or drop changes the owning node first and then reports the change to the tree.
 /// </summary>
-internal interface IDatabaseSession2 : IDocumentEditor
+internal interface IDatabaseSession2 : IDocumentEditor5
 {
 	void AttachContext(ITreeNode node);
 

@@ -1,7 +1,8 @@
+// The other naming's workspace interface (its copy of IWorkspaceBase); IDocumentEditor is the edit-document dialog (IDocumentEditor.Form.cs).
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
-public interface IDocumentEditor
+public interface IDocumentEditor5
 {
 	void OpenItem(MenuCommand command);
 

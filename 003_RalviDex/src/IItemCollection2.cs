@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 public interface IItemCollection2
 {
-	void Add(IDocumentEditor value);
+	void Add(IDocumentEditor5 value);
 
 	void InsertItem(ITreeNode tab, ModelChangeKind tabAlignment);
 

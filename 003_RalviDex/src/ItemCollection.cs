@@ -18,7 +18,7 @@ public class ItemCollection : IItemCollection2
 
 	private readonly List<ITreeNode> items;
 
-	private IDocumentEditor editor;
+	private IDocumentEditor5 editor;
 
 	private ITreeNode[] copiedItems;
 
@@ -32,7 +32,7 @@ public class ItemCollection : IItemCollection2
 	/// This must be called before nodes are added, because the editor's options decide whether the
 	/// list is sorted.
 	/// </summary>
-	public void Add(IDocumentEditor documentEditor)
+	public void Add(IDocumentEditor5 documentEditor)
 	{
 		editor = documentEditor;
 	}

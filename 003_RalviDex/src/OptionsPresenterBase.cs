@@ -7,7 +7,7 @@ using System.Threading;
 /// Base for presenters that own one options object of type T. It loads that object through the
 /// options manager, lets the subclass read and write it, and passes tree changes on to listeners.
 /// </summary>
-public abstract class OptionsPresenterBase<T> : IDocumentEditor where T: OptionsBase
+public abstract class OptionsPresenterBase<T> : IDocumentEditor5 where T: OptionsBase
 {
 	#region Fields
 

@@ -830,7 +830,7 @@ public class RegistrationViewModel : ObservableModelBase, IGroupedItems, IEditor
     /// <summary>
     /// Модель рабочей области.
     /// </summary>
-    private readonly IDocumentEditor workareaModel;
+    private readonly IDocumentEditor5 workareaModel;
     /// <summary>
     /// Действие ввода регистрационного кода.
     /// </summary>
@@ -855,7 +855,7 @@ public class RegistrationViewModel : ObservableModelBase, IGroupedItems, IEditor
     /// <summary>
     /// Инициализация нового экземпляра класса по переданным данным.
     /// </summary>
-    public RegistrationViewModel(IAppSettings appSettings, UpdateEntitlement license, IDocumentEditor editor, IStartable enterCodeStarter, IStatusInfo statusInfo) {
+    public RegistrationViewModel(IAppSettings appSettings, UpdateEntitlement license, IDocumentEditor5 editor, IStartable enterCodeStarter, IStatusInfo statusInfo) {
         if (appSettings == null) {
             throw new ArgumentNullException("appConsts");
         }

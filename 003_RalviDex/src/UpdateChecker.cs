@@ -20,7 +20,7 @@ public class UpdateChecker : ObservableModelBase, IGroupedItems, IItemEvents
 
 	private readonly IAppShell appShell;
 
-	private readonly IDocumentEditor documentEditor;
+	private readonly IDocumentEditor5 documentEditor;
 
 	private readonly IMessageDialog messageDialog;
 
@@ -46,7 +46,7 @@ public class UpdateChecker : ObservableModelBase, IGroupedItems, IItemEvents
 	/// Every dependency is required. A null argument throws ArgumentNullException naming that
 	/// parameter.
 	/// </summary>
-	public UpdateChecker(IAppSettings appConsts, UpdateEntitlement appLicense, IAppShell mainFormModel, IDocumentEditor workareaModel, IMessageDialog informationDialog)
+	public UpdateChecker(IAppSettings appConsts, UpdateEntitlement appLicense, IAppShell mainFormModel, IDocumentEditor5 workareaModel, IMessageDialog informationDialog)
 	{
 		if (appConsts == null)
 		{
