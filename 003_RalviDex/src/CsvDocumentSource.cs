@@ -36,14 +36,14 @@ internal class CsvDocumentSource : DocumentSource
 		this.fileStream = new FileStream(this.fileName, FileMode.Open);
 		this.reader = new CsvReader(this.fileStream, this.GetEncoding())
 		{
-			Quote = this.GetQuoteCharacter(),
-			Delimiter = this.GetSeparator()
+			QuoteCharacter = this.GetQuoteCharacter(),
+			FieldSeparator = this.GetSeparator()
 		};
 		this.lineNumber = 0;
 		int num = this.GetSkipRows();
 		// Stops early at end of file. Skipped rows still count toward lineNumber, so row numbers
 		// in errors match the file.
-		while (num != 0 && this.reader.ReadRow() != null)
+		while (num != 0 && this.reader.ReadFields() != null)
 		{
 			num--;
 			this.lineNumber++;
@@ -52,7 +52,7 @@ internal class CsvDocumentSource : DocumentSource
 
 	internal override BsonDocument ReadDocument()
 	{
-		System.Collections.Generic.List<string> list = this.reader.ReadRow();
+		System.Collections.Generic.List<string> list = this.reader.ReadFields();
 		if (list == null)
 		{
 			return null;
