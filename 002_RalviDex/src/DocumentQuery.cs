@@ -85,7 +85,7 @@ sealed class DocumentQuery : EntityBase, ICloneable
         DocumentQuery query = (DocumentQuery) other;
         // Weight is compared with a tolerance, every other field exactly; the filter is compared
         // by value through BsonDocument equality.
-        return base.IsEqualTo(other) && GetKey() == query.GetKey() && GetLimit() == query.GetLimit() && GetKind() == query.GetKind() && GetRank() == query.GetRank() && GetMode() == query.GetMode() && DoubleComparer.IsNearlyEqual(GetWeight(), query.GetWeight()) && IsEnabled() == query.IsEnabled() && IsVisible() == query.IsVisible() && IsReadOnly() == query.IsReadOnly() && GetSkip() == query.GetSkip() && GetTake() == query.GetTake() && object.Equals(GetFilter(), query.GetFilter());
+        return base.IsEqualTo(other) && GetKey() == query.GetKey() && GetLimit() == query.GetLimit() && GetKind() == query.GetKind() && GetRank() == query.GetRank() && GetMode() == query.GetMode() && DoubleComparer.AreApproximatelyEqual(GetWeight(), query.GetWeight()) && IsEnabled() == query.IsEnabled() && IsVisible() == query.IsVisible() && IsReadOnly() == query.IsReadOnly() && GetSkip() == query.GetSkip() && GetTake() == query.GetTake() && object.Equals(GetFilter(), query.GetFilter());
     }
 
     public override void CopyFrom(EntityBase source)
