@@ -558,7 +558,7 @@ internal interface IStatusView2
 
 	void SetCount( string text, int count );
 
-	void Close();
+	void EndCount();
 }
 
 internal interface IListView : IWidget
