@@ -10,7 +10,7 @@ internal interface IPaginator : IFormLayout
     /// Progress is given as a current count out of a total.
     /// </summary>
     void SetProgress(int current, int total);
-    void SetCancelEnabled(bool enabled);
+    void OnSetControlInTheMiddle(bool isMidVisible);
     IColumnView PrimaryButtonBinding();
     IColumnView SecondaryButtonBinding();
 }

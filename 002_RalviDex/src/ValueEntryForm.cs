@@ -407,7 +407,7 @@ internal sealed class DocumentPresenter : ControllerBase<IDocumentView, IPageOpt
 		GetFirst().RemoveOpenHandler(new IOpenSource(OnOpened));
 		// Of the two BindOptions links made in the constructor, only the toolbar one is unbound
 		// here.
-		GetFirst().GetToolbar().Unbind();
+		GetFirst().GetToolbar().Deactivate();
 		GetSecond().RemoveSearchRequested(new ItemsProvider(FindItems));
 	}
 
