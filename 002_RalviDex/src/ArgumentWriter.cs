@@ -44,7 +44,7 @@ internal sealed class ArgumentWriter : ISettingsWriter
         {
             this.SetParameter(PrefixFormatting.FormatPrefixed(i), items[i]);
         }
-        this.statusView.EndCount();
+        this.statusView.EndList();
     }
 
     public void WriteStringList(string name, IList<string> items)
@@ -54,7 +54,7 @@ internal sealed class ArgumentWriter : ISettingsWriter
         {
             this.SetStringFlag(PrefixFormatting.FormatPrefixed(i), items[i], false);
         }
-        this.statusView.EndCount();
+        this.statusView.EndList();
     }
 
     /// <summary>

@@ -558,7 +558,7 @@ internal interface IStatusView2
 
 	void SetCount( string text, int count );
 
-	void EndCount();
+	void Close();
 }
 
 internal interface IListView : IWidget

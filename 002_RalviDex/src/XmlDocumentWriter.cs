@@ -117,7 +117,7 @@ internal sealed class XmlDocumentWriter : IStatusView2
         );
     }
 
-    public void EndCount()
+    public void Close()
     {
         writer.WriteEndElement();
     }
