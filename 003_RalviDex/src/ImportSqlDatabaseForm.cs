@@ -207,7 +207,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 				treeListNode.SetValue(this.tlLogStatus, "Waiting");
 				logNodes[name] = treeListNode;
 			}
-			edMessages.Clear();
+			edMessages.GetEditor().Clear();
 		}
 		finally
 		{
@@ -245,7 +245,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 	public void SetConditions(IEnumerable<RequestOptions> entries)
 	{
 		this.tlLog.BeginUpdate();
-		this.edMessages.BeginUpdate();
+		this.edMessages.GetEditor().BeginUpdate();
 		TreeListNode treeListNode = null;
 		try
 		{
@@ -253,8 +253,8 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 			{
 				if (current.IsHidden())
 				{
-					this.edMessages.Append(current.Path() + "\r\n");
-					this.edMessages.GoToLastLine();
+					this.edMessages.AppendText(current.Path() + "\r\n");
+					this.edMessages.ClearAndGoToEnd();
 				}
 				else
 				{
@@ -263,12 +263,12 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 						if (!current.IsRecursive())
 						{
 							this.edMessages.AppendWarning(current.Path() + "\r\n");
-							this.edMessages.GoToLastLine();
+							this.edMessages.ClearAndGoToEnd();
 						}
 						else
 						{
-							this.edMessages.AppendError(current.Path() + "\r\n");
-							this.edMessages.GoToLastLine();
+							this.edMessages.AppendColoredText(current.Path() + "\r\n");
+							this.edMessages.ClearAndGoToEnd();
 						}
 					}
 					else
@@ -304,7 +304,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 		}
 		finally
 		{
-			this.edMessages.EndUpdate();
+			this.edMessages.GetEditor().EndUpdate();
 			this.tlLog.EndUpdate();
 		}
 		// Focus is moved only after both EndUpdate calls, once the grid is out of update mode.
@@ -1086,7 +1086,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
         this.edMessages.Location = new System.Drawing.Point(13, 29);
         this.edMessages.Margin = new System.Windows.Forms.Padding(4);
         this.edMessages.Name = "edMessages";
-        this.edMessages.IsReadOnly = true;
+        this.edMessages.SetReadOnly(true);
         this.edMessages.Size = new System.Drawing.Size(739, 164);
         this.edMessages.TabIndex = 24;
         // 

@@ -1,105 +1,32 @@
 using System.Drawing;
-using System.Windows.Forms;
+using FastColoredTextBoxNS;
 
 /// <summary>
-/// Read-only message log of the progress and import forms: lines are appended plain, as
-/// information, as a warning or as an error, each in its own colour. Written from its callers.
+/// Read-only message log of the tool and import forms: plain, information and warning lines, and
+/// error lines in the base editor's red style (AppendColoredText).
 /// </summary>
-internal class LogControl : UserControl
+internal class LogControl : ScriptEditorControlBase
 {
-	private readonly RichTextBox edText;
-	private int updateCount;
+	private readonly TextStyle infoStyle;
+
+	private readonly TextStyle warningStyle;
 
 	public LogControl()
 	{
-		edText = new RichTextBox();
-		edText.Dock = DockStyle.Fill;
-		edText.ReadOnly = true;
-		edText.BackColor = SystemColors.Window;
-		edText.HideSelection = false;
-		edText.WordWrap = false;
-		edText.ScrollBars = RichTextBoxScrollBars.Both;
-		edText.DetectUrls = false;
-		Controls.Add(edText);
-		Name = "LogControl";
-		Size = new Size(400, 150);
-	}
-
-	public bool IsReadOnly
-	{
-		get { return edText.ReadOnly; }
-		set { edText.ReadOnly = value; }
-	}
-
-	public override string Text
-	{
-		get { return edText.Text; }
-		set { edText.Text = value; }
-	}
-
-	public void Clear()
-	{
-		edText.Clear();
-	}
-
-	/// <summary>
-	/// Between BeginUpdate and EndUpdate (nested) the view is not laid out again; EndUpdate shows
-	/// the last line.
-	/// </summary>
-	public void BeginUpdate()
-	{
-		if (updateCount++ == 0)
-			edText.SuspendLayout();
-	}
-
-	public void EndUpdate()
-	{
-		if (updateCount == 0)
-			return;
-		if (--updateCount == 0)
-		{
-			edText.ResumeLayout();
-			GoToLastLine();
-		}
-	}
-
-	public void Append(string text)
-	{
-		AppendColored(text, edText.ForeColor);
+		infoStyle = new TextStyle(new SolidBrush(Color.Blue), null, FontStyle.Regular);
+		warningStyle = new TextStyle(new SolidBrush(Color.DarkOrange), null, FontStyle.Regular);
+		GetEditor().AddStyle(infoStyle);
+		GetEditor().AddStyle(warningStyle);
+		SetReadOnly(true);
 	}
 
 	public void AppendInfo(string text)
 	{
-		AppendColored(text, Color.Gray);
+		GetEditor().AppendText(text, infoStyle);
 	}
 
 	public void AppendWarning(string text)
 	{
-		AppendColored(text, Color.DarkOrange);
-	}
-
-	public void AppendError(string text)
-	{
-		AppendColored(text, Color.Red);
-	}
-
-	public void GoToLastLine()
-	{
-		if (updateCount != 0)
-			return;
-		edText.SelectionStart = edText.TextLength;
-		edText.SelectionLength = 0;
-		edText.ScrollToCaret();
-	}
-
-	private void AppendColored(string text, Color color)
-	{
-		if (string.IsNullOrEmpty(text))
-			return;
-		edText.SelectionStart = edText.TextLength;
-		edText.SelectionLength = 0;
-		edText.SelectionColor = color;
-		edText.AppendText(text);
-		edText.SelectionColor = edText.ForeColor;
+		GetEditor().AppendText(text, warningStyle);
 	}
 }

@@ -83,8 +83,8 @@ internal class RoleEditorForm: BaseChildForm, IDialogForm, IWidget {
 		ApplyCommand					= tmStateManager.BindBarItem(bbApply);
 		CancelCommand					= tmStateManager.BindBarItem(bbCancel);
 		_BbShowCommand					= tmStateManager.BindBarItem(bbShowCommand);
-		NameEditor						= tmStateManager.BindText(edName, null);
-		WOptionEditor					= tmStateManager.BindText(edWOption, null);
+		NameEditor						= tmStateManager.BindTextEdit(edName, null);
+		WOptionEditor					= tmStateManager.BindTextEdit(edWOption, null);
 		JOptionEditor					= tmStateManager.BindCheck(edJOption, null);
 		WTimeoutEditor					= tmStateManager.BindNumeric(edWTimeout, laWTimeout);
 	}
@@ -105,8 +105,8 @@ internal class RoleEditorForm: BaseChildForm, IDialogForm, IWidget {
 		if (node == null) {
 			node						= tlRoles.AppendNode(null, null);
 		}
-		node.SetValue(tlRolesDb, sender.Db);
-		node.SetValue(tlRolesRole, sender.Role);
+		node.SetValue(tlRolesDb, sender.GetDatabase());
+		node.SetValue(tlRolesRole, sender.GetDbRole());
 		// GetRoles and bEditRole_Click read the role back from Tag rather than from the cells, so
 		// every node must carry its DbRole here.
 		node.Tag					= sender;
@@ -117,8 +117,8 @@ internal class RoleEditorForm: BaseChildForm, IDialogForm, IWidget {
 		if (node == null) {
 			node						= tlPrivileges.AppendNode(null, null);
 		}
-		node.SetValue(tlPrivilegesResource, sender.Resource);
-		node.SetValue(tlPrivilegesActions, sender.Actions);
+		node.SetValue(tlPrivilegesResource, sender.Describe());
+		node.SetValue(tlPrivilegesActions, sender.JoinNames());
 		// GetPrivileges and bEditPrivilege_Click read the privilege back from Tag, so every node
 		// must carry it.
 		node.Tag					= sender;
@@ -145,9 +145,9 @@ internal class RoleEditorForm: BaseChildForm, IDialogForm, IWidget {
 
 		// Forwards the dialog's lookup to whatever handler is attached to RoleLookup when the
 		// lookup runs.
-		form.AddRolesLookup(delegate(string db, out string[] result) {
+		form.RolesLookup += delegate(string db, out string[] result) {
 			RoleLookup(db, out result);
-		});
+		};
 
 		DbRole role						= form.AddRole(_Databases, _SelectCurrentDb);
 		if (role != null) {
@@ -166,9 +166,9 @@ internal class RoleEditorForm: BaseChildForm, IDialogForm, IWidget {
 	void bEditRole_Click(object sender, EventArgs e) {
 		EditDbRoleForm form				= new EditDbRoleForm(tmStateManager, Form.ActiveForm);
 
-		form.AddRolesLookup(delegate(string db, out string[] result) {
+		form.RolesLookup += delegate(string db, out string[] result) {
 			RoleLookup(db, out result);
-		});
+		};
 
 		TreeListNode node				= tlRoles.FocusedNode;
 
@@ -214,9 +214,9 @@ internal class RoleEditorForm: BaseChildForm, IDialogForm, IWidget {
 
 		// Forwards the dialog's lookup to whatever handler is attached to PrivilegeLookup when the
 		// lookup runs.
-		form.AddCollectionsLookup(delegate(string db, out string[] result) {
+		form.CollectionsLookup += delegate(string db, out string[] result) {
 			PrivilegeLookup(db, out result);
-		});
+		};
 
 		Privilege privilege				= form.AddPrivilege(_Databases, _Collections, _SelectCurrentDb);
 		if (privilege != null) {
@@ -234,9 +234,9 @@ internal class RoleEditorForm: BaseChildForm, IDialogForm, IWidget {
 	void bEditPrivilege_Click(object sender, EventArgs e) {
 		EditPrivilegeForm form			= new EditPrivilegeForm(tmStateManager, Form.ActiveForm);
 
-		form.AddCollectionsLookup(delegate(string db, out string[] result) {
+		form.CollectionsLookup += delegate(string db, out string[] result) {
 			PrivilegeLookup(db, out result);
-		});
+		};
 
 		TreeListNode node				= tlPrivileges.FocusedNode;
 
@@ -382,6 +382,45 @@ internal class RoleEditorForm: BaseChildForm, IDialogForm, IWidget {
 		// edit and remove.
 		UpdateButtons();
 	}
+
+	// IDialogForm, by the names FilterBinder uses.
+	void IDialogForm.SetPaths(string[] databases) { SetDatabaseNames(databases); }
+
+	void IDialogForm.SetPatterns(string[] collections) { SetResourceNames(collections); }
+
+	void IDialogForm.SetTheme(string current) { SetDefaultDatabase(current); }
+
+	IColumnView IDialogForm.ApplyButton { get { return ApplyCommand; } }
+
+	IColumnView IDialogForm.CancelButton { get { return CancelCommand; } }
+
+	IColumnView IDialogForm.HelpButton { get { return ShowCommand; } }
+
+	ITextBinding IDialogForm.DescriptionEditor { get { return WOptionEditor; } }
+
+	ICheckBinding IDialogForm.EnabledEditor { get { return JOptionEditor; } }
+
+	INumericBinding IDialogForm.LimitEditor { get { return WTimeoutEditor; } }
+
+	List<DbRole> IDialogForm.Layers { get { return GetRoles(); } set { SetRoles(value); } }
+
+	List<Privilege> IDialogForm.Effects { get { return GetPrivileges(); } set { SetPrivileges(value); } }
+
+	void IDialogForm.AddLayersChanged(FilterHandler2 handler) { RolesChanged += handler; }
+
+	void IDialogForm.RemoveLayersChanged(FilterHandler2 handler) { RolesChanged -= handler; }
+
+	void IDialogForm.AddEffectsChanged(OptionsHandler handler) { PrivilegesChanged += handler; }
+
+	void IDialogForm.RemoveEffectsChanged(OptionsHandler handler) { PrivilegesChanged -= handler; }
+
+	void IDialogForm.AddRoleLookup(RoleLookupCallback handler) { RoleLookup += handler; }
+
+	void IDialogForm.RemoveRoleLookup(RoleLookupCallback handler) { RoleLookup -= handler; }
+
+	void IDialogForm.AddCollectionsLookup(CollectionsLookup handler) { PrivilegeLookup += handler; }
+
+	void IDialogForm.RemoveCollectionsLookup(CollectionsLookup handler) { PrivilegeLookup -= handler; }
 
 	protected override DevExpress.XtraBars.BarManager[] GetBarManagers() {
 		return new DevExpress.XtraBars.BarManager[] {

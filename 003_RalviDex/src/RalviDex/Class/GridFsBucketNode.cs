@@ -59,7 +59,7 @@ namespace RalviDex.Class
             ItemCollection3 items = new ItemCollection3();
             items.Add(new CollapseItem
             {
-                Boolean_0 = true
+                BeginGroup = true
             });
             if (!this.IsOpen())
             {
@@ -68,17 +68,17 @@ namespace RalviDex.Class
             }
             items.Add(new DisconnectCommand
             {
-                Boolean_0 = true
+                BeginGroup = true
             });
             items.Add(new RefreshCommand());
             items.Add(new ExpandFeature
             {
-                Boolean_0 = true
+                BeginGroup = true
             });
             items.Add(new EditItem
             {
-                Boolean_0 = true,
-                Boolean_1 = true
+                BeginGroup = true,
+                IsDefault = true
             });
             items.Add(new ListCommand());
             items.Add(new ExportCommand());
