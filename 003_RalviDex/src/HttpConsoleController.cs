@@ -1,26 +1,26 @@
 using System;
+using System.Drawing;
 using System.Threading.Tasks;
 
 /// <summary>
-/// Document view that resolves a web console address for one host. Success is reported through the
-/// closing handlers and failure through the opening handlers with a message. GetLabel holds the
-/// address.
+/// Document view that resolves a web console address for one host. Success is reported through
+/// LineChanged and failure through LineRemoved with a message. Theme holds the address.
 /// </summary>
-internal class HttpConsoleController : DocumentViewModelBase, IEditorSurface, IColorSource {
-    private NameReadHandler closing;
-    private NameWriteHandler opening;
+internal class HttpConsolePresenter : ViewModelBase, IThemedSurface, IStyledControl {
+    public event StringHandler LineChanged;
+    public event StringArgHandler LineRemoved;
 
-    private readonly IDatabaseSession2 session;
+    private readonly IWorkspace session;
 
     private IServer host;
 
-    private SshPortForwarder forwarder;
+    private SshTunnel forwarder;
 
     private string label;
 
     private volatile bool closed;
 
-    public HttpConsoleController(IDatabaseSession2 session) {
+    public HttpConsolePresenter(IWorkspace session) {
         if (session == null) {
             throw new ArgumentNullException("workareaModel");
         }
@@ -28,49 +28,43 @@ internal class HttpConsoleController : DocumentViewModelBase, IEditorSurface, IC
         this.session = session;
     }
 
-    public override void Initialize() {
-        this.session.AddStatusListener(this.OnModelChanged);
-        this.SetTitle($"{this.host.Title}.HTTP Console");
-        base.Initialize();
+    public override void RaiseCompleted() {
+        this.session.AddStateChanged(this.OnModelChanged);
+        this.SetName($"{this.host.Title}.HTTP Console");
+        base.RaiseCompleted();
 
         // Reset before any forwarding starts, so that a reinitialized view reports again.
         this.closed = false;
 
-        MongoConnectionSettings settings = this.host.Properties.GetConnectionSettings();
-        switch (settings.GetConnectionTopology()) {
-            case ClusterKind.Direct:
-            case ClusterKind.Custom2:
-                if (!settings.GetPrimaryHost().UseSsl) {
+        ConnectionSettings settings = this.host.Properties.Settings;
+        switch (settings.ClusterType) {
+            case ConnectionKind.None:
+            case ConnectionKind.Standalone:
+            case ConnectionKind.Sharded:
+                if (!settings.Host.UseSsl) {
                     // The console port is the server port plus 1000, for example 27017 becomes
                     // 28017.
-                    this.label = $"http://{settings.GetPrimaryHost().Host}:{settings.GetPrimaryHost().Port + 1000}/";
-                    if(this.closing != null) {
-                        this.closing();
-                    }
+                    this.label = $"http://{settings.Host.Host}:{settings.Host.Port + 1000}/";
+                    this.NotifyReady(null);
                 } else {
-                    // With UseSsl set, the address comes from an SSH tunnel started in the
-                    // background. The label stays unset until that reports.
-                    this.StartForwarding(settings.GetPrimaryHost());
+                    // With UseSsl (the SSH flag) set, the address comes from an SSH tunnel started
+                    // in the background. The label stays unset until that reports.
+                    this.StartForwarding(settings.Host);
                 }
                 return;
 
-            case ClusterKind.Group:
-            case ClusterKind.Stored:
+            case ConnectionKind.ReplicaSet:
+            case ConnectionKind.ConnectionString:
                 // Group and Stored hosts need an active connection before their members can be
                 // read. Otherwise only the failure is reported and the label stays unset.
                 if (!this.host.IsConnected) {
-                    if (this.opening != null) {
-                        this.opening($"Connection '{this.host.Title}' not active.");
-                    }
-
+                    this.ReportError($"Connection '{this.host.Title}' not active.");
                     return;
                 }
 
                 // Uses the first member only, so empty member lists would throw here.
                 this.label = $"http://{this.host.GetDatabaseNames()[0]}:{this.host.GetVersionNumbers()[0] + 1000}/";
-                if (this.closing != null) {
-                    this.closing();
-                }
+                this.NotifyReady(null);
 
                 return;
         }
@@ -79,49 +73,50 @@ internal class HttpConsoleController : DocumentViewModelBase, IEditorSurface, IC
         throw new ArgumentOutOfRangeException();
     }
 
-    public void SetHost(IServer host) {
+    public void SetServer(IServer host) {
         this.host = host;
     }
 
     /// <summary>
     /// Closing is never vetoed.
     /// </summary>
-    protected override bool OnClosing() {
+    protected override bool CanExecute() {
         return true;
     }
 
-    protected override void OnClosed() {
+    protected override void Finish() {
         // Set before stopping the tunnel so that pending background callbacks skip notifying a
         // closed view.
         this.closed = true;
 
-        this.session.RemoveStatusListener(this.OnModelChanged);
+        this.session.RemoveStateChanged(this.OnModelChanged);
         this.StopForwarding();
     }
 
-    protected override string ComputeDisplayName() {
-        return NodeHelper.BuildNodeSummary(this.Info);
-    }
-    private void StartForwarding(ConnectionSettings settings) {
+    /// <summary>
+    /// The SSH settings of a host sit in its Options: Prefix host, MaxLength port, Separator user,
+    /// Terminator password, HasHeader key login, Suffix key file, Pattern passphrase.
+    /// </summary>
+    private void StartForwarding(ServerConfiguration settings) {
         // Captured on the calling thread so that results are marshalled back to it. Send blocks
         // the worker until the handler has run.
         var synchronizationContext = System.Threading.SynchronizationContext.Current;
-        this.forwarder = new SshPortForwarder(settings.Ssh.GetHost());
-        this.forwarder.SetPort(settings.Ssh.GetPort());
-        this.forwarder.SetUser(settings.Ssh.GetUser());
-        this.forwarder.SetPassword(settings.Ssh.GetPassword());
-        this.forwarder.SetKeyFile(settings.Ssh.GetKeyFile());
-        this.forwarder.SetPassphrase(settings.Ssh.GetPassphrase());
-        this.forwarder.SetAuthMode(settings.Ssh.GetAuthMode());
-        this.forwarder.SetRemoteHost(settings.Host);
+        this.forwarder = new SshTunnel(settings.Options.Prefix());
+        this.forwarder.Version(settings.Options.MaxLength());
+        this.forwarder.Path(settings.Options.Separator());
+        this.forwarder.Name(settings.Options.Terminator());
+        this.forwarder.Prefix(settings.Options.Suffix());
+        this.forwarder.Suffix(settings.Options.Pattern());
+        this.forwarder.IsEnabled(settings.Options.HasHeader());
+        this.forwarder.RemoteHost(settings.Host);
         // Tunnels to the console port (server port plus 1000) on the target host.
-        this.forwarder.SetRemotePort((uint)(settings.Port + 1000));
+        this.forwarder.Capacity((uint)(settings.Port + 1000));
 
         Task.Factory.StartNew(() => 
         {
             try {
-                this.forwarder.Start();
-                this.label = $"http://127.0.0.1:{this.forwarder.GetLocalPort()}/";
+                this.forwarder.Open();
+                this.label = $"http://127.0.0.1:{this.forwarder.Count()}/";
 
                 // Checked again inside NotifyReady because the view can close while Send waits.
                 if (!this.closed) {
@@ -133,8 +128,8 @@ internal class HttpConsoleController : DocumentViewModelBase, IEditorSurface, IC
                 this.forwarder = null;
                 if (!this.closed) {
                     synchronizationContext.Send(delegate (object state) {
-                        if (!this.closed && this.opening != null) {
-                            this.opening(exception.Message);
+                        if (!this.closed) {
+                            this.ReportError(exception.Message);
                         }
                     }, null);
                 }
@@ -144,80 +139,41 @@ internal class HttpConsoleController : DocumentViewModelBase, IEditorSurface, IC
 
     private void StopForwarding() {
         if (this.forwarder != null) {
-            this.forwarder.Stop();
+            this.forwarder.Reset();
             this.forwarder = null;
         }
     }
 
-    private void OnModelChanged(ITreeNode node, ModelChangeKind kind) {
+    private void OnModelChanged(IItem node, ConnectionEventKind kind) {
         // Releases only when this view's own host node is removed.
-        if (ReferenceEquals(node, this.host) && kind == ModelChangeKind.Removed) {
-            this.Release();
+        if (ReferenceEquals(node, this.host) && kind == ConnectionEventKind.Removed) {
+            this.Text();
         }
     }
 
-    public override System.Drawing.Color? Color {
+    public override Color? HighlightColor() {
+        if (this.host == null || this.host.Properties == null) {
+            return null;
+        }
+
+        return this.host.Properties.TagColor;
+    }
+
+    public override IPaintHandler Host() {
+        return this.host as IPaintHandler;
+    }
+
+    public string Theme {
         get {
-            if(this.host == null) {
-                return null;
-            }
-
-            return this.host.Properties?.GetColor();
+            return this.label;
         }
     }
 
-    public override IProcessorController Info {
-        get {
-            return this.host;
+    private void ReportError(string message) {
+        StringArgHandler handler = this.LineRemoved;
+        if (handler != null) {
+            handler(message);
         }
-    }
-
-    public string GetLabel() {
-        return this.label;
-    }
-
-    /// <summary>
-    /// Lock-free add: retries CompareExchange until no other thread changed the field between the
-    /// read and the swap. The other three accessors work the same way.
-    /// </summary>
-    public void AddClosing(NameReadHandler handler) {
-        NameReadHandler current = this.closing;
-        NameReadHandler previous;
-        do {
-            previous = current;
-            current = System.Threading.Interlocked.CompareExchange<NameReadHandler>(ref this.closing, (NameReadHandler)System.Delegate.Combine(previous, handler), previous);
-        }
-        while(current != previous);
-    }
-
-    public void RemoveClosing(NameReadHandler handler) {
-        NameReadHandler current = this.closing;
-        NameReadHandler previous;
-        do {
-            previous = current;
-            current = System.Threading.Interlocked.CompareExchange<NameReadHandler>(ref this.closing, (NameReadHandler)System.Delegate.Remove(previous, handler), previous);
-        }
-        while(current != previous);
-    }
-
-    public void AddOpening(NameWriteHandler handler) {
-        NameWriteHandler current = this.opening;
-        NameWriteHandler previous;
-        do {
-            previous = current;
-            current = System.Threading.Interlocked.CompareExchange<NameWriteHandler>(ref this.opening, (NameWriteHandler)System.Delegate.Combine(previous, handler), previous);
-        }
-        while(current != previous);
-    }
-
-    public void RemoveOpening(NameWriteHandler handler) {
-        NameWriteHandler current = this.opening;
-        NameWriteHandler previous;
-        do {
-            previous = current;
-            current = System.Threading.Interlocked.CompareExchange<NameWriteHandler>(ref this.opening, (NameWriteHandler)System.Delegate.Remove(previous, handler), previous);
-        }
-        while(current != previous);
     }
 
     /// <summary>
@@ -225,8 +181,9 @@ internal class HttpConsoleController : DocumentViewModelBase, IEditorSurface, IC
     /// </summary>
     private void NotifyReady(object state) {
         if(!this.closed) {
-            if (this.closing != null) {
-                this.closing();
+            StringHandler handler = this.LineChanged;
+            if (handler != null) {
+                handler(this.label);
             }
         }
     }

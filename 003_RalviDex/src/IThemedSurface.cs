@@ -3,7 +3,7 @@
 /// </summary>
 internal interface IThemedSurface : IStyledControl
 {
-    void ApplyStyle(IServer server);
+    void SetServer(IServer server);
 
     string Theme { get; }
 

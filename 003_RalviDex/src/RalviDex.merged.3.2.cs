@@ -254,7 +254,7 @@ ShowServerWindow(server);
 private void ShowServerWindow(IServer server) {
 // The cache is static, so one window per server node is shared by every instance of this handler.
 // A Hashtable indexer returns null for a missing key instead of throwing.
-IServerWindow window = (IServerWindow)windowCache[server];
+IThemedSurface window = (IThemedSurface)windowCache[server];
 // An existing window is only re-parented, and no new presenter is resolved.
 if (window != null) {
 windowManager.SetParent(window);
