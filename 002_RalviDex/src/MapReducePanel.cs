@@ -327,7 +327,7 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
         // and refuses to run.
         if (SettingsProvider.IsEnabled())
         {
-            MessageSink.ShowMessage(StringLookup.GetString(-1399415100));
+            MessageSink.Rename(StringLookup.GetString(-1399415100));
         }
 
         base.Reset();
@@ -451,7 +451,7 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
     {
         if (SettingsProvider.IsEnabled())
         {
-            MessageSink.ShowMessage(StringLookup.GetString(-1399415100));
+            MessageSink.Rename(StringLookup.GetString(-1399415100));
             return;
         }
 
@@ -553,7 +553,7 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
     /// </summary>
     private void ExecuteMapReduceQuery()
     {
-        IUserEditor collection = Database.GetDocuments().FindCollection(SelectedCollectionName.GetValue());
+        IUserEditor collection = Database.GetDocuments().FindByName(SelectedCollectionName.GetValue());
         if (collection == null)
         {
             throw new RoleEditorException(SelectedCollectionName.GetValue());
@@ -572,17 +572,17 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
         // document, and text that does not parse makes the run fail with the parser's message.
         if (Filter.GetValue() != string.Empty)
         {
-            MapReduceOptions.Filter = new BsonDocumentFilterDefinition<BsonDocument>(BsonConverter.ParseLooseDocument(Filter.GetValue()));
+            MapReduceOptions.Filter = new BsonDocumentFilterDefinition<BsonDocument>(BsonConverter.ParseLenientDocument(Filter.GetValue()));
         }
 
         if (Scope.GetValue() != string.Empty)
         {
-            MapReduceOptions.Scope = BsonConverter.ParseLooseDocument(Scope.GetValue());
+            MapReduceOptions.Scope = BsonConverter.ParseLenientDocument(Scope.GetValue());
         }
 
         if (Sort.GetValue() != string.Empty)
         {
-            MapReduceOptions.Sort = new BsonDocumentSortDefinition<BsonDocument>(BsonConverter.ParseLooseDocument(Sort.GetValue()));
+            MapReduceOptions.Sort = new BsonDocumentSortDefinition<BsonDocument>(BsonConverter.ParseLenientDocument(Sort.GetValue()));
         }
 
         if (LimitEnabled.GetValue())

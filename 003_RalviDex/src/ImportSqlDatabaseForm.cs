@@ -149,21 +149,21 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 		// and OnTableRemoved ignore list changes while it is non-zero, so refilling the list
 		// raises no selection events.
 		this.updateLock += 1m;
-		this.edTables.BeginUpdate();
+		this.edTables.BeginUpdateBoth();
 		try
 		{
-			this.edTables.ClearItems();
+			this.edTables.ClearAllNodes();
 			int num = 0;
 			foreach (var current in itemNames)
 			{
 				// The third argument is the running position, 0, 1, 2 and so on, in enumeration
 				// order.
-				this.edTables.AppendNode(current, 0, num++);
+				this.edTables.AddLeftNode(current, 0, num++);
 			}
 		}
 		finally
 		{
-			this.edTables.EndUpdate();
+			this.edTables.EndUpdateBoth();
 			this.updateLock -= 1m;
 		}
 	}
@@ -207,7 +207,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 				treeListNode.SetValue(this.tlLogStatus, "Waiting");
 				logNodes[name] = treeListNode;
 			}
-			edMessages.GetDocument().Clear();
+			edMessages.Editor.Clear();
 		}
 		finally
 		{
@@ -245,7 +245,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 	public void SetConditions(IEnumerable<RequestOptions> entries)
 	{
 		this.tlLog.BeginUpdate();
-		this.edMessages.GetDocument().BeginUpdate();
+		this.edMessages.Editor.BeginUpdate();
 		TreeListNode treeListNode = null;
 		try
 		{
@@ -253,8 +253,8 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 			{
 				if (current.IsHidden())
 				{
-					this.edMessages.AppendText(current.Path() + "\r\n");
-					this.edMessages.ScrollToCaret();
+					this.edMessages.AppendError(current.Path() + "\r\n");
+					this.edMessages.GoToLastLine();
 				}
 				else
 				{
@@ -262,13 +262,13 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 					{
 						if (!current.IsRecursive())
 						{
-							this.edMessages.BeginText(current.Path() + "\r\n");
-							this.edMessages.ScrollToCaret();
+							this.edMessages.AppendWarning(current.Path() + "\r\n");
+							this.edMessages.GoToLastLine();
 						}
 						else
 						{
-							this.edMessages.Error(current.Path() + "\r\n");
-							this.edMessages.ScrollToCaret();
+							this.edMessages.Append(current.Path() + "\r\n");
+							this.edMessages.GoToLastLine();
 						}
 					}
 					else
@@ -304,7 +304,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 		}
 		finally
 		{
-			this.edMessages.GetDocument().EndUpdate();
+			this.edMessages.Editor.EndUpdate();
 			this.tlLog.EndUpdate();
 		}
 		// Focus is moved only after both EndUpdate calls, once the grid is out of update mode.
@@ -397,7 +397,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 		{
 			return;
 		}
-		if (!new ConfirmationDialog(null).Execute("Warning: If the destination database collection has the same name as an imported collection, the existing collection and data will be deleted.\r\nDo you really wish to replace existing collections with the new ones?"))
+		if (!new ConfirmationDialog(null).AskYesNo("Warning: If the destination database collection has the same name as an imported collection, the existing collection and data will be deleted.\r\nDo you really wish to replace existing collections with the new ones?"))
 		{
 			e.Cancel = true;
 		}
@@ -953,17 +953,17 @@ public class ImportSqlDatabaseForm : BaseChildForm,
         | System.Windows.Forms.AnchorStyles.Left) 
         | System.Windows.Forms.AnchorStyles.Right)));
         this.edTables.Font = new System.Drawing.Font("Tahoma", 10F);
-        this.edTables.SetImageList(null);
-        this.edTables.SetLeftTitle("Available");
+        this.edTables.SetSelectImages(null);
+        this.edTables.SetLeftCaption("Available");
         this.edTables.Location = new System.Drawing.Point(15, 78);
         this.edTables.Margin = new System.Windows.Forms.Padding(0);
         this.edTables.Name = "edTables";
-        this.edTables.SetShowToolTips(false);
-        this.edTables.SetRightTitle("Selected");
+        this.edTables.SetCustomDrawEnabled(false);
+        this.edTables.SetRightCaption("Selected");
         this.edTables.Size = new System.Drawing.Size(735, 347);
         this.edTables.TabIndex = 30;
-        this.edTables.AddItemAddedHandler(new DualListItemAddedHandler(this.OnTableAdded));
-        this.edTables.AddItemRemovedHandler(new DualListItemRemovedHandler(this.OnTableRemoved));
+        this.edTables.AddRightMovedHandler(new ItemMovedRightHandler(this.OnTableAdded));
+        this.edTables.AddLeftMovedHandler(new ItemMovedLeftHandler(this.OnTableRemoved));
         // 
         // paLog
         // 
@@ -1086,7 +1086,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
         this.edMessages.Location = new System.Drawing.Point(13, 29);
         this.edMessages.Margin = new System.Windows.Forms.Padding(4);
         this.edMessages.Name = "edMessages";
-        this.edMessages.SetReadOnly(true);
+        this.edMessages.IsReadOnly = true;
         this.edMessages.Size = new System.Drawing.Size(739, 164);
         this.edMessages.TabIndex = 24;
         // 
