@@ -5,11 +5,11 @@
 internal interface IReportNode : IExtendedStyledControl, IStyledControl
 {
 	/// <summary>
-	/// UseServer comes before Load, since the database and collection lists depend on the server.
+	/// The window opens for a server, or for a database and (when not empty) one of its collections.
 	/// </summary>
-	void UseServer(IServer server);
+	void OpenForServer(IServer server);
 
-	void Load(IMongoRepository repository, string name);
+	void OpenForDatabase(IMongoRepository repository, string name);
 
 	StringValue SourceDatabase();
 
