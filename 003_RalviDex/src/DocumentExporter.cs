@@ -5,11 +5,11 @@ using System.ComponentModel;
 /// Runs one export on a BackgroundWorker and relays progress messages, the final count and
 /// completion to subscribers. After Commit, all later callbacks stay silent.
 /// </summary>
-internal class DocumentExporter : IBulkOperation
+internal class DocumentExporter
 {
 	private readonly DocumentExporterBase exporter;
 
-	private readonly IDocumentSource source;
+	private readonly IDocumentLoader source;
 
 	private bool isRunning;
 
@@ -17,7 +17,7 @@ internal class DocumentExporter : IBulkOperation
 
 	private bool cancelled;
 
-	private MessageCallback messageReceived;
+	private ExportMessageCallback messageReceived;
 
 	private CompletionCallback completed;
 
@@ -25,7 +25,7 @@ internal class DocumentExporter : IBulkOperation
 
 	private DateTime lastReport;
 
-	internal DocumentExporter(DocumentExporterBase exporter, IDocumentSource source)
+	internal DocumentExporter(DocumentExporterBase exporter, IDocumentLoader source)
 	{
 		this.exporter = exporter;
 		this.source = source;
@@ -65,17 +65,17 @@ internal class DocumentExporter : IBulkOperation
 	private void Worker_DoWork(object sender, DoWorkEventArgs e)
 	{
 		BackgroundWorker backgroundWorker = (BackgroundWorker)sender;
-		this.exporter.AddHandler(new CancelHandler(this.OnDocumentExported));
+		this.exporter.AddHandler(new DocumentFilterHandler(this.OnDocumentExported));
 		try
 		{
 			// The progress value carries a MessageKind, not a percentage; Worker_ProgressChanged
 			// casts it back.
-			backgroundWorker.ReportProgress(3, string.Format("Export started at {0}", System.DateTime.Now));
-			backgroundWorker.ReportProgress(0, "Querying server...");
+			backgroundWorker.ReportProgress((int)MessageKind.Success, string.Format("Export started at {0}", System.DateTime.Now));
+			backgroundWorker.ReportProgress((int)MessageKind.Info, "Querying server...");
 			// Queries on the worker thread so a slow server does not block the caller.
 			System.Collections.Generic.IEnumerable<MongoDB.Bson.BsonDocument> documents = this.source.GetDocuments();
-			backgroundWorker.ReportProgress(0, "OK");
-			backgroundWorker.ReportProgress(0, "Exporting documents...");
+			backgroundWorker.ReportProgress((int)MessageKind.Info, "OK");
+			backgroundWorker.ReportProgress((int)MessageKind.Info, "Exporting documents...");
 			this.exporter.Export(documents);
 		}
 		catch (System.Exception result)
@@ -87,7 +87,7 @@ internal class DocumentExporter : IBulkOperation
 			// Unhooked in finally so the exporter stops calling into this instance even after a
 			// failure. A new delegate instance matches because delegates compare by target and
 			// method.
-			this.exporter.RemoveHandler(new CancelHandler(this.OnDocumentExported));
+			this.exporter.RemoveHandler(new DocumentFilterHandler(this.OnDocumentExported));
 		}
 	}
 
@@ -153,7 +153,7 @@ internal class DocumentExporter : IBulkOperation
 		// 2.5 seconds give two count messages, and the exact total is sent at completion.
 		if (System.DateTime.Now - this.lastReport > timeSpan)
 		{
-			this.worker.ReportProgress(0, string.Format("{0} documents exported", this.count));
+			this.worker.ReportProgress((int)MessageKind.Info, string.Format("{0} documents exported", this.count));
 			this.lastReport = System.DateTime.Now;
 		}
 	}
@@ -187,29 +187,29 @@ internal class DocumentExporter : IBulkOperation
 	/// same lock-free CompareExchange loop.
 	/// </summary>
 	[System.Runtime.CompilerServices.SpecialName]
-	public void AddCompletedHandler(MessageCallback handler)
+	public void AddCompletedHandler(ExportMessageCallback handler)
 	{
-		MessageCallback delegate98;
-		MessageCallback delegate99 = this.messageReceived;
+		ExportMessageCallback delegate98;
+		ExportMessageCallback delegate99 = this.messageReceived;
 		do
 		{
 			delegate98 = delegate99;
-			MessageCallback value = (MessageCallback)System.Delegate.Combine(delegate98, handler);
-			delegate99 = System.Threading.Interlocked.CompareExchange<MessageCallback>(ref this.messageReceived, value, delegate98);
+			ExportMessageCallback value = (ExportMessageCallback)System.Delegate.Combine(delegate98, handler);
+			delegate99 = System.Threading.Interlocked.CompareExchange<ExportMessageCallback>(ref this.messageReceived, value, delegate98);
 		}
 		while ((object)delegate99 != (object)delegate98);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public void RemoveCompletedHandler(MessageCallback handler)
+	public void RemoveCompletedHandler(ExportMessageCallback handler)
 	{
-		MessageCallback delegate98;
-		MessageCallback delegate99 = this.messageReceived;
+		ExportMessageCallback delegate98;
+		ExportMessageCallback delegate99 = this.messageReceived;
 		do
 		{
 			delegate98 = delegate99;
-			MessageCallback value = (MessageCallback)System.Delegate.Remove(delegate98, handler);
-			delegate99 = System.Threading.Interlocked.CompareExchange<MessageCallback>(ref this.messageReceived, value, delegate98);
+			ExportMessageCallback value = (ExportMessageCallback)System.Delegate.Remove(delegate98, handler);
+			delegate99 = System.Threading.Interlocked.CompareExchange<ExportMessageCallback>(ref this.messageReceived, value, delegate98);
 		}
 		while ((object)delegate99 != (object)delegate98);
 	}

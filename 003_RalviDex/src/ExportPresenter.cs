@@ -10,50 +10,50 @@ using System.Runtime.CompilerServices;
 /// format's options, then FieldSelection for CSV and Excel only, then Exporting. After each change
 /// it recomputes which commands are open in UpdateState.
 /// </summary>
-public class ExportPresenter : IDocumentManager
+internal class ExportDataModel : IGridControl
 {
-	private IDocument nextCommand;
-	private IDocument backCommand;
-	private IDocument exportCommand;
-	private IDocument cancelCommand;
-	private ColorBrush fileName;
-	private BoolSetting overwriteExisting;
-	private BoolSetting xmlIndent;
-	private ColorBrush xmlEncoding;
-	private readonly ColorBrush xmlUuidEncoding;
-	private readonly ColorBrush xmlDateTimeFormat;
-	private BoolSetting jsonIndented;
-	private ColorBrush jsonEncoding;
-	private readonly ColorBrush jsonUuidEncoding;
-	private readonly ColorBrush jsonDateTimeFormat;
-	private readonly BoolSetting jsonShowExtendedTypes;
-	private readonly BoolSetting jsonWrapInArray;
-	private ColorBrush csvEncoding;
-	private ColorBrush csvDelimiter;
-	private ColorBrush csvNewLine;
-	private BoolSetting csvWriteHeader;
-	private readonly ColorBrush csvUuidEncoding;
-	private readonly ColorBrush csvDateTimeFormat;
-	private readonly BoolSetting csvQuoteStrings;
-	private readonly BoolSetting csvUnwrapArrays;
-	private readonly BoolSetting csvFlattenDocuments;
-	private readonly BoolSetting excelIncludeHeader;
-	private readonly ColorBrush excelUuidEncoding;
-	private readonly ColorBrush excelDateTimeFormat;
-	private readonly ColorBrush newFieldName;
-	private readonly IDocument addFieldCommand;
+	private IToggleControl nextCommand;
+	private IToggleControl backCommand;
+	private IToggleControl exportCommand;
+	private IToggleControl cancelCommand;
+	private StringValue fileName;
+	private BooleanValue overwriteExisting;
+	private BooleanValue xmlIndent;
+	private StringValue xmlEncoding;
+	private readonly StringValue xmlUuidEncoding;
+	private readonly StringValue xmlDateTimeFormat;
+	private BooleanValue jsonIndented;
+	private StringValue jsonEncoding;
+	private readonly StringValue jsonUuidEncoding;
+	private readonly StringValue jsonDateTimeFormat;
+	private readonly BooleanValue jsonShowExtendedTypes;
+	private readonly BooleanValue jsonWrapInArray;
+	private StringValue csvEncoding;
+	private StringValue csvDelimiter;
+	private StringValue csvNewLine;
+	private BooleanValue csvWriteHeader;
+	private readonly StringValue csvUuidEncoding;
+	private readonly StringValue csvDateTimeFormat;
+	private readonly BooleanValue csvQuoteStrings;
+	private readonly BooleanValue csvUnwrapArrays;
+	private readonly BooleanValue csvFlattenDocuments;
+	private readonly BooleanValue excelIncludeHeader;
+	private readonly StringValue excelUuidEncoding;
+	private readonly StringValue excelDateTimeFormat;
+	private readonly StringValue newFieldName;
+	private readonly IToggleControl addFieldCommand;
 	private FieldAddedHandler fieldAdded;
 	private ActionHandler3 fieldsLoading;
 	private ActionHandler3 fieldsLoaded;
 	private EventKindHandler stateChanged;
 	private AttributeHandler messageReceived;
 	private DeletingHandler errorReceived;
-	private IDocumentSource dataSource;
-	private readonly IToggleOptions options;
-	private readonly IBoundedTextField fileDialog;
-	private readonly ILogger logger;
-	private readonly IStatusInfo appInfo;
-	private readonly INotifier notifier;
+	private IDocumentLoader dataSource;
+	private readonly ITextSource options;
+	private readonly IKeyValueSetting fileDialog;
+	private readonly IMessageBox logger;
+	private readonly IConnectionInfo appInfo;
+	private readonly ILogger2 notifier;
 	private ExportFormat format;
 	private ExportState state;
 	private bool exporting;
@@ -71,7 +71,7 @@ public class ExportPresenter : IDocumentManager
 	/// appInfo and notifier must be non-null or construction throws. options, fileDialog and logger
 	/// are stored without a check.
 	/// </summary>
-	public ExportPresenter(IToggleOptions options, IBoundedTextField fileDialog, ILogger logger, IStatusInfo appInfo, INotifier notifier)
+	public ExportDataModel(ITextSource options, IKeyValueSetting fileDialog, IMessageBox logger, IConnectionInfo appInfo, ILogger2 notifier)
 	{
 		if (appInfo == null)
 		{
@@ -128,43 +128,43 @@ public class ExportPresenter : IDocumentManager
 			" ",
 			"|"
 		});
-		SetNextCommand(new ObservableState(new ActionDelegate(OnNext)));
-		SetBackCommand(new ObservableState(new ActionDelegate(OnBack)));
-		SetCancelCommand(new ObservableState(new ActionDelegate(OnCancel)));
-		SetExportCommand(new ObservableState(new ActionDelegate(OnExport)));
-		SetFileName(new ColorBrush());
-		SetOverwriteExisting(new BoolSetting(true));
-		SetXmlIndent(new BoolSetting(true));
+		SetNextCommand(new ChangeNotifier(new ActionHandler(OnNext)));
+		SetBackCommand(new ChangeNotifier(new ActionHandler(OnBack)));
+		SetCancelCommand(new ChangeNotifier(new ActionHandler(OnCancel)));
+		SetExportCommand(new ChangeNotifier(new ActionHandler(OnExport)));
+		SetFileName(new StringValue());
+		SetOverwriteExisting(new BooleanValue(true));
+		SetXmlIndent(new BooleanValue(true));
 		// The default must equal a DisplayName key in encodings, or the lookup in CreateExporter
 		// throws KeyNotFoundException.
-		SetXmlEncoding(new ColorBrush(Encoding.UTF8.EncodingName));
-		xmlUuidEncoding = new ColorBrush();
-		xmlDateTimeFormat = new ColorBrush();
-		SetJsonIndented(new BoolSetting(true));
-		SetJsonEncoding(new ColorBrush(Encoding.UTF8.EncodingName));
-		jsonUuidEncoding = new ColorBrush();
-		jsonDateTimeFormat = new ColorBrush();
-		jsonShowExtendedTypes = new BoolSetting(false);
-		jsonWrapInArray = new BoolSetting(false);
-		SetCsvEncoding(new ColorBrush(Encoding.UTF8.EncodingName));
+		SetXmlEncoding(new StringValue(Encoding.UTF8.EncodingName));
+		xmlUuidEncoding = new StringValue();
+		xmlDateTimeFormat = new StringValue();
+		SetJsonIndented(new BooleanValue(true));
+		SetJsonEncoding(new StringValue(Encoding.UTF8.EncodingName));
+		jsonUuidEncoding = new StringValue();
+		jsonDateTimeFormat = new StringValue();
+		jsonShowExtendedTypes = new BooleanValue(false);
+		jsonWrapInArray = new BooleanValue(false);
+		SetCsvEncoding(new StringValue(Encoding.UTF8.EncodingName));
 		// These defaults must be entries of delimiterNames and newLineNames. Otherwise IndexOf
 		// yields -1 and the indexer in CreateExporter throws.
-		SetCsvDelimiter(new ColorBrush(","));
-		SetCsvNewLine(new ColorBrush("CRLF"));
-		SetCsvWriteHeader(new BoolSetting(true));
-		csvUuidEncoding = new ColorBrush();
-		csvDateTimeFormat = new ColorBrush();
-		csvQuoteStrings = new BoolSetting(true);
-		csvUnwrapArrays = new BoolSetting();
-		csvFlattenDocuments = new BoolSetting();
-		excelIncludeHeader = new BoolSetting(true);
-		excelUuidEncoding = new ColorBrush();
-		excelDateTimeFormat = new ColorBrush();
-		newFieldName = new ColorBrush();
+		SetCsvDelimiter(new StringValue(","));
+		SetCsvNewLine(new StringValue("CRLF"));
+		SetCsvWriteHeader(new BooleanValue(true));
+		csvUuidEncoding = new StringValue();
+		csvDateTimeFormat = new StringValue();
+		csvQuoteStrings = new BooleanValue(true);
+		csvUnwrapArrays = new BooleanValue();
+		csvFlattenDocuments = new BooleanValue();
+		excelIncludeHeader = new BooleanValue(true);
+		excelUuidEncoding = new StringValue();
+		excelDateTimeFormat = new StringValue();
+		newFieldName = new StringValue();
 		// Re-runs UpdateState on every edit so the add-field command opens only while the name is
 		// non-empty.
-		GetDefaultFilter().AddValueChangedHandler(new ValueChangedHandler<string>(OnNewFieldNameChanged));
-		addFieldCommand = new ObservableState(new ActionDelegate(OnAddField));
+		Button().AddChanging(new ValueChangedHandler<string>(OnNewFieldNameChanged));
+		addFieldCommand = new ChangeNotifier(new ActionHandler(OnAddField));
 	}
 
 	/// <summary>
@@ -172,11 +172,11 @@ public class ExportPresenter : IDocumentManager
 	/// selectors of all four formats from the stored options, then applies the current format's
 	/// extension. Throws on a null dataProvider.
 	/// </summary>
-	public void Import(IDocumentSource dataProvider, string filePath)
+	public void Bind(IDocumentLoader dataProvider, string filePath)
 	{
-		if (appInfo.GetIsReady())
+		if (appInfo.IsConnected())
 		{
-			notifier.Notify("Export");
+			notifier.Write("Export");
 		}
 		if (dataProvider == null)
 		{
@@ -190,20 +190,20 @@ public class ExportPresenter : IDocumentManager
 		{
 			filePath = "Result";
 		}
-		filePath = ((System.IO.Path.GetDirectoryName(filePath) != string.Empty) ? filePath : System.IO.Path.Combine(options.Value, filePath));
-		GetFilter().SetValue(filePath);
+		filePath = ((System.IO.Path.GetDirectoryName(filePath) != string.Empty) ? filePath : System.IO.Path.Combine(options.Value(), filePath));
+		Editor().SetCurrent(filePath);
 		// All four formats start from the same stored UUID encoding and date-time format. Each can
 		// be changed separately afterwards.
-		string uuidEncodingName = UuidEncodingNames.GetUuidEncodingName(options.Status);
-		GetRowFooters().SetValue(uuidEncodingName);
-		GetCellFonts().SetValue(uuidEncodingName);
-		GetPrintOptions().SetValue(uuidEncodingName);
-		GetSelectionRange().SetValue(uuidEncodingName);
-		string dateTimeFormatName = DateTimeFormatNames.DateTimeFormatToString(options.Kind);
-		GetCellValues().SetValue(dateTimeFormatName);
-		GetCellColors().SetValue(dateTimeFormatName);
-		GetPreviewOptions().SetValue(dateTimeFormatName);
-		GetSelectionMode().SetValue(dateTimeFormatName);
+		string uuidEncodingName = UuidEncodingNames.GetUuidEncodingName(options.AuthMode());
+		Validator().SetCurrent(uuidEncodingName);
+		Aggregator().SetCurrent(uuidEncodingName);
+		Legend().SetCurrent(uuidEncodingName);
+		Anchor().SetCurrent(uuidEncodingName);
+		string dateTimeFormatName = DateTimeFormatNames.DateTimeFormatToString(options.DateFormat());
+		Converter().SetCurrent(dateTimeFormatName);
+		Summarizer().SetCurrent(dateTimeFormatName);
+		Axis().SetCurrent(dateTimeFormatName);
+		Placeholder().SetCurrent(dateTimeFormatName);
 		// The extension is applied before UpdateState and the Initialized event, so listeners see
 		// the final path.
 		UpdateFileExtension();
@@ -220,28 +220,28 @@ public class ExportPresenter : IDocumentManager
 		switch (format)
 		{
 			case ExportFormat.Json:
-				fileDialog.SetHelpText("All Files (*.*)|*.*|JSON Files (*.json)|*.json");
-				fileDialog.SetEditText("json");
+				fileDialog.SetDefault("All Files (*.*)|*.*|JSON Files (*.json)|*.json");
+				fileDialog.SetValue("json");
 				break;
 			case ExportFormat.Xml:
-				fileDialog.SetHelpText("All Files (*.*)|*.*|XML Files (*.xml)|*.xml");
-				fileDialog.SetEditText("xml");
+				fileDialog.SetDefault("All Files (*.*)|*.*|XML Files (*.xml)|*.xml");
+				fileDialog.SetValue("xml");
 				break;
 			case ExportFormat.Csv:
-				fileDialog.SetHelpText("All Files (*.*)|*.*|CSV Files (*.csv)|*.csv");
-				fileDialog.SetEditText("csv");
+				fileDialog.SetDefault("All Files (*.*)|*.*|CSV Files (*.csv)|*.csv");
+				fileDialog.SetValue("csv");
 				break;
 			case ExportFormat.Excel:
-				fileDialog.SetHelpText("All Files (*.*)|*.*|XLSX Files (*.xlsx)|*.xlsx");
-				fileDialog.SetEditText("xlsx");
+				fileDialog.SetDefault("All Files (*.*)|*.*|XLSX Files (*.xlsx)|*.xlsx");
+				fileDialog.SetValue("xlsx");
 				break;
 			default:
 				throw new ArgumentOutOfRangeException();
 		}
-		string text = GetFilter().GetValue();
-		if (fileDialog.TryValidate(ref text))
+		string text = Editor().Current();
+		if (fileDialog.TryGetValue(ref text))
 		{
-			GetFilter().SetValue(text);
+			Editor().SetCurrent(text);
 		}
 	}
 
@@ -249,31 +249,31 @@ public class ExportPresenter : IDocumentManager
 	/// No duplicate check: adding a field twice lists it twice in selectedFields and so in the
 	/// exported columns. Remove takes out only the first occurrence.
 	/// </summary>
-	public void Append(string field)
+	public void Filter(string field)
 	{
 		selectedFields.Add(field);
 		UpdateState();
 	}
 
-	public void Remove(string field)
+	public void Sort(string field)
 	{
 		selectedFields.Remove(field);
 		UpdateState();
 	}
 
-	public bool GetIsSelected()
+	public bool IsVisible()
 	{
-		return options.IsSelected;
+		return options.HasSsl();
 	}
 
-	public bool GetIsVisible()
+	public bool IsEditable()
 	{
-		return options.IsLocked;
+		return options.HasCompression();
 	}
 
-	public bool GetIsEnabled()
+	public bool IsRequired()
 	{
-		return options.IsDefault;
+		return options.IsReadOnly();
 	}
 
 	/// <summary>
@@ -340,7 +340,7 @@ public class ExportPresenter : IDocumentManager
 		{
 			fieldsLoading();
 		}
-		IEnumerable<string> names = await dataSource.GetDocumentNamesAsync();
+		IEnumerable<string> names = await dataSource.GetNamesAsync();
 		allFields = new List<string>(names);
 		// A first load replaces the selection with every name, so all fields start selected.
 		selectedFields.Clear();
@@ -414,7 +414,7 @@ public class ExportPresenter : IDocumentManager
 		{
 			documentExporter.Commit();
 			OnMessage("Export process has been aborted by user request.", MessageKind.Error);
-			GetNextDocument().SetName("Close");
+			Row().SetText("Close");
 			DetachExporter();
 		}
 		else
@@ -430,16 +430,16 @@ public class ExportPresenter : IDocumentManager
 	/// </summary>
 	private void OnAddField()
 	{
-		if (allFields.IndexOf(GetDefaultFilter().GetValue()) != -1)
+		if (allFields.IndexOf(Button().Current()) != -1)
 		{
-			logger.LogMessage(string.Format("Field '{0}' already exists.", GetDefaultFilter().GetValue()));
+			logger.ShowMessage(string.Format("Field '{0}' already exists.", Button().Current()));
 			return;
 		}
-		allFields.Add(GetDefaultFilter().GetValue());
-		selectedFields.Add(GetDefaultFilter().GetValue());
+		allFields.Add(Button().Current());
+		selectedFields.Add(Button().Current());
 		if (fieldAdded != null)
 		{
-			fieldAdded(GetDefaultFilter().GetValue());
+			fieldAdded(Button().Current());
 		}
 		UpdateState();
 	}
@@ -448,7 +448,7 @@ public class ExportPresenter : IDocumentManager
 	{
 		exporting = false;
 		documentExporter.RemoveFailedHandler(new CompletionCallback(OnExportCompleted));
-		documentExporter.RemoveCompletedHandler(new MessageCallback(OnMessage));
+		documentExporter.RemoveCompletedHandler(new ExportMessageCallback(OnMessage));
 	}
 
 	/// <summary>
@@ -457,15 +457,15 @@ public class ExportPresenter : IDocumentManager
 	/// </summary>
 	private void OnExport()
 	{
-		if (appInfo.GetIsReady())
+		if (appInfo.IsConnected())
 		{
-			notifier.Notify("Export");
+			notifier.Write("Export");
 			return;
 		}
-		options.SetValue(GetFilter().GetValue());
+		options.SetValue(Editor().Current());
 		state = ExportState.Exporting;
 		RaiseStateChanged(EventKind2.ExportStarted);
-		GetNextDocument().SetName("Stop");
+		Row().SetText("Stop");
 		StartExport();
 		UpdateState();
 	}
@@ -483,9 +483,9 @@ public class ExportPresenter : IDocumentManager
 		{
 			exporterBase = CreateExporter();
 			// For CSV the data source is narrowed to selectedFields before the exporter is built.
-			if (GetSortMode() == ExportFormat.Csv)
+			if (Mode() == ExportFormat.Csv)
 			{
-				dataSource.SetDocumentNames(selectedFields);
+				dataSource.SetNames(selectedFields);
 			}
 			documentExporter = new DocumentExporter(exporterBase, dataSource);
 		}
@@ -495,12 +495,12 @@ public class ExportPresenter : IDocumentManager
 			exporting = false;
 			RaiseStateChanged(EventKind2.ExportFinished);
 			string text = string.Format("Data export process completed with error:\r\n{0}", ex.Message);
-			logger.LogMessage(text);
+			logger.ShowMessage(text);
 			return;
 		}
 		// Handlers are attached before Begin so no message or completion from the exporter is
 		// missed.
-		documentExporter.AddCompletedHandler(new MessageCallback(OnMessage));
+		documentExporter.AddCompletedHandler(new ExportMessageCallback(OnMessage));
 		documentExporter.AddFailedHandler(new CompletionCallback(OnExportCompleted));
 		documentExporter.Begin();
 	}
@@ -513,37 +513,37 @@ public class ExportPresenter : IDocumentManager
 	private void UpdateState()
 	{
 		bool enabled = !exporting && !loadingFields && (state == ExportState.Start || state == ExportState.CsvOptions || state == ExportState.ExcelOptions);
-		GetFirstDocument().SetIsOpen(!exporting && !loadingFields && state != ExportState.Start);
-		GetLastDocument().SetIsOpen(!exporting && !loadingFields && (state == ExportState.JsonOptions || state == ExportState.XmlOptions || (state == ExportState.FieldSelection && selectedFields.Count != 0)));
-		if (GetViewMode() == ExportState.FieldSelection)
+		Footer().SetChecked(!exporting && !loadingFields && state != ExportState.Start);
+		Column().SetChecked(!exporting && !loadingFields && (state == ExportState.JsonOptions || state == ExportState.XmlOptions || (state == ExportState.FieldSelection && selectedFields.Count != 0)));
+		if (Alignment() == ExportState.FieldSelection)
 		{
 			enabled = (enabled && selectedFields.Count != 0);
 		}
 		// The add-field command and name box follow the options' IsSelected flag. The command
 		// opens only for a non-empty name.
-		GetDefaultDocument().SetIsDirty(GetIsSelected());
-		GetDefaultFilter().SetIsEnabled(GetIsSelected());
-		GetDefaultDocument().SetIsOpen(GetIsSelected() && !GetDefaultFilter().IsEmpty());
+		Checkbox().SetSelected(IsVisible());
+		Button().SetBusy(IsVisible());
+		Checkbox().SetChecked(IsVisible() && !Button().IsEmpty());
 		// The UUID selectors of all four formats are switched together by the options' IsDefault
 		// flag.
-		bool uuidEnabled = GetIsEnabled();
-		GetSelectionRange().SetIsEnabled(uuidEnabled);
-		GetPrintOptions().SetIsEnabled(uuidEnabled);
-		GetCellFonts().SetIsEnabled(uuidEnabled);
-		GetRowFooters().SetIsEnabled(uuidEnabled);
+		bool uuidEnabled = IsRequired();
+		Anchor().SetBusy(uuidEnabled);
+		Legend().SetBusy(uuidEnabled);
+		Aggregator().SetBusy(uuidEnabled);
+		Validator().SetBusy(uuidEnabled);
 		// The date-time selectors and the CSV quote, unwrap and flatten switches all follow the
 		// options' IsLocked flag.
-		bool dateTimeEnabled = GetIsVisible();
-		GetSelectionMode().SetIsEnabled(dateTimeEnabled);
-		GetPreviewOptions().SetIsEnabled(dateTimeEnabled);
-		GetCellColors().SetIsEnabled(dateTimeEnabled);
-		GetCellValues().SetIsEnabled(dateTimeEnabled);
-		bool csvOptionsEnabled = GetIsVisible();
-		GetPageSetup().SetIsEnabled(csvOptionsEnabled);
-		GetHeaders().SetIsEnabled(csvOptionsEnabled);
-		GetMargins().SetIsEnabled(csvOptionsEnabled);
-		GetActiveDocument().SetIsOpen(enabled);
-		GetNextDocument().SetIsOpen(!loadingFields);
+		bool dateTimeEnabled = IsEditable();
+		Placeholder().SetBusy(dateTimeEnabled);
+		Axis().SetBusy(dateTimeEnabled);
+		Summarizer().SetBusy(dateTimeEnabled);
+		Converter().SetBusy(dateTimeEnabled);
+		bool csvOptionsEnabled = IsEditable();
+		Grid().SetBusy(csvOptionsEnabled);
+		Pager().SetBusy(csvOptionsEnabled);
+		Chart().SetBusy(csvOptionsEnabled);
+		Header().SetChecked(enabled);
+		Row().SetChecked(!loadingFields);
 	}
 
 	/// <summary>
@@ -558,59 +558,59 @@ public class ExportPresenter : IDocumentManager
 		{
 			case ExportFormat.Json:
 			{
-				JsonFileExporter jsonExporter = new JsonFileExporter(GetFilter().GetValue());
-				jsonExporter.SetEncoding(encodings[GetCellBorders().GetValue()].GetEncoding());
-				jsonExporter.SetOverwriteExisting(GetSummaries().GetValue());
-				jsonExporter.SetIndented(GetCellFormats().GetValue());
+				JsonFileExporter jsonExporter = new JsonFileExporter(Editor().Current());
+				jsonExporter.SetEncoding(encodings[Grouper().Current()].GetEncoding());
+				jsonExporter.SetOverwriteExisting(Renderer().Current());
+				jsonExporter.SetIndented(Sorter().Current());
 				// When the UUID option is off, Standard is used whatever the selector holds. When
 				// the date-time option is off, Local is used.
-				jsonExporter.SetUuidEncoding(GetIsEnabled() ? UuidEncodingNames.ParseUuidEncoding(GetCellFonts().GetValue()) : UuidRepresentation.Standard);
-				jsonExporter.SetLayout(GetIsVisible() ? DateTimeFormatNames.ParseDateTimeFormat(GetCellColors().GetValue()) : DateTimeFormat.Local);
-				jsonExporter.SetShowExtendedTypes(GetCellAlignments().GetValue());
-				jsonExporter.SetWrapInArray(GetCellMargins().GetValue());
+				jsonExporter.SetUuidEncoding(IsRequired() ? UuidEncodingNames.ParseUuidEncoding(Aggregator().Current()) : UuidRepresentation.Standard);
+				jsonExporter.SetLayout(IsEditable() ? DateTimeFormatNames.ParseDateTimeFormat(Summarizer().Current()) : DateTimeFormat.Local);
+				jsonExporter.SetShowExtendedTypes(Template().Current());
+				jsonExporter.SetWrapInArray(Style().Current());
 				result = jsonExporter;
 				break;
 			}
 			case ExportFormat.Xml:
 			{
-				BsonXmlExporter xmlExporter = new BsonXmlExporter(GetFilter().GetValue());
-				xmlExporter.SetEncoding(encodings[GetRowHeaders().GetValue()].GetEncoding());
-				xmlExporter.SetOverwriteExisting(GetSummaries().GetValue());
-				xmlExporter.SetIndent(GetTotals().GetValue());
-				xmlExporter.SetUuidEncoding(GetIsEnabled() ? UuidEncodingNames.ParseUuidEncoding(GetRowFooters().GetValue()) : UuidRepresentation.Standard);
-				xmlExporter.SetLayout(GetIsVisible() ? DateTimeFormatNames.ParseDateTimeFormat(GetCellValues().GetValue()) : DateTimeFormat.Local);
+				BsonXmlExporter xmlExporter = new BsonXmlExporter(Editor().Current());
+				xmlExporter.SetEncoding(encodings[Binder().Current()].GetEncoding());
+				xmlExporter.SetOverwriteExisting(Renderer().Current());
+				xmlExporter.SetIndent(Formatter().Current());
+				xmlExporter.SetUuidEncoding(IsRequired() ? UuidEncodingNames.ParseUuidEncoding(Validator().Current()) : UuidRepresentation.Standard);
+				xmlExporter.SetLayout(IsEditable() ? DateTimeFormatNames.ParseDateTimeFormat(Converter().Current()) : DateTimeFormat.Local);
 				result = xmlExporter;
 				break;
 			}
 			case ExportFormat.Csv:
 			{
-				int index = delimiterNames.IndexOf(GetCellStyles().GetValue());
-				int index2 = newLineNames.IndexOf(GetExportOptions().GetValue());
-				CsvWriter csvExporter = new CsvWriter(GetFilter().GetValue());
+				int index = delimiterNames.IndexOf(Menu().Current());
+				int index2 = newLineNames.IndexOf(Toolbar().Current());
+				CsvWriter csvExporter = new CsvWriter(Editor().Current());
 				csvExporter.SetDelimiter(delimiterValues[index]);
-				csvExporter.SetWriteHeader(GetImportOptions().GetValue());
-				csvExporter.SetEncoding(encodings[GetCellPaddings().GetValue()].GetEncoding());
-				csvExporter.SetOverwriteExisting(GetSummaries().GetValue());
+				csvExporter.SetWriteHeader(Panel().Current());
+				csvExporter.SetEncoding(encodings[Tooltip().Current()].GetEncoding());
+				csvExporter.SetOverwriteExisting(Renderer().Current());
 				csvExporter.SetNewLine(newLineValues[index2]);
 				csvExporter.SetFields(selectedFields.ToArray());
-				csvExporter.SetUuidEncoding(GetIsEnabled() ? UuidEncodingNames.ParseUuidEncoding(GetPrintOptions().GetValue()) : UuidRepresentation.Standard);
-				csvExporter.SetLayout(GetIsVisible() ? DateTimeFormatNames.ParseDateTimeFormat(GetPreviewOptions().GetValue()) : DateTimeFormat.Local);
+				csvExporter.SetUuidEncoding(IsRequired() ? UuidEncodingNames.ParseUuidEncoding(Legend().Current()) : UuidRepresentation.Standard);
+				csvExporter.SetLayout(IsEditable() ? DateTimeFormatNames.ParseDateTimeFormat(Axis().Current()) : DateTimeFormat.Local);
 				// With the date-time option off, quoting, unwrapping and flattening are all false
 				// whatever their switches hold.
-				csvExporter.SetQuoteStrings(GetIsVisible() && GetPageSetup().GetValue());
-				csvExporter.SetUnwrapArrays(GetIsVisible() && GetMargins().GetValue());
-				csvExporter.SetFlattenDocuments(GetIsVisible() && GetHeaders().GetValue());
+				csvExporter.SetQuoteStrings(IsEditable() && Grid().Current());
+				csvExporter.SetUnwrapArrays(IsEditable() && Chart().Current());
+				csvExporter.SetFlattenDocuments(IsEditable() && Pager().Current());
 				result = csvExporter;
 				break;
 			}
 			case ExportFormat.Excel:
 			{
-				ExcelExporter excelExporter = new ExcelExporter(GetFilter().GetValue());
-				excelExporter.SetIncludeHeader(GetFooters().GetValue());
-				excelExporter.SetOverwriteFile(GetSummaries().GetValue());
+				ExcelExporter excelExporter = new ExcelExporter(Editor().Current());
+				excelExporter.SetIncludeHeader(Scroller().Current());
+				excelExporter.SetOverwriteFile(Renderer().Current());
 				excelExporter.SetColumnNames(selectedFields.ToArray());
-				excelExporter.SetExcelUuidFormat(GetIsEnabled() ? UuidEncodingNames.ParseUuidEncoding(GetSelectionRange().GetValue()) : UuidRepresentation.Standard);
-				excelExporter.SetExportLayout(GetIsVisible() ? DateTimeFormatNames.ParseDateTimeFormat(GetSelectionMode().GetValue()) : DateTimeFormat.Local);
+				excelExporter.SetExcelUuidFormat(IsRequired() ? UuidEncodingNames.ParseUuidEncoding(Anchor().Current()) : UuidRepresentation.Standard);
+				excelExporter.SetExportLayout(IsEditable() ? DateTimeFormatNames.ParseDateTimeFormat(Placeholder().Current()) : DateTimeFormat.Local);
 				result = excelExporter;
 				break;
 			}
@@ -660,13 +660,13 @@ public class ExportPresenter : IDocumentManager
 	{
 		DetachExporter();
 		RaiseStateChanged(EventKind2.ExportFinished);
-		GetNextDocument().SetName("Close");
+		Row().SetText("Close");
 		UpdateState();
 	}
 
 	private string GetFileExtension()
 	{
-		switch (GetSortMode())
+		switch (Mode())
 		{
 			case ExportFormat.Json:
 				return ".json";
@@ -687,12 +687,12 @@ public class ExportPresenter : IDocumentManager
 	/// </summary>
 	private void UpdateFileExtension()
 	{
-		if (GetFilter().GetValue() == string.Empty)
+		if (Editor().Current() == string.Empty)
 		{
 			return;
 		}
-		string path = System.IO.Path.ChangeExtension(GetFilter().GetValue(), GetFileExtension());
-		GetFilter().SetValue(path);
+		string path = System.IO.Path.ChangeExtension(Editor().Current(), GetFileExtension());
+		Editor().SetCurrent(path);
 	}
 
 	private void RaiseStateChanged(EventKind2 eventKind)
@@ -703,42 +703,42 @@ public class ExportPresenter : IDocumentManager
 		}
 	}
 
-	public IDocument GetActiveDocument()
+	public IToggleControl Header()
 	{
 		return nextCommand;
 	}
 
-	private void SetNextCommand(IDocument command)
+	private void SetNextCommand(IToggleControl command)
 	{
 		nextCommand = command;
 	}
 
-	public IDocument GetFirstDocument()
+	public IToggleControl Footer()
 	{
 		return backCommand;
 	}
 
-	private void SetBackCommand(IDocument command)
+	private void SetBackCommand(IToggleControl command)
 	{
 		backCommand = command;
 	}
 
-	public IDocument GetLastDocument()
+	public IToggleControl Column()
 	{
 		return exportCommand;
 	}
 
-	private void SetExportCommand(IDocument command)
+	private void SetExportCommand(IToggleControl command)
 	{
 		exportCommand = command;
 	}
 
-	public IDocument GetNextDocument()
+	public IToggleControl Row()
 	{
 		return cancelCommand;
 	}
 
-	private void SetCancelCommand(IDocument command)
+	private void SetCancelCommand(IToggleControl command)
 	{
 		cancelCommand = command;
 	}
@@ -746,7 +746,7 @@ public class ExportPresenter : IDocumentManager
 	/// <summary>
 	/// A new list is built on each call, so callers may modify it freely.
 	/// </summary>
-	public ICollection<string> GetRecentFiles()
+	public ICollection<string> Keys()
 	{
 		return new List<string>(new string[]
 		{
@@ -757,7 +757,7 @@ public class ExportPresenter : IDocumentManager
 		});
 	}
 
-	public ICollection<string> GetFavorites()
+	public ICollection<string> Values()
 	{
 		return new List<string>
 		{
@@ -767,7 +767,7 @@ public class ExportPresenter : IDocumentManager
 		};
 	}
 
-	public ExportFormat GetSortMode()
+	public ExportFormat Mode()
 	{
 		return format;
 	}
@@ -776,7 +776,7 @@ public class ExportPresenter : IDocumentManager
 	/// Setting the same format leaves the path untouched, so an extension the user typed survives.
 	/// A real change rewrites the extension.
 	/// </summary>
-	public void SetSortMode(ExportFormat newFormat)
+	public void SetMode(ExportFormat newFormat)
 	{
 		if (format == newFormat)
 		{
@@ -786,212 +786,212 @@ public class ExportPresenter : IDocumentManager
 		UpdateFileExtension();
 	}
 
-	public ColorBrush GetFilter()
+	public StringValue Editor()
 	{
 		return fileName;
 	}
 
-	private void SetFileName(ColorBrush value)
+	private void SetFileName(StringValue value)
 	{
 		fileName = value;
 	}
 
-	public BoolSetting GetSummaries()
+	public BooleanValue Renderer()
 	{
 		return overwriteExisting;
 	}
 
-	private void SetOverwriteExisting(BoolSetting value)
+	private void SetOverwriteExisting(BooleanValue value)
 	{
 		overwriteExisting = value;
 	}
 
-	public BoolSetting GetTotals()
+	public BooleanValue Formatter()
 	{
 		return xmlIndent;
 	}
 
-	private void SetXmlIndent(BoolSetting value)
+	private void SetXmlIndent(BooleanValue value)
 	{
 		xmlIndent = value;
 	}
 
-	public ColorBrush GetRowHeaders()
+	public StringValue Binder()
 	{
 		return xmlEncoding;
 	}
 
-	private void SetXmlEncoding(ColorBrush value)
+	private void SetXmlEncoding(StringValue value)
 	{
 		xmlEncoding = value;
 	}
 
-	public ColorBrush GetRowFooters()
+	public StringValue Validator()
 	{
 		return xmlUuidEncoding;
 	}
 
-	public ColorBrush GetCellValues()
+	public StringValue Converter()
 	{
 		return xmlDateTimeFormat;
 	}
 
-	public BoolSetting GetCellFormats()
+	public BooleanValue Sorter()
 	{
 		return jsonIndented;
 	}
 
-	private void SetJsonIndented(BoolSetting value)
+	private void SetJsonIndented(BooleanValue value)
 	{
 		jsonIndented = value;
 	}
 
-	public ColorBrush GetCellBorders()
+	public StringValue Grouper()
 	{
 		return jsonEncoding;
 	}
 
-	private void SetJsonEncoding(ColorBrush value)
+	private void SetJsonEncoding(StringValue value)
 	{
 		jsonEncoding = value;
 	}
 
-	public ColorBrush GetCellFonts()
+	public StringValue Aggregator()
 	{
 		return jsonUuidEncoding;
 	}
 
-	public ColorBrush GetCellColors()
+	public StringValue Summarizer()
 	{
 		return jsonDateTimeFormat;
 	}
 
-	public BoolSetting GetCellAlignments()
+	public BooleanValue Template()
 	{
 		return jsonShowExtendedTypes;
 	}
 
-	public BoolSetting GetCellMargins()
+	public BooleanValue Style()
 	{
 		return jsonWrapInArray;
 	}
 
-	public ColorBrush GetCellPaddings()
+	public StringValue Tooltip()
 	{
 		return csvEncoding;
 	}
 
-	private void SetCsvEncoding(ColorBrush value)
+	private void SetCsvEncoding(StringValue value)
 	{
 		csvEncoding = value;
 	}
 
-	public ColorBrush GetCellStyles()
+	public StringValue Menu()
 	{
 		return csvDelimiter;
 	}
 
-	private void SetCsvDelimiter(ColorBrush value)
+	private void SetCsvDelimiter(StringValue value)
 	{
 		csvDelimiter = value;
 	}
 
-	public IEnumerable<string> GetExportNames()
+	public IEnumerable<string> Options()
 	{
 		return delimiterNames;
 	}
 
-	public ColorBrush GetExportOptions()
+	public StringValue Toolbar()
 	{
 		return csvNewLine;
 	}
 
-	private void SetCsvNewLine(ColorBrush value)
+	private void SetCsvNewLine(StringValue value)
 	{
 		csvNewLine = value;
 	}
 
-	public BoolSetting GetImportOptions()
+	public BooleanValue Panel()
 	{
 		return csvWriteHeader;
 	}
 
-	private void SetCsvWriteHeader(BoolSetting value)
+	private void SetCsvWriteHeader(BooleanValue value)
 	{
 		csvWriteHeader = value;
 	}
 
-	public ColorBrush GetPrintOptions()
+	public StringValue Legend()
 	{
 		return csvUuidEncoding;
 	}
 
-	public ColorBrush GetPreviewOptions()
+	public StringValue Axis()
 	{
 		return csvDateTimeFormat;
 	}
 
-	public BoolSetting GetPageSetup()
+	public BooleanValue Grid()
 	{
 		return csvQuoteStrings;
 	}
 
-	public BoolSetting GetMargins()
+	public BooleanValue Chart()
 	{
 		return csvUnwrapArrays;
 	}
 
-	public BoolSetting GetHeaders()
+	public BooleanValue Pager()
 	{
 		return csvFlattenDocuments;
 	}
 
-	public BoolSetting GetFooters()
+	public BooleanValue Scroller()
 	{
 		return excelIncludeHeader;
 	}
 
-	public ColorBrush GetSelectionRange()
+	public StringValue Anchor()
 	{
 		return excelUuidEncoding;
 	}
 
-	public ColorBrush GetSelectionMode()
+	public StringValue Placeholder()
 	{
 		return excelDateTimeFormat;
 	}
 
-	public ExportState GetViewMode()
+	public ExportState Alignment()
 	{
 		return state;
 	}
 
-	public IEnumerable<string> GetSearchHints()
+	public IEnumerable<string> Choices()
 	{
 		return encodings.Keys;
 	}
 
-	public IEnumerable<string> GetImportNames()
+	public IEnumerable<string> Tabs()
 	{
 		return newLineNames;
 	}
 
-	public IEnumerable<string> GetSuggestions()
+	public IEnumerable<string> Suggestions()
 	{
 		return allFields;
 	}
 
-	public IEnumerable<string> GetCompletions()
+	public IEnumerable<string> Hints()
 	{
 		return selectedFields;
 	}
 
-	public ColorBrush GetDefaultFilter()
+	public StringValue Button()
 	{
 		return newFieldName;
 	}
 
-	public IDocument GetDefaultDocument()
+	public IToggleControl Checkbox()
 	{
 		return addFieldCommand;
 	}
@@ -1001,7 +1001,7 @@ public class ExportPresenter : IDocumentManager
 	/// and the write, so concurrent subscriptions are not lost. The other add and remove methods
 	/// below use the same pattern.
 	/// </summary>
-	public void AddOpeningHandler(FieldAddedHandler value)
+	public void AddSelecting(FieldAddedHandler value)
 	{
 		FieldAddedHandler current = fieldAdded;
 		FieldAddedHandler original;
@@ -1014,7 +1014,7 @@ public class ExportPresenter : IDocumentManager
 		while (current != original);
 	}
 
-	public void RemoveOpeningHandler(FieldAddedHandler value)
+	public void RemoveSelecting(FieldAddedHandler value)
 	{
 		FieldAddedHandler current = fieldAdded;
 		FieldAddedHandler original;
@@ -1027,7 +1027,7 @@ public class ExportPresenter : IDocumentManager
 		while (current != original);
 	}
 
-	public void AddOpenedHandler(ActionHandler3 value)
+	public void AddEdit(ActionHandler3 value)
 	{
 		ActionHandler3 current = fieldsLoading;
 		ActionHandler3 original;
@@ -1040,7 +1040,7 @@ public class ExportPresenter : IDocumentManager
 		while (current != original);
 	}
 
-	public void RemoveOpenedHandler(ActionHandler3 value)
+	public void RemoveEdit(ActionHandler3 value)
 	{
 		ActionHandler3 current = fieldsLoading;
 		ActionHandler3 original;
@@ -1053,7 +1053,7 @@ public class ExportPresenter : IDocumentManager
 		while (current != original);
 	}
 
-	public void AddClosingHandler(ActionHandler3 value)
+	public void AddCommitted(ActionHandler3 value)
 	{
 		ActionHandler3 current = fieldsLoaded;
 		ActionHandler3 original;
@@ -1066,7 +1066,7 @@ public class ExportPresenter : IDocumentManager
 		while (current != original);
 	}
 
-	public void RemoveClosingHandler(ActionHandler3 value)
+	public void RemoveCommitted(ActionHandler3 value)
 	{
 		ActionHandler3 current = fieldsLoaded;
 		ActionHandler3 original;
@@ -1079,7 +1079,7 @@ public class ExportPresenter : IDocumentManager
 		while (current != original);
 	}
 
-	public void AddSavingHandler(EventKindHandler value)
+	public void AddSorted(EventKindHandler value)
 	{
 		EventKindHandler current = stateChanged;
 		EventKindHandler original;
@@ -1092,7 +1092,7 @@ public class ExportPresenter : IDocumentManager
 		while (current != original);
 	}
 
-	public void RemoveSavingHandler(EventKindHandler value)
+	public void RemoveSorted(EventKindHandler value)
 	{
 		EventKindHandler current = stateChanged;
 		EventKindHandler original;
@@ -1105,7 +1105,7 @@ public class ExportPresenter : IDocumentManager
 		while (current != original);
 	}
 
-	public void AddRenamingHandler(AttributeHandler value)
+	public void AddClicked(AttributeHandler value)
 	{
 		AttributeHandler current = messageReceived;
 		AttributeHandler original;
@@ -1118,7 +1118,7 @@ public class ExportPresenter : IDocumentManager
 		while (current != original);
 	}
 
-	public void RemoveRenamingHandler(AttributeHandler value)
+	public void RemoveClicked(AttributeHandler value)
 	{
 		AttributeHandler current = messageReceived;
 		AttributeHandler original;
@@ -1131,7 +1131,7 @@ public class ExportPresenter : IDocumentManager
 		while (current != original);
 	}
 
-	public void AddDeletingHandler(DeletingHandler value)
+	public void AddHovered(DeletingHandler value)
 	{
 		DeletingHandler current = errorReceived;
 		DeletingHandler original;
@@ -1144,7 +1144,7 @@ public class ExportPresenter : IDocumentManager
 		while (current != original);
 	}
 
-	public void RemoveDeletingHandler(DeletingHandler value)
+	public void RemoveHovered(DeletingHandler value)
 	{
 		DeletingHandler current = errorReceived;
 		DeletingHandler original;

@@ -6,7 +6,7 @@ internal interface IViewController {
     void Reset();
     void Undo();
     void SetVisible(bool visible);
-    void SetMode(ViewMode2 mode);
+    void SetMode(ExportState mode);
     void Show(string name);
     void Toggle(string name, bool state);
     void Hide(string name);
@@ -21,8 +21,8 @@ internal interface IViewController {
     /// <summary>
     /// Sort reads the current order and SetSort changes it.
     /// </summary>
-    SortOrder2 Sort();
-    void SetSort(SortOrder2 order);
+    ExportFormat Sort();
+    void SetSort(ExportFormat order);
     /// <summary>
     /// The panels are activatable commands and the ranges are taggable text values.
     /// </summary>

@@ -16,11 +16,11 @@ internal class MainPresenter : PresenterBase2<IGridControl, IViewController>, IP
          throw new ArgumentNullException("model");
       if (view == null)
          throw new ArgumentNullException("view");
-      // Sorted, Clicked and Hovered are removed again on the const_2 event in OnSorted; the other
+      // Sorted, Clicked and Hovered are removed again on the Cancelled event in OnSorted; the other
       // subscriptions made here are never removed.
-      this.Subject().AddSorted(new Delegate150(this.OnSorted));
-      this.Subject().AddClicked(new Delegate148(this.OnClicked));
-      this.Subject().AddHovered(new Delegate149(this.OnHovered));
+      this.Subject().AddSorted(new EventKindHandler(this.OnSorted));
+      this.Subject().AddClicked(new AttributeHandler(this.OnClicked));
+      this.Subject().AddHovered(new DeletingHandler(this.OnHovered));
       BindingExtensions.BindTo(this.Subject().Header(), this.Provider().PrimaryPanel());
       BindingExtensions.BindTo(this.Subject().Footer(), this.Provider().SecondaryPanel());
       BindingExtensions.BindTo(this.Subject().Row(), this.Provider().QuaternaryPanel());
@@ -46,7 +46,7 @@ internal class MainPresenter : PresenterBase2<IGridControl, IViewController>, IP
       BindingExtensions2.BindTextEditor(this.Subject().Tooltip(), this.Provider().EastRange());
       BindingExtensions2.BindTextEditor(this.Subject().Menu(), this.Provider().WestRange());
       // WestRange and CornerRange get their lists here and again in RefreshView, so they stay
-      // current after a const_0 refresh.
+      // current after an Initialized refresh.
       this.Provider().WestRange().SetItems(this.Subject().Options());
       BindingExtensions2.BindTextEditor(this.Subject().Toolbar(), this.Provider().CornerRange());
       this.Provider().CornerRange().SetItems(this.Subject().Tabs());
@@ -65,11 +65,11 @@ internal class MainPresenter : PresenterBase2<IGridControl, IViewController>, IP
       this.Provider().Hint().SetItems(this.Subject().Values());
       BindingExtensions2.BindTextEditor(this.Subject().Button(), this.Provider().Source());
       BindingExtensions.BindTo(this.Subject().Checkbox(), this.Provider().Target());
-      this.Subject().AddSelecting(new Delegate151(this.OnSelecting));
+      this.Subject().AddSelecting(new FieldAddedHandler(this.OnSelecting));
       this.Provider().AddSortingHandler(new SortingHandler(this.OnSorting));
       this.Provider().AddSearchingHandler(new SearchingHandler(this.OnSearching));
-      this.Subject().AddEdit(new Delegate152(this.OnEdit));
-      this.Subject().AddCommitted(new Delegate152(this.OnCommitted));
+      this.Subject().AddEdit(new ActionHandler3(this.OnEdit));
+      this.Subject().AddCommitted(new ActionHandler3(this.OnCommitted));
       this.Provider().AddSelectionHandler(new SelectionHandler2(this.OnSelectionChanged));
       this.Provider().Summary().AddCommittedHandler(new SummaryCommittedHandler(this.OnSummaryCommitted));
       this.Provider().TertiaryPanel().AddChangeHandler(new ValueChangedCallback(this.OnTertiaryDeactivated));
@@ -104,34 +104,34 @@ internal class MainPresenter : PresenterBase2<IGridControl, IViewController>, IP
    }
 
    /// <summary>
-   /// const_0 refreshes and resets the view, const_1 and const_3 copy the alignment, const_2
-   /// detaches the handlers and undoes, const_4 does nothing. Unknown values throw.
+   /// Initialized refreshes and resets the view, StepChanged and ExportStarted copy the step,
+   /// Cancelled detaches the handlers and undoes, ExportFinished does nothing. Unknown values throw.
    /// </summary>
-   private void OnSorted(Enum56 eventType)
+   private void OnSorted(EventKind2 eventType)
    {
       switch (eventType)
       {
-         case Enum56.const_0:
+         case EventKind2.Initialized:
             this.RefreshView();
             this.Provider().Reset();
             return;
-         case Enum56.const_1:
+         case EventKind2.StepChanged:
             this.Provider().SetMode(this.Subject().Alignment());
             return;
-         case Enum56.const_2:
+         case EventKind2.Cancelled:
             // Removes the model handlers added in the constructor plus the view selection handler,
             // so no events arrive after this point.
-            this.Subject().RemoveSorted(new Delegate150(this.OnSorted));
-            this.Subject().RemoveClicked(new Delegate148(this.OnClicked));
-            this.Subject().RemoveHovered(new Delegate149(this.OnHovered));
+            this.Subject().RemoveSorted(new EventKindHandler(this.OnSorted));
+            this.Subject().RemoveClicked(new AttributeHandler(this.OnClicked));
+            this.Subject().RemoveHovered(new DeletingHandler(this.OnHovered));
             this.Provider().RemoveSelectionHandler(new SelectionHandler2(this.OnSelectionChanged));
             // Undo runs only after unsubscribing, so any events it causes do not return here.
             this.Provider().Undo();
             return;
-         case Enum56.const_3:
+         case EventKind2.ExportStarted:
             this.Provider().SetMode(this.Subject().Alignment());
             return;
-         case Enum56.const_4:
+         case EventKind2.ExportFinished:
             return;
          default:
             throw new ArgumentOutOfRangeException("eventType");

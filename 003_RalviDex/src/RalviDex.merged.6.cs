@@ -638,7 +638,7 @@ public abstract class FileExporterBase : DocumentExporterBase
 }
 public abstract class DocumentExporterBase
 {
-	private CancelHandler cancelHandler;
+	private DocumentFilterHandler cancelHandler;
 
 	/// <summary>
 	/// Volatile so that the export loop sees a Stop called from another thread.
@@ -708,31 +708,31 @@ public abstract class DocumentExporterBase
 		stopRequested = true;
 	}
 
-	public void AddHandler(CancelHandler handler)
+	public void AddHandler(DocumentFilterHandler handler)
 	{
-		CancelHandler gDelegate = cancelHandler;
-		CancelHandler gDelegate2;
+		DocumentFilterHandler gDelegate = cancelHandler;
+		DocumentFilterHandler gDelegate2;
 		// Retries until no other thread has replaced the handler between the read and the swap, so
 		// concurrent adds and removes are not lost.
 		do
 		{
 			gDelegate2 = gDelegate;
-			CancelHandler value = (CancelHandler)Delegate.Combine(gDelegate2, handler);
+			DocumentFilterHandler value = (DocumentFilterHandler)Delegate.Combine(gDelegate2, handler);
 			gDelegate = Interlocked.CompareExchange(ref cancelHandler, value, gDelegate2);
 		}
 		while ((object)gDelegate != (object)gDelegate2);
 	}
 
-	public void RemoveHandler(CancelHandler handler)
+	public void RemoveHandler(DocumentFilterHandler handler)
 	{
-		CancelHandler gDelegate = cancelHandler;
-		CancelHandler gDelegate2;
+		DocumentFilterHandler gDelegate = cancelHandler;
+		DocumentFilterHandler gDelegate2;
 		do
 		{
 			gDelegate2 = gDelegate;
 			// Removing a handler that is not present leaves the list as it is; removing the last
 			// one leaves null.
-			CancelHandler value = (CancelHandler)Delegate.Remove(gDelegate2, handler);
+			DocumentFilterHandler value = (DocumentFilterHandler)Delegate.Remove(gDelegate2, handler);
 			gDelegate = Interlocked.CompareExchange(ref cancelHandler, value, gDelegate2);
 		}
 		while ((object)gDelegate != (object)gDelegate2);

@@ -151,16 +151,16 @@ internal interface IGridControl
     System.Collections.Generic.ICollection<string> Values();
 
     /// <summary>
-    /// Alignment has only a getter, while Mode is read and written through the SortOrder2 pair.
+    /// Alignment has only a getter, while Mode is read and written through the ExportFormat pair.
     /// </summary>
     [System.Runtime.CompilerServices.SpecialName]
-    ViewMode2 Alignment();
+    ExportState Alignment();
 
     [System.Runtime.CompilerServices.SpecialName]
-    SortOrder2 Mode();
+    ExportFormat Mode();
 
     [System.Runtime.CompilerServices.SpecialName]
-    void SetMode(SortOrder2 mode);
+    void SetMode(ExportFormat mode);
 
     [System.Runtime.CompilerServices.SpecialName]
     StringValue Editor();
@@ -260,43 +260,43 @@ internal interface IGridControl
     #region Events Handlers
 
     [System.Runtime.CompilerServices.SpecialName]
-    void AddSelecting(Delegate151 handler);
+    void AddSelecting(FieldAddedHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void RemoveSelecting(Delegate151 handler);
+    void RemoveSelecting(FieldAddedHandler handler);
 
     /// <summary>
-    /// Edit and Committed share Delegate152, so one handler instance can be attached to both.
+    /// Edit and Committed share ActionHandler3, so one handler instance can be attached to both.
     /// </summary>
     [System.Runtime.CompilerServices.SpecialName]
-    void AddEdit(Delegate152 handler);
+    void AddEdit(ActionHandler3 handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void RemoveEdit(Delegate152 handler);
+    void RemoveEdit(ActionHandler3 handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void AddCommitted(Delegate152 handler);
+    void AddCommitted(ActionHandler3 handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void RemoveCommitted(Delegate152 handler);
+    void RemoveCommitted(ActionHandler3 handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void AddSorted(Delegate150 handler);
+    void AddSorted(EventKindHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void RemoveSorted(Delegate150 handler);
+    void RemoveSorted(EventKindHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void AddClicked(Delegate148 handler);
+    void AddClicked(AttributeHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void RemoveClicked(Delegate148 handler);
+    void RemoveClicked(AttributeHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void AddHovered(Delegate149 handler);
+    void AddHovered(DeletingHandler handler);
 
     [System.Runtime.CompilerServices.SpecialName]
-    void RemoveHovered(Delegate149 handler);
+    void RemoveHovered(DeletingHandler handler);
 
     #endregion
 }
