@@ -194,7 +194,7 @@ internal class ExportDataModel : IGridControl
 		Editor().SetCurrent(filePath);
 		// All four formats start from the same stored UUID encoding and date-time format. Each can
 		// be changed separately afterwards.
-		string uuidEncodingName = UuidEncodingNames.GetUuidEncodingName(options.AuthMode());
+		string uuidEncodingName = UuidEncodingNames.GetUuidEncodingName((UuidRepresentation)options.AuthMode());
 		Validator().SetCurrent(uuidEncodingName);
 		Aggregator().SetCurrent(uuidEncodingName);
 		Legend().SetCurrent(uuidEncodingName);

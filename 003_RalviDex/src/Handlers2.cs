@@ -24,4 +24,4 @@ public delegate void ItemsEventHandler(ITreeNode[] nodes);
 internal delegate void JobRequestHandler(CollectionCopier collectionCopier, out CopyJob copyJob);
 internal delegate void NextItemHandler(ImportWorker importWorker, out string text, out string text2);
 internal delegate void ProgressChangedHandler(IndexBuildTracker indexBuildTracker);
-public delegate void SummaryCommittedHandler(Interface308 summary, int index);
+internal delegate void SummaryCommittedHandler(ICommittable summary, int index);

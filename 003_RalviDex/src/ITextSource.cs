@@ -9,7 +9,7 @@ internal interface ITextSource
 	string Value();
 
 	[System.Runtime.CompilerServices.SpecialName]
-	UuidRepresentation AuthMode();
+	AuthenticationMode AuthMode();
 
 	[System.Runtime.CompilerServices.SpecialName]
 	DateTimeFormat DateFormat();

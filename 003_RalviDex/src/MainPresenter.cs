@@ -194,7 +194,7 @@ internal class MainPresenter : PresenterBase2<IGridControl, IViewController>, IP
    /// <summary>
    /// Any committed summary value clears the model; the sender and value are ignored.
    /// </summary>
-   private void OnSummaryCommitted(Interface308 sender, int value)
+   private void OnSummaryCommitted(ICommittable sender, int value)
    {
       this.Subject().Clear();
    }
