@@ -9,31 +9,31 @@ using MongoDB.Driver;
 /// Runs a filtered, projected and sorted find against one collection. The collection comes from the
 /// store when one was given, otherwise from the handle.
 /// </summary>
-class MongoDocumentQuery : IDocumentSource
+class CommandRequest : IDocumentLoader
 {
     private readonly BsonDocument _filterDocument;
     private readonly BsonDocument _fieldsDocument;
     private readonly BsonDocument _sortDocument;
     private readonly IMongoStore _collectionStore;
-    private readonly ICollectionHandle _collectionHandle;
+    private readonly IDocumentStore _collectionHandle;
     private List<string> _listFields;
 
-    internal MongoDocumentQuery(IMongoStore collectionStore)
+    internal CommandRequest(IMongoStore collectionStore)
     {
         this._collectionStore = collectionStore;
     }
-    internal MongoDocumentQuery(ICollectionHandle collectionHandle)
+    internal CommandRequest(IDocumentStore collectionHandle)
     {
         this._collectionHandle = collectionHandle;
     }
 
-    public MongoDocumentQuery(IMongoStore collectionStore, BsonDocument filterDocument, BsonDocument fieldsDocument, BsonDocument sortDocument) : this(collectionStore)
+    public CommandRequest(IMongoStore collectionStore, BsonDocument filterDocument, BsonDocument fieldsDocument, BsonDocument sortDocument) : this(collectionStore)
     {
         this._filterDocument = filterDocument;
         this._fieldsDocument = fieldsDocument;
         this._sortDocument = sortDocument;
     }
-    public MongoDocumentQuery(ICollectionHandle collectionHandle, BsonDocument filterDocument, BsonDocument fieldsDocument, BsonDocument sortDocument) : this(collectionHandle)
+    public CommandRequest(IDocumentStore collectionHandle, BsonDocument filterDocument, BsonDocument fieldsDocument, BsonDocument sortDocument) : this(collectionHandle)
     {
         this._filterDocument = filterDocument;
         this._fieldsDocument = fieldsDocument;
@@ -46,7 +46,7 @@ class MongoDocumentQuery : IDocumentSource
     }
     private IEnumerable<BsonDocument> ExecuteSync(int limit)
     {
-        var mongoCollection = this._collectionStore != null ? this._collectionStore.Collection() : this._collectionHandle.GetCollection();
+        var mongoCollection = this._collectionStore != null ? this._collectionStore.Collection() : this._collectionHandle.Collection();
         // A null filter returns every document in the collection.
         var mongoCursor = this._filterDocument != (BsonDocument)null ? mongoCollection.Find((IMongoQuery)new QueryDocument((IEnumerable<BsonElement>)this._filterDocument)) : mongoCollection.FindAll();
         if (this._fieldsDocument != (BsonDocument)null)
@@ -66,13 +66,13 @@ class MongoDocumentQuery : IDocumentSource
         return mongoCursor;
     }
 
-    public async Task<IEnumerable<string>> GetDocumentNamesAsync()
+    public async Task<IEnumerable<string>> GetNamesAsync()
     {
         // Runs on a pool thread because the fallback path below reads up to 1000 documents.
         return await Task<IEnumerable<string>>.Factory.StartNew(this.CollectFieldNames);
     }
 
-    public void SetDocumentNames(IEnumerable<string> fields)
+    public void SetNames(IEnumerable<string> fields)
     {
         this._listFields = new List<string>(fields);
     }
