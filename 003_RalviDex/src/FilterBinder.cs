@@ -9,13 +9,13 @@ internal class FilterBinder : WindowPresenterBase<IRenderContext, IDialogForm>, 
         // A failure reloads the whole view from the model, discarding unsaved layer and effect
         // edits.
         Subject().Failed((ActionHandler2)OnFailed);
-        BindingExtensions.BindTo(Subject().Scale2, Provider().ApplyButton);
-        BindingExtensions.BindTo(Subject().Offset2, Provider().CancelButton);
-        BindingExtensions.BindTo(Subject().Rotation, Provider().HelpButton);
-        BindingExtensions2.BindTextEditor(Subject().Tint2, Provider().NameEditor);
-        BindingExtensions2.BindTextEditor(Subject().Glare, Provider().DescriptionEditor);
-        BindingExtensions2.BindBoolEditor(Subject().Ratio, Provider().EnabledEditor);
-        BindingExtensions2.BindIntegerEditor(Subject().Mask, Provider().LimitEditor);
+        BindingExtensions.BindTo(Subject().Scale2(), Provider().ApplyButton);
+        BindingExtensions.BindTo(Subject().Offset2(), Provider().CancelButton);
+        BindingExtensions.BindTo(Subject().Rotation(), Provider().HelpButton);
+        BindingExtensions2.BindTextEditor(Subject().Tint2(), Provider().NameEditor);
+        BindingExtensions2.BindTextEditor(Subject().Glare(), Provider().DescriptionEditor);
+        BindingExtensions2.BindBoolEditor(Subject().Ratio(), Provider().EnabledEditor);
+        BindingExtensions2.BindIntegerEditor(Subject().Mask(), Provider().LimitEditor);
         Provider().AddLayersChanged(OnLayersChanged);
         Provider().AddEffectsChanged(OnEffectsChanged);
         Provider().AddRoleLookup(OnRoleLookup);
@@ -71,10 +71,10 @@ internal class FilterBinder : WindowPresenterBase<IRenderContext, IDialogForm>, 
     {
         // Layers and effects are set on the view, which may raise its change events and copy the
         // same values back into the model.
-        Provider().Layers = Subject().Layers;
-        Provider().Effects = Subject().Effects;
-        Provider().SetPaths(Subject().Paths);
-        Provider().SetPatterns(Subject().Patterns);
-        Provider().SetTheme(Subject().Theme);
+        Provider().Layers = Subject().Layers();
+        Provider().Effects = Subject().Effects();
+        Provider().SetPaths(Subject().Paths());
+        Provider().SetPatterns(Subject().Patterns());
+        Provider().SetTheme(Subject().Theme());
     }
 }

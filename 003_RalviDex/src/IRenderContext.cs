@@ -72,10 +72,10 @@ internal interface IRenderContext : IStyledControl
 	/// Ready and Failed each come as a plain and a second method taking the same handler type.
 	/// </summary>
 	[SpecialName]
-	void Ready(ReadyHandler handler);
+	void Ready(DatabaseSourceHandler handler);
 
 	[SpecialName]
-	void Ready2(ReadyHandler handler);
+	void Ready2(DatabaseSourceHandler handler);
 
 	[SpecialName]
 	void Failed(ActionHandler2 handler);

@@ -206,8 +206,8 @@ TableEditWindowHandler.TableEditContext editContext = new TableEditWindowHandler
 IMongoRepository database = NodeExtensions.GetDatabase(item);
 editContext.Presenter = container.Resolve<ITableEditorPresenter>();
 // The row handler is wired before the database is assigned and the view is shown.
-editContext.Presenter.Subject().AddSaved(new DatabaseSourceHandler(editContext.OnRowChanged));
-editContext.Presenter.Subject().SetDatabase(database);
+editContext.Presenter.Subject().Ready(new DatabaseSourceHandler(editContext.OnRowChanged));
+editContext.Presenter.Subject().Render(database);
 windowManager.SetParent(editContext.Presenter.Subject());
 }
 private readonly IDiContainer container;
