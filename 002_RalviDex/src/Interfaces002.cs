@@ -136,11 +136,13 @@ internal interface ISchemaReader : IDataNode
 	TextObservable GetLeadingRows();
 	TextObservable GetMiddleRows();
 	TextObservable GetOffsetRows();
+	TextObservable GetPasswordField();
 	IEditorState GetPrimaryRecords();
 	IEditorState GetQuaternaryRecords();
 	IReadOnlyList<string> GetRoleNames();
 	IEditorState GetSecondaryRecords();
 	TextObservable GetSpanRows();
+	IReadOnlyList<string> GetUserDatabaseNames();
 	IEditorState GetTertiaryRecords();
 	bool HasSchema(string db);
 	void RemoveConfigEntry(SaveHandler value);
@@ -319,7 +321,7 @@ internal interface IPageBuilder : IFormLayout, IResultGrid
 
 internal interface IIndexNode : IDataNode
 {
-	void AddEventHandler(ActionHandler2 handler);
+	void AddEventHandler(ActionHandler5 handler);
 	void AddIndexSink(TextPairFlagHandler handler);
 	void AddIndexSource(StartHandler3 handler);
 	void AddOpenCallback(OpenCallback callback);
@@ -331,7 +333,7 @@ internal interface IIndexNode : IDataNode
 	TextObservable GetIndexRight();
 	IEditorState GetIndexState();
 	int GetIndexTotal();
-	void RemoveEventHandler(ActionHandler2 handler);
+	void RemoveEventHandler(ActionHandler5 handler);
 	void RemoveIndexSink(TextPairFlagHandler handler);
 	void RemoveIndexSource(StartHandler3 handler);
 	void RemoveOpenCallback(OpenCallback callback);

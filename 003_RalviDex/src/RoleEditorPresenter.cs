@@ -43,7 +43,7 @@ internal class RoleEditorPresenter : ViewModelBase, IRenderContext, IStyledContr
 
 	private DatabaseSourceHandler saved;
 
-	private ActionHandler2 failed;
+	private ActionHandler5 failed;
 
 	public RoleEditorPresenter(IWorkspace workspace, IErrorLogger errorLogger, IMessageBox messageBox)
 	{
@@ -339,9 +339,9 @@ internal class RoleEditorPresenter : ViewModelBase, IRenderContext, IStyledContr
 
 	public void Ready2(DatabaseSourceHandler handler) { this.saved -= handler; }
 
-	public void Failed(ActionHandler2 handler) { this.failed += handler; }
+	public void Failed(ActionHandler5 handler) { this.failed += handler; }
 
-	public void Failed2(ActionHandler2 handler) { this.failed -= handler; }
+	public void Failed2(ActionHandler5 handler) { this.failed -= handler; }
 
 	public override Color? HighlightColor()
 	{
