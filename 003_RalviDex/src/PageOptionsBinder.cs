@@ -10,8 +10,8 @@ internal class PageOptionsBinder : PresenterBase<IDocumentSource3, ILayoutSlots>
     {
         // All six controls share one handler path, so a change to any of them rewrites Mode, Tags,
         // Owner, Comment and Title together.
-        Provider().Primary().AddValueChanged((ValueChangedHandler2<bool>)OnPrimaryChanged);
-        Provider().Fallback().AddValueChanged((ValueChangedHandler2<bool>)OnFallbackChanged);
+        Provider().Primary().ValueChanged += OnPrimaryChanged;
+        Provider().Fallback().ValueChanged += OnFallbackChanged;
         Provider().Secondary().AddValueChanged((ValueChangedHandler2<string>)OnSecondaryChanged);
         Provider().Parent().AddValueChanged((ValueChangedHandler2<string>)OnParentChanged);
         Provider().Root().AddValueChanged((ValueChangedHandler2<string>)OnRootChanged);
@@ -47,11 +47,11 @@ internal class PageOptionsBinder : PresenterBase<IDocumentSource3, ILayoutSlots>
 
     private void UpdateEnabledStates()
     {
-        Provider().AcceptButton.Enabled = Subject().IsReady;
+        Provider().GetOkBinding().SetEnabled(Subject().IsReady());
         // Secondary is used only in JSON mode, while Parent and Root are used only in Excel mode.
-        Provider().Secondary().Enabled = Subject().Mode() == ViewMode.JSON;
-        Provider().Parent().Enabled = Subject().Mode() == ViewMode.Excel;
-        Provider().Root().Enabled = Subject().Mode() == ViewMode.Excel;
+        Provider().Secondary().SetEnabled(Subject().Mode() == ViewMode.JSON);
+        Provider().Parent().SetEnabled(Subject().Mode() == ViewMode.Excel);
+        Provider().Root().SetEnabled(Subject().Mode() == ViewMode.Excel);
     }
 
     private void LoadView()
@@ -75,17 +75,17 @@ internal class PageOptionsBinder : PresenterBase<IDocumentSource3, ILayoutSlots>
         Provider().Root().Value = Subject().Comment();
         // Items are set before Value so that the title can be chosen from the freshly loaded key
         // list.
-        Provider().Layout().SetItems(Subject().Keys);
+        Provider().Layout().SetItems(Subject().Keys());
         Provider().Layout().Value = Subject().Title();
         UpdateEnabledStates();
     }
 
-    private void OnPrimaryChanged(IValueChangedArgs<bool> args)
+    private void OnPrimaryChanged(IValueHolder<bool> sender)
     {
         SyncFromView();
     }
 
-    private void OnFallbackChanged(IValueChangedArgs<bool> args)
+    private void OnFallbackChanged(IValueHolder<bool> sender)
     {
         SyncFromView();
     }
