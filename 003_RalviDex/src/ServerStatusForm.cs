@@ -45,7 +45,7 @@ class ServerStatusForm : BaseChildForm, IStatusView, IWidget
     BarStaticItem bsiEmpty;
 
     /// <summary>
-    /// Leaves the binder and all three actions null, so LoadPages and the commands cannot be used
+    /// Leaves the binder and all three actions null, so Import and the commands cannot be used
     /// from this constructor.
     /// </summary>
     public ServerStatusForm()
@@ -65,19 +65,19 @@ class ServerStatusForm : BaseChildForm, IStatusView, IWidget
         InitializeComponent();
         bsiState.Caption = string.Empty;
 
-        RefreshAction = viewControlFactory.GetViewProperties(bbRefresh);
-        CopyAction = viewControlFactory.GetViewProperties(bbCopyToClipboard);
-        ExportAction = viewControlFactory.GetViewProperties(bbExportData);
+        Outline = viewControlFactory.GetViewProperties(bbRefresh);
+        Summary = viewControlFactory.GetViewProperties(bbCopyToClipboard);
+        Sections = viewControlFactory.GetViewProperties(bbExportData);
     }
 
     #region IStatusView Members
 
-    public void SetRefreshing(bool refreshing)
+    public void SetWrap(bool refreshing)
     {
         this.bsiState.Caption = refreshing ? "Refreshing..." : string.Empty;
     }
 
-    public void ShowError(string errorMessage)
+    public void SetTitle(string errorMessage)
     {
         // An empty message hides the panel. The text is still assigned, so the old text does not
         // linger.
@@ -85,11 +85,11 @@ class ServerStatusForm : BaseChildForm, IStatusView, IWidget
         laError.Message = errorMessage;
     }
 
-    public void LoadPages(string[] keys, BsonDocument[] results)
+    public void Import(string[] keys, BsonDocument[] results)
     {
         tcPages.BeginUpdate();
         // Clearing and adding tabs moves the selection. The flag stops those moves from reaching
-        // PageSelectionChanged subscribers.
+        // FileSaved subscribers.
         changingState = true;
         try
         {
@@ -134,7 +134,7 @@ class ServerStatusForm : BaseChildForm, IStatusView, IWidget
     	return ImageResources2.GetServerPropertiesIcon();
     }
 
-    public string SelectedPageTitle {
+    public string FileName {
         get {
             // Returns an empty string when there are no tabs, for example before the first load.
             if( this.tcPages.SelectedTabPage == null )
@@ -142,7 +142,7 @@ class ServerStatusForm : BaseChildForm, IStatusView, IWidget
             else
                 return this.tcPages.SelectedTabPage.Text;
         }
-        // Selects the first tab whose title matches exactly, without raising PageSelectionChanged.
+        // Selects the first tab whose title matches exactly, without raising FileSaved.
         // If nothing matches, the selection stays as it was.
         set {
             foreach( XtraTabPage page in this.tcPages.TabPages ) {
@@ -162,19 +162,19 @@ class ServerStatusForm : BaseChildForm, IStatusView, IWidget
 
     #endregion
 
-    public IColumnView RefreshAction
+    public IColumnView Outline
     {
         get { return refreshAction; }
         private set { refreshAction = value; }
     }
 
-    public IColumnView ExportAction 
+    public IColumnView Sections
     {
         get { return exportAction; }
         private set { exportAction = value; }
     }
     
-    public IColumnView CopyAction 
+    public IColumnView Summary
     {
         get { return copyAction; }
         private set { copyAction = value; }
@@ -185,7 +185,7 @@ class ServerStatusForm : BaseChildForm, IStatusView, IWidget
         return new BarManager[] { barManager };
     }
 
-    public event DetailsChangedHandler PageSelectionChanged {
+    public event DetailsChangedHandler FileSaved {
         add { OnPageSelectionChanged += value; }
         remove { OnPageSelectionChanged -= value; }
     }
