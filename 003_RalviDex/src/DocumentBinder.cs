@@ -69,20 +69,20 @@ internal class DocumentBinder : WindowPresenterBase<IGridView, IPanelContent>, I
     {
         ImportPage modelPage = ToImportPage(Subject().Alignment());
         Provider().SetLayout(modelPage);
-        // Only the UserDefined page needs extra data (its Notes list). The other known pages need
+        // Only the import options page needs extra data (its Notes list). The other known pages need
         // nothing, and an unknown page throws.
         switch (modelPage)
         {
-            case ImportPage.UserDefined:
+            case ImportPage.ImportOptions:
                 Provider().Extra().SetItems(Subject().Notes());
                 break;
             default:
                 throw new ArgumentOutOfRangeException();
-            case ImportPage.Database:
-            case ImportPage.Collection:
-            case ImportPage.Document:
-            case ImportPage.Import:
-            case ImportPage.View:
+            case ImportPage.SourceFile:
+            case ImportPage.CsvFileOptions:
+            case ImportPage.CsvCollectionOptions:
+            case ImportPage.JsonOptions:
+            case ImportPage.Log:
                 break;
         }
     }
@@ -145,39 +145,39 @@ internal class DocumentBinder : WindowPresenterBase<IGridView, IPanelContent>, I
     /// <summary>
     /// One-to-one mapping from model page to view page; any unlisted value throws.
     /// </summary>
+    /// <summary>
+    /// The model's pages in wizard order: source file, CSV file options, CSV field mapping, JSON
+    /// options, import options (UserDefined, the page with the existing collections), log (View).
+    /// </summary>
     private static ImportPage ToImportPage(PageKind page)
     {
         switch (page)
         {
             case PageKind.Database:
-                return ImportPage.Database;
+                return ImportPage.SourceFile;
             case PageKind.Collection:
-                return ImportPage.Collection;
+                return ImportPage.CsvFileOptions;
             case PageKind.Document:
-                return ImportPage.Document;
+                return ImportPage.CsvCollectionOptions;
             case PageKind.Import:
-                return ImportPage.Import;
+                return ImportPage.JsonOptions;
             case PageKind.View:
-                return ImportPage.View;
+                return ImportPage.Log;
             case PageKind.UserDefined:
-                return ImportPage.UserDefined;
+                return ImportPage.ImportOptions;
             default:
                 throw new ArgumentOutOfRangeException("modelPage", page, null);
         }
     }
 
-    /// <summary>
-    /// Only SET and UM are supported in both directions; a new kind has to be added to this method
-    /// and to ToStorageKind.
-    /// </summary>
     private FileKind ToFileKind(StorageKind kind)
     {
         switch (kind)
         {
             case StorageKind.SET:
-                return FileKind.SET;
+                return FileKind.Json;
             case StorageKind.UM:
-                return FileKind.UM;
+                return FileKind.Csv;
             default:
                 throw new ArgumentOutOfRangeException("fileType", kind, null);
         }
@@ -187,9 +187,9 @@ internal class DocumentBinder : WindowPresenterBase<IGridView, IPanelContent>, I
     {
         switch (kind)
         {
-            case FileKind.SET:
+            case FileKind.Json:
                 return StorageKind.SET;
-            case FileKind.UM:
+            case FileKind.Csv:
                 return StorageKind.UM;
             default:
                 throw new ArgumentOutOfRangeException("fileType", kind, null);

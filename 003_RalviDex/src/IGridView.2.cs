@@ -129,10 +129,10 @@ internal interface IGridView : IStyledControl
 	void Resized2(RefreshHandler5 handler);
 
 	[SpecialName]
-	void Clicked(EnabledChangedHandler handler);
+	void Clicked(FilterToggledHandler handler);
 
 	[SpecialName]
-	void Clicked2(EnabledChangedHandler handler);
+	void Clicked2(FilterToggledHandler handler);
 
 	[SpecialName]
 	void Hovered(EntriesChangedHandler handler);
@@ -141,10 +141,10 @@ internal interface IGridView : IStyledControl
 	void Hovered2(EntriesChangedHandler handler);
 
 	[SpecialName]
-	void Focused(ClearedHandler handler);
+	void Focused(ColumnChangedHandler handler);
 
 	[SpecialName]
-	void Focused2(ClearedHandler handler);
+	void Focused2(ColumnChangedHandler handler);
 
 	[SpecialName]
 	void Scrolled(FilterChangedHandler handler);
@@ -153,14 +153,14 @@ internal interface IGridView : IStyledControl
 	void Scrolled2(FilterChangedHandler handler);
 
 	[SpecialName]
-	void Dropped(FilterToggledHandler handler);
+	void Dropped(AttributeHandler handler);
 
 	[SpecialName]
-	void Dropped2(FilterToggledHandler handler);
+	void Dropped2(AttributeHandler handler);
 
 	[SpecialName]
-	void Toggled(SelectionChangedHandler2 handler);
+	void Toggled(DeletingHandler handler);
 
 	[SpecialName]
-	void Toggled2(SelectionChangedHandler2 handler);
+	void Toggled2(DeletingHandler handler);
 }
