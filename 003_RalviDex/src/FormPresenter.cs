@@ -14,16 +14,16 @@ class FormPresenter : WindowPresenterBase<ITableView, IFolderNode>, ICloseablePr
         // The result grid has its own binder, created here and held only by the handler it
         // registers on the model.
         ModelViewBinder2 documentBinder = new ModelViewBinder2();
-        documentBinder.Bind(subject.DocumentBatch(), provider.GetDataViewer());
-        this.Subject().AddStateChanged(new ResultHandler(this.OnStateChanged));
+        documentBinder.Bind(subject.Results(), provider.GetDataViewer());
+        this.Subject().AddStateChanged(new ScriptResultHandler(this.OnStateChanged));
         this.Provider().GetSaveBinding().AddChangeHandler(new ValueChangedCallback(this.OnSave));
         this.Provider().GetLoadBinding().AddChangeHandler(new ValueChangedCallback(this.OnLoad));
         BindingExtensions.BindTo(this.Subject().ExecuteCommand(), this.Provider().GetExecuteBinding());
-        BindingExtensions2.BindTextEditor(this.Subject().Collection(), this.Provider().GetCollectionBinding());
+        BindingExtensions2.BindTextEditor(this.Subject().CollectionName(), this.Provider().GetCollectionBinding());
         BindingExtensions2.BindBoolEditor(this.Subject().UseLimit(), this.Provider().GetUseLimitBinding());
         BindingExtensions2.BindIntegerEditor(this.Subject().Limit(), this.Provider().GetLimitBinding());
         BindingExtensions2.BindTextEditor(this.Subject().Output(), this.Provider().GetOutputBinding());
-        BindingExtensions2.BindTextEditor(this.Subject().CollectionName(), this.Provider().GetCollectionNameBinding());
+        BindingExtensions2.BindTextEditor(this.Subject().OutputCollectionName(), this.Provider().GetCollectionNameBinding());
         BindingExtensions2.BindTextEditor(this.Subject().DatabaseName(), this.Provider().GetDatabaseNameBinding());
         BindingExtensions2.BindTextEditor(this.Subject().QueryScript(), this.Provider().GetQueryScriptBinding());
         // Whether a script editor can be edited is set once, when the presenter is built. Only the
@@ -45,21 +45,21 @@ class FormPresenter : WindowPresenterBase<ITableView, IFolderNode>, ICloseablePr
 
     private void OnStateChanged(ResultEventArgs args)
     {
-        ResultKind kind = args.Kind();
+        ScriptResultKind kind = args.Kind();
         switch (kind)
         {
             // Data results and log results go to different panes of the view.
-            case ResultKind.Data:
+            case ScriptResultKind.Data:
                 this.Provider().ShowDataResult(this.Subject().ResultText());
                 return;
-            case ResultKind.Log:
+            case ScriptResultKind.Log:
                 this.Provider().ShowLogResult(this.Subject().ResultText());
                 return;
             // A Collection event refreshes the collection editor's enabled state and value from
             // the model.
-            case ResultKind.Collection:
+            case ScriptResultKind.Collection:
                 this.Provider().GetCollectionBinding().SetEnabled(this.Subject().IsEditable());
-                this.Provider().GetCollectionBinding().SetValue(this.Subject().Collection().Value());
+                this.Provider().GetCollectionBinding().SetValue(this.Subject().CollectionName().Current());
                 return;
         }
         // Any other ResultKind throws.

@@ -7,13 +7,13 @@ internal interface ITableView : IStyledControl
 {
 	void Load(IMongoRepository repository, int index, string name);
 
-	IToggleControl RunButton();
+	IToggleControl ExecuteCommand();
 
 	StringValue MapScript();
 
 	StringValue ReduceScript();
 
-	StringValue FinalizeScript();
+	StringValue FinalizationScript();
 
 	StringValue QueryScript();
 
@@ -53,9 +53,29 @@ internal interface ITableView : IStyledControl
 	string GetCaption();
 
 	/// <summary>
-	/// Subscribers learn when a run starts or stops; unsubscribe with the matching Remove.
+	/// Subscribers learn of a run's results or failure and of a new source collection; unsubscribe
+	/// with the matching Remove.
 	/// </summary>
-	void AddStateChanged(ScriptStateChangedHandler handler);
+	void AddStateChanged(ScriptResultHandler handler);
 
-	void RemoveStateChanged(ScriptStateChangedHandler handler);
+	void RemoveStateChanged(ScriptResultHandler handler);
+
+	/// <summary>
+	/// The scripts can be edited (no run in progress).
+	/// </summary>
+	bool IsEditable();
+
+	/// <summary>
+	/// The output collection and database apply (the output is not inline).
+	/// </summary>
+	bool CanSetOutput();
+
+	/// <summary>
+	/// The text of the last run: its summary, or its error.
+	/// </summary>
+	string ResultText();
+
+	void Save();
+
+	void Load();
 }
