@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -8,7 +9,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 
-public partial class CopyCollectionsForm : BaseChildForm, ITagList, IWidget
+internal partial class CopyCollectionsForm : BaseChildForm, IListModel, IWidget
 {
     #region Constructor & Consts
 
@@ -18,18 +19,18 @@ public partial class CopyCollectionsForm : BaseChildForm, ITagList, IWidget
     }
 
     public CopyCollectionsForm(
-        IControlFactory form)
+        IControlBinder form)
         : this()
     {
-        Layout = form.CreateBarItem(bbExecute);
-        Preview = form.CreateBarItem(bbAbort);
-        Badges = form.CreateComboEdit(edDestHost, null);
-        Markers = form.CreateComboEdit(edDestDatabase, null);
-        Highlights = form.CreateComboEdit(edCollectionsCopyMode, null);
-        Annotations = form.CreateComboEdit(edDocumentsCopyMode, laDocumentsCopyMode);
-        Progress = form.CreateSpinEdit(edBatchSize, laBatchSize);
-        Timeline = form.CreateSpinEdit(edThreadCount, laThreadCount1);
-        Items = form.CreateCheckEdit(edCopyDocuments, null);
+        Layout = form.imethod_11(bbExecute);
+        Preview = form.imethod_11(bbAbort);
+        Badges = form.imethod_5(edDestHost, null);
+        Markers = form.imethod_5(edDestDatabase, null);
+        Highlights = form.imethod_5(edCollectionsCopyMode, null);
+        Annotations = form.imethod_5(edDocumentsCopyMode, laDocumentsCopyMode);
+        Progress = form.imethod_4(edBatchSize, laBatchSize);
+        Timeline = form.imethod_4(edThreadCount, laThreadCount1);
+        Items = form.imethod_7(edCopyDocuments, null);
         ShowProperties(false);
     }
 
@@ -41,7 +42,7 @@ public partial class CopyCollectionsForm : BaseChildForm, ITagList, IWidget
     /// Rebuilds the available list in input order; item click events stay disabled during the
     /// rebuild and are re-enabled even if enumeration throws.
     /// </summary>
-    public void AddTags(IEnumerable<string> collections) {
+    public void SetNames(IEnumerable<string> collections) {
         edCollections.BeginUpdateBoth();
         try {
             edCollections.ClearAllNodes();
@@ -60,7 +61,7 @@ public partial class CopyCollectionsForm : BaseChildForm, ITagList, IWidget
     /// SetTagItems looks rows up in tableNodes, so this must run first. A duplicate name replaces
     /// the dictionary entry, leaving the earlier row stuck at "Waiting".
     /// </summary>
-    public void RemoveTags(IEnumerable<string> collections) {
+    public void SetAliases(IEnumerable<string> collections) {
         tableNodes = new Dictionary<string, TreeListNode>();
         tlLog.BeginUnboundLoad();
         try {
@@ -84,7 +85,7 @@ public partial class CopyCollectionsForm : BaseChildForm, ITagList, IWidget
     /// <summary>
     /// Shows Back again, since ShowProperties(false) hides it.
     /// </summary>
-    public void ClearTags() {
+    public void ClearAll() {
         bbBackToProperties.Visibility = BarItemVisibility.Always;            
     }
 
@@ -93,12 +94,12 @@ public partial class CopyCollectionsForm : BaseChildForm, ITagList, IWidget
     /// range go to the log as a warning, or as plain text when Overwrite is set; the rest update
     /// the row named by Path. Messages for unknown paths are dropped.
     /// </summary>
-    public void SetTagItems(IEnumerable<ResourceRequest> messages) {            
+    public void SetRecords(IEnumerable<RowInfo> records) {            
         tlLog.BeginUpdate();
         edMessages.Editor.BeginUpdate();
         TreeListNode node = null;
         try {
-            foreach (ResourceRequest message in messages) {
+            foreach (ResourceRequest message in records.Select(ToRequest)) {
                 if (message.Recursive) {
                     edMessages.AppendError(message.Name + "\r\n");
                     edMessages.GoToLastLine();
@@ -149,74 +150,102 @@ public partial class CopyCollectionsForm : BaseChildForm, ITagList, IWidget
 
     #region Properties
 
-    public IEnumerable<string> TagNames {
-        get {
-            foreach (string item in edCollections.GetRightItems())
-            {
-                yield return item;
+    /// <summary>
+    /// A log row as the log shows it: hidden rows are errors, enabled ones progress, default ones a
+    /// status, the rest messages (read-only ones plain, the others warnings).
+    /// </summary>
+    private static ResourceRequest ToRequest(RowInfo row) {
+        if (row.GetHidden())
+            return ResourceRequest.CreateRecursive(row.GetPath());
+        if (row.GetEnabled())
+            return ResourceRequest.CreateRange(row.GetName(), row.GetStart(), row.GetEnd());
+        if (row.GetIsDefault())
+            return ResourceRequest.CreateAliased(row.GetName(), row.GetLabel());
+        return ResourceRequest.CreateOverwrite(row.GetPath(), row.GetReadOnly());
+    }
+
+    public IEnumerable<string> GetNames() {
+        return edCollections.GetRightItems();
+    }
+
+    public void SetNameList(IEnumerable<string> value) {
+        // The counter keeps edCollections_ItemsChanged from raising Cleared while items are
+        // selected here. A counter rather than a flag allows nested suppression.
+        suppressEvents++;
+        edCollections.BeginUpdateBoth();
+        try {
+            foreach (string name in value) {
+                edCollections.SelectLeftItem(name);
             }
         }
-        set {
-            // The counter keeps edCollections_ItemsChanged from raising Cleared while items are
-            // selected here. A counter rather than a flag allows nested suppression.
-            suppressEvents++;
-            edCollections.BeginUpdateBoth();
-            try {
-                foreach (string name in value) {
-                    edCollections.SelectLeftItem(name);
-                }
-            }
-            finally {
-                edCollections.EndUpdateBoth();
-                suppressEvents--;
-            }
+        finally {
+            edCollections.EndUpdateBoth();
+            suppressEvents--;
         }
     }
 
-    public new ITextEdit Layout {
+    private new IColumnView Layout {
         get { return executeButton; }
-        private set { executeButton = value; }
+        set { executeButton = value; }
     }
 
-    public ITextEdit Preview {
+    private IColumnView Preview {
         get { return stopButton; }
-        private set { stopButton = value; }
+        set { stopButton = value; }
     }
 
-    public IComboEdit Badges {
+    private ITaggable Badges {
         get { return destHost; }
-        private set { destHost = value; }
+        set { destHost = value; }
     }
 
-    public IComboEdit Markers {
+    private ITaggable Markers {
         get { return destDatabase; }
-        private set { destDatabase = value; }
+        set { destDatabase = value; }
     }
 
-    public ICheckBinding Items {
+    private ICheckBinding Items {
         get { return copyDocuments; }
-        private set { copyDocuments = value; }
+        set { copyDocuments = value; }
     }
 
-    public IComboEdit Highlights {
+    private ITaggable Highlights {
         get { return collectionsCopyMode; }
-        private set { collectionsCopyMode = value; }
+        set { collectionsCopyMode = value; }
     }
 
-    public IComboEdit Annotations {
+    private ITaggable Annotations {
         get { return documentsCopyMode; }
-        private set { documentsCopyMode = value; }
+        set { documentsCopyMode = value; }
     }
 
-    public INumericBinding Progress {
+    private INumericBinding Progress {
         get { return batchSize; }
-        private set { batchSize = value; }
+        set { batchSize = value; }
     }
 
-    public INumericBinding Timeline {
+    private INumericBinding Timeline {
         get { return threadCount; }
-        private set { threadCount = value; }
+        set { threadCount = value; }
     }
+
+    public IColumnView GetPrimaryList() { return Layout; }
+
+    public IColumnView GetSecondaryList() { return Preview; }
+
+    public ITaggable GetFirstRange() { return Badges; }
+
+    public ITaggable GetSecondRange() { return Markers; }
+
+    public ICheckBinding GetCursor() { return Items; }
+
+    public ITaggable GetFirstIndex() { return Highlights; }
+
+    public ITaggable GetSecondIndex() { return Annotations; }
+
+    public INumericBinding GetFirstSlot() { return Progress; }
+
+    public INumericBinding GetSecondSlot() { return Timeline; }
     #endregion
 
     #region Private methods
@@ -338,47 +367,43 @@ public partial class CopyCollectionsForm : BaseChildForm, ITagList, IWidget
 
     #region Fields & Properties declarations
 
-    private ITextEdit executeButton;
-    private ITextEdit stopButton;
-    private IComboEdit destHost;
-    private IComboEdit destDatabase;
+    private IColumnView executeButton;
+    private IColumnView stopButton;
+    private ITaggable destHost;
+    private ITaggable destDatabase;
     private ICheckBinding copyDocuments;
-    private IComboEdit collectionsCopyMode;
-    private IComboEdit documentsCopyMode;
+    private ITaggable collectionsCopyMode;
+    private ITaggable documentsCopyMode;
     private INumericBinding batchSize;
     private INumericBinding threadCount;
     private ICheckBinding auxiliaryBinding;
     private int suppressEvents = 0;
     private Dictionary<string, TreeListNode> tableNodes;
-    private DatabaseListRequestHandler databaseListRequested;
-    private ClearedHandler2 cleared;
+    private CreateHandler databaseListRequested;
+    private DeleteHandler cleared;
 
     #endregion    
 
-    #region ITagList Members
+    #region IListModel Members
 
-    public event DatabaseListRequestHandler Selected
+    public void AddCreateHandler(CreateHandler handler)
     {
-        add
-        {
-            databaseListRequested += value;
-        }
-        remove
-        {
-            databaseListRequested -= value;
-        }
+        databaseListRequested += handler;
     }
 
-    public event ClearedHandler2 Cleared
+    public void RemoveCreateHandler(CreateHandler handler)
     {
-        add
-        {
-            cleared += value;
-        }
-        remove
-        {
-            cleared -= value;
-        }
+        databaseListRequested -= handler;
+    }
+
+    public void AddDeleteHandler(DeleteHandler handler)
+    {
+        cleared += handler;
+    }
+
+    public void RemoveDeleteHandler(DeleteHandler handler)
+    {
+        cleared -= handler;
     }
 
     #endregion

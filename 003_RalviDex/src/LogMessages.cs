@@ -29,6 +29,18 @@ public class LogMessages
 	}
 
 	/// <summary>
+	/// Status of one collection ("Copying", "Done", ...), shown in its row.
+	/// </summary>
+	public static LogMessages CreateStatus(string collectionName, string status)
+	{
+		LogMessages result = new LogMessages();
+		result.Path = collectionName;
+		result.Alias = status;
+		result.HasAlias = true;
+		return result;
+	}
+
+	/// <summary>
 	/// Progress of one collection: processed documents out of the total.
 	/// </summary>
 	public static LogMessages CreateProgress(string collectionName, long processed, long total)

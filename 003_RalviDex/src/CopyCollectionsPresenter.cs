@@ -1,0 +1,455 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using MongoDB.Bson;
+using MongoDB.Driver;
+
+/// <summary>
+/// Copy-collections window model: copies chosen collections of a database (options, indexes and,
+/// when asked, documents in batches) to a database of a registered server, several collections at
+/// a time. Slots as ReportViewBinding binds them: first/last selection Execute/Stop, first/second
+/// filter the destination server and database, third/fourth the collections and documents copy
+/// modes, first/second sort the batch size and the collections copied in parallel, group sort
+/// "copy documents". Selected names are the source collections, selection names the chosen ones,
+/// all names the destination server's databases. The change event starts the log rows, the sort
+/// event sends log lines, the filter event ends the run.
+/// </summary>
+internal class CopyCollectionsPresenter : ViewModelBase, ISelectionModel, IStyledControl
+{
+	private const string DropExisting = "Drop existing collections";
+
+	private const string SkipExisting = "Skip existing collections";
+
+	private const string AppendExisting = "Copy into existing collections";
+
+	private const string InsertDocuments = "Insert documents";
+
+	private const string SaveDocuments = "Insert or replace documents by _id";
+
+	private readonly IWorkspace workspace;
+
+	private readonly ChangeNotifier executeCommand;
+
+	private readonly ChangeNotifier stopCommand;
+
+	private readonly StringValue targetServer = new StringValue(string.Empty);
+
+	private readonly StringValue targetDatabase = new StringValue(string.Empty);
+
+	private readonly StringValue collectionsMode = new StringValue(DropExisting);
+
+	private readonly StringValue documentsMode = new StringValue(InsertDocuments);
+
+	private readonly IntSetting batchSize = new IntSetting(1000);
+
+	private readonly IntSetting parallelCollections = new IntSetting(2);
+
+	private readonly BooleanValue copyDocuments = new BooleanValue(true);
+
+	private List<string> selection = new List<string>();
+
+	private IMongoRepository repository;
+
+	private volatile bool running;
+
+	private volatile bool stopRequested;
+
+	private SynchronizationContext syncContext;
+
+	private ValueHandler selectionHandler;
+
+	private RenameHandler started;
+
+	private UpdateHandler finished;
+
+	private RemoveHandler logged;
+
+	public CopyCollectionsPresenter(IWorkspace workspace)
+	{
+		if (workspace == null)
+		{
+			throw new ArgumentNullException("workspace");
+		}
+		this.workspace = workspace;
+		this.executeCommand = new ChangeNotifier(this.Execute2);
+		this.stopCommand = new ChangeNotifier(this.Stop);
+		this.targetServer.AddChanging(delegate { this.UpdateCommands(); });
+		this.targetDatabase.AddChanging(delegate { this.UpdateCommands(); });
+		this.copyDocuments.AddChanging(delegate (bool value) { this.documentsMode.SetBusy(value); this.batchSize.SetBusy(value); });
+	}
+
+	/// <summary>
+	/// Opens for a database; a collection name preselects it. The destination starts as the same
+	/// server and database name.
+	/// </summary>
+	public void SelectItem(IMongoRepository repository, string name)
+	{
+		if (repository == null)
+		{
+			throw new ArgumentNullException("repository");
+		}
+		this.repository = repository;
+		this.selection = string.IsNullOrEmpty(name) ? new List<string>() : new List<string> { name };
+		this.targetServer.SetCurrent(repository.Server.Title);
+		this.targetDatabase.SetCurrent(repository.Title);
+		this.SetName(repository.Title + ".Copy Collections");
+		this.workspace.AddStateChanged(this.OnConnectionChanged);
+		this.UpdateCommands();
+		this.RaiseCompleted();
+	}
+
+	private void OnConnectionChanged(IItem item, ConnectionEventKind kind)
+	{
+		if (item == this.repository && kind == ConnectionEventKind.Removed)
+		{
+			this.Text();
+		}
+	}
+
+	public IToggleControl GetFirstSelection() { return this.executeCommand; }
+
+	public IToggleControl GetLastSelection() { return this.stopCommand; }
+
+	/// <summary>
+	/// The source database's collections.
+	/// </summary>
+	public IEnumerable<string> GetSelectedNames()
+	{
+		return ListCollections(this.repository.Server.GetDatabase(this.repository.Title));
+	}
+
+	public IEnumerable<string> GetSelectionNames() { return this.selection; }
+
+	public void SetSelectionNames(IEnumerable<string> names)
+	{
+		this.selection = names == null ? new List<string>() : names.ToList();
+		this.UpdateCommands();
+		if (this.selectionHandler != null)
+		{
+			this.selectionHandler(null, string.Join(",", this.selection));
+		}
+	}
+
+	public StringValue GetFirstFilter() { return this.targetServer; }
+
+	public StringValue GetSecondFilter() { return this.targetDatabase; }
+
+	public StringValue GetThirdFilter() { return this.collectionsMode; }
+
+	public StringValue GetFourthFilter() { return this.documentsMode; }
+
+	public IntSetting GetFirstSort() { return this.batchSize; }
+
+	public IntSetting GetSecondSort() { return this.parallelCollections; }
+
+	public BooleanValue GetGroupSort() { return this.copyDocuments; }
+
+	public IEnumerable<string> GetSelectedNameList() { return new[] { DropExisting, SkipExisting, AppendExisting }; }
+
+	public IEnumerable<string> GetVisibleNames() { return new[] { InsertDocuments, SaveDocuments }; }
+
+	/// <summary>
+	/// The registered servers.
+	/// </summary>
+	public IEnumerable<string> GetHiddenNames()
+	{
+		return this.workspace.GetNodes().Select(server => server.Title).ToArray();
+	}
+
+	/// <summary>
+	/// The destination server's databases.
+	/// </summary>
+	public IEnumerable<string> GetAllNames()
+	{
+		IServer server = this.TargetServer();
+		List<string> names = new List<string>();
+		foreach (BsonValue database in server.RunAdminCommand(new BsonDocument("listDatabases", 1))["databases"].AsBsonArray)
+		{
+			names.Add(database.AsBsonDocument["name"].AsString);
+		}
+		names.Sort(StringComparer.Ordinal);
+		return names;
+	}
+
+	public void AddSelectionHandler(ValueHandler handler) { this.selectionHandler += handler; }
+	public void RemoveSelectionHandler(ValueHandler handler) { this.selectionHandler -= handler; }
+	public void AddChangeHandler(RenameHandler handler) { this.started += handler; }
+	public void RemoveChangeHandler(RenameHandler handler) { this.started -= handler; }
+	public void AddFilterHandler(UpdateHandler handler) { this.finished += handler; }
+	public void RemoveFilterHandler(UpdateHandler handler) { this.finished -= handler; }
+	public void AddSortHandler(RemoveHandler handler) { this.logged += handler; }
+	public void RemoveSortHandler(RemoveHandler handler) { this.logged -= handler; }
+
+	private static List<string> ListCollections(IDatabaseEngine database)
+	{
+		List<string> names = new List<string>();
+		foreach (BsonValue collection in database.RunDocumentCommand(new BsonDocument("listCollections", 1))["cursor"].AsBsonDocument["firstBatch"].AsBsonArray)
+		{
+			string name = collection.AsBsonDocument["name"].AsString;
+			if (!name.StartsWith("system.", StringComparison.Ordinal))
+			{
+				names.Add(name);
+			}
+		}
+		names.Sort(StringComparer.Ordinal);
+		return names;
+	}
+
+	private IServer TargetServer()
+	{
+		IServer server = this.workspace.FindNode(this.targetServer.Current());
+		if (server == null)
+		{
+			throw new InvalidOperationException(string.Format("Server '{0}' is not registered.", this.targetServer.Current()));
+		}
+		return server;
+	}
+
+	private void UpdateCommands()
+	{
+		bool ready = this.repository != null && this.selection.Count != 0 && !string.IsNullOrEmpty(this.targetServer.Current()) && !string.IsNullOrEmpty(this.targetDatabase.Current()) && this.targetDatabase.Current().Trim() != string.Empty;
+		bool sameTarget = this.repository != null && this.targetServer.Current() == this.repository.Server.Title && this.targetDatabase.Current() == this.repository.Title;
+		this.executeCommand.SetChecked(!this.running && ready && !sameTarget);
+		this.stopCommand.SetChecked(this.running && !this.stopRequested);
+	}
+
+	private void Log(params LogMessages[] lines)
+	{
+		this.syncContext.Post(delegate
+		{
+			if (this.logged != null)
+			{
+				this.logged(lines);
+			}
+		}, null);
+	}
+
+	private void Stop()
+	{
+		if (this.running)
+		{
+			this.stopRequested = true;
+			this.Log(LogMessages.CreateInfo("Stopping after the current batches...", false));
+			this.UpdateCommands();
+		}
+	}
+
+	/// <summary>
+	/// Starts the copy; collections are copied on workers, at most the parallel count at a time.
+	/// </summary>
+	private void Execute2()
+	{
+		IServer server;
+		try
+		{
+			server = this.TargetServer();
+		}
+		catch (Exception ex)
+		{
+			this.syncContext = SynchronizationContext.Current ?? new SynchronizationContext();
+			this.Log(LogMessages.CreateError(ex.Message));
+			return;
+		}
+		this.syncContext = SynchronizationContext.Current ?? new SynchronizationContext();
+		this.running = true;
+		this.stopRequested = false;
+		this.UpdateCommands();
+		if (this.started != null)
+		{
+			this.started();
+		}
+		List<string> names = new List<string>(this.selection);
+		string targetName = this.targetDatabase.Current().Trim();
+		IDatabaseEngine source = this.repository.Server.GetDatabase(this.repository.Title);
+		IDatabaseEngine target = server.GetDatabase(targetName);
+		string collectionsModeValue = this.collectionsMode.Current();
+		bool saveDocuments = this.documentsMode.Current() == SaveDocuments;
+		bool withDocuments = this.copyDocuments.Current();
+		int batch = Math.Max(1, this.batchSize.Current());
+		SemaphoreSlim slots = new SemaphoreSlim(Math.Max(1, this.parallelCollections.Current()));
+		this.Log(LogMessages.CreateInfo(string.Format("Copy to {0}/{1} started at {2}", server.Title, targetName, DateTime.Now), true));
+		Task[] tasks = names.Select(name => Task.Factory.StartNew(delegate
+		{
+			slots.Wait();
+			try
+			{
+				this.CopyCollection(source, target, name, collectionsModeValue, withDocuments, saveDocuments, batch);
+			}
+			finally
+			{
+				slots.Release();
+			}
+		})).ToArray();
+		Task.Factory.ContinueWhenAll(tasks, delegate
+		{
+			this.syncContext.Post(delegate
+			{
+				this.running = false;
+				this.Log(LogMessages.CreateInfo(string.Format("Copy finished at {0}", DateTime.Now), true));
+				try
+				{
+					this.workspace.OpenDatabase(server, targetName);
+				}
+				catch (Exception ex)
+				{
+					this.Log(LogMessages.CreateError(ex.Message));
+				}
+				this.UpdateCommands();
+				if (this.finished != null)
+				{
+					this.finished();
+				}
+			}, null);
+		});
+	}
+
+	private void CopyCollection(IDatabaseEngine source, IDatabaseEngine target, string name, string mode, bool withDocuments, bool saveDocuments, int batch)
+	{
+		try
+		{
+			if (this.stopRequested)
+			{
+				this.Log(LogMessages.CreateStatus(name, "Stopped"));
+				return;
+			}
+			this.Log(LogMessages.CreateStatus(name, "Copying"));
+			bool exists = target.CollectionExists(name);
+			if (exists && mode == SkipExisting)
+			{
+				this.Log(LogMessages.CreateStatus(name, "Skipped"), LogMessages.CreateInfo(string.Format("Collection '{0}' exists and was skipped.", name), false));
+				return;
+			}
+			if (exists && mode == DropExisting)
+			{
+				target.DropCollection(name);
+				exists = false;
+			}
+			if (!exists)
+			{
+				BsonDocument create = new BsonDocument("create", name);
+				BsonDocument options = CollectionOptions(source, name);
+				if (options != null)
+				{
+					create.Merge(options, false);
+				}
+				target.RunDocumentCommand(create);
+			}
+			this.CopyIndexes(source, target, name);
+			if (withDocuments)
+			{
+				this.CopyDocuments(source.GetCollection(name), target.GetCollection(name), name, saveDocuments, batch);
+			}
+			this.Log(LogMessages.CreateStatus(name, this.stopRequested ? "Stopped" : "Done"));
+		}
+		catch (Exception ex)
+		{
+			this.Log(LogMessages.CreateStatus(name, "Error"), LogMessages.CreateError(string.Format("{0}: {1}", name, ex.Message)));
+		}
+	}
+
+	private static BsonDocument CollectionOptions(IDatabaseEngine source, string name)
+	{
+		BsonDocument command = new BsonDocument { { "listCollections", 1 }, { "filter", new BsonDocument("name", name) } };
+		foreach (BsonValue collection in source.RunDocumentCommand(command)["cursor"].AsBsonDocument["firstBatch"].AsBsonArray)
+		{
+			BsonValue options;
+			if (collection.AsBsonDocument.TryGetValue("options", out options) && options.IsBsonDocument && options.AsBsonDocument.ElementCount != 0)
+			{
+				return options.AsBsonDocument;
+			}
+		}
+		return null;
+	}
+
+	private void CopyIndexes(IDatabaseEngine source, IDatabaseEngine target, string name)
+	{
+		BsonArray indexes = new BsonArray();
+		foreach (BsonValue index in source.RunDocumentCommand(new BsonDocument("listIndexes", name))["cursor"].AsBsonDocument["firstBatch"].AsBsonArray)
+		{
+			BsonDocument definition = new BsonDocument(index.AsBsonDocument);
+			if (definition.GetValue("name", string.Empty).ToString() == "_id_")
+			{
+				continue;
+			}
+			definition.Remove("ns");
+			definition.Remove("v");
+			indexes.Add(definition);
+		}
+		if (indexes.Count != 0)
+		{
+			target.RunDocumentCommand(new BsonDocument { { "createIndexes", name }, { "indexes", indexes } });
+		}
+	}
+
+	private void CopyDocuments(MongoCollection<BsonDocument> from, MongoCollection<BsonDocument> to, string name, bool saveDocuments, int batch)
+	{
+		long total = from.Count();
+		long processed = 0;
+		this.Log(LogMessages.CreateProgress(name, 0, total));
+		List<BsonDocument> documents = new List<BsonDocument>(batch);
+		foreach (BsonDocument document in from.FindAll())
+		{
+			if (this.stopRequested)
+			{
+				break;
+			}
+			documents.Add(document);
+			if (documents.Count == batch)
+			{
+				processed += Write(to, documents, saveDocuments);
+				this.Log(LogMessages.CreateProgress(name, processed, total));
+			}
+		}
+		processed += Write(to, documents, saveDocuments);
+		this.Log(LogMessages.CreateProgress(name, processed, total));
+	}
+
+	private static int Write(MongoCollection<BsonDocument> to, List<BsonDocument> documents, bool saveDocuments)
+	{
+		int count = documents.Count;
+		if (count == 0)
+		{
+			return 0;
+		}
+		if (saveDocuments)
+		{
+			foreach (BsonDocument document in documents)
+			{
+				to.Save(document);
+			}
+		}
+		else
+		{
+			to.InsertBatch(documents);
+		}
+		documents.Clear();
+		return count;
+	}
+
+	public override Color? HighlightColor()
+	{
+		return this.repository == null || this.repository.Server.Properties == null ? (Color?)null : this.repository.Server.Properties.TagColor;
+	}
+
+	public override IPaintHandler Host()
+	{
+		return this.repository;
+	}
+
+	/// <summary>
+	/// The window stays open while a copy runs.
+	/// </summary>
+	protected override bool CanExecute()
+	{
+		return !this.running;
+	}
+
+	protected override void Finish()
+	{
+		this.stopRequested = true;
+		this.workspace.RemoveStateChanged(this.OnConnectionChanged);
+	}
+}
