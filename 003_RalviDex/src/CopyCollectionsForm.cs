@@ -58,7 +58,7 @@ internal partial class CopyCollectionsForm : BaseChildForm, IListModel, IWidget
 
     /// <summary>
     /// Creates one progress row per collection, keyed by name, and switches to the log view.
-    /// SetTagItems looks rows up in tableNodes, so this must run first. A duplicate name replaces
+    /// SetRecords looks rows up in tableNodes, so this must run first. A duplicate name replaces
     /// the dictionary entry, leaving the earlier row stuck at "Waiting".
     /// </summary>
     public void SetAliases(IEnumerable<string> collections) {
