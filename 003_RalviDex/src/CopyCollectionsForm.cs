@@ -359,7 +359,7 @@ internal partial class CopyCollectionsForm : BaseChildForm, IListModel, IWidget
         else {
             paLog.Visible = false;
             paMain.Visible = true;
-            // Back is hidden while the settings panel is visible; ClearTags shows it again.
+            // Back is hidden while the settings panel is visible; ClearAll shows it again.
             bbBackToProperties.Visibility = BarItemVisibility.Never;
         }
     }
