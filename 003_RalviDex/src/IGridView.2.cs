@@ -129,10 +129,10 @@ internal interface IGridView : IStyledControl
 	void Resized2(RefreshHandler5 handler);
 
 	[SpecialName]
-	void Clicked(MatrixChangedHandler handler);
+	void Clicked(FilterToggledHandler handler);
 
 	[SpecialName]
-	void Clicked2(MatrixChangedHandler handler);
+	void Clicked2(FilterToggledHandler handler);
 
 	[SpecialName]
 	void Hovered(EntriesChangedHandler handler);
@@ -141,10 +141,10 @@ internal interface IGridView : IStyledControl
 	void Hovered2(EntriesChangedHandler handler);
 
 	[SpecialName]
-	void Focused(ColumnInsertedHandler handler);
+	void Focused(ColumnChangedHandler handler);
 
 	[SpecialName]
-	void Focused2(ColumnInsertedHandler handler);
+	void Focused2(ColumnChangedHandler handler);
 
 	[SpecialName]
 	void Scrolled(FilterChangedHandler handler);
@@ -153,14 +153,14 @@ internal interface IGridView : IStyledControl
 	void Scrolled2(FilterChangedHandler handler);
 
 	[SpecialName]
-	void Dropped(ItemShownHandler handler);
+	void Dropped(AttributeHandler handler);
 
 	[SpecialName]
-	void Dropped2(ItemShownHandler handler);
+	void Dropped2(AttributeHandler handler);
 
 	[SpecialName]
-	void Toggled(ItemHiddenHandler handler);
+	void Toggled(DeletingHandler handler);
 
 	[SpecialName]
-	void Toggled2(ItemHiddenHandler handler);
+	void Toggled2(DeletingHandler handler);
 }

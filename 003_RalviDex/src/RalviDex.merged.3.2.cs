@@ -206,8 +206,8 @@ TableEditWindowHandler.TableEditContext editContext = new TableEditWindowHandler
 IMongoRepository database = NodeExtensions.GetDatabase(item);
 editContext.Presenter = container.Resolve<ITableEditorPresenter>();
 // The row handler is wired before the database is assigned and the view is shown.
-editContext.Presenter.Subject().AddSaved(new DatabaseSourceHandler(editContext.OnRowChanged));
-editContext.Presenter.Subject().SetDatabase(database);
+editContext.Presenter.Subject().Ready(new DatabaseSourceHandler(editContext.OnRowChanged));
+editContext.Presenter.Subject().Render(database);
 windowManager.SetParent(editContext.Presenter.Subject());
 }
 private readonly IDiContainer container;
@@ -254,7 +254,7 @@ ShowServerWindow(server);
 private void ShowServerWindow(IServer server) {
 // The cache is static, so one window per server node is shared by every instance of this handler.
 // A Hashtable indexer returns null for a missing key instead of throwing.
-IServerWindow window = (IServerWindow)windowCache[server];
+IThemedSurface window = (IThemedSurface)windowCache[server];
 // An existing window is only re-parented, and no new presenter is resolved.
 if (window != null) {
 windowManager.SetParent(window);
