@@ -161,7 +161,7 @@ internal sealed class AggregateRunner
 
             // The source options are cloned before renaming, so the source collection keeps its
             // own name.
-            CollectionOptions options = (CollectionOptions)collection.GetConnection().Clone();
+            CollectionOptions3 options = (CollectionOptions3)collection.GetConnection().Clone();
             options.SetName(runner.targetCollection);
             IUserEditor result = runner.manager.RegisterDocument(options, users);
 

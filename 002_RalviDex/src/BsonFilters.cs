@@ -11,7 +11,7 @@ internal static class BsonFilters
     /// Returns null when the document has none of the looked-up elements, so callers must handle
     /// null.
     /// </summary>
-    internal static FilterDefinition<BsonDocument> BuildElementFilter(CollectionOptions options, BsonDocument document)
+    internal static FilterDefinition<BsonDocument> BuildElementFilter(CollectionOptions3 options, BsonDocument document)
     {
         var elements = new List<BsonElement>();
 

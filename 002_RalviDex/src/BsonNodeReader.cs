@@ -97,39 +97,39 @@ internal sealed class BsonNodeReader : IItemLookup
         BsonDocument collation = collationValue.AsBsonDocument;
         if (collation.TryGetValue(StringLookup.GetString(-1399439556), out var locale) && locale.IsString)
         {
-            document.GetParameters().SetLocale(locale.AsString);
+            document.GetParameters().SetHost(locale.AsString);
         }
         if (collation.TryGetValue(StringLookup.GetString(-1399439551), out var caseLevel) && caseLevel.IsBoolean)
         {
-            document.GetParameters().SetCaseLevel(caseLevel.AsBoolean);
+            document.GetParameters().SetUseTls(caseLevel.AsBoolean);
         }
         if (collation.TryGetValue(StringLookup.GetString(-1399439535), out var caseFirst) && caseFirst.IsString)
         {
-            document.GetParameters().SetCaseFirst(CaseModeConverter.FromText(caseFirst.AsString));
+            document.GetParameters().SetTraceLevel(CaseModeConverter.FromText(caseFirst.AsString));
         }
         if (collation.TryGetValue(StringLookup.GetString(-1399439519), out var strength) && strength.IsNumeric)
         {
-            document.GetParameters().SetStrength(strength.AsInt32);
+            document.GetParameters().SetRetryCount(strength.AsInt32);
         }
         if (collation.TryGetValue(StringLookup.GetString(-1399439504), out var numericOrdering) && numericOrdering.IsBoolean)
         {
-            document.GetParameters().SetNumericOrdering(numericOrdering.AsBoolean);
+            document.GetParameters().SetVerifyCert(numericOrdering.AsBoolean);
         }
         if (collation.TryGetValue(StringLookup.GetString(-1399440242), out var alternate) && alternate.IsString)
         {
-            document.GetParameters().SetAlternate(AlternateHandlingConverter.FromName(alternate.AsString));
+            document.GetParameters().SetElementNameMode(AlternateHandlingConverter.FromName(alternate.AsString));
         }
         if (collation.TryGetValue(StringLookup.GetString(-1399440226), out var maxVariable) && maxVariable.IsString)
         {
-            document.GetParameters().SetMaxVariable(TokenKindTexts.TextToKind(maxVariable.AsString));
+            document.GetParameters().SetAuthMechanism(TokenKindTexts.TextToKind(maxVariable.AsString));
         }
         if (collation.TryGetValue(StringLookup.GetString(-1399451423), out var normalization) && normalization.IsBoolean)
         {
-            document.GetParameters().SetNormalization(normalization.AsBoolean);
+            document.GetParameters().SetEnableRetry(normalization.AsBoolean);
         }
         if (collation.TryGetValue(StringLookup.GetString(-1399440216), out var backwards) && backwards.IsBoolean)
         {
-            document.GetParameters().SetBackwards(backwards.AsBoolean);
+            document.GetParameters().SetCompressed(backwards.AsBoolean);
         }
     }
 }

@@ -7,7 +7,7 @@ internal sealed class ClientOptions
 {
     private bool _useTls;
     private bool _verifyCert;
-    private TokenKind _authMechanism;
+    private Punct _authMechanism;
     private bool _compressed;
     private bool _enableRetry;
     private string _host = string.Empty;
@@ -165,12 +165,12 @@ internal sealed class ClientOptions
         _elementNameMode = value;
     }
 
-    internal TokenKind GetAuthMechanism()
+    internal Punct GetAuthMechanism()
     {
         return _authMechanism;
     }
 
-    internal void SetAuthMechanism(TokenKind value)
+    internal void SetAuthMechanism(Punct value)
     {
         _authMechanism = value;
     }

@@ -153,7 +153,7 @@ internal sealed class CollectionLoader: IRetryPolicy
     /// <summary>
     /// These getters are valid only after ResetRetry. Before that, schemaLoader is null.
     /// </summary>
-    internal List<CollectionOptions> GetTagItems()
+    internal List<CollectionOptions3> GetTagItems()
     {
         return schemaLoader.GetTables();
     }

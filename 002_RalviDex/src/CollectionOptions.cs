@@ -6,7 +6,7 @@ using MongoDB.Bson;
 /// Options for creating a collection; IsSameAs and CopyFrom cover every field, so a new field must
 /// be added to both or clones will compare unequal or lose data.
 /// </summary>
-internal sealed class CollectionOptions : EntityBase, ICloneable
+internal sealed class CollectionOptions3 : EntityBase, ICloneable
 {
 	private bool isSystem;
 
@@ -18,7 +18,7 @@ internal sealed class CollectionOptions : EntityBase, ICloneable
 
 	private long maxSize;
 
-	private mn paddingMode;
+	private CollectionKind paddingMode;
 
 	private bool autoIndexed;
 
@@ -32,27 +32,27 @@ internal sealed class CollectionOptions : EntityBase, ICloneable
 
 	private LogLevel3 validationAction;
 
-	private bhz compressionMode;
+	private CompressionMode compressionMode;
 
 	private ClientOptions storageEngine;
 
 	private FieldSpec collation;
 
-	internal CollectionOptions(bool system)
+	internal CollectionOptions3(bool system)
 		: this(string.Empty, system)
 	{
 	}
 
-	internal CollectionOptions(string name, bool system)
+	internal CollectionOptions3(string name, bool system)
 		: base(name)
 	{
-		paddingMode = default(mn);
+		paddingMode = default(CollectionKind);
 		// -1 means "no limit set"; HasMaxDocuments and HasMaxSize treat any negative value as
 		// unset, so 0 counts as a real limit.
 		maxDocuments = -1L;
 		maxSize = -1L;
 		autoIndexed = true;
-		compressionMode = default(bhz);
+		compressionMode = default(CompressionMode);
 		indexDefaults = new BsonDocument();
 		validationLevel = ValidationMode.Strict;
 		validationAction = LogLevel3.Error;
@@ -70,7 +70,7 @@ internal sealed class CollectionOptions : EntityBase, ICloneable
 	{
 		// The constructor only sets name and system flag; CopyFrom then deep-copies the BSON
 		// documents, storage engine and collation so the clone shares no mutable state.
-		CollectionOptions copy = new CollectionOptions(GetName(), IsSystem());
+		CollectionOptions3 copy = new CollectionOptions3(GetName(), IsSystem());
 		copy.CopyFrom(
 			this
 			);
@@ -80,7 +80,7 @@ internal sealed class CollectionOptions : EntityBase, ICloneable
 	public override bool IsEqualTo(EntityBase other)
 	{
 		// Throws InvalidCastException if other is a different EntityBase subtype.
-		CollectionOptions options = (CollectionOptions)other;
+		CollectionOptions3 options = (CollectionOptions3)other;
 		if (base.IsEqualTo(
 			other
 			) && capped == options.capped && maxDocuments == options.maxDocuments && maxSize == options.maxSize && paddingMode == options.paddingMode && autoIndexed == options.autoIndexed && noPadding == options.noPadding)
@@ -105,7 +105,7 @@ internal sealed class CollectionOptions : EntityBase, ICloneable
 		base.CopyFrom(
 		other
 		);
-		CollectionOptions options = (CollectionOptions)other;
+		CollectionOptions3 options = (CollectionOptions3)other;
 		capped = options.capped;
 		maxDocuments = options.maxDocuments;
 		maxSize = options.maxSize;
@@ -197,13 +197,13 @@ internal sealed class CollectionOptions : EntityBase, ICloneable
 		maxSize = value;
 	}
 
-	internal mn GetPaddingMode()
+	internal CollectionKind GetPaddingMode()
 	{
 		EnsureLoaded();
 		return paddingMode;
 	}
 
-	internal void SetPaddingMode(mn value)
+	internal void SetPaddingMode(CollectionKind value)
 	{
 		paddingMode = value;
 	}
@@ -291,13 +291,13 @@ internal sealed class CollectionOptions : EntityBase, ICloneable
 		validationAction = value;
 	}
 
-	internal bhz GetCompressionMode()
+	internal CompressionMode GetCompressionMode()
 	{
 		EnsureLoaded();
 		return compressionMode;
 	}
 
-	internal void SetCompressionMode(bhz value)
+	internal void SetCompressionMode(CompressionMode value)
 	{
 		compressionMode = value;
 	}

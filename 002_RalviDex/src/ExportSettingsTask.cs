@@ -92,7 +92,7 @@ internal sealed class ExportSettingsTask : StatefulBase, IEditorBase, IPageActio
       {
          try
          {
-            CollectionOptions options = this.BuildOptions();
+            CollectionOptions3 options = this.BuildOptions();
             // The command text depends on the capabilities the connection's server reports.
             CollectionCommandBuilder builder = new CollectionCommandBuilder(this.entry.GetClusterSettings().GetLogger());
             string commandText = builder.BuildOperationText(options, CollectionOperation.Create);
@@ -114,7 +114,7 @@ internal sealed class ExportSettingsTask : StatefulBase, IEditorBase, IPageActio
    {
       try
       {
-         CollectionOptions options = this.BuildOptions();
+         CollectionOptions3 options = this.BuildOptions();
          IUserEditor user = this.storageService.AddLink(this.entry, options);
          this.collectionEditor.SetDocumentSelected(user, true);
          this.collectionEditor.RemoveDocument(new ItemNode(user.GetTooltip(), "Connected"));
@@ -340,12 +340,12 @@ internal sealed class ExportSettingsTask : StatefulBase, IEditorBase, IPageActio
    /// <summary>
    /// Option groups the server does not support are left unset rather than sent.
    /// </summary>
-   private CollectionOptions BuildOptions()
+   private CollectionOptions3 BuildOptions()
    {
-      CollectionOptions options = new CollectionOptions(true);
+      CollectionOptions3 options = new CollectionOptions3(true);
       options.SetName(this.GetNameText().GetValue());
       options.SetCapped(this.GetTitleLabel().GetValue());
-      CollectionOptions result = options;
+      CollectionOptions3 result = options;
       if (this.GetPathText().HasText())
       {
          result.ClearMaxSize(false);

@@ -18,13 +18,13 @@ internal interface IDocumentEntry : INodeBase, Account, IFieldProvider, IIndexPr
 
 	BsonDocument GetStats();
 
-	IUserEditor RegisterDocument(CollectionOptions options, NamedItemCollection2<IDatabaseAware> items);
+	IUserEditor RegisterDocument(CollectionOptions3 options, NamedItemCollection2<IDatabaseAware> items);
 
 	void RemoveDocumentEntry(IUserEditor editor);
 
 	void DropDocument(IUserEditor editor);
 
-	IUserEditor CreateDocument(CollectionOptions options);
+	IUserEditor CreateDocument(CollectionOptions3 options);
 
 	void AttachDocument(IUserEditor editor);
 

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 internal interface IEntryLookup
 {
-	IEnumerable<CollectionOptions> GetAll();
+	IEnumerable<CollectionOptions3> GetAll();
 
-	CollectionOptions GetByName(string name);
+	CollectionOptions3 GetByName(string name);
 }

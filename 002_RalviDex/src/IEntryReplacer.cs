@@ -3,7 +3,7 @@
 /// </summary>
 internal interface IEntryReplacer
 {
-	void InsertDocument(CollectionOptions options);
+	void InsertDocument(CollectionOptions3 options);
 
 	void DropIfExists(string name);
 }

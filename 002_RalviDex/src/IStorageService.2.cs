@@ -35,7 +35,7 @@ internal interface IStorageService : INodeView, ISchemaProvider
 	/// AddLink and InsertNode return an editor. AddChild and the second InsertNode take one that
 	/// already exists.
 	/// </summary>
-	IUserEditor AddLink(IDocumentEntry entry, CollectionOptions options);
+	IUserEditor AddLink(IDocumentEntry entry, CollectionOptions3 options);
 
 	void AddChild(IUserEditor editor);
 

@@ -12,7 +12,7 @@ using System.Threading.Tasks;
 /// </summary>
 internal interface IUserEditor : INodeBase, IPageEntryProvider {
     void Reset();
-    CollectionOptions GetUserInfo();
+    CollectionOptions3 GetUserInfo();
     Task SaveAsync();
 
     IMongoCollection<BsonDocument> GetCollection();
@@ -60,5 +60,5 @@ internal interface IUserEditor : INodeBase, IPageEntryProvider {
     long CountByName( string property );
     long CountByNameAndDocument( string property, BsonDocument doc );
     string GetUserName();
-    CollectionOptions GetConnection();
+    CollectionOptions3 GetConnection();
 }

@@ -761,7 +761,7 @@ internal sealed class ImportWorkflow : CommandBase2, IWizardPage, IDataNode
         }
         else if (GetTimeout().GetValue())
         {
-            CollectionOptions options = new CollectionOptions(GetSchema().GetValue(), true);
+            CollectionOptions3 options = new CollectionOptions3(GetSchema().GetValue(), true);
             target = storage.AddLink(entry, options);
         }
         else

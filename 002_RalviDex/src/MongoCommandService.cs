@@ -17,7 +17,7 @@ internal sealed class MongoCommandService : IEntryReplacer
 		this.store = store;
 	}
 
-	public void InsertDocument(CollectionOptions options)
+	public void InsertDocument(CollectionOptions3 options)
 	{
 		var commandBuilder = new CollectionCommandBuilder
 		(

@@ -37,7 +37,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// <summary>
 	/// コレクション設定情報
 	/// </summary>
-	private readonly CollectionOptions _collectionInformation;
+	private readonly CollectionOptions3 _collectionInformation;
 
 	/// <summary>
 	/// DBの親となるクラス
@@ -80,7 +80,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// <param name="config">コレクション設定情報</param>
 	/// <param name="parent_node">親Node</param>
 	/// <exception cref="ArgumentNullException">nullが渡された時</exception>
-	internal MongoCollectionStore(IMongoStore2 database, CollectionOptions config, IDocumentEntry parent_node)
+	internal MongoCollectionStore(IMongoStore2 database, CollectionOptions3 config, IDocumentEntry parent_node)
 		: base(StringLookup.GetString(-1399394434), parent_node)
 	{
 		// Both dependencies are checked up front because nearly every member dereferences them.
@@ -210,7 +210,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// <summary>
 	/// コレクション設定情報取得
 	/// </summary>
-	public CollectionOptions GetConnection()
+	public CollectionOptions3 GetConnection()
 	{
 		return _collectionInformation;
 	}
@@ -228,7 +228,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// <summary>
 	/// サーバーからコレクション設定情報を取得します
 	/// </summary>
-	public CollectionOptions GetUserInfo()
+	public CollectionOptions3 GetUserInfo()
 	{
 		var provider = new MongoFolderProvider(_database);
 		return provider.GetByName(GetTooltip());

@@ -9,13 +9,13 @@ internal sealed class MongoFolderProvider : IEntryLookup
     {
         this.store = store ?? throw new ArgumentNullException(StringLookup.GetString(-1399450851));
     }
-    public IEnumerable<CollectionOptions> GetAll()
+    public IEnumerable<CollectionOptions3> GetAll()
     {
         return LoadCollections(string.Empty, true);
     }
-    public CollectionOptions GetByName(string name)
+    public CollectionOptions3 GetByName(string name)
     {
-        List<CollectionOptions> found = LoadCollections(name, false);
+        List<CollectionOptions3> found = LoadCollections(name, false);
         if (found.Count != 0)
         {
             return found[0];
@@ -27,9 +27,9 @@ internal sealed class MongoFolderProvider : IEntryLookup
     /// two never mix. Tags are applied last, and only while the store is open, because they must
     /// find collections already in the list.
     /// </summary>
-    private List<CollectionOptions> LoadCollections(string name, bool listAll)
+    private List<CollectionOptions3> LoadCollections(string name, bool listAll)
     {
-        List<CollectionOptions> result = new List<CollectionOptions>();
+        List<CollectionOptions3> result = new List<CollectionOptions3>();
         if (!store.GetServer().LacksSystemNamespaces())
         {
             try
@@ -48,7 +48,7 @@ internal sealed class MongoFolderProvider : IEntryLookup
         }
         // An empty result also occurs when the namespace read threw an ignorable error, so the
         // command listing then acts as the fallback.
-        if ((result.Count == 0) && store.GetServer().SupportsListCollections())
+        if ((result.Count == 0) && store.GetServer().IsAtLeast2_8())
         {
             LoadFromCommand(name, result, listAll);
         }
@@ -58,7 +58,7 @@ internal sealed class MongoFolderProvider : IEntryLookup
         }
         return result;
     }
-    private void LoadTags(string name, List<CollectionOptions> collections)
+    private void LoadTags(string name, List<CollectionOptions3> collections)
     {
         IMongoCollection<BsonDocument> tagCollection = store.GetDatabaseStore().GetCollection(StringLookup.GetString(-1399450848));
         BsonDocument entry;
@@ -101,10 +101,10 @@ internal sealed class MongoFolderProvider : IEntryLookup
     /// Replaces any tags already on the collection with the keys of the tag document; the values
     /// are ignored. A name not in the list is skipped.
     /// </summary>
-    private void ApplyTags(List<CollectionOptions> collections, string name, BsonDocument tags)
+    private void ApplyTags(List<CollectionOptions3> collections, string name, BsonDocument tags)
     {
         string collectionName = name;
-        CollectionOptions options = collections.Find(new Predicate<CollectionOptions>(item => item.GetName() == collectionName));
+        CollectionOptions3 options = collections.Find(new Predicate<CollectionOptions3>(item => item.GetName() == collectionName));
         if (options == null)
         {
             return;
@@ -117,9 +117,9 @@ internal sealed class MongoFolderProvider : IEntryLookup
                 .Add(tag.Name);
         }
     }
-    private void LoadFromNamespaces(string name, List<CollectionOptions> collections)
+    private void LoadFromNamespaces(string name, List<CollectionOptions3> collections)
     {
-        CollectionOptions options;
+        CollectionOptions3 options;
         IMongoCollection<BsonDocument> namespaces = store.GetCollection(StringLookup.GetString(-1399450830));
         IEnumerable<BsonDocument> entries;
         if (name == string.Empty)
@@ -142,7 +142,7 @@ internal sealed class MongoFolderProvider : IEntryLookup
             }
         }
     }
-    private void LoadFromCommand(string name, List<CollectionOptions> collections, bool listAll)
+    private void LoadFromCommand(string name, List<CollectionOptions3> collections, bool listAll)
     {
         Dictionary<string, object> command = new Dictionary<string, object>() { { StringLookup.GetString(-1399449224), 1 } };
         // The two extra flags go into the command only for a full listing on a server that reports
@@ -184,13 +184,13 @@ internal sealed class MongoFolderProvider : IEntryLookup
                 continue;
             }
             // Skips a name already in the list, so the same collection is never added twice.
-            if (collections.Find(new Predicate<CollectionOptions>(match.MatchesName)) != null)
+            if (collections.Find(new Predicate<CollectionOptions3>(match.MatchesName)) != null)
             {
                 continue;
             }
             // The second constructor argument is false here and in ParseNamespaceEntry; both
             // sources build entries the same way.
-            CollectionOptions options = new CollectionOptions(match.FolderName, false);
+            CollectionOptions3 options = new CollectionOptions3(match.FolderName, false);
             BsonValue type;
             if (entry.TryGetValue(StringLookup.GetString(-1399451508), out type) && type.IsString)
             {
@@ -220,7 +220,7 @@ internal sealed class MongoFolderProvider : IEntryLookup
             collections.Add(options);
         }
     }
-    private CollectionOptions ParseNamespaceEntry(BsonDocument entry)
+    private CollectionOptions3 ParseNamespaceEntry(BsonDocument entry)
     {
         string prefix = store.GetName() + StringLookup.GetString(-1399670158);
         // The indexer and AsString throw if the name field is missing or not a string.
@@ -232,7 +232,7 @@ internal sealed class MongoFolderProvider : IEntryLookup
         {
             return null;
         }
-        CollectionOptions options = new CollectionOptions(fullName.Substring(prefix.Length), false);
+        CollectionOptions3 options = new CollectionOptions3(fullName.Substring(prefix.Length), false);
         BsonValue settings;
         if (entry.TryGetValue(StringLookup.GetString(-1399451488), out settings) && settings.IsBsonDocument)
         {
@@ -243,7 +243,7 @@ internal sealed class MongoFolderProvider : IEntryLookup
     /// <summary>
     /// Any collection whose settings are read is marked with SetSystem(true).
     /// </summary>
-    private void ApplyOptions(BsonDocument settings, CollectionOptions options)
+    private void ApplyOptions(BsonDocument settings, CollectionOptions3 options)
     {
         options.SetSystem(true);
         BsonValue capped;
@@ -295,7 +295,7 @@ internal sealed class MongoFolderProvider : IEntryLookup
         if (settings.TryGetValue(StringLookup.GetString(-1399451120), out expireAfter) && expireAfter.IsNumeric)
         {
             options.GetCollation()
-                .SetExpireAfterSeconds(BsonConverter.ToInt32(expireAfter));
+                .SetOrdinal(BsonConverter.ToInt32(expireAfter));
         }
         // Validation is read first, then collation, then time-series options.
         ApplyValidation(settings, options);
@@ -306,7 +306,7 @@ internal sealed class MongoFolderProvider : IEntryLookup
     /// The validation level and action are read only when the index-defaults document is present;
     /// without it both stay unset.
     /// </summary>
-    private static void ApplyValidation(BsonDocument settings, CollectionOptions options)
+    private static void ApplyValidation(BsonDocument settings, CollectionOptions3 options)
     {
         BsonValue indexDefaults;
         if (!settings.TryGetValue(StringLookup.GetString(-1399439735), out indexDefaults) || !indexDefaults.IsBsonDocument)
@@ -325,7 +325,7 @@ internal sealed class MongoFolderProvider : IEntryLookup
             options.SetValidationAction(SeverityLabels.LabelToSeverity(action.AsString));
         }
     }
-    private void ApplyCollation(BsonDocument settings, CollectionOptions options)
+    private void ApplyCollation(BsonDocument settings, CollectionOptions3 options)
     {
         // Collation settings are ignored on servers that do not report collation support.
         if (!store.GetServer().SupportsCollation())
@@ -342,19 +342,19 @@ internal sealed class MongoFolderProvider : IEntryLookup
         if (collation.TryGetValue(StringLookup.GetString(-1399439556), out locale) && locale.IsString)
         {
             options.GetStorageEngine()
-                .SetLocale(locale.AsString);
+                .SetHost(locale.AsString);
         }
         BsonValue caseLevel;
         if (collation.TryGetValue(StringLookup.GetString(-1399439551), out caseLevel) && caseLevel.IsBoolean)
         {
             options.GetStorageEngine()
-                .SetCaseLevel(caseLevel.AsBoolean);
+                .SetUseTls(caseLevel.AsBoolean);
         }
         BsonValue caseFirst;
         if (collation.TryGetValue(StringLookup.GetString(-1399439535), out caseFirst) && caseFirst.IsString)
         {
             options.GetStorageEngine()
-                .SetCaseFirst(CaseModeConverter.FromText(caseFirst.AsString));
+                .SetTraceLevel(CaseModeConverter.FromText(caseFirst.AsString));
         }
         BsonValue strength;
         if (collation.TryGetValue(StringLookup.GetString(-1399439519), out strength) && strength.IsNumeric)
@@ -362,40 +362,40 @@ internal sealed class MongoFolderProvider : IEntryLookup
             // AsInt32 throws for a numeric value that is not Int32, such as a double or Int64
             // strength, even though IsNumeric accepted it.
             options.GetStorageEngine()
-                .SetStrength(strength.AsInt32);
+                .SetRetryCount(strength.AsInt32);
         }
         BsonValue numericOrdering;
         if (collation.TryGetValue(StringLookup.GetString(-1399439504), out numericOrdering) && numericOrdering.IsBoolean)
         {
             options.GetStorageEngine()
-                .SetNumericOrdering(numericOrdering.AsBoolean);
+                .SetVerifyCert(numericOrdering.AsBoolean);
         }
         BsonValue alternate;
         if (collation.TryGetValue(StringLookup.GetString(-1399440242), out alternate) && alternate.IsString)
         {
             options.GetStorageEngine()
-                .SetAlternate(AlternateHandlingConverter.FromName(alternate.AsString));
+                .SetElementNameMode(AlternateHandlingConverter.FromName(alternate.AsString));
         }
         BsonValue maxVariable;
         if (collation.TryGetValue(StringLookup.GetString(-1399440226), out maxVariable) && maxVariable.IsString)
         {
             options.GetStorageEngine()
-                .SetMaxVariable(TokenKindTexts.TextToKind(maxVariable.AsString));
+                .SetAuthMechanism(TokenKindTexts.TextToKind(maxVariable.AsString));
         }
         BsonValue normalization;
         if (collation.TryGetValue(StringLookup.GetString(-1399451423), out normalization) && normalization.IsBoolean)
         {
             options.GetStorageEngine()
-                .SetNormalization(normalization.AsBoolean);
+                .SetEnableRetry(normalization.AsBoolean);
         }
         BsonValue backwards;
         if (collation.TryGetValue(StringLookup.GetString(-1399440216), out backwards) && backwards.IsBoolean)
         {
             options.GetStorageEngine()
-                .SetBackwards(backwards.AsBoolean);
+                .SetCompressed(backwards.AsBoolean);
         }
     }
-    private void ApplyTimeSeries(BsonDocument settings, CollectionOptions options)
+    private void ApplyTimeSeries(BsonDocument settings, CollectionOptions3 options)
     {
         // Time-series options are read only for collections already marked as the time-series
         // kind. Only the command listing sets that kind, so namespace entries never get them.
@@ -413,19 +413,19 @@ internal sealed class MongoFolderProvider : IEntryLookup
         if (timeSeries.TryGetValue(StringLookup.GetString(-1399451395), out timeField) && timeField.IsString)
         {
             options.GetCollation()
-                .SetTimeField(timeField.AsString);
+                .SetName(timeField.AsString);
         }
         BsonValue metaField;
         if (timeSeries.TryGetValue(StringLookup.GetString(-1399451635), out metaField) && metaField.IsString)
         {
             options.GetCollation()
-                .SetMetaField(metaField.AsString);
+                .SetCollation(metaField.AsString);
         }
         BsonValue granularity;
         if (timeSeries.TryGetValue(StringLookup.GetString(-1399451619), out granularity) && granularity.IsString)
         {
             options.GetCollation()
-                .SetGranularity(ParseGranularity(granularity.AsString));
+                .SetDirection(ParseGranularity(granularity.AsString));
         }
     }
     /// <summary>
@@ -459,7 +459,7 @@ internal sealed class MongoFolderProvider : IEntryLookup
     private sealed class FolderNameMatch
     {
         public string FolderName;
-        internal bool MatchesName(CollectionOptions options)
+        internal bool MatchesName(CollectionOptions3 options)
         {
             return options.GetName() == FolderName;
         }

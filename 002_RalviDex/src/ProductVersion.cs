@@ -135,7 +135,7 @@ internal sealed class ProductVersion
   /// <summary>
   /// True for 4.1 and later or 4.0 with build 5 or more.
   /// </summary>
-  public bool IsAtLeast4_0_5()
+  public bool SupportsAuthorizedCollections()
   {
     if (this.Major() <= 4)
     {
@@ -171,7 +171,7 @@ internal sealed class ProductVersion
 
   public bool IsAtLeast3_2Compat() => this.IsAtLeast3_2();
 
-  public bool IsAtLeast3_4A() => this.IsAtLeast3_4();
+  public bool SupportsCollation() => this.IsAtLeast3_4();
 
   public bool IsAtLeast3_4B() => this.IsAtLeast3_4();
 

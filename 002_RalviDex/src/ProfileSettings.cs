@@ -52,7 +52,7 @@ internal sealed class ProfileSettings : IColumnInfo
         traceLevelEditor = new ObservableValues(CaseModeConverter.ToText(CaseMode.Off), CaseModeConverter.AllNames());
         verifyCertEditor = new BoolSetting(false);
         elementNameModeEditor = new ObservableValues(AlternateHandlingConverter.ToName(CollationAlternate.NonIgnorable), AlternateHandlingConverter.AllNames());
-        authMechanismEditor = new ObservableValues(TokenKindTexts.KindToText(TokenKind.None), TokenKindTexts.AllKindTexts());
+        authMechanismEditor = new ObservableValues(TokenKindTexts.KindToText(Punct.None), TokenKindTexts.AllKindTexts());
         compressedEditor = new BoolSetting(false);
         enableRetryEditor = new BoolSetting(false);
     }

@@ -318,7 +318,7 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
     /// </summary>
     IUserEditor IStorageService.InsertNode(IDocumentEntry entryP, string tableNameP)
     {
-        CollectionOptions options = ((SchemaLoader)entryP.GetSchema()).FindTable(tableNameP);
+        CollectionOptions3 options = ((SchemaLoader)entryP.GetSchema()).FindTable(tableNameP);
         IUserEditor editor = null;
         if (options != null)
         {
@@ -406,7 +406,7 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
     /// <summary>
     /// Registers the document, then attaches it; both steps run before listeners are notified.
     /// </summary>
-    public IUserEditor AddLink(IDocumentEntry entryP, CollectionOptions optionsP)
+    public IUserEditor AddLink(IDocumentEntry entryP, CollectionOptions3 optionsP)
     {
         IUserEditor editor = entryP.RegisterDocument(optionsP, null);
         entryP.AttachDocument(editor);
@@ -520,8 +520,8 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
     /// </summary>
     public BindingNode CreateForeignKey(IDocumentEntry entryP, ScriptBuilder builderP)
     {
-        this.AddLink(entryP, new CollectionOptions(builderP.BuildCreateScript(), true));
-        this.AddLink(entryP, new CollectionOptions(builderP.BuildDropScript(), true));
+        this.AddLink(entryP, new CollectionOptions3(builderP.BuildCreateScript(), true));
+        this.AddLink(entryP, new CollectionOptions3(builderP.BuildDropScript(), true));
         BindingNode binding = entryP.CreateForeignKey(builderP);
         this.Notify(binding, ChangeKind.Added);
         return binding;

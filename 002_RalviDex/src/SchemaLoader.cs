@@ -6,7 +6,7 @@ internal sealed class SchemaLoader : IRegistry
     private readonly IMongoStore2 store;
     private readonly bool sortResults;
     private FlagHandler2 progressHandler;
-    private readonly System.Collections.Generic.List<CollectionOptions> tables;
+    private readonly System.Collections.Generic.List<CollectionOptions3> tables;
     private readonly System.Collections.Generic.List<ScriptBuilder> views;
     private readonly System.Collections.Generic.List<DocumentBase> indexes;
     private readonly System.Collections.Generic.List<RoleDocument> users;
@@ -17,7 +17,7 @@ internal sealed class SchemaLoader : IRegistry
     {
         this.store = store;
         this.sortResults = sortResults;
-        tables = new System.Collections.Generic.List<CollectionOptions>();
+        tables = new System.Collections.Generic.List<CollectionOptions3>();
         views = new System.Collections.Generic.List<ScriptBuilder>();
         indexes = new System.Collections.Generic.List<DocumentBase>();
         users = new System.Collections.Generic.List<RoleDocument>();
@@ -50,7 +50,7 @@ internal sealed class SchemaLoader : IRegistry
     /// <summary>
     /// Queries the server each time instead of searching the loaded tables.
     /// </summary>
-    internal CollectionOptions FindTable(string name)
+    internal CollectionOptions3 FindTable(string name)
     {
         MongoFolderProvider provider = new MongoFolderProvider(store);
         return provider.GetByName(name);
@@ -188,7 +188,7 @@ internal sealed class SchemaLoader : IRegistry
         progressHandler?.Invoke(message, flag);
     }
 
-    internal System.Collections.Generic.List<CollectionOptions> GetTables()
+    internal System.Collections.Generic.List<CollectionOptions3> GetTables()
     {
         return tables;
     }

@@ -7,12 +7,12 @@ internal sealed class SuffixPairMatcher : IBatchMapper
     public SuffixPairMatcher()
     {
     }
-    public IEnumerable<ScriptBuilder> MapItems(IEnumerable<CollectionOptions> a)
+    public IEnumerable<ScriptBuilder> MapItems(IEnumerable<CollectionOptions3> a)
     {
         List<ScriptBuilder> result = new List<ScriptBuilder>();
         List<string> firstNames = new List<string>();
         List<string> secondNames = new List<string>();
-        foreach (CollectionOptions options in a)
+        foreach (CollectionOptions3 options in a)
         {
             // The literal lengths 6 and 7 must equal the lengths of the two suffix strings, or the
             // stripped base names come out wrong.

@@ -564,7 +564,7 @@ sealed class SyncSession : CommandBase2, ITableView2, IDataNode
 
                 if (collection != null)
                 {
-                    CollectionOptions options = collection.GetUserInfo();
+                    CollectionOptions3 options = collection.GetUserInfo();
 
                     if (_cancelled)
                     {

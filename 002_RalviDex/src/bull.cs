@@ -194,7 +194,7 @@ internal sealed class DataViewController : IImportTarget
     /// </summary>
     public IRowCounter Fill(string name, System.Data.DataTable table)
     {
-        CollectionOptions options = new CollectionOptions(name, true);
+        CollectionOptions3 options = new CollectionOptions3(name, true);
         MongoCommandService service = new MongoCommandService(store);
         service.InsertDocument(options);
         return new DataTableBulkWriter(entry.GetClusterSettings().GetStore(entry.GetTooltip()), name, table);

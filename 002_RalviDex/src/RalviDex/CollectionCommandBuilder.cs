@@ -29,7 +29,7 @@ internal sealed class CollectionCommandBuilder
     /// <summary>
     /// 產生建立集合指令稿
     /// </summary>
-    internal string BuildCommandText(CollectionOptions options, IEnumerable<IDatabaseAware> sources)
+    internal string BuildCommandText(CollectionOptions3 options, IEnumerable<IDatabaseAware> sources)
     {
         StringBuilder builder = new StringBuilder();
         BsonDocument optionDocument = BuildOptions(options);
@@ -62,7 +62,7 @@ internal sealed class CollectionCommandBuilder
     /// <summary>
     /// 回傳此集合指定操作的指令
     /// </summary>
-    internal string BuildOperationText(CollectionOptions options, CollectionOperation operation)
+    internal string BuildOperationText(CollectionOptions3 options, CollectionOperation operation)
     {
         switch (operation)
         {
@@ -91,7 +91,7 @@ internal sealed class CollectionCommandBuilder
     /// <summary>
     /// 取得集合建立時可用的選項
     /// </summary>
-    internal BsonDocument BuildOptions(CollectionOptions options)
+    internal BsonDocument BuildOptions(CollectionOptions3 options)
     {
         BsonDocument document = new BsonDocument();
         // The document-count and size limits are written only for a capped collection; without
@@ -129,17 +129,17 @@ internal sealed class CollectionCommandBuilder
             document.Add(StringLookup.GetString(-1399439719), LevelConverter.GetLevelName(options.GetValidationLevel()));
             document.Add(StringLookup.GetString(-1399439689), SeverityLabels.SeverityToLabel(options.GetValidationAction()));
         }
-        if (version.IsAtLeast3_4B() && !options.GetStorageEngine().twd())
+        if (version.IsAtLeast3_4B() && !options.GetStorageEngine().IsEmpty())
         {
-            document.Add(StringLookup.GetString(-1399589229), options.GetStorageEngine().twc());
+            document.Add(StringLookup.GetString(-1399589229), options.GetStorageEngine().ToBsonDocument());
         }
         // The strength value is added only when it is above 0.
-        if (version.IsCodeAtLeast50000B() && !options.GetCollation().rkb())
+        if (version.IsCodeAtLeast50000B() && !options.GetCollation().IsEmpty())
         {
-            document.Add(StringLookup.GetString(-1399451497), options.GetCollation().rjz());
-            if (options.GetCollation().rki() > 0)
+            document.Add(StringLookup.GetString(-1399451497), options.GetCollation().ToBsonDocument());
+            if (options.GetCollation().GetOrdinal() > 0)
             {
-                document.Add(StringLookup.GetString(-1399451120), options.GetCollation().rki());
+                document.Add(StringLookup.GetString(-1399451120), options.GetCollation().GetOrdinal());
             }
         }
         return document;

@@ -6,18 +6,18 @@ namespace RalviDex;
 /// </summary>
 internal sealed class ResultSet
 {
-    private CollectionOptions schema;
+    private CollectionOptions3 schema;
     private IList<QueryState> rows;
-    internal ResultSet(CollectionOptions options, IEnumerable<QueryState> states)
+    internal ResultSet(CollectionOptions3 options, IEnumerable<QueryState> states)
     {
         SetSchema(options);
         SetRows(new List<QueryState>(states));
     }
-    internal CollectionOptions GetSchema()
+    internal CollectionOptions3 GetSchema()
     {
         return schema;
     }
-    private void SetSchema(CollectionOptions value)
+    private void SetSchema(CollectionOptions3 value)
     {
         schema = value;
     }
