@@ -42,7 +42,7 @@ internal abstract class BarEditItemBinding<T> : IValueHolder4<T>, IPageFlags
         };
     }
 
-    public virtual void Refresh()
+    public virtual void SelectAll()
     { }
 
     public void Reset() 

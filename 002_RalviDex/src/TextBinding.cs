@@ -3,4 +3,5 @@
 /// </summary>
 internal interface TextBinding : IValueHolder4<string>, IPageFlags
 {
+    void SelectAll();
 }

@@ -58,7 +58,7 @@ class TextEditorAdapter : ControlAdapter2, TextBinding, IValueHolder4<string>, I
     protected override bool ReadEnabledState() => nativeEditor.GetTextBox().ReadOnly;
     protected override void ApplyEnabledState(bool v) => nativeEditor.GetTextBox().ReadOnly = v;
 
-    public void NativeEditorSelectAll()
+    public void SelectAll()
     {
         nativeEditor.GetTextBox().SelectAll();
     }

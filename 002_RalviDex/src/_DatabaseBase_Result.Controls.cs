@@ -25,7 +25,7 @@ internal static class BindingExtensions3
             target.SetLocked(flag);
         });
         source.AddFocusHandler(target.Reset);
-        source.AddHandler(target.Release);
+        source.AddHandler(target.SelectAll);
         target.AddValueChanged(delegate(IValueHolder4<string> holder)
         {
             source.SetValue(holder.GetValue());
@@ -60,7 +60,7 @@ internal static class BindingExtensions3
         {
             target.SetItems(source.GetValues());
         });
-        source.AddHandler(target.Release);
+        source.AddHandler(target.SelectAll);
         target.AddValueChanged(delegate(IValueHolder4<string> holder)
         {
             source.SetValue(holder.GetValue());
@@ -179,7 +179,7 @@ internal static class BindingExtensions3
         });
     }
 
-    public static void BindEditor(this DoubleSetting source, SpinBinding target)
+    public static void BindEditor(this DoubleSetting3 source, SpinBinding target)
     {
         target.SetValue((decimal)source.GetValue());
         target.SetEnabled(source.IsLocked());
