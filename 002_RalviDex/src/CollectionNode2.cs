@@ -183,13 +183,13 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 	/// <summary>
 	/// The refresher is built from the current details, so this node must already be connected.
 	/// </summary>
-	IRegistry IFieldProvider.CreateLoader()
+	IRegistry IFieldProvider.GetRegistry()
 	{
 		refreshTask = new ServerInfoLoader2(settings, details, !hideSnapshots, !hideQueries);
 		return refreshTask;
 	}
 
-	IEnumerable<Change> IFieldProvider.GetLoadedItems(IRegistry registry)
+	IEnumerable<Change> IFieldProvider.GetChanges(IRegistry registry)
 	{
 		List<Change> changes = new List<Change>();
 		// Results from a refresher other than the latest one give no changes.

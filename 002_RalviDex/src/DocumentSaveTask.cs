@@ -54,7 +54,7 @@ internal sealed class DocumentSaveTask : StatefulBase, IStatsProvider, IPageActi
          throw new ArgumentNullException("fieldModel");
       }
       this.node = view;
-      this.userStore = view.GetClusterSettings();
+      this.userStore = view.GetValue();
       this.GetScopeRows().SetValue(view.GetName());
       this.GetScopeRows().SetExpanded(true);
       // Invariant culture keeps the decimal point fixed, for example 2.5 and never "2,5".

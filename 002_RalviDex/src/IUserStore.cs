@@ -17,7 +17,7 @@ internal interface IUserStore : INodeCollection, INodeBase, Account, IFieldProvi
     void RemoveUser(string name);
     void UpdateSettings(ServerProfile settings);
     IDocumentEntry GetDatabase(string name);
-    INodeView2 FindNode(DocumentQuery query);
+    INodeView2 CreateView(DocumentQuery query);
     void AddRole(INodeView2 role);
     void SetRolePrivilege(INodeView2 role, DocumentQuery query);
     void ApplySnapshot(SnapshotRecord record);

@@ -76,6 +76,13 @@ internal abstract partial class ModelBinding2<T0> : INodeView, ISchemaProvider w
         this.RaiseEvent(this.GetContext().GetCurrentDocument(), menuNode);
     }
     /// <summary>
+    /// The handler is the IPageMapper registered under the menu node's name, resolved on every call.
+    /// </summary>
+    public void RaiseEvent(INodeBase node, MenuNode menuNode)
+    {
+        this._registry.ResolveNamed<IPageMapper>(menuNode.GetName()).MapRecord(node, menuNode);
+    }
+    /// <summary>
     /// Keeps the loaded model apart from the live one; while it is set, SaveItem stores it instead
     /// of the current items.
     /// </summary>

@@ -318,7 +318,7 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
     /// </summary>
     IUserEditor IStorageService.InsertNode(IDocumentEntry entryP, string tableNameP)
     {
-        CollectionOptions3 options = ((SchemaLoader)entryP.GetSchema()).FindTable(tableNameP);
+        CollectionOptions3 options = ((SchemaLoader)entryP.GetRegistry()).FindTable(tableNameP);
         IUserEditor editor = null;
         if (options != null)
         {
@@ -377,14 +377,14 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
 
     public ICollectionHandle CreateFunction(IDocumentEntry entryP, ScriptDocument scriptP)
     {
-        ICollectionHandle handle = entryP.CreateScript(scriptP);
+        ICollectionHandle handle = entryP.CreateFunction(scriptP);
         this.Notify(handle, ChangeKind.Added);
         return handle;
     }
 
     public void DropFunction(ICollectionHandle handleP)
     {
-        handleP.GetEntry().DeleteScript(handleP);
+        handleP.GetEntry().DropFunction(handleP);
         this.Notify(handleP, ChangeKind.Removed);
     }
 
@@ -497,20 +497,20 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
 
     public INodeView2 CreateConstraint(IUserStore storeP, DocumentQuery queryP)
     {
-        INodeView2 view = storeP.CreateConstraint(queryP);
+        INodeView2 view = storeP.CreateView(queryP);
         this.Notify(view, ChangeKind.Added);
         return view;
     }
 
     public void DeleteConstraint(INodeView2 viewP)
     {
-        viewP.GetClusterSettings().AddRole(viewP);
+        viewP.GetValue().AddRole(viewP);
         this.Notify(viewP, ChangeKind.Removed);
     }
 
     public void UpdateConstraint(INodeView2 viewP, DocumentQuery queryP)
     {
-        viewP.GetClusterSettings().SetRolePrivilege(viewP, queryP);
+        viewP.GetValue().SetRolePrivilege(viewP, queryP);
         this.Notify(viewP, ChangeKind.Changed);
     }
 
