@@ -349,18 +349,18 @@ internal static class ConnectionSettingsMapper2 {
         ConnectionMode mode = settings.GetMode();
         switch (mode) {
             case ConnectionMode.StandaloneHost:
-                details.SetServerMode(ServerMode.StandaloneHost);
+                details.SetMode(ServerMode.StandaloneHost);
                 ConnectionInfo standalone = ToConnectionInfo(settings.PrimaryEntry);
                 details.SetLayout(standalone);
                 break;
             case ConnectionMode.ShardRouter:
-                details.SetServerMode(ServerMode.ShardRouter);
+                details.SetMode(ServerMode.ShardRouter);
                 ConnectionInfo router = ToConnectionInfo(settings.PrimaryEntry);
                 details.SetLayout(router);
                 break;
             case ConnectionMode.ReplicaSet:
                 {
-                    details.SetServerMode(ServerMode.ReplicaSet);
+                    details.SetMode(ServerMode.ReplicaSet);
                     // Members are passed to SetLayout one at a time in the order GetItems returns
                     // them.
                     foreach (ConnectionSettings5 entry in settings.GetItems()) {
@@ -370,13 +370,13 @@ internal static class ConnectionSettingsMapper2 {
 
                     // The filter and read preference are set only for replica-set and SRV modes;
                     // the other two modes leave them as they were.
-                    details.SetFilter(settings.GetFilter());
+                    details.SetReplicaSetName(settings.GetFilter());
                     details.SetAlignment(ToReadPreference(settings.GetScope()));
                     break;
                 }
 
             case ConnectionMode.DnsSrv:
-                details.SetServerMode(ServerMode.MongoSrv);
+                details.SetMode(ServerMode.MongoSrv);
                 details.SetText(settings.GetFragment());
                 details.SetAlignment(ToReadPreference(settings.GetScope()));
                 break;
@@ -398,7 +398,7 @@ internal static class ConnectionSettingsMapper2 {
 
         details.SetIsEnabled(settings.UseCredentials);
         details.SetHint(settings.ClientId);
-        details.SetSecret(settings.Secret);
+        details.SetNote(settings.Secret);
         details.SetCaption(settings.Token);
         details.SetIsVisible(settings.UseSsl);
         details.SetTooltip(settings.Label);
@@ -420,7 +420,7 @@ internal static class ConnectionSettingsMapper2 {
                 throw new System.InvalidOperationException();
         }
 
-        details.SetCacheMode(cacheEnabled);
+        details.SetIsSelected(cacheEnabled);
     }
 
     private static ReadPreference2 ToReadPreference(DisplayMode mode) {

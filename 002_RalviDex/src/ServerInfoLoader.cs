@@ -85,7 +85,7 @@ internal sealed class ServerInfoLoader2 : IRegistry
             {
                 throw;
             }
-            throw new WrappedException(notPrimary);
+            throw new WrappedException5(notPrimary);
         }
         catch (System.Exception exception)
         {
@@ -160,13 +160,13 @@ internal sealed class ServerInfoLoader2 : IRegistry
         {
             collections.AddRange(loader.GetFieldItems());
             capabilities.SetPageIndex(loader.GetMinCount());
-            capabilities.SetLabel(loader.GetLabel());
+            capabilities.SetLabel(loader.GetName());
             capabilities.SetPageSize(loader.GetMaxCount());
             // In Filtered mode an empty filter is seeded from the loader's label; a filter already
             // set is kept.
             if (viewSettings.Options.GetMode() == ConnectionMode.Filtered && viewSettings.Options.GetFilter() == string.Empty)
             {
-                viewSettings.Options.SetFilter(loader.GetLabel());
+                viewSettings.Options.SetFilter(loader.GetName());
             }
         }
         catch (MongoDB.Driver.MongoException exception)
