@@ -22,12 +22,12 @@ internal abstract class ControllerBase<T0, T1> : ViewPresenterBase<T0, T1>, IMod
         GetFirst().AddErrorRaised(HandleErrorRaised);
         GetFirst().AddResultFound(HandleResultFound);
         GetFirst().AddProgressChanged(HandleProgressChanged);
-        GetFirst().__nb4c423c7ed20deaa85a4967c(HandleContentChanged);
-        GetFirst().__nbaa38ecbab75eeca10ef5385(HandleItemAdded);
+        GetFirst().AddContentChanged(HandleContentChanged);
+        GetFirst().AddItemAdded(HandleItemAdded);
         GetFirst().AddItemDeleted(HandleItemDeleted);
-        GetFirst().__nf6f590e17e3535144baec5d6(HandleIndexChanged);
+        GetFirst().AddIndexChanged(HandleIndexChanged);
         GetFirst().AddEndMarkerAdded(HandleEndMarkerAdded);
-        GetFirst().__na52dec05e5cbedbc77b1d4be(HandleEntryAdded);
+        GetFirst().AddEntryAdded(HandleEntryAdded);
         GetFirst().AddEntryRemoved(HandleEntryRemoved);
         GetFirst().AddItemRenamed(HandleItemRenamed);
         GetFirst().AddCleared(HandleCleared);
@@ -35,21 +35,21 @@ internal abstract class ControllerBase<T0, T1> : ViewPresenterBase<T0, T1>, IMod
         // commands, so adding a binding here needs a release there too.
         BindingExtensions22.BindOptions(GetFirst().SaveCommand(), GetSecond().GetFirstField());
         BindingExtensions22.BindOptions(GetFirst().ReplaceCommand(), GetSecond().GetSecondField());
-        BindingExtensions22.BindOptions(GetFirst().__n7eefe1cad266005cadf399b2(), GetSecond().GetThirdField());
-        BindingExtensions22.BindOptions(GetFirst().StopCommand(), GetSecond().__n40b9f1bf5ddedbfe1b381103());
+        BindingExtensions22.BindOptions(GetFirst().FindCommand(), GetSecond().GetThirdField());
+        BindingExtensions22.BindOptions(GetFirst().StopCommand(), GetSecond().GetFourthField());
         BindingExtensions22.BindOptions(GetFirst().FindPreviousCommand(), GetSecond().GetFifthField());
         BindingExtensions22.BindOptions(GetFirst().ReloadCommand(), GetSecond().GetSixthField());
-        BindingExtensions22.BindOptions(GetFirst().__nedbf6137791a1e4c5ea9db6c(), GetSecond().GetSeventhField());
+        BindingExtensions22.BindOptions(GetFirst().OpenCommand(), GetSecond().GetSeventhField());
         BindingExtensions22.BindOptions(GetFirst().SaveAsCommand(), GetSecond().GetEighthField());
         BindingExtensions22.BindOptions(GetFirst().NewItemCommand3(), GetSecond().GetNinthField());
         BindingExtensions22.BindOptions(GetFirst().DeleteCommand(), GetSecond().GetTenthField());
-        BindingExtensions22.BindOptions(GetFirst().RevertCommand(), GetSecond().__na1299151efcad9a0aaf21ab5());
+        BindingExtensions22.BindOptions(GetFirst().RevertCommand(), GetSecond().GetThirteenthField());
         BindingExtensions22.BindOptions(GetFirst().AddEntryCommand(), GetSecond().GetEleventhField());
         BindingExtensions22.BindOptions(GetFirst().RemoveEntryCommand(), GetSecond().GetTwelfthField());
         // Editor values are bound to view labels, buttons and the timer; these five are also
         // released on detach.
-        BindingExtensions3.BindEditor(GetFirst().__n01eadd3658ff23d665e6780b(), GetSecond().GetFirstLabel());
-        BindingExtensions3.BindEditor(GetFirst().__naca1bec39493534fce63f4c4(), GetSecond().GetFirstButton());
+        BindingExtensions3.BindEditor(GetFirst().TitleField(), GetSecond().GetFirstLabel());
+        BindingExtensions3.BindEditor(GetFirst().BusyFlag(), GetSecond().GetFirstButton());
         BindingExtensions3.BindEditor(GetFirst().StatusField(), GetSecond().GetSecondLabel());
         BindingExtensions3.BindEditor(GetFirst().LockedFlag(), GetSecond().GetSecondButton());
         BindingExtensions3.BindEditor(GetFirst().MessageField(), GetSecond().GetTimer());
@@ -57,7 +57,7 @@ internal abstract class ControllerBase<T0, T1> : ViewPresenterBase<T0, T1>, IMod
         // above.
         GetSecond().AddLoadHandler(HandleViewLoad);
         GetSecond().AddCountHandler(HandleViewCountChanged);
-        GetSecond().__n96a2fa9f826dec16b768c20c(HandleViewSubmit);
+        GetSecond().AddSubmitHandler(HandleViewSubmit);
         GetSecond().AddRangeHandler(HandleViewRangeChanged);
         GetSecond().AddUpdateHandler(HandleViewUpdate);
         GetSecond().AddResetHandler(HandleViewReset);
@@ -110,7 +110,7 @@ internal abstract class ControllerBase<T0, T1> : ViewPresenterBase<T0, T1>, IMod
 
     private void HandleContentChanged()
     {
-        GetSecond().__nf741652fbdcf754feba502f4(GetFirst().CurrentText());
+        GetSecond().SetStatus(GetFirst().CurrentText());
     }
 
     private void HandleItemRenamed(int index, string name, bool flag)
@@ -179,31 +179,31 @@ internal abstract class ControllerBase<T0, T1> : ViewPresenterBase<T0, T1>, IMod
         GetFirst().RemoveProgressChanged(HandleProgressChanged);
         GetFirst().RemoveContentChanged(HandleContentChanged);
         GetFirst().RemoveItemAdded(HandleItemAdded);
-        GetFirst().__n588b9bc653254c3b9b16ceee(HandleItemDeleted);
+        GetFirst().RemoveItemDeleted(HandleItemDeleted);
         GetFirst().RemoveIndexChanged(HandleIndexChanged);
-        GetFirst().__nf89a4b34fa637a16f141ebfe(HandleEndMarkerAdded);
+        GetFirst().RemoveEndMarkerAdded(HandleEndMarkerAdded);
         GetFirst().RemoveEntryAdded(HandleEntryAdded);
-        GetFirst().__n72a732fefa14fe91552b7852(HandleEntryRemoved);
-        GetFirst().__nb8b0e330f6838bf4eeed4f84(HandleItemRenamed);
+        GetFirst().RemoveEntryRemoved(HandleEntryRemoved);
+        GetFirst().RemoveItemRenamed(HandleItemRenamed);
         GetFirst().RemoveCleared(HandleCleared);
-        GetFirst().SaveCommand().__n79355b03f59a17013efe2978();
-        GetFirst().ReplaceCommand().__n79355b03f59a17013efe2978();
-        GetFirst().__n7eefe1cad266005cadf399b2().__n79355b03f59a17013efe2978();
-        GetFirst().StopCommand().__n79355b03f59a17013efe2978();
-        GetFirst().FindPreviousCommand().__n79355b03f59a17013efe2978();
-        GetFirst().ReloadCommand().__n79355b03f59a17013efe2978();
-        GetFirst().__nedbf6137791a1e4c5ea9db6c().__n79355b03f59a17013efe2978();
-        GetFirst().SaveAsCommand().__n79355b03f59a17013efe2978();
-        GetFirst().NewItemCommand3().__n79355b03f59a17013efe2978();
-        GetFirst().DeleteCommand().__n79355b03f59a17013efe2978();
-        GetFirst().RevertCommand().__n79355b03f59a17013efe2978();
-        GetFirst().AddEntryCommand().__n79355b03f59a17013efe2978();
-        GetFirst().RemoveEntryCommand().__n79355b03f59a17013efe2978();
-        GetFirst().__n01eadd3658ff23d665e6780b().__n79355b03f59a17013efe2978();
-        GetFirst().__naca1bec39493534fce63f4c4().__n79355b03f59a17013efe2978();
-        GetFirst().StatusField().__n79355b03f59a17013efe2978();
-        GetFirst().LockedFlag().__n79355b03f59a17013efe2978();
-        GetFirst().MessageField().__n79355b03f59a17013efe2978();
+        GetFirst().SaveCommand().Deactivate();
+        GetFirst().ReplaceCommand().Deactivate();
+        GetFirst().FindCommand().Deactivate();
+        GetFirst().StopCommand().Deactivate();
+        GetFirst().FindPreviousCommand().Deactivate();
+        GetFirst().ReloadCommand().Deactivate();
+        GetFirst().OpenCommand().Deactivate();
+        GetFirst().SaveAsCommand().Deactivate();
+        GetFirst().NewItemCommand3().Deactivate();
+        GetFirst().DeleteCommand().Deactivate();
+        GetFirst().RevertCommand().Deactivate();
+        GetFirst().AddEntryCommand().Deactivate();
+        GetFirst().RemoveEntryCommand().Deactivate();
+        GetFirst().TitleField().Deactivate();
+        GetFirst().BusyFlag().Deactivate();
+        GetFirst().StatusField().Deactivate();
+        GetFirst().LockedFlag().Deactivate();
+        GetFirst().MessageField().Deactivate();
         GetSecond().RemoveLoadHandler(HandleViewLoad);
         GetSecond().RemoveSubmitHandler(HandleViewSubmit);
         GetSecond().RemoveRangeHandler(HandleViewRangeChanged);
@@ -224,7 +224,7 @@ internal abstract class ControllerBase<T0, T1> : ViewPresenterBase<T0, T1>, IMod
     /// </summary>
     private void HandleCompleted()
     {
-        GetSecond().SetInterval(GetFirst().__neab07b66d2682522ca34a736());
+        GetSecond().SetInterval(GetFirst().Elapsed());
         GetSecond().Start();
     }
 }

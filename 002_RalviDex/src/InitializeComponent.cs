@@ -21,10 +21,10 @@ internal static class LevelConverter
 	{
 		return aL switch
 		{
-			ValidationMode.Off => rj.gme(-1399440176), 
-			ValidationMode.Strict => rj.gme(-1399440257), 
-			ValidationMode.Moderate => rj.gme(-1399439988), 
-			_ => throw new ArgumentOutOfRangeException(rj.gme(-1399439981), aL, null), 
+			ValidationMode.Off => StringLookup.GetString(-1399440176), 
+			ValidationMode.Strict => StringLookup.GetString(-1399440257), 
+			ValidationMode.Moderate => StringLookup.GetString(-1399439988), 
+			_ => throw new ArgumentOutOfRangeException(StringLookup.GetString(-1399439981), aL, null), 
 		};
 	}
 
@@ -33,19 +33,19 @@ internal static class LevelConverter
 	/// </summary>
 	internal static ValidationMode ParseLevel(string value)
 	{
-		if (value == rj.gme(-1399440176))
+		if (value == StringLookup.GetString(-1399440176))
 		{
 			return ValidationMode.Off;
 		}
-		if (value == rj.gme(-1399440257))
+		if (value == StringLookup.GetString(-1399440257))
 		{
 			return ValidationMode.Strict;
 		}
-		if (value == rj.gme(-1399439988))
+		if (value == StringLookup.GetString(-1399439988))
 		{
 			return ValidationMode.Moderate;
 		}
-		throw new ArgumentOutOfRangeException(rj.gme(-1399439962), value, null);
+		throw new ArgumentOutOfRangeException(StringLookup.GetString(-1399439962), value, null);
 	}
 
 	internal static string GetLevelText(ValidationMode mode)
@@ -71,7 +71,7 @@ internal sealed partial class ContextHolder4
 	{
 		if (engine == null)
 		{
-			throw new ArgumentNullException(rj.gme(-1399415461));
+			throw new ArgumentNullException(StringLookup.GetString(-1399415461));
 		}
 		registry = engine;
 	}
@@ -84,7 +84,7 @@ internal sealed class MessageHandler2 : IPageMapper
 	{
 		if (accessor == null)
 		{
-			throw new ArgumentNullException(rj.gme(-1399415661));
+			throw new ArgumentNullException(StringLookup.GetString(-1399415661));
 		}
 		this.accessor = accessor;
 	}
@@ -101,7 +101,7 @@ internal sealed class ProcessHelper
 	public static bool IsAlreadyRunning()
 	{
 		using Process process = Process.GetCurrentProcess();
-		return process.ProcessName.IndexOf(rj.gme(-1399411361), StringComparison.Ordinal) != -1;
+		return process.ProcessName.IndexOf(StringLookup.GetString(-1399411361), StringComparison.Ordinal) != -1;
 	}
 
 	public static Version GetProductVersion()
@@ -174,15 +174,7 @@ internal sealed class ProcessHelper
 		}
 		else if (exception.InnerException != null && !exception.Message.StartsWith(exception.InnerException.Message))
 		{
-			StringBuilder stringBuilder = builder;
-			StringBuilder stringBuilder2 = stringBuilder;
-			// The handler is sized for 17 literal characters and 2 formatted values; this is only
-			// a capacity hint, so a different separator length still works.
-			StringBuilder.AppendInterpolatedStringHandler handler = new StringBuilder.AppendInterpolatedStringHandler(17, 2, stringBuilder);
-			handler.AppendFormatted(exception.Message);
-			handler.AppendLiteral(rj.gme(-1399414113));
-			handler.AppendFormatted(exception.InnerException.Message);
-			stringBuilder2.AppendLine(ref handler);
+			builder.AppendLine(exception.Message + StringLookup.GetString(-1399414113) + exception.InnerException.Message);
 		}
 		else
 		{
@@ -234,15 +226,15 @@ internal sealed class ProcessHelper
 		{
 			if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
 			{
-				url = url.Replace(rj.gme(-1399671823), rj.gme(-1399411347));
-				Process.Start(new ProcessStartInfo(rj.gme(-1399411338), rj.gme(-1399411336) + url)
+				url = url.Replace(StringLookup.GetString(-1399671823), StringLookup.GetString(-1399411347));
+				Process.Start(new ProcessStartInfo(StringLookup.GetString(-1399411338), StringLookup.GetString(-1399411336) + url)
 				{
 					CreateNoWindow = true
 				});
 			}
 			else if (RuntimeInformation.IsOSPlatform(OSPlatform.Linux))
 			{
-				Process.Start(rj.gme(-1399414136), url);
+				Process.Start(StringLookup.GetString(-1399414136), url);
 			}
 			else
 			{
@@ -250,7 +242,7 @@ internal sealed class ProcessHelper
 				{
 					throw;
 				}
-				Process.Start(rj.gme(-1399655145), url);
+				Process.Start(StringLookup.GetString(-1399655145), url);
 			}
 		}
 	}
@@ -301,7 +293,7 @@ internal sealed partial class ContextConsumer
 	{
 		if (dispatcher == null)
 		{
-			throw new ArgumentNullException(rj.gme(-1399414523));
+			throw new ArgumentNullException(StringLookup.GetString(-1399414523));
 		}
 		registry = dispatcher;
 	}
@@ -319,7 +311,7 @@ public class TextObservable : ObservableValue<string>
 	{
 		if (message == null)
 		{
-			throw new ArgumentNullException(rj.gme(-1399679503));
+			throw new ArgumentNullException(StringLookup.GetString(-1399679503));
 		}
 		SetValue(message);
 	}
@@ -328,11 +320,11 @@ public class TextObservable : ObservableValue<string>
 	{
 		if (message == null)
 		{
-			throw new ArgumentNullException(rj.gme(-1399679740));
+			throw new ArgumentNullException(StringLookup.GetString(-1399679740));
 		}
 		if (handler == null)
 		{
-			throw new ArgumentNullException(rj.gme(-1399679729));
+			throw new ArgumentNullException(StringLookup.GetString(-1399679729));
 		}
 		SetValue(message);
 		AddChangedHandler(handler);
@@ -411,11 +403,11 @@ internal sealed class NamedSetting
 	{
 		if (string.IsNullOrEmpty(address))
 		{
-			throw new ArgumentNullException(rj.gme(-1399390709));
+			throw new ArgumentNullException(StringLookup.GetString(-1399390709));
 		}
 		if (string.IsNullOrEmpty(title))
 		{
-			throw new ArgumentNullException(rj.gme(-1399390690));
+			throw new ArgumentNullException(StringLookup.GetString(-1399390690));
 		}
 		SetName(address);
 		SetValue(title);
