@@ -579,22 +579,22 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 		// yields a shorter text rather than an error.
 		if (statsdocument.TryGetValue(StringLookup.GetString(-1399716382), out BsonValue count))
 		{
-			text.AppendFormat(StringLookup.GetString(-1399452332), BsonConverter.ToInt64(count));
+			text.AppendFormat(StringLookup.GetString(-1399452332), BsonConverter.ToLongValue(count));
 		}
 
 		if (statsdocument.TryGetValue(StringLookup.GetString(-1399593498), out BsonValue size))
 		{
-			text.AppendFormat(StringLookup.GetString(-1399452299), TextHelpers2.FormatByteSize(BsonConverter.ToInt64(size)));
+			text.AppendFormat(StringLookup.GetString(-1399452299), TextHelpers2.FormatByteSize(BsonConverter.ToLongValue(size)));
 		}
 
 		if (statsdocument.TryGetValue(StringLookup.GetString(-1399455094), out BsonValue storagesize))
 		{
-			text.AppendFormat(StringLookup.GetString(-1399455077), TextHelpers2.FormatByteSize(BsonConverter.ToInt64(storagesize)));
+			text.AppendFormat(StringLookup.GetString(-1399455077), TextHelpers2.FormatByteSize(BsonConverter.ToLongValue(storagesize)));
 		}
 
 		if (statsdocument.TryGetValue(StringLookup.GetString(-1399609949), out BsonValue indexsize))
 		{
-			text.AppendFormat(StringLookup.GetString(-1399455036), TextHelpers2.FormatByteSize(BsonConverter.ToInt64(indexsize)));
+			text.AppendFormat(StringLookup.GetString(-1399455036), TextHelpers2.FormatByteSize(BsonConverter.ToLongValue(indexsize)));
 		}
 
 		return text.ToString();
@@ -691,22 +691,22 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 		// with the display text built from that cache.
 		if (statsdocument.TryGetValue(StringLookup.GetString(-1399716382), out BsonValue count))
 		{
-			descriptors.Add(new ElementDescriptor(StringLookup.GetString(-1399454808), BsonConverter.ToInt64(count), StringLookup.GetString(-1399657130)));
+			descriptors.Add(new ElementDescriptor(StringLookup.GetString(-1399454808), BsonConverter.ToLongValue(count), StringLookup.GetString(-1399657130)));
 		}
 
 		if (statsdocument.TryGetValue(StringLookup.GetString(-1399593498), out BsonValue size))
 		{
-			descriptors.Add(new ElementDescriptor(StringLookup.GetString(-1399454782), TextHelpers2.FormatByteSize(BsonConverter.ToInt64(size)), StringLookup.GetString(-1399657130)));
+			descriptors.Add(new ElementDescriptor(StringLookup.GetString(-1399454782), TextHelpers2.FormatByteSize(BsonConverter.ToLongValue(size)), StringLookup.GetString(-1399657130)));
 		}
 
 		if (statsdocument.TryGetValue(StringLookup.GetString(-1399455094), out BsonValue storagesize))
 		{
-			descriptors.Add(new ElementDescriptor(StringLookup.GetString(-1399454760), TextHelpers2.FormatByteSize(BsonConverter.ToInt64(storagesize)), StringLookup.GetString(-1399657130)));
+			descriptors.Add(new ElementDescriptor(StringLookup.GetString(-1399454760), TextHelpers2.FormatByteSize(BsonConverter.ToLongValue(storagesize)), StringLookup.GetString(-1399657130)));
 		}
 
 		if (statsdocument.TryGetValue(StringLookup.GetString(-1399609949), out BsonValue indexsize))
 		{
-			descriptors.Add(new ElementDescriptor(StringLookup.GetString(-1399454730), TextHelpers2.FormatByteSize(BsonConverter.ToInt64(indexsize)), StringLookup.GetString(-1399657130)));
+			descriptors.Add(new ElementDescriptor(StringLookup.GetString(-1399454730), TextHelpers2.FormatByteSize(BsonConverter.ToLongValue(indexsize)), StringLookup.GetString(-1399657130)));
 		}
 
 		return descriptors;
@@ -737,7 +737,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 		documents.Limit(100);
 
 		// The gathered field names are capped at 500.
-		_countCollectionsCache = BsonConverter.GetFieldNames(documents.ToEnumerable(), 500);
+		_countCollectionsCache = BsonConverter.GetFieldPaths(documents.ToEnumerable(), 500);
 		_countCollectionsLastAccessedTime = DateTime.Now;
 
 		return _countCollectionsCache;

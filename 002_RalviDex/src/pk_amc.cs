@@ -182,7 +182,7 @@ internal sealed class ExportJob : StatefulBase, IJob, IPageActions
                 IndexCommandBuilder jsonHandler = new IndexCommandBuilder();
                 string jsonCode = jsonHandler.ToScript(c, PageOperation.Create);
 
-                this.textSink.Write(jsonCode);
+                this.textSink.WriteText(jsonCode);
             }
             catch (Exception ex)
             {
@@ -654,7 +654,7 @@ internal sealed class DocumentSink : IPageBinder
 		this.store = helper;
 	}
 
-	public void Create(ScriptDocument settings)
+	public void CreateFunction(ScriptDocument settings)
 	{
 		IndexCommandBuilder converter = new IndexCommandBuilder();
 		MongoDB.Bson.BsonDocument a = converter.ToDocument(settings);
