@@ -24,7 +24,7 @@ internal interface IMongoStore2 {
     /// <summary>
     /// The id is a BsonValue, so it need not be an ObjectId.
     /// </summary>
-    bool Exists(string collection, BsonValue objectId);
+    bool DeleteDocumentById(string collection, BsonValue objectId);
     void InsertDocument(string collection, BsonDocument doc);
     /// <summary>
     /// Returns the driver's BsonObjectId for the inserted record.

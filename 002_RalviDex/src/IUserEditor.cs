@@ -42,8 +42,8 @@ internal interface IUserEditor : INodeBase, IPageEntryProvider {
     Task<IEnumerable<string>> GetUserNamesAsync( bool addNonCount );
     void GetUserNamesWithHandler( bool addNonCount, NamesHandler handler );
     void InsertUserDocument( BsonDocument doc );
-    void UpdateUserDocument( BsonDocument doc );
-    void DeleteUser( BsonValue value );
+    void UpdateDocument( BsonDocument doc );
+    void RemoveKeyDocument( BsonValue value );
     /// <summary>
     /// Sets one property on the document that matches the filter, and returns a BsonDocument.
     /// </summary>

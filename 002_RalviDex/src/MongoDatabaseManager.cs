@@ -155,7 +155,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// </summary>
 	protected override ItemList GetDataSource()
 	{
-		var header = new ItemNode(GetTooltip(), GetNodeImage());
+		var header = new ItemNode(GetTooltip(), GetKey());
 		header.SetPinned(true);
 
 		var items = new ItemList(new MenuNode[] { header, new NewItemAction() });
@@ -239,7 +239,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// </summary>
 	public void Reset()
 	{
-		GetConnection().Assign(GetUserInfo());
+		GetConnection().CopyFrom(GetUserInfo());
 	}
 
 	/// <summary>
@@ -429,7 +429,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// <param name="key">削除値</param>
 	public void RemoveKeyDocument(BsonValue key)
 	{
-		_database.DeleteDocument(GetTooltip(), key);
+		_database.DeleteDocumentById(GetTooltip(), key);
 	}
 
 	/// <summary>
