@@ -16,7 +16,7 @@ internal sealed class IndexCommandBuilder
 	/// <param name="node">The document.</param>
 	/// <param name="indexType">The operation.</param>
 	/// <returns>A query or command.</returns>
-	internal string Query_GetStringToIndexesForCurrentNode(ScriptDocument node, PageOperation indexType)
+	internal string ToScript(ScriptDocument node, PageOperation indexType)
 	{
 		// Only Create, Drop and Find are handled; any other operation falls through to the
 		// ArgumentOutOfRangeException below.
@@ -46,7 +46,7 @@ internal sealed class IndexCommandBuilder
 	/// </summary>
 	/// <param name="node">The document.</param>
 	/// <returns>A BSON document.</returns>
-	internal BsonDocument GetGeoJsonDocument(ScriptDocument node)
+	internal BsonDocument ToDocument(ScriptDocument node)
 	{
 		// Keys are added in a fixed order of name, key, options and then the optional partial
 		// filter, and the result mirrors that order.
@@ -58,7 +58,7 @@ internal sealed class IndexCommandBuilder
 		// filter never appears in the document.
 		if (!node.GetParameters().IsEmpty())
 		{
-			geoJsonDocument.Add(StringConsts.INDEX_PARTIAL_FILTER_EXPRESSION_KEY, node.GetParameters().GetBsonDocument());
+			geoJsonDocument.Add(StringConsts.INDEX_PARTIAL_FILTER_EXPRESSION_KEY, node.GetParameters().ToBsonDocument());
 		}
 		return geoJsonDocument;
 	}
@@ -89,7 +89,7 @@ internal sealed class IndexCommandBuilder
 		result += settings.FormatValue(node.GetValues());
 		if (!node.GetParameters().IsEmpty())
 		{
-			BsonDocument filterExpression = new BsonDocument(StringConsts.INDEX_PARTIAL_FILTER_EXPRESSION_KEY, node.GetParameters().GetBsonDocument());
+			BsonDocument filterExpression = new BsonDocument(StringConsts.INDEX_PARTIAL_FILTER_EXPRESSION_KEY, node.GetParameters().ToBsonDocument());
 			// The filter text is indented by two levels so it lines up inside the enclosing braces
 			// of the generated command.
 			string indexPartialFilterExpression = TextHelpers2.IndentLines(settings.FormatValue(filterExpression), 2);

@@ -78,6 +78,10 @@ internal interface IColumnInfo
 	ObservableValues GetColumnTop();
 	BoolSetting GetColumnWeight();
 	BoolSetting GetColumnWidth();
+	void AddSequenceItem(ClientOptions options);
+	ClientOptions GetSequenceItem();
+	void ResetSequence();
+	void IsSequenceActive();
 }
 
 internal interface IRetryPolicy

@@ -90,6 +90,24 @@ internal sealed class SubscriptionRegistry : SubscriptionBase
         this.registry = manager;
         this.documentTree = form;
     }
+
+    /// <summary>
+    /// One editor per view: an editor already open for it is brought forward; otherwise a new one
+    /// is resolved, loaded with the view, shown and tracked until it is released.
+    /// </summary>
+    public void Save(IGridNodeView view)
+    {
+        IDataNode existing;
+        if (views.TryGetValue(view, out existing))
+        {
+            this.documentTree.SetParentNode(existing);
+            return;
+        }
+        IRoleEditorView editor = this.registry.Resolve<IRoleEditorView>();
+        editor.Load(view);
+        this.documentTree.SetParentNode(editor);
+        Register(view, editor);
+    }
     /// <summary>
     /// Maps each registered view key to its node. The map is static, so it is shared by every
     /// instance and holds nodes until their release handler removes them.
@@ -120,7 +138,7 @@ internal sealed class SubscriptionRegistry : SubscriptionBase
         views.Add(newId, (IDataNode)a);
         // The release handler is attached after the add succeeds, so a failed add leaves no
         // handler behind.
-        a.addDisposedHandler(new ViewHandler(OnViewReleased));
+        a.AddValidation(new ViewHandler(OnViewReleased));
     }
 }
 
@@ -205,7 +223,7 @@ internal sealed class ExportJob : StatefulBase, IJob, IPageActions
 
         // Both the title and the selection are set before the selection handler is attached, so
         // these initial values do not trigger UpdateState; it is called explicitly below.
-        this.GetTitle().SetValue(database.GetFunctions().Lookup("command", true));
+        this.GetTitle().SetValue(database.GetFunctions().GenerateUniqueName("command", true));
         this.SetSelection(new ObservableValues(collectionName, database.GetDocuments().GetNames()));
 
         this.GetSelection().AddChangedHandler(this.OnSelectionChanged);
@@ -225,7 +243,7 @@ internal sealed class ExportJob : StatefulBase, IJob, IPageActions
         try
         {
             ScriptDocument view = this.CreateDocument();
-            ICollectionHandle dbs = this.storageService.Create(this.database, view);
+            ICollectionHandle dbs = this.storageService.CreateFunction(this.database, view);
 
             this.collectionEditor.SetDocumentSelected(dbs, true);
             this.CompleteLoad();
@@ -256,7 +274,7 @@ internal sealed class ExportJob : StatefulBase, IJob, IPageActions
         // Locks both actions only when the title is empty and a selection exists whose text is
         // also empty. If the selection is still null the actions stay unlocked.
         bool a = !this.GetTitle().HasText() && this.GetSelection() != null && !this.GetSelection().HasText();
-        this.GetActionNotifier().SetLocked(a);
+        this.PrimaryStage().SetLocked(a);
         this.GetEntries().SetLocked(a);
     }
 
@@ -432,7 +450,7 @@ internal sealed class FileImporter : StatefulBase, IImportJob, IPageActions
         ImportContext progressInfo = new ImportContext();
         progressInfo.owner = this;
 
-        IToolbarView progressWindow = this.entryFactory.CreateProgressView();
+        IToolbarView progressWindow = this.entryFactory.CreateToolbar();
         progressWindow.SetEnabled(true);
         progressWindow.SetChecked(true);
 
@@ -480,7 +498,7 @@ internal sealed class FileImporter : StatefulBase, IImportJob, IPageActions
     /// Needs a target name plus either a non-empty file list in list mode, or a non-empty folder
     /// and pattern in folder mode. Other modes never allow an import.
     /// </summary>
-    public bool CanImport()
+    public bool IsUnique()
     {
         return this.GetName() != string.Empty &&
                (
@@ -546,7 +564,7 @@ internal sealed class FileImporter : StatefulBase, IImportJob, IPageActions
     {
         this.useFileName = value;
     }
-    public System.Collections.Generic.IEnumerable<string> GetCollectionNames()
+    public System.Collections.Generic.IEnumerable<string> GetFieldNames()
     {
         return this.collectionNames;
     }
@@ -660,7 +678,7 @@ internal sealed class DocumentSink : IPageBinder
 		MongoDB.Bson.BsonDocument a = converter.ToDocument(settings);
 		this.store.RunDocument(a);
     }
-	public void SetFilter(string mo)
+	public void DropFunction(string mo)
 	{
 		this.store.RunCommandString("Filter", mo);
 	}
