@@ -410,7 +410,7 @@ internal sealed class DocumentBrowser2 : IPageDocumentStore
 		{ 
 			dispatcher.SetServerName(collectionHandle.GetTooltip()); 
 		} 
-		dispatcher.SetDocumentSource(new DocumentBatchReader(documents)); 
+		dispatcher.Dispatch(new DocumentBatchReader(documents)); 
 	} 
  
 	/// <summary>

@@ -84,7 +84,7 @@ internal sealed class ExportSettingsTask : StatefulBase, IEditorBase, IPageActio
       this.secondOption = new ObservableValues(SeverityLabels.FormatSeverity(LogLevel3.Error), SeverityLabels.GetLabels());
       this.firstValue = new TextObservable();
       this.secondValue = new TextObservable();
-      this.thirdOption = new ObservableValues(StrengthLabels.GetDefaultLabel(), StrengthLabels.GetLabels());
+      this.thirdOption = new ObservableValues(SortDirectionNames.GetDefaultName(), SortDirectionNames.GetNames());
       this.detailsText = new IntegerValue();
       // The preview builds the same options as ApplyChanges and writes the command text to the
       // console sink instead of running it.
@@ -158,7 +158,7 @@ internal sealed class ExportSettingsTask : StatefulBase, IEditorBase, IPageActio
    {
       this.GetPathText().SetEnabled(this.GetTitleLabel().GetValue());
       this.GetMaxDocumentsText().SetEnabled(this.GetTitleLabel().GetValue());
-      this.GetConfirmAction().SetLocked(!this.GetNameText().HasText());
+      this.PrimaryStage().SetLocked(!this.GetNameText().HasText());
       this.GetSelectedItem().SetLocked(!this.GetNameText().HasText());
    }
 
@@ -380,10 +380,10 @@ internal sealed class ExportSettingsTask : StatefulBase, IEditorBase, IPageActio
       // All collation settings are applied together, or none of them.
       if (this.IsDirty())
       {
-         result.GetCollation().SetLocale(this.GetFirstValue().GetValue());
-         result.GetCollation().SetAlternate(this.GetSecondValue().GetValue());
-         result.GetCollation().SetStrength(StrengthLabels.ParseLabel(this.GetThirdOption().GetValue()));
-         result.GetCollation().SetMaxVariable(this.GetDetailsText().GetValue());
+         result.GetCollation().SetName(this.GetFirstValue().GetValue());
+         result.GetCollation().SetCollation(this.GetSecondValue().GetValue());
+         result.GetCollation().SetDirection(SortDirectionNames.Parse(this.GetThirdOption().GetValue()));
+         result.GetCollation().SetOrdinal(this.GetDetailsText().GetValue());
       }
       return options;
    }

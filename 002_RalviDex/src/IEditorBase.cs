@@ -12,13 +12,13 @@ internal interface IEditorBase : IPageActions {
     TextObservable GetNameText();
     BoolSetting GetTitleLabel();
     TextObservable GetPathText();
-    TextObservable GetMoveRequiredFields_SortRules();
+    TextObservable GetMaxDocumentsText();
     BoolSetting GetHostLabel();
     BoolSetting GetPortLabel();
     TextObservable GetUserText();
-    TextObservable GetMoveRequiredFields_If_ValueFields();
+    TextObservable GetIndexDefaultsText();
     ObservableValues GetFirstOption();
-    ObservableValues GetMoveMenu_Move();
+    ObservableValues GetSecondOption();
     TextObservable GetFirstValue();
     TextObservable GetSecondValue();
     ObservableValues GetThirdOption();

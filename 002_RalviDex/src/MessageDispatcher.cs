@@ -25,22 +25,22 @@ internal sealed partial class MessageDispatcher : Dispatcher
 	/// Each overload dispatches a loader labelled with the editor or collection tooltip; the filter
 	/// overloads also pass filter, projection, sort, skip and limit.
 	/// </summary>
-	public void QueryTemplateCollection(IUserEditor editor)
+	public void Dispatch(IUserEditor editor)
 	{
 		Dispatch(new MongoFieldLoader(editor), editor.GetTooltip());
 	}
 
-	public void QueryTemplateCollection(ICollectionHandle collection)
+	public void Dispatch(ICollectionHandle collection)
 	{
 		Dispatch(new MongoFieldLoader(collection), collection.GetTooltip());
 	}
 
-	public void QueryTemplateCollection(IUserEditor editor, MongoDB.Bson.BsonDocument filter, MongoDB.Bson.BsonDocument projection, MongoDB.Bson.BsonDocument sort, int skip, int limit)
+	public void Dispatch(IUserEditor editor, MongoDB.Bson.BsonDocument filter, MongoDB.Bson.BsonDocument projection, MongoDB.Bson.BsonDocument sort, int skip, int limit)
 	{
 		Dispatch(new MongoFieldLoader(editor, filter, projection, sort, skip, limit), editor.GetTooltip());
 	}
 
-	public void QueryTemplateCollection(ICollectionHandle collection, MongoDB.Bson.BsonDocument filter, MongoDB.Bson.BsonDocument projection, MongoDB.Bson.BsonDocument sort, int skip, int limit)
+	public void Dispatch(ICollectionHandle collection, MongoDB.Bson.BsonDocument filter, MongoDB.Bson.BsonDocument projection, MongoDB.Bson.BsonDocument sort, int skip, int limit)
 	{
 		Dispatch(new MongoFieldLoader(collection, filter, projection, sort, skip, limit), collection.GetTooltip());
 	}
@@ -49,7 +49,7 @@ internal sealed partial class MessageDispatcher : Dispatcher
 	/// Explicit interface overload; it uses the stored server name as the label instead of a
 	/// tooltip.
 	/// </summary>
-	void Dispatcher.QueryTemplateCollection(IDocumentSource2 source)
+	void Dispatcher.Dispatch(IDocumentSource2 source)
 	{
 		Dispatch(source, GetServerName());
 	}

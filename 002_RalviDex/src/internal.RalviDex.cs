@@ -7,16 +7,16 @@ internal sealed class OptionsBinding2 : BindingBase<IEditorBase, IOptionsView>, 
     BindingExtensions3.BindEditor(GetFirst().GetNameText(), GetSecond().GetFirstToggle());
     BindingExtensions3.BindEditor(GetFirst().GetTitleLabel(), GetSecond().GetFirstCheckButton());
     BindingExtensions3.BindEditor(GetFirst().GetPathText(), GetSecond().GetSecondToggle());
-    BindingExtensions3.BindEditor(GetFirst().GetExtraText(), GetSecond().GetThirdToggle());
+    BindingExtensions3.BindEditor(GetFirst().GetMaxDocumentsText(), GetSecond().GetThirdToggle());
     BindingExtensions3.BindEditor(GetFirst().GetHostLabel(), GetSecond().GetSecondCheckButton());
     BindingExtensions3.BindEditor(GetFirst().GetPortLabel(), GetSecond().GetThirdCheckButton());
     BindingExtensions3.BindEditor(GetFirst().GetUserText(), (TextBinding) GetSecond().GetFirstRadio());
-    BindingExtensions3.BindEditor(GetFirst().GetSecondUserText(), (TextBinding) GetSecond().GetSecondRadio());
+    BindingExtensions3.BindEditor(GetFirst().GetIndexDefaultsText(), (TextBinding) GetSecond().GetSecondRadio());
     BindingExtensions3.BindEditor(GetFirst().GetFirstOption(), GetSecond().GetFirstList());
     BindingExtensions3.BindEditor(GetFirst().GetSecondOption(), GetSecond().GetSecondList());
     BindingExtensions3.BindEditor(GetFirst().GetFirstValue(), GetSecond().GetFirstText());
     BindingExtensions3.BindEditor(GetFirst().GetSecondValue(), GetSecond().GetSecondText());
-    BindingExtensions3.BindEditor(GetFirst().GetThirdOption(), GetSecond().GetThirdText());
+    BindingExtensions3.BindEditor(GetFirst().GetThirdOption(), GetSecond().GetThirdList());
     BindingExtensions3.BindEditor(GetFirst().GetDetailsText(), GetSecond().GetGroup());
     BindingExtensions22.BindOptions(GetFirst().GetSelectedItem(), GetSecond().GetTable());
     StateComparer.CompareStates(GetFirst().GetSelection(), GetSecond().GetProgress());
@@ -35,11 +35,11 @@ internal sealed class OptionsBinding2 : BindingBase<IEditorBase, IOptionsView>, 
     GetFirst().GetNameText().Deactivate();
     GetFirst().GetTitleLabel().Deactivate();
     GetFirst().GetPathText().Deactivate();
-    GetFirst().GetExtraText().Deactivate();
+    GetFirst().GetMaxDocumentsText().Deactivate();
     GetFirst().GetHostLabel().Deactivate();
     GetFirst().GetPortLabel().Deactivate();
     GetFirst().GetUserText().Deactivate();
-    GetFirst().GetSecondUserText().Deactivate();
+    GetFirst().GetIndexDefaultsText().Deactivate();
     GetFirst().GetFirstOption().Deactivate();
     GetFirst().GetSecondOption().Deactivate();
     GetFirst().GetFirstValue().Deactivate();
@@ -153,7 +153,7 @@ internal sealed class LicenseStatusPage : StatefulBase, IAliasProvider, IPageAct
   }
 
   public string GetAlias() {
-    return pageInfo.GetStatusText();
+    return pageInfo.GetName();
   }
 
   public string GetLabel() {
@@ -161,7 +161,7 @@ internal sealed class LicenseStatusPage : StatefulBase, IAliasProvider, IPageAct
   }
 
   public string GetTarget() {
-    return settings.GetDataPath();
+    return settings.GetPath();
   }
 
   public string GetSourceName() {
@@ -657,7 +657,7 @@ internal sealed class DocumentLoadPage : CommandBase2, IPageFieldSet, IDataNode 
     if (GetDocuments() != null) {
       dispatcher.SetServerName(source.GetDescription());
       DocumentBatchReader reader = new DocumentBatchReader(documents);
-      dispatcher.ShowDocuments((IDocumentSource2) reader);
+      dispatcher.Dispatch((IDocumentSource2) reader);
     }
   }
 
@@ -816,7 +816,7 @@ internal sealed class DocumentLoadPage : CommandBase2, IPageFieldSet, IDataNode 
 
     // A page closed while the load ran gets no state update and no events. isLoading is still
     // cleared first.
-    if (IsClosed()) {
+    if (IsExecuted()) {
       return;
     }
 
