@@ -79,7 +79,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
 
     protected override string DefaultText()
     {
-        string name = documentEntry.GetDocuments().GetUniqueName(StringLookup.GetString(-1399404484), false);
+        string name = documentEntry.GetDocuments().GenerateUniqueName(StringLookup.GetString(-1399404484), false);
         string script = StringLookup.GetString(-1399404479) + name + StringLookup.GetString(-1399402948) + name + StringLookup.GetString(-1399402593) + name + StringLookup.GetString(-1399402509);
         // The generated sample script is used only while the page size is 10 or less; above that
         // the base script is returned.
@@ -275,14 +275,14 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
             {
                 // If neither the offset nor the line finds a statement, a SqlScriptException is
                 // raised with the caret position so the error handler below reports it.
-                StatementInfo statement = parser.FindStatementAtOffset(text, CaretRange().GetOffset())
-                    ?? parser.FindStatementAtLine(text, CaretRange().GetLine())
-                    ?? throw new SqlScriptException(StringLookup.GetString(-1399403275), CaretRange().GetOffset(), CaretRange().GetLine(), CaretRange().GetColumn());
+                StatementInfo statement = parser.FindStatementAtOffset(text, CaretRange().GetX())
+                    ?? parser.FindStatementAtLine(text, CaretRange().GetY())
+                    ?? throw new SqlScriptException(StringLookup.GetString(-1399403275), CaretRange().GetX(), CaretRange().GetY(), CaretRange().GetZ());
                 statements = new List<StatementInfo> { statement };
             }
             else if (IsFindAll)
             {
-                statements = parser.ParseStatementsAt(text, AnchorRange().GetOffset(), AnchorRange().GetLine(), AnchorRange().GetColumn());
+                statements = parser.ParseStatementsAt(text, AnchorRange().GetX(), AnchorRange().GetY(), AnchorRange().GetZ());
             }
             else
             {
@@ -541,7 +541,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
             }
             // targetCollectionName is only ever set to empty in this class, so collection is null
             // here unless another assignment exists.
-            IUserEditor collection = documentEntry != null && targetCollectionName != string.Empty ? documentEntry.GetDocuments().FindCollection(targetCollectionName) : null;
+            IUserEditor collection = documentEntry != null && targetCollectionName != string.Empty ? documentEntry.GetDocuments().FindByName(targetCollectionName) : null;
             documentStore.SetMode(collection != null ? new AsyncCollectionWriter(this, collection) : null);
             documentStore.CreateIndex(documentEntry.GetClusterSettings(), (IEnumerable<string>)null);
             documentStore.InsertBatch(resultDocuments);
@@ -556,9 +556,9 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         // documentEntry is null.
         if (documentEntry != null)
         {
-            return GetExportOptions().Store().GetScanSettings(documentEntry.GetClusterSettings().GetTooltip(), documentEntry.GetTooltip());
+            return GetExportOptions().Store().FindOrAdd(documentEntry.GetClusterSettings().GetTooltip(), documentEntry.GetTooltip());
         }
-        return GetExportOptions().Store().GetScanSettings(documentEntry.GetClusterSettings().GetTooltip());
+        return GetExportOptions().Store().FindOrAdd(documentEntry.GetClusterSettings().GetTooltip());
     }
 
     private void LoadLimit()
@@ -720,7 +720,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         {
             return items;
         }
-        IUserEditor collection = documentEntry.GetDocuments().FindCollection(collectionName);
+        IUserEditor collection = documentEntry.GetDocuments().FindByName(collectionName);
         if (collection == null)
         {
             return items;

@@ -17,6 +17,29 @@ internal sealed class MongoCollectionWriter
 	}
 
 	/// <summary>
+	/// Runs one parsed statement against the collection its table names (the description; the
+	/// schema part is not used): a select finds, an update or delete changes, an insert adds.
+	/// </summary>
+	internal Task<DocumentSource2> InsertDocumentsAsync(BoundedSetting statement, CancellationToken cancellationToken)
+	{
+		NamedItem4 setting = statement.GetSetting();
+		IMongoCollection<BsonDocument> collection = _documentStore.GetCollection<BsonDocument>(setting.GetDescription());
+		switch (setting)
+		{
+			case QueryRequest2 find:
+				return ExecuteQuery(find, collection, cancellationToken);
+			case QueryRequest update:
+				return ExecuteUpdate(update, collection, cancellationToken);
+			case DocumentHolder delete:
+				return ExecuteDelete(delete, collection, cancellationToken);
+			case QueryBatch insert:
+				return ExecuteInsert(insert, collection, cancellationToken);
+			default:
+				throw new ArgumentOutOfRangeException(nameof(statement));
+		}
+	}
+
+	/// <summary>
 	/// Runs a find and returns either the count as text (when a count is requested) or the matched
 	/// documents.
 	/// </summary>
@@ -26,12 +49,12 @@ internal sealed class MongoCollectionWriter
 		if (findInfo.GetFilter() != (BsonDocument)null)
 		{
 			BsonDocument filter = findInfo.GetFilter();
-			val = collection.Find((FilterDefinition<BsonDocument>)filter, (FindOptions)null);
+			val = collection.Find((FilterDefinition<BsonDocument>)filter, (MongoDB.Driver.FindOptions)null);
 		}
 		else
 		{
 			// With no filter, every document in the collection matches.
-			val = collection.Find(FilterFactory.Empty(), (FindOptions)null);
+			val = collection.Find(FilterFactory.Empty(), (MongoDB.Driver.FindOptions)null);
 		}
 		if (findInfo.GetSort() != (BsonDocument)null)
 		{
