@@ -13,23 +13,23 @@ internal sealed class SettingsBinding : ViewPresenterBase<IWizardPage, IDataView
         BindingExtensions22.BindOptions(this.GetFirst().GetHosts(), this.GetSecond().GetFirstList());
         BindingExtensions22.BindOptions(this.GetFirst().GetPorts(), this.GetSecond().GetSecondList());
         BindingExtensions22.BindOptions(this.GetFirst().GetRoles(), this.GetSecond().GetFourthList());
-        BindingExtensions22.BindOptions(this.GetFirst().GetCollections(), this.GetSecond().GetThirdList());
+        BindingExtensions22.BindOptions(this.GetFirst().GetUsers(), this.GetSecond().GetThirdList());
         BindingExtensions3.BindEditor(this.GetFirst().GetServerName(), this.GetSecond().GetHeaderView());
         BindingExtensions3.BindEditor(this.GetFirst().GetServerType(), this.GetSecond().GetFirstButton());
         BindingExtensions3.BindEditor(this.GetFirst().GetAddress(), this.GetSecond().GetSecondButton());
-        BindingExtensions3.BindEditor(this.GetFirst().GetEndpointField(), this.GetSecond().GetEndpointField());
-        BindingExtensions3.BindEditor(this.GetFirst().GetFilePath(), this.GetSecond().GetFilePath());
+        BindingExtensions3.BindEditor(this.GetFirst().GetReplicaSetName(), this.GetSecond().GetThirdButton());
+        BindingExtensions3.BindEditor(this.GetFirst().GetPort(), this.GetSecond().GetSpinner());
         BindingExtensions3.BindEditor(this.GetFirst().GetDatabase(), this.GetSecond().GetLink());
         BindingExtensions3.BindEditor(this.GetFirst().GetResultSet(), this.GetSecond().GetFirstInput());
-        BindingExtensions3.BindEditor(this.GetFirst().GetParameterField(), this.GetSecond().GetParameterField());
+        BindingExtensions3.BindEditor(this.GetFirst().GetResultText(), this.GetSecond().GetSecondInput());
         BindingExtensions3.BindEditor(this.GetFirst().GetTimeout(), this.GetSecond().GetLabel());
         BindingExtensions3.BindEditor(this.GetFirst().GetSchema(), this.GetSecond().GetFooterView());
         BindingExtensions3.BindEditor(this.GetFirst().GetIndexName(), this.GetSecond().GetHint());
         BindingExtensions3.BindEditor(this.GetFirst().GetIndexKey(), this.GetSecond().GetFirstStatus());
         // Options are supplied before binding the index field editor, so the bound value can match
         // an available option.
-        this.GetSecond().GetIndexField().SetOptions(this.GetFirst().GetIndexNames());
-        BindingExtensions3.BindEditor(this.GetFirst().GetIndexField(), this.GetSecond().GetIndexField());
+        this.GetSecond().GetSecondStatus().SetItems(this.GetFirst().GetIndexNames());
+        BindingExtensions3.BindEditor(this.GetFirst().GetIndexFilter(), this.GetSecond().GetSecondStatus());
         this.GetFirst().AddStateChangedHandler(this.OnPageChanged);
         this.GetFirst().AddCompletedHandler(this.OnReloaded);
         this.GetFirst().AddErrorHandler(this.OnErrorRaised);
@@ -46,10 +46,10 @@ internal sealed class SettingsBinding : ViewPresenterBase<IWizardPage, IDataView
         // Shows the page for the current cluster kind. A kind without a mapping throws
         // ArgumentOutOfRangeException.
         this.GetSecond().Bind(ToFileTypePage(this.GetFirst().GetCluster()));
-        this.GetSecond().GetFirstButton().SetOptions(this.GetFirst().GetTags());
-        this.GetSecond().GetSecondButton().SetOptions(this.GetFirst().GetAddresses());
-        this.GetSecond().GetEndpointField().SetOptions(this.GetFirst().GetEndpoints());
-        this.GetSecond().GetParameterField().SetOptions(this.GetFirst().GetParameters());
+        this.GetSecond().GetFirstButton().SetItems(this.GetFirst().GetTags());
+        this.GetSecond().GetSecondButton().SetItems(this.GetFirst().GetAddresses());
+        this.GetSecond().GetThirdButton().SetItems(this.GetFirst().GetEndpoints());
+        this.GetSecond().GetSecondInput().SetItems(this.GetFirst().GetParameters());
         this.GetSecond().SetMode(this.ToViewFormat(this.GetFirst().GetReadPreference()));
     }
 
@@ -77,7 +77,7 @@ internal sealed class SettingsBinding : ViewPresenterBase<IWizardPage, IDataView
         switch (page)
         {
             case FileTypePage.ImportOptions:
-                this.GetSecond().GetFirstStatus().SetOptions(this.GetFirst().GetColumnNames());
+                this.GetSecond().GetFirstStatus().SetItems(this.GetFirst().GetColumnNames());
                 break;
             case FileTypePage.FileType:
             case FileTypePage.CsvFileOptions:
@@ -102,7 +102,7 @@ internal sealed class SettingsBinding : ViewPresenterBase<IWizardPage, IDataView
     private void OnErrorRaised()
     {
         this.GetSecond().SetColumns(this.GetFirst().GetWarnings());
-        this.GetSecond().SetItems(ToRoleKeys(this.GetFirst().GetSettings()));
+        this.GetSecond().SetItems(ToRoleKeys(this.GetFirst().GetServers()));
         this.GetSecond().SetTable(this.GetFirst().GetResultRows());
     }
 
