@@ -32,11 +32,11 @@ internal sealed partial class ExpressionParser
 		}
 		else
 		{
-			throw new ConversionException(StringLookup.GetString(-1399417338));
+			throw new ConversionException2(StringLookup.GetString(-1399417338));
 		}
 		if (!MoveNext())
 		{
-			throw new ConversionException(StringLookup.GetString(-1399417301));
+			throw new ConversionException2(StringLookup.GetString(-1399417301));
 		}
 		if (tokens.Length == 2)
 		{
@@ -109,7 +109,7 @@ internal sealed partial class ExpressionParser
 		}
 		else if (settings.GetMode() == ConnectionMode.Srv)
 		{
-			throw new ConversionException(StringLookup.GetString(-1399417280));
+			throw new ConversionException2(StringLookup.GetString(-1399417280));
 		}
 		else
 		{
@@ -138,7 +138,7 @@ internal sealed partial class ExpressionParser
 			{
 				if (!MoveNext())
 				{
-					throw new ConversionException(StringLookup.GetString(-1399417233));
+					throw new ConversionException2(StringLookup.GetString(-1399417233));
 				}
 				if (!CurrentIs<ValidationException>())
 				{
