@@ -12,7 +12,7 @@ using System.Threading.Tasks;
 /// </summary>
 internal interface IUserEditor : INodeBase, IPageEntryProvider {
     void Reset();
-    CollectionOptions GetUserInfo();
+    CollectionOptions3 GetUserInfo();
     Task SaveAsync();
 
     IMongoCollection<BsonDocument> GetCollection();
@@ -42,8 +42,8 @@ internal interface IUserEditor : INodeBase, IPageEntryProvider {
     Task<IEnumerable<string>> GetUserNamesAsync( bool addNonCount );
     void GetUserNamesWithHandler( bool addNonCount, NamesHandler handler );
     void InsertUserDocument( BsonDocument doc );
-    void UpdateUserDocument( BsonDocument doc );
-    void DeleteUser( BsonValue value );
+    void UpdateDocument( BsonDocument doc );
+    void RemoveKeyDocument( BsonValue value );
     /// <summary>
     /// Sets one property on the document that matches the filter, and returns a BsonDocument.
     /// </summary>
@@ -60,5 +60,5 @@ internal interface IUserEditor : INodeBase, IPageEntryProvider {
     long CountByName( string property );
     long CountByNameAndDocument( string property, BsonDocument doc );
     string GetUserName();
-    CollectionOptions GetConnection();
+    CollectionOptions3 GetConnection();
 }

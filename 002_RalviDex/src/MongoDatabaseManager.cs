@@ -37,7 +37,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// <summary>
 	/// コレクション設定情報
 	/// </summary>
-	private readonly CollectionOptions _collectionInformation;
+	private readonly CollectionOptions3 _collectionInformation;
 
 	/// <summary>
 	/// DBの親となるクラス
@@ -80,7 +80,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// <param name="config">コレクション設定情報</param>
 	/// <param name="parent_node">親Node</param>
 	/// <exception cref="ArgumentNullException">nullが渡された時</exception>
-	internal MongoCollectionStore(IMongoStore2 database, CollectionOptions config, IDocumentEntry parent_node)
+	internal MongoCollectionStore(IMongoStore2 database, CollectionOptions3 config, IDocumentEntry parent_node)
 		: base(StringLookup.GetString(-1399394434), parent_node)
 	{
 		// Both dependencies are checked up front because nearly every member dereferences them.
@@ -155,7 +155,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// </summary>
 	protected override ItemList GetDataSource()
 	{
-		var header = new ItemNode(GetTooltip(), GetNodeImage());
+		var header = new ItemNode(GetTooltip(), GetKey());
 		header.SetPinned(true);
 
 		var items = new ItemList(new MenuNode[] { header, new NewItemAction() });
@@ -210,7 +210,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// <summary>
 	/// コレクション設定情報取得
 	/// </summary>
-	public CollectionOptions GetConnection()
+	public CollectionOptions3 GetConnection()
 	{
 		return _collectionInformation;
 	}
@@ -228,7 +228,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// <summary>
 	/// サーバーからコレクション設定情報を取得します
 	/// </summary>
-	public CollectionOptions GetUserInfo()
+	public CollectionOptions3 GetUserInfo()
 	{
 		var provider = new MongoFolderProvider(_database);
 		return provider.GetByName(GetTooltip());
@@ -239,7 +239,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// </summary>
 	public void Reset()
 	{
-		GetConnection().Assign(GetUserInfo());
+		GetConnection().CopyFrom(GetUserInfo());
 	}
 
 	/// <summary>
@@ -429,7 +429,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// <param name="key">削除値</param>
 	public void RemoveKeyDocument(BsonValue key)
 	{
-		_database.DeleteDocument(GetTooltip(), key);
+		_database.DeleteDocumentById(GetTooltip(), key);
 	}
 
 	/// <summary>
