@@ -898,7 +898,7 @@ internal class ConnectionEditorViewModel : CommandBase, IDocumentSettings, IRequ
 
     public bool IsServerReadOnly()
     {
-        return this.workareaModel.GetOptions().IsReadOnly();
+        return this.workareaModel.GetOptions().GetShowPasswordsOnInput();
     }
 
     public StringValue ConnectionModeSelection()
@@ -913,7 +913,7 @@ internal class ConnectionEditorViewModel : CommandBase, IDocumentSettings, IRequ
 
     public IEnumerable<string> ConnectionModeNames()
     {
-        return TopologyLabels.GetAllLabels();
+        return TopologyLabels.GetAllLabels().Where(label => TopologyLabels.ParseLabel(label) != ConnectionTopology.DnsSeedlist);
     }
 
     public IEnumerable<string> AuthMechanismNames()

@@ -166,7 +166,7 @@ internal class ConnectionSettingsViewModel : CommandBase, ILockableItem, IReques
 
     public bool IsFrozen()
     {
-        return this.workareaModel.GetOptions().method_5();
+        return this.workareaModel.GetOptions().GetShowPasswordsOnInput();
     }
 
     /// <summary>

@@ -5,95 +5,95 @@ using System.Collections.Generic;
 /// Connects the connection editor model to its view: every connection field is bound, and the list
 /// of saved connections is kept in step in both directions.
 /// </summary>
-class DetailPresenter : PresenterBase<IConnectionEditor, IConnectionEditorView>, IProvider<IConnectionEditor, IConnectionEditorView>, IConnectionCatalog
+class DetailPresenter : PresenterBase<IDocumentSettings, IEditorSession>, IProvider<IDocumentSettings, IEditorSession>, IConnectionCatalog
 {
     //Constructors
 
-    public DetailPresenter(IConnectionEditor subject, IConnectionEditorView provider)
+    public DetailPresenter(IDocumentSettings subject, IEditorSession provider)
         : base(subject, provider)
     {
-        BindingExtensions.BindTo(this.Subject().SaveCommand(), this.Provider().SaveButton());
-        BindingExtensions.BindTo(this.Subject().CancelCommand(), this.Provider().CancelButton());
-        // Whether the name can be edited is set before the name is bound, and it is not refreshed
-        // in UpdateView.
-        this.Provider().NameEditor().SetEnabled(this.Subject().CanEditName());
-        BindingExtensions2.BindTextEditor(this.Subject().Name(), this.Provider().NameEditor());
-        BindingExtensions2.BindTextEditor(this.Subject().Server(), this.Provider().ServerEditor());
-        BindingExtensions2.BindIntegerEditor(this.Subject().Port(), this.Provider().PortEditor());
-        BindingExtensions2.BindTextEditor(this.Subject().UserName(), this.Provider().UserNameEditor());
-        BindingExtensions2.BindTextEditor(this.Subject().Password, this.Provider().PasswordEditor());
-        BindingExtensions2.BindTextEditor(this.Subject().Database, this.Provider().DatabaseEditor());
-        BindingExtensions2.BindTextEditor(this.Subject().ReplicaSet(), this.Provider().ReplicaSetEditor());
-        BindingExtensions2.BindBoolEditor(this.Subject().UseSsl(), this.Provider().UseSslEditor());
-        BindingExtensions2.BindBoolEditor(this.Subject().UseAuthentication(), this.Provider().UseAuthenticationEditor());
-        BindingExtensions2.BindTextEditor(this.Subject().AuthDatabase(), this.Provider().AuthDatabaseEditor());
-        BindingExtensions2.BindTextEditor(this.Subject().WriteConcern(), this.Provider().WriteConcernEditor());
-        BindingExtensions2.BindTextEditor(this.Subject().ReadPreference(), this.Provider().ReadPreferenceEditor());
-        BindingExtensions2.BindBoolEditor(this.Subject().SlaveOk(), this.Provider().SlaveOkEditor());
-        BindingExtensions2.BindTextEditor(this.Subject().ConnectionString(), this.Provider().ConnectionStringEditor());
-        BindingExtensions.BindTo(this.Subject().TestCommand(), this.Provider().TestButton());
-        BindingExtensions2.BindIntegerEditor(this.Subject().ConnectTimeout(), this.Provider().ConnectTimeoutEditor());
-        BindingExtensions2.BindIntegerEditor(this.Subject().SocketTimeout(), this.Provider().SocketTimeoutEditor());
-        BindingExtensions2.BindTextEditor(this.Subject().Options, this.Provider().OptionsEditor());
-        BindingExtensions2.BindTextEditor(this.Subject().Hosts(), this.Provider().HostsEditor());
-        // Whether the hosts can be edited is read once, here. Only the replica set editor's
-        // enabled state is refreshed in UpdateView.
-        this.Provider().HostsEditor().SetEnabled(this.Subject().CanEditHosts());
-        BindingExtensions2.BindBoolEditor(this.Subject().UseSsh(), this.Provider().UseSshEditor());
-        BindingExtensions2.BindTextEditor(this.Subject().SshHost(), this.Provider().SshHostEditor());
-        BindingExtensions2.BindIntegerEditor(this.Subject().SshPort(), this.Provider().SshPortEditor());
-        BindingExtensions2.BindTextEditor(this.Subject().SshUser(), this.Provider().SshUserEditor());
-        BindingExtensions2.BindTextEditor(this.Subject().SshPassword(), this.Provider().SshPasswordEditor());
-        BindingExtensions2.BindBoolEditor(this.Subject().UseSshKey(), this.Provider().UseSshKeyEditor());
-        BindingExtensions2.BindTextEditor(this.Subject().SshKeyFile(), this.Provider().SshKeyFileEditor());
-        BindingExtensions2.BindTextEditor(this.Subject().SshPassphrase(), this.Provider().SshPassphraseEditor());
-        BindingExtensions.BindTo(this.Subject().BrowseKeyCommand(), this.Provider().BrowseKeyButton());
-        BindingExtensions.BindTo(this.Subject().ImportCommand(), this.Provider().ImportButton());
-        BindingExtensions.BindTo(this.Subject().ExportCommand(), this.Provider().ExportButton());
-        BindingExtensions.BindTo(this.Subject().DeleteCommand(), this.Provider().DeleteButton());
-        BindingExtensions.BindTo(this.Subject().CopyCommand(), this.Provider().CopyButton());
-        BindingExtensions2.BindTextEditor(this.Subject().Group(), this.Provider().GroupEditor());
-        BindingExtensions2.BindBoolEditor(this.Subject().UseColor(), this.Provider().UseColorEditor());
-        BindingExtensions2.BindColorEditor(this.Subject().Color(), this.Provider().ColorEditor());
-        BindingExtensions2.BindTextEditor(this.Subject().Notes(), this.Provider().NotesEditor());
+        BindingExtensions.BindTo(this.Subject().OpenConnectionDetailsCommand(), this.Provider().Submenu);
+        BindingExtensions.BindTo(this.Subject().ShowSshSettingsCommand(), this.Provider().ContextMenu);
+        // The mode names are loaded into the box before the selection is bound, so the bound value
+        // can match an existing item.
+        this.Provider().Indentation.SetItems(this.Subject().ConnectionModeNames());
+        BindingExtensions2.BindTextEditor(this.Subject().ConnectionModeSelection(), this.Provider().Indentation);
+        BindingExtensions2.BindTextEditor(this.Subject().HostName(), this.Provider().Status);
+        BindingExtensions2.BindIntegerEditor(this.Subject().Port(), this.Provider().Tools);
+        BindingExtensions2.BindTextEditor(this.Subject().ConnectionType(), this.Provider().Margins);
+        BindingExtensions2.BindTextEditor(this.Subject().AuthUser(), this.Provider().Toolbar);
+        BindingExtensions2.BindTextEditor(this.Subject().PasswordBox(), this.Provider().Sidebar);
+        BindingExtensions2.BindTextEditor(this.Subject().AuthSource(), this.Provider().Footer);
+        BindingExtensions2.BindBoolEditor(this.Subject().IsFavoriteBox(), this.Provider().Tabs);
+        BindingExtensions2.BindBoolEditor(this.Subject().UseTls(), this.Provider().Pages);
+        BindingExtensions2.BindTextEditor(this.Subject().SeedAddressBox(), this.Provider().Popup);
+        BindingExtensions2.BindTextEditor(this.Subject().SshPassphraseBox(), this.Provider().Tooltip);
+        BindingExtensions2.BindTextEditor(this.Subject().SshUser(), this.Provider().Callout);
+        BindingExtensions2.BindBoolEditor(this.Subject().SshUseAgent(), this.Provider().Dock);
+        BindingExtensions2.BindTextEditor(this.Subject().ConnectionUri(), this.Provider().Header);
+        BindingExtensions.BindTo(this.Subject().ParseCommand(), this.Provider().Menu);
+        BindingExtensions2.BindIntegerEditor(this.Subject().ConnectTimeout(), this.Provider().Gadgets);
+        BindingExtensions2.BindIntegerEditor(this.Subject().SocketTimeout(), this.Provider().Plugins);
+        BindingExtensions2.BindTextEditor(this.Subject().ReplicaSetName(), this.Provider().Scrollbar);
+        BindingExtensions2.BindTextEditor(this.Subject().ReadPreference(), this.Provider().Tabs2);
+        // The read preference names are set once, here. Only the auth mechanism names are
+        // reloaded in UpdateView.
+        this.Provider().Tabs2.SetItems(this.Subject().ServerTypeNames());
+        BindingExtensions2.BindBoolEditor(this.Subject().UseSshTunnel(), this.Provider().Notifications);
+        BindingExtensions2.BindTextEditor(this.Subject().SshHost(), this.Provider().Banner);
+        BindingExtensions2.BindIntegerEditor(this.Subject().SshPort(), this.Provider().Shortcuts);
+        BindingExtensions2.BindTextEditor(this.Subject().SshUsername(), this.Provider().Splitter);
+        BindingExtensions2.BindTextEditor(this.Subject().SshPasswordBox(), this.Provider().Legend);
+        BindingExtensions2.BindBoolEditor(this.Subject().UseSshKey(), this.Provider().Ribbon);
+        BindingExtensions2.BindTextEditor(this.Subject().SshKeyFile(), this.Provider().Overlay);
+        BindingExtensions2.BindTextEditor(this.Subject().SshKeyPassphraseBox(), this.Provider().Marker);
+        BindingExtensions.BindTo(this.Subject().AddMemberCommand(), this.Provider().Toolstrip);
+        BindingExtensions.BindTo(this.Subject().EditMemberCommand(), this.Provider().Navigator);
+        BindingExtensions.BindTo(this.Subject().RemoveMemberCommand(), this.Provider().Tree);
+        BindingExtensions.BindTo(this.Subject().ImportCommand(), this.Provider().Navbar);
+        BindingExtensions.BindTo(this.Subject().CopyCommand(), this.Provider().Breadcrumbs);
+        BindingExtensions2.BindTextEditor(this.Subject().Alias(), this.Provider().Ruler);
+        BindingExtensions2.BindBoolEditor(this.Subject().AutoConnectBox(), this.Provider().Group);
+        BindingExtensions2.BindColorEditor(this.Subject().ServerColor(), this.Provider().Completion);
+        BindingExtensions2.BindTextEditor(this.Subject().Tags(), this.Provider().Placeholder);
         // These five handlers are removed again in OnClosed. Handlers added through BindTo and
         // Bind*Editor are not removed there.
-        this.Subject().AddClosed(new PushHandler(this.OnClosed));
-        this.Subject().AddConnectionsChanged(new ConnectionsChangedHandler(this.OnConnectionsChanged));
-        this.Subject().AddSelectionChanged(new SelectionChangedHandler(this.OnSelectionChanged));
-        this.Provider().AddSelectionChanged(new ConnectionSelectedHandler(this.OnViewSelectionChanged));
-        this.Provider().AddConnectionRequested(new ConnectionRequestedHandler(this.OnConnectionRequested));
+        this.Subject().AddRefreshed(new PushHandler(this.OnClosed));
+        this.Subject().AddMembersChanged(new MembersChangedHandler(this.OnConnectionsChanged));
+        this.Subject().AddSelectionChanged(new ScrollChangedHandler(this.OnSelectionChanged));
+        this.Provider().FoldChanged += new FoldChangedHandler(this.OnViewSelectionChanged);
+        this.Provider().FoldExpanded += new FoldExpandedHandler(this.OnConnectionRequested);
     }
 
     //Protected methods
 
     protected override void UpdateView()
     {
-        this.Provider().ReplicaSetEditor().SetEnabled(this.Subject().CanEditReplicaSet());
-        this.Provider().SetTitle(this.Subject().Title());
-        this.Provider().SetSubtitle(this.Subject().Subtitle());
-        this.Provider().SetIsAdvanced(this.Subject().IsAdvanced());
-        // The list is set before the selection, so the view can find the selected connection among
+        this.Provider().Margins.SetItems(this.Subject().AuthMechanismNames());
+        this.Provider().SetReadOnly(this.Subject().IsEditing());
+        this.Provider().SetDirty(this.Subject().IsServerReadOnly());
+        this.Provider().Words = this.Subject().KnownAliases();
+        // The list is set before the selection, so the view can find the selected member among
         // the current items.
-        this.Provider().SetConnections(this.CreateConnectionItems());
-        this.Provider().SetSelectedConnection(this.Subject().SelectedConnection());
-        this.Provider().SetIsNew(this.Subject().IsNew());
+        this.Provider().SetResults(this.CreateConnectionItems());
+        this.Provider().Version = this.Subject().SelectedMemberId();
+        this.Provider().SetFilters(this.Subject().ConnectionNames());
     }
 
     private void OnClosed()
     {
         // Each removal passes a new delegate for the same method on this instance, and delegate
         // equality matches it with the one that was added.
-        this.Subject().RemoveClosed(new PushHandler(this.OnClosed));
-        this.Subject().RemoveConnectionsChanged(new ConnectionsChangedHandler(this.OnConnectionsChanged));
-        this.Subject().RemoveSelectionChanged(new SelectionChangedHandler(this.OnSelectionChanged));
-        this.Provider().RemoveSelectionChanged(new ConnectionSelectedHandler(this.OnViewSelectionChanged));
-        this.Provider().RemoveConnectionRequested(new ConnectionRequestedHandler(this.OnConnectionRequested));
+        this.Subject().RemoveRefreshed(new PushHandler(this.OnClosed));
+        this.Subject().RemoveMembersChanged(new MembersChangedHandler(this.OnConnectionsChanged));
+        this.Subject().RemoveSelectionChanged(new ScrollChangedHandler(this.OnSelectionChanged));
+        this.Provider().FoldChanged -= new FoldChangedHandler(this.OnViewSelectionChanged);
+        this.Provider().FoldExpanded -= new FoldExpandedHandler(this.OnConnectionRequested);
     }
 
     private void OnSelectionChanged()
     {
-        this.Provider().SetSelectedConnection(this.Subject().SelectedConnection());
+        this.Provider().Version = this.Subject().SelectedMemberId();
     }
 
     /// <summary>
@@ -102,8 +102,8 @@ class DetailPresenter : PresenterBase<IConnectionEditor, IConnectionEditorView>,
     /// </summary>
     private void OnConnectionsChanged()
     {
-        this.Provider().SetConnections(this.CreateConnectionItems());
-        this.Provider().SetSelectedConnection(this.Subject().SelectedConnection());
+        this.Provider().SetResults(this.CreateConnectionItems());
+        this.Provider().Version = this.Subject().SelectedMemberId();
     }
 
     /// <summary>
@@ -112,7 +112,7 @@ class DetailPresenter : PresenterBase<IConnectionEditor, IConnectionEditorView>,
     /// </summary>
     private void OnViewSelectionChanged()
     {
-        this.Subject().SetSelectedConnection(this.Provider().SelectedConnection());
+        this.Subject().SetSelectedMemberId(this.Provider().Version);
     }
 
     private void OnConnectionRequested(string name)
@@ -121,33 +121,31 @@ class DetailPresenter : PresenterBase<IConnectionEditor, IConnectionEditorView>,
     }
 
     /// <summary>
-    /// Builds a display item for each saved connection, in the order the model lists them. This
-    /// needs every element to be a ConnectionEntry, because the cast throws otherwise.
+    /// Builds a display item for each replica set member, keyed by the member's Id, in the order
+    /// the model lists them.
     /// </summary>
-    private IEnumerable<ConnectionItem> CreateConnectionItems()
+    private IEnumerable<ConnectionEndpoint> CreateConnectionItems()
     {
-        List<ConnectionItem> items = new List<ConnectionItem>();
-        IEnumerator enumerator = this.Subject().Connections().GetEnumerator();
-        while (enumerator.MoveNext())
+        List<ConnectionEndpoint> items = new List<ConnectionEndpoint>();
+        foreach (ServerSettings entry in this.Subject().ReplicaSetMembers())
         {
-            ConnectionEntry entry = (ConnectionEntry)enumerator.Current;
-            ConnectionItem connectionItem = new ConnectionItem(entry.Name());
-            connectionItem.SetServer(entry.Server());
+            ConnectionEndpoint connectionItem = new ConnectionEndpoint(entry.Id());
+            connectionItem.SetHost(entry.Name());
             connectionItem.SetPort(entry.Port());
-            connectionItem.SetDatabase(entry.Database());
-            connectionItem.SetUserName(entry.UserName());
-            connectionItem.SetReplicaSet(entry.ReplicaSet());
-            connectionItem.SetGroup(entry.Group());
-            connectionItem.SetColor(entry.Color());
-            connectionItem.SetUseSsl(entry.UseSsl());
-            connectionItem.SetUseSsh(entry.UseSsh());
-            connectionItem.SetNotes(entry.Notes());
-            ConnectionItem item = connectionItem;
+            connectionItem.SetUseSsh(entry.IsEnabled());
+            connectionItem.SetSshHost(entry.ReplicaSetName());
+            connectionItem.SetSshPort(entry.SshPort());
+            connectionItem.SetDatabaseName(entry.SshUser());
+            connectionItem.SetAuthSource(entry.SshHost());
+            connectionItem.SetIsSecure(entry.UseSsh());
+            connectionItem.SetSshUser(entry.SshKeyPath());
+            connectionItem.SetSshKeyFile(entry.SshPassphrase());
+            ConnectionEndpoint item = connectionItem;
             items.Add(item);
         }
 
         // The items are returned as an array, so later changes to the local list cannot reach the
-        // view. An empty connection list gives an empty array.
+        // view. An empty member list gives an empty array.
         return items.ToArray();
     }
 }

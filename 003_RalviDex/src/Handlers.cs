@@ -85,7 +85,7 @@ public delegate void FirstFlagChangedHandler(bool value);
 public delegate void FocusHandler(string name, bool visible);
 public delegate void FocusedNodeChangedHandler();
 public delegate void FoldChangedHandler();
-public delegate void FoldExpandedHandler();
+public delegate void FoldExpandedHandler(string name);
 public delegate void GroupHandler(string name, int index);
 public delegate void HistoryChangedHandler();
 public delegate void HoveredHandler(string name, string value, bool flag);

@@ -84,7 +84,7 @@ internal interface IEditorSession : IAccessible
 
     ITextBinding Placeholder { get; }
 
-    IAutoComplete Completion { get; }
+    IColorBinding Completion { get; }
 
     IColumnView Toolstrip { get; }
 
