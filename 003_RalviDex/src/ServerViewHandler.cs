@@ -33,7 +33,7 @@ internal class ServerViewHandler : IActionHandler
 			return;
 		}
 		IServerPresenter2 presenter = this.diContainer.GetInstance<IServerPresenter2>();
-		presenter.Subject().SetModel(documentsModel);
+		presenter.Subject().Bind(documentsModel);
 		ServerViewHandler.openViews.Add(documentsModel, presenter.Subject());
 		presenter.Subject().AddExecuted(new ModelChangedHandler(this.OnViewExecuted));
 		presenter.Subject().RaiseCompleted();
