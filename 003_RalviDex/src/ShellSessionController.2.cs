@@ -186,7 +186,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		this.shellEngine = new ShellEngine();
 		// The timeout setting is in seconds and is passed in milliseconds: for example, 30 becomes
 		// 30000.
-		this.shellEngine.Run(enginePath, arguments, settings.ShellTimeout() * 1000, this.BuildStartupCommands(initializeFile), new ShellStartHandler(OnShellStarted));
+		this.shellEngine.Run(enginePath, arguments, settings.ConnectTimeoutSeconds * 1000, this.BuildStartupCommands(initializeFile), new ShellStartHandler(OnShellStarted));
 	}
 
 	/// <summary>
@@ -198,9 +198,9 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	{
 		List<TextRange> list = new List<TextRange>();
 		ConnectionSettings settings = (this.server ?? this.database.Server).Profile.GetSettings();
-		if (settings.AuthMechanism == AuthMechanism.X509 && settings.X509UserName().Length != 0)
+		if (settings.AuthMechanism == AuthMechanism.X509 && settings.Label.Length != 0)
 		{
-			list.Add(new TextRange(string.Format("db.getSiblingDB(\"$external\").auth(\r\n{{\r\n    mechanism: \"MONGODB-X509\",\r\n    user: \"{0}\"\r\n}})", settings.X509UserName()), "MONGODB-X509 authorizing..."));
+			list.Add(new TextRange(string.Format("db.getSiblingDB(\"$external\").auth(\r\n{{\r\n    mechanism: \"MONGODB-X509\",\r\n    user: \"{0}\"\r\n}})", settings.Label), "MONGODB-X509 authorizing..."));
 		}
 		// The name is empty unless the lib34 engine is used with a database; the other engines get
 		// the database name on the command line instead.
@@ -292,7 +292,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 
 	protected override void ResetEditor()
 	{
-		this.container.Resolve<IOptionsHost>().GetOptionsDialog().ShowPage(SortKind.Shell);
+		this.container.Resolve<ISettingsPresenter>().Subject().Category(SortKind.Shell);
 	}
 
 	[SpecialName]
@@ -523,7 +523,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	{
 		StringBuilder stringBuilder = new StringBuilder();
 		IServer targetServer = (this.database != null) ? this.database.Server : this.server;
-		stringBuilder.Append(targetServer.GetShellArguments(useNewEngine));
+		stringBuilder.Append(targetServer.GetConnectionString(useNewEngine));
 		if (this.database != null && !useNewEngine)
 		{
 			stringBuilder.AppendFormat(" {0}", this.database.Name);
