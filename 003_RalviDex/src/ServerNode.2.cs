@@ -347,7 +347,7 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 
 	public string GetConnectionString(bool includeCredentials)
 	{
-		return this.properties.GetConnectionSettings().BuildConnectionString(this.session.GetHosts(), this.session.GetPorts(), this.clusterInfo.GetVersion(), includeCredentials);
+		return this.properties.Settings.BuildShellArguments(this.session.GetHosts(), this.session.GetPorts(), this.clusterInfo.GetVersion(), includeCredentials);
 	}
 
 	public bool IsBalancerStopped()
