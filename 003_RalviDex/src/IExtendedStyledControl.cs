@@ -14,8 +14,6 @@ internal interface IExtendedStyledControl : IStyledControl
 
 	void SetConfiguration(IMongoRepository repository);
 
-	void SetProject(IServer server);
-
 	[System.Runtime.CompilerServices.SpecialName]
 	bool GetIsRunning();
 
