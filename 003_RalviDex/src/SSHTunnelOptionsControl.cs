@@ -323,7 +323,7 @@ internal class SSHTunnelOptionsControl : UserControl
 		this.bOpenSshPrivateKey.Appearance.Font = new System.Drawing.Font("Tahoma", 10f);
 		this.bOpenSshPrivateKey.Appearance.Options.UseFont = true;
 		this.bOpenSshPrivateKey.CausesValidation = false;
-		this.bOpenSshPrivateKey.Image = ImageResources4.smethod_3();
+		this.bOpenSshPrivateKey.Image = ImageResources2.GetOpenFileIcon();
 		this.bOpenSshPrivateKey.ImageLocation = ImageLocation.MiddleCenter;
 		this.bOpenSshPrivateKey.Location = new System.Drawing.Point(347, 152);
 		this.bOpenSshPrivateKey.Name = "bOpenSshPrivateKey";
