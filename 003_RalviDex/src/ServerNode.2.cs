@@ -196,7 +196,7 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 			}
 			this.AddChild(this.collectionsContainer);
 		}
-		if (!this.loadUsers || !this.clusterInfo.IsMongos())
+		if (!this.loadUsers || !this.clusterInfo.GetIsSharded())
 		{
 			return;
 		}
@@ -322,7 +322,7 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 
 	public void RemoveUser(IndexInfo user)
 	{
-		new NodeRemover(this).Remove(user);
+		new NodeRemover(this).AddShard(user);
 	}
 
 	public BsonDocument GetServerStatus()
@@ -373,7 +373,7 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 	public ICollection<ItemSetting> GetUsers()
 	{
 		UserLister lister = new UserLister(this.session);
-		List<IndexInfo> list = lister.ListUsers();
+		List<IndexInfo> list = lister.ListShards();
 		return this.users.Synchronize<IndexInfo>(list, this.usersContainer, new ItemFactory<IListNode, IndexInfo>(this.AddUserNode));
 	}
 
@@ -418,7 +418,7 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 	protected override string ComputeTitle()
 	{
 		StringBuilder stringBuilder = new StringBuilder();
-		if (this.clusterInfo.IsMongos())
+		if (this.clusterInfo.GetIsSharded())
 		{
 			stringBuilder.Append("mongos\r\n");
 		}
