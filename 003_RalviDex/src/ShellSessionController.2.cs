@@ -141,7 +141,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		}
 		foreach (IMongoStore collection in this.database.Collections)
 		{
-			yield return collection.Name;
+			yield return collection.Title;
 		}
 	}
 
@@ -164,7 +164,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		this.ownerThreadId = Thread.CurrentThread.ManagedThreadId;
 		this.workspace.AddStateChanged(new ConnectionChangedHandler(OnWorkspaceStateChanged));
 		this.workspace.GetOptions().GetShellOptions().AddChangedHandler(new SettingChangedHandler(OnShellSettingsChanged));
-		this.SetName(string.Format("{0}.Shell", this.server != null ? this.server.Name : this.database.Name));
+		this.SetName(string.Format("{0}.Shell", this.server != null ? this.server.Title : this.database.Title));
 		this.LoadResultFileName();
 		ShellReadyHandler readyHandler = this.shellReady;
 		if (readyHandler != null)
@@ -182,7 +182,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		string arguments;
 		string initializeFile;
 		this.GetShellStartInfo(out enginePath, out arguments, out initializeFile);
-		ConnectionSettings settings = (this.server ?? this.database.Server).Profile.GetSettings();
+		ConnectionSettings settings = (this.server ?? this.database.Server).Properties.Settings;
 		this.shellEngine = new ShellEngine();
 		// The timeout setting is in seconds and is passed in milliseconds: for example, 30 becomes
 		// 30000.
@@ -197,7 +197,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	private List<TextRange> BuildStartupCommands(string databaseName)
 	{
 		List<TextRange> list = new List<TextRange>();
-		ConnectionSettings settings = (this.server ?? this.database.Server).Profile.GetSettings();
+		ConnectionSettings settings = (this.server ?? this.database.Server).Properties.Settings;
 		if (settings.AuthMechanism == AuthMechanism.X509 && settings.Label.Length != 0)
 		{
 			list.Add(new TextRange(string.Format("db.getSiblingDB(\"$external\").auth(\r\n{{\r\n    mechanism: \"MONGODB-X509\",\r\n    user: \"{0}\"\r\n}})", settings.Label), "MONGODB-X509 authorizing..."));
@@ -232,7 +232,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		base.Finish();
 		this.workspace.RemoveStateChanged(new ConnectionChangedHandler(OnWorkspaceStateChanged));
 		this.workspace.GetOptions().GetShellOptions().RemoveChangedHandler(new SettingChangedHandler(OnShellSettingsChanged));
-		this.queryExecutor.Cancel();
+		this.queryExecutor.Detach();
 		if (this.shellEngine != null)
 		{
 			this.shellEngine.RemoveErrorReceived(new ShellErrorHandler(OnShellError));
@@ -400,7 +400,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		// Only the last statement of a run collects documents for the grid; for earlier statements
 		// the list is null, so their output only goes to the text buffer.
 		this.fetchedDocuments = ((this.statementIndex == this.statements.Length - 1) ? new List<BsonDocument>() : null);
-		this.queryExecutor.Refresh();
+		this.queryExecutor.BeginQuery();
 		this.statementStartTime = DateTime.Now;
 		this.shellEngine.SendInput(statement.Text);
 	}
@@ -462,29 +462,29 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	private void GetShellStartInfo(out string enginePath, out string arguments, out string initialDatabase)
 	{
 		IServer currentServer = this.server ?? this.database.Server;
-		ConnectionSettings settings = currentServer.Profile.GetSettings();
+		ConnectionSettings settings = currentServer.Properties.Settings;
 		bool flag = false;
 		// A 3.2.0 release candidate server always uses the 3.0 engine, whatever the auth settings.
-		if (currentServer.BuildInfo.Version().StartsWith("3.2.0-rc"))
+		if (currentServer.ServerVersion.GetLabel().StartsWith("3.2.0-rc"))
 		{
 			enginePath = "m30.dll";
 		}
 		else if (settings.AuthMechanism != AuthMechanism.GSSAPI && settings.AuthMechanism != AuthMechanism.X509 && !settings.UseSsl)
 		{
-			if (currentServer.BuildInfo.IsVersion34() && EnvironmentInfo.Is64BitProcess())
+			if (currentServer.ServerVersion.IsAtLeast3_4() && EnvironmentInfo.Is64BitProcess())
 			{
 				enginePath = Path.Combine("lib34", "m34e.dll");
 				flag = true;
 			}
-			else if (currentServer.BuildInfo.IsVersion32() && EnvironmentInfo.Is64BitProcess())
+			else if (currentServer.ServerVersion.IsAtLeast3_2() && EnvironmentInfo.Is64BitProcess())
 			{
 				enginePath = "m32e.dll";
 			}
-			else if (currentServer.BuildInfo.IsVersion30())
+			else if (currentServer.ServerVersion.IsAtLeast3())
 			{
 				enginePath = "m30.dll";
 			}
-			else if (currentServer.BuildInfo.IsVersion26())
+			else if (currentServer.ServerVersion.IsAtLeast2_6())
 			{
 				enginePath = "m26.dll";
 			}
@@ -503,7 +503,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 				}
 				throw new UnsupportedAuthenticationException(settings.AuthMechanism);
 			}
-			else if (currentServer.BuildInfo.IsVersion34())
+			else if (currentServer.ServerVersion.IsAtLeast3_4())
 			{
 				enginePath = Path.Combine("lib34", "m34e.dll");
 				flag = true;
@@ -516,7 +516,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		enginePath = Path.Combine(EnvironmentInfo.GetBaseDirectory(), enginePath);
 		arguments = this.BuildShellArguments(flag);
 		// Non-short-circuit "&" is harmless here because both operands are plain bools.
-		initialDatabase = ((this.database != null & flag) ? this.database.Name : string.Empty);
+		initialDatabase = ((this.database != null & flag) ? this.database.Title : string.Empty);
 	}
 
 	private string BuildShellArguments(bool useNewEngine)
@@ -526,7 +526,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		stringBuilder.Append(targetServer.GetConnectionString(useNewEngine));
 		if (this.database != null && !useNewEngine)
 		{
-			stringBuilder.AppendFormat(" {0}", this.database.Name);
+			stringBuilder.AppendFormat(" {0}", this.database.Title);
 		}
 		stringBuilder.Append(" --quiet");
 		stringBuilder.Append(" --norc");
@@ -739,13 +739,13 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 					// statement collected documents; with no match, the grid gets no updater and
 					// is read-only.
 					string collectionName = new ShellCommandParser().ExtractCollectionName(this.statements[this.statementIndex].Text);
-					collection = ((collectionName != string.Empty) ? this.database.Collections.GetByName(collectionName) : null);
+					collection = ((collectionName != string.Empty) ? this.database.Collections.FindByName(collectionName) : null);
 				}
 				this.queryExecutor.SetUpdater((collection != null) ? new FieldUpdater(this, collection) : null);
-				this.queryExecutor.CopyDatabases((this.database != null) ? this.database.Server : this.server, null);
-				this.queryExecutor.ShowDocuments(this.fetchedDocuments);
+				this.queryExecutor.SetSource((this.database != null) ? this.database.Server : this.server, null);
+				this.queryExecutor.SetDocuments(this.fetchedDocuments);
 				string text = string.Format("Documents fetched: {0}", this.fetchedDocuments.Count);
-				this.queryExecutor.RenameField(string.Empty, text);
+				this.queryExecutor.SetStatus(string.Empty, text);
 			}
 			// The buffer is cleared after it is shown so the next run starts empty.
 			this.output.Clear();
@@ -756,9 +756,9 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	{
 		if (this.database != null)
 		{
-			return this.GetShellOptions().GetProviders().FindOrAdd(this.database.Server.Name, this.database.Name);
+			return this.GetShellOptions().GetProviders().FindOrAdd(this.database.Server.Title, this.database.Title);
 		}
-		return this.GetShellOptions().GetProviders().FindOrAdd(this.server.Name);
+		return this.GetShellOptions().GetProviders().FindOrAdd(this.server.Title);
 	}
 
 	/// <summary>
@@ -909,9 +909,9 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	{
 		if (this.database == null)
 		{
-			return this.server == null || this.server.Profile == null ? null : this.server.Profile.GetColor();
+			return this.server == null || this.server.Properties == null ? (System.Drawing.Color?)null : this.server.Properties.TagColor;
 		}
-		return this.database.Server == null || this.database.Server.Profile == null ? null : this.database.Server.Profile.GetColor();
+		return this.database.Server == null || this.database.Server.Properties == null ? (System.Drawing.Color?)null : this.database.Server.Properties.TagColor;
 	}
 
 	[SpecialName]
