@@ -196,7 +196,7 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 			}
 			this.AddChild(this.collectionsContainer);
 		}
-		if (!this.loadUsers || !this.clusterInfo.IsMongos())
+		if (!this.loadUsers || !this.clusterInfo.GetIsSharded())
 		{
 			return;
 		}
@@ -322,7 +322,7 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 
 	public void RemoveUser(IndexInfo user)
 	{
-		new NodeRemover(this).Remove(user);
+		new NodeRemover(this).Add(user);
 	}
 
 	public BsonDocument GetServerStatus()
@@ -373,7 +373,7 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 	public ICollection<ItemSetting> GetUsers()
 	{
 		UserLister lister = new UserLister(this.session);
-		List<IndexInfo> list = lister.ListUsers();
+		List<IndexInfo> list = lister.GetAll();
 		return this.users.Synchronize<IndexInfo>(list, this.usersContainer, new ItemFactory<IListNode, IndexInfo>(this.AddUserNode));
 	}
 
@@ -418,11 +418,11 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 	protected override string ComputeTitle()
 	{
 		StringBuilder stringBuilder = new StringBuilder();
-		if (this.clusterInfo.IsMongos())
+		if (this.clusterInfo.GetIsSharded())
 		{
 			stringBuilder.Append("mongos\r\n");
 		}
-		ConnectionSettings settings = this.properties.GetConnectionSettings();
+		ConnectionSettings settings = this.properties.Settings;
 		ConnectionKind kind = settings.ClusterType;
 		switch (kind)
 		{
@@ -438,10 +438,10 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 			{
 				stringBuilder.AppendFormat("\r\nUser: {0}", settings.Username);
 			}
-			if (settings.Host.UseSsh)
+			if (settings.Host.UseSsl)
 			{
-				stringBuilder.AppendFormat("\r\nSSH Host: {0}", settings.Host.SshSettings.GetHost());
-				stringBuilder.AppendFormat("\r\nSSH Port: {0}", settings.Host.SshSettings.GetPort());
+				stringBuilder.AppendFormat("\r\nSSH Host: {0}", settings.Host.Options.Prefix());
+				stringBuilder.AppendFormat("\r\nSSH Port: {0}", settings.Host.Options.MaxLength());
 			}
 			stringBuilder.AppendLine();
 			break;
@@ -472,6 +472,14 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 	}
 
 	/// <summary>
+	/// A server has no script of its own.
+	/// </summary>
+	public override EntityBase GetScriptObject()
+	{
+		return null;
+	}
+
+	/// <summary>
 	/// The menu depends on connection state. Connect and RemoveServer appear only while
 	/// disconnected; Refresh, list, add database, status and roles appear only while connected.
 	/// </summary>
@@ -485,7 +493,7 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 				BeginGroup = true
 			});
 		}
-		items.Add(FeatureBuilder.CreateFeature(this.isConnected, true, true));
+		items.Add(FeatureBuilder.CreateConnectionItem(this.isConnected, true, true));
 		if (this.isConnected)
 		{
 			items.Add(new RefreshCommand());
@@ -533,7 +541,7 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 
 	private void UpdateState()
 	{
-		this.title = this.properties.GetName();
+		this.title = this.properties.ProfileName;
 		// Connected only when a session exists and reports itself connected.
 		this.isConnected = (this.session != null && this.session.IsConnected());
 	}
@@ -577,7 +585,7 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 	{
 		get
 		{
-			return new Color?(this.properties.GetColor());
+			return new Color?(this.properties.TagColor);
 		}
 	}
 
