@@ -322,7 +322,7 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 
 	public void RemoveUser(IndexInfo user)
 	{
-		new NodeRemover(this).Add(user);
+		new NodeRemover(this).AddShard(user);
 	}
 
 	public BsonDocument GetServerStatus()
@@ -373,7 +373,7 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 	public ICollection<ItemSetting> GetUsers()
 	{
 		UserLister lister = new UserLister(this.session);
-		List<IndexInfo> list = lister.GetAll();
+		List<IndexInfo> list = lister.ListShards();
 		return this.users.Synchronize<IndexInfo>(list, this.usersContainer, new ItemFactory<IListNode, IndexInfo>(this.AddUserNode));
 	}
 

@@ -16,7 +16,7 @@ internal class NodeRemover : IListLinker
 	/// Sends addShard with "host:port". maxSize is included only when it is not negative, and name
 	/// only when it is non-empty.
 	/// </summary>
-	public void Add(IndexInfo shard)
+	public void AddShard(IndexInfo shard)
 	{
 		BsonDocument bsonDocument = new BsonDocument();
 		bsonDocument.Add("addShard", shard.GetAddress());
@@ -31,7 +31,7 @@ internal class NodeRemover : IListLinker
 		server.RunDatabaseCommand(bsonDocument);
 	}
 
-	public void Delete(IListNode node)
+	public void OnChanged(IListNode node)
 	{
 	}
 

@@ -127,7 +127,7 @@ internal class ServerChildrenProvider : IEventNotifier
 		try
 		{
 			replicaMembers.AddRange(reader.GetMembers());
-			clusterInfo.SetMemberCount(reader.Version());
+			clusterInfo.SetConfigVersion(reader.Version());
 			clusterInfo.SetReplicaSetName(reader.ReplicaSetName());
 			// The replica set name is filled in only when the connection's name is empty, so a
 			// name the user entered is never overwritten.

@@ -17,7 +17,7 @@ internal class UserLister : IListProvider
 	/// <summary>
 	/// Reads every entry of config.shards. An entry without a string _id or host throws.
 	/// </summary>
-	public List<IndexInfo> GetAll()
+	public List<IndexInfo> ListShards()
 	{
 		List<IndexInfo> list = new List<IndexInfo>();
 		foreach (BsonDocument bsonDocument in session.GetDatabase("config").GetCollection("shards").FindAll())
