@@ -17,7 +17,7 @@ internal class SetNameCommand : ILogger2
 
     public void Write(string text)
     {
-        INameTargetService service = diContainer.Resolve<INameTargetService>();
-        service.Target().SetName(text);
+        INotFreewarePresenter service = diContainer.Resolve<INotFreewarePresenter>();
+        service.Subject().Describe(text);
     }
 }
