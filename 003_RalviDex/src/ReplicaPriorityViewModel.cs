@@ -42,7 +42,7 @@ internal class ReplicaPriorityViewModel : CommandBase, IPrimerCoat, IRequestPipe
 
         this.member = replicaSet;
         this.server = replicaSet.GetServer();
-        this.Primer().SetCurrent(replicaSet.imethod_6());
+        this.Primer().SetCurrent(replicaSet.Title);
         this.Layer().SetCurrent(replicaSet.GetMember().Priority().ToString(CultureInfo.InvariantCulture));
         this.newPriority = 0;
 
