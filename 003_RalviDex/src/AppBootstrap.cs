@@ -129,7 +129,7 @@ internal static class AppBootstrap
 		// The value is read from the static field at the moment this line runs.
 		container.imethod_1<IActionHandler, ItemSelectionHandler>(CommandNames.EditServerCommand);
 		container.imethod_1<IActionHandler, UnregisterServerHandler>("unregisterserver");
-		container.imethod_0<IPropertyView, ServerEditorModel2>();
+		container.imethod_0<IFieldValidator, ServerLoginPresenter>();
 		container.imethod_0<IServerLoginView, ServerLoginForm>();
 		container.imethod_0<ICredentialsPresenter, SummaryBinder>();
 		container.imethod_1<IActionHandler, ServerViewHandler>("ServerStatus");

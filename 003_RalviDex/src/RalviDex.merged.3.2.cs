@@ -85,7 +85,7 @@ container = diContainer;
 }
 public void Handle(IItem item, ActionContext context) {
 IServer server = NodeExtensions.GetServerNode(item);
-container.Resolve<IMemberPresenter>().Subject().OpenForServer(server);
+container.Resolve<IMemberPresenter>().Subject().Route(server);
 }
 private readonly IDiContainer container;
 }
@@ -101,7 +101,7 @@ IEntityNode node = item as IEntityNode;
 if (node == null) {
 return;
 }
-container.Resolve<IMemberRemovalPresenter>().Subject().Open(node);
+container.Resolve<IMemberRemovalPresenter>().Subject().Connect(node);
 }
 private readonly IDiContainer container;
 }
@@ -117,7 +117,7 @@ IEntityNode node = item as IEntityNode;
 if (node == null) {
 return;
 }
-container.Resolve<IMemberPresenter>().Subject().OpenForMember(node);
+container.Resolve<IMemberPresenter>().Subject().Hook(node);
 }
 private readonly IDiContainer container;
 }
@@ -232,7 +232,7 @@ public void Handle(IItem item, ActionContext context) {
 IServer server = NodeExtensions.GetServerNode(item);
 // The server node's Connection is dereferenced directly, so this needs an item that resolves to a
 // server.
-container.Resolve<ICollectionAddPresenter>().Subject().Open(server.Connection);
+container.Resolve<ICollectionAddPresenter>().Subject().Attach(server.Properties);
 }
 private readonly IDiContainer container;
 }
@@ -579,16 +579,16 @@ public void Handle(IItem item, ActionContext context) {
 // connecting.
 if (item is IServer) {
 IServer server = (IServer)item;
-if (!server.Connection.IsAuthenticated()) {
-ConnectionSettings settings = server.Connection.GetSettings();
+if (!server.IsConnected) {
+ConnectionSettings settings = server.Properties.Settings;
 // Only Direct and ReplicaSet connection kinds are checked for SSH credentials here.
 bool supportsTunnel = settings.ClusterType == ConnectionKind.Direct || settings.ClusterType == ConnectionKind.ReplicaSet;
 // The credential prompt appears only when a password is still needed. That means authentication is
 // on with an empty password, or an SSH tunnel is enabled for a Direct or ReplicaSet connection
 // with password auth (no key file) and an empty SSH password. Declining the prompt aborts the
 // whole connect.
-if (settings.RequiresAuthentication && settings.Password == string.Empty || supportsTunnel && settings.GetSshSettings().Enabled && !settings.GetSshSettings().Authentication.UsesKeyFile() && settings.GetSshSettings().Authentication.GetPassword() == string.Empty) {
-if (!container.Resolve<ICredentialsPresenter>().Subject().PromptCredentials(server)) {
+if (settings.RequiresAuthentication && settings.Password == string.Empty || supportsTunnel && settings.Host.UseSsl && !settings.Host.Options.HasHeader() && settings.Host.Options.Terminator() == string.Empty) {
+if (!container.Resolve<ICredentialsPresenter>().Subject().Validate(server)) {
 return;
 }
 }
