@@ -620,7 +620,7 @@ host.RemoveResized(new SimpleCallback(OnConnected));
 // The router is attached only after the background job has finished. The item's IsLoaded flag is
 // then set before Reload and Expand are applied in that order.
 paintHandler.LoadChildren(router);
-connectingItem.IsLoaded = true;
+connectingItem.IsSelected = true;
 workspace.ApplyChanges(new ItemSetting[]{new ItemSetting(connectingItem, ItemMode.Reload), new ItemSetting(connectingItem, ItemMode.Expand)});
 }
 private void Connect(IWriterHandle progressWriter) {
