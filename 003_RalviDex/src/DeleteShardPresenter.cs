@@ -47,7 +47,7 @@ internal class DeleteShardPresenter : ViewModelBase, ISyntaxRules, IStyledContro
 			throw new ArgumentNullException("node");
 		}
 		this.server = node.GetServer();
-		this.shard = node.GetIndexInfo();
+		this.shard = node.GetShardInfo();
 		this.SetName(this.server.Title + ".Remove shard");
 		this.UpdateCommands();
 		this.RaiseCompleted();
