@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
 
-// The role node's menu command (FunctionNode2 in connecticon_save.cs), the ActionContext form of the
-// MenuCommand the other naming's node adds at the same place: same command name, text and icon.
-// The replica set nodes' commands stand in NodeMenuItems.cs.
+// The role node's menu commands (FunctionNode2 in connecticon_save.cs), each the ActionContext form
+// of the MenuCommand the other naming's node adds at the same place: same command name, text and
+// icon. The replica set member commands are in NodeMenuItems.cs.
 
 /// <summary>
 /// Opens one role in the role editor (the role node's default command).
