@@ -10,7 +10,7 @@ internal sealed class ItemBindingList : Presenter<IItemListView, IRoleView>, IVi
     public ItemBindingList(IItemListView view, IRoleView model, ViewContext context) : base(view, model, context)
     {
         BindingExtensions3.BindEditor(this.GetFirst().GetDocumentSource(), this.GetSecond().GetRoleTree());
-        BindingExtensions3.BindEditor(this.GetFirst().GetDocumentPath(), this.GetSecond().GetRoleList());
+        BindingExtensions3.BindEditor(this.GetFirst().GetDocumentPath(), this.GetSecond().GetRoleCheck());
         BindingExtensions3.BindEditor(this.GetFirst().GetDocumentMeta(), this.GetSecond().GetRoleEditor());
         BindingExtensions3.BindEditor(this.GetFirst().GetDocumentValue(), this.GetSecond().GetRoleBadge());
         this.GetFirst().AddDocumentHandler(new StartHandler2(this.OnDocumentsChanged));

@@ -16,6 +16,6 @@ internal sealed class ItemMapper : BindingBase<SourceModel, IPaginator>, IMapDef
 		GetSecond().SetTitle(GetFirst().GetQueryText());
 		GetSecond().SetDetail(GetFirst().GetResultText());
 		GetSecond().SetProgress(GetFirst().GetColumnCount(), GetFirst().GetRowCount());
-		GetSecond().SetErrorState(GetFirst().HasErrors());
+		GetSecond().SetCancelEnabled(GetFirst().HasErrors());
 	}
 }

@@ -11,7 +11,7 @@ internal sealed class MappingApplier : BindingBase<IStatusBar, IPageCatalog>, IV
     protected override void PushToView()
     {
         // Content is shown before the commands are bound to the presenter.
-        this.GetSecond().ShowContent(this.GetFirst().GetText());
+        this.GetSecond().ShowContent(this.GetFirst().GetCopiedText());
         BindingExtensions22.BindOptions(this.GetFirst().CopyCommand(), this.GetSecond().GetPresenter());
     }
 }

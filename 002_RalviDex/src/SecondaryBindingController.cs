@@ -6,7 +6,7 @@ internal sealed class SecondaryBindingController : BindingBase<IPageCommands, IL
     /// Sends four values from the page commands to the log writer, each at its own level.
     /// </summary>
     protected override void PushToView() {
-        GetSecond().LogWarning(GetFirst().GetCaption());
+        GetSecond().LogWarning(GetFirst().GetTitle());
         GetSecond().LogDebug(GetFirst().GetConfigPath());
         GetSecond().LogInfo(GetFirst().GetStatus());
         GetSecond().LogError(GetFirst().GetConfigName());

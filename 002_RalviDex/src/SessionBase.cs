@@ -802,7 +802,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
     {
         if (pageInfo.IsActive())
         {
-            renameable.Prompt(StringLookup.GetString(-1399681576));
+            renameable.Rename(StringLookup.GetString(-1399681576));
             return;
         }
         var name = SelectedFile().Describe();

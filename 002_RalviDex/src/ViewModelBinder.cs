@@ -9,6 +9,6 @@ internal sealed class ViewModelBinder : BindingBase<IColumnSource, IFilterSink2>
 	/// </summary>
 	protected override void PushToView()
 	{
-		GetSecond().SetColumns(GetFirst().GetColumns());
+		GetSecond().SetFilters(GetFirst().GetSelectedNames());
 	}
 }
