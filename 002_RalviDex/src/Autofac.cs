@@ -517,7 +517,7 @@ internal sealed class MainPresenter2 : RequiredPair<IPageArchive, IConnectionPan
 		this.GetSecond().GetEleventhField().SetItems(this.GetFirst().GetTags());
 		BindingExtensions3.BindEditor(this.GetFirst().GetSeventhName(), this.GetSecond().GetListBox());
 		BindingExtensions3.BindEditor(this.GetFirst().GetEighthName(), this.GetSecond().GetFilterBox());
-		BindingExtensions3.BindEditor(this.GetFirst().GetNinthName(), this.GetSecond().GetOptionBox());
+		BindingExtensions3.BindEditor(this.GetFirst().GetNinthName(), this.GetSecond().GetStartupOptionsBox());
 		BindingExtensions3.BindEditor(this.GetFirst().GetTenthName(), this.GetSecond().GetTreeBox());
 		BindingExtensions3.BindEditor(this.GetFirst().GetThirteenthItem(), (TextBinding)this.GetSecond().GetTwelfthField());
 		this.GetSecond().GetTwelfthField().SetItems(this.GetFirst().GetNames());
@@ -530,7 +530,7 @@ internal sealed class MainPresenter2 : RequiredPair<IPageArchive, IConnectionPan
 		this.GetSecond().AddRefreshHandler(new NameHandler(this.OnTagEntered));
 		this.GetFirst().AddEntryHandler(new SignalCallback(delegate()
 		{
-			this.GetSecond().Reload();
+			this.GetSecond().ShowBusy();
 		}));
 		this.GetFirst().AddSaveHandler(new SignalCallback(this.RefreshLists));
 		this.GetSecond().AddSelectHandler(new ProgressHandler(this.OnViewSelected));
@@ -542,8 +542,8 @@ internal sealed class MainPresenter2 : RequiredPair<IPageArchive, IConnectionPan
 	{
 		// The old error is cleared before the database and collection lists are replaced.
 		this.GetSecond().ClearError();
-		this.GetSecond().SetDatabaseList(this.GetFirst().GetDatabases());
-		this.GetSecond().SetCollectionList(this.GetFirst().GetCollections());
+		this.GetSecond().SetDatabaseList(this.GetFirst().GetFourthList());
+		this.GetSecond().SetCollectionList(this.GetFirst().GetFifthList());
 	}
 
 	private void OnViewSelected(ResultCode result)
@@ -632,7 +632,7 @@ internal sealed class MainPresenter2 : RequiredPair<IPageArchive, IConnectionPan
 
 	private void OnMessage(string message)
 	{
-		this.GetSecond().ShowMessage(message);
+		this.GetSecond().AppendSecondaryLine(message);
 	}
 
 	private void OnRoleChanged(IRoleSelector selector, int index)

@@ -369,7 +369,7 @@ internal sealed class BackupJobEditor : StatefulBase, IFilterView, IPageActions
     private void UpdateState()
     {
         // Apply and save are locked together whenever the name has no text.
-        this.GetApplyCommand()
+        this.PrimaryStage()
             .SetLocked(
             !this.GetDatabaseName()
             .HasText());

@@ -17,22 +17,22 @@ internal interface IConnectionPanel {
     /// remember says whether the login should be kept. The password is not passed in this call.
     /// </summary>
     void SetLogin( string user, bool remember );
-    void SetStatusText( string text );
-    void ResetView();
+    void AppendSecondaryLine( string message );
+    void ShowBusy();
     void ClearError();
     /// <summary>
     /// Each Set...List call replaces the items the panel shows for databases or collections.
     /// </summary>
     void SetDatabaseList( IEnumerable<string> databases );
     void SetCollectionList( IEnumerable<string> collections );
-    void AddIndex( string index );
+    void AddAndSelectItem( string name );
     ExportFormat3 GetSelectedFilter();
     void SetSelectedFilter( ExportFormat3 filter );
     IColumnView GetFirstList();
     IColumnView GetSecondList();
     IColumnView GetThirdList();
     IColumnView GetFourthList();
-    IRoleSelector GetTreeNavigation();
+    IRoleSelector GetRoleSelector();
     CheckBinding GetHostBox();
     CheckBinding GetPortBox();
     IFieldList GetFirstField();
@@ -52,7 +52,7 @@ internal interface IConnectionPanel {
     IFieldList GetEleventhField();
     CheckBinding GetListBox();
     CheckBinding GetFilterBox();
-    CheckBinding GetOrderBox();
+    CheckBinding GetStartupOptionsBox();
     CheckBinding GetTreeBox();
     IFieldList GetTwelfthField();
     IFieldList GetThirteenthField();

@@ -10,7 +10,7 @@ internal sealed class ReportBinder : BindingBase<IFilterView, IPageBatch>, IBind
 		// Each binding pairs one view property with one editor; the fields cleared in
 		// OnBeforeResync must match this list.
 		BindingExtensions3.BindEditor(GetFirst().GetDatabaseName(), GetSecond().SourceSelector());
-		BindingExtensions3.BindEditor(GetFirst().GetBatchSize(), GetSecond().BatchSize());
+		BindingExtensions3.BindEditor(GetFirst().GetPort(), GetSecond().BatchSize());
 		BindingExtensions3.BindEditor(GetFirst().GetTimeoutSeconds(), GetSecond().RetryCount());
 		BindingExtensions3.BindEditor(GetFirst().GetEncryptionEnabled(), GetSecond().FirstOptionCheck());
 		BindingExtensions3.BindEditor(GetFirst().GetVerifyServer(), GetSecond().SecondOptionCheck());
@@ -36,7 +36,7 @@ internal sealed class ReportBinder : BindingBase<IFilterView, IPageBatch>, IBind
 	{
 		base.OnBeforeResync();
 		GetFirst().GetDatabaseName().ClearBindings();
-		GetFirst().GetBatchSize().ClearBindings();
+		GetFirst().GetPort().ClearBindings();
 		GetFirst().GetTimeoutSeconds().ClearBindings();
 		GetFirst().GetEncryptionEnabled().ClearBindings();
 		GetFirst().GetVerifyServer().ClearBindings();
