@@ -110,7 +110,7 @@ internal static class BindingExtensions2
             sender => value.SetCurrent(sender.Value);
     }
 
-    public static void BindDoubleEditor(this DoubleSetting value, INumericBinding editor)
+    public static void BindDoubleEditor(this DoubleHolder value, INumericBinding editor)
     {
         // Casting a double to decimal throws OverflowException for NaN, infinity or numbers beyond
         // the decimal range.

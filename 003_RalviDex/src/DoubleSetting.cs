@@ -1,12 +1,13 @@
 /// <summary>
-/// Double value holder starting at 0 unless a value is given.
+/// Double value holder (ValueHolder API) starting at 0 unless a value is given. 002 has its own
+/// DoubleSetting on the ObservableValue API, so this 003 copy carries another name.
 /// </summary>
-internal class DoubleSetting : ValueHolder<double> {
-    public DoubleSetting() {
+internal class DoubleHolder : ValueHolder<double> {
+    public DoubleHolder() {
          SetCurrent(0d);
      }
 
-    public DoubleSetting(double value) {
+    public DoubleHolder(double value) {
          SetCurrent(value);
      }
 }

@@ -29,7 +29,7 @@ internal interface IMessageRoute : IRequestPipeline
 	/// Packet is a double setting, unlike the integer Envelope.
 	/// </summary>
 	[SpecialName]
-	DoubleSetting Packet();
+	DoubleHolder Packet();
 
 	[SpecialName]
 	BooleanValue Chunk();

@@ -32,7 +32,7 @@ internal class ReplicaMemberViewModel : CommandBase, IMessageRoute, IRequestPipe
         Envelope().AddChanging(OnEnvelopeChanged);
         // The default priority is 1 and the arbiter flag is off; Route does not reset these, so
         // values left from an earlier use carry over.
-        packet = new DoubleSetting(1);
+        packet = new DoubleHolder(1);
         chunk = new BooleanValue();
     }
 
@@ -192,7 +192,7 @@ internal class ReplicaMemberViewModel : CommandBase, IMessageRoute, IRequestPipe
     /// <summary>
     /// 获取优先级。
     /// </summary>
-    public DoubleSetting Packet()
+    public DoubleHolder Packet()
     {
         return this.packet;
     }
@@ -200,7 +200,7 @@ internal class ReplicaMemberViewModel : CommandBase, IMessageRoute, IRequestPipe
     /// <summary>
     /// 设置优先级。
     /// </summary>
-    private void SetPacket(DoubleSetting newprop)
+    private void SetPacket(DoubleHolder newprop)
     {
         this.packet = newprop;
     }
@@ -235,7 +235,7 @@ internal class ReplicaMemberViewModel : CommandBase, IMessageRoute, IRequestPipe
 
     private StringValue payload;
     private IntSetting envelope;
-    private DoubleSetting packet;
+    private DoubleHolder packet;
     private BooleanValue chunk;
 
     private readonly IWorkspace workareaModel;
