@@ -1,17 +1,14 @@
 /// <summary>
-/// Get and set pairs for the session's status and text.
+/// A notification dialog: show it, close it, and read or change its message and caption while it
+/// is open. Names follow the implementer, NotificationDialog.
 /// </summary>
 internal interface ISessionCommands
 {
-	void Prompt(string caption, string text, string value);
+	void Show(string text, string info = "OK", string caption = "Information");
 
-	void CompleteLoad();
+	void Close();
 
-	string GetStatus();
+	string Message { get; set; }
 
-	void SetStatus(string status);
-
-	string GetText();
-
-	void SetText(string text);
+	string Text { get; set; }
 }
