@@ -29,7 +29,7 @@ internal sealed class DetailsPresenter2 : BindingBase<IUserInfo, IPageSettings3>
 		// ApplyKeyInput.
 		GetSecond().KeyInput.SetValue(GetFirst().GetUserName());
 		GetSecond().ProductNameInput.SetValue(GetFirst().GetUserDisplayName());
-		GetSecond().GetDetailsInput().SetValue(GetFirst().GetUserDetails());
+		GetSecond().DetailInput.SetValue(GetFirst().GetUserDetails());
 		GetSecond().GetActiveFlags().SetEnabled(GetFirst().IsUserActive());
 	}
 

@@ -16,10 +16,10 @@ internal interface IDatabaseBrowser : IDataNode {
     IEditorState GetPages();
     ObservableValues GetFilter();
     TextObservable GetLabel2();
-    BoolSetting GetDocumentMenu_NewScriptFile();
+    BoolSetting GetFirstPageOption();
     BoolSetting GetFooterText();
     BoolSetting GetBodyText();
-    IntegerValue GetFileMenu();
+    IntegerValue GetSkipCount();
     void AddItemHandler(ItemEventHandler handler);
     void RemoveItemHandler(ItemEventHandler handler);
     void AddSelectionHandler(DiscardHandler handler);

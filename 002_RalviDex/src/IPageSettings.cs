@@ -7,5 +7,5 @@ internal interface IPageSettings3 : IFormLayout
 
 	TextBinding ProductNameInput { get; }
 
-	TextBinding UserNameInput { get; }
+	TextBinding DetailInput { get; }
 }

@@ -739,8 +739,8 @@ internal interface IPageDetails
     void SetWidth(int value);
     int GetHeight();
     void SetHeight(int value2);
-    string GetDescription();
-    void SetDescription(string value4);
+    string GetReplicaSetName();
+    void SetReplicaSetName(string value4);
     ReadPreference2 GetAlignment();
     void SetAlignment(ReadPreference2 value);
     /// <summary>

@@ -8,12 +8,12 @@ internal sealed class SettingsBinding2 : ViewPresenterBase<IDatabaseBrowser, IVi
     {
         BindingExtensions22.BindOptions(view.GetTabs(), GetSecond().GetUserName());
         BindingExtensions22.BindOptions(view.GetPages(), GetSecond().GetPassword());
-        BindingExtensions3.BindEditor(view.GetFilter(), GetSecond().GetFilterValue());
+        BindingExtensions3.BindEditor(view.GetFilter(), GetSecond().GetDatabase());
         BindingExtensions3.BindEditor(view.GetLabel2(), GetSecond().GetMechanism());
-        BindingExtensions3.BindEditor(view.GetSelectionEditor(), GetSecond().GetSelectedRows());
+        BindingExtensions3.BindEditor(view.GetFirstPageOption(), GetSecond().GetSelectedRows());
         BindingExtensions3.BindEditor(view.GetFooterText(), GetSecond().GetEditedRows());
         BindingExtensions3.BindEditor(view.GetBodyText(), GetSecond().GetDeletedRows());
-        BindingExtensions3.BindEditor(view.GetPageSizeEditor(), GetSecond().GetPageSize());
+        BindingExtensions3.BindEditor(view.GetSkipCount(), GetSecond().GetPageSize());
     }
 
     protected override void OnInitialize()
