@@ -205,7 +205,7 @@ internal sealed class ExportJob : StatefulBase, IJob, IPageActions
 
         // Both the title and the selection are set before the selection handler is attached, so
         // these initial values do not trigger UpdateState; it is called explicitly below.
-        this.GetTitle().SetValue(database.GetFunctions().Lookup("command", true));
+        this.GetTitle().SetValue(database.GetFunctions().GenerateUniqueName("command", true));
         this.SetSelection(new ObservableValues(collectionName, database.GetDocuments().GetNames()));
 
         this.GetSelection().AddChangedHandler(this.OnSelectionChanged);

@@ -14,22 +14,22 @@ internal class NamedResultWriter : IEventBus
 
 	public void RegisterDatabase(IMongoStore propertyToProcess)
 	{
-		this.ShowResults(new CommandRequest(propertyToProcess), propertyToProcess.Name);
+		this.ShowResults(new CommandRequest(propertyToProcess), propertyToProcess.Title);
 	}
 
 	public void RegisterCollection(IDocumentStore propertyToProcess)
 	{
-		this.ShowResults(new CommandRequest(propertyToProcess), propertyToProcess.Name);
+		this.ShowResults(new CommandRequest(propertyToProcess), propertyToProcess.Title);
 	}
 
 	public void RegisterDatabaseWithOptions(IMongoStore propertyToProcess, MongoDB.Bson.BsonDocument query, MongoDB.Bson.BsonDocument fields, MongoDB.Bson.BsonDocument sort)
 	{
-		this.ShowResults(new CommandRequest(propertyToProcess, query, fields, sort), propertyToProcess.Name);
+		this.ShowResults(new CommandRequest(propertyToProcess, query, fields, sort), propertyToProcess.Title);
 	}
 
 	public void RegisterCollectionWithOptions(IDocumentStore propertyToProcess, MongoDB.Bson.BsonDocument query, MongoDB.Bson.BsonDocument fields, MongoDB.Bson.BsonDocument sort)
 	{
-		this.ShowResults(new CommandRequest(propertyToProcess, query, fields, sort), propertyToProcess.Name);
+		this.ShowResults(new CommandRequest(propertyToProcess, query, fields, sort), propertyToProcess.Title);
 	}
 
 	void IEventBus.Submit(IDocumentLoader operationResultsToProcess)

@@ -50,8 +50,8 @@ internal class QueryEditorModel : ObservableModelBase, IQueryEditor2, IGroupedIt
     {
         this.session = session;
         // session must be non-null; it is dereferenced here and later used by Pause.
-        this.StageText.imethod_2(session.Views.method_8("view", true));
-        this.CurrentQuery = new ChoiceProperty(text, session.Collections.method_10());
+        this.StageText.imethod_2(session.Views.MakeUniqueName("view", true));
+        this.CurrentQuery = new ChoiceProperty(text, session.Collections.Names());
         this.CurrentQuery.imethod_8(this.OnQueryChanged);
         // This seeds the pipeline editor with placeholder stages. The text must still parse as a
         // BSON array when the view is built, or building throws.

@@ -55,10 +55,10 @@ internal class TopViewModel : ToolRunnerBase, IExtendedStyledControl, IFreewareF
       IServer d5 = this.GetProject() ?? this.GetConfiguration().Server;
 
       List<string> list = new List<string>() { TopViewModel.ShowAll };
-      list.AddRange(d5.Databases.GetNames());
+      list.AddRange(d5.Databases.Names());
       this.NamespaceFilter().SetItems(list.ToArray());
       // Preselects the configured database when one exists, otherwise shows all namespaces.
-      this.NamespaceFilter().SetCurrent(GetConfiguration() != null ? this.GetConfiguration().DatabaseName : TopViewModel.ShowAll);
+      this.NamespaceFilter().SetCurrent(GetConfiguration() != null ? this.GetConfiguration().Title : TopViewModel.ShowAll);
 
       base.RaiseCompleted();
       this.GetStartButton().Reset();
