@@ -48,7 +48,7 @@ internal class TopViewModel : ToolRunnerBase, IExtendedStyledControl, IFreewareF
 
    public override void RaiseCompleted()
    {
-      this.RefreshInterval().SetCurrent(this.GetWorkArea().GetOptions().GetMongoTopOptions().GetRefreshInterval());
+      this.RefreshInterval().SetCurrent(this.GetWorkArea().GetOptions().GetMongoDumpRestoreOptions().RefreshInterval);
 
       // Prefers the project server and falls back to the configured connection's server for the
       // database list.
@@ -120,12 +120,12 @@ internal class TopViewModel : ToolRunnerBase, IExtendedStyledControl, IFreewareF
 
    protected override string GetToolDirectory()
    {
-      return this.GetWorkArea().GetOptions().GetMongoTopOptions().GetToolDirectory();
+      return this.GetWorkArea().GetOptions().GetMongoDumpRestoreOptions().TopUtilityPath;
    }
 
    protected override void SetToolDirectory(string directory)
    {
-      this.GetWorkArea().GetOptions().GetMongoTopOptions().SetToolDirectory(directory);
+      this.GetWorkArea().GetOptions().GetMongoDumpRestoreOptions().TopUtilityPath = directory;
    }
 
    protected override string GetArguments()
@@ -151,7 +151,7 @@ internal class TopViewModel : ToolRunnerBase, IExtendedStyledControl, IFreewareF
    protected override void Finish()
    {
       base.Finish();
-      this.GetWorkArea().GetOptions().GetMongoTopOptions().SetRefreshInterval(this.RefreshInterval().Current());
+      this.GetWorkArea().GetOptions().GetMongoDumpRestoreOptions().RefreshInterval = this.RefreshInterval().Current();
    }
 
    protected override void OnOutputReceived(string line)
