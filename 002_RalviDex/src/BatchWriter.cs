@@ -65,7 +65,7 @@ sealed class BatchWriter
                         if (!eof)
                         {
                             count = 1;
-                            var filter = FilterFactory.GetFilterForReplaceOrInsert(doc);
+                            var filter = FilterFactory.ById(doc);
                             // With no filter for the document, it is inserted plainly instead of
                             // replaced by upsert.
                             if (filter != null)

@@ -35,6 +35,6 @@ internal static class BsonFilters
             return null;
         }
 
-        return FilterFactory.Build(elements.ToArray());
+        return FilterFactory.ByField(elements.ToArray());
     }
 }

@@ -67,7 +67,7 @@ internal sealed class MongoFolderProvider : IEntryLookup
         {
             // With a single name, only the tag document whose identifier is the database name, the
             // separator and that collection name is looked up.
-            entry = tagCollection.Find(FilterFactory.IdEquals(store.GetName() + StringLookup.GetString(-1399670158) + name)).FirstOrDefault();
+            entry = tagCollection.Find(FilterFactory.ById(store.GetName() + StringLookup.GetString(-1399670158) + name)).FirstOrDefault();
             BsonValue tags;
             if ((entry != null) && entry.TryGetValue(StringLookup.GetString(-1399738350), out tags) && tags.IsBsonDocument)
             {

@@ -92,7 +92,7 @@ internal sealed class MongoStore : IMongoStore2
 
 	public bool DeleteDocumentById(string collName, BsonValue idVal)
 	{
-		DeleteResult result = GetCollection(collName).DeleteOne(FilterFactory.IdEquals(idVal), default(CancellationToken));
+		DeleteResult result = GetCollection(collName).DeleteOne(FilterFactory.ById(idVal), default(CancellationToken));
 		// True only when exactly one document was removed; a missing id gives false.
 		return result.DeletedCount == 1;
 	}

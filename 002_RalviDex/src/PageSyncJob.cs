@@ -312,7 +312,7 @@ internal sealed class PageSyncJob : CommandBase2, ISortEditor, IDataNode
 
         // Collects the component names registered for this session's service. Documents without
         // fsm_component_name are skipped.
-        IFindFluent<BsonDocument, BsonDocument> documents = userStore.GetDatabase("Live").GetCollection("liveCheck.liveCheckCollection").Find(FilterFactory.Eq<string>("fsm_service_name", session.GetTooltip()));
+        IFindFluent<BsonDocument, BsonDocument> documents = userStore.GetDatabase("Live").GetCollection<BsonDocument>("liveCheck.liveCheckCollection").Find(FilterFactory.ByField<string>("fsm_service_name", session.GetTooltip()));
 
         List<string> list = new List<string>();
 
