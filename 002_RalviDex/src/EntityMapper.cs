@@ -36,7 +36,7 @@ internal sealed class EntityMapper : BindingBase<IDatabaseView, IMainEditor>, IB
         BindingExtensions3.BindEditor(GetFirst().TimeoutValue(), GetSecond().GetFirstTree2());
         BindingExtensions3.BindEditor(GetFirst().MaxPoolValue(), GetSecond().GetSecondTree());
         BindingExtensions3.BindEditor(GetFirst().SeedHosts(), GetSecond().GetThirdTextField2());
-        BindingExtensions3.BindEditor(GetFirst().ProxyText(), GetSecond().GetTenthPanel());
+        BindingExtensions3.BindEditor(GetFirst().SeedHostText(), GetSecond().GetTenthPanel());
         BindingExtensions3.BindEditor(GetFirst().ReplicaHostEntries(), GetSecond().GetSecondTextField());
         BindingExtensions3.BindEditor(GetFirst().UseSslFlag(), GetSecond().GetSixthMenuItem());
         BindingExtensions3.BindEditor(GetFirst().TlsCaText(), GetSecond().GetTwelfthPanel());
@@ -68,7 +68,7 @@ internal sealed class EntityMapper : BindingBase<IDatabaseView, IMainEditor>, IB
     {
         // The auth modes are filled in first so that the later values can refer to existing items.
         GetSecond().GetThirdTextField().SetItems(GetFirst().AuthModes());
-        GetSecond().SetMenuItems(MapMode(GetFirst().CurrentMode()));
+        GetSecond().SetMenuItems(MapMode(GetFirst().GetRequestedMode()));
         GetSecond().SetToolbarVisible(GetFirst().IsSessionActive());
         GetSecond().SetPrimaryNames(GetFirst().ServerNames());
         // The tabs must be set before the selected index, because the index refers to the new tab

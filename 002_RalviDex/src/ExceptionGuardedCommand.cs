@@ -46,7 +46,7 @@ internal sealed class ExceptionGuardedCommand : CommandBase3
         string name = page.GetTooltip();
         // Stops when the prompt is cancelled or the name is unchanged, so a no-op rename never
         // reaches the view.
-        if (!this.valueReader.TryReadValue(StringLookup.GetString(-1399654828), StringLookup.GetString(-1399414170), ref name, false) || page.GetTooltip() == name)
+        if (!this.valueReader.Prompt(StringLookup.GetString(-1399654828), StringLookup.GetString(-1399414170), ref name, false) || page.GetTooltip() == name)
             return;
         try
         {
@@ -62,7 +62,7 @@ internal sealed class ExceptionGuardedCommand : CommandBase3
     {
         // Proposes a name not already used by an existing item as the prompt's starting value.
         string name = this.nodeView.Items().GenerateUniqueName(StringLookup.GetString(-1399414160), true);
-        if (!this.valueReader.TryReadValue(StringLookup.GetString(-1399655970), StringLookup.GetString(-1399414170), ref name, false))
+        if (!this.valueReader.Prompt(StringLookup.GetString(-1399655970), StringLookup.GetString(-1399414170), ref name, false))
             return;
         try
         {
