@@ -56,7 +56,7 @@ internal delegate void StateChangedHandler();
 internal interface CommandBase3
 {
     void Initialize();
-    void Attach(IPageReader reader);
+    void Rename(IPageReader reader);
     void Detach(IPageReader reader);
 }
 

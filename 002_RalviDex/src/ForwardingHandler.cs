@@ -8,6 +8,6 @@ internal sealed class ForwardingHandler : IPageMapper {
     }
 
     public void MapRecord(INodeBase node, MenuNode menuNode) {
-        command.Execute((IPageReader)node);
+        command.Rename((IPageReader)node);
     }
 }
