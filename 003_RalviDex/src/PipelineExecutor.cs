@@ -17,12 +17,12 @@ internal class PipelineExecutor : IExecutor
 		// Holds the scheduler so the stage-status handler can reach it after Execute returns.
 		PipelineExecutor.ExecutionCallbacks callbacks = new PipelineExecutor.ExecutionCallbacks();
 		callbacks.scheduler = scheduler;
-		ModelBinder.BindFlag(runner.GetSettings(), callbacks.scheduler.SettingsCheck());
-		ModelBinder.BindFlag(runner.GetOptions(), callbacks.scheduler.OptionsCheck());
-		ControlBinder.BindView(runner.GetStage(), callbacks.scheduler.StageView());
+		ModelBinder.BindFlag(runner.GetSettings(), callbacks.scheduler.GetFirstCheckBinding());
+		ModelBinder.BindFlag(runner.GetOptions(), callbacks.scheduler.GetSecondCheckBinding());
+		ControlBinder.BindView(runner.GetStage(), callbacks.scheduler.GetTextEdit());
 		// Result output goes through the injected writer, not through a direct binding.
-		this.recordWriter.Bind(runner.GetResultHandler(), callbacks.scheduler.ResultView());
-		runner.AddRunHandler(new StartingHandler(callbacks.scheduler.OnStarting));
+		this.recordWriter.Bind(runner.GetResultHandler(), callbacks.scheduler.GetWriter());
+		runner.AddRunHandler(new StartingHandler(callbacks.scheduler.Initialize));
 		// Every call attaches fresh handlers to the runner, so running Execute twice on one runner
 		// subscribes twice.
 		runner.AddStageHandler(new StatusHandler(callbacks.OnPageSelected));
@@ -37,10 +37,10 @@ internal class PipelineExecutor : IExecutor
 			// A finished report ends the run, and its status text is never shown.
 			if (finished)
 			{
-				this.scheduler.Complete();
+				this.scheduler.Run();
 				return;
 			}
-			this.scheduler.ShowStatus(status);
+			this.scheduler.SetStatus(status);
 		}
 	}
 }
