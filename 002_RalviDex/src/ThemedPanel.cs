@@ -255,10 +255,10 @@ internal sealed class ThemedPanel : NavigationPage
         this.sectionLabel.Appearance.Font = new System.Drawing.Font(StringLookup.GetString(-1399672646), 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
         this.sectionLabel.Appearance.Options.UseFont = true;
         // 
-        // footerLabel
+        // labelControl9
         // 
-        this.footerLabel.Appearance.Font = new System.Drawing.Font(StringLookup.GetString(-1399672646), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
-        this.footerLabel.Appearance.Options.UseFont = true;
+        this.labelControl9.Appearance.Font = new System.Drawing.Font(StringLookup.GetString(-1399672646), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+        this.labelControl9.Appearance.Options.UseFont = true;
         // 
         // ThemedPanel
         // 
