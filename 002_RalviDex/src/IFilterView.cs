@@ -7,11 +7,11 @@ internal interface IFilterView : IPageActions
 {
     void PrepareNew(IUserStore store);
     void LoadFromItem(INodeView2 item);
-    bool IsNew();
+    bool IsEditing();
     IEnumerable<string> AvailableNames();
     TextObservable GetDatabaseName();
-    IntegerValue GetBatchSize();
-    DoubleSetting3 GetTimeoutSeconds();
+    IntegerValue GetPort();
+    DoubleSetting GetTimeoutSeconds();
     BoolSetting GetEncryptionEnabled();
     BoolSetting GetVerifyServer();
     BoolSetting GetSkipValidation();
