@@ -1,17 +1,17 @@
 /// <summary>
-/// Opens an editor only for nodes that NodeHelper.AsDatabaseNode maps to a database node.
+/// Opens an editor only for nodes that NodeExtensions.GetDatabase maps to a database node.
 /// </summary>
 internal class ServerWindowOpener : WindowOpenerBase
 {
-    public ServerWindowOpener(IDiContainer diContainer, IPageNavigator windowManager) : base(diContainer, windowManager)
+    public ServerWindowOpener(IDiContainer diContainer, IHierarchyNode windowManager) : base(diContainer, windowManager)
     {
 	}
 
     /// <summary>
-    /// A null result makes WriteItem return without showing anything.
+    /// A null result makes Execute return without showing anything.
     /// </summary>
-    protected override ITreeNode SelectNode(ITreeNode node)
+    protected override IItem SelectNode(IItem node)
     {
-        return NodeHelper.AsDatabaseNode(node);
+        return NodeExtensions.GetDatabase(node);
     }
 }

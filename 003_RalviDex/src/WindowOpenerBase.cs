@@ -3,18 +3,18 @@ using System;
 /// <summary>
 /// Base for openers that pick a target node and show it in an editor window.
 /// </summary>
-public abstract class WindowOpenerBase : IItemWriter
+internal abstract class WindowOpenerBase : IImportSqlService
 {
 	private readonly IDiContainer diContainer;
 
-	private readonly IPageNavigator windowManager;
+	private readonly IHierarchyNode windowManager;
 
     /// <summary>
     /// Return null to skip opening; the window is already resolved by then.
     /// </summary>
-    protected abstract ITreeNode SelectNode(ITreeNode node);
+    protected abstract IItem SelectNode(IItem node);
 
-    protected WindowOpenerBase(IDiContainer diContainer, IPageNavigator windowManager)
+    protected WindowOpenerBase(IDiContainer diContainer, IHierarchyNode windowManager)
 	{
 		if (diContainer == null)
 		{
@@ -28,17 +28,17 @@ public abstract class WindowOpenerBase : IItemWriter
 		this.windowManager = windowManager;
 	}
 
-	public void WriteItem(ITreeNode node)
+	public void Execute(IItem node)
 	{
-		IEditorWindow editorWindow =
-			this.diContainer.imethod_4<IEditorWindow>();
-		ITreeNode target = this.SelectNode(node);
+		IImportSqlModel editorWindow =
+			this.diContainer.imethod_4<IImportSqlModel>();
+		IItem target = this.SelectNode(node);
 		// Nothing is navigated to when the subclass rejects the node.
 		if (target == null)
 		{
 			return;
 		}
-		editorWindow.imethod_0().imethod_14(target);
-		this.windowManager.SetCurrentPage(editorWindow.imethod_0());
+		editorWindow.Subject().SetOwner(target);
+		this.windowManager.SetParent(editorWindow.Subject());
 	}
 }
