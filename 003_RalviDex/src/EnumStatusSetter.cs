@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// Start, Stop and Reset differ only in the PageTemplate value sent to the detail screen, which is
+/// Start, Stop and Reset differ only in the options page (SortKind) sent to the settings model, which is
 /// fetched on every call.
 /// </summary>
 class EnumStatusSetter : IStateMachine
@@ -19,16 +19,16 @@ class EnumStatusSetter : IStateMachine
 
     public void Start()
     {
-        _diContainer.imethod_4<IDetailScreen>().imethod_0().imethod_19(PageTemplate.const_1);
+        _diContainer.imethod_4<ISettingsPresenter>().Subject().Category(SortKind.Name);
     }
 
     public void Stop()
     {
-        this._diContainer.imethod_4<IDetailScreen>().imethod_0().imethod_19(PageTemplate.const_5);
+        this._diContainer.imethod_4<ISettingsPresenter>().Subject().Category(SortKind.Modified);
     }
 
     public void Reset()
     {
-        this._diContainer.imethod_4<IDetailScreen>().imethod_0().imethod_19(PageTemplate.const_6);
+        this._diContainer.imethod_4<ISettingsPresenter>().Subject().Category(SortKind.Type);
     }
 }
