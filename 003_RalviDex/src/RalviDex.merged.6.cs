@@ -708,7 +708,7 @@ public abstract class DocumentExporterBase
 		stopRequested = true;
 	}
 
-	public void AddHandler(DocumentFilterHandler handler)
+	internal void AddHandler(DocumentFilterHandler handler)
 	{
 		DocumentFilterHandler gDelegate = cancelHandler;
 		DocumentFilterHandler gDelegate2;
@@ -723,7 +723,7 @@ public abstract class DocumentExporterBase
 		while ((object)gDelegate != (object)gDelegate2);
 	}
 
-	public void RemoveHandler(DocumentFilterHandler handler)
+	internal void RemoveHandler(DocumentFilterHandler handler)
 	{
 		DocumentFilterHandler gDelegate = cancelHandler;
 		DocumentFilterHandler gDelegate2;
