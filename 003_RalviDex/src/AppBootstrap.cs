@@ -197,7 +197,7 @@ internal static class AppBootstrap
 		container.imethod_0<ISelectionModel, CopyCollectionsPresenter>();
 		container.imethod_0<IListModel, CopyCollectionsForm>();
 		container.imethod_0<IReportViewBinding, ReportViewBinding>();
-		container.imethod_2<IItemWriter, ServerWindowOpener>();
+		container.imethod_2<IImportSqlService, ServerWindowOpener>();
 		container.imethod_1<IActionHandler, ImportSqlDatabaseCommand2>("ImportSqlDatabase");
 		container.imethod_0<IEntity, ImportSqlPresenter>();
 		container.imethod_0<IEditableRange, ImportSqlDatabaseForm>();

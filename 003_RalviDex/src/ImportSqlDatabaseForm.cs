@@ -10,21 +10,21 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 
-public class ImportSqlDatabaseForm : BaseChildForm, 
-	IWidget, IFilterController
+internal class ImportSqlDatabaseForm : BaseChildForm, 
+	IWidget, IEditableRange
 {
-	private ITextEdit nextButton;
-	private ITextEdit prevButton;
-	private ITextEdit executeButton;
-	private ITextEdit abortButton;
+	private IColumnView nextButton;
+	private IColumnView prevButton;
+	private IColumnView executeButton;
+	private IColumnView abortButton;
 	private ICheckBinding sqlServerCheck;
 	private ICheckBinding mySqlCheck;
 	private INumericBinding batchSizeEdit;
 	private INumericBinding threadCountEdit;
 	private ICheckBinding replaceExistingCheck;
-	private LabelHandler importCollectionStarted;
-	private CaptionHandler importCollectionFinished;
-	private AttributeSetter destinationCollectionNameChanged;
+	private ChangingHandler importCollectionStarted;
+	private ModifiedHandler importCollectionFinished;
+	private InvalidatedHandler destinationCollectionNameChanged;
 	private Dictionary<string, TreeListNode> logNodes;
 	private decimal updateLock;
 	private ViewPageKind currentPage;
@@ -93,27 +93,36 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 	/// The bindings must be created after InitializeComponent, since they wrap the designer-built
 	/// controls. The parameterless constructor leaves every binding null.
 	/// </summary>
-	public ImportSqlDatabaseForm(IControlFactory controlFactory)
+	public ImportSqlDatabaseForm(IControlBinder controlFactory)
 	{
 		InitializeComponent();
-		this.SetExecuteButton(controlFactory.CreateBarItem(bbExecute));
-		this.SetAbortButton(controlFactory.CreateBarItem(bbAbort));
-		this.SetNextButton(controlFactory.CreateBarItem(bbNext));
-		this.SetPrevButton(controlFactory.CreateBarItem(bbPrev));
-		this.SetSqlServerCheck(controlFactory.CreateCheckEdit(edSQLServer, null));
-		this.SetMySqlCheck(controlFactory.CreateCheckEdit(edMySQL, null));
-		this.SetBatchSizeEdit(controlFactory.CreateSpinEdit(edBatchSize, null));
-		this.SetThreadCountEdit(controlFactory.CreateSpinEdit(edThreadCount, null));
-		this.SetReplaceExistingCheck(controlFactory.CreateCheckEdit(edReplaceExistingCollections, null));
-		this.sqlServerConnectionControl.LoadSettings(controlFactory);
-		this.mySqlConnectionControl.ApplySettings(controlFactory);
+		this.SetExecuteButton(controlFactory.imethod_11(bbExecute));
+		this.SetAbortButton(controlFactory.imethod_11(bbAbort));
+		this.SetNextButton(controlFactory.imethod_11(bbNext));
+		this.SetPrevButton(controlFactory.imethod_11(bbPrev));
+		this.SetSqlServerCheck(controlFactory.imethod_7(edSQLServer, null));
+		this.SetMySqlCheck(controlFactory.imethod_7(edMySQL, null));
+		this.SetBatchSizeEdit(controlFactory.imethod_4(edBatchSize, null));
+		this.SetThreadCountEdit(controlFactory.imethod_4(edThreadCount, null));
+		this.SetReplaceExistingCheck(controlFactory.imethod_7(edReplaceExistingCollections, null));
+		this.sqlServerConnectionControl.BindSettings(controlFactory);
+		this.mySqlConnectionControl.ReadSettings(controlFactory);
+	}
+
+	/// <summary>
+	/// The model's steps in order: source type, SQL Server connection, MySQL connection, source
+	/// objects, selected tables, import options, log.
+	/// </summary>
+	public void SetState(WorkState state)
+	{
+		this.SetFilterMode((ViewPageKind)(int)state);
 	}
 
 	/// <summary>
 	/// currentPage also chooses the help topic in GetHelpTopicId; a value outside the listed pages
 	/// throws.
 	/// </summary>
-	public void SetFilterMode(ViewPageKind page)
+	private void SetFilterMode(ViewPageKind page)
 	{
 		this.currentPage = page;
 		switch (page)
@@ -143,7 +152,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 				break;
 		}
 	}
-	public void SetIncludedValues(IEnumerable<string> itemNames)
+	public void Include(IEnumerable<string> itemNames)
 	{
 		// A counter, so nested repopulations stay muted until the outermost one ends. OnTableAdded
 		// and OnTableRemoved ignore list changes while it is non-zero, so refilling the list
@@ -171,7 +180,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 	/// Pairs the two sequences by position. destinationNames needs at least as many items as
 	/// sourceNames, or list2[i] throws; extra destination names are ignored.
 	/// </summary>
-	public void SetRange(IEnumerable<string> sourceNames, IEnumerable<string> destinationNames)
+	public void Replace(IEnumerable<string> sourceNames, IEnumerable<string> destinationNames)
 	{
 		List<string> list = new List<string>(sourceNames);
 		List<string> list2 = new List<string>(destinationNames);
@@ -191,7 +200,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 			this.tlSelectedTables.EndUpdate();
 		}
 	}
-	public void SetExcludedValues(IEnumerable<string> collectionNames)
+	public void Exclude(IEnumerable<string> collectionNames)
 	{
 		// Rebuilt on each call, which also clears the message log. With a duplicate name the later
 		// row replaces the earlier one in the map, so only the later row gets progress updates.
@@ -242,7 +251,29 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 	/// nor enabled go to the log as text or as an error, depending on IsRecursive; the rest update
 	/// that table's row in the progress grid.
 	/// </summary>
-	public void SetConditions(IEnumerable<RequestOptions> entries)
+	/// <summary>
+	/// Log items as the log shows them (RequestOptions' shape).
+	/// </summary>
+	public void Merge(IEnumerable<ItemInfo2> items)
+	{
+		List<RequestOptions> entries = new List<RequestOptions>();
+		foreach (ItemInfo2 item in items)
+		{
+			if (item.Expanded())
+				entries.Add(RequestOptions.FromPathAndFlag(item.Description()));
+			else if (item.Pinned())
+				entries.Add(RequestOptions.FromPathAndRange(item.Title(), item.Offset(), item.Length()));
+			else if (item.Visible())
+				entries.Add(RequestOptions.FromPathAndPattern(item.Title(), item.WindowType()));
+			else if (item.Selectable())
+				entries.Add(RequestOptions.FromPathAndRecursive(item.Description()));
+			else
+				entries.Add(RequestOptions.FromPath(item.Description()));
+		}
+		this.SetConditions(entries);
+	}
+
+	private void SetConditions(IEnumerable<RequestOptions> entries)
 	{
 		this.tlLog.BeginUpdate();
 		this.edMessages.Editor.BeginUpdate();
@@ -274,7 +305,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 					else
 					{
 						TreeListNode treeListNode2;
-						// Rows are found by name in logNodes, so SetExcludedValues must have run
+						// Rows are found by name in logNodes, so Exclude must have run
 						// first. Entries for names it did not list are dropped.
 						if (logNodes.TryGetValue(current.Name(), out treeListNode2))
 						{
@@ -412,47 +443,47 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 	/// Each getter below returns one binding set in the factory constructor, and returns null if
 	/// the parameterless constructor was used.
 	/// </summary>
-	public ITextEdit GetStartCell()
+	public IColumnView Start()
 	{
 		return this.nextButton;
 	}
 
-	private void SetNextButton(ITextEdit value)
+	private void SetNextButton(IColumnView value)
 	{
 		this.nextButton = value;
 	}
 
-	public ITextEdit GetEndCell()
+	public IColumnView Finish()
 	{
 		return this.prevButton;
 	}
 
-	private void SetPrevButton(ITextEdit value)
+	private void SetPrevButton(IColumnView value)
 	{
 		this.prevButton = value;
 	}
 
-	public ITextEdit GetMinCell()
+	public IColumnView Cursor()
 	{
 		return this.executeButton;
 	}
 
-	private void SetExecuteButton(ITextEdit value)
+	private void SetExecuteButton(IColumnView value)
 	{
 		this.executeButton = value;
 	}
 
-	public ITextEdit GetMaxCell()
+	public IColumnView Anchor()
 	{
 		return this.abortButton;
 	}
 
-	private void SetAbortButton(ITextEdit value)
+	private void SetAbortButton(IColumnView value)
 	{
 		this.abortButton = value;
 	}
 
-	public ICheckBinding GetLeftOperand()
+	public ICheckBinding Head()
 	{
 		return this.sqlServerCheck;
 	}
@@ -462,7 +493,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 		this.sqlServerCheck = value;
 	}
 
-	public ICheckBinding GetRightOperand()
+	public ICheckBinding Tail()
 	{
 		return this.mySqlCheck;
 	}
@@ -472,7 +503,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 		this.mySqlCheck = value;
 	}
 
-	public INumericBinding GetAndOperator()
+	public INumericBinding Begin()
 	{
 		return this.batchSizeEdit;
 	}
@@ -482,7 +513,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 		this.batchSizeEdit = value;
 	}
 
-	public INumericBinding GetOrOperator()
+	public INumericBinding End()
 	{
 		return this.threadCountEdit;
 	}
@@ -492,7 +523,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 		this.threadCountEdit = value;
 	}
 
-	public ICheckBinding GetNotOperand()
+	public ICheckBinding Middle()
 	{
 		return this.replaceExistingCheck;
 	}
@@ -502,12 +533,12 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 		this.replaceExistingCheck = value;
 	}
 
-	public ITreeNodeEvents GetFilterResult()
+	public IExpandable Range()
 	{
 		return this.sqlServerConnectionControl;
 	}
 
-	public ITreeNodeAccessor GetFilterSummary()
+	public IMovable Window()
 	{
 		return this.mySqlConnectionControl;
 	}
@@ -516,7 +547,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 	/// name is inserted into four captions; only the step caption capitalizes its first letter.
 	/// Example: "collection" gives "Step 4. Collection names".
 	/// </summary>
-	public void SetFilterName(string name)
+	public void Describe(string name)
 	{
 		this.edReplaceExistingCollections.Properties.Caption = string.Format("Replace existing {0}s", name);
 		this.paStepNames.SetWizardCaption(string.Format("Step 4. {0} names", TextUtil.CapitalizeFirst(name)));
@@ -531,32 +562,32 @@ public class ImportSqlDatabaseForm : BaseChildForm,
 		};
 	}
 
-	public void AddFilterChangedHandler(LabelHandler handler)
+	public void AddChangingHandler(ChangingHandler handler)
 	{
 		this.importCollectionStarted += handler;
 	}
 
-	public void RemoveFilterChangedHandler(LabelHandler handler)
+	public void RemoveChangingHandler(ChangingHandler handler)
 	{
 		this.importCollectionStarted -= handler;
 	}
 
-	public void AddFilterAppliedHandler(CaptionHandler handler)
+	public void AddModifiedHandler(ModifiedHandler handler)
 	{
 		this.importCollectionFinished += handler;
 	}
 
-	public void RemoveFilterAppliedHandler(CaptionHandler handler)
+	public void RemoveModifiedHandler(ModifiedHandler handler)
 	{
 		this.importCollectionFinished -= handler;
 	}
 
-	public void AddFilterClearedHandler(AttributeSetter handler)
+	public void AddInvalidatedHandler(InvalidatedHandler handler)
 	{
 		this.destinationCollectionNameChanged += handler;
 	}
 
-	public void RemoveFilterClearedHandler(AttributeSetter handler)
+	public void RemoveInvalidatedHandler(InvalidatedHandler handler)
 	{
 		this.destinationCollectionNameChanged -= handler;
 	}
@@ -1283,7 +1314,7 @@ public class ImportSqlDatabaseForm : BaseChildForm,
         // 
         // mySqlConnectionControl
         // 
-        this.mySqlConnectionControl.SetTimeoutSetting(null);
+        this.mySqlConnectionControl.SetTimeoutEditor(null);
         this.mySqlConnectionControl.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
         this.mySqlConnectionControl.Location = new System.Drawing.Point(15, 77);
         this.mySqlConnectionControl.Margin = new System.Windows.Forms.Padding(4);

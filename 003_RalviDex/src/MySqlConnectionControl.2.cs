@@ -83,7 +83,7 @@ internal class MySqlConnectionControl : UserControl, IMovable
          catch (Exception ex)
          {
             ErrorDialogForm errorDialog = new ErrorDialogForm(Form.ActiveForm);
-            errorDialog.ShowErrorMessage("Unable to retrieve databases.\r\n" + ex.Message);
+            errorDialog.ShowError("Unable to retrieve databases.\r\n" + ex.Message);
             e.Cancel = true;
             return;
          }

@@ -1,17 +1,38 @@
-/// <summary>
-/// Opens an editor only for nodes that NodeHelper.AsDatabaseNode maps to a database node.
-/// </summary>
-internal class ServerWindowOpener : WindowOpenerBase
-{
-    public ServerWindowOpener(IDiContainer diContainer, IPageNavigator windowManager) : base(diContainer, windowManager)
-    {
-	}
+using System;
 
-    /// <summary>
-    /// A null result makes WriteItem return without showing anything.
-    /// </summary>
-    protected override ITreeNode SelectNode(ITreeNode node)
+/// <summary>
+/// Opens the SQL database import window for the database of the selected tree item; items outside
+/// a database open nothing.
+/// </summary>
+internal class ServerWindowOpener : IImportSqlService
+{
+    private readonly IDiContainer diContainer;
+
+    private readonly IHierarchyNode windowManager;
+
+    public ServerWindowOpener(IDiContainer diContainer, IHierarchyNode windowManager)
     {
-        return NodeHelper.AsDatabaseNode(node);
+        if (diContainer == null)
+        {
+            throw new ArgumentNullException("diContainer");
+        }
+        if (windowManager == null)
+        {
+            throw new ArgumentNullException("windowManager");
+        }
+        this.diContainer = diContainer;
+        this.windowManager = windowManager;
+    }
+
+    public void Execute(IItem item)
+    {
+        IMongoRepository database = NodeExtensions.GetDatabase(item);
+        if (database == null)
+        {
+            return;
+        }
+        IImportSqlModel presenter = this.diContainer.imethod_4<IImportSqlModel>();
+        presenter.Subject().SetOwner(database);
+        this.windowManager.SetParent(presenter.Subject());
     }
 }

@@ -493,7 +493,7 @@ internal class SqlServerConnectionControl : System.Windows.Forms.UserControl, IE
         }
         catch (Exception ex)
         {
-            new ErrorDialogForm(System.Windows.Forms.Form.ActiveForm).ShowErrorMessage(string.Concat("Unable to retrieve instances.\r\n", ex.Message));
+            new ErrorDialogForm(System.Windows.Forms.Form.ActiveForm).ShowError(string.Concat("Unable to retrieve instances.\r\n", ex.Message));
             e.Cancel = true;
         }
         finally
@@ -527,7 +527,7 @@ internal class SqlServerConnectionControl : System.Windows.Forms.UserControl, IE
         }
         catch (Exception ex)
         {
-            new ErrorDialogForm(System.Windows.Forms.Form.ActiveForm).ShowErrorMessage(string.Concat("Unable to retrieve databases.\r\n", ex.Message));
+            new ErrorDialogForm(System.Windows.Forms.Form.ActiveForm).ShowError(string.Concat("Unable to retrieve databases.\r\n", ex.Message));
             e.Cancel = true;
         }
         finally
