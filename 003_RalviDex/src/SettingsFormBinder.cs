@@ -20,12 +20,12 @@ internal class SettingsFormBinder : ControlBinderBase<IThemeSet, IScheduleView>,
         // Items are set before Value so the key can be found among the entries.
         Provider().Slot().SetItems(Subject().Entries());
         Provider().Slot().Value = Subject().Key();
-        Provider().Index().Value = Subject().Settings().GetTableEditorOptions().ShowArrayLengthInTableView;
+        Provider().Index().Value = Subject().Settings().GetAppSettings().HideSystemObjects;
         BindingExtensions2.BindTextEditor(Subject().Icon(), Provider().Bounds());
         BindingExtensions2.BindTextEditor(Subject().Logo(), Provider().Span());
         BindingExtensions2.BindTextEditor(Subject().Badge(), Provider().Extent());
-        Provider().Cursor2().Value = Subject().Settings().GetTableEditorOptions().ShowDocumentIconInTableView;
-        Provider().Pointer().Value = Subject().Settings().GetTableEditorOptions().ShowBinaryIconInTableView;
+        Provider().Cursor2().Value = Subject().Settings().GetAppSettings().HideShards;
+        Provider().Pointer().Value = Subject().Settings().GetAppSettings().HideReplicaSets;
         BindingExtensions2.BindBoolEditor(Subject().Shade(), Provider().Stop());
         BindingExtensions2.BindBoolEditor(Subject().Hue(), Provider().Begin());
         BindingExtensions2.BindBoolEditor(Subject().Tone(), Provider().End());
@@ -90,9 +90,9 @@ internal class SettingsFormBinder : ControlBinderBase<IThemeSet, IScheduleView>,
         base.PushViewToModel();
         Subject().Settings().GetTableEditorOptions().QueryDocsLimit = (int)Provider().Range().Value;
         Subject().Key(Provider().Slot().Value);
-        Subject().Settings().GetTableEditorOptions().ShowArrayLengthInTableView = Provider().Index().Value;
-        Subject().Settings().GetTableEditorOptions().ShowDocumentIconInTableView = Provider().Cursor2().Value;
-        Subject().Settings().GetTableEditorOptions().ShowBinaryIconInTableView = Provider().Pointer().Value;
+        Subject().Settings().GetAppSettings().HideSystemObjects = Provider().Index().Value;
+        Subject().Settings().GetAppSettings().HideShards = Provider().Cursor2().Value;
+        Subject().Settings().GetAppSettings().HideReplicaSets = Provider().Pointer().Value;
     }
 
     private void OnSaved()
