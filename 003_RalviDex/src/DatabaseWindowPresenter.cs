@@ -9,26 +9,26 @@ internal class DatabaseWindowPresenter : DelegatedWindowPresenter<IReportNode, I
         // The main box receives its item list once, at construction time. The other boxes are
         // filled later in OnApplying, so their lists come from the model as it stands when the
         // window opens.
-        BindingExtensions2.BindTextEditor(Subject().MainField(), Provider().MainBox());
-        Provider().MainBox().SetItems(Subject().MainFieldItems());
-        BindingExtensions2.BindTextEditor(Subject().FirstField(), Provider().FirstBox());
-        BindingExtensions2.BindTextEditor(Subject().SecondField(), Provider().SecondBox());
-        BindingExtensions2.BindTextEditor(Subject().ThirdField(), Provider().ThirdBox());
-        BindingExtensions2.BindBoolEditor(Subject().Flag1(), Provider().FlagCheck1());
-        BindingExtensions2.BindBoolEditor(Subject().Flag2(), Provider().FlagCheck2());
-        BindingExtensions2.BindBoolEditor(Subject().Flag3(), Provider().FlagCheck3());
-        BindingExtensions2.BindBoolEditor(Subject().Flag4(), Provider().FlagCheck4());
-        BindingExtensions2.BindBoolEditor(Subject().Flag5(), Provider().FlagCheck5());
-        BindingExtensions2.BindBoolEditor(Subject().Flag6(), Provider().FlagCheck6());
-        BindingExtensions2.BindBoolEditor(Subject().Flag7(), Provider().FlagCheck7());
-        BindingExtensions2.BindBoolEditor(Subject().Flag8(), Provider().FlagCheck8());
-        BindingExtensions2.BindTextEditor(Subject().ExtraText(), Provider().ExtraTextBox());
-        BindingExtensions2.BindBoolEditor(Subject().Flag9(), Provider().FlagCheck9());
-        BindingExtensions2.BindTextEditor(Subject().FourthField(), Provider().FourthBox());
-        BindingExtensions2.BindIntegerEditor(Subject().FirstNumber(), Provider().FirstNumberBox());
-        BindingExtensions2.BindIntegerEditor(Subject().SecondNumber(), Provider().SecondNumberBox());
-        BindingExtensions2.BindBoolEditor(Subject().Flag10(), Provider().FlagCheck10());
-        BindingExtensions2.BindBoolEditor(Subject().Flag11(), Provider().FlagCheck11());
+        BindingExtensions2.BindTextEditor(Subject().SourceDatabase(), Provider().MainBox());
+        Provider().MainBox().SetItems(Subject().SourceDatabases());
+        BindingExtensions2.BindTextEditor(Subject().SourceCollection(), Provider().FirstBox());
+        BindingExtensions2.BindTextEditor(Subject().TargetDatabase(), Provider().SecondBox());
+        BindingExtensions2.BindTextEditor(Subject().TargetCollection(), Provider().ThirdBox());
+        BindingExtensions2.BindBoolEditor(Subject().IncludeIndexes(), Provider().FlagCheck1());
+        BindingExtensions2.BindBoolEditor(Subject().DropExisting(), Provider().FlagCheck2());
+        BindingExtensions2.BindBoolEditor(Subject().CopyUsers(), Provider().FlagCheck3());
+        BindingExtensions2.BindBoolEditor(Subject().CopyRoles(), Provider().FlagCheck4());
+        BindingExtensions2.BindBoolEditor(Subject().UseQuery(), Provider().FlagCheck5());
+        BindingExtensions2.BindBoolEditor(Subject().UseProjection(), Provider().FlagCheck6());
+        BindingExtensions2.BindBoolEditor(Subject().UseSort(), Provider().FlagCheck7());
+        BindingExtensions2.BindBoolEditor(Subject().UseLimit(), Provider().FlagCheck8());
+        BindingExtensions2.BindTextEditor(Subject().FilterText(), Provider().ExtraTextBox());
+        BindingExtensions2.BindBoolEditor(Subject().UseBatch(), Provider().FlagCheck9());
+        BindingExtensions2.BindTextEditor(Subject().Mode(), Provider().FourthBox());
+        BindingExtensions2.BindIntegerEditor(Subject().BatchSize(), Provider().FirstNumberBox());
+        BindingExtensions2.BindIntegerEditor(Subject().Timeout(), Provider().SecondNumberBox());
+        BindingExtensions2.BindBoolEditor(Subject().ContinueOnError(), Provider().FlagCheck10());
+        BindingExtensions2.BindBoolEditor(Subject().Verbose(), Provider().FlagCheck11());
     }
     /// <summary>
     /// The base class runs this from OnCompleted, before the window manager binds the pair and the
@@ -38,9 +38,9 @@ internal class DatabaseWindowPresenter : DelegatedWindowPresenter<IReportNode, I
     protected override void OnApplying()
     {
         base.OnApplying();
-        Provider().FirstBox().SetItems(Subject().FirstFieldItems());
-        Provider().SecondBox().SetItems(Subject().SecondFieldItems());
-        Provider().ThirdBox().SetItems(Subject().ThirdFieldItems());
-        Provider().FourthBox().SetItems(Subject().FourthFieldItems());
+        Provider().FirstBox().SetItems(Subject().SourceCollections());
+        Provider().SecondBox().SetItems(Subject().TargetDatabases());
+        Provider().ThirdBox().SetItems(Subject().TargetCollections());
+        Provider().FourthBox().SetItems(Subject().Modes());
     }
 }
