@@ -55,8 +55,9 @@ internal class HttpConsolePresenter : ViewModelBase, IThemedSurface, IStyledCont
 
             case ConnectionKind.ReplicaSet:
             case ConnectionKind.ConnectionString:
-                // Replica set and connection-string hosts need an active connection before their members can be
-                // read. Otherwise only the failure is reported and the label stays unset.
+                // Replica set and connection-string hosts need an active connection before their
+                // members can be read. Otherwise only the failure is reported and the label stays
+                // unset.
                 if (!this.host.IsConnected) {
                     this.ReportError($"Connection '{this.host.Title}' not active.");
                     return;
