@@ -37,7 +37,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
     private CancellationTokenSource cancellationSource;
     private readonly object syncRoot = new object();
 
-    public BatchRunner2(IStorageService storage, IConnectionSettings connectionSettings, IPageSettings2 pageSettings, IPageTextWriter textWriter, IPageDocumentStore documentStore, IConverterRegistry converters, IValueReader valueReader, IErrorLogger2 errorLogger, ISchemaLookup schemaLookup, ISettingsProvider settingsProvider, IPageInfo pageInfo, IRenameable2 renameable, IErrorReporter2 errorReporter)
+    public BatchRunner2(IStorageService storage, IAffixSettings connectionSettings, IPageSettings2 pageSettings, IPageTextWriter textWriter, IPageDocumentStore documentStore, IConverterRegistry converters, IValueReader valueReader, IErrorLogger2 errorLogger, ISchemaLookup schemaLookup, ISettingsProvider settingsProvider, IPageInfo pageInfo, IRenameable2 renameable, IErrorReporter2 errorReporter)
         : base(storage, connectionSettings, pageSettings, textWriter, valueReader, errorLogger, schemaLookup, pageInfo, renameable)
     {
         // Every dependency except textWriter is required; a null argument fails construction here
@@ -53,10 +53,10 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         this.documentStore.SetFlag(true);
         string user = StringLookup.GetString(-1399772387);
         pageSettings.SetUser(user);
-        connectionSettings.SetUser(user);
+        connectionSettings.SetSuffix(user);
         string password = StringLookup.GetString(-1399404542);
         pageSettings.SetPassword(password);
-        connectionSettings.SetPassword(password);
+        connectionSettings.SetSeparator(password);
         // LockedFlag starts from the same option that StopOnError reads, so the page state matches
         // the stop-on-error behaviour.
         LockedFlag().SetValue(this.storage.Host().GetExportOptions().GetIncludeHeader());
@@ -79,7 +79,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
 
     protected override string DefaultText()
     {
-        string name = documentEntry.GetDocuments().GetUniqueName(StringLookup.GetString(-1399404484), false);
+        string name = documentEntry.GetDocuments().GenerateUniqueName(StringLookup.GetString(-1399404484), false);
         string script = StringLookup.GetString(-1399404479) + name + StringLookup.GetString(-1399402948) + name + StringLookup.GetString(-1399402593) + name + StringLookup.GetString(-1399402509);
         // The generated sample script is used only while the page size is 10 or less; above that
         // the base script is returned.
@@ -214,12 +214,12 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         return ElementHelpers.BuildDescription(GetStyle());
     }
 
-    protected override IEnumerable<FileEntry> GetFiles()
+    protected override IEnumerable<ScriptReference> GetFiles()
     {
-        List<FileEntry> files = new List<FileEntry>();
+        List<ScriptReference> files = new List<ScriptReference>();
         foreach (NamedReference2 reference in GetScanSettings().GetItems())
         {
-            files.Add(new FileEntry(reference.GetVersion(), reference.GetName(), reference.GetPath()));
+            files.Add(new ScriptReference(reference.GetVersion(), reference.GetName(), reference.GetPath()));
         }
         return files;
     }
@@ -237,13 +237,13 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
     /// <summary>
     /// The stored list is replaced rather than merged; an empty input clears every saved file link.
     /// </summary>
-    protected override void SaveFiles(IList<FileEntry> files)
+    protected override void SaveFiles(IList<ScriptReference> files)
     {
         ScanSettings settings = GetScanSettings();
         settings.GetItems().Clear();
-        foreach (FileEntry file in files)
+        foreach (ScriptReference file in files)
         {
-            settings.GetItems().Add(new NamedReference2(file.Index(), file.Label(), file.FilePath()));
+            settings.GetItems().Add(new NamedReference2(file.Id, file.Text, file.FilePath()));
         }
     }
 
@@ -275,14 +275,14 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
             {
                 // If neither the offset nor the line finds a statement, a SqlScriptException is
                 // raised with the caret position so the error handler below reports it.
-                StatementInfo statement = parser.FindStatementAtOffset(text, CaretRange().GetOffset())
-                    ?? parser.FindStatementAtLine(text, CaretRange().GetLine())
-                    ?? throw new SqlScriptException(StringLookup.GetString(-1399403275), CaretRange().GetOffset(), CaretRange().GetLine(), CaretRange().GetColumn());
+                StatementInfo statement = parser.FindStatementAtOffset(text, CaretRange().GetX())
+                    ?? parser.FindStatementAtLine(text, CaretRange().GetY())
+                    ?? throw new SqlScriptException(StringLookup.GetString(-1399403275), CaretRange().GetX(), CaretRange().GetY(), CaretRange().GetZ());
                 statements = new List<StatementInfo> { statement };
             }
             else if (IsFindAll)
             {
-                statements = parser.ParseStatementsAt(text, AnchorRange().GetOffset(), AnchorRange().GetLine(), AnchorRange().GetColumn());
+                statements = parser.ParseStatementsAt(text, AnchorRange().GetX(), AnchorRange().GetY(), AnchorRange().GetZ());
             }
             else
             {
@@ -541,7 +541,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
             }
             // targetCollectionName is only ever set to empty in this class, so collection is null
             // here unless another assignment exists.
-            IUserEditor collection = documentEntry != null && targetCollectionName != string.Empty ? documentEntry.GetDocuments().FindCollection(targetCollectionName) : null;
+            IUserEditor collection = documentEntry != null && targetCollectionName != string.Empty ? documentEntry.GetDocuments().FindByName(targetCollectionName) : null;
             documentStore.SetMode(collection != null ? new AsyncCollectionWriter(this, collection) : null);
             documentStore.CreateIndex(documentEntry.GetClusterSettings(), (IEnumerable<string>)null);
             documentStore.InsertBatch(resultDocuments);
@@ -556,9 +556,9 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         // documentEntry is null.
         if (documentEntry != null)
         {
-            return GetExportOptions().Store().GetScanSettings(documentEntry.GetClusterSettings().GetTooltip(), documentEntry.GetTooltip());
+            return GetExportOptions().Store().FindOrAdd(documentEntry.GetClusterSettings().GetTooltip(), documentEntry.GetTooltip());
         }
-        return GetExportOptions().Store().GetScanSettings(documentEntry.GetClusterSettings().GetTooltip());
+        return GetExportOptions().Store().FindOrAdd(documentEntry.GetClusterSettings().GetTooltip());
     }
 
     private void LoadLimit()
@@ -609,7 +609,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
 
     public override Color? GetColor()
     {
-        return documentEntry.GetClusterSettings()?.GetConnection()?.GetAccentColor();
+        return documentEntry.GetClusterSettings()?.GetConnection()?.GetHighlightColor();
     }
 
     public override Account GetStyle()
@@ -720,7 +720,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
         {
             return items;
         }
-        IUserEditor collection = documentEntry.GetDocuments().FindCollection(collectionName);
+        IUserEditor collection = documentEntry.GetDocuments().FindByName(collectionName);
         if (collection == null)
         {
             return items;

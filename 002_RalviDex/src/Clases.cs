@@ -42,7 +42,7 @@ internal abstract class BarEditItemBinding<T> : IValueHolder4<T>, IPageFlags
         };
     }
 
-    public virtual void Refresh()
+    public virtual void SelectAll()
     { }
 
     public void Reset() 
@@ -138,14 +138,14 @@ internal sealed class ProjectScriptBuilder : IRetryPolicy
     private bool m_enEjecucion;
     private readonly MongoConnector m_consulta;
     private readonly List<NamedReference> m_bases;
-    private readonly ViewSettings m_conexion;
+    private readonly ServerProfile m_conexion;
     private readonly bool m_base;
     private readonly bool m_colección;
     private readonly List<DocumentQuery> m_colecciones;
     private readonly List<SnapshotRecord> m_roles;
     private ExportSettings2 m_declaraciones;
 
-    internal ProjectScriptBuilder (ViewSettings conexion, bool base_, bool colección)
+    internal ProjectScriptBuilder (ServerProfile conexion, bool base_, bool colección)
     {
         m_conexion = conexion ?? throw new ArgumentNullException (StringLookup.GetString(-1399453210));
         m_base = base_;
@@ -209,7 +209,7 @@ internal sealed class ProjectScriptBuilder : IRetryPolicy
     /// </summary>
     public void ResetRetry()
     {
-        ServerMetadataLoader cargador = new ServerMetadataLoader(m_conexion, m_consulta, m_base, m_colección);
+        ServerInfoLoader2 cargador = new ServerInfoLoader2(m_conexion, m_consulta, m_base, m_colección);
         cargador.Register(new FlagHandler2(MiembroIniciarEncargado));
         cargador.Reset();
         m_declaraciones = cargador.GetCapabilities();
@@ -238,7 +238,7 @@ internal sealed class ProjectScriptBuilder : IRetryPolicy
     /// </summary>
     internal IEnumerable<string> GetNames()
     {
-        ServerMetadataLoader cargador = new ServerMetadataLoader(m_conexion, m_consulta, m_base, m_colección);
+        ServerInfoLoader2 cargador = new ServerInfoLoader2(m_conexion, m_consulta, m_base, m_colección);
         cargador.LoadDatabaseNames();
         return cargador.GetDatabases().Select(baseDatos => baseDatos.GetName());
     }
@@ -528,7 +528,7 @@ internal abstract class DualSourceBinding<T0, T1> : BindingBase<T0, T1>, IViewBi
     protected DualSourceBinding (T0 vista, T1 resultado) : base(vista, resultado)
     {
         GetFirst().AddApplyHandler(new NotifyHandler2(ApplyViewValues));
-        BindingExtensions3.BindEditor(GetFirst().GetFirstPanel(), resultado.MainOption());
+        BindingExtensions3.BindEditor(GetFirst().GetValues(), resultado.FieldList());
         BindingExtensions3.BindEditor(GetFirst().GetSecondPanel(), resultado.ExtraOption());
         BindingExtensions3.BindEditor(GetFirst().GetFirstLabel(), GetSecond().FirstComboValue());
         BindingExtensions3.BindEditor(GetFirst().GetSecondLabel(), GetSecond().SecondComboValue());
@@ -537,7 +537,7 @@ internal abstract class DualSourceBinding<T0, T1> : BindingBase<T0, T1>, IViewBi
 
     protected override void PushToView()
     {
-        GetSecond().AcceptCommand().SetValue(GetFirst().GetFirstSelector().GetFirstValue());
+        GetSecond().ConfirmCommand().SetValue(GetFirst().GetFirstSelector().GetFirstValue());
         GetSecond().CancelCommand().SetValue(GetFirst().GetFirstSelector().GetSecondValue());
         GetSecond().UseCurrentUser(GetFirst().IsEnabled());
     }
@@ -551,7 +551,7 @@ internal abstract class DualSourceBinding<T0, T1> : BindingBase<T0, T1>, IViewBi
 
     protected virtual void ApplyViewValues()
     {
-        GetFirst().GetFirstSelector().SetFirstValue(GetSecond().AcceptCommand().GetValue());
+        GetFirst().GetFirstSelector().SetFirstValue(GetSecond().ConfirmCommand().GetValue());
         GetFirst().GetFirstSelector().SetSecondValue(GetSecond().CancelCommand().GetValue());
         GetFirst().SetEnabled(GetSecond().UseCurrentUser());
     }

@@ -15,9 +15,9 @@ internal interface IUserStore : INodeCollection, INodeBase, Account, IFieldProvi
     /// </summary>
     IDocumentEntry GetUserRoles(string? name);
     void RemoveUser(string name);
-    void SetViewSettings(ViewSettings settings);
+    void UpdateSettings(ServerProfile settings);
     IDocumentEntry GetDatabase(string name);
-    INodeView2 FindNode(DocumentQuery query);
+    INodeView2 CreateView(DocumentQuery query);
     void AddRole(INodeView2 role);
     void SetRolePrivilege(INodeView2 role, DocumentQuery query);
     void ApplySnapshot(SnapshotRecord record);
@@ -40,7 +40,7 @@ internal interface IUserStore : INodeCollection, INodeBase, Account, IFieldProvi
     string[] GetDatabaseNames();
     int[] GetVersionNumbers();
 
-    ViewSettings GetConnection();
+    ServerProfile GetConnection();
 
     ExportSettings2 GetSettings();
 

@@ -145,10 +145,10 @@ internal sealed class LoadOperation
 
                 // The matcher depends on what the server supports: an operation description, then
                 // a command, then a query filter.
-                if(entry.GetClusterSettings().GetServerInfo().SupportsOperationDescription())
+                if(entry.GetClusterSettings().GetLogger().IsAtLeast3_6())
                 {
                     matches = MatchesOperationDescription(operation.AsBsonDocument);
-                } else if (entry.GetClusterSettings().GetServerInfo().SupportsCurrentOp())
+                } else if (entry.GetClusterSettings().GetLogger().IsAtLeast3())
                 {
                     matches = MatchesCommand(operation.AsBsonDocument);
                 } else
@@ -390,7 +390,7 @@ internal sealed class LoadOperation
             try
             {
                 BsonDocument status;
-                if (entry.GetClusterSettings().GetServerInfo().SupportsCurrentOp())
+                if (entry.GetClusterSettings().GetLogger().IsAtLeast3())
                 {
                     status = entry.GetClusterSettings().RunCommand(new BsonDocument("tableRename", new BsonDocument("previousName", editor.GetTooltip())));
                 } else

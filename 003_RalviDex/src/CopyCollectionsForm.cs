@@ -75,7 +75,7 @@ internal partial class CopyCollectionsForm : BaseChildForm, IListModel, IWidget
             // ShowProperties(true) reads Items.Value, so the copy-documents binding must already
             // be set by the constructor.
             ShowProperties(true);
-            edMessages.Editor.Clear();
+            edMessages.GetEditor().Clear();
         }
         finally {
             tlLog.EndUnboundLoad();
@@ -96,20 +96,20 @@ internal partial class CopyCollectionsForm : BaseChildForm, IListModel, IWidget
     /// </summary>
     public void SetRecords(IEnumerable<RowInfo> records) {            
         tlLog.BeginUpdate();
-        edMessages.Editor.BeginUpdate();
+        edMessages.GetEditor().BeginUpdate();
         TreeListNode node = null;
         try {
             foreach (ResourceRequest message in records.Select(ToRequest)) {
                 if (message.Recursive) {
-                    edMessages.AppendError(message.Name + "\r\n");
-                    edMessages.GoToLastLine();
+                    edMessages.AppendColoredText(message.Name + "\r\n");
+                    edMessages.ClearAndGoToEnd();
                 }
                 else if (!message.HasAlias && !message.HasRange) {
                     if (!message.Overwrite)
                         edMessages.AppendWarning(message.Name + "\r\n");
                     else
-                        edMessages.Append(message.Name + "\r\n");
-                    edMessages.GoToLastLine();
+                        edMessages.AppendText(message.Name + "\r\n");
+                    edMessages.ClearAndGoToEnd();
                 }                    
                 else {
                     TreeListNode collectionNode;
@@ -135,7 +135,7 @@ internal partial class CopyCollectionsForm : BaseChildForm, IListModel, IWidget
             }
         }
         finally {
-            edMessages.Editor.EndUpdate();
+            edMessages.GetEditor().EndUpdate();
             tlLog.EndUpdate();
         }
 

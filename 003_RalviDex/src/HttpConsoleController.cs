@@ -1,16 +1,16 @@
 using System;
-using System.Drawing;
 using System.Threading.Tasks;
 
 /// <summary>
-/// Document view that resolves a web console address for one host. Success is reported through
-/// LineChanged and failure through LineRemoved with a message. Theme holds the address.
+/// Document view that resolves a web console address for one host. Success is reported through the
+/// closing handlers and failure through the opening handlers with a message. GetLabel holds the
+/// address.
 /// </summary>
 internal class HttpConsolePresenter : ViewModelBase, IThemedSurface, IStyledControl {
-    public event StringHandler LineChanged;
-    public event StringArgHandler LineRemoved;
+    private StringHandler closing;
+    private StringArgHandler opening;
 
-    private readonly IWorkspace session;
+    private readonly IWorkspaceBase session;
 
     private IServer host;
 
@@ -20,7 +20,7 @@ internal class HttpConsolePresenter : ViewModelBase, IThemedSurface, IStyledCont
 
     private volatile bool closed;
 
-    public HttpConsolePresenter(IWorkspace session) {
+    public HttpConsolePresenter(IWorkspaceBase session) {
         if (session == null) {
             throw new ArgumentNullException("workareaModel");
         }
@@ -30,7 +30,7 @@ internal class HttpConsolePresenter : ViewModelBase, IThemedSurface, IStyledCont
 
     public override void RaiseCompleted() {
         this.session.AddStateChanged(this.OnModelChanged);
-        this.SetName($"{this.host.Title}.HTTP Console");
+        this.SetName($"{this.host.GetTitle()}.HTTP Console");
         base.RaiseCompleted();
 
         // Reset before any forwarding starts, so that a reinitialized view reports again.
@@ -38,34 +38,38 @@ internal class HttpConsolePresenter : ViewModelBase, IThemedSurface, IStyledCont
 
         ConnectionSettings settings = this.host.Properties.Settings;
         switch (settings.ClusterType) {
-            case ConnectionKind.None:
             case ConnectionKind.Standalone:
             case ConnectionKind.Sharded:
                 if (!settings.Host.UseSsl) {
                     // The console port is the server port plus 1000, for example 27017 becomes
                     // 28017.
                     this.label = $"http://{settings.Host.Host}:{settings.Host.Port + 1000}/";
-                    this.NotifyReady(null);
+                    if(this.closing != null) {
+                        this.closing(this.label);
+                    }
                 } else {
-                    // With UseSsl (the SSH flag) set, the address comes from an SSH tunnel started
-                    // in the background. The label stays unset until that reports.
+                    // With UseSsl set, the address comes from an SSH tunnel started in the
+                    // background. The label stays unset until that reports.
                     this.StartForwarding(settings.Host);
                 }
                 return;
 
             case ConnectionKind.ReplicaSet:
-            case ConnectionKind.ConnectionString:
-                // Replica set and connection-string hosts need an active connection before their
-                // members can be read. Otherwise only the failure is reported and the label stays
-                // unset.
+                // Replica set hosts need an active connection before their members can be
+                // read. Otherwise only the failure is reported and the label stays unset.
                 if (!this.host.IsConnected) {
-                    this.ReportError($"Connection '{this.host.Title}' not active.");
+                    if (this.opening != null) {
+                        this.opening($"Connection '{this.host.GetTitle()}' not active.");
+                    }
+
                     return;
                 }
 
                 // Uses the first member only, so empty member lists would throw here.
                 this.label = $"http://{this.host.GetDatabaseNames()[0]}:{this.host.GetVersionNumbers()[0] + 1000}/";
-                this.NotifyReady(null);
+                if (this.closing != null) {
+                    this.closing(this.label);
+                }
 
                 return;
         }
@@ -74,7 +78,7 @@ internal class HttpConsolePresenter : ViewModelBase, IThemedSurface, IStyledCont
         throw new ArgumentOutOfRangeException();
     }
 
-    public void SetServer(IServer host) {
+    public void ApplyStyle(IServer host) {
         this.host = host;
     }
 
@@ -94,10 +98,9 @@ internal class HttpConsolePresenter : ViewModelBase, IThemedSurface, IStyledCont
         this.StopForwarding();
     }
 
-    /// <summary>
-    /// The SSH settings of a host sit in its Options: Prefix host, MaxLength port, Separator user,
-    /// Terminator password, HasHeader key login, Suffix key file, Pattern passphrase.
-    /// </summary>
+    private string ComputeDisplayName() {
+        return NodeHelper.BuildNodeSummary(this.Host() as IProcessorController);
+    }
     private void StartForwarding(ServerConfiguration settings) {
         // Captured on the calling thread so that results are marshalled back to it. Send blocks
         // the worker until the handler has run.
@@ -129,8 +132,8 @@ internal class HttpConsolePresenter : ViewModelBase, IThemedSurface, IStyledCont
                 this.forwarder = null;
                 if (!this.closed) {
                     synchronizationContext.Send(delegate (object state) {
-                        if (!this.closed) {
-                            this.ReportError(exception.Message);
+                        if (!this.closed && this.opening != null) {
+                            this.opening(exception.Message);
                         }
                     }, null);
                 }
@@ -152,16 +155,16 @@ internal class HttpConsolePresenter : ViewModelBase, IThemedSurface, IStyledCont
         }
     }
 
-    public override Color? HighlightColor() {
-        if (this.host == null || this.host.Properties == null) {
+    public override System.Drawing.Color? HighlightColor() {
+        if(this.host == null) {
             return null;
         }
 
-        return this.host.Properties.TagColor;
+        return this.host.Properties?.TagColor;
     }
 
     public override IPaintHandler Host() {
-        return this.host as IPaintHandler;
+        return this.host;
     }
 
     public string Theme {
@@ -170,11 +173,58 @@ internal class HttpConsolePresenter : ViewModelBase, IThemedSurface, IStyledCont
         }
     }
 
-    private void ReportError(string message) {
-        StringArgHandler handler = this.LineRemoved;
-        if (handler != null) {
-            handler(message);
+    public event StringHandler LineChanged {
+        add { this.AddClosing(value); }
+        remove { this.RemoveClosing(value); }
+    }
+
+    public event StringArgHandler LineRemoved {
+        add { this.AddOpening(value); }
+        remove { this.RemoveOpening(value); }
+    }
+
+    /// <summary>
+    /// Lock-free add: retries CompareExchange until no other thread changed the field between the
+    /// read and the swap. The other three accessors work the same way.
+    /// </summary>
+    public void AddClosing(StringHandler handler) {
+        StringHandler current = this.closing;
+        StringHandler previous;
+        do {
+            previous = current;
+            current = System.Threading.Interlocked.CompareExchange<StringHandler>(ref this.closing, (StringHandler)System.Delegate.Combine(previous, handler), previous);
         }
+        while(current != previous);
+    }
+
+    public void RemoveClosing(StringHandler handler) {
+        StringHandler current = this.closing;
+        StringHandler previous;
+        do {
+            previous = current;
+            current = System.Threading.Interlocked.CompareExchange<StringHandler>(ref this.closing, (StringHandler)System.Delegate.Remove(previous, handler), previous);
+        }
+        while(current != previous);
+    }
+
+    public void AddOpening(StringArgHandler handler) {
+        StringArgHandler current = this.opening;
+        StringArgHandler previous;
+        do {
+            previous = current;
+            current = System.Threading.Interlocked.CompareExchange<StringArgHandler>(ref this.opening, (StringArgHandler)System.Delegate.Combine(previous, handler), previous);
+        }
+        while(current != previous);
+    }
+
+    public void RemoveOpening(StringArgHandler handler) {
+        StringArgHandler current = this.opening;
+        StringArgHandler previous;
+        do {
+            previous = current;
+            current = System.Threading.Interlocked.CompareExchange<StringArgHandler>(ref this.opening, (StringArgHandler)System.Delegate.Remove(previous, handler), previous);
+        }
+        while(current != previous);
     }
 
     /// <summary>
@@ -182,9 +232,8 @@ internal class HttpConsolePresenter : ViewModelBase, IThemedSurface, IStyledCont
     /// </summary>
     private void NotifyReady(object state) {
         if(!this.closed) {
-            StringHandler handler = this.LineChanged;
-            if (handler != null) {
-                handler(this.label);
+            if (this.closing != null) {
+                this.closing(this.label);
             }
         }
     }

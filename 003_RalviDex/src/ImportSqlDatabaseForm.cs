@@ -158,21 +158,21 @@ internal class ImportSqlDatabaseForm : BaseChildForm,
 		// and OnTableRemoved ignore list changes while it is non-zero, so refilling the list
 		// raises no selection events.
 		this.updateLock += 1m;
-		this.edTables.BeginUpdateBoth();
+		this.edTables.BeginUpdate();
 		try
 		{
-			this.edTables.ClearAllNodes();
+			this.edTables.ClearItems();
 			int num = 0;
 			foreach (var current in itemNames)
 			{
 				// The third argument is the running position, 0, 1, 2 and so on, in enumeration
 				// order.
-				this.edTables.AddLeftNode(current, 0, num++);
+				this.edTables.AppendNode(current, 0, num++);
 			}
 		}
 		finally
 		{
-			this.edTables.EndUpdateBoth();
+			this.edTables.EndUpdate();
 			this.updateLock -= 1m;
 		}
 	}
@@ -216,7 +216,7 @@ internal class ImportSqlDatabaseForm : BaseChildForm,
 				treeListNode.SetValue(this.tlLogStatus, "Waiting");
 				logNodes[name] = treeListNode;
 			}
-			edMessages.Editor.Clear();
+			edMessages.GetEditor().Clear();
 		}
 		finally
 		{
@@ -276,7 +276,7 @@ internal class ImportSqlDatabaseForm : BaseChildForm,
 	private void SetConditions(IEnumerable<RequestOptions> entries)
 	{
 		this.tlLog.BeginUpdate();
-		this.edMessages.Editor.BeginUpdate();
+		this.edMessages.GetEditor().BeginUpdate();
 		TreeListNode treeListNode = null;
 		try
 		{
@@ -284,8 +284,8 @@ internal class ImportSqlDatabaseForm : BaseChildForm,
 			{
 				if (current.IsHidden())
 				{
-					this.edMessages.AppendError(current.Path() + "\r\n");
-					this.edMessages.GoToLastLine();
+					this.edMessages.AppendText(current.Path() + "\r\n");
+					this.edMessages.ClearAndGoToEnd();
 				}
 				else
 				{
@@ -294,12 +294,12 @@ internal class ImportSqlDatabaseForm : BaseChildForm,
 						if (!current.IsRecursive())
 						{
 							this.edMessages.AppendWarning(current.Path() + "\r\n");
-							this.edMessages.GoToLastLine();
+							this.edMessages.ClearAndGoToEnd();
 						}
 						else
 						{
-							this.edMessages.Append(current.Path() + "\r\n");
-							this.edMessages.GoToLastLine();
+							this.edMessages.AppendColoredText(current.Path() + "\r\n");
+							this.edMessages.ClearAndGoToEnd();
 						}
 					}
 					else
@@ -335,7 +335,7 @@ internal class ImportSqlDatabaseForm : BaseChildForm,
 		}
 		finally
 		{
-			this.edMessages.Editor.EndUpdate();
+			this.edMessages.GetEditor().EndUpdate();
 			this.tlLog.EndUpdate();
 		}
 		// Focus is moved only after both EndUpdate calls, once the grid is out of update mode.
@@ -428,7 +428,7 @@ internal class ImportSqlDatabaseForm : BaseChildForm,
 		{
 			return;
 		}
-		if (!new ConfirmationDialog(null).AskYesNo("Warning: If the destination database collection has the same name as an imported collection, the existing collection and data will be deleted.\r\nDo you really wish to replace existing collections with the new ones?"))
+		if (!new ConfirmationDialog(null).Execute("Warning: If the destination database collection has the same name as an imported collection, the existing collection and data will be deleted.\r\nDo you really wish to replace existing collections with the new ones?"))
 		{
 			e.Cancel = true;
 		}
@@ -984,17 +984,17 @@ internal class ImportSqlDatabaseForm : BaseChildForm,
         | System.Windows.Forms.AnchorStyles.Left) 
         | System.Windows.Forms.AnchorStyles.Right)));
         this.edTables.Font = new System.Drawing.Font("Tahoma", 10F);
-        this.edTables.SetSelectImages(null);
-        this.edTables.SetLeftCaption("Available");
+        this.edTables.SetImageList(null);
+        this.edTables.SetLeftTitle("Available");
         this.edTables.Location = new System.Drawing.Point(15, 78);
         this.edTables.Margin = new System.Windows.Forms.Padding(0);
         this.edTables.Name = "edTables";
-        this.edTables.SetCustomDrawEnabled(false);
-        this.edTables.SetRightCaption("Selected");
+        this.edTables.SetShowToolTips(false);
+        this.edTables.SetRightTitle("Selected");
         this.edTables.Size = new System.Drawing.Size(735, 347);
         this.edTables.TabIndex = 30;
-        this.edTables.AddRightMovedHandler(new ItemMovedRightHandler(this.OnTableAdded));
-        this.edTables.AddLeftMovedHandler(new ItemMovedLeftHandler(this.OnTableRemoved));
+        this.edTables.AddItemAddedHandler(new DualListItemAddedHandler(this.OnTableAdded));
+        this.edTables.AddItemRemovedHandler(new DualListItemRemovedHandler(this.OnTableRemoved));
         // 
         // paLog
         // 
@@ -1117,7 +1117,7 @@ internal class ImportSqlDatabaseForm : BaseChildForm,
         this.edMessages.Location = new System.Drawing.Point(13, 29);
         this.edMessages.Margin = new System.Windows.Forms.Padding(4);
         this.edMessages.Name = "edMessages";
-        this.edMessages.IsReadOnly = true;
+        this.edMessages.SetReadOnly(true);
         this.edMessages.Size = new System.Drawing.Size(739, 164);
         this.edMessages.TabIndex = 24;
         // 

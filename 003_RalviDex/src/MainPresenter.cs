@@ -16,7 +16,7 @@ internal class MainPresenter : PresenterBase2<IGridControl, IViewController>, IP
          throw new ArgumentNullException("model");
       if (view == null)
          throw new ArgumentNullException("view");
-      // Sorted, Clicked and Hovered are removed again on the Cancelled event in OnSorted; the other
+      // Sorted, Clicked and Hovered are removed again on the Closed event in OnSorted; the other
       // subscriptions made here are never removed.
       this.Subject().AddSorted(new EventKindHandler(this.OnSorted));
       this.Subject().AddClicked(new AttributeHandler(this.OnClicked));
@@ -46,7 +46,7 @@ internal class MainPresenter : PresenterBase2<IGridControl, IViewController>, IP
       BindingExtensions2.BindTextEditor(this.Subject().Tooltip(), this.Provider().EastRange());
       BindingExtensions2.BindTextEditor(this.Subject().Menu(), this.Provider().WestRange());
       // WestRange and CornerRange get their lists here and again in RefreshView, so they stay
-      // current after an Initialized refresh.
+      // current after a Opened refresh.
       this.Provider().WestRange().SetItems(this.Subject().Options());
       BindingExtensions2.BindTextEditor(this.Subject().Toolbar(), this.Provider().CornerRange());
       this.Provider().CornerRange().SetItems(this.Subject().Tabs());
@@ -104,21 +104,21 @@ internal class MainPresenter : PresenterBase2<IGridControl, IViewController>, IP
    }
 
    /// <summary>
-   /// Initialized refreshes and resets the view, StepChanged and ExportStarted copy the step,
-   /// Cancelled detaches the handlers and undoes, ExportFinished does nothing. Unknown values throw.
+   /// Opened refreshes and resets the view, LayoutChanged and Refreshed copy the alignment, Closed
+   /// detaches the handlers and undoes, Saved does nothing. Unknown values throw.
    /// </summary>
    private void OnSorted(EventKind2 eventType)
    {
       switch (eventType)
       {
-         case EventKind2.Initialized:
+         case EventKind2.Opened:
             this.RefreshView();
             this.Provider().Reset();
             return;
-         case EventKind2.StepChanged:
+         case EventKind2.LayoutChanged:
             this.Provider().SetMode(this.Subject().Alignment());
             return;
-         case EventKind2.Cancelled:
+         case EventKind2.Closed:
             // Removes the model handlers added in the constructor plus the view selection handler,
             // so no events arrive after this point.
             this.Subject().RemoveSorted(new EventKindHandler(this.OnSorted));
@@ -128,10 +128,10 @@ internal class MainPresenter : PresenterBase2<IGridControl, IViewController>, IP
             // Undo runs only after unsubscribing, so any events it causes do not return here.
             this.Provider().Undo();
             return;
-         case EventKind2.ExportStarted:
+         case EventKind2.Refreshed:
             this.Provider().SetMode(this.Subject().Alignment());
             return;
-         case EventKind2.ExportFinished:
+         case EventKind2.Saved:
             return;
          default:
             throw new ArgumentOutOfRangeException("eventType");

@@ -49,7 +49,7 @@ ObjectEditorHelper.ApplySaved(binding, Presenter.Subject());
 }
 }
 internal class ViewDataHandler : IActionHandler {
-public ViewDataHandler(IShellAction shellAction) {
+public ViewDataHandler(IShellService shellAction) {
 this.shellAction = shellAction;
 }
 public void Handle(IItem item, ActionContext context) {
@@ -60,9 +60,9 @@ if (viewContext == null) {
 return;
 }
 IMongoRepository database = NodeExtensions.GetDatabase(item);
-shellAction.OpenDatabase(database, true, item.BuildScript(viewContext.GetTemplate()));
+shellAction.OpenDatabase(database, true, item.GetScriptFor(viewContext.GetTemplate()));
 }
-private readonly IShellAction shellAction;
+private readonly IShellService shellAction;
 }
 internal class RefreshViewHandler : IActionHandler {
 public RefreshViewHandler(IDiContainer diContainer) {
@@ -138,7 +138,7 @@ if (node == null) {
 return;
 }
 // The removal proceeds only when this lookup returns true for the formatted message.
-if (!container.Resolve<ISettingLookup>().Contains(string.Format("Are you sure you want to remove '{0}' member?", node.Name))) {
+if (!container.Resolve<ISettingLookup>().Contains(string.Format("Are you sure you want to remove '{0}' member?", node.Title))) {
 return;
 }
 // Exceptions from the removal are logged and not rethrown, so the menu action never propagates
@@ -358,7 +358,7 @@ throw new System.ArgumentNullException("diContainer");
 container = diContainer;
 }
 public void Handle(IItem item, ActionContext context) {
-IObjectOpenAction action = container.Resolve<IObjectOpenAction>();
+IMongoToolService action = container.Resolve<IMongoToolService>();
 IMongoRepository database = NodeExtensions.GetDatabase(item);
 // A database is preferred. The server path is taken only when the item resolves to no database.
 if (database != null) {
@@ -416,7 +416,7 @@ public void Handle(IItem item, ActionContext context) {
 IMongoRepository database = NodeExtensions.GetDatabase(item);
 // A collection name is passed only when a collection node was chosen. Otherwise it is an empty
 // string, not null.
-string collectionName = item is IMongoStore ? item.Name : string.Empty;
+string collectionName = item is IMongoStore ? item.Title : string.Empty;
 copyCollectionsAction.Execute(database, collectionName);
 }
 private readonly ICopyCollectionsAction copyCollectionsAction;
@@ -532,8 +532,8 @@ DatabaseNameFeature selection = context as DatabaseNameFeature;
 System.Collections.Generic.List<IDocumentStore> stores;
 // An empty selection falls back to the clicked item when it is an IDocumentStore. Otherwise the
 // handler does nothing.
-if (selection != null && selection.GetSelectedItems().Length != 0) {
-stores = System.Linq.Enumerable.ToList<IDocumentStore>(selection.GetSelectedItems());
+if (selection != null && selection.GetItems().Length != 0) {
+stores = System.Linq.Enumerable.ToList<IDocumentStore>(selection.GetItems());
 } else if (item is IDocumentStore) {
 stores = new System.Collections.Generic.List<IDocumentStore>(){(IDocumentStore)item};
 } else {
@@ -554,7 +554,7 @@ public void Handle(IItem item, ActionContext context) {
 IMongoRepository database = NodeExtensions.GetDatabase(item);
 ICopyNamePresenter presenter = container.Resolve<ICopyNamePresenter>();
 // An empty string means that no collection node was chosen.
-string collectionName = item is IMongoStore ? item.Name : string.Empty;
+string collectionName = item is IMongoStore ? item.Title : string.Empty;
 presenter.Subject().Open(database, collectionName);
 }
 private readonly IDiContainer container;
@@ -605,7 +605,7 @@ host = contextProvider.GetContext();
 host.SetEnabled(true);
 host.SetVisible(true);
 host.AddResized(new SimpleCallback(OnConnected));
-router = paintHandler.CreateRouter();
+router = paintHandler.CreateLoader();
 // Connect runs as the host's job. OnConnected was subscribed just above, so it is in place before
 // the job can finish.
 host.Subscribe(new JobWork(Connect));
@@ -619,7 +619,7 @@ private void OnConnected() {
 host.RemoveResized(new SimpleCallback(OnConnected));
 // The router is attached only after the background job has finished. The item's IsLoaded flag is
 // then set before Reload and Expand are applied in that order.
-paintHandler.AttachRouter(router);
+paintHandler.LoadChildren(router);
 connectingItem.IsLoaded = true;
 workspace.ApplyChanges(new ItemSetting[]{new ItemSetting(connectingItem, ItemMode.Reload), new ItemSetting(connectingItem, ItemMode.Expand)});
 }
@@ -630,7 +630,7 @@ router.AddProgressHandler(new LoadProgressHandler(OnProgress));
 writer = progressWriter;
 try {
 System.Diagnostics.Stopwatch stopwatch = System.Diagnostics.Stopwatch.StartNew();
-progressWriter.Write(string.Format("Establishing connection to '{0}'...", connectingItem.Name), false);
+progressWriter.Write(string.Format("Establishing connection to '{0}'...", connectingItem.Title), false);
 router.Connect();
 // When IsOpen reports true after connecting, the job stops here and metadata is not retrieved.
 if (progressWriter.IsOpen()) {
@@ -672,7 +672,7 @@ private IWindowHost host;
 private IWriterHandle writer;
 }
 internal class ShellOpenHandler : IActionHandler {
-public ShellOpenHandler(IShellAction shellAction) {
+public ShellOpenHandler(IShellService shellAction) {
 if (shellAction == null) {
 throw new System.ArgumentNullException("shellAction");
 }
@@ -688,7 +688,7 @@ return;
 IServer server = NodeExtensions.GetServerNode(item);
 shellAction.OpenServer(server, false);
 }
-private readonly IShellAction shellAction;
+private readonly IShellService shellAction;
 }
 internal class EditorOpenHandler : IActionHandler {
 public EditorOpenHandler(IDiContainer diContainer) {
@@ -741,16 +741,16 @@ IMongoRepository database = NodeExtensions.GetDatabase(item);
 // silently ignored when there is none.
 if (database != null) {
 source = database;
-refreshContext.ObjectName = database.Name;
-refreshContext.ObjectType = database.TypeName;
+refreshContext.ObjectName = database.Title;
+refreshContext.ObjectType = database.ItemType;
 } else {
 IServer server = NodeExtensions.GetServerNode(item);
 if (server == null) {
 return;
 }
 source = server;
-refreshContext.ObjectName = server.Name;
-refreshContext.ObjectType = server.TypeName;
+refreshContext.ObjectName = server.Title;
+refreshContext.ObjectType = server.ItemType;
 }
 // A new host is taken from the provider on every refresh and is kept in a field for OnRefreshed.
 host = contextProvider.GetContext();
@@ -759,7 +759,7 @@ host.SetVisible(true);
 host.AddResized(new SimpleCallback(OnRefreshed));
 // The loader is stored on the handler so that both the background job (through owner) and
 // OnRefreshed use the same notifier.
-notifier = source.CreateLoader();
+notifier = source.CreateQuery();
 host.Subscribe(new JobWork(refreshContext.RunRefresh));
 }
 private void OnRefreshed() {
@@ -767,7 +767,7 @@ private void OnRefreshed() {
 // workspace only when the host is not read-only.
 host.RemoveResized(new SimpleCallback(OnRefreshed));
 if (!host.IsReadOnly()) {
-System.Collections.Generic.IEnumerable<ItemSetting> changes = source.GetChanges(notifier);
+System.Collections.Generic.IEnumerable<ItemSetting> changes = source.QueryChildren(notifier);
 workspace.ApplyChanges(changes);
 }
 }

@@ -37,7 +37,7 @@ internal class ReplSetReconfigCommand : IEntityRelation
         config.Add("_id", this.server.ClusterInfo.GetReplicaSetName());
         // The new config version is the cached version plus one, e.g. 4 becomes 5; the server must
         // see a higher version than its current one.
-        config.Add("version", (int) (this.server.ClusterInfo.GetMemberCount() + 1));
+        config.Add("version", (int) (this.server.ClusterInfo.GetConfigVersion() + 1));
         BsonArray members = new BsonArray();
         config.Add("members", (BsonValue) members);
         foreach (IEntityNode node in this.server.Collections)
@@ -99,10 +99,10 @@ internal class ReplSetReconfigCommand : IEntityRelation
         command.Add("replSetReconfig", config);
         this.server.RunDatabaseCommand(command);
         ClusterInfo clusterInfo = this.server.ClusterInfo;
-        int version = clusterInfo.GetMemberCount();
+        int version = clusterInfo.GetConfigVersion();
         // The cached version is bumped only after the command succeeds, keeping it in step with
         // the version just sent.
-        clusterInfo.SetMemberCount(version + 1);
+        clusterInfo.SetConfigVersion(version + 1);
     }
 
     public void RemoveMember(IEntityNode node)
@@ -124,8 +124,8 @@ internal class ReplSetReconfigCommand : IEntityRelation
             }
         }
         ClusterInfo clusterInfo = this.server.ClusterInfo;
-        int version = clusterInfo.GetMemberCount();
-        clusterInfo.SetMemberCount(version + 1);
+        int version = clusterInfo.GetConfigVersion();
+        clusterInfo.SetConfigVersion(version + 1);
     }
 
     public void ReplaceMember(IEntityNode node, ReplicaMember member)
@@ -145,7 +145,7 @@ internal class ReplSetReconfigCommand : IEntityRelation
             }
         }
         ClusterInfo clusterInfo = this.server.ClusterInfo;
-        int version = clusterInfo.GetMemberCount();
-        clusterInfo.SetMemberCount(version + 1);
+        int version = clusterInfo.GetConfigVersion();
+        clusterInfo.SetConfigVersion(version + 1);
     }
 }

@@ -32,7 +32,7 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 
 	private OutputHandler outputReceived;
 
-	private MessageHandler messageReceived;
+	private MessageHandler3 messageReceived;
 
 	protected readonly IMessageBox messageBox;
 
@@ -225,8 +225,8 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 	private void BackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
 	{
 		this.processRunner = new ProcessRunner();
-		this.processRunner.AddOutputReceived(new ValueCallback(this.OnOutputLine));
-		this.processRunner.AddErrorReceived(new ValueCallback(this.OnErrorLine));
+		this.processRunner.AddErrorReceived(new ValueCallback(this.OnOutputLine));
+		this.processRunner.AddOutputReceived(new ValueCallback(this.OnErrorLine));
 		this.Prepare();
 		while (!this.stopRequested && this.HasMoreItems())
 		{
@@ -250,8 +250,8 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 		this.SetRunDuration(DateTime.Now.Subtract(this.startTime));
 		// Detaches the line handlers before dropping the runner, so a late line cannot reach a
 		// worker that has finished.
-		this.processRunner.RemoveOutputReceived(new ValueCallback(this.OnOutputLine));
-		this.processRunner.RemoveErrorReceived(new ValueCallback(this.OnErrorLine));
+		this.processRunner.RemoveErrorReceived(new ValueCallback(this.OnOutputLine));
+		this.processRunner.RemoveOutputReceived(new ValueCallback(this.OnErrorLine));
 		this.processRunner = null;
 		this.OnRunCompleted();
 		this.UpdateButtons();
@@ -426,8 +426,8 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 		}
 		collector.output = new StringBuilder();
 		ProcessRunner runner = new ProcessRunner();
-		runner.AddErrorReceived(new ValueCallback(collector.AppendOutputLine));
-		// The output is read only through the handler registered with AddErrorReceived. The wait is capped
+		runner.AddOutputReceived(new ValueCallback(collector.AppendOutputLine));
+		// The output is read only through the handler registered with method_9. The wait is capped
 		// at 3000 ms, after which the process is forced to stop.
 		runner.StartProcess(text, "--version");
 		runner.WaitForExit(3000);
@@ -624,28 +624,28 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 		while (current != previous);
 	}
 
-	public void AddMessageReceived(MessageHandler handler)
+	public void AddMessageReceived(MessageHandler3 handler)
 	{
-		MessageHandler current = this.messageReceived;
-		MessageHandler previous;
+		MessageHandler3 current = this.messageReceived;
+		MessageHandler3 previous;
 		do
 		{
 			previous = current;
-			MessageHandler value = (MessageHandler)Delegate.Combine(previous, handler);
-			current = Interlocked.CompareExchange<MessageHandler>(ref this.messageReceived, value, previous);
+			MessageHandler3 value = (MessageHandler3)Delegate.Combine(previous, handler);
+			current = Interlocked.CompareExchange<MessageHandler3>(ref this.messageReceived, value, previous);
 		}
 		while (current != previous);
 	}
 
-	public void RemoveMessageReceived(MessageHandler handler)
+	public void RemoveMessageReceived(MessageHandler3 handler)
 	{
-		MessageHandler current = this.messageReceived;
-		MessageHandler previous;
+		MessageHandler3 current = this.messageReceived;
+		MessageHandler3 previous;
 		do
 		{
 			previous = current;
-			MessageHandler value = (MessageHandler)Delegate.Remove(previous, handler);
-			current = Interlocked.CompareExchange<MessageHandler>(ref this.messageReceived, value, previous);
+			MessageHandler3 value = (MessageHandler3)Delegate.Remove(previous, handler);
+			current = Interlocked.CompareExchange<MessageHandler3>(ref this.messageReceived, value, previous);
 		}
 		while (current != previous);
 	}

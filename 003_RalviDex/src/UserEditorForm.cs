@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
+using Label = DevExpress.XtraEditors.LabelControl;
 
 internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
 {
@@ -41,7 +42,8 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
         this.iEditPassword = editor.RegisterEdit(this.edPassword, this.laPassword);
         this.iEditConfirmPassword = editor.RegisterEdit(this.edConfirmPassword, this.laConfirmPassword);
 
-        // Custom data is bound as a script editor, with no label passed.
+        // Custom data is a script editor, bound through the binder's script editor binding with no
+        // label.
         _CustomData = editor.imethod_2(this.edCustomData, null);
     }
 
@@ -59,8 +61,8 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
         if (node == null)
             node = tlRoles.AppendNode(null, null);
 
-        node.SetValue(this.tlRolesDb, role.GetDatabase());
-        node.SetValue(this.tlRolesRole, role.GetDbRole());
+        node.SetValue(this.tlRolesDb, role.Database);
+        node.SetValue(this.tlRolesRole, role.Role);
         // The Roles getter casts Tag back to DbRole, so every row must be created through this
         // method.
         node.Tag = role;
@@ -81,7 +83,7 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
     {
         var childForm = new EditDbRoleForm(_Editor, Form.ActiveForm);
         // The child form's lookup calls are forwarded to the handlers added through AddDbLookup.
-        childForm.RolesLookup += new RoleLookupCallback(this.Form_GetDatabaseNames);
+        childForm.AddRolesLookup(new RoleLookupCallback(this.Form_GetDatabaseNames));
         var role = childForm.AddRole(_Databases, _Database);
         if (role != null)
         {
@@ -98,7 +100,7 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
     private void bEditRole_Click(object sender, EventArgs e)
     {
         var childForm = new EditDbRoleForm(_Editor, Form.ActiveForm);
-        childForm.RolesLookup += new RoleLookupCallback(this.Form_GetDatabaseNames);
+        childForm.AddRolesLookup(new RoleLookupCallback(this.Form_GetDatabaseNames));
         var node = this.tlRoles.FocusedNode;
         // FocusedNode is not null here because the edit button is enabled only while a row has
         // focus.
@@ -186,16 +188,6 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
         get { return _CustomData; }
         private set { _CustomData = value; }
     }
-
-    // IKeyedSet reads the commands, bindings and roles as methods.
-    IColumnView IKeyedSet.ApplyItem() => ApplyItem;
-    IColumnView IKeyedSet.CancelItem() => CancelItem;
-    IColumnView IKeyedSet.ShowCommandItem() => ShowCommandItem;
-    ITextBinding IKeyedSet.NameBinding() => NameBinding;
-    ITextBinding IKeyedSet.PasswordBinding() => PasswordBinding;
-    ITextBinding IKeyedSet.ConfirmPasswordBinding() => ConfirmPasswordBinding;
-    IScriptEditorBinding IKeyedSet.CustomDataBinding() => CustomDataBinding;
-    List<DbRole> IKeyedSet.Roles() => Roles;
 
     /// <summary>
     /// Builds a new list on each call, in row order; adding to or removing from it does not change
@@ -295,8 +287,8 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
             paProps = new PanelControl();
             edPassword = new TextEdit();
             edConfirmPassword = new TextEdit();
-            laPassword = new LabelControl();
-            laConfirmPassword = new LabelControl();
+            laPassword = new Label();
+            laConfirmPassword = new Label();
             edName = new TextEdit();
             barManager = new BarManager();
             bar1 = new Bar();
@@ -310,18 +302,18 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
             ilMain = new DevExpress.Utils.ImageCollection();
             repositoryItemCheckEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
             repositoryItemComboBox1 = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-            laName = new LabelControl();
+            laName = new Label();
             paWriteConcern = new PanelControl();
             edWTimeout = new SpinEdit();
             edJOption = new CheckEdit();
-            laWTimeout = new LabelControl();
+            laWTimeout = new Label();
             edWOption = new TextEdit();
-            laW = new LabelControl();
-            laWriteConcern = new LabelControl();
+            laW = new Label();
+            laWriteConcern = new Label();
             spPrivileges = new SplitterControl();
             paPrivileges = new PanelControl();
             edCustomData = new ScriptEditorControl();
-            laCustomData = new LabelControl();
+            laCustomData = new Label();
             spRoles = new SplitterControl();
             paRoles = new PanelControl();
             bRemoveRole = new DevExpress.XtraEditors.SimpleButton();
@@ -330,7 +322,7 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
             tlRoles = new DevExpress.XtraTreeList.TreeList();
             tlRolesRole = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             tlRolesDb = new DevExpress.XtraTreeList.Columns.TreeListColumn();
-            laRoles = new LabelControl();
+            laRoles = new Label();
             paRole = new PanelControl();
             ((System.ComponentModel.ISupportInitialize)(paProps)).BeginInit();
             paProps.SuspendLayout();
@@ -873,11 +865,11 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
     private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit repositoryItemCheckEdit1;
     private PanelControl paProps;
     private TextEdit edName;
-    private LabelControl laName;
+    private Label laName;
     private BarButtonItem bbApply;
     private BarButtonItem bbCancel;
     private PanelControl paPrivileges;
-    private LabelControl laCustomData;
+    private Label laCustomData;
     private SplitterControl spRoles;
     private PanelControl paRoles;
     private DevExpress.XtraEditors.SimpleButton bRemoveRole;
@@ -886,20 +878,20 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
     private DevExpress.XtraTreeList.TreeList tlRoles;
     private DevExpress.XtraTreeList.Columns.TreeListColumn tlRolesRole;
     private DevExpress.XtraTreeList.Columns.TreeListColumn tlRolesDb;
-    private LabelControl laRoles;
+    private Label laRoles;
     private PanelControl paWriteConcern;
-    private LabelControl laWTimeout;
+    private Label laWTimeout;
     private TextEdit edWOption;
-    private LabelControl laW;
-    private LabelControl laWriteConcern;
+    private Label laW;
+    private Label laWriteConcern;
     private SplitterControl spPrivileges;
     private CheckEdit edJOption;
     private SpinEdit edWTimeout;
     private PanelControl paRole;
     private TextEdit edPassword;
     private TextEdit edConfirmPassword;
-    private LabelControl laPassword;
-    private LabelControl laConfirmPassword;
+    private Label laPassword;
+    private Label laConfirmPassword;
     private ScriptEditorControl edCustomData;
     private BarButtonItem bbShowCommand;
 }
