@@ -78,7 +78,7 @@ internal class HttpConsolePresenter : ViewModelBase, IThemedSurface, IStyledCont
         throw new ArgumentOutOfRangeException();
     }
 
-    public void ApplyStyle(IServer host) {
+    public void SetServer(IServer host) {
         this.host = host;
     }
 
