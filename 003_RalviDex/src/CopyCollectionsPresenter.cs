@@ -127,10 +127,6 @@ internal class CopyCollectionsPresenter : ViewModelBase, ISelectionModel, IStyle
 	{
 		this.selection = names == null ? new List<string>() : names.ToList();
 		this.UpdateCommands();
-		if (this.selectionHandler != null)
-		{
-			this.selectionHandler(null, string.Join(",", this.selection));
-		}
 	}
 
 	public StringValue GetFirstFilter() { return this.targetServer; }
@@ -174,6 +170,9 @@ internal class CopyCollectionsPresenter : ViewModelBase, ISelectionModel, IStyle
 		return names;
 	}
 
+	/// <summary>
+	/// Editor value handlers: this window has no script editor, so none is ever called.
+	/// </summary>
 	public void AddSelectionHandler(ValueHandler handler) { this.selectionHandler += handler; }
 	public void RemoveSelectionHandler(ValueHandler handler) { this.selectionHandler -= handler; }
 	public void AddChangeHandler(RenameHandler handler) { this.started += handler; }
