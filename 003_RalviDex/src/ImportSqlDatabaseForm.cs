@@ -158,21 +158,21 @@ internal class ImportSqlDatabaseForm : BaseChildForm,
 		// and OnTableRemoved ignore list changes while it is non-zero, so refilling the list
 		// raises no selection events.
 		this.updateLock += 1m;
-		this.edTables.BeginUpdate();
+		this.edTables.BeginUpdateBoth();
 		try
 		{
-			this.edTables.ClearItems();
+			this.edTables.ClearAllNodes();
 			int num = 0;
 			foreach (var current in itemNames)
 			{
 				// The third argument is the running position, 0, 1, 2 and so on, in enumeration
 				// order.
-				this.edTables.AppendNode(current, 0, num++);
+				this.edTables.AddLeftNode(current, 0, num++);
 			}
 		}
 		finally
 		{
-			this.edTables.EndUpdate();
+			this.edTables.EndUpdateBoth();
 			this.updateLock -= 1m;
 		}
 	}
@@ -428,7 +428,7 @@ internal class ImportSqlDatabaseForm : BaseChildForm,
 		{
 			return;
 		}
-		if (!new ConfirmationDialog(null).Execute("Warning: If the destination database collection has the same name as an imported collection, the existing collection and data will be deleted.\r\nDo you really wish to replace existing collections with the new ones?"))
+		if (!new ConfirmationDialog(null).AskYesNo("Warning: If the destination database collection has the same name as an imported collection, the existing collection and data will be deleted.\r\nDo you really wish to replace existing collections with the new ones?"))
 		{
 			e.Cancel = true;
 		}
@@ -984,17 +984,17 @@ internal class ImportSqlDatabaseForm : BaseChildForm,
         | System.Windows.Forms.AnchorStyles.Left) 
         | System.Windows.Forms.AnchorStyles.Right)));
         this.edTables.Font = new System.Drawing.Font("Tahoma", 10F);
-        this.edTables.SetImageList(null);
-        this.edTables.SetLeftTitle("Available");
+        this.edTables.SetSelectImages(null);
+        this.edTables.SetLeftCaption("Available");
         this.edTables.Location = new System.Drawing.Point(15, 78);
         this.edTables.Margin = new System.Windows.Forms.Padding(0);
         this.edTables.Name = "edTables";
-        this.edTables.SetShowToolTips(false);
-        this.edTables.SetRightTitle("Selected");
+        this.edTables.SetCustomDrawEnabled(false);
+        this.edTables.SetRightCaption("Selected");
         this.edTables.Size = new System.Drawing.Size(735, 347);
         this.edTables.TabIndex = 30;
-        this.edTables.AddItemAddedHandler(new DualListItemAddedHandler(this.OnTableAdded));
-        this.edTables.AddItemRemovedHandler(new DualListItemRemovedHandler(this.OnTableRemoved));
+        this.edTables.AddRightMovedHandler(new ItemMovedRightHandler(this.OnTableAdded));
+        this.edTables.AddLeftMovedHandler(new ItemMovedLeftHandler(this.OnTableRemoved));
         // 
         // paLog
         // 

@@ -45,7 +45,7 @@ class ServerStatusForm : BaseChildForm, IStatusView, IWidget
     BarStaticItem bsiEmpty;
 
     /// <summary>
-    /// Leaves the binder and all three actions null, so Import and the commands cannot be used
+    /// Leaves the binder and all three actions null, so LoadPages and the commands cannot be used
     /// from this constructor.
     /// </summary>
     public ServerStatusForm()
@@ -65,19 +65,19 @@ class ServerStatusForm : BaseChildForm, IStatusView, IWidget
         InitializeComponent();
         bsiState.Caption = string.Empty;
 
-        Outline = viewControlFactory.GetViewProperties(bbRefresh);
-        Summary = viewControlFactory.GetViewProperties(bbCopyToClipboard);
-        Sections = viewControlFactory.GetViewProperties(bbExportData);
+        RefreshAction = viewControlFactory.GetViewProperties(bbRefresh);
+        CopyAction = viewControlFactory.GetViewProperties(bbCopyToClipboard);
+        ExportAction = viewControlFactory.GetViewProperties(bbExportData);
     }
 
     #region IStatusView Members
 
-    public void SetWrap(bool refreshing)
+    public void SetRefreshing(bool refreshing)
     {
         this.bsiState.Caption = refreshing ? "Refreshing..." : string.Empty;
     }
 
-    public void SetTitle(string errorMessage)
+    public void ShowError(string errorMessage)
     {
         // An empty message hides the panel. The text is still assigned, so the old text does not
         // linger.
@@ -85,11 +85,11 @@ class ServerStatusForm : BaseChildForm, IStatusView, IWidget
         laError.Message = errorMessage;
     }
 
-    public void Import(string[] keys, BsonDocument[] results)
+    public void LoadPages(string[] keys, BsonDocument[] results)
     {
         tcPages.BeginUpdate();
         // Clearing and adding tabs moves the selection. The flag stops those moves from reaching
-        // FileSaved subscribers.
+        // PageSelectionChanged subscribers.
         changingState = true;
         try
         {
@@ -134,7 +134,7 @@ class ServerStatusForm : BaseChildForm, IStatusView, IWidget
     	return ImageResources2.GetServerPropertiesIcon();
     }
 
-    public string FileName {
+    public string SelectedPageTitle {
         get {
             // Returns an empty string when there are no tabs, for example before the first load.
             if( this.tcPages.SelectedTabPage == null )
@@ -142,7 +142,7 @@ class ServerStatusForm : BaseChildForm, IStatusView, IWidget
             else
                 return this.tcPages.SelectedTabPage.Text;
         }
-        // Selects the first tab whose title matches exactly, without raising FileSaved.
+        // Selects the first tab whose title matches exactly, without raising PageSelectionChanged.
         // If nothing matches, the selection stays as it was.
         set {
             foreach( XtraTabPage page in this.tcPages.TabPages ) {
@@ -162,19 +162,19 @@ class ServerStatusForm : BaseChildForm, IStatusView, IWidget
 
     #endregion
 
-    public IColumnView Outline
+    public IColumnView RefreshAction
     {
         get { return refreshAction; }
         private set { refreshAction = value; }
     }
 
-    public IColumnView Sections
+    public IColumnView ExportAction 
     {
         get { return exportAction; }
         private set { exportAction = value; }
     }
     
-    public IColumnView Summary
+    public IColumnView CopyAction 
     {
         get { return copyAction; }
         private set { copyAction = value; }
@@ -185,7 +185,7 @@ class ServerStatusForm : BaseChildForm, IStatusView, IWidget
         return new BarManager[] { barManager };
     }
 
-    public event DetailsChangedHandler FileSaved {
+    public event DetailsChangedHandler PageSelectionChanged {
         add { OnPageSelectionChanged += value; }
         remove { OnPageSelectionChanged -= value; }
     }
