@@ -51,8 +51,8 @@ internal interface IExtendedStyledControl : IStyledControl
 	void RemoveOutputReceived(OutputHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void AddMessageReceived(MessageHandler handler);
+	void AddMessageReceived(MessageHandler3 handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveMessageReceived(MessageHandler handler);
+	void RemoveMessageReceived(MessageHandler3 handler);
 }
