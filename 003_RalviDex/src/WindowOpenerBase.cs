@@ -3,18 +3,18 @@ using System;
 /// <summary>
 /// Base for openers that pick a target node and show it in an editor window.
 /// </summary>
-internal abstract class WindowOpenerBase : IImportSqlService
+public abstract class WindowOpenerBase : IItemWriter
 {
 	private readonly IDiContainer diContainer;
 
-	private readonly IHierarchyNode windowManager;
+	private readonly IPageNavigator windowManager;
 
     /// <summary>
     /// Return null to skip opening; the window is already resolved by then.
     /// </summary>
-    protected abstract IItem SelectNode(IItem node);
+    protected abstract ITreeNode SelectNode(ITreeNode node);
 
-    protected WindowOpenerBase(IDiContainer diContainer, IHierarchyNode windowManager)
+    protected WindowOpenerBase(IDiContainer diContainer, IPageNavigator windowManager)
 	{
 		if (diContainer == null)
 		{
@@ -28,17 +28,17 @@ internal abstract class WindowOpenerBase : IImportSqlService
 		this.windowManager = windowManager;
 	}
 
-	public void Execute(IItem node)
+	public void WriteItem(ITreeNode node)
 	{
-		IImportSqlModel editorWindow =
-			this.diContainer.imethod_4<IImportSqlModel>();
-		IItem target = this.SelectNode(node);
+		IEditorWindow editorWindow =
+			this.diContainer.imethod_4<IEditorWindow>();
+		ITreeNode target = this.SelectNode(node);
 		// Nothing is navigated to when the subclass rejects the node.
 		if (target == null)
 		{
 			return;
 		}
-		editorWindow.Subject().SetOwner(target);
-		this.windowManager.SetParent(editorWindow.Subject());
+		editorWindow.imethod_0().imethod_14(target);
+		this.windowManager.SetCurrentPage(editorWindow.imethod_0());
 	}
 }
