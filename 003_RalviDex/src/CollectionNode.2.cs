@@ -151,7 +151,7 @@ internal class CollectionNode : DatabaseScopedNode, IMongoStore, IItem, IBindabl
 		});
 		if (!this.IsLoaded)
 		{
-			items.Add(new InsertDocumentCommand(this.Title));
+			items.Add(new StoreSelection(this.Title));
 			items.Add(new RenameCollectionCommand(this.Title));
 			CollectionNode.AddScriptGroup(items);
 			items.Add(new DropCollectionCommand(this.Title)

@@ -70,19 +70,19 @@ class CollectionScriptBuilder
         }
         // A null or empty storage engine document is left out, so servers without per-collection
         // engine settings get no such key.
-        if (serverVersion.SupportsStorageEngine() && collection.PartialFilter != null && collection.PartialFilter.ElementCount != 0)
+        if (serverVersion.IsAtLeast2_8() && collection.PartialFilter != null && collection.PartialFilter.ElementCount != 0)
         {
             bsonDocument.Add("storageEngine", collection.PartialFilter);
         }
         // Level and action go out only with a non-empty validator; with no validator they are
         // dropped.
-        if (serverVersion.SupportsValidation() && collection.ExtraOptions.ElementCount != 0)
+        if (serverVersion.IsAtLeast3_2() && collection.ExtraOptions.ElementCount != 0)
         {
             bsonDocument.Add("validator", collection.ExtraOptions);
             bsonDocument.Add("validationLevel", ValidationLevelMapper.ToName(collection.Direction));
             bsonDocument.Add("validationAction", ValidationActionMapper.ToName(collection.Kind));
         }
-        if (serverVersion.SupportsCollation() && !collection.Collation.IsEmptyLocale())
+        if (serverVersion.IsAtLeast3_4() && !collection.Collation.IsEmptyLocale())
         {
             bsonDocument.Add("collation", collection.Collation.ToBsonDocument());
         }

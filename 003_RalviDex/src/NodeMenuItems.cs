@@ -851,3 +851,118 @@ internal class RemoveShardAction : ActionContext
 		get { return string.Format("Remove '{0}' Shard from Sharded Cluster", this.member); }
 	}
 }
+
+/// <summary>
+/// Drop the collection, or the collections selected with it.
+/// </summary>
+internal class StoreSelection : MultiTargetAction<IMongoStore>
+{
+	public StoreSelection(string name) : base("deletetable")
+	{
+		this.SetCaption(string.Format("删除 '{0}' 集合", name));
+	}
+
+	public override void SetTargets(IItem[] targets)
+	{
+		base.SetTargets(targets);
+		this.SetCaption(string.Format("删除 {0} 选择的集合", this.GetItems().Length));
+	}
+
+	public override Image Icon
+	{
+		get { return IconResources.GetTableDeleteIcon(); }
+	}
+}
+
+/// <summary>
+/// Drop the user, or the users selected with it.
+/// </summary>
+internal class DocumentNodeSelection : MultiTargetAction<IUserNode>
+{
+	public DocumentNodeSelection(string name) : base("deleteuser")
+	{
+		this.SetCaption(string.Format("删除 '{0}' User", name));
+	}
+
+	public override void SetTargets(IItem[] targets)
+	{
+		base.SetTargets(targets);
+		this.SetCaption(string.Format("删除 {0} 选择的Users", this.GetItems().Length));
+	}
+
+	public override Image Icon
+	{
+		get { return IconResources.GetUserDeleteIcon(); }
+	}
+}
+
+/// <summary>
+/// Drop the stored function, or the functions selected with it.
+/// </summary>
+internal class CollectionGroup : MultiTargetAction<IEntityBinding>
+{
+	public CollectionGroup(string name) : base("deletefunction")
+	{
+		this.SetCaption(string.Format("删除 '{0}' Function", name));
+	}
+
+	public override void SetTargets(IItem[] targets)
+	{
+		base.SetTargets(targets);
+		this.SetCaption(string.Format("删除 {0} 选择的 Functions", this.GetItems().Length));
+	}
+
+	public override Image Icon
+	{
+		get { return IconResources.GetFunctionRemoveIcon(); }
+	}
+}
+
+/// <summary>
+/// Drop the role, or the roles selected with it.
+/// </summary>
+internal class DatabaseSourceSelection : MultiTargetAction<IDatabaseSource>
+{
+	public DatabaseSourceSelection(string name) : base("deleterole")
+	{
+		this.SetCaption(string.Format("删除 '{0}' 角色", name));
+	}
+
+	public override void SetTargets(IItem[] targets)
+	{
+		base.SetTargets(targets);
+		this.SetCaption(string.Format("删除 {0} 选择的角色", this.GetItems().Length));
+	}
+
+	public override Image Icon
+	{
+		get { return IconResources.GetRoleRemoveIcon(); }
+	}
+}
+
+/// <summary>
+/// Edit the user.
+/// </summary>
+internal class EditUserItem : ActionContext
+{
+	private readonly string name;
+
+	public EditUserItem(string name) : base("edituser")
+	{
+		if (name == null)
+		{
+			throw new System.ArgumentNullException("name");
+		}
+		this.name = name;
+	}
+
+	public override Image Icon
+	{
+		get { return IconResources.GetUserEditIcon(); }
+	}
+
+	public override string Caption
+	{
+		get { return string.Format("编辑 '{0}' 用户", this.name); }
+	}
+}

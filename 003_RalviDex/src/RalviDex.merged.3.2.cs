@@ -164,8 +164,8 @@ DatabaseSourceSelection selection = context as DatabaseSourceSelection;
 System.Collections.Generic.List<IDatabaseSource> sources;
 // Selected items from the context take priority over the clicked item. An empty selection falls
 // back to the clicked item if it is an IDatabaseSource, and otherwise nothing opens.
-if (selection != null && selection.GetSelectedItems().Length != 0) {
-sources = System.Linq.Enumerable.ToList<IDatabaseSource>(selection.GetSelectedItems());
+if (selection != null && selection.GetItems().Length != 0) {
+sources = System.Linq.Enumerable.ToList<IDatabaseSource>(selection.GetItems());
 } else if (item is IDatabaseSource) {
 sources = new System.Collections.Generic.List<IDatabaseSource>(){(IDatabaseSource)item};
 } else {
@@ -832,8 +832,8 @@ StoreSelection selection = context as StoreSelection;
 System.Collections.Generic.List<IMongoStore> stores;
 // An empty selection falls back to the clicked item when it is an IMongoStore. Otherwise the
 // handler does nothing.
-if (selection != null && selection.GetSelectedItems().Length != 0) {
-stores = System.Linq.Enumerable.ToList<IMongoStore>(selection.GetSelectedItems());
+if (selection != null && selection.GetItems().Length != 0) {
+stores = System.Linq.Enumerable.ToList<IMongoStore>(selection.GetItems());
 } else if (item is IMongoStore) {
 stores = new System.Collections.Generic.List<IMongoStore>(){(IMongoStore)item};
 } else {
@@ -855,8 +855,8 @@ DocumentNodeSelection selection = context as DocumentNodeSelection;
 System.Collections.Generic.List<IUserNode> nodes;
 // An empty selection falls back to the clicked item when it is an IUserNode. Otherwise the
 // handler does nothing.
-if (selection != null && selection.GetSelectedItems().Length != 0) {
-nodes = System.Linq.Enumerable.ToList<IUserNode>(selection.GetSelectedItems());
+if (selection != null && selection.GetItems().Length != 0) {
+nodes = System.Linq.Enumerable.ToList<IUserNode>(selection.GetItems());
 } else if (item is IUserNode) {
 nodes = new System.Collections.Generic.List<IUserNode>(){(IUserNode)item};
 } else {

@@ -1226,7 +1226,7 @@ internal class FunctionNode2 : DatabaseScopedNode, IDatabaseSource, IItem, IBind
         {
             IsDefault = true
         });
-        items.Add(new DropRoleCommand(Title));
+        items.Add(new DatabaseSourceSelection(Title));
         AddScriptGroup(items);
         items.Add(new DisconnectCommand
         {

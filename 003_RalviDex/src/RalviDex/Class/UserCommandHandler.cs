@@ -40,7 +40,7 @@ namespace RalviDex.Class
 					{
 						{
 							"dropUser",
-							node.Definition.method_1()
+							node.Definition.GetName()
 						}
 					};
                         this.databaseEngine.RunDocumentCommand(bsonDocument);
@@ -101,14 +101,14 @@ namespace RalviDex.Class
         private void SaveLegacyUser(UserDefinition definition, bool isNew)
         {
             MongoCollection<BsonDocument> mongoCollection = this.databaseEngine.GetCollection("system.users");
-            BsonDocument bsonDocument = mongoCollection.FindOne(BsonFilterFactory.smethod_12("user", definition.method_1()));
+            BsonDocument bsonDocument = mongoCollection.FindOne(BsonFilterFactory.smethod_12("user", definition.GetName()));
             if (isNew && bsonDocument != null)
             {
-                throw new UserAlreadyExistsException(definition.method_1());
+                throw new UserAlreadyExistsException(definition.GetName());
             }
             if (!isNew && bsonDocument == null)
             {
-                throw new UserNotFoundException(definition.method_1());
+                throw new UserNotFoundException(definition.GetName());
             }
             if (isNew)
             {
@@ -126,7 +126,7 @@ namespace RalviDex.Class
             BsonDocument bsonDocument = new BsonDocument();
             // The command name must be the first element, so it is added before WriteDocument
             // appends the other fields.
-            bsonDocument.Add("createUser", user.method_1());
+            bsonDocument.Add("createUser", user.GetName());
             user.WriteDocument(bsonDocument);
             this.databaseEngine.RunDocumentCommand(bsonDocument);
         }
@@ -134,7 +134,7 @@ namespace RalviDex.Class
         {
             BsonDocument bsonDocument = new BsonDocument();
             // Same ordering as createUser: the command key comes first.
-            bsonDocument.Add("updateUser", user.method_1());
+            bsonDocument.Add("updateUser", user.GetName());
             user.WriteDocument(bsonDocument);
             this.databaseEngine.RunDocumentCommand(bsonDocument);
         }

@@ -38,7 +38,7 @@ namespace RalviDex.Class
         {
             get
             {
-                return this.definition.method_1();
+                return this.definition.GetName();
             }
         }
         public override Image Icon
@@ -61,14 +61,14 @@ namespace RalviDex.Class
             ItemCollection3 items = new ItemCollection3();
             items.Add(new PropertiesItem());
             // This action is added only when that database-level check passes.
-            if (this.GetDatabase.Interface189_0.Class547_0.method_2())
+            if (this.GetDatabase.Server.ServerVersion.IsAtLeast2_4())
             {
-                items.Add(new Class43(this.Title)
+                items.Add(new EditUserItem(this.Title)
                 {
                     IsDefault = true
                 });
             }
-            items.Add(new Class11(this.Title));
+            items.Add(new DocumentNodeSelection(this.Title));
             this.AddScriptAsGroup(items);
             items.Add(new DisconnectCommand
             {
