@@ -56,7 +56,7 @@ internal class CopyCollectionsCommand : MenuCommand
 /// Single-collection variant of CopyCollectionsCommand, built on the same base string. The name is
 /// embedded in the label, so a null name is rejected at construction.
 /// </summary>
-internal class CopyCollectionCommand : MenuCommand
+internal class CopyCollectionCommand : ActionContext
 {
 	readonly string name;
 
@@ -76,7 +76,7 @@ internal class CopyCollectionCommand : MenuCommand
 		get { return IconResources.GetCopyTableIcon(); }
 	}
 
-	public override string Label
+	public override string Caption
 	{
 		get { return string.Format("复制 '{0}' 集合到另一个数据库...", name); }
 	}

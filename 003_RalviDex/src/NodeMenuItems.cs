@@ -966,3 +966,89 @@ internal class EditUserItem : ActionContext
 		get { return string.Format("编辑 '{0}' 用户", this.name); }
 	}
 }
+
+/// <summary>
+/// Duplicate the collection.
+/// </summary>
+internal class DropCollectionCommand : ActionContext
+{
+	private readonly string name;
+
+	public DropCollectionCommand(string name) : base("DuplicateTable")
+	{
+		this.name = name;
+	}
+
+	public override Image Icon
+	{
+		get { return IconResources.GetDuplicateTableIcon(); }
+	}
+
+	public override string Caption
+	{
+		get { return string.Format("Duplicate复制 '{0}' 集合...", this.name); }
+	}
+}
+
+/// <summary>
+/// Import data from a file.
+/// </summary>
+internal class ImportCommand : ActionContext
+{
+	public ImportCommand() : base("ImportFile")
+	{
+	}
+
+	public override Image Icon
+	{
+		get { return IconResources.GetImportFileIcon(); }
+	}
+
+	public override string Caption
+	{
+		get { return "从文件中导入数据..."; }
+	}
+}
+
+/// <summary>
+/// Export the collection's data.
+/// </summary>
+internal class CollectionStatsCommand : ActionContext
+{
+	public CollectionStatsCommand() : base("ExportTableData")
+	{
+	}
+
+	public override Image Icon
+	{
+		get { return IconResources.GetExportTableDataIcon(); }
+	}
+
+	public override string Caption
+	{
+		get { return "导出集合数据..."; }
+	}
+}
+
+/// <summary>
+/// Edit the stored function.
+/// </summary>
+internal class ExecuteFunctionItem : ActionContext
+{
+	private readonly string name;
+
+	public ExecuteFunctionItem(string name) : base("editfunction")
+	{
+		this.name = name;
+	}
+
+	public override Image Icon
+	{
+		get { return IconResources.GetFunctionEditIcon(); }
+	}
+
+	public override string Caption
+	{
+		get { return string.Format("编辑 '{0}' Function", this.name); }
+	}
+}

@@ -42,7 +42,7 @@ internal class ExportViewDataCommand : MenuCommand
 	}
 }
 
-internal class RenameCollectionCommand : MenuCommand
+internal class RenameCollectionCommand : ActionContext
 {
 	readonly string name;
 
@@ -55,7 +55,7 @@ internal class RenameCollectionCommand : MenuCommand
 		this.name = name;
 	}
 
-    public override string Label
+    public override string Caption
 	{
 		get { return string.Format("重命名 '{0}' 集合...", name); }
 	}
