@@ -192,7 +192,7 @@ internal class CollectionNode : DatabaseScopedNode, IMongoStore, IItem, IBindabl
 
 	public ItemCollection2<IOwnedNode> Results()
 	{
-		IEnumerable<IndexModel> indexes = new IndexLoader(this.engine).LoadIndexes(this);
+		IEnumerable<IndexModel> indexes = new IndexLoader(this.engine).GetIndexes(this);
 		ItemCollection2<IOwnedNode> result = new ItemCollection2<IOwnedNode>();
 		foreach (IndexModel index in indexes)
 		{

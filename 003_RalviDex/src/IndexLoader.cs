@@ -24,7 +24,7 @@ internal class IndexLoader : IOwnedQuery
     /// System.indexes is read first so that its entries win; the collstats pass only adds indexes
     /// whose names are not already in the list.
     /// </summary>
-    public IEnumerable<IndexModel> imethod_0(IMongoStore store)
+    public IEnumerable<IndexModel> GetIndexes(IMongoStore store)
     {
         List<IndexModel> list = new List<IndexModel>();
         LoadFromSystemIndexes(store, list);
