@@ -30,8 +30,8 @@ public abstract class PresenterBase<T, U> : IProvider<T, U> where T : class, IRe
         this.view = view;
         this.model.AddRefreshing(this.OnRefreshing);
         this.model.AddRefreshed(this.OnRefreshed);
-        BindingExtensions.BindTo(Subject().PrimaryCommand(), Provider().PrimaryButton());
-        BindingExtensions.BindTo(Subject().SecondaryCommand(), Provider().SecondaryButton());
+        BindingExtensions.BindTo(Subject().PrimaryCommand(), Provider().GetOkBinding());
+        BindingExtensions.BindTo(Subject().SecondaryCommand(), Provider().GetCancelBinding());
     }
 
     protected virtual void OnReset()
@@ -46,7 +46,7 @@ public abstract class PresenterBase<T, U> : IProvider<T, U> where T : class, IRe
         OnReset();
         model.RemoveRefreshing(this.OnRefreshing);
         model.RemoveRefreshed(this.OnRefreshed);
-        view.Deactivate();
+        view.CancelForm();
     }
     private void OnRefreshing()
     {
@@ -55,7 +55,7 @@ public abstract class PresenterBase<T, U> : IProvider<T, U> where T : class, IRe
         UpdateView();
         if (model.CanExecute())
         {
-            view.Activate();
+            view.ShowForm();
         }
     }
 
