@@ -45,7 +45,7 @@ public interface IServer : IItem, IPaintHandler, IPaintSource
 
 	IDatabaseEngine GetDatabase(string name);
 
-	string GetConnectionString(bool includeCredentials);
+	string GetShellArguments(bool useConnectionUri);
 
 	bool IsBalancerStopped();
 

@@ -345,9 +345,9 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 		return this.session.GetDatabase(name);
 	}
 
-	public string GetConnectionString(bool includeCredentials)
+	public string GetShellArguments(bool useConnectionUri)
 	{
-		return this.properties.Settings.BuildConnectionString(this.session.GetHosts(), this.session.GetPorts(), this.clusterInfo.GetVersion(), includeCredentials);
+		return this.properties.Settings.BuildShellArguments(this.session.GetHosts(), this.session.GetPorts(), this.clusterInfo.GetVersion(), useConnectionUri);
 	}
 
 	public bool IsBalancerStopped()

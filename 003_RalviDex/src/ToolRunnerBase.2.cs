@@ -179,7 +179,7 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 		// A repository, when set, takes precedence over the server; one of the two must be
 		// non-null or this throws.
 		IServer projectServer = (this.repository != null) ? this.repository.Server : this.server;
-		builder.Append(projectServer.GetConnectionString(false));
+		builder.Append(projectServer.GetShellArguments(false));
 	}
 
 	/// <summary>
