@@ -80,8 +80,8 @@ internal sealed class CsvImporter : DocumentMapping {
         var importer = this;
 
         var csvReader = new CsvReader(this.stream, this.GetEncoding());
-        csvReader.SetQuote(this.GetQuoteChar());
-        csvReader.SetDelimiter(this.GetSeparator());
+        csvReader.QuoteCharacter = this.GetQuoteChar();
+        csvReader.FieldSeparator = this.GetSeparator();
         importer.reader = csvReader;
         rowNumber = 0;
         int remaining = this.GetSkipRows();
@@ -131,10 +131,10 @@ internal sealed class CsvImporter : DocumentMapping {
                     try {
                         bsonValue = IsNullLiteral(value)
                                         ? MongoDB.Bson.BsonNull.Value
-                                        : BsonConverter.ParseJsonValue(value, this.GetColumns()[i].GetOwner());
+                                        : BsonConverter.ParseValue(value, (BsonDataType)this.GetColumns()[i].GetOwner());
                     }
                     catch (System.FormatException) {
-                        bsonValue = BsonConverter.ParseJsonValue(value, BsonKind.String);
+                        bsonValue = BsonConverter.ParseValue(value, BsonDataType.String);
                     }
                 }
 

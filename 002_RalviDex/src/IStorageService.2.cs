@@ -8,16 +8,16 @@ internal interface IStorageService : INodeView, ISchemaProvider
 {
 	void Register(INodeBase node);
 
-	ViewSettings CreateSettings();
+	ServerProfile CreateSettings();
 
-	ViewSettings GetSettings(IUserStore store);
+	ServerProfile GetSettings(IUserStore store);
 
-	void SaveSettings(IUserStore store, ViewSettings settings);
+	void SaveSettings(IUserStore store, ServerProfile settings);
 
 	/// <summary>
 	/// Returns the store opened with these settings. Pair each Connect with a Disconnect.
 	/// </summary>
-	IUserStore Connect(ViewSettings settings, string name);
+	IUserStore Connect(ServerProfile settings, string name);
 
 	void Disconnect(IUserStore store);
 
@@ -35,7 +35,7 @@ internal interface IStorageService : INodeView, ISchemaProvider
 	/// AddLink and InsertNode return an editor. AddChild and the second InsertNode take one that
 	/// already exists.
 	/// </summary>
-	IUserEditor AddLink(IDocumentEntry entry, CollectionOptions options);
+	IUserEditor AddLink(IDocumentEntry entry, CollectionOptions3 options);
 
 	void AddChild(IUserEditor editor);
 

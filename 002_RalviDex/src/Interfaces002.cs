@@ -78,6 +78,10 @@ internal interface IColumnInfo
 	ObservableValues GetColumnTop();
 	BoolSetting GetColumnWeight();
 	BoolSetting GetColumnWidth();
+	void AddSequenceItem(ClientOptions options);
+	ClientOptions GetSequenceItem();
+	void ResetSequence();
+	void IsSequenceActive();
 }
 
 internal interface IRetryPolicy
@@ -112,6 +116,10 @@ internal interface IConfigSection : IPageActions
 internal interface IAsyncHandler
 {
 	bool CanHandle(QueryState options);
+
+	System.Threading.Tasks.Task CreateIndexAsync(QueryState options);
+
+	IndexCallback ProgressCallback { get; set; }
 }
 
 internal interface IRowCounter
@@ -132,11 +140,13 @@ internal interface ISchemaReader : IDataNode
 	TextObservable GetLeadingRows();
 	TextObservable GetMiddleRows();
 	TextObservable GetOffsetRows();
+	TextObservable GetPasswordField();
 	IEditorState GetPrimaryRecords();
 	IEditorState GetQuaternaryRecords();
 	IReadOnlyList<string> GetRoleNames();
 	IEditorState GetSecondaryRecords();
 	TextObservable GetSpanRows();
+	IReadOnlyList<string> GetUserDatabaseNames();
 	IEditorState GetTertiaryRecords();
 	bool HasSchema(string db);
 	void RemoveConfigEntry(SaveHandler value);
@@ -315,7 +325,7 @@ internal interface IPageBuilder : IFormLayout, IResultGrid
 
 internal interface IIndexNode : IDataNode
 {
-	void AddEventHandler(ActionHandler2 handler);
+	void AddEventHandler(ActionHandler5 handler);
 	void AddIndexSink(TextPairFlagHandler handler);
 	void AddIndexSource(StartHandler3 handler);
 	void AddOpenCallback(OpenCallback callback);
@@ -327,7 +337,7 @@ internal interface IIndexNode : IDataNode
 	TextObservable GetIndexRight();
 	IEditorState GetIndexState();
 	int GetIndexTotal();
-	void RemoveEventHandler(ActionHandler2 handler);
+	void RemoveEventHandler(ActionHandler5 handler);
 	void RemoveIndexSink(TextPairFlagHandler handler);
 	void RemoveIndexSource(StartHandler3 handler);
 	void RemoveOpenCallback(OpenCallback callback);

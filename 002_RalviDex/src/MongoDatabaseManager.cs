@@ -37,7 +37,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// <summary>
 	/// コレクション設定情報
 	/// </summary>
-	private readonly CollectionOptions _collectionInformation;
+	private readonly CollectionOptions3 _collectionInformation;
 
 	/// <summary>
 	/// DBの親となるクラス
@@ -80,7 +80,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// <param name="config">コレクション設定情報</param>
 	/// <param name="parent_node">親Node</param>
 	/// <exception cref="ArgumentNullException">nullが渡された時</exception>
-	internal MongoCollectionStore(IMongoStore2 database, CollectionOptions config, IDocumentEntry parent_node)
+	internal MongoCollectionStore(IMongoStore2 database, CollectionOptions3 config, IDocumentEntry parent_node)
 		: base(StringLookup.GetString(-1399394434), parent_node)
 	{
 		// Both dependencies are checked up front because nearly every member dereferences them.
@@ -155,7 +155,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// </summary>
 	protected override ItemList GetDataSource()
 	{
-		var header = new ItemNode(GetTooltip(), GetNodeImage());
+		var header = new ItemNode(GetTooltip(), GetKey());
 		header.SetPinned(true);
 
 		var items = new ItemList(new MenuNode[] { header, new NewItemAction() });
@@ -210,7 +210,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// <summary>
 	/// コレクション設定情報取得
 	/// </summary>
-	public CollectionOptions GetConnection()
+	public CollectionOptions3 GetConnection()
 	{
 		return _collectionInformation;
 	}
@@ -228,7 +228,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// <summary>
 	/// サーバーからコレクション設定情報を取得します
 	/// </summary>
-	public CollectionOptions GetUserInfo()
+	public CollectionOptions3 GetUserInfo()
 	{
 		var provider = new MongoFolderProvider(_database);
 		return provider.GetByName(GetTooltip());
@@ -239,7 +239,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// </summary>
 	public void Reset()
 	{
-		GetConnection().Assign(GetUserInfo());
+		GetConnection().CopyFrom(GetUserInfo());
 	}
 
 	/// <summary>
@@ -267,7 +267,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	public NamedItemCollection2<IDatabaseAware> GetUsers()
 	{
 		var reader = new IndexInfoReader(_database);
-		IEnumerable<QueryState> entries = reader.ReadEntries(this);
+		IEnumerable<QueryState> entries = reader.GetQueries(this);
 
 		var users = new NamedItemCollection2<IDatabaseAware>();
 		foreach (QueryState entry in entries)
@@ -429,7 +429,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 	/// <param name="key">削除値</param>
 	public void RemoveKeyDocument(BsonValue key)
 	{
-		_database.DeleteDocument(GetTooltip(), key);
+		_database.DeleteDocumentById(GetTooltip(), key);
 	}
 
 	/// <summary>
@@ -579,22 +579,22 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 		// yields a shorter text rather than an error.
 		if (statsdocument.TryGetValue(StringLookup.GetString(-1399716382), out BsonValue count))
 		{
-			text.AppendFormat(StringLookup.GetString(-1399452332), BsonConverter.ToInt64(count));
+			text.AppendFormat(StringLookup.GetString(-1399452332), BsonConverter.ToLongValue(count));
 		}
 
 		if (statsdocument.TryGetValue(StringLookup.GetString(-1399593498), out BsonValue size))
 		{
-			text.AppendFormat(StringLookup.GetString(-1399452299), TextHelpers2.FormatByteSize(BsonConverter.ToInt64(size)));
+			text.AppendFormat(StringLookup.GetString(-1399452299), TextHelpers2.FormatByteSize(BsonConverter.ToLongValue(size)));
 		}
 
 		if (statsdocument.TryGetValue(StringLookup.GetString(-1399455094), out BsonValue storagesize))
 		{
-			text.AppendFormat(StringLookup.GetString(-1399455077), TextHelpers2.FormatByteSize(BsonConverter.ToInt64(storagesize)));
+			text.AppendFormat(StringLookup.GetString(-1399455077), TextHelpers2.FormatByteSize(BsonConverter.ToLongValue(storagesize)));
 		}
 
 		if (statsdocument.TryGetValue(StringLookup.GetString(-1399609949), out BsonValue indexsize))
 		{
-			text.AppendFormat(StringLookup.GetString(-1399455036), TextHelpers2.FormatByteSize(BsonConverter.ToInt64(indexsize)));
+			text.AppendFormat(StringLookup.GetString(-1399455036), TextHelpers2.FormatByteSize(BsonConverter.ToLongValue(indexsize)));
 		}
 
 		return text.ToString();
@@ -691,22 +691,22 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 		// with the display text built from that cache.
 		if (statsdocument.TryGetValue(StringLookup.GetString(-1399716382), out BsonValue count))
 		{
-			descriptors.Add(new ElementDescriptor(StringLookup.GetString(-1399454808), BsonConverter.ToInt64(count), StringLookup.GetString(-1399657130)));
+			descriptors.Add(new ElementDescriptor(StringLookup.GetString(-1399454808), BsonConverter.ToLongValue(count), StringLookup.GetString(-1399657130)));
 		}
 
 		if (statsdocument.TryGetValue(StringLookup.GetString(-1399593498), out BsonValue size))
 		{
-			descriptors.Add(new ElementDescriptor(StringLookup.GetString(-1399454782), TextHelpers2.FormatByteSize(BsonConverter.ToInt64(size)), StringLookup.GetString(-1399657130)));
+			descriptors.Add(new ElementDescriptor(StringLookup.GetString(-1399454782), TextHelpers2.FormatByteSize(BsonConverter.ToLongValue(size)), StringLookup.GetString(-1399657130)));
 		}
 
 		if (statsdocument.TryGetValue(StringLookup.GetString(-1399455094), out BsonValue storagesize))
 		{
-			descriptors.Add(new ElementDescriptor(StringLookup.GetString(-1399454760), TextHelpers2.FormatByteSize(BsonConverter.ToInt64(storagesize)), StringLookup.GetString(-1399657130)));
+			descriptors.Add(new ElementDescriptor(StringLookup.GetString(-1399454760), TextHelpers2.FormatByteSize(BsonConverter.ToLongValue(storagesize)), StringLookup.GetString(-1399657130)));
 		}
 
 		if (statsdocument.TryGetValue(StringLookup.GetString(-1399609949), out BsonValue indexsize))
 		{
-			descriptors.Add(new ElementDescriptor(StringLookup.GetString(-1399454730), TextHelpers2.FormatByteSize(BsonConverter.ToInt64(indexsize)), StringLookup.GetString(-1399657130)));
+			descriptors.Add(new ElementDescriptor(StringLookup.GetString(-1399454730), TextHelpers2.FormatByteSize(BsonConverter.ToLongValue(indexsize)), StringLookup.GetString(-1399657130)));
 		}
 
 		return descriptors;
@@ -737,7 +737,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 		documents.Limit(100);
 
 		// The gathered field names are capped at 500.
-		_countCollectionsCache = BsonConverter.GetFieldNames(documents.ToEnumerable(), 500);
+		_countCollectionsCache = BsonConverter.GetFieldPaths(documents.ToEnumerable(), 500);
 		_countCollectionsLastAccessedTime = DateTime.Now;
 
 		return _countCollectionsCache;

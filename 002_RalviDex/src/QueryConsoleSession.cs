@@ -40,7 +40,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 	public event FlagsHandler ItemChanged;
 	public event IntPairHandler ItemStarting;
 
-	public QueryConsoleSession(IStorageService storage, IConnectionSettings connectionSettings, IPageSettings2 pageSettings, IPageTextWriter textWriter, IPageDocumentStore documentStore, IConverterRegistry converters, IValueReader valueReader, IErrorLogger2 errorLogger, ISchemaLookup schemaLookup, ISettingsProvider settingsProvider, IPageInfo pageInfo, IRenameable2 renameable, IErrorReporter2 errorReporter)
+	public QueryConsoleSession(IStorageService storage, IAffixSettings connectionSettings, IPageSettings2 pageSettings, IPageTextWriter textWriter, IPageDocumentStore documentStore, IConverterRegistry converters, IValueReader valueReader, IErrorLogger2 errorLogger, ISchemaLookup schemaLookup, ISettingsProvider settingsProvider, IPageInfo pageInfo, IRenameable2 renameable, IErrorReporter2 errorReporter)
 		: base(storage, connectionSettings, pageSettings, textWriter, valueReader, errorLogger, schemaLookup, pageInfo, renameable)
 	{
 		mStorage = storage ?? throw new ArgumentNullException(StringLookup.GetString(-1399402222));
@@ -51,10 +51,10 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		mDocumentStore.SetFlag(true);
 		string User = StringLookup.GetString(-1399772387);
 		pageSettings.SetUser(User);
-		connectionSettings.SetUser(User);
+		connectionSettings.SetSuffix(User);
 		string Password = StringLookup.GetString(-1399402167);
 		pageSettings.SetPassword(Password);
-		connectionSettings.SetPassword(Password);
+		connectionSettings.SetSeparator(Password);
 		ResultsPane = new StateNotifier();
 		// Each pane's end handler starts an explain in a different verbosity mode.
 		StatusPane = new StateNotifier(new PageEndHandler(ExplainExecutionStats));
@@ -110,8 +110,8 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 	public override Color? GetColor()
 	{
 		if(mDocumentEntry == null)
-			return mUserStore?.GetConnection()?.GetDisplayColor();
-		return mDocumentEntry.GetClusterSettings()?.GetConnection()?.GetDisplayColor();
+			return mUserStore?.GetConnection()?.GetHighlightColor();
+		return mDocumentEntry.GetClusterSettings()?.GetConnection()?.GetHighlightColor();
 	}
 
 	public override Account GetStyle()
@@ -175,7 +175,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		UpdateCommands();
 		RaiseError(StringLookup.GetString(-1399402387));
 		IUserStore Store = mUserStore ?? mDocumentEntry.GetClusterSettings();
-		ConnectionSettings7 Settings = Store.GetConnection().Settings;
+		ConnectionSettings7 Settings = Store.GetConnection().Options;
 		// The shown code never clears mSessionStarting before the finally block, so CanEdit stays
 		// false until the start-up scripts have finished or failed.
 		try
@@ -263,7 +263,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 	private List<AuthenticationInfo> GetInitialCommands(DescriptorBase repository)
 	{
 		List<AuthenticationInfo> Commands = new List<AuthenticationInfo>();
-		ConnectionSettings7 Settings = (mUserStore ?? mDocumentEntry.GetClusterSettings()).GetConnection().Settings;
+		ConnectionSettings7 Settings = (mUserStore ?? mDocumentEntry.GetClusterSettings()).GetConnection().Options;
 		if(Settings.ProxyKind == MongoRole.Custom && Settings.Label.Length != 0)
 			Commands.Add(new AuthenticationInfo(string.Format(StringLookup.GetString(-1399400902), (object)Settings.Label), StringLookup.GetString(-1399400539), false));
 		string DocumentName = mDocumentEntry != null ? mDocumentEntry.GetTooltip() : string.Empty;
@@ -286,7 +286,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 				}
 			}
 		}
-		foreach(string Command in repository.GetInitCommands())
+		foreach(string Command in repository.GetDefaults())
 		{
 			Commands.Add(new AuthenticationInfo(Command, string.Empty, true));
 		}
@@ -329,12 +329,12 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		return ElementHelpers.BuildDescription(GetStyle());
 	}
 
-	protected override IEnumerable<FileEntry> GetFiles()
+	protected override IEnumerable<ScriptReference> GetFiles()
 	{
-		var Entries = new List<FileEntry>();
+		var Entries = new List<ScriptReference>();
 		foreach(NamedReference2 CHE in LoadPersistentState().Entries())
 		{
-			Entries.Add(new FileEntry(CHE.GetVersion(), CHE.GetName(), CHE.GetPath()));
+			Entries.Add(new ScriptReference(CHE.GetVersion(), CHE.GetName(), CHE.GetPath()));
 		}
 		return Entries;
 	}
@@ -349,15 +349,15 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		return Entries;
 	}
 
-	protected override void SaveFiles(IList<FileEntry> newEntries)
+	protected override void SaveFiles(IList<ScriptReference> newEntries)
 	{
 		PersistentState State = LoadPersistentState();
 		// The stored list is cleared and rebuilt, so the new entries replace it in the given
 		// order.
 		State.Entries().Clear();
-		foreach(FileEntry HE in newEntries)
+		foreach(ScriptReference HE in newEntries)
 		{
-			State.Entries().Add(new NamedReference2(HE.Index(), HE.Label(), HE.FilePath()));
+			State.Entries().Add(new NamedReference2(HE.Id, HE.Text, HE.FilePath()));
 		}
 	}
 
@@ -610,7 +610,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		if(!ProcessHelper.Is64Bit())
 			throw new AbortException();
 		IUserStore Store = mUserStore ?? mDocumentEntry.GetClusterSettings();
-		ConnectionSettings7 Settings = Store.GetConnection().Settings;
+		ConnectionSettings7 Settings = Store.GetConnection().Options;
 		RequestContext Context;
 		if(Store.GetLogger().UsesAlternateShell())
 			Context = new RequestContext(System.IO.Path.Combine(StringLookup.GetString(-1399400646), StringLookup.GetString(-1399400626)), new SessionIdentifier(), ServerVersion2.Version200_3_9());
@@ -749,8 +749,8 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 	private PersistentState LoadPersistentState()
 	{
 		if(mDocumentEntry != null)
-			return GetAppSettings().GetProviders().GetState(mDocumentEntry.GetClusterSettings().GetTooltip(), mDocumentEntry.GetTooltip());
-		return GetAppSettings().GetProviders().GetState(mUserStore.GetTooltip());
+			return GetAppSettings().GetProviders().FindOrAdd(mDocumentEntry.GetClusterSettings().GetTooltip(), mDocumentEntry.GetTooltip());
+		return GetAppSettings().GetProviders().FindOrAdd(mUserStore.GetTooltip());
 	}
 
 	private void RunExplain(ExplainMode mode)

@@ -174,7 +174,7 @@ sealed class SyncSession : CommandBase2, ITableView2, IDataNode
 
         if (_settings.IsEnabled())
         {
-            _renameable.Notify(StringLookup.GetString(-1399419960));
+            _renameable.Rename(StringLookup.GetString(-1399419960));
         }
 
         base.Reset();
@@ -249,7 +249,7 @@ sealed class SyncSession : CommandBase2, ITableView2, IDataNode
     {
         if (_settings.IsEnabled())
         {
-            _renameable.Notify(StringLookup.GetString(-1399419960));
+            _renameable.Rename(StringLookup.GetString(-1399419960));
 
             return;
         }
@@ -564,7 +564,7 @@ sealed class SyncSession : CommandBase2, ITableView2, IDataNode
 
                 if (collection != null)
                 {
-                    CollectionOptions options = collection.GetUserInfo();
+                    CollectionOptions3 options = collection.GetUserInfo();
 
                     if (_cancelled)
                     {
@@ -700,7 +700,7 @@ sealed class SyncSession : CommandBase2, ITableView2, IDataNode
 
     public override Color? GetColor()
     {
-        return _document?.GetClusterSettings()?.GetConnection()?.GetDisplayColor();
+        return _document?.GetClusterSettings()?.GetConnection()?.GetHighlightColor();
     }
 
     public override Account GetStyle()
@@ -817,7 +817,7 @@ sealed class SyncSession : CommandBase2, ITableView2, IDataNode
             throw new Exception(StringLookup.GetString(-1399420846));
         }
 
-        return _scriptBuilder.GetConnection().GetDatabase(GetSecondPanel().GetValue());
+        return _scriptBuilder.GetConnection().GetStore(GetSecondPanel().GetValue());
     }
 
     private void OnMessages(object state)

@@ -194,7 +194,7 @@ internal sealed class DataViewController : IImportTarget
     /// </summary>
     public IRowCounter Fill(string name, System.Data.DataTable table)
     {
-        CollectionOptions options = new CollectionOptions(name, true);
+        CollectionOptions3 options = new CollectionOptions3(name, true);
         MongoCommandService service = new MongoCommandService(store);
         service.InsertDocument(options);
         return new DataTableBulkWriter(entry.GetClusterSettings().GetStore(entry.GetTooltip()), name, table);
@@ -411,14 +411,14 @@ internal sealed class CodeSnippetFormatter
         {
             var limitBuilder = builder.Append(StringLookup.GetString(-1399774378));
             count = request.GetLimit();
-            limitBuilder.Append(BsonConverter.FormatEpochMillis(count.Value)).Append(')');
+            limitBuilder.Append(BsonConverter.FormatInt64(count.Value)).Append(')');
         }
         count = request.GetSkip();
         if (count.HasValue)
         {
             var skipBuilder = builder.Append(StringLookup.GetString(-1399774373));
             count = request.GetSkip();
-            skipBuilder.Append(BsonConverter.FormatEpochMillis(count.Value)).Append(')');
+            skipBuilder.Append(BsonConverter.FormatInt64(count.Value)).Append(')');
         }
         if (request.GetWithCount())
         {

@@ -6,20 +6,20 @@ internal class ButtonPanelBinder : WindowPresenterBase<IServerView2, IStatusView
 {
     public ButtonPanelBinder(IServerView2 subject, IStatusView provider, IBinder2 binder) : base(subject, provider, binder)
     {
-        Subject().AddNewRequested((ClickHandler)OnNewRequested);
-        Subject().AddDetailsRequested((ClickHandler)OnDetailsRequested);
-        Subject().AddTextRequested((ClickHandler)OnTextRequested);
+        Subject().TextEdited += OnNewRequested;
+        Subject().TextSaved += OnDetailsRequested;
+        Subject().TextLoaded += OnTextRequested;
         // The button handlers are not removed in OnReverting, unlike the model and details
         // handlers.
-        Provider().NewButton.AddDeactivatedHandler(OnNewClicked);
-        Provider().EditButton.AddDeactivatedHandler(OnEditClicked);
-        Provider().DeleteButton.AddDeactivatedHandler(OnDeleteClicked);
-        Provider().AddDetailsChanged((DetailsChangedHandler)OnDetailsChanged);
+        Provider().RefreshAction.AddChangeHandler(OnNewClicked);
+        Provider().ExportAction.AddChangeHandler(OnEditClicked);
+        Provider().CopyAction.AddChangeHandler(OnDeleteClicked);
+        Provider().PageSelectionChanged += OnDetailsChanged;
     }
 
     private void OnDetailsChanged()
     {
-        Subject().UpdateDetails(Provider().Details);
+        Subject().Query = Provider().SelectedPageTitle;
     }
 
     /// <summary>
@@ -29,25 +29,25 @@ internal class ButtonPanelBinder : WindowPresenterBase<IServerView2, IStatusView
     private void OnTextRequested()
     {
         UpdateButtons();
-        Provider().SetEditable(false);
-        Provider().SetHeader(Subject().CurrentName, Subject().CurrentKind);
-        Provider().SetText(Subject().CurrentText);
+        Provider().SetRefreshing(false);
+        Provider().LoadPages(Subject().Columns, Subject().Documents);
+        Provider().ShowError(Subject().ConnectionString);
     }
 
     private void OnNewRequested()
     {
         UpdateButtons();
-        Provider().SetEditable(true);
+        Provider().SetRefreshing(true);
         // A new item starts with empty, editable text and no header.
-        Provider().SetText(string.Empty);
+        Provider().ShowError(string.Empty);
     }
 
     private void OnDetailsRequested()
     {
         UpdateButtons();
-        Provider().SetEditable(false);
-        Provider().SetHeader(Subject().CurrentName, Subject().CurrentKind);
-        Provider().ShowDetails(Subject().CurrentDetails);
+        Provider().SetRefreshing(false);
+        Provider().LoadPages(Subject().Columns, Subject().Documents);
+        Provider().SelectedPageTitle = Subject().Query;
     }
 
     protected override void OnApplying()
@@ -56,10 +56,10 @@ internal class ButtonPanelBinder : WindowPresenterBase<IServerView2, IStatusView
 
     protected override void OnReverting()
     {
-        Provider().RemoveDetailsChanged((DetailsChangedHandler)OnDetailsChanged);
-        Subject().RemoveNewRequested((ClickHandler)OnNewRequested);
-        Subject().RemoveDetailsRequested((ClickHandler)OnDetailsRequested);
-        Subject().RemoveTextRequested((ClickHandler)OnTextRequested);
+        Provider().PageSelectionChanged -= OnDetailsChanged;
+        Subject().TextEdited -= OnNewRequested;
+        Subject().TextSaved -= OnDetailsRequested;
+        Subject().TextLoaded -= OnTextRequested;
     }
 
     /// <summary>
@@ -67,23 +67,23 @@ internal class ButtonPanelBinder : WindowPresenterBase<IServerView2, IStatusView
     /// </summary>
     private void UpdateButtons()
     {
-        Provider().NewButton.Enabled = Subject().CanCreate;
-        Provider().EditButton.Enabled = Subject().CanEdit;
-        Provider().DeleteButton.Enabled = Subject().CanRemove;
+        Provider().RefreshAction.SetEnabled(Subject().IsEmpty());
+        Provider().ExportAction.SetEnabled(Subject().IsActive());
+        Provider().CopyAction.SetEnabled(Subject().IsRunning());
     }
 
     private void OnNewClicked(IColumnView button)
     {
-        Subject().Create();
+        Subject().Reset();
     }
 
     private void OnEditClicked(IColumnView button)
     {
-        Subject().Edit();
+        Subject().Refresh();
     }
 
     private void OnDeleteClicked(IColumnView button)
     {
-        Subject().Remove();
+        Subject().Start();
     }
 }

@@ -4,15 +4,15 @@ using System.Linq;
 /// <summary>
 /// One collection tab per collection handle, shared across instances through a static table.
 /// </summary>
-internal class CollectionTabOpener : IAttributeBinder
+internal class CollectionTabOpener : ICollectionActions
 {
     private static readonly Hashtable collectionTabs = new Hashtable();
 
     private readonly IDiContainer diContainer;
 
-	private readonly IPageNavigator windowManager;
+	private readonly IHierarchyNode windowManager;
 
-	public CollectionTabOpener(IDiContainer diContainer, IPageNavigator windowManager)
+	public CollectionTabOpener(IDiContainer diContainer, IHierarchyNode windowManager)
 	{
 		if (diContainer == null)
 		{
@@ -26,38 +26,38 @@ internal class CollectionTabOpener : IAttributeBinder
 		this.windowManager = windowManager;
 	}
 
-	public void BindAttribute(ICollectionHandle collection)
+	public void Execute(IDocumentStore collection)
 	{
-        ICollectionTab existing = (ICollectionTab)CollectionTabOpener.collectionTabs[collection];
+        IQueryPlan existing = (IQueryPlan)CollectionTabOpener.collectionTabs[collection];
 		if (existing != null)
 		{
-			this.windowManager.SetCurrentPage(existing);
+			this.windowManager.SetParent(existing);
 			return;
 		}
-		ICollectionTabFactory factory = 
-            this.diContainer.imethod_4<ICollectionTabFactory>();
+		IEnumSelectionPresenter factory = 
+            this.diContainer.imethod_4<IEnumSelectionPresenter>();
 		// Registration happens before the handler is attached and the collection is loaded.
-		this.diContainer.imethod_4<ILifetimeRegistry>().imethod_0(
-            factory.imethod_0().imethod_42(), factory.imethod_1().imethod_24());
-		factory.imethod_0().add_Clicked(new ClickedHandler2(CollectionTabOpener.OnCollectionTabClosed));
-		factory.imethod_0().imethod_14(collection);
-		this.windowManager.SetCurrentPage(factory.imethod_0());
+		this.diContainer.imethod_4<IBinder>().Bind(
+            factory.Subject().QueryExecutor(), factory.Provider().GetDataEditor());
+		factory.Subject().AddExecuted(new ModelChangedHandler(CollectionTabOpener.OnCollectionTabClosed));
+		factory.Subject().Load(collection);
+		this.windowManager.SetParent(factory.Subject());
 		// Added last, so if loading or navigation throws, the tab is not tracked and the next call
 		// creates another.
-		CollectionTabOpener.collectionTabs.Add(collection, factory.imethod_0());
+		CollectionTabOpener.collectionTabs.Add(collection, factory.Subject());
 	}
 
 	/// <summary>
 	/// Static handler, so removing it with a new delegate matches the one added.
 	/// </summary>
-	private static void OnCollectionTabClosed(IColorSource page)
+	private static void OnCollectionTabClosed(IStyledControl page)
 	{
-        page.Clicked -= new ClickedHandler2(CollectionTabOpener.OnCollectionTabClosed);
-		ICollectionHandle collection = System.Linq.Enumerable.Where<DictionaryEntry>(CollectionTabOpener.collectionTabs.Cast<DictionaryEntry>(), 
+        page.RemoveExecuted(new ModelChangedHandler(CollectionTabOpener.OnCollectionTabClosed));
+		IDocumentStore collection = System.Linq.Enumerable.Where<DictionaryEntry>(CollectionTabOpener.collectionTabs.Cast<DictionaryEntry>(), 
             (DictionaryEntry entry) => 
             entry.Value == page)
-            .Select<DictionaryEntry, ICollectionHandle>((DictionaryEntry x) => (ICollectionHandle)x.Key)
-            .FirstOrDefault<ICollectionHandle>();
+            .Select<DictionaryEntry, IDocumentStore>((DictionaryEntry x) => (IDocumentStore)x.Key)
+            .FirstOrDefault<IDocumentStore>();
 		// The page must be in the table; Hashtable.Remove throws on a null key.
 		CollectionTabOpener.collectionTabs.Remove(collection);
 	}

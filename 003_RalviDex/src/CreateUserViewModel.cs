@@ -80,7 +80,7 @@ internal class CreateUserViewModel : CommandBase, IUserAccount, IRequestPipeline
         }
     }
     private UserDefinition CreateReadOnlyUser() {
-        ReadOnlyUser user = new ReadOnlyUser(UserName());
+        RalviDex.Class.ReadOnlyUser user = new RalviDex.Class.ReadOnlyUser(UserName());
         user.SetPassword(GetPasswordHash());
         // The read-only flag is taken from the UseCustomRoles value.
         user.SetReadOnly(UseCustomRoles());
@@ -130,14 +130,14 @@ internal class CreateUserViewModel : CommandBase, IUserAccount, IRequestPipeline
         // Setting existingUser switches the dialog into edit mode, which affects both
         // GetPasswordHash and Execute.
         existingUser = user;
-        database = user.GetDatabase();
+        database = NodeExtensions.GetDatabase(user);
         SetUserName(user.Title);
         SetPassword(PasswordPlaceholder);
         SetConfirmPassword(PasswordPlaceholder);
         UserKind kind = user.Definition.GetKind();
         switch (kind) {
         case UserKind.ReadOnly:
-            ReadOnlyUser readOnlyUser = (ReadOnlyUser)user.Definition;
+            RalviDex.Class.ReadOnlyUser readOnlyUser = (RalviDex.Class.ReadOnlyUser)user.Definition;
             SetUseCustomRoles(readOnlyUser.IsReadOnly());
             existingPasswordHash = readOnlyUser.GetPassword();
             break;

@@ -56,7 +56,7 @@ internal class DocumentListModel : IDocumentBatch, IDocumentLoader
 	public async Task<IEnumerable<string>> GetNamesAsync()
 	{
 		// Field names are collected from at most 1000 documents.
-		return await BsonConverter.GetFieldNamesAsync(documents, 1000);
+		return await BsonConverter.GetFieldPathsAsync(documents, 1000);
 	}
 
 	public void SetNames(IEnumerable<string> names)
@@ -85,40 +85,33 @@ internal class DocumentListModel : IDocumentBatch, IDocumentLoader
 
 	public bool HasSsl()
 	{
-		return workareaModel.GetOptions().GetDocumentSettings().HasSsl();
+		return workareaModel.GetOptions().GetTableEditorOptions().ShowArrayLengthInTableView;
 	}
 
 	public bool HasAuthentication()
 	{
-		return workareaModel.GetOptions().GetDocumentSettings().HasAuthentication();
+		return workareaModel.GetOptions().GetTableEditorOptions().ShowDocumentIconInTableView;
 	}
 
 	public bool HasCompression()
 	{
-		return workareaModel.GetOptions().GetDocumentSettings().HasCompression();
+		return workareaModel.GetOptions().GetTableEditorOptions().ShowBinaryIconInTableView;
 	}
 
 	public AuthenticationMode AuthMode()
 	{
-		// Any AuthenticationSetting not listed throws, so a new setting value must be added here.
-		return workareaModel.GetOptions().GetDocumentSettings().GetAuthenticationSetting() switch
-		{
-			AuthenticationSetting.None => AuthenticationMode.None, 
-			AuthenticationSetting.Basic => AuthenticationMode.Basic, 
-			AuthenticationSetting.Integrated => AuthenticationMode.Integrated, 
-			AuthenticationSetting.Certificate => AuthenticationMode.Certificate, 
-			_ => throw new ArgumentOutOfRangeException(), 
-		};
+		// The setting's UUID encodings (shown as is, .Net, Java, Python) in the order of the modes.
+		return (AuthenticationMode)(int)UuidEncodingConverter.ToRepresentation(workareaModel.GetOptions().GetTableEditorOptions().UuidEncoding);
 	}
 
 	public DateTimeFormat ConnectionType()
 	{
-		return workareaModel.GetOptions().GetDocumentSettings().GetDateTimeFormat();
+		return workareaModel.GetOptions().GetTableEditorOptions().DateTimeFormat;
 	}
 
 	public FieldOrder ReadPreference()
 	{
-		return workareaModel.GetOptions().GetDocumentSettings().GetFieldOrder();
+		return workareaModel.GetOptions().GetTableEditorOptions().FieldsOrderBy;
 	}
 
 	private void PublishRefresh()

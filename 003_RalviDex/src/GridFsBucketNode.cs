@@ -24,7 +24,7 @@ internal class GridFsBucketNode : DatabaseItemNode, IStorageProvider, ITreeNode,
     #endregion
     #region properties
     /// <summary>
-    /// True only when method_4 returns null for both the files and the chunks collection names of
+    /// True only when FindByName returns null for both the files and the chunks collection names of
     /// the bucket.
     /// </summary>
     public bool IsAvailable()

@@ -7,8 +7,11 @@ using System;
 internal interface IExtendedStyledControl : IStyledControl
 {
 	/// <summary>
-	/// SetConfiguration supplies the database repository the control runs against.
+	/// SetProject supplies the server, SetConfiguration the database repository the control runs
+	/// against.
 	/// </summary>
+	void SetProject(IServer server);
+
 	void SetConfiguration(IMongoRepository repository);
 
 	[System.Runtime.CompilerServices.SpecialName]
@@ -48,8 +51,8 @@ internal interface IExtendedStyledControl : IStyledControl
 	void RemoveOutputReceived(OutputHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void AddMessageReceived(MessageHandler3 handler);
+	void AddMessageReceived(MessageHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveMessageReceived(MessageHandler3 handler);
+	void RemoveMessageReceived(MessageHandler handler);
 }

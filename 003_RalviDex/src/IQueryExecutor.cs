@@ -31,20 +31,21 @@ internal interface IQueryExecutor
 	void RemoveField(BsonValue id, string field, bool flag, ModeKind mode);
 
 	/// <summary>
-	/// CopyDatabases and CopyCollections take the target server and the names to copy; only the
-	/// listed names are affected.
+	/// SetSource starts a new result from the server (and the collection or view) with the
+	/// projected field names; SetDocuments hands on each batch, SetStatus ends it with the error
+	/// (empty on success) and a summary.
 	/// </summary>
-	void CopyDatabases(IServer server, IEnumerable<string> names);
+	void SetSource(IServer server, IEnumerable<string> names);
 
-	void CopyCollections(IServer server, IDocumentStore store, IEnumerable<string> names);
+	void SetSource(IServer server, IDocumentStore store, IEnumerable<string> names);
 
-	void ShowDocuments(IList<BsonDocument> documents);
+	void SetDocuments(IList<BsonDocument> documents);
 
-	void RenameField(string oldName, string newName);
+	void SetStatus(string error, string summary);
 
-	void Refresh();
+	void BeginQuery();
 
-	void Cancel();
+	void Detach();
 
 	/// <summary>
 	/// Query and projection texts are observable values, so editors bound to them see changes
@@ -93,39 +94,39 @@ internal interface IQueryExecutor
 	int Limit();
 
 	[System.Runtime.CompilerServices.SpecialName]
-	bool IsReadOnly();
+	bool WrapText();
 
 	[System.Runtime.CompilerServices.SpecialName]
 	IEnumerable<string> FieldNames();
 
 	[System.Runtime.CompilerServices.SpecialName]
-	bool IsBusy();
+	bool IsEditable();
 
 	/// <summary>
 	/// Started, Finished, Changed and Failed events each come as an Add and Remove pair with a
 	/// matching handler type.
 	/// </summary>
 	[System.Runtime.CompilerServices.SpecialName]
-	void AddStarted(Delegate58 handler);
+	void AddStarted(ApplyQueryHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveStarted(Delegate58 handler);
+	void RemoveStarted(ApplyQueryHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void AddFinished(Delegate59 handler);
+	void AddFinished(DocumentsHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveFinished(Delegate59 handler);
+	void RemoveFinished(DocumentsHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void AddChanged(Delegate60 handler);
+	void AddChanged(NameHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveChanged(Delegate60 handler);
+	void RemoveChanged(NameHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void AddFailed(Delegate61 handler);
+	void AddFailed(CountHandler handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveFailed(Delegate61 handler);
+	void RemoveFailed(CountHandler handler);
 }

@@ -8,5 +8,7 @@ public interface IUserNode : IItem
 {
 	UserDefinition Definition { get; }
 
+	/// <summary>The database whose users folder holds the node.</summary>
+	IMongoRepository GetDatabase { get; }
 	void UpdateDefinition(UserDefinition definition);
 }

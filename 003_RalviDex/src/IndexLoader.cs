@@ -84,12 +84,12 @@ internal class IndexLoader : IOwnedQuery
             // then throws for Int32 or Int64 values.
             if (item.TryGetValue("bucketSize", out bucketSize) && ((bucketSize.IsDouble || bucketSize.IsNumeric)))
             {
-                index.ExpireAfter().SetValue(bucketSize.AsDouble);
+                index.ExpireAfter().SetBucketSize(bucketSize.AsDouble);
             }
             BsonValue bits;
             if (item.TryGetValue("bits", out bits) && ((bits.IsDouble || bits.IsNumeric)))
             {
-                index.GeoOptions().SetPrecision(bits.AsDouble);
+                index.GeoOptions().SetBits(bits.AsDouble);
             }
             BsonValue min;
             if (item.TryGetValue("min", out min) && ((min.IsDouble || min.IsNumeric)))
@@ -125,9 +125,9 @@ internal class IndexLoader : IOwnedQuery
         BsonConverter converter = new BsonConverter();
         foreach (BsonElement item in keys)
         {
-            DocumentFieldItem field = new DocumentFieldItem(item);
+            BsonElementEntry field = new BsonElementEntry(item);
             index.Keys().Add(field);
-            IndexKind kind = ParseIndexKind(converter.method_0(item.Value));
+            IndexKind kind = ParseIndexKind(converter.FormatValue(item.Value));
             if (IndexKind.const_0 != kind)
             {
                 index.SetKind(kind);
@@ -208,7 +208,7 @@ internal class IndexLoader : IOwnedQuery
         BsonValue bucketSize;
         if (document.TryGetValue("bucketSize", out bucketSize) && bucketSize.IsInt32)
         {
-            index.ExpireAfter().SetValue(bucketSize.AsInt32);
+            index.ExpireAfter().SetBucketSize(bucketSize.AsInt32);
         }
     }
 
@@ -227,7 +227,7 @@ internal class IndexLoader : IOwnedQuery
         BsonValue bits;
         if (document.TryGetValue("bits", out bits) && bits.IsInt32)
         {
-            index.GeoOptions().SetPrecision(bits.AsInt32);
+            index.GeoOptions().SetBits(bits.AsInt32);
         }
     }
 

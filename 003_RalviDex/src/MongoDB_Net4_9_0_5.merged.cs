@@ -81,7 +81,7 @@ internal class UserItem : DatabaseItemNode, IFilterHandle, ITreeNode, IOwned
         menu.Add(new NewUserCommand());
 		// The edit command is added only when this check passes. The other items always appear, in
 		// the order added.
-		if (this.Owner().Server.ServerVersion.IsAtLeast2_4())
+		if (this.Owner().Server.GClass133_0.method_2())
 		{
             menu.Add(new EditUserCommand(this.Title)
 			{
@@ -163,9 +163,9 @@ internal class IndexLister : IRecordLookup
 		public IndexNameMatcher()
 		{
 		}
-		internal bool Matches(IndexModel2 index)
+		internal bool Matches(IndexModel index)
 		{
-			return index.GetName() == this.Name;
+			return index.Name() == this.Name;
 		}
 	}
 
@@ -184,9 +184,9 @@ internal class IndexLister : IRecordLookup
 	/// Returns whatever the sources yield. An empty list means neither system.indexes nor collstats
 	/// reported an index.
 	/// </summary>
-	public IEnumerable<IndexModel2> FindRecords(IMongoStore collection)
+	public IEnumerable<IndexModel> FindRecords(IMongoStore collection)
 	{
-		List<IndexModel2> list = new List<IndexModel2>();
+		List<IndexModel> list = new List<IndexModel>();
 		this.ReadFromSystemIndexes(collection, list);
 		if (this.database.ServerVersion().IsAtLeast2_8())
 		{
@@ -195,67 +195,67 @@ internal class IndexLister : IRecordLookup
 		return list;
 	}
 
-	private void ReadFromSystemIndexes(IMongoStore collection, List<IndexModel2> indexes)
+	private void ReadFromSystemIndexes(IMongoStore collection, List<IndexModel> indexes)
 	{
 		MongoCollection<BsonDocument> mongoCollection = this.database.GetCollection("system.indexes");
 		// The namespace is "<database>.<collection>", e.g. "shop.orders".
 		IMongoQuery query = Query.EQ("ns", collection.GetDatabase.Title + "." + collection.Title);
 		foreach (BsonDocument current in mongoCollection.Find(query))
 		{
-			IndexModel2 index = new IndexModel2();
+			IndexModel index = new IndexModel();
 			// name, v and key are read with the indexer and As* accessors. A document missing one
 			// of them, or holding another BSON type, throws and ends the listing.
 			index.SetName(current["name"].AsString);
-			index.SetOrder(current["v"].AsInt32);
+			index.SetLimit(current["v"].AsInt32);
 			index.SetSparse(current.Contains("unique") && current["unique"].AsBoolean);
 			index.SetUnique(current.Contains("dropDups") && current["dropDups"].AsBoolean);
 			index.SetBackground(current.Contains("background") && current["background"].AsBoolean);
-			index.SetDropDuplicates(current.Contains("sparse") && current["sparse"].AsBoolean);
+			index.SetEnabled(current.Contains("sparse") && current["sparse"].AsBoolean);
 			BsonValue bsonValue;
 			// Int64 and Double versions are accepted and converted with ToInt32.
 			if (current.TryGetValue("textIndexVersion", out bsonValue) && (bsonValue.IsInt32 || bsonValue.IsInt64 || bsonValue.IsDouble))
 			{
-				index.GetOptions().SetVersion(bsonValue.ToInt32());
+				index.TextOptions().SetVersion(bsonValue.ToInt32());
 			}
 			BsonValue bsonValue2;
 			if (current.TryGetValue("default_language", out bsonValue2) && bsonValue2.IsString)
 			{
-				index.GetOptions().SetDefaultLanguage(bsonValue2.AsString);
+				index.TextOptions().SetDefaultLanguage(bsonValue2.AsString);
 			}
 			BsonValue bsonValue3;
 			if (current.TryGetValue("language_override", out bsonValue3) && bsonValue3.IsString)
 			{
-				index.GetOptions().SetName(bsonValue3.AsString);
+				index.TextOptions().SetLanguageOverride(bsonValue3.AsString);
 			}
 			BsonValue bsonValue4;
 			if (current.TryGetValue("weights", out bsonValue4) && bsonValue4.IsBsonDocument)
 			{
-				index.GetOptions().SetStorageOptions(bsonValue4.AsBsonDocument);
+				index.TextOptions().SetWeights(bsonValue4.AsBsonDocument);
 			}
 			BsonValue bsonValue5;
 			if (current.TryGetValue("bucketSize", out bsonValue5) && (bsonValue5.IsDouble || bsonValue5.IsNumeric))
 			{
-				index.GetExpireAfter().SetSeconds(bsonValue5.ToDouble());
+				index.ExpireAfter().SetBucketSize(bsonValue5.ToDouble());
 			}
 			BsonValue bsonValue6;
 			if (current.TryGetValue("bits", out bsonValue6) && (bsonValue6.IsDouble || bsonValue6.IsNumeric))
 			{
-				index.GetGeoRange().SetMinimum(bsonValue6.ToDouble());
+				index.GeoOptions().SetBits(bsonValue6.ToDouble());
 			}
 			BsonValue bsonValue7;
 			if (current.TryGetValue("min", out bsonValue7) && (bsonValue7.IsDouble || bsonValue7.IsNumeric))
 			{
-				index.GetGeoRange().SetMaximum(bsonValue7.ToDouble());
+				index.GeoOptions().SetMin(bsonValue7.ToDouble());
 			}
 			BsonValue bsonValue8;
 			if (current.TryGetValue("max", out bsonValue8) && (bsonValue8.IsDouble || bsonValue8.IsNumeric))
 			{
-				index.GetGeoRange().SetScale(bsonValue8.ToDouble());
+				index.GeoOptions().SetMax(bsonValue8.ToDouble());
 			}
 			BsonValue bsonValue9;
 			if (current.TryGetValue("2dsphereIndexVersion", out bsonValue9) && (bsonValue9.IsInt32 || bsonValue9.IsInt64 || bsonValue9.IsDouble || bsonValue9.IsNumeric))
 			{
-				index.GetIndexVersion().SetVersion(bsonValue9.ToInt32());
+				index.BitOptions().SetBits(bsonValue9.ToInt32());
 			}
 			IndexLister.AddKeys(current["key"].AsBsonDocument, index);
 			indexes.Add(index);
@@ -267,25 +267,25 @@ internal class IndexLister : IRecordLookup
 	/// the last such key wins; for {a:1, b:"text"} the type is const_1. Other values leave the type
 	/// unchanged.
 	/// </summary>
-	private static void AddKeys(IEnumerable<BsonElement> keys, IndexModel2 index)
+	private static void AddKeys(IEnumerable<BsonElement> keys, IndexModel index)
 	{
 		BsonConverter converter = new BsonConverter();
 		foreach (BsonElement current in keys)
 		{
 			BsonElementEntry item = new BsonElementEntry(current);
-			index.GetKeys().Add(item);
+			index.Keys().Add(item);
 			IndexKind kind = IndexLister.ParseIndexKind(converter.FormatValue(current.Value));
 			if (kind != IndexKind.const_0)
 			{
-				index.SetIndexType(kind);
+				index.SetKind(kind);
 			}
 		}
 	}
 
-	private void ReadFromCollStats(IMongoStore collection, List<IndexModel2> indexes)
+	private void ReadFromCollStats(IMongoStore collection, List<IndexModel> indexes)
 	{
 		BsonValue indexDetails;
-		// method_6 decides whether the collstats command is sent with indexDetails:true. A reply
+		// IsAtLeast3_0 decides whether the collstats command is sent with indexDetails:true. A reply
 		// without an indexDetails document adds nothing.
 		if (!(this.database.ServerVersion().IsAtLeast3_0()
 			? this.database.RunStringCommand("collstats", collection.Options.GetName(), new BsonDocument("indexDetails", new BsonBoolean(true)))
@@ -312,7 +312,7 @@ internal class IndexLister : IRecordLookup
 			// The entry is skipped when the name is already listed, or when metadata.infoObj is
 			// missing or is not a string. Only a string infoObj can be parsed into the index
 			// definition.
-			if (indexes.Find(new Predicate<IndexModel2>(matcher.Matches)) != null || !current.Value.AsBsonDocument.TryGetValue("metadata", out metadata) || !metadata.IsBsonDocument || !metadata.AsBsonDocument.TryGetValue("infoObj", out infoObj) || !infoObj.IsString)
+			if (indexes.Find(new Predicate<IndexModel>(matcher.Matches)) != null || !current.Value.AsBsonDocument.TryGetValue("metadata", out metadata) || !metadata.IsBsonDocument || !metadata.AsBsonDocument.TryGetValue("infoObj", out infoObj) || !infoObj.IsString)
 			{
 				continue;
 			}
@@ -331,7 +331,7 @@ internal class IndexLister : IRecordLookup
 			{
 				continue;
 			}
-			IndexModel2 index = new IndexModel2();
+			IndexModel index = new IndexModel();
 			index.SetName(matcher.Name);
 			BsonValue key;
 			if (!info.TryGetValue("key", out key) || !key.IsBsonDocument)
@@ -352,37 +352,37 @@ internal class IndexLister : IRecordLookup
 	/// In this path bucketSize, min, max and bits are read only when stored as Int32. Other numeric
 	/// types are ignored.
 	/// </summary>
-	private static void ReadHaystackOptions(BsonDocument document, IndexModel2 index)
+	private static void ReadHaystackOptions(BsonDocument document, IndexModel index)
 	{
 		BsonValue bsonValue;
 		if (document.TryGetValue("bucketSize", out bsonValue) && bsonValue.IsInt32)
 		{
-			index.GetExpireAfter().SetSeconds(bsonValue.AsInt32);
+			index.ExpireAfter().SetBucketSize(bsonValue.AsInt32);
 		}
 	}
 
-	private static void ReadGeoOptions(BsonDocument document, IndexModel2 index)
+	private static void ReadGeoOptions(BsonDocument document, IndexModel index)
 	{
 		BsonValue bsonValue;
 		if (document.TryGetValue("min", out bsonValue) && bsonValue.IsInt32)
 		{
-			index.GetGeoRange().SetMaximum(bsonValue.AsInt32);
+			index.GeoOptions().SetMin(bsonValue.AsInt32);
 		}
 		BsonValue bsonValue2;
 		if (document.TryGetValue("max", out bsonValue2) && bsonValue2.IsInt32)
 		{
-			index.GetGeoRange().SetScale(bsonValue2.AsInt32);
+			index.GeoOptions().SetMax(bsonValue2.AsInt32);
 		}
 		BsonValue bsonValue3;
 		if (document.TryGetValue("bits", out bsonValue3) && bsonValue3.IsInt32)
 		{
-			index.GetGeoRange().SetMinimum(bsonValue3.AsInt32);
+			index.GeoOptions().SetBits(bsonValue3.AsInt32);
 		}
 	}
 
-	private void ReadPartialFilter(BsonDocument document, IndexModel2 index)
+	private void ReadPartialFilter(BsonDocument document, IndexModel index)
 	{
-		// partialFilterExpression is read only when the server version passes method_7.
+		// partialFilterExpression is read only when the server version is 3.2 or later.
 		if (!this.database.ServerVersion().IsAtLeast3_2())
 		{
 			return;
@@ -394,19 +394,19 @@ internal class IndexLister : IRecordLookup
 		}
 		if (bsonValue.IsBsonDocument)
 		{
-			index.SetExtraFields(bsonValue.AsBsonDocument);
+			index.SetRaw(bsonValue.AsBsonDocument);
 		}
 	}
 
 	/// <summary>
 	/// Only true flags are applied. A false or non-boolean value leaves the model's default.
 	/// </summary>
-	private static void ReadBaseOptions(BsonDocument document, IndexModel2 index)
+	private static void ReadBaseOptions(BsonDocument document, IndexModel index)
 	{
 		BsonValue bsonValue;
 		if (document.TryGetValue("v", out bsonValue) && bsonValue.IsInt32)
 		{
-			index.SetOrder(bsonValue.AsInt32);
+			index.SetLimit(bsonValue.AsInt32);
 		}
 		BsonValue bsonValue2;
 		if (document.TryGetValue("unique", out bsonValue2) && bsonValue2.IsBoolean && bsonValue2.AsBoolean)
@@ -416,31 +416,31 @@ internal class IndexLister : IRecordLookup
 		BsonValue bsonValue3;
 		if (document.TryGetValue("sparse", out bsonValue3) && bsonValue3.IsBoolean && bsonValue3.AsBoolean)
 		{
-			index.SetDropDuplicates(true);
+			index.SetEnabled(true);
 		}
 	}
 
-	private static void ReadTextOptions(BsonDocument document, IndexModel2 index)
+	private static void ReadTextOptions(BsonDocument document, IndexModel index)
 	{
 		BsonValue bsonValue;
 		if (document.TryGetValue("weights", out bsonValue) && bsonValue.IsBsonDocument)
 		{
-			index.GetOptions().SetStorageOptions(bsonValue.AsBsonDocument);
+			index.TextOptions().SetWeights(bsonValue.AsBsonDocument);
 		}
 		BsonValue bsonValue2;
 		if (document.TryGetValue("default_language", out bsonValue2) && bsonValue2.IsString)
 		{
-			index.GetOptions().SetDefaultLanguage(bsonValue2.AsString);
+			index.TextOptions().SetDefaultLanguage(bsonValue2.AsString);
 		}
 		BsonValue bsonValue3;
 		if (document.TryGetValue("language_override", out bsonValue3) && bsonValue3.IsString)
 		{
-			index.GetOptions().SetName(bsonValue3.AsString);
+			index.TextOptions().SetLanguageOverride(bsonValue3.AsString);
 		}
 		BsonValue bsonValue4;
 		if (document.TryGetValue("textIndexVersion", out bsonValue4) && bsonValue4.IsNumeric)
 		{
-			index.GetOptions().SetVersion(bsonValue4.ToInt32());
+			index.TextOptions().SetVersion(bsonValue4.ToInt32());
 		}
 	}
 
@@ -542,7 +542,7 @@ internal class CollectionLister2 : IClassRegistry
 		}
 		// listCollections is used only when system.namespaces gave nothing and the version passes
 		// method_5.
-		if (list.Count == 0 && this.database.ServerVersion().IsAtLeast2_8())
+		if (list.Count == 0 && this.database.ServerVersion().method_5())
 		{
 			this.ReadFromListCollections(name, list);
 		}
@@ -753,7 +753,7 @@ internal class CollectionLister2 : IClassRegistry
 	{
 		// Collation is read only when the version passes method_12. Each field is optional and
 		// applied only when it has the expected BSON type.
-		if (!this.database.ServerVersion().SupportsRetryWrites())
+		if (!this.database.ServerVersion().method_12())
 		{
 			return;
 		}
@@ -766,47 +766,47 @@ internal class CollectionLister2 : IClassRegistry
 		BsonValue bsonValue2;
 		if (asBsonDocument.TryGetValue("locale", out bsonValue2) && bsonValue2.IsString)
 		{
-			collection.GetEncryptionSettings().SetLocale(bsonValue2.AsString);
+			collection.GetEncryptionSettings().method_4(bsonValue2.AsString);
 		}
 		BsonValue bsonValue3;
 		if (asBsonDocument.TryGetValue("caseLevel", out bsonValue3) && bsonValue3.IsBoolean)
 		{
-			collection.GetEncryptionSettings().SetCaseLevel(bsonValue3.AsBoolean);
+			collection.GetEncryptionSettings().method_8(bsonValue3.AsBoolean);
 		}
 		BsonValue bsonValue4;
 		if (asBsonDocument.TryGetValue("caseFirst", out bsonValue4) && bsonValue4.IsString)
 		{
-			collection.GetEncryptionSettings().SetCaseFirst(CaseFirstConverter.FromCaseFirstString(bsonValue4.AsString));
+			collection.GetEncryptionSettings().method_10(CaseFirstConverter.FromCaseFirstString(bsonValue4.AsString));
 		}
 		BsonValue bsonValue5;
 		if (asBsonDocument.TryGetValue("strength", out bsonValue5) && bsonValue5.IsNumeric)
 		{
-			collection.GetEncryptionSettings().SetStrength(bsonValue5.ToInt32());
+			collection.GetEncryptionSettings().method_6(bsonValue5.ToInt32());
 		}
 		BsonValue bsonValue6;
 		if (asBsonDocument.TryGetValue("numericOrdering", out bsonValue6) && bsonValue6.IsBoolean)
 		{
-			collection.GetEncryptionSettings().SetNumericOrdering(bsonValue6.AsBoolean);
+			collection.GetEncryptionSettings().method_12(bsonValue6.AsBoolean);
 		}
 		BsonValue bsonValue7;
 		if (asBsonDocument.TryGetValue("alternate", out bsonValue7) && bsonValue7.IsString)
 		{
-			collection.GetEncryptionSettings().SetAlternate(CollationAlternateConverter2.FromName(bsonValue7.AsString));
+			collection.GetEncryptionSettings().method_14(CollationAlternateConverter2.FromName(bsonValue7.AsString));
 		}
 		BsonValue bsonValue8;
 		if (asBsonDocument.TryGetValue("maxVariable", out bsonValue8) && bsonValue8.IsString)
 		{
-			collection.GetEncryptionSettings().SetMaxVariable(CollationMaxVariableConverter.FromName(bsonValue8.AsString));
+			collection.GetEncryptionSettings().method_16(CollationMaxVariableConverter.FromName(bsonValue8.AsString));
 		}
 		BsonValue bsonValue9;
 		if (asBsonDocument.TryGetValue("normalization", out bsonValue9) && bsonValue9.IsBoolean)
 		{
-			collection.GetEncryptionSettings().SetNormalization(bsonValue9.AsBoolean);
+			collection.GetEncryptionSettings().method_20(bsonValue9.AsBoolean);
 		}
 		BsonValue bsonValue10;
 		if (asBsonDocument.TryGetValue("backwards", out bsonValue10) && bsonValue10.IsBoolean)
 		{
-			collection.GetEncryptionSettings().SetBackwards(bsonValue10.AsBoolean);
+			collection.GetEncryptionSettings().method_18(bsonValue10.AsBoolean);
 		}
 	}
 }
@@ -830,13 +830,13 @@ internal class UserLister3 : IRecordSource2
 	public IEnumerable<UserBase> GetRecords()
 	{
 		List<UserBase> list = new List<UserBase>();
-		if (this.database.ServerVersion().IsAtLeast2_6())
+		if (this.database.ServerVersion().method_4())
 		{
 			this.ReadUsersInfo(list);
 		}
 		else
 		{
-			if (this.database.ServerVersion().IsAtLeast2_4())
+			if (this.database.ServerVersion().method_2())
 			{
 				this.ReadRoleSetUsers(list);
 			}
@@ -962,94 +962,94 @@ internal static class ConnectionSettingsMapper
 		switch (kind)
 		{
 		case ClusterKind.Direct:
-			node.SetClusterType(ClusterType.StandaloneHost);
+			node.imethod_1(ClusterType.const_0);
 			{
 				ServerSettings2 server = ConnectionSettingsMapper.ToServerSettings(settings.GetPrimaryHost());
-				node.ApplySettings(server);
+				node.imethod_38(server);
 				break;
 			}
 		case ClusterKind.Group:
-			node.SetClusterType(ClusterType.ReplicaSet);
-			foreach (ServerConfiguration current in settings.GetHosts())
+			node.imethod_1(ClusterType.const_1);
+			foreach (ConnectionSettings current in settings.GetHosts())
 			{
 				ServerSettings2 server2 = ConnectionSettingsMapper.ToServerSettings(current);
-				node.ApplySettings(server2);
+				node.imethod_38(server2);
 			}
-			node.SetReplicaSetName(settings.GetReplicaSetName());
-			node.SetReadPreference(ConnectionSettingsMapper.ToReplicaSetPreference(settings.GetReadPreference()));
+			node.imethod_11(settings.GetReplicaSetName());
+			node.imethod_13(ConnectionSettingsMapper.ToFilterMode(settings.GetReadPreference()));
 			break;
 		case ClusterKind.Custom2:
-			node.SetClusterType(ClusterType.ShardRouter);
+			node.imethod_1(ClusterType.const_2);
 			{
 				ServerSettings2 server3 = ConnectionSettingsMapper.ToServerSettings(settings.GetPrimaryHost());
-				node.ApplySettings(server3);
+				node.imethod_38(server3);
 				break;
 			}
 		case ClusterKind.Stored:
-			node.SetClusterType(ClusterType.MongoSrv);
-			node.SetSrvAddress(settings.GetDatabaseName());
+			node.imethod_1(ClusterType.const_3);
+			node.imethod_15(settings.GetDatabaseName());
 			break;
 		default:
 			// An unknown kind throws before anything is written to the node.
 			throw new ArgumentOutOfRangeException();
 		}
-		node.SetAuthMechanism(ConnectionSettingsMapper.ToAuthMechanism(settings.GetAuthMechanism()));
+		node.imethod_31(ConnectionSettingsMapper.ToAuthMechanism(settings.GetAuthMechanism()));
 		if (settings.HasCredentials())
 		{
-			node.SetUserName(settings.GetUsername());
-			node.SetPassword(settings.GetPassword());
-			node.SetAuthenticationDatabase(settings.GetAuthSource());
+			node.imethod_3(settings.GetUsername());
+			node.imethod_5(settings.GetPassword());
+			node.imethod_29(settings.GetAuthSource());
 		}
 		else
 		{
-			node.SetUserName(string.Empty);
-			node.SetPassword(string.Empty);
+			node.imethod_3(string.Empty);
+			node.imethod_5(string.Empty);
 		}
-		node.SetUseSsl(settings.GetUseSsl());
-		node.SetSslPemKeyFile(settings.GetSslPemKeyFile());
-		node.SetSslPemKeyPassword(settings.GetSslPemKeyPassword());
-		node.SetSslCaFile(settings.GetSslCaFile());
-		node.SetAllowInvalidCertificates(settings.GetAllowInvalidCertificates());
-		node.SetLabel(settings.GetTag());
-		node.SetConnectTimeout(settings.GetConnectTimeoutSeconds());
-		node.SetMaxIdleTime(settings.GetMaxIdleTimeSeconds());
+		node.imethod_17(settings.GetUseSsl());
+		node.imethod_19(settings.GetSslPemKeyFile());
+		node.imethod_21(settings.GetSslPemKeyPassword());
+		node.imethod_23(settings.GetSslCaFile());
+		node.imethod_25(settings.GetAllowInvalidCertificates());
+		node.imethod_27(settings.GetTag());
+		node.imethod_7(settings.GetConnectTimeoutSeconds());
+		node.imethod_9(settings.GetMaxIdleTimeSeconds());
 	}
 
 	/// <summary>
 	/// The mapping is one to one. A value without a case throws ArgumentOutOfRangeException, so new
 	/// members need a case here.
 	/// </summary>
-	private static ReplicaSetPreference ToReplicaSetPreference(ReadPreferenceMode replicaSetPreferenceMode)
+	private static FilterMode ToFilterMode(ReadPreferenceMode replicaSetPreferenceMode)
 	{
 		switch (replicaSetPreferenceMode)
 		{
 		case ReadPreferenceMode.Primary:
-			return ReplicaSetPreference.PrimaryOnly;
+			return FilterMode.const_0;
 		case ReadPreferenceMode.PrimaryPreferred:
-			return ReplicaSetPreference.PrimaryPreferred;
+			return FilterMode.const_1;
 		case ReadPreferenceMode.Secondary:
-			return ReplicaSetPreference.SecondaryOnly;
+			return FilterMode.const_2;
 		case ReadPreferenceMode.SecondaryPreferred:
-			return ReplicaSetPreference.SecondaryPreferred;
+			return FilterMode.const_3;
 		case ReadPreferenceMode.Nearest:
-			return ReplicaSetPreference.Nearest;
+			return FilterMode.const_4;
 		default:
 			throw new ArgumentOutOfRangeException("replicaSetPreferenceMode");
 		}
 	}
 
-	private static ServerSettings2 ToServerSettings(ServerConfiguration connection)
+	private static ServerSettings2 ToServerSettings(ConnectionSettings connection)
 	{
 		return new ServerSettings2(connection.Host, connection.Port)
 		{
 			UseTls = connection.UseSsl,
-			Username = connection.Options.Prefix(),
-			Timeout = (int)connection.Options.MaxLength(),
-			AuthSource = connection.Options.Separator(),
-			ReplicaSet = connection.Options.Terminator(),
-			AllowInvalidCertificates = connection.Options.HasHeader(),
-			Password = connection.Options.Suffix(),
-			Label = connection.Options.Pattern()
+			Username = connection.GClass173_0.method_4(),
+			Timeout = (int)connection.GClass173_0.method_6(),
+			AuthSource = connection.GClass173_0.method_8(),
+			ReplicaSet = connection.GClass173_0.method_10(),
+			AllowInvalidCertificates = connection.GClass173_0.method_12(),
+			Password = connection.GClass173_0.method_14(),
+			Label = connection.GClass173_0.method_16()
 		};
 	}
 

@@ -61,7 +61,7 @@ internal class MongoImportHandler : IDataAccess
 
         if (store == null)
         {
-            workspace.FindCollection(repository, writer.DestTableName());
+            workspace.AddCollection(repository, new CollectionInfo(writer.DestTableName()));
         }
         else
         {
@@ -83,25 +83,25 @@ internal class MongoImportHandler : IDataAccess
     [System.Runtime.CompilerServices.SpecialName]
     public string Label()
     {
-        return workspace.GetOptions().GetInitialFolders().GetCacheFolder();
+        return workspace.GetOptions().method_37().method_4();
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     public void CollectionTitle(string value)
     {
-        workspace.GetOptions().GetInitialFolders().SetCacheFolder(value);
+        workspace.GetOptions().method_37().method_5(value);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     public string CollectionNotes()
     {
-        return workspace.GetOptions().GetInitialFolders().GetConfigFolder();
+        return workspace.GetOptions().method_37().method_6();
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     public void CollectionNotes(string value)
     {
-        workspace.GetOptions().GetInitialFolders().SetConfigFolder(value);
+        workspace.GetOptions().method_37().method_7(value);
     }
 
     [System.Runtime.CompilerServices.SpecialName]

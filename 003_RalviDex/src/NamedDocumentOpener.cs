@@ -1,11 +1,11 @@
 using System;
 
-class NamedDocumentOpener : IEntityValidator
+class NamedDocumentOpener : ICopyCollectionsAction
 {
     private readonly IDiContainer _diContainer;
-    private readonly IPageNavigator _windowManager;
+    private readonly IHierarchyNode _windowManager;
 
-    public NamedDocumentOpener(IDiContainer diContainer, IPageNavigator windowManager)
+    public NamedDocumentOpener(IDiContainer diContainer, IHierarchyNode windowManager)
     {
         if (diContainer == null)
         {
@@ -22,10 +22,10 @@ class NamedDocumentOpener : IEntityValidator
     /// <summary>
     /// Each call opens a new page. The title defaults to empty.
     /// </summary>
-    public void Validate(IMongoRepository session, string title = "")
+    public void Execute(IMongoRepository session, string title = "")
     {
-        INamedDocumentService wrapper = this._diContainer.imethod_4<INamedDocumentService>();
-        wrapper.imethod_0().imethod_14(session, title);
-        this._windowManager.SetCurrentPage(wrapper.imethod_0());
+        IReportViewBinding wrapper = this._diContainer.imethod_4<IReportViewBinding>();
+        wrapper.Subject().SelectItem(session, title);
+        this._windowManager.SetParent(wrapper.Subject());
     }
 }

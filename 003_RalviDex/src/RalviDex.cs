@@ -35,7 +35,7 @@ internal class DuplicateCollectionCommand : CommandBase, IInitializableCommand, 
             if (bsonDocument.TryGetElement("retval", out bsonElement) && bsonElement.Value.IsNumeric)
                 message += string.Format("\r\n{0} documents has been copied.", bsonElement.Value.ToInt64());
             dialog.ShowMessage(message, "OK", "Information");
-            this.workareaModel.FindCollection(db, GetTargetName());
+            this.workareaModel.LoadCollection(db, GetTargetName());
         }
         catch (Exception e) {
             this.diContainer.Resolve<IErrorLogger>().LogMessage(e.Message);
@@ -44,10 +44,10 @@ internal class DuplicateCollectionCommand : CommandBase, IInitializableCommand, 
 
     public void Initialize(IMongoStore table) {
         this.table = table;
-        this.SetCollectionName(table.Title);
+        this.SetCollectionName(table.Name);
         // The target defaults to a unique name derived from the source collection name, so an
         // immediate Execute does not collide with an existing collection.
-        this.SetTargetName(table.GetDatabase.Collections.MakeUniqueName(table.Title, true));
+        this.SetTargetName(table.GetDatabase.Collections.MakeUniqueName(table.Name, true));
         this.Refresh2();
     }
 
@@ -90,7 +90,7 @@ internal class DuplicateCollectionCommand : CommandBase, IInitializableCommand, 
                 this.diContainer.Resolve<IErrorLogger>().LogMessage(result2);
             } else {
                 this.diContainer.Resolve<IMessageBox>().ShowMessage(result1, "OK", "Information");
-                this.workareaModel.FindCollection(database, this.GetTargetName());
+                this.workareaModel.LoadCollection(database, this.GetTargetName());
             }
         }, ui);
         // The task starts before the dialog is shown; if it is modal, Show blocks here until the
@@ -271,7 +271,7 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 		{
 			IndexConverter indexConverter = new IndexConverter();
 			IndexModel index = this.BuildIndex();
-			this.showCommandAction.Show(indexConverter.BuildCommand(index, this.table.Title, this.table.GetDatabase.Connection.ServerInfo));
+			this.showCommandAction.Show(indexConverter.Build(index, this.table.Name, this.table.GetDatabase.Connection.ServerInfo));
 		}
 		catch (Exception ex)
 		{
@@ -311,10 +311,10 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 		this.GetFourthValue().SetCurrent((index.TextOptions().Weights() != null) ? this.converter.ToJson(index.TextOptions().Weights()) : string.Empty);
 		// Optional numbers are shown as empty text when unset; BuildIndex maps empty text back to
 		// "not set".
-		this.GetFifthValue().SetCurrent(index.ExpireAfter().HasValue() ? BsonConverter.FormatNumber(index.ExpireAfter().Value()) : string.Empty);
-		this.GetSixthValue().SetCurrent(index.GeoOptions().HasPrecision() ? BsonConverter.FormatNumber(index.GeoOptions().Precision()) : string.Empty);
-		this.GetSeventhValue().SetCurrent(index.GeoOptions().HasMin() ? BsonConverter.FormatNumber(index.GeoOptions().Min()) : string.Empty);
-		this.GetEighthValue().SetCurrent(index.GeoOptions().HasMax() ? BsonConverter.FormatNumber(index.GeoOptions().Max()) : string.Empty);
+		this.GetFifthValue().SetCurrent(index.ExpireAfter().HasBucketSize() ? BsonConverter.FormatDouble(index.ExpireAfter().BucketSize()) : string.Empty);
+		this.GetSixthValue().SetCurrent(index.GeoOptions().HasBits() ? BsonConverter.FormatDouble(index.GeoOptions().Bits()) : string.Empty);
+		this.GetSeventhValue().SetCurrent(index.GeoOptions().HasMin() ? BsonConverter.FormatDouble(index.GeoOptions().Min()) : string.Empty);
+		this.GetEighthValue().SetCurrent(index.GeoOptions().HasMax() ? BsonConverter.FormatDouble(index.GeoOptions().Max()) : string.Empty);
 		// Keys are rendered as a document with one key per line. Example: two keys give "{\r\n
 		// a,\r\n    b\r\n}".
 		string text = "{";
@@ -353,19 +353,19 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 		current.TextOptions().SetWeights((text == string.Empty) ? null : IndexEditorModel.ParseDocumentField(text, "Weights"));
 		if (this.GetFifthValue().IsEmpty())
 		{
-			index.ExpireAfter().SetEnabled(false);
+			index.ExpireAfter().SetHasBucketSize(false);
 		}
 		else
 		{
-			index.ExpireAfter().SetValue(IndexEditorModel.ParseNumberField(this.GetFifthValue().Current(), "Bucket size"));
+			index.ExpireAfter().SetBucketSize(IndexEditorModel.ParseNumberField(this.GetFifthValue().Current(), "Bucket size"));
 		}
 		if (this.GetSixthValue().IsEmpty())
 		{
-			index.GeoOptions().SetPrecisionEnabled(false);
+			index.GeoOptions().SetBitsEnabled(false);
 		}
 		else
 		{
-			index.GeoOptions().SetPrecision(IndexEditorModel.ParseNumberField(this.GetSixthValue().Current(), "Bits"));
+			index.GeoOptions().SetBits(IndexEditorModel.ParseNumberField(this.GetSixthValue().Current(), "Bits"));
 		}
 		if (this.GetSeventhValue().IsEmpty())
 		{
@@ -387,7 +387,7 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 		// error here.
 		foreach (BsonElement bsonElement in IndexEditorModel.ParseDocumentField(this.GetFirstValue().Current(), "Keys"))
 		{
-			DocumentFieldItem item = new DocumentFieldItem(bsonElement);
+			BsonElementEntry item = new BsonElementEntry(bsonElement);
 			index.Keys().Add(item);
 		}
 		if (this.SupportsPartialFilter())
@@ -441,7 +441,7 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 		double result;
 		try
 		{
-			result = BsonConverter.ParseNumber(text);
+			result = BsonConverter.ParseDouble(text);
 		}
 		catch
 		{

@@ -1,4 +1,4 @@
-internal abstract partial class FavoriteScriptsEditor : ViewModelBase, IStyledControl, IFormSettings
+internal abstract class FavoriteScriptsEditor : ViewModelBase, IStyledControl, IFormSettings
 {
     public event ExecutionStartedHandler ExecutionStarted;
 
@@ -6,11 +6,11 @@ internal abstract partial class FavoriteScriptsEditor : ViewModelBase, IStyledCo
 
     public event QueryTextChangedHandler TextChanged;
 
-    public event StatusTextHandler StatusChanged;
+    public event ScriptStatusChangedHandler StatusChanged;
 
     public event MessageRaisedHandler MessageRaised;
 
-    public event SelectionChangedHandler2 SelectionChanged;
+    public event ScriptSelectionChangedHandler SelectionChanged;
 
     public event FavoriteAddedHandler FavoriteAdded;
 

@@ -22,13 +22,13 @@ internal class RoleScriptBuilder
                 };
                 // "role" is added first so it leads the generated document, before fields written
                 // by the role.
-                role.WriteTo(document);
+                role.AddToDocument(document);
                 return string.Format("db.createRole({0})", converter.ToJson(document));
             }
             case ScriptType.Update:
             {
                 BsonDocument updateDocument = new BsonDocument();
-                role.WriteTo(updateDocument);
+                role.AddToDocument(updateDocument);
                 return string.Format("db.updateRole({0}, {1})", TextHelpers.IsExternalReference(role.GetName()), converter.ToJson(updateDocument));
             }
             case ScriptType.Drop:

@@ -196,7 +196,7 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 			}
 			this.AddChild(this.collectionsContainer);
 		}
-		if (!this.loadUsers || !this.clusterInfo.GetIsSharded())
+		if (!this.loadUsers || !this.clusterInfo.IsMongos())
 		{
 			return;
 		}
@@ -322,7 +322,7 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 
 	public void RemoveUser(IndexInfo user)
 	{
-		new NodeRemover(this).Add(user);
+		new NodeRemover(this).Remove(user);
 	}
 
 	public BsonDocument GetServerStatus()
@@ -373,7 +373,7 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 	public ICollection<ItemSetting> GetUsers()
 	{
 		UserLister lister = new UserLister(this.session);
-		List<IndexInfo> list = lister.GetAll();
+		List<IndexInfo> list = lister.ListUsers();
 		return this.users.Synchronize<IndexInfo>(list, this.usersContainer, new ItemFactory<IListNode, IndexInfo>(this.AddUserNode));
 	}
 
@@ -418,11 +418,11 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 	protected override string ComputeTitle()
 	{
 		StringBuilder stringBuilder = new StringBuilder();
-		if (this.clusterInfo.GetIsSharded())
+		if (this.clusterInfo.IsMongos())
 		{
 			stringBuilder.Append("mongos\r\n");
 		}
-		ConnectionSettings settings = this.properties.Settings;
+		ConnectionSettings settings = this.properties.GetConnectionSettings();
 		ConnectionKind kind = settings.ClusterType;
 		switch (kind)
 		{
@@ -438,10 +438,10 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 			{
 				stringBuilder.AppendFormat("\r\nUser: {0}", settings.Username);
 			}
-			if (settings.Host.UseSsl)
+			if (settings.Host.UseSsh)
 			{
-				stringBuilder.AppendFormat("\r\nSSH Host: {0}", settings.Host.Options.Prefix());
-				stringBuilder.AppendFormat("\r\nSSH Port: {0}", settings.Host.Options.MaxLength());
+				stringBuilder.AppendFormat("\r\nSSH Host: {0}", settings.Host.SshSettings.GetHost());
+				stringBuilder.AppendFormat("\r\nSSH Port: {0}", settings.Host.SshSettings.GetPort());
 			}
 			stringBuilder.AppendLine();
 			break;
@@ -472,14 +472,6 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 	}
 
 	/// <summary>
-	/// A server has no script of its own.
-	/// </summary>
-	public override EntityBase GetScriptObject()
-	{
-		return null;
-	}
-
-	/// <summary>
 	/// The menu depends on connection state. Connect and RemoveServer appear only while
 	/// disconnected; Refresh, list, add database, status and roles appear only while connected.
 	/// </summary>
@@ -493,7 +485,7 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 				BeginGroup = true
 			});
 		}
-		items.Add(FeatureBuilder.CreateConnectionItem(this.isConnected, true, true));
+		items.Add(FeatureBuilder.CreateFeature(this.isConnected, true, true));
 		if (this.isConnected)
 		{
 			items.Add(new RefreshCommand());
@@ -541,7 +533,7 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 
 	private void UpdateState()
 	{
-		this.title = this.properties.ProfileName;
+		this.title = this.properties.GetName();
 		// Connected only when a session exists and reports itself connected.
 		this.isConnected = (this.session != null && this.session.IsConnected());
 	}
@@ -585,7 +577,7 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 	{
 		get
 		{
-			return new Color?(this.properties.TagColor);
+			return new Color?(this.properties.GetColor());
 		}
 	}
 

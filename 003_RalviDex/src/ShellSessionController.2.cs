@@ -141,7 +141,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		}
 		foreach (IMongoStore collection in this.database.Collections)
 		{
-			yield return collection.Title;
+			yield return collection.Name;
 		}
 	}
 
@@ -164,7 +164,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		this.ownerThreadId = Thread.CurrentThread.ManagedThreadId;
 		this.workspace.AddStateChanged(new ConnectionChangedHandler(OnWorkspaceStateChanged));
 		this.workspace.GetOptions().GetShellOptions().AddChangedHandler(new SettingChangedHandler(OnShellSettingsChanged));
-		this.SetName(string.Format("{0}.Shell", this.server != null ? this.server.Title : this.database.Title));
+		this.SetName(string.Format("{0}.Shell", this.server != null ? this.server.Name : this.database.Name));
 		this.LoadResultFileName();
 		ShellReadyHandler readyHandler = this.shellReady;
 		if (readyHandler != null)
@@ -182,11 +182,11 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		string arguments;
 		string initializeFile;
 		this.GetShellStartInfo(out enginePath, out arguments, out initializeFile);
-		ConnectionSettings settings = (this.server ?? this.database.Server).Properties.Settings;
+		ConnectionSettings settings = (this.server ?? this.database.Server).Profile.GetSettings();
 		this.shellEngine = new ShellEngine();
 		// The timeout setting is in seconds and is passed in milliseconds: for example, 30 becomes
 		// 30000.
-		this.shellEngine.Run(enginePath, arguments, settings.ShellTimeout() * 1000, this.BuildStartupCommands(initializeFile), new ShellStartHandler(OnShellStarted));
+		this.shellEngine.Run(enginePath, arguments, settings.ConnectTimeoutSeconds * 1000, this.BuildStartupCommands(initializeFile), new ShellStartHandler(OnShellStarted));
 	}
 
 	/// <summary>
@@ -197,10 +197,10 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	private List<TextRange> BuildStartupCommands(string databaseName)
 	{
 		List<TextRange> list = new List<TextRange>();
-		ConnectionSettings settings = (this.server ?? this.database.Server).Properties.Settings;
-		if (settings.AuthMechanism == AuthMechanism.X509 && settings.X509UserName().Length != 0)
+		ConnectionSettings settings = (this.server ?? this.database.Server).Profile.GetSettings();
+		if (settings.AuthMechanism == AuthMechanism.X509 && settings.Label.Length != 0)
 		{
-			list.Add(new TextRange(string.Format("db.getSiblingDB(\"$external\").auth(\r\n{{\r\n    mechanism: \"MONGODB-X509\",\r\n    user: \"{0}\"\r\n}})", settings.X509UserName()), "MONGODB-X509 authorizing..."));
+			list.Add(new TextRange(string.Format("db.getSiblingDB(\"$external\").auth(\r\n{{\r\n    mechanism: \"MONGODB-X509\",\r\n    user: \"{0}\"\r\n}})", settings.Label), "MONGODB-X509 authorizing..."));
 		}
 		// The name is empty unless the lib34 engine is used with a database; the other engines get
 		// the database name on the command line instead.
@@ -232,7 +232,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		base.Finish();
 		this.workspace.RemoveStateChanged(new ConnectionChangedHandler(OnWorkspaceStateChanged));
 		this.workspace.GetOptions().GetShellOptions().RemoveChangedHandler(new SettingChangedHandler(OnShellSettingsChanged));
-		this.queryExecutor.Detach();
+		this.queryExecutor.Cancel();
 		if (this.shellEngine != null)
 		{
 			this.shellEngine.RemoveErrorReceived(new ShellErrorHandler(OnShellError));
@@ -247,9 +247,9 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	protected override IEnumerable<ScriptReference> LoadScripts()
 	{
 		List<ScriptReference> list = new List<ScriptReference>();
-		foreach (ScriptEntry entry in this.GetShellConfiguration().Scripts())
+		foreach (NamedReference2 entry in this.GetShellConfiguration().Entries())
 		{
-			list.Add(new ScriptReference(entry.Id(), entry.Text()));
+			list.Add(new ScriptReference(entry.GetVersion(), entry.GetName()));
 		}
 		return list;
 	}
@@ -257,30 +257,30 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	protected override IEnumerable<Favorite> LoadFavorites()
 	{
 		List<Favorite> list = new List<Favorite>();
-		foreach (ShellProfileEntry entry in this.GetShellConfiguration().ProfileEntries())
+		foreach (Message2 entry in this.GetShellConfiguration().Links())
 		{
-			list.Add(new Favorite(entry.Id(), entry.Text(), entry.Name()));
+			list.Add(new Favorite(entry.GetCode(), entry.GetBody(), entry.GetTitle()));
 		}
 		return list;
 	}
 
 	protected override void SaveScripts(IList<ScriptReference> scripts)
 	{
-		ShellConfiguration configuration = this.GetShellConfiguration();
-		configuration.Scripts().Clear();
+		PersistentState configuration = this.GetShellConfiguration();
+		configuration.Entries().Clear();
 		foreach (ScriptReference script in scripts)
 		{
-			configuration.Scripts().Add(new ScriptEntry(script.Id, script.Text));
+			configuration.Entries().Add(new NamedReference2(script.Id, script.Text, string.Empty));
 		}
 	}
 
 	protected override void SaveFavorites(IList<Favorite> favorites)
 	{
-		ShellConfiguration configuration = this.GetShellConfiguration();
-		configuration.ProfileEntries().Clear();
+		PersistentState configuration = this.GetShellConfiguration();
+		configuration.Links().Clear();
 		foreach (Favorite favorite in favorites)
 		{
-			configuration.ProfileEntries().Add(new ShellProfileEntry(favorite.Id(), favorite.FavoriteName(), favorite.Text()));
+			configuration.Links().Add(new Message2(favorite.Id(), favorite.FavoriteName(), favorite.Text()));
 		}
 	}
 
@@ -292,13 +292,13 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 
 	protected override void ResetEditor()
 	{
-		this.container.Resolve<IOptionsHost>().GetOptionsDialog().ShowPage(SortKind.Shell);
+		this.container.Resolve<ISettingsPresenter>().Subject().Category(SortKind.Shell);
 	}
 
 	[SpecialName]
 	public override bool HasSelection
 	{
-		get { return this.workspace.GetOptions().GetShellOptions().WordWrap(); }
+		get { return this.workspace.GetOptions().GetShellOptions().IsVerbose(); }
 	}
 
 	[SpecialName]
@@ -400,7 +400,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		// Only the last statement of a run collects documents for the grid; for earlier statements
 		// the list is null, so their output only goes to the text buffer.
 		this.fetchedDocuments = ((this.statementIndex == this.statements.Length - 1) ? new List<BsonDocument>() : null);
-		this.queryExecutor.BeginQuery();
+		this.queryExecutor.Refresh();
 		this.statementStartTime = DateTime.Now;
 		this.shellEngine.SendInput(statement.Text);
 	}
@@ -414,7 +414,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		}
 		stringBuilder.AppendLine(string.Format("// {0}", DateTime.Now));
 		stringBuilder.AppendLine(string.Format("// Command #{0}:", this.statementIndex + 1));
-		if (!this.workspace.GetOptions().GetShellOptions().HideCommandText())
+		if (!this.workspace.GetOptions().GetShellOptions().ShowNoticeEnabled())
 		{
 			foreach (string text in command.Split(new string[]
 			{
@@ -462,29 +462,29 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	private void GetShellStartInfo(out string enginePath, out string arguments, out string initialDatabase)
 	{
 		IServer currentServer = this.server ?? this.database.Server;
-		ConnectionSettings settings = currentServer.Properties.Settings;
+		ConnectionSettings settings = currentServer.Profile.GetSettings();
 		bool flag = false;
 		// A 3.2.0 release candidate server always uses the 3.0 engine, whatever the auth settings.
 		if (currentServer.BuildInfo.Version().StartsWith("3.2.0-rc"))
 		{
 			enginePath = "m30.dll";
 		}
-		else if (settings.AuthMechanism != AuthMechanism.Talnelio && settings.AuthMechanism != AuthMechanism.X509 && !settings.UseSsl)
+		else if (settings.AuthMechanism != AuthMechanism.GSSAPI && settings.AuthMechanism != AuthMechanism.X509 && !settings.UseSsl)
 		{
-			if (currentServer.ServerVersion.IsAtLeast3_4() && EnvironmentInfo.Is64BitProcess())
+			if (currentServer.BuildInfo.IsVersion34() && EnvironmentInfo.Is64BitProcess())
 			{
 				enginePath = Path.Combine("lib34", "m34e.dll");
 				flag = true;
 			}
-			else if (currentServer.ServerVersion.IsAtLeast3_2() && EnvironmentInfo.Is64BitProcess())
+			else if (currentServer.BuildInfo.IsVersion32() && EnvironmentInfo.Is64BitProcess())
 			{
 				enginePath = "m32e.dll";
 			}
-			else if (currentServer.ServerVersion.IsAtLeast3())
+			else if (currentServer.BuildInfo.IsVersion30())
 			{
 				enginePath = "m30.dll";
 			}
-			else if (currentServer.ServerVersion.IsAtLeast2_6())
+			else if (currentServer.BuildInfo.IsVersion26())
 			{
 				enginePath = "m26.dll";
 			}
@@ -503,7 +503,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 				}
 				throw new UnsupportedAuthenticationException(settings.AuthMechanism);
 			}
-			else if (currentServer.ServerVersion.IsAtLeast3_4())
+			else if (currentServer.BuildInfo.IsVersion34())
 			{
 				enginePath = Path.Combine("lib34", "m34e.dll");
 				flag = true;
@@ -516,17 +516,17 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		enginePath = Path.Combine(EnvironmentInfo.GetBaseDirectory(), enginePath);
 		arguments = this.BuildShellArguments(flag);
 		// Non-short-circuit "&" is harmless here because both operands are plain bools.
-		initialDatabase = ((this.database != null & flag) ? this.database.Title : string.Empty);
+		initialDatabase = ((this.database != null & flag) ? this.database.Name : string.Empty);
 	}
 
 	private string BuildShellArguments(bool useNewEngine)
 	{
 		StringBuilder stringBuilder = new StringBuilder();
 		IServer targetServer = (this.database != null) ? this.database.Server : this.server;
-		stringBuilder.Append(targetServer.GetShellArguments(useNewEngine));
+		stringBuilder.Append(targetServer.GetConnectionString(useNewEngine));
 		if (this.database != null && !useNewEngine)
 		{
-			stringBuilder.AppendFormat(" {0}", this.database.Title);
+			stringBuilder.AppendFormat(" {0}", this.database.Name);
 		}
 		stringBuilder.Append(" --quiet");
 		stringBuilder.Append(" --norc");
@@ -545,7 +545,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 			bool flag = ShellSessionController.IsShellNoise(text);
 			// Noise lines are dropped before the result header, so a statement whose only output
 			// is noise gets no "Execution time" or "Result" lines.
-			if (flag && this.GetShellOptions().HideShellNoise())
+			if (flag && this.GetShellOptions().IsCompact())
 			{
 				return;
 			}
@@ -739,26 +739,26 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 					// statement collected documents; with no match, the grid gets no updater and
 					// is read-only.
 					string collectionName = new ShellCommandParser().ExtractCollectionName(this.statements[this.statementIndex].Text);
-					collection = ((collectionName != string.Empty) ? this.database.Collections.FindByName(collectionName) : null);
+					collection = ((collectionName != string.Empty) ? this.database.Collections.GetByName(collectionName) : null);
 				}
 				this.queryExecutor.SetUpdater((collection != null) ? new FieldUpdater(this, collection) : null);
-				this.queryExecutor.SetSource((this.database != null) ? this.database.Server : this.server, null);
-				this.queryExecutor.SetDocuments(this.fetchedDocuments);
+				this.queryExecutor.CopyDatabases((this.database != null) ? this.database.Server : this.server, null);
+				this.queryExecutor.ShowDocuments(this.fetchedDocuments);
 				string text = string.Format("Documents fetched: {0}", this.fetchedDocuments.Count);
-				this.queryExecutor.SetStatus(string.Empty, text);
+				this.queryExecutor.RenameField(string.Empty, text);
 			}
 			// The buffer is cleared after it is shown so the next run starts empty.
 			this.output.Clear();
 		}
 	}
 
-	private ShellConfiguration GetShellConfiguration()
+	private PersistentState GetShellConfiguration()
 	{
 		if (this.database != null)
 		{
-			return this.GetShellOptions().GetConfigurations().GetForDatabase(this.database.Server.Title, this.database.Title);
+			return this.GetShellOptions().GetProviders().FindOrAdd(this.database.Server.Name, this.database.Name);
 		}
-		return this.GetShellOptions().GetConfigurations().GetForServer(this.server.Title);
+		return this.GetShellOptions().GetProviders().FindOrAdd(this.server.Name);
 	}
 
 	/// <summary>
@@ -798,8 +798,8 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	/// </summary>
 	private void LoadResultFileName()
 	{
-		ShellConfiguration configuration = this.GetShellConfiguration();
-		this.FooterRow.SetCurrent(configuration.ResultFileName());
+		PersistentState configuration = this.GetShellConfiguration();
+		this.FooterRow.SetCurrent(configuration.GetTitle());
 		if (this.FooterRow.Current() == string.Empty)
 		{
 			this.FooterRow.SetCurrent(Path.Combine(this.appConsts.GetDataDirectory(), "result.txt"));
@@ -808,7 +808,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 
 	private void SaveResultFileName()
 	{
-		this.GetShellConfiguration().SetResultFileName(this.FooterRow.Current());
+		this.GetShellConfiguration().SetTitle(this.FooterRow.Current());
 	}
 
 	private void OnShellSettingsChanged()
@@ -909,9 +909,9 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	{
 		if (this.database == null)
 		{
-			return this.server == null || this.server.Properties == null ? (System.Drawing.Color?)null : this.server.Properties.TagColor;
+			return this.server == null || this.server.Profile == null ? null : this.server.Profile.GetColor();
 		}
-		return this.database.Server == null || this.database.Server.Properties == null ? (System.Drawing.Color?)null : this.database.Server.Properties.TagColor;
+		return this.database.Server == null || this.database.Server.Profile == null ? null : this.database.Server.Profile.GetColor();
 	}
 
 	[SpecialName]

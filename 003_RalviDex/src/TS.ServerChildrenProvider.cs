@@ -81,7 +81,7 @@ internal class ServerChildrenProvider : IEventNotifier
 		{
 			// Authorization failures on authenticated connections become NonAdminAccessException
 			// with advice. Every other error is rethrown unchanged.
-			if (serverProperties.Settings.RequiresAuthentication && MongoErrorClassifier.IsAuthorizationError(ex))
+			if (serverProperties.Settings.AuthMechanism != AuthMechanism.None && MongoErrorClassifier.IsAuthorizationError(ex))
 			{
 				throw new NonAdminAccessException(ex);
 			}
@@ -102,7 +102,7 @@ internal class ServerChildrenProvider : IEventNotifier
 		UserLister lister = new UserLister(session);
 		try
 		{
-			shards.AddRange(lister.GetAll());
+			shards.AddRange(lister.ListShards());
 		}
 		catch (MongoQueryException ex)
 		{
@@ -127,7 +127,7 @@ internal class ServerChildrenProvider : IEventNotifier
 		try
 		{
 			replicaMembers.AddRange(reader.GetMembers());
-			clusterInfo.SetConfigVersion(reader.Version());
+			clusterInfo.SetMemberCount(reader.Version());
 			clusterInfo.SetReplicaSetName(reader.ReplicaSetName());
 			// The replica set name is filled in only when the connection's name is empty, so a
 			// name the user entered is never overwritten.

@@ -84,7 +84,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <summary>
     /// The new index action.
     /// </summary>
-    private readonly IChangeNotifier newIndexAction;
+    private readonly INewIndexService newIndexAction;
 
     /// <summary>
     /// The delete index action.
@@ -94,7 +94,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <summary>
     /// The duplicate index action.
     /// </summary>
-    private readonly IEventNotifier duplicateIndexAction;
+    private readonly IIndexPresenter duplicateIndexAction;
 
     /// <summary>
     /// The export data action.
@@ -109,22 +109,22 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <summary>
     /// The duplicate table action.
     /// </summary>
-    private readonly IEntityUpdater duplicateTableAction;
+    private readonly IDuplicateTableAction duplicateTableAction;
 
     /// <summary>
     /// The copy collections action.
     /// </summary>
-    private readonly IEntityValidator copyCollectionsAction;
+    private readonly ICopyCollectionsAction copyCollectionsAction;
 
     /// <summary>
     /// The import file action.
     /// </summary>
-    private readonly IEntityRelationLinker importFileAction;
+    private readonly IImportFileAction importFileAction;
 
     /// <summary>
     /// The rename table action.
     /// </summary>
-    private readonly IEntityRemover renameTableAction;
+    private readonly IRenameTableAction renameTableAction;
 
     /// <summary>
     /// The index creating wait dialog action.
@@ -437,15 +437,15 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         ILogger errorDialog,
         IValueParser confirmationDialog,
         IMessageBox informationDialog,
-        IChangeNotifier newIndexAction,
+        INewIndexService newIndexAction,
         IEntityMapper deleteIndexAction,
-        IEventNotifier duplicateIndexAction,
+        IIndexPresenter duplicateIndexAction,
         IDocumentChangeListener exportDataAction,
         IStateMachine showOptionsAction,
-        IEntityUpdater duplicateTableAction,
-        IEntityValidator copyCollectionsAction,
-        IEntityRelationLinker importFileAction,
-        IEntityRemover renameTableAction,
+        IDuplicateTableAction duplicateTableAction,
+        ICopyCollectionsAction copyCollectionsAction,
+        IImportFileAction importFileAction,
+        IRenameTableAction renameTableAction,
         IBatchCounter tableIndexCreatingWaitDialogAction,
         IEntityNamer viewIndexAction,
         IPipelineRunner collectionValidationModel)
@@ -573,7 +573,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         SetLane(new ObservableState(AbortDataLoading));
         // Both the data limit and the query limit start from the global documents limit. Saved
         // collection settings override them in Load.
-        SetCell(new IntValue(this.workareaModel.GetMetadataSet().GetTableEditorOptions().QueryDocsLimit));
+        SetCell(new IntValue(this.workareaModel.GetMetadataSet().method_35().get_QueryDocsLimit()));
         SetHeading(new ColorBrush());
         SetDivider(new ObservableState(ShowOptions));
         SetSeparator(new ColorBrush());
@@ -597,7 +597,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         SetCaret(new ObservableState(ApplyQuery));
         SetCursor(new ObservableState(DiscardQuery));
         queryHint = new ColorBrush();
-        queryLimit = new IntValue(this.workareaModel.GetMetadataSet().GetTableEditorOptions().QueryDocsLimit);
+        queryLimit = new IntValue(this.workareaModel.GetMetadataSet().method_35().get_QueryDocsLimit());
         querySkip = new IntValue(0);
         SetDirtyFlag(true);
         indexes = new List<SolbeDex.MongoDB.Common.TableEditorIndex>();
@@ -1350,7 +1350,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     {
         // These checks go to the server capability object of the current database, so Load must
         // have run before they are called.
-        return this.database.Server.ServerVersion.IsAtLeast3_4Alt();
+        return this.database.Server.GClass133_0.method_10();
     }
 
     /// <summary>
@@ -1361,7 +1361,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </returns>
     public bool IsReady2()
     {
-        return this.database.Server.ServerVersion.IsAtLeast3_4Alt3();
+        return this.database.Server.GClass133_0.method_12();
     }
 
     /// <summary>
@@ -1670,7 +1670,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     {
         // Without a connection, or without the object that supplies the color, the editor has no
         // identity color.
-        return this.database.Server == null || this.database.Server.Properties == null ? (System.Drawing.Color?)null : this.database.Server.Properties.TagColor;
+        return this.database.Server == null || this.database.Server.Class308_0 == null ? (System.Drawing.Color?)null : this.database.Server.Class308_0.method_7();
     }
     /// <summary>
     /// The get database.
@@ -1774,7 +1774,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </param>
     public void SetField(string propertyName, BsonValue value)
     {
-        ViewSettings viewSettings = this.workareaModel.GetMetadataSet().GetTableEditorOptions();
+        ViewSettings viewSettings = this.workareaModel.GetMetadataSet().method_35();
         // The value is formatted with the workarea's UUID and date settings, so the generated
         // filter matches the text form used elsewhere in the editor. For example, a field "age"
         // with value 5 gives { "age" : 5 }. Applying it switches the query on.
@@ -1799,8 +1799,8 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </summary>
     private void LoadCollectionSettings()
     {
-        CollectionSettings documentsLayout = this.workareaModel.GetMetadataSet().GetTableEditorOptions().DbCollections.method_0(this.database.Server.Title, this.database.Title);
-        ActivePageKind pageKind = this.workareaModel.GetMetadataSet().GetTableEditorOptions().OpenOnPage;
+        CollectionSettings documentsLayout = this.workareaModel.GetMetadataSet().method_35().get_DbCollections().method_0(this.database.Server.Title, this.database.Title);
+        ActivePageKind pageKind = this.workareaModel.GetMetadataSet().method_35().get_OpenOnPage();
         CollectionOptions2 options = documentsLayout.FindCollection(this.collection.Title);
         if (options != null)
         {
@@ -1839,7 +1839,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     private void SaveCollectionSettings()
     {
         CollectionSettings documentsLayout =
-            this.workareaModel.GetMetadataSet().GetTableEditorOptions().DbCollections.method_0(
+            this.workareaModel.GetMetadataSet().method_35().get_DbCollections().method_0(
                 this.database.Server.Title, this.database.Title);
         // A new entry is built on every save, so the stored settings for this collection are
         // replaced as a whole. That includes a copy of the current query history.
@@ -1895,7 +1895,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </summary>
     private void ImportFile()
     {
-        this.importFileAction.LinkEntities(this.database, this.collection);
+        this.importFileAction.Execute(this.database, this.collection);
     }
 
     /// <summary>
@@ -1903,7 +1903,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </summary>
     private void CopyCollection()
     {
-        this.copyCollectionsAction.Validate(this.database, this.collection.Title);
+        this.copyCollectionsAction.Execute(this.database, this.collection.Title);
     }
 
     /// <summary>
@@ -1911,7 +1911,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </summary>
     private void DuplicateTable()
     {
-        this.duplicateTableAction.Update(this.collection);
+        this.duplicateTableAction.Execute(this.collection);
     }
 
     /// <summary>
@@ -2080,11 +2080,11 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         if (this.IsBusy())
         {
             this.Overlay().imethod_2(
-                this.collection.Options.ExtraOptions.ElementCount == 0
+                this.collection.Options.method_19().ElementCount == 0
                     ? string.Empty
-                    : new BsonConverter().ToJson(this.collection.Options.ExtraOptions));
-            this.Scroll().imethod_2(ValidationLevelMapper.FormatLevel(this.collection.Options.Direction));
-            this.Wheel().imethod_2(ValidationActionMapper.FormatLevel(this.collection.Options.Kind));
+                    : new BsonConverter().ToJson(this.collection.Options.method_19()));
+            this.Scroll().imethod_2(ValidationLevelConverter.FormatMode(this.collection.Options.method_21()));
+            this.Wheel().imethod_2(LogLevelConverter.FormatLevel(this.collection.Options.method_23()));
             this.Overlay().method_0(true);
             this.Scroll().method_0(true);
             this.Wheel().method_0(true);
@@ -2102,7 +2102,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
 
         if (this.IsReady2())
         {
-            this.Document().AddMapper(this.collection.Options.Collation);
+            this.Document().AddMapper(this.collection.Options.method_27());
         }
 
         return true;
@@ -2120,35 +2120,35 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The <see cref="TableEditorIndex"/>.
     /// </returns>
-    private SolbeDex.MongoDB.Common.TableEditorIndex CreateIndexItem(IndexModel2 index, bool canView)
+    private SolbeDex.MongoDB.Common.TableEditorIndex CreateIndexItem(IndexModel index, bool canView)
     {
         var item = new SolbeDex.MongoDB.Common.TableEditorIndex(canView)
                {
-                   Name = index.GetName(),
-                   Sparse = index.GetDropDuplicates(),
-                   Unique = index.GetSparse(),
-                   Version = index.GetOrder(),
+                   Name = index.Name(),
+                   Sparse = index.Enabled(),
+                   Unique = index.Sparse(),
+                   Version = index.Limit(),
                    Keys = string.Empty,
-                   IndexType = index.GetIndexType() != Enum15.RegularIndex
-                                   ? IndexTypeNames.ToIndexTypeName(index.GetIndexType())
+                   IndexType = index.Kind() != Enum15.RegularIndex
+                                   ? IndexTypeFormatter.Format(index.Kind())
                                    : string.Empty,
                    TextOptions =
                    {
-                       DefaultLanguage = index.GetOptions().GetDefaultLanguage(),
-                       LanguageOverride = index.GetOptions().GetName()
+                       DefaultLanguage = index.TextOptions().DefaultLanguage(),
+                       LanguageOverride = index.TextOptions().LanguageOverride()
                    },
                    GeoHaystackOptions =
                    {
-                       BucketSize = index.GetExpireAfter().GetSeconds()
+                       BucketSize = index.ExpireAfter().BucketSize()
                    },
                    TwoDIndexOptions =
                    {
-                       Bits = index.GetGeoRange().GetMinimum(),
-                       Min = index.GetGeoRange().GetMaximum(),
-                       Max = index.GetGeoRange().GetScale()
+                       Bits = index.GeoOptions().Bits(),
+                       Min = index.GeoOptions().Min(),
+                       Max = index.GeoOptions().Max()
                    }
                };
-        foreach (BsonElementEntry key in index.GetKeys())
+        foreach (BsonElementEntry key in index.Keys())
         {
             if (item.Keys != string.Empty)
             {
@@ -2588,12 +2588,12 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The <see cref="bool"/>.
     /// </returns>
-    private bool OnIndexCreating(IndexModel2 newIndex)
+    private bool OnIndexCreating(IndexModel newIndex)
     {
         // The name is checked against the list shown, which includes builds still in progress.
-        if (this.indexes.Find(_ => _.Name == newIndex.GetName()) != null)
+        if (this.indexes.Find(_ => _.Name == newIndex.Name()) != null)
         {
-            this.errorDialog.LogMessage(string.Format("Index '{0}' already exists.", newIndex.GetName()));
+            this.errorDialog.LogMessage(string.Format("Index '{0}' already exists.", newIndex.Name()));
             return false;
         }
 
@@ -2622,11 +2622,11 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
                     return false;
                 }
 
-                this.SelectIndex(creation.Result().String_0);
+                this.SelectIndex(creation.Result().Title);
             }
-            else if (newIndex.GetBackground())
+            else if (newIndex.Background())
             {
-                this.SelectIndex(newIndex.GetName());
+                this.SelectIndex(newIndex.Name());
             }
             else
             {
@@ -2667,7 +2667,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
             this.indexCreatingWaitDialogAction.Decrement();
             // Errors are shown in a message only for foreground builds.
             if (creation.Error() != null
-                && !creation.Properties().GetBackground())
+                && !creation.Properties().Background())
             {
                 this.errorDialog.LogMessage(creation.Error().Message);
             }
@@ -2675,7 +2675,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
             // A failed background build is still registered when UpdateIndexes runs below, so its
             // error text is carried onto its list item.
             if (creation.Error() == null
-                || !creation.Properties().GetBackground())
+                || !creation.Properties().Background())
             {
                 this.RemoveIndexCreation(creation);
             }
@@ -2697,12 +2697,12 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     {
         // Background builds report progress to subscribers together with the index name.
         // Foreground builds move the wait dialog instead.
-        if (creation.Properties().GetBackground())
+        if (creation.Properties().Background())
         {
             if (this.savingHandler != null)
             {
                 this.savingHandler(
-                    creation.Properties().GetName(),
+                    creation.Properties().Name(),
                     creation.ProgressPercent());
             }
         }
@@ -2863,7 +2863,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </summary>
     private void RenameTable()
     {
-        this.renameTableAction.Remove(this.collection);
+        this.renameTableAction.Execute(this.collection);
     }
 
     /// <summary>
@@ -3047,7 +3047,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </returns>
     private bool IsDocumentLoadingDisabled()
     {
-        return this.workareaModel.GetMetadataSet().GetTableEditorOptions().DontLoadDocuments;
+        return this.workareaModel.GetMetadataSet().method_35().get_DontLoadDocuments();
     }
 
     /// <summary>
@@ -3058,7 +3058,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </returns>
     private bool CanEditValidator()
     {
-        return this.database.Server.ServerVersion.IsAtLeast3_2();
+        return this.database.Server.GClass133_0.method_7();
     }
 
     /// <summary>

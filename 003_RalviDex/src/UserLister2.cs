@@ -44,7 +44,7 @@ internal class UserLister2 : IOwnedProvider
         foreach (BsonDocument document in databaseEngine.GetCollection("system.users").FindAll())
         {
             // The user and pwd fields are required here; a document missing either one throws.
-            ReadOnlyUser user = new ReadOnlyUser(document["user"].AsString);
+            RalviDex.Class.ReadOnlyUser user = new RalviDex.Class.ReadOnlyUser(document["user"].AsString);
             user.SetPassword(document["pwd"].AsString);
             BsonElement readOnly;
             if (document.TryGetElement("readOnly", out readOnly))

@@ -408,11 +408,6 @@ internal class CollectionsContainer : ExplorerNode, IParentRef
         this.server = server;
     }
 
-    public override EntityBase GetScriptObject()
-    {
-        return null;
-    }
-
     protected override ItemCollection3 GetItems()
     {
         return new ItemCollection3
@@ -445,7 +440,7 @@ internal class CollectionsContainer : ExplorerNode, IParentRef
             return base.ComputeTitle();
         }
 
-        string text = string.Format("Replica set name: {0}\r\nMembers: {1}", server.ClusterInfo.GetReplicaSetName(), server.Collections.GetCount());
+        string text = string.Format("Replica set name: {0}\r\nMembers: {1}", server.ClusterInfo.GetReplicaSetName(), server.Collections.Count());
         foreach (IEntityNode current in server.Collections)
         {
             if (current.GetMember().State() == MemberState.Primary)
@@ -482,6 +477,14 @@ internal class CollectionsContainer : ExplorerNode, IParentRef
     public IServer GetServer()
     {
         return server;
+    }
+
+    /// <summary>
+    /// The replica set folder has no script of its own.
+    /// </summary>
+    public override EntityBase GetScriptObject()
+    {
+        return null;
     }
 }
 
@@ -537,7 +540,7 @@ internal class FunctionEditor : IPairLinker
     public void Add(DatabaseRef role, ProtocolOptions writeConcern)
     {
         MongoDB.Bson.BsonDocument bsonDocument = new MongoDB.Bson.BsonDocument();
-        // As in UpdateRole, "createRole" must be the first field, so it is added before the role's
+        // As in Update, "createRole" must be the first field, so it is added before the role's
         // own fields.
         bsonDocument.Add("createRole", role.GetName());
         role.AddToDocument(bsonDocument);
@@ -1036,7 +1039,7 @@ internal class RoleReader : IPairProvider
     {
         System.Collections.Generic.List<DatabaseRef> list = new System.Collections.Generic.List<DatabaseRef>();
         // On servers without role support no command is sent and the result is empty, never null.
-        if (databaseEngine.Version.SupportsRoles())
+        if (databaseEngine.Version.IsAtLeast2_6())
         {
             this.LoadRoles(list);
         }
@@ -1222,7 +1225,7 @@ internal class FunctionNode2 : DatabaseScopedNode, IDatabaseSource, IItem, IBind
     {
         ItemCollection3 items = new ItemCollection3();
         items.Add(new ExportItem());
-        items.Add(new EditRoleCommand(Title)
+        items.Add(new EditRoleItem(Title)
         {
             IsDefault = true
         });

@@ -80,7 +80,7 @@ namespace RalviDex.MiXControls
             popupMenu.LinksPersistInfo.Insert(popupMenu.LinksPersistInfo.Count - 1, new LinkPersistInfo(formatButton, true));
             popupMenu.LinksPersistInfo.Insert(popupMenu.LinksPersistInfo.Count - 1, new LinkPersistInfo(insertObjectIdButton));
 
-            GetTextBox().ImeMode = ThemedForm.IsImeEnabled() ? ImeMode.On : ImeMode.Off;
+            GetTextBox().ImeMode = ThemedForm.IsFeatureEnabled() ? ImeMode.On : ImeMode.Off;
         }
 
         protected override void OnControlDisposed(object a, EventArgs b)
@@ -184,7 +184,7 @@ namespace RalviDex.MiXControls
 
                 // The leading whitespace is trimmed because the first line is already at the
                 // selection's column.
-                string text = convertor.ToJsonTruncated(GetTextBox().SelectedText, place.iChar).TrimStart();
+                string text = convertor.ReformatJson(GetTextBox().SelectedText, place.iChar).TrimStart();
                 GetTextBox().SelectedText = text;
             }
             catch (Exception ex)

@@ -16,13 +16,13 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
             base.Subject().AddResultsFetched(new ResultsFetchedHandler(this.OnResultsFetched));
             base.Subject().AddOutputReceived(new OutputReceivedHandler(this.OnOutputReceived));
             base.Subject().AddOutputDetail(new OutputDetailHandler(this.OnOutputDetail));
-            BindingExtensions.BindTo(base.Subject().StopCommand(), base.Provider().AbortBinding());
+            BindingExtensions.BindTo(base.Subject().StopCommand, base.Provider().AbortBinding());
             // The explain commands are properties while the stop command is a method, and both are
             // bound the same way.
             BindingExtensions.BindTo(base.Subject().ExplainCommand, base.Provider().ExplainMenuBinding());
-            BindingExtensions.BindTo(base.Subject().AllPlansCommand, base.Provider().AllPlansBinding());
-            BindingExtensions.BindTo(base.Subject().ExecutionStatsCommand, base.Provider().ExecutionStatsBinding());
-            BindingExtensions.BindTo(base.Subject().QueryPlannerCommand, base.Provider().QueryPlannerBinding());
+            BindingExtensions.BindTo(base.Subject().ExplainAllPlansCommand, base.Provider().AllPlansBinding());
+            BindingExtensions.BindTo(base.Subject().ExplainExecutionStatsCommand, base.Provider().ExecutionStatsBinding());
+            BindingExtensions.BindTo(base.Subject().ExplainQueryPlannerCommand, base.Provider().QueryPlannerBinding());
             BindingExtensions2.BindBoolEditor(base.Subject().HeaderRow, base.Provider().SaveToFileBinding());
             BindingExtensions2.BindTextEditor(base.Subject().FooterRow, base.Provider().FileNameBinding());
             BindingExtensions2.BindBoolEditor(base.Subject().DetailRow, base.Provider().ReplaceFileBinding());
