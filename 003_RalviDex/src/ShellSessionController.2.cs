@@ -523,7 +523,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	{
 		StringBuilder stringBuilder = new StringBuilder();
 		IServer targetServer = (this.database != null) ? this.database.Server : this.server;
-		stringBuilder.Append(targetServer.GetConnectionString(useNewEngine));
+		stringBuilder.Append(targetServer.GetShellArguments(useNewEngine));
 		if (this.database != null && !useNewEngine)
 		{
 			stringBuilder.AppendFormat(" {0}", this.database.Name);
