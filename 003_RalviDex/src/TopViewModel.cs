@@ -55,7 +55,7 @@ internal class TopViewModel : ToolRunnerBase, IExtendedStyledControl, IFreewareF
       IServer d5 = this.GetProject() ?? this.GetConfiguration().Server;
 
       List<string> list = new List<string>() { TopViewModel.ShowAll };
-      list.AddRange(d5.Databases.GetNames());
+      list.AddRange(d5.Databases.Names());
       this.NamespaceFilter().SetItems(list.ToArray());
       // Preselects the configured database when one exists, otherwise shows all namespaces.
       this.NamespaceFilter().SetCurrent(GetConfiguration() != null ? this.GetConfiguration().Title : TopViewModel.ShowAll);
