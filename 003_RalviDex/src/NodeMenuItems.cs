@@ -917,3 +917,46 @@ internal class ExecuteFunctionItem : ActionContext
 		get { return string.Format("编辑 '{0}' Function", this.name); }
 	}
 }
+
+/// <summary>
+/// Add a shard.
+/// </summary>
+internal class AddShardAction : ActionContext
+{
+	public AddShardAction() : base("addshard")
+	{
+	}
+
+	public override Image Icon
+	{
+		get { return IconResources.GetShardAddIcon(); }
+	}
+
+	public override string Caption
+	{
+		get { return "Add Shard to Sharded Cluster..."; }
+	}
+}
+
+/// <summary>
+/// Remove a shard.
+/// </summary>
+internal class RemoveShardAction : ActionContext
+{
+	private readonly string member;
+
+	public RemoveShardAction(string member) : base("deleteshard")
+	{
+		this.member = member;
+	}
+
+	public override Image Icon
+	{
+		get { return IconResources.GetShardRemoveIcon(); }
+	}
+
+	public override string Caption
+	{
+		get { return string.Format("Remove '{0}' Shard from Sharded Cluster", this.member); }
+	}
+}
