@@ -960,3 +960,4 @@ internal class RemoveShardAction : ActionContext
 		get { return string.Format("Remove '{0}' Shard from Sharded Cluster", this.member); }
 	}
 }
+
