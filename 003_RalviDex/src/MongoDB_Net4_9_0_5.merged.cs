@@ -81,7 +81,7 @@ internal class UserItem : DatabaseItemNode, IFilterHandle, ITreeNode, IOwned
         menu.Add(new NewUserCommand());
 		// The edit command is added only when this check passes. The other items always appear, in
 		// the order added.
-		if (this.Owner().Server.GClass133_0.method_2())
+		if (this.Owner().Server.ServerVersion.IsAtLeast2_4())
 		{
             menu.Add(new EditUserCommand(this.Title)
 			{
@@ -542,7 +542,7 @@ internal class CollectionLister2 : IClassRegistry
 		}
 		// listCollections is used only when system.namespaces gave nothing and the version passes
 		// method_5.
-		if (list.Count == 0 && this.database.ServerVersion().method_5())
+		if (list.Count == 0 && this.database.ServerVersion().IsAtLeast2_8())
 		{
 			this.ReadFromListCollections(name, list);
 		}
@@ -753,7 +753,7 @@ internal class CollectionLister2 : IClassRegistry
 	{
 		// Collation is read only when the version passes method_12. Each field is optional and
 		// applied only when it has the expected BSON type.
-		if (!this.database.ServerVersion().method_12())
+		if (!this.database.ServerVersion().SupportsRetryWrites())
 		{
 			return;
 		}
@@ -766,47 +766,47 @@ internal class CollectionLister2 : IClassRegistry
 		BsonValue bsonValue2;
 		if (asBsonDocument.TryGetValue("locale", out bsonValue2) && bsonValue2.IsString)
 		{
-			collection.GetEncryptionSettings().method_4(bsonValue2.AsString);
+			collection.GetEncryptionSettings().SetLocale(bsonValue2.AsString);
 		}
 		BsonValue bsonValue3;
 		if (asBsonDocument.TryGetValue("caseLevel", out bsonValue3) && bsonValue3.IsBoolean)
 		{
-			collection.GetEncryptionSettings().method_8(bsonValue3.AsBoolean);
+			collection.GetEncryptionSettings().SetCaseLevel(bsonValue3.AsBoolean);
 		}
 		BsonValue bsonValue4;
 		if (asBsonDocument.TryGetValue("caseFirst", out bsonValue4) && bsonValue4.IsString)
 		{
-			collection.GetEncryptionSettings().method_10(CaseFirstConverter.FromCaseFirstString(bsonValue4.AsString));
+			collection.GetEncryptionSettings().SetCaseFirst(CaseFirstConverter.FromCaseFirstString(bsonValue4.AsString));
 		}
 		BsonValue bsonValue5;
 		if (asBsonDocument.TryGetValue("strength", out bsonValue5) && bsonValue5.IsNumeric)
 		{
-			collection.GetEncryptionSettings().method_6(bsonValue5.ToInt32());
+			collection.GetEncryptionSettings().SetStrength(bsonValue5.ToInt32());
 		}
 		BsonValue bsonValue6;
 		if (asBsonDocument.TryGetValue("numericOrdering", out bsonValue6) && bsonValue6.IsBoolean)
 		{
-			collection.GetEncryptionSettings().method_12(bsonValue6.AsBoolean);
+			collection.GetEncryptionSettings().SetNumericOrdering(bsonValue6.AsBoolean);
 		}
 		BsonValue bsonValue7;
 		if (asBsonDocument.TryGetValue("alternate", out bsonValue7) && bsonValue7.IsString)
 		{
-			collection.GetEncryptionSettings().method_14(CollationAlternateConverter2.FromName(bsonValue7.AsString));
+			collection.GetEncryptionSettings().SetAlternate(CollationAlternateConverter2.FromName(bsonValue7.AsString));
 		}
 		BsonValue bsonValue8;
 		if (asBsonDocument.TryGetValue("maxVariable", out bsonValue8) && bsonValue8.IsString)
 		{
-			collection.GetEncryptionSettings().method_16(CollationMaxVariableConverter.FromName(bsonValue8.AsString));
+			collection.GetEncryptionSettings().SetMaxVariable(CollationMaxVariableConverter.FromName(bsonValue8.AsString));
 		}
 		BsonValue bsonValue9;
 		if (asBsonDocument.TryGetValue("normalization", out bsonValue9) && bsonValue9.IsBoolean)
 		{
-			collection.GetEncryptionSettings().method_20(bsonValue9.AsBoolean);
+			collection.GetEncryptionSettings().SetNormalization(bsonValue9.AsBoolean);
 		}
 		BsonValue bsonValue10;
 		if (asBsonDocument.TryGetValue("backwards", out bsonValue10) && bsonValue10.IsBoolean)
 		{
-			collection.GetEncryptionSettings().method_18(bsonValue10.AsBoolean);
+			collection.GetEncryptionSettings().SetBackwards(bsonValue10.AsBoolean);
 		}
 	}
 }
@@ -830,13 +830,13 @@ internal class UserLister3 : IRecordSource2
 	public IEnumerable<UserBase> GetRecords()
 	{
 		List<UserBase> list = new List<UserBase>();
-		if (this.database.ServerVersion().method_4())
+		if (this.database.ServerVersion().IsAtLeast2_6())
 		{
 			this.ReadUsersInfo(list);
 		}
 		else
 		{
-			if (this.database.ServerVersion().method_2())
+			if (this.database.ServerVersion().IsAtLeast2_4())
 			{
 				this.ReadRoleSetUsers(list);
 			}
@@ -962,94 +962,94 @@ internal static class ConnectionSettingsMapper
 		switch (kind)
 		{
 		case ClusterKind.Direct:
-			node.imethod_1(ClusterType.const_0);
+			node.SetClusterType(ClusterType.StandaloneHost);
 			{
 				ServerSettings2 server = ConnectionSettingsMapper.ToServerSettings(settings.GetPrimaryHost());
-				node.imethod_38(server);
+				node.ApplySettings(server);
 				break;
 			}
 		case ClusterKind.Group:
-			node.imethod_1(ClusterType.const_1);
-			foreach (ConnectionSettings current in settings.GetHosts())
+			node.SetClusterType(ClusterType.ReplicaSet);
+			foreach (ServerConfiguration current in settings.GetHosts())
 			{
 				ServerSettings2 server2 = ConnectionSettingsMapper.ToServerSettings(current);
-				node.imethod_38(server2);
+				node.ApplySettings(server2);
 			}
-			node.imethod_11(settings.GetReplicaSetName());
-			node.imethod_13(ConnectionSettingsMapper.ToFilterMode(settings.GetReadPreference()));
+			node.SetReplicaSetName(settings.GetReplicaSetName());
+			node.SetReadPreference(ConnectionSettingsMapper.ToReplicaSetPreference(settings.GetReadPreference()));
 			break;
 		case ClusterKind.Custom2:
-			node.imethod_1(ClusterType.const_2);
+			node.SetClusterType(ClusterType.ShardRouter);
 			{
 				ServerSettings2 server3 = ConnectionSettingsMapper.ToServerSettings(settings.GetPrimaryHost());
-				node.imethod_38(server3);
+				node.ApplySettings(server3);
 				break;
 			}
 		case ClusterKind.Stored:
-			node.imethod_1(ClusterType.const_3);
-			node.imethod_15(settings.GetDatabaseName());
+			node.SetClusterType(ClusterType.MongoSrv);
+			node.SetSrvAddress(settings.GetDatabaseName());
 			break;
 		default:
 			// An unknown kind throws before anything is written to the node.
 			throw new ArgumentOutOfRangeException();
 		}
-		node.imethod_31(ConnectionSettingsMapper.ToAuthMechanism(settings.GetAuthMechanism()));
+		node.SetAuthMechanism(ConnectionSettingsMapper.ToAuthMechanism(settings.GetAuthMechanism()));
 		if (settings.HasCredentials())
 		{
-			node.imethod_3(settings.GetUsername());
-			node.imethod_5(settings.GetPassword());
-			node.imethod_29(settings.GetAuthSource());
+			node.SetUserName(settings.GetUsername());
+			node.SetPassword(settings.GetPassword());
+			node.SetAuthenticationDatabase(settings.GetAuthSource());
 		}
 		else
 		{
-			node.imethod_3(string.Empty);
-			node.imethod_5(string.Empty);
+			node.SetUserName(string.Empty);
+			node.SetPassword(string.Empty);
 		}
-		node.imethod_17(settings.GetUseSsl());
-		node.imethod_19(settings.GetSslPemKeyFile());
-		node.imethod_21(settings.GetSslPemKeyPassword());
-		node.imethod_23(settings.GetSslCaFile());
-		node.imethod_25(settings.GetAllowInvalidCertificates());
-		node.imethod_27(settings.GetTag());
-		node.imethod_7(settings.GetConnectTimeoutSeconds());
-		node.imethod_9(settings.GetMaxIdleTimeSeconds());
+		node.SetUseSsl(settings.GetUseSsl());
+		node.SetSslPemKeyFile(settings.GetSslPemKeyFile());
+		node.SetSslPemKeyPassword(settings.GetSslPemKeyPassword());
+		node.SetSslCaFile(settings.GetSslCaFile());
+		node.SetAllowInvalidCertificates(settings.GetAllowInvalidCertificates());
+		node.SetLabel(settings.GetTag());
+		node.SetConnectTimeout(settings.GetConnectTimeoutSeconds());
+		node.SetMaxIdleTime(settings.GetMaxIdleTimeSeconds());
 	}
 
 	/// <summary>
 	/// The mapping is one to one. A value without a case throws ArgumentOutOfRangeException, so new
 	/// members need a case here.
 	/// </summary>
-	private static FilterMode ToFilterMode(ReadPreferenceMode replicaSetPreferenceMode)
+	private static ReplicaSetPreference ToReplicaSetPreference(ReadPreferenceMode replicaSetPreferenceMode)
 	{
 		switch (replicaSetPreferenceMode)
 		{
 		case ReadPreferenceMode.Primary:
-			return FilterMode.const_0;
+			return ReplicaSetPreference.PrimaryOnly;
 		case ReadPreferenceMode.PrimaryPreferred:
-			return FilterMode.const_1;
+			return ReplicaSetPreference.PrimaryPreferred;
 		case ReadPreferenceMode.Secondary:
-			return FilterMode.const_2;
+			return ReplicaSetPreference.SecondaryOnly;
 		case ReadPreferenceMode.SecondaryPreferred:
-			return FilterMode.const_3;
+			return ReplicaSetPreference.SecondaryPreferred;
 		case ReadPreferenceMode.Nearest:
-			return FilterMode.const_4;
+			return ReplicaSetPreference.Nearest;
 		default:
 			throw new ArgumentOutOfRangeException("replicaSetPreferenceMode");
 		}
 	}
 
-	private static ServerSettings2 ToServerSettings(ConnectionSettings connection)
+	private static ServerSettings2 ToServerSettings(ServerConfiguration connection)
 	{
 		return new ServerSettings2(connection.Host, connection.Port)
 		{
 			UseTls = connection.UseSsl,
-			Username = connection.GClass173_0.method_4(),
-			Timeout = (int)connection.GClass173_0.method_6(),
-			AuthSource = connection.GClass173_0.method_8(),
-			ReplicaSet = connection.GClass173_0.method_10(),
-			AllowInvalidCertificates = connection.GClass173_0.method_12(),
-			Password = connection.GClass173_0.method_14(),
-			Label = connection.GClass173_0.method_16()
+			Username = connection.Options.Prefix(),
+			Timeout = (int)connection.Options.MaxLength(),
+			AuthSource = connection.Options.Separator(),
+			ReplicaSet = connection.Options.Terminator(),
+			AllowInvalidCertificates = connection.Options.HasHeader(),
+			Password = connection.Options.Suffix(),
+			Label = connection.Options.Pattern()
 		};
 	}
 
