@@ -35,7 +35,7 @@ internal class DuplicateCollectionCommand : CommandBase, IInitializableCommand, 
             if (bsonDocument.TryGetElement("retval", out bsonElement) && bsonElement.Value.IsNumeric)
                 message += string.Format("\r\n{0} documents has been copied.", bsonElement.Value.ToInt64());
             dialog.ShowMessage(message, "OK", "Information");
-            this.workareaModel.LoadCollection(db, GetTargetName());
+            this.workareaModel.FindCollection(db, GetTargetName());
         }
         catch (Exception e) {
             this.diContainer.Resolve<IErrorLogger>().LogMessage(e.Message);
@@ -44,10 +44,10 @@ internal class DuplicateCollectionCommand : CommandBase, IInitializableCommand, 
 
     public void Initialize(IMongoStore table) {
         this.table = table;
-        this.SetCollectionName(table.Name);
+        this.SetCollectionName(table.Title);
         // The target defaults to a unique name derived from the source collection name, so an
         // immediate Execute does not collide with an existing collection.
-        this.SetTargetName(table.GetDatabase.Collections.MakeUniqueName(table.Name, true));
+        this.SetTargetName(table.GetDatabase.Collections.MakeUniqueName(table.Title, true));
         this.Refresh2();
     }
 
@@ -90,7 +90,7 @@ internal class DuplicateCollectionCommand : CommandBase, IInitializableCommand, 
                 this.diContainer.Resolve<IErrorLogger>().LogMessage(result2);
             } else {
                 this.diContainer.Resolve<IMessageBox>().ShowMessage(result1, "OK", "Information");
-                this.workareaModel.LoadCollection(database, this.GetTargetName());
+                this.workareaModel.FindCollection(database, this.GetTargetName());
             }
         }, ui);
         // The task starts before the dialog is shown; if it is modal, Show blocks here until the
@@ -271,7 +271,7 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 		{
 			IndexConverter indexConverter = new IndexConverter();
 			IndexModel index = this.BuildIndex();
-			this.showCommandAction.Show(indexConverter.Build(index, this.table.Name, this.table.GetDatabase.Connection.ServerInfo));
+			this.showCommandAction.Show(indexConverter.Build(index, this.table.Title, this.table.GetDatabase.Connection.ServerInfo));
 		}
 		catch (Exception ex)
 		{
