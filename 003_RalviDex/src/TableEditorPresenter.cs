@@ -573,7 +573,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         SetLane(new ObservableState(AbortDataLoading));
         // Both the data limit and the query limit start from the global documents limit. Saved
         // collection settings override them in Load.
-        SetCell(new IntValue(this.workareaModel.GetMetadataSet().method_35().get_QueryDocsLimit()));
+        SetCell(new IntValue(this.workareaModel.GetMetadataSet().GetTableEditorOptions().QueryDocsLimit));
         SetHeading(new ColorBrush());
         SetDivider(new ObservableState(ShowOptions));
         SetSeparator(new ColorBrush());
@@ -597,7 +597,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         SetCaret(new ObservableState(ApplyQuery));
         SetCursor(new ObservableState(DiscardQuery));
         queryHint = new ColorBrush();
-        queryLimit = new IntValue(this.workareaModel.GetMetadataSet().method_35().get_QueryDocsLimit());
+        queryLimit = new IntValue(this.workareaModel.GetMetadataSet().GetTableEditorOptions().QueryDocsLimit);
         querySkip = new IntValue(0);
         SetDirtyFlag(true);
         indexes = new List<SolbeDex.MongoDB.Common.TableEditorIndex>();
@@ -1350,7 +1350,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     {
         // These checks go to the server capability object of the current database, so Load must
         // have run before they are called.
-        return this.database.Server.GClass133_0.method_10();
+        return this.database.Server.ServerVersion.IsAtLeast3_4Alt();
     }
 
     /// <summary>
@@ -1361,7 +1361,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </returns>
     public bool IsReady2()
     {
-        return this.database.Server.GClass133_0.method_12();
+        return this.database.Server.ServerVersion.IsAtLeast3_4Alt3();
     }
 
     /// <summary>
@@ -1670,7 +1670,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     {
         // Without a connection, or without the object that supplies the color, the editor has no
         // identity color.
-        return this.database.Server == null || this.database.Server.Class308_0 == null ? (System.Drawing.Color?)null : this.database.Server.Class308_0.method_7();
+        return this.database.Server == null || this.database.Server.Properties == null ? (System.Drawing.Color?)null : this.database.Server.Properties.TagColor;
     }
     /// <summary>
     /// The get database.
@@ -1774,7 +1774,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </param>
     public void SetField(string propertyName, BsonValue value)
     {
-        ViewSettings viewSettings = this.workareaModel.GetMetadataSet().method_35();
+        ViewSettings viewSettings = this.workareaModel.GetMetadataSet().GetTableEditorOptions();
         // The value is formatted with the workarea's UUID and date settings, so the generated
         // filter matches the text form used elsewhere in the editor. For example, a field "age"
         // with value 5 gives { "age" : 5 }. Applying it switches the query on.
@@ -1799,8 +1799,8 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </summary>
     private void LoadCollectionSettings()
     {
-        CollectionSettings documentsLayout = this.workareaModel.GetMetadataSet().method_35().get_DbCollections().method_0(this.database.Server.Title, this.database.Title);
-        ActivePageKind pageKind = this.workareaModel.GetMetadataSet().method_35().get_OpenOnPage();
+        CollectionSettings documentsLayout = this.workareaModel.GetMetadataSet().GetTableEditorOptions().DbCollections.method_0(this.database.Server.Title, this.database.Title);
+        ActivePageKind pageKind = this.workareaModel.GetMetadataSet().GetTableEditorOptions().OpenOnPage;
         CollectionOptions2 options = documentsLayout.FindCollection(this.collection.Title);
         if (options != null)
         {
@@ -1839,7 +1839,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     private void SaveCollectionSettings()
     {
         CollectionSettings documentsLayout =
-            this.workareaModel.GetMetadataSet().method_35().get_DbCollections().method_0(
+            this.workareaModel.GetMetadataSet().GetTableEditorOptions().DbCollections.method_0(
                 this.database.Server.Title, this.database.Title);
         // A new entry is built on every save, so the stored settings for this collection are
         // replaced as a whole. That includes a copy of the current query history.
@@ -2080,11 +2080,11 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         if (this.IsBusy())
         {
             this.Overlay().imethod_2(
-                this.collection.Options.method_19().ElementCount == 0
+                this.collection.Options.ExtraOptions.ElementCount == 0
                     ? string.Empty
-                    : new BsonConverter().ToJson(this.collection.Options.method_19()));
-            this.Scroll().imethod_2(ValidationLevelConverter.FormatMode(this.collection.Options.method_21()));
-            this.Wheel().imethod_2(LogLevelConverter.FormatLevel(this.collection.Options.method_23()));
+                    : new BsonConverter().ToJson(this.collection.Options.ExtraOptions));
+            this.Scroll().imethod_2(ValidationLevelMapper.FormatLevel(this.collection.Options.Direction));
+            this.Wheel().imethod_2(ValidationActionMapper.FormatLevel(this.collection.Options.Kind));
             this.Overlay().method_0(true);
             this.Scroll().method_0(true);
             this.Wheel().method_0(true);
@@ -2102,7 +2102,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
 
         if (this.IsReady2())
         {
-            this.Document().AddMapper(this.collection.Options.method_27());
+            this.Document().AddMapper(this.collection.Options.Collation);
         }
 
         return true;
@@ -3047,7 +3047,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </returns>
     private bool IsDocumentLoadingDisabled()
     {
-        return this.workareaModel.GetMetadataSet().method_35().get_DontLoadDocuments();
+        return this.workareaModel.GetMetadataSet().GetTableEditorOptions().DontLoadDocuments;
     }
 
     /// <summary>
@@ -3058,7 +3058,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </returns>
     private bool CanEditValidator()
     {
-        return this.database.Server.GClass133_0.method_7();
+        return this.database.Server.ServerVersion.IsAtLeast3_2();
     }
 
     /// <summary>
