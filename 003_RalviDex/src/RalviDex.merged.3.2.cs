@@ -171,7 +171,7 @@ sources = new System.Collections.Generic.List<IDatabaseSource>(){(IDatabaseSourc
 } else {
 return;
 }
-container.Resolve<IDatabaseListPresenter>().Subject().Open(sources);
+container.Resolve<IDatabaseListPresenter>().Subject().Register(sources);
 }
 private readonly IDiContainer container;
 }
@@ -396,7 +396,7 @@ IMongoRepository database = NodeExtensions.GetDatabase(item);
 if (database != null) {
 // System collections are never passed as the import target. The import then runs against the
 // database alone. Nothing happens when the item has no database.
-if (store != null && store.IsSystem) {
+if (store != null && store.IsLoaded) {
 store = null;
 }
 importFileAction.Execute(database, store);
@@ -539,7 +539,7 @@ stores = new System.Collections.Generic.List<IDocumentStore>(){(IDocumentStore)i
 } else {
 return;
 }
-container.Resolve<INodeListPresenter>().Subject().Open(stores);
+container.Resolve<INodeListPresenter>().Subject().SetItems(stores);
 }
 private readonly IDiContainer container;
 }
@@ -555,7 +555,7 @@ IMongoRepository database = NodeExtensions.GetDatabase(item);
 ICopyNamePresenter presenter = container.Resolve<ICopyNamePresenter>();
 // An empty string means that no collection node was chosen.
 string collectionName = item is IMongoStore ? item.Title : string.Empty;
-presenter.Subject().Open(database, collectionName);
+presenter.Subject().Load(database, collectionName);
 }
 private readonly IDiContainer container;
 }
@@ -839,7 +839,7 @@ stores = new System.Collections.Generic.List<IMongoStore>(){(IMongoStore)item};
 } else {
 return;
 }
-container.Resolve<IStoreListPresenter>().Subject().Open(stores);
+container.Resolve<IStoreListPresenter>().Subject().Load(stores);
 }
 private readonly IDiContainer container;
 }
@@ -862,7 +862,7 @@ nodes = new System.Collections.Generic.List<IUserNode>(){(IUserNode)item};
 } else {
 return;
 }
-container.Resolve<IIndexListPresenter>().Subject().Open(nodes);
+container.Resolve<IIndexListPresenter>().Subject().Load(nodes);
 }
 private readonly IDiContainer container;
 }
@@ -888,7 +888,7 @@ container = diContainer;
 }
 public void Handle(IItem item, ActionContext context) {
 IMongoRepository database = NodeExtensions.GetDatabase(item);
-container.Resolve<ISequenceDropPresenter>().Subject().Open(database);
+container.Resolve<ISequenceDropPresenter>().Subject().SetOwnerModel(database);
 }
 private readonly IDiContainer container;
 }
