@@ -536,7 +536,7 @@ internal class ShardsNode : TreeItem, IKeyedItem {
         return new InitWindowsMenu(new MenuCommand[]{new AddShardCommand(), new DisconnectMenuItem(){IsVisible = true}, new RefreshMenuItem()}){new ShellTool2(){IsVisible = true}, new NewConnectionCommand(){IsVisible = true}};
     }
     protected override string ComputeDisplayName() {
-        if (!server.ClusterInfo.GetIsShardedCluster()) {
+        if (!server.ClusterInfo.GetIsSharded()) {
             return base.ComputeDisplayName();
         }
         string text = string.Empty;
