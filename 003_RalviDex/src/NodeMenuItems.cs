@@ -718,33 +718,101 @@ internal class ViewDataContext : ActionContext
 }
 
 /// <summary>
-/// Add a member to the replica set.
+/// Drop the collection, or the collections selected with it.
 /// </summary>
-internal class AddMemberCommand : ActionContext
+internal class StoreSelection : MultiTargetAction<IMongoStore>
 {
-	public AddMemberCommand() : base("addreplicaset")
+	public StoreSelection(string name) : base("deletetable")
 	{
+		this.SetCaption(string.Format("删除 '{0}' 集合", name));
+	}
+
+	public override void SetTargets(IItem[] targets)
+	{
+		base.SetTargets(targets);
+		this.SetCaption(string.Format("删除 {0} 选择的集合", this.GetItems().Length));
 	}
 
 	public override Image Icon
 	{
-		get { return IconResources.GetReplicaSetAddIcon(); }
-	}
-
-	public override string Caption
-	{
-		get { return "Add Member to Replica Set..."; }
+		get { return IconResources.GetTableDeleteIcon(); }
 	}
 }
 
 /// <summary>
-/// Edit a replica set member.
+/// Drop the user, or the users selected with it.
 /// </summary>
-internal class EditMemberCommand : ActionContext
+internal class DocumentNodeSelection : MultiTargetAction<IUserNode>
+{
+	public DocumentNodeSelection(string name) : base("deleteuser")
+	{
+		this.SetCaption(string.Format("删除 '{0}' User", name));
+	}
+
+	public override void SetTargets(IItem[] targets)
+	{
+		base.SetTargets(targets);
+		this.SetCaption(string.Format("删除 {0} 选择的Users", this.GetItems().Length));
+	}
+
+	public override Image Icon
+	{
+		get { return IconResources.GetUserDeleteIcon(); }
+	}
+}
+
+/// <summary>
+/// Drop the stored function, or the functions selected with it.
+/// </summary>
+internal class CollectionGroup : MultiTargetAction<IEntityBinding>
+{
+	public CollectionGroup(string name) : base("deletefunction")
+	{
+		this.SetCaption(string.Format("删除 '{0}' Function", name));
+	}
+
+	public override void SetTargets(IItem[] targets)
+	{
+		base.SetTargets(targets);
+		this.SetCaption(string.Format("删除 {0} 选择的 Functions", this.GetItems().Length));
+	}
+
+	public override Image Icon
+	{
+		get { return IconResources.GetFunctionRemoveIcon(); }
+	}
+}
+
+/// <summary>
+/// Drop the role, or the roles selected with it.
+/// </summary>
+internal class DatabaseSourceSelection : MultiTargetAction<IDatabaseSource>
+{
+	public DatabaseSourceSelection(string name) : base("deleterole")
+	{
+		this.SetCaption(string.Format("删除 '{0}' 角色", name));
+	}
+
+	public override void SetTargets(IItem[] targets)
+	{
+		base.SetTargets(targets);
+		this.SetCaption(string.Format("删除 {0} 选择的角色", this.GetItems().Length));
+	}
+
+	public override Image Icon
+	{
+		get { return IconResources.GetRoleRemoveIcon(); }
+	}
+}
+
+/// <summary>
+/// Edit the user.
+/// </summary>
+internal class EditUserItem : ActionContext
 {
 	private readonly string name;
 
-	public EditMemberCommand(string name) : base("editreplicaset")
+	public EditUserItem(string name) : base("edituser")
 	{
 		if (name == null)
 		{
@@ -755,57 +823,98 @@ internal class EditMemberCommand : ActionContext
 
 	public override Image Icon
 	{
-		get { return IconResources.GetReplicaSetEditIcon(); }
+		get { return IconResources.GetUserEditIcon(); }
 	}
 
 	public override string Caption
 	{
-		get { return string.Format("Edit '{0}' Replica Set Member", this.name); }
+		get { return string.Format("编辑 '{0}' 用户", this.name); }
 	}
 }
 
 /// <summary>
-/// Remove a member from the replica set.
+/// Duplicate the collection.
 /// </summary>
-internal class RemoveMemberCommand : ActionContext
+internal class DropCollectionCommand : ActionContext
 {
-	private readonly string memberName;
+	private readonly string name;
 
-	public RemoveMemberCommand(string member) : base("deletereplicaset")
+	public DropCollectionCommand(string name) : base("DuplicateTable")
 	{
-		this.memberName = member;
+		this.name = name;
 	}
 
 	public override Image Icon
 	{
-		get { return IconResources.GetReplicaSetDeleteIcon(); }
+		get { return IconResources.GetDuplicateTableIcon(); }
 	}
 
 	public override string Caption
 	{
-		get { return string.Format("Remove '{0}' Member from Replica Set", this.memberName); }
+		get { return string.Format("Duplicate复制 '{0}' 集合...", this.name); }
 	}
 }
 
 /// <summary>
-/// Make a secondary the primary.
+/// Import data from a file.
 /// </summary>
-internal class SecondaryMemberCommand : ActionContext
+internal class ImportCommand : ActionContext
 {
-	private readonly string memberName;
-
-	public SecondaryMemberCommand(string member) : base("setprimaryreplicaset")
+	public ImportCommand() : base("ImportFile")
 	{
-		if (member == null)
-		{
-			throw new System.ArgumentNullException("name");
-		}
-		this.memberName = member;
+	}
+
+	public override Image Icon
+	{
+		get { return IconResources.GetImportFileIcon(); }
 	}
 
 	public override string Caption
 	{
-		get { return string.Format("Force '{0}' to become Primary", this.memberName); }
+		get { return "从文件中导入数据..."; }
+	}
+}
+
+/// <summary>
+/// Export the collection's data.
+/// </summary>
+internal class CollectionStatsCommand : ActionContext
+{
+	public CollectionStatsCommand() : base("ExportTableData")
+	{
+	}
+
+	public override Image Icon
+	{
+		get { return IconResources.GetExportTableDataIcon(); }
+	}
+
+	public override string Caption
+	{
+		get { return "导出集合数据..."; }
+	}
+}
+
+/// <summary>
+/// Edit the stored function.
+/// </summary>
+internal class ExecuteFunctionItem : ActionContext
+{
+	private readonly string name;
+
+	public ExecuteFunctionItem(string name) : base("editfunction")
+	{
+		this.name = name;
+	}
+
+	public override Image Icon
+	{
+		get { return IconResources.GetFunctionEditIcon(); }
+	}
+
+	public override string Caption
+	{
+		get { return string.Format("编辑 '{0}' Function", this.name); }
 	}
 }
 
@@ -851,3 +960,4 @@ internal class RemoveShardAction : ActionContext
 		get { return string.Format("Remove '{0}' Shard from Sharded Cluster", this.member); }
 	}
 }
+
