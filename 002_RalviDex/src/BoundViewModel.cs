@@ -11,13 +11,13 @@ internal sealed class BoundViewModel : BindingBase<IAliasProvider, IValueSource>
     protected override void PushToView()
     {
         GetSecond().SetCaption(GetFirst().GetAlias());
-        GetSecond().GetTitleSource().SetText(GetFirst().GetAlias());
-        GetSecond().GetFilterOrder().SetText(GetFirst().GetLabel());
-        GetSecond().GetSecondLinkSource().SetText(GetFirst().GetTarget());
-        GetSecond().GetRankOrder().SetText(GetFirst().GetSourceName());
-        GetSecond().GetFirstValueSource().SetText(GetFirst().GetSchema());
-        GetSecond().GetStepOrder().SetText(GetFirst().GetOwner());
-        GetSecond().GetFourthValueSource().SetText(GetFirst().GetNotes());
-        GetSecond().GetLevelOrder().SetText(GetFirst().GetScope());
+        GetSecond().GetTitleSource().SetName(GetFirst().GetAlias());
+        GetSecond().GetFilterOrder().SetName(GetFirst().GetLabel());
+        GetSecond().GetSecondLinkSource().SetName(GetFirst().GetTarget());
+        GetSecond().GetRankOrder().SetName(GetFirst().GetSourceName());
+        GetSecond().GetFirstValueSource().SetName(GetFirst().GetSchema());
+        GetSecond().GetStepOrder().SetName(GetFirst().GetOwner());
+        GetSecond().GetFourthValueSource().SetName(GetFirst().GetNotes());
+        GetSecond().GetLevelOrder().SetName(GetFirst().GetScope());
     }
 }

@@ -333,7 +333,7 @@ internal abstract class RemoteConfigSyncBase : CommandBase2, IPageIndexSet, IDat
         {
             GetSecondValue().SetValue(_siv_page_info.GetStatusSuffix());
             GetThirdValue().SetValue(String.Empty);
-            GetLocaleLinkCommand().SetSelected(_siv_effective_configuration.IsDebug());
+            GetFifthKey().SetSelected(_siv_effective_configuration.IsDebug());
 
             return;
         }
@@ -342,14 +342,14 @@ internal abstract class RemoteConfigSyncBase : CommandBase2, IPageIndexSet, IDat
         {
             GetSecondValue().SetValue(StringLookup.GetString(-1399678504));
             GetThirdValue().SetValue(_siv_usage_limit.GetLicense().GetLicensee());
-            GetLocaleLinkCommand().SetSelected(false);
+            GetFifthKey().SetSelected(false);
 
             return;
         }
 
         GetSecondValue().SetValue($"{StringLookup.GetString(-1399685119)}{_siv_usage_limit.GetRemainingUses()}{StringLookup.GetString(-1399685094)}");
         GetThirdValue().SetValue(String.Empty);
-        GetLocaleLinkCommand().SetSelected(true);
+        GetFifthKey().SetSelected(true);
     }
 
     void siv_holder_activated()
@@ -421,12 +421,12 @@ internal abstract class RemoteConfigSyncBase : CommandBase2, IPageIndexSet, IDat
         return _siv_first_key;
     }
 
-    public IEditorState GetSecondLinkCommand()
+    public IEditorState GetSecondKey()
     {
         return _siv_second_link_command;
     }
 
-    public IEditorState GetTitleLinkCommand()
+    public IEditorState GetThirdKey()
     {
         return _siv_title_link_command;
     }
@@ -436,12 +436,12 @@ internal abstract class RemoteConfigSyncBase : CommandBase2, IPageIndexSet, IDat
         return _siv_fourth_key;
     }
 
-    public IEditorState GetLocaleLinkCommand()
+    public IEditorState GetFifthKey()
     {
         return _siv_locale_link_command;
     }
 
-    public TextObservable GetHostText()
+    public TextObservable GetFirstValue()
     {
         return _siv_host_text;
     }
