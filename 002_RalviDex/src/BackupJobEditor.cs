@@ -276,7 +276,7 @@ internal sealed class BackupJobEditor : StatefulBase, IFilterView, IPageActions
                 // current selection state.
                 INodeView2 node =
                     this.storageService
-                    .AddConstraint(
+                    .CreateConstraint(
                         this.userStore,
                         query);
 

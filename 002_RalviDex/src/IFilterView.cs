@@ -7,10 +7,10 @@ internal interface IFilterView : IPageActions
 {
     void PrepareNew(IUserStore store);
     void LoadFromItem(INodeView2 item);
-    bool IsNew();
+    bool IsEditing();
     IEnumerable<string> AvailableNames();
     TextObservable GetDatabaseName();
-    IntegerValue GetBatchSize();
+    IntegerValue GetPort();
     DoubleSetting3 GetTimeoutSeconds();
     BoolSetting GetEncryptionEnabled();
     BoolSetting GetVerifyServer();

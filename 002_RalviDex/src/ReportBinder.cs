@@ -10,13 +10,13 @@ internal sealed class ReportBinder : BindingBase<IFilterView, IPageBatch>, IBind
 		// Each binding pairs one view property with one editor; the fields cleared in
 		// OnBeforeResync must match this list.
 		BindingExtensions3.BindEditor(GetFirst().GetDatabaseName(), GetSecond().SourceSelector());
-		BindingExtensions3.BindEditor(GetFirst().GetCollectionName(), GetSecond().CollectionSelector());
+		BindingExtensions3.BindEditor(GetFirst().GetPort(), GetSecond().BatchSize());
 		BindingExtensions3.BindEditor(GetFirst().GetTimeoutSeconds(), GetSecond().RetryCount());
 		BindingExtensions3.BindEditor(GetFirst().GetEncryptionEnabled(), GetSecond().FirstOptionCheck());
 		BindingExtensions3.BindEditor(GetFirst().GetVerifyServer(), GetSecond().SecondOptionCheck());
 		BindingExtensions3.BindEditor(GetFirst().GetSkipValidation(), GetSecond().ThirdOptionCheck());
-		BindingExtensions3.BindEditor(GetFirst().GetRetryCount(), GetSecond().RetryCountEdit());
-		BindingExtensions3.BindEditor(GetFirst().GetParallelism(), GetSecond().ParallelismEdit());
+		BindingExtensions3.BindEditor(GetFirst().GetRetryCount(), GetSecond().Timeout());
+		BindingExtensions3.BindEditor(GetFirst().GetParallelism(), GetSecond().Delay());
 		BindingExtensions3.BindEditor(GetFirst().GetFolderPath(), GetSecond().ScriptMemo());
 		BindingExtensions22.BindOptions(GetFirst().GetSaveCommand(), GetSecond().BrowseButton());
 	}
@@ -36,7 +36,7 @@ internal sealed class ReportBinder : BindingBase<IFilterView, IPageBatch>, IBind
 	{
 		base.OnBeforeResync();
 		GetFirst().GetDatabaseName().ClearBindings();
-		GetFirst().GetCollectionName().ClearBindings();
+		GetFirst().GetPort().ClearBindings();
 		GetFirst().GetTimeoutSeconds().ClearBindings();
 		GetFirst().GetEncryptionEnabled().ClearBindings();
 		GetFirst().GetVerifyServer().ClearBindings();
