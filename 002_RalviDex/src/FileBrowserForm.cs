@@ -103,8 +103,8 @@ internal sealed class FileBrowserForm : ManagedUserControl, IPageRepository, IWi
   }
 
   /// <summary>Beginnt die Ergebnisgridliste aufzufüllen</summary>
-  public void BeginLoad() {
-    // BeginLoad and Disconnect must be called in pairs; while the depth is above zero, focus
+  public void BeginUpdate() {
+    // BeginUpdate and Disconnect must be called in pairs; while the depth is above zero, focus
     // changes during loading raise no callback.
     updateDepth++;
     resultTreeList.BeginUpdate();
@@ -117,12 +117,12 @@ internal sealed class FileBrowserForm : ManagedUserControl, IPageRepository, IWi
     resultTreeList.EndUpdate();
 
     // The guard keeps the depth from going negative when Disconnect runs without a matching
-    // BeginLoad, which would block the callback forever.
+    // BeginUpdate, which would block the callback forever.
     if (updateDepth > 0) updateDepth--;
   }
 
   /// <summary>Löscht alle Nodes, ohne die Spaltenstruktur zu zerstören (FocusedNode = null)</summary>
-  public void ClearNodes() {
+  public void ClearPages() {
     resultTreeList.ClearNodes();
   }
 
@@ -170,7 +170,7 @@ internal sealed class FileBrowserForm : ManagedUserControl, IPageRepository, IWi
 
   /// <summary>Löscht eine Collection</summary>
   /// <param name="a">Eindeutiger Name der Collection</param>
-  public void DeletePage(string a) {
+  public void RemovePage(string a) {
     var node = FindNode(a);
 
     if (node != null) {
@@ -235,7 +235,7 @@ internal sealed class FileBrowserForm : ManagedUserControl, IPageRepository, IWi
   }
 
   /// <summary>Adapter des Buttons im Startdialog</summary>
-  public IColumnView GetResultsButton() {
+  public IColumnView GetSixthIndex() {
     return resultsButton;
   }
 

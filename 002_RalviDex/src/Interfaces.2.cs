@@ -150,15 +150,15 @@ internal interface IPageRepository : IWidget
 {
     void Open();
     void SetConnectionString(string connectionString);
-    void Execute();
+    void BeginUpdate();
     void Disconnect();
-    void Cancel();
+    void ClearPages();
     /// <summary>
     /// startRowIndex tells where this page of rows begins in the source, so that inserting several
     /// pages of one file lines rows up with their positions.
     /// </summary>
     void InsertPage(string path, string tableName, string columns, string rows, int startRowIndex, BsonDocument bsonDocument);
-    void SelectTable(string tableFullName);
+    void RemovePage(string tableFullName);
     IColumnView GetFirstIndex();
     IColumnView GetSecondIndex();
     IColumnView GetThirdIndex();
