@@ -276,7 +276,7 @@ internal sealed class FileBrowserForm : ManagedUserControl, IPageRepository, IWi
     }
 
     // Programmatic focus changes must not fire the callback, so the depth is raised around
-    // SetFocusedNode, as in DeletePage.
+    // SetFocusedNode, as in RemovePage.
     updateDepth++;
 
     try {
