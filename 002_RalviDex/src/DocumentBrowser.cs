@@ -1587,7 +1587,7 @@ internal sealed class DocumentBrowser : PlaceholderPanel, ICursorSession, IDispo
         }
         try
         {
-            BsonValue newValue = BsonConverter.FromClrValue(pagedCursor.GetSessionType(), pagedCursor.GetContext());
+            BsonValue newValue = BsonConverter.CreateBsonValue((BsonDataType)pagedCursor.GetSessionType(), pagedCursor.GetContext());
             // The host save happens before the local value is replaced. If it throws, the entry
             // and the document keep their old value.
             documentSavedHandler.Invoke(document, entry.GetPath(), newValue);
@@ -3312,7 +3312,7 @@ internal sealed class DocumentBrowser : PlaceholderPanel, ICursorSession, IDispo
                     }
                     path += name;
                 }
-                value = BsonConverter.FromClrValue(owner.queryService.GetSessionType(), owner.queryService.GetContext());
+                value = BsonConverter.CreateBsonValue((BsonDataType)owner.queryService.GetSessionType(), owner.queryService.GetContext());
                 // The host is told about the new field before the local document changes. If it
                 // throws, the document and the views stay as they were.
                 owner.documentLoadedHandler?.Invoke(owner.currentDocument.Value.GetDocument(), path, value, owner.queryService.GetOptions());

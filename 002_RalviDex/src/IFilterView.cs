@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Filter page contract; IsNew tells whether PrepareNew or LoadFromItem filled the page.
+/// Filter page contract; IsEditing tells whether PrepareNew or LoadFromItem filled the page.
 /// </summary>
 internal interface IFilterView : IPageActions
 {

@@ -117,13 +117,13 @@ internal sealed class LoadOperation
             return;
         }
 
-        long storageSize = BsonConverter.ToInt64(storageSizeValue);
+        long storageSize = BsonConverter.ToLongValue(storageSizeValue);
         // Skips the ratio when storage size is zero, which would otherwise divide by zero.
         if (storageSize == 0) return;
 
         // Index size over storage size, as a percent; for example 300 of 1200 bytes gives 25. The
         // value can go above 100.
-        int percent = (int)((double)BsonConverter.ToInt64(indexSizeValue) / (double)storageSize * 100);
+        int percent = (int)((double)BsonConverter.ToLongValue(indexSizeValue) / (double)storageSize * 100);
         // Progress only ever rises, so a smaller or equal reading raises no event.
         if (percent <= GetProgress())
         {
@@ -145,10 +145,10 @@ internal sealed class LoadOperation
 
                 // The matcher depends on what the server supports: an operation description, then
                 // a command, then a query filter.
-                if(entry.GetClusterSettings().GetServerInfo().SupportsOperationDescription())
+                if(entry.GetClusterSettings().GetLogger().IsAtLeast3_6())
                 {
                     matches = MatchesOperationDescription(operation.AsBsonDocument);
-                } else if (entry.GetClusterSettings().GetServerInfo().SupportsCurrentOp())
+                } else if (entry.GetClusterSettings().GetLogger().IsAtLeast3())
                 {
                     matches = MatchesCommand(operation.AsBsonDocument);
                 } else
@@ -390,7 +390,7 @@ internal sealed class LoadOperation
             try
             {
                 BsonDocument status;
-                if (entry.GetClusterSettings().GetServerInfo().SupportsCurrentOp())
+                if (entry.GetClusterSettings().GetLogger().IsAtLeast3())
                 {
                     status = entry.GetClusterSettings().RunCommand(new BsonDocument("tableRename", new BsonDocument("previousName", editor.GetTooltip())));
                 } else

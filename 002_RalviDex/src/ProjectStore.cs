@@ -34,8 +34,8 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
 
     private void LoadConnections(AppConfiguration configurationP)
     {
-        // The field pairings are not one-to-one by name (for example tunnel host goes to
-        // UserName); SaveTo uses the same pairings, so any change must be made in both methods.
+        // The field pairings are not one-to-one by name (for example the tunnel key file goes to
+        // Database); SaveTo uses the same pairings, so any change must be made in both methods.
         foreach (ConnectionSettings22 connection in configurationP.GetConnections())
         {
             ServerProfile view = new ServerProfile();

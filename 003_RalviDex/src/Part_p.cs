@@ -11,37 +11,37 @@ using System.Threading.Tasks;
 
 internal static class CollationMaxVariableConverter
 {
-	internal static string ToName(CollationMaxVariable value)
+	internal static string ToName(EncodingMode value)
 	{
 		switch (value)
 		{
 		default:
 			throw new ArgumentOutOfRangeException("value", value, null);
-		case CollationMaxVariable.Default2:
+		case EncodingMode.None:
 			return "";
-		case CollationMaxVariable.Punctuation:
+		case EncodingMode.Punct:
 			return "punct";
-		case CollationMaxVariable.Space2:
+		case EncodingMode.Space:
 			return "space";
 		}
 	}
 
-	internal static CollationMaxVariable FromName(string name)
+	internal static EncodingMode FromName(string name)
 	{
 		switch (name)
 		{
 		default:
 			if (name == "punct")
 			{
-				return CollationMaxVariable.Punctuation;
+				return EncodingMode.Punct;
 			}
 			if (name == "space")
 			{
-				return CollationMaxVariable.Space2;
+				return EncodingMode.Space;
 			}
 			throw new ArgumentOutOfRangeException("value", name, null);
 		case "":
-			return CollationMaxVariable.Default2;
+			return EncodingMode.None;
 		}
 	}
 
@@ -49,9 +49,9 @@ internal static class CollationMaxVariableConverter
 	{
 		return new string[3]
 		{
-			ToName(CollationMaxVariable.Default2),
-			ToName(CollationMaxVariable.Punctuation),
-			ToName(CollationMaxVariable.Space2)
+			ToName(EncodingMode.None),
+			ToName(EncodingMode.Punct),
+			ToName(EncodingMode.Space)
 		};
 	}
 }
@@ -426,7 +426,7 @@ internal class DatabaseMetadataLoader : IEventSource
 
 	private void LoadViews()
 	{
-		if (database.ServerVersion().method_13())
+		if (database.ServerVersion().SupportsLegacyProtocol())
 		{
 			ReportProgress("", false);
 			RoleLoader2 loader = new RoleLoader2(database);
@@ -527,13 +527,13 @@ internal class ServerConnector : IProcessor
 	{
 		server = new MongoServer();
 		ConnectionSettingsMapper.ApplySettings(settings, server);
-		if (server.imethod_28() == string.Empty)
+		if (server.GetAuthenticationDatabase() == string.Empty)
 		{
-			server.imethod_29(databaseName);
+			server.SetAuthenticationDatabase(databaseName);
 		}
-		server.imethod_50(OnProgress);
-		server.imethod_39();
-		database = server.imethod_42(databaseName);
+		server.AddChangedHandler(OnProgress);
+		server.Connect();
+		database = server.GetDatabase(databaseName);
 	}
 
 	void IProcessor.Load()
@@ -552,8 +552,8 @@ internal class ServerConnector : IProcessor
 
 	void IProcessor.Disconnect()
 	{
-		server.imethod_51(OnProgress);
-		server.imethod_40();
+		server.RemoveChangedHandler(OnProgress);
+		server.Disconnect();
 	}
 
 	private void OnProgress(string message, bool done)

@@ -364,7 +364,7 @@ public class DataViewerControl : UserControl, IDocumentWriter {
         if (documents == null) {
             return;
         }
-        edTextView.SetEditorText(converter.ToText(documents));
+        edTextView.SetEditorText(converter.ToNumberedJson(documents));
         textFilled = true;
     }
 
