@@ -370,7 +370,7 @@ internal static class ConnectionSettingsMapper2 {
 
                     // The filter and read preference are set only for replica-set and SRV modes;
                     // the other two modes leave them as they were.
-                    details.SetDescription(settings.GetFilter());
+                    details.SetReplicaSetName(settings.GetFilter());
                     details.SetAlignment(ToReadPreference(settings.GetScope()));
                     break;
                 }
