@@ -96,7 +96,7 @@ internal sealed class ExportSettingsTask : StatefulBase, IEditorBase, IPageActio
             // The command text depends on the capabilities the connection's server reports.
             CollectionCommandBuilder builder = new CollectionCommandBuilder(this.entry.GetClusterSettings().GetLogger());
             string commandText = builder.BuildOperationText(options, CollectionOperation.Create);
-            this.textSink.AppendText(commandText);
+            this.textSink.WriteText(commandText);
          }
          catch (Exception ex)
          {

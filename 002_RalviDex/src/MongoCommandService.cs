@@ -28,7 +28,7 @@ internal sealed class MongoCommandService : IEntryReplacer
 		store.RunCommandDocument
 		(
 			"dropDatabase",
-			options.GetCollectionName(),
+			options.GetName(),
 			commandOptions
 		);
 	}
