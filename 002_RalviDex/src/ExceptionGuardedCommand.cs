@@ -61,7 +61,7 @@ internal sealed class ExceptionGuardedCommand : CommandBase3
     public void Initialize()
     {
         // Proposes a name not already used by an existing item as the prompt's starting value.
-        string name = this.nodeView.Items().MakeUniqueName(StringLookup.GetString(-1399414160), true);
+        string name = this.nodeView.Items().GenerateUniqueName(StringLookup.GetString(-1399414160), true);
         if (!this.valueReader.TryReadValue(StringLookup.GetString(-1399655970), StringLookup.GetString(-1399414170), ref name, false))
             return;
         try

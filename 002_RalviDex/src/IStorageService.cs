@@ -90,7 +90,7 @@ internal sealed class DocumentEditor : CommandBase2, IEditorView, IDataNode
 	{
 		entry = documentEntry;
 		GetColumns().SetValue(entry.GetRules()
-			.MakeUniqueName(StringLookup.GetString(-1399391714), true));
+			.GenerateUniqueName(StringLookup.GetString(-1399391714), true));
 		GetHeaders().SetValue(StringLookup.GetString(-1399391697));
 		// A new, unsaved entry starts as modified, so closing it prompts even if the user types
 		// nothing.

@@ -281,7 +281,7 @@ internal sealed class UserRolesEditor : CommandBase2, ISchemaReader, IDataNode
         if (entry.GetClusterSettings().GetLogger().CanCreateUsers())
         {
             workingCopy = new CompositeFilter(
-                userEntry.GetTriggers().CreateUniqueName(StringLookup.GetString(-1399657171), true),
+                userEntry.GetTriggers().GenerateUniqueName(StringLookup.GetString(-1399657171), true),
                 userEntry.IsSystemCollection());
         }
 

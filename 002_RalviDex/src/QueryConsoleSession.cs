@@ -738,7 +738,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 			}
 			// A target collection is resolved only for a database page with a collection name read
 			// from the statement. Otherwise the grid gets no collection writer.
-			IUserEditor Collection = mDocumentEntry != null && mExecuteScriptFileBestChoice != string.Empty ? mDocumentEntry.GetDocuments().Find(mExecuteScriptFileBestChoice) : null;
+			IUserEditor Collection = mDocumentEntry != null && mExecuteScriptFileBestChoice != string.Empty ? mDocumentEntry.GetDocuments().FindByName(mExecuteScriptFileBestChoice) : null;
 			mDocumentStore.SetMode(Collection != null ? new AsyncCollectionWriter(this, Collection) : null);
 			mDocumentStore.CreateIndex(mDocumentEntry != null ? mDocumentEntry.GetClusterSettings() : mUserStore, (IEnumerable<string>)null);
 			mDocumentStore.InsertBatch(mExecuteScriptFileBsonDocumentList);
@@ -853,7 +853,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		string CollectionName = Splitter.ReadSetting(statement);
 		if(CollectionName == string.Empty)
 			return Completions;
-		IUserEditor Collection = mDocumentEntry.GetDocuments().Find(CollectionName);
+		IUserEditor Collection = mDocumentEntry.GetDocuments().FindByName(CollectionName);
 		if(Collection == null)
 			return Completions;
 		try

@@ -169,7 +169,7 @@ internal sealed class QueryExecutor : CommandBase2, IFilterEditor, IDataNode
         {
             // An unknown name clears the selection to empty rather than keeping a stale value,
             // which locks the start command.
-            SelectedCollectionName.SetValue(mEntry.GetDocuments().Find(collectionName) != null ? collectionName : string.Empty);
+            SelectedCollectionName.SetValue(mEntry.GetDocuments().FindByName(collectionName) != null ? collectionName : string.Empty);
         }
 
         Reset();
@@ -313,7 +313,7 @@ internal sealed class QueryExecutor : CommandBase2, IFilterEditor, IDataNode
         {
             try
             {
-                IUserEditor tCollection = mEntry.GetDocuments().Find(SelectedCollectionName.GetValue());
+                IUserEditor tCollection = mEntry.GetDocuments().FindByName(SelectedCollectionName.GetValue());
 
                 if (tCollection == null)
                 {

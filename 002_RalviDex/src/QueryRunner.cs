@@ -94,7 +94,7 @@ internal sealed class QueryRunner : CommandBase2, IDatabaseBrowser, IDataNode
             throw new ArgumentNullException(StringLookup.GetString(-1399421796));
         }
 
-        GetFilter().SetValues(this.entry.GetDocuments().GetKeys().ToArray());
+        GetFilter().SetValues(this.entry.GetDocuments().GetNames().ToArray());
 
         if (name == string.Empty && this.entry.GetDocuments().GetCount() != 0)
         {
@@ -108,7 +108,7 @@ internal sealed class QueryRunner : CommandBase2, IDatabaseBrowser, IDataNode
         // An empty filter gets a default label, so the start button can still unlock.
         if (!GetFilter().HasText())
         {
-            GetLabel2().SetValue(this.entry.GetDocuments().GetDefaultLabel(GetFilter().GetValue(), true));
+            GetLabel2().SetValue(this.entry.GetDocuments().GenerateUniqueName(GetFilter().GetValue(), true));
         }
 
         Reset();
