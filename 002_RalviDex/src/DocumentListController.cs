@@ -55,7 +55,7 @@ internal sealed class DocumentListController : LogMonitorBase, IItemListView, IP
             StringLookup.GetString(-1399398300)
         }.ToList();
 
-        names.AddRange(userStore.GetUsers().jyr());
+        names.AddRange(userStore.GetUsers().GetNames());
         GetDocumentMeta().SetValues(names.ToArray());
         GetDocumentMeta().SetValue(StringLookup.GetString(-1399398300));
 

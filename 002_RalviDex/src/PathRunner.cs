@@ -30,7 +30,7 @@ internal sealed class PathRunner : StatefulBase, IEndpointSource, IPageActions
     {
         // userStore must be set through Handle first; this always reports that it can refresh.
         endpoint = userStore.GetUsers()
-                 .ReadString(StringLookup.GetString(-1399397894), false);
+                 .GenerateUniqueName(StringLookup.GetString(-1399397894), false);
 
         return true;
     }

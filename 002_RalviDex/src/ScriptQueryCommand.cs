@@ -68,7 +68,7 @@ sealed class ScriptQueryCommand : StatefulBase, IUserInfo, IPageActions
     /// </summary>
     protected override bool CanRefresh()
     {
-        SetUserName(entry.GetBindings().GetString(StringLookup.GetString(-1399398091), true));
+        SetUserName(entry.GetBindings().GenerateUniqueName(StringLookup.GetString(-1399398091), true));
         return true;
     }
 

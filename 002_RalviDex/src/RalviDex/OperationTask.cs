@@ -75,7 +75,7 @@ internal sealed class OperationTask : CachedNodeBase, IPageValueSource, IIndexPr
             return base.ComputeUncachedName();
         }
         string text = StringLookup.GetString(-1399453119) + store.GetSettings().ghs();
-        text += StringLookup.GetString(-1399452928) + store.GetRoles().jys();
+        text += StringLookup.GetString(-1399452928) + store.GetRoles().GetCount();
         // Only roles whose root node is a Collection add their name, one fixed separator before
         // each.
         foreach (INodeView2 view in store.GetRoles())
