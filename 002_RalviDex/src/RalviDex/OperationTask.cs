@@ -70,17 +70,17 @@ internal sealed class OperationTask : CachedNodeBase, IPageValueSource, IIndexPr
     protected override string ComputeUncachedName()
     {
         // With an empty setting, the base name is used and no roles are listed.
-        if (store.GetSettings().ghs() == string.Empty)
+        if (store.GetSettings().GetLabel() == string.Empty)
         {
             return base.ComputeUncachedName();
         }
-        string text = StringLookup.GetString(-1399453119) + store.GetSettings().ghs();
+        string text = StringLookup.GetString(-1399453119) + store.GetSettings().GetLabel();
         text += StringLookup.GetString(-1399452928) + store.GetRoles().GetCount();
         // Only roles whose root node is a Collection add their name, one fixed separator before
         // each.
         foreach (INodeView2 view in store.GetRoles())
         {
-            if (view.GetRootNode().gdf() == ValueKind.Collection)
+            if (view.GetRootNode().GetKind() == ValueKind.Collection)
             {
                 text += StringLookup.GetString(-1399452910) + view.GetRootNode().GetName();
             }
