@@ -418,15 +418,15 @@ internal sealed class CollectionQueryTab : CommandBase2, IPageTable, IDataNode
     {
         this.SetText(this.entry.GetTooltip() + StringLookup.GetString(-1399670158) + this.collection.GetTooltip());
         this.GetSecondRow().SetValue(this.collection.GetTooltip());
-        this.GetThirdRow().SetValue(this.collection.GetCollectionInfo().phv());
+        this.GetThirdRow().SetValue(this.collection.GetCollectionInfo().GetTitle());
         BsonConverter converter = new BsonConverter();
-        this.GetFourthRow().SetValue(converter.FormatValue(this.collection.GetCollectionInfo().phx()));
+        this.GetFourthRow().SetValue(converter.FormatValue(this.collection.GetCollectionInfo().GetValues()));
 
         switch (this.viewMode)
         {
             case ViewMode.Properties:
             {
-                this.GetPolicy().AddSequenceItem(this.collection.GetCollectionInfo().phz());
+                this.GetPolicy().AddSequenceItem(this.collection.GetCollectionInfo().GetParameters());
                 break;
             }
 
