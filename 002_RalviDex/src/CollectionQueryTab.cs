@@ -335,7 +335,7 @@ internal sealed class CollectionQueryTab : CommandBase2, IPageTable, IDataNode
 
         if (flag)
         {
-            this.dispatcher.__ne36ce03e4a54d556a30bcac6(this.collection);
+            this.dispatcher.Dispatch(this.collection);
         }
         else
         {
@@ -346,7 +346,7 @@ internal sealed class CollectionQueryTab : CommandBase2, IPageTable, IDataNode
                 BsonDocument? bsonDocument = !BsonConverter.IsEmptyDocument(this.GetFifthRow().GetValue()) ? this.ParseFilter() : null;
                 BsonDocument? bsonDocument2 = !BsonConverter.IsEmptyDocument(this.GetSixthRow().GetValue()) ? this.ParseProjection() : null;
                 BsonDocument? bsonDocument3 = !BsonConverter.IsEmptyDocument(this.GetSeventhRow().GetValue()) ? this.ParseSort() : null;
-                this.dispatcher.__ne36ce03e4a54d556a30bcac6(this.collection, bsonDocument, bsonDocument2, bsonDocument3, -1, -1);
+                this.dispatcher.Dispatch(this.collection, bsonDocument, bsonDocument2, bsonDocument3, -1, -1);
             }
             catch (Exception ex)
             {
@@ -1010,7 +1010,7 @@ internal sealed class CollectionQueryTab : CommandBase2, IPageTable, IDataNode
 
     public override Color? GetColor()
     {
-        return this.entry.GetClusterSettings()?.GetCollectionInfo()?.krc();
+        return this.entry.GetClusterSettings()?.GetConnection()?.GetHighlightColor();
     }
 
     public override Account GetStyle()
