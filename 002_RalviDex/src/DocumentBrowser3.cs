@@ -244,7 +244,7 @@ internal sealed class DocumentBrowser3 : CommandBase2, IBatchWriter2, IDataNode 
 		{
 			DocumentBatch2 value = new DocumentBatch2(bsonDocument);
 			dispatcher.SetServerName(GetBatchToken());
-			dispatcher.OpenDocument(value);
+			dispatcher.Dispatch(value);
 		}
 	}
 

@@ -289,7 +289,7 @@ internal sealed class DocumentFeed : IDocumentBatch2, IDocumentSource2
     /// </summary>
     private void OnOptionsChanged()
     {
-        m_Dispatcher.Publish(this);
+        m_Dispatcher.Dispatch(this);
     }
 
     /// <summary>
