@@ -10,14 +10,10 @@ internal sealed class DeleteItemsCommand : ItemHolder<IBindable6>
 
     public override void SetItems(INodeBase[] nodes)
     {
-        base.SetSelection(nodes);
+        base.SetItems(nodes);
         // The base call runs first so GetItems returns the new selection before it is counted into
         // the name.
-        System.Runtime.CompilerServices.DefaultInterpolatedStringHandler text = new System.Runtime.CompilerServices.DefaultInterpolatedStringHandler(26, 1);
-        text.AppendLiteral(StringLookup.GetString(-1399598815));
-        text.AppendFormatted<int>(GetItems().Length);
-        text.AppendLiteral(StringLookup.GetString(-1399415871));
-        SetName(text.ToStringAndClear());
+        SetName(StringLookup.GetString(-1399598815) + GetItems().Length + StringLookup.GetString(-1399415871));
     }
 
     [System.Runtime.CompilerServices.SpecialName]

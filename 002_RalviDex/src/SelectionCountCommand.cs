@@ -10,13 +10,9 @@ internal sealed class SelectionCountCommand : ItemHolder<IDocumentEntry>
 
     public override void SetItems(INodeBase[] nodes)
     {
-        base.SetSelection(nodes);
+        base.SetItems(nodes);
         // The item count is read after the base call, so it reflects the new selection.
-        System.Runtime.CompilerServices.DefaultInterpolatedStringHandler text = new System.Runtime.CompilerServices.DefaultInterpolatedStringHandler(26, 1);
-        text.AppendLiteral(StringLookup.GetString(-1399598815));
-        text.AppendFormatted<int>(GetItems().Length);
-        text.AppendLiteral(StringLookup.GetString(-1399415935));
-        SetName(text.ToStringAndClear());
+        SetName(StringLookup.GetString(-1399598815) + GetItems().Length + StringLookup.GetString(-1399415935));
     }
 
     [System.Runtime.CompilerServices.SpecialName]
