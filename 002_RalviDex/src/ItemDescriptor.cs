@@ -43,7 +43,7 @@ internal sealed class ItemDescriptor : CachedNodeBase, IPageValueSource
 
     protected override string ComputeUncachedName()
     {
-        if (!userStore.GetSettings().ShowConnectionDetails())
+        if (!userStore.GetSettings().IsExpanded())
         {
             return base.ComputeUncachedName();
         }
@@ -54,7 +54,7 @@ internal sealed class ItemDescriptor : CachedNodeBase, IPageValueSource
             {
                 text += StringLookup.GetString(-1399676686);
             }
-            text += $"{StringLookup.GetString(-1399451862)} {item.GetTooltip()}{StringLookup.GetString(-1399453073)}{item.GetContext2().GetHost()}{StringLookup.GetString(-1399453058)}{item.GetContext2().GetPort()}";
+            text += $"{StringLookup.GetString(-1399451862)} {item.GetTooltip()}{StringLookup.GetString(-1399453073)}{item.GetContext2().GetFileName()}{StringLookup.GetString(-1399453058)}{item.GetContext2().GetLineNumber()}";
         }
         return text;
     }
