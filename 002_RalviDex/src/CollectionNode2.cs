@@ -264,7 +264,7 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 	{
 		DocumentWriter2 writer = new DocumentWriter2(this);
 		writer.Transfer(view, query);
-		view.GetRootNode().Apply(query);
+		view.GetRootNode().CopyFrom(query);
 	}
 
 	public void SaveSnapshot(SnapshotRecord record)

@@ -29,7 +29,7 @@ internal sealed class PropertyItem: OwnedItemBase, IBindable6, INodeBase, IPageE
 
 	public void Bind(TaggedItem source)
 	{
-		item.Apply(source);
+		item.CopyFrom(source);
 	}
 
 	[SpecialName]
