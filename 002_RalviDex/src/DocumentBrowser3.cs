@@ -364,7 +364,7 @@ internal sealed class DocumentBrowser3 : CommandBase2, IBatchWriter2, IDataNode 
 
 	public override Color? GetColor()
 	{
-		return userStore?.GetConnection()?.GetColor();
+		return userStore?.GetConnection()?.GetHighlightColor();
 	}
 
 	public override Account GetStyle()

@@ -643,7 +643,7 @@ internal sealed class HistoryViewModel : CommandBase2, IQueryResult, IDataNode
     public override Color? GetColor()
     {
         // Null until a store is attached or when it has no connection.
-        return userStore?.GetConnection()?.GetColor();
+        return userStore?.GetConnection()?.GetHighlightColor();
     }
 
     public override Account GetStyle()

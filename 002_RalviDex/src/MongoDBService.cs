@@ -231,7 +231,7 @@ internal sealed class UserRolesEditor : CommandBase2, ISchemaReader, IDataNode
                 DocumentBase document = BuildDocument();
                 CommandTextBuilder builder = new CommandTextBuilder();
                 string text = builder.BuildCommandText(document, HasItem() ? ChangeKind3.Update : ChangeKind3.Create);
-                this.textSink.ShowText(text);
+                this.textSink.WriteText(text);
             }
             catch (Exception ex)
             {

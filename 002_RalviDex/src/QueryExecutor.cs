@@ -117,7 +117,7 @@ internal sealed class QueryExecutor : CommandBase2, IFilterEditor, IDataNode
 
     public event IntHandler2 ProgressChanged;
 
-    public override Color? GetColor() => mEntry.GetClusterSettings()?.GetConnection()?.GetColor();
+    public override Color? GetColor() => mEntry.GetClusterSettings()?.GetConnection()?.GetHighlightColor();
 
     public override Account GetStyle() => mEntry;
 

@@ -95,7 +95,7 @@ internal sealed class RoleEditorViewModel : CommandBase2, IRoleEditorView, IData
 			// Script mode follows whether the role already exists: Update for a saved role, Create
 			// for a new draft.
 			var script = dataConversionLayerMongoDb.BuildCommand(infoSaveResult, this.HasView() ? PageWriteMode.Update : PageWriteMode.Create);
-			this.textSink.ShowText(script);
+			this.textSink.WriteText(script);
 		}));
 		this.SetNameText(new TextObservable());
 		this.NameText().AddChangedHandler(OnNameChanged);
@@ -276,7 +276,7 @@ internal sealed class RoleEditorViewModel : CommandBase2, IRoleEditorView, IData
 	{
 		var outputStorage = new System.Collections.Generic.List<string>();
 		var database =
-			this.entry.GetClusterSettings().GetDatabases().FindByName(a);
+			this.entry.GetClusterSettings().GetUsers().FindByName(a);
 		// Names come only from a database found by that name that reports privileged; otherwise
 		// the array is empty.
 		if (database != null && database.IsPrivileged())
@@ -463,7 +463,7 @@ internal sealed class RoleEditorViewModel : CommandBase2, IRoleEditorView, IData
 		else
 		{
 			outputStorage = new System.Collections.Generic.List<string>(this.entry
-				.GetClusterSettings().GetDatabases().GetNames());
+				.GetClusterSettings().GetUsers().GetNames());
 		}
 
 		return outputStorage.ToArray();
@@ -482,7 +482,7 @@ internal sealed class RoleEditorViewModel : CommandBase2, IRoleEditorView, IData
 	public override System.Drawing.Color?
 		GetColor()
 	{
-		return this.entry.GetClusterSettings()?.GetRootNode()?.GetHighlightColor();
+		return this.entry.GetClusterSettings()?.GetConnection()?.GetHighlightColor();
 	}
 
 	public override Account GetStyle()

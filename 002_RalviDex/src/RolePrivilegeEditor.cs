@@ -218,7 +218,7 @@ internal sealed class RolePrivilegeEditor : StatefulBase, IPrivilegeEditor2, IPa
   private void LoadAnyResourceActions()
   {
     this.availableActions.Clear();
-    string[] strArray = EntryCatalog.GetTextsByFlags(ActionFilter.AnyResource, this.documentEntry.GetClusterSettings().GetServerVersion());
+    string[] strArray = EntryCatalog.GetTextsByFlags(ActionFilter.AnyResource, this.documentEntry.GetClusterSettings().GetLogger());
     this.availableActions.AddRange((IEnumerable<string>) strArray);
   }
 
@@ -243,7 +243,7 @@ internal sealed class RolePrivilegeEditor : StatefulBase, IPrivilegeEditor2, IPa
   private void LoadClusterActions()
   {
     this.availableActions.Clear();
-    string[] strArray = EntryCatalog.GetTextsByFlags(ActionFilter.Cluster, this.documentEntry.GetClusterSettings().GetServerVersion());
+    string[] strArray = EntryCatalog.GetTextsByFlags(ActionFilter.Cluster, this.documentEntry.GetClusterSettings().GetLogger());
     this.availableActions.AddRange((IEnumerable<string>) strArray);
   }
 
@@ -296,14 +296,14 @@ internal sealed class RolePrivilegeEditor : StatefulBase, IPrivilegeEditor2, IPa
   private void LoadCollectionActions()
   {
     this.availableActions.Clear();
-    string[] strArray = EntryCatalog.GetTextsByFlags(ActionFilter.Collection, this.documentEntry.GetClusterSettings().GetServerVersion());
+    string[] strArray = EntryCatalog.GetTextsByFlags(ActionFilter.Collection, this.documentEntry.GetClusterSettings().GetLogger());
     this.availableActions.AddRange((IEnumerable<string>) strArray);
   }
 
   private void LoadDatabaseActions()
   {
     this.availableActions.Clear();
-    string[] strArray = EntryCatalog.GetTextsByFlags(ActionFilter.Database, this.documentEntry.GetClusterSettings().GetServerVersion());
+    string[] strArray = EntryCatalog.GetTextsByFlags(ActionFilter.Database, this.documentEntry.GetClusterSettings().GetLogger());
     this.availableActions.AddRange((IEnumerable<string>) strArray);
   }
 
@@ -324,7 +324,7 @@ internal sealed class RolePrivilegeEditor : StatefulBase, IPrivilegeEditor2, IPa
 
   private void SetModified(bool value) => this.isModified = value;
 
-  public IEnumerable<string> GetDatabaseNames() => this.documentEntry.GetClusterSettings().GetDatabases().GetNames();
+  public IEnumerable<string> GetDatabaseNames() => this.documentEntry.GetClusterSettings().GetUsers().GetNames();
 
   /// <summary>
   /// Despite the name, this returns the actions offered for the current kind, not database names.

@@ -172,7 +172,7 @@ internal sealed class DataViewController : IImportTarget
             throw new System.ArgumentNullException(StringLookup.GetString(-1399394453));
         }
         entry = (IDocumentEntry)node;
-        store = entry.GetClusterSettings().GetStore(entry.GetTooltip());
+        store = entry.GetClusterSettings().OpenStore(entry.GetTooltip());
     }
     public string Load(string name)
     {
@@ -197,7 +197,7 @@ internal sealed class DataViewController : IImportTarget
         CollectionOptions3 options = new CollectionOptions3(name, true);
         MongoCommandService service = new MongoCommandService(store);
         service.InsertDocument(options);
-        return new DataTableBulkWriter(entry.GetClusterSettings().GetStore(entry.GetTooltip()), name, table);
+        return new DataTableBulkWriter(entry.GetClusterSettings().OpenStore(entry.GetTooltip()), name, table);
     }
     /// <summary>
     /// The counter must be the writer returned by Fill. A collection not yet in the tree gets a new
@@ -223,7 +223,7 @@ internal sealed class DataViewController : IImportTarget
     /// </summary>
     public System.Nullable<System.Drawing.Color> GetColor()
     {
-        return entry?.GetClusterSettings()?.GetConnection()?.GetColor();
+        return entry?.GetClusterSettings()?.GetConnection()?.GetHighlightColor();
     }
 
     public string GetDefaultName()
