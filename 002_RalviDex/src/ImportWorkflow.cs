@@ -812,7 +812,7 @@ internal sealed class ImportWorkflow : CommandBase2, IWizardPage, IDataNode
 
     public override Color? GetColor()
     {
-        return entry?.GetClusterSettings()?.GetConnection()?.GetColor();
+        return entry?.GetClusterSettings()?.GetConnection()?.GetHighlightColor();
     }
 
     public override Account GetStyle() => entry;

@@ -279,7 +279,7 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
 
     public override Color? GetColor()
     {
-        return Database?.GetClusterSettings()?.GetConnection()?.GetColor();
+        return Database?.GetClusterSettings()?.GetConnection()?.GetHighlightColor();
     }
 
     public override Account GetStyle()

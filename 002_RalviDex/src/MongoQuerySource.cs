@@ -386,7 +386,7 @@ internal sealed class MongoQuerySource : CommandBase2, IIndexNode, IDataNode
 
     public override Color? GetColor()
     {
-        return _entry?.GetClusterSettings()?.GetColorScheme()?.ToColor();
+        return _entry?.GetClusterSettings()?.GetConnection()?.GetHighlightColor();
     }
 
     public override Account GetStyle()
