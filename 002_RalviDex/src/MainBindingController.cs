@@ -7,7 +7,7 @@ internal sealed class MainBindingController : Presenter<IStoreBrowser, IPageCata
         // This is the only schema editor whose data source is set in the constructor; the other
         // three and the first catalog get theirs after base initialization.
         BindingExtensions3.BindEditor(GetFirst().GetTertiaryNames(), (TextBinding)GetSecond().GetThirdSchema());
-        GetSecond().GetThirdSchema().SetDataSource(GetFirst().GetTertiaryList());
+        GetSecond().GetThirdSchema().SetItems(GetFirst().GetTertiaryList());
         BindingExtensions3.BindEditor(GetFirst().GetPrimaryNames(), (TextBinding)GetSecond().GetFirstSchema());
         BindingExtensions3.BindEditor(GetFirst().GetSecondaryNames(), (TextBinding)GetSecond().GetSecondSchema());
         BindingExtensions3.BindEditor(GetFirst().GetQuaternaryNames(), (TextBinding)GetSecond().GetFourthSchema());
@@ -31,9 +31,9 @@ internal sealed class MainBindingController : Presenter<IStoreBrowser, IPageCata
     protected override void OnInitialize() {
         // Base initialization runs first so the views exist before their data sources are set.
         base.OnInitialize();
-        GetSecond().GetFirstSchema().SetDataSource(GetFirst().GetPrimaryList());
-        GetSecond().GetSecondSchema().SetDataSource(GetFirst().GetSecondaryList());
-        GetSecond().GetFourthSchema().SetDataSource(GetFirst().GetQuaternaryList());
-        GetSecond().GetFirstCatalog().SetDataSource(GetFirst().GetTenthList());
+        GetSecond().GetFirstSchema().SetItems(GetFirst().GetPrimaryList());
+        GetSecond().GetSecondSchema().SetItems(GetFirst().GetSecondaryList());
+        GetSecond().GetFourthSchema().SetItems(GetFirst().GetQuaternaryList());
+        GetSecond().GetFirstCatalog().SetItems(GetFirst().GetTenthList());
     }
 }

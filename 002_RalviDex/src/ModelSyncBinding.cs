@@ -43,7 +43,7 @@ internal sealed class ModelSyncBinding : BindingBase<IPageOptions2, IPageRecordS
             GetFirst().GetPath()
         );
 
-        GetSecond().GetPath().SetSuggestions(
+        GetSecond().GetPath().SetItems(
             GetFirst().GetTags()
         );
 

@@ -48,8 +48,8 @@ internal sealed class ProfilePresenter2 : ViewPresenterBase<ProfileModel, IScrip
 			case CommandKind.FormClosing:
 				// Refills the list before selecting, so the current index name can be found among
 				// the fields.
-				GetSecond().GetScriptMode().FillItems(GetFirst().GetIndexFields());
-				GetSecond().GetScriptMode().SelectItem(GetFirst().GetIndexName().GetText());
+				GetSecond().GetScriptMode().SetItems(GetFirst().GetIndexFields());
+				GetSecond().GetScriptMode().SetValue(GetFirst().GetIndexName().GetValue());
 				break;
 			case CommandKind.AfterClosing:
 				GetSecond().RunScript(GetFirst().GetIndexLabel());
@@ -67,8 +67,8 @@ internal sealed class ProfilePresenter2 : ViewPresenterBase<ProfileModel, IScrip
 	/// </summary>
 	protected override void OnInitialize()
 	{
-		GetSecond().GetScriptMode().FillItems(GetFirst().GetIndexFields());
-		GetSecond().GetScriptValue().FillItems(GetFirst().GetIndexKeys());
+		GetSecond().GetScriptMode().SetItems(GetFirst().GetIndexFields());
+		GetSecond().GetScriptValue().SetItems(GetFirst().GetIndexKeys());
 	}
 
 	protected override void DetachHandlers()
