@@ -92,9 +92,9 @@ internal sealed class ConnectionPresenter :
     {
         // Each Unbind here mirrors a Bind call in the constructor. Keep the two lists in step when
         // adding a setting.
-        GetFirst().StopEnabled().Unbind();
-        GetFirst().ResumeEnabled().Unbind();
-        GetFirst().SaveEnabled().Unbind();
+        GetFirst().StopEnabled().Deactivate();
+        GetFirst().ResumeEnabled().Deactivate();
+        GetFirst().SaveEnabled().Deactivate();
         GetFirst().RestartEnabled().Unbind();
         GetFirst().PrimaryEnabled().Unbind();
         GetFirst().SecondaryEnabled().Unbind();

@@ -45,17 +45,17 @@ internal sealed class ItemListPresenter3 : ViewPresenterBase<IPageIndexSet, IPan
 		// Removal uses new delegates over the same methods, which compare equal to the ones added.
 		GetFirst().RemoveHandler(new TextHandler(OnTextChanged));
 		GetFirst().RemoveChangeHandler(new ExitHandler2(OnChanged));
-		GetFirst().GetFirstKey().ClearBindings();
-		GetFirst().GetSecondKey().ClearBindings();
-		GetFirst().GetThirdKey().ClearBindings();
-		GetFirst().GetFourthKey().ClearBindings();
-		GetFirst().GetFifthKey().ClearBindings();
+		GetFirst().GetFirstKey().Deactivate();
+		GetFirst().GetSecondKey().Deactivate();
+		GetFirst().GetThirdKey().Deactivate();
+		GetFirst().GetFourthKey().Deactivate();
+		GetFirst().GetFifthKey().Deactivate();
 		GetFirst().GetFirstValue().ClearBindings();
 		GetFirst().GetSecondValue().ClearBindings();
 		GetFirst().GetThirdValue().ClearBindings();
 		GetFirst().GetFirstOrder().ClearBindings();
 		GetFirst().GetSecondOrder().ClearBindings();
-		GetFirst().GetName().ClearBindings();
+		GetFirst().GetName().Deactivate();
 		GetSecond().RemoveItemClicked(new ItemHandler3(OnItemAdded));
 		GetSecond().RemoveValueChanged(new PageItemHandler(OnItemRemoved));
 	}

@@ -134,17 +134,17 @@ internal sealed class ProjectPresenter : ViewPresenterBase<IPageSchema, IPageRep
 	{
 		GetFirst().RemoveHandler(new AanHandler(this.OnActionRequested));
 		GetSecond().RemoveHandler(new ItemCallback(this.OnItemChanged));
-		GetFirst().GetFirstField().Unbind();
-		GetFirst().GetSecondField().Unbind();
-		GetFirst().GetThirdField().Unbind();
-		GetFirst().GetFourthField().Unbind();
-		GetFirst().GetFifthField().Unbind();
-		GetFirst().GetSixthField().Unbind();
+		GetFirst().GetFirstField().Deactivate();
+		GetFirst().GetSecondField().Deactivate();
+		GetFirst().GetThirdField().Deactivate();
+		GetFirst().GetFourthField().Deactivate();
+		GetFirst().GetFifthField().Deactivate();
+		GetFirst().GetSixthField().Deactivate();
 		GetFirst().GetRoot().Unbind();
 		GetFirst().GetReadStore().Unbind();
 		GetFirst().GetWriteStore().Unbind();
 		GetFirst().GetFirstCollection().Unbind();
 		GetFirst().GetSecondCollection().Unbind();
-		GetFirst().GetSeventhField().Unbind();
+		GetFirst().GetSeventhField().Deactivate();
 	}
 }

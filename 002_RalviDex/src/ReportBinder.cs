@@ -44,6 +44,6 @@ internal sealed class ReportBinder : BindingBase<IFilterView, IPageBatch>, IBind
 		GetFirst().GetRetryCount().ClearBindings();
 		GetFirst().GetParallelism().ClearBindings();
 		GetFirst().GetFolderPath().ClearBindings();
-		GetFirst().GetSaveCommand().ClearBindings();
+		GetFirst().GetSaveCommand().Deactivate();
 	}
 }
