@@ -13,7 +13,7 @@ internal sealed class DeleteItemsCommand : ItemHolder<IBindable6>
         base.SetItems(nodes);
         // The base call runs first so GetItems returns the new selection before it is counted into
         // the name.
-        SetName(StringLookup.GetString(-1399598815) + GetItems().Length + StringLookup.GetString(-1399415871));
+        SetName(StringLookup.GetString(-1399598815) + GetItems().Length.ToString() + StringLookup.GetString(-1399415871));
     }
 
     [System.Runtime.CompilerServices.SpecialName]

@@ -158,7 +158,7 @@ internal interface IPageRepository : IWidget
     /// pages of one file lines rows up with their positions.
     /// </summary>
     void InsertPage(string path, string tableName, string columns, string rows, int startRowIndex, BsonDocument bsonDocument);
-    void RemovePage(string tableFullName);
+    void RemovePage(string uniqueName);
     IColumnView GetFirstIndex();
     IColumnView GetSecondIndex();
     IColumnView GetThirdIndex();

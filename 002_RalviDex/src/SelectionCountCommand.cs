@@ -12,7 +12,7 @@ internal sealed class SelectionCountCommand : ItemHolder<IDocumentEntry>
     {
         base.SetItems(nodes);
         // The item count is read after the base call, so it reflects the new selection.
-        SetName(StringLookup.GetString(-1399598815) + GetItems().Length + StringLookup.GetString(-1399415935));
+        SetName(StringLookup.GetString(-1399598815) + GetItems().Length.ToString() + StringLookup.GetString(-1399415935));
     }
 
     [System.Runtime.CompilerServices.SpecialName]

@@ -129,7 +129,7 @@ internal static class AppBootstrap
 		// The value is read from the static field at the moment this line runs.
 		container.imethod_1<IActionHandler, ItemSelectionHandler>(CommandNames.EditServerCommand);
 		container.imethod_1<IActionHandler, UnregisterServerHandler>("unregisterserver");
-		container.imethod_0<IPropertyView, ServerEditorModel2>();
+		container.imethod_0<IFieldValidator, ServerLoginPresenter>();
 		container.imethod_0<IServerLoginView, ServerLoginForm>();
 		container.imethod_0<ICredentialsPresenter, SummaryBinder>();
 		container.imethod_1<IActionHandler, ServerViewHandler>("ServerStatus");
@@ -197,7 +197,7 @@ internal static class AppBootstrap
 		container.imethod_0<ISelectionModel, CopyCollectionsPresenter>();
 		container.imethod_0<IListModel, CopyCollectionsForm>();
 		container.imethod_0<IReportViewBinding, ReportViewBinding>();
-		container.imethod_2<IItemWriter, ServerWindowOpener>();
+		container.imethod_2<IImportSqlService, ServerWindowOpener>();
 		container.imethod_1<IActionHandler, ImportSqlDatabaseCommand2>("ImportSqlDatabase");
 		container.imethod_0<IEntity, ImportSqlPresenter>();
 		container.imethod_0<IEditableRange, ImportSqlDatabaseForm>();

@@ -9,26 +9,26 @@ internal class DatabaseWindowPresenter : DelegatedWindowPresenter<IReportNode, I
         // The main box receives its item list once, at construction time. The other boxes are
         // filled later in OnApplying, so their lists come from the model as it stands when the
         // window opens.
-        BindingExtensions2.BindTextEditor(Subject().SourceDatabase(), Provider().SourceDatabaseBinding());
-        Provider().SourceDatabaseBinding().imethod_13(Subject().SourceDatabases());
-        BindingExtensions2.BindTextEditor(Subject().SourceCollection(), Provider().SourceCollectionBinding());
-        BindingExtensions2.BindTextEditor(Subject().TargetDatabase(), Provider().TargetDatabaseBinding());
-        BindingExtensions2.BindTextEditor(Subject().TargetCollection(), Provider().TargetCollectionBinding());
-        BindingExtensions2.BindBoolEditor(Subject().IncludeIndexes(), Provider().IncludeIndexesBinding());
-        BindingExtensions2.BindBoolEditor(Subject().DropExisting(), Provider().DropExistingBinding());
-        BindingExtensions2.BindBoolEditor(Subject().CopyUsers(), Provider().CopyUsersBinding());
-        BindingExtensions2.BindBoolEditor(Subject().CopyRoles(), Provider().CopyRolesBinding());
-        BindingExtensions2.BindBoolEditor(Subject().UseQuery(), Provider().UseQueryBinding());
-        BindingExtensions2.BindBoolEditor(Subject().UseProjection(), Provider().UseProjectionBinding());
-        BindingExtensions2.BindBoolEditor(Subject().UseSort(), Provider().UseSortBinding());
-        BindingExtensions2.BindBoolEditor(Subject().UseLimit(), Provider().UseLimitBinding());
-        BindingExtensions2.BindTextEditor(Subject().FilterText(), Provider().FilterTextBinding());
-        BindingExtensions2.BindBoolEditor(Subject().UseBatch(), Provider().UseBatchBinding());
-        BindingExtensions2.BindTextEditor(Subject().Mode(), Provider().ModeBinding());
-        BindingExtensions2.BindIntegerEditor(Subject().BatchSize(), Provider().BatchSizeBinding());
-        BindingExtensions2.BindIntegerEditor(Subject().Timeout(), Provider().TimeoutBinding());
-        BindingExtensions2.BindBoolEditor(Subject().ContinueOnError(), Provider().ContinueOnErrorBinding());
-        BindingExtensions2.BindBoolEditor(Subject().Verbose(), Provider().VerboseBinding());
+        BindingExtensions2.BindTextEditor(Subject().SourceDatabase(), Provider().MainBox());
+        Provider().MainBox().SetItems(Subject().SourceDatabases());
+        BindingExtensions2.BindTextEditor(Subject().SourceCollection(), Provider().FirstBox());
+        BindingExtensions2.BindTextEditor(Subject().TargetDatabase(), Provider().SecondBox());
+        BindingExtensions2.BindTextEditor(Subject().TargetCollection(), Provider().ThirdBox());
+        BindingExtensions2.BindBoolEditor(Subject().IncludeIndexes(), Provider().FlagCheck1());
+        BindingExtensions2.BindBoolEditor(Subject().DropExisting(), Provider().FlagCheck2());
+        BindingExtensions2.BindBoolEditor(Subject().CopyUsers(), Provider().FlagCheck3());
+        BindingExtensions2.BindBoolEditor(Subject().CopyRoles(), Provider().FlagCheck4());
+        BindingExtensions2.BindBoolEditor(Subject().UseQuery(), Provider().FlagCheck5());
+        BindingExtensions2.BindBoolEditor(Subject().UseProjection(), Provider().FlagCheck6());
+        BindingExtensions2.BindBoolEditor(Subject().UseSort(), Provider().FlagCheck7());
+        BindingExtensions2.BindBoolEditor(Subject().UseLimit(), Provider().FlagCheck8());
+        BindingExtensions2.BindTextEditor(Subject().FilterText(), Provider().ExtraTextBox());
+        BindingExtensions2.BindBoolEditor(Subject().UseBatch(), Provider().FlagCheck9());
+        BindingExtensions2.BindTextEditor(Subject().Mode(), Provider().FourthBox());
+        BindingExtensions2.BindIntegerEditor(Subject().BatchSize(), Provider().FirstNumberBox());
+        BindingExtensions2.BindIntegerEditor(Subject().Timeout(), Provider().SecondNumberBox());
+        BindingExtensions2.BindBoolEditor(Subject().ContinueOnError(), Provider().FlagCheck10());
+        BindingExtensions2.BindBoolEditor(Subject().Verbose(), Provider().FlagCheck11());
     }
     /// <summary>
     /// The base class runs this from OnCompleted, before the window manager binds the pair and the
@@ -38,9 +38,9 @@ internal class DatabaseWindowPresenter : DelegatedWindowPresenter<IReportNode, I
     protected override void OnApplying()
     {
         base.OnApplying();
-        Provider().SourceCollectionBinding().imethod_13(Subject().SourceCollections());
-        Provider().TargetDatabaseBinding().imethod_13(Subject().TargetDatabases());
-        Provider().TargetCollectionBinding().imethod_13(Subject().TargetCollections());
-        Provider().ModeBinding().imethod_13(Subject().Modes());
+        Provider().FirstBox().SetItems(Subject().SourceCollections());
+        Provider().SecondBox().SetItems(Subject().TargetDatabases());
+        Provider().ThirdBox().SetItems(Subject().TargetCollections());
+        Provider().FourthBox().SetItems(Subject().Modes());
     }
 }
