@@ -91,7 +91,7 @@ internal sealed class RoleEditorViewModel : CommandBase2, IRoleEditorView, IData
 		{
 			var infoSaveResult =
 				(RoleDocument) this.BuildDocument();
-			var dataConversionLayerMongoDb = new RoleScriptBuilder();
+			var dataConversionLayerMongoDb = new RoleScriptBuilder2();
 			// Script mode follows whether the role already exists: Update for a saved role, Create
 			// for a new draft.
 			var script = dataConversionLayerMongoDb.BuildCommand(infoSaveResult, this.HasView() ? PageWriteMode.Update : PageWriteMode.Create);

@@ -1,8 +1,8 @@
 using System;
 
-internal sealed class RoleScriptBuilder
+internal sealed class RoleScriptBuilder2
 {
-    public RoleScriptBuilder()
+    public RoleScriptBuilder2()
     {
         // No-op
     }

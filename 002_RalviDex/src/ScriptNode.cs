@@ -93,7 +93,7 @@ internal sealed class ScriptNode : OwnedItemBase, IGridNodeView, INodeBase, IPag
 
     public override string FormatName(string command)
     {
-        var builder = new RoleScriptBuilder();
+        var builder = new RoleScriptBuilder2();
         // Commands are compared to the same keys used by AddScriptGroup, so the menu entries and
         // this method must stay in step.
         if (command == StringLookup.GetString(-1399453282))
