@@ -16,7 +16,7 @@ internal sealed class FilterNodeProvider : IPageGroupList
     public System.Collections.Generic.IEnumerable<RoleDocument> GetGroups()
     {
         System.Collections.Generic.List<RoleDocument> roles = new System.Collections.Generic.List<RoleDocument>();
-        if (store.GetServer().IsAvailable())
+        if (store.GetServer().IsAtLeast2_6())
         {
             LoadRoles(roles, string.Empty);
         }
@@ -134,7 +134,7 @@ internal sealed class FilterNodeProvider : IPageGroupList
     public EntityBase FindFilterNode(string name)
     {
         System.Collections.Generic.List<RoleDocument> roles = new System.Collections.Generic.List<RoleDocument>();
-        if (store.GetServer().IsAvailable())
+        if (store.GetServer().IsAtLeast2_6())
         {
             LoadRoles(roles, name);
         }
