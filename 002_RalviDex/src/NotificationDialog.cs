@@ -16,7 +16,7 @@ internal sealed class NotificationDialog : ISessionCommands
     /// <param name="text">Text</param>
     /// <param name="info">Informação</param>
     /// <param name="caption">Título</param>
-    public void Prompt(string text, string info = "OK", string caption = "Information")
+    public void Show(string text, string info = "OK", string caption = "Information")
     {
         // The dialog is owned by whatever form is active at call time; with no active form the
         // owner is null.
@@ -34,7 +34,7 @@ internal sealed class NotificationDialog : ISessionCommands
     /// <summary>
     /// Fecha o form
     /// </summary>
-    public void CompleteLoad()
+    public void Close()
     {
         // Close, Message and Text all require a prior Show; after Close the field is null and they
         // throw.
@@ -45,14 +45,18 @@ internal sealed class NotificationDialog : ISessionCommands
     /// <summary>
     /// Mensagem
     /// </summary>
-    public string GetStatus() => m_Form.GetMessage();
-
-    public void SetStatus(string value) => m_Form.SetMessage(value);
+    public string Message
+    {
+        get => m_Form.GetMessage();
+        set => m_Form.SetMessage(value);
+    }
 
     /// <summary>
     /// Text
     /// </summary>
-    public string GetText() => m_Form.Text;
-
-    public void SetText(string value) => m_Form.Text = value;
+    public string Text
+    {
+        get => m_Form.Text;
+        set => m_Form.Text = value;
+    }
 }

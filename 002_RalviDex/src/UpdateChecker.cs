@@ -86,7 +86,7 @@ internal sealed class UpdateChecker : StatefulBase, IPageCommandsBase, IPageActi
 		_current?.CancelWorker();
 		_manualCheck = true;
 		StartWorker();
-		_session.Prompt(StringLookup.GetString(-1399655487), StringLookup.GetString(-1399671800), StringLookup.GetString(-1399655449));
+		_session.ShowWaitDialog(StringLookup.GetString(-1399655487), StringLookup.GetString(-1399671800), StringLookup.GetString(-1399655449));
 		// Runs after the wait dialog call returns, so the worker is cancelled if it is still busy
 		// at that point.
 		CancelWorker();
@@ -147,15 +147,15 @@ internal sealed class UpdateChecker : StatefulBase, IPageCommandsBase, IPageActi
 			// fails stays silent.
 			if (_manualCheck && !_updateFound)
 			{
-				_session.SetText(StringLookup.GetString(-1399674446));
+				_session.SetTitle(StringLookup.GetString(-1399674446));
 				if (_error != null)
 				{
-					_session.SetStatus(_error.Message);
+					_session.ShowMessage(_error.Message);
 					return;
 				}
 				if (!_updateFound)
 				{
-					_session.SetStatus(StringLookup.GetString(-1399656418) + _settings.GetProductName() + StringLookup.GetString(-1399670158));
+					_session.ShowMessage(StringLookup.GetString(-1399656418) + _settings.GetProductName() + StringLookup.GetString(-1399670158));
 					return;
 				}
 			}
@@ -163,7 +163,7 @@ internal sealed class UpdateChecker : StatefulBase, IPageCommandsBase, IPageActi
 			{
 				if (_manualCheck)
 				{
-					_session.CompleteLoad();
+					_session.CloseWaitDialog();
 				}
 				// Listeners run on the completion handler, only when at least one newer release
 				// was listed.
