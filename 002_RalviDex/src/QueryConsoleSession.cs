@@ -65,7 +65,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		ReportCache = new TextObservable();
 		ContextPreferences = new BoolSetting();
 		ApplyPreferences();
-		LockedFlag().SetValue(mStorage.Host().GetSettings().IsEnabled());
+		LockedFlag().SetValue(mStorage.Host().GetAppSettings().IsEnabled());
 		OptionField.SetValue(false);
 		OptionField.SetSelected(false);
 		StatusField().SetSelected(false);
@@ -103,9 +103,9 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 	void IPageController.AddItemStarting(IntPairHandler handler) => ItemStarting += handler;
 	void IPageController.RemoveItemStarting(IntPairHandler handler) => ItemStarting -= handler;
 
-	public override bool IsNamed() { return mStorage.Host().GetSettings().IsVerbose(); }
-	public override string DisplayName() { return mStorage.Host().GetSettings().GetFontFamily(); }
-	public override int MaxItems() { return mStorage.Host().GetSettings().GetFontSize(); }
+	public override bool IsNamed() { return mStorage.Host().GetAppSettings().IsVerbose(); }
+	public override string DisplayName() { return mStorage.Host().GetAppSettings().GetFontFamily(); }
+	public override int MaxItems() { return mStorage.Host().GetAppSettings().GetFontSize(); }
 
 	public override Color? GetColor()
 	{
@@ -161,7 +161,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		mUIThreadSynchronizationContext = System.Threading.SynchronizationContext.Current;
 		mUIThreadId = Environment.CurrentManagedThreadId;
 		mStorage.AddChangedHandler(new EntryCallback(OnEntryChanged));
-		mStorage.Host().GetSettings().AddChangedHandler(new SettingChangedHandler(OnSettingsChanged));
+		mStorage.Host().GetAppSettings().AddChangedHandler(new SettingChangedHandler(OnSettingsChanged));
 		SetText((mUserStore != null ? mUserStore.GetTooltip() : mDocumentEntry.GetTooltip()) + StringLookup.GetString(-1399400907));
 		LoadState();
 		Refreshed?.Invoke();
@@ -269,7 +269,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		string DocumentName = mDocumentEntry != null ? mDocumentEntry.GetTooltip() : string.Empty;
 		if(DocumentName != string.Empty)
 			Commands.Add(new AuthenticationInfo(StringLookup.GetString(-1399400505) + DocumentName, StringLookup.GetString(-1399400502) + DocumentName + StringLookup.GetString(-1399655142), false));
-		IList<string> ScanPaths = mStorage.Host().GetSettings().GetScanPaths();
+		IList<string> ScanPaths = mStorage.Host().GetAppSettings().GetScanPaths();
 		if(ScanPaths.Count != 0)
 		{
 			foreach(string ScriptPath in ScanPaths)
@@ -300,7 +300,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		// The handlers are removed with new delegate instances. Delegate equality compares target
 		// and method, so these match the ones added in Reset.
 		mStorage.RemoveChangedHandler(new EntryCallback(OnEntryChanged));
-		mStorage.Host().GetSettings().RemoveChangedHandler(new SettingChangedHandler(OnSettingsChanged));
+		mStorage.Host().GetAppSettings().RemoveChangedHandler(new SettingChangedHandler(OnSettingsChanged));
 		mDocumentStore.Flush();
 		if(mConsoleSession != null)
 		{
@@ -824,12 +824,12 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 
 	private ShellOptions GetAppSettings()
 	{
-		return mStorage.Host().GetSettings();
+		return mStorage.Host().GetAppSettings();
 	}
 
 	private bool IsStopOnErrorEnabled()
 	{
-		return mStorage.Host().GetSettings().IsEnabled();
+		return mStorage.Host().GetAppSettings().IsEnabled();
 	}
 
 	void IEventLogger.SetBarText(int code, string message)
