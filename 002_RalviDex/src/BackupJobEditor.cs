@@ -22,7 +22,7 @@ internal sealed class BackupJobEditor : StatefulBase, IFilterView, IPageActions
     /// <summary>
     /// Тайм-аут.
     /// </summary>
-    private DoubleSetting3 timeoutSeconds;
+    private DoubleSetting timeoutSeconds;
 
     /// <summary>
     /// Признак шифрования.
@@ -141,7 +141,7 @@ internal sealed class BackupJobEditor : StatefulBase, IFilterView, IPageActions
         this.GetPort().AddChangedHandler(new ValueChangedHandler<int>(this.OnPortChanged));
         // Timeout, verification, validation, retry, parallelism and path have no handler. Only
         // name, port and the encryption flag trigger UpdateState.
-        this.InitTimeoutSeconds(new DoubleSetting3(1D));
+        this.InitTimeoutSeconds(new DoubleSetting(1D));
         this.InitEncryptionEnabled(new BoolSetting());
         this.GetEncryptionEnabled().AddChangedHandler(new ValueChangedHandler<bool>(this.OnEncryptionEnabledChanged));
         this.InitVerifyServer(new BoolSetting());
@@ -474,12 +474,12 @@ internal sealed class BackupJobEditor : StatefulBase, IFilterView, IPageActions
     /// </summary>
     /// <returns>Значение тайм-аута.</returns>
     [System.Runtime.CompilerServices.SpecialName]
-    public DoubleSetting3 GetTimeoutSeconds()
+    public DoubleSetting GetTimeoutSeconds()
     {
         return this.timeoutSeconds;
     }
 
-    private void InitTimeoutSeconds(DoubleSetting3 a)
+    private void InitTimeoutSeconds(DoubleSetting a)
     {
         this.timeoutSeconds = a;
     }

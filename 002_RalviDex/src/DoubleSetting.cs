@@ -1,14 +1,14 @@
 /// <summary>
-/// 002's double setting (an ObservableValue; 003's DoubleSetting is a ValueHolder). Starts at zero when no value is given.
+/// 002's double setting, an ObservableValue (003's ValueHolder one is DoubleHolder). Starts at zero when no value is given.
 /// </summary>
-internal sealed class DoubleSetting3 : ObservableValue<double>
+internal sealed class DoubleSetting : ObservableValue<double>
 {
-    public DoubleSetting3()
+    public DoubleSetting()
     {
         SetValue(0d);
     }
 
-    public DoubleSetting3(double value)
+    public DoubleSetting(double value)
     {
         SetValue(value);
     }

@@ -11,7 +11,7 @@ internal interface IFilterView : IPageActions
     IEnumerable<string> AvailableNames();
     TextObservable GetDatabaseName();
     IntegerValue GetPort();
-    DoubleSetting3 GetTimeoutSeconds();
+    DoubleSetting GetTimeoutSeconds();
     BoolSetting GetEncryptionEnabled();
     BoolSetting GetVerifyServer();
     BoolSetting GetSkipValidation();

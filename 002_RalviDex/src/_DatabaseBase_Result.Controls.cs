@@ -179,7 +179,7 @@ internal static class BindingExtensions3
         });
     }
 
-    public static void BindEditor(this DoubleSetting3 source, SpinBinding target)
+    public static void BindEditor(this DoubleSetting source, SpinBinding target)
     {
         target.SetValue((decimal)source.GetValue());
         target.SetEnabled(source.IsLocked());
