@@ -35,7 +35,7 @@ internal class DuplicateCollectionCommand : CommandBase, IInitializableCommand, 
             if (bsonDocument.TryGetElement("retval", out bsonElement) && bsonElement.Value.IsNumeric)
                 message += string.Format("\r\n{0} documents has been copied.", bsonElement.Value.ToInt64());
             dialog.ShowMessage(message, "OK", "Information");
-            this.workareaModel.LoadCollection(db, GetTargetName());
+            this.workareaModel.FindCollection(db, GetTargetName());
         }
         catch (Exception e) {
             this.diContainer.Resolve<IErrorLogger>().LogMessage(e.Message);
@@ -44,10 +44,10 @@ internal class DuplicateCollectionCommand : CommandBase, IInitializableCommand, 
 
     public void Initialize(IMongoStore table) {
         this.table = table;
-        this.SetCollectionName(table.Name);
+        this.SetCollectionName(table.Title);
         // The target defaults to a unique name derived from the source collection name, so an
         // immediate Execute does not collide with an existing collection.
-        this.SetTargetName(table.GetDatabase.Collections.MakeUniqueName(table.Name, true));
+        this.SetTargetName(table.GetDatabase.Collections.MakeUniqueName(table.Title, true));
         this.Refresh2();
     }
 
@@ -90,7 +90,7 @@ internal class DuplicateCollectionCommand : CommandBase, IInitializableCommand, 
                 this.diContainer.Resolve<IErrorLogger>().LogMessage(result2);
             } else {
                 this.diContainer.Resolve<IMessageBox>().ShowMessage(result1, "OK", "Information");
-                this.workareaModel.LoadCollection(database, this.GetTargetName());
+                this.workareaModel.FindCollection(database, this.GetTargetName());
             }
         }, ui);
         // The task starts before the dialog is shown; if it is modal, Show blocks here until the
@@ -271,7 +271,7 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 		{
 			IndexConverter indexConverter = new IndexConverter();
 			IndexModel index = this.BuildIndex();
-			this.showCommandAction.Show(indexConverter.Build(index, this.table.Name, this.table.GetDatabase.Connection.ServerInfo));
+			this.showCommandAction.Show(indexConverter.Build(index, this.table.Title, this.table.GetDatabase.Server.ServerVersion));
 		}
 		catch (Exception ex)
 		{
@@ -621,22 +621,22 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 
 	private bool SupportsPartialFilter()
 	{
-		return this.table.GetDatabase.Connection.ServerInfo.SupportsPartialIndexes();
+		return this.table.GetDatabase.Server.ServerVersion.IsAtLeast3_2();
 	}
 
 	/// <summary>
 	/// Lock-free add: retry the compare-exchange until no other thread has swapped the delegate
 	/// between the read and the write.
 	/// </summary>
-	public void AddChangeHandler(ChangeHandler handler)
+	public void AddChangeHandler(FilterHandler3 handler)
 	{
-		ChangeHandler expected;
-		ChangeHandler current = this.changeHandler;
+		FilterHandler3 expected;
+		FilterHandler3 current = this.changeHandler;
 		do
 		{
 			expected = current;
-			ChangeHandler value = (ChangeHandler)Delegate.Combine(expected, handler);
-			current = Interlocked.CompareExchange<ChangeHandler>(ref this.changeHandler, value, expected);
+			FilterHandler3 value = (FilterHandler3)Delegate.Combine(expected, handler);
+			current = Interlocked.CompareExchange<FilterHandler3>(ref this.changeHandler, value, expected);
 		}
 		while (current != expected);
 	}
@@ -645,15 +645,15 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 	/// Same retry loop as for adding; removing a handler that was never added leaves the delegate
 	/// unchanged.
 	/// </summary>
-	public void RemoveChangeHandler(ChangeHandler handler)
+	public void RemoveChangeHandler(FilterHandler3 handler)
 	{
-		ChangeHandler expected;
-		ChangeHandler current = this.changeHandler;
+		FilterHandler3 expected;
+		FilterHandler3 current = this.changeHandler;
 		do
 		{
 			expected = current;
-			ChangeHandler value = (ChangeHandler)Delegate.Remove(expected, handler);
-			current = Interlocked.CompareExchange<ChangeHandler>(ref this.changeHandler, value, expected);
+			FilterHandler3 value = (FilterHandler3)Delegate.Remove(expected, handler);
+			current = Interlocked.CompareExchange<FilterHandler3>(ref this.changeHandler, value, expected);
 		}
 		while (current != expected);
 	}
@@ -705,7 +705,7 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 
 	private readonly StringValue ninthValue;
 
-	private ChangeHandler changeHandler;
+	private FilterHandler3 changeHandler;
 
 	private IMongoStore table;
 
