@@ -41,7 +41,7 @@ internal sealed class SettingsViewModel : EditorSettingsBase,
     private StartHandler4 mValidatorRule;
     private readonly IStorageService mStorageService;
     private readonly IErrorLogger2 mErrorLogger;
-    private readonly IConnectionSettings mConnectionSettings;
+    private readonly IAffixSettings mConnectionSettings;
     private DataSourceRef mSource;
     private string mDescription;
 
@@ -49,7 +49,7 @@ internal sealed class SettingsViewModel : EditorSettingsBase,
         IStorageService storageService,
         ISettingsProvider settingsProvider,
         IErrorLogger2 errorLogger,
-        IConnectionSettings connectionSettings)
+        IAffixSettings connectionSettings)
         : base(storageService, settingsProvider, errorLogger)
     {
         if (connectionSettings == null)
@@ -111,11 +111,11 @@ internal sealed class SettingsViewModel : EditorSettingsBase,
         // the list unless the name is already present.
         this.mPrimaryData = new StateNotifier(new PageEndHandler(() =>
         {
-            this.mConnectionSettings.SetCaption(StringLookup.GetString(-1399395078));
-            this.mConnectionSettings.SetPrompt(StringLookup.GetString(-1399395279));
+            this.mConnectionSettings.SetSuffix(StringLookup.GetString(-1399395078));
+            this.mConnectionSettings.SetSeparator(StringLookup.GetString(-1399395279));
             string input = string.Empty;
             // A false result means no input was taken, so nothing is added and no callbacks run.
-            if (!this.mConnectionSettings.TryReadInput(ref input))
+            if (!this.mConnectionSettings.TryParse(ref input))
             {
                 return;
             }
