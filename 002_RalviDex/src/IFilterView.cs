@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Filter page contract; IsNew tells whether PrepareNew or LoadFromItem filled the page.
+/// Filter page contract; IsEditing tells whether PrepareNew or LoadFromItem filled the page.
 /// </summary>
 internal interface IFilterView : IPageActions
 {
@@ -11,7 +11,7 @@ internal interface IFilterView : IPageActions
     IEnumerable<string> AvailableNames();
     TextObservable GetDatabaseName();
     IntegerValue GetPort();
-    DoubleSetting3 GetTimeoutSeconds();
+    DoubleSetting GetTimeoutSeconds();
     BoolSetting GetEncryptionEnabled();
     BoolSetting GetVerifyServer();
     BoolSetting GetSkipValidation();

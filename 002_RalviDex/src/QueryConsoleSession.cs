@@ -65,7 +65,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		ReportCache = new TextObservable();
 		ContextPreferences = new BoolSetting();
 		ApplyPreferences();
-		LockedFlag().SetValue(mStorage.Host().GetSettings().IsEnabled());
+		LockedFlag().SetValue(mStorage.Host().GetAppSettings().IsEnabled());
 		OptionField.SetValue(false);
 		OptionField.SetSelected(false);
 		StatusField().SetSelected(false);
@@ -103,9 +103,9 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 	void IPageController.AddItemStarting(IntPairHandler handler) => ItemStarting += handler;
 	void IPageController.RemoveItemStarting(IntPairHandler handler) => ItemStarting -= handler;
 
-	public override bool IsNamed() { return mStorage.Host().GetSettings().IsVerbose(); }
-	public override string DisplayName() { return mStorage.Host().GetSettings().GetFontFamily(); }
-	public override int MaxItems() { return mStorage.Host().GetSettings().GetFontSize(); }
+	public override bool IsNamed() { return mStorage.Host().GetAppSettings().IsVerbose(); }
+	public override string DisplayName() { return mStorage.Host().GetAppSettings().GetFontFamily(); }
+	public override int MaxItems() { return mStorage.Host().GetAppSettings().GetFontSize(); }
 
 	public override Color? GetColor()
 	{
@@ -161,7 +161,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		mUIThreadSynchronizationContext = System.Threading.SynchronizationContext.Current;
 		mUIThreadId = Environment.CurrentManagedThreadId;
 		mStorage.AddChangedHandler(new EntryCallback(OnEntryChanged));
-		mStorage.Host().GetSettings().AddChangedHandler(new SettingChangedHandler(OnSettingsChanged));
+		mStorage.Host().GetAppSettings().AddChangedHandler(new SettingChangedHandler(OnSettingsChanged));
 		SetText((mUserStore != null ? mUserStore.GetTooltip() : mDocumentEntry.GetTooltip()) + StringLookup.GetString(-1399400907));
 		LoadState();
 		Refreshed?.Invoke();
@@ -269,7 +269,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		string DocumentName = mDocumentEntry != null ? mDocumentEntry.GetTooltip() : string.Empty;
 		if(DocumentName != string.Empty)
 			Commands.Add(new AuthenticationInfo(StringLookup.GetString(-1399400505) + DocumentName, StringLookup.GetString(-1399400502) + DocumentName + StringLookup.GetString(-1399655142), false));
-		IList<string> ScanPaths = mStorage.Host().GetSettings().GetScanPaths();
+		IList<string> ScanPaths = mStorage.Host().GetAppSettings().GetScanPaths();
 		if(ScanPaths.Count != 0)
 		{
 			foreach(string ScriptPath in ScanPaths)
@@ -300,7 +300,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		// The handlers are removed with new delegate instances. Delegate equality compares target
 		// and method, so these match the ones added in Reset.
 		mStorage.RemoveChangedHandler(new EntryCallback(OnEntryChanged));
-		mStorage.Host().GetSettings().RemoveChangedHandler(new SettingChangedHandler(OnSettingsChanged));
+		mStorage.Host().GetAppSettings().RemoveChangedHandler(new SettingChangedHandler(OnSettingsChanged));
 		mDocumentStore.Flush();
 		if(mConsoleSession != null)
 		{
@@ -382,11 +382,11 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 			CmdList = Parser.GetFilters(command, null);
 			// When running from an anchored selection, statement lines are shifted by the anchor's
 			// start line, so positions refer to the whole editor text.
-			if(IsFindAll && AnchorRange().GetStartLine() != -1)
+			if(IsFindAll && AnchorRange().GetLine() != -1)
 			{
 				foreach(ScanState Item in CmdList)
 				{
-					Item.Advance(AnchorRange().GetStartLine());
+					Item.Advance(AnchorRange().GetLine());
 				}
 			}
 			Result = true;
@@ -396,7 +396,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 			CmdList = new ScanState[] { };
 			// Error lines get the same anchor shift. One is added for display: an anchor at line
 			// 10 and a parse error at line 2 give line 12, shown as 13.
-			ErrorLine = IsFindAll && AnchorRange().GetStartLine() != -1 ? EPosition.GetLine() + AnchorRange().GetStartLine() : EPosition.GetLine();
+			ErrorLine = IsFindAll && AnchorRange().GetLine() != -1 ? EPosition.GetLine() + AnchorRange().GetLine() : EPosition.GetLine();
 			ErrorMsg = StringLookup.GetString(-1399400693) + TextHelpers2.IntToInvariantString(ErrorLine + 1) + StringLookup.GetString(-1399715818) + EPosition.GetFileName();
 			RaiseResultFound(ErrorMsg);
 			RaiseProgress(ErrorMsg, ErrorLine);
@@ -738,7 +738,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 			}
 			// A target collection is resolved only for a database page with a collection name read
 			// from the statement. Otherwise the grid gets no collection writer.
-			IUserEditor Collection = mDocumentEntry != null && mExecuteScriptFileBestChoice != string.Empty ? mDocumentEntry.GetDocuments().Find(mExecuteScriptFileBestChoice) : null;
+			IUserEditor Collection = mDocumentEntry != null && mExecuteScriptFileBestChoice != string.Empty ? mDocumentEntry.GetDocuments().FindByName(mExecuteScriptFileBestChoice) : null;
 			mDocumentStore.SetMode(Collection != null ? new AsyncCollectionWriter(this, Collection) : null);
 			mDocumentStore.CreateIndex(mDocumentEntry != null ? mDocumentEntry.GetClusterSettings() : mUserStore, (IEnumerable<string>)null);
 			mDocumentStore.InsertBatch(mExecuteScriptFileBsonDocumentList);
@@ -824,12 +824,12 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 
 	private ShellOptions GetAppSettings()
 	{
-		return mStorage.Host().GetSettings();
+		return mStorage.Host().GetAppSettings();
 	}
 
 	private bool IsStopOnErrorEnabled()
 	{
-		return mStorage.Host().GetSettings().IsEnabled();
+		return mStorage.Host().GetAppSettings().IsEnabled();
 	}
 
 	void IEventLogger.SetBarText(int code, string message)
@@ -853,7 +853,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 		string CollectionName = Splitter.ReadSetting(statement);
 		if(CollectionName == string.Empty)
 			return Completions;
-		IUserEditor Collection = mDocumentEntry.GetDocuments().Find(CollectionName);
+		IUserEditor Collection = mDocumentEntry.GetDocuments().FindByName(CollectionName);
 		if(Collection == null)
 			return Completions;
 		try
