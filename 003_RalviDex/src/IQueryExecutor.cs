@@ -107,26 +107,26 @@ internal interface IQueryExecutor
 	/// matching handler type.
 	/// </summary>
 	[System.Runtime.CompilerServices.SpecialName]
-	void AddStarted(ApplyQueryHandler handler);
+	void AddStarted(Delegate58 handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveStarted(ApplyQueryHandler handler);
+	void RemoveStarted(Delegate58 handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void AddFinished(DocumentsHandler handler);
+	void AddFinished(Delegate59 handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveFinished(DocumentsHandler handler);
+	void RemoveFinished(Delegate59 handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void AddChanged(NameHandler handler);
+	void AddChanged(Delegate60 handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveChanged(NameHandler handler);
+	void RemoveChanged(Delegate60 handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void AddFailed(CountHandler handler);
+	void AddFailed(Delegate61 handler);
 
 	[System.Runtime.CompilerServices.SpecialName]
-	void RemoveFailed(CountHandler handler);
+	void RemoveFailed(Delegate61 handler);
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Threading;
 using MongoDB.Bson;
 using MongoDB.Driver;
@@ -9,7 +10,7 @@ using SolbeDex.MongoDB.Common;
 /// <summary>
 /// The collection editor presenter.
 /// </summary>
-internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICursorReader, IFieldSetter, IKeyRemover, IColorSource
+internal class TableEditorPresenter : ViewModelBase, IListBoxModel, ICursorReader, IFieldSetter, IKeyRemover, IStyledControl
 {
     /// <summary>
     /// The lock guarding index creations.
@@ -19,62 +20,62 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <summary>
     /// The collection name.
     /// </summary>
-    private ColorBrush collectionName;
+    private StringValue collectionName;
 
     /// <summary>
     /// The rename collection command.
     /// </summary>
-    private readonly IDocument renameTableCommand;
+    private readonly IToggleControl renameTableCommand;
 
     /// <summary>
     /// The save validator command.
     /// </summary>
-    private readonly IDocument saveValidatorCommand;
+    private readonly IToggleControl saveValidatorCommand;
 
     /// <summary>
     /// The validator text.
     /// </summary>
-    private readonly ColorBrush validatorText;
+    private readonly StringValue validatorText;
 
     /// <summary>
     /// The validation level list.
     /// </summary>
-    private readonly ChoiceProperty validationLevelList;
+    private readonly StringListValue validationLevelList;
 
     /// <summary>
     /// The validation action list.
     /// </summary>
-    private readonly ChoiceProperty validationActionList;
+    private readonly StringListValue validationActionList;
 
     /// <summary>
     /// The mapper feed.
     /// </summary>
-    private readonly IMapperFeed mapperFeed;
+    private readonly IDocumentSink mapperFeed;
 
     /// <summary>
     /// The workarea model.
     /// </summary>
-    private readonly IDatabaseSession2 workareaModel;
+    private readonly IWorkspace workareaModel;
 
     /// <summary>
     /// The stat viewer model.
     /// </summary>
-    private readonly IResultSet statViewerModel;
+    private readonly IDocumentBatch statViewerModel;
 
     /// <summary>
     /// The data editor model.
     /// </summary>
-    private readonly IBulkWriter dataEditorModel;
+    private readonly IQueryExecutor dataEditorModel;
 
     /// <summary>
     /// The error dialog.
     /// </summary>
-    private readonly ILogger errorDialog;
+    private readonly IErrorLogger errorDialog;
 
     /// <summary>
     /// The confirmation dialog.
     /// </summary>
-    private readonly IValueParser confirmationDialog;
+    private readonly ISettingLookup confirmationDialog;
 
     /// <summary>
     /// The information dialog.
@@ -99,7 +100,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <summary>
     /// The export data action.
     /// </summary>
-    private readonly IDocumentChangeListener exportDataAction;
+    private readonly IEventBus exportDataAction;
 
     /// <summary>
     /// The show options action.
@@ -139,82 +140,82 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <summary>
     /// The collection validation model.
     /// </summary>
-    private readonly IPipelineRunner collectionValidationModel;
+    private readonly IChangeSource collectionValidationModel;
 
     /// <summary>
     /// The export data command.
     /// </summary>
-    private IDocument exportDataCommand;
+    private IToggleControl exportDataCommand;
 
     /// <summary>
     /// The duplicate table command.
     /// </summary>
-    private IDocument duplicateTableCommand;
+    private IToggleControl duplicateTableCommand;
 
     /// <summary>
     /// The copy collection command.
     /// </summary>
-    private IDocument copyCollectionCommand;
+    private IToggleControl copyCollectionCommand;
 
     /// <summary>
     /// The import file command.
     /// </summary>
-    private readonly IDocument importFileCommand;
+    private readonly IToggleControl importFileCommand;
 
     /// <summary>
     /// The abort data loading command.
     /// </summary>
-    private IDocument abortCommand;
+    private IToggleControl abortCommand;
 
     /// <summary>
     /// The status text.
     /// </summary>
-    private ColorBrush statusText;
+    private StringValue statusText;
 
     /// <summary>
     /// The show options command.
     /// </summary>
-    private IDocument showOptionsCommand;
+    private IToggleControl showOptionsCommand;
 
     /// <summary>
     /// The query text.
     /// </summary>
-    private ColorBrush queryText;
+    private StringValue queryText;
 
     /// <summary>
     /// The projection text.
     /// </summary>
-    private ColorBrush projectionText;
+    private StringValue projectionText;
 
     /// <summary>
     /// The order text.
     /// </summary>
-    private ColorBrush orderText;
+    private StringValue orderText;
 
     /// <summary>
     /// The apply query command.
     /// </summary>
-    private IDocument applyQueryCommand;
+    private IToggleControl applyQueryCommand;
 
     /// <summary>
     /// The discard query command.
     /// </summary>
-    private IDocument discardQueryCommand;
+    private IToggleControl discardQueryCommand;
 
     /// <summary>
     /// The query hint.
     /// </summary>
-    private readonly ColorBrush queryHint;
+    private readonly StringValue queryHint;
 
     /// <summary>
     /// The query limit.
     /// </summary>
-    private readonly IntValue queryLimit;
+    private readonly IntSetting queryLimit;
 
     /// <summary>
     /// The query skip.
     /// </summary>
-    private readonly IntValue querySkip;
+    private readonly IntSetting querySkip;
 
     /// <summary>
     /// The filter panel height.
@@ -229,42 +230,42 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <summary>
     /// The refresh command.
     /// </summary>
-    private IDocument refreshCommand;
+    private IToggleControl refreshCommand;
 
     /// <summary>
     /// The view index command.
     /// </summary>
-    private readonly IDocument viewIndexCommand;
+    private readonly IToggleControl viewIndexCommand;
 
     /// <summary>
     /// The load more data command.
     /// </summary>
-    private IDocument loadMoreCommand;
+    private IToggleControl loadMoreCommand;
 
     /// <summary>
     /// The data limit.
     /// </summary>
-    private IntValue dataLimit;
+    private IntSetting dataLimit;
 
     /// <summary>
     /// The editor event handler.
     /// </summary>
-    private ActivePageChangedHandler pageChangedHandler;
+    private SelectionHandler3 pageChangedHandler;
 
     /// <summary>
     /// The query history changed handler.
     /// </summary>
-    private IndexChangedHandler indexChangedHandler;
+    private SortHandler indexChangedHandler;
 
     /// <summary>
     /// The background index progress handler.
     /// </summary>
-    private IndexProgressHandler2 savingHandler;
+    private FilterHandler savingHandler;
 
     /// <summary>
     /// The loading handler.
     /// </summary>
-    private LoadingHandler loadingHandler;
+    private GroupHandler loadingHandler;
 
     /// <summary>
     /// The committed handler.
@@ -431,16 +432,16 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </param>
     /// <exception cref="System.ArgumentNullException"/>
     public TableEditorPresenter(
-        IDatabaseSession2 workareaModel,
-        IResultSet statViewerModel,
-        IBulkWriter dataEditorModel,
-        ILogger errorDialog,
-        IValueParser confirmationDialog,
+        IWorkspace workareaModel,
+        IDocumentBatch statViewerModel,
+        IQueryExecutor dataEditorModel,
+        IErrorLogger errorDialog,
+        ISettingLookup confirmationDialog,
         IMessageBox informationDialog,
         INewIndexService newIndexAction,
         IEntityMapper deleteIndexAction,
         IIndexPresenter duplicateIndexAction,
-        IDocumentChangeListener exportDataAction,
+        IEventBus exportDataAction,
         IStateMachine showOptionsAction,
         IDuplicateTableAction duplicateTableAction,
         ICopyCollectionsAction copyCollectionsAction,
@@ -448,7 +449,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         IRenameTableAction renameTableAction,
         IBatchCounter tableIndexCreatingWaitDialogAction,
         IEntityNamer viewIndexAction,
-        IPipelineRunner collectionValidationModel)
+        IChangeSource collectionValidationModel)
     {
         if (workareaModel == null)
         {
@@ -545,9 +546,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         this.dataEditorModel = dataEditorModel;
         // The presenter registers itself as the grid's remover and setter. Grid sort and filter
         // requests therefore come back through RemoveKey and SetField.
-        this.dataEditorModel.SetRemover(this);
-        this.dataEditorModel.SetSetter(this);
-        this.statViewerModel.SetEmpty(true);
+        this.statViewerModel.SetIsLoaded(false);
         this.errorDialog = errorDialog;
         this.confirmationDialog = confirmationDialog;
         this.informationDialog = informationDialog;
@@ -563,43 +562,43 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         this.indexCreatingWaitDialogAction = tableIndexCreatingWaitDialogAction;
         this.viewIndexAction = viewIndexAction;
         this.collectionValidationModel = collectionValidationModel;
-        SetGrid(new ObservableState(Refresh));
-        viewIndexCommand = new ObservableState(ViewIndex);
-        SetRow(new ObservableState(LoadMoreData));
-        SetTile(new ObservableState(ExportData));
-        importFileCommand = new ObservableState(ImportFile);
-        SetSpan(new ObservableState(DuplicateTable));
-        SetSlot(new ObservableState(CopyCollection));
-        SetLane(new ObservableState(AbortDataLoading));
+        SetGrid(new ChangeNotifier(Refresh));
+        viewIndexCommand = new ChangeNotifier(ViewIndex);
+        SetRow(new ChangeNotifier(LoadMoreData));
+        SetTile(new ChangeNotifier(ExportData));
+        importFileCommand = new ChangeNotifier(ImportFile);
+        SetSpan(new ChangeNotifier(DuplicateTable));
+        SetSlot(new ChangeNotifier(CopyCollection));
+        SetLane(new ChangeNotifier(AbortDataLoading));
         // Both the data limit and the query limit start from the global documents limit. Saved
         // collection settings override them in Load.
-        SetCell(new IntValue(this.workareaModel.GetMetadataSet().method_35().get_QueryDocsLimit()));
-        SetHeading(new ColorBrush());
-        SetDivider(new ObservableState(ShowOptions));
-        SetSeparator(new ColorBrush());
-        renameTableCommand = new ObservableState(RenameTable);
-        saveValidatorCommand = new ObservableState(SaveValidator);
-        validatorText = new ColorBrush();
+        SetCell(new IntSetting(this.workareaModel.GetOptions().GetTableEditorOptions().QueryDocsLimit));
+        SetHeading(new StringValue());
+        SetDivider(new ChangeNotifier(ShowOptions));
+        SetSeparator(new StringValue());
+        renameTableCommand = new ChangeNotifier(RenameTable);
+        saveValidatorCommand = new ChangeNotifier(SaveValidator);
+        validatorText = new StringValue();
         // Edits to the validator text, level or action mark the validator as changed, unless
         // updatingValidator is set.
-        Overlay().imethod_8(new ValueChangedHandler<string>(OnValidatorChanged));
-        validationLevelList = new ChoiceProperty(ValidationLevelConverter.FormatMode(LocaleOption.Strict), ValidationLevelConverter.GetModeNames());
-        Scroll().imethod_8(new ValueChangedHandler<string>(OnValidatorChanged));
-        validationActionList = new ChoiceProperty(LogLevelConverter.FormatLevel(ChangeType.Error), LogLevelConverter.GetLevelNames());
-        Wheel().imethod_8(new ValueChangedHandler<string>(OnValidatorChanged));
-        mapperFeed = new ConnectionOptionsModel();
+        GetSearchSource().AddChanging(new ValueChangedHandler<string>(OnValidatorChanged));
+        validationLevelList = new StringListValue(ValidationLevelMapper.FormatLevel(CollectionType.Strict), ValidationLevelMapper.GetNames());
+        GetSortRule().AddChanging(new ValueChangedHandler<string>(OnValidatorChanged));
+        validationActionList = new StringListValue(ValidationActionMapper.FormatLevel(CollectionLocation.Error), ValidationActionMapper.GetNames());
+        GetGroupRule().AddChanging(new ValueChangedHandler<string>(OnValidatorChanged));
+        mapperFeed = new FieldEditorModel();
         // The query, projection and order start as empty documents, and the query starts switched
         // off.
-        SetRule(new ColorBrush("{}"));
-        SetGuide(new ColorBrush("{}"));
-        SetMarker(new ColorBrush("{}"));
+        SetRule(new StringValue("{}"));
+        SetGuide(new StringValue("{}"));
+        SetMarker(new StringValue("{}"));
         queryDisabled = true;
-        SetCaret(new ObservableState(ApplyQuery));
-        SetCursor(new ObservableState(DiscardQuery));
-        queryHint = new ColorBrush();
-        queryLimit = new IntValue(this.workareaModel.GetMetadataSet().method_35().get_QueryDocsLimit());
-        querySkip = new IntValue(0);
-        SetDirtyFlag(true);
+        SetCaret(new ChangeNotifier(ApplyQuery));
+        SetCursor(new ChangeNotifier(DiscardQuery));
+        queryHint = new StringValue();
+        queryLimit = new IntSetting(this.workareaModel.GetOptions().GetTableEditorOptions().QueryDocsLimit);
+        querySkip = new IntSetting(0);
+        SetIsEmpty(true);
         indexes = new List<SolbeDex.MongoDB.Common.TableEditorIndex>();
         queryHistory = new List<FindOptions>();
         dataFieldNames = new SortedList<string, string>();
@@ -615,7 +614,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <param name="source">
     /// The source collection.
     /// </param>
-    public void Load(IMongoStore source)
+    public void AddItem(IMongoStore source)
     {
         // The database is taken from the collection's owner. Settings are loaded before the first
         // view, because they set the active page, the limits and the query.
@@ -624,17 +623,17 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         infoPageLoaded = false;
         dataLoaded = false;
         statsLoaded = false;
-        workareaModel.imethod_9(OnModelChanged);
-        Separator().imethod_7(true);
+        workareaModel.AddStateChanged(OnModelChanged);
+        GetValueSource().SetBusy(true);
         LoadCollectionSettings();
-        dataEditorModel.GetReader().imethod_6(false);
-        dataEditorModel.AddMapping(new FieldEditService(this, collection));
-        collectionValidationModel.Add(collection);
+        dataEditorModel.ExecuteCommand().SetSelected(false);
+        dataEditorModel.SetUpdater(new FieldEditService(this, collection));
+        collectionValidationModel.SetTable(collection);
         // The first view passes inputChanged as true, so the active page is always filled for the
         // new collection.
         ViewActivePage(true, IsDocumentLoadingDisabled());
         UpdateCommandStates();
-        base.Initialize();
+        this.RaiseCompleted();
     }
 
     /// <summary>
@@ -643,7 +642,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The <see cref="TableEditorActivePage" />.
     /// </returns>
-    public SolbeDex.MongoDB.Common.TableEditorActivePage ActivePage()
+    public SolbeDex.MongoDB.Common.TableEditorActivePage GetItemState()
     {
         return this.activePage;
     }
@@ -654,7 +653,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <param name="page">
     /// The table editor active page.
     /// </param>
-    public void SetActivePage(SolbeDex.MongoDB.Common.TableEditorActivePage page)
+    public void SetItemState(SolbeDex.MongoDB.Common.TableEditorActivePage page)
     {
         this.activePage = page;
         RaiseEditorEvent(TableEditorEvent.TableActivePageChanged);
@@ -670,7 +669,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The collection name.
     /// </returns>
-    public ColorBrush Separator()
+    public StringValue GetValueSource()
     {
         return collectionName;
     }
@@ -681,7 +680,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <param name="value">
     /// The collection name.
     /// </param>
-    private void SetSeparator(ColorBrush value)
+    private void SetSeparator(StringValue value)
     {
         collectionName = value;
     }
@@ -692,7 +691,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The rename collection command.
     /// </returns>
-    public IDocument Fill()
+    public IToggleControl GetLeadingView()
     {
         return renameTableCommand;
     }
@@ -703,7 +702,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The save validator command.
     /// </returns>
-    public IDocument Hatch()
+    public IToggleControl GetTrailingView()
     {
         return saveValidatorCommand;
     }
@@ -714,7 +713,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The validator text.
     /// </returns>
-    public ColorBrush Overlay()
+    public StringValue GetSearchSource()
     {
         return validatorText;
     }
@@ -723,9 +722,9 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// The get validation level list.
     /// </summary>
     /// <returns>
-    /// The <see cref="ChoiceProperty"/>.
+    /// The <see cref="StringListValue"/>.
     /// </returns>
-    public ChoiceProperty Scroll()
+    public StringListValue GetSortRule()
     {
         return validationLevelList;
     }
@@ -734,9 +733,9 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// The get validation action list.
     /// </summary>
     /// <returns>
-    /// The <see cref="ChoiceProperty"/>.
+    /// The <see cref="StringListValue"/>.
     /// </returns>
-    public ChoiceProperty Wheel()
+    public StringListValue GetGroupRule()
     {
         return validationActionList;
     }
@@ -745,9 +744,9 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// The get mapper feed.
     /// </summary>
     /// <returns>
-    /// The <see cref="IMapperFeed"/>.
+    /// The <see cref="IDocumentSink"/>.
     /// </returns>
-    public IMapperFeed Document()
+    public IDocumentSink GetSelectionSet()
     {
         return mapperFeed;
     }
@@ -756,9 +755,9 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// The get collection validation model.
     /// </summary>
     /// <returns>
-    /// The <see cref="IPipelineRunner"/>.
+    /// The <see cref="IChangeSource"/>.
     /// </returns>
-    public IPipelineRunner Session()
+    public IChangeSource GetSelectionPolicy()
     {
         return collectionValidationModel;
     }
@@ -769,7 +768,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The export data command.
     /// </returns>
-    public IDocument Tile()
+    public IToggleControl GetHeaderView()
     {
         return exportDataCommand;
     }
@@ -780,7 +779,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <param name="command">
     /// The export data command.
     /// </param>
-    private void SetTile(IDocument command)
+    private void SetTile(IToggleControl command)
     {
         exportDataCommand = command;
     }
@@ -791,7 +790,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The duplicate table command.
     /// </returns>
-    public IDocument Span()
+    public IToggleControl GetFooterView()
     {
         return duplicateTableCommand;
     }
@@ -802,7 +801,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <param name="command">
     /// The duplicate table command.
     /// </param>
-    private void SetSpan(IDocument command)
+    private void SetSpan(IToggleControl command)
     {
         duplicateTableCommand = command;
     }
@@ -813,7 +812,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The copy collection command.
     /// </returns>
-    public IDocument Slot()
+    public IToggleControl GetRowView()
     {
         return copyCollectionCommand;
     }
@@ -824,7 +823,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <param name="command">
     /// The copy collection command.
     /// </param>
-    private void SetSlot(IDocument command)
+    private void SetSlot(IToggleControl command)
     {
         copyCollectionCommand = command;
     }
@@ -835,7 +834,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The import file command.
     /// </returns>
-    public IDocument Gap()
+    public IToggleControl GetCellView()
     {
         return importFileCommand;
     }
@@ -846,7 +845,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The abort command.
     /// </returns>
-    public IDocument Lane()
+    public IToggleControl GetGroupView()
     {
         return abortCommand;
     }
@@ -857,7 +856,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <param name="command">
     /// The abort command.
     /// </param>
-    private void SetLane(IDocument command)
+    private void SetLane(IToggleControl command)
     {
         abortCommand = command;
     }
@@ -868,7 +867,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The status text.
     /// </returns>
-    public ColorBrush Heading()
+    public StringValue GetFilterSource()
     {
         return statusText;
     }
@@ -879,7 +878,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <param name="value">
     /// The status text.
     /// </param>
-    private void SetHeading(ColorBrush value)
+    private void SetHeading(StringValue value)
     {
         statusText = value;
     }
@@ -890,7 +889,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The show options command.
     /// </returns>
-    public IDocument Divider()
+    public IToggleControl GetLabelSource()
     {
         return showOptionsCommand;
     }
@@ -901,7 +900,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <param name="command">
     /// The show options command.
     /// </param>
-    private void SetDivider(IDocument command)
+    private void SetDivider(IToggleControl command)
     {
         showOptionsCommand = command;
     }
@@ -912,7 +911,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The query text.
     /// </returns>
-    public ColorBrush Rule()
+    public StringValue GetFirstMarker()
     {
         return queryText;
     }
@@ -923,7 +922,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <param name="value">
     /// The query text.
     /// </param>
-    private void SetRule(ColorBrush value)
+    private void SetRule(StringValue value)
     {
         queryText = value;
     }
@@ -934,7 +933,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The projection text.
     /// </returns>
-    public ColorBrush Guide()
+    public StringValue GetSecondMarker()
     {
         return projectionText;
     }
@@ -945,7 +944,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <param name="value">
     /// The projection text.
     /// </param>
-    private void SetGuide(ColorBrush value)
+    private void SetGuide(StringValue value)
     {
         projectionText = value;
     }
@@ -956,7 +955,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The order text.
     /// </returns>
-    public ColorBrush Marker()
+    public StringValue GetThirdMarker()
     {
         return orderText;
     }
@@ -967,7 +966,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <param name="value">
     /// The order text.
     /// </param>
-    private void SetMarker(ColorBrush value)
+    private void SetMarker(StringValue value)
     {
         orderText = value;
     }
@@ -978,7 +977,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The apply query command.
     /// </returns>
-    public IDocument Caret()
+    public IToggleControl GetItemPresenter()
     {
         return applyQueryCommand;
     }
@@ -989,7 +988,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <param name="command">
     /// The apply query command.
     /// </param>
-    private void SetCaret(IDocument command)
+    private void SetCaret(IToggleControl command)
     {
         applyQueryCommand = command;
     }
@@ -1000,7 +999,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The discard query command.
     /// </returns>
-    public IDocument Cursor()
+    public IToggleControl GetHeaderPresenter()
     {
         return discardQueryCommand;
     }
@@ -1011,7 +1010,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <param name="command">
     /// The discard query command.
     /// </param>
-    private void SetCursor(IDocument command)
+    private void SetCursor(IToggleControl command)
     {
         discardQueryCommand = command;
     }
@@ -1022,7 +1021,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The query hint.
     /// </returns>
-    public ColorBrush Selector()
+    public StringValue GetEmptyPresenter()
     {
         return queryHint;
     }
@@ -1033,7 +1032,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The query limit.
     /// </returns>
-    public IntValue Stroke()
+    public IntSetting QueryLimit()
     {
         return queryLimit;
     }
@@ -1044,7 +1043,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The query skip.
     /// </returns>
-    public IntValue Hue()
+    public IntSetting QuerySkip()
     {
         return querySkip;
     }
@@ -1055,7 +1054,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The filter panel height.
     /// </returns>
-    public int Position()
+    public int GetCount()
     {
         return filterPanelHeight;
     }
@@ -1066,7 +1065,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <param name="value">
     /// The filter panel height.
     /// </param>
-    public void SetPosition(int value)
+    public void SetCount(int value)
     {
         filterPanelHeight = value;
     }
@@ -1077,7 +1076,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The show query panel flag.
     /// </returns>
-    public bool IsDirtyFlag()
+    public bool GetIsEmpty()
     {
         return showQueryPanel;
     }
@@ -1088,7 +1087,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <param name="value">
     /// The show query panel flag.
     /// </param>
-    public void SetDirtyFlag(bool value)
+    public void SetIsEmpty(bool value)
     {
         showQueryPanel = value;
     }
@@ -1099,7 +1098,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The <see cref="IEnumerable&lt;string&gt;" />.
     /// </returns>
-    public IEnumerable<string> Names()
+    public IEnumerable<string> GetNames()
     {
         foreach (FindOptions entry in queryHistory)
         {
@@ -1126,7 +1125,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The <see cref="ICollection&lt;string&gt;" />.
     /// </returns>
-    public ICollection<string> NameSet()
+    public ICollection<string> GetNameList()
     {
         return dataFieldNames.Values;
     }
@@ -1137,7 +1136,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The <see cref="IEnumerable&lt;TableEditorIndex&gt;"/>.
     /// </returns>
-    public IEnumerable<SolbeDex.MongoDB.Common.TableEditorIndex> Indexes()
+    public IEnumerable<SolbeDex.MongoDB.Common.TableEditorIndex> GetEntries()
     {
         return indexes;
     }
@@ -1148,7 +1147,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The <see cref="TableEditorIndex" />.
     /// </returns>
-    public SolbeDex.MongoDB.Common.TableEditorIndex SelectedIndex()
+    public SolbeDex.MongoDB.Common.TableEditorIndex GetCurrentEntry()
     {
         return this.selectedIndex;
     }
@@ -1159,7 +1158,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <param name="index">
     /// The index.
     /// </param>
-    public void SetSelectedIndex(SolbeDex.MongoDB.Common.TableEditorIndex index)
+    public void SetCurrentEntry(SolbeDex.MongoDB.Common.TableEditorIndex index)
     {
         this.selectedIndex = index;
         RaiseEditorEvent(TableEditorEvent.SelectedIndexChanged);
@@ -1169,7 +1168,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <summary>
     /// The remove selected index action.
     /// </summary>
-    public void Reload()
+    public void ClearItems()
     {
         // Nothing is deleted when no index is selected or when the selected name no longer exists
         // on the server. The latter covers a build that is still in progress.
@@ -1178,7 +1177,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
             return;
         }
 
-        IRecordEntry index = this.collection.Results().FindByName(this.selectedIndex.Name);
+        IOwnedNode index = this.collection.Results().FindByName(this.selectedIndex.Name);
         if (index == null)
         {
             return;
@@ -1193,7 +1192,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <summary>
     /// The create index action.
     /// </summary>
-    public void Save()
+    public void SelectFirst()
     {
         // OnIndexCreating is attached only for the duration of the dialog call and is detached
         // even if the call throws.
@@ -1211,7 +1210,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <summary>
     /// The duplicate selected index.
     /// </summary>
-    public void Commit()
+    public void SelectNext()
     {
         this.duplicateIndexAction.AddChangeHandler(OnIndexCreating);
         try
@@ -1231,7 +1230,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The <see cref="bool" />.
     /// </returns>
-    public bool IsSaved()
+    public bool HasSelection()
     {
         return this.collection != null;
     }
@@ -1242,7 +1241,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The <see cref="bool" />.
     /// </returns>
-    public bool IsCommitted()
+    public bool HasNext()
     {
         return this.selectedIndex != null && !this.selectedIndex.IsCreatingNow;
     }
@@ -1253,16 +1252,16 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <param name="historyIndex">
     /// The query history index.
     /// </param>
-    public void SetPage(int historyIndex)
+    public void SetCapacity(int historyIndex)
     {
         // historyIndex must be within the history; the list indexer throws otherwise. This only
         // fills the query fields and does not reload; the caller applies the query.
         FindOptions entry = queryHistory[historyIndex];
-        Rule().imethod_2(entry.Query);
-        Guide().imethod_2(entry.Projection);
-        Marker().imethod_2(entry.Order);
-        Stroke().imethod_2(entry.Limit);
-        Hue().imethod_2(entry.Skip);
+        GetFirstMarker().SetCurrent(entry.Query);
+        GetSecondMarker().SetCurrent(entry.Projection);
+        GetThirdMarker().SetCurrent(entry.Order);
+        QueryLimit().SetCurrent(entry.Limit);
+        QuerySkip().SetCurrent(entry.Skip);
     }
 
     /// <summary>
@@ -1271,7 +1270,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The <see cref="bool"/>.
     /// </returns>
-    public bool HasPage()
+    public bool IsFull()
     {
         // Leaving the validator page is refused while validation runs, because that process locks
         // the collection exclusively.
@@ -1333,7 +1332,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </returns>
     string ICursorReader.Release()
     {
-        return Rule().imethod_1();
+        return GetFirstMarker().Current();
     }
 
     #endregion
@@ -1346,11 +1345,11 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The <see cref="bool" />.
     /// </returns>
-    public bool IsBusy()
+    public bool GetIsMultiSelect()
     {
         // These checks go to the server capability object of the current database, so Load must
         // have run before they are called.
-        return this.database.Server.GClass133_0.method_10();
+        return this.database.Server.ServerVersion.SupportsValidation();
     }
 
     /// <summary>
@@ -1359,9 +1358,9 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The <see cref="bool" />.
     /// </returns>
-    public bool IsReady2()
+    public bool GetIsSorted()
     {
-        return this.database.Server.GClass133_0.method_12();
+        return this.database.Server.ServerVersion.SupportsCollation();
     }
 
     /// <summary>
@@ -1370,7 +1369,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The refresh command.
     /// </returns>
-    public IDocument Grid()
+    public IToggleControl GetPrimaryView()
     {
         return this.refreshCommand;
     }
@@ -1381,7 +1380,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <param name="command">
     /// The refresh command.
     /// </param>
-    private void SetGrid(IDocument command)
+    private void SetGrid(IToggleControl command)
     {
         this.refreshCommand = command;
     }
@@ -1392,7 +1391,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The view index command.
     /// </returns>
-    public IDocument Column()
+    public IToggleControl GetSecondaryView()
     {
         return this.viewIndexCommand;
     }
@@ -1403,7 +1402,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The load more data command.
     /// </returns>
-    public IDocument Row()
+    public IToggleControl GetTertiaryView()
     {
         return this.loadMoreCommand;
     }
@@ -1414,7 +1413,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <param name="command">
     /// The load more data command.
     /// </param>
-    private void SetRow(IDocument command)
+    private void SetRow(IToggleControl command)
     {
         this.loadMoreCommand = command;
     }
@@ -1425,7 +1424,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The data limit.
     /// </returns>
-    public IntValue Cell()
+    public IntSetting GetItemCollection()
     {
         return this.dataLimit;
     }
@@ -1436,7 +1435,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <param name="value">
     /// The data limit.
     /// </param>
-    private void SetCell(IntValue value)
+    private void SetCell(IntSetting value)
     {
         this.dataLimit = value;
     }
@@ -1447,7 +1446,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The <see cref="bool"/>.
     /// </returns>
-    public bool IsReloaded()
+    public bool HasItems()
     {
         return this.selectedIndex != null && !this.selectedIndex.IsCreatingNow;
     }
@@ -1459,18 +1458,18 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The <see cref="ActionRequest"/>.
     /// </returns>
-    public override ActionRequest CreateInfo()
+    public override ConnectionDescriptor GetContext()
     {
-        return ConnectionInfoModel.smethod_0(Name, this.collection);
+        return new ShellFactory(this.Caption(), this.database.Server.Title + "/" + this.database.Title + "/" + this.collection.Title, "tableeditor", this.database.Server.Title, this.database.Title, this.collection.Title);
     }
 
     /// <summary>
     /// The get data editor model.
     /// </summary>
     /// <returns>
-    /// The <see cref="IBulkWriter"/>.
+    /// The <see cref="IQueryExecutor"/>.
     /// </returns>
-    public IBulkWriter Pager()
+    public IQueryExecutor GetEntryHost()
     {
         return this.dataEditorModel;
     }
@@ -1479,9 +1478,9 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// The get stat viewer model.
     /// </summary>
     /// <returns>
-    /// The <see cref="IResultSet"/>.
+    /// The <see cref="IDocumentBatch"/>.
     /// </returns>
-    public IResultSet Toolbar()
+    public IDocumentBatch GetEntryFactory()
     {
         return this.statViewerModel;
     }
@@ -1489,17 +1488,17 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <summary>
     /// Adds an editor event handler.
     /// </summary>
-    public void AddPageChanged(ActivePageChangedHandler handler)
+    public void AddSelectionHandler(SelectionHandler3 handler)
     {
-        { ActivePageChangedHandler oldHandler = this.pageChangedHandler;
+        { SelectionHandler3 oldHandler = this.pageChangedHandler;
           // This is a lock-free add. If another thread replaced the handler between the read and
           // the compare-exchange, the loop retries with the newer value, so no concurrent
           // subscription is lost.
-          ActivePageChangedHandler assumed;
+          SelectionHandler3 assumed;
           do
           {
             assumed = oldHandler;
-            ActivePageChangedHandler newHandler = (ActivePageChangedHandler) Delegate.Combine(assumed, handler);
+            SelectionHandler3 newHandler = (SelectionHandler3) Delegate.Combine(assumed, handler);
             oldHandler = Interlocked.CompareExchange(ref this.pageChangedHandler, newHandler, assumed);
           }
           while (oldHandler != assumed);
@@ -1509,15 +1508,15 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <summary>
     /// Removes an editor event handler.
     /// </summary>
-    public void RemovePageChanged(ActivePageChangedHandler handler)
+    public void RemoveSelectionHandler(SelectionHandler3 handler)
     {
-        { ActivePageChangedHandler oldHandler = this.pageChangedHandler;
+        { SelectionHandler3 oldHandler = this.pageChangedHandler;
           // This is a lock-free remove that retries the same way as the add above.
-          ActivePageChangedHandler assumed;
+          SelectionHandler3 assumed;
           do
           {
             assumed = oldHandler;
-            ActivePageChangedHandler newHandler = (ActivePageChangedHandler) Delegate.Remove(assumed, handler);
+            SelectionHandler3 newHandler = (SelectionHandler3) Delegate.Remove(assumed, handler);
             oldHandler = Interlocked.CompareExchange(ref this.pageChangedHandler, newHandler, assumed);
           }
           while (oldHandler != assumed);
@@ -1527,14 +1526,14 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <summary>
     /// Adds a query history changed handler.
     /// </summary>
-    public void AddIndexChanged(IndexChangedHandler handler)
+    public void AddSortHandler(SortHandler handler)
     {
-        { IndexChangedHandler oldHandler = this.indexChangedHandler;
-          IndexChangedHandler assumed;
+        { SortHandler oldHandler = this.indexChangedHandler;
+          SortHandler assumed;
           do
           {
             assumed = oldHandler;
-            IndexChangedHandler newHandler = (IndexChangedHandler) Delegate.Combine(assumed, handler);
+            SortHandler newHandler = (SortHandler) Delegate.Combine(assumed, handler);
             oldHandler = Interlocked.CompareExchange(ref this.indexChangedHandler, newHandler, assumed);
           }
           while (oldHandler != assumed);
@@ -1544,14 +1543,14 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <summary>
     /// Removes a query history changed handler.
     /// </summary>
-    public void RemoveIndexChanged(IndexChangedHandler handler)
+    public void RemoveSortHandler(SortHandler handler)
     {
-        { IndexChangedHandler oldHandler = this.indexChangedHandler;
-          IndexChangedHandler assumed;
+        { SortHandler oldHandler = this.indexChangedHandler;
+          SortHandler assumed;
           do
           {
             assumed = oldHandler;
-            IndexChangedHandler newHandler = (IndexChangedHandler) Delegate.Remove(assumed, handler);
+            SortHandler newHandler = (SortHandler) Delegate.Remove(assumed, handler);
             oldHandler = Interlocked.CompareExchange(ref this.indexChangedHandler, newHandler, assumed);
           }
           while (oldHandler != assumed);
@@ -1561,14 +1560,14 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <summary>
     /// Adds a background index progress handler.
     /// </summary>
-    public void AddSaving(IndexProgressHandler2 handler)
+    public void AddFilterHandler(FilterHandler handler)
     {
-        { IndexProgressHandler2 oldHandler = this.savingHandler;
-          IndexProgressHandler2 assumed;
+        { FilterHandler oldHandler = this.savingHandler;
+          FilterHandler assumed;
           do
           {
             assumed = oldHandler;
-            IndexProgressHandler2 newHandler = (IndexProgressHandler2) Delegate.Combine(assumed, handler);
+            FilterHandler newHandler = (FilterHandler) Delegate.Combine(assumed, handler);
             oldHandler = Interlocked.CompareExchange(ref this.savingHandler, newHandler, assumed);
           }
           while (oldHandler != assumed);
@@ -1578,14 +1577,14 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <summary>
     /// Removes a background index progress handler.
     /// </summary>
-    public void RemoveSaving(IndexProgressHandler2 handler)
+    public void RemoveFilterHandler(FilterHandler handler)
     {
-        { IndexProgressHandler2 oldHandler = this.savingHandler;
-          IndexProgressHandler2 assumed;
+        { FilterHandler oldHandler = this.savingHandler;
+          FilterHandler assumed;
           do
           {
             assumed = oldHandler;
-            IndexProgressHandler2 newHandler = (IndexProgressHandler2) Delegate.Remove(assumed, handler);
+            FilterHandler newHandler = (FilterHandler) Delegate.Remove(assumed, handler);
             oldHandler = Interlocked.CompareExchange(ref this.savingHandler, newHandler, assumed);
           }
           while (oldHandler != assumed);
@@ -1595,14 +1594,14 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <summary>
     /// Adds a loading handler.
     /// </summary>
-    public void AddLoading(LoadingHandler handler)
+    public void AddGroupHandler(GroupHandler handler)
     {
-        { LoadingHandler oldHandler = this.loadingHandler;
-          LoadingHandler assumed;
+        { GroupHandler oldHandler = this.loadingHandler;
+          GroupHandler assumed;
           do
           {
             assumed = oldHandler;
-            LoadingHandler newHandler = (LoadingHandler) Delegate.Combine(assumed, handler);
+            GroupHandler newHandler = (GroupHandler) Delegate.Combine(assumed, handler);
             oldHandler = Interlocked.CompareExchange(ref this.loadingHandler, newHandler, assumed);
           }
           while (oldHandler != assumed);
@@ -1612,14 +1611,14 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <summary>
     /// Removes a loading handler.
     /// </summary>
-    public void RemoveLoading(LoadingHandler handler)
+    public void RemoveGroupHandler(GroupHandler handler)
     {
-        { LoadingHandler oldHandler = this.loadingHandler;
-          LoadingHandler assumed;
+        { GroupHandler oldHandler = this.loadingHandler;
+          GroupHandler assumed;
           do
           {
             assumed = oldHandler;
-            LoadingHandler newHandler = (LoadingHandler) Delegate.Remove(assumed, handler);
+            GroupHandler newHandler = (GroupHandler) Delegate.Remove(assumed, handler);
             oldHandler = Interlocked.CompareExchange(ref this.loadingHandler, newHandler, assumed);
           }
           while (oldHandler != assumed);
@@ -1629,7 +1628,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <summary>
     /// Adds a committed handler.
     /// </summary>
-    public void AddCommitted(CommittedHandler handler)
+    public void AddItemHandler(CommittedHandler handler)
     {
         { CommittedHandler oldHandler = this.committedHandler;
           CommittedHandler assumed;
@@ -1646,7 +1645,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <summary>
     /// Removes a committed handler.
     /// </summary>
-    public void RemoveCommitted(CommittedHandler handler)
+    public void RemoveItemHandler(CommittedHandler handler)
     {
         { CommittedHandler oldHandler = this.committedHandler;
           CommittedHandler assumed;
@@ -1666,11 +1665,11 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The <see cref="System.Drawing.Color"/>.
     /// </returns>
-    public override Nullable<System.Drawing.Color> get_Color()
+    public override Nullable<System.Drawing.Color> HighlightColor()
     {
         // Without a connection, or without the object that supplies the color, the editor has no
         // identity color.
-        return this.database.Server == null || this.database.Server.Class308_0 == null ? (System.Drawing.Color?)null : this.database.Server.Class308_0.method_7();
+        return this.database.Server == null || this.database.Server.Properties == null ? (System.Drawing.Color?)null : this.database.Server.Properties.TagColor;
     }
     /// <summary>
     /// The get database.
@@ -1678,7 +1677,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The <see cref="IProcessorController"/>.
     /// </returns>
-    public override IProcessorController get_Info()
+    public override IPaintHandler Host()
     {
         return this.database;
     }
@@ -1689,7 +1688,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <returns>
     /// The <see cref="bool"/>.
     /// </returns>
-    protected override bool OnClosing()
+    protected override bool CanExecute()
     {
         if (!validatorChanged)
         {
@@ -1698,16 +1697,16 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
 
         // Yes saves and closes even if the save fails, because SaveValidator only logs its errors.
         // Cancel keeps the editor open. Any other result throws.
-        switch (this.confirmationDialog.Parse("Document validator has been changed.\r\nDo you wish to save changes?"))
+        switch (this.confirmationDialog.Lookup("Document validator has been changed.\r\nDo you wish to save changes?"))
         {
             default:
                 throw new ArgumentOutOfRangeException();
-            case ConfirmationResult.Yes:
+            case ConfirmationResult.Yes2:
                 SaveValidator();
                 return true;
-            case ConfirmationResult.No:
+            case ConfirmationResult.No2:
                 return true;
-            case ConfirmationResult.Cancel:
+            case ConfirmationResult.Cancel2:
                 return false;
         }
     }
@@ -1715,11 +1714,11 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <summary>
     /// Releases the editor resources.
     /// </summary>
-    protected override void OnClosed()
+    protected override void Finish()
     {
         // The model-change subscription is dropped first, so events raised while closing no longer
         // reach the editor. The data worker is stopped before the settings are saved.
-        this.workareaModel.imethod_10(OnModelChanged);
+        this.workareaModel.RemoveStateChanged(OnModelChanged);
         StopDataWorker();
         SaveCollectionSettings();
         lock (this.syncRoot)
@@ -1733,20 +1732,9 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
                 creation.RemoveProgress(OnIndexCreationProgress);
             }
         }
-        collectionValidationModel.Run();
-        dataEditorModel.Commit();
-        statViewerModel.Clear();
-    }
-
-    /// <summary>
-    /// Computes the display name.
-    /// </summary>
-    /// <returns>
-    /// The <see cref="string"/>.
-    /// </returns>
-    protected override string ComputeDisplayName()
-    {
-        return NodeHelper.BuildNodeSummary(get_Info());
+        collectionValidationModel.Cancel();
+        dataEditorModel.Detach();
+        statViewerModel.LoadDocuments(null);
     }
 
     /// <summary>
@@ -1759,7 +1747,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     {
         // A grid sort request replaces the order with an ascending sort on that field, for example
         // { "name" : 1 }. It then applies the query, which also switches the query on.
-        this.Marker().imethod_2(string.Format("{{ \"{0}\" : 1 }}", propertyName));
+        this.GetThirdMarker().SetCurrent(string.Format("{{ \"{0}\" : 1 }}", propertyName));
         this.ApplyQuery();
     }
 
@@ -1774,7 +1762,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </param>
     public void SetField(string propertyName, BsonValue value)
     {
-        ViewSettings viewSettings = this.workareaModel.GetMetadataSet().method_35();
+        ViewSettings viewSettings = this.workareaModel.GetOptions().GetTableEditorOptions();
         // The value is formatted with the workarea's UUID and date settings, so the generated
         // filter matches the text form used elsewhere in the editor. For example, a field "age"
         // with value 5 gives { "age" : 5 }. Applying it switches the query on.
@@ -1782,7 +1770,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         converter.SetIndent(true);
         converter.SetObjectIdAsJson(true);
         converter.SetTimestampAsJson(true);
-        this.Rule().imethod_2(string.Format("{{ \"{0}\" : {1} }}", propertyName, converter.FormatValueWithQuotes(value, true)));
+        this.GetFirstMarker().SetCurrent(string.Format("{{ \"{0}\" : {1} }}", propertyName, converter.FormatValueWithQuotes(value, true)));
         this.ApplyQuery();
     }
 
@@ -1799,30 +1787,28 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </summary>
     private void LoadCollectionSettings()
     {
-        CollectionSettings documentsLayout = this.workareaModel.GetMetadataSet().method_35().get_DbCollections().method_0(this.database.Server.Title, this.database.Title);
-        ActivePageKind pageKind = this.workareaModel.GetMetadataSet().method_35().get_OpenOnPage();
-        CollectionOptions2 options = documentsLayout.FindCollection(this.collection.Title);
+        QueryOptionsList documentsLayout = this.workareaModel.GetOptions().GetTableEditorOptions().CollectionOptions.FindOrCreate(this.database.Server.Title, this.database.Title);
+        ActivePageKind pageKind = (ActivePageKind)(int)this.workareaModel.GetOptions().GetTableEditorOptions().OpenOnPage;
+        CollectionQueryOptions options = documentsLayout.FindByName(this.collection.Title);
         if (options != null)
         {
-            this.Cell().imethod_2(options.Limit);
-            this.Rule().imethod_2(options.Query);
-            this.Guide().imethod_2(options.Projection);
-            this.Marker().imethod_2(options.Sort);
-            this.Stroke().imethod_2(options.QueryLimit);
-            this.Hue().imethod_2(options.QuerySkip);
+            this.GetItemCollection().SetCurrent(options.Limit);
+            this.GetFirstMarker().SetCurrent(options.Query);
+            this.GetSecondMarker().SetCurrent(options.Projection);
+            this.GetThirdMarker().SetCurrent(options.Order);
             this.queryDisabled = !options.UseQuery;
-            this.SetPosition(options.FilterPanelHeight);
+            this.SetCount(options.FilterPanelHeight2);
             // The query panel is shown when it was left open or when the query was in use.
-            this.SetDirtyFlag(options.ShowQueryPanel || options.UseQuery);
+            this.SetIsEmpty(options.ShowQueryPanel || options.UseQuery);
             // The global "open on page" setting wins. The page saved for this collection is used
             // only when that setting is Unknown, and Tabular is the fallback.
             if (pageKind == ActivePageKind.Unknown)
             {
-                pageKind = options.RecentPage;
+                pageKind = (ActivePageKind)(int)options.RecentPage;
             }
 
             this.queryHistory.Clear();
-            this.queryHistory.AddRange(options.RecentQueries);
+            this.queryHistory.AddRange(options.RecentQueries.Select(query => new FindOptions { Query = query.Query, Projection = query.Projection, Order = query.Order, Limit = query.Limit }));
         }
 
         if (pageKind == ActivePageKind.Unknown)
@@ -1838,25 +1824,23 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </summary>
     private void SaveCollectionSettings()
     {
-        CollectionSettings documentsLayout =
-            this.workareaModel.GetMetadataSet().method_35().get_DbCollections().method_0(
+        QueryOptionsList documentsLayout =
+            this.workareaModel.GetOptions().GetTableEditorOptions().CollectionOptions.FindOrCreate(
                 this.database.Server.Title, this.database.Title);
         // A new entry is built on every save, so the stored settings for this collection are
         // replaced as a whole. That includes a copy of the current query history.
-        CollectionOptions2 map = new CollectionOptions2();
+        CollectionQueryOptions map = new CollectionQueryOptions();
         map.CollectionName = this.collection.Title;
-        map.Limit = this.Cell().imethod_1();
-        map.Query = this.Rule().imethod_1();
-        map.Projection = this.Guide().imethod_1();
-        map.Sort = this.Marker().imethod_1();
-        map.QueryLimit = this.Stroke().imethod_1();
-        map.QuerySkip = this.Hue().imethod_1();
+        map.Limit = this.GetItemCollection().Current();
+        map.Query = this.GetFirstMarker().Current();
+        map.Projection = this.GetSecondMarker().Current();
+        map.Order = this.GetThirdMarker().Current();
         map.UseQuery = !this.queryDisabled;
-        map.FilterPanelHeight = this.Position();
-        map.ShowQueryPanel = this.IsDirtyFlag();
-        map.RecentPage = ToActivePageKind(this.activePage);
-        map.RecentQueries.AddRange(this.queryHistory);
-        documentsLayout.SaveCollection(map);
+        map.FilterPanelHeight2 = this.GetCount();
+        map.ShowQueryPanel = this.GetIsEmpty();
+        map.RecentPage = (PageOpenMode)(int)ToActivePageKind(this.activePage);
+        map.RecentQueries.AddRange(this.queryHistory.Select(query => new QueryOptions { Query = query.Query, Projection = query.Projection, Order = query.Order, Limit = query.Limit }));
+        documentsLayout.AddOrReplace(map);
     }
 
     /// <summary>
@@ -1869,16 +1853,16 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         // Parse errors are logged and nothing is exported.
         if (this.queryDisabled)
         {
-            this.exportDataAction.OnEntityAdded(this.collection);
+            this.exportDataAction.RegisterDatabase(this.collection);
             return;
         }
 
         try
         {
-            BsonDocument query = BsonConverter.IsEmptyDocument(this.Rule().imethod_1()) ? null : this.ParseQuery();
-            BsonDocument projection = BsonConverter.IsEmptyDocument(this.Guide().imethod_1()) ? null : this.ParseProjection();
-            BsonDocument sortBy = BsonConverter.IsEmptyDocument(this.Marker().imethod_1()) ? null : this.ParseOrder();
-            this.exportDataAction.OnEntityChanged(
+            BsonDocument query = BsonConverter.IsEmptyDocument(this.GetFirstMarker().Current()) ? null : this.ParseQuery();
+            BsonDocument projection = BsonConverter.IsEmptyDocument(this.GetSecondMarker().Current()) ? null : this.ParseProjection();
+            BsonDocument sortBy = BsonConverter.IsEmptyDocument(this.GetThirdMarker().Current()) ? null : this.ParseOrder();
+            this.exportDataAction.RegisterDatabaseWithOptions(
                 this.collection,
                 query,
                 projection,
@@ -1886,7 +1870,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         }
         catch (Exception ex)
         {
-            this.errorDialog.LogError(ex);
+            this.errorDialog.LogException(ex);
         }
     }
 
@@ -1933,18 +1917,18 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </param>
     /// <exception cref="ArgumentOutOfRangeException">
     /// </exception>
-    private void OnModelChanged(ITreeNode viewModel, ModelChangeKind changeType)
+    private void OnModelChanged(IItem viewModel, ConnectionEventKind changeType)
     {
         // Changes to the database close the editor only when it is removed or no longer open.
         if (viewModel is IMongoRepository
             && viewModel == this.database)
         {
-            if (this.database.IsEnabled && changeType != ModelChangeKind.Removed)
+            if (this.database.IsEnabled && changeType != ConnectionEventKind.Removed)
             {
                 return;
             }
 
-            this.Release();
+            this.Text();
         }
         else if (viewModel == this.collection)
         {
@@ -1953,15 +1937,15 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
             // loading on open is disabled. Any other kind throws.
             switch (changeType)
             {
-                case ModelChangeKind.Added:
+                case ConnectionEventKind.Added:
                     break;
                 default:
                     throw new ArgumentOutOfRangeException("changeType");
-                case ModelChangeKind.Removed:
-                    this.Release();
+                case ConnectionEventKind.Removed:
+                    this.Text();
                     return;
-                case ModelChangeKind.Changed:
-                case ModelChangeKind.Refreshed:
+                case ConnectionEventKind.Changed:
+                case ConnectionEventKind.Refreshed:
                     this.ViewActivePage(true, false);
                     return;
             }
@@ -1977,11 +1961,36 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// <param name="argument">
     /// The argument.
     /// </param>
+    /// <summary>
+    /// The presenter's kinds: selected index, index list, active page, commands, data loading
+    /// started (cleared), data loading completed (the error text as payload).
+    /// </summary>
+    private static OperationKind ToOperationKind(TableEditorEvent editorEvent)
+    {
+        switch (editorEvent)
+        {
+            case TableEditorEvent.SelectedIndexChanged:
+                return OperationKind.CurrentChanged;
+            case TableEditorEvent.TableIndexChanged:
+                return OperationKind.EntriesReloaded;
+            case TableEditorEvent.TableActivePageChanged:
+                return OperationKind.StateChanged;
+            case TableEditorEvent.StatsRequested:
+                return OperationKind.CommandsChanged;
+            case TableEditorEvent.DataLoadingStarted:
+                return OperationKind.Cleared;
+            case TableEditorEvent.DataLoadingCompleted:
+                return OperationKind.Removed;
+            default:
+                throw new ArgumentOutOfRangeException("editorEvent");
+        }
+    }
+
     private void RaiseEditorEvent(TableEditorEvent editorEvent, object argument = null)
     {
         if (this.pageChangedHandler != null)
         {
-            var host = new TaskArguments(editorEvent, argument);
+            var host = new OperationContext(ToOperationKind(editorEvent), argument);
             this.pageChangedHandler(host);
         }
     }
@@ -2001,9 +2010,9 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
             string selectedName = this.selectedIndex == null ? string.Empty : this.selectedIndex.Name;
             this.selectedIndex = null;
             this.indexes.Clear();
-            foreach (IRecordEntry entry in this.collection.Results())
+            foreach (IOwnedNode entry in this.collection.Results())
             {
-                SolbeDex.MongoDB.Common.TableEditorIndex item = this.CreateIndexItem(entry.Record(), false);
+                SolbeDex.MongoDB.Common.TableEditorIndex item = this.CreateIndexItem(entry.GetProperties(), false);
                 this.indexes.Add(item);
                 if (item.Name == selectedName)
                 {
@@ -2060,7 +2069,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         }
         catch (Exception ex)
         {
-            this.errorDialog.LogError(ex);
+            this.errorDialog.LogException(ex);
             return false;
         }
 
@@ -2077,32 +2086,32 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     {
         // When validators are supported, an empty validator document is shown as empty text rather
         // than "{}". When they are not supported, the fields are cleared and disabled.
-        if (this.IsBusy())
+        if (this.GetIsMultiSelect())
         {
-            this.Overlay().imethod_2(
-                this.collection.Options.method_19().ElementCount == 0
+            this.GetSearchSource().SetCurrent(
+                this.collection.Options.ExtraOptions.ElementCount == 0
                     ? string.Empty
-                    : new BsonConverter().ToJson(this.collection.Options.method_19()));
-            this.Scroll().imethod_2(ValidationLevelConverter.FormatMode(this.collection.Options.method_21()));
-            this.Wheel().imethod_2(LogLevelConverter.FormatLevel(this.collection.Options.method_23()));
-            this.Overlay().method_0(true);
-            this.Scroll().method_0(true);
-            this.Wheel().method_0(true);
+                    : new BsonConverter().ToJson(this.collection.Options.ExtraOptions));
+            this.GetSortRule().SetCurrent(ValidationLevelMapper.FormatLevel(this.collection.Options.Direction));
+            this.GetGroupRule().SetCurrent(ValidationActionMapper.FormatLevel(this.collection.Options.Kind));
+            this.GetSearchSource().SetBusy(false);
+            this.GetSortRule().SetBusy(false);
+            this.GetGroupRule().SetBusy(false);
         }
         else
         {
-            this.Overlay().imethod_2(string.Empty);
-            this.Overlay().method_0(false);
-            this.Scroll().method_0(false);
-            this.Wheel().method_0(false);
+            this.GetSearchSource().SetCurrent(string.Empty);
+            this.GetSearchSource().SetBusy(true);
+            this.GetSortRule().SetBusy(true);
+            this.GetGroupRule().SetBusy(true);
         }
 
         // The mapper feed is always emptied. It is refilled only when the server supports it.
-        this.Document().Flush();
+        this.GetSelectionSet().Populate(new CollationOptions());
 
-        if (this.IsReady2())
+        if (this.GetIsSorted())
         {
-            this.Document().AddMapper(this.collection.Options.method_27());
+            this.GetSelectionSet().Populate(this.collection.Options.Collation);
         }
 
         return true;
@@ -2129,7 +2138,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
                    Unique = index.Sparse(),
                    Version = index.Limit(),
                    Keys = string.Empty,
-                   IndexType = index.Kind() != Enum15.RegularIndex
+                   IndexType = index.Kind() != IndexKind.Ordinary
                                    ? IndexTypeFormatter.Format(index.Kind())
                                    : string.Empty,
                    TextOptions =
@@ -2177,10 +2186,10 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         catch (Exception ex)
         {
             results = null;
-            this.errorDialog.LogError(ex);
+            this.errorDialog.LogException(ex);
         }
 
-        this.statViewerModel.SetDocuments(results);
+        this.statViewerModel.LoadDocuments(new List<BsonDocument>(results));
     }
 
     /// <summary>
@@ -2196,8 +2205,8 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     {
         // The title is set to "database.collection" on every view, so a rename shows up after the
         // next refresh.
-        this.SetTitle(this.database.Title + "." + this.collection.Title);
-        this.Separator().imethod_2(this.collection.Title);
+        this.SetName(this.database.Title + "." + this.collection.Title);
+        this.GetValueSource().SetCurrent(this.collection.Title);
         switch (this.activePage)
         {
             default:
@@ -2295,8 +2304,8 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         this.documentsShown = 0;
         this.isLoading = true;
         this.cancelAllowed = false;
-        this.Heading().imethod_2("Retrieving data from server...");
-        this.dataEditorModel.GetWriterAlt().imethod_2(this.queryDisabled ? "Query: OFF" : "Query: ON");
+        this.GetFilterSource().SetCurrent("Retrieving data from server...");
+        this.dataEditorModel.ProjectionText().SetCurrent(this.queryDisabled ? "Query: OFF" : "Query: ON");
 
         if (!this.queryDisabled)
         {
@@ -2315,11 +2324,11 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
                     0,
                     new FindOptions
                         {
-                            Query = this.Rule().imethod_1(),
-                            Projection = this.Guide().imethod_1(),
-                            Order = this.Marker().imethod_1(),
-                            Limit = this.Stroke().imethod_1(),
-                            Skip = this.Hue().imethod_1()
+                            Query = this.GetFirstMarker().Current(),
+                            Projection = this.GetSecondMarker().Current(),
+                            Order = this.GetThirdMarker().Current(),
+                            Limit = this.QueryLimit().Current(),
+                            Skip = this.QuerySkip().Current()
                         });
                 // The history keeps at most 15 entries; the oldest are dropped from the end.
                 while (this.queryHistory.Count > 15)
@@ -2334,7 +2343,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
             }
         }
 
-        this.dataEditorModel.SetIndexes(this.database.Server, fieldNames);
+        this.dataEditorModel.SetSource(this.database.Server, fieldNames);
         this.RaiseEditorEvent(TableEditorEvent.DataLoadingStarted);
         this.UpdateCommandStates();
         this.dataWorker = new System.ComponentModel.BackgroundWorker
@@ -2359,7 +2368,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     private IEnumerable<string> GetProjectionFields()
     {
         var list = new List<string>();
-        if (BsonConverter.IsEmptyDocument(Guide().imethod_1()))
+        if (BsonConverter.IsEmptyDocument(GetSecondMarker().Current()))
         {
             return list;
         }
@@ -2391,7 +2400,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         {
             // Parse failures are wrapped with a message that names the field, for display to the
             // user.
-            return BsonConverter.ParseLenientDocument(this.Marker().imethod_1());
+            return BsonConverter.ParseLenientDocument(this.GetThirdMarker().Current());
         }
         catch (Exception ex)
         {
@@ -2411,7 +2420,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     {
         try
         {
-            return BsonConverter.ParseLenientDocument(this.Guide().imethod_1());
+            return BsonConverter.ParseLenientDocument(this.GetSecondMarker().Current());
         }
         catch (Exception ex)
         {
@@ -2431,7 +2440,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     {
         try
         {
-            return BsonConverter.ParseLenientDocument(this.Rule().imethod_1());
+            return BsonConverter.ParseLenientDocument(this.GetFirstMarker().Current());
         }
         catch (Exception ex)
         {
@@ -2470,8 +2479,8 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         // worker.
         var progressResult = (List<BsonDocument>)e.UserState;
         this.documentsShown += progressResult.Count;
-        this.Heading().imethod_2(string.Format("Documents fetched: {0}, skipped: {1}", this.documentsShown, this.skip));
-        this.dataEditorModel.SetDocumentList(progressResult);
+        this.GetFilterSource().SetCurrent(string.Format("Documents fetched: {0}, skipped: {1}", this.documentsShown, this.skip));
+        this.dataEditorModel.SetDocuments(progressResult);
     }
 
     /// <summary>
@@ -2506,7 +2515,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         }
 
         this.dataLoaded = true;
-        this.dataEditorModel.RenameCollection(error, summary);
+        this.dataEditorModel.SetStatus(error, summary);
         this.RaiseEditorEvent(TableEditorEvent.DataLoadingCompleted, error);
         this.UpdateCommandStates();
     }
@@ -2526,7 +2535,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         else
         {
             this.StopDataWorker();
-            this.dataEditorModel.RenameCollection("Aborted by user request.", string.Empty);
+            this.dataEditorModel.SetStatus("Aborted by user request.", string.Empty);
             this.RaiseEditorEvent(TableEditorEvent.DataLoadingCompleted, "Aborted by user request.");
         }
 
@@ -2749,37 +2758,37 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </summary>
     private void UpdateCommandStates()
     {
-        IDocument loadMore = this.Row();
-        IDocument export = this.Tile();
-        IDocument abort = this.Lane();
+        IToggleControl loadMore = this.GetTertiaryView();
+        IToggleControl export = this.GetHeaderView();
+        IToggleControl abort = this.GetGroupView();
 
         bool isDataPage = this.activePage
                           == SolbeDex.MongoDB.Common.TableEditorActivePage.DATA_ACITVE;
         // Load more and export need loaded data and no load in progress. Abort is open only while
         // loading. The data limit can be edited only with the query off, because the query limit
         // applies otherwise.
-        this.Cell().imethod_5(isDataPage);
-        abort.SetIsDirty(isDataPage);
-        export.SetIsDirty(isDataPage);
-        loadMore.SetIsDirty(isDataPage);
-        this.Row().SetIsOpen(this.dataLoaded && !this.isLoading);
-        this.Tile().SetIsOpen(this.dataLoaded && !this.isLoading);
-        this.Gap().SetIsOpen(!this.isLoading);
-        this.Span().SetIsOpen(!this.isLoading);
-        this.Slot().SetIsOpen(!this.isLoading);
-        this.Cell().method_0(!this.isLoading && this.queryDisabled);
-        this.Lane().SetIsOpen(this.isLoading);
-        this.Grid().SetIsOpen(!this.isLoading);
-        this.Caret().SetIsOpen(!this.isLoading);
-        this.Cursor().SetIsOpen(!this.isLoading && !this.queryDisabled);
-        this.Selector().imethod_2(
+        this.GetItemCollection().SetIsVisible(isDataPage);
+        abort.SetSelected(isDataPage);
+        export.SetSelected(isDataPage);
+        loadMore.SetSelected(isDataPage);
+        this.GetTertiaryView().SetChecked(this.dataLoaded && !this.isLoading);
+        this.GetHeaderView().SetChecked(this.dataLoaded && !this.isLoading);
+        this.GetCellView().SetChecked(!this.isLoading);
+        this.GetFooterView().SetChecked(!this.isLoading);
+        this.GetRowView().SetChecked(!this.isLoading);
+        this.GetItemCollection().SetBusy(!(!this.isLoading && this.queryDisabled));
+        this.GetGroupView().SetChecked(this.isLoading);
+        this.GetPrimaryView().SetChecked(!this.isLoading);
+        this.GetItemPresenter().SetChecked(!this.isLoading);
+        this.GetHeaderPresenter().SetChecked(!this.isLoading && !this.queryDisabled);
+        this.GetEmptyPresenter().SetCurrent(
             this.queryDisabled ? "应用查询点击请求数据" : "要丢弃查询，请单击“丢弃”查询");
-        this.Column().SetIsOpen(this.selectedIndex != null && !this.selectedIndex.IsCreatingNow);
+        this.GetSecondaryView().SetChecked(this.selectedIndex != null && !this.selectedIndex.IsCreatingNow);
         // Saving the validator needs server support and the information page, and it is enabled
         // only after the fields have been edited.
-        this.Hatch().SetIsDirty(
+        this.GetTrailingView().SetSelected(
             this.CanEditValidator() && this.activePage == SolbeDex.MongoDB.Common.TableEditorActivePage.TABLE_DATA_COLUMN_INFO_ACTIVE);
-        this.Hatch().SetIsOpen(this.Hatch().GetIsDirty() && this.validatorChanged);
+        this.GetTrailingView().SetChecked(this.GetTrailingView().IsSelected() && this.validatorChanged);
     }
 
     /// <summary>
@@ -2883,9 +2892,9 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
         {
             this.database.InsertRecord(
                 this.collection,
-                BsonConverter.ParseLenientDocument(this.Overlay().imethod_1()),
-                ValidationLevelConverter.ParseMode(this.Scroll().imethod_1()),
-                LogLevelConverter.ParseLevel(this.Wheel().imethod_1()));
+                BsonConverter.ParseLenientDocument(this.GetSearchSource().Current()),
+                ValidationLevelMapper.ParseLevel(this.GetSortRule().Current()),
+                ValidationActionMapper.ParseLevel(this.GetGroupRule().Current()));
             this.validatorChanged = false;
         }
         catch (Exception ex)
@@ -2926,46 +2935,46 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
             if (this.queryDisabled)
             {
                 cursor = mongoCollection.FindAll();
-                if (this.Cell().imethod_1() > 0)
+                if (this.GetItemCollection().Current() > 0)
                 {
-                    cursor = cursor.SetLimit(this.Cell().imethod_1());
+                    cursor = cursor.SetLimit(this.GetItemCollection().Current());
                     // With the query off, skip starts at 0 (ViewActivePage resets it) and grows by
                     // the data limit on each "load more". For example, with a limit of 50 the
                     // loads skip 0, 50 and then 100. A limit of 0 or less reads the whole
                     // collection, and "load more" then never advances skip.
                     if (loadMore)
                     {
-                        this.skip += this.Cell().imethod_1();
+                        this.skip += this.GetItemCollection().Current();
                     }
                 }
             }
             else
             {
-                cursor = BsonConverter.IsEmptyDocument(this.Rule().imethod_1())
+                cursor = BsonConverter.IsEmptyDocument(this.GetFirstMarker().Current())
                               ? mongoCollection.FindAll()
                               : mongoCollection.Find(new QueryDocument(this.ParseQuery()));
-                if (!BsonConverter.IsEmptyDocument(this.Guide().imethod_1()))
+                if (!BsonConverter.IsEmptyDocument(this.GetSecondMarker().Current()))
                 {
                     cursor = cursor.SetFields(new FieldsDocument(this.ParseProjection()));
                 }
 
-                if (!BsonConverter.IsEmptyDocument(this.Marker().imethod_1()))
+                if (!BsonConverter.IsEmptyDocument(this.GetThirdMarker().Current()))
                 {
                     cursor = cursor.SetSortOrder(new SortByDocument(this.ParseOrder()));
                 }
 
                 // With the query on, the query limit is always applied, including on "load more".
-                cursor = cursor.SetLimit(this.Stroke().imethod_1());
+                cursor = cursor.SetLimit(this.QueryLimit().Current());
                 // With the query on, the first load starts at the query skip and each "load more"
                 // adds the query limit. For example, skip 10 and limit 20 give loads at 10, 30 and
                 // 50.
                 if (loadMore)
                 {
-                    this.skip += this.Stroke().imethod_1();
+                    this.skip += this.QueryLimit().Current();
                 }
                 else
                 {
-                    this.skip = this.Hue().imethod_1();
+                    this.skip = this.QuerySkip().Current();
                 }
             }
 
@@ -3047,7 +3056,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </returns>
     private bool IsDocumentLoadingDisabled()
     {
-        return this.workareaModel.GetMetadataSet().method_35().get_DontLoadDocuments();
+        return this.workareaModel.GetOptions().GetTableEditorOptions().DontLoadDocumentsAutomatically;
     }
 
     /// <summary>
@@ -3058,7 +3067,7 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     /// </returns>
     private bool CanEditValidator()
     {
-        return this.database.Server.GClass133_0.method_7();
+        return this.database.Server.ServerVersion.IsAtLeast3_2();
     }
 
     /// <summary>
@@ -3082,10 +3091,10 @@ internal class TableEditorPresenter : DocumentViewModelBase, IDocumentPager, ICu
     {
         // Entries match on exact text, so the same query typed with different spacing is stored as
         // a separate history entry.
-        return entry.Query == this.Rule().imethod_1()
-               && entry.Projection == this.Guide().imethod_1()
-               && entry.Order == this.Marker().imethod_1()
-               && entry.Limit == this.Stroke().imethod_1()
-               && entry.Skip == this.Hue().imethod_1();
+        return entry.Query == this.GetFirstMarker().Current()
+               && entry.Projection == this.GetSecondMarker().Current()
+               && entry.Order == this.GetThirdMarker().Current()
+               && entry.Limit == this.QueryLimit().Current()
+               && entry.Skip == this.QuerySkip().Current();
     }
 }
