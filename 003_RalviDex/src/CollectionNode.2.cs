@@ -152,13 +152,13 @@ internal class CollectionNode : DatabaseScopedNode, IMongoStore, IItem, IBindabl
 		if (!this.IsLoaded)
 		{
 			items.Add(new InsertDocumentCommand(this.Title));
-			items.Add(new RenameCollectionItem(this.Title));
+			items.Add(new RenameCollectionCommand(this.Title));
 			CollectionNode.AddScriptGroup(items);
 			items.Add(new DropCollectionCommand(this.Title)
 			{
 				BeginGroup = true
 			});
-			items.Add(new CopyCollectionItem(this.Title));
+			items.Add(new CopyCollectionCommand(this.Title));
 			items.Add(new ImportCommand());
 		}
 		items.Add(new CollectionStatsCommand());
