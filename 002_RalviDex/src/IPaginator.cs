@@ -10,7 +10,7 @@ internal interface IPaginator : IFormLayout
     /// Progress is given as a current count out of a total.
     /// </summary>
     void SetProgress(int current, int total);
-    void OnSetControlInTheMiddle(bool isMidVisible);
+    void SetCancelEnabled(bool enabled);
     IColumnView PrimaryButtonBinding();
     IColumnView SecondaryButtonBinding();
 }

@@ -478,7 +478,7 @@ internal sealed class ProgressForm2 : ConfirmationDialog2, IPaginator, IFormLayo
 	}
 
 	/// <summary>
-	/// Left empty so the base dialog doesn't rearrange the buttons; OnSetControlInTheMiddle places
+	/// Left empty so the base dialog doesn't rearrange the buttons; SetCancelEnabled places
 	/// them instead.
 	/// </summary>
 	protected override void LayoutButtons()
@@ -528,7 +528,7 @@ internal sealed class ProgressForm2 : ConfirmationDialog2, IPaginator, IFormLayo
 	/// px gaps. With three buttons the width is (width - 36) / 3 and the secondary button is left
 	/// where it is; with four it is (width - 42) / 4, so a 603 px panel gives 140 px each.
 	/// </summary>
-	public void OnSetControlInTheMiddle(bool isMidVisible)
+	public void SetCancelEnabled(bool isMidVisible)
 	{
 		int panelWidth = buttonPanel.Width;
 		if (isMidVisible)
