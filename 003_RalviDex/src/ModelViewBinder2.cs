@@ -46,12 +46,12 @@ class ModelViewBinder2 : IFunctionStore
                     IDocumentWriter writer = this.view;
                     ViewData data = new ViewData();
 
-                    data.SetHasSsl(this.model.HasSsl());
-                    data.SetHasAuthentication(this.model.HasAuthentication());
-                    data.SetHasCompression(this.model.HasCompression());
-                    data.SetAuthMode(this.model.AuthMode());
-                    data.SetConnectionType(this.model.ConnectionType());
-                    data.SetTargetKind(ModelViewBinder2.ToTargetKind(this.model.ReadPreference()));
+                    data.SetAllowPartial(this.model.HasSsl());
+                    data.SetSecondaryPreferred(this.model.HasAuthentication());
+                    data.SetCacheResults(this.model.HasCompression());
+                    data.SetReadPreference(this.model.AuthMode());
+                    data.SetWriteConcern(this.model.ConnectionType());
+                    data.SetCursor(ModelViewBinder2.ToTargetKind(this.model.ReadPreference()));
 
                     writer.Execute(data);
                     this.view.InsertBatch(this.model.Documents(), this.model.IsLoaded());
