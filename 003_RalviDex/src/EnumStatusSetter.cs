@@ -1,8 +1,8 @@
 using System;
 
 /// <summary>
-/// Start, Stop and Reset differ only in the PageTemplate value sent to the detail screen, which is
-/// fetched on every call.
+/// Start, Stop and Reset differ only in the options page the options dialog opens on (the other
+/// naming's page values 1, 5 and 6), which is fetched on every call.
 /// </summary>
 class EnumStatusSetter : IStateMachine
 {
@@ -19,16 +19,16 @@ class EnumStatusSetter : IStateMachine
 
     public void Start()
     {
-        _diContainer.imethod_4<IDetailScreen>().imethod_0().imethod_19(PageTemplate.const_1);
+        _diContainer.imethod_4<ISettingsPresenter>().Subject().Category(SortKind.Name);
     }
 
     public void Stop()
     {
-        this._diContainer.imethod_4<IDetailScreen>().imethod_0().imethod_19(PageTemplate.const_5);
+        this._diContainer.imethod_4<ISettingsPresenter>().Subject().Category(SortKind.Modified);
     }
 
     public void Reset()
     {
-        this._diContainer.imethod_4<IDetailScreen>().imethod_0().imethod_19(PageTemplate.const_6);
+        this._diContainer.imethod_4<ISettingsPresenter>().Subject().Category(SortKind.Type);
     }
 }
