@@ -21,15 +21,15 @@ internal class CommandRunner : INewIndexService
 	/// </summary>
 	public void NotifyChange(IMongoStore store)
 	{
-		IEventSource2 eventSource = this.diContainer.imethod_4<IEventSource2>();
-		eventSource.imethod_0().imethod_30(new FilterDelegate(this.OnFilter));
+		IDetailBinding eventSource = this.diContainer.imethod_4<IDetailBinding>();
+		eventSource.Subject().AddChangeHandler(new FilterHandler3(this.OnFilter));
 		try
 		{
-			eventSource.imethod_0().imethod_10(store);
+			eventSource.Subject().RaiseChanged(store);
 		}
 		finally
 		{
-			eventSource.imethod_0().imethod_31(new FilterDelegate(this.OnFilter));
+			eventSource.Subject().RemoveChangeHandler(new FilterHandler3(this.OnFilter));
 		}
 	}
 

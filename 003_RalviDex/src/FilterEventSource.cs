@@ -20,15 +20,15 @@ class FilterEventSource : IIndexPresenter
     /// </summary>
     public void NotifyEntityChanged(IMongoStore collectionStore, string name)
     {
-        IEventSource2 eventSource = _diContainer.imethod_4<IEventSource2>();
-        eventSource.imethod_0().imethod_30(new FilterDelegate(OnFilter));
+        IDetailBinding eventSource = _diContainer.imethod_4<IDetailBinding>();
+        eventSource.Subject().AddChangeHandler(new FilterHandler3(OnFilter));
         try
         {
-            eventSource.imethod_0().imethod_11(collectionStore, name);
+            eventSource.Subject().RaiseNamed(collectionStore, name);
         }
         finally
         {
-            eventSource.imethod_0().imethod_31(new FilterDelegate(OnFilter));
+            eventSource.Subject().RemoveChangeHandler(new FilterHandler3(OnFilter));
         }
     }
     /// <summary>

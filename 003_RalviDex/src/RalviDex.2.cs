@@ -269,8 +269,8 @@ internal interface IChangeNotifier : IRequestPipeline
     /// Every Add*Handler method in these interfaces has a matching Remove* method. A handler that
     /// is added and never removed stays referenced by the model.
     /// </summary>
-    void AddChangeHandler(ChangeHandler handler);
-    void RemoveChangeHandler(ChangeHandler handler);
+    void AddChangeHandler(FilterHandler3 handler);
+    void RemoveChangeHandler(FilterHandler3 handler);
 }
 
 internal interface IColumnCollection : IAccessible

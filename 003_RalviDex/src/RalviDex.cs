@@ -628,15 +628,15 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 	/// Lock-free add: retry the compare-exchange until no other thread has swapped the delegate
 	/// between the read and the write.
 	/// </summary>
-	public void AddChangeHandler(ChangeHandler handler)
+	public void AddChangeHandler(FilterHandler3 handler)
 	{
-		ChangeHandler expected;
-		ChangeHandler current = this.changeHandler;
+		FilterHandler3 expected;
+		FilterHandler3 current = this.changeHandler;
 		do
 		{
 			expected = current;
-			ChangeHandler value = (ChangeHandler)Delegate.Combine(expected, handler);
-			current = Interlocked.CompareExchange<ChangeHandler>(ref this.changeHandler, value, expected);
+			FilterHandler3 value = (FilterHandler3)Delegate.Combine(expected, handler);
+			current = Interlocked.CompareExchange<FilterHandler3>(ref this.changeHandler, value, expected);
 		}
 		while (current != expected);
 	}
@@ -645,15 +645,15 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 	/// Same retry loop as for adding; removing a handler that was never added leaves the delegate
 	/// unchanged.
 	/// </summary>
-	public void RemoveChangeHandler(ChangeHandler handler)
+	public void RemoveChangeHandler(FilterHandler3 handler)
 	{
-		ChangeHandler expected;
-		ChangeHandler current = this.changeHandler;
+		FilterHandler3 expected;
+		FilterHandler3 current = this.changeHandler;
 		do
 		{
 			expected = current;
-			ChangeHandler value = (ChangeHandler)Delegate.Remove(expected, handler);
-			current = Interlocked.CompareExchange<ChangeHandler>(ref this.changeHandler, value, expected);
+			FilterHandler3 value = (FilterHandler3)Delegate.Remove(expected, handler);
+			current = Interlocked.CompareExchange<FilterHandler3>(ref this.changeHandler, value, expected);
 		}
 		while (current != expected);
 	}
@@ -705,7 +705,7 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 
 	private readonly StringValue ninthValue;
 
-	private ChangeHandler changeHandler;
+	private FilterHandler3 changeHandler;
 
 	private IMongoStore table;
 
