@@ -271,7 +271,7 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 		{
 			IndexConverter indexConverter = new IndexConverter();
 			IndexModel index = this.BuildIndex();
-			this.showCommandAction.Show(indexConverter.Build(index, this.table.Name, this.table.GetDatabase.Connection.ServerInfo));
+			this.showCommandAction.Show(indexConverter.Build(index, this.table.Title, this.table.GetDatabase.Server.ServerVersion));
 		}
 		catch (Exception ex)
 		{
@@ -621,7 +621,7 @@ internal class IndexEditorModel : CommandBase, IChangeNotifier, IRequestPipeline
 
 	private bool SupportsPartialFilter()
 	{
-		return this.table.GetDatabase.Connection.ServerInfo.SupportsPartialIndexes();
+		return this.table.GetDatabase.Server.ServerVersion.IsAtLeast3_2();
 	}
 
 	/// <summary>
