@@ -35,26 +35,26 @@ internal class DuplicateCollectionCommand : CommandBase, IInitializableCommand, 
             if (bsonDocument.TryGetElement("retval", out bsonElement) && bsonElement.Value.IsNumeric)
                 message += string.Format("\r\n{0} documents has been copied.", bsonElement.Value.ToInt64());
             dialog.ShowMessage(message, "OK", "Information");
-            this.workareaModel.LoadCollection(db, GetTargetName());
+            this.workareaModel.FindCollection(db, GetTargetName());
         }
         catch (Exception e) {
             this.diContainer.Resolve<IErrorLogger>().LogMessage(e.Message);
         }
     }
 
-    public void Initialize(IMongoStore table) {
+    public void Register(IMongoStore table) {
         this.table = table;
-        this.SetCollectionName(table.Name);
+        this.SetCollectionName(table.Title);
         // The target defaults to a unique name derived from the source collection name, so an
         // immediate Execute does not collide with an existing collection.
-        this.SetTargetName(table.GetDatabase.Collections.MakeUniqueName(table.Name, true));
+        this.SetTargetName(table.GetDatabase.Collections.MakeUniqueName(table.Title, true));
         this.Refresh2();
     }
 
     /// <summary>
     /// Only an empty name blocks execution; a null name passes this check.
     /// </summary>
-    public bool CanExecute3() {
+    public bool IsDirty() {
         return this.GetCollectionName() != string.Empty;
     }
 
@@ -90,7 +90,7 @@ internal class DuplicateCollectionCommand : CommandBase, IInitializableCommand, 
                 this.diContainer.Resolve<IErrorLogger>().LogMessage(result2);
             } else {
                 this.diContainer.Resolve<IMessageBox>().ShowMessage(result1, "OK", "Information");
-                this.workareaModel.LoadCollection(database, this.GetTargetName());
+                this.workareaModel.FindCollection(database, this.GetTargetName());
             }
         }, ui);
         // The task starts before the dialog is shown; if it is modal, Show blocks here until the
@@ -112,6 +112,21 @@ internal class DuplicateCollectionCommand : CommandBase, IInitializableCommand, 
 
     public string GetCollectionName() {
         return this.collectionName;
+    }
+
+    /// <summary>
+    /// The source collection's name, as the dialog shows it.
+    /// </summary>
+    public string Key {
+        get { return this.GetCollectionName(); }
+    }
+
+    /// <summary>
+    /// The new collection's name, as the dialog edits it.
+    /// </summary>
+    public string Value {
+        get { return this.GetTargetName(); }
+        set { this.SetTargetName(value); }
     }
 
     private void SetCollectionName(string value) {
