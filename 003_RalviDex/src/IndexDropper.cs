@@ -18,7 +18,7 @@ internal class IndexDropper : IEntityMapper
 	/// </summary>
 	public void MapEntity(IMongoStore store, IOwnedNode index)
 	{
-		if (!this.diContainer.imethod_4<IValueParser>().IsValid(string.Format("Do you really want to drop index '{0}'?", index.GetProperties().Name())))
+		if (!this.diContainer.imethod_4<ISettingLookup>().Contains(string.Format("Do you really want to drop index '{0}'?", index.GetProperties().Name())))
 		{
 			return;
 		}
@@ -29,7 +29,7 @@ internal class IndexDropper : IEntityMapper
 		}
 		catch (Exception ex)
 		{
-			this.diContainer.imethod_4<ILogger>().LogError(ex);
+			this.diContainer.imethod_4<IErrorLogger>().LogException(ex);
 		}
 	}
 }
