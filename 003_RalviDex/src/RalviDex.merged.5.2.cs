@@ -99,22 +99,26 @@ public class DataViewerControl : UserControl, IDocumentWriter {
         private set { target = value; }
     }
 
+    IColumnView IDocumentWriter.Target() {
+        return target;
+    }
+
     /// <summary>
     /// Builds a new converter from the options and formats. Views already filled keep their old
     /// text until the next load, because the filled flags are not reset here.
     /// </summary>
     public void Execute(ViewData data) {
-        ViewFlags flags = default(ViewFlags);
-        if (data.IsOptionAEnabled()) {
-            flags |= ViewFlags.OptionA;
+        SummaryOptions flags = SummaryOptions.None;
+        if (data.GetAllowPartial()) {
+            flags |= SummaryOptions.SummarizeArrays;
         }
-        if (data.IsOptionBEnabled()) {
-            flags |= ViewFlags.OptionB;
+        if (data.GetSecondaryPreferred()) {
+            flags |= SummaryOptions.SummarizeDocuments;
         }
-        if (data.IsOptionCEnabled()) {
-            flags |= ViewFlags.OptionC;
+        if (data.GetCacheResults()) {
+            flags |= SummaryOptions.SummarizeBinary;
         }
-        converter = new BsonConverter(flags, data.GetFirstFormat(), data.GetSecondFormat());
+        converter = new BsonConverter(flags, (UuidRepresentation)(int)data.GetReadPreference(), data.GetWriteConcern());
         viewData = data;
     }
 
@@ -255,7 +259,7 @@ public class DataViewerControl : UserControl, IDocumentWriter {
     }
 
     private void SetNodeValue(TreeListNode node, BsonValue value) {
-        string typeName = BsonTypeNames.GetTypeName(value.BsonType);
+        string typeName = BsonTypeNames.GetBsonTypeName(value.BsonType);
         string text;
         switch (value.BsonType) {
             case BsonType.Document:
@@ -269,7 +273,7 @@ public class DataViewerControl : UserControl, IDocumentWriter {
             case BsonType.Binary:
                 // For binary values, the Type column shows the subtype name in place of the
                 // general type name.
-                typeName = BsonTypeNames.GetSubTypeName(value.AsBsonBinaryData.SubType);
+                typeName = BsonTypeNames.GetBinarySubTypeName(value.AsBsonBinaryData.SubType);
                 text = converter.FormatValue(value);
                 break;
             default:
