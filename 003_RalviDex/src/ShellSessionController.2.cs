@@ -232,7 +232,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		base.Finish();
 		this.workspace.RemoveStateChanged(new ConnectionChangedHandler(OnWorkspaceStateChanged));
 		this.workspace.GetOptions().GetShellOptions().RemoveChangedHandler(new SettingChangedHandler(OnShellSettingsChanged));
-		this.queryExecutor.Cancel();
+		this.queryExecutor.Detach();
 		if (this.shellEngine != null)
 		{
 			this.shellEngine.RemoveErrorReceived(new ShellErrorHandler(OnShellError));
@@ -400,7 +400,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		// Only the last statement of a run collects documents for the grid; for earlier statements
 		// the list is null, so their output only goes to the text buffer.
 		this.fetchedDocuments = ((this.statementIndex == this.statements.Length - 1) ? new List<BsonDocument>() : null);
-		this.queryExecutor.Refresh();
+		this.queryExecutor.BeginQuery();
 		this.statementStartTime = DateTime.Now;
 		this.shellEngine.SendInput(statement.Text);
 	}
@@ -742,10 +742,10 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 					collection = ((collectionName != string.Empty) ? this.database.Collections.GetByName(collectionName) : null);
 				}
 				this.queryExecutor.SetUpdater((collection != null) ? new FieldUpdater(this, collection) : null);
-				this.queryExecutor.CopyDatabases((this.database != null) ? this.database.Server : this.server, null);
-				this.queryExecutor.ShowDocuments(this.fetchedDocuments);
+				this.queryExecutor.SetSource((this.database != null) ? this.database.Server : this.server, null);
+				this.queryExecutor.SetDocuments(this.fetchedDocuments);
 				string text = string.Format("Documents fetched: {0}", this.fetchedDocuments.Count);
-				this.queryExecutor.RenameField(string.Empty, text);
+				this.queryExecutor.SetStatus(string.Empty, text);
 			}
 			// The buffer is cleared after it is shown so the next run starts empty.
 			this.output.Clear();
