@@ -231,7 +231,7 @@ internal sealed class UserRolesEditor : CommandBase2, ISchemaReader, IDataNode
                 DocumentBase document = BuildDocument();
                 CommandTextBuilder builder = new CommandTextBuilder();
                 string text = builder.BuildCommandText(document, HasItem() ? ChangeKind3.Update : ChangeKind3.Create);
-                this.textSink.ShowText(text);
+                this.textSink.WriteText(text);
             }
             catch (Exception ex)
             {
@@ -281,7 +281,7 @@ internal sealed class UserRolesEditor : CommandBase2, ISchemaReader, IDataNode
         if (entry.GetClusterSettings().GetLogger().CanCreateUsers())
         {
             workingCopy = new CompositeFilter(
-                userEntry.GetTriggers().CreateUniqueName(StringLookup.GetString(-1399657171), true),
+                userEntry.GetTriggers().GenerateUniqueName(StringLookup.GetString(-1399657171), true),
                 userEntry.IsSystemCollection());
         }
 

@@ -1,8 +1,8 @@
 using System;
 
 /// <summary>
-/// Start, Stop and Reset differ only in the options page the options dialog opens on (the other
-/// naming's page values 1, 5 and 6), which is fetched on every call.
+/// Start, Stop and Reset differ only in the options page (SortKind) sent to the settings model, which is
+/// fetched on every call.
 /// </summary>
 class EnumStatusSetter : IStateMachine
 {

@@ -85,7 +85,7 @@ container = diContainer;
 }
 public void Handle(IItem item, ActionContext context) {
 IServer server = NodeExtensions.GetServerNode(item);
-container.Resolve<IMemberPresenter>().Subject().OpenForServer(server);
+container.Resolve<IMemberPresenter>().Subject().Route(server);
 }
 private readonly IDiContainer container;
 }
@@ -101,7 +101,7 @@ IEntityNode node = item as IEntityNode;
 if (node == null) {
 return;
 }
-container.Resolve<IMemberRemovalPresenter>().Subject().Open(node);
+container.Resolve<IMemberRemovalPresenter>().Subject().Connect(node);
 }
 private readonly IDiContainer container;
 }
@@ -117,7 +117,7 @@ IEntityNode node = item as IEntityNode;
 if (node == null) {
 return;
 }
-container.Resolve<IMemberPresenter>().Subject().OpenForMember(node);
+container.Resolve<IMemberPresenter>().Subject().Hook(node);
 }
 private readonly IDiContainer container;
 }
@@ -164,14 +164,14 @@ DatabaseSourceSelection selection = context as DatabaseSourceSelection;
 System.Collections.Generic.List<IDatabaseSource> sources;
 // Selected items from the context take priority over the clicked item. An empty selection falls
 // back to the clicked item if it is an IDatabaseSource, and otherwise nothing opens.
-if (selection != null && selection.GetSelectedItems().Length != 0) {
-sources = System.Linq.Enumerable.ToList<IDatabaseSource>(selection.GetSelectedItems());
+if (selection != null && selection.GetItems().Length != 0) {
+sources = System.Linq.Enumerable.ToList<IDatabaseSource>(selection.GetItems());
 } else if (item is IDatabaseSource) {
 sources = new System.Collections.Generic.List<IDatabaseSource>(){(IDatabaseSource)item};
 } else {
 return;
 }
-container.Resolve<IDatabaseListPresenter>().Subject().Open(sources);
+container.Resolve<IDatabaseListPresenter>().Subject().Register(sources);
 }
 private readonly IDiContainer container;
 }
@@ -232,7 +232,7 @@ public void Handle(IItem item, ActionContext context) {
 IServer server = NodeExtensions.GetServerNode(item);
 // The server node's Connection is dereferenced directly, so this needs an item that resolves to a
 // server.
-container.Resolve<ICollectionAddPresenter>().Subject().Open(server.Connection);
+container.Resolve<ICollectionAddPresenter>().Subject().Attach(server.Properties);
 }
 private readonly IDiContainer container;
 }
@@ -396,7 +396,7 @@ IMongoRepository database = NodeExtensions.GetDatabase(item);
 if (database != null) {
 // System collections are never passed as the import target. The import then runs against the
 // database alone. Nothing happens when the item has no database.
-if (store != null && store.IsSystem) {
+if (store != null && store.IsLoaded) {
 store = null;
 }
 importFileAction.Execute(database, store);
@@ -539,7 +539,7 @@ stores = new System.Collections.Generic.List<IDocumentStore>(){(IDocumentStore)i
 } else {
 return;
 }
-container.Resolve<INodeListPresenter>().Subject().Open(stores);
+container.Resolve<INodeListPresenter>().Subject().SetItems(stores);
 }
 private readonly IDiContainer container;
 }
@@ -555,7 +555,7 @@ IMongoRepository database = NodeExtensions.GetDatabase(item);
 ICopyNamePresenter presenter = container.Resolve<ICopyNamePresenter>();
 // An empty string means that no collection node was chosen.
 string collectionName = item is IMongoStore ? item.Title : string.Empty;
-presenter.Subject().Open(database, collectionName);
+presenter.Subject().Load(database, collectionName);
 }
 private readonly IDiContainer container;
 }
@@ -579,16 +579,16 @@ public void Handle(IItem item, ActionContext context) {
 // connecting.
 if (item is IServer) {
 IServer server = (IServer)item;
-if (!server.Connection.IsAuthenticated()) {
-ConnectionSettings settings = server.Connection.GetSettings();
+if (!server.IsConnected) {
+ConnectionSettings settings = server.Properties.Settings;
 // Only Direct and ReplicaSet connection kinds are checked for SSH credentials here.
 bool supportsTunnel = settings.ClusterType == ConnectionKind.Direct || settings.ClusterType == ConnectionKind.ReplicaSet;
 // The credential prompt appears only when a password is still needed. That means authentication is
 // on with an empty password, or an SSH tunnel is enabled for a Direct or ReplicaSet connection
 // with password auth (no key file) and an empty SSH password. Declining the prompt aborts the
 // whole connect.
-if (settings.RequiresAuthentication && settings.Password == string.Empty || supportsTunnel && settings.GetSshSettings().Enabled && !settings.GetSshSettings().Authentication.UsesKeyFile() && settings.GetSshSettings().Authentication.GetPassword() == string.Empty) {
-if (!container.Resolve<ICredentialsPresenter>().Subject().PromptCredentials(server)) {
+if (settings.RequiresAuthentication && settings.Password == string.Empty || supportsTunnel && settings.Host.UseSsl && !settings.Host.Options.HasHeader() && settings.Host.Options.Terminator() == string.Empty) {
+if (!container.Resolve<ICredentialsPresenter>().Subject().Validate(server)) {
 return;
 }
 }
@@ -620,7 +620,7 @@ host.RemoveResized(new SimpleCallback(OnConnected));
 // The router is attached only after the background job has finished. The item's IsLoaded flag is
 // then set before Reload and Expand are applied in that order.
 paintHandler.LoadChildren(router);
-connectingItem.IsLoaded = true;
+connectingItem.IsSelected = true;
 workspace.ApplyChanges(new ItemSetting[]{new ItemSetting(connectingItem, ItemMode.Reload), new ItemSetting(connectingItem, ItemMode.Expand)});
 }
 private void Connect(IWriterHandle progressWriter) {
@@ -832,14 +832,14 @@ StoreSelection selection = context as StoreSelection;
 System.Collections.Generic.List<IMongoStore> stores;
 // An empty selection falls back to the clicked item when it is an IMongoStore. Otherwise the
 // handler does nothing.
-if (selection != null && selection.GetSelectedItems().Length != 0) {
-stores = System.Linq.Enumerable.ToList<IMongoStore>(selection.GetSelectedItems());
+if (selection != null && selection.GetItems().Length != 0) {
+stores = System.Linq.Enumerable.ToList<IMongoStore>(selection.GetItems());
 } else if (item is IMongoStore) {
 stores = new System.Collections.Generic.List<IMongoStore>(){(IMongoStore)item};
 } else {
 return;
 }
-container.Resolve<IStoreListPresenter>().Subject().Open(stores);
+container.Resolve<IStoreListPresenter>().Subject().Load(stores);
 }
 private readonly IDiContainer container;
 }
@@ -855,14 +855,14 @@ DocumentNodeSelection selection = context as DocumentNodeSelection;
 System.Collections.Generic.List<IUserNode> nodes;
 // An empty selection falls back to the clicked item when it is an IUserNode. Otherwise the
 // handler does nothing.
-if (selection != null && selection.GetSelectedItems().Length != 0) {
-nodes = System.Linq.Enumerable.ToList<IUserNode>(selection.GetSelectedItems());
+if (selection != null && selection.GetItems().Length != 0) {
+nodes = System.Linq.Enumerable.ToList<IUserNode>(selection.GetItems());
 } else if (item is IUserNode) {
 nodes = new System.Collections.Generic.List<IUserNode>(){(IUserNode)item};
 } else {
 return;
 }
-container.Resolve<IIndexListPresenter>().Subject().Open(nodes);
+container.Resolve<IIndexListPresenter>().Subject().Load(nodes);
 }
 private readonly IDiContainer container;
 }
@@ -888,7 +888,7 @@ container = diContainer;
 }
 public void Handle(IItem item, ActionContext context) {
 IMongoRepository database = NodeExtensions.GetDatabase(item);
-container.Resolve<ISequenceDropPresenter>().Subject().Open(database);
+container.Resolve<ISequenceDropPresenter>().Subject().SetOwnerModel(database);
 }
 private readonly IDiContainer container;
 }
