@@ -10,12 +10,12 @@ internal sealed class TableColumnMapping : NamedItem3
         // Both names must be non-empty. The database id is checked only by the base class.
         if( string.IsNullOrEmpty( tableName ) )
         {
-            throw new ArgumentException( This.__mIDOmitted, nameof(tableName) );
+            throw new ArgumentException( null, nameof(tableName) );
         }
 
         if( string.IsNullOrEmpty( fieldName ) )
         {
-            throw new ArgumentException( This.__mIDOmitted, nameof(fieldName) );
+            throw new ArgumentException( null, nameof(fieldName) );
         }
 
         this.tableNameValue = tableName;

@@ -99,7 +99,7 @@ internal class WindowListPresenter : WindowPresenterBase<IItemCollection, IBinda
         foreach (var eventInfo in Subject().GetItems())
         {
             var item = new WindowEntry(
-                eventInfo.Title, eventInfo.Description, eventInfo.WindowType, eventInfo.Color);
+                eventInfo.Title, eventInfo.Description, eventInfo.WindowType, eventInfo.Color, false);
             eventsListBoxItems.Add(item);
             // Entries are keyed by reference because WindowEntry does not override equality, so
             // only the exact objects passed to Bind can be found.
