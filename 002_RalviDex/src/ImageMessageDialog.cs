@@ -40,13 +40,13 @@ internal sealed class ImageMessageDialog : ConfirmationDialog3
 	/// </summary>
 	public void ShowErrorMessage(string message)
 	{
-		pictureEdit.Image = ImageResources2.GetBitmapTertiary();
+		pictureEdit.Image = ImageResources6.GetBitmapTertiary();
 		ShowMessage(message);
 	}
 
 	public void ShowInfoMessage(string message)
 	{
-		pictureEdit.Image = ImageResources2.GetBitmapQuinary();
+		pictureEdit.Image = ImageResources6.GetBitmapQuinary();
 		ShowMessage(message);
 	}
 

@@ -7,13 +7,13 @@ using System.Drawing;
 /// </summary>
 [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-internal sealed class ImageResources2
+internal sealed class ImageResources6
 {
 	private static ResourceManager resourceManager;
 
 	private static CultureInfo resourceCulture;
 
-	internal ImageResources2()
+	internal ImageResources6()
 	{
 	}
 
@@ -22,11 +22,11 @@ internal sealed class ImageResources2
 	/// </summary>
 	internal static ResourceManager GetResourceManager()
 	{
-		if (ImageResources2.resourceManager == null)
+		if (ImageResources6.resourceManager == null)
 		{
-			ImageResources2.resourceManager = new global::System.Resources.ResourceManager(StringLookup.GetString(-1399706079), typeof(ImageResources2).Assembly);
+			ImageResources6.resourceManager = new global::System.Resources.ResourceManager(StringLookup.GetString(-1399706079), typeof(ImageResources6).Assembly);
 		}
-		return ImageResources2.resourceManager;
+		return ImageResources6.resourceManager;
 	}
 
 	/// <summary>
@@ -35,36 +35,36 @@ internal sealed class ImageResources2
 	/// </summary>
 	internal static CultureInfo GetCulture()
 	{
-		return ImageResources2.resourceCulture;
+		return ImageResources6.resourceCulture;
 	}
 
 	internal static void SetCulture(CultureInfo culture)
 	{
-		ImageResources2.resourceCulture = culture;
+		ImageResources6.resourceCulture = culture;
 	}
 
 	internal static Bitmap GetBitmapPrimary()
 	{
-		return (Bitmap)ImageResources2.GetResourceManager().GetObject(StringLookup.GetString(-1399706028), ImageResources2.resourceCulture);
+		return (Bitmap)ImageResources6.GetResourceManager().GetObject(StringLookup.GetString(-1399706028), ImageResources6.resourceCulture);
 	}
 
 	internal static Bitmap GetBitmapSecondary()
 	{
-		return (Bitmap)ImageResources2.GetResourceManager().GetObject(StringLookup.GetString(-1399671437), ImageResources2.resourceCulture);
+		return (Bitmap)ImageResources6.GetResourceManager().GetObject(StringLookup.GetString(-1399671437), ImageResources6.resourceCulture);
 	}
 
 	internal static Bitmap GetBitmapTertiary()
 	{
-		return (Bitmap)ImageResources2.GetResourceManager().GetObject(StringLookup.GetString(-1399674446), ImageResources2.resourceCulture);
+		return (Bitmap)ImageResources6.GetResourceManager().GetObject(StringLookup.GetString(-1399674446), ImageResources6.resourceCulture);
 	}
 
 	internal static Bitmap GetBitmapQuaternary()
 	{
-		return (Bitmap)ImageResources2.GetResourceManager().GetObject(StringLookup.GetString(-1399666807), ImageResources2.resourceCulture);
+		return (Bitmap)ImageResources6.GetResourceManager().GetObject(StringLookup.GetString(-1399666807), ImageResources6.resourceCulture);
 	}
 
 	internal static Bitmap GetBitmapQuinary()
 	{
-		return (Bitmap)ImageResources2.GetResourceManager().GetObject(StringLookup.GetString(-1399706024), ImageResources2.resourceCulture);
+		return (Bitmap)ImageResources6.GetResourceManager().GetObject(StringLookup.GetString(-1399706024), ImageResources6.resourceCulture);
 	}
 }

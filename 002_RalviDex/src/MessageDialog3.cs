@@ -62,7 +62,7 @@ internal sealed class MessageDialog3 : Form
     ((ISupportInitialize) this.pictureBox).BeginInit();
     this.SuspendLayout();
     this.pictureBox.Dock = DockStyle.Left;
-    this.pictureBox.Image = ImageResources2.GetBitmapQuaternary();
+    this.pictureBox.Image = ImageResources6.GetBitmapQuaternary();
     this.pictureBox.Location = new Point(0, 0);
     this.pictureBox.Name = StringLookup.GetString(-1399709671);
     this.pictureBox.Size = new Size(97, 115);

@@ -336,7 +336,7 @@ internal sealed class SettingsForm2 : PlaceholderPanel
         btnBrowseCertificate.Appearance.Font = new Font("Tahoma", 10F);
         btnBrowseCertificate.Appearance.Options.UseFont = true;
         btnBrowseCertificate.CausesValidation = false;
-        btnBrowseCertificate.Image = ImageResources2.GetBitmapSecondary();
+        btnBrowseCertificate.Image = ImageResources6.GetBitmapSecondary();
         btnBrowseCertificate.ImageLocation = ImageLocation.MiddleCenter;
         btnBrowseCertificate.Location = new Point(347, 152);
         btnBrowseCertificate.Name = "btnBrowseCertificate";
