@@ -164,7 +164,7 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 		// Prefixed ones get only the common items added below.
 		if (!IsVisible())
 		{
-			items.Add(new DeleteConfirmationForm(GetTooltip()));
+			items.Add(new DeleteAction(GetTooltip()));
 			items.Add(new NamedNode(GetTooltip()));
 			AddCommandGroup(items);
 

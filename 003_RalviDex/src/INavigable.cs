@@ -3,4 +3,5 @@
 /// </summary>
 internal interface INavigable : IAccessible {
     void Navigate(string target);
+    void Refresh();
 }
