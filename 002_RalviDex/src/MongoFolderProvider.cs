@@ -30,7 +30,7 @@ internal sealed class MongoFolderProvider : IEntryLookup
     private List<CollectionOptions3> LoadCollections(string name, bool listAll)
     {
         List<CollectionOptions3> result = new List<CollectionOptions3>();
-        if (!store.GetServer().LacksSystemNamespaces())
+        if (!store.GetServer().IsAtLeast4_2())
         {
             try
             {
