@@ -535,7 +535,7 @@ internal sealed class ImportJob
       {
         // When the table exists and replacing is off, the import fails before anything is removed
         // or written.
-        throw new CacheConfigException(TextHelpers2.CapitalizeFirst(target.GetSuffix()) + StringLookup.GetString(-1399679199) + tableName + StringLookup.GetString(-1399680731));
+        throw new MessageException(TextHelpers2.CapitalizeFirst(target.GetSuffix()) + StringLookup.GetString(-1399679199) + tableName + StringLookup.GetString(-1399680731));
       }
       target.Remove(tableName);
     }
