@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 
-internal class DeleteFunctionsCommand : MultiItemCommand<IEntityBinding>
+internal class DeleteFunctionsCommand : MultiItemCommand<IDocumentRef>
 {
 	/// <summary>
 	/// The status starts with the single-item text. WriteItems replaces it with a count once a
