@@ -135,9 +135,9 @@ internal sealed class NamedItemCollection2<T> : IEnumerable<T> where T : class, 
     /// <returns></returns>
     public T FindByNameAndType(string displayName, string instanceName)
     {
-        // The cast throws InvalidCastException for any element that is not a DisplayNamedNode. The
+        // The cast throws InvalidCastException for any element that is not an ILabelProvider. The
         // tooltip is compared first, so only elements whose tooltip matches instanceName get cast.
-        return m_ItemList.Find(elementInList => elementInList.GetTooltip() == instanceName && ((DisplayNamedNode)(object)elementInList).GetDisplayName() == displayName);
+        return m_ItemList.Find(elementInList => elementInList.GetTooltip() == instanceName && ((ILabelProvider)(object)elementInList).GetDisplayName() == displayName);
     }
 
     /// <summary>

@@ -133,7 +133,7 @@ internal sealed class ScriptBuilder2
 
         // Weight is written for disabled items, and for enabled ones only when the logger check
         // returns false.
-        if (!schemaItem.IsEnabled() || !userStore.GetLogger().mrv())
+        if (!schemaItem.IsEnabled() || !userStore.GetLogger().IsAtLeast3_6())
         {
             bsonDocument.Add(StringLookup.GetString(-1399447968), (MongoDB.Bson.BsonValue)schemaItem.GetWeight());
         }
