@@ -25,7 +25,7 @@ internal sealed class DatabaseListLoader : IFieldItemsSource
         SetName(string.Empty);
         SetMinCount(1);
         // Max count starts at 1, unless the layout reports disabled, which gives 0.
-        SetMaxCount(details.GetLayout().IsEnabled() != false ? 1 : 0);
+        SetMaxCount(details.GetLayout().IsAtLeast3_2() != false ? 1 : 0);
     }
 
     public IEnumerable<DocumentQuery> GetFieldItems()
