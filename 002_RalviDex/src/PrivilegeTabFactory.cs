@@ -114,7 +114,7 @@ internal sealed class PrivilegeTabFactory : ChannelHostBase
     GridPanel gridPanel = new GridPanel();
     gridPanel.SetSelected(true);
     lastGroupItems[0] = (MenuNode) gridPanel;
-    NamedItem2 namedItem = new NamedItem2(this.GetContextFactory().GetDisplayName());
+    NamedItem2 namedItem = new NamedItem2(this.GetContextFactory().GetProductName());
     namedItem.SetSelected(true);
     lastGroupItems[1] = (MenuNode) namedItem;
     ItemGroup lastGroup = new ItemGroup(lastGroupTitle, lastGroupItems);
