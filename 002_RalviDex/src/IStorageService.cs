@@ -158,7 +158,7 @@ internal sealed class DocumentEditor : CommandBase2, IEditorView, IDataNode
 	/// </summary>
 	public override Color? GetColor()
 	{
-		return entry?.GetClusterSettings()?.GetBinding()?.ToColor();
+		return entry?.GetClusterSettings()?.GetConnection()?.GetHighlightColor();
 	}
 
 	public override Account GetStyle()
