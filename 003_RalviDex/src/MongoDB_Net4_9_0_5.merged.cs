@@ -125,17 +125,17 @@ internal class UserItem : DatabaseItemNode, IFilterHandle, ITreeNode, IOwned
 					result = string.Empty;
 					return result;
 				}
-				result = builder.BuildScript(this.FilterExpression, UserCommandKind.const_2);
+				result = builder.BuildScript(this.FilterExpression, ScriptKind.const_2);
 				return result;
 			}
 			else
 			{
-				result = builder.BuildScript(this.FilterExpression, UserCommandKind.const_1);
+				result = builder.BuildScript(this.FilterExpression, ScriptKind.const_1);
 			}
 		}
 		else
 		{
-			result = builder.BuildScript(this.FilterExpression, UserCommandKind.const_0);
+			result = builder.BuildScript(this.FilterExpression, ScriptKind.const_0);
 		}
 		return result;
 	}
@@ -143,7 +143,7 @@ internal class UserItem : DatabaseItemNode, IFilterHandle, ITreeNode, IOwned
 	private void AddScriptCommands(InitWindowsMenu menu)
 	{
 		// Users of kind const_0 get no Generate script submenu.
-		if (this.user.UserType() == Enum47.const_0)
+		if (this.user.UserType() == ExistingUserKind.const_0)
 		{
 			return;
 		}
@@ -776,7 +776,7 @@ internal class CollectionLister2 : IClassRegistry
 		BsonValue bsonValue4;
 		if (asBsonDocument.TryGetValue("caseFirst", out bsonValue4) && bsonValue4.IsString)
 		{
-			collection.GetEncryptionSettings().SetCaseFirst(CaseFirstConverter.FromCaseFirstString(bsonValue4.AsString));
+			collection.GetEncryptionSettings().SetCaseFirst(CaseFirstConverter.FromName(bsonValue4.AsString));
 		}
 		BsonValue bsonValue5;
 		if (asBsonDocument.TryGetValue("strength", out bsonValue5) && bsonValue5.IsNumeric)
@@ -791,7 +791,7 @@ internal class CollectionLister2 : IClassRegistry
 		BsonValue bsonValue7;
 		if (asBsonDocument.TryGetValue("alternate", out bsonValue7) && bsonValue7.IsString)
 		{
-			collection.GetEncryptionSettings().SetAlternate(CollationAlternateConverter2.FromName(bsonValue7.AsString));
+			collection.GetEncryptionSettings().SetAlternate(CollationAlternateConverter.FromText(bsonValue7.AsString));
 		}
 		BsonValue bsonValue8;
 		if (asBsonDocument.TryGetValue("maxVariable", out bsonValue8) && bsonValue8.IsString)

@@ -42,7 +42,7 @@ internal class DuplicateCollectionCommand : CommandBase, IInitializableCommand, 
         }
     }
 
-    public void Initialize(IMongoStore table) {
+    public void Register(IMongoStore table) {
         this.table = table;
         this.SetCollectionName(table.Title);
         // The target defaults to a unique name derived from the source collection name, so an
@@ -54,7 +54,7 @@ internal class DuplicateCollectionCommand : CommandBase, IInitializableCommand, 
     /// <summary>
     /// Only an empty name blocks execution; a null name passes this check.
     /// </summary>
-    public bool CanExecute3() {
+    public bool IsDirty() {
         return this.GetCollectionName() != string.Empty;
     }
 
@@ -124,6 +124,15 @@ internal class DuplicateCollectionCommand : CommandBase, IInitializableCommand, 
 
     public void SetTargetName(string value) {
         this.targetName = value;
+    }
+
+    public string Key {
+        get { return this.GetCollectionName(); }
+    }
+
+    public string Value {
+        get { return this.GetTargetName(); }
+        set { this.SetTargetName(value); }
     }
 
     private string collectionName;

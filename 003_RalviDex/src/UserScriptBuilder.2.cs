@@ -5,7 +5,7 @@ using System;
 /// <summary>
 /// Builds shell scripts for creating, updating and dropping a user.
 /// </summary>
-class UserScriptBuilder
+partial class UserScriptBuilder
 {
     internal string CreateUserScript(UserDefinition user, ScriptKind kind)
     {
