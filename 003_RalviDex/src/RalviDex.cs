@@ -141,15 +141,6 @@ internal class DuplicateCollectionCommand : CommandBase, IInitializableCommand, 
         this.targetName = value;
     }
 
-    public string Key {
-        get { return this.GetCollectionName(); }
-    }
-
-    public string Value {
-        get { return this.GetTargetName(); }
-        set { this.SetTargetName(value); }
-    }
-
     private string collectionName;
 
     private string targetName;
