@@ -218,7 +218,7 @@ public delegate void UpdateCompletedHandler();
 public delegate void UpdateDocumentHandler(BsonDocument document);
 public delegate void UpdateHandler();
 public delegate void UpdatedHandler(int index, string mechanism, string source);
-public delegate void UserSavedHandler();
+public delegate void UserSavedHandler(IUserNode user);
 public delegate void ValidatedHandler(IWidget view);
 public delegate void ValidatingHandler(IWidget view);
 public delegate void ValueChangedHandler3(object value);

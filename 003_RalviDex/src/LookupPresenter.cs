@@ -9,11 +9,11 @@ class LookupPresenter : WindowPresenterBase<IGroupTable, IKeyedSet>, ICloseableP
     public LookupPresenter(IGroupTable subject, IKeyedSet provider, IBinder2 binder)
         : base(subject, provider, binder)
     {
-        this.Subject().AddChanged(new ChangedHandler(this.OnModelChanged));
+        this.Subject().AddRolesChanged(new RoleListChangedHandler(this.OnModelChanged));
         BindingExtensions.BindTo(this.Subject().ApplyCommand(), this.Provider().ApplyItem());
         BindingExtensions.BindTo(this.Subject().CancelCommand(), this.Provider().CancelItem());
         BindingExtensions.BindTo(this.Subject().ShowCommand(), this.Provider().ShowCommandItem());
-        BindingExtensions2.BindTextEditor(this.Subject().Name(), this.Provider().NameBinding());
+        BindingExtensions2.BindTextEditor(this.Subject().UserName(), this.Provider().NameBinding());
         BindingExtensions2.BindTextEditor(this.Subject().Password(), this.Provider().PasswordBinding());
         BindingExtensions2.BindTextEditor(this.Subject().ConfirmPassword(), this.Provider().ConfirmPasswordBinding());
         BindingExtensions2.BindTextEditor(this.Subject().CustomData(), this.Provider().CustomDataBinding());
@@ -25,7 +25,7 @@ class LookupPresenter : WindowPresenterBase<IGroupTable, IKeyedSet>, ICloseableP
 
     private void OnDbLookup(string name, out string[] databaseNames)
     {
-        databaseNames = this.Subject().FindDatabaseNames(name);
+        databaseNames = this.Subject().LookupDatabases(name);
     }
 
     private void OnModelChanged()
@@ -53,7 +53,7 @@ class LookupPresenter : WindowPresenterBase<IGroupTable, IKeyedSet>, ICloseableP
     /// </summary>
     protected override void OnReverting()
     {
-        this.Subject().RemoveChanged(new ChangedHandler(this.OnModelChanged));
+        this.Subject().RemoveRolesChanged(new RoleListChangedHandler(this.OnModelChanged));
         this.Provider().RemoveRolesChanged(new RolesChangedHandler(this.OnRolesChanged));
         this.Provider().RemoveDbLookup(new DbLookupHandler(this.OnDbLookup));
     }
@@ -62,6 +62,6 @@ class LookupPresenter : WindowPresenterBase<IGroupTable, IKeyedSet>, ICloseableP
     {
         this.Provider().LoadRoles(this.Subject().Roles());
         this.Provider().SetDbNames(this.Subject().DatabaseNames());
-        this.Provider().SetUserName(this.Subject().UserName());
+        this.Provider().SetUserName(this.Subject().HeaderText());
     }
 }

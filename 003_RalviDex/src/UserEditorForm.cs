@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
-using Label = DevExpress.XtraEditors.LabelControl;
 
 internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
 {
@@ -61,8 +60,8 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
         if (node == null)
             node = tlRoles.AppendNode(null, null);
 
-        node.SetValue(this.tlRolesDb, role.Database);
-        node.SetValue(this.tlRolesRole, role.Role);
+        node.SetValue(this.tlRolesDb, role.GetDatabase());
+        node.SetValue(this.tlRolesRole, role.GetDbRole());
         // The Roles getter casts Tag back to DbRole, so every row must be created through this
         // method.
         node.Tag = role;
@@ -83,7 +82,7 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
     {
         var childForm = new EditDbRoleForm(_Editor, Form.ActiveForm);
         // The child form's lookup calls are forwarded to the handlers added through AddDbLookup.
-        childForm.AddRolesLookup(new RoleLookupCallback(this.Form_GetDatabaseNames));
+        childForm.RolesLookup += new RoleLookupCallback(this.Form_GetDatabaseNames);
         var role = childForm.AddRole(_Databases, _Database);
         if (role != null)
         {
@@ -100,7 +99,7 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
     private void bEditRole_Click(object sender, EventArgs e)
     {
         var childForm = new EditDbRoleForm(_Editor, Form.ActiveForm);
-        childForm.AddRolesLookup(new RoleLookupCallback(this.Form_GetDatabaseNames));
+        childForm.RolesLookup += new RoleLookupCallback(this.Form_GetDatabaseNames);
         var node = this.tlRoles.FocusedNode;
         // FocusedNode is not null here because the edit button is enabled only while a row has
         // focus.
@@ -188,6 +187,15 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
         get { return _CustomData; }
         private set { _CustomData = value; }
     }
+
+    IColumnView IKeyedSet.ApplyItem() => ApplyItem;
+    IColumnView IKeyedSet.CancelItem() => CancelItem;
+    IColumnView IKeyedSet.ShowCommandItem() => ShowCommandItem;
+    ITextBinding IKeyedSet.NameBinding() => NameBinding;
+    ITextBinding IKeyedSet.PasswordBinding() => PasswordBinding;
+    ITextBinding IKeyedSet.ConfirmPasswordBinding() => ConfirmPasswordBinding;
+    IScriptEditorBinding IKeyedSet.CustomDataBinding() => CustomDataBinding;
+    List<DbRole> IKeyedSet.Roles() => Roles;
 
     /// <summary>
     /// Builds a new list on each call, in row order; adding to or removing from it does not change
@@ -287,8 +295,8 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
             paProps = new PanelControl();
             edPassword = new TextEdit();
             edConfirmPassword = new TextEdit();
-            laPassword = new Label();
-            laConfirmPassword = new Label();
+            laPassword = new LabelControl();
+            laConfirmPassword = new LabelControl();
             edName = new TextEdit();
             barManager = new BarManager();
             bar1 = new Bar();
@@ -302,18 +310,18 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
             ilMain = new DevExpress.Utils.ImageCollection();
             repositoryItemCheckEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
             repositoryItemComboBox1 = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-            laName = new Label();
+            laName = new LabelControl();
             paWriteConcern = new PanelControl();
             edWTimeout = new SpinEdit();
             edJOption = new CheckEdit();
-            laWTimeout = new Label();
+            laWTimeout = new LabelControl();
             edWOption = new TextEdit();
-            laW = new Label();
-            laWriteConcern = new Label();
+            laW = new LabelControl();
+            laWriteConcern = new LabelControl();
             spPrivileges = new SplitterControl();
             paPrivileges = new PanelControl();
             edCustomData = new ScriptEditorControl();
-            laCustomData = new Label();
+            laCustomData = new LabelControl();
             spRoles = new SplitterControl();
             paRoles = new PanelControl();
             bRemoveRole = new DevExpress.XtraEditors.SimpleButton();
@@ -322,7 +330,7 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
             tlRoles = new DevExpress.XtraTreeList.TreeList();
             tlRolesRole = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             tlRolesDb = new DevExpress.XtraTreeList.Columns.TreeListColumn();
-            laRoles = new Label();
+            laRoles = new LabelControl();
             paRole = new PanelControl();
             ((System.ComponentModel.ISupportInitialize)(paProps)).BeginInit();
             paProps.SuspendLayout();
@@ -865,11 +873,11 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
     private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit repositoryItemCheckEdit1;
     private PanelControl paProps;
     private TextEdit edName;
-    private Label laName;
+    private LabelControl laName;
     private BarButtonItem bbApply;
     private BarButtonItem bbCancel;
     private PanelControl paPrivileges;
-    private Label laCustomData;
+    private LabelControl laCustomData;
     private SplitterControl spRoles;
     private PanelControl paRoles;
     private DevExpress.XtraEditors.SimpleButton bRemoveRole;
@@ -878,20 +886,20 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
     private DevExpress.XtraTreeList.TreeList tlRoles;
     private DevExpress.XtraTreeList.Columns.TreeListColumn tlRolesRole;
     private DevExpress.XtraTreeList.Columns.TreeListColumn tlRolesDb;
-    private Label laRoles;
+    private LabelControl laRoles;
     private PanelControl paWriteConcern;
-    private Label laWTimeout;
+    private LabelControl laWTimeout;
     private TextEdit edWOption;
-    private Label laW;
-    private Label laWriteConcern;
+    private LabelControl laW;
+    private LabelControl laWriteConcern;
     private SplitterControl spPrivileges;
     private CheckEdit edJOption;
     private SpinEdit edWTimeout;
     private PanelControl paRole;
     private TextEdit edPassword;
     private TextEdit edConfirmPassword;
-    private Label laPassword;
-    private Label laConfirmPassword;
+    private LabelControl laPassword;
+    private LabelControl laConfirmPassword;
     private ScriptEditorControl edCustomData;
     private BarButtonItem bbShowCommand;
 }
