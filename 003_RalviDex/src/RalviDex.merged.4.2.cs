@@ -58,32 +58,32 @@ internal class ServerLoginForm : DialogForm, IServerLoginView, IAccessible
         base.ShowForm();
     }
 
-    public ITextBinding imethod_10()
+    public ITextBinding Sidebar
     {
-        return this.sshPasswordBinding;
+        get { return this.sshPasswordBinding; }
     }
 
-    public ITextBinding imethod_7()
+    public ITextBinding Header
     {
-        return this.userBinding;
+        get { return this.userBinding; }
     }
 
-    public ITextBinding imethod_8()
+    public ITextBinding Footer
     {
-        return this.passwordBinding;
+        get { return this.passwordBinding; }
     }
 
-    public ITextBinding imethod_9()
+    public ITextBinding Body
     {
-        return this.sshUserBinding;
+        get { return this.sshUserBinding; }
     }
 
-    public void imethod_4(string serverName)
+    public void SetName(string serverName)
     {
         this.laServerName.Text = serverName;
     }
 
-    public void imethod_5(bool visible)
+    public void SetVisible(bool visible)
     {
         // This is kept in a field because ShowForm needs it before the form appears. Until then
         // paAuth.Visible reads false whatever was set.
@@ -91,7 +91,7 @@ internal class ServerLoginForm : DialogForm, IServerLoginView, IAccessible
         this.paAuth.Visible = visible;
     }
 
-    public void imethod_6(bool visible)
+    public void SetEnabled(bool visible)
     {
         // This is stored for the same reason as authVisible.
         this.sshVisible = visible;
