@@ -14,9 +14,9 @@ internal class DelegatedWindowPresenter<T, U> : WindowPresenterBase<T, U>, IBind
         Subject().AddRunFinished(this.OnRunFinished);
         Subject().AddOutputReceived(this.OnOutputReceived);
         Subject().AddMessageReceived(this.OnMessageReceived);
-        BindingExtensions.BindTo(Subject().GetStartButton(), Provider().Start);
-        BindingExtensions.BindTo(Subject().GetStopButton(), Provider().End);
-        BindingExtensions.BindTo(Subject().GetLogButton(), Provider().Current);
+        BindingExtensions.BindTo(Subject().GetStartButton(), Provider().StartButton());
+        BindingExtensions.BindTo(Subject().GetStopButton(), Provider().StopButton());
+        BindingExtensions.BindTo(Subject().GetLogButton(), Provider().LogButton());
     }
     protected override void OnApplying()
     {
@@ -30,15 +30,15 @@ internal class DelegatedWindowPresenter<T, U> : WindowPresenterBase<T, U>, IBind
     }
     private void OnMessageReceived(string message)
     {
-        Provider().WriteLine(message);
+        Provider().AppendMessage(message);
     }
     private void OnOutputReceived(string output)
     {
-        Provider().Write(output);
+        Provider().AppendOutput(output);
     }
     private void OnRunStarted()
     {
-        Provider().Begin();
+        Provider().BeginRun();
     }
     /// <summary>
     /// The duration is shown before EndRun, so it goes to the view while the view still counts the
@@ -46,7 +46,7 @@ internal class DelegatedWindowPresenter<T, U> : WindowPresenterBase<T, U>, IBind
     /// </summary>
     private void OnRunFinished()
     {
-        Provider().Delay(Subject().GetRunDuration());
-        Provider().Finish();
+        Provider().ShowRunDuration(Subject().GetRunDuration());
+        Provider().EndRun();
     }
 }

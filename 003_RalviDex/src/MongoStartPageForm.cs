@@ -6,6 +6,9 @@ class MongoStartPageForm : StartPageFormBase
 {
 	IContainer components;
 
+	// The third divider: the base page draws two, this page adds one under the logo.
+	BevelLine line3;
+
 	public MongoStartPageForm(IControlBinder factory)
         : base(factory)
 	{
@@ -14,9 +17,9 @@ class MongoStartPageForm : StartPageFormBase
 		// One brand colour is shared by the logo panel and the three divider lines.
 		Color mainColor = ColorTranslator.FromHtml("#2196F3");
 		paLogo.Appearance.BackColor = mainColor;
-		line1.SetColor(mainColor);
-		line2.SetColor(mainColor);
-		line3.SetColor(mainColor);
+		line1.SetLineColor(mainColor);
+		line2.SetLineColor(mainColor);
+		line3.SetLineColor(mainColor);
 		
 		// The designer gives these labels an ActiveCaption background. Making them transparent
 		// lets the logo header show behind them.
@@ -26,10 +29,10 @@ class MongoStartPageForm : StartPageFormBase
 		laRegName.BackColor = Color.Transparent;
 		laVersionCaption.BackColor = Color.Transparent;
 		
-		 AddRef();	
+		 ResizeSeparators();	
 	}
 	
-    protected override Image GetPageImage(string key)
+    protected override Image LoadItemImage(string key)
     {
         // Any key not listed here gets no image.
         switch( key ) {
@@ -57,7 +60,7 @@ class MongoStartPageForm : StartPageFormBase
 	}
 
 	/// <summary>
-	/// Only resizes and restyles controls that the base page creates; nothing new is added here.
+	/// Resizes and restyles controls that the base page creates; only line3 is added here.
 	/// </summary>
 	private void InitializeComponent()
 	{
@@ -128,7 +131,12 @@ class MongoStartPageForm : StartPageFormBase
 		// 
 		// line3
 		// 
+		this.line3 = new BevelLine();
+		this.line3.Name = "line3";
+		this.line3.Location = new Point(13, 0);
 		this.line3.Size = new Size(748, 6);
+		this.line3.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+		this.paResources.Controls.Add(this.line3);
 		// 
 		// MongoStartPageForm
 		// 
