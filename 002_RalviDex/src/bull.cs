@@ -16,7 +16,7 @@ internal sealed class FilterNodeProvider : IPageGroupList
     public System.Collections.Generic.IEnumerable<RoleDocument> GetGroups()
     {
         System.Collections.Generic.List<RoleDocument> roles = new System.Collections.Generic.List<RoleDocument>();
-        if (store.GetServer().IsAvailable())
+        if (store.GetServer().IsAtLeast2_6())
         {
             LoadRoles(roles, string.Empty);
         }
@@ -134,7 +134,7 @@ internal sealed class FilterNodeProvider : IPageGroupList
     public EntityBase FindFilterNode(string name)
     {
         System.Collections.Generic.List<RoleDocument> roles = new System.Collections.Generic.List<RoleDocument>();
-        if (store.GetServer().IsAvailable())
+        if (store.GetServer().IsAtLeast2_6())
         {
             LoadRoles(roles, name);
         }
@@ -172,7 +172,7 @@ internal sealed class DataViewController : IImportTarget
             throw new System.ArgumentNullException(StringLookup.GetString(-1399394453));
         }
         entry = (IDocumentEntry)node;
-        store = entry.GetClusterSettings().GetStore(entry.GetTooltip());
+        store = entry.GetClusterSettings().OpenStore(entry.GetTooltip());
     }
     public string Load(string name)
     {
@@ -197,7 +197,7 @@ internal sealed class DataViewController : IImportTarget
         CollectionOptions3 options = new CollectionOptions3(name, true);
         MongoCommandService service = new MongoCommandService(store);
         service.InsertDocument(options);
-        return new DataTableBulkWriter(entry.GetClusterSettings().GetStore(entry.GetTooltip()), name, table);
+        return new DataTableBulkWriter(entry.GetClusterSettings().OpenStore(entry.GetTooltip()), name, table);
     }
     /// <summary>
     /// The counter must be the writer returned by Fill. A collection not yet in the tree gets a new
@@ -223,7 +223,7 @@ internal sealed class DataViewController : IImportTarget
     /// </summary>
     public System.Nullable<System.Drawing.Color> GetColor()
     {
-        return entry?.GetClusterSettings()?.GetConnection()?.GetColor();
+        return entry?.GetClusterSettings()?.GetConnection()?.GetHighlightColor();
     }
 
     public string GetDefaultName()
@@ -479,7 +479,7 @@ internal sealed class CodeSnippetFormatter
         totalLength = 0;
         foreach (NamedValue2 sortField in query.GetSortFields())
         {
-            field = TextEscaper.QuoteLiteral(sortField.GetName()) + StringLookup.GetString(-1399775078) + valueConverter.FormatValue(sortField.GetValue(), true);
+            field = TextEscaper.QuoteLiteral(sortField.GetName()) + StringLookup.GetString(-1399775078) + valueConverter.FormatValueWithQuotes(sortField.GetValue(), true);
             totalLength += field.Length;
             fields.Add(field);
         }
