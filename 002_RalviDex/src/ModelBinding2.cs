@@ -31,7 +31,7 @@ internal abstract partial class ModelBinding2<T0> : INodeView, ISchemaProvider w
         ModelBinding2<T0>._instance = this;
         // The context's OnEntryChanged is subscribed first, so it receives every Notify before any
         // handler added later.
-        this.AddChangedHandler(new EntryCallback(this.GetContext().OnEntryChanged));
+        this.AddChangedHandler(new EntryCallback(this.GetContext().UpdateDocument));
         context.AddCloseHandler(new EntryHandler(this.RaiseEvent));
         // Runs last, once all fields are set and handlers wired, so the context sees a fully built
         // owner.

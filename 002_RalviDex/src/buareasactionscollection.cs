@@ -86,7 +86,7 @@ internal sealed class WMongoDatabaseAreasActionsCollection : CommandBase2, IPage
         this.SetErrorText(string.Empty);
     }
 
-    public void SelectDatabase(string databaseName)
+    public void SetSource(string databaseName)
     {
         if (this.GetRoot().GetValues().Contains(databaseName))
         {
@@ -222,7 +222,7 @@ internal sealed class WMongoDatabaseAreasActionsCollection : CommandBase2, IPage
                     ? this.GetSecondCollection().GetValue()
                     : -1;
 
-            IEnumerable<BsonDocument> documents = await this.myDatabaseConnection.FindDocumentsAsync(this.GetRoot().GetValue(), lowerBoundary, upperBoundary, databaseOperationTimeout, limit, this.mySearchCancellationTokenSource.Token);
+            IEnumerable<BsonDocument> documents = await this.myDatabaseConnection.FindMany(this.GetRoot().GetValue(), lowerBoundary, upperBoundary, databaseOperationTimeout, limit, this.mySearchCancellationTokenSource.Token);
 
             foreach (BsonDocument doc in documents)
             {
@@ -280,7 +280,7 @@ internal sealed class WMongoDatabaseAreasActionsCollection : CommandBase2, IPage
     {
         IEnumerable<BsonObjectId> sortedDocumentNames;
 
-        this.myObjectIdExporter.ShowDialog(this.myDatabaseConnection, this.GetRoot().GetValue(), out sortedDocumentNames);
+        this.myObjectIdExporter.Export(this.myDatabaseConnection, this.GetRoot().GetValue(), out sortedDocumentNames);
 
         try
         {
@@ -308,7 +308,7 @@ internal sealed class WMongoDatabaseAreasActionsCollection : CommandBase2, IPage
 
         try
         {
-            this.myDatabaseConnection.DeleteDocument(this.GetRoot().GetValue(), areaAction.GetRawValue());
+            this.myDatabaseConnection.DeleteFile(this.GetRoot().GetValue(), areaAction.GetRawValue());
         }
         catch (Exception exc)
         {
@@ -367,7 +367,7 @@ internal sealed class WMongoDatabaseAreasActionsCollection : CommandBase2, IPage
             // it locked.
             using (FileStream fileStream = File.Create(fileName))
             {
-                this.myDatabaseConnection.DownloadContent(this.GetRoot().GetValue(), areaAction.GetRawValue(), fileStream);
+                this.myDatabaseConnection.DownloadFile(this.GetRoot().GetValue(), areaAction.GetRawValue(), fileStream);
             }
 
             // UseShellExecute is required on .NET 6 to open a data file in its associated program.
@@ -415,7 +415,7 @@ internal sealed class WMongoDatabaseAreasActionsCollection : CommandBase2, IPage
         {
             using (FileStream fileStream = File.Create(filePath))
             {
-                this.myDatabaseConnection.DownloadContent(this.GetRoot().GetValue(), areaAction.GetRawValue(), fileStream);
+                this.myDatabaseConnection.DownloadFile(this.GetRoot().GetValue(), areaAction.GetRawValue(), fileStream);
             }
         }
         catch (Exception exc)
@@ -467,7 +467,7 @@ internal sealed class WMongoDatabaseAreasActionsCollection : CommandBase2, IPage
 
     public override Color? GetColor()
     {
-        return this.myDatabaseConnection?.GetClusterSettings()?.GetDocumentRoot()?.GetColor();
+        return this.myDatabaseConnection?.GetClusterSettings()?.GetConnection()?.GetHighlightColor();
     }
 
     public override Account GetStyle()
@@ -681,7 +681,7 @@ internal sealed class WMongoDatabaseAreasActionsCollection : CommandBase2, IPage
         areaActionsFromDatabase = new List<BsonNodeModel>();
         foreach (BsonObjectId documentName in sortedDocumentNames)
         {
-            BsonDocument document = this.myDatabaseConnection.FindDocument(this.GetRoot().GetValue(), documentName);
+            BsonDocument document = this.myDatabaseConnection.GetBsonDocument(this.GetRoot().GetValue(), documentName);
             if (document != null)
             {
                 BsonNodeModel areaAction = WMongoDatabaseAreasActionsCollection.CreateNode(document);
