@@ -20,7 +20,7 @@ internal class CommandRouter : IColorResolver
     /// <param name="editUserAction">编辑用户操作。</param>
     /// <param name="roleEditorAction">角色编辑器操作。</param>
     /// <exception cref="ArgumentNullException"><paramref name="workareaModel"/> 为 <c>null</c> 或 <paramref name="dbExplorerTreeModel"/> 为 <c>null</c> 或 <paramref name="tableEditorAction"/> 为 <c>null</c> 或 <paramref name="viewEditorAction"/> 为 <c>null</c> 或 <paramref name="functionEditorAction"/> 为 <c>null</c> 或 <paramref name="shellAction"/> 为 <c>null</c> 或 <paramref name="editUserAction"/> 为 <c>null</c> 或 <paramref name="roleEditorAction"/> 为 <c>null</c>。</exception>
-    public CommandRouter(IWorkspace workareaModel, IItemList dbExplorerTreeModel, IDatabaseActions tableEditorAction, ICollectionActions viewEditorAction, IFunctionEditorAction functionEditorAction, IShellService shellAction, IUserEditorAction editUserAction, IRoleEditorAction roleEditorAction)
+    public CommandRouter(IWorkspace workareaModel, IItemList dbExplorerTreeModel, IDatabaseActions tableEditorAction, ICollectionActions viewEditorAction, IScriptItemAction functionEditorAction, IShellService shellAction, IEditUserAction editUserAction, IOpenTableAction roleEditorAction)
     {
         if (workareaModel == null)
             throw new ArgumentNullException("workareaModel");
@@ -154,7 +154,7 @@ internal class CommandRouter : IColorResolver
             return false;
 
         this.dbExplorerTreeModel.SetLocked(function, true);
-        this.functionEditorAction.imethod_0(function);
+        this.functionEditorAction.Execute(function);
         return true;
     }
 
@@ -199,7 +199,7 @@ internal class CommandRouter : IColorResolver
             return false;
 
         this.dbExplorerTreeModel.SetLocked(user, true);
-        this.editUserAction.imethod_0(user);
+        this.editUserAction.Execute(user);
         return true;
     }
 
@@ -216,7 +216,7 @@ internal class CommandRouter : IColorResolver
             return false;
 
         this.dbExplorerTreeModel.SetLocked(role, true);
-        this.roleEditorAction.imethod_0(role);
+        this.roleEditorAction.Execute(role);
         return true;
     }
 
@@ -278,8 +278,8 @@ internal class CommandRouter : IColorResolver
     private readonly IItemList dbExplorerTreeModel;
     private readonly IDatabaseActions tableEditorAction;
     private readonly ICollectionActions viewEditorAction;
-    private readonly IFunctionEditorAction functionEditorAction;
+    private readonly IScriptItemAction functionEditorAction;
     private readonly IShellService shellAction;
-    private readonly IUserEditorAction editUserAction;
-    private readonly IRoleEditorAction roleEditorAction;
+    private readonly IEditUserAction editUserAction;
+    private readonly IOpenTableAction roleEditorAction;
 }

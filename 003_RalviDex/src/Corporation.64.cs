@@ -390,7 +390,7 @@ internal class ItemInfo
     private string host;
     private TextPair credentials;
     private DoubleSetting2 timeout;
-    private SessionOptions sessionOptions;
+    private GeoBounds sessionOptions;
 
     /// <summary>
     /// readOnly is fixed here. The retry count starts at 1, strings start empty, port at 0, and
@@ -407,7 +407,7 @@ internal class ItemInfo
         SetTimeout(new DoubleSetting2());
         // The credentials, timeout and session objects are created once. Their setters are
         // private, so callers change them only through the getters.
-        SetSessionOptions(new SessionOptions());
+        SetSessionOptions(new GeoBounds());
         SetHost(string.Empty);
     }
 
@@ -436,7 +436,7 @@ internal class ItemInfo
         return retryCount;
     }
 
-    private void SetSessionOptions(SessionOptions value)
+    private void SetSessionOptions(GeoBounds value)
     {
         sessionOptions = value;
     }
@@ -516,7 +516,7 @@ internal class ItemInfo
         password = value;
     }
 
-    public SessionOptions GetSessionOptions()
+    public GeoBounds GetSessionOptions()
     {
         return sessionOptions;
     }

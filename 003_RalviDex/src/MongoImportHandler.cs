@@ -83,25 +83,25 @@ internal class MongoImportHandler : IDataAccess
     [System.Runtime.CompilerServices.SpecialName]
     public string Label()
     {
-        return workspace.GetOptions().method_37().method_4();
+        return workspace.GetOptions().GetInitialFolders().GetCacheFolder();
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     public void CollectionTitle(string value)
     {
-        workspace.GetOptions().method_37().method_5(value);
+        workspace.GetOptions().GetInitialFolders().SetCacheFolder(value);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     public string CollectionNotes()
     {
-        return workspace.GetOptions().method_37().method_6();
+        return workspace.GetOptions().GetInitialFolders().GetConfigFolder();
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     public void CollectionNotes(string value)
     {
-        workspace.GetOptions().method_37().method_7(value);
+        workspace.GetOptions().GetInitialFolders().SetConfigFolder(value);
     }
 
     [System.Runtime.CompilerServices.SpecialName]

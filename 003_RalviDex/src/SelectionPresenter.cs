@@ -12,7 +12,7 @@ internal class SelectionPresenter : PresenterBase<IConfigurable, IContentNode>, 
         // therefore follows every keystroke or toggle.
         Provider().Content().AddValueChanged(this.OnContentChanged);
         Provider().Container().AddValueChanged(this.OnContainerChanged);
-        Provider().Header().AddValueChanged(this.OnHeaderChanged);
+        Provider().Header().ValueChanged += this.OnHeaderChanged;
     }
     protected override void UpdateView()
     {
@@ -21,7 +21,7 @@ internal class SelectionPresenter : PresenterBase<IConfigurable, IContentNode>, 
     }
     private void UpdateButtonState()
     {
-        Provider().PrimaryButton().SetEnabled(Subject().Verify());
+        Provider().GetOkBinding().SetEnabled(Subject().Verify());
     }
     /// <summary>
     /// The description is set before its item list. The three SetValue calls may raise the change
@@ -33,7 +33,7 @@ internal class SelectionPresenter : PresenterBase<IConfigurable, IContentNode>, 
         Provider().Content().SetValue(Subject().Description());
         Provider().Content().SetItems(Subject().Names());
         Provider().Container().SetValue(Subject().Path());
-        Provider().Header().SetValue(Subject().Enabled());
+        Provider().Header().Value = Subject().Enabled();
     }
     private void OnContentChanged(IValueChangedArgs<string> args)
     {
@@ -46,7 +46,7 @@ internal class SelectionPresenter : PresenterBase<IConfigurable, IContentNode>, 
         UpdateButtonState();
     }
 
-    private void OnHeaderChanged(IValueChangedArgs<bool> args)
+    private void OnHeaderChanged(IValueHolder<bool> sender)
     {
         Subject().SetEnabled(Provider().Header().Value);
         UpdateButtonState();
