@@ -20,12 +20,12 @@ internal sealed class SelectionPresenter3 : ViewContext
 		// The most recently built presenter replaces any earlier one in the static field.
 		_instance = this;
 		_tree.AddColumnMap(new CancelHandler2(OnFocusedNodeChanged));
-		BindingExtensions22.BindOptions(_tree.GetNodeCount(), _events.GetColumnView());
+		BindingExtensions22.BindOptions(_tree.GetNodeCount(), _events.GetCloseCommand());
 		_events.GetAddCommand().AddChangeHandler(new ValueChangedCallback(OnAddCommand));
 		_events.GetRemoveCommand().AddChangeHandler(new ValueChangedCallback(OnRemoveCommand));
 		_events.GetEditCommand().AddChangeHandler(new ValueChangedCallback(OnEditCommand));
 		_events.AddDocumentClosingHandler(new ConnectionHandler(OnDocumentClosing));
-		_events.AddDocumentActivatedHandler(new ItemHandler4(OnDocumentActivated));
+		_events.AddItemHandler(new ItemHandler4(OnDocumentActivated));
 		_nodeMap = new Hashtable();
 	}
 
@@ -54,7 +54,7 @@ internal sealed class SelectionPresenter3 : ViewContext
 	public void Bind(IDataNode node, IWidget view)
 	{
 		_tree.AddNode(node);
-		_events.AddView(view);
+		_events.AddDocument(view);
 		// Hashtable.Add throws on a node that is already bound; unbind it first.
 		_nodeMap.Add(node, view);
 		node.AddHandler(new ViewHandler(OnNodeActivated));
@@ -66,7 +66,7 @@ internal sealed class SelectionPresenter3 : ViewContext
 		IWidget view = (IWidget)_nodeMap[node];
 		if (view != null)
 		{
-			_events.RemoveView(view);
+			_events.RemoveDocument(view);
 			_tree.RemoveNode(node);
 			_nodeMap.Remove(node);
 		}
@@ -76,7 +76,7 @@ internal sealed class SelectionPresenter3 : ViewContext
 	{
 		// An unbound node gives a null view, which is passed on as it is.
 		IWidget view = (IWidget)_nodeMap[node];
-		_events.ShowView(view);
+		_events.ActivateDocument2(view);
 	}
 
 	private void OnAddCommand(IColumnView column)

@@ -115,6 +115,9 @@ internal class RolesNode : DatabaseItemNode {
             return icon;
         }
     }
+    public override NamedItem GetSettings() {
+        return null;
+    }
 }
 internal static class ReadPreferenceConverter {
     internal static string ToDisplayName(ReadPreferenceMode mode) {
@@ -212,7 +215,7 @@ internal class ServerInfoLoader : IEventSource {
             ReportProgress("", false);
             LoadReplicaSet();
         }
-        if (loadShards && profile.GetSettings().GetClusterKind() == ClusterKind.Custom2) {
+        if (loadShards && profile.GetSettings().GetConnectionTopology() == ClusterKind.Custom2) {
             ReportProgress("", false);
             LoadShards();
         }
@@ -233,7 +236,7 @@ internal class ServerInfoLoader : IEventSource {
                 databases.Add(new NamedValue("$external"));
             }
         } catch (System.Exception ex) {
-            if (profile.GetSettings().GetAuthenticationMode() != 0 && MongoErrorCodes.IsUnauthorizedOrQueryError(ex)) {
+            if (profile.GetSettings().GetAuthMechanism() != 0 && MongoErrorCodes.IsUnauthorizedOrQueryError(ex)) {
                 throw new NonAdminConnectionException(ex);
             }
             throw;
@@ -242,7 +245,7 @@ internal class ServerInfoLoader : IEventSource {
     private void LoadServerInfo() {
         serverInfo = new ServerInfo();
         serverInfo.SetVersion(new ProtocolVersion(server.GetServerVersion().Major, server.GetServerVersion().Minor, server.GetServerVersion().Build, server.GetServerVersion().Revision, server.GetVersionLabel()));
-        serverInfo.SetIsShardedCluster(profile.GetSettings().GetClusterKind() == ClusterKind.Custom2);
+        serverInfo.SetIsShardedCluster(profile.GetSettings().GetConnectionTopology() == ClusterKind.Custom2);
     }
     private void LoadShards() {
         shards.Clear();
@@ -266,7 +269,7 @@ internal class ServerInfoLoader : IEventSource {
             replicaSetMembers.AddRange(reader.GetMappings());
             serverInfo.SetTotalCount(reader.GetCount());
             serverInfo.SetDefaultDatabase(reader.GetName());
-            if (profile.GetSettings().GetClusterKind() == ClusterKind.Group && profile.GetSettings().GetReplicaSetName() == string.Empty) {
+            if (profile.GetSettings().GetConnectionTopology() == ClusterKind.Group && profile.GetSettings().GetReplicaSetName() == string.Empty) {
                 profile.GetSettings().SetReplicaSetName(reader.GetName());
             }
         } catch (MongoDB.Driver.MongoQueryException queryException) {
@@ -532,11 +535,14 @@ internal class ShardsNode : TreeItem, IKeyedItem {
         }
         this.server = server;
     }
+    public override NamedItem GetSettings() {
+        return null;
+    }
     protected override InitWindowsMenu BuildMenu() {
         return new InitWindowsMenu(new MenuCommand[]{new AddShardCommand(), new DisconnectMenuItem(){IsVisible = true}, new RefreshMenuItem()}){new ShellTool2(){IsVisible = true}, new NewConnectionCommand(){IsVisible = true}};
     }
     protected override string ComputeDisplayName() {
-        if (!server.ClusterInfo.GetIsShardedCluster()) {
+        if (!server.ClusterInfo.GetIsSharded()) {
             return base.ComputeDisplayName();
         }
         string text = string.Empty;
