@@ -38,9 +38,9 @@ internal sealed class ToggleOptions : SettingsStateBase
         // The keys written here must match those read in LoadFrom, or saved values are lost on
         // reload.
         base.SaveTo(properties);
-        properties.Set("HeaderFooter", this.GetEnabled());
-        properties.Set("AppMenu", this.GetVisible());
-        properties.Set("AppToolbar", this.GetRequired());
+        properties.SetBool("HeaderFooter", this.GetEnabled());
+        properties.SetBool("AppMenu", this.GetVisible());
+        properties.SetBool("AppToolbar", this.GetRequired());
     }
 
     public bool GetEnabled()

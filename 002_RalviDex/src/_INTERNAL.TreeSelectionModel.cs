@@ -23,7 +23,7 @@ internal sealed class TreeSelectionModel : IDocumentCollectionEditor {
     /// Documents that have a previous link are chained under another node and are not kept in the
     /// top-level list.
     /// </summary>
-    public void OnDocumentChanged(INodeBase node, ChangeKind kind) {
+    public void UpdateDocument(INodeBase node, ChangeKind kind) {
         INodeBase previous = null;
         MessageKind message;
         switch(kind) {
@@ -141,7 +141,7 @@ internal sealed class TreeSelectionModel : IDocumentCollectionEditor {
 
             if(siblings.Count > 1) {
                 foreach(MenuNode item in items) {
-                    (item as IPageCollectionBase)?.SetSelection(siblings.ToArray());
+                    (item as IPageCollectionBase)?.SetItems(siblings.ToArray());
                 }
             }
         }
