@@ -220,9 +220,9 @@ internal sealed class ExportPage : LogMonitorBase, IStoreBrowser, IPageCollectio
     /// </summary>
     protected override void UpdateState()
     {
-        this.GetFirstCursor().SetSelected(!this.IsQueryMode());
-        this.GetSecondCursor().SetSelected(this.IsQueryMode());
-        this.GetThirdCursor().SetSelected(!this.IsQueryMode());
+        this.GetFirstCursor().SetSelected(!this.HasTertiaryResults());
+        this.GetSecondCursor().SetSelected(this.HasTertiaryResults());
+        this.GetThirdCursor().SetSelected(!this.HasTertiaryResults());
         this.GetTenthNames().SetEnabled(this.HasSecondaryResults());
         if (!this.GetTenthNames().IsLocked())
         {

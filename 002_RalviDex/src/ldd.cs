@@ -319,7 +319,7 @@ OnContextChanged(ServiceContext context)
 commandSink.BeginCommand();
 try
 {
-switch(context.GetKind())
+switch(context.GetMessageKind())
 {
 case
 MessageKind.Unlinked:
@@ -327,7 +327,7 @@ commandSink.RemoveSchemaLink(context.GetNode());
 break;
 case
 MessageKind.Swapped:
-commandSink.SwapNodes(context.GetNode(),context.GetOtherNode());
+commandSink.SwapNodes(context.GetNode(),context.GetRelatedNode());
 break;
 case
 MessageKind.Added:
