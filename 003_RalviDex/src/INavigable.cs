@@ -3,4 +3,7 @@
 /// </summary>
 internal interface INavigable : IAccessible {
     void Navigate(string target);
+
+    /// <summary>Repaints the view (the form's own Refresh).</summary>
+    void Refresh();
 }

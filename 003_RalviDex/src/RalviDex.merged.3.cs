@@ -420,7 +420,7 @@ public class EditDocumentForm2 : DialogForm2, INode, IDocumentNode
         System.Drawing.Font font = new System.Drawing.Font(fontName, (float)fontSize);
         this.edJson.GetEditor().Font = font;
     }
-    protected override int GetPreferredHeight()
+    protected override int GetHelpTopicId()
     {
         return -1;
     }

@@ -471,7 +471,7 @@ public class WaitingIndexForm : BaseDialogForm
         // pbWait
         //
         this.pbWait.Dock = System.Windows.Forms.DockStyle.Left;
-        this.pbWait.Image = ((System.Drawing.Image)(ImageResources.GetWaitImage()));
+        this.pbWait.Image = ((System.Drawing.Image)(ImageResources8.GetProgressImage()));
         this.pbWait.Location = new System.Drawing.Point(0, 0);
         this.pbWait.Name = "pbWait";
         this.pbWait.Size = new System.Drawing.Size(97, 111);
