@@ -77,11 +77,11 @@ internal sealed class LicenseStatusPresenter : StatefulBase, SourceModel, IPageA
 
 	private void ShowPermanent()
 	{
-		GetResultHandler().SetText(StringLookup.GetString(-1399684647));
-		GetResultHandler().SetLocked(true);
+		GetActionHandler().SetText(StringLookup.GetString(-1399684647));
+		GetActionHandler().SetLocked(true);
 		GetErrorHandler().SetSelected(false);
 		StringBuilder stringBuilder = new StringBuilder(StringLookup.GetString(-1399684626));
-		stringBuilder.Append(StringLookup.GetString(-1399684818) + settings.GetProductName() + StringLookup.GetString(-1399684791));
+		stringBuilder.Append(StringLookup.GetString(-1399684818) + settings.GetAppNameEn() + StringLookup.GetString(-1399684791));
 		stringBuilder.Append(StringLookup.GetString(-1399683544));
 		stringBuilder.AppendFormat(StringLookup.GetString(-1399683094), settings.GetLocale());
 		stringBuilder.Append(StringLookup.GetString(-1399683854));
@@ -94,7 +94,7 @@ internal sealed class LicenseStatusPresenter : StatefulBase, SourceModel, IPageA
 	{
 		// The action stays locked while a licence is valid and not expiring soon, or while
 		// unlicensed uses remain. It unlocks only when there is something to renew or buy.
-		GetResultHandler().SetLocked(usageLimit.IsLicensed() && !usageLimit.IsExpiredSoon() || !usageLimit.IsLicensed() && !usageLimit.IsExhausted());
+		GetActionHandler().SetLocked(usageLimit.IsLicensed() && !usageLimit.IsExpiredSoon() || !usageLimit.IsLicensed() && !usageLimit.IsExhausted());
 
 		StringBuilder stringBuilder = new StringBuilder();
 		if (!usageLimit.IsLicensed())
@@ -104,17 +104,17 @@ internal sealed class LicenseStatusPresenter : StatefulBase, SourceModel, IPageA
 			if (usageLimit.GetRemainingUses() == 0)
 			{
 				stringBuilder.Append(StringLookup.GetString(-1399683604));
-				GetResultHandler().SetText(StringLookup.GetString(-1399671800));
+				GetActionHandler().SetText(StringLookup.GetString(-1399671800));
 			}
 			else if (nodeView.Host().IsExpired())
 			{
 				stringBuilder.Append(StringLookup.GetString(-1399683788));
-				GetResultHandler().SetText($"{StringLookup.GetString(-1399683724)}{usageLimit.GetMaxUses()}{StringLookup.GetString(-1399683713)}");
+				GetActionHandler().SetText($"{StringLookup.GetString(-1399683724)}{usageLimit.GetMaxUses()}{StringLookup.GetString(-1399683713)}");
 			}
 			else
 			{
-				stringBuilder.AppendFormat(StringLookup.GetString(-1399653751), settings.GetProductName());
-				GetResultHandler().SetText(StringLookup.GetString(-1399653676));
+				stringBuilder.AppendFormat(StringLookup.GetString(-1399653751), settings.GetAppNameEn());
+				GetActionHandler().SetText(StringLookup.GetString(-1399653676));
 			}
 
 			stringBuilder.AppendFormat(StringLookup.GetString(-1399653669), usageLimit.GetMaxUses(), pageInfo.GetFullName());
