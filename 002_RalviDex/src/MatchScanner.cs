@@ -18,7 +18,7 @@ internal sealed class MatchScanner
     {
         List<NamedItem3> items = new List<NamedItem3>();
 
-        Tokenizer tokenizer = new Tokenizer(rules, statements, showInfoMessages);
+        RuleTokenizer tokenizer = new RuleTokenizer(rules, statements, showInfoMessages);
 
         NamedItem3 item = tokenizer.NextToken();
         // A null token marks the end of input; an empty script yields an empty array.

@@ -31,7 +31,7 @@ internal sealed class SegmentSplitter
     {
         System.Collections.Generic.List<TokenSpan> results = new System.Collections.Generic.List<TokenSpan>();
 
-        Tokenizer parser = CreateTokenizer();
+        RuleTokenizer parser = CreateTokenizer();
 
         System.Collections.Generic.List<NamedItem3> pending = new System.Collections.Generic.List<NamedItem3>();
 
@@ -74,9 +74,9 @@ internal sealed class SegmentSplitter
     /// The rules are passed in this order. The tokenizer is given them as an ordered list, so
     /// changing the order can change which rule claims a piece of text.
     /// </summary>
-    private Tokenizer CreateTokenizer()
+    private RuleTokenizer CreateTokenizer()
     {
-        return new Tokenizer(new MatchRule2[]
+        return new RuleTokenizer(new MatchRule2[]
         {
             new RegexMatchRule(),
             new PatternTokenRule(),

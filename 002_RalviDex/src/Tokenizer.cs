@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 /// <summary>
 /// Splits source text into tokens and tracks a 1-based line and column for each token.
 /// </summary>
-internal sealed class Tokenizer
+internal sealed class RuleTokenizer
 {
     private int _index;
     private int _lineIndex;
@@ -16,7 +16,7 @@ internal sealed class Tokenizer
     private readonly List<MatchRule2> _tokenizers;
     private Triplet _lastLocation;
 
-    public Tokenizer(IEnumerable<MatchRule2> tokenizers, string source, bool skipDelimiters = false)
+    public RuleTokenizer(IEnumerable<MatchRule2> tokenizers, string source, bool skipDelimiters = false)
     {
         if (tokenizers == null)
         {
