@@ -72,13 +72,13 @@ internal sealed class Node : IEntityWriter
     public void LoadFrom(ISettingsStore reader, int version)
     {
         SetHost(reader.GetString(StringLookup.GetString(-1399711444), false));
-        SetPort(reader.__nc5bde275e2016d6d09befa45(StringLookup.GetString(-1399711433)));
+        SetPort(reader.ReadInt(StringLookup.GetString(-1399711433)));
         SetAuthenticationEnabled(reader.GetBool(StringLookup.GetString(-1399711430), false));
 
         if (IsAuthenticationEnabled())
         {
             SetUserName(reader.GetString(StringLookup.GetString(-1399711409), string.Empty, false));
-            SetTimeout(reader.__nd84119fa4b55353d50c24b0c(StringLookup.GetString(-1399711395), GetTimeout()));
+            SetTimeout(reader.ReadUInt32(StringLookup.GetString(-1399711395), GetTimeout()));
             SetPassword(reader.GetString(StringLookup.GetString(-1399711389), string.Empty, false));
             SetSslEnabled(reader.GetBool(StringLookup.GetString(-1399711375), false));
 
