@@ -304,8 +304,8 @@ internal sealed class CodeEditorControl2 : PlaceholderPanel, IRefreshable4
         {
             SyntaxColours = new TextStyle(new SolidBrush(ThemedForm.GetTransparentColor()), null, FontStyle.Regular);
             BlueUnderlines = new TextStyle(Brushes.Blue, null, FontStyle.Underline);
-            BoldStrings = new TextStyle(new SolidBrush(GetTheme().ForegroundColor1()), null, FontStyle.Regular);
-            ReplaceTypes = new TextStyle(new SolidBrush(GetTheme().ForegroundColor2()), null, FontStyle.Regular);
+            BoldStrings = new TextStyle(new SolidBrush(GetTheme().GetBaseColor()), null, FontStyle.Regular);
+            ReplaceTypes = new TextStyle(new SolidBrush(GetTheme().GetTextColor()), null, FontStyle.Regular);
             ValueTypes = new TextStyle(new SolidBrush(GetTheme().GetDisabledColor()), null, FontStyle.Regular);
             BraceColours = new TextStyle(new SolidBrush(GetTheme().GetErrorColor()), null, FontStyle.Regular);
             SelectCollections = new SelectionStyle(new SolidBrush(selectionColor), null);
@@ -313,8 +313,8 @@ internal sealed class CodeEditorControl2 : PlaceholderPanel, IRefreshable4
         else
         {
             SyntaxColours.ForeBrush = new SolidBrush(ThemedForm.GetTransparentColor());
-            BoldStrings.ForeBrush = new SolidBrush(GetTheme().ForegroundColor1());
-            ReplaceTypes.ForeBrush = new SolidBrush(GetTheme().ForegroundColor2());
+            BoldStrings.ForeBrush = new SolidBrush(GetTheme().GetBaseColor());
+            ReplaceTypes.ForeBrush = new SolidBrush(GetTheme().GetTextColor());
             ValueTypes.ForeBrush = new SolidBrush(GetTheme().GetDisabledColor());
             BraceColours.ForeBrush = new SolidBrush(GetTheme().GetErrorColor());
             SelectCollections.BackgroundBrush = new SolidBrush(selectionColor);
