@@ -19,14 +19,14 @@ internal class DocumentOpenHandler : IActionHandler
 	public void Handle(IItem model, ActionContext context)
 	{
 		IMongoRepository repository = NodeExtensions.GetDatabase(model);
-		if (repository.Server.Connection.IsArbitration())
+		if (repository.Server.ServerVersion.SupportsRoles())
 		{
 			IViewModel viewModel = this.diContainer.GetInstance<IViewModel>();
-			viewModel.Subject().AddResultHandler(new DocumentResultHandler(delegate(IDocumentNode x)
+			viewModel.Subject().AddSaved(new UserSavedHandler(delegate(IUserNode x)
 			{
 				AttachmentHelper.Attach(x, viewModel.Subject());
 			}));
-			viewModel.Subject().SetModel(repository);
+			viewModel.Subject().Initialize(repository);
 			this.windowManager.SetParent(viewModel.Subject());
 			return;
 		}
