@@ -82,7 +82,7 @@ internal sealed class SchemaLoader : IRegistry
         // Tables and views are never cleared, so repeated Reset calls append duplicates.
         ReportProgress(StringLookup.GetString(-1399450615), false);
         MongoFolderProvider provider = new MongoFolderProvider(store);
-        tables.AddRange(provider.GetAllCollections());
+        tables.AddRange(provider.GetAll());
 
         if (sortResults) {
             tables.Sort();
@@ -163,7 +163,7 @@ internal sealed class SchemaLoader : IRegistry
     private void LoadFeatures()
     {
         // Skipped entirely, with no progress message, when the server lacks support.
-        if (!store.GetServer().SupportsFeatures()) {
+        if (!store.GetServer().IsCodeAtLeast30209()) {
             return;
         }
 
