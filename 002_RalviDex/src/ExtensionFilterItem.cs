@@ -16,7 +16,7 @@ internal sealed class ExtensionFilterItem : MenuNode
 	public override bool IsAvailableFor(INodeBase node)
 	{
 		IUserStore userStore = ElementHelpers.AsDocumentNode(node);
-		return userStore != null && userStore.IsEditable();
+		return userStore != null && userStore.IsEnabled();
 	}
 
 	public override System.Drawing.Image GetImage()
