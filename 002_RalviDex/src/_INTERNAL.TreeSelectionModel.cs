@@ -134,7 +134,7 @@ internal sealed class TreeSelectionModel : IDocumentCollectionEditor {
             }
 
             foreach(INodeBase candidate in selection) {
-                if(!candidate.IsVisible() && candidate.GetParent() == current.GetParent() && candidate != current) {
+                if(!candidate.IsVisible() && candidate.GetPrevious() == current.GetPrevious() && candidate != current) {
                     siblings.Add(candidate);
                 }
             }
