@@ -34,7 +34,7 @@ internal sealed class SegmentGroup
    /// </summary>
    public void SortEntries()
    {
-      this.entries.Sort((first, second) => second.GetScore().CompareTo(first.GetScore()));
+      this.entries.Sort((first, second) => second.GetCount().CompareTo(first.GetCount()));
    }
 
    public string GetName()

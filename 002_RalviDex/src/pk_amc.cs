@@ -17,7 +17,7 @@ internal sealed class ISortable
         SetPort(port);
     }
 
-    public string GetHost()
+    public string GetDisplayValue()
     {
         return this.host;
     }
@@ -33,7 +33,7 @@ internal sealed class ISortable
     {
         this.port = port;
     }
-    public int GetSendReceiveTimeout()
+    public int GetCount()
     {
         return this.sendReceiveTimeout;
     }
