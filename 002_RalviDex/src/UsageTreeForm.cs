@@ -217,7 +217,7 @@ internal sealed class UsageTreeForm : ManagedUserControl, IUsageDisplay, IWidget
 		return ImageResources3.LoadBitmap34();
 	}
 
-	public void ClearResults()
+	public void Clear()
 	{
 		infoBanner.Visible = false;
 		infoBanner.InfoText = string.Empty;
@@ -445,7 +445,7 @@ internal sealed class UsageTreeForm : ManagedUserControl, IUsageDisplay, IWidget
 		labelCount.Update();
 	}
 
-	public IColumnView GetRunAction()
+	public IColumnView GetRefreshAction()
 	{
 		return runAction;
 	}
