@@ -34,7 +34,7 @@ class SelectionPresenter2 : PresenterBase<IDispatchRecord, IPageRegions>, IProvi
         this.Provider().Header().SetValue(this.Subject().Kind());
         this.Provider().Footer().SetValue(this.Subject().Source());
         this.Provider().Body().SetValue(this.Subject().Destination());
-        this.Provider().ApplyCommand().SetEnabled(this.Subject().IsValid());
+        this.Provider().GetOkBinding().SetEnabled(this.Subject().IsValid());
     }
 
     /// <summary>
