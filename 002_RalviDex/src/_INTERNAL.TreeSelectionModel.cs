@@ -23,7 +23,7 @@ internal sealed class TreeSelectionModel : IDocumentCollectionEditor {
     /// Documents that have a previous link are chained under another node and are not kept in the
     /// top-level list.
     /// </summary>
-    public void OnDocumentChanged(INodeBase node, ChangeKind kind) {
+    public void UpdateDocument(INodeBase node, ChangeKind kind) {
         INodeBase previous = null;
         MessageKind message;
         switch(kind) {
@@ -134,14 +134,14 @@ internal sealed class TreeSelectionModel : IDocumentCollectionEditor {
             }
 
             foreach(INodeBase candidate in selection) {
-                if(!candidate.IsVisible() && candidate.GetParent() == current.GetParent() && candidate != current) {
+                if(!candidate.IsVisible() && candidate.GetPrevious() == current.GetPrevious() && candidate != current) {
                     siblings.Add(candidate);
                 }
             }
 
             if(siblings.Count > 1) {
                 foreach(MenuNode item in items) {
-                    (item as IPageCollectionBase)?.SetSelection(siblings.ToArray());
+                    (item as IPageCollectionBase)?.SetItems(siblings.ToArray());
                 }
             }
         }

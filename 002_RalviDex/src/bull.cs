@@ -479,7 +479,7 @@ internal sealed class CodeSnippetFormatter
         totalLength = 0;
         foreach (NamedValue2 sortField in query.GetSortFields())
         {
-            field = TextEscaper.QuoteLiteral(sortField.GetName()) + StringLookup.GetString(-1399775078) + valueConverter.FormatValue(sortField.GetValue(), true);
+            field = TextEscaper.QuoteLiteral(sortField.GetName()) + StringLookup.GetString(-1399775078) + valueConverter.FormatValueWithQuotes(sortField.GetValue(), true);
             totalLength += field.Length;
             fields.Add(field);
         }
