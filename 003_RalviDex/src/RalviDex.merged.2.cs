@@ -118,9 +118,6 @@ internal class RolesNode : DatabaseItemNode {
             return icon;
         }
     }
-    public override NamedItem GetSettings() {
-        return null;
-    }
 }
 internal static class ReadPreferenceConverter {
     internal static string ToDisplayName(ReadPreferenceMode mode) {
