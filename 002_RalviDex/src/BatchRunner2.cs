@@ -275,14 +275,14 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
             {
                 // If neither the offset nor the line finds a statement, a SqlScriptException is
                 // raised with the caret position so the error handler below reports it.
-                StatementInfo statement = parser.FindStatementAtOffset(text, CaretRange().GetX())
-                    ?? parser.FindStatementAtLine(text, CaretRange().GetY())
-                    ?? throw new SqlScriptException(StringLookup.GetString(-1399403275), CaretRange().GetX(), CaretRange().GetY(), CaretRange().GetZ());
+                StatementInfo statement = parser.FindStatementAtOffset(text, CaretRange().GetOffset())
+                    ?? parser.FindStatementAtLine(text, CaretRange().GetLine())
+                    ?? throw new SqlScriptException(StringLookup.GetString(-1399403275), CaretRange().GetOffset(), CaretRange().GetLine(), CaretRange().GetColumn());
                 statements = new List<StatementInfo> { statement };
             }
             else if (IsFindAll)
             {
-                statements = parser.ParseStatementsAt(text, AnchorRange().GetX(), AnchorRange().GetY(), AnchorRange().GetZ());
+                statements = parser.ParseStatementsAt(text, AnchorRange().GetOffset(), AnchorRange().GetLine(), AnchorRange().GetColumn());
             }
             else
             {

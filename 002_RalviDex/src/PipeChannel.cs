@@ -101,7 +101,8 @@ internal sealed class PipeChannel
 
     internal void Send(string message)
     {
-        this.namedPipeClientStream.Write(System.Text.Encoding.UTF8.GetBytes(message));
+        byte[] bytes = System.Text.Encoding.UTF8.GetBytes(message);
+        this.namedPipeClientStream.Write(bytes, 0, bytes.Length);
     }
 
     internal void Shutdown()

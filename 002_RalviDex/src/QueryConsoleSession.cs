@@ -382,11 +382,11 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 			CmdList = Parser.GetFilters(command, null);
 			// When running from an anchored selection, statement lines are shifted by the anchor's
 			// start line, so positions refer to the whole editor text.
-			if(IsFindAll && AnchorRange().GetStartLine() != -1)
+			if(IsFindAll && AnchorRange().GetLine() != -1)
 			{
 				foreach(ScanState Item in CmdList)
 				{
-					Item.Advance(AnchorRange().GetStartLine());
+					Item.Advance(AnchorRange().GetLine());
 				}
 			}
 			Result = true;
@@ -396,7 +396,7 @@ internal sealed class QueryConsoleSession : SessionBase, IPageController, IPageE
 			CmdList = new ScanState[] { };
 			// Error lines get the same anchor shift. One is added for display: an anchor at line
 			// 10 and a parse error at line 2 give line 12, shown as 13.
-			ErrorLine = IsFindAll && AnchorRange().GetStartLine() != -1 ? EPosition.GetLine() + AnchorRange().GetStartLine() : EPosition.GetLine();
+			ErrorLine = IsFindAll && AnchorRange().GetLine() != -1 ? EPosition.GetLine() + AnchorRange().GetLine() : EPosition.GetLine();
 			ErrorMsg = StringLookup.GetString(-1399400693) + TextHelpers2.IntToInvariantString(ErrorLine + 1) + StringLookup.GetString(-1399715818) + EPosition.GetFileName();
 			RaiseResultFound(ErrorMsg);
 			RaiseProgress(ErrorMsg, ErrorLine);
