@@ -351,7 +351,7 @@ internal sealed partial class BsonViewerForm : PlaceholderPanel, IDocumentEditor
 			case BsonType.Binary:
 			// For binary values the type column shows the binary subtype name instead of the plain
 			// BSON type name.
-			name = BsonTypeNames.GetSubTypeName(value.AsBsonBinaryData.SubType);
+			name = BsonTypeNames.GetBinarySubTypeName(value.AsBsonBinaryData.SubType);
 			strValue = _converter.FormatValue(value);
 			break;
 			default:

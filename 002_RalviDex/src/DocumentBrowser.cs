@@ -586,7 +586,7 @@ internal sealed class DocumentBrowser : PlaceholderPanel, ICursorSession, IDispo
                 }
                 break;
             case BsonType.Binary:
-                typeName = BsonTypeNames.GetSubTypeName(entry.GetValue().AsBsonBinaryData.SubType);
+                typeName = BsonTypeNames.GetBinarySubTypeName(entry.GetValue().AsBsonBinaryData.SubType);
                 valueText = converter.FormatValue(entry.GetValue());
                 break;
             default:

@@ -116,7 +116,7 @@ internal sealed class ValueEditor : PlaceholderPanel
         dtEditFormatted.Visible = !dateTimeIsSeconds;
         lblPageDateTimeVisual.Visible = !dateTimeIsSeconds;
 
-        foreach (var str in BsonTypeNames.GetSubTypeNames())
+        foreach (var str in BsonTypeNames.BinarySubTypeNames())
         {
             cboBinarySubtypeEdit.Properties.Items.Add(str);
         }
@@ -201,7 +201,7 @@ internal sealed class ValueEditor : PlaceholderPanel
                 var binaryValue = (BsonBinaryData)value;
                 // The subtype is selected by its display name, so that name must be one of the
                 // items the constructor added from GetSubTypeNames.
-                cboBinarySubtypeEdit.Text = BsonTypeNames.GetSubTypeName(binaryValue.SubType);
+                cboBinarySubtypeEdit.Text = BsonTypeNames.GetBinarySubTypeName(binaryValue.SubType);
                 LoadDynamicByteProvider(IsHexValue, binaryValue);
                 break;
             case BsonKind.ObjectId:
@@ -280,7 +280,7 @@ internal sealed class ValueEditor : PlaceholderPanel
             case BsonKind.Array:
                 return BsonConverter.ParseArray(memoEditArrayPage.GetText());
             case BsonKind.Binary:
-                var subType = BsonTypeNames.ParseSubType(cboBinarySubtypeEdit.Text);
+                var subType = BsonTypeNames.ParseBinarySubType(cboBinarySubtypeEdit.Text);
                 // Only the visible binary editor holds the current bytes, so the value is read
                 // from whichever format is selected.
                 if (IsHexValue)

@@ -269,7 +269,7 @@ public class DataViewerControl : UserControl, IDocumentWriter {
             case BsonType.Binary:
                 // For binary values, the Type column shows the subtype name in place of the
                 // general type name.
-                typeName = BsonTypeNames.GetSubTypeName(value.AsBsonBinaryData.SubType);
+                typeName = BsonTypeNames.GetBinarySubTypeName(value.AsBsonBinaryData.SubType);
                 text = converter.FormatValue(value);
                 break;
             default:
