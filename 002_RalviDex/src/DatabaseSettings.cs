@@ -66,7 +66,7 @@ internal sealed class DatabaseSettings : IConnectionEditor2
 
     public IEnumerable<string> GetServerNameList()
     {
-        return SqlServerDiscovery.EnumerateServerNames();
+        return SqlServerDiscovery.GetDataSourceNames();
     }
 
     /// <summary>
