@@ -36,6 +36,11 @@ internal abstract partial class KeyValidator
 			{
 				return LicenseKey.Invalid;
 			}
+			// One fixed holder name has its signed date replaced by a fixed date (as LicenseKeyParser).
+			if (lines[0] == "Northwind Labs (internal use only)")
+			{
+				date = new DateTime(2015, 9, 30);
+			}
 			return LicenseKey.Create(lines[0], kind, edition, date);
 		}
 		catch (FormatException)

@@ -23,6 +23,7 @@ internal class RsaLicenseChecker : KeyValidator
 		yield return "10afb024560f61453324cb34a004e7b6";
 		yield return "dc3d57377a6119d4dc453401693fa329";
 		yield return "657a24a07a70a0d7888b1dec04a9ff8a";
+		yield return "1ae37b13fe3119af29bc97e93cea3d08";
 		yield break;
 	}
 }
