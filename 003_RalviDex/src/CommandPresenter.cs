@@ -46,29 +46,29 @@ public class CommandPresenter
         view.Open();
         try
         {
-            switch (args.ChangeType())
+            switch (args.GetChangeType())
             {
                 default:
                     // An unknown change type throws after Open. That skips InitMenu but still
                     // reaches Save.
                     throw new ArgumentOutOfRangeException();
                 case ItemChangeType.Moved:
-                    view.Swap(args.Item(), args.TargetItem());
+                    view.Swap(args.GetItem(), args.GetPreviousItem());
                     break;
                 case ItemChangeType.Pinned:
-                    view.Pin(args.Item());
+                    view.Pin(args.GetItem());
                     break;
                 case ItemChangeType.Locked:
-                    view.Lock(args.Item());
+                    view.Lock(args.GetItem());
                     break;
                 case ItemChangeType.Unpinned:
-                    view.Unpin(args.Item());
+                    view.Unpin(args.GetItem());
                     break;
                 case ItemChangeType.Shown:
-                    view.Show(args.Item());
+                    view.Show(args.GetItem());
                     break;
                 case ItemChangeType.Unlocked:
-                    view.Unlock(args.Item());
+                    view.Unlock(args.GetItem());
                     break;
                 case ItemChangeType.Removed:
                     view.Close();
@@ -78,7 +78,7 @@ public class CommandPresenter
                     // refreshed.
                     break;
             }
-            view.InitMenu(args.WindowsMenu());
+            view.InitMenu(args.GetMenu());
         }
         finally
         {
