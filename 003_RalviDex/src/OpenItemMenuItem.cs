@@ -28,14 +28,14 @@ public class OpenItemMenuItem : ItemActionBase
 	}
 
 	/// <summary>
-	/// This is fixed at const_2 for every instance.
+	/// This is fixed at Edit for every instance.
 	/// </summary>
-	public override CommandKind2 GEnum34_0
+	public override CommandKind2 Kind
 	{
 		[CompilerGenerated]
 		get
 		{
-			return CommandKind2.const_2;
+			return CommandKind2.Edit;
 		}
 	}
 
