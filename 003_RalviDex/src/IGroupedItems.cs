@@ -13,6 +13,6 @@ public interface IGroupedItems
 	
 	IDocument Worker { get; }
 
-	event ModelChangedHandler Progress;
+	event ModelProgressHandler Progress;
 	event FinishedHandler2 Finished;
 }

@@ -7,7 +7,7 @@ public abstract class ObservableModelBase : IGroupedItems
 
     private readonly IDocument worker;
 
-    public event ModelChangedHandler Progress;
+    public event ModelProgressHandler Progress;
 
     public event FinishedHandler2 Finished;
 
