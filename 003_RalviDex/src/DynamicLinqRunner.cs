@@ -217,8 +217,8 @@ internal class DynamicLinqRunner
         // Documents are returned only when at least one exists and every conversion succeeded.
         if (documents.Count != 0 & allDocuments)
         {
-            return new QueryResult((IEnumerable<BsonDocument>)documents, string.Empty);
+            return new QueryResult((IList<BsonDocument>)documents, string.Empty);
         }
-        return new QueryResult((IEnumerable<BsonDocument>)null, text.ToString());
+        return new QueryResult((IList<BsonDocument>)null, text.ToString());
     }
 }

@@ -159,7 +159,7 @@ internal class LinqQueryViewModel : DocumentViewModelBase, IMenuButton
             this.cancellationTokenSource = new CancellationTokenSource();
 
             // CancelQuery cancels this token to stop the run.
-            var result = await linqQuery.method_0(this.cancellationTokenSource.Token);
+            var result = await linqQuery.ExecuteAsync(this.cancellationTokenSource.Token);
 
             resultText = result.ResultText();
             queryResult = result.Documents();
