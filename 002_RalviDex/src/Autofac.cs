@@ -70,6 +70,21 @@ internal class ThemedForm : Form
 		}
 	}
 
+	// Message kept until a form shows it with TakePendingMessage.
+	private static string pendingMessage;
+
+	public static void SetPendingMessage(string message)
+	{
+		ThemedForm.pendingMessage = message;
+	}
+
+	protected static string TakePendingMessage()
+	{
+		string message = ThemedForm.pendingMessage;
+		ThemedForm.pendingMessage = null;
+		return message;
+	}
+
 	public static void SetDefaultFontSize(int size)
 	{
 		ThemedForm.defaultFontSize = size;

@@ -706,12 +706,12 @@ internal interface IPageFieldSet : IDataNode
     IEditorState GetFirstColumn();
     IEditorState GetSecondColumn();
     string GetKind();
-    void AddHandler(NotifyHandler e);
-    void RemoveHandler(NotifyHandler handler);
-    void AddValueHandler(NotifyHandler e2);
-    void RemoveValueHandler(NotifyHandler handler2);
-    void AddKeyHandler(NotifyHandler e3);
-    void RemoveKeyHandler(NotifyHandler handler3);
+    void AddHandler(StartingHandler e);
+    void RemoveHandler(StartingHandler handler);
+    void AddValueHandler(StartingHandler e2);
+    void RemoveValueHandler(StartingHandler handler2);
+    void AddKeyHandler(StartingHandler e3);
+    void RemoveKeyHandler(StartingHandler handler3);
 }
 
 internal delegate void PageIdHandler(long value);

@@ -686,6 +686,15 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 		this.ShowPendingMessage();
 	}
 
+	private void ShowPendingMessage()
+	{
+		string message = ThemedForm.TakePendingMessage();
+		if (!string.IsNullOrEmpty(message))
+		{
+			MessageBox.Show(this, message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+		}
+	}
+
 	protected override void Dispose(bool disposing)
 	{
 		if (disposing && this.components != null)

@@ -565,9 +565,9 @@ internal sealed class DocumentLoadPage : CommandBase2, IPageFieldSet, IDataNode 
   private readonly IEditorState reloadState;
   private readonly IEditorState openState;
   private string errorText;
-  private NotifyHandler loadStarted;
-  private NotifyHandler loadFinished;
-  private NotifyHandler loadFailed;
+  private StartingHandler loadStarted;
+  private StartingHandler loadFinished;
+  private StartingHandler loadFailed;
   private readonly IStorageService storage;
   private readonly Dispatcher dispatcher;
   private IUserStore userStore;
@@ -706,86 +706,86 @@ internal sealed class DocumentLoadPage : CommandBase2, IPageFieldSet, IDataNode 
   /// Lock-free add. The delegate is combined and swapped in with CompareExchange, retrying until no
   /// concurrent add or remove slipped in between. The same pattern is used for all three handlers.
   /// </summary>
-  public void AddHandler(NotifyHandler handler) {
-    NotifyHandler current = loadStarted;
-    NotifyHandler previous;
+  public void AddHandler(StartingHandler handler) {
+    StartingHandler current = loadStarted;
+    StartingHandler previous;
 
     do {
       previous = current;
 
-      NotifyHandler combined = (NotifyHandler) System.Delegate.Combine(previous, handler);
+      StartingHandler combined = (StartingHandler) System.Delegate.Combine(previous, handler);
 
-      current = System.Threading.Interlocked.CompareExchange<NotifyHandler>(ref loadStarted, combined, previous);
+      current = System.Threading.Interlocked.CompareExchange<StartingHandler>(ref loadStarted, combined, previous);
     }
     while ((object) current != (object) previous);
   }
 
-  public void RemoveHandler(NotifyHandler handler) {
-    NotifyHandler current = loadStarted;
-    NotifyHandler previous;
+  public void RemoveHandler(StartingHandler handler) {
+    StartingHandler current = loadStarted;
+    StartingHandler previous;
 
     do {
       previous = current;
 
-      NotifyHandler remaining = (NotifyHandler) System.Delegate.Remove(previous, handler);
+      StartingHandler remaining = (StartingHandler) System.Delegate.Remove(previous, handler);
 
-      current = System.Threading.Interlocked.CompareExchange<NotifyHandler>(ref loadStarted, remaining, previous);
+      current = System.Threading.Interlocked.CompareExchange<StartingHandler>(ref loadStarted, remaining, previous);
     }
     while ((object) current != (object) previous);
   }
 
-  public void AddValueHandler(NotifyHandler handler) {
-    NotifyHandler current = loadFinished;
-    NotifyHandler previous;
+  public void AddValueHandler(StartingHandler handler) {
+    StartingHandler current = loadFinished;
+    StartingHandler previous;
 
     do {
       previous = current;
 
-      NotifyHandler combined = (NotifyHandler) System.Delegate.Combine(previous, handler);
+      StartingHandler combined = (StartingHandler) System.Delegate.Combine(previous, handler);
 
-      current = System.Threading.Interlocked.CompareExchange<NotifyHandler>(ref loadFinished, combined, previous);
+      current = System.Threading.Interlocked.CompareExchange<StartingHandler>(ref loadFinished, combined, previous);
     }
     while ((object) current != (object) previous);
   }
 
-  public void RemoveValueHandler(NotifyHandler handler) {
-    NotifyHandler current = loadFinished;
-    NotifyHandler previous;
+  public void RemoveValueHandler(StartingHandler handler) {
+    StartingHandler current = loadFinished;
+    StartingHandler previous;
 
     do {
       previous = current;
 
-      NotifyHandler remaining = (NotifyHandler) System.Delegate.Remove(previous, handler);
+      StartingHandler remaining = (StartingHandler) System.Delegate.Remove(previous, handler);
 
-      current = System.Threading.Interlocked.CompareExchange<NotifyHandler>(ref loadFinished, remaining, previous);
+      current = System.Threading.Interlocked.CompareExchange<StartingHandler>(ref loadFinished, remaining, previous);
     }
     while ((object) current != (object) previous);
   }
 
-  public void AddKeyHandler(NotifyHandler handler) {
-    NotifyHandler current = loadFailed;
-    NotifyHandler previous;
+  public void AddKeyHandler(StartingHandler handler) {
+    StartingHandler current = loadFailed;
+    StartingHandler previous;
 
     do {
       previous = current;
 
-      NotifyHandler combined = (NotifyHandler) System.Delegate.Combine(previous, handler);
+      StartingHandler combined = (StartingHandler) System.Delegate.Combine(previous, handler);
 
-      current = System.Threading.Interlocked.CompareExchange<NotifyHandler>(ref loadFailed, combined, previous);
+      current = System.Threading.Interlocked.CompareExchange<StartingHandler>(ref loadFailed, combined, previous);
     }
     while ((object) current != (object) previous);
   }
 
-  public void RemoveKeyHandler(NotifyHandler handler) {
-    NotifyHandler current = loadFailed;
-    NotifyHandler previous;
+  public void RemoveKeyHandler(StartingHandler handler) {
+    StartingHandler current = loadFailed;
+    StartingHandler previous;
 
     do {
       previous = current;
 
-      NotifyHandler remaining = (NotifyHandler) System.Delegate.Remove(previous, handler);
+      StartingHandler remaining = (StartingHandler) System.Delegate.Remove(previous, handler);
 
-      current = System.Threading.Interlocked.CompareExchange<NotifyHandler>(ref loadFailed, remaining, previous);
+      current = System.Threading.Interlocked.CompareExchange<StartingHandler>(ref loadFailed, remaining, previous);
     }
     while ((object) current != (object) previous);
   }
