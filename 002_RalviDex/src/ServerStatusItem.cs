@@ -77,7 +77,7 @@ internal sealed class ServerStatusItem : CachedNodeBase, INodeView2, INodeBase, 
     {
         var items = new ItemList();
         items.Add(new NewShortcutItem());
-        var copyItem = new CopyTextItem(GetTooltip());
+        var copyItem = new CommentMenuNode(GetTooltip());
         copyItem.SetPinned(true);
         items.Add(copyItem);
         items.Add(new DeleteActionItem(GetTooltip()));
