@@ -109,6 +109,7 @@ internal interface IConfigSection : IPageActions
 	IEditorState GetSecondaryAction();
 	string GetSettingValue();
 	bool IsDefault();
+	bool IsLockRequested();
 	void SetSettingPrefix(string value);
 	void SetSettingValue(string value);
 }

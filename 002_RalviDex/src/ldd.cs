@@ -135,7 +135,7 @@ void PushToView()
 {
 GetSecond().WriteLines(GetFirst().GetSettingNames()
 );
-GetSecond().SetSeparator(GetFirst().GetSeparator()
+GetSecond().SetSeparator(GetFirst().IsLockRequested()
 );
 GetSecond().SetQuoteValues(GetFirst().IsDefault()
 );}}
@@ -172,6 +172,9 @@ if(logoImage == null)
 logoImage = ImageResources7.LoadBitmap73();}
 return        logoImage;}private
 static System.Drawing.Bitmap logoImage;
+
+// A folder node has no context menu.
+public override EntityBase GetMenu() => null;
 
 protected override
 ItemList GetDataSource()
