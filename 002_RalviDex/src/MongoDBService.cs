@@ -122,7 +122,7 @@ internal sealed class DefaultToolPalette : OwnedItemBase, IIndexProvider
     {
         // The array size must equal the number of slots filled below.
         MenuNode[] items = new MenuNode[8];
-        items[0] = new NewDocumentItem();
+        items[0] = new NewShortcutItem();
         ToolDescriptor toolDescriptor = new ToolDescriptor();
         toolDescriptor.SetSelected(true);
         items[1] = toolDescriptor;

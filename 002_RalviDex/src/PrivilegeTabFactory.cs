@@ -55,7 +55,7 @@ internal sealed class PrivilegeTabFactory : ChannelHostBase
       (MenuNode) new NewFileCommand2(),
       (MenuNode) new NewItemCommand2(),
       (MenuNode) new NewItemCommand3(),
-      (MenuNode) new NewDocumentItem()
+      (MenuNode) new NewShortcutItem()
     });
     string thirdGroupTitle = StringLookup.GetString(-1399657579);
     MenuNode[] thirdGroupItems = new MenuNode[11];
@@ -135,7 +135,7 @@ internal sealed class PrivilegeTabFactory : ChannelHostBase
       (MenuNode) new BlankNode(),
       null
     };
-    NotesPanel notesPanel = new NotesPanel();
+    DefaultMenuItem notesPanel = new DefaultMenuItem();
     notesPanel.SetSelected(true);
     trailingItems[1] = (MenuNode) notesPanel;
     // Trailing items are appended after the conditional ones, so they always end the last group.
