@@ -278,7 +278,7 @@ internal sealed class UserRolesEditor : CommandBase2, ISchemaReader, IDataNode
     public void AddUserContext(IDocumentEntry userEntry)
     {
         entry = userEntry;
-        if (entry.GetClusterSettings().GetLogger().CanCreateUsers())
+        if (entry.GetClusterSettings().GetLogger().IsAtLeast2_6())
         {
             workingCopy = new CompositeFilter(
                 userEntry.GetTriggers().GenerateUniqueName(StringLookup.GetString(-1399657171), true),
@@ -601,7 +601,7 @@ internal sealed class UserRolesEditor : CommandBase2, ISchemaReader, IDataNode
     {
         try
         {
-            IFolderView stored = entry.FindFolder(folder.GetTooltip());
+            IFolderView stored = entry.FindRelation(folder.GetTooltip());
             if (stored == null)
             {
                 throw new ScriptException2(folder.GetTooltip());
@@ -662,7 +662,7 @@ internal sealed class UserRolesEditor : CommandBase2, ISchemaReader, IDataNode
             : StringLookup.GetString(-1399417887));
         // The ordering is shown only when the server supports it and one is stored; otherwise a
         // default text is used, which BuildDocument then treats as empty.
-        GetOffsetRows().SetValue(entry.GetClusterSettings().GetLogger().SupportsOrdering() && filter.GetOrder() != null
+        GetOffsetRows().SetValue(entry.GetClusterSettings().GetLogger().IsAtLeast3_6() && filter.GetOrder() != null
             ? converter.FormatValue(filter.GetOrder())
             : StringLookup.GetString(-1399809810));
     }
@@ -710,7 +710,7 @@ internal sealed class UserRolesEditor : CommandBase2, ISchemaReader, IDataNode
         filter.SetFilter(!BsonConverter.IsEmptyDocument(GetSpanRows().GetValue())
             ? BsonConverter.ParseLenientDocument(GetSpanRows().GetValue())
             : null);
-        filter.SetOrder(entry.GetClusterSettings().GetLogger().SupportsOrdering() &&
+        filter.SetOrder(entry.GetClusterSettings().GetLogger().IsAtLeast3_6() &&
                         !BsonConverter.IsEmptyArray(GetOffsetRows().GetValue())
             ? BsonConverter.ParseArray(GetOffsetRows().GetValue())
             : null);
@@ -733,7 +733,7 @@ internal sealed class UserRolesEditor : CommandBase2, ISchemaReader, IDataNode
         GetSecondaryRecords().SetLocked(isModified && folder != null);
         GetQuaternaryRecords().SetLocked(!GetLeadingRows().HasText());
         GetTertiaryRecords().SetSelected(folder != null);
-        GetOffsetRows().SetEnabled(entry.GetClusterSettings().GetLogger().SupportsOrdering());
+        GetOffsetRows().SetEnabled(entry.GetClusterSettings().GetLogger().IsAtLeast3_6());
         GetPasswordField().SetEnabled(!entry.IsSystemCollection());
         GetMiddleRows().SetEnabled(!entry.IsSystemCollection());
     }
