@@ -574,6 +574,17 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
 
     public new AppConfiguration Host() => (AppConfiguration)base.Host();
 
+    /// <summary>
+    /// With no stores yet, the add-connection entry is raised so the user can create one.
+    /// </summary>
+    private void UpdateNodeStates()
+    {
+        if (this.stores.GetCount() == 0)
+        {
+            this.RaiseEvent(new PlaceholderView());
+        }
+    }
+
     private void MarkEnabledConnections()
     {
         foreach (IUserStore store in this.stores)
@@ -644,7 +655,7 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
     /// </summary>
     private IUserStore AddStore(ServerProfile settingsP, string folderNameP)
     {
-        CollectionNode2 store = new CollectionNode2(settingsP, this, this.Host().GetSettings().GetRegistry(), this.Host().GetSettings().GetPrimaryOption(), this.Host().GetSettings().GetSecondaryOption(), true, this.Host().GetSettings().GetTertiaryOption());
+        CollectionNode2 store = new CollectionNode2(settingsP, this, this.Host().GetToggleOptions().GetIsEnabled(), this.Host().GetToggleOptions().GetEnabled(), this.Host().GetToggleOptions().GetVisible(), true, this.Host().GetToggleOptions().GetRequired());
         this.stores.AddItem(store);
         this.Items().FindByName(folderNameP)?.AddChild(store);
         this.Notify(store, ChangeKind.Added);
