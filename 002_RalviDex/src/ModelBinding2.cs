@@ -109,11 +109,28 @@ internal abstract partial class ModelBinding2<T0> : INodeView, ISchemaProvider w
         this._store.Save(model, name);
     }
     /// <summary>
+    /// Loads the stored model into the list. A file that cannot be read is reported, backed up by
+    /// CreateDefault, and a default model is used instead.
+    /// </summary>
+    public bool HasChanges()
+    {
+        try
+        {
+            this._model = this._store.Load(string.Empty);
+        }
+        catch (TranslationException ex)
+        {
+            this._registry.Resolve<IErrorLogger2>().ShowError(ex);
+            this._model = this._store.CreateDefault();
+        }
+        return this.LoadFrom(this._model);
+    }
+    /// <summary>
     /// Only models that allow sync raise a refresh event.
     /// </summary>
     public virtual void RequestRefresh()
     {
-        if (this._model.AllowSync())
+        if (this._model.GetFirstValue())
         {
             this.RaiseEvent(new DefaultItem());
         }

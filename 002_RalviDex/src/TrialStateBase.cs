@@ -16,6 +16,7 @@ internal abstract class TrialStateBase : IEntityWriter
     private DateTime startTime;
     private bool trialEnabled;
     private string subject;
+    private readonly System.Collections.Generic.List<TextValue> items = new System.Collections.Generic.List<TextValue>();
 
     protected TrialStateBase(ToggleOptions host, RetryCounter counter)
     {
@@ -63,6 +64,12 @@ internal abstract class TrialStateBase : IEntityWriter
     public void SetFirstValue(bool value) => host.SetVisible(value);
     public bool GetSecondValue() => host.GetRequired();
     public void SetSecondValue(bool value) => host.SetRequired(value);
+
+    /// <summary>Names of the tree's folders, in display order.</summary>
+    public System.Collections.Generic.List<TextValue> GetItems()
+    {
+        return items;
+    }
 
     public bool IsSingleInstance()
     {
@@ -136,6 +143,7 @@ internal abstract class TrialStateBase : IEntityWriter
         writer.SetDateTime("Started", startTime);
         writer.SetBool("Checked", trialEnabled);
         writer.SetStringFlag("Key", subject, true);
+        writer.WriteList<TextValue>("Folders", items);
     }
 
     public virtual void LoadFrom(ISettingsStore reader, int version)
@@ -149,6 +157,7 @@ internal abstract class TrialStateBase : IEntityWriter
         startTime = reader.GetDateTime("Started", DateTime.MinValue);
         trialEnabled = reader.GetBool("Checked", false);
         subject = reader.GetString("Key", string.Empty, true);
+        reader.ReadObjectList<TextValue>(items, "Folders");
     }
 }
 
