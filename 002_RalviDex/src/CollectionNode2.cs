@@ -247,7 +247,7 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 	public INodeView2 CreateView(DocumentQuery query)
 	{
 		DocumentWriter2 writer = new DocumentWriter2(this);
-		writer.Create(query);
+		writer.Write(query);
 		return AddQueryNode(query);
 	}
 
@@ -267,18 +267,18 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 		view.GetRootNode().CopyFrom(query);
 	}
 
-	public void SaveSnapshot(SnapshotRecord record)
+	public void ApplySnapshot(SnapshotRecord record)
 	{
 		RecordWriter writer = new RecordWriter(this);
-		writer.Write(record);
+		writer.ApplySnapshot(record);
 	}
 
-	public BsonDocument RunDefaultCommand()
+	public BsonDocument GetServerStatus()
 	{
 		return GetDefaultStore().RunCommandInt(StringLookup.GetString(-1399621751), 1);
 	}
 
-	public BsonDocument RunDatabaseCommand(BsonDocument command)
+	public BsonDocument RunCommand(BsonDocument command)
 	{
 		return GetDefaultStore().RunDocument(command);
 	}
@@ -288,7 +288,7 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 		return GetAdminStore().RunDocument(command);
 	}
 
-	public IMongoStore2 GetStore(string name)
+	public IMongoStore2 OpenStore(string name)
 	{
 		return details.GetStore(name);
 	}
@@ -309,7 +309,7 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 				stringBuilder.WithSeparator(exportSettings.GetLabel());
 			}
 		}
-		stringBuilder.WithSource(details.GetPlaceholder()).WithMechanism(details.GetBorder()).WithSeparator(details.GetSuffix());
+		stringBuilder.WithSource(details.GetPlaceholder()).WithMechanism(details.GetBorder()).WithSeparator(details.GetReplicaSetName());
 		return stringBuilder.Build(checker, version);
 	}
 
@@ -317,7 +317,7 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 	{
 		// The result is false only when the document exists and holds a boolean field set to true.
 		// A missing document, a missing field or a non-boolean value all give true.
-		BsonDocument document = GetAdminStore().GetCollection(StringLookup.GetString(-1399447319)).Find(FilterFactory.CreateFilter(StringLookup.GetString(-1399447304))).FirstOrDefault();
+		BsonDocument document = GetAdminStore().GetCollection(StringLookup.GetString(-1399447319)).Find(FilterFactory.ById(StringLookup.GetString(-1399447304))).FirstOrDefault();
 		if (document == null) {
 			return true;
 		}
@@ -526,6 +526,12 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 		title = settings.GetTitle();
 		// isOpen is true only when details exists and reports IsRequired.
 		isOpen = details != null && details.IsRequired();
+	}
+
+	// A server node holds no entity of its own.
+	public override EntityBase GetMenu()
+	{
+		return null;
 	}
 
 	[SpecialName]

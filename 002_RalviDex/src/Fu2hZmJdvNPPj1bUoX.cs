@@ -81,7 +81,7 @@ internal sealed class LicenseStatusPresenter : StatefulBase, SourceModel, IPageA
 		PrimaryStage().SetLocked(true);
 		GetErrorHandler().SetSelected(false);
 		StringBuilder stringBuilder = new StringBuilder(StringLookup.GetString(-1399684626));
-		stringBuilder.Append(StringLookup.GetString(-1399684818) + settings.GetAppNameEn() + StringLookup.GetString(-1399684791));
+		stringBuilder.Append(StringLookup.GetString(-1399684818) + settings.GetProductName() + StringLookup.GetString(-1399684791));
 		stringBuilder.Append(StringLookup.GetString(-1399683544));
 		stringBuilder.AppendFormat(StringLookup.GetString(-1399683094), settings.GetLocale());
 		stringBuilder.Append(StringLookup.GetString(-1399683854));
@@ -113,7 +113,7 @@ internal sealed class LicenseStatusPresenter : StatefulBase, SourceModel, IPageA
 			}
 			else
 			{
-				stringBuilder.AppendFormat(StringLookup.GetString(-1399653751), settings.GetAppNameEn());
+				stringBuilder.AppendFormat(StringLookup.GetString(-1399653751), settings.GetProductName());
 				PrimaryStage().SetText(StringLookup.GetString(-1399653676));
 			}
 

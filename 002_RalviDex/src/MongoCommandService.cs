@@ -46,8 +46,8 @@ internal sealed class MongoCommandService : IEntryReplacer
 			{ "dropTarget", (MongoDB.Bson.BsonValue) new MongoDB.Bson.BsonBoolean(dropTarget) }
 		};
 
-		// Runs on the user's parent database, not through the store.
-		user.GetParent().GetDatabase().RunCommand(command);
+		// renameCollection runs on the admin database of the user's cluster, not through the store.
+		user.GetEntry().GetClusterSettings().RunAdminCommand(command);
 	}
 
 	/// <summary>

@@ -31,6 +31,6 @@ internal sealed class RecordWriter : IRenderable
       {
          bsonDocument.Add("chunkSize", record.GetName());
       }
-      this.userStore.SaveDocument(bsonDocument);
+      this.userStore.RunCommand(bsonDocument);
    }
 }
