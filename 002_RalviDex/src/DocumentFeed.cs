@@ -76,7 +76,7 @@ internal sealed class DocumentFeed : IDocumentBatch2, IDocumentSource2
         // The caller's list is stored as is, not copied, so later changes to it show through
         // GetDocuments.
         m_Documents = documents;
-        OnChanged(ResultKind.Loaded);
+        OnChanged(BatchChangeKind.Loaded);
     }
 
     /// <summary>
@@ -86,7 +86,7 @@ internal sealed class DocumentFeed : IDocumentBatch2, IDocumentSource2
     {
         // After Flush a closed session no longer triggers ResetAll, but the document list is kept.
         m_Storage.Host().GetSession().RemoveClosedHandler(new ClosedHandler2(OnClosed));
-        OnChanged(ResultKind.Released);
+        OnChanged(BatchChangeKind.Released);
     }
 
     /// <summary>
@@ -306,7 +306,7 @@ internal sealed class DocumentFeed : IDocumentBatch2, IDocumentSource2
     /// Avisa os observadores da mudança
     /// </summary>
     /// <param name="kind">Tipo da mudança</param>
-    private void OnChanged(ResultKind kind)
+    private void OnChanged(BatchChangeKind kind)
     {
         // Null-conditional invoke makes this a no-op when no observer is attached.
         Changed?.Invoke(new ContextHolder10(kind));

@@ -103,7 +103,7 @@ internal class SettingsDialog : TabbedOptionsForm, IResultGrid, IFormLayout
 		_toolBarItem_Query = value;
 	}
 
-	public CheckBinding OpenCommand()
+	public CheckBinding ConfirmCommand()
 	{
 		return _openConnectionBinding;
 	}
@@ -123,7 +123,7 @@ internal class SettingsDialog : TabbedOptionsForm, IResultGrid, IFormLayout
 		_systemDatabasesBinding = value;
 	}
 
-	public IFieldList GetSelectedOption()
+	public IFieldList FieldList()
 	{
 		return _anyComboBox;
 	}
@@ -474,20 +474,20 @@ internal sealed class QueryHandler2 : ICommandHandler
 		}
 		_model = dataGroupModel;
 		_view = dataGroupView;
-		BindingExtensions22.BindOptions(_model.GetOptions(), _view.GetColumnView());
+		BindingExtensions22.BindOptions(_model.GetOptions(), _view.GetToolbar());
 		_model.Attach(new ChangeObserver(GenerateColumnHeaders));
-		_model.AddResetHandler(new ResetAllHandler(HandleDataGroupModelSortOptionsChange));
+		_model.AddResetAllHandler(new ResetAllHandler(HandleDataGroupModelSortOptionsChange));
 	}
 
 	/// <summary>
-	/// Opened pushes the batch's options, name, count and documents into the view; Closed unhooks
+	/// Loaded pushes the batch's options, name, count and documents into the view; Released unhooks
 	/// both handlers so the closed batch no longer reaches this view. Any other kind throws.
 	/// </summary>
 	private void GenerateColumnHeaders(ContextHolder10 context)
 	{
 		switch (context.GetWorkspace())
 		{
-		case ResultKind.Opened:
+		case BatchChangeKind.Loaded:
 		{
 			IDocumentEditor4 view = _view;
 			ExportOptions2 options = new ExportOptions2();
@@ -496,7 +496,7 @@ internal sealed class QueryHandler2 : ICommandHandler
 			// Each model flag goes to a differently named option setter; the pairing is kept as it
 			// stands, so check both sides before changing either.
 			options.SetQuoteAll(_model.IsConnected());
-			options.SetKind(_model.GetKind());
+			options.SetKind(_model.GetPlatform());
 			options.SetTimeMode(_model.GetCursor());
 			options.SetMode(ProjectionToArangoDB(_model.GetResult()));
 			options.SetLevel(SortOptionsTypeToInternalType(_model.GetCredentials()));
@@ -505,11 +505,11 @@ internal sealed class QueryHandler2 : ICommandHandler
 			_view.LoadDocuments((IEnumerable<BsonDocument>)_model.GetDocuments2(), _model.IsEnabled());
 			break;
 		}
-		case ResultKind.Closed:
+		case BatchChangeKind.Released:
 			// Detach gets a new ChangeObserver for the same method; this relies on the model
 			// matching observers by target and method, as delegate equality does, not by instance.
 			_model.Detach(new ChangeObserver(GenerateColumnHeaders));
-			_model.RemoveResetHandler(new ResetAllHandler(HandleDataGroupModelSortOptionsChange));
+			_model.RemoveResetAllHandler(new ResetAllHandler(HandleDataGroupModelSortOptionsChange));
 			break;
 		default:
 			throw new ArgumentOutOfRangeException();

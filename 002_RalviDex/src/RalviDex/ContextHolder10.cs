@@ -5,19 +5,19 @@ namespace RalviDex
 	/// </summary>
 	internal sealed class ContextHolder10
 	{
-		private ResultKind workspace;
+		private BatchChangeKind workspace;
 
-		internal ContextHolder10(ResultKind value)
+		internal ContextHolder10(BatchChangeKind value)
 		{
 			SetWorkspace(value);
 		}
 
-		internal ResultKind GetWorkspace()
+		internal BatchChangeKind GetWorkspace()
 		{
 			return workspace;
 		}
 
-		internal void SetWorkspace(ResultKind value)
+		internal void SetWorkspace(BatchChangeKind value)
 		{
 			workspace = value;
 		}
