@@ -223,7 +223,7 @@ internal sealed class JobRunner : StatefulBase, IMetaSource, IPageActions
 
     private void TestConnection(ServerProfile settings)
     {
-        var builder = (ProjectScriptBuilder)new CollectionNode2(settings, storageService, false, false, false, false, false).GetCredential();
+        var builder = (ProjectScriptBuilder)((Account)new CollectionNode2(settings, storageService, false, false, false, false, false)).GetCredential();
         try
         {
             LogInfo(StringLookup.GetString(-1399404896) + settings.GetTitle() + StringLookup.GetString(-1399768289));

@@ -9,14 +9,14 @@ sealed class NewItemAction2 : MenuNode
     public override bool IsVisibleFor(INodeBase node)
     {
         // Visibility and availability use the same test: a privileged element node whose cluster
-        // capabilities allow creation. Any other node gets false for both.
+        // server version supports views (3.4). Any other node gets false for both.
         var entry = ElementHelpers.AsElementNode(node);
-        return entry != null && entry.IsPrivileged() && entry.GetClusterSettings().GetCapabilities().CanCreate();
+        return entry != null && entry.IsPrivileged() && entry.GetClusterSettings().GetLogger().IsAtLeast3_4C();
     }
     public override bool IsAvailableFor(INodeBase node)
     {
         var entry = ElementHelpers.AsElementNode(node);
-        return entry != null && entry.IsPrivileged() && entry.GetClusterSettings().GetCapabilities().CanCreate();
+        return entry != null && entry.IsPrivileged() && entry.GetClusterSettings().GetLogger().IsAtLeast3_4C();
     }
     public override Image GetImage() => ImageResources7.LoadBitmap81();
     public override string Title() => "Connection\\Connect";
