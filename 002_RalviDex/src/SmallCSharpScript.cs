@@ -102,6 +102,21 @@ internal sealed partial class HandlerRegistry : IAccessor
 		documentTree = tree;
 		entries = new Hashtable();
 	}
+	public void Access(IDocumentEntry entry, string text)
+	{
+		// An open view for the same entry is brought forward instead of opening a second one.
+		if (entries.ContainsKey(entry))
+		{
+			documentTree.SetParentNode((IDataNode)entries[entry]);
+			return;
+		}
+		IPageSchema view = converters.Resolve<IPageSchema>();
+		view.SetOwner(entry, text);
+		documentTree.SetParentNode(view);
+		entries.Add(entry, view);
+		// Added after the entry, so a failed add leaves no handler behind.
+		view.AddValidation(RemoveNode);
+	}
 	private void RemoveNode(IDataNode node)
 	{
 		// The handler unsubscribes itself first, so each node is processed once even if validation
@@ -283,6 +298,20 @@ internal sealed partial class ItemRegistry : IPageMapper
 	{
 		IUserStore store = ElementHelpers.AsDocumentNode(node);
 		Track(store);
+	}
+	private void Track(IUserStore store)
+	{
+		// An open view for the same node is brought forward instead of opening a second one.
+		if (trackedNodes.ContainsKey(store))
+		{
+			documentTree.SetParentNode((IDataNode)trackedNodes[store]);
+			return;
+		}
+		IPageFilter view = converters.Resolve<IPageFilter>();
+		view.AttachSource(store);
+		documentTree.SetParentNode(view);
+		trackedNodes.Add(store, view);
+		view.AddValidation(RemoveNode);
 	}
 	/// <summary>
 	/// This drops a node from the shared table when it is removed, after detaching this callback
