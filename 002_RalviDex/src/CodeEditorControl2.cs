@@ -302,7 +302,7 @@ internal sealed class CodeEditorControl2 : PlaceholderPanel, IRefreshable4
         // instances already registered with the box stay valid and no second AddStyle is needed.
         if (SyntaxColours == null)
         {
-            SyntaxColours = new TextStyle(new SolidBrush(ThemedForm.GetTransparentColor()), null, FontStyle.Regular);
+            SyntaxColours = new TextStyle(new SolidBrush(ThemedForm.GetEmphasisColor()), null, FontStyle.Regular);
             BlueUnderlines = new TextStyle(Brushes.Blue, null, FontStyle.Underline);
             BoldStrings = new TextStyle(new SolidBrush(GetTheme().GetBaseColor()), null, FontStyle.Regular);
             ReplaceTypes = new TextStyle(new SolidBrush(GetTheme().GetTextColor()), null, FontStyle.Regular);
@@ -312,7 +312,7 @@ internal sealed class CodeEditorControl2 : PlaceholderPanel, IRefreshable4
         }
         else
         {
-            SyntaxColours.ForeBrush = new SolidBrush(ThemedForm.GetTransparentColor());
+            SyntaxColours.ForeBrush = new SolidBrush(ThemedForm.GetEmphasisColor());
             BoldStrings.ForeBrush = new SolidBrush(GetTheme().GetBaseColor());
             ReplaceTypes.ForeBrush = new SolidBrush(GetTheme().GetTextColor());
             ValueTypes.ForeBrush = new SolidBrush(GetTheme().GetDisabledColor());

@@ -160,6 +160,9 @@ internal sealed class ProductVersion
     return this.Major() > 4 || this.Major() == 4 && this.Minor() >= 4;
   }
 
+  /// <summary>The extended stats/validate option of GetUserDocument (4.4 and later).</summary>
+  public bool IsFeatureSupported() => this.IsAtLeast4_4();
+
   public bool IsAtLeast5() => this.Major() >= 5;
 
   public bool IsAtLeast6() => this.Major() >= 6;

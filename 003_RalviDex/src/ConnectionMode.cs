@@ -1,7 +1,7 @@
 /// <summary>How the connection editor reaches the server.</summary>
 public enum ConnectionMode
 {
-	None = 0, Default = 0, Direct = 0,
+	None = -1, Default = 0, Direct = 0,
 	Standalone = 1, StandaloneHost = 1,
 	ReplicaSet = 2,
 	Cluster = 3, Sharded = 3, ShardRouter = 3,

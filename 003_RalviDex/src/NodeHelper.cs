@@ -52,7 +52,7 @@ internal static class NodeHelper
         if (connection != null)
         {
             stringBuilder.AppendLine(string.Format("Connection: {0}", connection.Title));
-            var settings = connection.Properties.GetSettings();
+            var settings = connection.Properties.Settings;
             // Direct shows host and port; Group and Custom2 show the replica set; Stored shows
             // only the database name, with no label; Default2 adds nothing.
             switch (settings.GetConnectionTopology())

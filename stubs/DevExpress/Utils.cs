@@ -353,6 +353,51 @@ namespace DevExpress.Skins
 		public static void EnableFormSkins() { }
 		public static void EnableMdiFormSkins() { }
 	}
+
+	/// <summary>A skin's named colours.</summary>
+	public class SkinColors
+	{
+		private readonly Dictionary<string, Color> table;
+		public SkinColors(Dictionary<string, Color> table) { this.table = table; }
+		// Names the skin doesn't hold fall back to the system colour of that name.
+		public Color this[string name]
+		{
+			get
+			{
+				if (name != null && table.TryGetValue(name, out Color color)) return color;
+				KnownColor known;
+				return name != null && Enum.TryParse(name, true, out known) ? Color.FromKnownColor(known) : SystemColors.ControlText;
+			}
+		}
+	}
+
+	public class Skin
+	{
+		public Skin(string name, Dictionary<string, Color> colors) { Name = name; Colors = new SkinColors(colors); }
+		public string Name { get; }
+		public SkinColors Colors { get; }
+	}
+
+	public static class CommonSkins
+	{
+		private static readonly Dictionary<string, Color> light = new Dictionary<string, Color>(StringComparer.OrdinalIgnoreCase)
+		{
+			{ "DisabledText", SystemColors.GrayText }, { "Separator", SystemColors.ControlDark }
+		};
+		private static readonly Dictionary<string, Color> dark = new Dictionary<string, Color>(StringComparer.OrdinalIgnoreCase)
+		{
+			{ "ControlText", Color.FromArgb(241, 241, 241) }, { "WindowText", Color.FromArgb(241, 241, 241) },
+			{ "DisabledText", Color.FromArgb(128, 128, 128) }, { "GrayText", Color.FromArgb(128, 128, 128) },
+			{ "Window", Color.FromArgb(37, 37, 38) }, { "Control", Color.FromArgb(45, 45, 48) },
+			{ "Separator", Color.FromArgb(63, 63, 70) }
+		};
+		public static Skin GetSkin(DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel)
+		{
+			string name = (lookAndFeel ?? DevExpress.LookAndFeel.UserLookAndFeel.Default).ActiveSkinName ?? string.Empty;
+			bool isDark = name.IndexOf("Black", StringComparison.OrdinalIgnoreCase) >= 0 || name.IndexOf("Dark", StringComparison.OrdinalIgnoreCase) >= 0;
+			return new Skin(name, isDark ? dark : light);
+		}
+	}
 }
 
 namespace DevExpress.Data
