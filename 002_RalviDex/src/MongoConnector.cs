@@ -275,7 +275,7 @@ internal sealed class MongoConnector : IPageDetails
 			{
 				if (session?.Client?.Cluster?.Description != null)
 				{
-					IsClusterShardingRequired(session.Client.Cluster.Description.Type == ClusterType.Sharded);
+					IsClusterShardingRequired(session.Client.Cluster.Description.Type == MongoDB.Driver.Core.Clusters.ClusterType.Sharded);
 				}
 			});
 			IsMongoConnected(true);

@@ -709,6 +709,16 @@ internal sealed class ServerVersion2
     public static ServerVersion2 Version200_3_9() => _version200_3_9;
 
     public static ServerVersion2 Version4_0_0Legacy() => _version4_0_0Legacy;
+
+    // Feature checks of the shell tool (100.x and 200.x stand for the new shell's 1.x and 2.x).
+    /// <summary>The new shell from 1.10.6 takes the quoted connection string.</summary>
+    public bool SupportsQuoting() => ToComparableNumber() >= _version100_10_6.ToComparableNumber();
+
+    /// <summary>From 2.3.2 the new shell needs the TLS option written out.</summary>
+    public bool RequiresTls() => ToComparableNumber() >= _version200_3_2.ToComparableNumber();
+
+    /// <summary>Only the legacy shell (before the new shell's 100.x numbering) knows the legacy options.</summary>
+    public bool SupportsLegacyOptions() => !IsMajorAtLeast100();
 }
 
 internal sealed class StandardStringSource : NamedItem3

@@ -156,11 +156,11 @@ public interface IConfigurationNode
 	BsonDocument RunCommand(BsonDocument command);
 
 	/// <summary>
-	/// Unsubscribe with the same ChangedHandler3 instance that was added.
+	/// Unsubscribe with the same CompletedEventHandler instance that was added.
 	/// </summary>
 	[SpecialName]
-	void AddChangedHandler(ChangedHandler3 handler);
+	void AddChangedHandler(CompletedEventHandler handler);
 
 	[SpecialName]
-	void RemoveChangedHandler(ChangedHandler3 handler);
+	void RemoveChangedHandler(CompletedEventHandler handler);
 }

@@ -429,8 +429,8 @@ internal class DatabaseMetadataLoader : IEventSource
 		if (database.ServerVersion().SupportsLegacyProtocol())
 		{
 			ReportProgress("", false);
-			RoleLoader2 loader = new RoleLoader2(database);
-			views.AddRange(loader.imethod_0());
+			ViewListReader loader = new ViewListReader(database);
+			views.AddRange(loader.ListViews());
 			if (sortResults)
 			{
 				views.Sort();
@@ -661,7 +661,7 @@ internal abstract class DatabaseItemNode : TreeItem, IOwned
 	public override NamedFlag CreateView(MenuCommand command)
 	{
 		NamedFlag view = base.CreateView(command);
-		if (!view.GetFlag() && command.IsApplicableTo(database))
+		if (!view.GetFlag() && database is ITreeNode node && command.IsApplicableTo(node))
 		{
 			view.SetName(string.Empty);
 			view.SetFlag(true);

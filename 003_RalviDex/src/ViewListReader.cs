@@ -18,6 +18,12 @@ class ViewListReader : IKeyedProvider
         }
         databaseEngine = engine;
     }
+    // The other naming's loaders hand in an IDatabase, which runs the same command.
+    private readonly IDatabase database;
+    internal ViewListReader(IDatabase database)
+    {
+        this.database = database ?? throw new ArgumentNullException("database");
+    }
     public IEnumerable<ViewProperties> ListViews()
     {
         // An empty name means no filter, so every view is returned.
@@ -44,7 +50,7 @@ class ViewListReader : IKeyedProvider
         // returned.
         CommandDocument commandDocument = new CommandDocument { { "listCollections", 1 } };
         BsonValue cursor;
-        if (databaseEngine.ExecuteCommand(commandDocument).TryGetValue("cursor", out cursor) && cursor.IsBsonDocument)
+        if ((database != null ? database.ExecuteCommand(commandDocument) : databaseEngine.ExecuteCommand(commandDocument)).TryGetValue("cursor", out cursor) && cursor.IsBsonDocument)
         {
             BsonValue firstBatch;
             if (cursor.AsBsonDocument.TryGetValue("firstBatch", out firstBatch) && firstBatch.IsBsonArray)

@@ -2,7 +2,7 @@ using System;
 using MongoDB.Bson;
 using MongoDB.Driver;
 
-internal static class MongoClientExtensions
+internal static class MongoClientPing
 {
 	/// <summary>Pings the server inside a session and hands the session to the caller.</summary>
 	public static void TestConnection(this MongoClient client, Action<IClientSessionHandle> onConnected)
