@@ -17,16 +17,16 @@ public class MongoDatabaseWrapper : IDatabase
 	internal MongoDatabaseWrapper(MongoDatabase mongoDatabase)
 	{
 		database = mongoDatabase;
-		DatabaseName = database.Name;
+		databaseName = database.Name;
 		// Prefers the primary, else the first connected instance. If none is connected, First
 		// throws and construction fails. The server version is read only once, here.
 		MongoServerInstance instance = database.Server.Primary ?? database.Server.Instances.First((MongoServerInstance serverInstance) => serverInstance.State == MongoServerState.Connected);
-		ServerVersion = new ProtocolVersion(instance.BuildInfo.Version);
+		serverVersion = new ProtocolVersion(instance.BuildInfo.Version);
 	}
 
-	public string DatabaseName { get; private set; }
+	private string databaseName; public string DatabaseName() => databaseName;
 
-	public ProtocolVersion ServerVersion { get; private set; }
+	private ProtocolVersion serverVersion; public ProtocolVersion ServerVersion() => serverVersion;
 
 	public MongoCollection<BsonDocument> GetCollection(string collectionName)
 	{

@@ -525,7 +525,7 @@ internal class ServerConnector : IProcessor
 
 	void IProcessor.Connect()
 	{
-		server = new MongoServer();
+		server = new ServerInstance();
 		ConnectionSettingsMapper.ApplySettings(settings, server);
 		if (server.GetAuthenticationDatabase() == string.Empty)
 		{

@@ -11,7 +11,7 @@ using MongoDB.Driver;
 /// The program's connection to one server, replica set or shard router over the legacy driver API:
 /// collects the settings ConnectionStringApplier writes, opens SSH tunnels and connects on Connect.
 /// </summary>
-internal class ServerInstance : IServerSession
+internal partial class ServerInstance : IServerSession
 {
 	private ConnectProgressHandler progressHandler;
 	private readonly List<ServerEndpoint> endpoints = new List<ServerEndpoint>();
