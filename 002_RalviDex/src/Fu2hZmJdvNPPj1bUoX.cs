@@ -373,9 +373,9 @@ internal sealed class ActionMenuItem : OwnedItemBase, IFolderView, INodeBase, IP
 
 		items.Add(new NewItemCommand3());
 
-		// The status row is only shown when the cluster reader reports support, and it is pinned
-		// when shown.
-		if (GetEntry().GetClusterSettings().CreateReader().IsSupported())
+		// The status row is only shown while the server is connected (as 003's server node adds its
+		// status command), and it is pinned when shown.
+		if (GetEntry().GetClusterSettings().IsConnected())
 		{
 			StatusItemDescriptor status = new StatusItemDescriptor(GetTooltip());
 			status.SetPinned(true);

@@ -53,33 +53,30 @@ internal static class NodeHelper
         {
             stringBuilder.AppendLine(string.Format("Connection: {0}", connection.Title));
             var settings = connection.Properties.Settings;
-            // Direct shows host and port; Group and Custom2 show the replica set; Stored shows
-            // only the database name, with no label; Default2 adds nothing.
-            switch (settings.GetConnectionTopology())
+            // Standalone shows host and port; replica set and sharded profiles show the replica set;
+            // None adds nothing.
+            switch (settings.ClusterType)
             {
-                case ClusterKind.Direct:
-                    stringBuilder.AppendLine(string.Format("Host: {0}", settings.GetPrimaryHost().Host));
-                    stringBuilder.AppendLine(string.Format("Port: {0}", settings.GetPrimaryHost().Port));
+                case ConnectionKind.Standalone:
+                    stringBuilder.AppendLine(string.Format("Host: {0}", settings.Host.Host));
+                    stringBuilder.AppendLine(string.Format("Port: {0}", settings.Host.Port));
                     break;
-                case ClusterKind.Group:
-                case ClusterKind.Custom2:
-                    stringBuilder.AppendLine(string.Format("Replicaset: {0}", settings.GetReplicaSetName()));
+                case ConnectionKind.ReplicaSet:
+                case ConnectionKind.Sharded:
+                    stringBuilder.AppendLine(string.Format("Replicaset: {0}", settings.ReplicaSetName));
                     break;
-                case ClusterKind.Stored:
-                    stringBuilder.AppendLine(settings.GetDatabaseName());
-                    break;
-                case ClusterKind.Default2:
+                case ConnectionKind.None:
                     break;
                 default:
                     break;
             }
 
-            stringBuilder.AppendLine(string.Format("Authentication: {0}", AuthMechanisms.GetMechanismDisplayName(settings.GetAuthMechanism())));
+            stringBuilder.AppendLine(string.Format("Authentication: {0}", AuthMechanisms.GetMechanismDisplayName(settings.AuthMechanism)));
             // The login line is left out only for an empty username; a null username still prints
             // "Login: ".
-            if (settings.GetUsername() != string.Empty)
+            if (settings.Username != string.Empty)
             {
-                stringBuilder.AppendLine(string.Format("Login: {0}", settings.GetUsername()));
+                stringBuilder.AppendLine(string.Format("Login: {0}", settings.Username));
             }
         }
         if (database != null)
