@@ -577,7 +577,7 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 	/// </summary>
 	private IDocumentEntry AddCollectionNode(NamedReference reference)
 	{
-		CollectionNode node = new CollectionNode(reference, this, nodeOption1, nodeOption2, nodeOption3);
+		DatabaseEntryNode node = new DatabaseEntryNode(reference, this, nodeOption1, nodeOption2, nodeOption3);
 		databaseNode.AddChild(node);
 		databases.AddItem(node);
 		return node;
