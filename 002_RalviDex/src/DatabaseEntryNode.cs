@@ -653,6 +653,15 @@ internal sealed class DatabaseEntryNode: CachedNodeBase, IDocumentEntry, INodeBa
 		return false;
 	}
 
+	/// <summary>
+	/// A system database counts as read-only, by the same name test as IsSystemCollection.
+	/// </summary>
+	[SpecialName]
+	public override bool IsVisible()
+	{
+		return IsSystemCollection();
+	}
+
 	private void UpdateState()
 	{
 		name = reference.GetName();
