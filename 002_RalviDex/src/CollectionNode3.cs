@@ -67,7 +67,7 @@ internal sealed class CollectionNode3 : OwnedItemBase, ICollectionHandle, INodeB
     {
         var map = new ItemList();
 
-        var node = new ItemNode(GetTooltip(), GetEncodedName());
+        var node = new ItemNode(GetTooltip(), GetKey());
         node.SetPinned(true);
 
         map.Add(node);
@@ -135,8 +135,8 @@ internal sealed class CollectionNode3 : OwnedItemBase, ICollectionHandle, INodeB
 
     private static void AddScriptItems(ItemList items)
     {
-        var group = new GroupNode(new ObjectTreeNode(StringLookup.GetString(-1399455353), StringLookup.GetString(-1399455293)), new ObjectTreeNode(StringLookup.GetString(-1399455343), StringLookup.GetString(-1399455265)),
-                         new ObjectTreeNode(StringLookup.GetString(-1399452477), StringLookup.GetString(-1399455254)));
+        var group = new GroupNode(new MenuNode[] { new ObjectTreeNode(StringLookup.GetString(-1399455353), StringLookup.GetString(-1399455293)), new ObjectTreeNode(StringLookup.GetString(-1399455343), StringLookup.GetString(-1399455265)),
+                         new ObjectTreeNode(StringLookup.GetString(-1399452477), StringLookup.GetString(-1399455254)) });
 
         items.Add(group);
     }
