@@ -59,7 +59,7 @@ internal sealed class PropertyItem: OwnedItemBase, IBindable6, INodeBase, IPageE
 	{
 		ItemList items = new ItemList();
 		items.Add(new NewItemCommand2());
-		OpenPathItem openItem = new OpenPathItem(GetTooltip());
+		LabelledItem openItem = new LabelledItem(GetTooltip());
 		openItem.SetPinned(true);
 		items.Add(openItem);
 		items.Add(new DeleteItemsCommand(GetTooltip()));

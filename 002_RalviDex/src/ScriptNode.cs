@@ -62,7 +62,7 @@ internal sealed class ScriptNode : OwnedItemBase, IGridNodeView, INodeBase, IPag
     protected override ItemList GetDataSource()
     {
         var items = new ItemList();
-        items.Add(new NewDocumentItem());
+        items.Add(new NewShortcutItem());
 
         var path = new PathItem(this.GetTooltip());
         path.SetPinned(true);
