@@ -1,0 +1,30 @@
+using System.Linq;
+using System.Reflection;
+using Unity;
+using Xunit;
+
+namespace RalviDex.Tests
+{
+    public class StartTests
+    {
+        // The dispatcher runs a menu command by resolving IActionHandler under the command's key:
+        // every key the start registers must give a handler.
+        [Fact]
+        public void EveryRegisteredCommandKeyResolvesToItsHandler()
+        {
+            var container = new ServiceContainer();
+            typeof(AppBootstrap).GetMethod("RegisterServices", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { container });
+            var unity = (IUnityContainer)typeof(ServiceContainer)
+                .GetField("m_Container", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(container);
+            var keys = unity.Registrations.Where(r => r.RegisteredType == typeof(IActionHandler) && r.Name != null)
+                .Select(r => r.Name).ToList();
+
+            Assert.Contains("StartPage", keys);
+            foreach (var key in keys)
+            {
+                Assert.NotNull(container.ResolveNamed<IActionHandler>(key));
+            }
+        }
+    }
+}
