@@ -6,7 +6,7 @@ using MongoDB.Bson;
 /// <summary>
 /// Read Json in file and return to a BsonDocument
 /// </summary>
-internal class JsonDocumentReader : FileAbstract
+internal class JsonDocumentReader : DocumentSource
 {
     Encoding textEncoding;
     readonly string fileName;
@@ -32,7 +32,7 @@ internal class JsonDocumentReader : FileAbstract
         this.TextEncoding(Encoding.ASCII);
     }
 
-    internal override void OpenFile()
+    internal override void Open()
     {
         fileStream = new FileStream(fileName, FileMode.Open);
         streamReader = new StreamReader(fileStream, this.TextEncoding());
@@ -154,7 +154,7 @@ internal class JsonDocumentReader : FileAbstract
         return BsonConverter.ParseDocument(stringBuilder.ToString());
     }
 
-    internal override void Close2()
+    internal override void Close()
     {
         if (streamReader != null)
             streamReader.Close();
