@@ -2,7 +2,7 @@
 /// Adds the shared panel settings to BasePresenter and saves them when the model's Closed event
 /// fires.
 /// </summary>
-public abstract class ExtendedPresenter<T, U> : BasePresenter<T, U>, IDetailPresenter<T, U>
+public abstract class ExtendedPresenter<T, U> : BasePresenter<T, U>, ILoadablePresenter<T, U>
     where T : class, IDetailPanel
     where U : class, IBindableNode
 {
