@@ -66,7 +66,7 @@ public struct StepSequence
 		return Steps[index - 1];
 	}
 
-	internal int GetRemaining(int index, StepList stepList)
+	internal int GetRemaining(int index, System.Collections.ICollection stepList)
 	{
 		if (Length <= 0)
 		{
