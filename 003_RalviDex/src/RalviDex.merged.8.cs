@@ -11,7 +11,7 @@ internal sealed class FreeBlock : Block {
     public long GetOffset() {
         return this.offset;
     }
-    public override long vmethod_0() {
+    public override long GetLength() {
         return this.length;
     }
     public void SetOffset(long offset) {
@@ -36,7 +36,7 @@ internal sealed class FreeBlock : Block {
     /// <summary>
     /// position is relative to this block's start.
     /// </summary>
-    public override void vmethod_1(long position, long count) {
+    public override void RemoveRange(long position, long count) {
         if (position > this.length) {
             throw new ArgumentOutOfRangeException("position");
         }
@@ -49,11 +49,11 @@ internal sealed class FreeBlock : Block {
         // 130, length 20.
         long tailLength = this.length - count - headLength;
         long tailOffset = this.offset + position + count;
-        // This block keeps the head; the tail goes to class987_0.method_1 as a new block.
+        // This block keeps the head; the tail goes to owner.InsertAfter as a new block.
         if (headLength > 0L && tailLength > 0L) {
             this.offset = headOffset;
             this.length = headLength;
-            this.class987_0.method_1(this, new FreeBlock(tailOffset, tailLength));
+            this.owner.InsertAfter(this, new FreeBlock(tailOffset, tailLength));
             return;
         }
         if (headLength > 0L) {
