@@ -56,7 +56,7 @@ internal class ManagedUserControl : UserControl, IWidget {
 	/// </summary>
 	void IWidget.SetData(object parent) {
 		Dock = DockStyle.Fill;
-		ThemedForm.ApplyStyle(this, true);
+		ThemedForm.ApplyTheme(this, true);
 		(this as IRefreshable4)?.ApplyTheme();
 		Parent = (Control)parent;
 	}
