@@ -79,7 +79,7 @@ internal sealed class BrowserForm : ManagedUserControl, IRenamable, IWidget
     /// <returns></returns>
     protected override Image GetIcon()
     {
-        return ImageResources3.LoadBitmap15();
+        return ImageResources7.LoadBitmap15();
     }
 
     /// <summary>

@@ -218,7 +218,7 @@ internal sealed class CacheSettingsView : ManagedUserControl, IScriptRunner, IWi
 
 	protected override Image GetIcon()
 	{
-		return ImageResources3.LoadBitmap20();
+		return ImageResources7.LoadBitmap20();
 	}
 
 	/// <summary>

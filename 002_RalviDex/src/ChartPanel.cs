@@ -262,7 +262,7 @@ internal sealed class ChartPanel : PlaceholderPanel
           this._warningButton.Anchor = ((AnchorStyles)(AnchorStyles.Top | AnchorStyles.Right));
           this._warningButton.Appearance.Font = new System.Drawing.Font("Segoe UI", 10f);
           this._warningButton.Appearance.Options.UseFont = true;
-          this._warningButton.Image = ((System.Drawing.Image)(ImageResources3.LoadBitmap18()));
+          this._warningButton.Image = ((System.Drawing.Image)(ImageResources7.LoadBitmap18()));
           this._warningButton.Location = new System.Drawing.Point(583, 3);
           this._warningButton.Name = "_warningButton";
           this._warningButton.Size = new System.Drawing.Size(24, 24);

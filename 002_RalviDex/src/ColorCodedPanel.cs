@@ -191,7 +191,7 @@ internal sealed partial class ColorCodedPanel : ManagedUserControl, IPriorityIte
 
     protected override Image GetIcon()
     {
-        return ImageResources3.LoadBitmap29();
+        return ImageResources7.LoadBitmap29();
     }
 
     /// <summary>

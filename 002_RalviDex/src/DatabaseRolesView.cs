@@ -176,7 +176,7 @@ internal sealed class DatabaseRolesView : ManagedUserControl, IRoleEditor3, IWid
 	}
 
 	protected override int HelpTopicId() => 790;
-	protected override Image GetIcon() => ImageResources3.LoadBitmap47();
+	protected override Image GetIcon() => ImageResources7.LoadBitmap47();
 
 	/// <summary>
 	/// Updates only the first row whose database name matches. If nothing matches, nothing changes.

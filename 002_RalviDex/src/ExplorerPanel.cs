@@ -308,7 +308,7 @@ internal sealed partial class ExplorerPanel : ManagedUserControl, IDocumentEdito
 
     protected override Image GetIcon()
     {
-        return ImageResources3.LoadBitmap04();
+        return ImageResources7.LoadBitmap04();
     }
 
     protected override BarManager[] GetBarManagers()

@@ -92,8 +92,8 @@ internal sealed class ExportSettingsPanel : MainForm2, IPageQuery, IPageTimer, I
 		levelBinding = owner.CreateSpinAdapter(levelSpin, (DevExpress.XtraEditors.LabelControl)null);
 		// Button images are loaded again after InitializeComponent, which already set the same
 		// images.
-		browseFolderButton.Image = (System.Drawing.Image)ImageResources3.LoadBitmap26();
-		browseFileButton.Image = (System.Drawing.Image)ImageResources3.LoadBitmap33();
+		browseFolderButton.Image = (System.Drawing.Image)ImageResources7.LoadBitmap26();
+		browseFileButton.Image = (System.Drawing.Image)ImageResources7.LoadBitmap33();
 	}
 
 	/// <summary>
@@ -138,7 +138,7 @@ internal sealed class ExportSettingsPanel : MainForm2, IPageQuery, IPageTimer, I
 
 	protected override System.Drawing.Image GetIcon()
 	{
-		return (System.Drawing.Image)ImageResources3.LoadBitmap21();
+		return (System.Drawing.Image)ImageResources7.LoadBitmap21();
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
@@ -522,7 +522,7 @@ internal sealed class ExportSettingsPanel : MainForm2, IPageQuery, IPageTimer, I
         ((System.Windows.Forms.Control)levelLabel).Text = StringLookup.GetString(-1399749655);
         ((System.Windows.Forms.Control)browseFileButton).Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
         ((System.Windows.Forms.Control)browseFileButton).CausesValidation = false;
-        browseFileButton.Image = (System.Drawing.Image)ImageResources3.LoadBitmap33();
+        browseFileButton.Image = (System.Drawing.Image)ImageResources7.LoadBitmap33();
         browseFileButton.ImageLocation = (DevExpress.XtraEditors.ImageLocation)2;
         ((System.Windows.Forms.Control)browseFileButton).Location = new System.Drawing.Point(761, 198);
         ((System.Windows.Forms.Control)browseFileButton).Name = StringLookup.GetString(-1399749812);
@@ -531,7 +531,7 @@ internal sealed class ExportSettingsPanel : MainForm2, IPageQuery, IPageTimer, I
         ((System.Windows.Forms.Control)browseFileButton).Click += new System.EventHandler(BrowseFileClick);
         ((System.Windows.Forms.Control)browseFolderButton).Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
         ((System.Windows.Forms.Control)browseFolderButton).CausesValidation = false;
-        browseFolderButton.Image = (System.Drawing.Image)ImageResources3.LoadBitmap26();
+        browseFolderButton.Image = (System.Drawing.Image)ImageResources7.LoadBitmap26();
         browseFolderButton.ImageLocation = (DevExpress.XtraEditors.ImageLocation)2;
         ((System.Windows.Forms.Control)browseFolderButton).Location = new System.Drawing.Point(761, 167);
         ((System.Windows.Forms.Control)browseFolderButton).Name = StringLookup.GetString(-1399749793);

@@ -304,7 +304,7 @@ internal sealed class FileBrowserForm : ManagedUserControl, IPageRepository, IWi
 
   /// <summary>Tab-Icon zurückgeben</summary>
   protected override Image GetIcon() {
-    return ImageResources3.LoadBitmap11();
+    return ImageResources7.LoadBitmap11();
   }
 
   #endregion // Properties
@@ -607,7 +607,7 @@ internal sealed class FileBrowserForm : ManagedUserControl, IPageRepository, IWi
     // 
     matchedButton.Appearance.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
     matchedButton.Appearance.Options.UseFont = true;
-    matchedButton.Image = ImageResources3.LoadBitmap02();
+    matchedButton.Image = ImageResources7.LoadBitmap02();
     matchedButton.ImageIndex = 16;
     matchedButton.ImageList = imageCollection;
     matchedButton.Location = new System.Drawing.Point(5, 3);

@@ -297,7 +297,7 @@ internal sealed class ImportSettingsPage : ManagedUserControl, IDataView, IWidge
 
     protected override Image GetIcon()
     {
-        return ImageResources3.LoadBitmap16();
+        return ImageResources7.LoadBitmap16();
     }
 
     /// <summary>

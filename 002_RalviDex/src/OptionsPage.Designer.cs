@@ -88,14 +88,14 @@ internal sealed class OptionsPage2 : MainForm2, IPageCatalog2, IPageTimer, IWidg
         secondSpin = context.CreateSpinAdapter(seConnTimeout, null);
         tenthTable = context.CreateCheckAdapter(ceUnixSSH, null);
         eleventhTable = context.CreateCheckAdapter(ceExtraOption, null);
-        btnGetApplication.Image = ImageResources3.LoadBitmap26();
-        btnGetData.Image = ImageResources3.LoadBitmap26();
+        btnGetApplication.Image = ImageResources7.LoadBitmap26();
+        btnGetData.Image = ImageResources7.LoadBitmap26();
         pageTabs.SelectedTabPage = xtraTabPage1;
     }
 
     protected override System.Drawing.Image GetIcon()
     {
-        return ImageResources3.LoadBitmap22();
+        return ImageResources7.LoadBitmap22();
     }
 
     private void btnGetApplication_Click(object sender, System.EventArgs e)
@@ -451,7 +451,7 @@ internal sealed class OptionsPage2 : MainForm2, IPageCatalog2, IPageTimer, IWidg
         // 
         this.btnGetData.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
         this.btnGetData.CausesValidation = false;
-        this.btnGetData.ImageOptions.Image = ((System.Drawing.Image)(ImageResources3.LoadBitmap26()));
+        this.btnGetData.ImageOptions.Image = ((System.Drawing.Image)(ImageResources7.LoadBitmap26()));
         this.btnGetData.ImageOptions.Location = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
         this.btnGetData.Location = new System.Drawing.Point(750, 44);
         this.btnGetData.Name = "btnGetData";
@@ -463,7 +463,7 @@ internal sealed class OptionsPage2 : MainForm2, IPageCatalog2, IPageTimer, IWidg
         // 
         this.btnGetApplication.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
         this.btnGetApplication.CausesValidation = false;
-        this.btnGetApplication.ImageOptions.Image = ((System.Drawing.Image)(ImageResources3.LoadBitmap26()));
+        this.btnGetApplication.ImageOptions.Image = ((System.Drawing.Image)(ImageResources7.LoadBitmap26()));
         this.btnGetApplication.ImageOptions.Location = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
         this.btnGetApplication.Location = new System.Drawing.Point(750, 15);
         this.btnGetApplication.Name = "btnGetApplication";

@@ -75,7 +75,7 @@ internal sealed class PageBrowserPanel : ManagedUserControl, IPageSession, IWidg
 	}
 	protected override Image GetIcon()
 	{
-		return ImageResources3.LoadBitmap36();
+		return ImageResources7.LoadBitmap36();
 	}
 	public void SetStatusBusy()
 	{

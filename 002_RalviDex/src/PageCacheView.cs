@@ -157,7 +157,7 @@ internal sealed partial class PageCacheView : TabHostControl, ITableBuilder, IWi
 
     protected override Image GetIcon()
     {
-        return ImageResources3.LoadBitmap48();
+        return ImageResources7.LoadBitmap48();
     }
 
     protected override int HelpTopicId()

@@ -232,7 +232,7 @@ internal sealed class PageSettingsForm : ConfirmationDialog2, IMetricSource, IFo
             // 
             this.ActionButton.Appearance.Font = new System.Drawing.Font("Tahoma", 10F);
             this.ActionButton.Appearance.Options.UseFont = true;
-            this.ActionButton.Image = (System.Drawing.Image)ImageResources3.LoadBitmap39();
+            this.ActionButton.Image = (System.Drawing.Image)ImageResources7.LoadBitmap39();
             this.ActionButton.Location = new System.Drawing.Point(12, 13);
             this.ActionButton.Name = "simpleButton3";
             this.ActionButton.Size = new System.Drawing.Size(128, 25);

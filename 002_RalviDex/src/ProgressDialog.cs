@@ -100,7 +100,7 @@ internal sealed class ProgressDialog : FixedSizeDialog {
 		titleLabel.TabIndex = 6;
 		titleLabel.Text = StringLookup.GetString(-1399722506);
 		iconPicture.Dock = DockStyle.Left;
-		iconPicture.Image = ImageResources3.LoadBitmap30();
+		iconPicture.Image = ImageResources7.LoadBitmap30();
 		iconPicture.Location = new System.Drawing.Point(0, 0);
 		iconPicture.Name = StringLookup.GetString(-1399709671);
 		iconPicture.Size = new System.Drawing.Size(97, 111);

@@ -218,7 +218,7 @@ sealed class QueryResultsPanel : ManagedUserControl, IQueryEditor3, IWidget {
     }
 
     protected override System.Drawing.Image GetIcon() {
-        return ImageResources3.LoadBitmap19();
+        return ImageResources7.LoadBitmap19();
     }
 
     private void HandleLoad(object sender, System.EventArgs e) {

@@ -194,7 +194,7 @@ internal sealed class RoleEditorView : ManagedUserControl, IListView, IWidget
 
     protected override Image GetIcon()
     {
-        return ImageResources3.LoadBitmap32();
+        return ImageResources7.LoadBitmap32();
     }
 
     protected override BarManager[] GetBarManagers() { return new BarManager[] { barManager_Toolbar }; }

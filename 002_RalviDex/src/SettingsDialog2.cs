@@ -579,7 +579,7 @@ internal sealed class SettingsDialog2 : ConfirmationDialog2, IOptionsView, IForm
         fourthPage.Text = StringLookup.GetString(-1399725885);
         actionButton.Appearance.Font = new System.Drawing.Font(StringLookup.GetString(-1399672646), 10f);
         actionButton.Appearance.Options.UseFont = true;
-        actionButton.Image = ImageResources3.LoadBitmap39();
+        actionButton.Image = ImageResources7.LoadBitmap39();
         actionButton.Location = new System.Drawing.Point(12, 13);
         actionButton.Name = StringLookup.GetString(-1399739783);
         actionButton.Size = new System.Drawing.Size(128, 25);

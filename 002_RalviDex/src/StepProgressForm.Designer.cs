@@ -8,7 +8,7 @@ using DevExpress.XtraEditors.Repository;
 
 sealed partial class StepProgressForm : ManagedUserControl, IPageBuilder2, IWidget
 {
-	protected override Image GetIcon() { return ImageResources3.LoadBitmap37(); }
+	protected override Image GetIcon() { return ImageResources7.LoadBitmap37(); }
 	public void SetTitle4(string _Host) { lblTitle.Text = string.Format(StringLookup.GetString(-1399739050), _Host); }
 	public void ReportError(string _ver, string _type, string _msg)
 	{
@@ -45,10 +45,10 @@ sealed partial class StepProgressForm : ManagedUserControl, IPageBuilder2, IWidg
 
 		bool autoclr = false;
 
-		if (_type == StringLookup.GetString(-1399741713)) pic.Image = ImageResources3.LoadBitmap05();
-		else if (_type == StringLookup.GetString(-1399671521)) pic.Image = ImageResources3.LoadBitmap43();
-		else if (_type == StringLookup.GetString(-1399704259)) { pic.Image = ImageResources3.LoadBitmap09(); autoclr = true; }
-		else if (_type == StringLookup.GetString(-1399810610)) pic.Image = ImageResources3.LoadBitmap24();
+		if (_type == StringLookup.GetString(-1399741713)) pic.Image = ImageResources7.LoadBitmap05();
+		else if (_type == StringLookup.GetString(-1399671521)) pic.Image = ImageResources7.LoadBitmap43();
+		else if (_type == StringLookup.GetString(-1399704259)) { pic.Image = ImageResources7.LoadBitmap09(); autoclr = true; }
+		else if (_type == StringLookup.GetString(-1399810610)) pic.Image = ImageResources7.LoadBitmap24();
 		else return;
 
 		lbl.Appearance.ForeColor = foreClr;
@@ -370,7 +370,7 @@ sealed partial class StepProgressForm : ManagedUserControl, IPageBuilder2, IWidg
 		// 
 		// pictureBox5
 		// 
-		this.pictureBox5.Image = ImageResources3.LoadBitmap12();
+		this.pictureBox5.Image = ImageResources7.LoadBitmap12();
 		this.pictureBox5.Location = new System.Drawing.Point(20, 324);
 		this.pictureBox5.Name = StringLookup.GetString(-1399740419);
 		this.pictureBox5.Size = new System.Drawing.Size(48, 48);
@@ -380,7 +380,7 @@ sealed partial class StepProgressForm : ManagedUserControl, IPageBuilder2, IWidg
 		// 
 		// pictureBox3
 		// 
-		this.pictureBox3.Image = ImageResources3.LoadBitmap13();
+		this.pictureBox3.Image = ImageResources7.LoadBitmap13();
 		this.pictureBox3.Location = new System.Drawing.Point(20, 262);
 		this.pictureBox3.Name = StringLookup.GetString(-1399740662);
 		this.pictureBox3.Size = new System.Drawing.Size(48, 48);
@@ -390,7 +390,7 @@ sealed partial class StepProgressForm : ManagedUserControl, IPageBuilder2, IWidg
 		// 
 		// pictureBox2
 		// 
-		this.pictureBox2.Image = ImageResources3.LoadBitmap45();
+		this.pictureBox2.Image = ImageResources7.LoadBitmap45();
 		this.pictureBox2.Location = new System.Drawing.Point(20, 202);
 		this.pictureBox2.Name = StringLookup.GetString(-1399740645);
 		this.pictureBox2.Size = new System.Drawing.Size(48, 48);
@@ -413,7 +413,7 @@ sealed partial class StepProgressForm : ManagedUserControl, IPageBuilder2, IWidg
 		// 
 		// pictureBox1
 		// 
-		this.pictureBox1.Image = ImageResources3.LoadBitmap46();
+		this.pictureBox1.Image = ImageResources7.LoadBitmap46();
 		this.pictureBox1.Location = new System.Drawing.Point(20, 140);
 		this.pictureBox1.Name = StringLookup.GetString(-1399740579);
 		this.pictureBox1.Size = new System.Drawing.Size(48, 48);
@@ -423,7 +423,7 @@ sealed partial class StepProgressForm : ManagedUserControl, IPageBuilder2, IWidg
 		// 
 		// pictureBox4
 		// 
-		this.pictureBox4.Image = ImageResources3.LoadBitmap25();
+		this.pictureBox4.Image = ImageResources7.LoadBitmap25();
 		this.pictureBox4.Location = new System.Drawing.Point(20, 80);
 		this.pictureBox4.Name = StringLookup.GetString(-1399740567);
 		this.pictureBox4.Size = new System.Drawing.Size(48, 48);

@@ -117,7 +117,7 @@ internal sealed class TabbedWorkspaceForm : ManagedUserControl, IQueryBuilder2, 
     }
 
     protected override System.Drawing.Image GetIcon() {
-        return ImageResources3.LoadBitmap36();
+        return ImageResources7.LoadBitmap36();
     }
 
     /// <summary>

@@ -910,7 +910,7 @@ internal sealed class TableEditor2 : TabHostControl, IIndexEditor, IWidget
 
     protected override Image GetIcon()
     {
-        return ImageResources3.LoadBitmap44();
+        return ImageResources7.LoadBitmap44();
     }
 
     /// <summary>

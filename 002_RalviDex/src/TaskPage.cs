@@ -104,7 +104,7 @@ internal sealed class TaskPage : EditorTabsForm, IPageOptions, IFormView, IWidge
         editor.Parent = logPage;
         logEditor = editor;
 
-        var imageIndex = imageList.Images.Add(ImageResources3.LoadBitmap28());
+        var imageIndex = imageList.Images.Add(ImageResources7.LoadBitmap28());
         collapseItem = new BarButtonItem(barManager, "Thu gọn", imageIndex);
         toolBar.LinksPersistInfo.Add(new LinkPersistInfo(collapseItem, true));
         SetExportAction(context.CreateBarItemAdapter(collapseItem));
@@ -337,7 +337,7 @@ internal sealed class TaskPage : EditorTabsForm, IPageOptions, IFormView, IWidge
 
     protected override Image GetIcon()
     {
-        return ImageResources3.LoadBitmap40();
+        return ImageResources7.LoadBitmap40();
     }
 
     protected override int HelpTopicId()

@@ -54,43 +54,43 @@ internal sealed class ThemedPanel : NavigationPage
         }
         if (key == StringLookup.GetString(-1399720198))
         {
-            return ImageResources3.LoadBitmap44();
+            return ImageResources7.LoadBitmap44();
         }
         if (key == StringLookup.GetString(-1399720428))
         {
-            return ImageResources3.LoadBitmap48();
+            return ImageResources7.LoadBitmap48();
         }
         if (key == StringLookup.GetString(-1399720411))
         {
-            return ImageResources3.LoadBitmap14();
+            return ImageResources7.LoadBitmap14();
         }
         if (key == StringLookup.GetString(-1399720368))
         {
-            return ImageResources3.LoadBitmap38();
+            return ImageResources7.LoadBitmap38();
         }
         if (key == StringLookup.GetString(-1399720348))
         {
-            return ImageResources3.LoadBitmap40();
+            return ImageResources7.LoadBitmap40();
         }
         if (key == StringLookup.GetString(-1399720394))
         {
-            return ImageResources3.LoadBitmap47();
+            return ImageResources7.LoadBitmap47();
         }
         if (key == StringLookup.GetString(-1399720377))
         {
-            return ImageResources3.LoadBitmap32();
+            return ImageResources7.LoadBitmap32();
         }
         if (key == StringLookup.GetString(-1399720332))
         {
-            return ImageResources3.LoadBitmap19();
+            return ImageResources7.LoadBitmap19();
         }
         if (key == StringLookup.GetString(-1399720060))
         {
-            return ImageResources3.LoadBitmap34();
+            return ImageResources7.LoadBitmap34();
         }
         if (key == StringLookup.GetString(-1399720047))
         {
-            return ImageResources3.LoadBitmap29();
+            return ImageResources7.LoadBitmap29();
         }
         return null;
     }
@@ -144,7 +144,7 @@ internal sealed class ThemedPanel : NavigationPage
         // 
         // headerLogo
         // 
-        this.headerLogo.Image = ImageResources3.LoadBitmap42();
+        this.headerLogo.Image = ImageResources7.LoadBitmap42();
         this.headerLogo.Size = new System.Drawing.Size(1024, 80);
         this.headerLogo.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
         // 

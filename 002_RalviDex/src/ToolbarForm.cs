@@ -70,7 +70,7 @@ internal sealed class ToolbarForm : ManagedUserControl, IPageStatistics, IWidget
 
   private void SetSummary(IPageSet value) => this.summary = value;
 
-  protected override Image GetIcon() => ImageResources3.LoadBitmap14();
+  protected override Image GetIcon() => ImageResources7.LoadBitmap14();
 
   /// <summary>
   /// Both the toolbar's manager and the code editor's own manager are reported, so each of them

@@ -260,7 +260,7 @@ internal sealed class TreeBrowserPanel : ManagedUserControl, IDocumentPanel, IWi
 
 	protected override Image GetIcon()
 	{
-		return ImageResources3.LoadBitmap27();
+		return ImageResources7.LoadBitmap27();
 	}
 
 	public IColumnView GetFirstButton()

@@ -214,7 +214,7 @@ internal sealed class UsageTreeForm : ManagedUserControl, IUsageDisplay, IWidget
 
 	protected override Image GetIcon()
 	{
-		return ImageResources3.LoadBitmap34();
+		return ImageResources7.LoadBitmap34();
 	}
 
 	public void Clear()

@@ -907,7 +907,7 @@ internal sealed class ValueEditor : PlaceholderPanel
             // 
             btnPageUidCreate.Appearance.Font = new System.Drawing.Font("Courier New", 10F);
             btnPageUidCreate.Appearance.Options.UseFont = true;
-            btnPageUidCreate.Image = (System.Drawing.Image)ImageResources3.LoadBitmap02();
+            btnPageUidCreate.Image = (System.Drawing.Image)ImageResources7.LoadBitmap02();
             btnPageUidCreate.ImageIndex = 4;
             btnPageUidCreate.Location = new System.Drawing.Point(365, 12);
             btnPageUidCreate.Name = "btnPageUidCreate";
