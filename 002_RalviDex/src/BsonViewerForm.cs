@@ -147,6 +147,7 @@ internal sealed partial class BsonViewerForm : PlaceholderPanel, IDocumentEditor
 	}
 
 	public IColumnView CommandItem { get; private set; }
+	public IColumnView GetToolbar() => CommandItem;
 
 	public void ApplySettings(ExportOptions2 settings)
 	{

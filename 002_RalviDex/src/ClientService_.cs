@@ -48,12 +48,12 @@ internal sealed class AsyncCollectionWriter : IDocumentEditor2
 
     public void UpdateDocument (BsonDocument document)
     {
-        userEditor.UpdateUserDocument (document);
+        userEditor.UpdateDocument (document);
     }
 
     public void RemoveDocument (BsonValue value)
     {
-        userEditor.DeleteUser (value);
+        userEditor.RemoveKeyDocument (value);
     }
 
     public BsonDocument WithElement (BsonDocument document, string name, BsonValue value)
