@@ -41,7 +41,7 @@ internal sealed class BatchRunner3 : StatefulBase, IDataLoader, IPageActions
         {
             try
             {
-                StorageService.Delete(collection);
+                StorageService.DropFunction(collection);
             }
             catch (Exception ex)
             {
