@@ -102,7 +102,7 @@ internal sealed class TabbedWorkspaceForm : ManagedUserControl, IQueryBuilder2, 
                 ThemedForm.ApplyTheme(page, true);
                 BsonViewerForm viewer = new BsonViewerForm(dialogContext){Dock = System.Windows.Forms.DockStyle.Fill};
                 viewer.SetTypeColumnVisible(false);
-                viewer.GetAuxiliaryCommand().SetHidden(false);
+                viewer.GetToolbar().SetHidden(false);
                 // Each viewer gets the document at the same index as its tab name.
                 viewer.LoadDocument(documents[i], true);
                 ThemedForm.ApplyTheme(viewer, true);
