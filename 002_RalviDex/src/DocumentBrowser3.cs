@@ -376,7 +376,7 @@ internal sealed class DocumentBrowser3 : CommandBase2, IBatchWriter2, IDataNode 
 	{
 		try
 		{
-			BsonDocument document = userStore.GetDocument();
+			BsonDocument document = userStore.GetServerStatus();
 			SplitDocument(document);
 		}
 		catch (Exception ex)
