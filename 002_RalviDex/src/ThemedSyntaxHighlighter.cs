@@ -129,7 +129,7 @@ internal sealed class ThemedSyntaxHighlighter : SyntaxHighlighter
         // MyCommentStyle stands for all seven styles: they are always created together.
         if (this.MyCommentStyle == null)
         {
-            this.MyCommentStyle = new FastColoredTextBoxNS.TextStyle(new SolidBrush(this.Theme().GetPrimaryColor()), null, FontStyle.Regular);
+            this.MyCommentStyle = new FastColoredTextBoxNS.TextStyle(new SolidBrush(this.Theme().GetCommentColor()), null, FontStyle.Regular);
             this.MethodStyle = new FastColoredTextBoxNS.TextStyle(new SolidBrush(this.Theme().GetHighlightColor()), null, FontStyle.Regular);
             this.MyStringStyle = new FastColoredTextBoxNS.TextStyle(new SolidBrush(this.Theme().GetDisabledColor()), null, FontStyle.Regular);
             this.MyNumberStyle = new FastColoredTextBoxNS.TextStyle(new SolidBrush(this.Theme().GetAccentColor()), null, FontStyle.Regular);
@@ -138,7 +138,7 @@ internal sealed class ThemedSyntaxHighlighter : SyntaxHighlighter
             this.PrefixStyle = new FastColoredTextBoxNS.TextStyle(new SolidBrush(this.Theme().GetBaseColor()), null, FontStyle.Regular);
             return;
         }
-        this.MyCommentStyle.ForeBrush = new SolidBrush(this.Theme().GetPrimaryColor());
+        this.MyCommentStyle.ForeBrush = new SolidBrush(this.Theme().GetCommentColor());
         this.MethodStyle.ForeBrush = new SolidBrush(this.Theme().GetHighlightColor());
         this.MyStringStyle.ForeBrush = new SolidBrush(this.Theme().GetDisabledColor());
         this.MyNumberStyle.ForeBrush = new SolidBrush(this.Theme().GetAccentColor());
