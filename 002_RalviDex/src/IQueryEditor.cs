@@ -8,11 +8,12 @@ internal interface IQueryEditor3 : IWidget
     void SetEditorFont(string fontName, int fontSize);
     void SelectEditorTab();
     void SetStatusText(string text);
+    void SetHelpLink(string link);
     IColumnView RefreshAction { get; }
     IColumnView StopAction { get; }
     IColumnView RunAction { get; }
     TextBinding ResultsView { get; }
     TextBinding EditorView { get; }
     int SplitterPosition { get; set; }
-    IDocumentEditor4 Viewer { get; }
+    IDocumentWriter Viewer { get; }
 }

@@ -9,7 +9,7 @@ sealed class QueryResultsPanel : ManagedUserControl, IQueryEditor3, IWidget {
 
     private readonly TextBinding editorView;
 
-    private readonly BsonViewerForm viewer;
+    private readonly DataViewerControl viewer;
 
     private System.DateTime lastScrollTime;
 
@@ -106,7 +106,7 @@ sealed class QueryResultsPanel : ManagedUserControl, IQueryEditor3, IWidget {
         helpLink = string.Empty;
     }
 
-    public QueryResultsPanel(DialogContext dialogContext, BsonViewerForm viewerForm) {
+    public QueryResultsPanel(DialogContext dialogContext, DataViewerControl viewerForm) {
         if (viewerForm is null) {
             throw new System.ArgumentNullException(StringLookup.GetString(-1399745264));
         }
@@ -121,7 +121,7 @@ sealed class QueryResultsPanel : ManagedUserControl, IQueryEditor3, IWidget {
         secondaryAction = dialogContext.CreateBarItemAdapter((DevExpress.XtraBars.BarItem)secondaryItem);
         runAction = dialogContext.CreateSimpleButtonAdapter(runButton);
         editorView = dialogContext.CreateLabeledValueAdapter(queryEditor, null);
-        resultsView = dialogContext.CreateButtonEditAdapter(pathBrowser.GetPathEditor(), null);
+        resultsView = dialogContext.CreateTextAdapter(pathBrowser.GetPathEditor(), null);
         ((System.Windows.Forms.Control)viewer).Parent = (System.Windows.Forms.Control)resultsPage;
         ((System.Windows.Forms.Control)viewer).Dock = System.Windows.Forms.DockStyle.Fill;
         ((System.Windows.Forms.Control)loadingPanel).Visible = false;
@@ -143,7 +143,7 @@ sealed class QueryResultsPanel : ManagedUserControl, IQueryEditor3, IWidget {
         elapsedTimer.Enabled = true;
         ((System.Windows.Forms.Control)outputTabControl).Visible = false;
         ((System.Windows.Forms.Control)loadingPanel).Visible = true;
-        viewer.LoadDocuments((System.Collections.Generic.IEnumerable<MongoDB.Bson.BsonDocument>)new System.Collections.Generic.List<MongoDB.Bson.BsonDocument>(), false);
+        viewer.InsertBatch((System.Collections.Generic.IEnumerable<MongoDB.Bson.BsonDocument>)new System.Collections.Generic.List<MongoDB.Bson.BsonDocument>(), false);
         messagesEditor.SetText(string.Empty);
         resultsEditor.SetText(string.Empty);
     }
@@ -264,7 +264,7 @@ sealed class QueryResultsPanel : ManagedUserControl, IQueryEditor3, IWidget {
         set { pendingSplitterPosition = value; }
     }
 
-    public IDocumentEditor4 Viewer {
+    public IDocumentWriter Viewer {
         get { return viewer; }
     }
 
@@ -276,7 +276,7 @@ sealed class QueryResultsPanel : ManagedUserControl, IQueryEditor3, IWidget {
         get { return refreshAction; }
     }
 
-    public IColumnView SecondaryAction {
+    public IColumnView StopAction {
         get { return secondaryAction; }
     }
 
@@ -700,7 +700,7 @@ sealed class QueryResultsPanel : ManagedUserControl, IQueryEditor3, IWidget {
         this.Font = new System.Drawing.Font(StringLookup.GetString(-1399670926), 10f);
         this.Name = StringLookup.GetString(-1399748347);
         this.Size = new System.Drawing.Size(694, 433);
-        ((System.Windows.Forms.Control)this).Load += new System.EventHandler(HandleLoad);
+        ((System.Windows.Forms.UserControl)this).Load += new System.EventHandler(HandleLoad);
         ((System.Windows.Forms.Control)this).SizeChanged += new System.EventHandler((sender, e) => {
             if (((System.Windows.Forms.Control)splitContainer.Panel1).Height < splitContainer.Panel1.MinSize) {
                 ((System.Windows.Forms.Control)splitContainer.Panel1).Height = splitContainer.Panel1.MinSize;

@@ -213,6 +213,11 @@ internal static class AppBootstrap
 		container.imethod_1<IActionHandler, MapReduceEditHandler>("MapReduceEditor");
 		container.imethod_2<IMapReduceEditorAction, NumberedTaskQueue>();
 		container.imethod_1<IActionHandler, MapReduceEditHandler>("MapReduceEditor");
+		container.imethod_2<IEntityChecker, DocumentWindowCache>();
+		container.imethod_1<IActionHandler, LinqQueryHandler>("LinqQuery");
+		container.imethod_0<IMenuButton, LinqQueryViewModel>();
+		container.imethod_0<IQueryEditor3, QueryResultsPanel>();
+		container.imethod_0<IDocumentWindowFactory, DocumentWindowPresenter>();
 		container.imethod_0<IQueryExecutor, DataSourceService>();
 		container.imethod_0<IBinder, Talnelio.RalviDex.GUI.MongoDB.ManageIndexes.DocumentPresenter>();
 		container.imethod_0<IDocumentBatch, DocumentListModel>();

@@ -18,6 +18,8 @@ internal class ApplicationOptions : OptionsBase
 
 	private readonly PollOptions operationMonitorOptions;
 
+	private readonly LinqQueryOptions linqQueryOptions;
+
 	private readonly List<ConnectionSettings3> servers;
 
 	private readonly List<string> recentHosts;
@@ -34,6 +36,7 @@ internal class ApplicationOptions : OptionsBase
 		recentHosts = new List<string>();
 		recentWindows = new List<ShortcutItem>();
 		operationMonitorOptions = new PollOptions();
+		linqQueryOptions = new LinqQueryOptions();
 	}
 
 	public override void OnLoaded()
@@ -131,6 +134,11 @@ internal class ApplicationOptions : OptionsBase
 		return operationMonitorOptions;
 	}
 
+	public LinqQueryOptions GetLinqQueryOptions()
+	{
+		return linqQueryOptions;
+	}
+
 	/// <summary>
 	/// Writes sections under named keys. LoadFrom must read the same names; renaming a key loses
 	/// that section from existing files.
@@ -146,6 +154,7 @@ internal class ApplicationOptions : OptionsBase
 		writer.WriteStrings("RecentHosts", recentHosts);
 		writer.WriteList("RecentWindows", recentWindows);
 		writer.WriteObject("OperationMonitorOptions", GetOperationMonitorOptions());
+		writer.WriteObject("LinqQueryOptions", GetLinqQueryOptions());
 	}
 
 	public override void LoadFrom(ISettingsStore reader, int version)
@@ -168,5 +177,6 @@ internal class ApplicationOptions : OptionsBase
 		}
 		reader.ReadList(recentWindows, "RecentWindows");
 		reader.ReadObject(GetOperationMonitorOptions(), "OperationMonitorOptions", false);
+		reader.ReadObject(GetLinqQueryOptions(), "LinqQueryOptions", false);
 	}
 }

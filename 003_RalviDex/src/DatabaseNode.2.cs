@@ -291,6 +291,11 @@ internal class DatabaseNode : ExplorerNode, IMongoRepository, IItem, IPaintHandl
         return collectionNode;
     }
 
+    public MongoDB.Driver.MongoCollection<T> GetCollection<T>(string collectionName)
+    {
+        return this.mongoCommand.GetCollection<T>(collectionName);
+    }
+
     /// <summary>
     /// Renames on the server before the node, so a failed rename leaves the tree title unchanged.
     /// </summary>

@@ -9,10 +9,10 @@ using System.Collections.Generic;
 class DocumentWindowCache : IEntityChecker
 {
     private readonly IDiContainer _diContainer;
-    private readonly IPageNavigator _windowManager;
+    private readonly IHierarchyNode _windowManager;
     private readonly Hashtable _windowManagerTable;
 
-    public DocumentWindowCache(IDiContainer diContainer, IPageNavigator windowManagerModel)
+    public DocumentWindowCache(IDiContainer diContainer, IHierarchyNode windowManagerModel)
     {
         if (diContainer == null)
         {
@@ -34,23 +34,23 @@ class DocumentWindowCache : IEntityChecker
     {
         if (this._windowManagerTable[session] is IMenuButton windowManagerModel)
         {
-            this._windowManager.SetCurrentPage(windowManagerModel);
+            this._windowManager.SetParent(windowManagerModel);
             return;
         }
 
         IDocumentWindowFactory wrapper = _diContainer.imethod_4<IDocumentWindowFactory>();
         // The window's menu is written before the window is stored and shown.
-        _diContainer.imethod_4<IFunctionStore>().Bind(wrapper.imethod_0().Menu(), wrapper.imethod_1().imethod_23());
-        _windowManagerTable.Add(session, wrapper.imethod_0());
-        wrapper.imethod_0().add_Clicked(new ClickedHandler2(OnWindowClosed));
-        wrapper.imethod_0().ConfigureOwner(session, title);
-        this._windowManager.SetCurrentPage(wrapper.imethod_0());
+        _diContainer.imethod_4<IFunctionStore>().Bind(wrapper.Subject().Menu(), wrapper.Provider().Viewer);
+        _windowManagerTable.Add(session, wrapper.Subject());
+        wrapper.Subject().AddExecuted(new ModelChangedHandler(OnWindowClosed));
+        wrapper.Subject().ConfigureOwner(session, title);
+        this._windowManager.SetParent(wrapper.Subject());
     }
-    private void OnWindowClosed(IColorSource window)
+    private void OnWindowClosed(IStyledControl window)
     {
         // This instance-method delegate matches the one added in Check, because target and method
         // are the same.
-        window.Clicked -= new ClickedHandler2(OnWindowClosed);
+        window.RemoveExecuted(new ModelChangedHandler(OnWindowClosed));
 
         // Finds the session by window identity. The session is the key, so a direct lookup is not
         // possible.

@@ -1,58 +1,58 @@
-internal class DocumentWindowPresenter : WindowPresenterBase2<IMenuButton, INamedItemEditor>, ILoadablePresenter<IMenuButton, INamedItemEditor>, IPairSource<IMenuButton, INamedItemEditor>, IDocumentWindowFactory
+internal class DocumentWindowPresenter : WindowPresenterBase<IMenuButton, IQueryEditor3>, ICloseablePresenter<IMenuButton, IQueryEditor3>, IPairedSource<IMenuButton, IQueryEditor3>, IDocumentWindowFactory
 {
-	public DocumentWindowPresenter(IMenuButton model, INamedItemEditor view, IBindingSource bindingSource) : base(model, view, bindingSource)
+	public DocumentWindowPresenter(IMenuButton model, IQueryEditor3 view, IBinder2 bindingSource) : base(model, view, bindingSource)
 	{
-		ControlBinder.BindView(First.Badge2(), Second.Parent);
-		ControlBinder.BindView(First.Glow(), Second.Source);
-		ControlBinder.BindView(First.Halo(), Second.Target);
-		ModelBinder.BindText(First.Rim2(), Second.Alias);
-		ModelBinder.BindText(First.Ring(), Second.Description);
-		First.AddClicked(new ClickedHandler(OnClicked));
-		First.AddHovered(new HoveredHandler(OnHovered));
-		First.AddPressed(new PressedHandler(OnPressed));
-		// Released closes the editor, Clicked opens it and Pressed reapplies the limit from the
-		// model.
-		First.AddReleased(new ClassLibraryMissingHandler(OnReleased));
+		BindingExtensions.BindTo(Subject().Badge2(), Provider().RefreshAction);
+		BindingExtensions.BindTo(Subject().Glow(), Provider().StopAction);
+		BindingExtensions.BindTo(Subject().Halo(), Provider().RunAction);
+		BindingExtensions3.BindEditor(Subject().Rim2(), Provider().EditorView);
+		BindingExtensions3.BindEditor(Subject().Ring(), Provider().ResultsView);
+		Subject().AddClicked(new ClickedHandler(OnClicked));
+		Subject().AddHovered(new HoveredHandler(OnHovered));
+		Subject().AddPressed(new PressedHandler(OnPressed));
+		// Released shows the settings tab, Clicked starts the loading panel and Pressed reapplies
+		// the font from the model.
+		Subject().AddReleased(new ClassLibraryMissingHandler(OnReleased));
 	}
 
 	private void OnReleased()
 	{
-		this.Second.Close();
+		this.Provider().SelectEditorTab();
 	}
 
 	private void OnPressed()
 	{
-		this.Second.ChangeLimit(First.Tag(), First.Width());
+		this.Provider().SetEditorFont(Subject().Tag(), Subject().Width());
 	}
 
 	private void OnHovered(string name, string value, bool flag)
 	{
-		this.Second.CreateItem(name, value, flag);
+		this.Provider().ShowPage(name, value, flag);
 	}
 
 	private void OnClicked()
 	{
-		this.Second.Open();
+		this.Provider().StartLoading();
 	}
 
-	protected override void CreateBindings()
+	protected override void OnApplying()
 	{
 		// Same limit call as OnPressed, so the first load and later presses render the limit
 		// alike.
-		Second.ChangeLimit(First.Tag(), First.Width());
-		// The view's Version is filled from the model's Height. RebindViews sends it back through
+		Provider().SetEditorFont(Subject().Tag(), Subject().Width());
+		// The view's splitter is set from the model's Height. OnReverting sends it back through
 		// SetWidth.
-		Second.Version = First.Height();
-		Second.DeleteItem(First.Hint());
+		Provider().SplitterPosition = Subject().Height();
+		Provider().SetHelpLink(Subject().Hint());
 	}
 
-	protected override void RebindViews()
+	protected override void OnReverting()
 	{
 		// The view value is copied back before the handlers are detached.
-		First.SetWidth(Second.Version);
-		First.RemoveClicked(new ClickedHandler(OnClicked));
-		First.RemoveHovered(new HoveredHandler(OnHovered));
-		First.RemovePressed(new PressedHandler(OnPressed));
-		First.RemoveReleased(new ClassLibraryMissingHandler(OnReleased));
+		Subject().SetWidth(Provider().SplitterPosition);
+		Subject().RemoveClicked(new ClickedHandler(OnClicked));
+		Subject().RemoveHovered(new HoveredHandler(OnHovered));
+		Subject().RemovePressed(new PressedHandler(OnPressed));
+		Subject().RemoveReleased(new ClassLibraryMissingHandler(OnReleased));
 	}
 }

@@ -11,6 +11,8 @@ public interface IDatabaseEngine
 {
 	MongoCollection<BsonDocument> GetCollection(string name);
 
+	MongoCollection<T> GetCollection<T>(string name);
+
 	bool CollectionExists(string name);
 
 	void DropCollection(string name);

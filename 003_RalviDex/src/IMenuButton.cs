@@ -1,17 +1,17 @@
 /// <summary>
 /// Menu button configured with an owning session and a name.
 /// </summary>
-internal interface IMenuButton : IColorSource
+internal interface IMenuButton : IStyledControl
 {
 	void ConfigureOwner(IMongoRepository session, string name);
 
-	IResultSet Menu();
+	IDocumentBatch Menu();
 
-	IDocument Badge2();
+	IToggleControl Badge2();
 
-	IDocument Glow();
+	IToggleControl Glow();
 
-	IDocument Halo();
+	IToggleControl Halo();
 
 	ColorBrush Rim2();
 

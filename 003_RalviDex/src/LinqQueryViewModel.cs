@@ -10,19 +10,19 @@ using RalviDex.Linq;
 /// Document tab for a LINQ query against one collection. The isRunning flag decides which commands
 /// are open, and ConfigureOwner must run before a query, a save or a title is used.
 /// </summary>
-internal class LinqQueryViewModel : DocumentViewModelBase, IMenuButton
+internal class LinqQueryViewModel : ViewModelBase, IMenuButton
 {
-    private readonly IDatabaseSession2 workareaModel;
+    private readonly IWorkspace workareaModel;
 
     private readonly IMessageBox informationDialog;
 
-    private readonly IResultSet dataViewerModel;
+    private readonly IDocumentBatch dataViewerModel;
 
-    private readonly IDocument executeCommand;
+    private readonly IToggleControl executeCommand;
 
-    private readonly IDocument stopCommand;
+    private readonly IToggleControl stopCommand;
 
-    private readonly IDocument cancelCommand;
+    private readonly IToggleControl cancelCommand;
 
     private readonly ColorBrush queryText;
 
@@ -54,7 +54,7 @@ internal class LinqQueryViewModel : DocumentViewModelBase, IMenuButton
 
     private string collectionName;
 
-    public LinqQueryViewModel(IDatabaseSession2 workareaModel, IValueParser confirmationDialog, IMessageBox informationDialog, IResultSet dataViewerModel)
+    public LinqQueryViewModel(IWorkspace workareaModel, ISettingLookup confirmationDialog, IMessageBox informationDialog, IDocumentBatch dataViewerModel)
     {
         if (workareaModel == null)
         {
@@ -79,19 +79,19 @@ internal class LinqQueryViewModel : DocumentViewModelBase, IMenuButton
         this.workareaModel = workareaModel;
         this.informationDialog = informationDialog;
         this.dataViewerModel = dataViewerModel;
-        this.executeCommand = new ObservableState(RunQuery);
-        this.stopCommand = new ObservableState(CancelQuery);
-        this.cancelCommand = new ObservableState(CancelQuery);
-        this.queryText = new ChoiceProperty(String.Empty);
+        this.executeCommand = new ChangeNotifier(RunQuery);
+        this.stopCommand = new ChangeNotifier(CancelQuery);
+        this.cancelCommand = new ChangeNotifier(CancelQuery);
+        this.queryText = new ColorBrush(String.Empty);
         this.Rim2().imethod_8(OnQueryTextChanged);
-        this.classLibraries = new ChoiceProperty(String.Empty);
+        this.classLibraries = new ColorBrush(String.Empty);
         // Initial editor height. LoadSettings replaces it during ConfigureOwner.
         this.SetWidth(300);
     }
 
     /// <summary>
     /// The order matters. InsertTemplate follows LoadSettings, so its Rim2().method_1() check sees
-    /// the saved code rather than the empty initial text. Initialize goes last so Painted handlers
+    /// the saved code rather than the empty initial text. RaiseCompleted goes last so Completed handlers
     /// see the loaded state.
     /// </summary>
     public void ConfigureOwner(IMongoRepository database, string collectionName)
@@ -109,19 +109,19 @@ internal class LinqQueryViewModel : DocumentViewModelBase, IMenuButton
 
         this.database = database;
         this.collectionName = collectionName;
-        // OnClosed detaches this handler with imethod_10.
-        this.workareaModel.imethod_9(OnModelChanged);
-        this.workareaModel.GetMetadataSet().GetShellOptions().AddChangedHandler(OnOptionsChanged);
+        // Finish detaches this handler with RemoveStateChanged.
+        this.workareaModel.AddStateChanged(OnModelChanged);
+        this.workareaModel.GetOptions().GetShellOptions().AddChangedHandler(OnOptionsChanged);
         // If String_0 is "db1", the title becomes "db1.LINQ Query".
-        this.SetTitle($"{this.database.Title}.LINQ Query");
+        this.SetName($"{this.database.Title}.LINQ Query");
         this.LoadSettings();
         this.InsertTemplate();
-        this.Initialize();
+        this.RaiseCompleted();
     }
 
-    public override ActionRequest CreateInfo()
+    public override ConnectionDescriptor GetContext()
     {
-        return ConnectionInfoModel.smethod_7(this.Name, this.database);
+        return new ShellFactory(this.Caption(), this.database.Server.Title + "/" + this.database.Title, "linqquery", this.database.Server.Title, this.database.Title, string.Empty);
     }
 
     /// <summary>
@@ -130,9 +130,9 @@ internal class LinqQueryViewModel : DocumentViewModelBase, IMenuButton
     /// </summary>
     private void UpdateCommands()
     {
-        this.Badge2().SetIsOpen(!this.isRunning);
-        this.Glow().SetIsOpen(this.isRunning);
-        this.Halo().SetIsOpen(this.isRunning);
+        this.Badge2().SetChecked(!this.isRunning);
+        this.Glow().SetChecked(this.isRunning);
+        this.Halo().SetChecked(this.isRunning);
     }
 
     /// <summary>
@@ -179,7 +179,7 @@ internal class LinqQueryViewModel : DocumentViewModelBase, IMenuButton
 
         this.UpdateCommands();
         // The viewer always gets a list, and an empty one after a failure.
-        this.dataViewerModel.SetDocuments(queryResult ?? new List<BsonDocument>());
+        this.dataViewerModel.LoadDocuments(new List<BsonDocument>(queryResult ?? new List<BsonDocument>()));
         // The last argument is true only when the query returned a result.
         this.queryCompleted?.Invoke(error, resultText, queryResult != null);
     }
@@ -216,25 +216,19 @@ internal class LinqQueryViewModel : DocumentViewModelBase, IMenuButton
     /// <summary>
     /// Cancels a running query and never vetoes the close.
     /// </summary>
-    protected override bool OnClosing()
+    protected override bool CanExecute()
     {
         this.CancelQuery();
         return true;
     }
 
     /// <summary>
-    /// Saves first, then drops the model subscription and clears the shared viewer.
+    /// Saves first, then drops the model subscription (the viewer model holds none to release).
     /// </summary>
-    protected override void OnClosed()
+    protected override void Finish()
     {
         this.SaveSettings();
-        this.workareaModel.imethod_10(OnModelChanged);
-        this.dataViewerModel.Clear();
-    }
-
-    protected override string ComputeDisplayName()
-    {
-        return NodeHelper.BuildNodeSummary(this.Info);
+        this.workareaModel.RemoveStateChanged(OnModelChanged);
     }
 
     private void InsertTemplate()
@@ -288,7 +282,7 @@ internal class LinqQueryViewModel : DocumentViewModelBase, IMenuButton
     /// </summary>
     private void LoadSettings()
     {
-        var key = this.GetLinqOptions().method_0().method_0(this.database.Server.Title, this.database.Title);
+        var key = this.GetLinqOptions().Databases.FindOrCreate(this.database.Server.Title, this.database.Title);
 
         this.Rim2().imethod_2(key.Code);
         this.Ring().imethod_2(key.ClassLibrary);
@@ -300,7 +294,7 @@ internal class LinqQueryViewModel : DocumentViewModelBase, IMenuButton
     /// </summary>
     private void SaveSettings()
     {
-        var key = this.GetLinqOptions().method_0().method_0(this.database.Server.Title, this.database.Title);
+        var key = this.GetLinqOptions().Databases.FindOrCreate(this.database.Server.Title, this.database.Title);
 
         key.Code = this.Rim2().imethod_1();
         key.ClassLibrary = this.Ring().imethod_1();
@@ -311,17 +305,17 @@ internal class LinqQueryViewModel : DocumentViewModelBase, IMenuButton
     /// Reacts only to this tab's own database node. The tab closes when that node is no longer open
     /// or the change is const_1.
     /// </summary>
-    private void OnModelChanged(ITreeNode node, ModelChangeKind changeKind)
+    private void OnModelChanged(IItem node, ConnectionEventKind changeKind)
     {
         var collection = node == this.database ? node as IMongoRepository : null;
 
         if (collection != null)
         {
-            if (!collection.IsEnabled || changeKind == ModelChangeKind.const_1)
+            if (!collection.IsEnabled || changeKind == ConnectionEventKind.Removed)
             {
-                // Release goes straight to NotifyClosed without OnClosing, so no cancel happens
+                // Text goes straight to the close without CanExecute, so no cancel happens
                 // here.
-                this.Release();
+                this.Text();
             }
         }
     }
@@ -331,17 +325,17 @@ internal class LinqQueryViewModel : DocumentViewModelBase, IMenuButton
         this.optionsChanged?.Invoke();
     }
 
-    public IDocument Badge2()
+    public IToggleControl Badge2()
     {
         return this.executeCommand;
     }
 
-    public IDocument Glow()
+    public IToggleControl Glow()
     {
         return this.stopCommand;
     }
 
-    public IDocument Halo()
+    public IToggleControl Halo()
     {
         return this.cancelCommand;
     }
@@ -358,12 +352,12 @@ internal class LinqQueryViewModel : DocumentViewModelBase, IMenuButton
 
     public string Tag()
     {
-        return this.workareaModel.GetMetadataSet().GetShellOptions().GetFontFamily();
+        return this.workareaModel.GetOptions().GetShellOptions().GetFontFamily();
     }
 
     public int Width()
     {
-        return this.workareaModel.GetMetadataSet().GetShellOptions().GetFontSize();
+        return this.workareaModel.GetOptions().GetShellOptions().GetFontSize();
     }
 
     public int Height()
@@ -379,14 +373,14 @@ internal class LinqQueryViewModel : DocumentViewModelBase, IMenuButton
         this.scriptEditorHeight = height;
     }
 
-    public IResultSet Menu()
+    public IDocumentBatch Menu()
     {
         return this.dataViewerModel;
     }
 
     private LinqQueryOptions GetLinqOptions()
     {
-        return this.workareaModel.GetMetadataSet().method_46();
+        return this.workareaModel.GetOptions().GetLinqQueryOptions();
     }
 
     public string Hint()
@@ -532,20 +526,14 @@ internal class LinqQueryViewModel : DocumentViewModelBase, IMenuButton
     /// <summary>
     /// Null when the database or any link in this chain is null, for example before ConfigureOwner.
     /// </summary>
-    public override Color? Color
+    public override Color? HighlightColor()
     {
-        get
-        {
-            return this.database?.Server?.Properties?.TagColor;
-        }
+        return this.database?.Server?.Properties?.TagColor;
     }
 
-    public override IProcessorController Info
+    public override IPaintHandler Host()
     {
-        get
-        {
-            return this.database;
-        }
+        return this.database;
     }
 
     /// <summary>

@@ -31,6 +31,13 @@ internal class MongoDatabaseAdapter : IDatabaseEngine {
         return _database.GetCollection(name, settings);
     }
 
+    public MongoCollection<T> GetCollection<T>(string name) {
+        MongoCollectionSettings settings = new MongoCollectionSettings();
+        // Same Guid setting as GetCollection above.
+        settings.GuidRepresentation = GuidRepresentation.Unspecified;
+        return _database.GetCollection<T>(name, settings);
+    }
+
     public bool CollectionExists(string name) {
         return _database.CollectionExists(name);
     }

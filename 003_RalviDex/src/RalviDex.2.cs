@@ -177,6 +177,7 @@ public interface IMongoRepository : IItem, IPaintHandler, IPaintSource
     void CloseCollection(IMongoStore store);
     void DropCollection(IMongoStore store);
     IMongoStore GetCollection(CollectionInfo collection);
+    MongoDB.Driver.MongoCollection<T> GetCollection<T>(string name);
     void UpdateCollection(IMongoStore store, string name, bool flag);
     void InsertRecord(IMongoStore store, BsonDocument document, CollectionType type, CollectionLocation location);
     IDocumentStore OpenDatabase(ViewProperties view);
