@@ -11,7 +11,7 @@ using MongoDB.Driver;
 /// </summary>
 internal class CollectionCopier
 {
-	internal CollectionCopier(IDatabase sourceDatabaseEngine, IDatabase destinationDatabaseEngine, bool dropExisting, bool upsert, int batchSize, bool copyDocuments)
+	internal CollectionCopier(IDatabaseEngine sourceDatabaseEngine, IDatabaseEngine destinationDatabaseEngine, bool dropExisting, bool upsert, int batchSize, bool copyDocuments)
 	{
 		if (sourceDatabaseEngine == null)
 		{
@@ -53,14 +53,14 @@ internal class CollectionCopier
 		IndexCommands writer = new IndexCommands(this.destinationDatabase);
 		if (this.dropExisting && this.destinationDatabase.CollectionExists(this.GetCollectionName()))
 		{
-			commands.SetDocumentName(this.GetCollectionName());
+			commands.DropCollection(this.GetCollectionName());
 		}
 		bool flag;
 		// flag is true only when this run creates the destination. Only then are its options and
 		// indexes created, and only then can the upsert path not be taken.
 		if (flag = !this.destinationDatabase.CollectionExists(this.GetCollectionName()))
 		{
-			commands.AddDocument(this.job.GetCollectionInfo());
+			commands.CreateCollection(this.job.GetCollectionInfo());
 			foreach (IndexModel index in this.job.GetIndexes())
 			{
 				// The _id index is skipped because the server creates it along with the
@@ -255,28 +255,28 @@ internal class CollectionCopier
 	/// Lock-free add: retry until no other thread has swapped the delegate in between. The other
 	/// Add/Remove methods follow the same pattern.
 	/// </summary>
-	internal void AddMessageHandler(LogHandler2 handler)
+	internal void AddMessageHandler(CopyLogHandler handler)
 	{
-		LogHandler2 original;
-		LogHandler2 combined;
+		CopyLogHandler original;
+		CopyLogHandler combined;
 		do
 		{
 			original = this.messageHandler;
-			combined = (LogHandler2)Delegate.Combine(original, handler);
+			combined = (CopyLogHandler)Delegate.Combine(original, handler);
 		}
-		while (Interlocked.CompareExchange<LogHandler2>(ref this.messageHandler, combined, original) != original);
+		while (Interlocked.CompareExchange<CopyLogHandler>(ref this.messageHandler, combined, original) != original);
 	}
 
-	internal void RemoveMessageHandler(LogHandler2 handler)
+	internal void RemoveMessageHandler(CopyLogHandler handler)
 	{
-		LogHandler2 original;
-		LogHandler2 reduced;
+		CopyLogHandler original;
+		CopyLogHandler reduced;
 		do
 		{
 			original = this.messageHandler;
-			reduced = (LogHandler2)Delegate.Remove(original, handler);
+			reduced = (CopyLogHandler)Delegate.Remove(original, handler);
 		}
-		while (Interlocked.CompareExchange<LogHandler2>(ref this.messageHandler, reduced, original) != original);
+		while (Interlocked.CompareExchange<CopyLogHandler>(ref this.messageHandler, reduced, original) != original);
 	}
 
 	internal void AddJobRequestHandler(JobRequestHandler handler)
@@ -303,28 +303,28 @@ internal class CollectionCopier
 		while (Interlocked.CompareExchange<JobRequestHandler>(ref this.jobRequestHandler, reduced, original) != original);
 	}
 
-	internal void AddCompletedHandler(CompletedHandler handler)
+	internal void AddCopyCreatedHandler(CopyCreatedHandler handler)
 	{
-		CompletedHandler original;
-		CompletedHandler combined;
+		CopyCreatedHandler original;
+		CopyCreatedHandler combined;
 		do
 		{
 			original = this.completedHandler;
-			combined = (CompletedHandler)Delegate.Combine(original, handler);
+			combined = (CopyCreatedHandler)Delegate.Combine(original, handler);
 		}
-		while (Interlocked.CompareExchange<CompletedHandler>(ref this.completedHandler, combined, original) != original);
+		while (Interlocked.CompareExchange<CopyCreatedHandler>(ref this.completedHandler, combined, original) != original);
 	}
 
-	internal void RemoveCompletedHandler(CompletedHandler handler)
+	internal void RemoveCopyCreatedHandler(CopyCreatedHandler handler)
 	{
-		CompletedHandler original;
-		CompletedHandler reduced;
+		CopyCreatedHandler original;
+		CopyCreatedHandler reduced;
 		do
 		{
 			original = this.completedHandler;
-			reduced = (CompletedHandler)Delegate.Remove(original, handler);
+			reduced = (CopyCreatedHandler)Delegate.Remove(original, handler);
 		}
-		while (Interlocked.CompareExchange<CompletedHandler>(ref this.completedHandler, reduced, original) != original);
+		while (Interlocked.CompareExchange<CopyCreatedHandler>(ref this.completedHandler, reduced, original) != original);
 	}
 
 	private void Run()
@@ -358,15 +358,15 @@ internal class CollectionCopier
 		}
 	}
 
-	private LogHandler2 messageHandler;
+	private CopyLogHandler messageHandler;
 
 	private JobRequestHandler jobRequestHandler;
 
-	private CompletedHandler completedHandler;
+	private CopyCreatedHandler completedHandler;
 
-	private readonly IDatabase sourceDatabase;
+	private readonly IDatabaseEngine sourceDatabase;
 
-	private readonly IDatabase destinationDatabase;
+	private readonly IDatabaseEngine destinationDatabase;
 
 	private readonly bool dropExisting;
 
