@@ -99,7 +99,9 @@ internal class DynamicLinqRunner
         CompilerParameters parameters = new CompilerParameters()
         {
             GenerateExecutable = false,
-            GenerateInMemory = true
+            GenerateInMemory = true,
+            // The driver assemblies below are found beside the program, whatever the current folder.
+            CompilerOptions = string.Format("/lib:\"{0}\"", Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location))
         };
         string[] libraries = this.classLibraries;
         for (int i = 0; i < libraries.Length; i++)
@@ -112,7 +114,7 @@ internal class DynamicLinqRunner
         parameters.ReferencedAssemblies.Add("MongoDB.Driver.dll");
         parameters.ReferencedAssemblies.Add("MongoDB.Driver.Legacy.dll");
         parameters.ReferencedAssemblies.Add("MongoDB.Driver.Core.dll");
-        parameters.ReferencedAssemblies.Add("MongoDB.Common.dll");
+        parameters.ReferencedAssemblies.Add("SolbeDex.MongoDB.Common.dll");
         parameters.ReferencedAssemblies.Add("MongoDB.Driver.GridFS.dll");
         parameters.ReferencedAssemblies.Add(Assembly.GetExecutingAssembly().Location);
         CompilerResults results = provider.CompileAssemblyFromSource(parameters, new string[] { this.code });
@@ -191,7 +193,7 @@ internal class DynamicLinqRunner
                 {
                     try
                     {
-                        documents.Add(BsonExtensionMethods.ToBsonDocument<object>(item));
+                        documents.Add(BsonExtensionMethods.ToBsonDocument(item, item.GetType()));
                     }
                     catch
                     {
