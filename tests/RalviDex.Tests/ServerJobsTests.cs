@@ -1,0 +1,88 @@
+using System.Linq;
+using MongoDB.Bson;
+using MongoDB.Driver;
+using Xunit;
+
+namespace RalviDex.Tests
+{
+    // Runs against the server on localhost:27017 (the stand-in that .ci/run starts).
+    public class ServerJobsTests
+    {
+        // A tree node loads as the connect command drives it: Connect and Refresh, then LoadChildren.
+        private static void Load(IPaintHandler node)
+        {
+            IMessageRouter loader = node.CreateLoader();
+            loader.Connect();
+            loader.Refresh();
+            node.LoadChildren(loader);
+        }
+
+        private static IMongoDatabase Check(string name)
+        {
+            return new MongoClient("mongodb://localhost:27017").GetDatabase(name);
+        }
+
+        private static string[] Collections(string database)
+        {
+            return Check(database).ListCollectionNames().ToList().ToArray();
+        }
+
+        private static DatabaseNode OpenDatabase(string name)
+        {
+            var server = new ServerNode(new ServerProperties(), true, false, false, true, false);
+            Load(server);
+            server.RemoveDatabase(name);
+            var database = (DatabaseNode)server.AddDatabase(name);
+            Load(database);
+            return database;
+        }
+
+        [Fact]
+        public void ConnectNewDatabaseCreateRenameAndDropCollection()
+        {
+            var server = new ServerNode(new ServerProperties(), true, false, false, true, false);
+            Load(server);
+            Assert.True(server.IsConnected);
+            server.RemoveDatabase("ralvitest_jobs");
+
+            var database = (DatabaseNode)server.AddDatabase("ralvitest_jobs");
+            Load(database);
+            var orders = database.OpenCollection(new CollectionInfo("orders"));
+            Assert.Contains("orders", Collections("ralvitest_jobs"));
+
+            database.UpdateCollection(orders, "archive", false);
+            Assert.Contains("archive", Collections("ralvitest_jobs"));
+            Assert.DoesNotContain("orders", Collections("ralvitest_jobs"));
+
+            database.DropCollection(orders);
+            Assert.DoesNotContain("archive", Collections("ralvitest_jobs"));
+            server.RemoveDatabase("ralvitest_jobs");
+            Assert.DoesNotContain("ralvitest_jobs", new MongoClient("mongodb://localhost:27017").ListDatabaseNames().ToList());
+        }
+    
+        // A stored function is saved in system.js under its name; a second one of that name is refused.
+        [Fact]
+        public void StoredFunctionsAndViews()
+        {
+            var database = OpenDatabase("ralvitest_objects");
+            var function = new ServerFunction("twice");
+            function.SetCode("function (x) { return 2 * x; }");
+            var node = database.OpenBinding(function);
+            var stored = Check("ralvitest_objects").GetCollection<BsonDocument>("system.js").Find(new BsonDocument("_id", "twice")).Single();
+            Assert.Equal("function (x) { return 2 * x; }", stored["value"].AsBsonJavaScript.Code);
+            Assert.Throws<FunctionExistsException>(() => database.OpenBinding(new ServerFunction("twice")));
+            database.CloseBinding(node);
+            Assert.Equal(0, Check("ralvitest_objects").GetCollection<BsonDocument>("system.js").CountDocuments(new BsonDocument()));
+
+            database.OpenCollection(new CollectionInfo("orders"));
+            var view = new ViewProperties("bigOrders");
+            view.ViewOn = "orders";
+            view.Pipeline = new BsonArray { new BsonDocument("$match", new BsonDocument("total", new BsonDocument("$gt", 100))) };
+            var viewNode = database.OpenDatabase(view);
+            var info = Check("ralvitest_objects").ListCollections(new ListCollectionsOptions { Filter = new BsonDocument("name", "bigOrders") }).Single();
+            Assert.Equal("orders", info["options"]["viewOn"].AsString);
+            database.CloseDatabase(viewNode);
+            Assert.DoesNotContain("bigOrders", Collections("ralvitest_objects"));
+        }
+    }
+}
