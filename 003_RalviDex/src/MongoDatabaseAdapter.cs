@@ -188,8 +188,9 @@ internal class MongoDatabaseAdapter : IDatabaseEngine {
     }
 
     /// <summary>
-    /// Appends value to the array at path. Throws when no document has the id. The server rejects
-    /// the update, raising ThrowIfFailed, if path holds a non-array.
+    /// Pulls value out of the array at path (the second step of removing an array item). Throws when
+    /// no document has the id. The server rejects the update, raising ThrowIfFailed, if path holds a
+    /// non-array.
     /// </summary>
     public void PushElement(string collectionName, BsonValue id, string path, BsonValue value) {
         FindAndModifyArgs args = new FindAndModifyArgs();
@@ -197,7 +198,7 @@ internal class MongoDatabaseAdapter : IDatabaseEngine {
         args.Query = BsonFilterFactory.EQ("_id", id);
         args.SortBy = SortHelper.NaturalOrder();
         var update = new UpdateBuilder();
-        update.Push(path, value);
+        update.Pull(path, value);
         args.Update = update;
 
         args.VersionReturned = FindAndModifyDocumentVersion.Modified;

@@ -84,5 +84,27 @@ namespace RalviDex.Tests
             database.CloseDatabase(viewNode);
             Assert.DoesNotContain("bigOrders", Collections("ralvitest_objects"));
         }
+    
+        // Documents are edited through the collection node; removing an array item takes out that
+        // item only, even where an equal value stands elsewhere in the array.
+        [Fact]
+        public void NewEditAndDeleteDocuments()
+        {
+            var database = OpenDatabase("ralvitest_documents");
+            var orders = database.OpenCollection(new CollectionInfo("orders"));
+            var stored = Check("ralvitest_documents").GetCollection<BsonDocument>("orders");
+            orders.Insert(new BsonDocument { { "_id", 1 }, { "tags", new BsonArray { "a", "b", "a" } } });
+            orders.Save(new BsonDocument { { "_id", 1 }, { "tags", new BsonArray { "a", "b", "a" } }, { "total", 5 } });
+            Assert.Equal(5, stored.Find(new BsonDocument()).Single()["total"].AsInt32);
+
+            orders.Increment(1, "tags.2", true);
+            Assert.Equal(new BsonArray { "a", "b" }, stored.Find(new BsonDocument()).Single()["tags"]);
+            orders.Increment(1, "total", false);
+            Assert.False(stored.Find(new BsonDocument()).Single().Contains("total"));
+            Assert.Throws<CommandFailedException>(() => orders.Increment(1, "tags", true));
+
+            orders.Delete(1);
+            Assert.Equal(0, stored.CountDocuments(new BsonDocument()));
+        }
     }
 }
