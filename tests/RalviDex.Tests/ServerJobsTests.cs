@@ -1,6 +1,7 @@
 using System.Linq;
 using MongoDB.Bson;
 using MongoDB.Driver;
+using RalviDex.Class;
 using Xunit;
 
 namespace RalviDex.Tests
@@ -105,6 +106,55 @@ namespace RalviDex.Tests
 
             orders.Delete(1);
             Assert.Equal(0, stored.CountDocuments(new BsonDocument()));
+        }
+    
+        // An index is written with the options its model holds and read back into the same model.
+        [Fact]
+        public void CreateListAndDropIndex()
+        {
+            var database = OpenDatabase("ralvitest_indexes");
+            var orders = database.OpenCollection(new CollectionInfo("orders"));
+            var index = new IndexModel();
+            index.SetName("customer_total");
+            index.Keys().Add(new BsonElementEntry(new BsonElement("customer", 1)));
+            index.Keys().Add(new BsonElementEntry(new BsonElement("total", -1)));
+            index.SetSparse(true);
+            orders.Find(index);
+
+            var stored = Check("ralvitest_indexes").GetCollection<BsonDocument>("orders").Indexes.List().ToList()
+                .Single(i => i["name"] == "customer_total");
+            Assert.Equal(new BsonDocument { { "customer", 1 }, { "total", -1 } }, stored["key"]);
+            Assert.True(stored["unique"].ToBoolean());
+            var read = orders.Results().Select(n => n.GetProperties()).Single(i => i.Name() == "customer_total");
+            Assert.True(read.Sparse());
+            Assert.Equal(new[] { "customer", "total" }, read.Keys().Select(k => k.GetName()).ToArray());
+
+            orders.Drop("customer_total");
+            Assert.DoesNotContain("customer_total", Check("ralvitest_indexes").GetCollection<BsonDocument>("orders").Indexes.List().ToList().Select(i => i["name"].AsString));
+        }
+    
+        // A user (the role-list kind that servers since 2.6 hold) is made with createUser and its
+        // roles, and dropped with dropUser.
+        [Fact]
+        public void NewEditAndDeleteUser()
+        {
+            IMongoRepository database = OpenDatabase("ralvitest_users");
+            var user = new RoleListUser("reporter", false);
+            user.SetPassword("secret");
+            user.SetRoles(new System.Collections.Generic.List<DatabaseRole> { new DatabaseRole("ralvitest_users", "read") });
+            var node = database.OpenIndex(user);
+            var info = Check("ralvitest_users").RunCommand<BsonDocument>(new BsonDocument("usersInfo", "reporter"))["users"].AsBsonArray;
+            Assert.Equal("read", info.Single()["roles"][0]["role"].AsString);
+
+            var edited = (RoleListUser)user.Clone();
+            edited.SetRoles(new System.Collections.Generic.List<DatabaseRole> { new DatabaseRole("ralvitest_users", "readWrite") });
+            database.RebuildIndex(node, edited);
+            info = Check("ralvitest_users").RunCommand<BsonDocument>(new BsonDocument("usersInfo", "reporter"))["users"].AsBsonArray;
+            Assert.Equal("readWrite", info.Single()["roles"][0]["role"].AsString);
+
+            database.CloseIndex(node);
+            info = Check("ralvitest_users").RunCommand<BsonDocument>(new BsonDocument("usersInfo", "reporter"))["users"].AsBsonArray;
+            Assert.Empty(info);
         }
     }
 }
