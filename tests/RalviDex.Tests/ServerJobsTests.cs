@@ -156,5 +156,33 @@ namespace RalviDex.Tests
             info = Check("ralvitest_users").RunCommand<BsonDocument>(new BsonDocument("usersInfo", "reporter"))["users"].AsBsonArray;
             Assert.Empty(info);
         }
+    
+        // Export writes a collection's documents to JSON (one per line) and to CSV (the chosen fields,
+        // a dotted name reaching into a sub-document, a missing field leaving its column empty).
+        [Fact]
+        public void ExportCollectionToJsonAndCsv()
+        {
+            var database = OpenDatabase("ralvitest_export");
+            var orders = database.OpenCollection(new CollectionInfo("orders"));
+            orders.Insert(new BsonDocument { { "_id", 1 }, { "customer", new BsonDocument("name", "Ann") }, { "total", 5 } });
+            orders.Insert(new BsonDocument { { "_id", 2 }, { "total", 7 } });
+            string json = System.IO.Path.GetTempFileName(), csv = System.IO.Path.GetTempFileName();
+
+            var jsonExporter = new JsonFileExporter(json);
+            jsonExporter.SetEncoding(System.Text.Encoding.UTF8);
+            jsonExporter.SetOverwriteExisting(true);
+            jsonExporter.SetIndented(false);
+            jsonExporter.Export(orders.Collection().FindAll());
+            var lines = System.IO.File.ReadAllLines(json);
+            Assert.Equal(2, lines.Length);
+            Assert.Equal("Ann", BsonDocument.Parse(lines[0])["customer"]["name"].AsString);
+
+            var csvWriter = new CsvWriter(csv);
+            csvWriter.SetOverwriteExisting(true);
+            csvWriter.SetWriteHeader(true);
+            csvWriter.SetFields(new[] { "_id", "customer.name", "total" });
+            csvWriter.Export(orders.Collection().FindAll());
+            Assert.Equal(new[] { "_id,customer.name,total", "1,\"Ann\",5", "2,,7" }, System.IO.File.ReadAllLines(csv));
+        }
     }
 }
