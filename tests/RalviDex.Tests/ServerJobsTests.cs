@@ -184,5 +184,22 @@ namespace RalviDex.Tests
             csvWriter.Export(orders.Collection().FindAll());
             Assert.Equal(new[] { "_id,customer.name,total", "1,\"Ann\",5", "2,,7" }, System.IO.File.ReadAllLines(csv));
         }
+    
+        // The GridFS file manager uploads a local file into a bucket, finds it, downloads and deletes it.
+        [Fact]
+        public void GridFsUploadDownloadAndDelete()
+        {
+            IMongoRepository database = OpenDatabase("ralvitest_gridfs");
+            string local = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(local, "report body");
+            BsonObjectId id = database.InsertFile("fs", local, "report.txt");
+            Assert.Equal("report.txt", database.FindById("fs.files", id)["filename"].AsString);
+
+            var copy = new System.IO.MemoryStream();
+            database.SetFileField("fs", id, copy);
+            Assert.Equal("report body", System.Text.Encoding.UTF8.GetString(copy.ToArray()));
+            database.SetField("fs", id);
+            Assert.Null(database.FindById("fs.files", id));
+        }
     }
 }
