@@ -84,4 +84,12 @@ public interface IAppSettings
 
 	[SpecialName]
 	bool IsBeta();
+
+	/// <summary>Full path of the options file.</summary>
+	[SpecialName]
+	string ConfigFilePath();
+
+	/// <summary>Days of the evaluation period.</summary>
+	[SpecialName]
+	int TrialPeriodDays();
 }

@@ -623,7 +623,7 @@ public class ScriptRunner2 {
             flag = true;
         } else {
             flag = task.Exception != null;
-            text = (flag ? EnvironmentInfo.CollectMessages(task.Exception) : "Finished");
+            text = (flag ? ProcessHelper.GetAggregateText(task.Exception) : "Finished");
         }
         text += string.Format("\r\nSuccessfully executed statements: {0}", (object)(this.statementCount - this.errorCount)) + string.Format("\r\nFailed statements: {0}", (object)this.errorCount);
         this.finished?.Invoke(text, flag);
@@ -811,7 +811,7 @@ public class TextMatch {
 /// <summary>
 /// Показывает окно информации о продукте и его регистрации.
 /// </summary>
-public class RegistrationViewModel : ObservableModelBase, IGroupedItems, IEditorProperties {
+internal class RegistrationViewModel : ObservableModelBase, IGroupedItems, IEditorProperties {
     private string displayText;
     private string description;
     private int remainingDays;
@@ -826,7 +826,7 @@ public class RegistrationViewModel : ObservableModelBase, IGroupedItems, IEditor
     /// <summary>
     /// Информация о лицензии.
     /// </summary>
-    private readonly UpdateEntitlement appLicense;
+    private readonly AppLicense appLicense;
     /// <summary>
     /// Модель рабочей области.
     /// </summary>
@@ -855,7 +855,7 @@ public class RegistrationViewModel : ObservableModelBase, IGroupedItems, IEditor
     /// <summary>
     /// Инициализация нового экземпляра класса по переданным данным.
     /// </summary>
-    public RegistrationViewModel(IAppSettings appSettings, UpdateEntitlement license, IDocumentEditor5 editor, IStartable enterCodeStarter, IStatusInfo statusInfo) {
+    public RegistrationViewModel(IAppSettings appSettings, AppLicense license, IDocumentEditor5 editor, IStartable enterCodeStarter, IStatusInfo statusInfo) {
         if (appSettings == null) {
             throw new ArgumentNullException("appConsts");
         }
@@ -902,7 +902,7 @@ public class RegistrationViewModel : ObservableModelBase, IGroupedItems, IEditor
         // Наименование приложения
         this.SetDisplayText(this.appConsts.ProductDescription());
         this.SetIsEnabled(false);
-        if (this.appConsts.CheckForUpdates() && !this.appLicense.IsWithoutPointerLicense()) {
+        if (this.appConsts.CheckForUpdates() && !this.appLicense.IsRegistered()) {
             // Показываем описание условий бесплатной версии
             this.ShowFreeVersionInfo();
         } else {
@@ -921,7 +921,7 @@ public class RegistrationViewModel : ObservableModelBase, IGroupedItems, IEditor
         this.GetParentNode().SetName("Buy Professional");
         StringBuilder localStringBuilder = new StringBuilder();
         localStringBuilder.Append("<size=+2><b>Thank you for your choice!</b></size><br><br>");
-        if (!this.appLicense.HasNoRemainingDays()) {
+        if (!this.appLicense.IsEvaluationOver()) {
             localStringBuilder.Append(string.Format("This is fully functional version of {0}.<br>", (object)this.appConsts.ProductDescription()) + "You can use this version as long as you need but the professional features" + string.Format(" will be disabled when the {0} days evalution period is over.<br><br>", (object)this.appConsts.TrialPeriodDays()));
         } else {
             localStringBuilder.Append(string.Format("This is freeware version of {0}.<br>", (object)this.appConsts.ProductDescription()) + string.Format("You can use this version as long as you need but your {0}", (object)this.appConsts.TrialPeriodDays()) + " days evalution period is over and the professional features are not available any more.<br><br>");
@@ -938,36 +938,36 @@ public class RegistrationViewModel : ObservableModelBase, IGroupedItems, IEditor
     /// Формирует информацию о статусе регистрации лицензии для отображения пользователю.
     /// </summary>
     private void ShowLicenseInfo() {
-        this.Handle.SetIsOpen((this.appLicense.IsWithoutPointerLicense() && !this.appLicense.IsRenewalDue()) || (!this.appLicense.IsWithoutPointerLicense() && !this.appLicense.HasNoRemainingDays()));
+        this.Handle.SetIsOpen((this.appLicense.IsRegistered() && !this.appLicense.IsLicenseExpired()) || (!this.appLicense.IsRegistered() && !this.appLicense.IsEvaluationOver()));
         StringBuilder localStringBuilder = new StringBuilder();
-        if (!this.appLicense.IsWithoutPointerLicense()) {
+        if (!this.appLicense.IsRegistered()) {
             this.SetDisplayText("Unregistered copy");
-            if (this.appLicense.GetRemainingDays() == 0) {
+            if (this.appLicense.TrialDaysLeft() == 0) {
                 localStringBuilder.Append("<size=+1><b>Your evalution period has expired!</b></size><br><br>");
             } else if (this.workareaModel.CurrentOptions().GetFirstStartOfPaidVersion()) {
                 localStringBuilder.Append("<size=+1><b>Thank you for your choice!</b></size><br><br>");
-                this.Handle.SetName(string.Format("Use {0}-days Trial", (object)this.appLicense.GetEffectiveDays()));
+                this.Handle.SetName(string.Format("Use {0}-days Trial", (object)this.appLicense.TrialPeriodDays()));
             } else {
                 localStringBuilder.AppendFormat("<size=+1><b>Thank you for evaluating {0}!</b></size><br><br>", (object)this.appConsts.ProductDescription());
             }
-            localStringBuilder.AppendFormat("This is a {0}-days trial version of {1}. To make this trial information go away, you should purchase a software license and register your software. After the purchase you will get numerous benefits including priority technical support, free minor and major upgrades during the Maintenance period.<br><br>", (object)this.appLicense.GetEffectiveDays(), (object)this.appConsts.ProductDescription());
+            localStringBuilder.AppendFormat("This is a {0}-days trial version of {1}. To make this trial information go away, you should purchase a software license and register your software. After the purchase you will get numerous benefits including priority technical support, free minor and major upgrades during the Maintenance period.<br><br>", (object)this.appLicense.TrialPeriodDays(), (object)this.appConsts.ProductDescription());
             localStringBuilder.AppendFormat("To place a secure order for our product, push the Buy Now button in this dialog or visit our order web-page at <color=blue>{0}</color>.<br>After the purchase you will receive a confirmation email with the necessary registration information.<br><br>", (object)this.appConsts.PurchaseUrl());
             localStringBuilder.Append(PaymentInfo);
             localStringBuilder.Append("Enjoy our product!<br><br>");
             localStringBuilder.Append(Signature);
-            this.SetPriority(this.appLicense.GetRemainingDays());
-            this.SetMaxLength(this.appLicense.GetEffectiveDays());
-        } else if (this.appLicense.IsRenewalDue()) {
+            this.SetPriority(this.appLicense.TrialDaysLeft());
+            this.SetMaxLength(this.appLicense.TrialPeriodDays());
+        } else if (this.appLicense.IsLicenseExpired()) {
             localStringBuilder.Append("<size=+1><b>Your license has expired!</b></size><br><br>");
-            localStringBuilder.AppendFormat("Your license has expired on {0}. This application was built on {1}. You can't use this version of the application.<br><br>", (object)this.appLicense.GetLicense().GetMaintenanceEndDate().ToShortDateString(), (object)this.appLicense.GetWindowEnd().ToShortDateString());
+            localStringBuilder.AppendFormat("Your license has expired on {0}. This application was built on {1}. You can't use this version of the application.<br><br>", (object)this.appLicense.RegistrationInfo().ExpirationDate().ToShortDateString(), (object)this.appLicense.BuildDate().ToShortDateString());
             localStringBuilder.Append("To use this version of the software you need to reinitiate your maintenance. Until you reinitiate your maintenance, you will not be able to use this version of the software. Please contact us to purchase the Maintenance option to get technical support and updates.<br><br>");
             localStringBuilder.AppendFormat("To place a secure order for our product, push the Renew Maintenance button in this dialog or visit our order web-page at <color=blue>{0}</color>.<br>After the purchase you will receive a confirmation email with the necessary registration information.<br><br>", (object)this.appConsts.MaintenanceUrl());
             localStringBuilder.Append(PaymentInfo);
             localStringBuilder.Append(Signature);
             this.isRenewal = true;
-        } else if (this.appLicense.GetExtraDays() == 0) {
+        } else if (this.appLicense.MaintenanceDaysLeft() == 0) {
             localStringBuilder.Append("<size=+1><b>Your maintenance period has expired!</b></size><br><br>");
-            localStringBuilder.AppendFormat("Your maintenance period has expired on {0}. Now you can't use any software update or upgrade. Neither are you entitled to receive technical support. To have your software up-to-date and get technical support, you need to reinitiate your maintenance.<br><br>", (object)this.appLicense.GetLicense().GetMaintenanceEndDate().ToShortDateString());
+            localStringBuilder.AppendFormat("Your maintenance period has expired on {0}. Now you can't use any software update or upgrade. Neither are you entitled to receive technical support. To have your software up-to-date and get technical support, you need to reinitiate your maintenance.<br><br>", (object)this.appLicense.RegistrationInfo().ExpirationDate().ToShortDateString());
             localStringBuilder.Append("Please contact us to purchase the Maintenance option to get technical support and updates.<br><br>");
             localStringBuilder.AppendFormat("To place a secure order for our product, push the Renew Maintenance button in this dialog or visit our order web-page at <color=blue>{0}</color>.<br>After the purchase you will receive a confirmation email with the necessary registration information.<br><br>", (object)this.appConsts.MaintenanceUrl());
             localStringBuilder.Append(PaymentInfo);
@@ -975,8 +975,8 @@ public class RegistrationViewModel : ObservableModelBase, IGroupedItems, IEditor
             localStringBuilder.Append(Signature);
             this.isRenewal = true;
         } else {
-            localStringBuilder.AppendFormat("<size=+1><b>Your maintenance period will expire after {0} day(s).</b></size><br><br>", (object)this.appLicense.GetExtraDays());
-            localStringBuilder.AppendFormat("Your maintenance period will expire on {0}. After your maintenance expires you will not be able to update your software or get technical support. To protect your investments and have your software up-to-date, you need to renew your maintenance.<br><br>", (object)this.appLicense.GetLicense().GetMaintenanceEndDate().ToShortDateString());
+            localStringBuilder.AppendFormat("<size=+1><b>Your maintenance period will expire after {0} day(s).</b></size><br><br>", (object)this.appLicense.MaintenanceDaysLeft());
+            localStringBuilder.AppendFormat("Your maintenance period will expire on {0}. After your maintenance expires you will not be able to update your software or get technical support. To protect your investments and have your software up-to-date, you need to renew your maintenance.<br><br>", (object)this.appLicense.RegistrationInfo().ExpirationDate().ToShortDateString());
             localStringBuilder.Append("Please contact us to renew the Maintenance option.<br><br>");
             localStringBuilder.AppendFormat("To place a secure order for our product, push the Renew Maintenance button in this dialog or visit our order web-page at <color=blue>{0}</color>.<br>After the purchase you will receive a confirmation email with the necessary registration information.<br><br>", (object)this.appConsts.MaintenanceUrl());
             localStringBuilder.Append(PaymentInfo);
@@ -993,7 +993,7 @@ public class RegistrationViewModel : ObservableModelBase, IGroupedItems, IEditor
     /// </summary>
     private void EnterRegistrationCode() {
         this.enterRegistrationCodeAction.Start();
-        if (this.appLicense.IsWithoutPointerLicense() && !this.appLicense.IsRenewalDue() || this.appLicense.HasPointerLicense() && !this.appLicense.HasNoRemainingDays()) {
+        if (this.appLicense.IsRegistered() && !this.appLicense.IsLicenseExpired() || this.appLicense.IsTrialStarted() && !this.appLicense.IsEvaluationOver()) {
             this.SetIsEnabled(true);
             this.Stop();
         }
