@@ -201,5 +201,46 @@ namespace RalviDex.Tests
             database.SetField("fs", id);
             Assert.Null(database.FindById("fs.files", id));
         }
+    
+        // Replica set members: the tree loads the set's members, and adding or removing one sends
+        // the whole new configuration with a higher version. A replica-set stand-in is started on
+        // port 27018 for this test.
+        [Fact]
+        public void ReplicaSetMembersAddAndRemove()
+        {
+            string root = System.IO.Path.GetFullPath(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/mongod/server.js"));
+            using (var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("node", "\"" + root + "\" --port 27018 --replSet rs0") { UseShellExecute = false }))
+            {
+                try
+                {
+                    var admin = new MongoClient("mongodb://localhost:27018/?connect=direct").GetDatabase("admin");
+                    for (int i = 0; i < 50; i++)
+                    {
+                        try { admin.RunCommand<BsonDocument>(new BsonDocument("ping", 1)); break; }
+                        catch (System.TimeoutException) { }
+                    }
+                    var properties = new ServerProperties();
+                    properties.Settings.Host.Port = 27018;
+                    var server = new ServerNode(properties, true, false, true, true, false);
+                    Load(server);
+                    var member = Assert.Single(server.Collections).GetMember();
+
+                    var added = new ReplicaMember("localhost", 27019);
+                    added.SetId(1);
+                    var node = server.AddCollection(added);
+                    var config = admin.RunCommand<BsonDocument>(new BsonDocument("replSetGetConfig", 1))["config"];
+                    Assert.Equal(new BsonArray { member.GetName(), "localhost:27019" }, new BsonArray(config["members"].AsBsonArray.Select(m => m["host"])));
+                    Assert.Equal(2, config["version"].ToInt32());
+
+                    server.RemoveCollection(node);
+                    config = admin.RunCommand<BsonDocument>(new BsonDocument("replSetGetConfig", 1))["config"];
+                    Assert.Single(config["members"].AsBsonArray);
+                }
+                finally
+                {
+                    process.Kill();
+                }
+            }
+        }
     }
 }
