@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Text;
 using System.Threading;
 using MongoDB.Bson;
@@ -477,6 +478,65 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
     protected override void RunOperation()
     {
         cancellationSource?.Cancel();
+    }
+
+    /// <summary>
+    /// The page's font and output settings are the shell's, so the options open on the shell page.
+    /// </summary>
+    protected override void ResetDisplay()
+    {
+        converters.Resolve<ISettingsPresenter>().Subject().Category(SortKind.Shell);
+    }
+
+    /// <summary>
+    /// A file run: the pump splits the file into SQL statements and runs each through ProcessItem.
+    /// </summary>
+    protected override CommandPump CreatePump(StreamReader reader, StreamWriter writer)
+    {
+        resultDocuments = null;
+        documentStore.Clear();
+        return new CommandPump(reader, writer, LockedFlag().GetValue(), new TaskRunner(new SqlScriptSplitter()), this);
+    }
+
+    /// <summary>
+    /// Runs one statement of a file run on the pump's thread. Found documents become the output
+    /// text (one JSON document a line) and the page's last result; a failure is flagged with its
+    /// message.
+    /// </summary>
+    public ItemInfo3 ProcessItem(ScanState state, CancellationToken cancellationToken)
+    {
+        try
+        {
+            DocumentSource2 source = new MongoCollectionWriter(documentEntry).InsertDocumentsAsync((BoundedSetting)state, cancellationToken).Result;
+            List<BsonDocument> documents = source.GetDocuments();
+            if (documents == null)
+            {
+                return new ItemInfo3(source.GetSource(), false);
+            }
+            lock (syncRoot)
+            {
+                resultDocuments = documents;
+            }
+            StringBuilder builder = new StringBuilder();
+            foreach (BsonDocument document in documents)
+            {
+                builder.AppendLine(document.ToJson());
+            }
+            return new ItemInfo3(builder.ToString(), false);
+        }
+        catch (AggregateException ex)
+        {
+            return new ItemInfo3(ex.InnerException.Message, true);
+        }
+        catch (Exception ex)
+        {
+            return new ItemInfo3(ex.Message, true);
+        }
+    }
+
+    protected override void OnFinished()
+    {
+        ShowResults();
     }
 
     /// <summary>

@@ -6,8 +6,8 @@ internal abstract class DescriptorBase {
 
     internal abstract bool IsEnabled();
 
-    internal virtual string Describe() {
-        return StringLookup.GetString(-1399405374) + GetLabel() + StringLookup.GetString(-1399405334);
+    internal virtual string GetInitCommand() {
+        return StringLookup.GetString(-1399405374) + GetPrompt() + StringLookup.GetString(-1399405334);
     }
 
     internal virtual string[] GetDefaults() {
@@ -18,7 +18,7 @@ internal abstract class DescriptorBase {
         return StringLookup.GetString(-1399405565);
     }
 
-    internal string GetLabel() {
+    internal string GetPrompt() {
         return StringLookup.GetString(-1399405548);
     }
 

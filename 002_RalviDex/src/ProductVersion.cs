@@ -184,9 +184,11 @@ internal sealed class ProductVersion
 
   public bool IsCodeAtLeast30209() => this.EncodedValue() >= 30209;
 
-  public bool IsCodeAtLeast30600() => this.EncodedValue() >= 30600;
+  /// <summary>3.6 and later: an arbiter's priority is left out (the replica member editor locks it).</summary>
+  public bool SupportsEncryption() => this.EncodedValue() >= 30600;
 
-  public bool IsCodeAtLeast50000() => this.EncodedValue() >= 50000;
+  /// <summary>The schema scan's random-sample mode (the one unused 5.0 check).</summary>
+  public bool SupportsBinary() => this.EncodedValue() >= 50000;
 
   public bool IsCodeAtLeast50000B() => this.EncodedValue() >= 50000;
 

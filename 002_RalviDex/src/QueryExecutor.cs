@@ -274,14 +274,15 @@ internal sealed class QueryExecutor : CommandBase2, IFilterEditor, IDataNode
     /// Precedence here puts Default before Binary; the mode handlers keep the flags mutually
     /// exclusive, so normally only one is set.
     /// </summary>
-    private OutputFormat GetOutputFormat()
+    private ScanOrder GetOutputFormat()
     {
-        if (IsTextMode.GetValue()) { return OutputFormat.Text; }
-        if (IsJsonMode.GetValue()) { return OutputFormat.Json; }
-        if (IsDefaultMode.GetValue()) { return OutputFormat.Default; }
-        if (IsBinaryMode.GetValue()) { return OutputFormat.Binary; }
+        // Text, Json and Binary scan the first, last or random Delay documents; Default scans all.
+        if (IsTextMode.GetValue()) { return ScanOrder.Ascending; }
+        if (IsJsonMode.GetValue()) { return ScanOrder.Descending; }
+        if (IsDefaultMode.GetValue()) { return ScanOrder.All; }
+        if (IsBinaryMode.GetValue()) { return ScanOrder.Sample; }
 
-        return OutputFormat.Default;
+        return ScanOrder.All;
     }
 
     //------------------------------------------------------------------------------------------------------------------------

@@ -216,7 +216,7 @@ SessionIdentifier()
 /// </summary>
 private static int counter = System.DateTime.Now.Millisecond;
 
-internal override string Describe()
+internal override string GetInitCommand()
 
 {
 return        string.Empty;}
@@ -238,7 +238,7 @@ override string GetKind()
 
 
 {
-return        GetLabel();}
+return        GetPrompt();}
 [System.Runtime.CompilerServices.SpecialName]internal
 override string GetValue()
 
