@@ -8,7 +8,7 @@ using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using FastColoredTextBoxNS;
 
-internal class ThemedForm : Form
+internal partial class ThemedForm : Form
 {
 	public ThemedForm()
 	{

@@ -373,7 +373,7 @@ internal sealed class ConfigurationPanel : ManagedUserControl, IPageCatalogWrite
     {
         if (e.Node.GetValue(this.column_progress_status) as string == StringLookup.GetString(-1399679018))
         {
-            e.Appearance.ForeColor = ThemedForm.GetErrorColor();
+            e.Appearance.ForeColor = ThemedForm.GetEmphasisColor();
         }
     }
 
@@ -407,7 +407,7 @@ internal sealed class ConfigurationPanel : ManagedUserControl, IPageCatalogWrite
             SolidBrush doneBrush = new SolidBrush(Color.Green);
             e.Graphics.FillRectangle(doneBrush, new Rectangle(bounds.X, bounds.Y, filled, bounds.Height));
         }
-        SolidBrush restBrush = new SolidBrush(ThemedForm.GetBackgroundColor());
+        SolidBrush restBrush = new SolidBrush(ThemedForm.GetWindowColor());
         // The remaining part is painted even when nothing is filled, so the whole cell background
         // always uses the themed color.
         e.Graphics.FillRectangle(restBrush, new Rectangle(bounds.X + filled, bounds.Y, bounds.Width - filled, bounds.Height));
@@ -438,7 +438,7 @@ internal sealed class ConfigurationPanel : ManagedUserControl, IPageCatalogWrite
 
     protected override Image GetIcon()
     {
-        return ImageResources5.GetImage14();
+        return RalviDex.ImageResources5.GetImage14();
     }
 
     public IColumnView GetFirstIndex()

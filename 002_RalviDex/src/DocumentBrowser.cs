@@ -2167,7 +2167,7 @@ internal sealed class DocumentBrowser : PlaceholderPanel, ICursorSession, IDispo
 
     public void ApplyTheme()
     {
-        Color color = ThemedForm.GetThemeKind() == PlatformKind.Dark ? ThemedForm.GetThemeRowColor() : Color.LightCyan;
+        Color color = ThemedForm.GetPlatformKind() == PlatformKind.Dark ? ThemedForm.GetControlColor() : Color.LightCyan;
         gridView.Appearance.EvenRow.BackColor = color;
         gridView.Appearance.EvenRow.BackColor2 = color;
     }

@@ -48,9 +48,9 @@ internal sealed class OutputEditorPanel : PlaceholderPanel, IRefreshable4
         // Binds the popup menu to the editor so a right click on the text opens it.
         barManager1.SetPopupContextMenu(tbConsole, popup_Menu);
 
-        _infoStyle = new TextStyle(new SolidBrush(ThemedForm.GetTextConsoleForeColorInfo()), null, FontStyle.Regular);
+        _infoStyle = new TextStyle(new SolidBrush(ThemedForm.GetInfoColor()), null, FontStyle.Regular);
 
-        _errorStyle = new TextStyle(new SolidBrush(ThemedForm.GetTextConsoleForeColorError()), null, FontStyle.Regular);
+        _errorStyle = new TextStyle(new SolidBrush(ThemedForm.GetEmphasisColor()), null, FontStyle.Regular);
 
         // Styles must be registered with the editor before AppendText can use them.
         tbConsole.AddStyle(_infoStyle);
@@ -60,7 +60,7 @@ internal sealed class OutputEditorPanel : PlaceholderPanel, IRefreshable4
         // the menu.
         tbConsole.ReadOnly = true;
 
-        ThemedForm.RegisterControl(tbConsole);
+        ThemedForm.PrepareControl(tbConsole);
     }
 
     public void AppendText(string text)
@@ -162,11 +162,11 @@ internal sealed class OutputEditorPanel : PlaceholderPanel, IRefreshable4
     /// </summary>
     public void ApplyTheme()
     {
-        tbConsole.BackColor = ThemedForm.GetTextConsoleBackColor();
+        tbConsole.BackColor = ThemedForm.GetCodeBackColor();
 
-        _infoStyle.ForeBrush = new SolidBrush(ThemedForm.GetTextConsoleForeColorInfo());
+        _infoStyle.ForeBrush = new SolidBrush(ThemedForm.GetInfoColor());
 
-        _errorStyle.ForeBrush = new SolidBrush(ThemedForm.GetTextConsoleForeColorError());
+        _errorStyle.ForeBrush = new SolidBrush(ThemedForm.GetEmphasisColor());
     }
 
     #region Designer

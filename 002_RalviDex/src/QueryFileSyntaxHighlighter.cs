@@ -208,7 +208,7 @@ internal sealed class CustomSyntaxHighlighter : SyntaxHighlighter
         // this branch.
         if (_stringStyle == null)
         {
-            _stringStyle = new TextStyle(new SolidBrush(GetColorScheme().GetForegroundColor()), null, FontStyle.Regular);
+            _stringStyle = new TextStyle(new SolidBrush(GetColorScheme().GetMarkerColor()), null, FontStyle.Regular);
             _nullStyle = new TextStyle(new SolidBrush(GetColorScheme().GetHoverColor()), null, FontStyle.Regular);
             _booleanStyle = new TextStyle(new SolidBrush(GetColorScheme().GetShadowColor()), null, FontStyle.Regular);
             _databaseMethodStyle = new TextStyle(new SolidBrush(GetColorScheme().GetHighlightColor()), null, FontStyle.Regular);
@@ -221,7 +221,7 @@ internal sealed class CustomSyntaxHighlighter : SyntaxHighlighter
         }
         else
         {
-            _stringStyle.ForeBrush = new SolidBrush(GetColorScheme().GetForegroundColor());
+            _stringStyle.ForeBrush = new SolidBrush(GetColorScheme().GetMarkerColor());
             _nullStyle.ForeBrush = new SolidBrush(GetColorScheme().GetHoverColor());
             _booleanStyle.ForeBrush = new SolidBrush(GetColorScheme().GetShadowColor());
             _databaseMethodStyle.ForeBrush = new SolidBrush(GetColorScheme().GetHighlightColor());

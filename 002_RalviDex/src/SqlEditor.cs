@@ -38,7 +38,7 @@ internal sealed class SqlEditor : CodeEditor, IRefreshable4
     /// Detaches the key handler and highlighter so the text box no longer refers to this editor
     /// once it is gone.
     /// </summary>
-    protected override void Dispose(object sender, EventArgs e)
+    protected override void OnControlDisposed(object sender, EventArgs e)
     {
         if(!IsDisposed)
         {
@@ -59,7 +59,7 @@ internal sealed class SqlEditor : CodeEditor, IRefreshable4
             autocompleteProvider = null;
             autocompleteMenu = null;
         }
-        base.Dispose(sender, e);
+        base.OnControlDisposed(sender, e);
     }
 
     public override void OnEditorReset() => highlighter.HighlightDefault(GetTextBox().VisibleRange);
@@ -76,8 +76,8 @@ internal sealed class SqlEditor : CodeEditor, IRefreshable4
     public void ApplyTheme()
     {
         highlighter.ApplyTheme();
-        autocompleteMenu.BackColor = ThemedForm.GetBackColor();
-        autocompleteMenu.SelectedColor = ThemedForm.GetSelectedColor();
+        autocompleteMenu.BackColor = ThemedForm.GetEditorBackColor();
+        autocompleteMenu.SelectedColor = ThemedForm.GetMenuSelectedColor();
         // Re-highlights the visible text so the new theme colours show at once.
         OnEditorReset();
     }

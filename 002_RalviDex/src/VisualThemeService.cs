@@ -95,7 +95,7 @@ internal sealed class LegendEntry
 	}
 }
 /// <summary>
-/// Subclasses supply the colours. The layout numbers below are fixed and the same for every scheme.
+/// Subclasses supply the colours. The autocomplete image indexes below are fixed and the same for every scheme.
 /// </summary>
 internal abstract class ColorScheme
 {
@@ -127,36 +127,35 @@ internal abstract class ColorScheme
 	{
 	}
 
-	internal int GetSpacing()
+	internal int GetSnippetImageIndex()
 	{
 		return 5;
 	}
 
-	internal int GetStep()
+	internal int GetEntryImageIndex()
 	{
 		return 1;
 	}
 
-	internal int GetLevel()
+	internal int GetDefinitionImageIndex()
 	{
 		return 4;
 	}
 
 	/// <summary>
-	/// Minimum and maximum both return -1, which is likely a sentinel; callers decide what it
-	/// means.
+	/// Keywords and types show no image (-1 is no image index in the autocomplete ImageList).
 	/// </summary>
-	internal int GetMinimum()
+	internal int GetKeywordImageIndex()
 	{
 		return -1;
 	}
 
-	internal int GetMaximum()
+	internal int GetTypeImageIndex()
 	{
 		return -1;
 	}
 
-	internal int GetOffset()
+	internal int GetTextImageIndex()
 	{
 		return 2;
 	}

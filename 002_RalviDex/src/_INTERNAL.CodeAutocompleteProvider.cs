@@ -139,7 +139,7 @@ internal sealed class CodeAutocompleteProvider : IAutocompleteItemProvider {
                 System.Collections.Generic.List<AutocompleteItem> target = items;
                 NamedItem7 item = new NamedItem7(descriptor.GetValue(), descriptor.HasHint(), descriptor.GetGroup(), descriptor.GetHint());
                 item.ImageIndex = highlighter.GetColorScheme().GetDefinitionImageIndex();
-                item.ForeColor = highlighter.GetColorScheme().GetDefinitionColor();
+                item.ForeColor = highlighter.GetColorScheme().GetBaseColor();
                 target.Add(item);
             }
         }
@@ -173,7 +173,7 @@ internal sealed class CodeAutocompleteProvider : IAutocompleteItemProvider {
                     System.Collections.Generic.List<AutocompleteItem> target = items;
                     ToolTipBase item = new ToolTipBase(keyword, matchedCall, hasGroup);
                     item.ImageIndex = highlighter.GetColorScheme().GetKeywordImageIndex();
-                    item.ForeColor = highlighter.GetColorScheme().GetKeywordColor();
+                    item.ForeColor = highlighter.GetColorScheme().GetHighlightColor();
                     target.Add(item);
                 }
             }
@@ -183,7 +183,7 @@ internal sealed class CodeAutocompleteProvider : IAutocompleteItemProvider {
                     System.Collections.Generic.List<AutocompleteItem> target = items;
                     HelpToolTip item = new HelpToolTip(typeName, matchedCall, hasGroup);
                     item.ImageIndex = highlighter.GetColorScheme().GetTypeImageIndex();
-                    item.ForeColor = highlighter.GetColorScheme().GetTypeColor();
+                    item.ForeColor = highlighter.GetColorScheme().GetShadowColor();
                     target.Add(item);
                 }
             }
@@ -203,7 +203,7 @@ internal sealed class CodeAutocompleteProvider : IAutocompleteItemProvider {
                 System.Collections.Generic.List<AutocompleteItem> target = items;
                 ShortOption item = new ShortOption(descriptor.GetValue(), descriptor.HasHint(), descriptor.GetGroup(), descriptor.GetHint());
                 item.ImageIndex = highlighter.GetColorScheme().GetDefinitionImageIndex();
-                item.ForeColor = highlighter.GetColorScheme().GetDefinitionColor();
+                item.ForeColor = highlighter.GetColorScheme().GetBaseColor();
                 target.Add(item);
             }
         }
@@ -221,7 +221,7 @@ internal sealed class CodeAutocompleteProvider : IAutocompleteItemProvider {
             if(fragment == string.Empty || descriptor.GetValue().StartsWith(fragment, System.StringComparison.OrdinalIgnoreCase)) {
                 items.Add(new NamedSetting2(descriptor.GetValue(), descriptor.HasHint(), descriptor.GetGroup(), descriptor.GetHint()) {
                     ImageIndex = highlighter.GetColorScheme().GetDefinitionImageIndex(),
-                    ForeColor = highlighter.GetColorScheme().GetDefinitionColor()
+                    ForeColor = highlighter.GetColorScheme().GetBaseColor()
                 });
             }
         }
@@ -240,7 +240,7 @@ internal sealed class CodeAutocompleteProvider : IAutocompleteItemProvider {
                 System.Collections.Generic.List<AutocompleteItem> target = items;
                 ServerEntry item = new ServerEntry(descriptor.GetValue(), descriptor.HasHint(), descriptor.GetGroup(), descriptor.GetHint());
                 item.ImageIndex = highlighter.GetColorScheme().GetDefinitionImageIndex();
-                item.ForeColor = highlighter.GetColorScheme().GetDefinitionColor();
+                item.ForeColor = highlighter.GetColorScheme().GetBaseColor();
                 target.Add(item);
             }
         }
@@ -258,7 +258,7 @@ internal sealed class CodeAutocompleteProvider : IAutocompleteItemProvider {
                 System.Collections.Generic.List<AutocompleteItem> target = items;
                 LongOption item = new LongOption(descriptor.GetValue(), descriptor.HasHint(), descriptor.GetGroup(), descriptor.GetHint());
                 item.ImageIndex = highlighter.GetColorScheme().GetDefinitionImageIndex();
-                item.ForeColor = highlighter.GetColorScheme().GetDefinitionColor();
+                item.ForeColor = highlighter.GetColorScheme().GetBaseColor();
                 target.Add(item);
             }
         }
@@ -311,7 +311,7 @@ internal sealed class CodeAutocompleteProvider : IAutocompleteItemProvider {
             if(fragment == string.Empty || descriptor.GetValue().IndexOf(fragment, System.StringComparison.OrdinalIgnoreCase) != -1) {
                 items.Add(new ConnectionOptions4(descriptor.GetValue(), descriptor.GetGroup(), descriptor.GetHint(), descriptor.HasHint()) {
                     ImageIndex = highlighter.GetColorScheme().GetDefinitionImageIndex(),
-                    ForeColor = highlighter.GetColorScheme().GetDefinitionColor()
+                    ForeColor = highlighter.GetColorScheme().GetBaseColor()
                 });
             }
         }
@@ -348,7 +348,7 @@ internal sealed class CodeAutocompleteProvider : IAutocompleteItemProvider {
                 System.Collections.Generic.ICollection<AutocompleteItem> target = items;
                 ToolTipItem item = new ToolTipItem(descriptor.GetValue(), descriptor.GetGroup(), descriptor.GetHint());
                 item.ImageIndex = highlighter.GetColorScheme().GetEntryImageIndex();
-                item.ForeColor = highlighter.GetColorScheme().GetEntryColor();
+                item.ForeColor = highlighter.GetColorScheme().GetBorderColor();
                 target.Add(item);
             }
         }
@@ -369,7 +369,7 @@ internal sealed class CodeAutocompleteProvider : IAutocompleteItemProvider {
         foreach(string constant in constants) {
             items.Insert(position++, new SnippetTooltipItem(constant, string.Empty, quoted) {
                 ImageIndex = highlighter.GetColorScheme().GetSnippetImageIndex(),
-                ForeColor = highlighter.GetColorScheme().GetSnippetColor()
+                ForeColor = highlighter.GetColorScheme().GetHoverColor()
             });
         }
 
@@ -380,7 +380,7 @@ internal sealed class CodeAutocompleteProvider : IAutocompleteItemProvider {
         foreach(LabelledValue member in MemberProvider().Invoke(fragment, lineText)) {
             items.Insert(position++, new SnippetTooltipItem(member.GetLabel(), member.GetValue(), quoted) {
                 ImageIndex = highlighter.GetColorScheme().GetSnippetImageIndex(),
-                ForeColor = highlighter.GetColorScheme().GetSnippetColor()
+                ForeColor = highlighter.GetColorScheme().GetHoverColor()
             });
         }
     }
@@ -437,7 +437,7 @@ internal sealed class CodeAutocompleteProvider : IAutocompleteItemProvider {
                 System.Collections.Generic.List<AutocompleteItem> target = items;
                 NamedOption item = new NamedOption(descriptor.GetValue(), descriptor.GetGroup(), descriptor.GetHint(), descriptor.HasHint());
                 item.ImageIndex = highlighter.GetColorScheme().GetDefinitionImageIndex();
-                item.ForeColor = highlighter.GetColorScheme().GetDefinitionColor();
+                item.ForeColor = highlighter.GetColorScheme().GetBaseColor();
                 target.Add(item);
             }
         }

@@ -284,7 +284,7 @@ namespace RalviDex.MiXControls
         public void ApplyTheme()
         {
             highlighter.InitStyles();
-            autocompleteMenu.BackColor = ThemedForm.GetMenuBackColor();
+            autocompleteMenu.BackColor = ThemedForm.GetEditorBackColor();
             autocompleteMenu.SelectedColor = ThemedForm.GetMenuSelectedColor();
             OnEditorReset();
         }
