@@ -159,9 +159,9 @@ internal sealed class DocumentBrowser : PlaceholderPanel, ICursorSession, IDispo
         barManager.SetPopupContextMenu(treeList, popupMenu);
         barManager.SetPopupContextMenu(gridControl, popupMenu);
         PrimaryItemHandle = new BarStaticItemAdapter(statusItem);
-        ActionItem = new BarItemAdapter2(actionButton, false);
+        SaveItem = new BarItemAdapter2(actionButton, false);
         SecondaryItemHandle = new BarStaticItemAdapter(timeItem);
-        SettingsItem = new BarItemAdapter2(settingsButton, false);
+        RefreshItem = new BarItemAdapter2(settingsButton, false);
         PreviousNavItem = new BarItemAdapter2(fieldNameButton, false);
         NextNavItem = new BarItemAdapter2(fieldValueButton, false);
         EditorItem = new DecimalSpinEditor(pageSizeItem);
@@ -186,9 +186,9 @@ internal sealed class DocumentBrowser : PlaceholderPanel, ICursorSession, IDispo
 
     public ButtonSet SecondaryItemHandle { get; private set; }
 
-    public IColumnView ActionItem { get; private set; }
+    public IColumnView SaveItem { get; private set; }
 
-    public IColumnView SettingsItem { get; }
+    public IColumnView RefreshItem { get; }
 
     public IColumnView PreviousNavItem { get; }
 
@@ -767,7 +767,7 @@ internal sealed class DocumentBrowser : PlaceholderPanel, ICursorSession, IDispo
         formatter.SetIndent(false);
         formatter.SetObjectIdAsJson(true);
         formatter.SetTimestampAsJson(true);
-        return TextHelpers2.Truncate(formatter.FormatValue(value, false), 25);
+        return TextHelpers2.Truncate(formatter.FormatValueWithQuotes(value, false), 25);
     }
 
     private void UpdateCaptions(NodeKind focusedKind, string focusedKey, string parentKey, int selectedCount, string selectedKey, NodeKind selectedKind)
@@ -1863,7 +1863,7 @@ internal sealed class DocumentBrowser : PlaceholderPanel, ICursorSession, IDispo
                 }
                 else if (hitInfo.Column == valueColumn && hitInfo.Node.Tag is TreeNodeEntry entry)
                 {
-                    text = converter.FormatValue(entry.GetValue(), true);
+                    text = converter.FormatValueWithQuotes(entry.GetValue(), true);
                 }
                 ClipboardService.SetContext(new ConstantText(text));
             }
@@ -2144,7 +2144,7 @@ internal sealed class DocumentBrowser : PlaceholderPanel, ICursorSession, IDispo
         if (insertedCount != 0)
         {
             MessageDialogService dialog = new MessageDialogService();
-            dialog.ShowInformation($"{insertedCount}{StringLookup.GetString(-1399597994)}", StringLookup.GetString(-1399672818), StringLookup.GetString(-1399674446));
+            dialog.ShowMessage($"{insertedCount}{StringLookup.GetString(-1399597994)}", StringLookup.GetString(-1399672818), StringLookup.GetString(-1399674446));
         }
     }
 

@@ -26,7 +26,7 @@ internal interface ICursorSession : IDisposable
 
 	void SetReadOnly(bool value);
 
-	void SetWordWrap(bool value);
+	void SetEditable(bool value);
 
 	void SetColumnOrder(IEnumerable<string> columns);
 

@@ -477,7 +477,7 @@ internal interface ILifecycleHandler
 	void SetClosed(bool closable);
 }
 
-internal interface IConnectionSession
+internal interface IConnectionSession : System.IDisposable
 {
 	SelectionScope GetSessionInfo();
 	bool OpenSession(string message, bool showScope);

@@ -61,7 +61,7 @@ internal sealed class PageBrowserPanel : ManagedUserControl, IPageSession, IWidg
 		viewer.Dock = DockStyle.Fill;
 		viewer.SetTypeColumnVisible(false);
 		this.bsonViewer = viewer;
-		this.bsonViewer.GetSettings().SetHidden(false);
+		this.bsonViewer.GetToolbar().SetHidden(false);
 		this.infoBanner.Visible = false;
 	}
 	/// <summary>
@@ -100,7 +100,7 @@ internal sealed class PageBrowserPanel : ManagedUserControl, IPageSession, IWidg
 	{
 		this.source = value;
 	}
-	public IColumnView GetSettings()
+	public IColumnView GetTarget()
 	{
 		return this.settings;
 	}

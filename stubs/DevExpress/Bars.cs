@@ -600,7 +600,7 @@ namespace DevExpress.XtraBars
 	}
 
 	// Owns bars and items; shows each bar as a strip in its dock control and handles item shortcuts.
-	public class BarManager : DevExpress.XtraEditors.Container.ComponentEditorContainer, ISupportInitialize
+	public class BarManager : DevExpress.XtraEditors.Container.ComponentEditorContainer, ISupportInitialize, DevExpress.Utils.Menu.IDXMenuManager
 	{
 		Control form; bool initializing; Bar mainMenu, statusBar;
 		public BarManager() { Bars = new BarCollection(this); Items = new BarItems(this); DockControls = new BarDockControls(this); }

@@ -259,6 +259,8 @@ namespace DevExpress.Utils.Drawing
 
 namespace DevExpress.Utils.Menu
 {
+	// What an editor's MenuManager is given (a BarManager).
+	public interface IDXMenuManager { }
 	public class DXMenuItem
 	{
 		public DXMenuItem() { }
