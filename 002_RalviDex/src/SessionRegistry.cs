@@ -23,6 +23,28 @@ internal sealed class SessionRegistry : IRowSink
     }
 
     /// <summary>
+    /// One monitor per server: an open one is brought forward, otherwise a new one is started and
+    /// tracked until it is released.
+    /// </summary>
+    public void Subscribe(IUserStore store)
+    {
+        IDataNode existing;
+        if (nodesByStore.TryGetValue(store, out existing))
+        {
+            documentTree.SetParentNode(existing);
+            return;
+        }
+        ServerStatusMonitor monitor = (ServerStatusMonitor)converterRegistry.Resolve<IFilterNode>();
+        if (!monitor.ContainsFilterItem(store))
+        {
+            return;
+        }
+        documentTree.SetParentNode(monitor);
+        nodesByStore.Add(store, monitor);
+        monitor.AddValidation(new ViewHandler(HandleNodeRemoved));
+    }
+
+    /// <summary>
     /// Static, so every registry instance shares these entries.
     /// </summary>
     private static readonly Dictionary<IUserStore, IDataNode> nodesByStore = new Dictionary<IUserStore, IDataNode>();

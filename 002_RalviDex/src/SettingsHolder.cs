@@ -16,4 +16,12 @@ internal sealed class SettingsHolder : IPlainTextSink
         }
         this.converters = converters;
     }
+
+    /// <summary>
+    /// Puts the text into the script page's model, which shows it with its copy command.
+    /// </summary>
+    public void WriteText(string text)
+    {
+        this.converters.Resolve<IHandlePair<IStatusBar, IPageCatalog>>().GetFirst().SetCopiedText(text);
+    }
 }

@@ -23,6 +23,29 @@ internal sealed class SubscriptionAcceptor : IAcceptor
     }
 
     /// <summary>
+    /// An editor already open on the collection is brought forward; otherwise a new one is opened
+    /// and tracked until its node is released. A failed first load leaves nothing tracked.
+    /// </summary>
+    public void Accept(IUserEditor editor)
+    {
+        Subscription existing = System.Linq.Enumerable.FirstOrDefault(subscriptions, x => x.GetSubscriber() == editor);
+        if (existing != null)
+        {
+            documentTree.SetParentNode(existing.GetHandler());
+            return;
+        }
+        int id = subscriptions.Count + 1;
+        IColumnEditor view = converterRegistry.Resolve<IColumnEditor>();
+        if (!view.Open(editor, id))
+        {
+            return;
+        }
+        documentTree.SetParentNode(view);
+        subscriptions.Add(new Subscription(editor, view, id));
+        view.AddValidation(new ViewHandler(OnNodeReleased));
+    }
+
+    /// <summary>
     /// Static, so subscriptions are shared by every acceptor instance.
     /// </summary>
     private static readonly System.Collections.Generic.List<Subscription> subscriptions = 

@@ -17,6 +17,27 @@ internal sealed class SubscriptionRegistry2 : IExportService
     }
 
     /// <summary>
+    /// With reuse on, a query page already open on the entry is brought forward; a non-empty text
+    /// is put into the page.
+    /// </summary>
+    public void Subscribe(IDocumentEntry entry, bool includeAll, string path)
+    {
+        IDocumentView view = includeAll ? subscriptions.Where(item => item.Target == entry).Select(item => item.Handler).FirstOrDefault() : null;
+        if (view == null)
+        {
+            view = owner.Resolve<IDocumentView>();
+            view.Bind(entry);
+            subscriptions.Add(new Subscription(view, entry));
+            view.AddValidation(new ViewHandler(Unsubscribe));
+        }
+        if (path != string.Empty)
+        {
+            view.InsertText(path);
+        }
+        listener.SetParentNode(view);
+    }
+
+    /// <summary>
     /// This list is static, so it is shared by every registry instance.
     /// </summary>
     private static readonly List<Subscription> subscriptions = new List<Subscription>();

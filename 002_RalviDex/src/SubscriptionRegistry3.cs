@@ -25,6 +25,24 @@ internal sealed class SubscriptionRegistry3 : IVisitor
 		this.documentTree = documentTree;
 	}
 
+	/// <summary>
+	/// One editor per function: an open one is brought forward, otherwise a new one is loaded with
+	/// the function, shown and registered.
+	/// </summary>
+	public void Visit(IBindable6 node)
+	{
+		IDataNode existing = (IDataNode)links[node];
+		if (existing != null)
+		{
+			documentTree.SetParentNode(existing);
+			return;
+		}
+		IEditorView editor = converterRegistry.Resolve<IEditorView>();
+		editor.RemoveItem(node);
+		documentTree.SetParentNode(editor);
+		Register(node, editor);
+	}
+
 	internal static void Register(IBindable6 bindable, IEditorView editorView)
 	{
 		// Hashtable.Add throws if the same bindable is registered twice.

@@ -34,6 +34,34 @@ internal sealed partial class SubscriptionRegistry4 : IRowCopier
         SubscribeCore(e, handled, connectionId);
     }
     /// <summary>
+    /// With reuse on, a shell already open on the server or database is brought forward; otherwise
+    /// a new one is loaded and tracked. A non-empty script goes into the shell.
+    /// </summary>
+    private void SubscribeCore(INodeBase node, bool reuse, string script)
+    {
+        IPageController page = reuse ? _handlers.Where(x => x.Handler == node).Select(x => x.Target).FirstOrDefault() : null;
+        if (page == null)
+        {
+            page = _converterRegistry.Resolve<IPageController>();
+            IUserStore store = node as IUserStore;
+            if (store != null)
+            {
+                page.Load(store);
+            }
+            else
+            {
+                page.Load((IDocumentEntry)node);
+            }
+            _handlers.Add(new SubscriptionEntry(page, node));
+            page.AddValidation(new ViewHandler(CleanUpHandlers));
+        }
+        if (script != string.Empty)
+        {
+            page.InsertText(script);
+        }
+        _documentTree.SetParentNode(page);
+    }
+    /// <summary>
     /// Detaches this handler before removing the entry, so a later validation pass on the same node
     /// does not call it again.
     /// </summary>
