@@ -16,4 +16,13 @@ internal sealed class ConfiguredWorker : IQueryHandler {
         this.converterRegistry = converterRegistry ?? throw new ArgumentNullException(StringLookup.GetString(-1399412839));
         this.documentTree = documentTree ?? throw new ArgumentNullException(StringLookup.GetString(-1399412820));
     }
+
+    /// <summary>
+    /// Opens the duplicate page on the collection's database with the collection as source.
+    /// </summary>
+    public void Handle(IUserEditor editor) {
+        IDatabaseBrowser page = converterRegistry.Resolve<IDatabaseBrowser>();
+        if (page.CanAccess(editor.GetEntry(), editor.GetTooltip()))
+            documentTree.SetParentNode(page);
+    }
 }

@@ -16,4 +16,12 @@ internal sealed class ContextHolder5 : IEntryWriter
 
         registry = protocol;
     }
+
+    /// <summary>
+    /// Opens the index editor for a new index on the collection; the handler gets the result.
+    /// </summary>
+    public void Write(IUserEditor editor, IAsyncHandler handler)
+    {
+        ((IBindingSource<IEditorPane, IPageStore>)registry.Resolve<IView>()).GetFirst().Attach(editor, handler);
+    }
 }

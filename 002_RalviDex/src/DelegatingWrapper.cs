@@ -11,4 +11,11 @@ internal sealed class DelegatingWrapper : IPageIndexer {
             throw new ArgumentNullException(StringLookup.GetString(-1399413469));
         converterRegistry = registry;
     }
+
+    /// <summary>
+    /// Opens the index editor on the named index for viewing.
+    /// </summary>
+    public void Index(IUserEditor editor, string name) {
+        ((IBindingSource<IEditorPane, IPageStore>)converterRegistry.Resolve<IView>()).GetFirst().Detach(editor, name);
+    }
 }

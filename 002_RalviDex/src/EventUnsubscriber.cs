@@ -18,6 +18,25 @@ internal sealed class EventUnsubscriber : IItemWriter2
   }
 
   /// <summary>
+  /// One tab per collection handle: an open one is brought forward, otherwise a new tab is bound
+  /// to the handle, shown and tracked until it is released.
+  /// </summary>
+  public void WriteItem(ICollectionHandle collection)
+  {
+    IDataNode existing = (IDataNode) subscriptions[collection];
+    if (existing != null)
+    {
+      documentTree.SetParentNode(existing);
+      return;
+    }
+    IPageTable tab = registry.Resolve<IPageTable>();
+    tab.SetIndex(collection);
+    documentTree.SetParentNode(tab);
+    subscriptions.Add(collection, tab);
+    tab.AddValidation(new ViewHandler(Detach));
+  }
+
+  /// <summary>
   /// Static and shared by every instance: it maps collection handles to the data nodes subscribed
   /// through them.
   /// </summary>

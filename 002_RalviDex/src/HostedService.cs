@@ -26,4 +26,17 @@ internal sealed class HostedService : ITextItemWriter
         this.converterRegistry = converterRegistry;
         this.documentTree = documentTree;
     }
+
+    /// <summary>
+    /// Opens a query page on the database, with the named collection selected; a page whose first
+    /// load fails is not shown.
+    /// </summary>
+    public void WriteItem(IDocumentEntry entry, string text)
+    {
+        IFilterEditor editor = converterRegistry.Resolve<IFilterEditor>();
+        if (editor.Open(entry, text))
+        {
+            documentTree.SetParentNode(editor);
+        }
+    }
 }

@@ -19,6 +19,16 @@ internal sealed partial class ScriptEmitter : IUserRoleEditor
     }
 
     /// <summary>
+    /// Opens the import page on the database; a given collection is preselected as the target.
+    /// </summary>
+    public void AssignUser(IDocumentEntry entry, IUserEditor user)
+    {
+      IWizardPage page = converters.Resolve<IWizardPage>();
+      if (page.AddServer(entry, user))
+        documentTree.SetParentNode(page);
+    }
+
+    /// <summary>
     /// Removing a role is done by assigning a null user to the entry.
     /// </summary>
     public void RemoveUserRole(IDocumentEntry entry)

@@ -17,4 +17,14 @@ internal sealed class ServiceBinder : IItemNamer
     this.registry = registry;
     this.documentTree = documentTree;
   }
+
+  /// <summary>
+  /// Opens a new copy-collections page on the database, with the named collection picked.
+  /// </summary>
+  public void SetItemName(IDocumentEntry entry, string name)
+  {
+    ITableView2 page = registry.Resolve<ITableView2>();
+    page.Bind(entry, name);
+    documentTree.SetParentNode(page);
+  }
 }

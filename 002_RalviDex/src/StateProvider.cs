@@ -15,4 +15,12 @@ internal sealed partial class StateProvider : ICommandDispatcher
         }
         _converterRegistry = converterRegistry;
     }
+
+    /// <summary>
+    /// Opens the index editor on a copy of the named index; the handler gets the result.
+    /// </summary>
+    public void Dispatch(IUserEditor editor, string command, IAsyncHandler handler)
+    {
+        ((IBindingSource<IEditorPane, IPageStore>)_converterRegistry.Resolve<IView>()).GetFirst().Attach(editor, command, handler);
+    }
 }
