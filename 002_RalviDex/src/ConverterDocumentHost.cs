@@ -12,4 +12,12 @@ internal sealed class ConverterDocumentHost : IDocumentHost
 
         _converterRegistry = converterRegistry;
     }
+
+    /// <summary>
+    /// Opens the delete dialog on the given bucket; the presenter is resolved on each call.
+    /// </summary>
+    public void Bind(BindingNode node)
+    {
+        ((IHandlePair<IEditorView2, IErrorReporter>)_converterRegistry.Resolve<ICommandMarker>()).GetFirst().Bind(node);
+    }
 }

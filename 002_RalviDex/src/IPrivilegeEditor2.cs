@@ -11,8 +11,8 @@ internal interface IPrivilegeEditor2 : IPageActions {
     RoleEditorPrivilege GetPrivilege( IDocumentEntry documentTab );
     RoleEditorPrivilege SetPrivilege( IDocumentEntry documentTab, RoleEditorPrivilege rights );
 
-    bool IsEnableLimits();
-    IEnumerable<string> GetActions();
+    bool IsModified();
+    IEnumerable<string> GetDatabaseNames();
     IEnumerable<string> GetDatabaseNamesList();
     IEnumerable<string> GetCollectionNamesList();
 
@@ -23,7 +23,7 @@ internal interface IPrivilegeEditor2 : IPageActions {
 
     TextObservable GetName();
     ObservableValues GetRoleLabel();
-    BoolSetting GetRoleStoreMenu_PasteAction();
+    BoolSetting GetDatabaseOption();
     BoolSetting GetWriteLabel();
     BoolSetting GetAdminLabel();
     void AddPrivilegeHandler( ChangeHandler handler );

@@ -164,7 +164,7 @@ internal sealed class ConnectionWatcher : CommandBase2, IPageFilter, IDataNode
         return userStore;
     }
 
-    public string GetAddressText ()
+    public string GetFilterText ()
     {
         return addressText;
     }

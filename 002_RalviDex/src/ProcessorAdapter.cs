@@ -21,4 +21,28 @@ internal sealed class ProcessorAdapter : IPrivilegeEditor
 
         converterRegistry = registry;
     }
+
+    /// <summary>
+    /// Shows the privilege dialog for a new privilege on the entry; null when cancelled.
+    /// </summary>
+    public SolbeDex.MongoDB.Common.RoleEditorPrivilege GetPrivilege(IDocumentEntry entry)
+    {
+        return GetEditor().GetPrivilege(entry);
+    }
+
+    /// <summary>
+    /// Shows the privilege dialog on an existing privilege; null when cancelled.
+    /// </summary>
+    public SolbeDex.MongoDB.Common.RoleEditorPrivilege EditPrivilege(IDocumentEntry entry, SolbeDex.MongoDB.Common.RoleEditorPrivilege privilege)
+    {
+        return GetEditor().SetPrivilege(entry, privilege);
+    }
+
+    /// <summary>
+    /// The presenter is resolved on each call, so every dialog gets a fresh model and view.
+    /// </summary>
+    private IPrivilegeEditor2 GetEditor()
+    {
+        return ((IHandlePair<IPrivilegeEditor2, IWorkspaceView>)converterRegistry.Resolve<IPropertyBinding>()).GetFirst();
+    }
 }

@@ -54,6 +54,6 @@ internal sealed class SourceBinder : BinderBase
     }
     private void ProvideCollectionNames(out IEnumerable<string> names)
     {
-        names = connectionEditor.GetCollectionNameList();
+        names = connectionEditor.GetServerNameList();
     }
 }

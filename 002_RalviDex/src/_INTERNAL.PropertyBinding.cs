@@ -4,7 +4,7 @@
 /// </summary>
 internal sealed class PropertyBinding : BindingBase<IPrivilegeEditor2, IWorkspaceView>, IPropertyBinding, IHandlePair<IPrivilegeEditor2, IWorkspaceView> {
     public PropertyBinding(IPrivilegeEditor2 editor, IWorkspaceView view) : base(editor, view) {
-        BindingExtensions3.BindEditor(editor.GetReadLabel(), GetSecond().GetPrimaryButton());
+        BindingExtensions3.BindEditor(editor.GetDatabaseOption(), GetSecond().GetPrimaryButton());
         BindingExtensions3.BindEditor(editor.GetWriteLabel(), GetSecond().GetSecondaryButton());
         BindingExtensions3.BindEditor(editor.GetAdminLabel(), GetSecond().GetTertiaryButton());
         // The primary list is cast to TextBinding; a view whose list is another type throws here.
@@ -13,8 +13,8 @@ internal sealed class PropertyBinding : BindingBase<IPrivilegeEditor2, IWorkspac
     }
 
     protected override void PushToView() {
-        GetSecond().SetItems(GetFirst().GetAvailableItems());
-        GetSecond().SetSelectedItems(GetFirst().GetSelectedItems());
+        GetSecond().SetItems(GetFirst().GetDatabaseNames());
+        GetSecond().SetSelectedItems(GetFirst().GetCollectionNamesList());
         GetSecond().SetRange(GetFirst().GetDatabaseNamesList(), GetFirst().GetCollectionNamesList());
         // Subscribes on every push; OnBeforeResync unsubscribes first, so handlers do not pile up
         // across resyncs.
