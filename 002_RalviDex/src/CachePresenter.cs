@@ -22,18 +22,18 @@ internal sealed class CachePresenter : BindingBase<IEditorPane, IPageStore>, IVi
 		BindingExtensions22.BindOptions(this.GetFirst().GetSaveButton(), this.GetSecond().OwnerHandle());
 		BindingExtensions3.BindEditor(this.GetFirst().GetTitleLabel(), this.GetSecond().NameBinding());
 		BindingExtensions3.BindEditor(this.GetFirst().GetBodyPanel(), this.GetSecond().SkipHiddenBinding());
-		BindingExtensions3.BindEditor(this.GetFirst().GetScanOnSaveEditor(), this.GetSecond().ScanOnSaveBinding());
-		BindingExtensions3.BindEditor(this.GetFirst().GetSidePanel(), this.GetSecond().SidePanelBinding());
+		BindingExtensions3.BindEditor(this.GetFirst().GetHeaderPanel(), this.GetSecond().ScanOnSaveBinding());
+		BindingExtensions3.BindEditor(this.GetFirst().GetSidePanel(), this.GetSecond().ExtraOptionBinding());
 		// These three bindings are cast to TextBinding because the editor overload needs it.
 		BindingExtensions3.BindEditor(this.GetFirst().GetFirstField(), (TextBinding)this.GetSecond().ListBinding());
-		BindingExtensions3.BindEditor(this.GetFirst().GetShowHintsEditor(), this.GetSecond().ShowHintsBinding());
+		BindingExtensions3.BindEditor(this.GetFirst().GetFooterPanel(), this.GetSecond().ShowHintsBinding());
 		BindingExtensions3.BindEditor(this.GetFirst().GetThirdField(), this.GetSecond().TitleBinding());
 		BindingExtensions3.BindEditor(this.GetFirst().GetSecondField(), this.GetSecond().PathBinding());
 		BindingExtensions3.BindEditor(this.GetFirst().GetFourthField(), (TextBinding)this.GetSecond().BodyBinding());
 		BindingExtensions3.BindEditor(this.GetFirst().GetFifthField(), this.GetSecond().SourceBinding());
 		BindingExtensions3.BindEditor(this.GetFirst().GetSixthField(), this.GetSecond().CodeBinding());
 		BindingExtensions3.BindEditor(this.GetFirst().GetSeventhField(), this.GetSecond().SuffixBinding());
-		BindingExtensions3.BindEditor(this.GetFirst().GetEighthField(), this.GetSecond().ExtensionBinding());
+		BindingExtensions3.BindEditor(this.GetFirst().GetEighthField(), this.GetSecond().PrefixBinding());
 		BindingExtensions3.BindEditor(this.GetFirst().GetPanel(), this.GetSecond().EnableLoggingBinding());
 		BindingExtensions3.BindEditor(this.GetFirst().GetGrid(), this.GetSecond().LimitBinding());
 		BindingExtensions3.BindEditor(this.GetFirst().GetNinthField(), (TextBinding)this.GetSecond().IncludeListBinding());
@@ -41,12 +41,12 @@ internal sealed class CachePresenter : BindingBase<IEditorPane, IPageStore>, IVi
 
 	private void OnValidate(IEnumerable<string> eulaIds)
 	{
-		this.GetSecond().ApplyItems(eulaIds);
+		this.GetSecond().SetListItems(eulaIds);
 	}
 
 	private void OnIndexChanged(int daysBeforeShowEula)
 	{
-		this.GetSecond().SelectPage(daysBeforeShowEula);
+		this.GetSecond().SetActivePage(daysBeforeShowEula);
 	}
 
 	private void OnHide()
@@ -65,7 +65,7 @@ internal sealed class CachePresenter : BindingBase<IEditorPane, IPageStore>, IVi
 	/// </summary>
 	protected override void PushToView()
 	{
-		this.GetSecond().SetAdvancedPageVisible(this.GetFirst().GetNinthField().IsChecked());
+		this.GetSecond().SetAdvancedPageVisible(this.GetFirst().GetNinthField().IsSelected());
 		this.GetSecond().SetDialogTitle(this.GetFirst().IsDirty());
 		this.GetSecond().SetSourcePageVisible(this.GetFirst().IsReadOnly());
 	}

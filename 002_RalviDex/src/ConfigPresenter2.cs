@@ -8,7 +8,7 @@ internal sealed class ConfigPresenter2 : BindingBase<IMetaSource, IPageLogger>, 
 	/// </summary>
 	public ConfigPresenter2(IMetaSource source, IPageLogger logger) : base(source, logger)
 	{
-		BindingExtensions22.BindOptions(GetFirst().GetMetaState(), GetSecond().GetOptionsView());
+		BindingExtensions22.BindOptions(GetFirst().GetMetaState(), GetSecond().GetLogView());
 		GetFirst().AddMetaItem(new StringBoolHandler(OnLog));
 		GetFirst().AddMetaHandler(new TextHandler2(OnLogWithDetail));
 	}

@@ -21,12 +21,12 @@ internal sealed class ConnectionPresenter :
         BindingExtensions22.BindOptions(GetFirst().StopEnabled(), GetSecond().GetThirdIndex());
         BindingExtensions22.BindOptions(GetFirst().ResumeEnabled(), GetSecond().GetFourthIndex());
         BindingExtensions22.BindOptions(GetFirst().SaveEnabled(), GetSecond().GetFirstIndex());
-        BindingExtensions22.BindOptions(GetFirst().RestartEnabled(), GetSecond().GetSecondIndex());
+        BindingExtensions22.BindOptions(GetFirst().PauseEnabled(), GetSecond().GetSecondIndex());
         BindingExtensions3.BindEditor(GetFirst().PrimaryEnabled(), GetSecond().GetFirstTable());
         BindingExtensions3.BindEditor(GetFirst().SecondaryEnabled(), GetSecond().GetSecondTable());
         BindingExtensions3.BindEditor(GetFirst().ParallelismEnabled(), GetSecond().GetFourthTable());
         BindingExtensions3.BindEditor(GetFirst().ThreadLimitValue(), GetSecond().GetFirstStore());
-        BindingExtensions3.BindEditor(GetFirst().TimeoutValue(), GetSecond().GetThirdTable());
+        BindingExtensions3.BindEditor(GetFirst().BatchSizeValue(), GetSecond().GetSecondStore());
         BindingExtensions3.BindEditor(GetFirst().RetryEnabledValue(), GetSecond().GetFifthTable());
         // Removal in DetachHandlers passes new delegate instances. This works because C# delegates
         // compare equal when their target and method match.
@@ -48,7 +48,7 @@ internal sealed class ConnectionPresenter :
 
     private void ___onCompleted()
     {
-        GetSecond().AddNames(GetFirst().CompletedNames());
+        GetSecond().AddNames(GetFirst().Keys());
     }
 
 
@@ -95,12 +95,12 @@ internal sealed class ConnectionPresenter :
         GetFirst().StopEnabled().Deactivate();
         GetFirst().ResumeEnabled().Deactivate();
         GetFirst().SaveEnabled().Deactivate();
-        GetFirst().RestartEnabled().Unbind();
+        GetFirst().PauseEnabled().Deactivate();
         GetFirst().PrimaryEnabled().Unbind();
         GetFirst().SecondaryEnabled().Unbind();
         GetFirst().ParallelismEnabled().Unbind();
         GetFirst().ThreadLimitValue().Unbind();
-        GetFirst().TimeoutValue().Unbind();
+        GetFirst().BatchSizeValue().Unbind();
         GetFirst().RetryEnabledValue().Unbind();
         GetFirst().RemoveResetHandler(new ResetHandler2(___onReset));
         GetFirst().RemoveCompletedHandler(new PlainHandler2(___onCompleted));

@@ -52,7 +52,7 @@ internal sealed class ContextMenuBuilder : IPageMapper
         toolbar.AddHoverHandler(new PageRefreshHandler(OnHover));
         // Registry and provider are fields, so a later MapRecord replaces those used by earlier
         // hover and click handlers.
-        registry = fieldProvider.CreateRegistry();
+        registry = fieldProvider.GetRegistry();
         toolbar.Bind(new ClickHandler3((IRunner runner) =>
         {
             runner.SetFlag(string.Format(StringLookup.GetString(-1399415411), label, detail), false);

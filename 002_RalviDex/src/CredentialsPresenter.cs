@@ -21,7 +21,7 @@ internal sealed class CredentialsPresenter :
 
   private void OnStatusChanged(string name, bool flag) => this.GetSecond().SetFlag(name, flag);
 
-  private void OnProgressUpdated(string first, string second, string third) => this.GetSecond().ReportProgress(first, second, third);
+  private void OnProgressUpdated(string first, string second, string third) => this.GetSecond().ReportError(first, second, third);
 
   protected override void OnInitialize() => this.GetSecond().SetTitle4(this.GetFirst().WorkspaceName());
 

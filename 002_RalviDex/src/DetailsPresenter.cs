@@ -29,8 +29,8 @@ internal sealed class DetailsPresenter2 : BindingBase<IUserInfo, IPageSettings3>
 		// ApplyKeyInput.
 		GetSecond().KeyInput.SetValue(GetFirst().GetUserName());
 		GetSecond().ProductNameInput.SetValue(GetFirst().GetUserDisplayName());
-		GetSecond().DetailInput.SetValue(GetFirst().GetUserDetails());
-		GetSecond().GetActiveFlags().SetEnabled(GetFirst().IsUserActive());
+		GetSecond().DetailInput.SetValue(GetFirst().GetDropScript());
+		GetSecond().GetState().SetEnabled(GetFirst().IsUserActive());
 	}
 
 	private void OnKeyInputChanged(IValueHolder4<string> holder)

@@ -21,12 +21,12 @@ internal sealed class DisplayNameProvider : IPageInfo
 
   public string GetName()
   {
-    return this.settings.GetDisplayName();
+    return this.settings.GetProductName();
   }
 
   public string GetFullName()
   {
-    return this.settings.GetDisplayName() + StringLookup.GetString(-1399676288) + this.GetStatusSuffix();
+    return this.settings.GetProductName() + StringLookup.GetString(-1399676288) + this.GetStatusSuffix();
   }
 
   /// <summary>

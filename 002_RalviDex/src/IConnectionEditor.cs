@@ -8,7 +8,7 @@ using System.Data.SqlClient;
 /// </summary>
 internal interface IConnectionEditor2 {
     void Refresh();
-    IEnumerable<string> GetStoredConnectionList();
+    IEnumerable<string> GetServerNameList();
     IEnumerable<string> GetDatabaseNameList();
     void Close3();
     /// <summary>
@@ -17,7 +17,7 @@ internal interface IConnectionEditor2 {
     SqlConnection GetSqlConnection();
     TextObservable GetServerBox();
     BoolSetting GetFirstItemBox();
-    BoolSetting GetConnectionTitleMenu_Edit();
+    BoolSetting GetSecondItemBox();
     TextObservable GetThirdPanel();
     TextObservable GetFourthPanel();
     IntegerValue GetDatabaseBar();

@@ -138,7 +138,7 @@ internal sealed class ImportPresenter : StatefulBase, IRowSource, IPageActions
             statusText = $"{_usageLimit.GetMaxUses()}{StringLookup.GetString(-1399680322)}{_usageLimit.GetRemainingUses()}{StringLookup.GetString(-1399680293)}";
         }
 
-        _pageTextWriter.WriteMessage(statusText, StringLookup.GetString(-1399672818), StringLookup.GetString(-1399674446));
+        _pageTextWriter.ShowMessage(statusText, StringLookup.GetString(-1399672818), StringLookup.GetString(-1399674446));
         // Stores the entered key and clears the saved item before finishing the load.
         _nodeView.SetName(GetRowSourceRows().GetValue());
         _nodeView.SaveItem(string.Empty);
@@ -180,7 +180,7 @@ internal sealed class ImportPresenter : StatefulBase, IRowSource, IPageActions
 
     private void UpdateApplyState()
     {
-        GetApplyState().SetLocked(!GetRowSourceRows().HasText());
+        GetEditorState().SetLocked(!GetRowSourceRows().HasText());
     }
 
     public string GetProductName()

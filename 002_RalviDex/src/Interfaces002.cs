@@ -362,6 +362,7 @@ internal interface IFieldSet
 	SpinBinding GetFieldMode();
 	IFieldList GetFieldName();
 	CheckBinding GetFieldSpan();
+	CheckBinding GetSecondRadioBinding();
 	TextBinding GetFieldState();
 	IFieldList GetFieldText();
 	void RemoveFieldHandle(ValuesHandler handler);
@@ -384,6 +385,7 @@ internal interface IValueSource : IFormLayout
 internal interface IUserInfo : IPageActions
 {
 	string GetUserDisplayName();
+	string GetDropScript();
 	string GetUserName();
 	bool IsUserActive();
 	void SetUserName(string value);
@@ -399,6 +401,8 @@ internal interface IStatsProvider : IPageActions
 internal interface IRowSource : IPageActions
 {
 	TextObservable GetRowSourceRows();
+	IEditorState GetEditorState();
+	string GetProductName();
 }
 
 internal interface IPermissionSet : IPageActions
@@ -461,7 +465,7 @@ internal interface IRecordWriter2 : IFormLayout
 	void SetQuoteValues(bool value);
 }
 
-internal interface IModelSync
+internal interface IModelSync : IHandlePair<IPageOptions2, IPageRecordSet>
 {
 }
 
@@ -484,7 +488,7 @@ internal interface IConnectionSession
 	void SetSessionActive(bool includeFiltered);
 }
 
-internal interface IBindable3
+internal interface IBindable3 : IHandlePair<IEndpointSource, IBeginSource>
 {
 }
 
@@ -498,7 +502,7 @@ internal interface IAccessor
 	void Access(IDocumentEntry entry, string text);
 }
 
-internal interface IResultView
+internal interface IResultView : IBindingSource<IRoleEditorView, IListView>
 {
 }
 

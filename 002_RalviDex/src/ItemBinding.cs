@@ -43,18 +43,18 @@ internal sealed class ItemBinding : ViewPresenterBase<IFilterNode, IPriorityItem
     private ServerStatusSample ToStatusSample(PerformanceSample sample)
     {
         ServerStatusSample statusSample = new ServerStatusSample(sample.GetTimestamp());
-        statusSample.SetReads(sample.GetReads());
-        statusSample.SetWrites(sample.GetWrites());
-        statusSample.SetSeeks(sample.GetSeeks());
-        statusSample.SetFlushes(sample.GetFlushes());
-        statusSample.SetAllocations(sample.GetAllocations());
-        statusSample.SetFrees(sample.GetFrees());
-        statusSample.SetCommits(sample.GetCommits());
-        statusSample.SetRollbacks(sample.GetRollbacks());
-        statusSample.SetLocks(sample.GetLocks());
-        statusSample.SetWaits(sample.GetWaits());
-        statusSample.SetRetries(sample.GetRetries());
-        statusSample.SetTimeouts(sample.GetTimeouts());
+        statusSample.SetInserts(sample.GetReads());
+        statusSample.SetUpdates(sample.GetWrites());
+        statusSample.SetDeletes(sample.GetSeeks());
+        statusSample.SetQueries(sample.GetFlushes());
+        statusSample.SetGetMores(sample.GetAllocations());
+        statusSample.SetCommands(sample.GetFrees());
+        statusSample.SetConnections(sample.GetCommits());
+        statusSample.SetFaults(sample.GetRollbacks());
+        statusSample.SetFlushes(sample.GetLocks());
+        statusSample.SetReads(sample.GetWaits());
+        statusSample.SetWrites(sample.GetRetries());
+        statusSample.SetPages(sample.GetTimeouts());
         return statusSample;
     }
 }

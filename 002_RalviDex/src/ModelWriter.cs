@@ -20,6 +20,6 @@ internal sealed class ModelWriter : IPageMapper
     {
         // The menu argument is not used.
         IUserStore store = ElementHelpers.AsDocumentNode(node);
-        this.binding.GetFirst().AddDocument(store);
+        this.binding.GetFirst().Handle(store);
     }
 }

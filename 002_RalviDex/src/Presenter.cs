@@ -67,7 +67,7 @@ class Presenter<T0, T1> : ViewPresenterBase<T0, T1>, IControllerHost<T0, T1>, IP
     {
         // The view's interval is copied to the timer before stopping it, so the next start uses
         // the interval set in the view.
-        GetSecond().SetInterval(GetFirst().GetInterval());
+        GetSecond().SetInterval(GetFirst().GetElapsed());
         GetSecond().Stop();
     }
 

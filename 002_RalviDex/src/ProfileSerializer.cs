@@ -35,11 +35,11 @@ internal sealed class ProfileSerializer : IChangeNotifier2, IEntityWriter
     public void SaveTo(ISettingsWriter setter)
     {
         setter.SetStringFlag(StringLookup.GetString(-1399708566), model.GetIndexName().GetValue(), false);
-        setter.SetStringFlag(StringLookup.GetString(-1399395892), model.GetIndexFields().GetValue(), false);
+        setter.SetStringFlag(StringLookup.GetString(-1399395892), model.GetIndexType().GetValue(), false);
         setter.SetStringFlag(StringLookup.GetString(-1399395876), model.GetIndexUnique().GetValue(), false);
         setter.SetStringFlag(StringLookup.GetString(-1399395857), model.GetIndexSparse().GetValue(), false);
         setter.SetStringFlag(StringLookup.GetString(-1399396096), model.GetIndexExpiry().GetValue(), false);
-        setter.SetStringFlag(StringLookup.GetString(-1399396078), model.GetIndexLanguage().GetValue(), false);
+        setter.SetStringFlag(StringLookup.GetString(-1399396078), model.GetIndexHidden().GetValue(), false);
         setter.SetStringFlag(StringLookup.GetString(-1399396052), model.GetIndexBackground().GetValue(), false);
         // Definition is stored as a bool and stats as an int; all other fields are strings.
         setter.SetBoolFlag(StringLookup.GetString(-1399396035), model.GetIndexDefinition().GetValue());
@@ -55,11 +55,11 @@ internal sealed class ProfileSerializer : IChangeNotifier2, IEntityWriter
     public void LoadFrom(ISettingsStore reader, int version)
     {
         model.GetIndexName().SetValue(reader.GetString(StringLookup.GetString(-1399708566), false));
-        model.GetIndexFields().SetValue(reader.GetString(StringLookup.GetString(-1399395892), false));
+        model.GetIndexType().SetValue(reader.GetString(StringLookup.GetString(-1399395892), false));
         model.GetIndexUnique().SetValue(reader.GetString(StringLookup.GetString(-1399395876), false));
         model.GetIndexSparse().SetValue(reader.GetString(StringLookup.GetString(-1399395857), false));
         model.GetIndexExpiry().SetValue(reader.GetString(StringLookup.GetString(-1399396096), false));
-        model.GetIndexLanguage().SetValue(reader.GetString(StringLookup.GetString(-1399396078), false));
+        model.GetIndexHidden().SetValue(reader.GetString(StringLookup.GetString(-1399396078), false));
         model.GetIndexBackground().SetValue(reader.GetString(StringLookup.GetString(-1399396052), false));
         model.GetIndexDefinition().SetValue(reader.GetBool(StringLookup.GetString(-1399396035)));
         model.GetIndexStats().SetValue(reader.GetInt(StringLookup.GetString(-1399708257)));

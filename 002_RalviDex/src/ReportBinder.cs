@@ -26,7 +26,7 @@ internal sealed class ReportBinder : BindingBase<IFilterView, IPageBatch>, IBind
 		// Items are added before the selection is set, so the selected name can be found among the
 		// items.
 		GetSecond().AddSourceItems(GetFirst().AvailableNames());
-		GetSecond().SetSelectedItem(GetFirst().SelectedName());
+		GetSecond().SetRunning(GetFirst().IsEditing());
 	}
 
 	/// <summary>

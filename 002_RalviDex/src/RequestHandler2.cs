@@ -19,6 +19,6 @@ internal sealed class RequestHandler2 : IPageMapper
     public void MapRecord(INodeBase node, MenuNode menuNode)
     {
         IDocumentEntry entry = ElementHelpers.AsElementNode(node);
-        this.modelSync.GetDocumentService().Open(entry);
+        this.modelSync.GetFirst().SetOwner(entry);
     }
 }

@@ -25,7 +25,7 @@ internal sealed class SourceBinder : BinderBase
         fieldSet = formPageController;
         BindingExtensions3.BindEditor(outerFormPageController.GetServerBox(), (TextBinding)formPageController.GetFieldName());
         BindingExtensions3.BindEditor(outerFormPageController.GetFirstItemBox(), formPageController.GetFieldSpan());
-        BindingExtensions3.BindEditor(outerFormPageController.GetSecondItemBox(), formPageController.GetFieldValue());
+        BindingExtensions3.BindEditor(outerFormPageController.GetSecondItemBox(), formPageController.GetSecondRadioBinding());
         BindingExtensions3.BindEditor(outerFormPageController.GetThirdPanel(), formPageController.GetFieldBlock());
         BindingExtensions3.BindEditor(outerFormPageController.GetFourthPanel(), formPageController.GetFieldState());
         BindingExtensions3.BindEditor(outerFormPageController.GetDatabaseBar(), formPageController.GetFieldMode());
@@ -54,6 +54,6 @@ internal sealed class SourceBinder : BinderBase
     }
     private void ProvideCollectionNames(out IEnumerable<string> names)
     {
-        names = connectionEditor.GetCollectionNameList();
+        names = connectionEditor.GetServerNameList();
     }
 }

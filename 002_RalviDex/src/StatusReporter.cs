@@ -54,7 +54,7 @@ internal sealed class StatusReporter
         {
             builder.AppendFormat(StringLookup.GetString(-1399415285) + store.GetLogger().ToString() + StringLookup.GetString(-1399676686), Array.Empty<object>());
         }
-        builder.Append(store.GetConnection().Server.ToDisplayText());
+        builder.Append(store.GetConnection().Options.GetSummary());
         return builder.ToString();
     }
 

@@ -27,7 +27,7 @@ internal sealed partial class StoreBinding
 
       internal void Apply(IGridNodeView view)
       {
-          SubscriptionRegistry.Register(view, target.GetSubscription());
+          SubscriptionRegistry.Register(view, target.GetFirst());
       }
   }
 }

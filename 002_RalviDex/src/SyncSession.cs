@@ -317,7 +317,7 @@ sealed class SyncSession : CommandBase2, ITableView2, IDataNode
         {
             for (int i = 0; i < count; i++)
             {
-                BulkWriteJob job = new BulkWriteJob(_document.GetClusterSettings().GetDatabase(_document.GetTooltip()), target, IsSecondHeaderSelected(), IsSecondFooterSelected(), GetFirstGrid().GetValue(), GetTree().GetValue());
+                BulkWriteJob job = new BulkWriteJob(_document.GetClusterSettings().OpenStore(_document.GetTooltip()), target, IsSecondHeaderSelected(), IsSecondFooterSelected(), GetFirstGrid().GetValue(), GetTree().GetValue());
 
                 job.AddLogHandler(new ResultCallback(AddMessage));
 
@@ -801,7 +801,7 @@ sealed class SyncSession : CommandBase2, ITableView2, IDataNode
         {
             _scriptBuilder = null;
 
-            return _source.GetDatabase(GetSecondPanel().GetValue());
+            return _source.OpenStore(GetSecondPanel().GetValue());
         }
 
         AddMessage(ExportRequest.CreateVisibleIn(StringLookup.GetString(-1399420886) + GetFirstPanel().GetValue() + StringLookup.GetString(-1399420864), false));

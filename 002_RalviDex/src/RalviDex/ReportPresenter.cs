@@ -12,9 +12,9 @@ namespace RalviDex
 		/// </summary>
 		protected override void PushToView()
 		{
-			BindingExtensions22.BindOptions(GetFirst().GetOptionSource(), GetSecond().GetSession());
+			BindingExtensions22.BindOptions(GetFirst().GetEditorState(), GetSecond().GetSession());
 			BindingExtensions3.BindEditor(GetFirst().GetRowSourceRows(), GetSecond().GetOptions());
-			GetSecond().SetDatabase(GetFirst().GetSelectedDatabase());
+			GetSecond().SetDatabase(GetFirst().GetProductName());
 		}
 	}
 }

@@ -35,13 +35,29 @@ internal sealed class ScriptEditorPresenter : StatefulBase, IEditorHost, IPageAc
         UpdateLockState();
         NotifyIfReady();
     }
+    /// <summary>
+    /// Renames the editor's collection to the schema text, replacing one of that name when the
+    /// status is set; a failure is shown and the dialog stays open.
+    /// </summary>
+    public override void ApplyChanges()
+    {
+        try
+        {
+            storageService.RenameNode(userEditor, GetSchema().GetValue(), GetStatus().GetValue());
+            CompleteLoad();
+        }
+        catch (Exception ex)
+        {
+            converterRegistry.Resolve<IErrorLogger2>().ShowError(ex);
+        }
+    }
     protected override bool CanRefresh()
     {
         return true;
     }
     private void UpdateLockState()
     {
-        GetStateNotifier().SetLocked(!GetSchema().HasText());
+        PrimaryStage().SetLocked(!GetSchema().HasText());
     }
     public string GetName()
     {
