@@ -5,6 +5,8 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using MongoDB.Bson;
+using MongoDB.Bson.Serialization;
+using MongoDB.Bson.Serialization.Serializers;
 using MongoDB.Driver.Core.Clusters;
 using MongoDB.Driver.Core.Servers;
 
@@ -23,6 +25,13 @@ namespace MongoDB.Driver
 
 	public class MongoServer
 	{
+		// The legacy driver serializes a value of any type held as object (the LINQ query job turns its
+		// results into documents so); driver 2.30 allows only framework types unless told otherwise.
+		static MongoServer()
+		{
+			BsonSerializer.TryRegisterSerializer(new ObjectSerializer(type => true));
+		}
+
 		public MongoServer(IMongoClient client)
 		{
 			if (client == null) throw new ArgumentNullException("client");

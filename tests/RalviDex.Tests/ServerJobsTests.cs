@@ -242,5 +242,23 @@ namespace RalviDex.Tests
                 }
             }
         }
+    
+        // The LINQ query job compiles the user's query class against the chosen class library (001's
+        // LinqSample) and runs it on the database; documents come back as the result.
+        [Fact]
+        public void LinqQueryRunsOnTheDatabase()
+        {
+            var database = OpenDatabase("ralvitest_linq");
+            var orders = database.OpenCollection(new CollectionInfo("Orders"));
+            orders.Insert(new BsonDocument { { "OrderNo", 7 }, { "ItemsTotal", 12.5 }, { "ShipToCity", "Lyon" } });
+            orders.Insert(new BsonDocument { { "OrderNo", 8 }, { "ItemsTotal", 3.0 }, { "ShipToCity", "Nice" } });
+            string code = "using System.Collections; using System.Linq; using MongoDB.Driver; using MongoDB.Driver.Linq; using RalviDex.Linq; using LinqSample;\n"
+                + "namespace Linq { public class Query { public IEnumerable GetResult(LinqDatabase database) {\n"
+                + "return from o in database.GetCollection<Orders>(\"Orders\").AsQueryable() where o.Total > 10 select o; } } }";
+            var runner = new DynamicLinqRunner(new[] { typeof(LinqSample.Orders).Assembly.Location }, code, new RalviDex.Linq.LinqDatabase(database));
+            var result = runner.ExecuteAsync(System.Threading.CancellationToken.None).Result;
+            Assert.Equal(string.Empty, result.ResultText());
+            Assert.Equal("Lyon", Assert.Single(result.Documents())["ShipToCity"].AsString);
+        }
     }
 }
