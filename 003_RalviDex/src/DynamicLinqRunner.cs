@@ -114,7 +114,7 @@ internal class DynamicLinqRunner
         parameters.ReferencedAssemblies.Add("MongoDB.Driver.dll");
         parameters.ReferencedAssemblies.Add("MongoDB.Driver.Legacy.dll");
         parameters.ReferencedAssemblies.Add("MongoDB.Driver.Core.dll");
-        parameters.ReferencedAssemblies.Add("SolbeDex.MongoDB.Common.dll");
+        parameters.ReferencedAssemblies.Add("MongoDB.Common.dll");
         parameters.ReferencedAssemblies.Add("MongoDB.Driver.GridFS.dll");
         parameters.ReferencedAssemblies.Add(Assembly.GetExecutingAssembly().Location);
         CompilerResults results = provider.CompileAssemblyFromSource(parameters, new string[] { this.code });
@@ -193,7 +193,7 @@ internal class DynamicLinqRunner
                 {
                     try
                     {
-                        documents.Add(BsonExtensionMethods.ToBsonDocument(item, item.GetType()));
+                        documents.Add(BsonExtensionMethods.ToBsonDocument<object>(item));
                     }
                     catch
                     {
