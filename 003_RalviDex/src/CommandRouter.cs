@@ -20,7 +20,7 @@ internal class CommandRouter : IColorResolver
     /// <param name="editUserAction">编辑用户操作。</param>
     /// <param name="roleEditorAction">角色编辑器操作。</param>
     /// <exception cref="ArgumentNullException"><paramref name="workareaModel"/> 为 <c>null</c> 或 <paramref name="dbExplorerTreeModel"/> 为 <c>null</c> 或 <paramref name="tableEditorAction"/> 为 <c>null</c> 或 <paramref name="viewEditorAction"/> 为 <c>null</c> 或 <paramref name="functionEditorAction"/> 为 <c>null</c> 或 <paramref name="shellAction"/> 为 <c>null</c> 或 <paramref name="editUserAction"/> 为 <c>null</c> 或 <paramref name="roleEditorAction"/> 为 <c>null</c>。</exception>
-    public CommandRouter(IWorkspace workareaModel, IItemList dbExplorerTreeModel, IDatabaseActions tableEditorAction, ICollectionActions viewEditorAction, IScriptItemAction functionEditorAction, IShellService shellAction, IEditUserAction editUserAction, IOpenTableAction roleEditorAction)
+    public CommandRouter(IWorkspace workareaModel, IItemList dbExplorerTreeModel, IDatabaseActions tableEditorAction, ICollectionActions viewEditorAction, IScriptItemAction functionEditorAction, IShellService shellAction, IEditUserAction editUserAction, IOpenTableAction roleEditorAction, IEntityChecker linqQueryAction)
     {
         if (workareaModel == null)
             throw new ArgumentNullException("workareaModel");
@@ -38,6 +38,8 @@ internal class CommandRouter : IColorResolver
             throw new ArgumentNullException("editUserAction");
         if (roleEditorAction == null)
             throw new ArgumentNullException("roleEditorAction");
+        if (linqQueryAction == null)
+            throw new ArgumentNullException("linqQueryAction");
 
         this.workareaModel = workareaModel;
         this.dbExplorerTreeModel = dbExplorerTreeModel;
@@ -47,6 +49,7 @@ internal class CommandRouter : IColorResolver
         this.shellAction = shellAction;
         this.editUserAction = editUserAction;
         this.roleEditorAction = roleEditorAction;
+        this.linqQueryAction = linqQueryAction;
     }
 
     #endregion
@@ -79,6 +82,8 @@ internal class CommandRouter : IColorResolver
                 return this.OpenUserEditor(castCommand);
             case "roleeditor":
                 return this.OpenRoleEditor(castCommand);
+            case "linqquery":
+                return this.OpenLinqQuery(castCommand);
             default:
                 return false;
         }
@@ -220,6 +225,18 @@ internal class CommandRouter : IColorResolver
         return true;
     }
 
+    private bool OpenLinqQuery(ShellFactory command)
+    {
+        IMongoRepository database = this.FindDatabase(command);
+
+        if (database == null)
+            return false;
+
+        this.dbExplorerTreeModel.SetLocked(database, true);
+        this.linqQueryAction.Check(database, "");
+        return true;
+    }
+
     /// <summary>
     /// Returns null when the node is missing or, with connect set, when it is still disconnected
     /// after one connect attempt.
@@ -282,4 +299,5 @@ internal class CommandRouter : IColorResolver
     private readonly IShellService shellAction;
     private readonly IEditUserAction editUserAction;
     private readonly IOpenTableAction roleEditorAction;
+    private readonly IEntityChecker linqQueryAction;
 }
