@@ -260,5 +260,19 @@ namespace RalviDex.Tests
             Assert.Equal(string.Empty, result.ResultText());
             Assert.Equal("Lyon", Assert.Single(result.Documents())["ShipToCity"].AsString);
         }
+    
+        // Validation: the collection's validator, level and action are sent together with collMod.
+        [Fact]
+        public void CollectionValidationIsSet()
+        {
+            var database = OpenDatabase("ralvitest_validation");
+            var orders = database.OpenCollection(new CollectionInfo("orders"));
+            var validator = new BsonDocument("total", new BsonDocument("$gte", 0));
+            database.InsertRecord(orders, validator, CollectionType.Moderate, CollectionLocation.Warn);
+            var options = Check("ralvitest_validation").ListCollections(new ListCollectionsOptions { Filter = new BsonDocument("name", "orders") }).Single()["options"];
+            Assert.Equal(validator, options["validator"]);
+            Assert.Equal("moderate", options["validationLevel"].AsString);
+            Assert.Equal("warn", options["validationAction"].AsString);
+        }
     }
 }
