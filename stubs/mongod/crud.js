@@ -351,6 +351,20 @@ C.renameCollection = cmd => {
   S.dbMap(tdb, true).set(tname, c);
   return {};
 };
+// copydb (servers before 4.2, run on admin): copies every collection of fromdb, with its options,
+// indexes and documents, into todb on this server. Copying from another host is not supported here.
+C.copydb = cmd => {
+  if (cmd.fromhost) fail(2, 'BadValue', 'copydb from another host is not supported by this stand-in');
+  const from = S.dbMap(String(cmd.fromdb)), to = String(cmd.todb);
+  if (!from) fail(26, 'NamespaceNotFound', `database ${cmd.fromdb} does not exist`);
+  for (const c of from.values()) {
+    if (getColl(to, c.name)) fail(48, 'NamespaceExists', `collection already exists: ${to}.${c.name}`);
+    const copy = getColl(to, c.name, true, clone(c.options));
+    copy.indexes = clone(c.indexes);
+    copy.docs = clone(c.docs);
+  }
+  return {};
+};
 C.collMod = (cmd, ctx) => {
   const db = ctx.db, name = cmd.collMod, v = viewDef(db, name);
   if (v) {
