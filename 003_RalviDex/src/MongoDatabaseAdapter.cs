@@ -31,6 +31,13 @@ internal class MongoDatabaseAdapter : IDatabaseEngine {
         return _database.GetCollection(name, settings);
     }
 
+    public MongoCollection<T> GetCollection<T>(string name) {
+        MongoCollectionSettings settings = new MongoCollectionSettings();
+        // Same Guid setting as GetCollection above.
+        settings.GuidRepresentation = GuidRepresentation.Unspecified;
+        return _database.GetCollection<T>(name, settings);
+    }
+
     public bool CollectionExists(string name) {
         return _database.CollectionExists(name);
     }
@@ -188,8 +195,9 @@ internal class MongoDatabaseAdapter : IDatabaseEngine {
     }
 
     /// <summary>
-    /// Appends value to the array at path. Throws when no document has the id. The server rejects
-    /// the update, raising ThrowIfFailed, if path holds a non-array.
+    /// Pulls value out of the array at path (the second step of removing an array item). Throws when
+    /// no document has the id. The server rejects the update, raising ThrowIfFailed, if path holds a
+    /// non-array.
     /// </summary>
     public void PushElement(string collectionName, BsonValue id, string path, BsonValue value) {
         FindAndModifyArgs args = new FindAndModifyArgs();
@@ -197,7 +205,7 @@ internal class MongoDatabaseAdapter : IDatabaseEngine {
         args.Query = BsonFilterFactory.EQ("_id", id);
         args.SortBy = SortHelper.NaturalOrder();
         var update = new UpdateBuilder();
-        update.Push(path, value);
+        update.Pull(path, value);
         args.Update = update;
 
         args.VersionReturned = FindAndModifyDocumentVersion.Modified;
