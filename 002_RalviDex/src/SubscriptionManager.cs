@@ -40,6 +40,23 @@ internal sealed partial class SubscriptionManager : IValueAssigner
         }
     }
 
+    /// <summary>
+    /// One page per node: an open page is brought forward and null is returned; otherwise a new
+    /// page is resolved and tracked until it is released.
+    /// </summary>
+    private IItemListView CreateView(INodeBase node)
+    {
+        IItemListView existing = (IItemListView)views[node];
+        if (existing != null) {
+            tree.SetParentNode(existing);
+            return null;
+        }
+        IItemListView view = converters.Resolve<IItemListView>();
+        views.Add(node, view);
+        view.AddValidation(new ViewHandler(OnNodeRemoved));
+        return view;
+    }
+
     private void OnNodeRemoved(IDataNode node)
     {
         SubscriptionManager.UnsubscribeClosure closure = new SubscriptionManager.UnsubscribeClosure();

@@ -22,6 +22,24 @@ internal sealed class ItemRegistry2 : RegistryBase
         converterRegistry = registry;
         documentTree = tree;
     }
+    /// <summary>
+    /// One editor per user: an open one is brought forward, otherwise a new one is loaded with the
+    /// user, shown and registered.
+    /// </summary>
+    public void Accept(IFolderView view)
+    {
+        IDataNode existing;
+        if (registeredNodes.TryGetValue(view, out existing))
+        {
+            documentTree.SetParentNode(existing);
+            return;
+        }
+        ISchemaReader editor = converterRegistry.Resolve<ISchemaReader>();
+        ((UserRolesEditor)editor).AddItemRef(view);
+        documentTree.SetParentNode(editor);
+        Register(view, editor);
+    }
+
     private static readonly Dictionary<IFolderView, IDataNode> registeredNodes;
     /// <summary>
     /// Removes only the first map entry whose value is this node; a break follows because the

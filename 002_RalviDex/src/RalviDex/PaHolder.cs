@@ -17,5 +17,14 @@ namespace RalviDex
 			}
 			converters = registry;
 		}
+
+		/// <summary>
+		/// Shows the not-in-this-edition notice with the given text; the presenter is resolved on each
+		/// call.
+		/// </summary>
+		public void Rename(string name)
+		{
+			((IHandlePair<IPageCommands, ILogWriter3>)converters.Resolve<IBindingPresenter>()).GetFirst().AppendStatus(name);
+		}
 	}
 }

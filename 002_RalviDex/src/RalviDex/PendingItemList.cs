@@ -25,6 +25,20 @@ internal sealed class PendingItemList : IPageWriter
         pendingNodes = new List<IDataNode>();
         counter = 0;
     }
+    /// <summary>
+    /// Opens a new numbered map-reduce page on the database, with the named collection picked;
+    /// numbering starts again once every page is closed.
+    /// </summary>
+    public void Write(IDocumentEntry entry, string name)
+    {
+        ProfileModel page = converterRegistry.Resolve<ProfileModel>();
+        pendingNodes.Add(page);
+        page.AddValidation(OnNodeReleased);
+        counter++;
+        page.AddIndex(entry, counter, name);
+        documentTree.SetParentNode(page);
+    }
+
     private void OnNodeReleased(IDataNode node)
     {
         node.RemoveValidation(OnNodeReleased);

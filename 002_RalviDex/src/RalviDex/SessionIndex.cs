@@ -24,6 +24,25 @@ internal sealed class SessionIndex : IArgumentBinder
         documentTree = tree;
         sessions = new Hashtable();
     }
+    /// <summary>
+    /// One file browser per database: an open one is brought forward, otherwise a new one is
+    /// opened on the given bucket root, shown and tracked until it is released.
+    /// </summary>
+    public void BindArgument(IDocumentEntry entry, string documentRoot)
+    {
+        IDataNode existing = (IDataNode)sessions[entry];
+        if (existing != null)
+        {
+            documentTree.SetParentNode(existing);
+            return;
+        }
+        IPageSchema browser = converterRegistry.Resolve<IPageSchema>();
+        browser.SetOwner(entry, documentRoot);
+        documentTree.SetParentNode(browser);
+        sessions.Add(entry, browser);
+        browser.AddValidation(OnNodeReleased);
+    }
+
     private void OnNodeReleased(IDataNode node)
     {
         node.RemoveValidation(OnNodeReleased);

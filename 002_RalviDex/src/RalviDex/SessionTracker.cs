@@ -36,6 +36,26 @@ namespace RalviDex
 		}
 
 		/// <summary>
+		/// One console page per server: an open one is brought forward, otherwise a new one is
+		/// started on the server and tracked until it is released.
+		/// </summary>
+		private void TrackStore(IUserStore store)
+		{
+			IDataNode existing = (IDataNode)sessions[store];
+			if (existing != null)
+			{
+				documentTree.SetParentNode(existing);
+				return;
+			}
+			IPageFilter page = converters.Resolve<IPageFilter>();
+			page.AttachSource(store);
+			page.Reset();
+			documentTree.SetParentNode(page);
+			sessions.Add(store, page);
+			page.AddValidation(new ViewHandler(HandleNodeRemoved));
+		}
+
+		/// <summary>
 		/// Same removal as SubscriptionTracker: a null key from a missing node makes
 		/// Hashtable.Remove throw.
 		/// </summary>
