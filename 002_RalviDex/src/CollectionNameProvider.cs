@@ -36,7 +36,7 @@ internal sealed class CollectionNameProvider : StatefulBase, IPermissionSet, IPa
         try {
             // A failure reading roles is reported and the list keeps only built-in and preset
             // names.
-            FilterNodeProvider provider = new FilterNodeProvider(store.GetRoles(databaseName));
+            FilterNodeProvider provider = new FilterNodeProvider(store.OpenStore(databaseName));
             List<string> roleNames = provider.GetGroups()
                 .Cast<RoleDocument>()
                 .Where(role => role.GetName() != excludedName)

@@ -354,7 +354,7 @@ internal interface IFilterNode : IDataNode
 	void RemoveTag(DocumentsLoadedHandler handler);
 }
 
-internal interface IFieldSet
+internal partial interface IFieldSet
 {
 	void AddFieldHandle(ValuesHandler handler);
 	void AddFieldRule(PageNamesProvider provider);
