@@ -17,7 +17,7 @@ internal sealed class ItemPersistenceHandler : IPageMapper
         // The menu argument is not used in this mapping.
         IDocumentEntry entry = ElementHelpers.AsElementNode(node);
         // Only BindingNode supplies a document root. Every other node binds with an empty root.
-        string documentRoot = node is BindingNode bindingNode ? bindingNode.GetDocumentRoot().GetFullName() : string.Empty;
+        string documentRoot = node is BindingNode bindingNode ? bindingNode.GetDocumentRoot().GetName() : string.Empty;
         m_Binder.BindArgument(entry, documentRoot);
     }
 }

@@ -23,18 +23,20 @@ internal sealed class SubscriptionAcceptor : IAcceptor
     }
 
     /// <summary>
-    /// An editor already open on the collection is brought forward; otherwise a new one is opened
-    /// and tracked until its node is released. A failed first load leaves nothing tracked.
+    /// Opens a new editor tab on the collection, tracked until its node is released. Tabs on the
+    /// same collection are numbered: the first gets 0 (no number in its title), each further one
+    /// the highest number in use plus one. A failed first load leaves nothing tracked.
     /// </summary>
     public void Accept(IUserEditor editor)
     {
-        Subscription existing = System.Linq.Enumerable.FirstOrDefault(subscriptions, x => x.GetSubscriber() == editor);
-        if (existing != null)
+        int id = 0;
+        foreach (Subscription open in subscriptions)
         {
-            documentTree.SetParentNode(existing.GetHandler());
-            return;
+            if (open.GetSubscriber() == editor && open.GetId() >= id)
+            {
+                id = open.GetId() + 1;
+            }
         }
-        int id = subscriptions.Count + 1;
         IColumnEditor view = converterRegistry.Resolve<IColumnEditor>();
         if (!view.Open(editor, id))
         {

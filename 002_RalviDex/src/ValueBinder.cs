@@ -13,7 +13,7 @@ internal sealed class ValueBinder : ViewPresenterBase<IPageFilter, IRenamable>, 
     private void OnCompleted()
     {
         // Reads the input text when completion fires, not earlier.
-        this.GetSecond().Rename(this.GetFirst().GetInputText());
+        this.GetSecond().Rename(this.GetFirst().GetFilterText());
     }
 
     private void OnFailed(string text)
