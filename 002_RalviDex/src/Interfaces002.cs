@@ -324,7 +324,7 @@ internal interface IPageBuilder : IFormLayout, IResultGrid
 	void SetPageTitle(string name);
 }
 
-internal interface IIndexNode : IDataNode
+internal partial interface IIndexNode : IDataNode
 {
 	void AddEventHandler(ActionHandler5 handler);
 	void AddIndexSink(TextPairFlagHandler handler);

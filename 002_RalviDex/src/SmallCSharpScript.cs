@@ -110,8 +110,8 @@ internal sealed partial class HandlerRegistry : IAccessor
 			documentTree.SetParentNode((IDataNode)entries[entry]);
 			return;
 		}
-		IPageSchema view = converters.Resolve<IPageSchema>();
-		view.SetOwner(entry, text);
+		IIndexNode view = converters.Resolve<IIndexNode>();
+		view.AddIndexUser(entry, text);
 		documentTree.SetParentNode(view);
 		entries.Add(entry, view);
 		// Added after the entry, so a failed add leaves no handler behind.
