@@ -1,0 +1,264 @@
+using System.Linq;
+using MongoDB.Bson;
+using MongoDB.Driver;
+using RalviDex.Class;
+using Xunit;
+
+namespace RalviDex.Tests
+{
+    // Runs against the server on localhost:27017 (the stand-in that .ci/run starts).
+    public class ServerJobsTests
+    {
+        // A tree node loads as the connect command drives it: Connect and Refresh, then LoadChildren.
+        private static void Load(IPaintHandler node)
+        {
+            IMessageRouter loader = node.CreateLoader();
+            loader.Connect();
+            loader.Refresh();
+            node.LoadChildren(loader);
+        }
+
+        private static IMongoDatabase Check(string name)
+        {
+            return new MongoClient("mongodb://localhost:27017").GetDatabase(name);
+        }
+
+        private static string[] Collections(string database)
+        {
+            return Check(database).ListCollectionNames().ToList().ToArray();
+        }
+
+        private static DatabaseNode OpenDatabase(string name)
+        {
+            var server = new ServerNode(new ServerProperties(), true, false, false, true, false);
+            Load(server);
+            server.RemoveDatabase(name);
+            var database = (DatabaseNode)server.AddDatabase(name);
+            Load(database);
+            return database;
+        }
+
+        [Fact]
+        public void ConnectNewDatabaseCreateRenameAndDropCollection()
+        {
+            var server = new ServerNode(new ServerProperties(), true, false, false, true, false);
+            Load(server);
+            Assert.True(server.IsConnected);
+            server.RemoveDatabase("ralvitest_jobs");
+
+            var database = (DatabaseNode)server.AddDatabase("ralvitest_jobs");
+            Load(database);
+            var orders = database.OpenCollection(new CollectionInfo("orders"));
+            Assert.Contains("orders", Collections("ralvitest_jobs"));
+
+            database.UpdateCollection(orders, "archive", false);
+            Assert.Contains("archive", Collections("ralvitest_jobs"));
+            Assert.DoesNotContain("orders", Collections("ralvitest_jobs"));
+
+            database.DropCollection(orders);
+            Assert.DoesNotContain("archive", Collections("ralvitest_jobs"));
+            server.RemoveDatabase("ralvitest_jobs");
+            Assert.DoesNotContain("ralvitest_jobs", new MongoClient("mongodb://localhost:27017").ListDatabaseNames().ToList());
+        }
+    
+        // A stored function is saved in system.js under its name; a second one of that name is refused.
+        [Fact]
+        public void StoredFunctionsAndViews()
+        {
+            var database = OpenDatabase("ralvitest_objects");
+            var function = new ServerFunction("twice");
+            function.SetCode("function (x) { return 2 * x; }");
+            var node = database.OpenBinding(function);
+            var stored = Check("ralvitest_objects").GetCollection<BsonDocument>("system.js").Find(new BsonDocument("_id", "twice")).Single();
+            Assert.Equal("function (x) { return 2 * x; }", stored["value"].AsBsonJavaScript.Code);
+            Assert.Throws<FunctionExistsException>(() => database.OpenBinding(new ServerFunction("twice")));
+            database.CloseBinding(node);
+            Assert.Equal(0, Check("ralvitest_objects").GetCollection<BsonDocument>("system.js").CountDocuments(new BsonDocument()));
+
+            database.OpenCollection(new CollectionInfo("orders"));
+            var view = new ViewProperties("bigOrders");
+            view.ViewOn = "orders";
+            view.Pipeline = new BsonArray { new BsonDocument("$match", new BsonDocument("total", new BsonDocument("$gt", 100))) };
+            var viewNode = database.OpenDatabase(view);
+            var info = Check("ralvitest_objects").ListCollections(new ListCollectionsOptions { Filter = new BsonDocument("name", "bigOrders") }).Single();
+            Assert.Equal("orders", info["options"]["viewOn"].AsString);
+            database.CloseDatabase(viewNode);
+            Assert.DoesNotContain("bigOrders", Collections("ralvitest_objects"));
+        }
+    
+        // Documents are edited through the collection node; removing an array item takes out that
+        // item only, even where an equal value stands elsewhere in the array.
+        [Fact]
+        public void NewEditAndDeleteDocuments()
+        {
+            var database = OpenDatabase("ralvitest_documents");
+            var orders = database.OpenCollection(new CollectionInfo("orders"));
+            var stored = Check("ralvitest_documents").GetCollection<BsonDocument>("orders");
+            orders.Insert(new BsonDocument { { "_id", 1 }, { "tags", new BsonArray { "a", "b", "a" } } });
+            orders.Save(new BsonDocument { { "_id", 1 }, { "tags", new BsonArray { "a", "b", "a" } }, { "total", 5 } });
+            Assert.Equal(5, stored.Find(new BsonDocument()).Single()["total"].AsInt32);
+
+            orders.Increment(1, "tags.2", true);
+            Assert.Equal(new BsonArray { "a", "b" }, stored.Find(new BsonDocument()).Single()["tags"]);
+            orders.Increment(1, "total", false);
+            Assert.False(stored.Find(new BsonDocument()).Single().Contains("total"));
+            Assert.Throws<CommandFailedException>(() => orders.Increment(1, "tags", true));
+
+            orders.Delete(1);
+            Assert.Equal(0, stored.CountDocuments(new BsonDocument()));
+        }
+    
+        // An index is written with the options its model holds and read back into the same model.
+        [Fact]
+        public void CreateListAndDropIndex()
+        {
+            var database = OpenDatabase("ralvitest_indexes");
+            var orders = database.OpenCollection(new CollectionInfo("orders"));
+            var index = new IndexModel();
+            index.SetName("customer_total");
+            index.Keys().Add(new BsonElementEntry(new BsonElement("customer", 1)));
+            index.Keys().Add(new BsonElementEntry(new BsonElement("total", -1)));
+            index.SetSparse(true);
+            orders.Find(index);
+
+            var stored = Check("ralvitest_indexes").GetCollection<BsonDocument>("orders").Indexes.List().ToList()
+                .Single(i => i["name"] == "customer_total");
+            Assert.Equal(new BsonDocument { { "customer", 1 }, { "total", -1 } }, stored["key"]);
+            Assert.True(stored["unique"].ToBoolean());
+            var read = orders.Results().Select(n => n.GetProperties()).Single(i => i.Name() == "customer_total");
+            Assert.True(read.Sparse());
+            Assert.Equal(new[] { "customer", "total" }, read.Keys().Select(k => k.GetName()).ToArray());
+
+            orders.Drop("customer_total");
+            Assert.DoesNotContain("customer_total", Check("ralvitest_indexes").GetCollection<BsonDocument>("orders").Indexes.List().ToList().Select(i => i["name"].AsString));
+        }
+    
+        // A user (the role-list kind that servers since 2.6 hold) is made with createUser and its
+        // roles, and dropped with dropUser.
+        [Fact]
+        public void NewEditAndDeleteUser()
+        {
+            IMongoRepository database = OpenDatabase("ralvitest_users");
+            var user = new RoleListUser("reporter", false);
+            user.SetPassword("secret");
+            user.SetRoles(new System.Collections.Generic.List<DatabaseRole> { new DatabaseRole("ralvitest_users", "read") });
+            var node = database.OpenIndex(user);
+            var info = Check("ralvitest_users").RunCommand<BsonDocument>(new BsonDocument("usersInfo", "reporter"))["users"].AsBsonArray;
+            Assert.Equal("read", info.Single()["roles"][0]["role"].AsString);
+
+            var edited = (RoleListUser)user.Clone();
+            edited.SetRoles(new System.Collections.Generic.List<DatabaseRole> { new DatabaseRole("ralvitest_users", "readWrite") });
+            database.RebuildIndex(node, edited);
+            info = Check("ralvitest_users").RunCommand<BsonDocument>(new BsonDocument("usersInfo", "reporter"))["users"].AsBsonArray;
+            Assert.Equal("readWrite", info.Single()["roles"][0]["role"].AsString);
+
+            database.CloseIndex(node);
+            info = Check("ralvitest_users").RunCommand<BsonDocument>(new BsonDocument("usersInfo", "reporter"))["users"].AsBsonArray;
+            Assert.Empty(info);
+        }
+    
+        // Export writes a collection's documents to JSON (one per line) and to CSV (the chosen fields,
+        // a dotted name reaching into a sub-document, a missing field leaving its column empty).
+        [Fact]
+        public void ExportCollectionToJsonAndCsv()
+        {
+            var database = OpenDatabase("ralvitest_export");
+            var orders = database.OpenCollection(new CollectionInfo("orders"));
+            orders.Insert(new BsonDocument { { "_id", 1 }, { "customer", new BsonDocument("name", "Ann") }, { "total", 5 } });
+            orders.Insert(new BsonDocument { { "_id", 2 }, { "total", 7 } });
+            string json = System.IO.Path.GetTempFileName(), csv = System.IO.Path.GetTempFileName();
+
+            var jsonExporter = new JsonFileExporter(json);
+            jsonExporter.SetEncoding(System.Text.Encoding.UTF8);
+            jsonExporter.SetOverwriteExisting(true);
+            jsonExporter.SetIndented(false);
+            jsonExporter.Export(orders.Collection().FindAll());
+            var lines = System.IO.File.ReadAllLines(json);
+            Assert.Equal(2, lines.Length);
+            Assert.Equal("Ann", BsonDocument.Parse(lines[0])["customer"]["name"].AsString);
+
+            var csvWriter = new CsvWriter(csv);
+            csvWriter.SetOverwriteExisting(true);
+            csvWriter.SetWriteHeader(true);
+            csvWriter.SetFields(new[] { "_id", "customer.name", "total" });
+            csvWriter.Export(orders.Collection().FindAll());
+            Assert.Equal(new[] { "_id,customer.name,total", "1,\"Ann\",5", "2,,7" }, System.IO.File.ReadAllLines(csv));
+        }
+    
+        // The GridFS file manager uploads a local file into a bucket, finds it, downloads and deletes it.
+        [Fact]
+        public void GridFsUploadDownloadAndDelete()
+        {
+            IMongoRepository database = OpenDatabase("ralvitest_gridfs");
+            string local = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(local, "report body");
+            BsonObjectId id = database.InsertFile("fs", local, "report.txt");
+            Assert.Equal("report.txt", database.FindById("fs.files", id)["filename"].AsString);
+
+            var copy = new System.IO.MemoryStream();
+            database.SetFileField("fs", id, copy);
+            Assert.Equal("report body", System.Text.Encoding.UTF8.GetString(copy.ToArray()));
+            database.SetField("fs", id);
+            Assert.Null(database.FindById("fs.files", id));
+        }
+    
+        // Replica set members: the tree loads the set's members, and adding or removing one sends
+        // the whole new configuration with a higher version. A replica-set stand-in is started on
+        // port 27018 for this test.
+        [Fact]
+        public void ReplicaSetMembersAddAndRemove()
+        {
+            string root = System.IO.Path.GetFullPath(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/mongod/server.js"));
+            using (var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("node", "\"" + root + "\" --port 27018 --replSet rs0") { UseShellExecute = false }))
+            {
+                try
+                {
+                    var admin = new MongoClient("mongodb://localhost:27018/?connect=direct").GetDatabase("admin");
+                    for (int i = 0; i < 50; i++)
+                    {
+                        try { admin.RunCommand<BsonDocument>(new BsonDocument("ping", 1)); break; }
+                        catch (System.TimeoutException) { }
+                    }
+                    var properties = new ServerProperties();
+                    properties.Settings.Host.Port = 27018;
+                    var server = new ServerNode(properties, true, false, true, true, false);
+                    Load(server);
+                    var member = Assert.Single(server.Collections).GetMember();
+
+                    var added = new ReplicaMember("localhost", 27019);
+                    added.SetId(1);
+                    var node = server.AddCollection(added);
+                    var config = admin.RunCommand<BsonDocument>(new BsonDocument("replSetGetConfig", 1))["config"];
+                    Assert.Equal(new BsonArray { member.GetName(), "localhost:27019" }, new BsonArray(config["members"].AsBsonArray.Select(m => m["host"])));
+                    Assert.Equal(2, config["version"].ToInt32());
+
+                    server.RemoveCollection(node);
+                    config = admin.RunCommand<BsonDocument>(new BsonDocument("replSetGetConfig", 1))["config"];
+                    Assert.Single(config["members"].AsBsonArray);
+                }
+                finally
+                {
+                    process.Kill();
+                }
+            }
+        }
+    
+        // The LINQ query job compiles the user's query class against the chosen class library (001's
+        // LinqSample) and runs it on the database; documents come back as the result.
+        [Fact]
+        public void LinqQueryRunsOnTheDatabase()
+        {
+            var database = OpenDatabase("ralvitest_linq");
+            var orders = database.OpenCollection(new CollectionInfo("Orders"));
+            orders.Insert(new BsonDocument { { "OrderNo", 7 }, { "ItemsTotal", 12.5 }, { "ShipToCity", "Lyon" } });
+            orders.Insert(new BsonDocument { { "OrderNo", 8 }, { "ItemsTotal", 3.0 }, { "ShipToCity", "Nice" } });
+            string code = "using System.Collections; using System.Linq; using MongoDB.Driver; using MongoDB.Driver.Linq; using RalviDex.Linq; using LinqSample;\n"
+                + "namespace Linq { public class Query { public IEnumerable GetResult(LinqDatabase database) {\n"
+                + "return from o in database.GetCollection<Orders>(\"Orders\").AsQueryable() where o.Total > 10 select o; } } }";
+            var runner = new DynamicLinqRunner(new[] { typeof(LinqSample.Orders).Assembly.Location }, code, new RalviDex.Linq.LinqDatabase(database));
+            var result = runner.ExecuteAsync(System.Threading.CancellationToken.None).Result;
+            Assert.Equal(string.Empty, result.ResultText());
+            Assert.Equal("Lyon", Assert.Single(result.Documents())["ShipToCity"].AsString);
+        }
+    }
+}
