@@ -3,5 +3,5 @@
 /// </summary>
 internal interface IPageWriter
 {
-	void Subscribe(IDocumentEntry entry, string name);
+	void Write(IDocumentEntry entry, string name);
 }

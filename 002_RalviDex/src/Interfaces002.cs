@@ -354,7 +354,7 @@ internal interface IFilterNode : IDataNode
 	void RemoveTag(DocumentsLoadedHandler handler);
 }
 
-internal interface IFieldSet
+internal partial interface IFieldSet
 {
 	void AddFieldHandle(ValuesHandler handler);
 	void AddFieldRule(PageNamesProvider provider);
@@ -362,7 +362,6 @@ internal interface IFieldSet
 	SpinBinding GetFieldMode();
 	IFieldList GetFieldName();
 	CheckBinding GetFieldSpan();
-	CheckBinding GetSecondRadioBinding();
 	TextBinding GetFieldState();
 	IFieldList GetFieldText();
 	void RemoveFieldHandle(ValuesHandler handler);

@@ -147,7 +147,7 @@ internal sealed class ParameterSettingsPanel : PlaceholderPanel, IFieldSet {
     private void SetFirstRadioBinding(CheckBinding value) {
         firstRadioBinding = value;
     }
-    public CheckBinding GetSecondRadioBinding() {
+    public CheckBinding GetFieldValue() {
         return secondRadioBinding;
     }
     private void SetSecondRadioBinding(CheckBinding value) {

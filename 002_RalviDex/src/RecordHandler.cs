@@ -12,6 +12,6 @@ internal sealed class RecordHandler : IPageMapper {
     public void MapRecord(INodeBase node, MenuNode menuNode) {
         IDocumentEntry entry = ElementHelpers.AsElementNode(node);
         var name = ElementHelpers.GetNameOrEmpty(node);
-        pageWriter.Subscribe(entry, name);
+        pageWriter.Write(entry, name);
     }
 }

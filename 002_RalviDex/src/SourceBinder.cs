@@ -25,7 +25,7 @@ internal sealed class SourceBinder : BinderBase
         fieldSet = formPageController;
         BindingExtensions3.BindEditor(outerFormPageController.GetServerBox(), (TextBinding)formPageController.GetFieldName());
         BindingExtensions3.BindEditor(outerFormPageController.GetFirstItemBox(), formPageController.GetFieldSpan());
-        BindingExtensions3.BindEditor(outerFormPageController.GetSecondItemBox(), formPageController.GetSecondRadioBinding());
+        BindingExtensions3.BindEditor(outerFormPageController.GetSecondItemBox(), formPageController.GetFieldValue());
         BindingExtensions3.BindEditor(outerFormPageController.GetThirdPanel(), formPageController.GetFieldBlock());
         BindingExtensions3.BindEditor(outerFormPageController.GetFourthPanel(), formPageController.GetFieldState());
         BindingExtensions3.BindEditor(outerFormPageController.GetDatabaseBar(), formPageController.GetFieldMode());
