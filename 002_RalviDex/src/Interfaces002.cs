@@ -362,7 +362,6 @@ internal partial interface IFieldSet
 	SpinBinding GetFieldMode();
 	IFieldList GetFieldName();
 	CheckBinding GetFieldSpan();
-	CheckBinding GetSecondRadioBinding();
 	TextBinding GetFieldState();
 	IFieldList GetFieldText();
 	void RemoveFieldHandle(ValuesHandler handler);
