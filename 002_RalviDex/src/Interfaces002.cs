@@ -133,7 +133,7 @@ internal interface IRowCounter
 	void SetBatchSize(int size);
 }
 
-internal interface ISchemaReader : IDataNode
+internal partial interface ISchemaReader : IDataNode
 {
 	void AddConfigEntry(SaveHandler value);
 	IReadOnlyList<SolbeDex.MongoDB.Common.DatabaseRoles> GetDatabaseRoles();
@@ -345,7 +345,7 @@ internal partial interface IIndexNode : IDataNode
 	void SetIndexTotal(int total);
 }
 
-internal interface IFilterNode : IDataNode
+internal partial interface IFilterNode : IDataNode
 {
 	void AddErrorHandler(ErrorCallback handler);
 	void AddTag(DocumentsLoadedHandler handler);
@@ -404,7 +404,7 @@ internal interface IRowSource : IPageActions
 	string GetProductName();
 }
 
-internal interface IPermissionSet : IPageActions
+internal partial interface IPermissionSet : IPageActions
 {
 	IReadOnlyList<string> GetDeniedPermissions();
 	IReadOnlyList<string> GetPermissions();

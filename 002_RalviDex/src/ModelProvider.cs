@@ -23,7 +23,7 @@ internal sealed class ModelProvider : IQueryFilter
     public bool TryFilter(IUserStore window, string connection, System.Collections.Generic.IReadOnlyList<string> addresses, string username, out System.Collections.Generic.IReadOnlyList<string> stopPrimaryAddresses)
     {
         IPermissionSet picker = ((IBindingSource<IPermissionSet, IPageNameCollection>)registry.Resolve<IItemHandler>()).GetFirst();
-        bool applied = ((CollectionNameProvider)picker).CheckPermission(window, connection, addresses, username);
+        bool applied = picker.CheckPermission(window, connection, addresses, username);
         stopPrimaryAddresses = picker.GetDeniedPermissions();
         return applied;
     }

@@ -34,7 +34,7 @@ internal sealed class SessionRegistry : IRowSink
             documentTree.SetParentNode(existing);
             return;
         }
-        ServerStatusMonitor monitor = (ServerStatusMonitor)converterRegistry.Resolve<IFilterNode>();
+        IFilterNode monitor = converterRegistry.Resolve<IFilterNode>();
         if (!monitor.ContainsFilterItem(store))
         {
             return;

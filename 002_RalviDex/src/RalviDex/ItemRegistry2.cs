@@ -35,7 +35,7 @@ internal sealed class ItemRegistry2 : RegistryBase
             return;
         }
         ISchemaReader editor = converterRegistry.Resolve<ISchemaReader>();
-        ((UserRolesEditor)editor).AddItemRef(view);
+        editor.AddItemRef(view);
         documentTree.SetParentNode(editor);
         Register(view, editor);
     }

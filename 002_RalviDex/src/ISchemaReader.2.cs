@@ -1,0 +1,7 @@
+/// <summary>
+/// Loads an existing user into the user editor.
+/// </summary>
+internal partial interface ISchemaReader
+{
+	void AddItemRef(IFolderView item);
+}
