@@ -12,7 +12,7 @@ internal sealed class SourceTextSpan : IFilterSource2
     /// <summary>
     /// Splits the script into its top-level statements, in source order, each with its text,
     /// offset and zero-based line and column; the handler, when given, gets each as it is added. A
-    /// syntax error is raised as a PositionException with its zero-based line.
+    /// syntax error is raised as a PositionException with its zero-based line and column.
     /// </summary>
     public System.Collections.Generic.IList<ScanState> GetFilters(string title, ResultSetHandler handler)
     {
@@ -24,7 +24,7 @@ internal sealed class SourceTextSpan : IFilterSource2
       }
       catch (Esprima.ParserException ex)
       {
-        throw new PositionException(ex.Message, ex.Description, ex.LineNumber - 1, ex.Column, ex);
+        throw new PositionException(ex.Message, ex.Description, ex.LineNumber - 1, ex.Column - 1, ex);
       }
       System.Collections.Generic.List<ScanState> statements = new System.Collections.Generic.List<ScanState>();
       foreach (Esprima.Ast.Statement statement in script.Body)
