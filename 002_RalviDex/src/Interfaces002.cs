@@ -133,7 +133,7 @@ internal interface IRowCounter
 	void SetBatchSize(int size);
 }
 
-internal interface ISchemaReader : IDataNode
+internal partial interface ISchemaReader : IDataNode
 {
 	void AddConfigEntry(SaveHandler value);
 	IReadOnlyList<SolbeDex.MongoDB.Common.DatabaseRoles> GetDatabaseRoles();
@@ -324,7 +324,7 @@ internal interface IPageBuilder : IFormLayout, IResultGrid
 	void SetPageTitle(string name);
 }
 
-internal interface IIndexNode : IDataNode
+internal partial interface IIndexNode : IDataNode
 {
 	void AddEventHandler(ActionHandler5 handler);
 	void AddIndexSink(TextPairFlagHandler handler);
@@ -345,7 +345,7 @@ internal interface IIndexNode : IDataNode
 	void SetIndexTotal(int total);
 }
 
-internal interface IFilterNode : IDataNode
+internal partial interface IFilterNode : IDataNode
 {
 	void AddErrorHandler(ErrorCallback handler);
 	void AddTag(DocumentsLoadedHandler handler);
@@ -354,7 +354,7 @@ internal interface IFilterNode : IDataNode
 	void RemoveTag(DocumentsLoadedHandler handler);
 }
 
-internal interface IFieldSet
+internal partial interface IFieldSet
 {
 	void AddFieldHandle(ValuesHandler handler);
 	void AddFieldRule(PageNamesProvider provider);
@@ -362,7 +362,6 @@ internal interface IFieldSet
 	SpinBinding GetFieldMode();
 	IFieldList GetFieldName();
 	CheckBinding GetFieldSpan();
-	CheckBinding GetSecondRadioBinding();
 	TextBinding GetFieldState();
 	IFieldList GetFieldText();
 	void RemoveFieldHandle(ValuesHandler handler);
@@ -405,7 +404,7 @@ internal interface IRowSource : IPageActions
 	string GetProductName();
 }
 
-internal interface IPermissionSet : IPageActions
+internal partial interface IPermissionSet : IPageActions
 {
 	IReadOnlyList<string> GetDeniedPermissions();
 	IReadOnlyList<string> GetPermissions();
