@@ -3,17 +3,16 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Threading;
-using System.Threading.Tasks;
 using MongoDB.Bson;
 using MongoDB.Driver;
 
 /// <summary>
 /// Copy-collections window model: copies chosen collections of a database (options, indexes and,
 /// when asked, documents in batches) to a database of a registered server, several collections at
-/// a time. Slots as ReportViewBinding binds them: first/last selection Execute/Stop, first/second
-/// filter the destination server and database, third/fourth the collections and documents copy
-/// modes, first/second sort the batch size and the collections copied in parallel, group sort
-/// "copy documents". Selected names are the source collections, selection names the chosen ones,
+/// a time, each by a CollectionCopier. Slots as ReportViewBinding binds them: first/last selection
+/// Execute/Stop, first/second filter the destination server and database, third/fourth the
+/// collections and documents copy modes, first/second sort the batch size and the collections
+/// copied in parallel, group sort "copy documents". Selected names are the source collections, selection names the chosen ones,
 /// all names the destination server's databases. The change event starts the log rows, the sort
 /// event sends log lines, the filter event ends the run.
 /// </summary>
@@ -66,6 +65,24 @@ internal class CopyCollectionsPresenter : ViewModelBase, ISelectionModel, IStyle
 	private UpdateHandler finished;
 
 	private RemoveHandler logged;
+
+	private IServer server;
+
+	private string targetName;
+
+	private IDatabaseEngine source;
+
+	private IDatabaseEngine target;
+
+	private bool skipExisting;
+
+	private Queue<string> pending;
+
+	private List<CollectionCopier> copiers;
+
+	private List<CollectionCopier> failed;
+
+	private int active;
 
 	public CopyCollectionsPresenter(IWorkspace workspace)
 	{
@@ -231,13 +248,21 @@ internal class CopyCollectionsPresenter : ViewModelBase, ISelectionModel, IStyle
 		if (this.running)
 		{
 			this.stopRequested = true;
+			lock (this.pending)
+			{
+				foreach (CollectionCopier copier in this.copiers)
+				{
+					copier.Abort();
+				}
+			}
 			this.Log(LogMessages.CreateInfo("Stopping after the current batches...", false));
 			this.UpdateCommands();
 		}
 	}
 
 	/// <summary>
-	/// Starts the copy; collections are copied on workers, at most the parallel count at a time.
+	/// Starts the copy: as many CollectionCopiers as the parallel count, each pulling the next
+	/// collection through NextJob.
 	/// </summary>
 	private void Execute2()
 	{
@@ -260,172 +285,144 @@ internal class CopyCollectionsPresenter : ViewModelBase, ISelectionModel, IStyle
 		{
 			this.started();
 		}
-		List<string> names = new List<string>(this.selection);
-		string targetName = this.targetDatabase.Current().Trim();
-		IDatabaseEngine source = this.repository.Server.GetDatabase(this.repository.Title);
-		IDatabaseEngine target = server.GetDatabase(targetName);
-		string collectionsModeValue = this.collectionsMode.Current();
+		this.server = server;
+		this.targetName = this.targetDatabase.Current().Trim();
+		this.source = this.repository.Server.GetDatabase(this.repository.Title);
+		this.target = server.GetDatabase(this.targetName);
+		this.skipExisting = this.collectionsMode.Current() == SkipExisting;
+		this.pending = new Queue<string>(this.selection);
+		this.copiers = new List<CollectionCopier>();
+		this.failed = new List<CollectionCopier>();
+		bool dropExisting = this.collectionsMode.Current() == DropExisting;
 		bool saveDocuments = this.documentsMode.Current() == SaveDocuments;
 		bool withDocuments = this.copyDocuments.Current();
 		int batch = Math.Max(1, this.batchSize.Current());
-		SemaphoreSlim slots = new SemaphoreSlim(Math.Max(1, this.parallelCollections.Current()));
-		this.Log(LogMessages.CreateInfo(string.Format("Copy to {0}/{1} started at {2}", server.Title, targetName, DateTime.Now), true));
-		Task[] tasks = names.Select(name => Task.Factory.StartNew(delegate
+		this.Log(LogMessages.CreateInfo(string.Format("Copy to {0}/{1} started at {2}", server.Title, this.targetName, DateTime.Now), true));
+		// The starter counts as one worker until every copier is started.
+		this.active = 1;
+		for (int i = 0; i < Math.Max(1, this.parallelCollections.Current()); i++)
 		{
-			slots.Wait();
-			try
+			CopyJob job;
+			this.NextJob(null, out job);
+			if (job == null)
 			{
-				this.CopyCollection(source, target, name, collectionsModeValue, withDocuments, saveDocuments, batch);
+				break;
 			}
-			finally
+			CollectionCopier copier = new CollectionCopier(this.source, this.target, dropExisting, saveDocuments, batch, withDocuments);
+			copier.AddMessageHandler(delegate (LogMessages line)
 			{
-				slots.Release();
+				if (line.Recursive)
+				{
+					lock (this.pending)
+					{
+						this.failed.Add(copier);
+					}
+				}
+				this.Log(line);
+			});
+			copier.AddJobRequestHandler(this.NextJob);
+			lock (this.pending)
+			{
+				this.copiers.Add(copier);
 			}
-		})).ToArray();
-		Task.Factory.ContinueWhenAll(tasks, delegate
-		{
-			this.syncContext.Post(delegate
-			{
-				this.running = false;
-				this.Log(LogMessages.CreateInfo(string.Format("Copy finished at {0}", DateTime.Now), true));
-				try
-				{
-					this.workspace.OpenDatabase(server, targetName);
-				}
-				catch (Exception ex)
-				{
-					this.Log(LogMessages.CreateError(ex.Message));
-				}
-				this.UpdateCommands();
-				if (this.finished != null)
-				{
-					this.finished();
-				}
-			}, null);
-		});
+			Interlocked.Increment(ref this.active);
+			copier.Start(job);
+		}
+		this.CopierDone();
 	}
 
-	private void CopyCollection(IDatabaseEngine source, IDatabaseEngine target, string name, string mode, bool withDocuments, bool saveDocuments, int batch)
+	/// <summary>
+	/// The copiers' job request handler: logs the finished collection's status, then hands out the
+	/// next collection that is not skipped, or null when none is left.
+	/// </summary>
+	private void NextJob(CollectionCopier copier, out CopyJob job)
+	{
+		job = null;
+		if (copier != null)
+		{
+			bool error;
+			lock (this.pending)
+			{
+				error = this.failed.Remove(copier);
+			}
+			this.Log(LogMessages.CreateStatus(copier.GetCollectionName(), error ? "Error" : this.stopRequested ? "Stopped" : "Done"));
+		}
+		while (job == null)
+		{
+			string name;
+			lock (this.pending)
+			{
+				if (this.pending.Count == 0)
+				{
+					break;
+				}
+				name = this.pending.Dequeue();
+			}
+			job = this.CreateJob(name);
+		}
+		if (job == null && copier != null)
+		{
+			this.CopierDone();
+		}
+	}
+
+	/// <summary>
+	/// The source collection's options and indexes, as its tree node reads them.
+	/// </summary>
+	private CopyJob CreateJob(string name)
 	{
 		try
 		{
 			if (this.stopRequested)
 			{
 				this.Log(LogMessages.CreateStatus(name, "Stopped"));
-				return;
+				return null;
 			}
-			this.Log(LogMessages.CreateStatus(name, "Copying"));
-			bool exists = target.CollectionExists(name);
-			if (exists && mode == SkipExisting)
+			if (this.skipExisting && this.target.CollectionExists(name))
 			{
 				this.Log(LogMessages.CreateStatus(name, "Skipped"), LogMessages.CreateInfo(string.Format("Collection '{0}' exists and was skipped.", name), false));
-				return;
+				return null;
 			}
-			if (exists && mode == DropExisting)
-			{
-				target.DropCollection(name);
-				exists = false;
-			}
-			if (!exists)
-			{
-				BsonDocument create = new BsonDocument("create", name);
-				BsonDocument options = CollectionOptions(source, name);
-				if (options != null)
-				{
-					create.Merge(options, false);
-				}
-				target.RunDocumentCommand(create);
-			}
-			this.CopyIndexes(source, target, name);
-			if (withDocuments)
-			{
-				this.CopyDocuments(source.GetCollection(name), target.GetCollection(name), name, saveDocuments, batch);
-			}
-			this.Log(LogMessages.CreateStatus(name, this.stopRequested ? "Stopped" : "Done"));
+			IMongoStore store = this.repository.Collections.FindByName(name) ?? new CollectionNode(this.source, new CollectionLister(this.source).GetPage(name), this.repository);
+			CopyJob job = new CopyJob(store.Options, new IndexLoader(this.source).GetIndexes(store));
+			this.Log(LogMessages.CreateStatus(name, "Copying"));
+			return job;
 		}
 		catch (Exception ex)
 		{
 			this.Log(LogMessages.CreateStatus(name, "Error"), LogMessages.CreateError(string.Format("{0}: {1}", name, ex.Message)));
+			return null;
 		}
 	}
 
-	private static BsonDocument CollectionOptions(IDatabaseEngine source, string name)
+	/// <summary>
+	/// Called once per copier that got no further job (and once by the starter); the last one ends
+	/// the run and opens the destination database.
+	/// </summary>
+	private void CopierDone()
 	{
-		BsonDocument command = new BsonDocument { { "listCollections", 1 }, { "filter", new BsonDocument("name", name) } };
-		foreach (BsonValue collection in source.RunDocumentCommand(command)["cursor"].AsBsonDocument["firstBatch"].AsBsonArray)
+		if (Interlocked.Decrement(ref this.active) != 0)
 		{
-			BsonValue options;
-			if (collection.AsBsonDocument.TryGetValue("options", out options) && options.IsBsonDocument && options.AsBsonDocument.ElementCount != 0)
+			return;
+		}
+		this.syncContext.Post(delegate
+		{
+			this.running = false;
+			this.Log(LogMessages.CreateInfo(string.Format("Copy finished at {0}", DateTime.Now), true));
+			try
 			{
-				return options.AsBsonDocument;
+				this.workspace.OpenDatabase(this.server, this.targetName);
 			}
-		}
-		return null;
-	}
-
-	private void CopyIndexes(IDatabaseEngine source, IDatabaseEngine target, string name)
-	{
-		BsonArray indexes = new BsonArray();
-		foreach (BsonValue index in source.RunDocumentCommand(new BsonDocument("listIndexes", name))["cursor"].AsBsonDocument["firstBatch"].AsBsonArray)
-		{
-			BsonDocument definition = new BsonDocument(index.AsBsonDocument);
-			if (definition.GetValue("name", string.Empty).ToString() == "_id_")
+			catch (Exception ex)
 			{
-				continue;
+				this.Log(LogMessages.CreateError(ex.Message));
 			}
-			definition.Remove("ns");
-			definition.Remove("v");
-			indexes.Add(definition);
-		}
-		if (indexes.Count != 0)
-		{
-			target.RunDocumentCommand(new BsonDocument { { "createIndexes", name }, { "indexes", indexes } });
-		}
-	}
-
-	private void CopyDocuments(MongoCollection<BsonDocument> from, MongoCollection<BsonDocument> to, string name, bool saveDocuments, int batch)
-	{
-		long total = from.Count();
-		long processed = 0;
-		this.Log(LogMessages.CreateProgress(name, 0, total));
-		List<BsonDocument> documents = new List<BsonDocument>(batch);
-		foreach (BsonDocument document in from.FindAll())
-		{
-			if (this.stopRequested)
+			this.UpdateCommands();
+			if (this.finished != null)
 			{
-				break;
+				this.finished();
 			}
-			documents.Add(document);
-			if (documents.Count == batch)
-			{
-				processed += Write(to, documents, saveDocuments);
-				this.Log(LogMessages.CreateProgress(name, processed, total));
-			}
-		}
-		processed += Write(to, documents, saveDocuments);
-		this.Log(LogMessages.CreateProgress(name, processed, total));
-	}
-
-	private static int Write(MongoCollection<BsonDocument> to, List<BsonDocument> documents, bool saveDocuments)
-	{
-		int count = documents.Count;
-		if (count == 0)
-		{
-			return 0;
-		}
-		if (saveDocuments)
-		{
-			foreach (BsonDocument document in documents)
-			{
-				to.Save(document);
-			}
-		}
-		else
-		{
-			to.InsertBatch(documents);
-		}
-		documents.Clear();
-		return count;
+		}, null);
 	}
 
 	public override Color? HighlightColor()
