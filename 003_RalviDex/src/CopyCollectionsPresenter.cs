@@ -337,7 +337,7 @@ internal class CopyCollectionsPresenter : ViewModelBase, ISelectionModel, IStyle
 	/// </summary>
 	private void NextJob(CollectionCopier copier, out CopyJob job)
 	{
-		job = null;
+		// The copier passes its own job field as job, so its name is read before job is set.
 		if (copier != null)
 		{
 			bool error;
@@ -347,7 +347,8 @@ internal class CopyCollectionsPresenter : ViewModelBase, ISelectionModel, IStyle
 			}
 			this.Log(LogMessages.CreateStatus(copier.GetCollectionName(), error ? "Error" : this.stopRequested ? "Stopped" : "Done"));
 		}
-		while (job == null)
+		CopyJob next = null;
+		while (next == null)
 		{
 			string name;
 			lock (this.pending)
@@ -358,9 +359,10 @@ internal class CopyCollectionsPresenter : ViewModelBase, ISelectionModel, IStyle
 				}
 				name = this.pending.Dequeue();
 			}
-			job = this.CreateJob(name);
+			next = this.CreateJob(name);
 		}
-		if (job == null && copier != null)
+		job = next;
+		if (next == null && copier != null)
 		{
 			this.CopierDone();
 		}
