@@ -4,6 +4,10 @@ using MongoDB.Driver;
 using RalviDex.Class;
 using Xunit;
 
+// Mono loads the program's types unsafely when test classes run side by side (type-load errors,
+// crashes), so the classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace RalviDex.Tests
 {
     // Runs against the server on localhost:27017 (the stand-in that .ci/run starts).
