@@ -266,6 +266,7 @@ internal class CopyCollectionsPresenter : ViewModelBase, ISelectionModel, IStyle
 	/// </summary>
 	private void Execute2()
 	{
+		this.syncContext = SynchronizationContext.Current ?? new SynchronizationContext();
 		IServer server;
 		try
 		{
@@ -273,11 +274,9 @@ internal class CopyCollectionsPresenter : ViewModelBase, ISelectionModel, IStyle
 		}
 		catch (Exception ex)
 		{
-			this.syncContext = SynchronizationContext.Current ?? new SynchronizationContext();
 			this.Log(LogMessages.CreateError(ex.Message));
 			return;
 		}
-		this.syncContext = SynchronizationContext.Current ?? new SynchronizationContext();
 		this.running = true;
 		this.stopRequested = false;
 		this.UpdateCommands();

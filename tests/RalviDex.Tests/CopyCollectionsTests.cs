@@ -11,14 +11,6 @@ namespace RalviDex.Tests
     {
         private const int Port = 27017;
 
-        private static void Load(IPaintHandler node)
-        {
-            IMessageRouter loader = node.CreateLoader();
-            loader.Connect();
-            loader.Refresh();
-            node.LoadChildren(loader);
-        }
-
         // Copies the way the copy window does: one CopyJob per collection (its options and
         // indexes), the copier pulling the next job until none is left.
         private static List<LogMessages> Copy(IMongoRepository database, IDatabaseEngine target, bool dropExisting, bool upsert, params string[] names)
@@ -50,11 +42,11 @@ namespace RalviDex.Tests
             var properties = new ServerProperties();
             properties.Settings.Host.Port = Port;
             var server = new ServerNode(properties, true, false, false, true, false);
-            Load(server);
+            ServerJobsTests.Load(server);
             server.RemoveDatabase("ralvitest_copy");
             server.RemoveDatabase("ralvitest_copy2");
             var database = (DatabaseNode)server.AddDatabase("ralvitest_copy");
-            Load(database);
+            ServerJobsTests.Load(database);
             var log = new CollectionInfo("log");
             log.IsSparse = true;
             log.TtlSeconds = 4096;

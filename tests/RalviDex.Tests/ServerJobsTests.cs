@@ -14,7 +14,7 @@ namespace RalviDex.Tests
     public class ServerJobsTests
     {
         // A tree node loads as the connect command drives it: Connect and Refresh, then LoadChildren.
-        private static void Load(IPaintHandler node)
+        internal static void Load(IPaintHandler node)
         {
             IMessageRouter loader = node.CreateLoader();
             loader.Connect();
