@@ -42,11 +42,11 @@ internal static class ObjectEncryptor
 		}
 		else
 		{
-			// A partial last block is filled from PaddingBuilder output placed at the start of the
-			// last block, and the data is then copied over the front. With 20 bytes and a 16-byte
+			// A partial last block is filled from derived bytes (PBKDF2 of the data, salted with the
+			// key) placed at the start of the last block, and the data is then copied over the front. With 20 bytes and a 16-byte
 			// block, the last 12 bytes of the buffer come from the padding.
 			int rounds = GetPaddingRounds(num3);
-			byte[] array2 = new PaddingBuilder(data, key, rounds).GetBytes(blockSize);
+			byte[] array2 = new Rfc2898DeriveBytes(data, key, rounds).GetBytes(blockSize);
 			if (num4 == 1)
 			{
 				array = array2;
