@@ -1,6 +1,6 @@
 /// <summary>
 /// Mixes whole 4-byte words of a buffer with a key in place: each byte is XORed with the key byte at
-/// the same place, going round the key. Applying it twice gives the buffer back.
+/// the same place, going round the key.
 /// </summary>
 internal static class BlockTransform
 {
