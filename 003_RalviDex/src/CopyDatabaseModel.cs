@@ -126,7 +126,7 @@ internal class CopyDatabaseModel : CommandBase, IConfigurable, IRequestPipeline
 			command.Add("fromdb", this.source.Title);
 			command.Add("todb", this.targetDatabaseName);
 			command.Add("slaveOk", this.slaveOk);
-			targetServer.RunAdminCommand(command);
+			targetServer.RunDatabaseCommand(command);
 			this.workareaModel.OpenDatabase(targetServer, this.targetDatabaseName);
 			Refreshed();
 		}

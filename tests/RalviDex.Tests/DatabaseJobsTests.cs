@@ -15,6 +15,8 @@ namespace RalviDex.Tests
     // test, a message is kept.
     public class DatabaseJobsTests
     {
+        private const int Port = 27017;
+
         private sealed class Dialogs : IErrorLogger, IMessageBox
         {
             public readonly List<string> Messages = new List<string>();
@@ -68,7 +70,7 @@ namespace RalviDex.Tests
 
         private static IMongoDatabase Check(string name)
         {
-            return new MongoClient("mongodb://localhost:27017").GetDatabase(name);
+            return new MongoClient("mongodb://localhost:" + Port).GetDatabase(name);
         }
 
         // A connected server (named as the database) holding a new database of that name.
@@ -76,6 +78,7 @@ namespace RalviDex.Tests
         {
             var properties = new ServerProperties();
             properties.ProfileName = name;
+            properties.Settings.Host.Port = Port;
             var server = new ServerNode(properties, true, false, false, true, false);
             ServerJobsTests.Load(server);
             server.RemoveDatabase(name);
