@@ -103,8 +103,8 @@ namespace RalviDex.Tests
             }
         }
 
-        // Copy database: copydb on the source's own server copies every collection (options, indexes,
-        // documents) into the new name, and the copy is added to the server's tree.
+        // Copy database: copydb (on admin) copies the source's collections into the new name on the
+        // same server, and the copy is added to the server's tree.
         [Fact]
         public void CopyDatabaseOnTheSameServer()
         {
@@ -139,7 +139,7 @@ namespace RalviDex.Tests
             orders.Insert(new BsonDocument { { "_id", 1 }, { "total", 5 } });
             orders.Insert(new BsonDocument { { "_id", 2 }, { "total", 7 } });
 
-            var command = (IInitializableCommand)container.imethod_4<IInitializableCommand>();
+            var command = container.imethod_4<IInitializableCommand>();
             command.Register(orders);
             string target = command.Value;
             Assert.NotEqual("orders", target);
