@@ -29,7 +29,9 @@ namespace MongoDB.Driver
 		// results into documents so); driver 2.30 allows only framework types unless told otherwise.
 		static MongoServer()
 		{
-			BsonSerializer.TryRegisterSerializer(new ObjectSerializer(type => true));
+			// Once the driver has been used, its own Object serializer stands and cannot be replaced.
+			try { BsonSerializer.TryRegisterSerializer(new ObjectSerializer(type => true)); }
+			catch (BsonSerializationException) { }
 		}
 
 		public MongoServer(IMongoClient client)
