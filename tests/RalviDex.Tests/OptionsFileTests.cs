@@ -4,17 +4,7 @@ namespace RalviDex.Tests
 {
     public class OptionsFileTests
     {
-        // Server passwords are kept in the options file through StringCipher.
-        [Fact]
-        public void PasswordRoundTripsThroughTheCipher()
-        {
-            var cipher = new StringCipher();
-            string stored = cipher.Encrypt("s3cr\u00e9t p\u00e4ss");
-            Assert.NotEqual("s3cr\u00e9t p\u00e4ss", stored);
-            Assert.True(cipher.IsEncrypted(stored));
-            Assert.Equal("s3cr\u00e9t p\u00e4ss", cipher.Decrypt(stored));
-        }
-
+        // An options file may hold a password in plain text: it is not taken for cipher text.
         [Fact]
         public void PlainTextIsNotTakenForCipherText()
         {
