@@ -142,7 +142,7 @@ internal class DeleteShardPresenter : ViewModelBase, ISyntaxRules, IStyledContro
 		try
 		{
 			this.ReportStep(step, "Start", string.Empty);
-			if (this.server.IsBalancerStopped())
+			if (!this.server.IsBalancerStopped())
 			{
 				throw new InvalidOperationException("The balancer is stopped. Start the balancer before removing a shard.");
 			}
@@ -179,7 +179,7 @@ internal class DeleteShardPresenter : ViewModelBase, ISyntaxRules, IStyledContro
 					this.Log(string.Format("Moving primary of database '{0}' to shard '{1}'.", database, target), false);
 					BsonDocument command = new BsonDocument("movePrimary", database);
 					command.Add("to", target);
-					this.server.RunAdminCommand(command);
+					this.server.RunDatabaseCommand(command);
 				}
 				this.ReportStep(step, "Success", string.Empty);
 			}
@@ -205,7 +205,7 @@ internal class DeleteShardPresenter : ViewModelBase, ISyntaxRules, IStyledContro
 	private BsonDocument RemoveShard()
 	{
 		this.CheckCancel();
-		BsonDocument result = this.server.RunAdminCommand(new BsonDocument("removeShard", this.shard.GetName()));
+		BsonDocument result = this.server.RunDatabaseCommand(new BsonDocument("removeShard", this.shard.GetName()));
 		BsonValue message;
 		if (result.TryGetValue("msg", out message) && message.IsString)
 		{
@@ -216,7 +216,7 @@ internal class DeleteShardPresenter : ViewModelBase, ISyntaxRules, IStyledContro
 
 	private string FindOtherShard()
 	{
-		BsonDocument result = this.server.RunAdminCommand(new BsonDocument("listShards", 1));
+		BsonDocument result = this.server.RunDatabaseCommand(new BsonDocument("listShards", 1));
 		foreach (BsonValue entry in result["shards"].AsBsonArray)
 		{
 			string id = entry.AsBsonDocument["_id"].AsString;

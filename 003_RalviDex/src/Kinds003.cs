@@ -546,7 +546,7 @@ public enum PrivilegeResource
 	Database = 0,
 	Cluster = 1,
 	AnyResource = 2,
-	Collection = 3
+	Collection = 0
 }
 
 public enum PrivilegeResourceType

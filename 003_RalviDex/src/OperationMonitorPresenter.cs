@@ -311,7 +311,7 @@ internal class OperationMonitorPresenter : ViewModelBase, IDataGridModel, IStyle
 		{
 			command.Merge(this.filter, true);
 		}
-		BsonDocument result = this.server.RunAdminCommand(command);
+		BsonDocument result = this.server.RunDatabaseCommand(command);
 		this.rows.Clear();
 		this.operations.Clear();
 		BsonValue inprog;
@@ -438,7 +438,7 @@ internal class OperationMonitorPresenter : ViewModelBase, IDataGridModel, IStyle
 		{
 			BsonDocument command = new BsonDocument("killOp", 1);
 			command.Add("op", this.operations[this.focusedId]["opid"]);
-			this.server.RunAdminCommand(command);
+			this.server.RunDatabaseCommand(command);
 		}
 		catch (Exception ex)
 		{

@@ -126,7 +126,7 @@ internal class ServerStatusPresenter : ViewModelBase, IServerView2, IStyledContr
 			BsonDocument result;
 			try
 			{
-				result = command == "serverStatus" ? server.GetServerStatus() : server.RunAdminCommand(new BsonDocument(command, 1));
+				result = command == "serverStatus" ? server.GetServerStatus() : server.RunDatabaseCommand(new BsonDocument(command, 1));
 			}
 			catch (Exception)
 			{

@@ -400,6 +400,7 @@ C.rolesInfo = (cmd, ctx) => {
 // ---- dispatch
 const ALIASES = { collstats: 'collStats', deleteIndexes: 'dropIndexes', mapreduce: 'mapReduce', ismaster: 'isMaster', findandmodify: 'findAndModify' };
 const NO_COUNT = new Set(['find', 'getMore', 'insert', 'update', 'delete']);
+const ADMIN_DB_ONLY = new Set(['currentOp', 'killOp', 'getCmdLineOpts', 'addShard', 'removeShard', 'listShards']);
 function execute(cmd, db, conn) {
   const name = Object.keys(cmd)[0];
   const fn = name && Object.prototype.hasOwnProperty.call(C, name) ? C[name] : null;
@@ -415,6 +416,7 @@ function execute(cmd, db, conn) {
     ns: `${db}.${typeof cmd[name] === 'string' ? cmd[name] : '$cmd'}`, command: shown, numYields: i32(0), locks: {}, waitingForLock: false, start: Date.now() });
   try {
     if (!fn) fail(59, 'CommandNotFound', `no such command: '${name}'`);
+    if (ADMIN_DB_ONLY.has(name) && db !== 'admin') fail(13, 'Unauthorized', `${name} may only be run against the admin database.`);
     const r = fn(cmd, ctx) || {};
     if (killed.has(opid)) fail(11601, 'Interrupted', 'operation was interrupted');
     return { ...r, ok: dbl(1) };

@@ -32,7 +32,7 @@ namespace RalviDex.Tests
             return Check(database).ListCollectionNames().ToList().ToArray();
         }
 
-        private static DatabaseNode OpenDatabase(string name)
+        internal static DatabaseNode OpenDatabase(string name)
         {
             var server = new ServerNode(new ServerProperties(), true, false, false, true, false);
             Load(server);
