@@ -337,7 +337,7 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 
 	public BsonDocument RunAdminCommand(BsonDocument command)
 	{
-		return this.GetConfigDatabase().RunDocumentCommand(command);
+		return this.GetAdminDatabase().RunDocumentCommand(command);
 	}
 
 	public IDatabaseEngine GetDatabase(string name)

@@ -353,8 +353,7 @@ C.renameCollection = cmd => {
 };
 // copydb (servers before 4.2, run on admin): copies every collection of fromdb, with its options,
 // indexes and documents, into todb on this server. Copying from another host is not supported here.
-C.copydb = (cmd, ctx) => {
-  if (ctx.db !== 'admin') fail(13, 'Unauthorized', 'copydb may only be run against the admin database.');
+C.copydb = cmd => {
   if (cmd.fromhost) fail(2, 'BadValue', 'copydb from another host is not supported by this stand-in');
   const from = S.dbMap(String(cmd.fromdb)), to = String(cmd.todb);
   if (!from) fail(26, 'NamespaceNotFound', `database ${cmd.fromdb} does not exist`);

@@ -400,7 +400,8 @@ C.rolesInfo = (cmd, ctx) => {
 // ---- dispatch
 const ALIASES = { collstats: 'collStats', deleteIndexes: 'dropIndexes', mapreduce: 'mapReduce', ismaster: 'isMaster', findandmodify: 'findAndModify' };
 const NO_COUNT = new Set(['find', 'getMore', 'insert', 'update', 'delete']);
-const ADMIN_DB_ONLY = new Set(['currentOp', 'killOp', 'getCmdLineOpts', 'addShard', 'removeShard', 'listShards']);
+const ADMIN_DB_ONLY = new Set(['currentOp', 'killOp', 'getCmdLineOpts', 'addShard', 'removeShard', 'listShards', 'copydb',
+  'renameCollection', 'listDatabases', 'replSetGetStatus', 'replSetGetConfig', 'replSetReconfig']);
 function execute(cmd, db, conn) {
   const name = Object.keys(cmd)[0];
   const fn = name && Object.prototype.hasOwnProperty.call(C, name) ? C[name] : null;
