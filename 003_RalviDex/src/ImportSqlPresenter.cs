@@ -328,6 +328,7 @@ internal class ImportSqlPresenter : ViewModelBase, IEntity, IStyledControl
 				}
 				worker.AddLogged(this.OnWorkerLogged);
 				worker.AddNextItemRequested(this.OnNextItem);
+				worker.AddSchemaCreated(this.OnSchemaCreated);
 				this.workers.Add(worker);
 				started.Add(worker);
 			}
@@ -357,6 +358,12 @@ internal class ImportSqlPresenter : ViewModelBase, IEntity, IStyledControl
 	private void OnWorkerLogged(ExportRecord record)
 	{
 		this.Log(record);
+	}
+
+	/// <summary>Runs on a worker: the new collection is added to the tree on the window thread.</summary>
+	private void OnSchemaCreated(IDataResultSet resultSet)
+	{
+		this.syncContext.Post(delegate { this.adapter.SaveCollection(resultSet); }, null);
 	}
 
 	/// <summary>
@@ -389,6 +396,7 @@ internal class ImportSqlPresenter : ViewModelBase, IEntity, IStyledControl
 		}
 		worker.RemoveLogged(this.OnWorkerLogged);
 		worker.RemoveNextItemRequested(this.OnNextItem);
+		worker.RemoveSchemaCreated(this.OnSchemaCreated);
 		if (last)
 		{
 			this.Log(ExportRecord.CreateHidden(string.Format("Import finished at {0}", DateTime.Now)));
