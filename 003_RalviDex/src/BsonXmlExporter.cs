@@ -46,9 +46,9 @@ public class BsonXmlExporter : FileExporterBase
 			Indent = indent,
 			Encoding = encoding
 		};
-		// The XML writer wraps the base stream directly, so the output encoding comes from these
-		// settings.
-		xmlWriter = XmlWriter.Create(GetWriter().BaseStream, settings);
+		// The XML writer writes through the base writer (this encoding), which puts its byte order
+		// mark first; on the bare stream that mark came after the XML, at the writer's close.
+		xmlWriter = XmlWriter.Create(GetWriter(), settings);
 		xmlWriter.WriteStartDocument(standalone: true);
 		// This root element stays open until OnClose, so every document element sits under one
 		// root.

@@ -430,7 +430,11 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 		// The output is read only through the handler registered with method_9. The wait is capped
 		// at 3000 ms, after which the process is forced to stop.
 		runner.StartProcess(text, "--version");
-		runner.WaitForExit(3000);
+		// A timed wait can return before the output lines are read; the untimed one waits for them.
+		if (runner.WaitForExit(3000))
+		{
+			runner.WaitForExit();
+		}
 		if (runner.IsRunning())
 		{
 			runner.Kill();

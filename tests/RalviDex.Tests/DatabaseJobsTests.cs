@@ -17,7 +17,7 @@ namespace RalviDex.Tests
     {
         private const int Port = 27017;
 
-        private sealed class Dialogs : IErrorLogger, IMessageBox
+        internal sealed class Dialogs : IErrorLogger, IMessageBox
         {
             public readonly List<string> Messages = new List<string>();
 
@@ -87,7 +87,7 @@ namespace RalviDex.Tests
             return database;
         }
 
-        private static void RunPosted(Action start, Func<bool> done)
+        internal static void RunPosted(Action start, Func<bool> done)
         {
             SynchronizationContext previous = SynchronizationContext.Current;
             var window = new WindowThread();
