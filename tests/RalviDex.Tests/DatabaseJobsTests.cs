@@ -50,7 +50,7 @@ namespace RalviDex.Tests
 
         private readonly Dialogs dialogs = new Dialogs();
 
-        private readonly ServiceContainer container = new ServiceContainer();
+        private readonly ServiceContainer container = StartTests.Registered();
 
         private readonly IWorkspace workspace;
 
@@ -59,7 +59,6 @@ namespace RalviDex.Tests
 
         public DatabaseJobsTests()
         {
-            typeof(AppBootstrap).GetMethod("RegisterServices", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { container });
             container.imethod_3<IErrorLogger>(dialogs);
             container.imethod_3<IMessageBox>(dialogs);
             // The workspace is not loaded: building its options stops at a hidden string

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Xml.Linq;
 using MongoDB.Bson;
 using OfficeOpenXml;
@@ -44,8 +43,7 @@ namespace RalviDex.Tests
 
         public ExportToolJobsTests()
         {
-            var container = new ServiceContainer();
-            typeof(AppBootstrap).GetMethod("RegisterServices", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { container });
+            var container = StartTests.Registered();
             workspace = container.imethod_4<IWorkspace>();
             Directory.CreateDirectory(tools);
             foreach (string name in new[] { "mongodump.exe", "mongorestore.exe" })

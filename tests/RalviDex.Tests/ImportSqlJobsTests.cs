@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using MongoDB.Bson;
 using MongoDB.Driver;
@@ -48,8 +47,7 @@ namespace RalviDex.Tests
         [Fact]
         public void ImportTablesIntoCollectionsInBatches()
         {
-            var container = new ServiceContainer();
-            typeof(AppBootstrap).GetMethod("RegisterServices", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { container });
+            var container = StartTests.Registered();
             var database = ServerJobsTests.OpenDatabase("ralvitest_importsql");
             database.OpenCollection(new CollectionInfo("_lines")).Insert(new BsonDocument("_id", "stale"));
             var adapter = container.imethod_4<IDataAccess>();

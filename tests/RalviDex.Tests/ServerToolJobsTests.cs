@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using MongoDB.Bson;
 using MongoDB.Driver;
 using Xunit;
@@ -20,8 +19,7 @@ namespace RalviDex.Tests
 
         private static T Resolve<T>(Errors errors)
         {
-            var container = new ServiceContainer();
-            typeof(AppBootstrap).GetMethod("RegisterServices", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { container });
+            var container = StartTests.Registered();
             container.imethod_3<IErrorLogger>(errors);
             return container.imethod_4<T>();
         }

@@ -7,14 +7,21 @@ namespace RalviDex.Tests
 {
     public class StartTests
     {
+        // The container as the start fills it (AppBootstrap.RegisterServices).
+        internal static ServiceContainer Registered()
+        {
+            var container = new ServiceContainer();
+            typeof(AppBootstrap).GetMethod("RegisterServices", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { container });
+            return container;
+        }
+
         // The dispatcher runs a menu command by resolving IActionHandler under the command's key:
         // every key the start registers must give a handler.
         [Fact]
         public void EveryRegisteredCommandKeyResolvesToItsHandler()
         {
-            var container = new ServiceContainer();
-            typeof(AppBootstrap).GetMethod("RegisterServices", BindingFlags.NonPublic | BindingFlags.Static)
-                .Invoke(null, new object[] { container });
+            var container = Registered();
             var unity = (IUnityContainer)typeof(ServiceContainer)
                 .GetField("m_Container", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(container);
             var keys = unity.Registrations.Where(r => r.RegisteredType == typeof(IActionHandler) && r.Name != null)

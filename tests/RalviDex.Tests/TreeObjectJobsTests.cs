@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using MongoDB.Bson;
 using MongoDB.Driver;
 using Xunit;
@@ -11,19 +10,11 @@ namespace RalviDex.Tests
     // as the start registers them; their error dialog fails the test.
     public class TreeObjectJobsTests
     {
-        private sealed class Errors : IErrorLogger
-        {
-            public void LogException(Exception exception) { throw new InvalidOperationException("error dialog", exception); }
-            public void LogMessage(string message) { throw new InvalidOperationException(message); }
-            public void LogEntry(string source, string message) { throw new InvalidOperationException(source + ": " + message); }
-        }
-
-        private readonly ServiceContainer container = new ServiceContainer();
+        private readonly ServiceContainer container = StartTests.Registered();
 
         public TreeObjectJobsTests()
         {
-            typeof(AppBootstrap).GetMethod("RegisterServices", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { container });
-            container.imethod_3<IErrorLogger>(new Errors());
+            container.imethod_3<IErrorLogger>(new DatabaseJobsTests.Dialogs());
             // The explorer tree listens to the tree's changes (the main window adds it).
             container.imethod_4<IItemList>().AddAddedHandler(change => { });
         }
