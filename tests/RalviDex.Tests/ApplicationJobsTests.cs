@@ -1,0 +1,95 @@
+using System;
+using System.IO;
+using System.Threading;
+using Xunit;
+
+namespace RalviDex.Tests
+{
+    // Application jobs. The start page's news feed is not tested: the only start page
+    // (MongoConnectionPage) takes its title from the resource "mongopronews" before it starts the
+    // download, and the build holds no resources. About only shows text.
+    public class ApplicationJobsTests
+    {
+        // The edition with its update address pointed at a file on this machine.
+        private sealed class LocalEdition : ProEdition, IAppConsts
+        {
+            public string Url;
+
+            public bool? Licensed;
+
+            public new string GetUpdateCheckUrl(bool isAutomatic, bool isLicensed)
+            {
+                Licensed = isLicensed;
+                return Url;
+            }
+        }
+
+        // The "Checking for updates" box: open until the check writes its caption or tells of an
+        // update (it is dismissed just before).
+        private sealed class Dialog : IMessageDialog
+        {
+            public readonly ManualResetEventSlim Done = new ManualResetEventSlim();
+
+            public string Text;
+
+            public bool Dismissed;
+
+            public void ShowMessage(string message, string button = "OK", string caption = "Information") { Assert.True(Done.Wait(30000), "check did not finish"); }
+
+            public void Dismiss() { Dismissed = true; }
+
+            public string Caption() { return Text; }
+
+            public void SetCaption(string caption) { Text = caption; Done.Set(); }
+
+            public string Icon() { return null; }
+
+            public void SetIcon(string icon) { }
+        }
+
+        // Check for update (CheckUpdate runs the checker's Reset): the versions file is read from
+        // the update address and the versions newer than the running one are listed; with none
+        // newer the box says so, and a file without versions shows the error.
+        [Fact]
+        public void CheckForUpdateReadsTheVersionsFile()
+        {
+            string file = Path.GetTempFileName();
+            var edition = new LocalEdition { Url = new Uri(file).AbsoluteUri };
+            var dialog = new Dialog();
+            var container = StartTests.Registered();
+            container.imethod_3<IAppConsts>(edition);
+            container.imethod_3<IMessageDialog>(dialog);
+            container.imethod_3(new AppLicense(edition.ProductId(), DateTime.Now, edition.TrialPeriod(), edition.LicenseFlags()));
+            var checker = container.imethod_4<IRefreshable>();
+            int notices = 0;
+            checker.AddElapsedHandler(() => { notices++; dialog.Done.Set(); });
+            Version running = EnvironmentInfo.GetProductVersion();
+            Version newer = new Version(running.Major + 1, 2, 0, 0);
+
+            Func<string, string> check = versions =>
+            {
+                File.WriteAllText(file, versions);
+                dialog.Text = null;
+                dialog.Dismissed = false;
+                dialog.Done.Reset();
+                SynchronizationContext previous = SynchronizationContext.Current;
+                SynchronizationContext.SetSynchronizationContext(null);
+                try { checker.Reset(); }
+                finally { SynchronizationContext.SetSynchronizationContext(previous); }
+                return dialog.Text;
+            };
+
+            Assert.Null(check("<div><p data-version='" + running + "' data-release='01.02.2030'>old</p><p data-version='" + newer + "' data-release='01.03.2030'>new</p></div>"));
+            Assert.True(dialog.Dismissed);
+            Assert.Equal(1, notices);
+            Assert.Contains("Version " + newer + " of RalviDex is available", checker.Status());
+            Assert.DoesNotContain(">old<", checker.Status());
+            Assert.False(edition.Licensed);
+
+            Assert.Equal("You are already running the most recent version of RalviDex.", check("<div><p data-version='" + running + "' data-release='01.02.2030'>old</p></div>"));
+            Assert.Equal("Empty data-version.", check("<div><p>no versions</p></div>"));
+            Assert.Equal(1, notices);
+            File.Delete(file);
+        }
+    }
+}
