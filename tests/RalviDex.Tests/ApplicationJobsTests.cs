@@ -72,6 +72,7 @@ namespace RalviDex.Tests
                 dialog.Text = null;
                 dialog.Dismissed = false;
                 dialog.Done.Reset();
+                // No window thread: the worker's completion runs on a pool thread while the box waits.
                 SynchronizationContext previous = SynchronizationContext.Current;
                 SynchronizationContext.SetSynchronizationContext(null);
                 try { checker.Reset(); }
