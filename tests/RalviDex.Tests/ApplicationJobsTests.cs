@@ -5,15 +5,19 @@ using Xunit;
 
 namespace RalviDex.Tests
 {
-    // Application jobs. The start page's news feed is not tested: the only start page
-    // (MongoConnectionPage) takes its title from the resource "mongopronews" before it starts the
-    // download, and the build holds no resources. About only shows text.
+    // Application jobs. About only shows text.
     public class ApplicationJobsTests
     {
-        // The edition with its update address pointed at a file on this machine.
+        // The edition with its update and news addresses pointed at a file on this machine.
         private sealed class LocalEdition : ProEdition, IAppConsts
         {
             public string Url;
+
+            public string Cache;
+
+            public new string GetNewsUrl(bool isAnonymous, bool isLicensed) { return Url; }
+
+            public new string NewsCacheFilePath() { return Cache; }
 
             public bool? Licensed;
 
@@ -91,6 +95,36 @@ namespace RalviDex.Tests
             Assert.Equal("Empty data-version.", check("<div><p>no versions</p></div>"));
             Assert.Equal(1, notices);
             File.Delete(file);
+        }
+
+        // Start page: it opens on the empty news page, then shows the news read from the news
+        // address in the background and keeps them in the cache file.
+        [Fact]
+        public void StartPageShowsTheNewsFeed()
+        {
+            string feed = Path.GetTempFileName();
+            File.WriteAllText(feed, "<p>news</p>");
+            var edition = new LocalEdition { Url = new Uri(feed).AbsoluteUri, Cache = Path.Combine(Path.GetTempPath(), "ralvitest_news", "news.html") };
+            File.Delete(edition.Cache);
+            var container = StartTests.Registered();
+            container.imethod_3<IAppConsts>(edition);
+            container.imethod_3(new AppLicense(edition.ProductId(), DateTime.Now, edition.TrialPeriod(), edition.LicenseFlags()));
+            var page = (StartPageBase)container.imethod_4<IItemCollection>();
+            var shown = new System.Collections.Concurrent.BlockingCollection<string>();
+            page.AddUpdatedHandler(() => shown.Add(page.Name()));
+
+            SynchronizationContext previous = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try { page.RaiseCompleted(); }
+            finally { SynchronizationContext.SetSynchronizationContext(previous); }
+
+            string news;
+            Assert.True(shown.TryTake(out news, 30000));
+            Assert.Equal("<html><body></body></html>", news);
+            Assert.True(shown.TryTake(out news, 30000));
+            Assert.Equal("<p>news</p>", news);
+            Assert.Equal("<p>news</p>", File.ReadAllText(edition.Cache));
+            File.Delete(feed);
         }
     }
 }
