@@ -80,10 +80,7 @@ namespace RalviDex.Tests
             Assert.Null(server.Databases.FindByName("ralvitest_refresh"));
 
             client.GetDatabase("ralvitest_refresh").GetCollection<BsonDocument>("made").InsertOne(new BsonDocument("x", 1));
-            IPaintSource source = server;
-            IEventNotifier query = source.CreateQuery();
-            query.LoadAll();
-            var changes = source.QueryChildren(query).ToList();
+            var changes = ServerJobsTests.Refresh(server);
             Assert.Contains(changes, c => c.Mode() == ItemMode.Added && c.Item().Title == "ralvitest_refresh");
             Assert.NotNull(server.Databases.FindByName("ralvitest_refresh"));
 

@@ -67,11 +67,6 @@ namespace RalviDex.Tests
             container.imethod_4<IItemList>().AddAddedHandler(change => added.Add(change.Target));
         }
 
-        private static IMongoDatabase Check(string name)
-        {
-            return new MongoClient("mongodb://localhost:" + Port).GetDatabase(name);
-        }
-
         // A connected server (named as the database) holding a new database of that name.
         private static DatabaseNode Open(string name)
         {
@@ -122,7 +117,7 @@ namespace RalviDex.Tests
             Assert.False(model.Verify());
             model.SetPath("ralvitest_copydb2");
             model.Execute();
-            Assert.Equal(2, Check("ralvitest_copydb2").GetCollection<BsonDocument>("orders").CountDocuments(new BsonDocument()));
+            Assert.Equal(2, ServerJobsTests.Check("ralvitest_copydb2").GetCollection<BsonDocument>("orders").CountDocuments(new BsonDocument()));
             Assert.Contains(database.Server.Databases.FindByName("ralvitest_copydb2"), added);
             database.Server.RemoveDatabase("ralvitest_copydb2");
             database.Server.RemoveDatabase("ralvitest_copydb");
@@ -144,7 +139,7 @@ namespace RalviDex.Tests
             Assert.NotEqual("orders", target);
             ((CommandBase)command).Execute();
             Assert.Contains("2 documents has been copied", Assert.Single(dialogs.Messages));
-            Assert.Equal(2, Check("ralvitest_duplicate").GetCollection<BsonDocument>(target).CountDocuments(new BsonDocument()));
+            Assert.Equal(2, ServerJobsTests.Check("ralvitest_duplicate").GetCollection<BsonDocument>(target).CountDocuments(new BsonDocument()));
             Assert.Contains(database.Collections.FindByName(target), added);
         }
 
@@ -176,7 +171,7 @@ namespace RalviDex.Tests
             done = false;
             RunPosted(() => editor.ExecuteCommand().Reset(), () => done);
             Assert.StartsWith("Map-reduce completed", editor.ResultText());
-            var stored = Check("ralvitest_mapreduce").GetCollection<BsonDocument>("totals").Find(new BsonDocument()).Single();
+            var stored = ServerJobsTests.Check("ralvitest_mapreduce").GetCollection<BsonDocument>("totals").Find(new BsonDocument()).Single();
             Assert.Equal(12, stored["value"].ToInt32());
         }
 
@@ -206,7 +201,7 @@ namespace RalviDex.Tests
             RunPosted(() => import.Left().Reset(), () => finished);
             Assert.Empty(errors);
 
-            var stored = Check("ralvitest_import").GetCollection<BsonDocument>("orders").Find(new BsonDocument()).ToList();
+            var stored = ServerJobsTests.Check("ralvitest_import").GetCollection<BsonDocument>("orders").Find(new BsonDocument()).ToList();
             Assert.Equal(new[] { "ann", "bob" }, stored.Select(d => d["customer"].AsString).ToArray());
             Assert.Equal(5, stored[0]["total"].AsInt32);
             Assert.Equal("x, y", stored[0]["note"].AsString);

@@ -36,7 +36,7 @@ namespace RalviDex.Tests
         {
             public override string ToString()
             {
-                return new MongoClient("mongodb://localhost:27017").GetDatabase("ralvitest_importsql")
+                return ServerJobsTests.Check("ralvitest_importsql")
                     .GetCollection<BsonDocument>("dbo.Orders").CountDocuments(new BsonDocument()).ToString();
             }
         }
@@ -91,7 +91,7 @@ namespace RalviDex.Tests
             Assert.Contains(log, r => r.Title() == "'dbo.Orders': Completed. 5 document(s) have been imported.");
             Assert.Contains(log, r => r.Title() == "'2lines': Completed. 1 document(s) have been imported.");
             Assert.Contains(log, r => r.Name() == "dbo.Orders" && r.Length() == 5 && r.Index() == 5);
-            var check = new MongoClient("mongodb://localhost:27017").GetDatabase("ralvitest_importsql");
+            var check = ServerJobsTests.Check("ralvitest_importsql");
             var stored = check.GetCollection<BsonDocument>("dbo.Orders").Find(new BsonDocument()).Sort(new BsonDocument("id", 1)).ToList();
             Assert.Equal(new[] { "0", "0", "2", "2", "4" }, stored.Select(d => d["landed"].AsString));
             stored[1].Remove("_id");

@@ -22,7 +22,28 @@ namespace RalviDex.Tests
             node.LoadChildren(loader);
         }
 
-        private static IMongoDatabase Check(string name)
+        // The refresh command reloads a node's children in place; the changes it made are returned.
+        internal static System.Collections.Generic.List<ItemSetting> Refresh(IPaintSource node)
+        {
+            IEventNotifier query = node.CreateQuery();
+            query.LoadAll();
+            return node.QueryChildren(query).ToList();
+        }
+
+        // Starts a stand-in server of its own (stubs/mongod) on the port and waits until it listens.
+        internal static System.Diagnostics.Process StartStandIn(int port, string options)
+        {
+            string root = System.IO.Path.GetFullPath(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/mongod/server.js"));
+            var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("node", "\"" + root + "\" --port " + port + " " + options) { UseShellExecute = false });
+            for (int i = 0; i < 50; i++)
+            {
+                try { new System.Net.Sockets.TcpClient("localhost", port).Close(); break; }
+                catch (System.Net.Sockets.SocketException) { System.Threading.Thread.Sleep(100); }
+            }
+            return process;
+        }
+
+        internal static IMongoDatabase Check(string name)
         {
             return new MongoClient("mongodb://localhost:27017").GetDatabase(name);
         }
@@ -212,17 +233,11 @@ namespace RalviDex.Tests
         [Fact]
         public void ReplicaSetMembersAddAndRemove()
         {
-            string root = System.IO.Path.GetFullPath(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/mongod/server.js"));
-            using (var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("node", "\"" + root + "\" --port 27018 --replSet rs0") { UseShellExecute = false }))
+            using (var process = StartStandIn(27018, "--replSet rs0"))
             {
                 try
                 {
                     var admin = new MongoClient("mongodb://localhost:27018/?connect=direct").GetDatabase("admin");
-                    for (int i = 0; i < 50; i++)
-                    {
-                        try { admin.RunCommand<BsonDocument>(new BsonDocument("ping", 1)); break; }
-                        catch (System.TimeoutException) { }
-                    }
                     var properties = new ServerProperties();
                     properties.Settings.Host.Port = 27018;
                     var server = new ServerNode(properties, true, false, true, true, false);

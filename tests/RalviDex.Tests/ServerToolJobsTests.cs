@@ -24,14 +24,6 @@ namespace RalviDex.Tests
             return container.imethod_4<T>();
         }
 
-        // The refresh command reloads a node's children in place.
-        private static void Refresh(IPaintSource node)
-        {
-            IEventNotifier loader = node.CreateQuery();
-            loader.LoadAll();
-            node.QueryChildren(loader).ToList();
-        }
-
         private static ServerNode Connect(int port, bool loadShards)
         {
             var properties = new ServerProperties();
@@ -48,7 +40,7 @@ namespace RalviDex.Tests
         private static BsonArray Roles(string database)
         {
             var command = new BsonDocument { { "rolesInfo", "auditor" }, { "showPrivileges", true } };
-            return new MongoClient("mongodb://localhost:27017").GetDatabase(database).RunCommand<BsonDocument>(command)["roles"].AsBsonArray;
+            return ServerJobsTests.Check(database).RunCommand<BsonDocument>(command)["roles"].AsBsonArray;
         }
 
         // A custom role is made with createRole (a collection privilege and an inherited role), read
@@ -59,7 +51,7 @@ namespace RalviDex.Tests
             IMongoRepository database = ServerJobsTests.OpenDatabase("ralvitest_roles");
             if (Roles("ralvitest_roles").Count != 0)
             {
-                new MongoClient("mongodb://localhost:27017").GetDatabase("ralvitest_roles").RunCommand<BsonDocument>(new BsonDocument("dropRole", "auditor"));
+                ServerJobsTests.Check("ralvitest_roles").RunCommand<BsonDocument>(new BsonDocument("dropRole", "auditor"));
             }
             var role = new DatabaseRef("auditor");
             var privilege = ResourcePrivilege.ForCollection("ralvitest_roles", "orders");
@@ -71,7 +63,7 @@ namespace RalviDex.Tests
             Assert.Equal(new BsonDocument { { "db", "ralvitest_roles" }, { "collection", "orders" } }, stored["privileges"][0]["resource"]);
             Assert.Equal("read", stored["roles"][0]["role"].AsString);
 
-            Refresh((IPaintSource)database);
+            ServerJobsTests.Refresh((IPaintSource)database);
             var node = database.Databases.FindByName("auditor");
             var edited = (DatabaseRef)node.Role.Clone();
             edited.GetPrivileges()[0].Actions().Add("insert");
@@ -90,16 +82,10 @@ namespace RalviDex.Tests
         [Fact]
         public void AddAndRemoveShard()
         {
-            string root = System.IO.Path.GetFullPath(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/mongod/server.js"));
-            using (var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("node", "\"" + root + "\" --port 27020 --mongos") { UseShellExecute = false }))
+            using (var process = ServerJobsTests.StartStandIn(27020, "--mongos"))
             {
                 try
                 {
-                    for (int i = 0; i < 50; i++)
-                    {
-                        try { new System.Net.Sockets.TcpClient("localhost", 27020).Close(); break; }
-                        catch (System.Net.Sockets.SocketException) { System.Threading.Thread.Sleep(100); }
-                    }
                     var server = Connect(27020, true);
                     var admin = new MongoClient("mongodb://localhost:27020/?connect=direct").GetDatabase("admin");
                     var errors = new Errors();
@@ -116,7 +102,7 @@ namespace RalviDex.Tests
                     var shards = admin.RunCommand<BsonDocument>(new BsonDocument("listShards", 1))["shards"].AsBsonArray;
                     Assert.Equal(new BsonArray { "localhost:27021", "localhost:27022" }, new BsonArray(shards.Select(s => s["host"])));
 
-                    Refresh(server);
+                    ServerJobsTests.Refresh(server);
                     Assert.Equal(new[] { "shard27021", "shard27022" }, server.Users.Select(n => n.GetShardInfo().GetName()).ToArray());
                     var remove = (DeleteShardPresenter)Resolve<ISyntaxRules>(errors);
                     remove.AddRange(server.Users.FindByName("shard27021"));

@@ -26,7 +26,7 @@ namespace RalviDex.Tests
 
         private static string[] Collections(string database)
         {
-            return new MongoClient("mongodb://localhost:27017").GetDatabase(database).ListCollectionNames().ToList().OrderBy(n => n).ToArray();
+            return ServerJobsTests.Check(database).ListCollectionNames().ToList().OrderBy(n => n).ToArray();
         }
 
         // New GridFS bucket: the command (named "fs1" first) creates <b>.files and <b>.chunks and adds
@@ -57,16 +57,10 @@ namespace RalviDex.Tests
         [Fact]
         public void ReplicaSetSetPrimaryAndEditMember()
         {
-            string root = System.IO.Path.GetFullPath(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/mongod/server.js"));
-            using (var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("node", "\"" + root + "\" --port 27030 --replSet rs0") { UseShellExecute = false }))
+            using (var process = ServerJobsTests.StartStandIn(27030, "--replSet rs0"))
             {
                 try
                 {
-                    for (int i = 0; i < 50; i++)
-                    {
-                        try { new System.Net.Sockets.TcpClient("localhost", 27030).Close(); break; }
-                        catch (System.Net.Sockets.SocketException) { System.Threading.Thread.Sleep(100); }
-                    }
                     var admin = new MongoClient("mongodb://localhost:27030/?connect=direct").GetDatabase("admin");
                     var config = admin.RunCommand<BsonDocument>(new BsonDocument("replSetGetConfig", 1))["config"].AsBsonDocument;
                     config["version"] = 2;
@@ -115,13 +109,10 @@ namespace RalviDex.Tests
             orders.Insert(new BsonDocument { { "_id", 1 }, { "total", 50 } });
             orders.Insert(new BsonDocument { { "_id", 2 }, { "total", 150 } });
             var pipeline = new BsonArray { new BsonDocument("$match", new BsonDocument("total", new BsonDocument("$gt", 100))) };
-            new MongoClient("mongodb://localhost:27017").GetDatabase("ralvitest_viewread")
+            ServerJobsTests.Check("ralvitest_viewread")
                 .RunCommand<BsonDocument>(new BsonDocument { { "create", "bigOrders" }, { "viewOn", "orders" }, { "pipeline", pipeline } });
 
-            // The refresh command reloads the database's children in place.
-            IEventNotifier loader = ((IPaintSource)database).CreateQuery();
-            loader.LoadAll();
-            ((IPaintSource)database).QueryChildren(loader).ToList();
+            ServerJobsTests.Refresh((IPaintSource)database);
             var view = database.Views.FindByName("bigOrders");
             Assert.Equal("orders", view.ConnectionOptions.ViewOn);
             Assert.Equal(pipeline, view.ConnectionOptions.Pipeline);
