@@ -25,15 +25,6 @@ namespace MongoDB.Driver
 
 	public class MongoServer
 	{
-		// The legacy driver serializes a value of any type held as object (the LINQ query job turns its
-		// results into documents so); driver 2.30 allows only framework types unless told otherwise.
-		static MongoServer()
-		{
-			// Once the driver has been used, its own Object serializer stands and cannot be replaced.
-			try { BsonSerializer.TryRegisterSerializer(new ObjectSerializer(type => true)); }
-			catch (BsonSerializationException) { }
-		}
-
 		public MongoServer(IMongoClient client)
 		{
 			if (client == null) throw new ArgumentNullException("client");
