@@ -329,6 +329,11 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 		return collection;
 	}
 
+	public void OpenCollection(IMongoRepository database, string name)
+	{
+		Notify(database.GetCollection(new CollectionInfo(name)), ConnectionEventKind.Added);
+	}
+
 	public IMongoRepository AddDatabase(IServer server, ConnectionProperties properties)
 	{
 		IMongoRepository database = server.AddDatabase(properties.GetName());

@@ -36,6 +36,11 @@ internal interface IWorkspace : IWorkspaceBase
 
 	IMongoStore AddCollection(IMongoRepository database, CollectionInfo collection);
 
+	/// <summary>
+	/// Adds the node of a collection that already exists on the server.
+	/// </summary>
+	void OpenCollection(IMongoRepository database, string name);
+
 	void RemoveCollection(IMongoStore store);
 
 	IMongoStore FindCollection(IMongoRepository database, string name);

@@ -61,7 +61,7 @@ internal class MongoImportHandler : IDataAccess
 
         if (store == null)
         {
-            workspace.AddCollection(repository, new CollectionInfo(writer.DestTableName()));
+            workspace.OpenCollection(repository, writer.DestTableName());
         }
         else
         {

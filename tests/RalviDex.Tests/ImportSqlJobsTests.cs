@@ -43,7 +43,8 @@ namespace RalviDex.Tests
 
         // Import SQL database: each chosen table goes into a collection of its (safe) name, typed
         // values converted, rows written in batches of the batch size; an existing collection is
-        // replaced when "replace existing" is set; one source connection serves all tables.
+        // replaced when "replace existing" is set; one source connection serves all tables; each
+        // collection the worker creates is handed to the tree (the window does it on its thread).
         [Fact]
         public void ImportTablesIntoCollectionsInBatches()
         {
@@ -51,6 +52,8 @@ namespace RalviDex.Tests
             var database = ServerJobsTests.OpenDatabase("ralvitest_importsql");
             database.OpenCollection(new CollectionInfo("_lines")).Insert(new BsonDocument("_id", "stale"));
             var adapter = container.imethod_4<IDataAccess>();
+            var added = new List<IItem>();
+            container.imethod_4<IItemList>().AddAddedHandler(change => added.Add(change.Target));
             adapter.Attach(database);
 
             var orders = new DataTable();
@@ -78,6 +81,8 @@ namespace RalviDex.Tests
             var next = new Queue<string>(new[] { "2lines" });
             var worker = new ImportWorker(source, adapter, true, 2);
             worker.AddLogged(record => { lock (log) { log.Add(record); } });
+            var created = new List<IDataResultSet>();
+            worker.AddSchemaCreated(set => { lock (created) { created.Add(set); } });
             worker.AddNextItemRequested((ImportWorker sender, out string from, out string to) =>
             {
                 Assert.False(sender.Failed());
@@ -88,6 +93,8 @@ namespace RalviDex.Tests
             Assert.True(source.Closed.Wait(30000));
 
             Assert.Equal(1, source.Opened);
+            created.ForEach(adapter.SaveCollection);
+            Assert.Contains(added, item => item.Title == "dbo.Orders" && database.Collections.FindByName("dbo.Orders") == item);
             Assert.Contains(log, r => r.Title() == "'dbo.Orders': Completed. 5 document(s) have been imported.");
             Assert.Contains(log, r => r.Title() == "'2lines': Completed. 1 document(s) have been imported.");
             Assert.Contains(log, r => r.Name() == "dbo.Orders" && r.Length() == 5 && r.Index() == 5);
