@@ -88,13 +88,14 @@ internal class ExportDataModel : IGridControl
 		this.notifier = notifier;
 		state = ExportState.Start;
 		format = ExportFormat.Json;
-		// Keyed by DisplayName, so every encoding selector holds a display name and CreateExporter
-		// looks the Encoding up by that key. If two encodings share a display name, the later one
-		// from GetEncodings overwrites the earlier.
+		// Keyed by the encoding's EncodingName (Mono's DisplayName is a resource key, not the
+		// name), so every encoding selector holds an encoding name and CreateExporter looks the
+		// Encoding up by that key. If two encodings share a name, the later one from GetEncodings
+		// overwrites the earlier.
 		encodings = new SortedList<string, EncodingInfo>();
 		foreach (EncodingInfo encodingInfo in Encoding.GetEncodings())
 		{
-			encodings[encodingInfo.DisplayName] = encodingInfo;
+			encodings[encodingInfo.GetEncoding().EncodingName] = encodingInfo;
 		}
 		selectedFields = new List<string>();
 		// newLineNames and newLineValues are parallel lists: the name at index i maps to the value
@@ -135,7 +136,7 @@ internal class ExportDataModel : IGridControl
 		SetFileName(new StringValue());
 		SetOverwriteExisting(new BooleanValue(true));
 		SetXmlIndent(new BooleanValue(true));
-		// The default must equal a DisplayName key in encodings, or the lookup in CreateExporter
+		// The default must equal an EncodingName key in encodings, or the lookup in CreateExporter
 		// throws KeyNotFoundException.
 		SetXmlEncoding(new StringValue(Encoding.UTF8.EncodingName));
 		xmlUuidEncoding = new StringValue();

@@ -182,8 +182,30 @@ namespace RalviDex.Tests
             Assert.Empty(info);
         }
     
-        // Export writes a collection's documents to JSON (one per line) and to CSV (the chosen fields,
-        // a dotted name reaching into a sub-document, a missing field leaving its column empty).
+        // The export window's stored settings (DataExporter keeps them in the options, which stop
+        // at a hidden string): the personal folder, the first UUID and date-time formats.
+        private sealed class ExportSettings : ITextSource
+        {
+            public void SetValue(string value) { }
+
+            public string Value() { return System.IO.Path.GetTempPath(); }
+
+            public AuthenticationMode AuthMode() { return AuthenticationMode.Unspecified; }
+
+            public DateTimeFormat DateFormat() { return default(DateTimeFormat); }
+
+            public bool HasSsl() { return true; }
+
+            public bool HasAuthentication() { return true; }
+
+            public bool HasCompression() { return true; }
+
+            public bool IsReadOnly() { return true; }
+        }
+
+        // Export writes a collection's documents to JSON (one per line; the export window's model with
+        // its default encoding) and to CSV (the chosen fields, a dotted name reaching into a
+        // sub-document, a missing field leaving its column empty).
         [Fact]
         public void ExportCollectionToJsonAndCsv()
         {
@@ -191,14 +213,28 @@ namespace RalviDex.Tests
             var orders = database.OpenCollection(new CollectionInfo("orders"));
             orders.Insert(new BsonDocument { { "_id", 1 }, { "customer", new BsonDocument("name", "Ann") }, { "total", 5 } });
             orders.Insert(new BsonDocument { { "_id", 2 }, { "total", 7 } });
-            string json = System.IO.Path.GetTempFileName(), csv = System.IO.Path.GetTempFileName();
+            string csv = System.IO.Path.GetTempFileName();
 
-            var jsonExporter = new JsonFileExporter(json);
-            jsonExporter.SetEncoding(System.Text.Encoding.UTF8);
-            jsonExporter.SetOverwriteExisting(true);
-            jsonExporter.SetIndented(false);
-            jsonExporter.Export(orders.Collection().FindAll());
-            var lines = System.IO.File.ReadAllLines(json);
+            var container = StartTests.Registered();
+            var dialogs = new DatabaseJobsTests.Dialogs();
+            var edition = container.imethod_4<IAppConsts>();
+            container.imethod_3(new AppLicense(edition.ProductId(), System.DateTime.Now, edition.TrialPeriod(), edition.LicenseFlags()));
+            container.imethod_3<IMessageBox>(dialogs);
+            container.imethod_3<ITextSource>(new ExportSettings());
+            var wizard = (ExportDataModel)container.imethod_4<IGridControl>();
+            var finished = new System.Threading.ManualResetEventSlim();
+            wizard.AddSorted(kind => { if (kind == EventKind2.ExportFinished) finished.Set(); });
+            wizard.Bind(new CommandRequest(orders), "ralvitest_export_" + System.Guid.NewGuid().ToString("N"));
+            wizard.Sorter().SetCurrent(false);
+            wizard.Header().Reset();
+            // No window thread: the export worker reports back on a pool thread while the test waits.
+            var windowThread = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            try { wizard.Column().Reset(); }
+            finally { System.Threading.SynchronizationContext.SetSynchronizationContext(windowThread); }
+            Assert.True(finished.Wait(30000));
+            Assert.Empty(dialogs.Messages);
+            var lines = System.IO.File.ReadAllLines(wizard.Editor().Current());
             Assert.Equal(2, lines.Length);
             Assert.Equal("Ann", BsonDocument.Parse(lines[0])["customer"]["name"].AsString);
 
