@@ -18,11 +18,12 @@ internal class EnvironmentInfo
 	}
 
 	/// <summary>
-	/// Reads the product version from the running executable's file resource.
+	/// Reads the product version from the program's own file resource (under Mono the process's
+	/// main module is the runtime).
 	/// </summary>
 	public static Version GetProductVersion()
 	{
-		FileVersionInfo versionInfo = FileVersionInfo.GetVersionInfo(Process.GetCurrentProcess().MainModule.FileName);
+		FileVersionInfo versionInfo = FileVersionInfo.GetVersionInfo(typeof(EnvironmentInfo).Assembly.Location);
 		return new Version(versionInfo.ProductMajorPart, versionInfo.ProductMinorPart, versionInfo.ProductBuildPart, versionInfo.ProductPrivatePart);
 	}
 

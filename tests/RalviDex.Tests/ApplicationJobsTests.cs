@@ -67,7 +67,7 @@ namespace RalviDex.Tests
             var checker = container.imethod_4<IRefreshable>();
             int notices = 0;
             checker.AddElapsedHandler(() => { notices++; dialog.Done.Set(); });
-            Version running = EnvironmentInfo.GetProductVersion();
+            Version running = typeof(EnvironmentInfo).Assembly.GetName().Version;
             Version newer = new Version(running.Major + 1, 2, 0, 0);
 
             Func<string, string> check = versions =>
