@@ -77,10 +77,7 @@ namespace RalviDex.Tests
                 dialog.Dismissed = false;
                 dialog.Done.Reset();
                 // No window thread: the worker's completion runs on a pool thread while the box waits.
-                SynchronizationContext previous = SynchronizationContext.Current;
-                SynchronizationContext.SetSynchronizationContext(null);
-                try { checker.Reset(); }
-                finally { SynchronizationContext.SetSynchronizationContext(previous); }
+                StartTests.RunWith(null, checker.Reset);
                 return dialog.Text;
             };
 
@@ -113,10 +110,7 @@ namespace RalviDex.Tests
             var shown = new System.Collections.Concurrent.BlockingCollection<string>();
             page.AddUpdatedHandler(() => shown.Add(page.Name()));
 
-            SynchronizationContext previous = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(null);
-            try { page.RaiseCompleted(); }
-            finally { SynchronizationContext.SetSynchronizationContext(previous); }
+            StartTests.RunWith(null, page.RaiseCompleted);
 
             string news;
             Assert.True(shown.TryTake(out news, 30000));

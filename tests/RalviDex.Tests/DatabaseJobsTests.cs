@@ -83,18 +83,12 @@ namespace RalviDex.Tests
 
         internal static void RunPosted(Action start, Func<bool> done)
         {
-            SynchronizationContext previous = SynchronizationContext.Current;
             var window = new WindowThread();
-            SynchronizationContext.SetSynchronizationContext(window);
-            try
+            StartTests.RunWith(window, () =>
             {
                 start();
                 window.RunUntil(done);
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(previous);
-            }
+            });
         }
 
         // Copy database: copydb (on admin) copies the source's collections into the new name on the

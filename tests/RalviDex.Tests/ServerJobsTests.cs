@@ -228,10 +228,7 @@ namespace RalviDex.Tests
             wizard.Sorter().SetCurrent(false);
             wizard.Header().Reset();
             // No window thread: the export worker reports back on a pool thread while the test waits.
-            var windowThread = System.Threading.SynchronizationContext.Current;
-            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
-            try { wizard.Column().Reset(); }
-            finally { System.Threading.SynchronizationContext.SetSynchronizationContext(windowThread); }
+            StartTests.RunWith(null, wizard.Column().Reset);
             Assert.True(finished.Wait(30000));
             Assert.Empty(dialogs.Messages);
             var lines = System.IO.File.ReadAllLines(wizard.Editor().Current());

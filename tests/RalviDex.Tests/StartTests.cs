@@ -16,6 +16,17 @@ namespace RalviDex.Tests
             return container;
         }
 
+        // Runs the action on the test thread under the given synchronization context (null: none, so
+        // what a worker posts back runs on a pool thread while the test waits), then puts the
+        // thread's own context back.
+        internal static void RunWith(System.Threading.SynchronizationContext context, System.Action action)
+        {
+            var previous = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+            try { action(); }
+            finally { System.Threading.SynchronizationContext.SetSynchronizationContext(previous); }
+        }
+
         // The dispatcher runs a menu command by resolving IActionHandler under the command's key:
         // every key the start registers must give a handler.
         [Fact]
