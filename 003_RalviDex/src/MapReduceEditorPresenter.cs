@@ -1,21 +1,19 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
-using System.Windows.Forms;
 using MongoDB.Bson;
-using MongoDB.Bson.IO;
 
 /// <summary>
 /// Map-reduce editor model for one database: map, reduce and finalize functions, query, scope and
 /// sort documents, an optional limit, and the output (Inline, or Replace/Merge/Reduce into a
 /// collection of a database). The run goes to the server as a mapReduce command on a worker;
 /// inline results, or the output collection's first documents, go to the results grid. Save and
-/// Load keep the scripts in a JSON file.
+/// Load keep the scripts and options in the edition's map-reduce file, the XML that
+/// ObjectSerializer writes.
 /// </summary>
-internal class MapReduceEditorPresenter : ViewModelBase, ITableView, IStyledControl
+internal class MapReduceEditorPresenter : ViewModelBase, ITableView, IStyledControl, IEntityWriter
 {
 	private const string Inline = "Inline";
 
@@ -28,6 +26,10 @@ internal class MapReduceEditorPresenter : ViewModelBase, ITableView, IStyledCont
 	private readonly IErrorLogger errorLogger;
 
 	private readonly IDocumentBatch results;
+
+	private readonly IAffixSettings openFileDialog;
+
+	private readonly IKeyValueSetting saveFileDialog;
 
 	private readonly ChangeNotifier executeCommand;
 
@@ -67,7 +69,7 @@ internal class MapReduceEditorPresenter : ViewModelBase, ITableView, IStyledCont
 
 	private ScriptResultHandler stateChanged;
 
-	public MapReduceEditorPresenter(IWorkspace workspace, IErrorLogger errorLogger, IDocumentBatch results)
+	public MapReduceEditorPresenter(IWorkspace workspace, IErrorLogger errorLogger, IDocumentBatch results, IDocumentService2 documentService, IAffixSettings openFileDialog, IKeyValueSetting saveFileDialog)
 	{
 		if (workspace == null)
 		{
@@ -81,9 +83,27 @@ internal class MapReduceEditorPresenter : ViewModelBase, ITableView, IStyledCont
 		{
 			throw new ArgumentNullException("results");
 		}
+		if (documentService == null)
+		{
+			throw new ArgumentNullException("documentService");
+		}
+		if (openFileDialog == null)
+		{
+			throw new ArgumentNullException("openFileDialog");
+		}
+		if (saveFileDialog == null)
+		{
+			throw new ArgumentNullException("saveFileDialog");
+		}
 		this.workspace = workspace;
 		this.errorLogger = errorLogger;
 		this.results = results;
+		this.openFileDialog = openFileDialog;
+		this.saveFileDialog = saveFileDialog;
+		this.openFileDialog.SetSuffix(documentService.FileExtension());
+		this.saveFileDialog.SetValue(documentService.FileExtension());
+		this.openFileDialog.SetSeparator(documentService.FileFilter());
+		this.saveFileDialog.SetDefault(documentService.FileFilter());
 		this.executeCommand = new ChangeNotifier(this.Run);
 		this.output.AddChanging(delegate { this.Raise(ScriptResultKind.Collection); });
 		this.limit.SetIsVisible(false);
@@ -325,39 +345,23 @@ internal class MapReduceEditorPresenter : ViewModelBase, ITableView, IStyledCont
 	}
 
 	/// <summary>
-	/// Writes the scripts and options to a JSON file.
+	/// Writes the scripts and options to a map-reduce file.
 	/// </summary>
 	public void Save()
 	{
-		using (SaveFileDialog dialog = new SaveFileDialog { Filter = "Map-reduce files (*.json)|*.json|All files (*.*)|*.*", FileName = this.scriptFile })
+		string fileName = this.scriptFile;
+		if (!this.saveFileDialog.TryGetValue(ref fileName))
 		{
-			if (dialog.ShowDialog() != DialogResult.OK)
-			{
-				return;
-			}
-			BsonDocument document = new BsonDocument
-			{
-				{ "map", this.mapScript.Current() ?? string.Empty },
-				{ "reduce", this.reduceScript.Current() ?? string.Empty },
-				{ "finalize", this.finalizationScript.Current() ?? string.Empty },
-				{ "query", this.queryScript.Current() ?? string.Empty },
-				{ "scope", this.scopeScript.Current() ?? string.Empty },
-				{ "sort", this.sortScript.Current() ?? string.Empty },
-				{ "useLimit", this.useLimit.Current() },
-				{ "limit", this.limit.Current() },
-				{ "output", this.output.Current() ?? Inline },
-				{ "outputDatabase", this.databaseName.Current() ?? string.Empty },
-				{ "outputCollection", this.outputCollectionName.Current() ?? string.Empty }
-			};
-			try
-			{
-				File.WriteAllText(dialog.FileName, document.ToJson(new JsonWriterSettings { Indent = true }));
-				this.scriptFile = dialog.FileName;
-			}
-			catch (Exception ex)
-			{
-				this.errorLogger.LogException(ex);
-			}
+			return;
+		}
+		try
+		{
+			new ObjectSerializer().SerializeToFile(fileName, (IEntityWriter)this);
+			this.scriptFile = fileName;
+		}
+		catch (Exception ex)
+		{
+			this.errorLogger.LogException(ex);
 		}
 	}
 
@@ -366,33 +370,50 @@ internal class MapReduceEditorPresenter : ViewModelBase, ITableView, IStyledCont
 	/// </summary>
 	public void Load()
 	{
-		using (OpenFileDialog dialog = new OpenFileDialog { Filter = "Map-reduce files (*.json)|*.json|All files (*.*)|*.*", FileName = this.scriptFile })
+		string fileName = this.scriptFile;
+		if (!this.openFileDialog.TryParse(ref fileName))
 		{
-			if (dialog.ShowDialog() != DialogResult.OK)
-			{
-				return;
-			}
-			try
-			{
-				BsonDocument document = BsonDocument.Parse(File.ReadAllText(dialog.FileName));
-				this.mapScript.SetCurrent(document.GetValue("map", string.Empty).AsString);
-				this.reduceScript.SetCurrent(document.GetValue("reduce", string.Empty).AsString);
-				this.finalizationScript.SetCurrent(document.GetValue("finalize", string.Empty).AsString);
-				this.queryScript.SetCurrent(document.GetValue("query", string.Empty).AsString);
-				this.scopeScript.SetCurrent(document.GetValue("scope", string.Empty).AsString);
-				this.sortScript.SetCurrent(document.GetValue("sort", string.Empty).AsString);
-				this.useLimit.SetCurrent(document.GetValue("useLimit", false).ToBoolean());
-				this.limit.SetCurrent(document.GetValue("limit", 100).ToInt32());
-				this.output.SetCurrent(document.GetValue("output", Inline).AsString);
-				this.databaseName.SetCurrent(document.GetValue("outputDatabase", string.Empty).AsString);
-				this.outputCollectionName.SetCurrent(document.GetValue("outputCollection", string.Empty).AsString);
-				this.scriptFile = dialog.FileName;
-			}
-			catch (Exception ex)
-			{
-				this.errorLogger.LogException(ex);
-			}
+			return;
 		}
+		try
+		{
+			new ObjectSerializer().SerializeToFile<MapReduceEditorPresenter>(fileName, this);
+			this.scriptFile = fileName;
+		}
+		catch (Exception ex)
+		{
+			this.errorLogger.LogException(ex);
+		}
+	}
+
+	public void SaveTo(ISettingsWriter writer)
+	{
+		writer.WriteString("map", this.mapScript.Current());
+		writer.WriteString("reduce", this.reduceScript.Current());
+		writer.WriteString("finalize", this.finalizationScript.Current());
+		writer.WriteString("query", this.queryScript.Current());
+		writer.WriteString("scope", this.scopeScript.Current());
+		writer.WriteString("sort", this.sortScript.Current());
+		writer.WriteBool("useLimit", this.useLimit.Current());
+		writer.WriteInt("limit", this.limit.Current());
+		writer.WriteString("output", this.output.Current());
+		writer.WriteString("outputDatabase", this.databaseName.Current());
+		writer.WriteString("outputCollection", this.outputCollectionName.Current());
+	}
+
+	public void LoadFrom(ISettingsStore reader, int version)
+	{
+		this.mapScript.SetCurrent(reader.ReadStringOrDefault("map", string.Empty));
+		this.reduceScript.SetCurrent(reader.ReadStringOrDefault("reduce", string.Empty));
+		this.finalizationScript.SetCurrent(reader.ReadStringOrDefault("finalize", string.Empty));
+		this.queryScript.SetCurrent(reader.ReadStringOrDefault("query", string.Empty));
+		this.scopeScript.SetCurrent(reader.ReadStringOrDefault("scope", string.Empty));
+		this.sortScript.SetCurrent(reader.ReadStringOrDefault("sort", string.Empty));
+		this.useLimit.SetCurrent(reader.ReadBoolOrDefault("useLimit", false));
+		this.limit.SetCurrent(reader.ReadInt32("limit", 100));
+		this.output.SetCurrent(reader.ReadStringOrDefault("output", Inline));
+		this.databaseName.SetCurrent(reader.ReadStringOrDefault("outputDatabase", string.Empty));
+		this.outputCollectionName.SetCurrent(reader.ReadStringOrDefault("outputCollection", string.Empty));
 	}
 
 	public override Color? HighlightColor()

@@ -30,6 +30,31 @@ namespace RalviDex.Tests
             public void ShowMessage(string message, string button = "OK", string caption = "Information") { Messages.Add(message); }
         }
 
+        // The open and save file dialogs: both answer with the chosen file under the default
+        // extension the caller gave that dialog, as the dialogs add it to a name typed without one.
+        internal sealed class FileDialogs : IAffixSettings, IKeyValueSetting
+        {
+            public string File;
+            private string openExtension, saveExtension;
+
+            public string Prefix() { return null; }
+            public void SetPrefix(string prefix) { }
+            public string Suffix() { return openExtension; }
+            public void SetSuffix(string suffix) { openExtension = suffix; }
+            public string Separator() { return null; }
+            public void SetSeparator(string separator) { }
+            public bool TryParse(ref string value) { value = File + openExtension; return true; }
+            public string Key() { return null; }
+            public void SetKey(string key) { }
+            public string Value() { return saveExtension; }
+            public void SetValue(string value) { saveExtension = value; }
+            public string Default() { return null; }
+            public void SetDefault(string value) { }
+            public int Timeout() { return 1; }
+            public void SetTimeout(int timeout) { }
+            public bool TryGetValue(ref string value) { value = File + saveExtension; return true; }
+        }
+
         // Stands for the window thread: what workers post back runs here, in order, while the test waits.
         private sealed class WindowThread : SynchronizationContext
         {
@@ -138,7 +163,8 @@ namespace RalviDex.Tests
         }
 
         // Map-reduce editor: the map, reduce and query scripts run on the server; inline results go
-        // to the results grid, a Replace output goes into the named collection.
+        // to the results grid, a Replace output goes into the named collection. Save writes the
+        // scripts and options to the edition's map-reduce file (XML), and a new editor loads them.
         [Fact]
         public void MapReduceInlineAndIntoACollection()
         {
@@ -147,6 +173,10 @@ namespace RalviDex.Tests
             orders.Insert(new BsonDocument { { "customer", "ann" }, { "total", 5 } });
             orders.Insert(new BsonDocument { { "customer", "ann" }, { "total", 7 } });
             orders.Insert(new BsonDocument { { "customer", "bob" }, { "total", 1 } });
+            var files = new FileDialogs { File = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ralvitest_mapreduce") };
+            System.IO.File.Delete(files.File + ".mrfxml");
+            container.imethod_3<IAffixSettings>(files);
+            container.imethod_3<IKeyValueSetting>(files);
 
             var editor = (MapReduceEditorPresenter)container.imethod_4<ITableView>();
             editor.Load(database, 1, "orders");
@@ -167,6 +197,24 @@ namespace RalviDex.Tests
             Assert.StartsWith("Map-reduce completed", editor.ResultText());
             var stored = ServerJobsTests.Check("ralvitest_mapreduce").GetCollection<BsonDocument>("totals").Find(new BsonDocument()).Single();
             Assert.Equal(12, stored["value"].ToInt32());
+
+            editor.UseLimit().SetCurrent(true);
+            editor.Limit().SetCurrent(50);
+            editor.Save();
+            var xml = System.Xml.Linq.XDocument.Load(files.File + ".mrfxml").Root;
+            Assert.Equal("ROOT", xml.Name.LocalName);
+            Assert.Equal("{ total: { $gt: 1 } }", xml.Element("query").Value);
+
+            var loaded = (MapReduceEditorPresenter)container.imethod_4<ITableView>();
+            loaded.Load();
+            Assert.Equal("function () { emit(this.customer, this.total); }", loaded.MapScript().Current());
+            Assert.Equal("{ total: { $gt: 1 } }", loaded.QueryScript().Current());
+            Assert.True(loaded.UseLimit().Current());
+            Assert.Equal(50, loaded.Limit().Current());
+            Assert.Equal("Replace", loaded.Output().Current());
+            Assert.Equal("totals", loaded.OutputCollectionName().Current());
+            Assert.Equal("ralvitest_mapreduce", loaded.DatabaseName().Current());
+            Assert.Equal(files.File + ".mrfxml", loaded.GetScriptFile());
         }
 
         // Import file: a CSV file's lines become documents of the imported fields, typed as the
