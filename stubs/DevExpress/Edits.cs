@@ -106,6 +106,7 @@ namespace DevExpress.XtraEditors
 		public BaseEdit()
 		{
 			SetStyle(ControlStyles.Selectable, false);
+			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 			properties = CreateRepositoryItem();
 			properties.OwnerEdit = this;
 			properties.Changed += ApplyProperties;

@@ -186,6 +186,7 @@ namespace FastColoredTextBoxNS
 		protected override void OnFontChanged(EventArgs e)
 		{
 			base.OnFontChanged(e);
+			if (Items == null) return;
 			Items.Font = Font;
 			Items.ItemHeight = Math.Max(Font.Height, ImageList?.ImageSize.Height ?? 0) + 2;
 		}
