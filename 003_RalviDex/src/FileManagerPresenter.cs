@@ -21,7 +21,7 @@ internal class FileManagerPresenter : ViewModelBase, IFileEntry, IStyledControl
 
 	private readonly ISettingLookup confirmationDialog;
 
-	private readonly IAffixSettings openFileDialog;
+	private readonly IIdCollector addFilesDialog;
 
 	private readonly IKeyValueSetting saveFileDialog;
 
@@ -35,19 +35,19 @@ internal class FileManagerPresenter : ViewModelBase, IFileEntry, IStyledControl
 
 	private FileListChangedHandler statusChanged;
 
-	public FileManagerPresenter(IErrorLogger errorDialog, ISettingLookup confirmationDialog, IAffixSettings openFileDialog, IKeyValueSetting saveFileDialog)
+	public FileManagerPresenter(IErrorLogger errorDialog, ISettingLookup confirmationDialog, IIdCollector addFilesDialog, IKeyValueSetting saveFileDialog)
 	{
 		if (errorDialog == null)
 			throw new ArgumentNullException("errorDialog");
 		if (confirmationDialog == null)
 			throw new ArgumentNullException("confirmationDialog");
-		if (openFileDialog == null)
-			throw new ArgumentNullException("openFileDialog");
+		if (addFilesDialog == null)
+			throw new ArgumentNullException("addFilesDialog");
 		if (saveFileDialog == null)
 			throw new ArgumentNullException("saveFileDialog");
 		this.errorDialog = errorDialog;
 		this.confirmationDialog = confirmationDialog;
-		this.openFileDialog = openFileDialog;
+		this.addFilesDialog = addFilesDialog;
 		this.saveFileDialog = saveFileDialog;
 	}
 
@@ -75,19 +75,27 @@ internal class FileManagerPresenter : ViewModelBase, IFileEntry, IStyledControl
 		this.Raise(StatusCode.Idle, null);
 	}
 
+	/// <summary>
+	/// Uploads through the add-files dialog and lists the files it added to this bucket.
+	/// </summary>
 	public void Upload()
 	{
-		string localFile = string.Empty;
-		if (!this.openFileDialog.TryParse(ref localFile))
-			return;
+		IEnumerable<BsonObjectId> ids;
+		this.addFilesDialog.CollectIds(this.repository, this.bucket, out ids);
 		try
 		{
-			BsonObjectId id = this.repository.InsertFile(this.bucket, localFile, Path.GetFileName(localFile));
-			BsonDocument document = this.repository.FindById(this.bucket + ".files", id);
-			StoredFileEntry entry = new StoredFileEntry(document ?? new BsonDocument { { "_id", id }, { "filename", Path.GetFileName(localFile) } });
-			this.entries.Add(entry);
-			this.Raise(StatusCode.Running, new[] { entry });
-			this.selectedFile = entry.Id();
+			List<StoredFileEntry> added = new List<StoredFileEntry>();
+			foreach (BsonObjectId id in ids)
+			{
+				BsonDocument document = this.repository.FindById(this.bucket + ".files", id);
+				if (document != null)
+					added.Add(new StoredFileEntry(document));
+			}
+			if (added.Count == 0)
+				return;
+			this.entries.AddRange(added);
+			this.Raise(StatusCode.Running, added);
+			this.selectedFile = added[added.Count - 1].Id();
 			this.Raise(StatusCode.Pausing, null);
 		}
 		catch (Exception ex)

@@ -243,21 +243,81 @@ namespace RalviDex.Tests
             Assert.Equal(new[] { "_id,customer.name,total", "1,\"Ann\",5", "2,,7" }, System.IO.File.ReadAllLines(csv));
         }
     
-        // The GridFS file manager uploads a local file into a bucket, finds it, downloads and deletes it.
+        // The GridFS file manager (as the container builds it) uploads through the add-files dialog:
+        // two chosen files, stored by name; then a directory's files by mask, stored with their paths.
+        // The new files are listed and the last one selected; one is downloaded and deleted.
         [Fact]
         public void GridFsUploadDownloadAndDelete()
         {
             IMongoRepository database = OpenDatabase("ralvitest_gridfs");
-            string local = System.IO.Path.GetTempFileName();
-            System.IO.File.WriteAllText(local, "report body");
-            BsonObjectId id = database.InsertFile("fs", local, "report.txt");
-            Assert.Equal("report.txt", database.FindById("fs.files", id)["filename"].AsString);
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ralvitest_gridfs_" + System.Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            string report = System.IO.Path.Combine(folder, "report.txt");
+            string notes = System.IO.Path.Combine(folder, "notes.txt");
+            string log = System.IO.Path.Combine(folder, "run.log");
+            System.IO.File.WriteAllText(report, "report body");
+            System.IO.File.WriteAllText(notes, "notes body");
+            System.IO.File.WriteAllText(log, "log body");
 
+            var container = StartTests.Registered();
+            container.imethod_3<IErrorLogger>(new DatabaseJobsTests.Dialogs());
+            var manager = container.imethod_4<IFileEntry>();
+            manager.Load(database, "fs");
+            var listed = new System.Collections.Generic.List<string>();
+            manager.AddStatusChanged(args => { if (args.Status() == StatusCode.Running) listed.AddRange(args.Entries().Cast<StoredFileEntry>().Select(entry => entry.FileName())); });
+
+            AnswerAddFiles(form => Editor(form, "edFile").Text = report + ";" + notes);
+            manager.Upload();
+            Assert.Equal(new[] { "report.txt", "notes.txt" }, listed);
+            AnswerAddFiles(form =>
+            {
+                ((DevExpress.XtraEditors.CheckEdit)Editor(form, "ceSelectDir")).Checked = true;
+                Editor(form, "edDir").Text = folder;
+                Editor(form, "edMask").Text = "*.log";
+                ((DevExpress.XtraEditors.CheckEdit)Editor(form, "edUseFilenames")).Checked = false;
+            });
+            manager.Upload();
+            Assert.Equal(new[] { "report.txt", "notes.txt", log }, listed);
+
+            var files = Check("ralvitest_gridfs").GetCollection<BsonDocument>("fs.files").Find(new BsonDocument()).ToList();
+            Assert.Equal(new[] { "report.txt", "notes.txt", log }, files.Select(file => file["filename"].AsString));
+            Assert.Equal(files[2]["_id"].ToString(), manager.GetSelectedFile());
+            var id = (BsonObjectId)files[0]["_id"];
             var copy = new System.IO.MemoryStream();
             database.SetFileField("fs", id, copy);
             Assert.Equal("report body", System.Text.Encoding.UTF8.GetString(copy.ToArray()));
             database.SetField("fs", id);
             Assert.Null(database.FindById("fs.files", id));
+        }
+    
+        // Answers the next add-files dialog from its window thread: fills it, then presses OK (a
+        // dialog still open at the next tick is closed, so the test fails instead of waiting).
+        private static void AnswerAddFiles(System.Action<AddFilesForm> fill)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            AddFilesForm answered = null;
+            timer.Tick += (sender, e) =>
+            {
+                var form = System.Windows.Forms.Application.OpenForms.OfType<AddFilesForm>().FirstOrDefault();
+                if (answered != null)
+                {
+                    timer.Dispose();
+                    if (form == answered)
+                        form.Close();
+                }
+                else if (form != null)
+                {
+                    answered = form;
+                    fill(form);
+                    ((DevExpress.XtraEditors.SimpleButton)Editor(form, "bOk")).PerformClick();
+                }
+            };
+            timer.Start();
+        }
+    
+        private static System.Windows.Forms.Control Editor(System.Windows.Forms.Form form, string name)
+        {
+            return form.Controls.Find(name, true).Single();
         }
     
         // Replica set members: the tree loads the set's members, and adding or removing one sends
