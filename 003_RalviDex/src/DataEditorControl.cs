@@ -10,8 +10,9 @@ using MongoDB.Bson;
 /// <summary>
 /// The documents of a query: a tree of documents and their fields and a text (JSON) view. The
 /// user's edits are handed to the subscribed model through the six events; the view changes only
-/// what it shows. Written from its callers (TableEditorForm, ViewEditorForm, ShellForm,
-/// DocumentPresenter).
+/// what it shows. The edits are asked with the dialogs the container holds (new document, edit
+/// document, new element, remove element). Written from its callers (TableEditorForm,
+/// ViewEditorForm, ShellForm, DocumentPresenter).
 /// </summary>
 internal class DataEditorControl : UserControl, IBatchWriter
 {
@@ -28,6 +29,7 @@ internal class DataEditorControl : UserControl, IBatchWriter
 	private readonly IControlBinding secondStatusBinding;
 	private readonly IColumnView firstCommandBinding;
 	private readonly IColumnView secondCommandBinding;
+	private readonly IDiContainer container;
 
 	private DocumentInsertHandler documentInserted;
 	private DocumentUpdateHandler documentUpdated;
@@ -60,10 +62,11 @@ internal class DataEditorControl : UserControl, IBatchWriter
 		InitializeComponent();
 	}
 
-	public DataEditorControl(IControlBinder binder) : this()
+	public DataEditorControl(IControlBinder binder, IDiContainer container) : this()
 	{
 		if (binder == null)
 			throw new ArgumentNullException("binder");
+		this.container = container;
 		statusBinding = binder.imethod_8(laStatus);
 		secondStatusBinding = binder.imethod_8(laSecondStatus);
 		firstCommandBinding = binder.imethod_13(bFirstCommand);
@@ -88,11 +91,9 @@ internal class DataEditorControl : UserControl, IBatchWriter
 		miEditDocument = new ToolStripMenuItem("Edit document...", null, (s, e) => EditDocument());
 		miDeleteDocuments = new ToolStripMenuItem("Delete document", null, (s, e) => DeleteDocuments());
 		miEditValue = new ToolStripMenuItem("Edit value...", null, (s, e) => EditValue());
-		miAddField = new ToolStripMenuItem("Add field");
-		miRemoveField = new ToolStripMenuItem("Remove field");
+		miAddField = new ToolStripMenuItem("Add field...", null, (s, e) => AddField());
+		miRemoveField = new ToolStripMenuItem("Remove field...", null, (s, e) => RemoveField());
 		miCopyJson = new ToolStripMenuItem("Copy JSON", null, (s, e) => CopyJson());
-		AddScopeItems(miAddField, AddField);
-		AddScopeItems(miRemoveField, RemoveField);
 		cmDocuments.Items.AddRange(new ToolStripItem[] { miAddDocument, miEditDocument, miDeleteDocuments, new ToolStripSeparator(), miEditValue, miAddField, miRemoveField, new ToolStripSeparator(), miCopyJson });
 		cmDocuments.Opening += (s, e) => UpdateCommands();
 
@@ -138,13 +139,6 @@ internal class DataEditorControl : UserControl, IBatchWriter
 		Controls.Add(paStatus);
 		Name = "DataEditorControl";
 		Size = new Size(600, 400);
-	}
-
-	private static void AddScopeItems(ToolStripMenuItem parent, Action<RemoveMode> action)
-	{
-		parent.DropDownItems.Add(new ToolStripMenuItem("In this document...", null, (s, e) => action(RemoveMode.rmCurrent)));
-		parent.DropDownItems.Add(new ToolStripMenuItem("In all documents...", null, (s, e) => action(RemoveMode.rmAll)));
-		parent.DropDownItems.Add(new ToolStripMenuItem("In documents matching the query...", null, (s, e) => action(RemoveMode.rmFiltered)));
 	}
 
 	public void Start()
@@ -408,11 +402,30 @@ internal class DataEditorControl : UserControl, IBatchWriter
 
 	private void AddDocument()
 	{
-		BsonDocument document = AskDocument("Add document", "{\r\n\r\n}");
-		if (document == null)
-			return;
-		if (Report(() => { if (documentInserted != null) documentInserted(document); }))
+		IDocumentForm form = container.imethod_4<IDocumentForm>();
+		form.EditMode = viewData.GetWriteConcern();
+		form.SetFont(edText.Font.Name, (int)edText.Font.Size);
+		form.DocumentValidating += InsertDocument;
+		form.ShowForm();
+	}
+
+	/// <summary>
+	/// The new-document dialog's check of each document it adds (OK, add and continue): the model
+	/// inserts it, and its failure goes back to the dialog as the error text (empty on success).
+	/// </summary>
+	private void InsertDocument(BsonDocument document, out string errorMessage)
+	{
+		errorMessage = string.Empty;
+		try
+		{
+			if (documentInserted != null)
+				documentInserted(document);
 			AppendShown(document);
+		}
+		catch (Exception ex)
+		{
+			errorMessage = ex.Message;
+		}
 	}
 
 	private void EditDocument()
@@ -421,9 +434,11 @@ internal class DataEditorControl : UserControl, IBatchWriter
 		BsonDocument document = DocumentOf(node);
 		if (document == null)
 			return;
-		BsonDocument edited = AskDocument("Edit document", converter.ToJson(document));
-		if (edited == null)
+		IDocumentEditor editor = container.imethod_4<IDocumentEditor>();
+		editor.SetFont(edText.Font.Name, (int)edText.Font.Size);
+		if (!editor.EditDocument(document, false))
 			return;
+		BsonDocument edited = editor.GetResultDocument();
 		if (Report(() => { if (documentUpdated != null) documentUpdated(edited); }))
 			ReplaceShown(document, edited);
 	}
@@ -465,20 +480,22 @@ internal class DataEditorControl : UserControl, IBatchWriter
 	}
 
 	/// <summary>
+	/// The new-element dialog gives the name, the value and the documents (this, all, matching).
 	/// In this document the model answers with the changed document; in all or matching documents
 	/// the change shows on the next load.
 	/// </summary>
-	private void AddField(RemoveMode mode)
+	private void AddField()
 	{
 		BsonDocument document = DocumentOf(tvDocuments.SelectedNode);
 		BsonValue id = IdOf(document);
+		IFormControl2 form = container.imethod_4<IFormControl2>();
+		form.Resize(edText.Font.Name, (int)edText.Font.Size);
+		if (!form.Validate(false))
+			return;
+		string name = form.Title();
+		BsonValue value = (BsonValue)form.Tag();
+		RemoveMode mode = form.Alignment();
 		if (mode == RemoveMode.rmCurrent && id == null)
-			return;
-		string name = AskText("Add field", "Field name:", string.Empty);
-		if (string.IsNullOrEmpty(name))
-			return;
-		BsonValue value = AskValue("Value of '" + name + "'", "null");
-		if (value == null)
 			return;
 		BsonDocument changed = null;
 		if (Report(() => { if (fieldAdded != null) changed = fieldAdded(id, name, value, mode); }) && mode == RemoveMode.rmCurrent)
@@ -492,15 +509,23 @@ internal class DataEditorControl : UserControl, IBatchWriter
 		}
 	}
 
-	private void RemoveField(RemoveMode mode)
+	/// <summary>
+	/// The remove-element dialog confirms and gives the documents (this, all, matching).
+	/// </summary>
+	private void RemoveField()
 	{
 		TreeNode node = tvDocuments.SelectedNode;
 		FieldEntry field = FieldOf(node);
 		BsonDocument document = DocumentOf(node);
 		BsonValue id = IdOf(document);
-		if (field == null || (mode == RemoveMode.rmCurrent && id == null))
+		if (field == null)
 			return;
-		if (MessageBox.Show(this, "Remove the field '" + field.Path + "'?", "Remove field", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+		IRemoveDialog dialog = container.imethod_4<IRemoveDialog>();
+		dialog.ConfigureModes(true);
+		if (!dialog.Confirm("Remove the field '" + field.Path + "'?", true))
+			return;
+		RemoveMode mode = dialog.SelectedMode;
+		if (mode == RemoveMode.rmCurrent && id == null)
 			return;
 		if (Report(() => { if (fieldRemoved != null) fieldRemoved(id, field.Path, field.ArrayItem, mode); }) && mode == RemoveMode.rmCurrent)
 		{
@@ -592,24 +617,6 @@ internal class DataEditorControl : UserControl, IBatchWriter
 		}
 	}
 
-	private BsonDocument AskDocument(string caption, string text)
-	{
-		while (true)
-		{
-			text = AskText(caption, null, text);
-			if (text == null)
-				return null;
-			try
-			{
-				return BsonConverter.ParseLenientDocument(text);
-			}
-			catch (Exception ex)
-			{
-				MessageBox.Show(this, ex.Message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
-			}
-		}
-	}
-
 	private BsonValue AskValue(string caption, string text)
 	{
 		while (true)
@@ -629,38 +636,28 @@ internal class DataEditorControl : UserControl, IBatchWriter
 	}
 
 	/// <summary>
-	/// A single-line prompt when a label is given, else a multi-line JSON editor; null on cancel.
+	/// A single-line prompt; null on cancel.
 	/// </summary>
 	private string AskText(string caption, string label, string text)
 	{
 		using (Form form = new Form())
 		{
-			bool multiline = label == null;
 			form.Text = caption;
 			form.StartPosition = FormStartPosition.CenterParent;
 			form.MinimizeBox = false;
-			form.MaximizeBox = multiline;
+			form.MaximizeBox = false;
 			form.ShowInTaskbar = false;
-			form.ClientSize = multiline ? new Size(560, 420) : new Size(420, 90);
-			TextBox edit = new TextBox { Text = text, Multiline = multiline, AcceptsReturn = multiline, ScrollBars = multiline ? ScrollBars.Both : ScrollBars.None, Font = edText.Font };
+			form.ClientSize = new Size(420, 90);
+			TextBox edit = new TextBox { Text = text, Font = edText.Font };
 			Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
 			Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
 			cancel.Location = new Point(form.ClientSize.Width - cancel.Width - 8, form.ClientSize.Height - cancel.Height - 8);
 			ok.Location = new Point(cancel.Left - ok.Width - 8, cancel.Top);
-			if (multiline)
-			{
-				edit.Location = new Point(8, 8);
-				edit.Size = new Size(form.ClientSize.Width - 16, ok.Top - 16);
-				edit.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-			}
-			else
-			{
-				System.Windows.Forms.Label prompt = new System.Windows.Forms.Label { Text = label, AutoSize = true, Location = new Point(8, 12) };
-				form.Controls.Add(prompt);
-				edit.Location = new Point(120, 9);
-				edit.Width = form.ClientSize.Width - 128;
-				form.AcceptButton = ok;
-			}
+			System.Windows.Forms.Label prompt = new System.Windows.Forms.Label { Text = label, AutoSize = true, Location = new Point(8, 12) };
+			form.Controls.Add(prompt);
+			edit.Location = new Point(120, 9);
+			edit.Width = form.ClientSize.Width - 128;
+			form.AcceptButton = ok;
 			form.CancelButton = cancel;
 			form.Controls.AddRange(new Control[] { edit, ok, cancel });
 			return form.ShowDialog(this) == DialogResult.OK ? edit.Text : null;

@@ -244,6 +244,8 @@ internal class NewElementForm : DialogForm, IFormControl2, INewElementPresenter
 		this.laMode = AddLabel(this.paMain, "Add to", 202);
 		this.edMode = AddCombo(this.paMain, 202);
 		this.edMode.Properties.Items.AddRange(new object[] { ToCurrent, ToAll, ToFiltered });
+		this.bOk.DialogResult = DialogResult.OK;
+		this.bCancel.DialogResult = DialogResult.Cancel;
 		this.ClientSize = new Size(449, 290);
 		this.Text = "New Element";
 		this.ResumeLayout(false);

@@ -132,6 +132,94 @@ namespace RalviDex.Tests
             orders.Delete(1);
             Assert.Equal(0, stored.CountDocuments(new BsonDocument()));
         }
+
+        // The documents grid's presenter as the collection's edit service reports to it (the
+        // presenter itself stops at the options' hidden strings): the background edits' reports.
+        private sealed class GridReports : ICursorReader
+        {
+            public readonly System.Collections.Generic.List<string> Reports = new System.Collections.Generic.List<string>();
+
+            public void SetCount(int count, string name) { }
+
+            public void SetFlags(int count, string name, bool first, bool second) { Reports.Add(name); }
+
+            public string Release() { return "{}"; }
+        }
+
+        // The documents view as the program builds and binds it (the container's DataEditorControl,
+        // its presenter and model, the collection's edit service) asks each edit with the dialog
+        // the start registers, answered here as a user would: new document (add and continue, then
+        // OK), edit document, new element (this document), remove element (all documents).
+        [Fact]
+        public void DocumentsViewEditsThroughItsDialogs()
+        {
+            var orders = OpenDatabase("ralvitest_docview").OpenCollection(new CollectionInfo("orders"));
+            var stored = Check("ralvitest_docview").GetCollection<BsonDocument>("orders");
+            orders.Insert(new BsonDocument { { "_id", 1 }, { "total", 5 } });
+            var container = StartTests.Registered();
+            var window = new System.Windows.Forms.Form();
+            container.imethod_3<System.Windows.Forms.Form>(window);
+            var view = container.imethod_4<DataEditorControl>();
+            var model = container.imethod_4<IQueryExecutor>();
+            container.imethod_4<IBinder>().Bind(model, view);
+            var grid = new GridReports();
+            model.SetUpdater(new FieldEditService(grid, orders));
+            view.Parent = window;
+            window.Show();
+            model.SetDocuments(stored.Find(new BsonDocument()).ToList());
+            model.SetStatus(string.Empty, null);
+            var tree = (System.Windows.Forms.TreeView)((System.Windows.Forms.TabControl)view.Controls[0]).TabPages[0].Controls[0];
+            void Click(string item) => tree.ContextMenuStrip.Items.OfType<System.Windows.Forms.ToolStripMenuItem>().Single(i => i.Text == item).PerformClick();
+
+            Answer<NewDocumentForm>(dialog =>
+            {
+                ((System.Windows.Forms.TabControl)Editor(dialog, "tcDocument")).SelectedIndex = 1;
+                var json = (ScriptEditorControl)Editor(dialog, "edJson");
+                json.SetEditorText("{ \"_id\" : 2, \"total\" : 7 }");
+                Press(dialog, "bAddAndContinue");
+                json.SetEditorText("{ \"_id\" : 3 }");
+                Press(dialog, "bOk");
+            });
+            Click("Add document...");
+            Assert.Equal(new BsonValue[] { 1, 2, 3 }, stored.Find(new BsonDocument()).ToList().Select(d => d["_id"]).ToArray());
+            Assert.Equal(3, tree.Nodes.Count);
+
+            tree.SelectedNode = tree.Nodes[1];
+            Answer<EditDocumentForm>(dialog =>
+            {
+                ((ScriptEditorControl)Editor(dialog, "edJson")).SetEditorText("{ \"_id\" : 2, \"total\" : 8 }");
+                Press(dialog, "bOk");
+            });
+            Click("Edit document...");
+            Assert.Equal(8, stored.Find(new BsonDocument("_id", 2)).Single()["total"].AsInt32);
+
+            tree.SelectedNode = tree.Nodes[1];
+            Answer<NewElementForm>(dialog =>
+            {
+                dialog.SetTitle("note");
+                dialog.Attach(new BsonString("rush"));
+                Press(dialog, "bOk");
+            });
+            Click("Add field...");
+            Assert.Equal("rush", stored.Find(new BsonDocument("_id", 2)).Single()["note"].AsString);
+            Assert.Contains(tree.Nodes[1].Nodes.Cast<System.Windows.Forms.TreeNode>(), n => n.Text.StartsWith("note"));
+
+            tree.SelectedNode = tree.Nodes[0].Nodes.Cast<System.Windows.Forms.TreeNode>().Single(n => n.Text.StartsWith("total"));
+            Answer<RemoveElementForm>(dialog =>
+            {
+                dialog.SelectedMode = RemoveMode.rmAll;
+                Press(dialog, "bOk");
+            });
+            StartTests.RunWith(new System.Windows.Forms.WindowsFormsSynchronizationContext(), () => Click("Remove field..."));
+            for (int i = 0; i < 100 && grid.Reports.Count == 0; i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                System.Windows.Forms.Application.DoEvents();
+            }
+            Assert.Equal("3 'total' fields removed. Reload data to see changes.", grid.Reports.Single());
+            Assert.Equal(0, stored.CountDocuments(new BsonDocument("total", new BsonDocument("$exists", true))));
+            window.Close();
+        }
     
         // An index is written with the options its model holds and read back into the same model.
         [Fact]
@@ -290,15 +378,25 @@ namespace RalviDex.Tests
             Assert.Null(database.FindById("fs.files", id));
         }
     
-        // Answers the next add-files dialog from its window thread: fills it, then presses OK (a
-        // dialog still open at the next tick is closed, so the test fails instead of waiting).
+        // Answers the next add-files dialog: fills it, then presses OK.
         private static void AnswerAddFiles(System.Action<AddFilesForm> fill)
         {
+            Answer<AddFilesForm>(form =>
+            {
+                fill(form);
+                Press(form, "bOk");
+            });
+        }
+
+        // Answers the next dialog from its window thread (a dialog still open at the next tick is
+        // closed, so the test fails instead of waiting; a dialog of another kind fails the cast).
+        private static void Answer<T>(System.Action<T> answer) where T : System.Windows.Forms.Form
+        {
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            AddFilesForm answered = null;
+            System.Windows.Forms.Form answered = null;
             timer.Tick += (sender, e) =>
             {
-                var form = System.Windows.Forms.Application.OpenForms.OfType<AddFilesForm>().FirstOrDefault();
+                var form = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Modal);
                 if (answered != null)
                 {
                     timer.Dispose();
@@ -308,11 +406,15 @@ namespace RalviDex.Tests
                 else if (form != null)
                 {
                     answered = form;
-                    fill(form);
-                    ((DevExpress.XtraEditors.SimpleButton)Editor(form, "bOk")).PerformClick();
+                    answer((T)form);
                 }
             };
             timer.Start();
+        }
+
+        private static void Press(System.Windows.Forms.Form form, string button)
+        {
+            ((DevExpress.XtraEditors.SimpleButton)Editor(form, button)).PerformClick();
         }
     
         private static System.Windows.Forms.Control Editor(System.Windows.Forms.Form form, string name)
