@@ -45,6 +45,10 @@ internal class NewElementForm : DialogForm, IFormControl2, INewElementPresenter
 
 	private Delegate104 handler;
 
+	private bool headerShown = true;
+
+	private bool footerShown = true;
+
 	public NewElementForm(IControlBinder source, Form parentForm)
 		: base(source, parentForm)
 	{
@@ -54,12 +58,14 @@ internal class NewElementForm : DialogForm, IFormControl2, INewElementPresenter
 
 	public void ShowHeader(bool visible)
 	{
+		this.headerShown = visible;
 		this.laName.Visible = visible;
 		this.edName.Visible = visible;
 	}
 
 	public void ShowFooter(bool visible)
 	{
+		this.footerShown = visible;
 		this.laMode.Visible = visible;
 		this.edMode.Visible = visible;
 	}
@@ -77,7 +83,7 @@ internal class NewElementForm : DialogForm, IFormControl2, INewElementPresenter
 	{
 		while (this.ShowDialog(this.ownerForm) == DialogResult.OK)
 		{
-			if (!force && this.edName.Visible && this.edName.Text.Trim() == string.Empty)
+			if (!force && this.headerShown && this.edName.Text.Trim() == string.Empty)
 			{
 				MessageBox.Show(this, "Please specify the element name.", "New Element", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				continue;
@@ -163,7 +169,7 @@ internal class NewElementForm : DialogForm, IFormControl2, INewElementPresenter
 
 	public RemoveMode Alignment()
 	{
-		if (!this.edMode.Visible || this.edMode.Text == ToCurrent)
+		if (!this.footerShown || this.edMode.Text == ToCurrent)
 		{
 			return RemoveMode.rmCurrent;
 		}

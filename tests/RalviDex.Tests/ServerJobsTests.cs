@@ -149,7 +149,8 @@ namespace RalviDex.Tests
         // The documents view as the program builds and binds it (the container's DataEditorControl,
         // its presenter and model, the collection's edit service) asks each edit with the dialog
         // the start registers, answered here as a user would: new document (add and continue, then
-        // OK), edit document, new element (this document), remove element (all documents).
+        // OK), edit document, new element (all documents), remove element (all documents); the
+        // reports of the work on all documents are posted back to the window thread.
         [Fact]
         public void DocumentsViewEditsThroughItsDialogs()
         {
@@ -194,29 +195,31 @@ namespace RalviDex.Tests
             Assert.Equal(8, stored.Find(new BsonDocument("_id", 2)).Single()["total"].AsInt32);
 
             tree.SelectedNode = tree.Nodes[1];
-            Answer<NewElementForm>(dialog =>
+            DatabaseJobsTests.RunPosted(() =>
             {
-                dialog.SetTitle("note");
-                dialog.Attach(new BsonString("rush"));
-                Press(dialog, "bOk");
-            });
-            Click("Add field...");
-            Assert.Equal("rush", stored.Find(new BsonDocument("_id", 2)).Single()["note"].AsString);
-            Assert.Contains(tree.Nodes[1].Nodes.Cast<System.Windows.Forms.TreeNode>(), n => n.Text.StartsWith("note"));
+                Answer<NewElementForm>(dialog =>
+                {
+                    dialog.SetTitle("note");
+                    dialog.Attach(new BsonString("rush"));
+                    dialog.SetAlignment(RemoveMode.rmAll);
+                    Press(dialog, "bOk");
+                });
+                Click("Add field...");
+            }, () => grid.Reports.Count == 1);
+            Assert.Equal("3 'note' fields added. Reload data to see changes.", grid.Reports.Single());
+            Assert.All(stored.Find(new BsonDocument()).ToList(), d => Assert.Equal("rush", d["note"].AsString));
 
             tree.SelectedNode = tree.Nodes[0].Nodes.Cast<System.Windows.Forms.TreeNode>().Single(n => n.Text.StartsWith("total"));
-            Answer<RemoveElementForm>(dialog =>
+            DatabaseJobsTests.RunPosted(() =>
             {
-                dialog.SelectedMode = RemoveMode.rmAll;
-                Press(dialog, "bOk");
-            });
-            StartTests.RunWith(new System.Windows.Forms.WindowsFormsSynchronizationContext(), () => Click("Remove field..."));
-            for (int i = 0; i < 100 && grid.Reports.Count == 0; i++)
-            {
-                System.Threading.Thread.Sleep(100);
-                System.Windows.Forms.Application.DoEvents();
-            }
-            Assert.Equal("3 'total' fields removed. Reload data to see changes.", grid.Reports.Single());
+                Answer<RemoveElementForm>(dialog =>
+                {
+                    dialog.SelectedMode = RemoveMode.rmAll;
+                    Press(dialog, "bOk");
+                });
+                Click("Remove field...");
+            }, () => grid.Reports.Count == 2);
+            Assert.Equal("3 'total' fields removed. Reload data to see changes.", grid.Reports[1]);
             Assert.Equal(0, stored.CountDocuments(new BsonDocument("total", new BsonDocument("$exists", true))));
             window.Close();
         }
@@ -390,8 +393,12 @@ namespace RalviDex.Tests
 
         // Answers the next dialog from its window thread (a dialog still open at the next tick is
         // closed, so the test fails instead of waiting; a dialog of another kind fails the cast).
+        // Under Mono the dialog's controls put a WindowsFormsSynchronizationContext on the thread as
+        // they are made; the answer runs under the context the dialog was asked under, so the work
+        // it starts reports there.
         private static void Answer<T>(System.Action<T> answer) where T : System.Windows.Forms.Form
         {
+            var context = System.Threading.SynchronizationContext.Current;
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             System.Windows.Forms.Form answered = null;
             timer.Tick += (sender, e) =>
@@ -406,6 +413,7 @@ namespace RalviDex.Tests
                 else if (form != null)
                 {
                     answered = form;
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(context);
                     answer((T)form);
                 }
             };
