@@ -15,6 +15,7 @@ internal sealed class AsyncDocumentLoader : IIndexView
   private IUserEditor               mSource;
   private volatile bool             mLoading;
   private volatile bool             mCancelled;
+  private int                       mGeneration;
 
   public event Completed            Refreshed;
   public event ExpressionFlagHandler Completed;
@@ -64,7 +65,8 @@ internal sealed class AsyncDocumentLoader : IIndexView
     // This must be captured on the calling UI thread so OnLoaded runs there and may touch the
     // events and sink.
     TaskScheduler   vScheduler  = TaskScheduler.FromCurrentSynchronizationContext();
-    vTask.ContinueWith(OnLoaded, vScheduler);
+    int             vGeneration = ++mGeneration;
+    vTask.ContinueWith(t => { if (vGeneration == mGeneration) OnLoaded(t); }, vScheduler);
     // Flags are set before Start, so the loading state is visible before the task can finish.
     mCancelled      = false;
     mLoading        = true;
@@ -112,9 +114,13 @@ internal sealed class AsyncDocumentLoader : IIndexView
 
   private void                      OnLoaded(Task<object> aTask)
   {
-    // A cancelled load exits here, so mLoading stays true and the command stays as it was.
+    // A cancelled load drops its result here but still clears the loading state.
     if (mCancelled)
+    {
+      mLoading      = false;
+      UpdateCommandState();
       return;
+    }
     if (aTask.Result is Exception)
     {
       Completed?.Invoke(((Exception)aTask.Result).Message, false);
