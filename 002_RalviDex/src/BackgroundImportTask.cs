@@ -33,6 +33,7 @@ internal sealed class BackgroundImportTask : IBrowserPanel
     public void Start()
     {
         count = 0;
+        cancelled = false;
         running = true;
         lastReport = DateTime.Now;
 
