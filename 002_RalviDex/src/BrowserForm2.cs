@@ -21,13 +21,22 @@ internal sealed class BrowserForm2 : ConfirmationDialog2, IBrowserView, IFormLay
         // reopened and rewritten.
         if (webBrowser.Document == null)
         {
+            webBrowser.DocumentCompleted -= OnInitialDocumentCompleted;
+            webBrowser.DocumentCompleted += OnInitialDocumentCompleted;
             webBrowser.DocumentText = html;
         }
         else
         {
             webBrowser.Document.OpenNew(false);
             webBrowser.Document.Write(html);
+            webBrowser.Navigating += OnNavigating;
         }
+    }
+
+    private void OnInitialDocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
+    {
+        webBrowser.DocumentCompleted -= OnInitialDocumentCompleted;
+        webBrowser.Navigating -= OnNavigating;
         webBrowser.Navigating += OnNavigating;
     }
 
