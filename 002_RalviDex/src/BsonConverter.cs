@@ -694,7 +694,7 @@ internal sealed class BsonConverter
    {
       if (text == StringLookup.GetString(-1399673657))
       {
-         return (BsonValue)(Enum)BsonKind.Undefined;
+         return BsonUndefined.Value;
       }
 
       JsonReader jsonReader = new JsonReader(text);
@@ -710,7 +710,7 @@ internal sealed class BsonConverter
       }
       catch (FormatException)
       {
-         return (BsonValue)(Enum)BsonKind.Unknown;
+         throw;
       }
    }
 
@@ -1134,7 +1134,7 @@ internal sealed class BsonConverter
       case BsonKind.Array:
          return ParseArray(text);
       case BsonKind.Binary:
-         return new BsonBinaryData(ParseBinaryBytes(text));
+         return ParseBinaryData(text);
       case BsonKind.ObjectId:
          return new BsonObjectId(ParseObjectId(text));
       case BsonKind.Boolean:
