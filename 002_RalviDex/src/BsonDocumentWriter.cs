@@ -3,7 +3,7 @@ using MongoDB.Bson;
 #nullable disable
 
 /// <summary>
-/// Writes each document as JSON followed by a comma, optionally wrapped in square brackets.
+/// Writes each document as JSON followed by a comma, or separated by commas when wrapped in square brackets.
 /// </summary>
 internal sealed class BsonDocumentWriter : FileWriterBase
 {
@@ -55,9 +55,10 @@ internal sealed class BsonDocumentWriter : FileWriterBase
 
     protected override void OnDocument(BsonDocument resultDocument)
     {
-        // Both branches give a comma, so every document, including the last, is followed by one.
-        string delimiter = GetIndented() ? "," : ",";
-        GetWriter().Write(converter.ToJson(resultDocument) + delimiter);
+        // Inside brackets a comma goes between documents; otherwise every document is followed by one.
+        string prefix = GetIndented() && GetProcessed() > 0 ? "," : "";
+        string delimiter = GetIndented() ? "" : ",";
+        GetWriter().Write(prefix + converter.ToJson(resultDocument) + delimiter);
     }
 
     public bool GetWriteHeader()
