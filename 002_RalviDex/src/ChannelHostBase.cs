@@ -113,7 +113,7 @@ internal abstract partial class ChannelHostBase : ISession
 		switch (context.GetMessageKind())
 		{
 			case MessageKind.DocumentChanged:
-				stateChanged.Invoke(HostState.Changed);
+				stateChanged?.Invoke(HostState.Changed);
 				break;
 			default:
 				throw new ArgumentOutOfRangeException(nameof(context));
