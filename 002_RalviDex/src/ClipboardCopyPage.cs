@@ -49,7 +49,12 @@ internal sealed class ClipboardCopyPage : StatefulBase, IStatusBar, IPageActions
     /// </summary>
     private void CopyToClipboard()
     {
-        Clipboard.SetText(this.GetCopiedText());
+        string text = this.GetCopiedText();
+        if (string.IsNullOrEmpty(text))
+        {
+            return;
+        }
+        Clipboard.SetText(text);
     }
 
     private string copiedText;
