@@ -440,7 +440,6 @@ internal sealed class CodeEditorControl2 : PlaceholderPanel, IRefreshable4
 
         try {
             using FileStream fs = new FileStream(saveFileDialog1.FileName, FileMode.Create, FileAccess.Write);
-            using StreamWriter write = new StreamWriter(fs, Encoding.UTF8);
             // With a bound file, its bytes are copied straight to the target, so the saved file
             // matches the source and not just the loaded text. With no file, the box text is
             // written as UTF-8.
@@ -452,8 +451,10 @@ internal sealed class CodeEditorControl2 : PlaceholderPanel, IRefreshable4
                 while ((read_byte = read.Read(buffer, 0, 4096)) != 0)
                     fs.Write(buffer, 0, read_byte);
             }
-            else
+            else {
+                using StreamWriter write = new StreamWriter(fs, Encoding.UTF8);
                 write.Write(fctbBox.Text);
+            }
         }
         catch (Exception ex) {
             using var msg = new MessageDialog(Form.ActiveForm);
