@@ -481,6 +481,7 @@ internal sealed class CollectionQueryTab : CommandBase2, IPageTable, IDataNode
             }
         }
 
+        this.StopWorker();
         this.documentCount = 0L;
         this.reportedCount = 0L;
         this.isRunning = true;
