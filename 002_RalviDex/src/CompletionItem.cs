@@ -63,19 +63,26 @@ internal class CompletionItem : AutocompleteItem
             }
         }
         // Scans right from the fragment start to the first caret marker; if none exists, the scan
-        // stops at the end of the text.
+        // stops at the end of the inserted fragment.
         e.Tb.Selection.Start = start;
         while (e.Tb.Selection.CharBeforeStart != '^')
         {
-            if (!e.Tb.Selection.GoRightThroughFolded())
+            if (e.Tb.Selection.Start >= start2 || !e.Tb.Selection.GoRightThroughFolded())
             {
                 break;
             }
         }
         // Selects the marker character and replaces it with nothing, leaving the cursor where it
         // stood.
-        e.Tb.Selection.GoLeft(true);
-        e.Tb.InsertText(string.Empty);
+        if (e.Tb.Selection.CharBeforeStart == '^')
+        {
+            e.Tb.Selection.GoLeft(true);
+            e.Tb.InsertText(string.Empty);
+        }
+        else
+        {
+            e.Tb.Selection.Start = start2;
+        }
         e.Tb.Selection.EndUpdate();
         e.Tb.EndUpdate();
         if (this.isAlwaysReplaceItemWithSnippetOption)
