@@ -46,7 +46,9 @@ internal sealed class CompositeFilter : DocumentBase
         // Old entries are removed first so repeated writes to the same document do not add
         // duplicate fields.
         doc.Remove("nsName");
-        doc.Remove("message");
+        doc.Remove("keys");
+        doc.Remove("query");
+        doc.Remove("properties");
 
         // The label is written only when error objects are not shown and the label is not null.
         if (!showErrorObject && GetLabel() != null)
