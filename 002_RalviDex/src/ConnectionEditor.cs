@@ -266,8 +266,8 @@ internal sealed partial class ConnectionEditor : StatefulBase, IDatabaseView, IP
         // The selection moves to the first member's id, or to -1 when the dialog is read-only or
         // has no members.
         selectedIndex = IsReadOnly() || replicaMembers.Count == 0 ? -1 : replicaMembers[0].GetId();
-        connectionChanged();
-        settingsChanged();
+        connectionChanged?.Invoke();
+        settingsChanged?.Invoke();
     }
     /// <summary>
     /// In default mode, fresh settings are created from storage. Other modes reload the settings
