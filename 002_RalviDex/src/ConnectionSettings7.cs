@@ -92,10 +92,10 @@ internal sealed class ConnectionSettings7 : ICloneable
 		ProxyKind = other.ProxyKind;
 		SetMode(other.GetMode());
 		// New objects for the primary entry and the item list, so edits to the clone do not change
-		// the source. The list itself is new, but it refers to the same entry objects as the
-		// source.
+		// the source. The list itself is new, and it holds copies of the source's entry
+		// objects.
 		primaryEntry = new ConnectionSettings5(other.PrimaryEntry);
-		items = new List<ConnectionSettings5>(other.GetItems());
+		items = new List<ConnectionSettings5>(other.GetItems().Select(item => new ConnectionSettings5(item)));
 		SetFilter(other.GetFilter());
 		SetScope(other.GetScope());
 		UseCredentials = other.UseCredentials;
