@@ -264,6 +264,7 @@ internal sealed class ConnectionSettingsPanel : PlaceholderPanel
         this.UserBox.Name = "txtPassword";
         this.UserBox.Properties.Appearance.Font = new Font("Segoe UI", 10f);
         this.UserBox.Properties.Appearance.Options.UseFont = true;
+        this.UserBox.Properties.PasswordChar = '*';
         this.UserBox.Size = new Size(212, 25);
         this.UserBox.TabIndex = 10;
         this.UserBox.EditValueChanged += OnEditValueChanged;
