@@ -156,8 +156,8 @@ internal sealed class ConsoleSession
     return Task.Run<CommandBuffer>((Func<CommandBuffer>) (() =>
     {
       this.SendCommand(aCommand);
-      // Waits with no timeout; only a prompt line or its continuation handling releases it.
-      this.commandDone.WaitOne();
+      // Waits with no timeout; a prompt line, its continuation handling or process exit releases it.
+      WaitHandle.WaitAny(new WaitHandle[2] { this.commandDone, this.processExited });
       return this.buffer;
     }));
   }
