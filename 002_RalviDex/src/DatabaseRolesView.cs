@@ -456,7 +456,7 @@ internal sealed class DatabaseRolesView : ManagedUserControl, IRoleEditor3, IWid
 		m_newUserDatabaseName.Name = "m_newUserDatabaseName";
 		m_newUserDatabaseName.Properties.Appearance.Font = new Font("Tahoma", 10F);
 		m_newUserDatabaseName.Properties.Appearance.Options.UseFont = true;
-		m_newUserDatabaseName.Properties.PasswordChar = '*';
+		m_newUserDatabaseName.Properties.PasswordChar = '\0';
 		m_newUserDatabaseName.Size = new Size(320, 25);
 		m_newUserDatabaseName.TabIndex = 2;
 		// 
