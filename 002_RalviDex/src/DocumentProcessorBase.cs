@@ -32,6 +32,7 @@ internal abstract class DocumentProcessorBase {
 
     public void Process(IEnumerable<BsonDocument> documents) {
         processed = 0;
+        cancelled = false;
         OnStarting();
         try {
             // A document is counted only after OnDocument returns, so a throwing document is never
@@ -40,8 +41,8 @@ internal abstract class DocumentProcessorBase {
                 OnDocument(document);
                 processed++;
                 if (callback != null) {
-                    // A handler that sets stop ends the run after this document; the flag stays
-                    // set for later runs.
+                    // A handler that sets stop ends the run after this document; the flag is
+                    // cleared when the next run starts.
                     callback(document, out var stop);
                     if (stop) {
                         cancelled = true;
