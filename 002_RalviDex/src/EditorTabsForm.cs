@@ -915,7 +915,7 @@ internal partial class EditorTabsForm : ManagedUserControl, IFormView, IWidget
 
     private bool IsRunningEditorTab(TabEntry entry)
     {
-        return entry.Editor() == runningEditor;
+        return entry.HasEditor() && entry.Editor() == runningEditor;
     }
 
     public sealed class TabEntry
