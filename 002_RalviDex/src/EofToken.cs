@@ -3,7 +3,7 @@
 /// </summary>
 internal sealed class EofToken : NamedItem3
 {
-    public EofToken() : base("NewLineToken")
+    public EofToken() : base("EofToken")
     {
     }
 }
