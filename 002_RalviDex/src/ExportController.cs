@@ -337,8 +337,8 @@ internal sealed class ExportController : IPageArchive
 
     /// <summary>
     /// This is async void, so nothing awaits it and the caller's page change finishes first. An
-    /// exception from GetNamesAsync does not reach OnNext, and _isLoading then stays true, which
-    /// keeps navigation locked.
+    /// exception from GetNamesAsync does not reach OnNext. It is shown through the error logger,
+    /// the name list is left empty and _isLoading is still cleared so navigation unlocks.
     /// </summary>
     private async void LoadNamesAsync()
     {
@@ -355,12 +355,20 @@ internal sealed class ExportController : IPageArchive
             {
                 handler();
             }
-            IEnumerable<string> enumerable = await this._source.GetNamesAsync();
-            this._allNames = new List<string>(enumerable);
-            // Every loaded name starts out selected. A later SetName or SetTag edits this list,
-            // not the full one.
-            this._selectedNames.Clear();
-            this._selectedNames.AddRange(this._allNames);
+            try
+            {
+                IEnumerable<string> enumerable = await this._source.GetNamesAsync();
+                this._allNames = new List<string>(enumerable);
+                // Every loaded name starts out selected. A later SetName or SetTag edits this list,
+                // not the full one.
+                this._selectedNames.Clear();
+                this._selectedNames.AddRange(this._allNames);
+            }
+            catch (Exception ex)
+            {
+                this._errorLogger.ShowError(ex.Message);
+                this._allNames = new List<string>();
+            }
             SignalCallback handler2 = this._loadingFinished;
             if (handler2 != null)
             {
