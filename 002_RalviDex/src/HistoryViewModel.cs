@@ -310,7 +310,6 @@ internal sealed class HistoryViewModel : CommandBase2, IQueryResult, IDataNode
             return result;
         }
 
-        names.Clear();
         FieldPathCollector collector = new FieldPathCollector();
         int index = 0;
         foreach (BsonValue item in items.AsBsonArray)
@@ -338,8 +337,7 @@ internal sealed class HistoryViewModel : CommandBase2, IQueryResult, IDataNode
 
             if (document.TryGetValue(StringLookup.GetString(-1399397365), out BsonValue progress) && progress.IsNumeric)
             {
-                // AsInt32 is used here although any numeric type passes the check.
-                status.SetProgress(progress.AsInt32);
+                status.SetProgress(progress.ToInt32());
             }
 
             if (document.TryGetValue(StringLookup.GetString(-1399397170), out BsonValue complete) && complete.IsBoolean)
@@ -403,7 +401,12 @@ internal sealed class HistoryViewModel : CommandBase2, IQueryResult, IDataNode
         }
 
         // Names are rebuilt from every document of this response.
-        names.AddRange(collector.GetPaths());
+        List<string> paths = collector.GetPaths().ToList();
+        Task.Factory.StartNew(() =>
+        {
+            names.Clear();
+            names.AddRange(paths);
+        }, CancellationToken.None, TaskCreationOptions.None, scheduler);
         return result;
     }
 
@@ -417,16 +420,17 @@ internal sealed class HistoryViewModel : CommandBase2, IQueryResult, IDataNode
         PrimaryFlag().SetEnabled(userStore.GetLogger().CanUsePrimaryFlag());
         // The flag is forced off whenever it becomes unavailable, so a stale true never reaches
         // BuildQuery.
-        if (PrimaryFlag().IsLocked())
+        if (!PrimaryFlag().IsLocked())
             PrimaryFlag().SetValue(false);
     }
 
     private void KillSelected()
     {
         ISchemaLookup lookup = schemaLookup;
+        int progressId = GetSelectedProgress();
 
         // Asks for confirmation with the selected id in the text; declining does nothing.
-        if (!lookup.IsActive($"{StringLookup.GetString(-1399397270)}{GetSelectedProgress()}{StringLookup.GetString(-1399396975)}"))
+        if (!lookup.IsActive($"{StringLookup.GetString(-1399397270)}{progressId}{StringLookup.GetString(-1399396975)}"))
             return;
 
         Task<Exception> task =
@@ -437,7 +441,7 @@ internal sealed class HistoryViewModel : CommandBase2, IQueryResult, IDataNode
                     {
                         BsonDocument command = new BsonDocument(StringLookup.GetString(-1399648960), 1)
             {
-                { StringLookup.GetString(-1399397311), GetSelectedProgress() }
+                { StringLookup.GetString(-1399397311), progressId }
             };
                         userStore.RunCommand(command);
                     }
