@@ -110,10 +110,10 @@ internal sealed class DocumentEditor : CommandBase2, IEditorView, IDataNode
 		switch (schemaLookup.ResolveState(StringLookup.GetString(-1399391654)))
 		{
 		case CloseChoice.Save:
-			// Close is allowed even when Save failed. Save reports the error and returns without
-			// clearing isModified, but this branch still returns true.
+			// Close is allowed only when Save succeeded. Save reports the error and returns without
+			// clearing isModified, so this branch then returns false.
 			Save();
-			return true;
+			return !isModified;
 		case CloseChoice.Discard:
 			return true;
 		case CloseChoice.Cancel:
@@ -355,6 +355,8 @@ internal sealed class DocumentEditor : CommandBase2, IEditorView, IDataNode
 				// text now matches the store.
 				GetColumns().SetValue(changedItem.GetTooltip());
 				GetHeaders().SetValue(changedItem.GetBinding().GetTagValue());
+				isModified = false;
+				UpdateState();
 				break;
 			}
 			}
