@@ -29,10 +29,10 @@ internal sealed class ImportRequest
 
 
     /// <summary>
-    /// This public constructor skips the private one, so label and owner stay null and offset stays
-    /// 0, not -1.
+    /// This public constructor runs the private one first, so label and owner start empty and offset
+    /// starts at -1.
     /// </summary>
-    public ImportRequest(string path, bool readOnly)
+    public ImportRequest(string path, bool readOnly) : this()
     {
         SetPath(path);
         SetReadOnly(readOnly);
