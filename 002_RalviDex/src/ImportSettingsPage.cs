@@ -404,7 +404,7 @@ internal sealed class ImportSettingsPage : ManagedUserControl, IDataView, IWidge
     /// <summary>
     /// Scrolls the preview so the column whose caption matches the focused field name sits 200 px
     /// from the left edge, and never before position 0. That column is then highlighted. If no
-    /// caption matches, the previous highlight stays as it was.
+    /// visible column's caption matches, the previous highlight stays as it was.
     /// </summary>
     private void OnMappingFocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
     {
@@ -415,7 +415,7 @@ internal sealed class ImportSettingsPage : ManagedUserControl, IDataView, IWidge
         string name = (string)e.Node.GetValue(nameColumn);
         foreach (TreeListColumn column in collectionPreviewTree.Columns)
         {
-            if (column.Caption == name)
+            if (column.Caption == name && column.Visible)
             {
                 int left = collectionPreviewTree.ViewInfo.ColumnsInfo[column].Bounds.Left;
                 collectionPreviewTree.LeftCoord = Math.Max(left - 200, 0);
