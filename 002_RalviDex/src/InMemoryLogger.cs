@@ -65,8 +65,11 @@ internal sealed class InMemoryLogger : Microsoft.Extensions.Logging.ILogger
 
 	public void Reset()
 	{
-		// The buffer is cleared here without taking the lock that Log and GetLog use.
-		buffer.Clear();
+		// The buffer is cleared under the lock that Log and GetLog use.
+		lock (_lock)
+		{
+			buffer.Clear();
+		}
 		disabled = false;
 	}
 }
