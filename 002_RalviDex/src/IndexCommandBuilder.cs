@@ -28,13 +28,13 @@ internal sealed class IndexCommandBuilder
 			}
 			case PageOperation.Drop:
 			{
-				// The node name is appended unquoted here, while the Create branch passes it
-				// through TextEscaper.QuoteLiteral.
-				return StringConsts.DROP_STADARD_INDEXES_FOR_STR + node.GetName() + ").DropAllIndexes()";
+				// The node name is passed through TextEscaper.QuoteLiteral here, as in the
+				// Create branch.
+				return StringConsts.DROP_STADARD_INDEXES_FOR_STR + TextEscaper.QuoteLiteral(node.GetName()) + ").DropAllIndexes()";
 			}
 			case PageOperation.Find:
 			{
-				return StringConsts.GET_STADARD_INDEXES_FOR_STR + node.GetName() + ").find()";
+				return StringConsts.GET_STADARD_INDEXES_FOR_STR + TextEscaper.QuoteLiteral(node.GetName()) + ").find()";
 			}
 		}
 		// по умолчанию
