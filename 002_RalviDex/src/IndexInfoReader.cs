@@ -324,7 +324,7 @@ internal sealed class IndexInfoReader : IRecordProvider
         MongoDB.Bson.BsonValue textVersion;
         if (document.TryGetValue(StringLookup.GetString(-1399450701), out textVersion))
             if (textVersion.IsNumeric)
-                index.GetTextOptions().SetTextIndexVersion(textVersion.AsInt32);
+                index.GetTextOptions().SetTextIndexVersion(textVersion.ToInt32());
     }
 
     /// <summary>
