@@ -17,6 +17,7 @@ internal sealed class JobRunner : StatefulBase, IMetaSource, IPageActions
     private string connectionInfo;
     private bool failed;
     private volatile bool cancelled;
+    private Task runTask = Task.FromResult(0);
     private readonly IStorageService storageService;
 
     private event StringBoolHandler MessageLogged;
@@ -51,18 +52,23 @@ internal sealed class JobRunner : StatefulBase, IMetaSource, IPageActions
     public void AddMetaExtensions(ServerProfile settings)
     {
         PrimaryStage().SetText(StringLookup.GetString(-1399671547));
-        // All per-run state is cleared here so that a restart never reports the previous result.
-        log.Clear();
-        resultMessage = string.Empty;
-        connectionInfo = string.Empty;
-        failed = false;
-        cancelled = false;
-        var task = new Task(() => RunChecks(settings));
         // Captured on the calling thread, so OnFinished runs on the UI context; this must be
         // called from a thread that has a synchronization context.
         TaskScheduler scheduler = TaskScheduler.FromCurrentSynchronizationContext();
-        task.ContinueWith(OnFinished, scheduler);
-        task.Start();
+        // A new run starts only after the previous run and its report have finished.
+        runTask = runTask.ContinueWith(previous =>
+        {
+            // All per-run state is cleared here so that a restart never reports the previous result.
+            log.Clear();
+            resultMessage = string.Empty;
+            connectionInfo = string.Empty;
+            failed = false;
+            cancelled = false;
+            var task = new Task(() => RunChecks(settings));
+            Task finished = task.ContinueWith(OnFinished, scheduler);
+            task.Start();
+            return finished;
+        }, scheduler).Unwrap();
         NotifyIfReady();
     }
 
