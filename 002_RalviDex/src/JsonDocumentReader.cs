@@ -178,7 +178,8 @@ internal sealed class JsonDocumentReader
             }
 
             _ = sb.Append(c);
-            previousCharacter = c;
+            // A backslash that is itself escaped does not escape the character after it.
+            previousCharacter = (insideString && c == '\\' && previousCharacter == '\\') ? '\0' : c;
         }
 
         return BsonConverter.ParseDocument(sb.ToString());
