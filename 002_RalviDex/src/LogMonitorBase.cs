@@ -284,7 +284,7 @@ internal abstract class LogMonitorBase : CommandBase2, IPageCollectionView, IDat
 
         this.stopping = true;
         this.UpdateState();
-        if (this.process.IsRunning())
+        if (this.process != null && this.process.IsRunning())
         {
             this.process.WriteLine(R.GetString(-1399420186));
             for (int num = 2000; this.process.IsRunning() && num > 0; num -= 100)
