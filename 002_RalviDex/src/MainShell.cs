@@ -598,7 +598,7 @@ internal partial class MainShell : ThemedForm, IProgressTracker, IPageEvents, IM
 		// The link is matched by reference, because the same handler serves every document's
 		// button.
 		MainShell.OpenDocument openDocument = this.openDocuments.Find((MainShell.OpenDocument document) => document.GetLink() == e.Link);
-		if (openDocument != null)
+		if (openDocument != null && ((BarButtonItem)e.Item).Down)
 		{
 			this.RaiseDocumentActivated(openDocument.GetContent());
 		}
