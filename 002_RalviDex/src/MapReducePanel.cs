@@ -531,9 +531,9 @@ internal sealed class MapReducePanel : CommandBase2, ProfileModel, IDataNode
         {
             CollectionNames.Clear();
             CollectionNames.AddRange(Database.GetDocuments().GetNames());
-            // If the changed collection's name is not in the refreshed list, the selection falls
+            // If the selected collection's name is not in the refreshed list, the selection falls
             // back to the first collection, or to empty when none is left.
-            if (CollectionNames.IndexOf(node.GetTooltip()) == -1)
+            if (CollectionNames.IndexOf(SelectedCollectionName.GetValue()) == -1)
             {
                 SelectedCollectionName.SetValue(CollectionNames.Count != 0 ? CollectionNames[0] : string.Empty);
             }
