@@ -59,9 +59,9 @@ internal sealed class MessageDialog : ConfirmationDialog3
         okButton.Text = okText;
         cancelButton.Text = cancelText;
         cancelButton.Visible = true;
-        // Closing with the Escape key triggers okButton, which is the CancelButton, so it returns
-        // true rather than false.
-        return ShowDialogResult() != DialogResult.Abort;
+        // For a question, the Escape key triggers cancelButton, and only OK accepts the operation.
+        CancelButton = cancelButton;
+        return ShowDialogResult() == DialogResult.OK;
     }
 
     /// <summary>
