@@ -27,7 +27,7 @@ internal sealed class MongoCommandService : IEntryReplacer
 		MongoDB.Bson.BsonDocument commandOptions = commandBuilder.BuildOptions(options);
 		store.RunCommandDocument
 		(
-			"dropDatabase",
+			"create",
 			options.GetName(),
 			commandOptions
 		);
