@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net.Security;
 using System.Security.Authentication;
+using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using MongoDB.Bson;
 using MongoDB.Driver;
@@ -73,10 +75,10 @@ internal sealed class MongoConnector : IPageDetails
 		MongoUrl cachedUrl;
 		lock (MongoServerManagerMongoDBConnectCacheLock)
 		{
-			var cacheKey = $"{GetText()}:{GetName()}:{GetBorder()}";
+			var cacheKey = $"{GetText()}:{GetName()}:{GetLabel()}:{GetBorder()}";
 			if (MongoServerManagerUrlCache.TryGetValue(cacheKey, out cachedUrl) == false)
 			{
-				cachedUrl = MongoUrl.Create("mongodb://" + loginSource + GetText()).Resolve(true);
+				cachedUrl = MongoUrl.Create("mongodb+srv://" + loginSource + GetText()).Resolve(true);
 				MongoServerManagerUrlCache.Add(cacheKey, cachedUrl);
 			}
 		}
@@ -531,7 +533,38 @@ internal sealed class MongoConnector : IPageDetails
 			sslSettings.ClientCertificateSelectionCallback += (_, _, _, _, _) => clientCertificateLoader.GetCertificate();
 		}
 
+		if (GetIsVisible())
+		{
+			sslSettings.ServerCertificateValidationCallback = (_, _, _, _) => true;
+		}
+		else if (string.IsNullOrEmpty(GetCaption()) == false)
+		{
+			var caCertificate = new X509Certificate2(GetCaption());
+			sslSettings.ServerCertificateValidationCallback = (_, certificate, _, errors) => ValidateWithCaFile(caCertificate, certificate, errors);
+		}
+
 		settings.SslSettings = sslSettings;
+	}
+
+	private static bool ValidateWithCaFile(X509Certificate2 caCertificate, X509Certificate certificate, SslPolicyErrors errors)
+	{
+		if (errors == SslPolicyErrors.None)
+		{
+			return true;
+		}
+
+		if ((certificate == null) || ((errors & SslPolicyErrors.RemoteCertificateNameMismatch) != 0))
+		{
+			return false;
+		}
+
+		using (var chain = new X509Chain())
+		{
+			chain.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
+			chain.ChainPolicy.VerificationFlags = X509VerificationFlags.AllowUnknownCertificateAuthority;
+			chain.ChainPolicy.ExtraStore.Add(caCertificate);
+			return chain.Build(new X509Certificate2(certificate)) && chain.ChainElements[chain.ChainElements.Count - 1].Certificate.Thumbprint == caCertificate.Thumbprint;
+		}
 	}
 
 	private void ConfigureAuthentication(MongoClientSettings settings)
