@@ -273,7 +273,7 @@ internal sealed class UserRolesEditor : CommandBase2, ISchemaReader, IDataNode
     /// <summary>
     /// Opening the editor for a new user starts out dirty. A fresh filter with a unique name is
     /// created only when the cluster allows user creation; otherwise the previous working copy is
-    /// kept.
+    /// kept, or an unnamed filter is created when there is none.
     /// </summary>
     public void AddUserContext(IDocumentEntry userEntry)
     {
@@ -283,6 +283,10 @@ internal sealed class UserRolesEditor : CommandBase2, ISchemaReader, IDataNode
             workingCopy = new CompositeFilter(
                 userEntry.GetTriggers().GenerateUniqueName(StringLookup.GetString(-1399657171), true),
                 userEntry.IsSystemCollection());
+        }
+        else if (workingCopy == null)
+        {
+            workingCopy = new CompositeFilter(string.Empty, userEntry.IsSystemCollection());
         }
 
         LoadIndexNames();
@@ -341,7 +345,7 @@ internal sealed class UserRolesEditor : CommandBase2, ISchemaReader, IDataNode
     protected override bool CanExecute()
     {
         // Closing is allowed without asking when nothing changed. Otherwise the user chooses; Save
-        // still returns true even if the save failed and the error was only shown.
+        // allows closing only when the save succeeded.
         if (!isModified)
         {
             return true;
@@ -351,7 +355,7 @@ internal sealed class UserRolesEditor : CommandBase2, ISchemaReader, IDataNode
         {
             case CloseChoice.Save:
                 Save();
-                return true;
+                return !isModified;
             case CloseChoice.Discard:
                 return true;
             case CloseChoice.Cancel:
