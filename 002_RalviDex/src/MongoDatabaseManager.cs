@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Runtime.ExceptionServices;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using MongoDB.Bson;
 using MongoDB.Driver;
@@ -768,10 +770,21 @@ internal sealed class MongoCollectionStore : OwnedItemBase, IUserEditor, INodeBa
 		// thread that has one, such as the UI thread. Without a context,
 		// FromCurrentSynchronizationContext throws before the task starts.
 		TaskScheduler scheduler = TaskScheduler.FromCurrentSynchronizationContext();
+		SynchronizationContext context = SynchronizationContext.Current;
 		// The continuation is attached before Start so it cannot miss completion. If the lookup
-		// faulted, reading Result rethrows the error on the captured thread and the callback is
-		// not invoked.
-		task.ContinueWith(loaded => callback?.Invoke(loaded.Result), scheduler);
+		// faulted, the error is rethrown on the captured thread outside the task and the callback
+		// is not invoked.
+		task.ContinueWith(loaded =>
+		{
+			if (loaded.IsFaulted)
+			{
+				ExceptionDispatchInfo error = ExceptionDispatchInfo.Capture(loaded.Exception.GetBaseException());
+				context.Post(_ => error.Throw(), null);
+				return;
+			}
+
+			callback?.Invoke(loaded.Result);
+		}, scheduler);
 		task.Start();
 	}
 
