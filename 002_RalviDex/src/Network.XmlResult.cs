@@ -15,6 +15,8 @@ internal sealed class XPathReader : ReaderBase
 
     private readonly Stream _stream;
 
+    private long _streamStart;
+
     private XPathDocument document;
 
     public XPathReader(string filePath)
@@ -44,6 +46,11 @@ internal sealed class XPathReader : ReaderBase
         // DTDs are ignored and no resolver is set, so external entities and DTD references are not
         // fetched while parsing.
         var settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null };
+
+        if (_stream != null && _stream.CanSeek)
+        {
+            if (document is null) _streamStart = _stream.Position; else _stream.Position = _streamStart;
+        }
 
         using (XmlReader reader = _stream is null ? XmlReader.Create(_filePath, settings) : XmlReader.Create(_stream, settings))
         {
