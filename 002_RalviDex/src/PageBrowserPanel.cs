@@ -86,11 +86,13 @@ internal sealed class PageBrowserPanel : ManagedUserControl, IPageSession, IWidg
 		this.statusItem.Caption = string.Empty;
 	}
 	/// <summary>
-	/// The viewer is not made visible again here, so after ShowMessage the documents stay hidden.
+	/// The viewer is made visible again here and the banner hidden, so the documents are shown even after ShowMessage.
 	/// </summary>
 	public void LoadDocuments(IEnumerable<BsonDocument> documents)
 	{
 		this.bsonViewer.LoadDocuments(documents, true);
+		this.infoBanner.Visible = false;
+		this.bsonViewer.Visible = true;
 	}
 	public IColumnView GetSource()
 	{
