@@ -24,9 +24,9 @@ internal sealed class PemCertificateLoader
                 case Org.BouncyCastle.X509.X509Certificate:
                 {
                     var entry = new Org.BouncyCastle.Pkcs.X509CertificateEntry((Org.BouncyCastle.X509.X509Certificate)item);
-                    // Each new certificate goes to the front, so the chain ends up in the reverse
-                    // of file order.
-                    chain.Insert(0, entry);
+                    // Certificates are kept in file order, so the leaf read first stays at the
+                    // front of the chain.
+                    chain.Add(entry);
                     var oids = new System.Collections.Generic.List<object>();
 
                     // The OID and value lists are both reversed so that they stay paired while the
