@@ -67,7 +67,7 @@ internal class SettingsDialog : TabbedOptionsForm, IResultGrid, IFormLayout
 		SetState(initValues.CreateSimpleButtonAdapter(okButton));
 		SetMode(initValues.CreateSimpleButtonAdapter(cancelButton));
 		// The caption ends in "@" with no host after it.
-		checkEdit2.Text = "Settings for " + Environment.UserName + "@";
+		Text = "Settings for " + Environment.UserName + "@";
 	}
 
 	/// <summary>
