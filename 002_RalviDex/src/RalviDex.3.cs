@@ -378,6 +378,7 @@ internal static class ConnectionSettingsMapper2 {
             case ConnectionMode.DnsSrv:
                 details.SetMode(ServerMode.MongoSrv);
                 details.SetText(settings.GetFragment());
+                details.SetReplicaSetName(settings.GetFilter());
                 details.SetAlignment(ToReadPreference(settings.GetScope()));
                 break;
             default:
