@@ -59,9 +59,9 @@ internal sealed class InitialFolderOptions : IEntityWriter
     /// </summary>
     public void LoadFrom(ISettingsStore settings, int version)
     {
-        // The data folder is read without the current value as fallback, unlike the other three
+        // The data folder keeps its current value when its key is missing, like the other three
         // folders.
-        SetDataFolder(settings.GetString(StringLookup.GetString(-1399708410), false));
+        SetDataFolder(settings.GetString(StringLookup.GetString(-1399708410), GetDataFolder(), false));
         // The log, cache and config folders keep their current values when their keys are missing.
         SetLogFolder(settings.GetString(StringLookup.GetString(-1399708398), GetLogFolder(), false));
         SetCacheFolder(settings.GetString(StringLookup.GetString(-1399708375), GetCacheFolder(), false));
