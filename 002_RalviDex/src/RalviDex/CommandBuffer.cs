@@ -118,12 +118,12 @@ internal sealed class CommandBuffer
     /// </summary>
     private void ParseHeaderLine(string line)
     {
-        // The header must start with the current UTC time in this format; a line written on
-        // another date or hour never counts as a prompt.
+        // The header must start with a time in this format; the digits may hold any date or
+        // hour, so a line written earlier still counts as a prompt.
         DateTime now = DateTime.UtcNow;
-        string timeText = now.ToString(StringLookup.GetString(-1399401667));
+        string timeText = Regex.Replace(now.ToString(StringLookup.GetString(-1399401667)), @"\d+", @"\d+");
 
-        if (!line.StartsWith(timeText, StringComparison.Ordinal))
+        if (!Regex.IsMatch(line, "^" + timeText))
         {
             return;
         }
