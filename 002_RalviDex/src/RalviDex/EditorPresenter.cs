@@ -64,6 +64,9 @@ namespace RalviDex
 			GetFirst().RemoveBatchFinish(OnBatchFinished);
 			GetFirst().RemoveBatchStart(OnBatchStarted);
 			GetFirst().RemoveBatchDone(OnBatchDone);
+			GetSecond().GetQueryCount().RemoveChangeHandler(OnResetRequested);
+			GetSecond().GetQueryLimit().RemoveChangeHandler(OnFlushRequested);
+			GetSecond().GetQueryCommit().RemoveChangeHandler(OnCommitRequested);
 		}
 
 		/// <summary>
