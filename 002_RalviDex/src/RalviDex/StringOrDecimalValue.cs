@@ -14,8 +14,8 @@ internal sealed class StringOrDecimalValue : FunctionCallHandler
         string text = TryGetString(0);
         if (text != null)
         {
-            // The text is placed inside quotes unchanged, so a quote within it ends the literal.
-            return BsonConverter.ParseDecimal128("CAST('" + text + "' AS char)");
+            // The text is placed inside quotes with each quote within it doubled, so the literal stays whole.
+            return BsonConverter.ParseDecimal128("CAST('" + text.Replace("'", "''") + "' AS char)");
         }
         MongoDB.Bson.Decimal128 number = GetDecimal128(0);
         return BsonConverter.ParseDecimal128("CAST('" + BsonConverter.FormatDecimal128(number) + "' AS char)");
