@@ -46,7 +46,7 @@ internal class ReportedException : Exception, INameProvider
 		{
 			stringBuilder.AppendLine($"Document Path: {GetContext()}");
 		}
-		stringBuilder.Append($"Inner Exception: {ProcessHelper.Is64Bit()}");
+		stringBuilder.Append($"Inner Exception: {InnerException}");
 		return stringBuilder.ToString();
 	}
 }
