@@ -161,7 +161,7 @@ internal sealed class RoleEditorViewModel : CommandBase2, IRoleEditorView, IData
 			case CloseChoice.Yes
 				:
 				this.SaveDocument();
-				return true;
+				return !this.isModified;
 			case CloseChoice.No
 				:
 				return true;
