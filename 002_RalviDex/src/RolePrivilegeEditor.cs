@@ -260,7 +260,10 @@ internal sealed class RolePrivilegeEditor : StatefulBase, IPrivilegeEditor2, IPa
       this.GetName().SetValue(this.savedDatabaseName);
       this.GetRoleLabel().SetValue(this.savedCollectionName);
       this.LoadCollectionNames();
-      this.LoadCollectionActions();
+      if (this.GetRoleLabel().HasText())
+        this.LoadCollectionActions();
+      else
+        this.LoadDatabaseActions();
       ChangeHandler handler = this.changed;
       if (handler != null)
         handler();
