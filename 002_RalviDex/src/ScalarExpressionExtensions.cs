@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Microsoft.SqlServer.TransactSql.ScriptDom;
 using MongoDB.Bson;
 
@@ -45,8 +46,8 @@ internal static class ScalarExpressionExtensions
     {
         if (expression is IntegerLiteral integerLiteral)
         {
-            // Integer literals are parsed as Int32 even here, where the result widens to long.
-            return BsonConverter.ParseInt32(integerLiteral.Value);
+            // Integer literals are parsed as Int64 here, matching the long result.
+            return long.Parse(integerLiteral.Value, CultureInfo.InvariantCulture);
         }
         if (expression is NumericLiteral numericLiteral)
         {
@@ -77,8 +78,8 @@ internal static class ScalarExpressionExtensions
         }
         if (expression is IntegerLiteral integerLiteral)
         {
-            // An integer literal is parsed as Int32 and then widened to Decimal128.
-            return new Decimal128(BsonConverter.ParseInt32(integerLiteral.Value));
+            // An integer literal is parsed as Int64 and then widened to Decimal128.
+            return new Decimal128(long.Parse(integerLiteral.Value, CultureInfo.InvariantCulture));
         }
         return null;
     }
