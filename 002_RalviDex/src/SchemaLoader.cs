@@ -59,6 +59,7 @@ internal sealed class SchemaLoader : IRegistry
     private void LoadViews()
     {
         ReportProgress(StringLookup.GetString(-1399450386), false);
+        views.Clear();
         SuffixPairMatcher matcher = new SuffixPairMatcher();
 
         try {
@@ -79,8 +80,9 @@ internal sealed class SchemaLoader : IRegistry
 
     private void LoadTables()
     {
-        // Tables and views are never cleared, so repeated Reset calls append duplicates.
+        // Tables are cleared first, so each Reset replaces the table list.
         ReportProgress(StringLookup.GetString(-1399450615), false);
+        tables.Clear();
         MongoFolderProvider provider = new MongoFolderProvider(store);
         tables.AddRange(provider.GetAll());
 
@@ -143,8 +145,9 @@ internal sealed class SchemaLoader : IRegistry
 
     private void LoadScripts()
     {
-        // Scripts are not cleared, so a second Reset appends duplicates.
+        // Scripts are cleared first, so each Reset replaces the script list.
         ReportProgress(StringLookup.GetString(-1399450196), false);
+        scripts.Clear();
 
         try {
             ScriptCollectionReader reader = new ScriptCollectionReader(store);
@@ -168,6 +171,7 @@ internal sealed class SchemaLoader : IRegistry
         }
 
         ReportProgress(StringLookup.GetString(-1399450174), false);
+        features.Clear();
         BsonNodeReader reader = new BsonNodeReader(store);
 
         try {
