@@ -142,8 +142,8 @@ internal sealed class ServerStatusMonitor : CommandBase2, IFilterNode, IDataNode
 
     private PerformanceSample ReadSample()
     {
-        // A sample is returned even when the status call fails, with counters left at their
-        // defaults.
+        // When the status call fails, null is returned instead of a sample with default
+        // counters.
         PerformanceSample sample = new PerformanceSample(DateTime.Now);
         try
         {
@@ -206,6 +206,7 @@ internal sealed class ServerStatusMonitor : CommandBase2, IFilterNode, IDataNode
                 this.errorCount++;
                 this.ReportError(ex.Message);
             }
+            return null;
         }
         return sample;
     }
@@ -321,16 +322,18 @@ internal sealed class ServerStatusMonitor : CommandBase2, IFilterNode, IDataNode
                 // Waits 1 s per started block of 500 samples, e.g. 1 s for samples 0-499 and 2 s
                 // for 500-999, capped at intervalMs.
                 System.Threading.Thread.Sleep(Math.Min(1000 * (1 + this.owner.sampleCount / this.owner.GetFilterCount()), this.intervalMs));
+                PerformanceSample sample = this.owner.ReadSample();
                 lock (this.owner.syncRoot)
                 {
-                    // Reading inside the lock keeps sample count, queue and baseline consistent
-                    // with the publisher.
+                    // Updating inside the lock keeps sample count and queue consistent with the
+                    // publisher.
                     this.owner.sampleCount = this.owner.sampleCount + 1;
-                    PerformanceSample sample = this.owner.ReadSample();
                     // Queues the difference against the previous raw sample, then keeps the raw
-                    // sample as the next baseline.
-                    this.owner.pendingSamples.Add(sample.ComputeRates(this.previousSample));
-                    this.previousSample = sample;
+                    // sample as the next baseline; a failed read is skipped.
+                    if (sample != null && this.previousSample != null)
+                        this.owner.pendingSamples.Add(sample.ComputeRates(this.previousSample));
+                    if (sample != null)
+                        this.previousSample = sample;
                 }
             }
         }
