@@ -130,7 +130,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
             {
                 return;
             }
-            using (var stream = new FileStream(path, FileMode.Open))
+            using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read))
             using (var reader = new StreamReader(stream, true))
             {
                 var text = reader.ReadToEnd();
@@ -186,7 +186,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
         {
             // The prompt appears only when the page text differs from the stored query text. Yes
             // copies the current text into the entry. No keeps the stored text.
-            if (CurrentText() != entry.GetDisplayName())
+            if (file.Text != entry.GetDisplayName())
             {
                 var message = StringLookup.GetString(-1399681330) + entry.GetServerName() + StringLookup.GetString(-1399681306);
                 switch (schemaLookup.ResolveState(message))
@@ -194,7 +194,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
                     case CloseChoice.No:
                         break;
                     case CloseChoice.Yes:
-                        entry.SetDisplayName(CurrentText());
+                        entry.SetDisplayName(file.Text);
                         break;
                     case CloseChoice.Cancel:
                         return;
@@ -203,9 +203,9 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
                 }
             }
         }
-        else if (SelectedFile().IsDirty() && SelectedFile().HasFilePath())
+        else if (file.IsDirty() && file.HasFilePath())
         {
-            if (!ConfirmSave(SelectedFile()))
+            if (!ConfirmSave(file))
             {
                 return;
             }
@@ -570,6 +570,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
             if (match.GetIsComplete())
             {
                 errorLogger.ShowError(StringLookup.GetString(-1399681040) + match.GetSourceName());
+                FinishOperation(string.Empty, false);
                 return;
             }
         }
@@ -667,7 +668,7 @@ internal abstract class SessionBase : CommandBase2, IPageEditor, IDataNode
         try
         {
             RaiseError(StringLookup.GetString(-1399681878) + InputPath().GetValue() + StringLookup.GetString(-1399681862));
-            reader = new StreamReader(new FileStream(InputPath().GetValue(), FileMode.Open), true);
+            reader = new StreamReader(new FileStream(InputPath().GetValue(), FileMode.Open, FileAccess.Read), true);
             RaiseError(StringLookup.GetString(-1399681836));
         }
         catch (Exception ex)
