@@ -7,9 +7,9 @@ internal sealed class SettingsPresenter2 : BindingBase<IImportJob, IPageQueryBas
 {
     public SettingsPresenter2(IImportJob job, IPageQueryBase page) : base(job, page)
     {
-        // The handlers are attached before any PushToView. Because of this, the SetValue calls in
-        // control_preference_object_to_ui also raise these events and write the page state back
-        // into the job.
+        // The handlers are attached before any PushToView. The SetValue calls in
+        // control_preference_object_to_ui also raise these events, so the handlers skip writing
+        // the page state back into the job while the view is being filled.
         GetSecond().FirstCheckBinding().AddValueChanged(new ResultHandler3<bool>(first_check_changed));
         GetSecond().SecondCheckBinding().AddValueChanged(new ResultHandler3<bool>(second_check_changed));
         GetSecond().FilePathBinding().AddValueChanged(new ResultHandler3<string>(file_path_changed));
@@ -19,15 +19,29 @@ internal sealed class SettingsPresenter2 : BindingBase<IImportJob, IPageQueryBas
         BindingExtensions3.BindEditor(GetFirst().GetDocument(), GetSecond().OptionCheckBinding());
     }
 
+    private bool is_pushing_to_view;
+
     protected override void PushToView()
     {
-        control_preference_object_to_ui();
+        is_pushing_to_view = true;
+        try
+        {
+            control_preference_object_to_ui();
+        }
+        finally
+        {
+            is_pushing_to_view = false;
+        }
     }
 
     #region UI >> Object
 
     private void control_value_changed()
     {
+        if (is_pushing_to_view)
+        {
+            return;
+        }
         control_preference_ui_to_object();
         control_other_ui_setup();
     }
