@@ -503,6 +503,6 @@ internal sealed class MenuDefinition
 	internal static string[] GetNames()
 	{
 		return (from definition in Definitions
-			select definition.GetDescription()).ToArray();
+			select definition.GetName()).ToArray();
 	}
 }
