@@ -278,7 +278,7 @@ internal sealed class TabbedWorkspaceForm : ManagedUserControl, IQueryBuilder2, 
             if (suppressTabEvents) {
                 return;
             }
-            queryCompleted.Invoke();
+            queryCompleted?.Invoke();
             return;
         } );
 
