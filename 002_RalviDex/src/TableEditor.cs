@@ -842,7 +842,7 @@ internal sealed class TableEditor : CommandBase2, IColumnEditor, IDataNode, IEve
                     await LoadIndexesAsync();
                     // keepDocuments comes from the filtered setting and skips the automatic first
                     // page. Each automatic first page starts from offset 0.
-                    if (!keepDocuments && !dataLoaded)
+                    if (!keepDocuments && !dataLoaded && !IsClosed())
                     {
                         offset = 0;
                         LoadDocuments(false);
