@@ -121,7 +121,7 @@ internal sealed class TextHelpers2
         if (header[0] == 0xEF && header[1] == 0xBB && header[2] == 0xBF) return Encoding.UTF8;
         if (header[0] == 0xFF && header[1] == 0xFE) return Encoding.Unicode;
         if (header[0] == 0xFE && header[1] == 0xFF) return Encoding.BigEndianUnicode;
-        if (header[0] == 0x00 && header[1] == 0x00 && header[2] == 0xFE && header[3] == 0xFF) return Encoding.UTF32;
+        if (header[0] == 0x00 && header[1] == 0x00 && header[2] == 0xFE && header[3] == 0xFF) return new UTF32Encoding(true, true);
         // Files without a recognised byte order mark are read as ASCII.
         return Encoding.ASCII;
     }
