@@ -50,7 +50,7 @@ internal sealed class TreeSelectionModel : IDocumentCollectionEditor {
                 int index;
                 // Before removal, the node records its list neighbours so that FindNextCurrent can
                 // move focus to one of them.
-                if(node.GetNext() == null) {
+                if(node.GetPrevious() == null) {
                     index = documents.IndexOf(node);
                     node.SetLastChild(index > 0 ? documents[index - 1] : null);
                     node.SetFirstChild(index + 1 < documents.Count ? documents[index + 1] : null);
