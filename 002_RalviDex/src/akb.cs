@@ -423,7 +423,7 @@ internal sealed class DualListBox : PlaceholderPanel
                 return i;
             }
         }
-        return tag;
+        return list.Nodes.Count;
     }
 
     private void MoveToLeft(bool all)
@@ -571,7 +571,7 @@ internal sealed class DualListBox : PlaceholderPanel
                 // colour.
                 if ((sender is Control) && ((Control) sender).Focused)
                 {
-                    color = Color.FromArgb(0, 10, 10, 10);
+                    color = Color.FromKnownColor(KnownColor.Highlight);
                 }
                 e.Appearance.BackColor2 = color;
                 e.Appearance.BackColor = e.Appearance.BackColor2;
