@@ -665,7 +665,7 @@ internal sealed class DocumentLoadPage : CommandBase2, IPageFieldSet, IDataNode 
     GetFirstColumn().SetLocked(!isLoading);
     // Open is unlocked only when no load is running, documents were returned and the error text is
     // empty. Reload is unlocked whenever no load is running.
-    GetSecondColumn().SetLocked(!isLoading && documents != null && GetKind() != string.Empty);
+    GetSecondColumn().SetLocked(!isLoading && documents != null && GetKind() == string.Empty);
   }
 
   private void OnEntryChanged(INodeBase node, ChangeKind kind) {
