@@ -74,7 +74,7 @@ internal class BlockIndex : ShortKey, IDisposable
 			while (blocks[index - 1].GetLastOffset() >= position)
 			{
 				index--;
-				if (index - 1 <= 0)
+				if (index - 1 < 0)
 				{
 					break;
 				}
