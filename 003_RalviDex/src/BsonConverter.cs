@@ -170,7 +170,7 @@ public partial class BsonConverter
 				}
 				}
 			case BsonBinarySubType.UuidStandard:
-				return bsonBinaryData.ToGuid(GuidRepresentation.CSharpLegacy).ToString();
+				return bsonBinaryData.ToGuid(GuidRepresentation.Standard).ToString();
 			case BsonBinarySubType.Binary:
 			case BsonBinarySubType.Function:
 			case BsonBinarySubType.OldBinary:
@@ -847,12 +847,12 @@ public partial class BsonConverter
 		}
 	}
 
-	public static byte[] ParseBinaryData(string text)
+	public static BsonBinaryData ParseBinaryData(string text)
 	{
 		JsonReader jsonReader = new JsonReader(text);
 		try
 		{
-			return jsonReader.ReadBinaryData().Bytes;
+			return jsonReader.ReadBinaryData();
 		}
 		catch (InvalidOperationException innerException)
 		{
@@ -1054,7 +1054,7 @@ public partial class BsonConverter
 		case BsonDataType.Array:
 			return ParseArray(text);
 		case BsonDataType.Binary:
-			return new BsonBinaryData(ParseBinaryData(text));
+			return ParseBinaryData(text);
 		case BsonDataType.ObjectId:
 			return new BsonObjectId(ParseObjectId(text));
 		case BsonDataType.Boolean:
