@@ -77,8 +77,9 @@ public class BsonXmlExporter : FileExporterBase
 	{
 		foreach (BsonElement item in document)
 		{
-			// Field names become element names as they stand.
-			xmlWriter.WriteStartElement(item.Name);
+			// Field names become element names, with characters that are not valid in an XML name
+			// encoded.
+			xmlWriter.WriteStartElement(XmlConvert.EncodeLocalName(item.Name));
 			if (item.Value.IsBsonDocument)
 			{
 				// Nested documents recurse, so the element tree mirrors the document's nesting.
