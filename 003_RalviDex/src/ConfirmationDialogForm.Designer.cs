@@ -61,7 +61,7 @@ partial class ConfirmationDialogForm
 		this.bCancel.Anchor = System.Windows.Forms.AnchorStyles.Right;
 		this.bCancel.Appearance.Font = new System.Drawing.Font("Tahoma", 10F);
 		this.bCancel.Appearance.Options.UseFont = true;
-		this.bCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+		this.bCancel.DialogResult = System.Windows.Forms.DialogResult.No;
 		this.bCancel.Location = new System.Drawing.Point(301, 12);
 		this.bCancel.Margin = new System.Windows.Forms.Padding(4);
 		this.bCancel.Text = "No";
