@@ -1358,7 +1358,7 @@ internal class ConnectionPropertiesModel : ObservableModelBase, IPropertyEditor,
             LoadSslSettings(settings);
             Tint().SetValue(settings.GetConnectTimeoutSeconds());
             Shade().SetValue(settings.GetMaxIdleTimeSeconds());
-            Handle().SetValue(settings.GetDefaultDatabase());
+            Sections().SetValue(settings.GetDefaultDatabase());
             // LoadTopology sets host and port, whose handlers rebuild the alias unless the user
             // has typed one.
             LoadTopology(settings);
