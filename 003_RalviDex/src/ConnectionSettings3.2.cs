@@ -72,6 +72,7 @@ class ConnectionSettings3 : IEntityWriter
         SetSslPemKeyPassword(String.Empty);
         SetSslCaKeyFile(String.Empty);
         SetSslAllowInvalidCertificates(false);
+        SetX509Name(String.Empty);
         SetStorePassword(true);
         SetAlias(String.Empty);
         // Created directly rather than through SetDatabases, which copies its argument.
@@ -619,7 +620,10 @@ class ConnectionSettings3 : IEntityWriter
         {
             info.SetBool("usessl", GetUseSsl());
             info.SetString("SSLPemKeyFile", GetSslPemKeyFile(), false);
-            info.SetString("SSLPemKeyPassword", GetSslPemKeyPassword(), true, true);
+            if (GetStorePassword())
+            {
+                info.SetString("SSLPemKeyPassword", GetSslPemKeyPassword(), true, true);
+            }
             info.SetString("SSLCaKeyFile", GetSslCaKeyFile(), false);
             info.SetBool("SSLAllowInvalidCertificates", GetSslAllowInvalidCertificates());
             info.SetString("X509Name", GetX509Name(), false);
