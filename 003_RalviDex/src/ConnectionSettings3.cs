@@ -93,6 +93,7 @@ public class ConnectionSettings3 : IEntityWriter
     this.SslPemKeyPassword = string.Empty;
     this.SslCaKeyFile = string.Empty;
     this.SslAllowInvalidCertificates = false;
+    this.X509Name = string.Empty;
     // A new instance stores passwords, but LoadFrom reads a missing "storepassword" key as false.
     this.StorePassword = true;
     this.Alias = string.Empty;
@@ -377,7 +378,8 @@ public class ConnectionSettings3 : IEntityWriter
     {
       writer.WriteBool("usessl", this.UseSsl);
       writer.WriteString("SSLPemKeyFile", this.SslPemKeyFile, false);
-      writer.WriteStringIfNotEmpty("SSLPemKeyPassword", this.SslPemKeyPassword, true, true);
+      if (this.StorePassword)
+        writer.WriteStringIfNotEmpty("SSLPemKeyPassword", this.SslPemKeyPassword, true, true);
       writer.WriteString("SSLCaKeyFile", this.SslCaKeyFile, false);
       writer.WriteBool("SSLAllowInvalidCertificates", this.SslAllowInvalidCertificates);
       writer.WriteString("X509Name", this.X509Name, false);
