@@ -112,6 +112,7 @@ internal class CreateUserViewModel : CommandBase, IUserAccount, IRequestPipeline
             throw new System.ArgumentNullException("database");
         }
         this.database = database;
+        existingUser = null;
         // The suggested name is unique among the names in database.Indexes.
         SetUserName(this.database.Indexes.MakeUniqueName("user", true));
         SetPassword(string.Empty);
