@@ -534,7 +534,7 @@ public class DBExplorerTreeControl : UserControl, IWorkspaceController
 		Font font_ = e.Appearance.Font;
 		// Drawing order matters: background, then the highlight, then the text over it. Handled is
 		// set at the end, so default drawing is skipped.
-		e.Cache.FillRectangle(new SolidBrush(e.Appearance.BackColor), e.Bounds);
+		e.Cache.FillRectangle(e.Cache.GetSolidBrush(e.Appearance.BackColor), e.Bounds);
 		string text = e.CellText;
 		if (this.GetFindText() != string.Empty)
 		{
@@ -547,7 +547,7 @@ public class DBExplorerTreeControl : UserControl, IWorkspaceController
 				SizeF sizeF = e.Cache.CalcTextSize(s, font_, stringFormat_, e.Bounds.Width);
 				string s2 = text.Substring(num, this.GetFindText().Length);
 				SizeF sizeF2 = e.Cache.CalcTextSize(s2, font_, stringFormat_, e.Bounds.Width);
-				e.Cache.FillRectangle(new SolidBrush(Color.Yellow), new RectangleF((float)e.Bounds.Left + sizeF.Width, (float)e.Bounds.Top, sizeF2.Width, (float)e.Bounds.Height));
+				e.Cache.FillRectangle(e.Cache.GetSolidBrush(Color.Yellow), new RectangleF((float)e.Bounds.Left + sizeF.Width, (float)e.Bounds.Top, sizeF2.Width, (float)e.Bounds.Height));
 			}
 		}
 		ITreeNode item = e.Node.Tag as ITreeNode;
@@ -565,7 +565,7 @@ public class DBExplorerTreeControl : UserControl, IWorkspaceController
 		{
 			color = e.Appearance.ForeColor;
 		}
-		Brush brush = new SolidBrush(color);
+		Brush brush = e.Cache.GetSolidBrush(color);
 		e.Cache.DrawString(text, font_, brush, e.Bounds, stringFormat_);
 		// Child count, as " (12)" in blue, appears after names of nodes at level 2 or deeper that
 		// have loaded children.
@@ -575,7 +575,7 @@ public class DBExplorerTreeControl : UserControl, IWorkspaceController
 			{
 				SizeF sizeF3 = e.Cache.CalcTextSize(text, font_, stringFormat_, e.Bounds.Width);
 				Rectangle bounds = new Rectangle(e.Bounds.Left + (int)sizeF3.Width, e.Bounds.Top, e.Bounds.Width - (int)sizeF3.Width, e.Bounds.Height);
-				e.Cache.DrawString(string.Format(" ({0})", e.Node.Nodes.Count), font_, new SolidBrush(Color.Blue), bounds, stringFormat_);
+				e.Cache.DrawString(string.Format(" ({0})", e.Node.Nodes.Count), font_, e.Cache.GetSolidBrush(Color.Blue), bounds, stringFormat_);
 			}
 		}
 		e.Handled = true;
