@@ -170,6 +170,8 @@ internal class DataLoader2 : IPipelineRunner
 	{
 		if (isCancelled)
 		{
+			isRunning = false;
+			UpdateStage();
 			return;
 		}
 		if (task.Result is Exception)
