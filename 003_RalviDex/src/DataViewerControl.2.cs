@@ -560,7 +560,7 @@ public partial class DataViewerControl : UserControl, IDocumentWriter
                 flag2 = true;
                 break;
             case ViewMode.Table:
-                flag1 = edView.CalcHitInfo(tlData.PointToClient(_htPoint)).InRowCell;
+                flag1 = edView.CalcHitInfo(edGrid.PointToClient(_htPoint)).InRowCell;
                 break;
             case ViewMode.Text:
                 break;
@@ -603,7 +603,7 @@ public partial class DataViewerControl : UserControl, IDocumentWriter
                     Clipboard.SetText((string) value);
                 break;
             case ViewMode.Table:
-                if (!edView.CalcHitInfo(tlData.PointToClient(_htPoint)).InRowCell ||
+                if (!edView.CalcHitInfo(edGrid.PointToClient(_htPoint)).InRowCell ||
                     edView.FocusedValue == null)
                 {
                     return;
