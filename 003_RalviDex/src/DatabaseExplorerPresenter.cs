@@ -157,10 +157,11 @@ internal class DatabaseExplorerPresenter : OptionsPresenterBase<ApplicationOptio
                 entry.set_ReplicaSetPreferenceMode(ReadPreferenceConverter.ToDriverName(connection.GetReadPreference()));
                 ConnectionSettings3 item = entry;
                 ClusterKind topology = connection.GetConnectionTopology();
-                // Only the four topologies ToClusterKind can produce have a case here. Any other
-                // topology throws.
+                // Default2 and the four topologies ToClusterKind can produce have a case here. Any
+                // other topology throws.
                 switch (topology)
                 {
+                    case ClusterKind.Default2:
                     case ClusterKind.Direct:
                     case ClusterKind.Custom2:
                         item.set_Host(connection.GetPrimaryHost().Host);
