@@ -38,10 +38,11 @@ internal class DatabaseUser : UserBase
     }
     internal override void WriteDocument(MongoDB.Bson.BsonDocument document)
     {
-        // Both keys are removed first, so a reused document keeps no leftover password or
-        // "userSource", and Add does not meet an existing "pwd".
+        // These keys are removed first, so a reused document keeps no leftover password,
+        // "userSource" or custom data, and Add does not meet an existing "pwd".
         document.Remove("pwd");
         document.Remove("userSource");
+        document.Remove("customData");
         // With writeWhole set, the password is never written.
         if(!this._writeWhole && this.GetPassword() != null)
         {
@@ -49,9 +50,9 @@ internal class DatabaseUser : UserBase
         }
         if(this.GetCustomData() != null)
         {
-            document.Add("customData", this.GetCustomData());
+            document.Set("customData", this.GetCustomData());
         }
-        document.Add("roles", this.BuildRolesArray());
+        document.Set("roles", this.BuildRolesArray());
     }
     public override bool IsEqualTo(NamedItem other)
     {
