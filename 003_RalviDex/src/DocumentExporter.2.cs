@@ -37,6 +37,7 @@ internal class DocumentExporter : ITimerHandle
 	{
 		// Each run starts from zero, so Count only reflects the latest export.
 		this.count = 0;
+		this.cancelled = false;
 		this.isRunning = true;
 		this.lastReport = DateTime.Now;
 		// A new worker per run keeps handlers from a stopped run off this one.
