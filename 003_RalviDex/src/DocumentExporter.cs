@@ -37,6 +37,7 @@ internal class DocumentExporter
 	/// </summary>
 	public void Begin()
 	{
+		this.cancelled = false;
 		this.count = 0;
 		this.isRunning = true;
 		this.lastReport = System.DateTime.Now;
