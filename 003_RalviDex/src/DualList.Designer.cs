@@ -79,7 +79,7 @@ partial class DualList
     this.tlLeft.TabIndex = 0;
     this.tlLeft.CustomDrawNodeCell += new CustomDrawNodeCellEventHandler(this.tlRight_CustomDrawNodeCell);
     this.tlLeft.DragDrop += new System.Windows.Forms.DragEventHandler(this.tlRight_DragDrop);
-    this.tlLeft.DragOver += new System.Windows.Forms.DragEventHandler(this.tlRight_DragDrop);
+    this.tlLeft.DragOver += new System.Windows.Forms.DragEventHandler(this.tlRight_DragOver);
     this.tlLeft.DoubleClick += new System.EventHandler(this.tlRight_DoubleClick);
     this.tlLeft.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.tlRight_MouseDoubleClick);
     this.tlLeft.MouseDown += new System.Windows.Forms.MouseEventHandler(this.tlRight_MouseDown);
