@@ -157,9 +157,9 @@ partial class DualList : BaseUserControl
     {
       TreeListNode treeListNode = GetRightTree().AppendNode(null, -1);
       treeListNode.Tag = tag;
-      // The value is set through the left column object on a right-tree node; the copy and read
-      // paths use column index 0 instead.
-      treeListNode.SetValue(tlcNameLeft, text);
+      // The value is set through the right column object; the copy and read paths use column
+      // index 0 instead.
+      treeListNode.SetValue(tlcNameRight, text);
       treeListNode.ImageIndex = imageIndex;
       treeListNode.SelectImageIndex = imageIndex;
 
@@ -468,11 +468,8 @@ partial class DualList : BaseUserControl
 
       result++;
     }
-    // When no left node has a larger Tag, the Tag itself is returned rather than Nodes.Count; for
-    // example, Tags 0,1,2 on the left and Tag 5 coming back give index 5 with only three nodes
-    // present.
     if (result >= _tlLeft.Nodes.Count)
-      return tag;
+      return _tlLeft.Nodes.Count;
 
     return result;
   }
@@ -645,7 +642,7 @@ partial class DualList : BaseUserControl
     {
       if (sender is Control && ((Control)sender).Focused)
       {
-        e.Appearance.BackColor2 = Color.FromArgb(0, 10, 10, 10);
+        e.Appearance.BackColor2 = Color.FromKnownColor(KnownColor.Highlight);
         e.Appearance.BackColor = e.Appearance.BackColor2;
       }
       else
