@@ -36,7 +36,8 @@ class FilterEventSource : IIndexPresenter
     /// </summary>
     private bool OnFilter(IndexModel index)
     {
-        return this._changeHandler(index);
+        FilterHandler3 handler = this._changeHandler;
+        return handler != null && handler(index);
     }
     
     /// <summary>
