@@ -94,7 +94,7 @@ internal class IndexBlock : ShortKey, IDisposable
 
 	public int GetFirstOffset()
 	{
-		if (GetEntries().Length != 0)
+		if (count > 0)
 		{
 			return GetStartOffset() + GetEntries()[0].key;
 		}
