@@ -29,13 +29,13 @@ internal partial class LogViewerControl : UserControl, ILogWriter
 
     public void WriteError(string logEntry)
     {
-        // Replaces the whole panel text, so all earlier info and warning lines are lost;
+        // Appends to the panel text, so all earlier info and warning lines are kept;
         // WriteDebug does the same.
-        tbLog.Text = logEntry;
+        tbLog.AppendText(logEntry);
     }
 
     public void WriteDebug(string logContent)
     {
-        tbLog.Text = logContent;
+        tbLog.AppendText(logContent);
     }
 }
