@@ -84,7 +84,7 @@ internal sealed class PropertyWriter : IOptionsWriter
     {
         // skipEmpty or skipZero omit the entry entirely. The reader then returns its default or
         // throws.
-        if (!skipEmpty || (value.Length > 0))
+        if (!skipEmpty || !string.IsNullOrEmpty(value))
         {
             this.imethod_3(name, value, encrypt);
         }
