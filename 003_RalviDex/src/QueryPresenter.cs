@@ -58,6 +58,12 @@ internal class QueryPresenter : ILifetimeRegistry {
 		this.model.RemoveProgressHandler(new NameHandler(this.OnProgress));
 		this.model.RemoveFailedHandler(new DocumentsHandler(this.ShowDocuments));
 		this.model.RemoveCancelHandler(new CountHandler(this.RefreshCount));
+		this.view.RemoveWriteHandler(new InsertDocumentHandler(this.OnInsertDocument));
+		this.view.RemoveFlushHandler(new UpdateDocumentHandler(this.OnInsertDocuments));
+		this.view.RemoveCommitHandler(new DeleteDocumentsHandler(this.OnInsertValues));
+		this.view.RemoveRollbackHandler(new ReplaceDocumentHandler(this.OnUpdateValue));
+		this.view.RemoveAbortHandler(new UnsetFieldHandler(this.OnUpdateValues));
+		this.view.RemoveRetryHandler(new SetFlagHandler(this.OnUpdateFlag));
 		this.view.RemoveTimeoutHandler(new NameChangedHandler(this.OnRemoveByName));
 		this.view.RemoveDisposeHandler(new FieldValueHandler(this.OnSetValueByName));
 		this.view.RemoveCloseHandler(new FindHandler(this.FindDocuments));
