@@ -175,7 +175,7 @@ internal class ServerLoginForm : DialogForm, IServerLoginView, IAccessible
         this.edPassword.Name = "edPassword";
         this.edPassword.Properties.Appearance.Font = new System.Drawing.Font("Tahoma", 10f);
         this.edPassword.Properties.Appearance.Options.UseFont = true;
-        this.edPassword.Properties.UseSystemPasswordChar = false;
+        this.edPassword.Properties.UseSystemPasswordChar = true;
         this.edPassword.Size = new System.Drawing.Size(0x119, 0x19);
         this.edPassword.TabIndex = 5;
         this.laLogin.Appearance.Font = new System.Drawing.Font("Tahoma", 10f);
@@ -227,7 +227,7 @@ internal class ServerLoginForm : DialogForm, IServerLoginView, IAccessible
         this.edSSHPassword.Name = "edSSHPassword";
         this.edSSHPassword.Properties.Appearance.Font = new System.Drawing.Font("Tahoma", 10f);
         this.edSSHPassword.Properties.Appearance.Options.UseFont = true;
-        this.edSSHPassword.Properties.UseSystemPasswordChar = false;
+        this.edSSHPassword.Properties.UseSystemPasswordChar = true;
         this.edSSHPassword.Size = new System.Drawing.Size(0x119, 0x19);
         this.edSSHPassword.TabIndex = 0x13;
         this.laSSHUser.Appearance.Font = new System.Drawing.Font("Tahoma", 10f);
