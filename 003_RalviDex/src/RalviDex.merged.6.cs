@@ -663,6 +663,7 @@ public abstract class DocumentExporterBase
 		// The count covers every document passed to OnWriteDocument, including ones that produced
 		// no output row.
 		exportedCount = 0;
+		stopRequested = false;
 		OnOpen();
 		try
 		{
@@ -812,10 +813,10 @@ public class JsonFileExporter : FileExporterBase
 
 	protected override void OnWriteDocument(BsonDocument document)
 	{
-		// Each document is followed by CRLF, or by a comma and CRLF when the output is wrapped in
-		// an array.
-		string value = (GetWrapInArray() ? ",\r\n" : "\r\n");
-		GetWriter().Write(converter.ToJson(document) + value);
+		// Each document is followed by CRLF, and when the output is wrapped in an array every
+		// document after the first is preceded by a comma.
+		string value = ((GetWrapInArray() && GetExportedCount() > 0) ? "," : "");
+		GetWriter().Write(value + converter.ToJson(document) + "\r\n");
 	}
 }
 public class ExcelExporter : DocumentExporterBase
