@@ -35,6 +35,8 @@ namespace RalviDex.Class
             // get duplicate keys on Add.
             document.Remove("pwd");
             document.Remove("userSource");
+            document.Remove("customData");
+            document.Remove("roles");
             // An empty password is not null, so it is still sent as "pwd".
             if (!this.omitPassword && this.GetPassword() != null)
             {
