@@ -207,7 +207,7 @@ namespace RalviDex.UI
 				return;
 			}
 			// The field is set before raising, so handlers reading SelectedIndex see the new node.
-			this.selectedIndex = (TableEditorIndex) e.Node.Tag;
+			this.selectedIndex = (TableEditorIndex) e.Node?.Tag;
 			this.RaiseAction(TableAction.IndexChanged);
 		}
 
