@@ -81,9 +81,13 @@ internal class ReplSetStatusReader : IEntityCollection
                 string address = memberDocument["host"].AsString;
                 filter.Host = ParseHost(address);
                 filter.Port = ParsePort(address);
-                // Find returns null when a configured host is absent from status, and the next
-                // line would then throw.
+                // Find returns null when a configured host is absent from status; such entries
+                // are skipped.
                 ReplicaMember member = members.Find(new Predicate<ReplicaMember>(filter.Matches));
+                if (member == null)
+                {
+                    continue;
+                }
                 member.SetId(memberDocument["_id"].AsInt32);
                 BsonValue priority = null;
                 // priority and arbiterOnly are optional in the config; missing keys leave the
