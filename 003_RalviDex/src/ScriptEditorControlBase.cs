@@ -169,8 +169,8 @@ public class ScriptEditorControlBase : UserControl
         }
         set
         {
-            // InitializeComponent sets the control's font after the editor's, and that assignment
-            // runs through this override, so the editor ends up with the control's font.
+            // InitializeComponent sets the control's font through the base property, so the editor
+            // keeps its own font; later assignments run through this override and reach the editor.
             textBox.Font = value;
             base.Font = value;
         }
@@ -710,7 +710,7 @@ public class ScriptEditorControlBase : UserControl
         this.Controls.Add(this.barDockControlRight);
         this.Controls.Add(this.barDockControlBottom);
         this.Controls.Add(this.barDockControlTop);
-        this.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
+        base.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
         this.Margin = new System.Windows.Forms.Padding(4);
         this.Name = "ScriptEditorControlBase";
         this.Size = new System.Drawing.Size(444, 360);
