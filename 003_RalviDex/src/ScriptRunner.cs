@@ -18,8 +18,7 @@ internal class ScriptRunner : IAsyncCommand
         cancellationToken = token;
         var session = new ScriptSession();
         // The task is bound to the token, so a cancellation before it starts means it never runs.
-        task = new Task(() => session.ParseStatements(script, OnScriptLine), token);
-        task.Start();
+        task = Task.Run(() => session.ParseStatements(script, OnScriptLine), token);
     }
 
     private void OnScriptLine(string line)
