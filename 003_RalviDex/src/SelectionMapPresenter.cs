@@ -64,6 +64,7 @@ public class SelectionMapPresenter : IBindingSource
         IWidget widget = widgetMap[page] as IWidget;
         view.Attach(widget);
         model.Close(page);
+        widgetMap.Remove(page);
     }
 
     private void OnPageHovered(IColorSource page)
