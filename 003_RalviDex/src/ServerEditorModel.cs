@@ -85,8 +85,8 @@ internal class ServerEditorModel : ObservableModelBase, IEntityFlags, IGroupedIt
     }
 
     /// <summary>
-    /// _accepted is set before Stop and read after Start in IsEnabled and IsVisible. Nothing resets
-    /// it, so it stays true for any later run of this instance.
+    /// _accepted is set before Stop and read after Start in IsEnabled and IsVisible. Both reset
+    /// it before each run, so it reflects only the current run of this instance.
     /// </summary>
     public override void Pause()
     {
@@ -101,6 +101,7 @@ internal class ServerEditorModel : ObservableModelBase, IEntityFlags, IGroupedIt
     public bool IsEnabled()
     {
         _isEdit = false;
+        _accepted = false;
         Start();
         return _accepted;
     }
@@ -108,6 +109,7 @@ internal class ServerEditorModel : ObservableModelBase, IEntityFlags, IGroupedIt
     public bool IsVisible()
     {
         _isEdit = true;
+        _accepted = false;
         Start();
         return _accepted;
     }
@@ -178,6 +180,11 @@ internal class ServerEditorModel : ObservableModelBase, IEntityFlags, IGroupedIt
         {
             settings.UseSsl = true;
             settings.Options = buildOptions();
+        }
+        else
+        {
+            settings.UseSsl = false;
+            settings.Options = new ConnectionOptions();
         }
 
         _diContainer.Resolve<IDocumentReader>().ReadDocument(profile);
