@@ -197,7 +197,7 @@ public class ServerLoginForm : DialogForm, IInfoView, INode
         edPassword.Name = "edPassword";
         edPassword.Properties.Appearance.Font = new Font("Tahoma", 10F);
         edPassword.Properties.Appearance.Options.UseFont = true;
-        edPassword.Properties.UseSystemPasswordChar = false;
+        edPassword.Properties.UseSystemPasswordChar = true;
         edPassword.Size = new Size(281, 25);
         edPassword.TabIndex = 5;
         // 
@@ -270,7 +270,7 @@ public class ServerLoginForm : DialogForm, IInfoView, INode
         edSSHPassword.Name = "edSSHPassword";
         edSSHPassword.Properties.Appearance.Font = new Font("Tahoma", 10F);
         edSSHPassword.Properties.Appearance.Options.UseFont = true;
-        edSSHPassword.Properties.UseSystemPasswordChar = false;
+        edSSHPassword.Properties.UseSystemPasswordChar = true;
         edSSHPassword.Size = new Size(281, 25);
         edSSHPassword.TabIndex = 19;
         // 
