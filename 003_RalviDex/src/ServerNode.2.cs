@@ -144,9 +144,9 @@ internal class ServerNode : ExplorerNode, IItem, IPaintHandler, IPaintSource, IS
 		if (this.session.IsConnected())
 		{
 			this.session.Disconnect();
-			this.adminDatabase = null;
-			this.configDatabase = null;
 		}
+		this.adminDatabase = null;
+		this.configDatabase = null;
 		this.session = null;
 		this.databasesNode.Clear();
 		this.databases.Clear();
