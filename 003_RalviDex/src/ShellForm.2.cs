@@ -150,7 +150,7 @@ internal class ShellForm : ScriptEditorFormBase, IChartSeries, IWidget, IRecordS
 	}
 
 	/// <summary>
-	/// Showing only makes the document page visible and leaves the current selection alone. Hiding
+	/// Showing makes the document page visible and selects it. Hiding
 	/// first selects the text page so the tab control is never left on a hidden page.
 	/// </summary>
 	public void ShowDocumentView(bool show)
@@ -159,6 +159,7 @@ internal class ShellForm : ScriptEditorFormBase, IChartSeries, IWidget, IRecordS
 		if (show)
 		{
 			this.tpDocumentView.PageVisible = true;
+			this.tcResult.SelectedTabPage = this.tpDocumentView;
 			return;
 		}
 		this.tcResult.SelectedTabPage = this.tpTextView;
