@@ -163,6 +163,7 @@ public class ShellForm : ScriptEditorFormBase, IQueryEditor, IWidget, IDatabaseE
         if (documentView)
         {
             tpDocumentView.PageVisible = true;
+            tcResult.SelectedTabPage = tpDocumentView;
         }
         else
         {
@@ -252,7 +253,7 @@ public class ShellForm : ScriptEditorFormBase, IQueryEditor, IWidget, IDatabaseE
         {
             Caption = text,
             PaintStyle = BarItemPaintStyle.CaptionGlyph,
-            ImageIndex = success ? 18 : 17
+            ImageIndex = success ? 17 : 18
         };
 
         statementBar.AddItem(staticItem);
