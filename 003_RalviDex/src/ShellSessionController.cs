@@ -297,6 +297,7 @@ internal class ShellSessionController : ScriptEditorController, ITabView, ICurso
         statementsPending = true;
         currentStatementIndex = 0;
         stopRequested = false;
+        resultDocuments = null;
         output.Clear();
         try
         {
