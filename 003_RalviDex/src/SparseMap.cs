@@ -152,7 +152,7 @@ internal class SparseMap<T> : IDisposable
                 }
                 else if (Rows[k].count > 1)
                 {
-                    rowFirst = Rows[k].blocks[0].GetStartOffset() + Rows[k].blocks[1].GetEntries()[0].key;
+                    rowFirst = Rows[k].blocks[1].GetStartOffset() + Rows[k].blocks[1].GetEntries()[0].key;
                 }
                 else
                 {
@@ -585,14 +585,14 @@ internal class SparseMap<T> : IDisposable
             step = -1;
             if (block.key - 1 == neighbour.key)
             {
-                if ((int)(block.GetStartOffset() + block.GetEntries()[block.count - 1].key - neighbour.GetStartOffset() + neighbour.GetEntries()[0].key) <= SparseMap<T>.MaxBlockSpan)
+                if ((int)(block.GetStartOffset() + block.GetEntries()[block.count - 1].key - neighbour.GetStartOffset() - neighbour.GetEntries()[0].key) <= SparseMap<T>.MaxBlockSpan)
                 {
                     this.MergeBlocks(rowData, blockIndex - 1);
                 }
             }
             else
             {
-                block.key -= step;
+                block.key += step;
                 block.offset += 1024;
             }
         }
@@ -605,7 +605,7 @@ internal class SparseMap<T> : IDisposable
                 if (block.key + 1 != neighbour.key)
                 {
                     block.key += step;
-                    block.offset += 1024;
+                    block.offset -= 1024;
                 }
             }
         }
@@ -628,7 +628,7 @@ internal class SparseMap<T> : IDisposable
             // Removing a block spanning columns 10..19 from a length of 50 leaves 40.
             int width = block.GetLastOffset() - block.GetFirstOffset() + 1;
             length -= width;
-            Array.Copy(rowData.blocks, blockIndex + 1, rowData.blocks, blockIndex, rowData.count - blockIndex + 1);
+            Array.Copy(rowData.blocks, blockIndex + 1, rowData.blocks, blockIndex, rowData.count - blockIndex - 1);
             rowData.count--;
             if (rowData.count == 0)
             {
@@ -879,6 +879,10 @@ internal class SparseMap<T> : IDisposable
                 break;
             }
             block.GetEntries()[i].key += (short)delta;
+        }
+        if (splitIndex < 0)
+        {
+            splitIndex = block.count;
         }
         int splitCount = block.count - splitIndex;
         block.count = splitIndex;
@@ -1210,7 +1214,7 @@ internal class SparseMap<T> : IDisposable
                     return false;
                 }
                 row = firstRowIndex;
-                return this.TryFindNext(ref column, ref row);
+                return this.TryFindNextInRange(ref column, ref row, firstColumn, firstRowIndex, lastColumn, lastRowIndex);
             }
             else
             {
@@ -1222,7 +1226,7 @@ internal class SparseMap<T> : IDisposable
         else
         {
             rowIndex = ~rowIndex;
-            if (rowIndex > Rows[rowIndex].key)
+            if (rowIndex > lastRowIndex)
             {
                 if (row <= firstRowIndex)
                 {
@@ -1233,7 +1237,7 @@ internal class SparseMap<T> : IDisposable
             }
             else
             {
-                bool result = this.SeekForward(ref rowIndex, ref column, firstRowIndex, lastColumn, lastRowIndex);
+                bool result = this.SeekForward(ref column, ref rowIndex, firstRowIndex, lastColumn, lastRowIndex);
                 row = Rows[rowIndex].key;
                 return result;
             }
@@ -1371,6 +1375,10 @@ internal class SparseMap<T> : IDisposable
                     blockPositions[rowIndex] = -2;
                 }
             }
+        }
+        if (blockPositions[rowIndex] < 0)
+        {
+            return true;
         }
         int offset = Rows[rowIndex].blocks[blockPositions[rowIndex]].GetStartOffset() + (int)Rows[rowIndex].blocks[blockPositions[rowIndex]].GetEntries()[entryPositions[rowIndex]].key;
         if (offset == column)
@@ -1513,7 +1521,7 @@ internal class SparseMap<T> : IDisposable
                     }
                 }
             }
-            if (bestColumn != int.MaxValue && firstColumn >= bestColumn)
+            if (bestColumn != int.MaxValue && bestColumn >= firstColumn)
             {
                 column = bestColumn;
                 rowIndex = bestRowIndex;
@@ -1532,7 +1540,7 @@ internal class SparseMap<T> : IDisposable
                 this.Reset();
                 return false;
             }
-            return this.SeekBackward(ref rowIndex, ref column, firstColumn, firstRowIndex, lastRowIndex);
+            return this.SeekBackward(ref column, ref rowIndex, firstColumn, firstRowIndex, lastRowIndex);
         }
     }
 
