@@ -330,6 +330,7 @@ internal class SqlServerConnectionControl : System.Windows.Forms.UserControl, IE
         edPassword.Name = "edPassword";
         edPassword.Properties.Appearance.Font = new System.Drawing.Font("Tahoma", 10f);
         edPassword.Properties.Appearance.Options.UseFont = true;
+        edPassword.Properties.PasswordChar = '*';
         edPassword.Size = new System.Drawing.Size(203, 23);
         edPassword.TabIndex = 7;
         edPassword.EditValueChanged += new System.EventHandler(edDatabase_EditValueChanged);
