@@ -2673,7 +2673,11 @@ internal class TableEditorPresenter : ViewModelBase, IListBoxModel, ICursorReade
                 return;
             }
 
-            this.indexCreatingWaitDialogAction.Decrement();
+            if (!creation.Properties().Background())
+            {
+                this.indexCreatingWaitDialogAction.Decrement();
+            }
+
             // Errors are shown in a message only for foreground builds.
             if (creation.Error() != null
                 && !creation.Properties().Background())
