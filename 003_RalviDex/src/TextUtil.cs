@@ -144,7 +144,7 @@ public class TextUtil
 		}
 		if (array[0] == 0 && array[1] == 0 && array[2] == 254 && array[3] == 255)
 		{
-			return Encoding.UTF32;
+			return new UTF32Encoding(true, true);
 		}
 		return Encoding.ASCII;
 	}
