@@ -140,6 +140,7 @@ internal abstract class ToolRunnerBase : DocumentViewModelBase, IEntityEvents, I
             {
                 return false;
             }
+            this.SetToolDirectory(Path.GetDirectoryName(openFileDialog1.FileName));
             try
             {
                 this.DetectVersion();
@@ -149,7 +150,6 @@ internal abstract class ToolRunnerBase : DocumentViewModelBase, IEntityEvents, I
                 this.logger.LogError(ex);
                 return false;
             }
-            this.SetToolDirectory(Path.GetDirectoryName(openFileDialog1.FileName));
             this.UpdateMenuState();
         }
         return true;
@@ -311,6 +311,7 @@ internal abstract class ToolRunnerBase : DocumentViewModelBase, IEntityEvents, I
     /// </summary>
     public override void Initialize()
     {
+        this.workareaModel.RemoveStatusListener(new CompletedHandler3(this.OnModelChanged));
         this.workareaModel.AddStatusListener(new CompletedHandler3(this.OnModelChanged));
         this.UpdateTitle();
         try
@@ -356,7 +357,7 @@ internal abstract class ToolRunnerBase : DocumentViewModelBase, IEntityEvents, I
         }
         this.stopRequested = true;
         this.UpdateMenuState();
-        if (this.process.IsRunning())
+        if (this.process != null && this.process.IsRunning())
         {
             this.process.WriteInput("\u0003");
             int waitTime = 2000;
