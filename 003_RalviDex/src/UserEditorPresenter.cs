@@ -4,6 +4,8 @@
 /// </summary>
 internal class UserEditorPresenter : BasePresenter<IUserEditor, IFieldSelector>, IPairSource<IUserEditor, IFieldSelector>, IItemRemovalService
 {
+	private bool loadingValues;
+
 	public UserEditorPresenter(IUserEditor model, IFieldSelector view) : base(model, view)
 	{
 	}
@@ -61,6 +63,10 @@ internal class UserEditorPresenter : BasePresenter<IUserEditor, IFieldSelector>,
 	/// </summary>
 	private void OnValueChanged(IValueHolder<string> holder)
 	{
+		if (loadingValues)
+		{
+			return;
+		}
 		First.SetLabel(Second.Label.Value);
 		First.SetHint(Second.Hint.Value);
 		First.SetTooltip(Second.Tooltip.Value);
@@ -83,6 +89,7 @@ internal class UserEditorPresenter : BasePresenter<IUserEditor, IFieldSelector>,
 
 	private void LoadValues()
 	{
+		loadingValues = true;
 		Second.Label.Value = First.GetLabel();
 		Second.Hint.Value = First.GetHint();
 		Second.Tooltip.Value = First.GetTooltip();
@@ -92,6 +99,7 @@ internal class UserEditorPresenter : BasePresenter<IUserEditor, IFieldSelector>,
 		Second.Allowed.Value = First.GetAllowed();
 		Second.Title.Value = First.GetTitle();
 		Second.FieldNames = First.GetFieldNames();
+		loadingValues = false;
 		UpdateOkButton();
 	}
 }
