@@ -52,15 +52,16 @@ internal partial class WaitControl : BaseUserControl
 
     private void DisableFormControls()
     {
-        savedEnabledStates.Clear();
+        RestoreFormControls();
         foreach (Control item in hostForm.Controls)
         {
             // The overlay sits in the same Controls collection, so it is skipped; otherwise it
             // would disable itself and its progress bars.
             if (!ReferenceEquals(item, this))
             {
-                // Add throws on a duplicate key. The Clear above keeps a second show, without a
-                // close in between, from failing on controls already recorded.
+                // Add throws on a duplicate key. The restore above keeps a second show, without a
+                // close in between, from failing on controls already recorded or saving disabled
+                // states.
                 savedEnabledStates.Add(item, item.Enabled);
                 item.Enabled = false;
             }
