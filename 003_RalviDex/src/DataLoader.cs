@@ -169,10 +169,13 @@ internal class DataLoader : IChangeSource
 
    private void OnLoaded(Task<object> task)
    {
-      // After Cancel the result is dropped and isRunning is never reset, so the refresh control
-      // stays unchecked until another load completes.
+      // After Cancel the result is dropped, but the running state is still cleared.
       if (this.cancelled)
+      {
+         this.isRunning = false;
+         this.UpdateRefreshControl();
          return;
+      }
 
       if (task.Result is System.Exception)
       {
