@@ -79,13 +79,22 @@ internal class UpdateCheckerForm : DialogForm, IAccessible, INavigable
         // OpenNew and Write replace the content of the existing document.
         if (webBrowser.Document == null)
         {
+            webBrowser.DocumentCompleted -= new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.webBrowser_DocumentCompleted);
+            webBrowser.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.webBrowser_DocumentCompleted);
             webBrowser.DocumentText = html;
         }
         else
         {
             webBrowser.Document.OpenNew(false);
             webBrowser.Document.Write(html);
+            webBrowser.Navigating += new System.Windows.Forms.WebBrowserNavigatingEventHandler(this.webBrowser_Navigating);
         }
+    }
+
+    private void webBrowser_DocumentCompleted(object sender, System.Windows.Forms.WebBrowserDocumentCompletedEventArgs e)
+    {
+        webBrowser.DocumentCompleted -= new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.webBrowser_DocumentCompleted);
+        webBrowser.Navigating -= new System.Windows.Forms.WebBrowserNavigatingEventHandler(this.webBrowser_Navigating);
         webBrowser.Navigating += new System.Windows.Forms.WebBrowserNavigatingEventHandler(this.webBrowser_Navigating);
     }
 
