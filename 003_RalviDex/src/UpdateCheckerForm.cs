@@ -23,13 +23,23 @@ public class UpdateCheckerForm : DialogForm, INode, IButtonSetter
 		// DocumentText is only used when no document exists yet; after that, the existing document
 		// is rewritten in place.
 		if (webBrowser.Document == null)
+		{
+			webBrowser.DocumentCompleted -= new WebBrowserDocumentCompletedEventHandler(webBrowser_DocumentCompleted);
+			webBrowser.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(webBrowser_DocumentCompleted);
 			webBrowser.DocumentText = result;
+		}
 		else
 		{
 			webBrowser.Document.OpenNew(false);
 			webBrowser.Document.Write(result);
+			webBrowser.Navigating += new WebBrowserNavigatingEventHandler(webBrowser_Navigating);
 		}
-		
+	}
+	
+	void webBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
+	{
+		webBrowser.DocumentCompleted -= new WebBrowserDocumentCompletedEventHandler(webBrowser_DocumentCompleted);
+		webBrowser.Navigating -= new WebBrowserNavigatingEventHandler(webBrowser_Navigating);
 		webBrowser.Navigating += new WebBrowserNavigatingEventHandler(webBrowser_Navigating);
 	}
 	
