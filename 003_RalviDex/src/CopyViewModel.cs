@@ -44,6 +44,10 @@
 
     private void CopyToClipboard()
     {
+      if (string.IsNullOrEmpty(this.Signature()))
+      {
+        return;
+      }
       System.Windows.Forms.Clipboard.SetText(this.Signature());
     }
   }
