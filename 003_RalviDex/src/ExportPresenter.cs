@@ -341,11 +341,19 @@ internal class ExportDataModel : IGridControl
 		{
 			fieldsLoading();
 		}
-		IEnumerable<string> names = await dataSource.GetNamesAsync();
-		allFields = new List<string>(names);
-		// A first load replaces the selection with every name, so all fields start selected.
-		selectedFields.Clear();
-		selectedFields.AddRange(allFields);
+		try
+		{
+			IEnumerable<string> names = await dataSource.GetNamesAsync();
+			allFields = new List<string>(names);
+			// A first load replaces the selection with every name, so all fields start selected.
+			selectedFields.Clear();
+			selectedFields.AddRange(allFields);
+		}
+		catch (Exception ex)
+		{
+			logger.ShowMessage(ex.Message);
+			allFields = new List<string>();
+		}
 		if (fieldsLoaded != null)
 		{
 			fieldsLoaded();
