@@ -28,9 +28,9 @@ internal sealed class ExportRequest
 
 
     /// <summary>
-    /// Bypasses the private constructor, so title and author stay null and start stays 0.
+    /// Runs the private constructor first, so title and author start empty and start is -1.
     /// </summary>
-    internal ExportRequest(string folder, bool locked)
+    internal ExportRequest(string folder, bool locked) : this()
     {
         SetFolder(folder);
         SetLocked(locked);
