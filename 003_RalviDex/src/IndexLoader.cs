@@ -58,11 +58,9 @@ internal class IndexLoader : IOwnedQuery
             index.SetBackground((item.Contains("background") && item["background"].AsBoolean));
             index.SetEnabled((item.Contains("sparse") && item["sparse"].AsBoolean));
             BsonValue textIndexVersion;
-            // Accepts Int64 and Double values, but AsInt32 still throws on any value that is not
-            // Int32, so only Int32 versions pass through here.
             if (item.TryGetValue("textIndexVersion", out textIndexVersion) && ((textIndexVersion.IsInt32 || textIndexVersion.IsInt64) || textIndexVersion.IsDouble))
             {
-                index.TextOptions().SetVersion(textIndexVersion.AsInt32);
+                index.TextOptions().SetVersion(textIndexVersion.ToInt32());
             }
             BsonValue defaultLanguage;
             if (item.TryGetValue("default_language", out defaultLanguage) && defaultLanguage.IsString)
@@ -102,11 +100,9 @@ internal class IndexLoader : IOwnedQuery
                 index.GeoOptions().SetMax(max.AsDouble);
             }
             BsonValue sphereVersion;
-            // As with textIndexVersion, the wider type test does not widen what AsInt32 will
-            // accept.
             if (item.TryGetValue("2dsphereIndexVersion", out sphereVersion) && (((sphereVersion.IsInt32 || sphereVersion.IsInt64) || sphereVersion.IsDouble) || sphereVersion.IsNumeric))
             {
-                index.BitOptions().SetBits(sphereVersion.AsInt32);
+                index.BitOptions().SetBits(sphereVersion.ToInt32());
             }
             // Keys are added after the options because AddKeys may also set the index kind from
             // the key values.
@@ -293,10 +289,9 @@ internal class IndexLoader : IOwnedQuery
             index.TextOptions().SetLanguageOverride(languageOverride.AsString);
         }
         BsonValue textIndexVersion;
-        // IsNumeric admits Int64 and Double, but AsInt32 throws for them.
         if (document.TryGetValue("textIndexVersion", out textIndexVersion) && textIndexVersion.IsNumeric)
         {
-            index.TextOptions().SetVersion(textIndexVersion.AsInt32);
+            index.TextOptions().SetVersion(textIndexVersion.ToInt32());
         }
     }
 
