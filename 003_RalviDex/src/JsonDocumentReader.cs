@@ -148,7 +148,7 @@ internal class JsonDocumentReader : DocumentSource
             }
 
             stringBuilder.Append(c);
-            prevChar = c;
+            prevChar = (quoteFlag && c == '\\' && prevChar == '\\') ? '\0' : c; // an escaped backslash escapes nothing
         }
 
         return BsonConverter.ParseDocument(stringBuilder.ToString());
