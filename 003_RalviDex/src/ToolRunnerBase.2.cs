@@ -358,7 +358,7 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 		}
 		this.stopRequested = true;
 		this.UpdateButtons();
-		if (this.processRunner.IsRunning())
+		if (this.processRunner != null && this.processRunner.IsRunning())
 		{
 			// Sends Ctrl+C first so the tool can exit cleanly, then polls every 100 ms for up to
 			// 2000 ms before forcing termination.
