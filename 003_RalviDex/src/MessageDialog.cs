@@ -155,9 +155,9 @@ public class ErrorDialogForm : MessageDialogForm
 		OkButton.Text = okText;
 		bCancel.Text = cancelText;
 		bCancel.Visible = true;
-		// Only the second button returns Abort. Esc maps to OK and the title-bar close gives
-		// Cancel, so both count as confirmed.
-		return ShowModal() != DialogResult.Abort;
+		// Esc maps to the second button here, and only OK confirms.
+		CancelButton = bCancel;
+		return ShowModal() == DialogResult.OK;
 	}
 
 	protected override void LayoutButtons()
