@@ -159,7 +159,7 @@ internal class StringHelper
 		}
 		if (array[0] == 0 && array[1] == 0 && array[2] == 254 && array[3] == 255)
 		{
-			return Encoding.UTF32;
+			return new UTF32Encoding(true, true);
 		}
 		return Encoding.ASCII;
 	}
