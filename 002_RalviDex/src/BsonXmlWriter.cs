@@ -64,14 +64,14 @@ internal sealed class BsonXmlWriter : FileWriterBase
     }
 
     /// <summary>
-    /// Field names go straight into WriteStartElement, so a name that is not a valid XML name makes
-    /// the XML writer throw.
+    /// Field names become element names, with characters that are not valid in an XML name
+    /// encoded.
     /// </summary>
     private void writeBsonDocumentElements(BsonDocument bsonDocument)
     {
         foreach (var bsonElement in bsonDocument)
         {
-            this.xmlWriter.WriteStartElement(bsonElement.Name);
+            this.xmlWriter.WriteStartElement(XmlConvert.EncodeLocalName(bsonElement.Name));
             // Nested documents recurse into child elements instead of being formatted as text.
             if (bsonElement.Value.IsBsonDocument)
             {
