@@ -530,7 +530,7 @@ internal class DBExplorerTreeControl : UserControl, ILinkable
     Font font = e.Appearance.Font;
     // The cell is drawn entirely by hand, with e.Handled set at the end. The background is filled
     // first so the yellow highlight and the text sit on top of it.
-    e.Cache.FillRectangle(new SolidBrush(e.Appearance.BackColor), e.Bounds);
+    e.Cache.FillRectangle(e.Cache.GetSolidBrush(e.Appearance.BackColor), e.Bounds);
 
     {
       string cellText = e.CellText;
@@ -547,7 +547,7 @@ internal class DBExplorerTreeControl : UserControl, ILinkable
           SizeF s1 = e.Cache.CalcTextSize(p1, font, stringFormat, e.Bounds.Width);
           string p2 = cellText.Substring(foundIndex, FindText.Length);
           SizeF s2 = e.Cache.CalcTextSize(p2, font, stringFormat, e.Bounds.Width);
-          e.Cache.FillRectangle(new SolidBrush(Color.Yellow), new RectangleF(e.Bounds.Left + s1.Width, e.Bounds.Top, s2.Width, e.Bounds.Height));
+          e.Cache.FillRectangle(e.Cache.GetSolidBrush(Color.Yellow), new RectangleF(e.Bounds.Left + s1.Width, e.Bounds.Top, s2.Width, e.Bounds.Height));
 
         }
       }
@@ -557,7 +557,7 @@ internal class DBExplorerTreeControl : UserControl, ILinkable
       // so the focused row keeps its normal fore color.
       Color brushColor = item != null && item.IsLoaded ? Color.Gray : 
         (!e.Node.Focused && item != null && item.HighlightColor.HasValue ? item.HighlightColor.Value : e.Appearance.ForeColor);
-      Brush brush = new SolidBrush(brushColor);
+      Brush brush = e.Cache.GetSolidBrush(brushColor);
       
       e.Cache.DrawString(cellText, font, brush, e.Bounds, stringFormat);
 
@@ -567,7 +567,7 @@ internal class DBExplorerTreeControl : UserControl, ILinkable
         SizeF cellTextSize = e.Cache.CalcTextSize(cellText, font, stringFormat, e.Bounds.Width);
         Rectangle rect = new Rectangle(e.Bounds.Left + (int)cellTextSize.Width, e.Bounds.Top,
                                        e.Bounds.Width - (int)cellTextSize.Width, e.Bounds.Height);
-        e.Cache.DrawString(string.Format(" ({0})", e.Node.Nodes.Count), font, new SolidBrush(Color.Blue), rect, stringFormat);
+        e.Cache.DrawString(string.Format(" ({0})", e.Node.Nodes.Count), font, e.Cache.GetSolidBrush(Color.Blue), rect, stringFormat);
       }
 
       e.Handled = true;
