@@ -470,7 +470,7 @@ internal sealed partial class SearchableTreeForm : PlaceholderPanel, ICommandSin
         var @default = e.Appearance.GetStringFormat();
         var font = e.Appearance.Font;
 
-        e.Cache.FillRectangle(new SolidBrush(e.Appearance.BackColor), e.Bounds);
+        e.Cache.FillRectangle(e.Cache.GetSolidBrush(e.Appearance.BackColor), e.Bounds);
 
         var cellText = e.CellText;
         if (GetPredicateRawText() != string.Empty)
@@ -484,7 +484,7 @@ internal sealed partial class SearchableTreeForm : PlaceholderPanel, ICommandSin
                 var stringSize = e.Cache.CalcTextSize(s1, font, @default, e.Bounds.Width);
                 var s2 = cellText.Substring(index, GetPredicateRawText().Length);
                 var stringSizeForKeyword = e.Cache.CalcTextSize(s2, font, @default, e.Bounds.Width);
-                e.Cache.FillRectangle(new SolidBrush(Color.Yellow), new RectangleF(e.Bounds.Left + stringSize.Width, e.Bounds.Top, stringSizeForKeyword.Width, e.Bounds.Height));
+                e.Cache.FillRectangle(e.Cache.GetSolidBrush(Color.Yellow), new RectangleF(e.Bounds.Left + stringSize.Width, e.Bounds.Top, stringSizeForKeyword.Width, e.Bounds.Height));
             }
         }
 
@@ -506,7 +506,7 @@ internal sealed partial class SearchableTreeForm : PlaceholderPanel, ICommandSin
             textColor = e.Appearance.ForeColor;
         }
 
-        e.Cache.DrawString(cellText, font, new SolidBrush(textColor), e.Bounds, @default);
+        e.Cache.DrawString(cellText, font, e.Cache.GetSolidBrush(textColor), e.Bounds, @default);
 
         // The " (n)" child count appears only below the top two levels and only for expanded items
         // that have children.
@@ -514,7 +514,7 @@ internal sealed partial class SearchableTreeForm : PlaceholderPanel, ICommandSin
         {
             var mainContentSize = e.Cache.CalcTextSize(cellText, font, @default, e.Bounds.Width);
             var rect = new Rectangle(e.Bounds.Left + (int)mainContentSize.Width, e.Bounds.Top, e.Bounds.Width - (int)mainContentSize.Width, e.Bounds.Height);
-            e.Cache.DrawString(" (" + e.Node.Nodes.Count + ")", font, new SolidBrush(ThemedForm.GetImplicitCommandColor()), rect, @default);
+            e.Cache.DrawString(" (" + e.Node.Nodes.Count + ")", font, e.Cache.GetSolidBrush(ThemedForm.GetImplicitCommandColor()), rect, @default);
         }
 
         e.Handled = true;
