@@ -533,7 +533,7 @@ public class DataViewerControl : UserControl, IDocumentWriter {
                 showTreeItems = true;
                 break;
             case ViewMode.Table:
-                inCell = edView.CalcHitInfo(tlData.PointToClient(popupPoint)).InRowCell;
+                inCell = edView.CalcHitInfo(edGrid.PointToClient(popupPoint)).InRowCell;
                 break;
             case ViewMode.Text:
                 break;
@@ -568,7 +568,7 @@ public class DataViewerControl : UserControl, IDocumentWriter {
                 break;
             }
             case ViewMode.Table: {
-                if (!edView.CalcHitInfo(tlData.PointToClient(popupPoint)).InRowCell || edView.FocusedValue == null) {
+                if (!edView.CalcHitInfo(edGrid.PointToClient(popupPoint)).InRowCell || edView.FocusedValue == null) {
                     return;
                 }
                 // In the table, the copied value is the focused cell's value, checked only for a
