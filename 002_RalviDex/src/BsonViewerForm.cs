@@ -651,7 +651,7 @@ internal sealed partial class BsonViewerForm : PlaceholderPanel, IDocumentEditor
 			break;
 			case ViewMode.Table:
 			// The grid copies its focused value instead of the value under the captured point.
-			if (gridViewDocuments.CalcHitInfo(treeListDocuments.PointToClient(_mousePosition)).InRowCell && gridViewDocuments.FocusedValue != null)
+			if (gridViewDocuments.CalcHitInfo(gridControlDocuments.PointToClient(_mousePosition)).InRowCell && gridViewDocuments.FocusedValue != null)
 			{
 				object focusedValue = gridViewDocuments.FocusedValue;
 				if (focusedValue is string && (string)focusedValue != string.Empty)
@@ -683,7 +683,7 @@ internal sealed partial class BsonViewerForm : PlaceholderPanel, IDocumentEditor
 			visible = true;
 			break;
 			case ViewMode.Table:
-			flag = gridViewDocuments.CalcHitInfo(treeListDocuments.PointToClient(_mousePosition)).InRowCell;
+			flag = gridViewDocuments.CalcHitInfo(gridControlDocuments.PointToClient(_mousePosition)).InRowCell;
 			break;
 			default:
 			throw new ArgumentOutOfRangeException();
