@@ -137,8 +137,6 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 			settings.SetMaxConnectionIdleTime(connection.MaxIdleTimeSeconds);
 			settings.SetReplicaSetName(connection.ReplicaSetName);
 			settings.SetReplicaSetPreferenceMode(ValueConverter.ToDriverName(connection.ReadPreference));
-			// This switch has no Direct case, so a server still set to Direct throws here. Loading
-			// never produces Direct, because stored Direct becomes Standalone.
 			switch (connection.ClusterType)
 			{
 			case ConnectionKind.ReplicaSet:
@@ -147,6 +145,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 					settings.GetReplicaSetHosts().Add(ConnectionTreeManager.ToReplicaHostSettings(host));
 				}
 				break;
+			case ConnectionKind.Direct:
 			case ConnectionKind.Standalone:
 			case ConnectionKind.Sharded:
 				settings.SetHost(connection.Host.Host);
