@@ -443,7 +443,7 @@ internal sealed class ObjectWriter : ISettingsWriter
     }
     public void WriteStringIfNotEmpty (string name, string value, bool skipEmpty, bool obfuscate = false)
     {
-        if (!skipEmpty || value.Length > 0)
+        if (!skipEmpty || !string.IsNullOrEmpty(value))
         {
             this.WriteString(name, value, obfuscate);
         }
