@@ -76,12 +76,9 @@ internal sealed class ArgumentWriter : ISettingsWriter
         this.statusView.SetStatus(name, value);
     }
 
-    /// <summary>
-    /// Throws on a null value when skipEmpty is true, because Length is read.
-    /// </summary>
     public void WriteStringIfNotEmpty(string name, string value, bool skipEmpty, bool transform = false)
     {
-        if (!skipEmpty || value.Length > 0)
+        if (!skipEmpty || !string.IsNullOrEmpty(value))
         {
             this.SetStringFlag(name, value, transform);
         }
