@@ -52,8 +52,7 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         }
         
         /// <summary>
-        /// Only the model handlers are removed; calling this before Bind fails because the model
-        /// field is still null.
+        /// Calling this before Bind fails because the model field is still null.
         /// </summary>
         public void Unbind()
         {
@@ -61,6 +60,12 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
             this.model.RemoveFinished(new Delegate59(this.OnQueryFailed));
             this.model.RemoveChanged(new Delegate60(this.OnDocumentsLoaded));
             this.model.RemoveFailed(new Delegate61(this.OnPagingChanged));
+            this.view.RemoveProgress(new DocumentInsertHandler(this.OnInsertDocument));
+            this.view.RemoveCompleted(new DocumentUpdateHandler(this.OnUpdateDocument));
+            this.view.RemoveError(new DocumentsDeleteHandler(this.OnDeleteDocuments));
+            this.view.RemoveCancelled(new FieldModifyHandler(this.OnModifyField));
+            this.view.RemoveStarted(new FieldSetHandler(this.OnSetField));
+            this.view.RemoveStopped(new FieldRemoveHandler(this.OnRemoveField));
         }
         
         private void OnDocumentsLoaded(IEnumerable<BsonDocument> documents)
