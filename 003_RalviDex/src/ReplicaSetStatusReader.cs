@@ -120,6 +120,8 @@ internal class ReplicaSetStatusReader : IMappingSource
                         return prop.GetAddress() == name && prop.GetPort() == port;
                     });
 
+                if (current == null)
+                    continue;
                 current.SetMemberId(guest["_id"].AsInt32);
 
                 BsonValue priority;
