@@ -495,9 +495,8 @@ public class ScriptRunner2 {
         TaskScheduler scheduler = TaskScheduler.FromCurrentSynchronizationContext();
         this.statementCount = 0;
         this.errorCount = 0;
-        Task task = new Task(new Action(this.Execute), this.cancellationToken);
+        Task task = Task.Run(new Action(this.Execute), this.cancellationToken);
         task.ContinueWith(new Action<Task>(this.OnTaskCompleted), scheduler);
-        task.Start();
     }
 
     /// <summary>
