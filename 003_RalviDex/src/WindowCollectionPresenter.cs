@@ -124,11 +124,10 @@ internal class WindowCollectionPresenter : IBinder2
     /// </exception>
     public void Unbind(IStyledControl presenter)
     {
-        // The mapping entry is kept after unbinding, so a later Bind of the same presenter throws
-        // on Add.
         var view = (IWidget)subViews[presenter];
         mainView.RemoveDocument(view);
         mainModel.Detach(presenter);
+        subViews.Remove(presenter);
     }
 
     void OnModelChanged(IStyledControl presenter)
