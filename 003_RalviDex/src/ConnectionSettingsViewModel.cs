@@ -154,6 +154,11 @@ internal class ConnectionSettingsViewModel : CommandBase, ILockableItem, IReques
             databaseItemData.UseSsl = true;
             databaseItemData.Options = this.BuildSshSettings();
         }
+        else
+        {
+            databaseItemData.UseSsl = false;
+            databaseItemData.Options = new ExportSettings();
+        }
 
         IFormControl processView = this.diContainer.imethod_4<IFormControl>();
         processView.Attach(databaseTemplateData);
