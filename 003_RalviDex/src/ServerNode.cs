@@ -68,9 +68,9 @@ internal class ServerNode : TreeItem, ITreeNode, IProcessorController, IEventSou
 		if (this.connection.IsOpen())
 		{
 			this.connection.Close();
-			this.adminDatabase = null;
-			this.configDatabase = null;
 		}
+		this.adminDatabase = null;
+		this.configDatabase = null;
 		this.connection = null;
 		this.databasesNode.Refresh();
 		this.databases.Clear();
