@@ -323,6 +323,7 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 		this.runAllStatements = true;
 		this.statementIndex = 0;
 		this.stopRequested = false;
+		this.fetchedDocuments = null;
 		this.output.Clear();
 		try
 		{
