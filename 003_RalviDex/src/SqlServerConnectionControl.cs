@@ -286,6 +286,7 @@ public class SqlServerConnectionControl : UserControl, ITreeNodeEvents
         edPassword.Name = "edPassword";
         edPassword.Properties.Appearance.Font = new System.Drawing.Font("Tahoma", 10f);
         edPassword.Properties.Appearance.Options.UseFont = true;
+        edPassword.Properties.PasswordChar = '*';
         edPassword.Size = new System.Drawing.Size(203, 23);
         edPassword.TabIndex = 7;
         edPassword.EditValueChanged += edDatabase_EditValueChanged;
