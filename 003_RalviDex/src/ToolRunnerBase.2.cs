@@ -153,10 +153,9 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 			{
 				return false;
 			}
+			this.SetToolDirectory(Path.GetDirectoryName(openFileDialog.FileName));
 			try
 			{
-				// Runs before SetToolDirectory, so the version is read from the previously stored
-				// directory, not the file just picked.
 				this.DetectVersion();
 			}
 			catch (Exception ex)
@@ -164,7 +163,6 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 				this.errorLogger.LogException(ex);
 				return false;
 			}
-			this.SetToolDirectory(Path.GetDirectoryName(openFileDialog.FileName));
 			this.UpdateButtons();
 		}
 		return true;
@@ -313,8 +311,7 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 
 	public override void RaiseCompleted()
 	{
-		// Subscribes to connection changes. Each call adds another subscription, while Finish
-		// removes one.
+		this.workspace.RemoveStateChanged(new ConnectionChangedHandler(this.OnConnectionChanged));
 		this.workspace.AddStateChanged(new ConnectionChangedHandler(this.OnConnectionChanged));
 		this.UpdateName();
 		// A failed version probe is ignored and leaves DefaultVersion in place.
