@@ -9,6 +9,8 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
     /// </summary>
     internal class ToolbarBinding : PresenterBase<IUserAccount, IFilterOptions>, IPairedSource<IUserAccount, IFilterOptions>, IToolbarBinding
     {
+        private bool loadingValues;
+
         public ToolbarBinding(IUserAccount model, IFilterOptions view) : base(model, view)
         {
         }
@@ -36,8 +38,6 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         {
             base.Provider().SetUserSourceMode(base.Subject().IsRoleUser());
             base.Provider().SetEditMode(base.Subject().IsEditing());
-            // Handlers are attached before values are loaded, so LoadValues may raise them and
-            // write the loaded values back into the model.
             base.Provider().UserNameBinding().AddValueChanged(new ValueChangedHandler2<string>(this.OnTextValueChanged));
             base.Provider().PasswordBinding().AddValueChanged(new ValueChangedHandler2<string>(this.OnTextValueChanged));
             base.Provider().ConfirmPasswordBinding().AddValueChanged(new ValueChangedHandler2<string>(this.OnTextValueChanged));
@@ -69,6 +69,10 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         /// </summary>
         private void OnTextValueChanged(IValueChangedArgs<string> args)
         {
+            if (this.loadingValues)
+            {
+                return;
+            }
             base.Subject().SetUserName(base.Provider().UserNameBinding().GetValue());
             base.Subject().SetPassword(base.Provider().PasswordBinding().GetValue());
             base.Subject().SetConfirmPassword(base.Provider().ConfirmPasswordBinding().GetValue());
@@ -91,6 +95,7 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
         
         private void LoadValues()
         {
+            this.loadingValues = true;
             base.Provider().UserNameBinding().SetValue(base.Subject().UserName());
             base.Provider().PasswordBinding().SetValue(base.Subject().Password());
             base.Provider().ConfirmPasswordBinding().SetValue(base.Subject().ConfirmPassword());
@@ -100,6 +105,7 @@ namespace Talnelio.RalviDex.GUI.MongoDB.ManageIndexes
             base.Provider().UseUserSourceBinding().Value = base.Subject().HasCustomRoleName();
             base.Provider().UserSourceBinding().SetValue(base.Subject().CustomRoleName());
             base.Provider().SelectedRoles(base.Subject().SelectedRoles());
+            this.loadingValues = false;
             this.UpdateSaveState();
         }
     }
