@@ -34,7 +34,7 @@ internal class JsonDocumentReader : DocumentSource
 
     internal override void Open()
     {
-        fileStream = new FileStream(fileName, FileMode.Open);
+        fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
         streamReader = new StreamReader(fileStream, this.TextEncoding());
         this.firstRecordStarted = true; // we're going to read a record, so we can't come back anymore
 
