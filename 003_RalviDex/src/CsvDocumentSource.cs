@@ -33,7 +33,7 @@ internal class CsvDocumentSource : DocumentSource
 		{
 			throw new CopyException("Columns should be defined.");
 		}
-		this.fileStream = new FileStream(this.fileName, FileMode.Open);
+		this.fileStream = new FileStream(this.fileName, FileMode.Open, FileAccess.Read);
 		this.reader = new CsvReader(this.fileStream, this.GetEncoding())
 		{
 			QuoteCharacter = this.GetQuoteCharacter(),
