@@ -31,7 +31,7 @@ using System.Text;
           // The raw bytes are kept aside so the checksum is checked against the exact file
           // contents.
           MemoryStream memoryStream = new MemoryStream();
-          using (FileStream fileStream = new FileStream(path, FileMode.Open))
+          using (FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read))
           {
             fileStream.CopyTo((Stream) memoryStream);
             // Rewound because CopyTo left the stream at the end.
