@@ -46,7 +46,7 @@ public class FileConfigStore<T> : IItemProvider<T> where T : OptionsBase, new() 
             try {
                 // Открываем поток и десериализуем данные
                 MemoryStream buffer = new MemoryStream();
-                using (FileStream fileStream = new FileStream(path, FileMode.Open)) {
+                using (FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read)) {
                     fileStream.CopyTo(buffer);
                     fileStream.Position = 0L;
                     FileConfigStore<T>.CreateSerializer().SerializeToStream<T>(fileStream, config);
