@@ -467,7 +467,7 @@ internal abstract class FavoriteScriptsEditor : ViewModelBase, IStyledControl, I
             return;
         }
         this.lastFilePath = file;
-        using (System.IO.FileStream fileStream = new System.IO.FileStream(file, System.IO.FileMode.Open))
+        using (System.IO.FileStream fileStream = new System.IO.FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.Read))
         {
             // Passing true lets a byte order mark choose the encoding, with UTF-8 otherwise.
             using (System.IO.StreamReader streamReader = new System.IO.StreamReader(fileStream, true))
