@@ -326,6 +326,14 @@ namespace RalviDex.Tests
             Assert.Equal(2, lines.Length);
             Assert.Equal("Ann", BsonDocument.Parse(lines[0])["customer"]["name"].AsString);
 
+            // Back, "wrap in array" on, export again over the file: one JSON array of the documents.
+            finished.Reset();
+            wizard.Footer().Reset();
+            wizard.Style().SetCurrent(true);
+            StartTests.RunWith(null, wizard.Column().Reset);
+            Assert.True(finished.Wait(30000));
+            Assert.Equal(2, ((object[])new System.Web.Script.Serialization.JavaScriptSerializer().DeserializeObject(System.IO.File.ReadAllText(wizard.Editor().Current()))).Length);
+
             var csvWriter = new CsvWriter(csv);
             csvWriter.SetOverwriteExisting(true);
             csvWriter.SetWriteHeader(true);
