@@ -340,6 +340,13 @@ namespace RalviDex.Tests
             csvWriter.SetFields(new[] { "_id", "customer.name", "total" });
             csvWriter.Export(orders.Collection().FindAll());
             Assert.Equal(new[] { "_id,customer.name,total", "1,\"Ann\",5", "2,,7" }, System.IO.File.ReadAllLines(csv));
+
+            // A standard UUID (binary subtype 4) is written as the GUID it holds.
+            var key = System.Guid.NewGuid();
+            orders.Insert(new BsonDocument { { "_id", 3 }, { "key", new BsonBinaryData(key, GuidRepresentation.Standard) } });
+            csvWriter.SetFields(new[] { "key" });
+            csvWriter.Export(orders.Collection().FindAll());
+            Assert.Equal(new[] { "key", key.ToString() }, System.IO.File.ReadAllLines(csv));
         }
     
         // The GridFS file manager (as the container builds it) uploads through the add-files dialog:
