@@ -65,6 +65,25 @@ namespace RalviDex.Tests
             Assert.False(success.Item2);
             Assert.Contains("established successfully", success.Item1);
             Assert.True(test(27099).Item2);
+
+            // The add-host dialog's test on a server whose profile has an SSH tunnel, the tunnel
+            // off for the host: it connects to the host itself.
+            var tunnelled = new ServerProperties();
+            tunnelled.Settings.ConnectTimeoutSeconds = 2;
+            tunnelled.Settings.Host.UseSsl = true;
+            tunnelled.Settings.Host.Options.SetPrefix("localhost");
+            tunnelled.Settings.Host.Options.SetMaxLength(27099);
+            var container = StartTests.Registered();
+            var presenter = new TestConnectionPresenter(new ErrorDialogService());
+            var reported = new System.Collections.Concurrent.BlockingCollection<string>();
+            presenter.AddFocusHandler((text, failed) => reported.Add(text));
+            container.imethod_3<IFormControl>(presenter);
+            var host = container.imethod_4<ILockableItem>();
+            host.Configure(tunnelled);
+            host.Glyph().SetCurrent("localhost");
+            host.Corner().Reset();
+            Assert.True(reported.TryTake(out string report, 30000));
+            Assert.Contains("established successfully", report);
         }
 
         // Refresh (RefreshObjectHandler's work: the node's query is loaded, then its children are
