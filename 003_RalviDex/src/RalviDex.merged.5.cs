@@ -46,7 +46,7 @@ public class FileConfigStore<T> : IItemProvider<T> where T : OptionsBase, new() 
             try {
                 // Открываем поток и десериализуем данные
                 MemoryStream buffer = new MemoryStream();
-                using (FileStream fileStream = new FileStream(path, FileMode.Open)) {
+                using (FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read)) {
                     fileStream.CopyTo(buffer);
                     fileStream.Position = 0L;
                     FileConfigStore<T>.CreateSerializer().SerializeToStream<T>(fileStream, config);
@@ -495,9 +495,8 @@ public class ScriptRunner2 {
         TaskScheduler scheduler = TaskScheduler.FromCurrentSynchronizationContext();
         this.statementCount = 0;
         this.errorCount = 0;
-        Task task = new Task(new Action(this.Execute), this.cancellationToken);
+        Task task = Task.Run(new Action(this.Execute), this.cancellationToken);
         task.ContinueWith(new Action<Task>(this.OnTaskCompleted), scheduler);
-        task.Start();
     }
 
     /// <summary>

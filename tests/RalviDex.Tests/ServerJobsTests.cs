@@ -326,12 +326,27 @@ namespace RalviDex.Tests
             Assert.Equal(2, lines.Length);
             Assert.Equal("Ann", BsonDocument.Parse(lines[0])["customer"]["name"].AsString);
 
+            // Back, "wrap in array" on, export again over the file: one JSON array of the documents.
+            finished.Reset();
+            wizard.Footer().Reset();
+            wizard.Style().SetCurrent(true);
+            StartTests.RunWith(null, wizard.Column().Reset);
+            Assert.True(finished.Wait(30000));
+            Assert.Equal(2, ((object[])new System.Web.Script.Serialization.JavaScriptSerializer().DeserializeObject(System.IO.File.ReadAllText(wizard.Editor().Current()))).Length);
+
             var csvWriter = new CsvWriter(csv);
             csvWriter.SetOverwriteExisting(true);
             csvWriter.SetWriteHeader(true);
             csvWriter.SetFields(new[] { "_id", "customer.name", "total" });
             csvWriter.Export(orders.Collection().FindAll());
             Assert.Equal(new[] { "_id,customer.name,total", "1,\"Ann\",5", "2,,7" }, System.IO.File.ReadAllLines(csv));
+
+            // A standard UUID (binary subtype 4) is written as the GUID it holds.
+            var key = System.Guid.NewGuid();
+            orders.Insert(new BsonDocument { { "_id", 3 }, { "key", new BsonBinaryData(key, GuidRepresentation.Standard) } });
+            csvWriter.SetFields(new[] { "key" });
+            csvWriter.Export(orders.Collection().FindAll());
+            Assert.Equal(new[] { "key", key.ToString() }, System.IO.File.ReadAllLines(csv));
         }
     
         // The GridFS file manager (as the container builds it) uploads through the add-files dialog:
