@@ -17,6 +17,6 @@ using System;
 
     public IWindowHost GetContext()
     {
-      return this.container.imethod_4<ISessionProvider>().Session();
+      return this.container.Get<ISessionProvider>().Session();
     }
   }

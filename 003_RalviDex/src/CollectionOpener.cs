@@ -36,10 +36,10 @@ internal class CollectionOpener : IDatabaseActions
 			this.windowManager.SetParent(existing);
 			return;
 		}
-		ICollectionPresenter factory = this.diContainer.imethod_4<ICollectionPresenter>();
+		ICollectionPresenter factory = this.diContainer.Get<ICollectionPresenter>();
 		// The pager and toolbar are registered before the handler is attached and before Load.
-		this.diContainer.imethod_4<IBinder>().Bind(factory.Subject().GetEntryHost(), factory.Provider().GetNodeResolver());
-		this.diContainer.imethod_4<IFunctionStore>().Bind(factory.Subject().GetEntryFactory(), factory.Provider().GetNodeFactory());
+		this.diContainer.Get<IBinder>().Bind(factory.Subject().GetEntryHost(), factory.Provider().GetNodeResolver());
+		this.diContainer.Get<IFunctionStore>().Bind(factory.Subject().GetEntryFactory(), factory.Provider().GetNodeFactory());
 		factory.Subject().AddExecuted(new ModelChangedHandler(this.OnPagerClosed));
 		factory.Subject().AddItem(store);
 		this.windowManager.SetParent(factory.Subject());

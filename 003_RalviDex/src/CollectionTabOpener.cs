@@ -35,9 +35,9 @@ internal class CollectionTabOpener : ICollectionActions
 			return;
 		}
 		IEnumSelectionPresenter factory = 
-            this.diContainer.imethod_4<IEnumSelectionPresenter>();
+            this.diContainer.Get<IEnumSelectionPresenter>();
 		// Registration happens before the handler is attached and the collection is loaded.
-		this.diContainer.imethod_4<IBinder>().Bind(
+		this.diContainer.Get<IBinder>().Bind(
             factory.Subject().QueryExecutor(), factory.Provider().GetDataEditor());
 		factory.Subject().AddExecuted(new ModelChangedHandler(CollectionTabOpener.OnCollectionTabClosed));
 		factory.Subject().Load(collection);

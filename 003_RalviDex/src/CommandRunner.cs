@@ -21,7 +21,7 @@ internal class CommandRunner : INewIndexService
 	/// </summary>
 	public void NotifyChange(IMongoStore store)
 	{
-		IDetailBinding eventSource = this.diContainer.imethod_4<IDetailBinding>();
+		IDetailBinding eventSource = this.diContainer.Get<IDetailBinding>();
 		eventSource.Subject().AddChangeHandler(new FilterHandler3(this.OnFilter));
 		try
 		{

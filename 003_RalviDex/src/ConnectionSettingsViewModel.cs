@@ -134,7 +134,7 @@ internal class ConnectionSettingsViewModel : CommandBase, ILockableItem, IReques
 
     private void TestSshConnection()
     {
-        ISshConnectionTestCommand viewModel = this.diContainer.imethod_4<ISshConnectionTestCommand>();
+        ISshConnectionTestCommand viewModel = this.diContainer.Get<ISshConnectionTestCommand>();
         ExportSettings databaseInfoModel = this.BuildSshSettings();
         viewModel.Execute(databaseInfoModel);
     }
@@ -160,7 +160,7 @@ internal class ConnectionSettingsViewModel : CommandBase, ILockableItem, IReques
             databaseItemData.Options = new ExportSettings();
         }
 
-        IFormControl processView = this.diContainer.imethod_4<IFormControl>();
+        IFormControl processView = this.diContainer.Get<IFormControl>();
         processView.Attach(databaseTemplateData);
     }
 

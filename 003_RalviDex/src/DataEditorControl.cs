@@ -402,7 +402,7 @@ internal class DataEditorControl : UserControl, IBatchWriter
 
 	private void AddDocument()
 	{
-		IDocumentForm form = container.imethod_4<IDocumentForm>();
+		IDocumentForm form = container.Get<IDocumentForm>();
 		form.EditMode = viewData.GetWriteConcern();
 		form.SetFont(edText.Font.Name, (int)edText.Font.Size);
 		form.DocumentValidating += InsertDocument;
@@ -434,7 +434,7 @@ internal class DataEditorControl : UserControl, IBatchWriter
 		BsonDocument document = DocumentOf(node);
 		if (document == null)
 			return;
-		IDocumentEditor editor = container.imethod_4<IDocumentEditor>();
+		IDocumentEditor editor = container.Get<IDocumentEditor>();
 		editor.SetFont(edText.Font.Name, (int)edText.Font.Size);
 		if (!editor.EditDocument(document, false))
 			return;
@@ -488,7 +488,7 @@ internal class DataEditorControl : UserControl, IBatchWriter
 	{
 		BsonDocument document = DocumentOf(tvDocuments.SelectedNode);
 		BsonValue id = IdOf(document);
-		IFormControl2 form = container.imethod_4<IFormControl2>();
+		IFormControl2 form = container.Get<IFormControl2>();
 		form.Resize(edText.Font.Name, (int)edText.Font.Size);
 		if (!form.Validate(false))
 			return;
@@ -520,7 +520,7 @@ internal class DataEditorControl : UserControl, IBatchWriter
 		BsonValue id = IdOf(document);
 		if (field == null)
 			return;
-		IRemoveDialog dialog = container.imethod_4<IRemoveDialog>();
+		IRemoveDialog dialog = container.Get<IRemoveDialog>();
 		dialog.ConfigureModes(true);
 		if (!dialog.Confirm("Remove the field '" + field.Path + "'?", true))
 			return;

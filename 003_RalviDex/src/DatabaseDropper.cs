@@ -30,7 +30,7 @@ internal class DatabaseDropper : IDatabaseSelection
 		IMongoRepository[] array = databases.ToArray<IMongoRepository>();
 		// With one database the prompt names it; any other count, including zero, shows the
 		// number.
-		if (this.diContainer.imethod_4<ISettingLookup>().Contains((array.Length == 1) ? string.Format("Are you sure you want to drop '{0}' database?", array[0].Title) : string.Format("Are you sure you want to drop {0} databases?", array.Length)))
+		if (this.diContainer.Get<ISettingLookup>().Contains((array.Length == 1) ? string.Format("Are you sure you want to drop '{0}' database?", array[0].Title) : string.Format("Are you sure you want to drop {0} databases?", array.Length)))
 		{
 			IMongoRepository[] toDrop = array;
 			for (int i = 0; i < toDrop.Length; i++)
@@ -43,7 +43,7 @@ internal class DatabaseDropper : IDatabaseSelection
 				}
 				catch (Exception ex)
 				{
-					this.diContainer.imethod_4<IErrorLogger>().LogException(ex);
+					this.diContainer.Get<IErrorLogger>().LogException(ex);
 				}
 			}
 		}

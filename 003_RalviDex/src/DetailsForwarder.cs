@@ -18,6 +18,6 @@ class DetailsForwarder : IDuplicateTableAction
     /// </summary>
     public void Execute(IMongoStore collectionStore)
     {
-        this._diContainer.imethod_4<IPageBinding>().Subject().Register(collectionStore);
+        this._diContainer.Get<IPageBinding>().Subject().Register(collectionStore);
     }
 }

@@ -20,7 +20,7 @@ internal class DocumentInserter : IIdCollector
     public void CollectIds(IMongoRepository session, string collectionName, 
         out IEnumerable<MongoDB.Bson.BsonObjectId> ids)
 	{
-		IDataExportPresenter store = this.diContainer.imethod_4<IDataExportPresenter>();
+		IDataExportPresenter store = this.diContainer.Get<IDataExportPresenter>();
 		store.Subject().Attach(session, collectionName);
 		ids = store.Subject().Ids();
 	}

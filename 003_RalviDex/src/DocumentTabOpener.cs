@@ -44,7 +44,7 @@ internal class FileManagerService : IFileManagerAction
 			}
 			return;
 		}
-		IItemsPresenter factory = this.diContainer.imethod_4<IItemsPresenter>();
+		IItemsPresenter factory = this.diContainer.Get<IItemsPresenter>();
 		// Hashtable.Add throws if the session is already a key.
 		this.documentTabs.Add(session, factory.Subject());
 		factory.Subject().AddExecuted(new ModelChangedHandler(this.OnTabClosed));

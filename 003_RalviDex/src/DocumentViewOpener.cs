@@ -25,7 +25,7 @@ class DocumentViewOpener : IImportFileAction
 
     public void Execute(IMongoRepository session, IMongoStore collectionStore)
     {
-        IDocumentPresenter wrapper = this._diContainer.imethod_4<IDocumentPresenter>();
+        IDocumentPresenter wrapper = this._diContainer.Get<IDocumentPresenter>();
         wrapper.Subject().Bind(session, collectionStore);
         this._windowManager.SetParent(wrapper.Subject());
     }

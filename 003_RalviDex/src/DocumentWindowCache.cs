@@ -38,9 +38,9 @@ class DocumentWindowCache : IEntityChecker
             return;
         }
 
-        IDocumentWindowFactory wrapper = _diContainer.imethod_4<IDocumentWindowFactory>();
+        IDocumentWindowFactory wrapper = _diContainer.Get<IDocumentWindowFactory>();
         // The window's menu is written before the window is stored and shown.
-        _diContainer.imethod_4<IFunctionStore>().Bind(wrapper.Subject().Menu(), wrapper.Provider().Viewer);
+        _diContainer.Get<IFunctionStore>().Bind(wrapper.Subject().Menu(), wrapper.Provider().Viewer);
         _windowManagerTable.Add(session, wrapper.Subject());
         wrapper.Subject().AddExecuted(new ModelChangedHandler(OnWindowClosed));
         wrapper.Subject().ConfigureOwner(session, title);

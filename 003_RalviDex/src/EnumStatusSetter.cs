@@ -19,16 +19,16 @@ class EnumStatusSetter : IStateMachine
 
     public void Start()
     {
-        _diContainer.imethod_4<ISettingsPresenter>().Subject().Category(SortKind.Name);
+        _diContainer.Get<ISettingsPresenter>().Subject().Category(SortKind.Name);
     }
 
     public void Stop()
     {
-        this._diContainer.imethod_4<ISettingsPresenter>().Subject().Category(SortKind.Modified);
+        this._diContainer.Get<ISettingsPresenter>().Subject().Category(SortKind.Modified);
     }
 
     public void Reset()
     {
-        this._diContainer.imethod_4<ISettingsPresenter>().Subject().Category(SortKind.Type);
+        this._diContainer.Get<ISettingsPresenter>().Subject().Category(SortKind.Type);
     }
 }

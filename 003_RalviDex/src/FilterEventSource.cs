@@ -20,7 +20,7 @@ class FilterEventSource : IIndexPresenter
     /// </summary>
     public void NotifyEntityChanged(IMongoStore collectionStore, string name)
     {
-        IDetailBinding eventSource = _diContainer.imethod_4<IDetailBinding>();
+        IDetailBinding eventSource = _diContainer.Get<IDetailBinding>();
         eventSource.Subject().AddChangeHandler(new FilterHandler3(OnFilter));
         try
         {

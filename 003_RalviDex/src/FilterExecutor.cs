@@ -18,6 +18,6 @@ class FilterExecutor : IEntityNamer
     /// </summary>
     public void AssignName(IMongoStore collectionStore, string name)
     {
-        this._diContainer.imethod_4<IDetailBinding>().Subject().RaiseRenamed(collectionStore, name);
+        this._diContainer.Get<IDetailBinding>().Subject().RaiseRenamed(collectionStore, name);
     }
 }

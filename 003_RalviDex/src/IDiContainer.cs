@@ -7,20 +7,20 @@ using System;
 public interface IDiContainer : IConverterRegistry
 {
 	/// <summary>Registers TTo for TFrom; every resolve builds a new TTo.</summary>
-	void imethod_0<TFrom, TTo>() where TTo : TFrom;
+	void RegisterTransient<TFrom, TTo>() where TTo : TFrom;
 
-	/// <summary>Registers TTo for TFrom under a key (a command name); found with imethod_5/ResolveNamed.</summary>
-	void imethod_1<TFrom, TTo>(string name) where TTo : TFrom;
+	/// <summary>Registers TTo for TFrom under a key (a command name); found with GetNamed/ResolveNamed.</summary>
+	void RegisterNamed<TFrom, TTo>(string name) where TTo : TFrom;
 
 	/// <summary>Registers TTo for TFrom as a singleton: one TTo shared by every interface it backs.</summary>
-	void imethod_2<TFrom, TTo>() where TTo : TFrom;
+	void RegisterSingleton<TFrom, TTo>() where TTo : TFrom;
 
 	/// <summary>Registers an existing instance for T.</summary>
-	void imethod_3<T>(T instance);
+	void AddInstance<T>(T instance);
 
-	T imethod_4<T>();
+	T Get<T>();
 
-	T imethod_5<T>(string name);
+	T GetNamed<T>(string name);
 
 	void RegisterInstance<T>(T instance);
 

@@ -18,7 +18,7 @@ internal class IndexDropper : IEntityMapper
 	/// </summary>
 	public void MapEntity(IMongoStore store, IOwnedNode index)
 	{
-		if (!this.diContainer.imethod_4<ISettingLookup>().Contains(string.Format("Do you really want to drop index '{0}'?", index.GetProperties().Name())))
+		if (!this.diContainer.Get<ISettingLookup>().Contains(string.Format("Do you really want to drop index '{0}'?", index.GetProperties().Name())))
 		{
 			return;
 		}
@@ -29,7 +29,7 @@ internal class IndexDropper : IEntityMapper
 		}
 		catch (Exception ex)
 		{
-			this.diContainer.imethod_4<IErrorLogger>().LogException(ex);
+			this.diContainer.Get<IErrorLogger>().LogException(ex);
 		}
 	}
 }

@@ -18,6 +18,6 @@ class ItemDisplayForwarder : IRenameTableAction
     /// </summary>
     public void Execute(IMongoStore collectionStore)
     {
-        this._diContainer.imethod_4<ISimpleBinding>().Subject().Attach(collectionStore);
+        this._diContainer.Get<ISimpleBinding>().Subject().Attach(collectionStore);
     }
 }

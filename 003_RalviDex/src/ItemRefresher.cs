@@ -18,6 +18,6 @@ internal class ItemRefresher : IFunctionDropAction
 	/// </summary>
 	public void Execute(IMongoRepository session)
 	{
-		this.diContainer.imethod_4<ISelectionPresenter2>().Subject().Dispatch(session);
+		this.diContainer.Get<ISelectionPresenter2>().Subject().Dispatch(session);
 	}
 }

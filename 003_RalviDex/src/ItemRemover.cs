@@ -18,6 +18,6 @@ internal class ItemRemover : IDocumentViewer
 	/// </summary>
 	public void Begin(IMongoRepository session)
 	{
-		this.diContainer.imethod_4<IToolbarBinding>().Subject().Initialize(session);
+		this.diContainer.Get<IToolbarBinding>().Subject().Initialize(session);
 	}
 }

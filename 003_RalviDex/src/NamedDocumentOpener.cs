@@ -24,7 +24,7 @@ class NamedDocumentOpener : ICopyCollectionsAction
     /// </summary>
     public void Execute(IMongoRepository session, string title = "")
     {
-        IReportViewBinding wrapper = this._diContainer.imethod_4<IReportViewBinding>();
+        IReportViewBinding wrapper = this._diContainer.Get<IReportViewBinding>();
         wrapper.Subject().SelectItem(session, title);
         this._windowManager.SetParent(wrapper.Subject());
     }

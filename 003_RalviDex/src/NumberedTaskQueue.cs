@@ -32,7 +32,7 @@ internal class NumberedTaskQueue : IMapReduceEditorAction
 
 	public void Execute(IMongoRepository session, string text = "")
 	{
-		IFormPresenter presenter = this.diContainer.imethod_4<IFormPresenter>();
+		IFormPresenter presenter = this.diContainer.Get<IFormPresenter>();
 		this.openPages.Add(presenter.Subject());
 		presenter.Subject().AddExecuted(new ModelChangedHandler(this.OnPageClosed));
 		ITableView model = presenter.Subject();

@@ -37,7 +37,7 @@ internal class ObjectEditorManager : IDetailsAction
 			return;
 		}
 		IReportEditBinding factory =
-			this.diContainer.imethod_4<IReportEditBinding>();
+			this.diContainer.Get<IReportEditBinding>();
 		// The handler is attached before loading, while the entity is tracked only if ContainsItem
 		// returns true.
 		factory.Subject().AddExecuted(new ModelChangedHandler(this.OnEditorClosed));

@@ -18,6 +18,6 @@ internal class QueryDispatcher : IViewOpenAction
 	/// </summary>
 	public void Execute(ISession2 session)
 	{
-		this.diContainer.imethod_4<IToolMenuPresenter>().Subject().Apply(session);
+		this.diContainer.Get<IToolMenuPresenter>().Subject().Apply(session);
 	}
 }

@@ -40,7 +40,7 @@ internal class AttachmentHelper : IEditUserAction
 		// Legacy users are edited in the user dialog and open no window.
 		case UserKind.ReadOnly:
 		case UserKind.RoleBased:
-			this.diContainer.imethod_4<IToolbarBinding>().Subject().LoadUser(user);
+			this.diContainer.Get<IToolbarBinding>().Subject().LoadUser(user);
 			return;
 		case UserKind.UserInfo:
 		{
@@ -50,7 +50,7 @@ internal class AttachmentHelper : IEditUserAction
 				this.windowManager.SetParent(existing);
 				return;
 			}
-			IViewModel presenter = this.diContainer.imethod_4<IViewModel>();
+			IViewModel presenter = this.diContainer.Get<IViewModel>();
 			presenter.Subject().AddExecuted(new ModelChangedHandler(AttachmentHelper.OnEditorClosed));
 			presenter.Subject().LoadUser(user);
 			this.windowManager.SetParent(presenter.Subject());

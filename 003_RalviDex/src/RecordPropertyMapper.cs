@@ -20,7 +20,7 @@ class RecordPropertyMapper : IComparisonPolicy
 
     public bool IsEqualTo(ServerSettings settings, ServerProperties profile)
     {
-        IAddReplicaSetHostModel screen = this._diContainer.imethod_4<IAddReplicaSetHostModel>();
+        IAddReplicaSetHostModel screen = this._diContainer.Get<IAddReplicaSetHostModel>();
         screen.Subject().Configure(profile);
         LoadIntoEditor(settings, screen.Subject());
         // This check uses IsLocked (add). IsSameValue differs only in using IsHidden (edit).
@@ -34,7 +34,7 @@ class RecordPropertyMapper : IComparisonPolicy
 
     public bool IsSameValue(ServerSettings settings, ServerProperties profile)
     {
-        IAddReplicaSetHostModel screen = this._diContainer.imethod_4<IAddReplicaSetHostModel>();
+        IAddReplicaSetHostModel screen = this._diContainer.Get<IAddReplicaSetHostModel>();
         screen.Subject().Configure(profile);
         LoadIntoEditor(settings, screen.Subject());
         if (!screen.Subject().IsHidden())

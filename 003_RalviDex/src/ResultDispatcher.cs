@@ -18,6 +18,6 @@ internal class ResultDispatcher : IDocumentReader
 	/// </summary>
 	public void ReadDocument(ServerProperties profile)
 	{
-		this.diContainer.imethod_4<ICollectionAddPresenter>().Subject().Attach(profile);
+		this.diContainer.Get<ICollectionAddPresenter>().Subject().Attach(profile);
 	}
 }

@@ -31,7 +31,7 @@ internal class ServerWindowOpener : IImportSqlService
         {
             return;
         }
-        IImportSqlModel presenter = this.diContainer.imethod_4<IImportSqlModel>();
+        IImportSqlModel presenter = this.diContainer.Get<IImportSqlModel>();
         presenter.Subject().SetOwner(database);
         this.windowManager.SetParent(presenter.Subject());
     }

@@ -8,17 +8,17 @@ using Unity.Lifetime;
 /// </summary>
 internal sealed partial class ServiceContainer : IDiContainer
 {
-	public void imethod_0<TFrom, TTo>() where TTo : TFrom
+	public void RegisterTransient<TFrom, TTo>() where TTo : TFrom
 	{
 		m_Container.RegisterType<TFrom, TTo>();
 	}
 
-	public void imethod_1<TFrom, TTo>(string name) where TTo : TFrom
+	public void RegisterNamed<TFrom, TTo>(string name) where TTo : TFrom
 	{
 		m_Container.RegisterType<TFrom, TTo>(name);
 	}
 
-	public void imethod_2<TFrom, TTo>() where TTo : TFrom
+	public void RegisterSingleton<TFrom, TTo>() where TTo : TFrom
 	{
 		// The class is the singleton, so a class registered for two interfaces is built once.
 		if (!m_Container.IsRegistered(typeof(TTo)))
@@ -31,17 +31,17 @@ internal sealed partial class ServiceContainer : IDiContainer
 		}
 	}
 
-	public void imethod_3<T>(T instance)
+	public void AddInstance<T>(T instance)
 	{
 		m_Container.RegisterInstance<T>(instance);
 	}
 
-	public T imethod_4<T>()
+	public T Get<T>()
 	{
 		return m_Container.Resolve<T>();
 	}
 
-	public T imethod_5<T>(string name)
+	public T GetNamed<T>(string name)
 	{
 		return m_Container.Resolve<T>(name);
 	}

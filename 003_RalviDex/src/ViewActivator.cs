@@ -41,7 +41,7 @@ class ObjectEditorHelper : IScriptItemAction
         }
         // No window exists yet. Create one, watch for its close, bind the document, show it, then
         // record it.
-        IObjectEditorPresenter wrapper = this._diContainer.imethod_4<IObjectEditorPresenter>();
+        IObjectEditorPresenter wrapper = this._diContainer.Get<IObjectEditorPresenter>();
         wrapper.Subject().AddExecuted(new ModelChangedHandler(ObjectEditorHelper.OnViewClosed));
         wrapper.Subject().SetFunction(documentRef);
         this._windowManager.SetParent(wrapper.Subject());

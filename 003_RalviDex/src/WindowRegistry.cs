@@ -37,7 +37,7 @@ class TableEditorHelper : IOpenTableAction
             this._windowManager.SetParent(windowModel);
             return;
         }
-        ITableEditorPresenter listScreen = _diContainer.imethod_4<ITableEditorPresenter>();
+        ITableEditorPresenter listScreen = _diContainer.Get<ITableEditorPresenter>();
         listScreen.Subject().AddExecuted(new ModelChangedHandler(TableEditorHelper.OnWindowClosed));
         listScreen.Subject().Display(criteria);
         _windowManager.SetParent(listScreen.Subject());

@@ -61,10 +61,10 @@ namespace RalviDex.Tests
             var edition = new LocalEdition { Url = new Uri(file).AbsoluteUri };
             var dialog = new Dialog();
             var container = StartTests.Registered();
-            container.imethod_3<IAppConsts>(edition);
-            container.imethod_3<IMessageDialog>(dialog);
-            container.imethod_3(new AppLicense(edition.ProductId(), DateTime.Now, edition.TrialPeriod(), edition.LicenseFlags()));
-            var checker = container.imethod_4<IRefreshable>();
+            container.AddInstance<IAppConsts>(edition);
+            container.AddInstance<IMessageDialog>(dialog);
+            container.AddInstance(new AppLicense(edition.ProductId(), DateTime.Now, edition.TrialPeriod(), edition.LicenseFlags()));
+            var checker = container.Get<IRefreshable>();
             int notices = 0;
             checker.AddElapsedHandler(() => { notices++; dialog.Done.Set(); });
             Version running = typeof(EnvironmentInfo).Assembly.GetName().Version;
@@ -104,9 +104,9 @@ namespace RalviDex.Tests
             var edition = new LocalEdition { Url = new Uri(feed).AbsoluteUri, Cache = Path.Combine(Path.GetTempPath(), "ralvitest_news", "news.html") };
             File.Delete(edition.Cache);
             var container = StartTests.Registered();
-            container.imethod_3<IAppConsts>(edition);
-            container.imethod_3(new AppLicense(edition.ProductId(), DateTime.Now, edition.TrialPeriod(), edition.LicenseFlags()));
-            var page = (StartPageBase)container.imethod_4<IItemCollection>();
+            container.AddInstance<IAppConsts>(edition);
+            container.AddInstance(new AppLicense(edition.ProductId(), DateTime.Now, edition.TrialPeriod(), edition.LicenseFlags()));
+            var page = (StartPageBase)container.Get<IItemCollection>();
             var shown = new System.Collections.Concurrent.BlockingCollection<string>();
             page.AddUpdatedHandler(() => shown.Add(page.Name()));
 

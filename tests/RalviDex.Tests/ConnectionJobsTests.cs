@@ -77,8 +77,8 @@ namespace RalviDex.Tests
             var presenter = new TestConnectionPresenter(new ErrorDialogService());
             var reported = new System.Collections.Concurrent.BlockingCollection<string>();
             presenter.AddFocusHandler((text, failed) => reported.Add(text));
-            container.imethod_3<IFormControl>(presenter);
-            var host = container.imethod_4<ILockableItem>();
+            container.AddInstance<IFormControl>(presenter);
+            var host = container.Get<ILockableItem>();
             host.Configure(tunnelled);
             host.Glyph().SetCurrent("localhost");
             host.Corner().Reset();

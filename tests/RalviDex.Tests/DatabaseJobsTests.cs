@@ -84,12 +84,12 @@ namespace RalviDex.Tests
 
         public DatabaseJobsTests()
         {
-            container.imethod_3<IErrorLogger>(dialogs);
-            container.imethod_3<IMessageBox>(dialogs);
+            container.AddInstance<IErrorLogger>(dialogs);
+            container.AddInstance<IMessageBox>(dialogs);
             // The workspace is not loaded: building its options stops at a hidden string
             // (ApplicationOptions makes InitialFolderOptions).
-            workspace = container.imethod_4<IWorkspace>();
-            container.imethod_4<IItemList>().AddAddedHandler(change => added.Add(change.Target));
+            workspace = container.Get<IWorkspace>();
+            container.Get<IItemList>().AddAddedHandler(change => added.Add(change.Target));
         }
 
         // A connected server (named as the database) holding a new database of that name.
@@ -152,7 +152,7 @@ namespace RalviDex.Tests
             orders.Insert(new BsonDocument { { "_id", 1 }, { "total", 5 } });
             orders.Insert(new BsonDocument { { "_id", 2 }, { "total", 7 } });
 
-            var command = container.imethod_4<IInitializableCommand>();
+            var command = container.Get<IInitializableCommand>();
             command.Register(orders);
             string target = command.Value;
             Assert.NotEqual("orders", target);
@@ -175,10 +175,10 @@ namespace RalviDex.Tests
             orders.Insert(new BsonDocument { { "customer", "bob" }, { "total", 1 } });
             var files = new FileDialogs { File = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ralvitest_mapreduce") };
             System.IO.File.Delete(files.File + ".mrfxml");
-            container.imethod_3<IAffixSettings>(files);
-            container.imethod_3<IKeyValueSetting>(files);
+            container.AddInstance<IAffixSettings>(files);
+            container.AddInstance<IKeyValueSetting>(files);
 
-            var editor = (MapReduceEditorPresenter)container.imethod_4<ITableView>();
+            var editor = (MapReduceEditorPresenter)container.Get<ITableView>();
             editor.Load(database, 1, "orders");
             editor.MapScript().SetCurrent("function () { emit(this.customer, this.total); }");
             editor.QueryScript().SetCurrent("{ total: { $gt: 1 } }");
@@ -205,7 +205,7 @@ namespace RalviDex.Tests
             Assert.Equal("ROOT", xml.Name.LocalName);
             Assert.Equal("{ total: { $gt: 1 } }", xml.Element("query").Value);
 
-            var loaded = (MapReduceEditorPresenter)container.imethod_4<ITableView>();
+            var loaded = (MapReduceEditorPresenter)container.Get<ITableView>();
             loaded.Load();
             Assert.Equal("function () { emit(this.customer, this.total); }", loaded.MapScript().Current());
             Assert.Equal("{ total: { $gt: 1 } }", loaded.QueryScript().Current());
@@ -226,7 +226,7 @@ namespace RalviDex.Tests
             string file = System.IO.Path.GetTempFileName();
             System.IO.File.WriteAllText(file, "customer,total,note\nann,5,\"x, y\"\nbob,7,\n");
 
-            var import = (ImportFilePresenter)container.imethod_4<IGridView>();
+            var import = (ImportFilePresenter)container.Get<IGridView>();
             import.Bind(database, null);
             var errors = new List<string>();
             bool finished = false;

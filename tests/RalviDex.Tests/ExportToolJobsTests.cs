@@ -44,7 +44,7 @@ namespace RalviDex.Tests
         public ExportToolJobsTests()
         {
             var container = StartTests.Registered();
-            workspace = container.imethod_4<IWorkspace>();
+            workspace = container.Get<IWorkspace>();
             Directory.CreateDirectory(tools);
             foreach (string name in new[] { "mongodump.exe", "mongorestore.exe" })
             {

@@ -51,9 +51,9 @@ namespace RalviDex.Tests
             var container = StartTests.Registered();
             var database = ServerJobsTests.OpenDatabase("ralvitest_importsql");
             database.OpenCollection(new CollectionInfo("_lines")).Insert(new BsonDocument("_id", "stale"));
-            var adapter = container.imethod_4<IDataAccess>();
+            var adapter = container.Get<IDataAccess>();
             var added = new List<IItem>();
-            container.imethod_4<IItemList>().AddAddedHandler(change => added.Add(change.Target));
+            container.Get<IItemList>().AddAddedHandler(change => added.Add(change.Target));
             adapter.Attach(database);
 
             var orders = new DataTable();

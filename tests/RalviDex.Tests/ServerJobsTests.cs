@@ -159,10 +159,10 @@ namespace RalviDex.Tests
             orders.Insert(new BsonDocument { { "_id", 1 }, { "total", 5 } });
             var container = StartTests.Registered();
             var window = new System.Windows.Forms.Form();
-            container.imethod_3<System.Windows.Forms.Form>(window);
-            var view = container.imethod_4<DataEditorControl>();
-            var model = container.imethod_4<IQueryExecutor>();
-            container.imethod_4<IBinder>().Bind(model, view);
+            container.AddInstance<System.Windows.Forms.Form>(window);
+            var view = container.Get<DataEditorControl>();
+            var model = container.Get<IQueryExecutor>();
+            container.Get<IBinder>().Bind(model, view);
             var grid = new GridReports();
             model.SetUpdater(new FieldEditService(grid, orders));
             view.Parent = window;
@@ -308,11 +308,11 @@ namespace RalviDex.Tests
 
             var container = StartTests.Registered();
             var dialogs = new DatabaseJobsTests.Dialogs();
-            var edition = container.imethod_4<IAppConsts>();
-            container.imethod_3(new AppLicense(edition.ProductId(), System.DateTime.Now, edition.TrialPeriod(), edition.LicenseFlags()));
-            container.imethod_3<IMessageBox>(dialogs);
-            container.imethod_3<ITextSource>(new ExportSettings());
-            var wizard = (ExportDataModel)container.imethod_4<IGridControl>();
+            var edition = container.Get<IAppConsts>();
+            container.AddInstance(new AppLicense(edition.ProductId(), System.DateTime.Now, edition.TrialPeriod(), edition.LicenseFlags()));
+            container.AddInstance<IMessageBox>(dialogs);
+            container.AddInstance<ITextSource>(new ExportSettings());
+            var wizard = (ExportDataModel)container.Get<IGridControl>();
             var finished = new System.Threading.ManualResetEventSlim();
             wizard.AddSorted(kind => { if (kind == EventKind2.ExportFinished) finished.Set(); });
             wizard.Bind(new CommandRequest(orders), "ralvitest_export_" + System.Guid.NewGuid().ToString("N"));
@@ -366,8 +366,8 @@ namespace RalviDex.Tests
             System.IO.File.WriteAllText(log, "log body");
 
             var container = StartTests.Registered();
-            container.imethod_3<IErrorLogger>(new DatabaseJobsTests.Dialogs());
-            var manager = container.imethod_4<IFileEntry>();
+            container.AddInstance<IErrorLogger>(new DatabaseJobsTests.Dialogs());
+            var manager = container.Get<IFileEntry>();
             manager.Load(database, "fs");
             var listed = new System.Collections.Generic.List<string>();
             manager.AddStatusChanged(args => { if (args.Status() == StatusCode.Running) listed.AddRange(args.Entries().Cast<StoredFileEntry>().Select(entry => entry.FileName())); });

@@ -20,8 +20,8 @@ namespace RalviDex.Tests
         private static T Resolve<T>(Errors errors)
         {
             var container = StartTests.Registered();
-            container.imethod_3<IErrorLogger>(errors);
-            return container.imethod_4<T>();
+            container.AddInstance<IErrorLogger>(errors);
+            return container.Get<T>();
         }
 
         private static ServerNode Connect(int port, bool loadShards)

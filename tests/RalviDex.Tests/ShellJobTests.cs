@@ -28,9 +28,9 @@ namespace RalviDex.Tests
             settings.AuthDatabase = "admin";
             var container = StartTests.Registered();
             // The start registers the licence once the options are read; a trial made the same way.
-            var consts = container.imethod_4<IAppConsts>();
-            container.imethod_3(new AppLicense(consts.ProductId(), System.DateTime.Now, consts.TrialPeriod(), consts.LicenseFlags()));
-            var model = (ShellSessionController)container.imethod_4<IDataRow>();
+            var consts = container.Get<IAppConsts>();
+            container.AddInstance(new AppLicense(consts.ProductId(), System.DateTime.Now, consts.TrialPeriod(), consts.LicenseFlags()));
+            var model = (ShellSessionController)container.Get<IDataRow>();
             typeof(ShellSessionController).GetField("database", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(model, database);
             var info = new object[3];
             typeof(ShellSessionController).GetMethod("GetShellStartInfo", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(model, info);

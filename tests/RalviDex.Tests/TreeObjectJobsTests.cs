@@ -14,14 +14,14 @@ namespace RalviDex.Tests
 
         public TreeObjectJobsTests()
         {
-            container.imethod_3<IErrorLogger>(new DatabaseJobsTests.Dialogs());
+            container.AddInstance<IErrorLogger>(new DatabaseJobsTests.Dialogs());
             // The explorer tree listens to the tree's changes (the main window adds it).
-            container.imethod_4<IItemList>().AddAddedHandler(change => { });
+            container.Get<IItemList>().AddAddedHandler(change => { });
         }
 
         private T Resolve<T>()
         {
-            return container.imethod_4<T>();
+            return container.Get<T>();
         }
 
         private static string[] Collections(string database)
