@@ -35,13 +35,13 @@ internal class AddFilesForm : DialogForm, ILayoutSlots, IAccessible
 	public AddFilesForm(IControlBinder binder, Form form_1) : base(binder, form_1)
 	{
 		this.InitializeComponent();
-		this.SetAddFilesBinding(binder.imethod_7(this.ceAddFiles, null));
-		this.SetSelectDirBinding(binder.imethod_7(this.ceSelectDir, null));
-		this.SetFileBinding(binder.imethod_10(this.edFile, null));
-		this.SetDirBinding(binder.imethod_10(this.edDir, null));
-		this.SetMaskBinding(binder.imethod_1(this.edMask, null));
-		this.SetCollectionNameBinding(binder.imethod_5(this.cbCollectionName, null));
-		this.SetUseFilenamesBinding(binder.imethod_7(this.edUseFilenames, null));
+		this.SetAddFilesBinding(binder.CreateCheckBinding(this.ceAddFiles, null));
+		this.SetSelectDirBinding(binder.CreateCheckBinding(this.ceSelectDir, null));
+		this.SetFileBinding(binder.CreateButtonEditBinding(this.edFile, null));
+		this.SetDirBinding(binder.CreateButtonEditBinding(this.edDir, null));
+		this.SetMaskBinding(binder.CreateTextEditBinding(this.edMask, null));
+		this.SetCollectionNameBinding(binder.CreateComboEditBinding(this.cbCollectionName, null));
+		this.SetUseFilenamesBinding(binder.CreateCheckBinding(this.edUseFilenames, null));
 	}
 
 	public ICheckBinding Primary()

@@ -13,20 +13,20 @@ internal class AddReplicaSetHostForm : DialogForm, IPaneLayout, IAccessible
         // The controls only exist after InitializeComponent, so every binding below must be
         // created after this call.
         this.InitializeComponent();
-        this.SetPane(binder.imethod_5(this.edHost, null));
-        this.SetPanel(binder.imethod_4(this.edPort, null));
-        this.SetMarker(binder.imethod_7(this.edUseSSH, null));
+        this.SetPane(binder.CreateComboEditBinding(this.edHost, null));
+        this.SetPanel(binder.CreateSpinEditBinding(this.edPort, null));
+        this.SetMarker(binder.CreateCheckBinding(this.edUseSSH, null));
         // The SSH fields live inside SSHControl. Each is bound together with its label, while the
         // top-level editors pass null because they have no label paired here.
-        this.SetCanvas(binder.imethod_5(this.SSHControl.HostControl, this.SSHControl.HostLabel));
-        this.SetGrip(binder.imethod_4(this.SSHControl.PortControl, this.SSHControl.PortLabel));
-        this.SetHandle(binder.imethod_1(this.SSHControl.UserControl, this.SSHControl.UserLabel));
-        this.SetKnob(binder.imethod_1(this.SSHControl.PasswordControl, this.SSHControl.PasswordLabel));
-        this.SetNotch(binder.imethod_7(this.SSHControl.UsePrivateKey, null));
-        this.SetSeam(binder.imethod_1(this.SSHControl.PrivateKey, this.SSHControl.PrivateKeyLabel));
-        this.SetRidge(binder.imethod_1(this.SSHControl.Passphrase, this.SSHControl.PassphraseLabel));
-        this.SetTab(binder.imethod_13(this.bTestConnection));
-        this.SetTip(binder.imethod_13(this.bTestSSHServerConnection));
+        this.SetCanvas(binder.CreateComboEditBinding(this.SSHControl.HostControl, this.SSHControl.HostLabel));
+        this.SetGrip(binder.CreateSpinEditBinding(this.SSHControl.PortControl, this.SSHControl.PortLabel));
+        this.SetHandle(binder.CreateTextEditBinding(this.SSHControl.UserControl, this.SSHControl.UserLabel));
+        this.SetKnob(binder.CreateTextEditBinding(this.SSHControl.PasswordControl, this.SSHControl.PasswordLabel));
+        this.SetNotch(binder.CreateCheckBinding(this.SSHControl.UsePrivateKey, null));
+        this.SetSeam(binder.CreateTextEditBinding(this.SSHControl.PrivateKey, this.SSHControl.PrivateKeyLabel));
+        this.SetRidge(binder.CreateTextEditBinding(this.SSHControl.Passphrase, this.SSHControl.PassphraseLabel));
+        this.SetTab(binder.CreateSimpleButtonBinding(this.bTestConnection));
+        this.SetTip(binder.CreateSimpleButtonBinding(this.bTestSSHServerConnection));
     }
 
     public override void ShowForm()

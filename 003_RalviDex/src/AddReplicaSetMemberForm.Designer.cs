@@ -25,10 +25,10 @@ public class AddReplicaSetMemberForm : DialogForm, IPipelineStages
     public AddReplicaSetMemberForm(IControlBinder controlFactory, Form owner) : base(controlFactory, owner)
     {
         this.InitializeComponent();
-        this.SetHostBinding(controlFactory.imethod_5(this.edHost, null));
-        this.SetPortBinding(controlFactory.imethod_4(this.edPort, null));
-        this.SetPriorityBinding(controlFactory.imethod_4(this.edPriority, null));
-        this.SetArbiterBinding(controlFactory.imethod_7(this.edIsArbiter, null));
+        this.SetHostBinding(controlFactory.CreateComboEditBinding(this.edHost, null));
+        this.SetPortBinding(controlFactory.CreateSpinEditBinding(this.edPort, null));
+        this.SetPriorityBinding(controlFactory.CreateSpinEditBinding(this.edPriority, null));
+        this.SetArbiterBinding(controlFactory.CreateCheckBinding(this.edIsArbiter, null));
     }
 
     public override void ShowForm()

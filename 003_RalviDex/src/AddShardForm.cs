@@ -29,11 +29,11 @@ public class AddShardForm : DialogForm, IKeyBindings
 	public AddShardForm(IControlBinder controlFactory, Form owner) : base(controlFactory, owner)
 	{
 		this.InitializeComponent();
-		this.SetNameBinding(controlFactory.imethod_1(this.edName, null));
-		this.SetHostBinding(controlFactory.imethod_5(this.edHost, null));
-		this.SetPortBinding(controlFactory.imethod_4(this.edPort, null));
-		this.SetUseMaxSizeBinding(controlFactory.imethod_7(this.edUseMaxSize, null));
-		this.SetMaxSizeBinding(controlFactory.imethod_4(this.edMaxSize, this.laMaxSize));
+		this.SetNameBinding(controlFactory.CreateTextEditBinding(this.edName, null));
+		this.SetHostBinding(controlFactory.CreateComboEditBinding(this.edHost, null));
+		this.SetPortBinding(controlFactory.CreateSpinEditBinding(this.edPort, null));
+		this.SetUseMaxSizeBinding(controlFactory.CreateCheckBinding(this.edUseMaxSize, null));
+		this.SetMaxSizeBinding(controlFactory.CreateSpinEditBinding(this.edMaxSize, this.laMaxSize));
 	}
 	public override void ShowForm()
 	{

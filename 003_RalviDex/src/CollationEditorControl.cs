@@ -40,15 +40,15 @@ internal class CollationEditorControl : UserControl, ICollationEditor
 
 	public CollationEditorControl(IControlBinder binder) : this()
 	{
-		localeBinding = binder.imethod_5(edLocale, laLocale);
-		strengthBinding = binder.imethod_5(edStrength, laStrength);
-		caseLevelBinding = binder.imethod_7(ceCaseLevel, null);
-		caseFirstBinding = binder.imethod_5(edCaseFirst, laCaseFirst);
-		numericOrderingBinding = binder.imethod_7(ceNumericOrdering, null);
-		alternateBinding = binder.imethod_5(edAlternate, laAlternate);
-		maxVariableBinding = binder.imethod_5(edMaxVariable, laMaxVariable);
-		backwardsBinding = binder.imethod_7(ceBackwards, null);
-		normalizationBinding = binder.imethod_7(ceNormalization, null);
+		localeBinding = binder.CreateComboEditBinding(edLocale, laLocale);
+		strengthBinding = binder.CreateComboEditBinding(edStrength, laStrength);
+		caseLevelBinding = binder.CreateCheckBinding(ceCaseLevel, null);
+		caseFirstBinding = binder.CreateComboEditBinding(edCaseFirst, laCaseFirst);
+		numericOrderingBinding = binder.CreateCheckBinding(ceNumericOrdering, null);
+		alternateBinding = binder.CreateComboEditBinding(edAlternate, laAlternate);
+		maxVariableBinding = binder.CreateComboEditBinding(edMaxVariable, laMaxVariable);
+		backwardsBinding = binder.CreateCheckBinding(ceBackwards, null);
+		normalizationBinding = binder.CreateCheckBinding(ceNormalization, null);
 	}
 
 	public ITaggable NameOptionsBox()

@@ -27,9 +27,9 @@ internal partial class CollectionValidationControl : System.Windows.Forms.UserCo
     {
         // The option, action and viewer fields are only set by this constructor; with the
         // parameterless one, the getters return null.
-        fullModeOption = binder.imethod_7(edFullMode, null);
-        scanDataModeOption = binder.imethod_7(edScandataMode, null);
-        validateAction = binder.imethod_13(bValidate);
+        fullModeOption = binder.CreateCheckBinding(edFullMode, null);
+        scanDataModeOption = binder.CreateCheckBinding(edScandataMode, null);
+        validateAction = binder.CreateSimpleButtonBinding(bValidate);
         dataViewer = new DataViewerControl(binder) { Parent = paOutput, Dock = System.Windows.Forms.DockStyle.Fill };
     }
 

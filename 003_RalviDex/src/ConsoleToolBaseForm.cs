@@ -25,9 +25,9 @@ public partial class ConsoleToolBaseForm : BaseChildForm, ITimedOperation, IWidg
     {
         InitializeComponent();
         bsiExecTime.Caption = string.Empty;
-        FExecuteButton = controlFactory.imethod_11(bbExecute);
-        FAbortButton = controlFactory.imethod_11(bbiAbort);
-        FDisplayCommandButton = controlFactory.imethod_11(bbDisplayCommand);
+        FExecuteButton = controlFactory.CreateBarItemBinding(bbExecute);
+        FAbortButton = controlFactory.CreateBarItemBinding(bbiAbort);
+        FDisplayCommandButton = controlFactory.CreateBarItemBinding(bbDisplayCommand);
         edOutput.SetAutoRefresh(true);
     }
 

@@ -22,15 +22,15 @@ internal partial class CopyCollectionsForm : BaseChildForm, IListModel, IWidget
         IControlBinder form)
         : this()
     {
-        Layout = form.imethod_11(bbExecute);
-        Preview = form.imethod_11(bbAbort);
-        Badges = form.imethod_5(edDestHost, null);
-        Markers = form.imethod_5(edDestDatabase, null);
-        Highlights = form.imethod_5(edCollectionsCopyMode, null);
-        Annotations = form.imethod_5(edDocumentsCopyMode, laDocumentsCopyMode);
-        Progress = form.imethod_4(edBatchSize, laBatchSize);
-        Timeline = form.imethod_4(edThreadCount, laThreadCount1);
-        Items = form.imethod_7(edCopyDocuments, null);
+        Layout = form.CreateBarItemBinding(bbExecute);
+        Preview = form.CreateBarItemBinding(bbAbort);
+        Badges = form.CreateComboEditBinding(edDestHost, null);
+        Markers = form.CreateComboEditBinding(edDestDatabase, null);
+        Highlights = form.CreateComboEditBinding(edCollectionsCopyMode, null);
+        Annotations = form.CreateComboEditBinding(edDocumentsCopyMode, laDocumentsCopyMode);
+        Progress = form.CreateSpinEditBinding(edBatchSize, laBatchSize);
+        Timeline = form.CreateSpinEditBinding(edThreadCount, laThreadCount1);
+        Items = form.CreateCheckBinding(edCopyDocuments, null);
         ShowProperties(false);
     }
 

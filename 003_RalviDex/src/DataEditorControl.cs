@@ -67,10 +67,10 @@ internal class DataEditorControl : UserControl, IBatchWriter
 		if (binder == null)
 			throw new ArgumentNullException("binder");
 		this.container = container;
-		statusBinding = binder.imethod_8(laStatus);
-		secondStatusBinding = binder.imethod_8(laSecondStatus);
-		firstCommandBinding = binder.imethod_13(bFirstCommand);
-		secondCommandBinding = binder.imethod_13(bSecondCommand);
+		statusBinding = binder.CreateControlHostBinding(laStatus);
+		secondStatusBinding = binder.CreateControlHostBinding(laSecondStatus);
+		firstCommandBinding = binder.CreateSimpleButtonBinding(bFirstCommand);
+		secondCommandBinding = binder.CreateSimpleButtonBinding(bSecondCommand);
 		UpdateCommands();
 	}
 

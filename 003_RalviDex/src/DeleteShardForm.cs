@@ -64,8 +64,8 @@ public class DeleteShardForm : BaseChildForm, IFileActions, IWidget
     public DeleteShardForm(IControlBinder controlFactory)
     {
         InitializeComponent();
-        SetStartCommand(controlFactory.imethod_13(buStart));
-        SetCloseCommand(controlFactory.imethod_13(bClose));
+        SetStartCommand(controlFactory.CreateSimpleButtonBinding(buStart));
+        SetCloseCommand(controlFactory.CreateSimpleButtonBinding(bClose));
         // Read after InitializeComponent so it holds the designer's color, which SetStepState
         // restores on every call.
         defaultCaptionColor = laCaption1.Appearance.ForeColor;

@@ -99,36 +99,36 @@ internal class ExportDataWizardForm : BaseWizardForm, IViewController
 
 	public ExportDataWizardForm(IControlBinder binder) : this()
 	{
-		this.nextBinding = binder.imethod_13(this.bNext);
-		this.backBinding = binder.imethod_13(this.bBack);
-		this.exportBinding = binder.imethod_13(this.bFinish);
-		this.cancelBinding = binder.imethod_13(this.bCancel);
-		this.fileNameBinding = new CommitBinding(binder.imethod_10(this.edFileName, null), this.edFileName);
-		this.overwriteBinding = binder.imethod_7(this.chOverwrite, null);
-		this.xmlIndentBinding = binder.imethod_7(this.chXmlIndent, null);
-		this.xmlEncodingBinding = binder.imethod_5(this.edXmlEncoding, null);
-		this.xmlUuidBinding = binder.imethod_5(this.edXmlUuid, null);
-		this.xmlDateTimeBinding = binder.imethod_5(this.edXmlDateTime, null);
-		this.jsonIndentBinding = binder.imethod_7(this.chJsonIndent, null);
-		this.jsonEncodingBinding = binder.imethod_5(this.edJsonEncoding, null);
-		this.jsonUuidBinding = binder.imethod_5(this.edJsonUuid, null);
-		this.jsonDateTimeBinding = binder.imethod_5(this.edJsonDateTime, null);
-		this.jsonExtendedTypesBinding = binder.imethod_7(this.chJsonExtendedTypes, null);
-		this.jsonWrapInArrayBinding = binder.imethod_7(this.chJsonWrapInArray, null);
-		this.csvEncodingBinding = binder.imethod_5(this.edCsvEncoding, null);
-		this.csvDelimiterBinding = binder.imethod_5(this.edCsvDelimiter, null);
-		this.csvNewLineBinding = binder.imethod_5(this.edCsvNewLine, null);
-		this.csvHeaderBinding = binder.imethod_7(this.chCsvHeader, null);
-		this.csvUuidBinding = binder.imethod_5(this.edCsvUuid, null);
-		this.csvDateTimeBinding = binder.imethod_5(this.edCsvDateTime, null);
-		this.csvQuoteBinding = binder.imethod_7(this.chCsvQuote, null);
-		this.csvUnwrapBinding = binder.imethod_7(this.chCsvUnwrap, null);
-		this.csvFlattenBinding = binder.imethod_7(this.chCsvFlatten, null);
-		this.excelHeaderBinding = binder.imethod_7(this.chExcelHeader, null);
-		this.excelUuidBinding = binder.imethod_5(this.edExcelUuid, null);
-		this.excelDateTimeBinding = binder.imethod_5(this.edExcelDateTime, null);
-		this.newFieldBinding = binder.imethod_1(this.edNewField, this.laNewField);
-		this.addFieldBinding = binder.imethod_13(this.bAddField);
+		this.nextBinding = binder.CreateSimpleButtonBinding(this.bNext);
+		this.backBinding = binder.CreateSimpleButtonBinding(this.bBack);
+		this.exportBinding = binder.CreateSimpleButtonBinding(this.bFinish);
+		this.cancelBinding = binder.CreateSimpleButtonBinding(this.bCancel);
+		this.fileNameBinding = new CommitBinding(binder.CreateButtonEditBinding(this.edFileName, null), this.edFileName);
+		this.overwriteBinding = binder.CreateCheckBinding(this.chOverwrite, null);
+		this.xmlIndentBinding = binder.CreateCheckBinding(this.chXmlIndent, null);
+		this.xmlEncodingBinding = binder.CreateComboEditBinding(this.edXmlEncoding, null);
+		this.xmlUuidBinding = binder.CreateComboEditBinding(this.edXmlUuid, null);
+		this.xmlDateTimeBinding = binder.CreateComboEditBinding(this.edXmlDateTime, null);
+		this.jsonIndentBinding = binder.CreateCheckBinding(this.chJsonIndent, null);
+		this.jsonEncodingBinding = binder.CreateComboEditBinding(this.edJsonEncoding, null);
+		this.jsonUuidBinding = binder.CreateComboEditBinding(this.edJsonUuid, null);
+		this.jsonDateTimeBinding = binder.CreateComboEditBinding(this.edJsonDateTime, null);
+		this.jsonExtendedTypesBinding = binder.CreateCheckBinding(this.chJsonExtendedTypes, null);
+		this.jsonWrapInArrayBinding = binder.CreateCheckBinding(this.chJsonWrapInArray, null);
+		this.csvEncodingBinding = binder.CreateComboEditBinding(this.edCsvEncoding, null);
+		this.csvDelimiterBinding = binder.CreateComboEditBinding(this.edCsvDelimiter, null);
+		this.csvNewLineBinding = binder.CreateComboEditBinding(this.edCsvNewLine, null);
+		this.csvHeaderBinding = binder.CreateCheckBinding(this.chCsvHeader, null);
+		this.csvUuidBinding = binder.CreateComboEditBinding(this.edCsvUuid, null);
+		this.csvDateTimeBinding = binder.CreateComboEditBinding(this.edCsvDateTime, null);
+		this.csvQuoteBinding = binder.CreateCheckBinding(this.chCsvQuote, null);
+		this.csvUnwrapBinding = binder.CreateCheckBinding(this.chCsvUnwrap, null);
+		this.csvFlattenBinding = binder.CreateCheckBinding(this.chCsvFlatten, null);
+		this.excelHeaderBinding = binder.CreateCheckBinding(this.chExcelHeader, null);
+		this.excelUuidBinding = binder.CreateComboEditBinding(this.edExcelUuid, null);
+		this.excelDateTimeBinding = binder.CreateComboEditBinding(this.edExcelDateTime, null);
+		this.newFieldBinding = binder.CreateTextEditBinding(this.edNewField, this.laNewField);
+		this.addFieldBinding = binder.CreateSimpleButtonBinding(this.bAddField);
 	}
 
 	/// <summary>

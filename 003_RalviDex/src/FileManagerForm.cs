@@ -28,12 +28,12 @@ internal class FileManagerForm : BaseChildForm, IRecordDocument, IWidget
 
         this.InitializeComponent();
 
-        this.refreshButton = barItems.imethod_11(this.bbRefresh);
-        this.saveButton = barItems.imethod_11(bbAddFiles);
-        this.cancelButton = barItems.imethod_11(bbRemoveFile);
-        this.previousButton = barItems.imethod_11(bbOpenFile);
-        this.nextButton = barItems.imethod_11(bbSaveToDisk);
-        this.formatBinding = barItems.imethod_6(beCollectionName);
+        this.refreshButton = barItems.CreateBarItemBinding(this.bbRefresh);
+        this.saveButton = barItems.CreateBarItemBinding(bbAddFiles);
+        this.cancelButton = barItems.CreateBarItemBinding(bbRemoveFile);
+        this.previousButton = barItems.CreateBarItemBinding(bbOpenFile);
+        this.nextButton = barItems.CreateBarItemBinding(bbSaveToDisk);
+        this.formatBinding = barItems.CreateBarComboEditBinding(beCollectionName);
 
         this.barManager1.SetPopupContextMenu(this.tlFiles, this.pmFiles);
 

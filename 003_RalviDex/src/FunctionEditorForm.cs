@@ -51,10 +51,10 @@ class FunctionEditorForm : BaseChildForm, IFunctionEditView, IWidget
     public FunctionEditorForm(IControlBinder binder)
     {
         this.InitializeComponent();
-        this.SetApplyCommand(binder.imethod_11(this.bbApply));
-        this.SetCancelCommand(binder.imethod_11(this.bbCancel));
-        this.SetNameBinding(binder.imethod_1(this.edName, null));
-        this.SetCodeBinding(binder.imethod_2(this.edCode, null));
+        this.SetApplyCommand(binder.CreateBarItemBinding(this.bbApply));
+        this.SetCancelCommand(binder.CreateBarItemBinding(this.bbCancel));
+        this.SetNameBinding(binder.CreateTextEditBinding(this.edName, null));
+        this.SetCodeBinding(binder.CreateScriptEditorBinding(this.edCode, null));
     }
 
     protected override int GetHelpTopicId()

@@ -3,40 +3,40 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 
 /// <summary>
-/// Makes the binding for a control. imethod_0..14 follow IControlFactory's order; the named
+/// Makes the binding for a control. The Create...Binding methods follow IControlFactory's order; the named
 /// methods are the same bindings under the names their callers use. The label may be null.
 /// </summary>
 public interface IControlBinder
 {
-	ITextBinding imethod_0(BarEditItem item);
+	ITextBinding CreateBarEditBinding(BarEditItem item);
 
-	ITextBinding imethod_1(TextEdit edit, Control label);
+	ITextBinding CreateTextEditBinding(TextEdit edit, Control label);
 
-	IScriptEditorBinding imethod_2(ScriptEditorControlBase editor, Control label);
+	IScriptEditorBinding CreateScriptEditorBinding(ScriptEditorControlBase editor, Control label);
 
-	INumericBinding imethod_3(BarEditItem item);
+	INumericBinding CreateBarSpinEditBinding(BarEditItem item);
 
-	INumericBinding imethod_4(SpinEdit edit, Control label);
+	INumericBinding CreateSpinEditBinding(SpinEdit edit, Control label);
 
-	ITaggable imethod_5(ComboBoxEdit edit, Control label);
+	ITaggable CreateComboEditBinding(ComboBoxEdit edit, Control label);
 
-	ITaggable imethod_6(BarEditItem item);
+	ITaggable CreateBarComboEditBinding(BarEditItem item);
 
-	ICheckBinding imethod_7(CheckEdit edit, Control label);
+	ICheckBinding CreateCheckBinding(CheckEdit edit, Control label);
 
-	IControlBinding imethod_8(Control control);
+	IControlBinding CreateControlHostBinding(Control control);
 
-	IColorBinding imethod_9(ColorEdit edit, Control label);
+	IColorBinding CreateColorEditBinding(ColorEdit edit, Control label);
 
-	ITextBinding imethod_10(ButtonEdit edit, Control label);
+	ITextBinding CreateButtonEditBinding(ButtonEdit edit, Control label);
 
-	IColumnView imethod_11(BarItem item);
+	IColumnView CreateBarItemBinding(BarItem item);
 
-	IColumnView imethod_12(BarItem item, bool hideWhenDisabled);
+	IColumnView CreateBarItemBindingWithState(BarItem item, bool hideWhenDisabled);
 
-	IColumnView imethod_13(SimpleButton button);
+	IColumnView CreateSimpleButtonBinding(SimpleButton button);
 
-	IColumnView imethod_14(LinkLabel link);
+	IColumnView CreateLinkLabelBinding(LinkLabel link);
 
 	IColumnView Bind(BarItem item);
 

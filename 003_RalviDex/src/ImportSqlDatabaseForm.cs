@@ -96,15 +96,15 @@ internal class ImportSqlDatabaseForm : BaseChildForm,
 	public ImportSqlDatabaseForm(IControlBinder controlFactory)
 	{
 		InitializeComponent();
-		this.SetExecuteButton(controlFactory.imethod_11(bbExecute));
-		this.SetAbortButton(controlFactory.imethod_11(bbAbort));
-		this.SetNextButton(controlFactory.imethod_11(bbNext));
-		this.SetPrevButton(controlFactory.imethod_11(bbPrev));
-		this.SetSqlServerCheck(controlFactory.imethod_7(edSQLServer, null));
-		this.SetMySqlCheck(controlFactory.imethod_7(edMySQL, null));
-		this.SetBatchSizeEdit(controlFactory.imethod_4(edBatchSize, null));
-		this.SetThreadCountEdit(controlFactory.imethod_4(edThreadCount, null));
-		this.SetReplaceExistingCheck(controlFactory.imethod_7(edReplaceExistingCollections, null));
+		this.SetExecuteButton(controlFactory.CreateBarItemBinding(bbExecute));
+		this.SetAbortButton(controlFactory.CreateBarItemBinding(bbAbort));
+		this.SetNextButton(controlFactory.CreateBarItemBinding(bbNext));
+		this.SetPrevButton(controlFactory.CreateBarItemBinding(bbPrev));
+		this.SetSqlServerCheck(controlFactory.CreateCheckBinding(edSQLServer, null));
+		this.SetMySqlCheck(controlFactory.CreateCheckBinding(edMySQL, null));
+		this.SetBatchSizeEdit(controlFactory.CreateSpinEditBinding(edBatchSize, null));
+		this.SetThreadCountEdit(controlFactory.CreateSpinEditBinding(edThreadCount, null));
+		this.SetReplaceExistingCheck(controlFactory.CreateCheckBinding(edReplaceExistingCollections, null));
 		this.sqlServerConnectionControl.BindSettings(controlFactory);
 		this.mySqlConnectionControl.ReadSettings(controlFactory);
 	}

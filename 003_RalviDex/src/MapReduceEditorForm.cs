@@ -62,24 +62,24 @@ internal partial class MapReduceEditorForm : BaseChildForm, IFolderNode, IWidget
 		this._dataViewer = dataViewerControl;
 		InitializeComponent_1();
 
-		this.SetExecuteBinding(binder.imethod_11(this.bbExecute));
-		this.SetLoadBinding(binder.imethod_11(this.bbLoad));
-		this.SetSaveBinding(binder.imethod_11(this.bbSave));
+		this.SetExecuteBinding(binder.CreateBarItemBinding(this.bbExecute));
+		this.SetLoadBinding(binder.CreateBarItemBinding(this.bbLoad));
+		this.SetSaveBinding(binder.CreateBarItemBinding(this.bbSave));
 
-		this.SetCollectionBinding(binder.imethod_5(this.edCollection, null));
-		this.SetUseLimitBinding(binder.imethod_7(this.cbUseLimit, null));
-		this.SetLimitBinding(binder.imethod_4(this.edLimit, null));
+		this.SetCollectionBinding(binder.CreateComboEditBinding(this.edCollection, null));
+		this.SetUseLimitBinding(binder.CreateCheckBinding(this.cbUseLimit, null));
+		this.SetLimitBinding(binder.CreateSpinEditBinding(this.edLimit, null));
 
-		this.SetOutputBinding(binder.imethod_5(this.cbOutput, null));
-		this.SetCollectionNameBinding(binder.imethod_1(this.edCollectionName, null));
-		this.SetDatabaseNameBinding(binder.imethod_1(this.edDatabaseName, null));
+		this.SetOutputBinding(binder.CreateComboEditBinding(this.cbOutput, null));
+		this.SetCollectionNameBinding(binder.CreateTextEditBinding(this.edCollectionName, null));
+		this.SetDatabaseNameBinding(binder.CreateTextEditBinding(this.edDatabaseName, null));
 
-		this._mapEditor = binder.imethod_2(this.seMap, null);
-		this._reduceEditor = binder.imethod_2(this.seReduce, null);
-		this._finalizationEditor = binder.imethod_2(this.seFinalization, null);
-		this._queryEditor = binder.imethod_2(this.seQuery, null);
-		this._scopeEditor = binder.imethod_2(this.seScope, null);
-		this._sortEditor = binder.imethod_2(this.seSort, null);
+		this._mapEditor = binder.CreateScriptEditorBinding(this.seMap, null);
+		this._reduceEditor = binder.CreateScriptEditorBinding(this.seReduce, null);
+		this._finalizationEditor = binder.CreateScriptEditorBinding(this.seFinalization, null);
+		this._queryEditor = binder.CreateScriptEditorBinding(this.seQuery, null);
+		this._scopeEditor = binder.CreateScriptEditorBinding(this.seScope, null);
+		this._sortEditor = binder.CreateScriptEditorBinding(this.seSort, null);
 
 		// The result pane starts collapsed and stays hidden until the first ShowDataResult or
 		// ShowLogResult call expands it.

@@ -86,15 +86,15 @@ public class MongoDumpToolForm : ConsoleToolBaseForm, ITimedOperation, IServerVi
         edCollections.Location = new Point(12, 27);
         edCollections.Size = new Size(771, 131);
         edCollections.Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right;
-        outDirBinding = controlFactory.imethod_5(edOutDir, null);
-        repairBinding = controlFactory.imethod_7(edRepair, null);
-        forceTableScanBinding = controlFactory.imethod_7(edForceTableScan, null);
-        dumpDbUsersAndRolesBinding = controlFactory.imethod_7(edDumpDbUsersAndRoles, null);
-        dbPathBinding = controlFactory.imethod_5(edDbPath, laDbPath);
-        directoryPerDbBinding = controlFactory.imethod_7(edDirectoryperDb, null);
-        archiveBinding = controlFactory.imethod_5(edArchive, laArchive);
-        useGZipBinding = controlFactory.imethod_7(edUseGZip, null);
-        numParallelCollectionsBinding = controlFactory.imethod_4(edNumParallelCollections, null);
+        outDirBinding = controlFactory.CreateComboEditBinding(edOutDir, null);
+        repairBinding = controlFactory.CreateCheckBinding(edRepair, null);
+        forceTableScanBinding = controlFactory.CreateCheckBinding(edForceTableScan, null);
+        dumpDbUsersAndRolesBinding = controlFactory.CreateCheckBinding(edDumpDbUsersAndRoles, null);
+        dbPathBinding = controlFactory.CreateComboEditBinding(edDbPath, laDbPath);
+        directoryPerDbBinding = controlFactory.CreateCheckBinding(edDirectoryperDb, null);
+        archiveBinding = controlFactory.CreateComboEditBinding(edArchive, laArchive);
+        useGZipBinding = controlFactory.CreateCheckBinding(edUseGZip, null);
+        numParallelCollectionsBinding = controlFactory.CreateSpinEditBinding(edNumParallelCollections, null);
         bOpenDir.Image = ImageResources.GetFolderImage();
         bOpenArchive.Image = ImageResources.GetOpenFileImage();
     }

@@ -24,53 +24,53 @@ public partial class MongoOptionsForm : OptionsForm, IScheduleView
         InitializeComponent();
 
         // The designer limits this spin edit to integers from 1 to 100000.
-        documentLimitSetting = factory.imethod_4(edDocumentLimit, null);
-        defaultTabSetting = factory.imethod_5(edDefaultTab, null);
+        documentLimitSetting = factory.CreateSpinEditBinding(edDocumentLimit, null);
+        defaultTabSetting = factory.CreateComboEditBinding(edDefaultTab, null);
 
-        hideSystemCollectionsSetting = factory.imethod_7(edHideSystemCollections, null);
-        hideShardsSetting = factory.imethod_7(edHideShards, null);
-        hideReplicaSetsSetting = factory.imethod_7(edHideReplicaSets, null);
+        hideSystemCollectionsSetting = factory.CreateCheckBinding(edHideSystemCollections, null);
+        hideShardsSetting = factory.CreateCheckBinding(edHideShards, null);
+        hideReplicaSetsSetting = factory.CreateCheckBinding(edHideReplicaSets, null);
         // The server order combo has no field or getter. Its binding goes only to
         // SetExtraChoiceBinding.
-        SetExtraChoiceBinding(factory.imethod_5(edServersOrder, null));
+        SetExtraChoiceBinding(factory.CreateComboEditBinding(edServersOrder, null));
 
         // Binds the inner editor, not the FolderEditControl itself.
-        mongoDumpPathSetting = factory.imethod_1(edPathToMongoDump.GetFolderEditor(), null);
-        mongoRestorePathSetting = factory.imethod_1(edPathToMongoRestore.GetFolderEditor(), null);
-        mongoTopPathSetting = factory.imethod_1(edPathToTop.GetFolderEditor(), null);
+        mongoDumpPathSetting = factory.CreateTextEditBinding(edPathToMongoDump.GetFolderEditor(), null);
+        mongoRestorePathSetting = factory.CreateTextEditBinding(edPathToMongoRestore.GetFolderEditor(), null);
+        mongoTopPathSetting = factory.CreateTextEditBinding(edPathToTop.GetFolderEditor(), null);
 
         // This stays bound even though the designer sets the check box to hidden.
-        shellAbortOnErrorSetting = factory.imethod_7(ceShellAbortExecutionOnError, null);
+        shellAbortOnErrorSetting = factory.CreateCheckBinding(ceShellAbortExecutionOnError, null);
 
-        showArrayCaptionSetting = factory.imethod_7(edShowArrayCaption, null);
-        showDocumentCaptionSetting = factory.imethod_7(edShowDocumentCaption, null);
-        showBinaryCaptionSetting = factory.imethod_7(edShowBinaryCaption, null);
+        showArrayCaptionSetting = factory.CreateCheckBinding(edShowArrayCaption, null);
+        showDocumentCaptionSetting = factory.CreateCheckBinding(edShowDocumentCaption, null);
+        showBinaryCaptionSetting = factory.CreateCheckBinding(edShowBinaryCaption, null);
 
-        expandCollectionsOnConnectionSetting = factory.imethod_7(edExpandCollectionsOnConnection, null);
-        dataFontSetting = factory.imethod_5(edDataFont, null);
-        dataFontSizeSetting = factory.imethod_5(edDataFontSize, null);
+        expandCollectionsOnConnectionSetting = factory.CreateCheckBinding(edExpandCollectionsOnConnection, null);
+        dataFontSetting = factory.CreateComboEditBinding(edDataFont, null);
+        dataFontSizeSetting = factory.CreateComboEditBinding(edDataFontSize, null);
 
         // The combo offers a fixed list of day counts: 1, 5, 10, 30 and 90.
-        checkUpdatesSetting = factory.imethod_5(edCheckUpdates, null);
-        uuidEncodingSetting = factory.imethod_5(edUuidEncoding, null);
+        checkUpdatesSetting = factory.CreateComboEditBinding(edCheckUpdates, null);
+        uuidEncodingSetting = factory.CreateComboEditBinding(edUuidEncoding, null);
 
-        dateTimeFormatSetting = factory.imethod_5(edDateTimeFormat, null);
-        fieldsOrderBySetting = factory.imethod_5(edFieldsOrderBy, null);
+        dateTimeFormatSetting = factory.CreateComboEditBinding(edDateTimeFormat, null);
+        fieldsOrderBySetting = factory.CreateComboEditBinding(edFieldsOrderBy, null);
 
-        dontLoadDocumentsAutomaticallySetting = factory.imethod_7(edDontLoadDocumnetsAutomatically, null);
+        dontLoadDocumentsAutomaticallySetting = factory.CreateCheckBinding(edDontLoadDocumnetsAutomatically, null);
 
         // "Shell"
-        useF5ToExecuteSetting = factory.imethod_7(edUseF5ToExecuteSelected, null);
-        dontOutputWarningsSetting = factory.imethod_7(edDontOutputWarnings, null);
-        dontOutputCommandDetailsSetting = factory.imethod_7(edDontOutputCommandDetails, null);
-        addJavaScriptLibAction = factory.imethod_13(bAddJavaScriptLib);
-        removeJavaScriptLibAction = factory.imethod_13(bRemoveJavaScriptLib);
-        shellFontNameSetting = factory.imethod_5(edShellFontName, null);
-        shellFontSizeSetting = factory.imethod_5(edShellFontSize, null);
+        useF5ToExecuteSetting = factory.CreateCheckBinding(edUseF5ToExecuteSelected, null);
+        dontOutputWarningsSetting = factory.CreateCheckBinding(edDontOutputWarnings, null);
+        dontOutputCommandDetailsSetting = factory.CreateCheckBinding(edDontOutputCommandDetails, null);
+        addJavaScriptLibAction = factory.CreateSimpleButtonBinding(bAddJavaScriptLib);
+        removeJavaScriptLibAction = factory.CreateSimpleButtonBinding(bRemoveJavaScriptLib);
+        shellFontNameSetting = factory.CreateComboEditBinding(edShellFontName, null);
+        shellFontSizeSetting = factory.CreateComboEditBinding(edShellFontSize, null);
 
         // Same 1 to 100000 integer range as the document limit. The unit shown beside the field is
         // seconds.
-        autoRefreshIntervalSetting = factory.imethod_4(edAutoRefreshInterval, null);
+        autoRefreshIntervalSetting = factory.CreateSpinEditBinding(edAutoRefreshInterval, null);
         
         // Called last, after InitializeComponent has created every tab page.
         PopulatePageTree();

@@ -26,29 +26,29 @@ public partial class MongoRestoreToolForm : ConsoleToolBaseForm, ISymbolView, IT
   public MongoRestoreToolForm(IControlBinder controlFactory) : base(controlFactory) {
     InitializeComponent();
     // set up page bindings
-    eDatabase = controlFactory.imethod_5(edDatabase, null);
-    eCollection = controlFactory.imethod_5(edCollection, null);
-    eDumpPath = controlFactory.imethod_5(edDumpPath, null);
-    eDataFilesDirectory = controlFactory.imethod_5(edDbPath, laDbPath);
+    eDatabase = controlFactory.CreateComboEditBinding(edDatabase, null);
+    eCollection = controlFactory.CreateComboEditBinding(edCollection, null);
+    eDumpPath = controlFactory.CreateComboEditBinding(edDumpPath, null);
+    eDataFilesDirectory = controlFactory.CreateComboEditBinding(edDbPath, laDbPath);
     // Bindings pair by control, not by field name: eDirectoryJournal wraps the --directoryperdb
     // box and eDataConsistencyChecks wraps the --journal box.
-    eDirectoryJournal = controlFactory.imethod_7(edDirectoryperDb, null);
-    eDataConsistencyChecks = controlFactory.imethod_7(edJournal, null);
-    eSkipDataCheck = controlFactory.imethod_7(edObjCheck, null);
-    eDropCollections = controlFactory.imethod_7(edDrop, null);
-    eSkipIndexVersionUpgrade = controlFactory.imethod_7(edKeepIndexVersion, null);
-    eSkipIndexRestoration = controlFactory.imethod_7(edNoIndexRestore, null);
-    eRestoreOptions = controlFactory.imethod_7(edNoOptionsRestore, null);
-    eRestoreUsersRoles = controlFactory.imethod_7(edRestoreDbUsersAndRoles, null);
-    eFilter = controlFactory.imethod_2(edFilter, null);
-    eDecompressing = controlFactory.imethod_7(edUseGZip, null);
-    eArchive = controlFactory.imethod_5(edArchive, laArchive);
+    eDirectoryJournal = controlFactory.CreateCheckBinding(edDirectoryperDb, null);
+    eDataConsistencyChecks = controlFactory.CreateCheckBinding(edJournal, null);
+    eSkipDataCheck = controlFactory.CreateCheckBinding(edObjCheck, null);
+    eDropCollections = controlFactory.CreateCheckBinding(edDrop, null);
+    eSkipIndexVersionUpgrade = controlFactory.CreateCheckBinding(edKeepIndexVersion, null);
+    eSkipIndexRestoration = controlFactory.CreateCheckBinding(edNoIndexRestore, null);
+    eRestoreOptions = controlFactory.CreateCheckBinding(edNoOptionsRestore, null);
+    eRestoreUsersRoles = controlFactory.CreateCheckBinding(edRestoreDbUsersAndRoles, null);
+    eFilter = controlFactory.CreateScriptEditorBinding(edFilter, null);
+    eDecompressing = controlFactory.CreateCheckBinding(edUseGZip, null);
+    eArchive = controlFactory.CreateComboEditBinding(edArchive, laArchive);
     // The designer limits both spin edits to whole numbers from 1 to 100, starting at 4 parallel
     // collections and 1 insertion worker per collection.
-    eNumParallelCollections = controlFactory.imethod_4(edNumParallelCollections, null);
-    eNumInsertionWorkersPerCollection = controlFactory.imethod_4(edNumInsertionWorkersPerCollection, null);
-    eStopOnError = controlFactory.imethod_7(edStopOnError, null);
-    eBypassDocumentValidation = controlFactory.imethod_7(edBypassDocumentValidation, null);
+    eNumParallelCollections = controlFactory.CreateSpinEditBinding(edNumParallelCollections, null);
+    eNumInsertionWorkersPerCollection = controlFactory.CreateSpinEditBinding(edNumInsertionWorkersPerCollection, null);
+    eStopOnError = controlFactory.CreateCheckBinding(edStopOnError, null);
+    eBypassDocumentValidation = controlFactory.CreateCheckBinding(edBypassDocumentValidation, null);
 
     // set button images
     bOpenDir.Image = ImageResources.GetFolderImage();

@@ -39,12 +39,12 @@ internal class MySqlConnectionControl : UserControl, IMovable
    {
       // Host and database bind without a caption label, while user and password pass their labels
       // to the binder.
-      this.SetHostBinding(binder.imethod_5(this.edHost, null));
-      this.SetPortBinding(binder.imethod_4(this.edPort, null));
-      this.SetUserBinding(binder.imethod_1(this.edUser, this.laUser));
-      this.SetPasswordBinding(binder.imethod_1(this.edPassword, this.laPassword));
-      this.SetDatabaseBinding(binder.imethod_5(this.edDatabase, null));
-      this.SetTimeoutEditor(binder.imethod_4(this.edTimeout, null));
+      this.SetHostBinding(binder.CreateComboEditBinding(this.edHost, null));
+      this.SetPortBinding(binder.CreateSpinEditBinding(this.edPort, null));
+      this.SetUserBinding(binder.CreateTextEditBinding(this.edUser, this.laUser));
+      this.SetPasswordBinding(binder.CreateTextEditBinding(this.edPassword, this.laPassword));
+      this.SetDatabaseBinding(binder.CreateComboEditBinding(this.edDatabase, null));
+      this.SetTimeoutEditor(binder.CreateSpinEditBinding(this.edTimeout, null));
    }
 
    /// <summary>

@@ -13,7 +13,7 @@ public class NewDatabaseForm : DialogForm, IDatabaseListView
 	public NewDatabaseForm(IControlBinder controlFactory, Form owner) : base(controlFactory, owner)
 	{
 		this.InitializeComponent();
-		this.databaseBinding = controlFactory.imethod_1(this.edDatabaseName, this.laDatabaseName);
+		this.databaseBinding = controlFactory.CreateTextEditBinding(this.edDatabaseName, this.laDatabaseName);
 	}
 
 	public override void ShowForm()

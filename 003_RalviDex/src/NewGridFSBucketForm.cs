@@ -24,9 +24,9 @@ public class NewGridFSBucketForm : DialogForm, IPageRegions
         InitializeComponent();
         // Each binding wraps one editor; the getters below return these three as header, footer
         // and body.
-        SetBucketNameInfo(controlFactory.imethod_1(edBucketName, null));
-        SetFilesNameInfo(controlFactory.imethod_1(edFilesCollectionName, null));
-        SetChunksNameInfo(controlFactory.imethod_1(edChunksCollectionName, null));
+        SetBucketNameInfo(controlFactory.CreateTextEditBinding(edBucketName, null));
+        SetFilesNameInfo(controlFactory.CreateTextEditBinding(edFilesCollectionName, null));
+        SetChunksNameInfo(controlFactory.CreateTextEditBinding(edChunksCollectionName, null));
     }
 
     public override void ShowForm()

@@ -72,23 +72,23 @@ public class NewIndexForm : DialogForm, IColumnCollection
         // InitializeComponent instantiates.
         InitializeComponent();
 
-        SetAddAndContinueButton(controlFactory.imethod_13(bAddAndContinue));
-        showCommandButton = controlFactory.imethod_13(bShowCommand);
-        SetIndexNameEditor(controlFactory.imethod_1(edIndexName, null));
-        SetCreateInBackgroundCheck(controlFactory.imethod_7(ceCreateInBackground, null));
-        SetDropDuplicatesCheck(controlFactory.imethod_7(ceDropDuplicates, null));
-        SetUniqueCheck(controlFactory.imethod_7(ceUnique, null));
+        SetAddAndContinueButton(controlFactory.CreateSimpleButtonBinding(bAddAndContinue));
+        showCommandButton = controlFactory.CreateSimpleButtonBinding(bShowCommand);
+        SetIndexNameEditor(controlFactory.CreateTextEditBinding(edIndexName, null));
+        SetCreateInBackgroundCheck(controlFactory.CreateCheckBinding(ceCreateInBackground, null));
+        SetDropDuplicatesCheck(controlFactory.CreateCheckBinding(ceDropDuplicates, null));
+        SetUniqueCheck(controlFactory.CreateCheckBinding(ceUnique, null));
         // The script editors (keys, weights, partial filter) get script-editor bindings.
-        SetKeysEditor(controlFactory.imethod_2(edKeys, null));
-        SetSparseCheck(controlFactory.imethod_7(ceSparse, null));
-        SetDefaultLanguageEditor(controlFactory.imethod_1(edDefaultLanguage, null));
-        SetLanguageOverrideEditor(controlFactory.imethod_1(edLanguageOverride, null));
-        SetWeightsEditor(controlFactory.imethod_2(edWeights, null));
-        SetBucketSizeEditor(controlFactory.imethod_1(edBucketSize, null));
-        SetBitsEditor(controlFactory.imethod_1(edBits, null));
-        SetMinEditor(controlFactory.imethod_1(edMin, null));
-        SetMaxEditor(controlFactory.imethod_1(edMax, null));
-        partialFilterEditor = controlFactory.imethod_2(edPartialFilterExpression, null);
+        SetKeysEditor(controlFactory.CreateScriptEditorBinding(edKeys, null));
+        SetSparseCheck(controlFactory.CreateCheckBinding(ceSparse, null));
+        SetDefaultLanguageEditor(controlFactory.CreateTextEditBinding(edDefaultLanguage, null));
+        SetLanguageOverrideEditor(controlFactory.CreateTextEditBinding(edLanguageOverride, null));
+        SetWeightsEditor(controlFactory.CreateScriptEditorBinding(edWeights, null));
+        SetBucketSizeEditor(controlFactory.CreateTextEditBinding(edBucketSize, null));
+        SetBitsEditor(controlFactory.CreateTextEditBinding(edBits, null));
+        SetMinEditor(controlFactory.CreateTextEditBinding(edMin, null));
+        SetMaxEditor(controlFactory.CreateTextEditBinding(edMax, null));
+        partialFilterEditor = controlFactory.CreateScriptEditorBinding(edPartialFilterExpression, null);
         // Opens on the general options tab whichever page was last selected in the designer.
         tcOptions.SelectedTabPage = tpOptions;
     }

@@ -39,19 +39,19 @@ internal partial class NewTableForm : DialogForm, IPanelLayout, IAccessible
 		// Designer layout must exist before binding; the edit controls below are null until
 		// InitializeComponent has run.
 		this.InitializeComponent();
-		this.SetTableNameBinding(binder.imethod_1(this.edTableName, null));
-		this.SetCappedBinding(binder.imethod_7(this.ceCapped, null));
+		this.SetTableNameBinding(binder.CreateTextEditBinding(this.edTableName, null));
+		this.SetCappedBinding(binder.CreateCheckBinding(this.ceCapped, null));
 		// The size and max bindings also receive their labels, while the checkbox bindings pass
 		// null for the label.
-		this.SetSizeBinding(binder.imethod_1(this.edSize, this.laSize as Control));
-		this.SetMaxBinding(binder.imethod_1(this.edMax, this.laMax as Control));
-		this.SetAutoIndexIdBinding(binder.imethod_7(this.edAutoIndexId, null));
-		this.SetNoPaddingBinding(binder.imethod_7(this.edNoPadding, null));
-		this.SetStorageEngineBinding(binder.imethod_2(this.edStorageEngine, null));
-		this.validatorBinding = binder.imethod_2(this.edValidator, null);
-		this.validationLevelBinding = binder.imethod_5(this.edValidationLevel, null);
-		this.validationActionBinding = binder.imethod_5(this.edValidationAction, null);
-		this.showCommandButton = binder.imethod_13(this.bShowCommand);
+		this.SetSizeBinding(binder.CreateTextEditBinding(this.edSize, this.laSize as Control));
+		this.SetMaxBinding(binder.CreateTextEditBinding(this.edMax, this.laMax as Control));
+		this.SetAutoIndexIdBinding(binder.CreateCheckBinding(this.edAutoIndexId, null));
+		this.SetNoPaddingBinding(binder.CreateCheckBinding(this.edNoPadding, null));
+		this.SetStorageEngineBinding(binder.CreateScriptEditorBinding(this.edStorageEngine, null));
+		this.validatorBinding = binder.CreateScriptEditorBinding(this.edValidator, null);
+		this.validationLevelBinding = binder.CreateComboEditBinding(this.edValidationLevel, null);
+		this.validationActionBinding = binder.CreateComboEditBinding(this.edValidationAction, null);
+		this.showCommandButton = binder.CreateSimpleButtonBinding(this.bShowCommand);
 		CollationEditorControl collationEditorControl = new CollationEditorControl(binder);
 		// The collation editor is added in code because the tab page is created empty; it is
 		// placed at (15, 14), the same offset as the other tabs' first controls.

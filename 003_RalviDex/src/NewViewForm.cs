@@ -33,10 +33,10 @@ internal class NewViewForm : DialogForm, ISettingsHost, IAccessible
 	{
 		// Controls must exist before the bindings below wrap them, so this call stays first.
 		this.InitializeComponent();
-		this.showCommandBinding = window.imethod_13(this.bShowCommand);
-		this.viewNameBinding = window.imethod_1(this.edViewName, null);
-		this.sourceCollectionBinding = window.imethod_5(this.edSourceCollection, null);
-		this.pipelineBinding = window.imethod_2(this.edPipeline, null);
+		this.showCommandBinding = window.CreateSimpleButtonBinding(this.bShowCommand);
+		this.viewNameBinding = window.CreateTextEditBinding(this.edViewName, null);
+		this.sourceCollectionBinding = window.CreateComboEditBinding(this.edSourceCollection, null);
+		this.pipelineBinding = window.CreateScriptEditorBinding(this.edPipeline, null);
 		// The collation editor is created in code and parented to the collation tab, placed at
 		// 15,15 inside the page.
 		var collationEditorControl = new CollationEditorControl(window);

@@ -96,13 +96,13 @@ internal class OperationMonitorForm : BaseChildForm, IDocumentSet, IWidget
     {
         _bRefresh = viewForm.CreateBarButtonItemBinding(bbRefresh);
         _bKillOperation = viewForm.CreateBarButtonItemBinding(bbKillOperation);
-        _edMessage = viewForm.imethod_2(edMessage, null);
-        _edDocument = viewForm.imethod_2(edDocument, null);
-        _edLocks = viewForm.imethod_2(edLocks, null);
-        _edLockStats = viewForm.imethod_2(edLockStats, null);
+        _edMessage = viewForm.CreateScriptEditorBinding(edMessage, null);
+        _edDocument = viewForm.CreateScriptEditorBinding(edDocument, null);
+        _edLocks = viewForm.CreateScriptEditorBinding(edLocks, null);
+        _edLockStats = viewForm.CreateScriptEditorBinding(edLockStats, null);
         _edShowOwnOnly = viewForm.CreateCheckEditBinding(edShowOwnOnly, null);
         _edShowActiveOnly = viewForm.CreateCheckEditBinding(edShowActiveOnly, null);
-        _edFilter = viewForm.imethod_2(edFilter, null);
+        _edFilter = viewForm.CreateScriptEditorBinding(edFilter, null);
         _bApplyFilter = viewForm.CreateButtonBinding(bApplyFilter);
         _bDiscardFilter = viewForm.CreateButtonBinding(bDiscardFilter);
         _bOptions = viewForm.CreateBarButtonItemBinding(bbOptions);

@@ -28,13 +28,13 @@ public class OptionsForm : BaseEditorForm, IOptionsDialogView
 			throw new ArgumentNullException("viewControlFactory");
 		}
 		this.InitializeComponent();
-		this.SetConfirmExitBinding(viewControlFactory.imethod_7(this.edConfirmExit, null));
-		this.SetShowStartPageBinding(viewControlFactory.imethod_7(this.edShowStartPage, null));
-		this.showPasswordsBinding = viewControlFactory.imethod_7(this.edShowPasswordsOnInput, null);
-		this.skinBinding = viewControlFactory.imethod_5(this.edVisualSkin, null);
-		this.fontSizeBinding = viewControlFactory.imethod_5(this.edFontSize, null);
-		this.SetOkButtonBinding(viewControlFactory.imethod_13(this.bOk));
-		this.SetCancelButtonBinding(viewControlFactory.imethod_13(this.bCancel));
+		this.SetConfirmExitBinding(viewControlFactory.CreateCheckBinding(this.edConfirmExit, null));
+		this.SetShowStartPageBinding(viewControlFactory.CreateCheckBinding(this.edShowStartPage, null));
+		this.showPasswordsBinding = viewControlFactory.CreateCheckBinding(this.edShowPasswordsOnInput, null);
+		this.skinBinding = viewControlFactory.CreateComboEditBinding(this.edVisualSkin, null);
+		this.fontSizeBinding = viewControlFactory.CreateComboEditBinding(this.edFontSize, null);
+		this.SetOkButtonBinding(viewControlFactory.CreateSimpleButtonBinding(this.bOk));
+		this.SetCancelButtonBinding(viewControlFactory.CreateSimpleButtonBinding(this.bCancel));
 		// Replaces the designer caption so that it names the current Windows user.
 		this.edConfigCurrentUser.Text = string.Format("只能当前用户 ({0})", Environment.UserName);
 	}

@@ -33,10 +33,10 @@ internal class ServerLoginForm : DialogForm, IServerLoginView, IAccessible
     {
         // The editors must exist before bindings are made for them.
         this.InitializeComponent();
-        this.SetUserBinding(binder.imethod_1(this.edUser, null));
-        this.SetPasswordBinding(binder.imethod_1(this.edPassword, null));
-        this.SetSshUserBinding(binder.imethod_1(this.edSSHUser, null));
-        this.SetSshPasswordBinding(binder.imethod_1(this.edSSHPassword, null));
+        this.SetUserBinding(binder.CreateTextEditBinding(this.edUser, null));
+        this.SetPasswordBinding(binder.CreateTextEditBinding(this.edPassword, null));
+        this.SetSshUserBinding(binder.CreateTextEditBinding(this.edSSHUser, null));
+        this.SetSshPasswordBinding(binder.CreateTextEditBinding(this.edSSHPassword, null));
     }
 
     public override void ShowForm()

@@ -19,8 +19,8 @@ public class RenameTableForm : DialogForm, IRecentDocument
     public RenameTableForm(IControlBinder controlFactory, Form owner) : base(controlFactory, owner)
     {
         this.InitializeComponent();
-        this.nameBinding = controlFactory.imethod_1(this.edNewCollectionName, null);
-        this.dropOptionBinding = controlFactory.imethod_7(this.edDropTarget, null);
+        this.nameBinding = controlFactory.CreateTextEditBinding(this.edNewCollectionName, null);
+        this.dropOptionBinding = controlFactory.CreateCheckBinding(this.edDropTarget, null);
         this.documentName = string.Empty;
     }
     /// <summary>
@@ -167,7 +167,7 @@ public class DuplicateTableForm : DialogForm, IEntryView
     public DuplicateTableForm(IControlBinder controlFactory, Form owner) : base(controlFactory, owner)
     {
         this.InitializeComponent();
-        this.SetNameBinding(controlFactory.imethod_1(this.edCollectionName, null));
+        this.SetNameBinding(controlFactory.CreateTextEditBinding(this.edCollectionName, null));
         this.documentName = string.Empty;
     }
     public override void ShowForm()

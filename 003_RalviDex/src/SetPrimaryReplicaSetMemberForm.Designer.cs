@@ -20,9 +20,9 @@ public class SetPrimaryReplicaSetMemberForm : DialogForm, IChromeRegions
     public SetPrimaryReplicaSetMemberForm(IControlBinder controlFactory, Form owner) : base(controlFactory, owner)
     {
         this.InitializeComponent();
-        this.memberBinding = controlFactory.imethod_1(this.edReplicaSetMember, null);
-        this.currentPriorityBinding = controlFactory.imethod_1(this.edCurrentPriority, null);
-        this.newPriorityBinding = controlFactory.imethod_1(this.edNewPriority, null);
+        this.memberBinding = controlFactory.CreateTextEditBinding(this.edReplicaSetMember, null);
+        this.currentPriorityBinding = controlFactory.CreateTextEditBinding(this.edCurrentPriority, null);
+        this.newPriorityBinding = controlFactory.CreateTextEditBinding(this.edNewPriority, null);
     }
 
     public ITextBinding GetReplicaSetMemberBinding()

@@ -437,13 +437,13 @@ internal class SqlServerConnectionControl : System.Windows.Forms.UserControl, IE
     /// </summary>
     public void BindSettings(IControlBinder binder)
     {
-        SetTitle(binder.imethod_5(edServer, null));
-        SetPrimary(binder.imethod_7(edUseWindowsAuthentication, null));
-        SetSecondary(binder.imethod_7(edUseSqlServerAuthentication, null));
-        SetBefore(binder.imethod_1(edUser, laUser));
-        SetAfter(binder.imethod_1(edPassword, laPassword));
-        SetExtentRange(binder.imethod_4(edConnectionTimeout, null));
-        SetSummary(binder.imethod_5(edDatabase, null));
+        SetTitle(binder.CreateComboEditBinding(edServer, null));
+        SetPrimary(binder.CreateCheckBinding(edUseWindowsAuthentication, null));
+        SetSecondary(binder.CreateCheckBinding(edUseSqlServerAuthentication, null));
+        SetBefore(binder.CreateTextEditBinding(edUser, laUser));
+        SetAfter(binder.CreateTextEditBinding(edPassword, laPassword));
+        SetExtentRange(binder.CreateSpinEditBinding(edConnectionTimeout, null));
+        SetSummary(binder.CreateComboEditBinding(edDatabase, null));
     }
 
     /// <summary>

@@ -43,14 +43,14 @@ public class StartPageFormBase : BaseChildForm, IWidget, IBindable
 	public StartPageFormBase(IControlBinder controlFactory)
 	{
 		InitializeComponent();
-		SetRegisterServerLink(controlFactory.imethod_14(laRegisterServer));
-		SetProductHomeLink(controlFactory.imethod_14(laProductHome));
-		SetSupportLink(controlFactory.imethod_14(laSupport));
-		SetPurchaseButton(controlFactory.imethod_13(bPurchase));
-		SetFeatureRequestLink(controlFactory.imethod_14(laFeatureRequest));
-		SetVersionLabel(controlFactory.imethod_8(laVersion));
-		SetRegisteredToLabel(controlFactory.imethod_8(laRegisteredTo));
-		SetRegisteredNameLabel(controlFactory.imethod_8(laRegName));
+		SetRegisterServerLink(controlFactory.CreateLinkLabelBinding(laRegisterServer));
+		SetProductHomeLink(controlFactory.CreateLinkLabelBinding(laProductHome));
+		SetSupportLink(controlFactory.CreateLinkLabelBinding(laSupport));
+		SetPurchaseButton(controlFactory.CreateSimpleButtonBinding(bPurchase));
+		SetFeatureRequestLink(controlFactory.CreateLinkLabelBinding(laFeatureRequest));
+		SetVersionLabel(controlFactory.CreateControlHostBinding(laVersion));
+		SetRegisteredToLabel(controlFactory.CreateControlHostBinding(laRegisteredTo));
+		SetRegisteredNameLabel(controlFactory.CreateControlHostBinding(laRegName));
 		// Keeps script errors in news content from raising dialogs.
 		webBrowser.ScriptErrorsSuppressed = true;
 	} 

@@ -43,7 +43,7 @@ internal class UserEditorForm : BaseChildForm, IKeyedSet, IWidget
 
         // Custom data is a script editor, bound through the binder's script editor binding with no
         // label.
-        _CustomData = editor.imethod_2(this.edCustomData, null);
+        _CustomData = editor.CreateScriptEditorBinding(this.edCustomData, null);
     }
 
     protected override int GetHelpTopicId()

@@ -127,26 +127,26 @@ internal class ViewEditorForm: BaseObjectEditorForm, IWorkspaceOptions, IWidget
 		// Hidden until ShowMessage reports a load without error.
 		_DataEditorControl.Visible = false;
 
-		_edName = viewControlFactory.imethod_1(edName, laName);
-		_edSourceTable = viewControlFactory.imethod_1(edSourceTable, laSourceTable);
-		_edPipeline = viewControlFactory.imethod_2(edPipeline, null);
+		_edName = viewControlFactory.CreateTextEditBinding(edName, laName);
+		_edSourceTable = viewControlFactory.CreateTextEditBinding(edSourceTable, laSourceTable);
+		_edPipeline = viewControlFactory.CreateScriptEditorBinding(edPipeline, null);
 		_CollationEditor = CollationEditor;
 
-		_bbRefresh = viewControlFactory.imethod_11(bbRefresh);
-		_bbOptions = viewControlFactory.imethod_11(bbOptions);
-		_bbExportData = viewControlFactory.imethod_11(bbExportData);
-		_bbShowCommand = viewControlFactory.imethod_11(bbShowCommand);
+		_bbRefresh = viewControlFactory.CreateBarItemBinding(bbRefresh);
+		_bbOptions = viewControlFactory.CreateBarItemBinding(bbOptions);
+		_bbExportData = viewControlFactory.CreateBarItemBinding(bbExportData);
+		_bbShowCommand = viewControlFactory.CreateBarItemBinding(bbShowCommand);
 		// The spin editor accepts whole numbers from 1 to 10,000,000 and steps by 100.
-		_bbRecLimit = viewControlFactory.imethod_3(bbRecLimit);
-		_bbNextPage = viewControlFactory.imethod_11(bbNextPage);
-		_bCancelLoadingData = viewControlFactory.imethod_13(bCancelLoadingData);
-		_laLoadingData = viewControlFactory.imethod_8(laLoadingData);
-		_bRequeryData = viewControlFactory.imethod_13(bRequeryData);
-		_bDiscardQuery = viewControlFactory.imethod_13(bDiscardQuery);
-		_laQueryHint = viewControlFactory.imethod_8(laQueryHint);
-		_edQuery = viewControlFactory.imethod_2(edQuery, null);
-		_edProjection = viewControlFactory.imethod_2(edProjection, null);
-		_edOrder = viewControlFactory.imethod_2(edOrder, null);
+		_bbRecLimit = viewControlFactory.CreateBarSpinEditBinding(bbRecLimit);
+		_bbNextPage = viewControlFactory.CreateBarItemBinding(bbNextPage);
+		_bCancelLoadingData = viewControlFactory.CreateSimpleButtonBinding(bCancelLoadingData);
+		_laLoadingData = viewControlFactory.CreateControlHostBinding(laLoadingData);
+		_bRequeryData = viewControlFactory.CreateSimpleButtonBinding(bRequeryData);
+		_bDiscardQuery = viewControlFactory.CreateSimpleButtonBinding(bDiscardQuery);
+		_laQueryHint = viewControlFactory.CreateControlHostBinding(laQueryHint);
+		_edQuery = viewControlFactory.CreateScriptEditorBinding(edQuery, null);
+		_edProjection = viewControlFactory.CreateScriptEditorBinding(edProjection, null);
+		_edOrder = viewControlFactory.CreateScriptEditorBinding(edOrder, null);
 
 		SetQueryPanelVisible(true);
 		ShowDataErrorMessage(string.Empty);

@@ -47,14 +47,14 @@ internal class AboutForm : DialogForm, IAccessible, ISectionedView {
     /// </summary>
     public AboutForm(IControlBinder binder, Form owner) : base(binder, owner) {
         InitializeComponent();
-        SetHeader(binder.imethod_8(laProductName));
-        SetFooter(binder.imethod_8(laCompanyWebSiteValue));
-        SetBody(binder.imethod_8(laProductHomePageValue));
-        SetSidebar(binder.imethod_8(laVersionType));
-        SetToolbar(binder.imethod_8(laVersionNumberValue));
-        SetMenu(binder.imethod_8(laRegistered));
-        SetPanel(binder.imethod_8(laRegUserNameValue));
-        SetOverlay(binder.imethod_8(laRegAdditionalInfo));
+        SetHeader(binder.CreateControlHostBinding(laProductName));
+        SetFooter(binder.CreateControlHostBinding(laCompanyWebSiteValue));
+        SetBody(binder.CreateControlHostBinding(laProductHomePageValue));
+        SetSidebar(binder.CreateControlHostBinding(laVersionType));
+        SetToolbar(binder.CreateControlHostBinding(laVersionNumberValue));
+        SetMenu(binder.CreateControlHostBinding(laRegistered));
+        SetPanel(binder.CreateControlHostBinding(laRegUserNameValue));
+        SetOverlay(binder.CreateControlHostBinding(laRegAdditionalInfo));
     }
 
     protected override void LayoutButtons() {
@@ -325,8 +325,8 @@ internal class UnregisteredCopyForm : DialogForm, IAccessible, IViewport {
         : base(binder, owner) {
         // The buttons must exist before they are wrapped, so InitializeComponent has to run first.
         InitializeComponent();
-        SetViewport(binder.imethod_13(bBuyNow));
-        SetCanvas(binder.imethod_13(bEnterCode));
+        SetViewport(binder.CreateSimpleButtonBinding(bBuyNow));
+        SetCanvas(binder.CreateSimpleButtonBinding(bEnterCode));
         // Empty rather than null, so the display-text handler never assigns null before Resize is
         // called.
         progressText = string.Empty;

@@ -77,40 +77,40 @@ namespace RalviDex.UI
 
 			this.barManager.SetPopupContextMenu(this.tlIndexes, this.pmIndex);
 
-			this.leafNode = viewControlFactory.imethod_11(this.bbCreateNewIndex);
-			this.branchNode = viewControlFactory.imethod_11(this.bbDropIndex);
-			this.rootNode = viewControlFactory.imethod_11(this.bbRefresh);
-			this.expandedNode = viewControlFactory.imethod_11(this.bbDuplicateIndex);
+			this.leafNode = viewControlFactory.CreateBarItemBinding(this.bbCreateNewIndex);
+			this.branchNode = viewControlFactory.CreateBarItemBinding(this.bbDropIndex);
+			this.rootNode = viewControlFactory.CreateBarItemBinding(this.bbRefresh);
+			this.expandedNode = viewControlFactory.CreateBarItemBinding(this.bbDuplicateIndex);
 
-			this.parentNode = viewControlFactory.imethod_1(this.edName, null);
-			this.childNode = viewControlFactory.imethod_13(this.bRenameTable);
-			this.siblingNode = viewControlFactory.imethod_11(this.bbApplyChanges);
+			this.parentNode = viewControlFactory.CreateTextEditBinding(this.edName, null);
+			this.childNode = viewControlFactory.CreateSimpleButtonBinding(this.bRenameTable);
+			this.siblingNode = viewControlFactory.CreateBarItemBinding(this.bbApplyChanges);
 
-			this.nodeIndex = viewControlFactory.imethod_3(this.bbRecLimit);
-			this.nodeView = viewControlFactory.imethod_11(this.bbNextPage);
-			this.nodeFilter = viewControlFactory.imethod_11(this.bbExportData);
-			this.nodeSorter = viewControlFactory.imethod_11(this.bbImportFile);
-			this.nodeSelection = viewControlFactory.imethod_11(this.bbDuplicateTable);
-			this.nodeGroup = viewControlFactory.imethod_11(this.bbCopyTable);
+			this.nodeIndex = viewControlFactory.CreateBarSpinEditBinding(this.bbRecLimit);
+			this.nodeView = viewControlFactory.CreateBarItemBinding(this.bbNextPage);
+			this.nodeFilter = viewControlFactory.CreateBarItemBinding(this.bbExportData);
+			this.nodeSorter = viewControlFactory.CreateBarItemBinding(this.bbImportFile);
+			this.nodeSelection = viewControlFactory.CreateBarItemBinding(this.bbDuplicateTable);
+			this.nodeGroup = viewControlFactory.CreateBarItemBinding(this.bbCopyTable);
 
-			this.nodeMarker = viewControlFactory.imethod_13(this.bCancelLoadingData);
-			this.nodeTemplate = viewControlFactory.imethod_8(this.laLoadingData);
-			this.nodeChildren = viewControlFactory.imethod_13(this.bRequeryData);
-			this.nodeSiblings = viewControlFactory.imethod_13(this.bDiscardQuery);
-			this.nodeHierarchy = viewControlFactory.imethod_8(this.laQueryHint);
-			this.nodeHost = viewControlFactory.imethod_2(this.edQuery, null);
-			this.nodeOwner = viewControlFactory.imethod_2(this.edProjection, null);
-			this.nodeParent = viewControlFactory.imethod_2(this.edOrder, null);
-			this.filterLimit = viewControlFactory.imethod_4(this.edFilterLimit, null);
-			this.filterSkip = viewControlFactory.imethod_4(this.edFilterSkip, null);
+			this.nodeMarker = viewControlFactory.CreateSimpleButtonBinding(this.bCancelLoadingData);
+			this.nodeTemplate = viewControlFactory.CreateControlHostBinding(this.laLoadingData);
+			this.nodeChildren = viewControlFactory.CreateSimpleButtonBinding(this.bRequeryData);
+			this.nodeSiblings = viewControlFactory.CreateSimpleButtonBinding(this.bDiscardQuery);
+			this.nodeHierarchy = viewControlFactory.CreateControlHostBinding(this.laQueryHint);
+			this.nodeHost = viewControlFactory.CreateScriptEditorBinding(this.edQuery, null);
+			this.nodeOwner = viewControlFactory.CreateScriptEditorBinding(this.edProjection, null);
+			this.nodeParent = viewControlFactory.CreateScriptEditorBinding(this.edOrder, null);
+			this.filterLimit = viewControlFactory.CreateSpinEditBinding(this.edFilterLimit, null);
+			this.filterSkip = viewControlFactory.CreateSpinEditBinding(this.edFilterSkip, null);
 
-			this.nodeSource = viewControlFactory.imethod_11(this.bbOptions);
-			this.nodeLabel = viewControlFactory.imethod_11(this.bbViewIndex);
+			this.nodeSource = viewControlFactory.CreateBarItemBinding(this.bbOptions);
+			this.nodeLabel = viewControlFactory.CreateBarItemBinding(this.bbViewIndex);
 
-			this.nodeDepth = viewControlFactory.imethod_2(this.edValidator, this.laValidator);
+			this.nodeDepth = viewControlFactory.CreateScriptEditorBinding(this.edValidator, this.laValidator);
 
-			this.nodeBadge = viewControlFactory.imethod_5(edValidationLevel, laValidationLevel);
-			this.nodeIcon = viewControlFactory.imethod_5(edValidationAction, laValidationAction);
+			this.nodeBadge = viewControlFactory.CreateComboEditBinding(edValidationLevel, laValidationLevel);
+			this.nodeIcon = viewControlFactory.CreateComboEditBinding(edValidationAction, laValidationAction);
 
 			// Start with the query panel shown, no error and no wait panel.
 			this.SetQueryPanelVisible(true);
