@@ -7,11 +7,11 @@ public class ColorValue : ObservableValue<Color>
     /// </summary>
     public ColorValue()
     {
-        base.imethod_2(Color.Black);
+        base.Set(Color.Black);
     }
 
     public ColorValue(Color value)
     {
-        base.imethod_2(value);
+        base.Set(value);
     }
 }

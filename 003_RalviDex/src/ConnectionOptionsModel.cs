@@ -40,47 +40,47 @@ internal class ConnectionOptionsModel : IMapperFeed
 
     public void AddMapper(CollationOptions options)
     {
-        this.GetRecordSet().imethod_2(options.GetLocale());
+        this.GetRecordSet().Set(options.GetLocale());
         // The invariant culture keeps the text in the form that int.Parse in RemoveMapper reads
         // back.
-        this.GetWriteSet().imethod_2(options.GetStrength().ToString(CultureInfo.InvariantCulture));
-        this.GetDocumentSet().imethod_2(options.GetCaseLevel());
-        this.GetReadSet().imethod_2(CaseFirstConverter.ToName(options.GetCaseFirst()));
-        this.GetFilterSet().imethod_2(options.GetNumericOrdering());
-        this.GetSortSet().imethod_2(CollationAlternateConverter.ToText(options.GetAlternate()));
-        this.GetTargetSet().imethod_2(CollationMaxVariableConverter.ToName(options.GetMaxVariable()));
-        this.GetIndexSet().imethod_2(options.GetBackwards());
-        this.GetKeySet().imethod_2(options.GetNormalization());
+        this.GetWriteSet().Set(options.GetStrength().ToString(CultureInfo.InvariantCulture));
+        this.GetDocumentSet().Set(options.GetCaseLevel());
+        this.GetReadSet().Set(CaseFirstConverter.ToName(options.GetCaseFirst()));
+        this.GetFilterSet().Set(options.GetNumericOrdering());
+        this.GetSortSet().Set(CollationAlternateConverter.ToText(options.GetAlternate()));
+        this.GetTargetSet().Set(CollationMaxVariableConverter.ToName(options.GetMaxVariable()));
+        this.GetIndexSet().Set(options.GetBackwards());
+        this.GetKeySet().Set(options.GetNormalization());
     }
 
     public void RemoveMapper(CollationOptions options)
     {
-        options.SetLocale(this.GetRecordSet().imethod_1());
+        options.SetLocale(this.GetRecordSet().Get());
         // int.Parse throws FormatException if the stored strength text is not an integer.
-        options.SetStrength(int.Parse(this.GetWriteSet().imethod_1(), CultureInfo.InvariantCulture));
-        options.SetCaseLevel(this.GetDocumentSet().imethod_1());
-        options.SetCaseFirst(CaseFirstConverter.FromName(this.GetReadSet().imethod_1()));
-        options.SetNumericOrdering(this.GetFilterSet().imethod_1());
-        options.SetAlternate(CollationAlternateConverter.FromText(this.GetSortSet().imethod_1()));
-        options.SetMaxVariable(CollationMaxVariableConverter.FromName(this.GetTargetSet().imethod_1()));
-        options.SetBackwards(this.GetIndexSet().imethod_1());
-        options.SetNormalization(this.GetKeySet().imethod_1());
+        options.SetStrength(int.Parse(this.GetWriteSet().Get(), CultureInfo.InvariantCulture));
+        options.SetCaseLevel(this.GetDocumentSet().Get());
+        options.SetCaseFirst(CaseFirstConverter.FromName(this.GetReadSet().Get()));
+        options.SetNumericOrdering(this.GetFilterSet().Get());
+        options.SetAlternate(CollationAlternateConverter.FromText(this.GetSortSet().Get()));
+        options.SetMaxVariable(CollationMaxVariableConverter.FromName(this.GetTargetSet().Get()));
+        options.SetBackwards(this.GetIndexSet().Get());
+        options.SetNormalization(this.GetKeySet().Get());
     }
 
     /// <summary>
-    /// Calls imethod_7(true) on every option.
+    /// Calls SetReadOnlyState(true) on every option.
     /// </summary>
     public void Flush()
     {
-        this.GetRecordSet().imethod_7(true);
-        this.GetWriteSet().imethod_7(true);
-        this.GetDocumentSet().imethod_7(true);
-        this.GetReadSet().imethod_7(true);
-        this.GetFilterSet().imethod_7(true);
-        this.GetSortSet().imethod_7(true);
-        this.GetTargetSet().imethod_7(true);
-        this.GetIndexSet().imethod_7(true);
-        this.GetKeySet().imethod_7(true);
+        this.GetRecordSet().SetReadOnlyState(true);
+        this.GetWriteSet().SetReadOnlyState(true);
+        this.GetDocumentSet().SetReadOnlyState(true);
+        this.GetReadSet().SetReadOnlyState(true);
+        this.GetFilterSet().SetReadOnlyState(true);
+        this.GetSortSet().SetReadOnlyState(true);
+        this.GetTargetSet().SetReadOnlyState(true);
+        this.GetIndexSet().SetReadOnlyState(true);
+        this.GetKeySet().SetReadOnlyState(true);
     }
 
     /// <summary>

@@ -212,19 +212,19 @@ public class DatabaseConnector : ISqlDatabase2
 	public DatabaseConnector()
 	{
 		this.SetServer(new ColorBrush());
-		this.GetSqlParameters().imethod_8(new ValueChangedHandler<string>(this.OnServerChanged));
+		this.GetSqlParameters().SubscribeValueChanged(new ValueChangedHandler<string>(this.OnServerChanged));
 		this.SetIntegratedSecurity(new BoolSetting(true));
-		this.GetIndexes().imethod_8(new ValueChangedHandler<bool>(this.OnIntegratedSecurityChanged));
+		this.GetIndexes().SubscribeValueChanged(new ValueChangedHandler<bool>(this.OnIntegratedSecurityChanged));
 		this.SetSqlAuthentication(new BoolSetting());
-		this.GetKeys().imethod_8(new ValueChangedHandler<bool>(this.OnSqlAuthenticationChanged));
+		this.GetKeys().SubscribeValueChanged(new ValueChangedHandler<bool>(this.OnSqlAuthenticationChanged));
 		this.SetUserName(new ColorBrush());
-		this.GetConstraints().imethod_8(new ValueChangedHandler<string>(this.OnUserNameChanged));
+		this.GetConstraints().SubscribeValueChanged(new ValueChangedHandler<string>(this.OnUserNameChanged));
 		this.SetPassword(new ColorBrush());
-		this.GetTriggers().imethod_8(new ValueChangedHandler<string>(this.OnPasswordChanged));
+		this.GetTriggers().SubscribeValueChanged(new ValueChangedHandler<string>(this.OnPasswordChanged));
 		this.SetConnectTimeout(new IntValue(15));
-		this.GetProcedureResult().imethod_8(new ValueChangedHandler<int>(this.OnConnectTimeoutChanged));
+		this.GetProcedureResult().SubscribeValueChanged(new ValueChangedHandler<int>(this.OnConnectTimeoutChanged));
 		this.SetDatabase(new ColorBrush());
-		this.GetStoredRoutines().imethod_8(new ValueChangedHandler<string>(this.OnDatabaseChanged));
+		this.GetStoredRoutines().SubscribeValueChanged(new ValueChangedHandler<string>(this.OnDatabaseChanged));
 		// This must run last, because it reads the SQL authentication, user name and password
 		// settings, which are null until assigned above. It aligns the credential settings with
 		// the starting flag without raising connectionChanged.
@@ -276,15 +276,15 @@ public class DatabaseConnector : ISqlDatabase2
 	/// </summary>
 	public void Refresh()
 	{
-		if (this.GetSqlParameters().method_1())
+		if (this.GetSqlParameters().IsValueEmpty())
 		{
 			throw new SettingsValidationException("Server cannot be empty.");
 		}
-		if (this.GetKeys().imethod_1() && this.GetConstraints().method_1())
+		if (this.GetKeys().Get() && this.GetConstraints().IsValueEmpty())
 		{
 			throw new SettingsValidationException("User name cannot be empty.");
 		}
-		if (this.GetStoredRoutines().method_1())
+		if (this.GetStoredRoutines().IsValueEmpty())
 		{
 			throw new SettingsValidationException("Database cannot be empty.");
 		}
@@ -296,21 +296,21 @@ public class DatabaseConnector : ISqlDatabase2
 	public System.Data.SqlClient.SqlConnection CreateSqlConnection()
 	{
 		System.Data.SqlClient.SqlConnectionStringBuilder sqlConnectionStringBuilder = new System.Data.SqlClient.SqlConnectionStringBuilder();
-		sqlConnectionStringBuilder.DataSource = this.GetSqlParameters().imethod_1();
-		sqlConnectionStringBuilder.IntegratedSecurity = this.GetIndexes().imethod_1();
+		sqlConnectionStringBuilder.DataSource = this.GetSqlParameters().Get();
+		sqlConnectionStringBuilder.IntegratedSecurity = this.GetIndexes().Get();
 		// Credentials are copied only when SQL authentication is on, so a user name or password
 		// kept while it is off never reaches the connection string.
-		if (this.GetKeys().imethod_1())
+		if (this.GetKeys().Get())
 		{
-			sqlConnectionStringBuilder.UserID = this.GetConstraints().imethod_1();
-			sqlConnectionStringBuilder.Password = this.GetTriggers().imethod_1();
+			sqlConnectionStringBuilder.UserID = this.GetConstraints().Get();
+			sqlConnectionStringBuilder.Password = this.GetTriggers().Get();
 		}
-		sqlConnectionStringBuilder.ConnectTimeout = this.GetProcedureResult().imethod_1();
+		sqlConnectionStringBuilder.ConnectTimeout = this.GetProcedureResult().Get();
 		// With no database set, InitialCatalog stays unset and the server uses the login's default
 		// database.
-		if (!this.GetStoredRoutines().method_1())
+		if (!this.GetStoredRoutines().IsValueEmpty())
 		{
-			sqlConnectionStringBuilder.InitialCatalog = this.GetStoredRoutines().imethod_1();
+			sqlConnectionStringBuilder.InitialCatalog = this.GetStoredRoutines().Get();
 		}
 		return new System.Data.SqlClient.SqlConnection(sqlConnectionStringBuilder.ToString());
 	}
@@ -321,8 +321,8 @@ public class DatabaseConnector : ISqlDatabase2
 	/// </summary>
 	private void UpdateCredentialState()
 	{
-		this.GetConstraints().method_0(this.GetKeys().imethod_1());
-		this.GetTriggers().method_0(this.GetKeys().imethod_1());
+		this.GetConstraints().SetEnabledState(this.GetKeys().Get());
+		this.GetTriggers().SetEnabledState(this.GetKeys().Get());
 	}
 
 	/// <summary>

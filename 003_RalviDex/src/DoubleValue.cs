@@ -5,11 +5,11 @@ public class DoubleValue : ObservableValue<double>
     /// </summary>
     public DoubleValue()
     {
-        base.imethod_2(0);
+        base.Set(0);
     }
 
     public DoubleValue(double value)
     {
-        base.imethod_2(value);
+        base.Set(value);
     }
 }

@@ -5,11 +5,11 @@ public class IntValue : ObservableValue<int>
     /// </summary>
     public IntValue()
     {
-        base.imethod_2(0);
+        base.Set(0);
     }
 
     public IntValue(int value)
     {
-        base.imethod_2(value);
+        base.Set(value);
     }
 }

@@ -83,14 +83,14 @@ internal class LinqQueryViewModel : ViewModelBase, IMenuButton
         this.stopCommand = new ChangeNotifier(CancelQuery);
         this.cancelCommand = new ChangeNotifier(CancelQuery);
         this.queryText = new ColorBrush(String.Empty);
-        this.Rim2().imethod_8(OnQueryTextChanged);
+        this.Rim2().SubscribeValueChanged(OnQueryTextChanged);
         this.classLibraries = new ColorBrush(String.Empty);
         // Initial editor height. LoadSettings replaces it during ConfigureOwner.
         this.SetWidth(300);
     }
 
     /// <summary>
-    /// The order matters. InsertTemplate follows LoadSettings, so its Rim2().method_1() check sees
+    /// The order matters. InsertTemplate follows LoadSettings, so its Rim2().IsValueEmpty() check sees
     /// the saved code rather than the empty initial text. RaiseCompleted goes last so Completed handlers
     /// see the loaded state.
     /// </summary>
@@ -152,7 +152,7 @@ internal class LinqQueryViewModel : ViewModelBase, IMenuButton
         var linqDatabase = new LinqDatabase(this.database);
         // The library list is split on ';' and empty parts are dropped. For example,
         // "a.dll;;b.dll;" gives two entries.
-        var linqQuery = new DynamicLinqRunner(this.Ring().imethod_1().Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries), this.Rim2().imethod_1(), linqDatabase);
+        var linqQuery = new DynamicLinqRunner(this.Ring().Get().Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries), this.Rim2().Get(), linqDatabase);
 
         try
         {
@@ -185,12 +185,12 @@ internal class LinqQueryViewModel : ViewModelBase, IMenuButton
     }
 
     /// <summary>
-    /// Returns false, shows the message and raises classLibraryMissing when Ring().method_1() is
+    /// Returns false, shows the message and raises classLibraryMissing when Ring().IsValueEmpty() is
     /// true. Returns true otherwise.
     /// </summary>
     private bool CheckClassLibrary()
     {
-        if (!this.Ring().method_1())
+        if (!this.Ring().IsValueEmpty())
         {
             return true;
         }
@@ -233,14 +233,14 @@ internal class LinqQueryViewModel : ViewModelBase, IMenuButton
 
     private void InsertTemplate()
     {
-        if (!this.Rim2().method_1())
+        if (!this.Rim2().IsValueEmpty())
         {
             return;
         }
 
         var collectionName = this.collectionName != string.Empty ? this.collectionName : "myCollection1";
         var collectionNameCamelCase = IdentifierFormatter.FormatCapitalized(collectionName, true);
-        this.Rim2().imethod_2(
+        this.Rim2().Set(
             "using System.Collections;\r\n" +
             "using System.Collections.Generic;\r\n" +
             "using System.Linq;\r\n" +
@@ -284,8 +284,8 @@ internal class LinqQueryViewModel : ViewModelBase, IMenuButton
     {
         var key = this.GetLinqOptions().Databases.FindOrCreate(this.database.Server.Title, this.database.Title);
 
-        this.Rim2().imethod_2(key.Code);
-        this.Ring().imethod_2(key.ClassLibrary);
+        this.Rim2().Set(key.Code);
+        this.Ring().Set(key.ClassLibrary);
         this.SetWidth(key.ScriptEditorHeight);
     }
 
@@ -296,8 +296,8 @@ internal class LinqQueryViewModel : ViewModelBase, IMenuButton
     {
         var key = this.GetLinqOptions().Databases.FindOrCreate(this.database.Server.Title, this.database.Title);
 
-        key.Code = this.Rim2().imethod_1();
-        key.ClassLibrary = this.Ring().imethod_1();
+        key.Code = this.Rim2().Get();
+        key.ClassLibrary = this.Ring().Get();
         key.ScriptEditorHeight = this.Height();
     }
 

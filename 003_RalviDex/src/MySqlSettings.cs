@@ -35,18 +35,18 @@ public class MySqlSettings : IMySqlDatabase2
     public MySqlSettings()
     {
         SetServer(new ColorBrush("localhost"));
-        GetParameters().imethod_8(new ValueChangedHandler<string>(OnServerChanged));
+        GetParameters().SubscribeValueChanged(new ValueChangedHandler<string>(OnServerChanged));
         SetPort(new IntValue(3306));
-        GetReader().imethod_8(new ValueChangedHandler<int>(OnPortChanged));
+        GetReader().SubscribeValueChanged(new ValueChangedHandler<int>(OnPortChanged));
         SetUser(new ColorBrush());
-        GetInputs().imethod_8(new ValueChangedHandler<string>(OnUserChanged));
+        GetInputs().SubscribeValueChanged(new ValueChangedHandler<string>(OnUserChanged));
         SetPassword(new ColorBrush());
-        GetOutputs().imethod_8(new ValueChangedHandler<string>(OnPasswordChanged));
+        GetOutputs().SubscribeValueChanged(new ValueChangedHandler<string>(OnPasswordChanged));
         SetDatabase(new ColorBrush());
-        GetMetadata().imethod_8(new ValueChangedHandler<string>(OnDatabaseChanged));
+        GetMetadata().SubscribeValueChanged(new ValueChangedHandler<string>(OnDatabaseChanged));
         // Assigned directly because the field is readonly and has no setter.
         timeoutValue = new IntValue(DefaultTimeout);
-        GetResultSet().imethod_8(new ValueChangedHandler<int>(OnTimeoutChanged));
+        GetResultSet().SubscribeValueChanged(new ValueChangedHandler<int>(OnTimeoutChanged));
     }
 
     /// <summary>
@@ -86,11 +86,11 @@ public class MySqlSettings : IMySqlDatabase2
     /// </summary>
     public void Connect()
     {
-        if (GetParameters().method_1())
+        if (GetParameters().IsValueEmpty())
         {
             throw new SettingsException("Server cannot be empty.");
         }
-        if (GetMetadata().method_1())
+        if (GetMetadata().IsValueEmpty())
         {
             throw new SettingsException("Database cannot be empty.");
         }
@@ -107,19 +107,19 @@ public class MySqlSettings : IMySqlDatabase2
         // 4294967295. A timeout of 30 gives 30 seconds for both commands and connecting.
         MySqlConnectionStringBuilder mySqlConnectionStringBuilder = new MySqlConnectionStringBuilder
         {
-            Server = GetParameters().imethod_1(),
-            Port = (uint)GetReader().imethod_1(),
-            UserID = GetInputs().imethod_1(),
-            Password = GetOutputs().imethod_1(),
-            DefaultCommandTimeout = (uint)GetResultSet().imethod_1(),
-            ConnectionTimeout = (uint)GetResultSet().imethod_1(),
+            Server = GetParameters().Get(),
+            Port = (uint)GetReader().Get(),
+            UserID = GetInputs().Get(),
+            Password = GetOutputs().Get(),
+            DefaultCommandTimeout = (uint)GetResultSet().Get(),
+            ConnectionTimeout = (uint)GetResultSet().Get(),
             ConnectionLifeTime = 0
         };
-        // The database is added only for CreateConnection and only when its method_1 check is
+        // The database is added only for CreateConnection and only when its IsValueEmpty check is
         // false.
-        if (includeDatabase && !GetMetadata().method_1())
+        if (includeDatabase && !GetMetadata().IsValueEmpty())
         {
-            mySqlConnectionStringBuilder.Database = GetMetadata().imethod_1();
+            mySqlConnectionStringBuilder.Database = GetMetadata().Get();
         }
         // Passing true keeps the password in the string. With false the connection would open
         // without it.

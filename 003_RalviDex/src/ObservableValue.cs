@@ -59,57 +59,57 @@ public partial class ObservableValue<T>
 		remove { RemoveFocusHandler(value); }
 	}
 
-	public T imethod_1()
+	public T Get()
 	{
 		return GetValue();
 	}
 
-	public void imethod_2(T value)
+	public void Set(T value)
 	{
 		SetValue(value);
 	}
 
-	public bool imethod_3()
+	public bool GetEnabledState()
 	{
 		return IsLocked();
 	}
 
-	public bool imethod_4()
+	public bool GetVisibleState()
 	{
 		return IsSelected();
 	}
 
-	public void imethod_5(bool visible)
+	public void SetVisibleState(bool visible)
 	{
 		SetSelected(visible);
 	}
 
-	public bool imethod_6()
+	public bool GetReadOnlyState()
 	{
 		return IsExpanded();
 	}
 
-	public void imethod_7(bool readOnly)
+	public void SetReadOnlyState(bool readOnly)
 	{
 		SetExpanded(readOnly);
 	}
 
-	public void imethod_8(ValueChangedHandler<T> handler)
+	public void SubscribeValueChanged(ValueChangedHandler<T> handler)
 	{
 		AddChangedHandler(handler);
 	}
 
-	public void imethod_9(ValueChangedHandler<T> handler)
+	public void UnsubscribeValueChanged(ValueChangedHandler<T> handler)
 	{
 		RemoveChangedHandler(handler);
 	}
 
-	public void method_0(bool enabled)
+	public void SetEnabledState(bool enabled)
 	{
 		SetEnabled(enabled);
 	}
 
-	public bool method_1()
+	public bool IsValueEmpty()
 	{
 		return IsEmpty();
 	}
