@@ -7,7 +7,7 @@ using System.Collections.Generic;
 internal class ItemCollection<T> : System.Collections.IEnumerable, IEnumerable<T>, IEntityWriter where T : NamedEntity, new()
 {
     /// <summary>
-    /// Each item is identified by the pair of its method_0 and method_2 values; an empty method_2
+    /// Each item is identified by the pair of its GetName and GetKey values; an empty GetKey
     /// stands for an item without a group.
     /// </summary>
     private readonly List<T> items;
@@ -35,7 +35,7 @@ internal class ItemCollection<T> : System.Collections.IEnumerable, IEnumerable<T
         // Linear search by exact, case-sensitive string comparison; the first match wins.
         foreach (T local in items)
         {
-            if ((local.method_0() == id) && (local.method_2() == groupId))
+            if ((local.GetName() == id) && (local.GetKey() == groupId))
             {
                 return local;
             }
@@ -43,8 +43,8 @@ internal class ItemCollection<T> : System.Collections.IEnumerable, IEnumerable<T
         // When nothing matches, a new item is created, keyed and appended, so this never returns
         // null.
         T item = Activator.CreateInstance<T>();
-        item.method_1(id);
-        item.method_3(groupId);
+        item.SetName(id);
+        item.SetKey(groupId);
         items.Add(item);
         return item;
     }
@@ -66,7 +66,7 @@ internal class ItemCollection<T> : System.Collections.IEnumerable, IEnumerable<T
         while (index < items.Count)
         {
             // An empty ids sequence removes every item.
-            if (list.IndexOf(items[index].method_0()) == -1)
+            if (list.IndexOf(items[index].GetName()) == -1)
             {
                 list.Count.ToString();
                 items.RemoveAt(index);
@@ -90,7 +90,7 @@ internal class ItemCollection<T> : System.Collections.IEnumerable, IEnumerable<T
             T local = items[index];
             // Items of this id without a group are always kept, even when groupIds is empty; items
             // of other ids are never touched.
-            if (((local.method_0() == id) && (local.method_2() != string.Empty)) && (list.IndexOf(local.method_2()) == -1))
+            if (((local.GetName() == id) && (local.GetKey() != string.Empty)) && (list.IndexOf(local.GetKey()) == -1))
             {
                 items.RemoveAt(index);
             }

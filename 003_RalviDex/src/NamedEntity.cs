@@ -11,22 +11,22 @@ public abstract class NamedEntity : IEntityWriter
         key = string.Empty;
     }
 
-    public string method_0()
+    public string GetName()
     {
         return name;
     }
 
-    public void method_1(string value)
+    public void SetName(string value)
     {
         name = value;
     }
 
-    public string method_2()
+    public string GetKey()
     {
         return key;
     }
 
-    public void method_3(string value)
+    public void SetKey(string value)
     {
         key = value;
     }
