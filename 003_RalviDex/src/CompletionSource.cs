@@ -80,7 +80,7 @@ internal class CompletionSource : FastColoredTextBoxNS.IAutocompleteItemProvider
             yield break;
         }
         string memberPrefix = parts[parts.Length - 1];
-        KeywordInfo[] members = Keywords.smethod_4();
+        KeywordInfo[] members = Keywords.GetCollectionMethods();
         for (int i = 0; i < members.Length; i++)
         {
             KeywordInfo member = members[i];
@@ -128,14 +128,14 @@ internal class CompletionSource : FastColoredTextBoxNS.IAutocompleteItemProvider
                 return;
             }
             CompletionSource.keywordItems = new List<FastColoredTextBoxNS.AutocompleteItem>();
-            CompletionSource.AddKeywords(CompletionSource.keywordItems, Keywords.smethod_0());
-            CompletionSource.AddKeywords(CompletionSource.keywordItems, Keywords.smethod_1());
-            CompletionSource.AddKeywords(CompletionSource.keywordItems, Keywords.smethod_2());
-            CompletionSource.AddKeywords(CompletionSource.keywordItems, Keywords.smethod_3());
-            CompletionSource.AddProcedures(CompletionSource.keywordItems, Keywords.smethod_5(), Palette.GetKeywordColor(), -1);
-            CompletionSource.AddProcedures(CompletionSource.keywordItems, Keywords.smethod_6(), Palette.GetFunctionColor(), -1);
-            CompletionSource.AddProcedures(CompletionSource.keywordItems, Keywords.smethod_7(), Palette.GetFunctionColor(), -1);
-            CompletionSource.AddProcedures(CompletionSource.keywordItems, Keywords.smethod_8(), Palette.GetFunctionColor(), -1);
+            CompletionSource.AddKeywords(CompletionSource.keywordItems, Keywords.GetDatabaseMethods());
+            CompletionSource.AddKeywords(CompletionSource.keywordItems, Keywords.GetCursorMethods());
+            CompletionSource.AddKeywords(CompletionSource.keywordItems, Keywords.GetReplicaSetMethods());
+            CompletionSource.AddKeywords(CompletionSource.keywordItems, Keywords.GetShardingMethods());
+            CompletionSource.AddProcedures(CompletionSource.keywordItems, Keywords.GetShellKeywords(), Palette.GetKeywordColor(), -1);
+            CompletionSource.AddProcedures(CompletionSource.keywordItems, Keywords.GetShellFunctions(), Palette.GetFunctionColor(), -1);
+            CompletionSource.AddProcedures(CompletionSource.keywordItems, Keywords.GetTypeConstructors(), Palette.GetFunctionColor(), -1);
+            CompletionSource.AddProcedures(CompletionSource.keywordItems, Keywords.GetScriptFunctions(), Palette.GetFunctionColor(), -1);
         }
     }
 

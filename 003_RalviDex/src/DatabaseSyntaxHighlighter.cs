@@ -26,12 +26,12 @@ internal class DatabaseSyntaxHighlighter : SyntaxHighlighter
     /// The lookbehind requires the keyword to start the line or follow a non-word character, so
     /// "xfind" does not colour "find".
     /// </summary>
-    private readonly Regex primaryKeywordRegex = new Regex(string.Format("(?<=(^|\\s|[^\\w\\d])){0}\\b", DatabaseSyntaxHighlighter.BuildAlternation(Keywords.smethod_10())), SyntaxHighlighter.RegexCompiledOption);
-    private readonly Regex secondaryKeywordRegex = new Regex(string.Format("(?<=(^|\\s|[^\\w\\d])){0}\\b", DatabaseSyntaxHighlighter.BuildAlternation(Keywords.smethod_9())), SyntaxHighlighter.RegexCompiledOption);
+    private readonly Regex primaryKeywordRegex = new Regex(string.Format("(?<=(^|\\s|[^\\w\\d])){0}\\b", DatabaseSyntaxHighlighter.BuildAlternation(Keywords.GetScriptKeywords())), SyntaxHighlighter.RegexCompiledOption);
+    private readonly Regex secondaryKeywordRegex = new Regex(string.Format("(?<=(^|\\s|[^\\w\\d])){0}\\b", DatabaseSyntaxHighlighter.BuildAlternation(Keywords.GetTypeConstructorNames())), SyntaxHighlighter.RegexCompiledOption);
     /// <summary>
     /// Methods are coloured only after a dot and when an opening and a closing parenthesis follow.
     /// </summary>
-    private readonly Regex methodRegex = new Regex(string.Format("(?<=\\.){0}(?=\\((\\w|\\W)*\\))", DatabaseSyntaxHighlighter.BuildAlternation(Keywords.smethod_11())), SyntaxHighlighter.RegexCompiledOption);
+    private readonly Regex methodRegex = new Regex(string.Format("(?<=\\.){0}(?=\\((\\w|\\W)*\\))", DatabaseSyntaxHighlighter.BuildAlternation(Keywords.GetMethodNames())), SyntaxHighlighter.RegexCompiledOption);
 
     internal void SetTableNames(IEnumerable<string> names)
     {

@@ -20,10 +20,10 @@ internal class DbSyntaxHighlighter : SyntaxHighlighter
         this.blockCommentRegex = new System.Text.RegularExpressions.Regex("(?s:/\\*((?!\\*/).)*\\*/)", System.Text.RegularExpressions.RegexOptions.Singleline | SyntaxHighlighter.RegexCompiledOption);
         // The lookbehind needs the start, whitespace or a non-word character before the keyword,
         // and \b needs a word boundary after it.
-        this.keywordRegex = new System.Text.RegularExpressions.Regex(string.Format("(?<=(^|\\s|[^\\w\\d])){0}\\b", BuildAlternation(Keywords.smethod_10())), SyntaxHighlighter.RegexCompiledOption);
-        this.bsonTypeRegex = new System.Text.RegularExpressions.Regex(string.Format("(?<=(^|\\s|[^\\w\\d])){0}\\b", BuildAlternation(Keywords.smethod_9())), SyntaxHighlighter.RegexCompiledOption);
+        this.keywordRegex = new System.Text.RegularExpressions.Regex(string.Format("(?<=(^|\\s|[^\\w\\d])){0}\\b", BuildAlternation(Keywords.GetScriptKeywords())), SyntaxHighlighter.RegexCompiledOption);
+        this.bsonTypeRegex = new System.Text.RegularExpressions.Regex(string.Format("(?<=(^|\\s|[^\\w\\d])){0}\\b", BuildAlternation(Keywords.GetTypeConstructorNames())), SyntaxHighlighter.RegexCompiledOption);
         // A name is coloured only after a '.' and when a parenthesised argument list follows.
-        this.methodCallRegex = new System.Text.RegularExpressions.Regex(string.Format("(?<=\\.){0}(?=\\((\\w|\\W)*\\))", BuildAlternation(Keywords.smethod_11())), SyntaxHighlighter.RegexCompiledOption);
+        this.methodCallRegex = new System.Text.RegularExpressions.Regex(string.Format("(?<=\\.){0}(?=\\((\\w|\\W)*\\))", BuildAlternation(Keywords.GetMethodNames())), SyntaxHighlighter.RegexCompiledOption);
         this.tableNames = new List<string>();
         this.tableNameStyle = new TextStyle(new System.Drawing.SolidBrush(ColorPalette.GetSteelBlue()), null, System.Drawing.FontStyle.Regular);
         this.methodNames = new List<string>();

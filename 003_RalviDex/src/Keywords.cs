@@ -41,8 +41,8 @@ internal class KeywordInfo
 }
 
 /// <summary>
-/// Names of the shell language: completion lists (smethod_0..8) and the word lists the
-/// highlighters colour (smethod_9..11).
+/// Names of the shell language: completion lists (GetDatabaseMethods to GetScriptFunctions) and the word lists the
+/// highlighters colour (GetTypeConstructorNames, GetScriptKeywords, GetMethodNames).
 /// </summary>
 internal static class Keywords
 {
@@ -50,7 +50,7 @@ internal static class Keywords
     /// Characters that make up the fragment completed at the caret: words, '$' and the dots of
     /// "db.collection.method".
     /// </summary>
-    internal static readonly string string_0 = @"[\w\$\.]";
+    internal static readonly string SearchPattern = @"[\w\$\.]";
 
     private static readonly KeywordInfo[] databaseMethods =
     {
@@ -206,22 +206,22 @@ internal static class Keywords
         return new KeywordInfo(objectName, name, title, description);
     }
 
-    internal static IEnumerable<KeywordInfo> smethod_0()
+    internal static IEnumerable<KeywordInfo> GetDatabaseMethods()
     {
         return databaseMethods;
     }
 
-    internal static IEnumerable<KeywordInfo> smethod_1()
+    internal static IEnumerable<KeywordInfo> GetCursorMethods()
     {
         return cursorMethods;
     }
 
-    internal static IEnumerable<KeywordInfo> smethod_2()
+    internal static IEnumerable<KeywordInfo> GetReplicaSetMethods()
     {
         return replicaSetMethods;
     }
 
-    internal static IEnumerable<KeywordInfo> smethod_3()
+    internal static IEnumerable<KeywordInfo> GetShardingMethods()
     {
         return shardingMethods;
     }
@@ -229,27 +229,27 @@ internal static class Keywords
     /// <summary>
     /// Members offered after "db.&lt;collection&gt;.".
     /// </summary>
-    internal static KeywordInfo[] smethod_4()
+    internal static KeywordInfo[] GetCollectionMethods()
     {
         return collectionMethods;
     }
 
-    internal static IEnumerable<KeywordInfo> smethod_5()
+    internal static IEnumerable<KeywordInfo> GetShellKeywords()
     {
         return shellKeywords;
     }
 
-    internal static IEnumerable<KeywordInfo> smethod_6()
+    internal static IEnumerable<KeywordInfo> GetShellFunctions()
     {
         return shellFunctions;
     }
 
-    internal static IEnumerable<KeywordInfo> smethod_7()
+    internal static IEnumerable<KeywordInfo> GetTypeConstructors()
     {
         return typeConstructors;
     }
 
-    internal static IEnumerable<KeywordInfo> smethod_8()
+    internal static IEnumerable<KeywordInfo> GetScriptFunctions()
     {
         return scriptFunctions;
     }
@@ -257,7 +257,7 @@ internal static class Keywords
     /// <summary>
     /// Type constructors, coloured bold.
     /// </summary>
-    internal static IEnumerable<string> smethod_9()
+    internal static IEnumerable<string> GetTypeConstructorNames()
     {
         foreach (KeywordInfo info in typeConstructors)
         {
@@ -265,7 +265,7 @@ internal static class Keywords
         }
     }
 
-    internal static IEnumerable<string> smethod_10()
+    internal static IEnumerable<string> GetScriptKeywords()
     {
         return scriptKeywords;
     }
@@ -273,7 +273,7 @@ internal static class Keywords
     /// <summary>
     /// Method names coloured after a dot: those of databases, cursors, collections and the helpers.
     /// </summary>
-    internal static IEnumerable<string> smethod_11()
+    internal static IEnumerable<string> GetMethodNames()
     {
         var names = new List<string>();
         foreach (KeywordInfo[] list in new[] { databaseMethods, cursorMethods, replicaSetMethods, shardingMethods, collectionMethods })

@@ -31,7 +31,7 @@ public partial class ScriptEditorControl : ScriptEditorControlBase
 		autocompleteMenu.Font = new System.Drawing.Font(this.GetEditor().Font.FontFamily, this.GetEditor().Font.Size);
 		autocompleteMenu.AutoPopup = true;
 		autocompleteMenu.ImageList = ilAutocomplete;
-		autocompleteMenu.SearchPattern = Keywords.string_0;
+		autocompleteMenu.SearchPattern = Keywords.SearchPattern;
 		
 		this.fieldSource = new CompletionSource();
 		this.autocompleteMenu.Items.SetAutocompleteItemProvider(this.fieldSource);
