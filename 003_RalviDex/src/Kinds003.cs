@@ -152,7 +152,7 @@ public enum Enum63
 	const_0 = 0
 }
 
-public enum Enum70
+public enum CpuArchitecture
 {
 	const_0 = 0,
 	const_1 = 1,

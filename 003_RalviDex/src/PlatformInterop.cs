@@ -5,14 +5,14 @@ using System.Runtime.InteropServices;
 // (RalviDex.merged.7.cs) use, written from their calls.
 
 /// <summary>
-/// An operating-system platform by name; this build runs as Windows (smethod_2), and smethod_4
+/// An operating-system platform by name; this build runs as Windows (the Windows platform), and AreEqual
 /// compares two platforms by name, ignoring case.
 /// </summary>
-internal struct Struct9
+internal struct OsPlatform
 {
 	private readonly string name;
 
-	private Struct9(string name)
+	private OsPlatform(string name)
 	{
 		if (name == null)
 		{
@@ -21,25 +21,25 @@ internal struct Struct9
 		this.name = name;
 	}
 
-	internal static Struct9 smethod_2()
+	internal static OsPlatform Windows()
 	{
-		return new Struct9("WINDOWS");
+		return new OsPlatform("WINDOWS");
 	}
 
-	internal static bool smethod_4(Struct9 left, Struct9 right)
+	internal static bool AreEqual(OsPlatform left, OsPlatform right)
 	{
 		return string.Equals(left.name, right.name, StringComparison.OrdinalIgnoreCase);
 	}
 }
 
-internal static class Class692
+internal static class PlatformInterop
 {
 	/// <summary>
 	/// The OS description: "Microsoft Windows" and the version Windows reports.
 	/// </summary>
-	internal static class Class693
+	internal static class OsVersion
 	{
-		internal static string smethod_0()
+		internal static string GetDescription()
 		{
 			return "Microsoft Windows " + Environment.OSVersion.Version.ToString();
 		}
@@ -48,9 +48,9 @@ internal static class Class692
 	/// <summary>
 	/// kernel32's system information (the processor architecture is its first field).
 	/// </summary>
-	internal static class Class695
+	internal static class Kernel32
 	{
-		internal enum Enum69 : ushort
+		internal enum ProcessorArchitecture : ushort
 		{
 			const_0 = 0,
 			const_1 = 5,
@@ -60,7 +60,7 @@ internal static class Class692
 		}
 
 		[StructLayout(LayoutKind.Sequential)]
-		internal struct Struct8
+		internal struct SystemInfo
 		{
 			internal ushort ushort_0;
 			internal ushort ushort_1;
@@ -76,10 +76,10 @@ internal static class Class692
 		}
 
 		[DllImport("kernel32.dll")]
-		internal static extern void GetSystemInfo(out Struct8 lpSystemInfo);
+		internal static extern void GetSystemInfo(out SystemInfo lpSystemInfo);
 
 		[DllImport("kernel32.dll")]
-		internal static extern void GetNativeSystemInfo(out Struct8 lpSystemInfo);
+		internal static extern void GetNativeSystemInfo(out SystemInfo lpSystemInfo);
 	}
 }
 

@@ -446,13 +446,13 @@ internal static class PlatformInfo
 
     private static object architectureLock = new object();
 
-    private static System.Nullable<Enum70> nativeArchitecture = default(System.Nullable<Enum70>);
+    private static System.Nullable<CpuArchitecture> nativeArchitecture = default(System.Nullable<CpuArchitecture>);
 
-    private static System.Nullable<Enum70> architecture = default(System.Nullable<Enum70>);
+    private static System.Nullable<CpuArchitecture> architecture = default(System.Nullable<CpuArchitecture>);
 
-    public static bool IsCurrentPlatform(Struct9 platform)
+    public static bool IsCurrentPlatform(OsPlatform platform)
     {
-        return Struct9.smethod_4(Struct9.smethod_2(), platform);
+        return OsPlatform.AreEqual(OsPlatform.Windows(), platform);
     }
 
     /// <summary>
@@ -461,7 +461,7 @@ internal static class PlatformInfo
     /// </summary>
     public static string GetOsDescription()
     {
-        return PlatformInfo.osDescription ?? (PlatformInfo.osDescription = Class692.Class693.smethod_0());
+        return PlatformInfo.osDescription ?? (PlatformInfo.osDescription = PlatformInterop.OsVersion.GetDescription());
     }
 
     /// <summary>
@@ -469,27 +469,27 @@ internal static class PlatformInfo
     /// blocking GetArchitecture. If the reported value matches no case, the field stays null. Value
     /// then throws InvalidOperationException, and the next call queries again.
     /// </summary>
-    public static Enum70 GetNativeArchitecture()
+    public static CpuArchitecture GetNativeArchitecture()
     {
         lock (PlatformInfo.nativeArchitectureLock)
         {
             if (!PlatformInfo.nativeArchitecture.HasValue)
             {
-                Class692.Class695.Struct8 systemInfo;
-                Class692.Class695.GetNativeSystemInfo(out systemInfo);
-                switch ((Class692.Class695.Enum69)systemInfo.ushort_0)
+                PlatformInterop.Kernel32.SystemInfo systemInfo;
+                PlatformInterop.Kernel32.GetNativeSystemInfo(out systemInfo);
+                switch ((PlatformInterop.Kernel32.ProcessorArchitecture)systemInfo.ushort_0)
                 {
-                case Class692.Class695.Enum69.const_0:
-                    PlatformInfo.nativeArchitecture = new System.Nullable<Enum70>(Enum70.const_0);
+                case PlatformInterop.Kernel32.ProcessorArchitecture.const_0:
+                    PlatformInfo.nativeArchitecture = new System.Nullable<CpuArchitecture>(CpuArchitecture.const_0);
                     break;
-                case Class692.Class695.Enum69.const_1:
-                    PlatformInfo.nativeArchitecture = new System.Nullable<Enum70>(Enum70.const_2);
+                case PlatformInterop.Kernel32.ProcessorArchitecture.const_1:
+                    PlatformInfo.nativeArchitecture = new System.Nullable<CpuArchitecture>(CpuArchitecture.const_2);
                     break;
-                case Class692.Class695.Enum69.const_3:
-                    PlatformInfo.nativeArchitecture = new System.Nullable<Enum70>(Enum70.const_1);
+                case PlatformInterop.Kernel32.ProcessorArchitecture.const_3:
+                    PlatformInfo.nativeArchitecture = new System.Nullable<CpuArchitecture>(CpuArchitecture.const_1);
                     break;
-                case Class692.Class695.Enum69.const_4:
-                    PlatformInfo.nativeArchitecture = new System.Nullable<Enum70>(Enum70.const_3);
+                case PlatformInterop.Kernel32.ProcessorArchitecture.const_4:
+                    PlatformInfo.nativeArchitecture = new System.Nullable<CpuArchitecture>(CpuArchitecture.const_3);
                     break;
                 }
             }
@@ -502,27 +502,27 @@ internal static class PlatformInfo
     /// GetNativeSystemInfo. The two results can therefore differ, and each has its own cache and
     /// lock.
     /// </summary>
-    public static Enum70 GetArchitecture()
+    public static CpuArchitecture GetArchitecture()
     {
         lock (PlatformInfo.architectureLock)
         {
             if (!PlatformInfo.architecture.HasValue)
             {
-                Class692.Class695.Struct8 systemInfo;
-                Class692.Class695.GetSystemInfo(out systemInfo);
-                switch ((Class692.Class695.Enum69)systemInfo.ushort_0)
+                PlatformInterop.Kernel32.SystemInfo systemInfo;
+                PlatformInterop.Kernel32.GetSystemInfo(out systemInfo);
+                switch ((PlatformInterop.Kernel32.ProcessorArchitecture)systemInfo.ushort_0)
                 {
-                case Class692.Class695.Enum69.const_0:
-                    PlatformInfo.architecture = new System.Nullable<Enum70>(Enum70.const_0);
+                case PlatformInterop.Kernel32.ProcessorArchitecture.const_0:
+                    PlatformInfo.architecture = new System.Nullable<CpuArchitecture>(CpuArchitecture.const_0);
                     break;
-                case Class692.Class695.Enum69.const_1:
-                    PlatformInfo.architecture = new System.Nullable<Enum70>(Enum70.const_2);
+                case PlatformInterop.Kernel32.ProcessorArchitecture.const_1:
+                    PlatformInfo.architecture = new System.Nullable<CpuArchitecture>(CpuArchitecture.const_2);
                     break;
-                case Class692.Class695.Enum69.const_3:
-                    PlatformInfo.architecture = new System.Nullable<Enum70>(Enum70.const_1);
+                case PlatformInterop.Kernel32.ProcessorArchitecture.const_3:
+                    PlatformInfo.architecture = new System.Nullable<CpuArchitecture>(CpuArchitecture.const_1);
                     break;
-                case Class692.Class695.Enum69.const_4:
-                    PlatformInfo.architecture = new System.Nullable<Enum70>(Enum70.const_3);
+                case PlatformInterop.Kernel32.ProcessorArchitecture.const_4:
+                    PlatformInfo.architecture = new System.Nullable<CpuArchitecture>(CpuArchitecture.const_3);
                     break;
                 }
             }
