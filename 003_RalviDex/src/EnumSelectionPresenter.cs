@@ -47,13 +47,13 @@ class EnumSelectionPresenter : WindowPresenterBase<IQueryPlan, IWorkspaceOptions
     /// <summary>
     /// Only const_0 (properties page) and const_1 (data page) are mapped. Any other value throws.
     /// </summary>
-    private static EditMode ToEditMode(Enum0 mode)
+    private static EditMode ToEditMode(ViewEditorMode mode)
     {
         switch (mode)
         {
-            case Enum0.const_0:
+            case ViewEditorMode.const_0:
                 return EditMode.Properties;
-            case Enum0.const_1:
+            case ViewEditorMode.const_1:
                 return EditMode.Data2;
             default:
                 throw new ArgumentOutOfRangeException();
@@ -94,10 +94,10 @@ class EnumSelectionPresenter : WindowPresenterBase<IQueryPlan, IWorkspaceOptions
         switch (this.Provider().GetViewMode())
         {
             case EditMode.Properties:
-                this.Subject().SetViewMode(Enum0.const_0);
+                this.Subject().SetViewMode(ViewEditorMode.const_0);
                 return;
             case EditMode.Data2:
-                this.Subject().SetViewMode(Enum0.const_1);
+                this.Subject().SetViewMode(ViewEditorMode.const_1);
                 return;
         }
         throw new ArgumentOutOfRangeException();

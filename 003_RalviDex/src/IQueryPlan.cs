@@ -63,9 +63,9 @@ internal interface IQueryPlan : IStyledControl
 	/// </summary>
 	ICollection<string> RecentQueries();
 
-	Enum0 GetViewMode();
+	ViewEditorMode GetViewMode();
 
-	void SetViewMode(Enum0 viewMode);
+	void SetViewMode(ViewEditorMode viewMode);
 
 	IQueryExecutor QueryExecutor();
 

@@ -110,14 +110,14 @@ public enum EncodingMode
 	Space = 2
 }
 
-public enum Enum0
+public enum ViewEditorMode
 {
 	const_0 = 0,
 	const_1 = 1
 }
 
 [System.Flags]
-public enum Enum30
+public enum BuiltInRoles
 {
 	flag_0 = 0,
 	flag_1 = 1 << 0,

@@ -105,44 +105,44 @@ internal static class RoleConverter
     /// Covers more roles than RoleFlags, such as dbOwner, backup, restore and root; flag_0 gives ""
     /// and any other value throws.
     /// </summary>
-    internal static string DatabaseRoleToString(Enum30 role)
+    internal static string DatabaseRoleToString(BuiltInRoles role)
     {
         switch (role)
         {
 
-            case Enum30.flag_3:
+            case BuiltInRoles.flag_3:
                 return "dbAdmin";
-            case Enum30.flag_1:
+            case BuiltInRoles.flag_1:
                 return "read";
-            case Enum30.flag_2:
+            case BuiltInRoles.flag_2:
                 return "readWrite";
-            case Enum30.flag_4:
+            case BuiltInRoles.flag_4:
                 return "dbOwner";
-            case Enum30.flag_5:
+            case BuiltInRoles.flag_5:
                 return "userAdmin";
-            case Enum30.flag_6:
+            case BuiltInRoles.flag_6:
                 return "clusterAdmin";
-            case Enum30.flag_7:
+            case BuiltInRoles.flag_7:
                 return "clusterManager";
-            case Enum30.flag_8:
+            case BuiltInRoles.flag_8:
                 return "clusterMonitor";
-            case Enum30.flag_9:
+            case BuiltInRoles.flag_9:
                 return "hostMonitor";
-            case Enum30.flag_10:
+            case BuiltInRoles.flag_10:
                 return "backup";
-            case Enum30.flag_11:
+            case BuiltInRoles.flag_11:
                 return "restore";
-            case Enum30.flag_12:
+            case BuiltInRoles.flag_12:
                 return "readAnyDatabase";
-            case Enum30.flag_13:
+            case BuiltInRoles.flag_13:
                 return "readWriteAnyDatabase";
-            case Enum30.flag_14:
+            case BuiltInRoles.flag_14:
                 return "userAdminAnyDatabase";
-            case Enum30.flag_15:
+            case BuiltInRoles.flag_15:
                 return "dbAdminAnyDatabase";
-            case Enum30.flag_16:
+            case BuiltInRoles.flag_16:
                 return "root";
-            case Enum30.flag_0 :
+            case BuiltInRoles.flag_0 :
                 return "";
 
             default:
@@ -152,7 +152,7 @@ internal static class RoleConverter
     internal static string[] AllRoleNames()
     {
         System.Collections.Generic.List<string> names = new System.Collections.Generic.List<string>();
-        foreach(Enum30 role in AllDatabaseRoles())
+        foreach(BuiltInRoles role in AllDatabaseRoles())
         {
             string str;
             // The "" from flag_0 is dropped, so the list holds only real role names.
@@ -167,27 +167,27 @@ internal static class RoleConverter
     /// Must list only values DatabaseRoleToString handles; any other value makes AllRoleNames
     /// throw.
     /// </summary>
-    private static Enum30[] AllDatabaseRoles()
+    private static BuiltInRoles[] AllDatabaseRoles()
     {
-        return new Enum30[]
+        return new BuiltInRoles[]
         {
-            Enum30.flag_0,
-            Enum30.flag_1,
-            Enum30.flag_2,
-            Enum30.flag_3,
-            Enum30.flag_4,
-            Enum30.flag_5,
-            Enum30.flag_6,
-            Enum30.flag_7,
-            Enum30.flag_8,
-            Enum30.flag_9,
-            Enum30.flag_10,
-            Enum30.flag_11,
-            Enum30.flag_12,
-            Enum30.flag_13,
-            Enum30.flag_14,
-            Enum30.flag_15,
-            Enum30.flag_16
+            BuiltInRoles.flag_0,
+            BuiltInRoles.flag_1,
+            BuiltInRoles.flag_2,
+            BuiltInRoles.flag_3,
+            BuiltInRoles.flag_4,
+            BuiltInRoles.flag_5,
+            BuiltInRoles.flag_6,
+            BuiltInRoles.flag_7,
+            BuiltInRoles.flag_8,
+            BuiltInRoles.flag_9,
+            BuiltInRoles.flag_10,
+            BuiltInRoles.flag_11,
+            BuiltInRoles.flag_12,
+            BuiltInRoles.flag_13,
+            BuiltInRoles.flag_14,
+            BuiltInRoles.flag_15,
+            BuiltInRoles.flag_16
         };
     }
     #endregion

@@ -79,7 +79,7 @@ internal class ViewEditorPresenter : ViewModelBase, IQueryPlan, IStyledControl
 
 	private string appliedOrder = "{}";
 
-	private Enum0 viewMode = Enum0.const_1;
+	private ViewEditorMode viewMode = ViewEditorMode.const_1;
 
 	private int pageSize;
 
@@ -236,15 +236,15 @@ internal class ViewEditorPresenter : ViewModelBase, IQueryPlan, IStyledControl
 		return this.fieldNames.ToList();
 	}
 
-	public Enum0 GetViewMode() { return this.viewMode; }
+	public ViewEditorMode GetViewMode() { return this.viewMode; }
 
 	/// <summary>
 	/// The first switch to the data page loads the documents.
 	/// </summary>
-	public void SetViewMode(Enum0 viewMode)
+	public void SetViewMode(ViewEditorMode viewMode)
 	{
 		this.viewMode = viewMode;
-		if (viewMode == Enum0.const_1 && !this.dataLoaded && this.dataWorker == null && this.view != null)
+		if (viewMode == ViewEditorMode.const_1 && !this.dataLoaded && this.dataWorker == null && this.view != null)
 			this.LoadData(false);
 	}
 
@@ -366,9 +366,9 @@ internal class ViewEditorPresenter : ViewModelBase, IQueryPlan, IStyledControl
 		this.skip = nextPage ? this.skip + this.limit.Current() : 0;
 		this.fetched = 0;
 		this.dataLoaded = false;
-		if (this.viewMode != Enum0.const_1)
+		if (this.viewMode != ViewEditorMode.const_1)
 		{
-			this.viewMode = Enum0.const_1;
+			this.viewMode = ViewEditorMode.const_1;
 			QueryStartedHandler started = this.queryStarted;
 			if (started != null)
 				started();
