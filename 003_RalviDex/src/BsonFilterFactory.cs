@@ -18,7 +18,7 @@ internal static class BsonFilterFactory
 		return Query.EQ(name, value);
 	}
 
-	public static IMongoQuery smethod_12(string name, BsonValue value)
+	public static IMongoQuery FieldEquals(string name, BsonValue value)
 	{
 		return Query.EQ(name, value);
 	}

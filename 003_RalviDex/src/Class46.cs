@@ -4,11 +4,11 @@ using System.Drawing;
 /// Delete the GridFS bucket (the ActionContext form of DeleteGridFsBucketCommand, which the bucket
 /// node offers while its collections exist).
 /// </summary>
-internal class Class46 : ActionContext
+internal class DeleteGridFsBucketAction : ActionContext
 {
 	private readonly string name;
 
-	public Class46(string name) : base("deletegridfsbucket")
+	public DeleteGridFsBucketAction(string name) : base("deletegridfsbucket")
 	{
 		this.name = name;
 	}

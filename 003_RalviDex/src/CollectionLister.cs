@@ -79,7 +79,7 @@ internal class CollectionLister : IPageSource
         }
         else
         {
-            IMongoQuery query = BsonFilterFactory.smethod_12("name", (BsonValue)(databaseEngine.DatabaseName + "." + name));
+            IMongoQuery query = BsonFilterFactory.FieldEquals("name", (BsonValue)(databaseEngine.DatabaseName + "." + name));
             BsonDocument bsonDocument = namespaces.FindOne(query);
             List<BsonDocument> list = new List<BsonDocument>();
             if (bsonDocument != null)

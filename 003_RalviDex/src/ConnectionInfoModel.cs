@@ -74,14 +74,14 @@ internal class ConnectionInfoModel : ActionRequest
 	}
 
 	/// <summary>The table editor of a collection.</summary>
-	public static ConnectionInfoModel smethod_0(string title, IMongoStore collection)
+	public static ConnectionInfoModel CreateTableEditor(string title, IMongoStore collection)
 	{
 		IMongoRepository database = collection.GetDatabase;
 		return Create(title, "tableeditor", database.Server.Title, database.Title, collection.Title);
 	}
 
 	/// <summary>The LINQ query window of a database.</summary>
-	public static ConnectionInfoModel smethod_7(string title, IMongoRepository database)
+	public static ConnectionInfoModel CreateLinqQuery(string title, IMongoRepository database)
 	{
 		return Create(title, "linqquery", database.Server.Title, database.Title, string.Empty);
 	}

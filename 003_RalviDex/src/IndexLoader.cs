@@ -42,7 +42,7 @@ internal class IndexLoader : IOwnedQuery
     private void LoadFromSystemIndexes(IMongoStore store, List<IndexModel> indexes)
     {
         MongoCollection<BsonDocument> systemIndexes = databaseEngine.GetCollection("system.indexes");
-        IMongoQuery query = BsonFilterFactory.smethod_12("ns", (BsonValue)(store.GetDatabase.Title + "." + store.Title));
+        IMongoQuery query = BsonFilterFactory.FieldEquals("ns", (BsonValue)(store.GetDatabase.Title + "." + store.Title));
         foreach (BsonDocument item in systemIndexes.Find(query))
         {
             IndexModel index = new IndexModel();

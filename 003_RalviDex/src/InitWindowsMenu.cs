@@ -27,7 +27,7 @@ public class InitWindowsMenu : List<MenuCommand>
 
 	/// <summary>
 	/// Looks among direct entries first. Only when none matches and recursive is set does it ask
-	/// each entry's GClass228_0, in list order, and return the first hit. Returns null when nothing
+	/// each entry's Subcommands, in list order, and return the first hit. Returns null when nothing
 	/// matches. Names compare with ==, which is ordinal and case-sensitive.
 	/// </summary>
 	public MenuCommand FindByName(string name, bool recursive)
@@ -42,7 +42,7 @@ public class InitWindowsMenu : List<MenuCommand>
 				while (enumerator.MoveNext())
 				{
 					MenuCommand current = enumerator.Current;
-					command = current.GClass228_0.FindByName(context.name, true);
+					command = current.Subcommands.FindByName(context.name, true);
 					if (command != null)
 					{
 						return command;

@@ -51,7 +51,7 @@ public abstract class MenuCommand
         }
 
         this.commandName = commandName;
-        // Every command gets a sub-command list, possibly empty, so GClass228_0 and HasSubcommands
+        // Every command gets a sub-command list, possibly empty, so Subcommands and HasSubcommands
         // never see null.
         this.subCommands = new InitWindowsMenu();
     }
@@ -192,7 +192,7 @@ public abstract class MenuCommand
     /// <summary>
     /// Gets the sub commands.
     /// </summary>
-    public InitWindowsMenu GClass228_0
+    public InitWindowsMenu Subcommands
     {
         get
         {

@@ -977,8 +977,8 @@ internal class DatabasesNode2 : TreeItem, IKeyedItem
 			IsVisible = true
 		};
 		initWindowsMenu.Add(item);
-		item.GClass228_0.Add(new MongoRestoreTool());
-		item.GClass228_0.Add(new MongoTopTool());
+		item.Subcommands.Add(new MongoRestoreTool());
+		item.Subcommands.Add(new MongoTopTool());
 		initWindowsMenu.Add(new NewConnectionCommand
 		{
 			IsVisible = true

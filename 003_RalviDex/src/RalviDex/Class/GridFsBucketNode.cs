@@ -64,7 +64,7 @@ namespace RalviDex.Class
             if (!this.IsOpen())
             {
                 // This action is offered only when the bucket's collections exist.
-                items.Add(new Class46(this.Title));
+                items.Add(new DeleteGridFsBucketAction(this.Title));
             }
             items.Add(new DisconnectCommand
             {

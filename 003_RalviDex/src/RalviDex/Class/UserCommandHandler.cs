@@ -29,7 +29,7 @@ namespace RalviDex.Class
                     {
                         // Legacy users are removed by matching the "user" field against the node
                         // title, so the title must equal the stored user name.
-                        this.databaseEngine.GetCollection("system.users").Remove(BsonFilterFactory.smethod_12("user", node.Title));
+                        this.databaseEngine.GetCollection("system.users").Remove(BsonFilterFactory.FieldEquals("user", node.Title));
                         return;
                     }
                 case UserKind.const_2:
@@ -101,7 +101,7 @@ namespace RalviDex.Class
         private void SaveLegacyUser(UserDefinition definition, bool isNew)
         {
             MongoCollection<BsonDocument> mongoCollection = this.databaseEngine.GetCollection("system.users");
-            BsonDocument bsonDocument = mongoCollection.FindOne(BsonFilterFactory.smethod_12("user", definition.GetName()));
+            BsonDocument bsonDocument = mongoCollection.FindOne(BsonFilterFactory.FieldEquals("user", definition.GetName()));
             if (isNew && bsonDocument != null)
             {
                 throw new UserAlreadyExistsException(definition.GetName());
