@@ -16,7 +16,7 @@ internal class CommandRunner : INewIndexService
 	}
 
 	/// <summary>
-	/// OnFilter is attached only while imethod_10 runs, and finally detaches it even if that call
+	/// OnFilter is attached only while RaiseChanged runs, and finally detaches it even if that call
 	/// throws.
 	/// </summary>
 	public void NotifyChange(IMongoStore store)

@@ -15,7 +15,7 @@ internal class DocumentInserter : IIdCollector
 	}
 
     /// <summary>
-    /// The ids are read from the store after imethod_10 has run for this session and collection.
+    /// The ids are read from the store after Attach has run for this session and collection.
     /// </summary>
     public void CollectIds(IMongoRepository session, string collectionName, 
         out IEnumerable<MongoDB.Bson.BsonObjectId> ids)

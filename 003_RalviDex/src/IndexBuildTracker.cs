@@ -109,7 +109,7 @@ public class IndexBuildTracker
 	{
 		foreach (BsonValue item in operations)
 		{
-			// The first matching operation wins; the check used depends on the flag from method_6.
+			// The first matching operation wins; the check used depends on the flag from IsAtLeast3.
 			if (item.IsBsonDocument && (repository.Server.ServerVersion.IsAtLeast3() ? IsCreateIndexesOperation(item.AsBsonDocument) : IsInsertIndexOperation(item.AsBsonDocument)))
 			{
 				return item.AsBsonDocument;

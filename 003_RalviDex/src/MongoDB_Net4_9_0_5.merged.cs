@@ -541,7 +541,7 @@ internal class CollectionLister2 : IClassRegistry
 			}
 		}
 		// listCollections is used only when system.namespaces gave nothing and the version passes
-		// method_5.
+		// IsAtLeast2_8.
 		if (list.Count == 0 && this.database.ServerVersion().IsAtLeast2_8())
 		{
 			this.ReadFromListCollections(name, list);
@@ -751,7 +751,7 @@ internal class CollectionLister2 : IClassRegistry
 
 	private void ReadCollation(BsonDocument options, CollectionOptions collection)
 	{
-		// Collation is read only when the version passes method_12. Each field is optional and
+		// Collation is read only when the version passes SupportsRetryWrites. Each field is optional and
 		// applied only when it has the expected BSON type.
 		if (!this.database.ServerVersion().SupportsRetryWrites())
 		{
@@ -824,7 +824,7 @@ internal class UserLister3 : IRecordSource2
 	}
 
 	/// <summary>
-	/// The version checks run in this order: method_4 first, then method_2, then the legacy format.
+	/// The version checks run in this order: IsAtLeast2_6 first, then IsAtLeast2_4, then the legacy format.
 	/// Reordering them changes which format is read.
 	/// </summary>
 	public IEnumerable<UserBase> GetRecords()

@@ -21,7 +21,7 @@ internal class RoleLoader : IRelationSource
 	#endregion Constructor
 
 	/// <summary>
-	/// When the version check method_4 fails, no command is sent and an empty list is returned.
+	/// When the version check IsAtLeast2_6 fails, no command is sent and an empty list is returned.
 	/// </summary>
 	public IEnumerable<RoleDefinition> GetRelations()
 	{

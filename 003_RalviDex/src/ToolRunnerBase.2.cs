@@ -424,7 +424,7 @@ internal abstract class ToolRunnerBase : ViewModelBase, IExtendedStyledControl, 
 		collector.output = new StringBuilder();
 		ProcessRunner runner = new ProcessRunner();
 		runner.AddOutputReceived(new ValueCallback(collector.AppendOutputLine));
-		// The output is read only through the handler registered with method_9. The wait is capped
+		// The output is read only through the handler registered with AddOutputReceived. The wait is capped
 		// at 3000 ms, after which the process is forced to stop.
 		runner.StartProcess(text, "--version");
 		// A timed wait can return before the output lines are read; the untimed one waits for them.
