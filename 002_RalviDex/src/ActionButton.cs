@@ -18,7 +18,7 @@ internal sealed class ActionButton : ControlAdapter2, IColumnView, IPageFlags
 	public ActionButton(SimpleButton button) : base(button)
 	{
 		this.button = button;
-		((Control)this.button).Click += new System.EventHandler((object sender, System.EventArgs e) => { Clear(); });
+		this.button.Click += new System.EventHandler((object sender, System.EventArgs e) => { Clear(); });
 	}
 
 	/// <summary>

@@ -546,14 +546,14 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
     /// </summary>
     private void OnEntryChanged(INodeBase node, ChangeKind kind)
     {
-        if ((object)node == documentEntry)
+        if (node == documentEntry)
         {
             if (!documentEntry.IsPrivileged() || kind == ChangeKind.Removed)
             {
                 Deactivate();
             }
         }
-        else if ((object)node == documentEntry.GetClusterSettings())
+        else if (node == documentEntry.GetClusterSettings())
         {
             if (!documentEntry.GetClusterSettings().IsEnabled() || kind == ChangeKind.Removed)
             {
@@ -603,7 +603,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
             // here unless another assignment exists.
             IUserEditor collection = documentEntry != null && targetCollectionName != string.Empty ? documentEntry.GetDocuments().FindByName(targetCollectionName) : null;
             documentStore.SetMode(collection != null ? new AsyncCollectionWriter(this, collection) : null);
-            documentStore.CreateIndex(documentEntry.GetClusterSettings(), (IEnumerable<string>)null);
+            documentStore.CreateIndex(documentEntry.GetClusterSettings(), null);
             documentStore.InsertBatch(resultDocuments);
             // The limit is reset to -1 after each batch insert.
             documentStore.SetLimit(string.Empty, -1L);

@@ -7,7 +7,7 @@ internal sealed class BindingRegistration : ViewPresenterBase<IEditorView, IPage
         BindingExtensions3.BindEditor(GetFirst().GetColumns(), GetSecond().GetTotal());
         // The summary is cast to TextBinding, so a statistics object whose summary is another type
         // throws here.
-        BindingExtensions3.BindEditor(GetFirst().GetHeaders(), (TextBinding)GetSecond().GetSummary());
+        BindingExtensions3.BindEditor(GetFirst().GetHeaders(), GetSecond().GetSummary());
     }
 
     /// <summary>

@@ -21,7 +21,7 @@ internal sealed class BsonChangeHandler : IItemFilter
     public void ExcludeItem(IFolderView view)
     {
         // The command key names the operation and its value is the root node name.
-        if ((int)view.GetRootNode().CreateReader() == 0)
+        if (view.GetRootNode().CreateReader() == 0)
         {
             BsonDocument command = new BsonDocument
             {
@@ -35,7 +35,7 @@ internal sealed class BsonChangeHandler : IItemFilter
 
     public void ApplyItemFilter(IFolderView view, DocumentBase document)
     {
-        if ((int)document.CreateReader() == 0)
+        if (document.CreateReader() == 0)
         {
             // The cast assumes every document with value 0 is a CompositeFilter; any other type
             // throws InvalidCastException.
@@ -47,7 +47,7 @@ internal sealed class BsonChangeHandler : IItemFilter
 
     public void ApplyFilter(DocumentBase document)
     {
-        if ((int)document.CreateReader() == 0)
+        if (document.CreateReader() == 0)
         {
             this.SendFilterCommand((CompositeFilter)document);
             return;

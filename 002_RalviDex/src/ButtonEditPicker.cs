@@ -36,7 +36,7 @@ internal sealed class ButtonEditPicker : EditBinding<string>, IRoleSelector, Tex
     do
     {
       comparand = handler;
-      RoleChangedHandler2 combined = (RoleChangedHandler2) Delegate.Combine((Delegate) comparand, (Delegate) aHandler);
+      RoleChangedHandler2 combined = (RoleChangedHandler2)Delegate.Combine(comparand, aHandler);
       handler = Interlocked.CompareExchange<RoleChangedHandler2>(ref this.roleChanged, combined, comparand);
     }
     while (handler != comparand);
@@ -52,7 +52,7 @@ internal sealed class ButtonEditPicker : EditBinding<string>, IRoleSelector, Tex
     do
     {
       comparand = handler;
-      RoleChangedHandler2 remaining = (RoleChangedHandler2) Delegate.Remove((Delegate) comparand, (Delegate) aHandler);
+      RoleChangedHandler2 remaining = (RoleChangedHandler2)Delegate.Remove(comparand, aHandler);
       handler = Interlocked.CompareExchange<RoleChangedHandler2>(ref this.roleChanged, remaining, comparand);
     }
     while (handler != comparand);

@@ -25,18 +25,18 @@ internal sealed class CachePresenter : BindingBase<IEditorPane, IPageStore>, IVi
 		BindingExtensions3.BindEditor(this.GetFirst().GetHeaderPanel(), this.GetSecond().ScanOnSaveBinding());
 		BindingExtensions3.BindEditor(this.GetFirst().GetSidePanel(), this.GetSecond().ExtraOptionBinding());
 		// These three bindings are cast to TextBinding because the editor overload needs it.
-		BindingExtensions3.BindEditor(this.GetFirst().GetFirstField(), (TextBinding)this.GetSecond().ListBinding());
+		BindingExtensions3.BindEditor(this.GetFirst().GetFirstField(), this.GetSecond().ListBinding());
 		BindingExtensions3.BindEditor(this.GetFirst().GetFooterPanel(), this.GetSecond().ShowHintsBinding());
 		BindingExtensions3.BindEditor(this.GetFirst().GetThirdField(), this.GetSecond().TitleBinding());
 		BindingExtensions3.BindEditor(this.GetFirst().GetSecondField(), this.GetSecond().PathBinding());
-		BindingExtensions3.BindEditor(this.GetFirst().GetFourthField(), (TextBinding)this.GetSecond().BodyBinding());
+		BindingExtensions3.BindEditor(this.GetFirst().GetFourthField(), this.GetSecond().BodyBinding());
 		BindingExtensions3.BindEditor(this.GetFirst().GetFifthField(), this.GetSecond().SourceBinding());
 		BindingExtensions3.BindEditor(this.GetFirst().GetSixthField(), this.GetSecond().CodeBinding());
 		BindingExtensions3.BindEditor(this.GetFirst().GetSeventhField(), this.GetSecond().SuffixBinding());
 		BindingExtensions3.BindEditor(this.GetFirst().GetEighthField(), this.GetSecond().PrefixBinding());
 		BindingExtensions3.BindEditor(this.GetFirst().GetPanel(), this.GetSecond().EnableLoggingBinding());
 		BindingExtensions3.BindEditor(this.GetFirst().GetGrid(), this.GetSecond().LimitBinding());
-		BindingExtensions3.BindEditor(this.GetFirst().GetNinthField(), (TextBinding)this.GetSecond().IncludeListBinding());
+		BindingExtensions3.BindEditor(this.GetFirst().GetNinthField(), this.GetSecond().IncludeListBinding());
 	}
 
 	private void OnValidate(IEnumerable<string> eulaIds)

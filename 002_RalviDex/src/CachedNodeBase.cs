@@ -276,7 +276,7 @@ internal abstract class CachedNodeBase : INodeBase
     /// </summary>
     public MenuNode GetContext()
     {
-        return ((IEnumerable<MenuNode>)GetDataSource()).FirstOrDefault(node => node.GetPinned());
+        return GetDataSource().FirstOrDefault(node => node.GetPinned());
     }
 
     /// <summary>

@@ -37,7 +37,7 @@ internal sealed class ChartPanel : PlaceholderPanel
     this.InitializeComponent();
     this.chart = new LiveCharts.WinForms.CartesianChart()
     {
-      Parent = (Control) this,
+      Parent = this,
       Dock = DockStyle.Fill,
       DisableAnimations = true,
       LegendLocation = LegendLocation.Top,
@@ -66,14 +66,14 @@ internal sealed class ChartPanel : PlaceholderPanel
     };
     // The formatter calls GetParent() again on every label rather than capturing it once.
     if (source.GetParent() != null)
-      axis.LabelFormatter = (Func<double, string>) (d => source.GetParent()(d));
+      axis.LabelFormatter = d => source.GetParent()(d);
     this.chart.AxisY.Add(axis);
     this.xAxis = new Axis()
     {
       Title = source.GetTitle(),
       ShowLabels = true,
       DisableAnimations = true,
-      Labels = (IList<string>) new List<string>()
+      Labels = new List<string>()
     };
     this.chart.AxisX.Add(this.xAxis);
     this.RefreshAxis();
@@ -107,7 +107,7 @@ internal sealed class ChartPanel : PlaceholderPanel
   {
     this.xAxis.Labels.Add(label);
     for (int index = 0; index < values.Length; ++index)
-      this.chart.Series[index].Values.Add((object) values[index]);
+      this.chart.Series[index].Values.Add(values[index]);
     // While updates are paused, trimming waits for the final EndUpdate, so the collections can
     // briefly exceed the limit.
     if (this.updateCount != 0)
@@ -122,9 +122,9 @@ internal sealed class ChartPanel : PlaceholderPanel
     if (source is ChartOptions seriesData)
       return this.LinesSeries(seriesData);
     if (source is ThemeSettings2)
-      return this.PercentageSeries((ThemeSettings2) source);
+      return this.PercentageSeries((ThemeSettings2)source);
     if (source is PaletteSettings)
-      return this.StackedSeries((PaletteSettings) source);
+      return this.StackedSeries((PaletteSettings)source);
     // Only these four settings types can be charted; any other source stops BindSource.
     throw new Exception("Unknown charting series type");
   }
@@ -136,19 +136,19 @@ internal sealed class ChartPanel : PlaceholderPanel
     {
       LineSeries isrv = new LineSeries()
       {
-        Values = (IChartValues) new ChartValues<long>(),
+        Values = new ChartValues<long>(),
         PointGeometry = DefaultGeometries.None,
         LineSmoothness = seriesData.GetThreshold(),
-        StrokeThickness = (double) seriesData.GetScale(),
-        FontSize = (double) this.Font.Size
+        StrokeThickness = (double)seriesData.GetScale(),
+        FontSize = (double)this.Font.Size
       };
       // Colors and labels may be shorter than the series count; series without an entry keep the
       // library defaults.
       if (seriesData.GetColors().Length > index1)
-        isrv.Stroke = (Brush) new SolidColorBrush(seriesData.GetColors()[index1]);
+        isrv.Stroke = new SolidColorBrush(seriesData.GetColors()[index1]);
       if (seriesData.GetLabels().Length > index1)
         isrv.Title = seriesData.GetLabels()[index1];
-      isrvList.Add((ISeriesView) isrv);
+      isrvList.Add(isrv);
     }
     return isrvList.ToArray();
   }
@@ -160,18 +160,18 @@ internal sealed class ChartPanel : PlaceholderPanel
     {
       StackedAreaSeries isrv = new StackedAreaSeries()
       {
-        Values = (IChartValues) new ChartValues<long>(),
+        Values = new ChartValues<long>(),
         LineSmoothness = seriesData.GetOffset(),
-        FontSize = (double) this.Font.Size
+        FontSize = (double)this.Font.Size
       };
       if (seriesData.GetColors().Length > index1)
       {
-        isrv.Stroke = (Brush) new SolidColorBrush(seriesData.GetColors()[index1]);
-        isrv.Fill = (Brush) new SolidColorBrush(seriesData.GetColors()[index1]);
+        isrv.Stroke = new SolidColorBrush(seriesData.GetColors()[index1]);
+        isrv.Fill = new SolidColorBrush(seriesData.GetColors()[index1]);
       }
       if (seriesData.GetLabels().Length > index1)
         isrv.Title = seriesData.GetLabels()[index1];
-      isrvList.Add((ISeriesView) isrv);
+      isrvList.Add(isrv);
     }
     return isrvList.ToArray();
   }
@@ -185,20 +185,20 @@ internal sealed class ChartPanel : PlaceholderPanel
       // index.
       StackedColumnSeries isrv = new StackedColumnSeries()
       {
-        Values = (IChartValues) new ChartValues<long>(),
+        Values = new ChartValues<long>(),
         Title = seriesData.GetLabel(),
         DataLabels = seriesData.GetEnabled(),
         StackMode = LiveCharts.StackMode.Values,
-        FontSize = (double) this.Font.Size
+        FontSize = (double)this.Font.Size
       };
       if (seriesData.GetColors().Length > index1)
       {
-        isrv.Stroke = (Brush) new SolidColorBrush(seriesData.GetColors()[index1]);
-        isrv.Fill = (Brush) new SolidColorBrush(seriesData.GetColors()[index1]);
+        isrv.Stroke = new SolidColorBrush(seriesData.GetColors()[index1]);
+        isrv.Fill = new SolidColorBrush(seriesData.GetColors()[index1]);
       }
       if (seriesData.GetNames().Length > index1)
         isrv.Title = seriesData.GetNames()[index1];
-      isrvList.Add((ISeriesView) isrv);
+      isrvList.Add(isrv);
     }
     return isrvList.ToArray();
   }
@@ -206,16 +206,16 @@ internal sealed class ChartPanel : PlaceholderPanel
   private ISeriesView[] SingleLineSeries(BrushSettings seriesData)
   {
     ISeriesView[] isrvArray = new ISeriesView[1];
-    isrvArray[0] = (ISeriesView) new LineSeries()
+    isrvArray[0] = new LineSeries()
     {
-      Values = (IChartValues) new ChartValues<long>(),
+      Values = new ChartValues<long>(),
       Title = seriesData.GetLabel(),
       PointGeometry = DefaultGeometries.None,
       LineSmoothness = seriesData.GetWidth(),
-      StrokeThickness = (double) seriesData.GetOpacity(),
-      Stroke = (Brush) new SolidColorBrush(seriesData.GetFillColor()),
-      Fill = (Brush) new SolidColorBrush(seriesData.GetStrokeColor()),
-      FontSize = (double) this.Font.Size
+      StrokeThickness = (double)seriesData.GetOpacity(),
+      Stroke = new SolidColorBrush(seriesData.GetFillColor()),
+      Fill = new SolidColorBrush(seriesData.GetStrokeColor()),
+      FontSize = (double)this.Font.Size
     };
     return isrvArray;
   }

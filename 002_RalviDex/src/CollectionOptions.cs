@@ -114,7 +114,7 @@ internal sealed class CollectionOptions3 : EntityBase, ICloneable
 		noPadding = options.noPadding;
 		// The validator is copied rather than shared, keeping later edits to one instance out of
 		// the other; null stays null.
-		validator = ((options.validator == null) ? ((BsonDocument)null) : new BsonDocument(
+		validator = ((options.validator == null) ? null : new BsonDocument(
 		options.validator
 		));
 		compressionMode = options.compressionMode;

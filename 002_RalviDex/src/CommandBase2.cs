@@ -50,7 +50,7 @@ internal abstract class CommandBase2 : IDataNode
   /// </summary>
   public void Deactivate() => this.Run();
 
-  public virtual CommandResult GetResult() => (CommandResult) null;
+  public virtual CommandResult GetResult() => null;
 
   [SpecialName]
   public bool IsExecuted() => this.executed;
@@ -104,10 +104,10 @@ internal abstract class CommandBase2 : IDataNode
     do
     {
       previous = comparand;
-      SimpleHandler match = (SimpleHandler) Delegate.Combine((Delegate) previous, (Delegate) value);
+      SimpleHandler match = (SimpleHandler)Delegate.Combine(previous, value);
       comparand = Interlocked.CompareExchange<SimpleHandler>(ref this.resetHandlers, match, previous);
     }
-    while ((object) comparand != (object) previous);
+    while (comparand != (object)previous);
   }
 
   [SpecialName]
@@ -120,10 +120,10 @@ internal abstract class CommandBase2 : IDataNode
       previous = comparand;
       // Delegate.Remove removes only the last matching entry, so a handler added twice needs two
       // removals.
-      SimpleHandler remove = (SimpleHandler) Delegate.Remove((Delegate) previous, (Delegate) value);
+      SimpleHandler remove = (SimpleHandler)Delegate.Remove(previous, value);
       comparand = Interlocked.CompareExchange<SimpleHandler>(ref this.resetHandlers, remove, previous);
     }
-    while ((object) comparand != (object) previous);
+    while (comparand != (object)previous);
   }
 
   [SpecialName]
@@ -134,10 +134,10 @@ internal abstract class CommandBase2 : IDataNode
     do
     {
       previous = comparand;
-      ViewHandler match = (ViewHandler) Delegate.Combine((Delegate) previous, (Delegate) value);
+      ViewHandler match = (ViewHandler)Delegate.Combine(previous, value);
       comparand = Interlocked.CompareExchange<ViewHandler>(ref this.executedHandlers, match, previous);
     }
-    while ((object) comparand != (object) previous);
+    while (comparand != (object)previous);
   }
 
   [SpecialName]
@@ -148,10 +148,10 @@ internal abstract class CommandBase2 : IDataNode
     do
     {
       previous = comparand;
-      ViewHandler remove = (ViewHandler) Delegate.Remove((Delegate) previous, (Delegate) value);
+      ViewHandler remove = (ViewHandler)Delegate.Remove(previous, value);
       comparand = Interlocked.CompareExchange<ViewHandler>(ref this.executedHandlers, remove, previous);
     }
-    while ((object) comparand != (object) previous);
+    while (comparand != (object)previous);
   }
 
   [SpecialName]
@@ -162,10 +162,10 @@ internal abstract class CommandBase2 : IDataNode
     do
     {
       previous = comparand;
-      ViewHandler match = (ViewHandler) Delegate.Combine((Delegate) previous, (Delegate) value);
+      ViewHandler match = (ViewHandler)Delegate.Combine(previous, value);
       comparand = Interlocked.CompareExchange<ViewHandler>(ref this.labelChangedHandlers, match, previous);
     }
-    while ((object) comparand != (object) previous);
+    while (comparand != (object)previous);
   }
 
   [SpecialName]
@@ -176,10 +176,10 @@ internal abstract class CommandBase2 : IDataNode
     do
     {
       previous = comparand;
-      ViewHandler remove = (ViewHandler) Delegate.Remove((Delegate) previous, (Delegate) value);
+      ViewHandler remove = (ViewHandler)Delegate.Remove(previous, value);
       comparand = Interlocked.CompareExchange<ViewHandler>(ref this.labelChangedHandlers, remove, previous);
     }
-    while ((object) comparand != (object) previous);
+    while (comparand != (object)previous);
   }
 
   [SpecialName]
@@ -190,10 +190,10 @@ internal abstract class CommandBase2 : IDataNode
     do
     {
       previous = comparand;
-      ObserverHandler match = (ObserverHandler) Delegate.Combine((Delegate) previous, (Delegate) value);
+      ObserverHandler match = (ObserverHandler)Delegate.Combine(previous, value);
       comparand = Interlocked.CompareExchange<ObserverHandler>(ref this.executingHandlers, match, previous);
     }
-    while ((object) comparand != (object) previous);
+    while (comparand != (object)previous);
   }
 
   [SpecialName]
@@ -204,9 +204,9 @@ internal abstract class CommandBase2 : IDataNode
     do
     {
       previous = comparand;
-      ObserverHandler remove = (ObserverHandler) Delegate.Remove((Delegate) previous, (Delegate) value);
+      ObserverHandler remove = (ObserverHandler)Delegate.Remove(previous, value);
       comparand = Interlocked.CompareExchange<ObserverHandler>(ref this.executingHandlers, remove, previous);
     }
-    while ((object) comparand != (object) previous);
+    while (comparand != (object)previous);
   }
 }

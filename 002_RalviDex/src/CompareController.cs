@@ -8,7 +8,7 @@ internal sealed class CompareController : BindingBase<IJob, IMetricSource>, ICon
     {
         BindingExtensions3.BindEditor(GetFirst().GetTitle(), GetSecond().GetMetricRows());
         // The cast throws InvalidCastException if the metric state is not a TextBinding.
-        BindingExtensions3.BindEditor(GetFirst().GetFooter(), (TextBinding)GetSecond().GetMetricState());
+        BindingExtensions3.BindEditor(GetFirst().GetFooter(), GetSecond().GetMetricState());
         BindingExtensions22.BindOptions(GetFirst().GetEntries(), GetSecond().GetMetricCount());
         StateComparer.CompareStates(GetFirst().GetStatus(), GetSecond().GetMetricPhase());
     }

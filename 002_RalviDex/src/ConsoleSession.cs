@@ -153,13 +153,13 @@ internal sealed class ConsoleSession
     this.commandRunning = true;
     this.commandDone.Reset();
     this.buffer = new CommandBuffer(aCapture);
-    return Task.Run<CommandBuffer>((Func<CommandBuffer>) (() =>
+    return Task.Run<CommandBuffer>(() =>
     {
       this.SendCommand(aCommand);
       // Waits with no timeout; a prompt line, its continuation handling or process exit releases it.
       WaitHandle.WaitAny(new WaitHandle[2] { this.commandDone, this.processExited });
       return this.buffer;
-    }));
+    });
   }
 
   internal void CancelAll()
@@ -185,7 +185,7 @@ internal sealed class ConsoleSession
     do
     {
       comparand = handler;
-      OutputLineHandler combined = (OutputLineHandler) Delegate.Combine((Delegate) comparand, (Delegate) aHandler);
+      OutputLineHandler combined = (OutputLineHandler)Delegate.Combine(comparand, aHandler);
       handler = Interlocked.CompareExchange<OutputLineHandler>(ref this.outputHandler, combined, comparand);
     }
     while (handler != comparand);
@@ -198,7 +198,7 @@ internal sealed class ConsoleSession
     do
     {
       comparand = handler;
-      OutputLineHandler remaining = (OutputLineHandler) Delegate.Remove((Delegate) comparand, (Delegate) aHandler);
+      OutputLineHandler remaining = (OutputLineHandler)Delegate.Remove(comparand, aHandler);
       handler = Interlocked.CompareExchange<OutputLineHandler>(ref this.outputHandler, remaining, comparand);
     }
     while (handler != comparand);
@@ -299,7 +299,7 @@ internal sealed class ConsoleSession
     do
     {
       comparand = handler;
-      SessionExitHandler combined = (SessionExitHandler) Delegate.Combine((Delegate) comparand, (Delegate) aHandler);
+      SessionExitHandler combined = (SessionExitHandler)Delegate.Combine(comparand, aHandler);
       handler = Interlocked.CompareExchange<SessionExitHandler>(ref this.exitHandler, combined, comparand);
     }
     while (handler != comparand);
@@ -312,7 +312,7 @@ internal sealed class ConsoleSession
     do
     {
       comparand = handler;
-      SessionExitHandler remaining = (SessionExitHandler) Delegate.Remove((Delegate) comparand, (Delegate) aHandler);
+      SessionExitHandler remaining = (SessionExitHandler)Delegate.Remove(comparand, aHandler);
       handler = Interlocked.CompareExchange<SessionExitHandler>(ref this.exitHandler, remaining, comparand);
     }
     while (handler != comparand);
@@ -394,11 +394,11 @@ internal sealed class ConsoleSession
         aEvent,
         this.owner.processExited
       }, this.owner.timeout) == WaitHandle.WaitTimeout)
-        throw new ReportedException(StringLookup.GetString(-1399405171), this.outputBuffer.ToString(), this.owner.version, (Exception) null);
+        throw new ReportedException(StringLookup.GetString(-1399405171), this.outputBuffer.ToString(), this.owner.version, null);
       if (this.owner.sessionTokenSource.Token.IsCancellationRequested)
         throw new ReportedException(StringLookup.GetString(-1399402410), this.owner.version);
       if (!this.owner.IsConnected())
-        throw new ReportedException(StringLookup.GetString(-1399405152) + this.owner.process.GetExitCode().ToString(), this.outputBuffer.ToString(), this.owner.version, (Exception) null);
+        throw new ReportedException(StringLookup.GetString(-1399405152) + this.owner.process.GetExitCode().ToString(), this.outputBuffer.ToString(), this.owner.version, null);
     }
 
     internal string RunSession()

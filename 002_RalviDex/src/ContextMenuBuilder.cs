@@ -68,7 +68,7 @@ internal sealed class ContextMenuBuilder : IPageMapper
         // Changes are applied only after the toolbar has been hidden.
         if (!toolbar.IsVisible()) {
             System.Collections.Generic.IEnumerable<Change> changes = fieldProvider.GetChanges(registry);
-            ((INodeView)storage).ApplyChanges(changes);
+            storage.ApplyChanges(changes);
         }
     }
 }

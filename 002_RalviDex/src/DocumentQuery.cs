@@ -82,7 +82,7 @@ sealed class DocumentQuery : EntityBase, ICloneable
     {
         // Casts without checking, so comparing with a different document type throws
         // InvalidCastException.
-        DocumentQuery query = (DocumentQuery) other;
+        DocumentQuery query = (DocumentQuery)other;
         // Weight is compared with a tolerance, every other field exactly; the filter is compared
         // by value through BsonDocument equality.
         return base.IsEqualTo(other) && GetKey() == query.GetKey() && GetLimit() == query.GetLimit() && GetKind() == query.GetKind() && GetRank() == query.GetRank() && GetMode() == query.GetMode() && DoubleComparer.AreApproximatelyEqual(GetWeight(), query.GetWeight()) && IsEnabled() == query.IsEnabled() && IsVisible() == query.IsVisible() && IsReadOnly() == query.IsReadOnly() && GetSkip() == query.GetSkip() && GetTake() == query.GetTake() && object.Equals(GetFilter(), query.GetFilter());
@@ -90,7 +90,7 @@ sealed class DocumentQuery : EntityBase, ICloneable
 
     public override void CopyFrom(EntityBase source)
     {
-        DocumentQuery query = (DocumentQuery) source;
+        DocumentQuery query = (DocumentQuery)source;
         base.CopyFrom(source);
         SetKey(query.GetKey());
         SetLimit(query.GetLimit());
@@ -104,7 +104,7 @@ sealed class DocumentQuery : EntityBase, ICloneable
         SetSkip(query.GetSkip());
         SetTake(query.GetTake());
         // The filter is deep-cloned so editing the copy's filter does not change the source.
-        SetFilter(query.GetFilter() == null ? null : ((MongoDB.Bson.BsonValue) query.GetFilter()).Clone() as MongoDB.Bson.BsonDocument);
+        SetFilter(query.GetFilter() == null ? null : query.GetFilter().Clone() as MongoDB.Bson.BsonDocument);
     }
 
     #endregion

@@ -93,7 +93,7 @@ internal abstract class EditBinding<T0> : ControlAdapter2, IValueHolder4<T0>, IP
    /// </summary>
    public T0 GetValue()
    {
-      return (T0)((object)this.editor.EditValue);
+      return (T0)this.editor.EditValue;
    }
 
    /// <summary>

@@ -39,7 +39,7 @@ internal sealed class ErrorLoggingInterceptor : IPageMapper
       try
       {
         // Placeholder tabs pass a null title instead of their own title.
-        this.nodeView.AssignSource(item, tabHost.IsPlaceholder() ? (string) null : tabHost.GetTitle());
+        this.nodeView.AssignSource(item, tabHost.IsPlaceholder() ? null : tabHost.GetTitle());
       }
       catch (Exception ex)
       {

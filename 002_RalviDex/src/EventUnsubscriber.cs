@@ -23,7 +23,7 @@ internal sealed class EventUnsubscriber : IItemWriter2
   /// </summary>
   public void WriteItem(ICollectionHandle collection)
   {
-    IDataNode existing = (IDataNode) subscriptions[collection];
+    IDataNode existing = (IDataNode)subscriptions[collection];
     if (existing != null)
     {
       documentTree.SetParentNode(existing);
@@ -51,8 +51,8 @@ internal sealed class EventUnsubscriber : IItemWriter2
     node.RemoveValidation(new ViewHandler(Detach));
     // Linear scan by value; only the first handle mapped to this node is removed.
     ICollectionHandle handle = subscriptions.Cast<DictionaryEntry>()
-      .Where(entry => entry.Value == (object) node)
-      .Select(entry => (ICollectionHandle) entry.Key)
+      .Where(entry => entry.Value == node)
+      .Select(entry => (ICollectionHandle)entry.Key)
       .FirstOrDefault();
     subscriptions.Remove(handle);
   }

@@ -22,7 +22,7 @@ internal sealed class FieldSpec
     /// </summary>
     internal bool IsEqualTo(FieldSpec other)
     {
-        if ((object)this == (object)other) {
+        if (this == other) {
             return true;
         }
 
@@ -51,7 +51,7 @@ internal sealed class FieldSpec
 
             // Direction 0 is left out of the document, so DirectionToString's text for 0 is never
             // written from here.
-            if ((int)GetDirection() != 0) {
+            if (GetDirection() != 0) {
                 document.Add(StringLookup.GetString(-1399451619), (MongoDB.Bson.BsonValue)DirectionToString(GetDirection()));
             }
         }
@@ -64,7 +64,7 @@ internal sealed class FieldSpec
         string text;
 
         switch (direction) {
-        case (SortDirection2)0:
+        case 0:
             text = StringLookup.GetString(-1399451601);
             break;
         case (SortDirection2)1:

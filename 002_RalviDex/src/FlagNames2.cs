@@ -6,7 +6,7 @@ internal static class FlagNames2
     internal static string ToName(ItemFlags flag)
     {
         switch (flag) {
-        case (ItemFlags)0:
+        case 0:
             return string.Empty;
         case (ItemFlags)2:
             return StringLookup.GetString(-1399720538);
@@ -96,7 +96,7 @@ internal static class FlagNames2
     private static ItemFlags[] GetAllFlags()
     {
         return new ItemFlags[17] {
-            (ItemFlags)0,
+            0,
             (ItemFlags)2,
             (ItemFlags)4,
             (ItemFlags)8,

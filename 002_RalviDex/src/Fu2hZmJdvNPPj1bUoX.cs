@@ -292,7 +292,7 @@ internal sealed class RequestHandler
 
 internal sealed class ToolTipItem : ColoredAutocompleteItem
 {
-	internal ToolTipItem(string text, string toolTipTitle, string toolTipText) : base(text, (string)null)
+	internal ToolTipItem(string text, string toolTipTitle, string toolTipText) : base(text, null)
 	{
 		ToolTipTitle = toolTipTitle;
 		ToolTipText = toolTipText;
@@ -696,7 +696,7 @@ internal static class AssemblyResolver
 			i = i + 1 & 255;
 			j = j + this.state[i] & 255;
 			Swap(i, j);
-			return this.state[(int)(byte)(this.state[i] + this.state[j])];
+			return this.state[(byte)(this.state[i] + this.state[j])];
 		}
 	}
 

@@ -78,7 +78,7 @@ internal sealed class IndexInfoReader : IRecordProvider
         // Matches index entries whose namespace field equals the entry tooltip, a separator, then
         // the editor tooltip.
         MongoDB.Driver.FilterDefinition<MongoDB.Bson.BsonDocument> filter = MongoDB.Driver.Builders<MongoDB.Bson.BsonDocument>.Filter.Eq<string>((MongoDB.Driver.FieldDefinition<MongoDB.Bson.BsonDocument, string>)StringLookup.GetString(-1399720842), editor.GetEntry().GetTooltip() + StringLookup.GetString(-1399670158) + editor.GetTooltip());
-        foreach (MongoDB.Bson.BsonDocument document in MongoDB.Driver.IAsyncCursorSourceExtensions.ToEnumerable<MongoDB.Bson.BsonDocument>((MongoDB.Driver.IAsyncCursorSource<MongoDB.Bson.BsonDocument>)MongoDB.Driver.IMongoCollectionExtensions.Find<MongoDB.Bson.BsonDocument>(collection, filter, (MongoDB.Driver.FindOptions)null), default(System.Threading.CancellationToken)))
+        foreach (MongoDB.Bson.BsonDocument document in MongoDB.Driver.IAsyncCursorSourceExtensions.ToEnumerable<MongoDB.Bson.BsonDocument>(MongoDB.Driver.IMongoCollectionExtensions.Find<MongoDB.Bson.BsonDocument>(collection, filter, null), default(System.Threading.CancellationToken)))
         {
             index = new QueryState();
             index.SetName(document[StringLookup.GetString(-1399710458)].AsString);

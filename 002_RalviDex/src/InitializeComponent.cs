@@ -185,7 +185,7 @@ internal sealed class ProcessHelper
 
 	public static string GetUserEnvironmentVariable(string variable)
 	{
-		return Environment.GetEnvironmentVariables(EnvironmentVariableTarget.User)[(object)variable] as string;
+		return Environment.GetEnvironmentVariables(EnvironmentVariableTarget.User)[variable] as string;
 	}
 
 	/// <summary>
@@ -194,12 +194,12 @@ internal sealed class ProcessHelper
 	/// </summary>
 	public static string GetEnvironmentVariable(string variable)
 	{
-		object obj = Environment.GetEnvironmentVariables(EnvironmentVariableTarget.User)[(object)variable];
+		object obj = Environment.GetEnvironmentVariables(EnvironmentVariableTarget.User)[variable];
 		if (obj is string)
 		{
 			return (string)obj;
 		}
-		obj = Environment.GetEnvironmentVariables(EnvironmentVariableTarget.Machine)[(object)variable];
+		obj = Environment.GetEnvironmentVariables(EnvironmentVariableTarget.Machine)[variable];
 		if (obj is string)
 		{
 			return (string)obj;
@@ -209,7 +209,7 @@ internal sealed class ProcessHelper
 
 	public static string GetMachineEnvironmentVariable(string variable)
 	{
-		return Environment.GetEnvironmentVariables(EnvironmentVariableTarget.Machine)[(object)variable] as string;
+		return Environment.GetEnvironmentVariables(EnvironmentVariableTarget.Machine)[variable] as string;
 	}
 
 	/// <summary>

@@ -10,7 +10,7 @@ internal class ItemGroup : MenuNode
     /// <summary>
     /// Cast so this call goes to the IEnumerable base constructor.
     /// </summary>
-    public ItemGroup(string name, params MenuNode[] items) : base(name, (System.Collections.Generic.IEnumerable<MenuNode>)items)
+    public ItemGroup(string name, params MenuNode[] items) : base(name, items)
     {
     }
 

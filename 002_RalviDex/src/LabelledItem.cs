@@ -19,5 +19,5 @@ internal sealed class LabelledItem : MenuNode
   /// <summary>
   /// The value may be null; string.Format then leaves that slot empty.
   /// </summary>
-  public override string Title() => string.Format(StringLookup.GetString(-1399416250), (object) this.value);
+  public override string Title() => string.Format(StringLookup.GetString(-1399416250), this.value);
 }

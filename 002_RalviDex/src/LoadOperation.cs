@@ -123,7 +123,7 @@ internal sealed class LoadOperation
 
         // Index size over storage size, as a percent; for example 300 of 1200 bytes gives 25. The
         // value can go above 100.
-        int percent = (int)((double)BsonConverter.ToLongValue(indexSizeValue) / (double)storageSize * 100);
+        int percent = (int)(BsonConverter.ToLongValue(indexSizeValue) / (double)storageSize * 100);
         // Progress only ever rises, so a smaller or equal reading raises no event.
         if (percent <= GetProgress())
         {

@@ -163,10 +163,10 @@ internal abstract partial class ModelBinding2<T0> : INodeView, ISchemaProvider w
             return false;
         }
         // Iterates over a snapshot so the tree can change during the loop.
-        foreach (IDataNode child in new List<IDataNode>((IEnumerable<IDataNode>)this._tree.GetChildNodes()))
+        foreach (IDataNode child in new List<IDataNode>(this._tree.GetChildNodes()))
         {
             // Reference comparison: only the same account instance counts as a match.
-            if ((object)child.GetStyle() == (object)account && !child.IsActive())
+            if (child.GetStyle() == account && !child.IsActive())
             {
                 return false;
             }

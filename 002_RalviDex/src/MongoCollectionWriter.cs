@@ -46,21 +46,21 @@ internal sealed class MongoCollectionWriter
 	private async Task<DocumentSource2> ExecuteQuery(QueryRequest2 findInfo, IMongoCollection<BsonDocument> collection, CancellationToken cancellationToken)
 	{
 		IFindFluent<BsonDocument, BsonDocument> val;
-		if (findInfo.GetFilter() != (BsonDocument)null)
+		if (findInfo.GetFilter() != null)
 		{
 			BsonDocument filter = findInfo.GetFilter();
-			val = collection.Find((FilterDefinition<BsonDocument>)filter, (MongoDB.Driver.FindOptions)null);
+			val = collection.Find((FilterDefinition<BsonDocument>)filter, null);
 		}
 		else
 		{
 			// With no filter, every document in the collection matches.
-			val = collection.Find(FilterFactory.Empty(), (MongoDB.Driver.FindOptions)null);
+			val = collection.Find(FilterFactory.Empty(), null);
 		}
-		if (findInfo.GetSort() != (BsonDocument)null)
+		if (findInfo.GetSort() != null)
 		{
 			val = val.Project<BsonDocument>((ProjectionDefinition<BsonDocument, BsonDocument>)findInfo.GetSort());
 		}
-		if (findInfo.GetProjection() != (BsonDocument)null)
+		if (findInfo.GetProjection() != null)
 		{
 			val = val.Sort((SortDefinition<BsonDocument>)findInfo.GetProjection());
 		}
@@ -79,7 +79,7 @@ internal sealed class MongoCollectionWriter
 		}
 		// Documents arrive one at a time, so progress can be reported while the find is still
 		// running.
-		await val.ForEachAsync((Action<BsonDocument>)delegate(BsonDocument document)
+		await val.ForEachAsync(delegate(BsonDocument document)
 		{
 			documents.Add(document);
 			// The handler field is read once per document, so a handler added or removed
@@ -101,7 +101,7 @@ internal sealed class MongoCollectionWriter
 	{
 		BsonDocument filter = updateInfo.GetFilterDocument();
 		// A null filter becomes an empty filter, so every document in the collection is updated.
-		FilterDefinition<BsonDocument> filterDefinition = (filter != null) ? ((FilterDefinition<BsonDocument>)filter) : FilterFactory.Empty();
+		FilterDefinition<BsonDocument> filterDefinition = (filter != null) ? (FilterDefinition<BsonDocument>)filter : FilterFactory.Empty();
 		FilterDefinition<BsonDocument> val = filterDefinition;
 		UpdateDefinitionBuilder<BsonDocument> val2 = new UpdateDefinitionBuilder<BsonDocument>();
 		UpdateDefinition<BsonDocument> val3 = null;
@@ -132,7 +132,7 @@ internal sealed class MongoCollectionWriter
 	{
 		BsonDocument filter = deleteInfo.GetDocument();
 		// A null filter becomes an empty filter, so every document in the collection is removed.
-		FilterDefinition<BsonDocument> filterDefinition = (filter != null) ? ((FilterDefinition<BsonDocument>)filter) : FilterFactory.Empty();
+		FilterDefinition<BsonDocument> filterDefinition = (filter != null) ? (FilterDefinition<BsonDocument>)filter : FilterFactory.Empty();
 		DeleteResult val = await collection.DeleteManyAsync(filterDefinition, cancellationToken);
 		if (val.DeletedCount != 1)
 		{
@@ -150,7 +150,7 @@ internal sealed class MongoCollectionWriter
 			// caller's documents stay unchanged.
 			val.Add((BsonDocument)document.Clone());
 		}
-		await collection.InsertManyAsync(val, (InsertManyOptions)null, cancellationToken);
+		await collection.InsertManyAsync(val, null, cancellationToken);
 		return new DocumentSource2(string.Empty);
 	}
 

@@ -41,9 +41,9 @@ internal sealed class MongoCommandService : IEntryReplacer
 	{
 		MongoDB.Bson.BsonDocument command = new MongoDB.Bson.BsonDocument
 		{
-			{ "renameCollection", (MongoDB.Bson.BsonValue) new MongoDB.Bson.BsonString(user.GetUserName()) },
-			{ "to", (MongoDB.Bson.BsonValue) new MongoDB.Bson.BsonString(store.GetName() + "." + targetName) },
-			{ "dropTarget", (MongoDB.Bson.BsonValue) new MongoDB.Bson.BsonBoolean(dropTarget) }
+			{ "renameCollection", new MongoDB.Bson.BsonString(user.GetUserName()) },
+			{ "to", new MongoDB.Bson.BsonString(store.GetName() + "." + targetName) },
+			{ "dropTarget", new MongoDB.Bson.BsonBoolean(dropTarget) }
 		};
 
 		// renameCollection runs on the admin database of the user's cluster, not through the store.
@@ -82,10 +82,10 @@ internal sealed class MongoCommandService : IEntryReplacer
 	{
 		MongoDB.Bson.BsonDocument command = new MongoDB.Bson.BsonDocument
 		{
-			{ "reIndex", (MongoDB.Bson.BsonValue) new MongoDB.Bson.BsonString(user.GetTooltip()) },
-			{ "index", (MongoDB.Bson.BsonValue) index },
-			{ "clusterKey", (MongoDB.Bson.BsonValue) LevelConverter.GetLevelName(mode) },
-			{ "unique", (MongoDB.Bson.BsonValue) SeverityLabels.SeverityToLabel(level) }
+			{ "reIndex", new MongoDB.Bson.BsonString(user.GetTooltip()) },
+			{ "index", index },
+			{ "clusterKey", (MongoDB.Bson.BsonValue)LevelConverter.GetLevelName(mode) },
+			{ "unique", (MongoDB.Bson.BsonValue)SeverityLabels.SeverityToLabel(level) }
 		};
 		store.RunDocument(command);
 	}

@@ -17,7 +17,7 @@ internal abstract class NamedImageItem : MenuNode
   }
 
   [SpecialName]
-  public override Image GetImage() => (Image) ImageResources4.LoadBitmap20();
+  public override Image GetImage() => ImageResources4.LoadBitmap20();
 
   [SpecialName]
   public override string Title() => this.title;

@@ -7,7 +7,7 @@ internal sealed class ObjectTreeNode : ItemGroup
   private readonly string objectName;
 
   public ObjectTreeNode(string objectName, string caption)
-    : base(StringLookup.GetString(-1399655231), (System.Collections.Generic.IEnumerable<MenuNode>) new ItemList(new MenuNode[] { (MenuNode) new TextIconItem(objectName), (MenuNode) new NamedItem8(objectName) }))
+    : base(StringLookup.GetString(-1399655231), new ItemList(new MenuNode[] { new TextIconItem(objectName), new NamedItem8(objectName) }))
   {
     this.objectName = objectName;
     // A fixed suffix is appended to the caption to form the title.
@@ -20,5 +20,5 @@ internal sealed class ObjectTreeNode : ItemGroup
   public string GetObjectName() => this.objectName;
 
   [System.Runtime.CompilerServices.SpecialName]
-  public override System.Drawing.Image GetImage() => (System.Drawing.Image) ImageResources7.LoadBitmap55();
+  public override System.Drawing.Image GetImage() => ImageResources7.LoadBitmap55();
 }

@@ -464,7 +464,7 @@ internal sealed class PageSyncJob : CommandBase2, ISortEditor, IDataNode
         {
             ICollection<Change> changes = userStore.GetAllDocuments();
 
-            ((INodeView)storageService).ApplyChanges(changes);
+            storageService.ApplyChanges(changes);
         }
         catch (Exception ex)
         {

@@ -52,7 +52,7 @@ internal sealed class PageWriter
     try
     {
       // Reading uses the same root name as saving, so a saved document loads back.
-      new SettingsReader(reader, this.transformer).ReadNested((IEntityWriter) parameters, StringLookup.GetString(-1399678397), false);
+      new SettingsReader(reader, this.transformer).ReadNested(parameters, StringLookup.GetString(-1399678397), false);
     }
     finally
     {
@@ -66,7 +66,7 @@ internal sealed class PageWriter
     reader.Reset();
     try
     {
-      new SettingsReader(reader, this.transformer).ReadNested((IEntityWriter) parameters, StringLookup.GetString(-1399678397), false);
+      new SettingsReader(reader, this.transformer).ReadNested(parameters, StringLookup.GetString(-1399678397), false);
     }
     finally
     {

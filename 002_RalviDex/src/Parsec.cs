@@ -37,12 +37,12 @@ internal sealed class ListSynchronizer : SyncBase
         _documentation = doc;
         // Each list from the item source is bound to its own editor on the page store, so tables,
         // schema, views, procedures, triggers and functions stay in sync separately.
-        BindingExtensions3.BindEditor(idb.GetTables(), (TextBinding)doc.GetPrimary());
+        BindingExtensions3.BindEditor(idb.GetTables(), doc.GetPrimary());
         BindingExtensions3.BindEditor(idb.GetTableSchema(), doc.GetCache());
         BindingExtensions3.BindEditor(idb.GetViews(), doc.GetName());
         BindingExtensions3.BindEditor(idb.GetProcedures(), doc.GetLabel());
         BindingExtensions3.BindEditor(idb.GetTriggers(), doc.GetTimeoutSeconds());
-        BindingExtensions3.BindEditor(idb.GetFunctions(), (TextBinding)doc.GetOwner());
+        BindingExtensions3.BindEditor(idb.GetFunctions(), doc.GetOwner());
         // On the table event both subscriptions are dropped, so this synchronizer stops serving
         // the page store after that.
         idb.AddTableHandler(new VoidHandler(Detach));

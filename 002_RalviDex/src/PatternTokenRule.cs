@@ -12,5 +12,5 @@ internal sealed class PatternTokenRule : TextPatternMatcher
   {
   }
 
-  protected override NamedItem3 CreateResult(Match match) => (NamedItem3) new TextNamedItem(match.Value);
+  protected override NamedItem3 CreateResult(Match match) => new TextNamedItem(match.Value);
 }

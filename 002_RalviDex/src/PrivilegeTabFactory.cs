@@ -26,9 +26,9 @@ internal sealed class PrivilegeTabFactory : ChannelHostBase
     // positions fix the display order.
     MenuNode[] firstGroupItems = new MenuNode[8]
     {
-      (MenuNode) new DefaultLabelRule(),
-      (MenuNode) new StartupException(),
-      (MenuNode) new NamedTarget(),
+      new DefaultLabelRule(),
+      new StartupException(),
+      new NamedTarget(),
       null,
       null,
       null,
@@ -37,119 +37,119 @@ internal sealed class PrivilegeTabFactory : ChannelHostBase
     };
     PlaceholderView placeholderView = new PlaceholderView();
     placeholderView.SetSelected(true);
-    firstGroupItems[3] = (MenuNode) placeholderView;
+    firstGroupItems[3] = placeholderView;
     ImageDescriptor imageDescriptor = new ImageDescriptor();
     imageDescriptor.SetSelected(true);
-    firstGroupItems[4] = (MenuNode) imageDescriptor;
-    firstGroupItems[5] = (MenuNode) new ToolDescriptor();
-    firstGroupItems[6] = (MenuNode) new ImageDescriptor2();
+    firstGroupItems[4] = imageDescriptor;
+    firstGroupItems[5] = new ToolDescriptor();
+    firstGroupItems[6] = new ImageDescriptor2();
     CustomToolTemplate customToolTemplate = new CustomToolTemplate();
     customToolTemplate.SetSelected(true);
-    firstGroupItems[7] = (MenuNode) customToolTemplate;
+    firstGroupItems[7] = customToolTemplate;
     ItemGroup firstGroup = new ItemGroup(firstGroupTitle, firstGroupItems);
     ItemGroup secondGroup = new ItemGroup(StringLookup.GetString(-1399707284), new MenuNode[7]
     {
-      (MenuNode) new SecondaryCommand(),
-      (MenuNode) new NewItemAction(),
-      (MenuNode) new NewItemAction2(),
-      (MenuNode) new NewFileCommand2(),
-      (MenuNode) new NewItemCommand2(),
-      (MenuNode) new NewItemCommand3(),
-      (MenuNode) new NewShortcutItem()
+      new SecondaryCommand(),
+      new NewItemAction(),
+      new NewItemAction2(),
+      new NewFileCommand2(),
+      new NewItemCommand2(),
+      new NewItemCommand3(),
+      new NewShortcutItem()
     });
     string thirdGroupTitle = StringLookup.GetString(-1399657579);
     MenuNode[] thirdGroupItems = new MenuNode[11];
-    thirdGroupItems[0] = (MenuNode) new SaveShortcutItem();
-    thirdGroupItems[1] = (MenuNode) new StaticImageItem();
-    thirdGroupItems[2] = (MenuNode) new IconTitleItem();
-    thirdGroupItems[3] = (MenuNode) new ToggleAction(this.settings.IsEnabled());
-    thirdGroupItems[4] = (MenuNode) new ConditionalItem(this.settings.IsEnabled());
-    thirdGroupItems[5] = (MenuNode) new ContentFilter(this.settings.IsEnabled());
-    thirdGroupItems[6] = (MenuNode) new ImageLinkItem(this.settings.IsEnabled());
-    thirdGroupItems[7] = (MenuNode) new ConditionalPlaceholderView(this.settings.IsEnabled());
-    thirdGroupItems[8] = (MenuNode) new AllFilter(this.settings.IsEnabled());
+    thirdGroupItems[0] = new SaveShortcutItem();
+    thirdGroupItems[1] = new StaticImageItem();
+    thirdGroupItems[2] = new IconTitleItem();
+    thirdGroupItems[3] = new ToggleAction(this.settings.IsEnabled());
+    thirdGroupItems[4] = new ConditionalItem(this.settings.IsEnabled());
+    thirdGroupItems[5] = new ContentFilter(this.settings.IsEnabled());
+    thirdGroupItems[6] = new ImageLinkItem(this.settings.IsEnabled());
+    thirdGroupItems[7] = new ConditionalPlaceholderView(this.settings.IsEnabled());
+    thirdGroupItems[8] = new AllFilter(this.settings.IsEnabled());
     ViewModeAction viewModeAction = new ViewModeAction(this.settings.IsEnabled());
     viewModeAction.SetSelected(true);
-    thirdGroupItems[9] = (MenuNode) viewModeAction;
-    thirdGroupItems[10] = (MenuNode) new BooleanFilter(this.settings.IsEnabled());
+    thirdGroupItems[9] = viewModeAction;
+    thirdGroupItems[10] = new BooleanFilter(this.settings.IsEnabled());
     ItemGroup thirdGroup = new ItemGroup(thirdGroupTitle, thirdGroupItems);
     MenuNode[] stageItems = new MenuNode[4]
     {
-      (MenuNode) new ExtensionFilterItem(this.settings.IsEnabled()),
-      (MenuNode) new BooleanOptionItem(this.settings.IsEnabled()),
+      new ExtensionFilterItem(this.settings.IsEnabled()),
+      new BooleanOptionItem(this.settings.IsEnabled()),
       null,
       null
     };
     FeatureDescriptor featureDescriptor = new FeatureDescriptor();
     featureDescriptor.SetSelected(true);
-    stageItems[2] = (MenuNode) featureDescriptor;
+    stageItems[2] = featureDescriptor;
     ShellFileFilter shellFileFilter = new ShellFileFilter(this.settings.IsEnabled());
     shellFileFilter.SetSelected(true);
-    stageItems[3] = (MenuNode) shellFileFilter;
+    stageItems[3] = shellFileFilter;
     PipelineStage stage = new PipelineStage(stageItems);
     string historyGroupTitle = StringLookup.GetString(-1399655124);
     MenuNode[] historyItems = new MenuNode[3]
     {
-      (MenuNode) new HistoryPanel(),
+      new HistoryPanel(),
       null,
       null
     };
     PlaceholderKind placeholderKind = new PlaceholderKind();
     placeholderKind.SetSelected(true);
-    historyItems[1] = (MenuNode) placeholderKind;
-    historyItems[2] = (MenuNode) new EmptyAction();
+    historyItems[1] = placeholderKind;
+    historyItems[2] = new EmptyAction();
     ItemGroup historyGroup = new ItemGroup(historyGroupTitle, historyItems);
     ItemGroup defaultGroup = new ItemGroup(StringLookup.GetString(-1399602446), new MenuNode[1]
     {
-      (MenuNode) new DefaultItem()
+      new DefaultItem()
     });
     string lastGroupTitle = StringLookup.GetString(-1399672770);
     MenuNode[] lastGroupItems = new MenuNode[4]
     {
       null,
       null,
-      (MenuNode) new DefaultToolProvider(),
-      (MenuNode) new NullEntry()
+      new DefaultToolProvider(),
+      new NullEntry()
     };
     GridPanel gridPanel = new GridPanel();
     gridPanel.SetSelected(true);
-    lastGroupItems[0] = (MenuNode) gridPanel;
+    lastGroupItems[0] = gridPanel;
     NamedItem2 namedItem = new NamedItem2(this.GetContextFactory().GetProductName());
     namedItem.SetSelected(true);
-    lastGroupItems[1] = (MenuNode) namedItem;
+    lastGroupItems[1] = namedItem;
     ItemGroup lastGroup = new ItemGroup(lastGroupTitle, lastGroupItems);
     // When the settings flag is on, one item is added here; when it is off, two different items
     // are added instead. Either way, these come before the trailing items.
     if (this.settings.IsEnabled())
     {
-      lastGroup.GetChildren().Add((MenuNode) new PlaceholderItem());
+      lastGroup.GetChildren().Add(new PlaceholderItem());
     }
     else
     {
-      lastGroup.GetChildren().Add((MenuNode) new BlankItemKind());
-      lastGroup.GetChildren().Add((MenuNode) new PluginDescriptor());
+      lastGroup.GetChildren().Add(new BlankItemKind());
+      lastGroup.GetChildren().Add(new PluginDescriptor());
     }
     ItemList lastGroupChildren = lastGroup.GetChildren();
     MenuNode[] trailingItems = new MenuNode[2]
     {
-      (MenuNode) new BlankNode(),
+      new BlankNode(),
       null
     };
     DefaultMenuItem notesPanel = new DefaultMenuItem();
     notesPanel.SetSelected(true);
-    trailingItems[1] = (MenuNode) notesPanel;
+    trailingItems[1] = notesPanel;
     // Trailing items are appended after the conditional ones, so they always end the last group.
-    lastGroupChildren.AddRange((System.Collections.Generic.IEnumerable<MenuNode>) trailingItems);
+    lastGroupChildren.AddRange(trailingItems);
     // The top-level order of the seven groups is the on-screen order.
     return new ItemList(new MenuNode[7]
     {
-      (MenuNode) firstGroup,
-      (MenuNode) secondGroup,
-      (MenuNode) thirdGroup,
-      (MenuNode) stage,
-      (MenuNode) historyGroup,
-      (MenuNode) defaultGroup,
-      (MenuNode) lastGroup
+      firstGroup,
+      secondGroup,
+      thirdGroup,
+      stage,
+      historyGroup,
+      defaultGroup,
+      lastGroup
     });
   }
 }

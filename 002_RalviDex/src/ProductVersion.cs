@@ -54,9 +54,9 @@ internal sealed class ProductVersion
     else if (parts.Length == 3)
       suffix = string.Empty;
     else
-      return (ProductVersion) null;
+      return null;
     ProductVersion version = new ProductVersion(TextHelpers2.ParseIntOrDefault(parts[0], 0), TextHelpers2.ParseIntOrDefault(parts[1], 0), TextHelpers2.ParseIntOrDefault(parts[2], 0), isPreview, suffix);
-    return version.Major() <= 0 ? (ProductVersion) null : version;
+    return version.Major() <= 0 ? null : version;
   }
 
   /// <summary>

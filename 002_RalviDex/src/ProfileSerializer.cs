@@ -18,7 +18,7 @@ internal sealed class ProfileSerializer : IChangeNotifier2, IEntityWriter
     {
         model = profile;
         PageWriter writer = new PageWriter();
-        writer.SaveToFile(profile.GetServerName(), (IEntityWriter)this);
+        writer.SaveToFile(profile.GetServerName(), this);
     }
 
     public void AttachTyped(ProfileModel profile)

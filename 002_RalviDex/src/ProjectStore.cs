@@ -431,7 +431,7 @@ internal sealed partial class ProjectStore : ModelBinding2<AppConfiguration>, IS
         // Privileged entries are disconnected before their user is removed.
         if (entryP.IsPrivileged())
         {
-            ((IStorageService)this).Register(entryP);
+            this.Register(entryP);
         }
 
         entryP.GetClusterSettings().RemoveUser(entryP.GetTooltip());

@@ -408,7 +408,7 @@ internal sealed class QueryExecutor : CommandBase2, IFilterEditor, IDataNode
 
     private void OnEntryChanged(INodeBase node, ChangeKind kind)
     {
-        if ((object)node == (object)mEntry)
+        if (node == mEntry)
         {
             // Stops and closes the panel when its own entry loses privilege or is removed; changes
             // to other nodes are ignored.

@@ -52,7 +52,7 @@ internal sealed class RolePrivilegeEditor : StatefulBase, IPrivilegeEditor2, IPa
     this.anyResource = new BoolSetting(false);
     // Selecting "any resource" stashes the database and collection names before blanking them, so
     // switching back to the database kind can restore what the user had typed.
-    this.GetAdminLabel().AddChangedHandler((ValueChangedHandler<bool>) (isSelected =>
+    this.GetAdminLabel().AddChangedHandler(isSelected =>
     {
       if (isSelected)
       {
@@ -68,7 +68,7 @@ internal sealed class RolePrivilegeEditor : StatefulBase, IPrivilegeEditor2, IPa
           handler();
       }
       this.UpdateEnabledState();
-    }));
+    });
   }
 
   /// <summary>
@@ -86,7 +86,7 @@ internal sealed class RolePrivilegeEditor : StatefulBase, IPrivilegeEditor2, IPa
     this.UpdateEnabledState();
     this.NotifyIfReady();
     if (!this.confirmed)
-      return (RoleEditorPrivilege) null;
+      return null;
     return this.BuildPrivilege();
   }
 
@@ -107,7 +107,7 @@ internal sealed class RolePrivilegeEditor : StatefulBase, IPrivilegeEditor2, IPa
     this.UpdateEnabledState();
     this.NotifyIfReady();
     if (!this.confirmed)
-      return (RoleEditorPrivilege) null;
+      return null;
     return this.BuildPrivilege();
   }
 
@@ -117,7 +117,7 @@ internal sealed class RolePrivilegeEditor : StatefulBase, IPrivilegeEditor2, IPa
   /// </summary>
   public override void ApplyChanges()
   {
-    if (((List<string>) this.GetCollectionNamesList()).Count == 0)
+    if (((List<string>)this.GetCollectionNamesList()).Count == 0)
     {
       this.errorLogger.ShowError(StringLookup.GetString(-1399399537));
     }
@@ -140,7 +140,7 @@ internal sealed class RolePrivilegeEditor : StatefulBase, IPrivilegeEditor2, IPa
     this.GetAdminLabel().Deactivate();
     // Dropping the change subscribers here means handlers added before a reset never fire
     // afterwards.
-    this.changed = (ChangeHandler) null;
+    this.changed = null;
   }
 
   /// <summary>
@@ -149,7 +149,7 @@ internal sealed class RolePrivilegeEditor : StatefulBase, IPrivilegeEditor2, IPa
   /// </summary>
   private RoleEditorPrivilege BuildPrivilege()
   {
-    RoleEditorPrivilege editorPrivilege = (RoleEditorPrivilege) null;
+    RoleEditorPrivilege editorPrivilege = null;
     if (this.GetAdminLabel().GetValue())
       editorPrivilege = RoleEditorPrivilege.CreateAnyPrivilege();
     else if (this.GetDatabaseOption().GetValue())
@@ -219,7 +219,7 @@ internal sealed class RolePrivilegeEditor : StatefulBase, IPrivilegeEditor2, IPa
   {
     this.availableActions.Clear();
     string[] strArray = EntryCatalog.GetTextsByFlags(ActionFilter.AnyResource, this.documentEntry.GetClusterSettings().GetLogger());
-    this.availableActions.AddRange((IEnumerable<string>) strArray);
+    this.availableActions.AddRange(strArray);
   }
 
   private void OnClusterResourceChanged(bool isSelected)
@@ -244,7 +244,7 @@ internal sealed class RolePrivilegeEditor : StatefulBase, IPrivilegeEditor2, IPa
   {
     this.availableActions.Clear();
     string[] strArray = EntryCatalog.GetTextsByFlags(ActionFilter.Cluster, this.documentEntry.GetClusterSettings().GetLogger());
-    this.availableActions.AddRange((IEnumerable<string>) strArray);
+    this.availableActions.AddRange(strArray);
   }
 
   /// <summary>
@@ -292,7 +292,7 @@ internal sealed class RolePrivilegeEditor : StatefulBase, IPrivilegeEditor2, IPa
   {
     List<string> names = new List<string>() { string.Empty };
     if (this.documentEntry.GetTooltip() == this.GetName().GetValue())
-      names.AddRange((IEnumerable<string>) this.documentEntry.GetDocuments().GetNames());
+      names.AddRange(this.documentEntry.GetDocuments().GetNames());
     this.GetRoleLabel().SetValues(names.ToArray());
   }
 
@@ -300,14 +300,14 @@ internal sealed class RolePrivilegeEditor : StatefulBase, IPrivilegeEditor2, IPa
   {
     this.availableActions.Clear();
     string[] strArray = EntryCatalog.GetTextsByFlags(ActionFilter.Collection, this.documentEntry.GetClusterSettings().GetLogger());
-    this.availableActions.AddRange((IEnumerable<string>) strArray);
+    this.availableActions.AddRange(strArray);
   }
 
   private void LoadDatabaseActions()
   {
     this.availableActions.Clear();
     string[] strArray = EntryCatalog.GetTextsByFlags(ActionFilter.Database, this.documentEntry.GetClusterSettings().GetLogger());
-    this.availableActions.AddRange((IEnumerable<string>) strArray);
+    this.availableActions.AddRange(strArray);
   }
 
   /// <summary>
@@ -332,7 +332,7 @@ internal sealed class RolePrivilegeEditor : StatefulBase, IPrivilegeEditor2, IPa
   /// <summary>
   /// Despite the name, this returns the actions offered for the current kind, not database names.
   /// </summary>
-  public IEnumerable<string> GetDatabaseNamesList() => (IEnumerable<string>) this.availableActions;
+  public IEnumerable<string> GetDatabaseNamesList() => this.availableActions;
 
   /// <summary>
   /// Picks the selected-action list for the active kind, in the same priority as BuildPrivilege. If
@@ -341,12 +341,12 @@ internal sealed class RolePrivilegeEditor : StatefulBase, IPrivilegeEditor2, IPa
   public IEnumerable<string> GetCollectionNamesList()
   {
     if (this.GetDatabaseOption().GetValue() && !this.GetRoleLabel().HasText())
-      return (IEnumerable<string>) this.databaseActions;
+      return this.databaseActions;
     if (this.GetDatabaseOption().GetValue())
-      return (IEnumerable<string>) this.collectionActions;
+      return this.collectionActions;
     if (this.GetWriteLabel().GetValue())
-      return (IEnumerable<string>) this.clusterActions;
-    return this.GetAdminLabel().GetValue() ? (IEnumerable<string>) this.anyResourceActions : (IEnumerable<string>) new List<string>();
+      return this.clusterActions;
+    return this.GetAdminLabel().GetValue() ? this.anyResourceActions : (IEnumerable<string>)new List<string>();
   }
 
   /// <summary>
@@ -387,7 +387,7 @@ internal sealed class RolePrivilegeEditor : StatefulBase, IPrivilegeEditor2, IPa
     do
     {
       previous = current;
-      ChangeHandler combined = (ChangeHandler) Delegate.Combine((Delegate) previous, (Delegate) handler);
+      ChangeHandler combined = (ChangeHandler)Delegate.Combine(previous, handler);
       current = System.Threading.Interlocked.CompareExchange<ChangeHandler>(ref this.changed, combined, previous);
     }
     while (current != previous);
@@ -403,7 +403,7 @@ internal sealed class RolePrivilegeEditor : StatefulBase, IPrivilegeEditor2, IPa
     do
     {
       previous = current;
-      ChangeHandler remaining = (ChangeHandler) Delegate.Remove((Delegate) previous, (Delegate) handler);
+      ChangeHandler remaining = (ChangeHandler)Delegate.Remove(previous, handler);
       current = System.Threading.Interlocked.CompareExchange<ChangeHandler>(ref this.changed, remaining, previous);
     }
     while (current != previous);

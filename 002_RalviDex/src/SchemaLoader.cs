@@ -234,7 +234,7 @@ internal sealed class SchemaLoader : IRegistry
             previous = current;
             FlagHandler2 combined = (FlagHandler2)System.Delegate.Combine(previous, handler);
             current = System.Threading.Interlocked.CompareExchange<FlagHandler2>(ref progressHandler, combined, previous);
-        } while ((object)current != (object)previous);
+        } while (current != (object)previous);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -249,6 +249,6 @@ internal sealed class SchemaLoader : IRegistry
             previous = current;
             FlagHandler2 remaining = (FlagHandler2)System.Delegate.Remove(previous, handler);
             current = System.Threading.Interlocked.CompareExchange<FlagHandler2>(ref progressHandler, remaining, previous);
-        } while ((object)current != (object)previous);
+        } while (current != (object)previous);
     }
 }

@@ -320,7 +320,7 @@ internal sealed partial class ScopeDialog : ConfirmationDialog2, IQueryService, 
         return;
       default:
         // Only the three known scopes can be set; any other value throws.
-        throw new ArgumentOutOfRangeException(StringLookup.GetString(-1399723200), (object)aScope, (string)null);
+        throw new ArgumentOutOfRangeException(StringLookup.GetString(-1399723200), aScope, null);
     }
   }
 

@@ -51,7 +51,7 @@ internal sealed class ScriptBuilder2
             { StringLookup.GetString(-1399715747), (MongoDB.Bson.BsonValue)userStore.GetSettings().GetLabel() },
             { StringLookup.GetString(-1399717360), (MongoDB.Bson.BsonValue)(userStore.GetSettings().GetPageIndex() + 1) },
             { StringLookup.GetString(-1399447990), (MongoDB.Bson.BsonValue)userStore.GetSettings().GetPageSize() },
-            { StringLookup.GetString(-1399448038), (MongoDB.Bson.BsonValue)schemaMessage }
+            { StringLookup.GetString(-1399448038), schemaMessage }
         };
     }
 
@@ -72,11 +72,11 @@ internal sealed class ScriptBuilder2
 
         foreach (INodeView2 column in userStore.GetRoles())
         {
-            columnList.Add((MongoDB.Bson.BsonValue)BuildStageDocument(column.GetRootNode(), null));
+            columnList.Add(BuildStageDocument(column.GetRootNode(), null));
         }
 
         // Append the new item
-        columnList.Add((MongoDB.Bson.BsonValue)BuildStageDocument(schemaItem, null));
+        columnList.Add(BuildStageDocument(schemaItem, null));
 
         return columnList;
     }
@@ -93,7 +93,7 @@ internal sealed class ScriptBuilder2
         {
             if (column.GetRootNode().GetRank() != schemaItem.GetRank())
             {
-                columnList.Add((MongoDB.Bson.BsonValue)BuildStageDocument(column.GetRootNode(), null));
+                columnList.Add(BuildStageDocument(column.GetRootNode(), null));
             }
         }
 
@@ -108,11 +108,11 @@ internal sealed class ScriptBuilder2
         {
             if (column.GetRootNode().GetRank() != schemaItem.GetRank())
             {
-                by.Add((MongoDB.Bson.BsonValue)BuildStageDocument(column.GetRootNode(), null));
+                by.Add(BuildStageDocument(column.GetRootNode(), null));
             }
             else
             {
-                by.Add((MongoDB.Bson.BsonValue)BuildStageDocument(schemaItem, @as));
+                by.Add(BuildStageDocument(schemaItem, @as));
             }
         }
 
@@ -178,7 +178,7 @@ internal sealed class ScriptBuilder2
         // The filter is compared as JSON text, but the value written is GetFilter().
         if (schemaItem.ToJsonText() != StringLookup.GetString(-1399417887) || (alter != null && alter.ToJsonText() != schemaItem.ToJsonText()))
         {
-            bsonDocument.Add(StringLookup.GetString(-1399447610), (MongoDB.Bson.BsonValue)schemaItem.GetFilter());
+            bsonDocument.Add(StringLookup.GetString(-1399447610), schemaItem.GetFilter());
         }
 
         return bsonDocument;

@@ -20,7 +20,7 @@ internal sealed class ScriptCollectionReader : IPageGroupSource
         MongoDB.Bson.BsonValue codeValue;
         System.Collections.Generic.List<TaggedItem> items = new System.Collections.Generic.List<TaggedItem>();
 
-        foreach (MongoDB.Bson.BsonDocument document in MongoDB.Driver.IAsyncCursorSourceExtensions.ToEnumerable<MongoDB.Bson.BsonDocument>(MongoDB.Driver.IMongoCollectionExtensions.Find<MongoDB.Bson.BsonDocument>(store.GetCollection(StringLookup.GetString(-1399440976)), FilterFactory.Empty(), (MongoDB.Driver.FindOptions)null), default(System.Threading.CancellationToken))) {
+        foreach (MongoDB.Bson.BsonDocument document in MongoDB.Driver.IAsyncCursorSourceExtensions.ToEnumerable<MongoDB.Bson.BsonDocument>(MongoDB.Driver.IMongoCollectionExtensions.Find<MongoDB.Bson.BsonDocument>(store.GetCollection(StringLookup.GetString(-1399440976)), FilterFactory.Empty(), null), default(System.Threading.CancellationToken))) {
             MongoDB.Bson.BsonValue nameValue;
 
             // Documents without a string name are skipped.

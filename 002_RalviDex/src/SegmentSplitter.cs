@@ -39,18 +39,18 @@ internal sealed class SegmentSplitter
 
         while (token != null)
         {
-            if (!((object)token is TextTag) &&
-                !((object)token is NotificationException) &&
-                !((object)token is MessageException2) &&
-                !((object)token is TextNamedItem) &&
-                !((object)token is TextToken))
+            if (!(token is TextTag) &&
+                !(token is NotificationException) &&
+                !(token is MessageException2) &&
+                !(token is TextNamedItem) &&
+                !(token is TextToken))
             {
                 pending.Add(token);
 
-                if ((object)token is EofToken)
+                if (token is EofToken)
                 {
                     // finish the ongoing token
-                    if (pending.Count != 0 && (object)pending[0] != (object)token)
+                    if (pending.Count != 0 && pending[0] != token)
                     {
                         results.Add(CreateSpan(pending));
                     }

@@ -41,7 +41,7 @@ internal sealed class SelectionPresenter3 : ViewContext
 	private IDataNode FindNode(IWidget view)
 	{
 		return _nodeMap.Cast<DictionaryEntry>()
-			.Where(entry => entry.Value == (object)view)
+			.Where(entry => entry.Value == view)
 			.Select(entry => entry.Key)
 			.First() as IDataNode;
 	}

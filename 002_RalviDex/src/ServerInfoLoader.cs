@@ -94,7 +94,7 @@ internal sealed class ServerInfoLoader2 : IRegistry
             // empty nor the looked-up string becomes the only database name.
             if (MongoErrorClassifier2.IsUnauthorized(exception))
             {
-                if ((int)settings.ProxyKind != 0)
+                if (settings.ProxyKind != 0)
                 {
                     if (settings.DefaultUser != string.Empty && settings.DefaultUser != StringLookup.GetString(-1399710014))
                     {

@@ -256,7 +256,7 @@ internal sealed class ServerStatusMonitor : CommandBase2, IFilterNode, IDataNode
         do
         {
             previous = current;
-            DocumentsLoadedHandler value = (DocumentsLoadedHandler) Delegate.Combine((Delegate) previous, (Delegate) handler);
+            DocumentsLoadedHandler value = (DocumentsLoadedHandler)Delegate.Combine(previous, handler);
             current = System.Threading.Interlocked.CompareExchange<DocumentsLoadedHandler>(ref this.samplesCollected, value, previous);
         }
         while (current != previous);
@@ -269,7 +269,7 @@ internal sealed class ServerStatusMonitor : CommandBase2, IFilterNode, IDataNode
         do
         {
             previous = current;
-            DocumentsLoadedHandler value = (DocumentsLoadedHandler) Delegate.Remove((Delegate) previous, (Delegate) handler);
+            DocumentsLoadedHandler value = (DocumentsLoadedHandler)Delegate.Remove(previous, handler);
             current = System.Threading.Interlocked.CompareExchange<DocumentsLoadedHandler>(ref this.samplesCollected, value, previous);
         }
         while (current != previous);
@@ -282,7 +282,7 @@ internal sealed class ServerStatusMonitor : CommandBase2, IFilterNode, IDataNode
         do
         {
             previous = current;
-            ErrorCallback value = (ErrorCallback) Delegate.Combine((Delegate) previous, (Delegate) handler);
+            ErrorCallback value = (ErrorCallback)Delegate.Combine(previous, handler);
             current = System.Threading.Interlocked.CompareExchange<ErrorCallback>(ref this.errorOccurred, value, previous);
         }
         while (current != previous);
@@ -295,7 +295,7 @@ internal sealed class ServerStatusMonitor : CommandBase2, IFilterNode, IDataNode
         do
         {
             previous = current;
-            ErrorCallback value = (ErrorCallback) Delegate.Remove((Delegate) previous, (Delegate) handler);
+            ErrorCallback value = (ErrorCallback)Delegate.Remove(previous, handler);
             current = System.Threading.Interlocked.CompareExchange<ErrorCallback>(ref this.errorOccurred, value, previous);
         }
         while (current != previous);

@@ -23,8 +23,8 @@ internal sealed class SettingsBinder2 : ViewPresenterBase<ISchemaReader, IRoleEd
         BindingExtensions3.BindEditor(GetFirst().GetMiddleRows(), GetSecond().FilterBinding());
         // These two editors are cast to TextBinding; the cast throws if the editor returns a
         // different type.
-        BindingExtensions3.BindEditor(GetFirst().GetSpanRows(), (TextBinding)GetSecond().RolesPage());
-        BindingExtensions3.BindEditor(GetFirst().GetOffsetRows(), (TextBinding)GetSecond().PrivilegesPage());
+        BindingExtensions3.BindEditor(GetFirst().GetSpanRows(), GetSecond().RolesPage());
+        BindingExtensions3.BindEditor(GetFirst().GetOffsetRows(), GetSecond().PrivilegesPage());
 
         // Role edits flow back to the reader, while role lookups and schema checks are answered
         // from the reader.

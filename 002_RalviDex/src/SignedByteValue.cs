@@ -137,7 +137,7 @@ internal sealed class SignedByteValue : VariantBase
 				SetSignedByte(((SignedByteValue)source).GetSignedByte());
 				break;
 			case 19:
-				SetSignedByte(Convert.ToSByte((object)((ArrayVariant)source).GetArray()));
+				SetSignedByte(Convert.ToSByte(((ArrayVariant)source).GetArray()));
 				break;
 			case 22:
 				SetSignedByte((sbyte)((GuidVariant)source).GetRawValue());

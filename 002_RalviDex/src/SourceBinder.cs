@@ -23,13 +23,13 @@ internal sealed class SourceBinder : BinderBase
         // Fields are assigned before handlers are registered because the handlers read them.
         connectionEditor = outerFormPageController;
         fieldSet = formPageController;
-        BindingExtensions3.BindEditor(outerFormPageController.GetServerBox(), (TextBinding)formPageController.GetFieldName());
+        BindingExtensions3.BindEditor(outerFormPageController.GetServerBox(), formPageController.GetFieldName());
         BindingExtensions3.BindEditor(outerFormPageController.GetFirstItemBox(), formPageController.GetFieldSpan());
         BindingExtensions3.BindEditor(outerFormPageController.GetSecondItemBox(), formPageController.GetFieldValue());
         BindingExtensions3.BindEditor(outerFormPageController.GetThirdPanel(), formPageController.GetFieldBlock());
         BindingExtensions3.BindEditor(outerFormPageController.GetFourthPanel(), formPageController.GetFieldState());
         BindingExtensions3.BindEditor(outerFormPageController.GetDatabaseBar(), formPageController.GetFieldMode());
-        BindingExtensions3.BindEditor(outerFormPageController.GetFooterPanel(), (TextBinding)formPageController.GetFieldText());
+        BindingExtensions3.BindEditor(outerFormPageController.GetFooterPanel(), formPageController.GetFieldText());
         // Detach runs on the editor's result and unregisters all three handlers, so the binder
         // stops serving names afterwards.
         outerFormPageController.AddResultHandler(Detach);

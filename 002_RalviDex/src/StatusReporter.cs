@@ -83,13 +83,13 @@ internal sealed class StatusReporter
             {
                 IPageReader firstNode = collection.GetFirstNode();
                 firstNode.SetSelected(true);
-                ((INodeView)m_storage).ApplyChanges(new Change[] { new Change(firstNode, ChangeKind2.Selection) });
+                m_storage.ApplyChanges(new Change[] { new Change(firstNode, ChangeKind2.Selection) });
             }
             // The first child is selected before the parent, and the parent's content and
             // selection changes are applied together afterwards.
             m_account.SetCredential(m_retryPolicy);
             m_node.SetSelected(true);
-            ((INodeView)m_storage).ApplyChanges(new Change[] { new Change(m_node, ChangeKind2.Content), new Change(m_node, ChangeKind2.Selection) });
+            m_storage.ApplyChanges(new Change[] { new Change(m_node, ChangeKind2.Content), new Change(m_node, ChangeKind2.Selection) });
         }
     }
 }

@@ -14,12 +14,12 @@ internal sealed class StoreBinder : ViewPresenterBase<ITableView2, IDocumentEdit
         // buttons.
         BindingExtensions22.BindOptions(GetFirst().GetAddButton(), GetSecond().GetFirstButton());
         BindingExtensions22.BindOptions(GetFirst().GetRemoveButton(), GetSecond().GetSecondButton());
-        BindingExtensions3.BindEditor(GetFirst().GetFirstPanel(), (TextBinding)GetSecond().GetFirstTextBox());
-        BindingExtensions3.BindEditor(GetFirst().GetSecondPanel(), (TextBinding)GetSecond().GetSecondTextBox());
+        BindingExtensions3.BindEditor(GetFirst().GetFirstPanel(), GetSecond().GetFirstTextBox());
+        BindingExtensions3.BindEditor(GetFirst().GetSecondPanel(), GetSecond().GetSecondTextBox());
         // The fourth panel is bound before the third; each panel pairs with the text box of the
         // same ordinal.
-        BindingExtensions3.BindEditor(GetFirst().GetFourthPanel(), (TextBinding)GetSecond().GetFourthTextBox());
-        BindingExtensions3.BindEditor(GetFirst().GetThirdPanel(), (TextBinding)GetSecond().GetThirdTextBox());
+        BindingExtensions3.BindEditor(GetFirst().GetFourthPanel(), GetSecond().GetFourthTextBox());
+        BindingExtensions3.BindEditor(GetFirst().GetThirdPanel(), GetSecond().GetThirdTextBox());
         BindingExtensions3.BindEditor(GetFirst().GetFirstGrid(), GetSecond().GetFirstGrid());
         BindingExtensions3.BindEditor(GetFirst().GetSecondGrid(), GetSecond().GetSecondGrid());
         BindingExtensions3.BindEditor(GetFirst().GetTree(), GetSecond().GetComboBox());

@@ -122,7 +122,7 @@ internal sealed class SubscriptionAcceptor : IAcceptor
         internal bool MatchesTarget(Subscription x)
         {
             // Matches by reference identity, not by equality.
-            return (System.Object)x.GetHandler() == (System.Object)target;
+            return x.GetHandler() == target;
         }
     }
 }

@@ -35,7 +35,7 @@ internal sealed partial class SubscriptionManager : IValueAssigner
         IItemListView view = CreateView(entry);
 
         if (view != null) {
-            ((IPageCollectionView)view).SetOwner(entry);
+            view.SetOwner(entry);
             tree.SetParentNode(view);
         }
     }
@@ -95,7 +95,7 @@ internal sealed partial class SubscriptionManager : IValueAssigner
 
         internal bool MatchesTarget(System.Collections.DictionaryEntry entry)
         {
-            return entry.Value == (object)target;
+            return entry.Value == target;
         }
     }
 }

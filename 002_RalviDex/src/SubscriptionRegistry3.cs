@@ -56,7 +56,7 @@ internal sealed class SubscriptionRegistry3 : IVisitor
 		// validation.
 		node.RemoveValidation(new ViewHandler(OnValidation));
 		// Finds the entry whose value is the validated node; if none matches, the key is null.
-		IBindable6 keyToRemove = links.Cast<DictionaryEntry>().Where((entry) => entry.Value == (object)node).Select(x => (IBindable6)x.Key).FirstOrDefault();
+		IBindable6 keyToRemove = links.Cast<DictionaryEntry>().Where((entry) => entry.Value == node).Select(x => (IBindable6)x.Key).FirstOrDefault();
 		links.Remove(keyToRemove);
 	}
 }

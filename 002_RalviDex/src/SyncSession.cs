@@ -489,7 +489,7 @@ sealed class SyncSession : CommandBase2, ITableView2, IDataNode
                 return;
             }
 
-            ((INodeView)_storage).ApplyChange(new Change(collection, ChangeKind2.Changed));
+            _storage.ApplyChange(new Change(collection, ChangeKind2.Changed));
         }, null);
     }
 

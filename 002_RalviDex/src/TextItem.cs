@@ -18,7 +18,7 @@ internal sealed class TextItem : MenuNode
     this.title = StringLookup.GetString(-1399654468);
   }
 
-  public override Image GetImage() => (Image) null;
+  public override Image GetImage() => null;
 
   public override string Title() => this.title;
 

@@ -9,7 +9,7 @@ using System;
 internal sealed class TypeResolutionException : ApplicationException
 {
     public TypeResolutionException(Type type, Exception inner)
-      : base(string.Format(StringLookup.GetString(-1399675719), (object)type.FullName, (object)inner.Message), inner)
+      : base(string.Format(StringLookup.GetString(-1399675719), type.FullName, inner.Message), inner)
     {
     }
 }

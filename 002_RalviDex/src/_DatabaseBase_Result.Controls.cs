@@ -123,7 +123,7 @@ internal static class BindingExtensions3
 
     public static void BindEditor(this IntegerValue source, SpinBinding target)
     {
-        target.SetValue((decimal)source.GetValue());
+        target.SetValue(source.GetValue());
         target.SetEnabled(source.IsLocked());
         target.SetHidden(source.IsSelected());
         target.SetLocked(source.IsExpanded());

@@ -8,7 +8,7 @@ internal sealed class PropertyBinding : BindingBase<IPrivilegeEditor2, IWorkspac
         BindingExtensions3.BindEditor(editor.GetWriteLabel(), GetSecond().GetSecondaryButton());
         BindingExtensions3.BindEditor(editor.GetAdminLabel(), GetSecond().GetTertiaryButton());
         // The primary list is cast to TextBinding; a view whose list is another type throws here.
-        BindingExtensions3.BindEditor(editor.GetName(), (TextBinding)GetSecond().GetPrimaryList());
+        BindingExtensions3.BindEditor(editor.GetName(), GetSecond().GetPrimaryList());
         BindingExtensions3.BindEditor(editor.GetRoleLabel(), GetSecond().GetSecondaryList());
     }
 

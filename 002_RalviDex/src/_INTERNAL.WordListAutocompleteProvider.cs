@@ -54,7 +54,7 @@ internal sealed class WordListAutocompleteProvider : IAutocompleteItemProvider {
 
     private void AddReservedKeywords() {
         foreach(string keyword in CatalogNames.ReservedKeywords) {
-            AddItem(new ColoredAutocompleteItem(keyword, ColorConstants.GetMinusOne(), ColorConstants.GetBlueColor(), (string)null));
+            AddItem(new ColoredAutocompleteItem(keyword, ColorConstants.GetMinusOne(), ColorConstants.GetBlueColor(), null));
         }
     }
 

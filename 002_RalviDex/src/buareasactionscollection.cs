@@ -569,7 +569,7 @@ internal sealed class WMongoDatabaseAreasActionsCollection : CommandBase2, IPage
             AanHandler value = (AanHandler)Delegate.Combine(newHandler, eventHandler);
             originalHandler = System.Threading.Interlocked.CompareExchange(ref this.myChangedEventHandler, value, newHandler);
         }
-        while ((object)originalHandler != (object)newHandler);
+        while (originalHandler != (object)newHandler);
     }
 
     /// <summary>
@@ -585,7 +585,7 @@ internal sealed class WMongoDatabaseAreasActionsCollection : CommandBase2, IPage
             AanHandler value = (AanHandler)Delegate.Remove(newHandler, eventHandler);
             originalHandler = System.Threading.Interlocked.CompareExchange(ref this.myChangedEventHandler, value, newHandler);
         }
-        while ((object)originalHandler != (object)newHandler);
+        while (originalHandler != (object)newHandler);
     }
 
     private void OnEntryChanged(INodeBase node, ChangeKind state)

@@ -10,8 +10,8 @@ internal sealed class OptionsBinding2 : BindingBase<IEditorBase, IOptionsView>, 
     BindingExtensions3.BindEditor(GetFirst().GetMaxDocumentsText(), GetSecond().GetThirdToggle());
     BindingExtensions3.BindEditor(GetFirst().GetHostLabel(), GetSecond().GetSecondCheckButton());
     BindingExtensions3.BindEditor(GetFirst().GetPortLabel(), GetSecond().GetThirdCheckButton());
-    BindingExtensions3.BindEditor(GetFirst().GetUserText(), (TextBinding) GetSecond().GetFirstRadio());
-    BindingExtensions3.BindEditor(GetFirst().GetIndexDefaultsText(), (TextBinding) GetSecond().GetSecondRadio());
+    BindingExtensions3.BindEditor(GetFirst().GetUserText(), GetSecond().GetFirstRadio());
+    BindingExtensions3.BindEditor(GetFirst().GetIndexDefaultsText(), GetSecond().GetSecondRadio());
     BindingExtensions3.BindEditor(GetFirst().GetFirstOption(), GetSecond().GetFirstList());
     BindingExtensions3.BindEditor(GetFirst().GetSecondOption(), GetSecond().GetSecondList());
     BindingExtensions3.BindEditor(GetFirst().GetFirstValue(), GetSecond().GetFirstText());
@@ -328,7 +328,7 @@ internal sealed class AppConfiguration : TrialStateBase {
   /// The host is the ToggleOptions passed to the base constructor.
   /// </summary>
   public ToggleOptions GetToggleOptions() {
-    return (ToggleOptions) Host();
+    return (ToggleOptions)Host();
   }
 
   public System.Collections.Generic.IList<string> GetRecentHosts() {
@@ -657,7 +657,7 @@ internal sealed class DocumentLoadPage : CommandBase2, IPageFieldSet, IDataNode 
     if (GetDocuments() != null) {
       dispatcher.SetServerName(source.GetDescription());
       DocumentBatchReader reader = new DocumentBatchReader(documents);
-      dispatcher.Dispatch((IDocumentSource2) reader);
+      dispatcher.Dispatch(reader);
     }
   }
 
@@ -713,11 +713,11 @@ internal sealed class DocumentLoadPage : CommandBase2, IPageFieldSet, IDataNode 
     do {
       previous = current;
 
-      StartingHandler combined = (StartingHandler) System.Delegate.Combine(previous, handler);
+      StartingHandler combined = (StartingHandler)System.Delegate.Combine(previous, handler);
 
       current = System.Threading.Interlocked.CompareExchange<StartingHandler>(ref loadStarted, combined, previous);
     }
-    while ((object) current != (object) previous);
+    while (current != (object)previous);
   }
 
   public void RemoveHandler(StartingHandler handler) {
@@ -727,11 +727,11 @@ internal sealed class DocumentLoadPage : CommandBase2, IPageFieldSet, IDataNode 
     do {
       previous = current;
 
-      StartingHandler remaining = (StartingHandler) System.Delegate.Remove(previous, handler);
+      StartingHandler remaining = (StartingHandler)System.Delegate.Remove(previous, handler);
 
       current = System.Threading.Interlocked.CompareExchange<StartingHandler>(ref loadStarted, remaining, previous);
     }
-    while ((object) current != (object) previous);
+    while (current != (object)previous);
   }
 
   public void AddValueHandler(StartingHandler handler) {
@@ -741,11 +741,11 @@ internal sealed class DocumentLoadPage : CommandBase2, IPageFieldSet, IDataNode 
     do {
       previous = current;
 
-      StartingHandler combined = (StartingHandler) System.Delegate.Combine(previous, handler);
+      StartingHandler combined = (StartingHandler)System.Delegate.Combine(previous, handler);
 
       current = System.Threading.Interlocked.CompareExchange<StartingHandler>(ref loadFinished, combined, previous);
     }
-    while ((object) current != (object) previous);
+    while (current != (object)previous);
   }
 
   public void RemoveValueHandler(StartingHandler handler) {
@@ -755,11 +755,11 @@ internal sealed class DocumentLoadPage : CommandBase2, IPageFieldSet, IDataNode 
     do {
       previous = current;
 
-      StartingHandler remaining = (StartingHandler) System.Delegate.Remove(previous, handler);
+      StartingHandler remaining = (StartingHandler)System.Delegate.Remove(previous, handler);
 
       current = System.Threading.Interlocked.CompareExchange<StartingHandler>(ref loadFinished, remaining, previous);
     }
-    while ((object) current != (object) previous);
+    while (current != (object)previous);
   }
 
   public void AddKeyHandler(StartingHandler handler) {
@@ -769,11 +769,11 @@ internal sealed class DocumentLoadPage : CommandBase2, IPageFieldSet, IDataNode 
     do {
       previous = current;
 
-      StartingHandler combined = (StartingHandler) System.Delegate.Combine(previous, handler);
+      StartingHandler combined = (StartingHandler)System.Delegate.Combine(previous, handler);
 
       current = System.Threading.Interlocked.CompareExchange<StartingHandler>(ref loadFailed, combined, previous);
     }
-    while ((object) current != (object) previous);
+    while (current != (object)previous);
   }
 
   public void RemoveKeyHandler(StartingHandler handler) {
@@ -783,11 +783,11 @@ internal sealed class DocumentLoadPage : CommandBase2, IPageFieldSet, IDataNode 
     do {
       previous = current;
 
-      StartingHandler remaining = (StartingHandler) System.Delegate.Remove(previous, handler);
+      StartingHandler remaining = (StartingHandler)System.Delegate.Remove(previous, handler);
 
       current = System.Threading.Interlocked.CompareExchange<StartingHandler>(ref loadFailed, remaining, previous);
     }
-    while ((object) current != (object) previous);
+    while (current != (object)previous);
   }
 
   public override System.Nullable<System.Drawing.Color>

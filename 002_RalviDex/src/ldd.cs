@@ -33,12 +33,12 @@ settings.Password):
 new Renci.SshNet.SshClient(settings.Host,(int)settings.Port,settings.UserName,
 new Renci.SshNet.PrivateKeyFile(settings.Database,
 settings.Collection));
-((Renci.SshNet.BaseClient)client).Connect();
+client.Connect();
 // This second flag is set only if Connect did not throw.
 runner.
 SetFlag(StringLookup.GetString(- 1399426916),
 false);
-((Renci.SshNet.BaseClient)client).Disconnect();}}
+client.Disconnect();}}
 }
 
 internal sealed class AuthenticationInfo

@@ -135,7 +135,7 @@ internal sealed class SubscriptionRegistry : SubscriptionBase
     {
         // Add throws on a duplicate key, so each view key can be registered only once until its
         // node is released.
-        views.Add(newId, (IDataNode)a);
+        views.Add(newId, a);
         // The release handler is attached after the add succeeds, so a failed add leaves no
         // handler behind.
         a.AddValidation(new ViewHandler(OnViewReleased));

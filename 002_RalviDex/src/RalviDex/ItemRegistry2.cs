@@ -61,7 +61,7 @@ internal sealed class ItemRegistry2 : RegistryBase
     {
         // Dictionary.Add throws if the folder is already registered; the cast fails unless the
         // reader is also an IDataNode.
-        registeredNodes.Add(folder, (IDataNode)reader);
+        registeredNodes.Add(folder, reader);
         reader.AddValidation(Unregister);
     }
     static ItemRegistry2()

@@ -63,7 +63,7 @@ namespace RalviDex
 		{
 			node.RemoveValidation(new ViewHandler(HandleNodeRemoved));
 			INodeBase key = sessions.Cast<DictionaryEntry>()
-				.Where(entry => entry.Value == (object)node)
+				.Where(entry => entry.Value == node)
 				.Select(entry => (INodeBase)entry.Key)
 				.FirstOrDefault();
 			sessions.Remove(key);
