@@ -206,7 +206,7 @@ public partial class BsonConverter
 		case BsonType.Symbol:
 			return ((BsonSymbol)value).Name;
 		case BsonType.JavaScriptWithScope:
-			return ((BsonJavaScript)(BsonJavaScriptWithScope)value).Code;
+			return ((BsonJavaScriptWithScope)value).Code;
 		case BsonType.Timestamp:
 			if (!GetTimestampAsJson())
 			{
@@ -359,9 +359,9 @@ public partial class BsonConverter
 		case BsonDataType.Document:
 			// Clone gives the stored value a different instance from the caller's document or
 			// array.
-			return ((BsonValue)(BsonDocument)value).Clone();
+			return ((BsonDocument)value).Clone();
 		case BsonDataType.Array:
-			return ((BsonValue)(BsonArray)value).Clone();
+			return ((BsonArray)value).Clone();
 		case BsonDataType.Binary:
 		{
 			BsonBinaryData obj = (BsonBinaryData)value;

@@ -8,7 +8,7 @@ internal static class CaseFirstConverter {
     internal static string ToName(CaseFirstMode value) {
         switch (value) {
         default:
-            throw new ArgumentOutOfRangeException("value", (object)value, (string)null);
+            throw new ArgumentOutOfRangeException("value", value, null);
         case CaseFirstMode.Upper:
             return "upper";
         case CaseFirstMode.Lower:
@@ -24,7 +24,7 @@ internal static class CaseFirstConverter {
         if (!(value == "upper")) {
             if (!(value == "lower")) {
                 if (!(value == "off")) {
-                    throw new ArgumentOutOfRangeException("value", (object)value, (string)null);
+                    throw new ArgumentOutOfRangeException("value", value, null);
                 }
                 return CaseFirstMode.Off;
             }

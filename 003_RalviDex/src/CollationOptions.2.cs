@@ -35,7 +35,7 @@ internal class CollationOptions {
     /// writes it.
     /// </summary>
     internal bool Equals(CollationOptions other) {
-        if ((object)this == (object)other) {
+        if (this == other) {
             return true;
         }
         if (other == null) {

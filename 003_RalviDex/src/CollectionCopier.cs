@@ -169,14 +169,14 @@ internal class CollectionCopier
 	{
 		// Counted before sending, so a failing batch is in both processed and failed. The rethrow
 		// ends this job, and Run reports the error.
-		this.processedCount += (long)batch.Count;
+		this.processedCount += batch.Count;
 		try
 		{
 			destination.InsertBatch(batch);
 		}
 		catch
 		{
-			this.failedCount += (long)batch.Count;
+			this.failedCount += batch.Count;
 			throw;
 		}
 	}

@@ -58,7 +58,7 @@ internal class CommandRunner : INewIndexService
                 (FilterHandler3)Delegate.Combine(expected, observer);
             current = System.Threading.Interlocked.CompareExchange<FilterHandler3>(ref this.changeObservers, value, expected);
 		}
-		while ((object)current != (object)expected);
+		while (current != (object)expected);
 	}
 
     /// <summary>
@@ -76,6 +76,6 @@ internal class CommandRunner : INewIndexService
                 (FilterHandler3)Delegate.Remove(expected, observer);
             current = System.Threading.Interlocked.CompareExchange<FilterHandler3>(ref this.changeObservers, value, expected);
 		}
-		while ((object)current != (object)expected);
+		while (current != (object)expected);
 	}
 }

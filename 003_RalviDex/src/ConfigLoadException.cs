@@ -8,7 +8,7 @@ using System;
     private const string MessageFormat = "Unable to load configuration file '{0}'.\r\nPerhaps the file is damaged.\r\nError details: {1}";
 
     internal ConfigLoadException(string path, Exception innerException)
-      : base(string.Format("Unable to load configuration file '{0}'.\r\nPerhaps the file is damaged.\r\nError details: {1}", (object) path, (object) innerException.Message), innerException)
+      : base(string.Format("Unable to load configuration file '{0}'.\r\nPerhaps the file is damaged.\r\nError details: {1}", path, innerException.Message), innerException)
     {
     }
   }

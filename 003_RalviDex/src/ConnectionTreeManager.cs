@@ -223,7 +223,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 		// left without an owner.
 		if (server.IsConnected)
 		{
-			((IPaintHandler)server).Refresh();
+			server.Refresh();
 		}
 		servers.Remove(server);
 		Notify(server, ConnectionEventKind.Removed);
@@ -251,7 +251,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 	/// </summary>
 	IMongoStore IWorkspace.FindCollection(IMongoRepository database, string name)
 	{
-		CollectionInfo info = ((DatabaseObjectLoader)((IPaintSource)database).CreateQuery()).FindCollection(name);
+		CollectionInfo info = ((DatabaseObjectLoader)database.CreateQuery()).FindCollection(name);
 		IMongoStore collection = null;
 		if (info != null)
 		{
@@ -521,7 +521,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 		{
 			IServer server = NodeExtensions.GetServerNode(item);
 			target = server;
-			connection = (IPaintHandler)server;
+			connection = server;
 			// If any database refuses to close, the server's own windows are still offered for
 			// closing, but the server stays connected.
 			foreach (IMongoRepository current in server.Databases)
@@ -537,7 +537,7 @@ internal class ConnectionTreeManager : OptionsPresenterBase<ApplicationOptions>,
 		{
 			// Windows are matched to the target by reference. Execute returning false means that
 			// window declined to close.
-			if (window.Host() != null && (object)window.Host() == (object)target && !window.Execute())
+			if (window.Host() != null && window.Host() == target && !window.Execute())
 			{
 				closed = false;
 				break;

@@ -59,8 +59,8 @@ internal class CreateCollectionViewModel : CommandBase, IViewModelHost, IRequest
         validatorValue = new StringValue();
         // Validation level starts at Strict and action at Error, and each list offers every name
         // its mapper knows.
-        validationLevelValue = new StringListValue(ValidationLevelMapper.ToName(CollectionType.Strict), (IEnumerable<string>)ValidationLevelMapper.GetNames());
-        validationActionValue = new StringListValue(ValidationActionMapper.ToName(CollectionLocation.Error), (IEnumerable<string>)ValidationActionMapper.GetNames());
+        validationLevelValue = new StringListValue(ValidationLevelMapper.ToName(CollectionType.Strict), ValidationLevelMapper.GetNames());
+        validationActionValue = new StringListValue(ValidationActionMapper.ToName(CollectionLocation.Error), ValidationActionMapper.GetNames());
         showScriptCommand = new ChangeNotifier(new ActionHandler(ShowScript));
         // Collation is edited through a separate field editor and copied into the collection info
         // only when the server supports collation.
@@ -285,6 +285,6 @@ internal class CreateCollectionViewModel : CommandBase, IViewModelHost, IRequest
 /// incorrect."
 /// </summary>
 internal class FieldFormatException2 : System.Exception {
-    internal FieldFormatException2(string fieldName) : base(string.Format("'{0}' field format is incorrect.", (object)fieldName)) {
+    internal FieldFormatException2(string fieldName) : base(string.Format("'{0}' field format is incorrect.", fieldName)) {
     }
 }

@@ -106,10 +106,10 @@ internal class DataLoader : IChangeSource
       do
       {
          val2 = val;
-         System.Delegate val3 = (System.Delegate)global::System.Delegate.Combine((global::System.Delegate)val2, (global::System.Delegate)handler);
+         System.Delegate val3 = global::System.Delegate.Combine(val2, handler);
          val = global::System.Threading.Interlocked.CompareExchange<StartingHandler>(ref this.starting, (StartingHandler)val3, (StartingHandler)val2);
       }
-      while ((object)val != (object)val2);
+      while (val != (object)val2);
    }
 
    public void RemoveStarting(StartingHandler handler)
@@ -119,10 +119,10 @@ internal class DataLoader : IChangeSource
       do
       {
          val2 = val;
-         System.Delegate val3 = (System.Delegate)global::System.Delegate.Remove((global::System.Delegate)val2, (global::System.Delegate)handler);
+         System.Delegate val3 = global::System.Delegate.Remove(val2, handler);
          val = global::System.Threading.Interlocked.CompareExchange<StartingHandler>(ref this.starting, (StartingHandler)val3, (StartingHandler)val2);
       }
-      while ((object)val != (object)val2);
+      while (val != (object)val2);
    }
 
    public void AddCompleted(StatusHandler handler)
@@ -132,10 +132,10 @@ internal class DataLoader : IChangeSource
       do
       {
          val2 = val;
-         System.Delegate val3 = (System.Delegate)global::System.Delegate.Combine((global::System.Delegate)val2, (global::System.Delegate)handler);
+         System.Delegate val3 = global::System.Delegate.Combine(val2, handler);
          val = global::System.Threading.Interlocked.CompareExchange<StatusHandler>(ref this.completed, (StatusHandler)val3, (StatusHandler)val2);
       }
-      while ((object)val != (object)val2);
+      while (val != (object)val2);
    }
 
    public void RemoveCompleted(StatusHandler handler)
@@ -145,10 +145,10 @@ internal class DataLoader : IChangeSource
       do
       {
          val2 = val;
-         System.Delegate val3 = (System.Delegate)global::System.Delegate.Remove((global::System.Delegate)val2, (global::System.Delegate)handler);
+         System.Delegate val3 = global::System.Delegate.Remove(val2, handler);
          val = global::System.Threading.Interlocked.CompareExchange<StatusHandler>(ref this.completed, (StatusHandler)val3, (StatusHandler)val2);
       }
-      while ((object)val != (object)val2);
+      while (val != (object)val2);
    }
 
    /// <summary>

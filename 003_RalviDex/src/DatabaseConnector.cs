@@ -108,7 +108,7 @@ public class DatabaseConnector : ISqlDatabase2
 			DetailsChangedHandler value = (DetailsChangedHandler)Delegate.Combine(delegate6, handler);
 			delegate7 = System.Threading.Interlocked.CompareExchange(ref this.detailsChanged, value, delegate6);
 		}
-		while ((object)delegate7 != (object)delegate6);
+		while (delegate7 != (object)delegate6);
 	}
 
 	/// <summary>
@@ -125,7 +125,7 @@ public class DatabaseConnector : ISqlDatabase2
 			DetailsChangedHandler value = (DetailsChangedHandler)Delegate.Remove(delegate6, handler);
 			delegate7 = System.Threading.Interlocked.CompareExchange(ref this.detailsChanged, value, delegate6);
 		}
-		while ((object)delegate7 != (object)delegate6);
+		while (delegate7 != (object)delegate6);
 	}
 
 	/// <summary>
@@ -142,7 +142,7 @@ public class DatabaseConnector : ISqlDatabase2
 			SqlConnectionChangedHandler value = (SqlConnectionChangedHandler)Delegate.Combine(delegate8, handler);
 			delegate9 = System.Threading.Interlocked.CompareExchange(ref this.connectionChanged, value, delegate8);
 		}
-		while ((object)delegate9 != (object)delegate8);
+		while (delegate9 != (object)delegate8);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
@@ -156,7 +156,7 @@ public class DatabaseConnector : ISqlDatabase2
 			SqlConnectionChangedHandler value = (SqlConnectionChangedHandler)Delegate.Remove(delegate8, handler);
 			delegate9 = System.Threading.Interlocked.CompareExchange(ref this.connectionChanged, value, delegate8);
 		}
-		while ((object)delegate9 != (object)delegate8);
+		while (delegate9 != (object)delegate8);
 	}
 
 	private void OnServerChanged(string value)

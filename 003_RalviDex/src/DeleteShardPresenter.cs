@@ -70,7 +70,7 @@ internal class DeleteShardPresenter : ViewModelBase, ISyntaxRules, IStyledContro
 
 	public override Color? HighlightColor()
 	{
-		return this.server == null || this.server.Properties == null ? (Color?)null : this.server.Properties.TagColor;
+		return this.server == null || this.server.Properties == null ? null : this.server.Properties.TagColor;
 	}
 
 	public override IPaintHandler Host()

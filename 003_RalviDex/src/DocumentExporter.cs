@@ -198,7 +198,7 @@ internal class DocumentExporter
 			ExportMessageCallback value = (ExportMessageCallback)System.Delegate.Combine(delegate98, handler);
 			delegate99 = System.Threading.Interlocked.CompareExchange<ExportMessageCallback>(ref this.messageReceived, value, delegate98);
 		}
-		while ((object)delegate99 != (object)delegate98);
+		while (delegate99 != (object)delegate98);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
@@ -212,7 +212,7 @@ internal class DocumentExporter
 			ExportMessageCallback value = (ExportMessageCallback)System.Delegate.Remove(delegate98, handler);
 			delegate99 = System.Threading.Interlocked.CompareExchange<ExportMessageCallback>(ref this.messageReceived, value, delegate98);
 		}
-		while ((object)delegate99 != (object)delegate98);
+		while (delegate99 != (object)delegate98);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
@@ -226,7 +226,7 @@ internal class DocumentExporter
 			CompletionCallback value = (CompletionCallback)System.Delegate.Combine(delegate98, handler);
 			delegate99 = System.Threading.Interlocked.CompareExchange<CompletionCallback>(ref this.completed, value, delegate98);
 		}
-		while ((object)delegate99 != (object)delegate98);
+		while (delegate99 != (object)delegate98);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
@@ -240,6 +240,6 @@ internal class DocumentExporter
 			CompletionCallback value = (CompletionCallback)System.Delegate.Remove(delegate98, handler);
 			delegate99 = System.Threading.Interlocked.CompareExchange<CompletionCallback>(ref this.completed, value, delegate98);
 		}
-		while ((object)delegate99 != (object)delegate98);
+		while (delegate99 != (object)delegate98);
 	}
 }

@@ -55,7 +55,7 @@ class DocumentWindowCache : IEntityChecker
         // Finds the session by window identity. The session is the key, so a direct lookup is not
         // possible.
         IMongoRepository session = _windowManagerTable.Cast<DictionaryEntry>()
-            .Where(entry => entry.Value == (object)window)
+            .Where(entry => entry.Value == window)
             .Select(entry => (IMongoRepository)entry.Key)
             .FirstOrDefault();
         _windowManagerTable.Remove(session);

@@ -44,7 +44,7 @@ internal class DropCollectionsAction : CommandBase, ISourceGroup, IRequestPipeli
     [System.Runtime.CompilerServices.SpecialName]
     public IEnumerable<string> CollectionNames() {
         // The name selector delegate is created once and reused across calls.
-        return Enumerable.Select<IMongoStore, string>((IEnumerable<IMongoStore>)collections, DropCollectionsAction.CollectionNameSelector.cachedNameSelector ?? (DropCollectionsAction.CollectionNameSelector.cachedNameSelector = new System.Func<IMongoStore, string>(DropCollectionsAction.CollectionNameSelector.instance.SelectName)));
+        return Enumerable.Select<IMongoStore, string>(collections, DropCollectionsAction.CollectionNameSelector.cachedNameSelector ?? (DropCollectionsAction.CollectionNameSelector.cachedNameSelector = new System.Func<IMongoStore, string>(DropCollectionsAction.CollectionNameSelector.instance.SelectName)));
     }
     [System.Serializable]
     private sealed class CollectionNameSelector {

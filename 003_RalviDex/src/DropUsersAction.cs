@@ -40,7 +40,7 @@ internal class DropUsersAction : CommandBase, ITagCollection, IRequestPipeline {
     [System.Runtime.CompilerServices.SpecialName]
     public IEnumerable<string> UserNames() {
         // The selector delegate is created on first use and cached for later calls.
-        return Enumerable.Select<IUserNode, string>((IEnumerable<IUserNode>)users, DropUsersAction.UserNameSelector.cachedNameSelector ?? (DropUsersAction.UserNameSelector.cachedNameSelector = new System.Func<IUserNode, string>(DropUsersAction.UserNameSelector.instance.SelectName)));
+        return Enumerable.Select<IUserNode, string>(users, DropUsersAction.UserNameSelector.cachedNameSelector ?? (DropUsersAction.UserNameSelector.cachedNameSelector = new System.Func<IUserNode, string>(DropUsersAction.UserNameSelector.instance.SelectName)));
     }
     [System.Serializable]
     private sealed class UserNameSelector {

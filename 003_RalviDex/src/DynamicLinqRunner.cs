@@ -219,8 +219,8 @@ internal class DynamicLinqRunner
         // Documents are returned only when at least one exists and every conversion succeeded.
         if (documents.Count != 0 & allDocuments)
         {
-            return new QueryResult((IList<BsonDocument>)documents, string.Empty);
+            return new QueryResult(documents, string.Empty);
         }
-        return new QueryResult((IList<BsonDocument>)null, text.ToString());
+        return new QueryResult(null, text.ToString());
     }
 }

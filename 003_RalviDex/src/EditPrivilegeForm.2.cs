@@ -75,7 +75,7 @@ internal partial class EditPrivilegeForm : DialogForm {
 		foreach (string action in privilege.GetActions()) {
 			// Items are looked up by value, so LoadLists must run first to create an item for each
 			// action.
-			this.cbActions.Items[(object)action].CheckState = CheckState.Checked;
+			this.cbActions.Items[action].CheckState = CheckState.Checked;
 		}
 		this.UpdateEnabledProperties();
 		if (this.ShowDialog() != DialogResult.OK) { return null; }

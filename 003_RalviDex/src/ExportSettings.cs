@@ -52,7 +52,7 @@ using System;
     /// </summary>
     public object Clone()
     {
-      return (object) new ExportSettings(this);
+      return new ExportSettings(this);
     }
 
     public uint StartRow()

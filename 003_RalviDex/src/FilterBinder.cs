@@ -8,7 +8,7 @@ internal class FilterBinder : WindowPresenterBase<IRenderContext, IDialogForm>, 
     {
         // A failure reloads the whole view from the model, discarding unsaved layer and effect
         // edits.
-        Subject().Failed((ActionHandler5)OnFailed);
+        Subject().Failed(OnFailed);
         BindingExtensions.BindTo(Subject().Scale2(), Provider().ApplyButton);
         BindingExtensions.BindTo(Subject().Offset2(), Provider().CancelButton);
         BindingExtensions.BindTo(Subject().Rotation(), Provider().HelpButton);
@@ -60,7 +60,7 @@ internal class FilterBinder : WindowPresenterBase<IRenderContext, IDialogForm>, 
 
     protected override void OnReverting()
     {
-        Subject().Failed2((ActionHandler5)OnFailed);
+        Subject().Failed2(OnFailed);
         Provider().RemoveLayersChanged(OnLayersChanged);
         Provider().RemoveEffectsChanged(OnEffectsChanged);
         Provider().RemoveRoleLookup(OnRoleLookup);

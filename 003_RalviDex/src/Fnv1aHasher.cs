@@ -14,7 +14,7 @@ internal sealed class Fnv1aHasher
 			{
 				// The multiply must wrap modulo 2^32; in a checked context it would throw
 				// OverflowException.
-				hash = ((uint)text[i] ^ hash) * 16777619u;
+				hash = (text[i] ^ hash) * 16777619u;
 			}
 		}
 		return hash;

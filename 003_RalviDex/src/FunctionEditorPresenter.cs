@@ -103,7 +103,7 @@ internal class FunctionEditorPresenter : ViewModelBase, IFunctionEditorPresenter
 	public override Color? HighlightColor()
 	{
 		IServer server = this.database == null ? null : this.database.Server;
-		return server == null || server.Properties == null ? (Color?)null : server.Properties.TagColor;
+		return server == null || server.Properties == null ? null : server.Properties.TagColor;
 	}
 
 	public override IPaintHandler Host()

@@ -651,7 +651,7 @@ internal class ImportFilePresenter : ViewModelBase, IGridView, IStyledControl
 
 	public override Color? HighlightColor()
 	{
-		return this.repository == null || this.repository.Server.Properties == null ? (Color?)null : this.repository.Server.Properties.TagColor;
+		return this.repository == null || this.repository.Server.Properties == null ? null : this.repository.Server.Properties.TagColor;
 	}
 
 	public override IPaintHandler Host()

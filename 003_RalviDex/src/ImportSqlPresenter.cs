@@ -420,7 +420,7 @@ internal class ImportSqlPresenter : ViewModelBase, IEntity, IStyledControl
 
 	public override Color? HighlightColor()
 	{
-		return this.repository == null || this.repository.Server.Properties == null ? (Color?)null : this.repository.Server.Properties.TagColor;
+		return this.repository == null || this.repository.Server.Properties == null ? null : this.repository.Server.Properties.TagColor;
 	}
 
 	public override IPaintHandler Host()

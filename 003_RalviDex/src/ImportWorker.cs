@@ -71,11 +71,11 @@ using System.Threading.Tasks;
     /// </summary>
     private void ImportItem()
     {
-      this.LogInfo(string.Format("Started import '{0}'->'{1}'", (object) this.sourceName, (object) this.targetName));
+      this.LogInfo(string.Format("Started import '{0}'->'{1}'", this.sourceName, this.targetName));
       if (this.adapter.CollectionExists(this.targetName))
       {
         if (!this.overwrite)
-          throw new MessageException(string.Format("{0} '{1}' already exists.", (object) StringHelper.CapitalizeFirst(this.adapter.ItemKind()), (object) this.targetName));
+          throw new MessageException(string.Format("{0} '{1}' already exists.", StringHelper.CapitalizeFirst(this.adapter.ItemKind()), this.targetName));
         this.adapter.DropCollection(this.targetName);
       }
       // The count is taken before the reader opens, so rows added in between can push progress
@@ -134,7 +134,7 @@ using System.Threading.Tasks;
       string status = !this.aborted ? "Completed" : "Aborted";
       // Example: 100 processed with 3 failed gives "100 document(s) processed, 97 imported
       // successfully, 3 failed."
-      string message = writer.RowsFailed() == 0 ? string.Format("'{0}': {1}. {2} document(s) have been imported.", (object) this.sourceName, (object) status, (object) writer.RowsWritten()) : string.Format("'{0}': {1}. {2} document(s) processed, {3} imported successfully, {4} failed.", (object) this.sourceName, (object) status, (object) writer.RowsProcessed(), (object) writer.RowsWritten(), (object) writer.RowsFailed());
+      string message = writer.RowsFailed() == 0 ? string.Format("'{0}': {1}. {2} document(s) have been imported.", this.sourceName, status, writer.RowsWritten()) : string.Format("'{0}': {1}. {2} document(s) processed, {3} imported successfully, {4} failed.", this.sourceName, status, writer.RowsProcessed(), writer.RowsWritten(), writer.RowsFailed());
       this.LogInfo(message);
     }
 
@@ -185,7 +185,7 @@ using System.Threading.Tasks;
       do
       {
         previous = current;
-        ImportLoggedHandler combined = (ImportLoggedHandler) Delegate.Combine((Delegate) previous, (Delegate) handler);
+        ImportLoggedHandler combined = (ImportLoggedHandler)Delegate.Combine(previous, handler);
         current = Interlocked.CompareExchange<ImportLoggedHandler>(ref this.logged, combined, previous);
       }
       while (current != previous);
@@ -198,7 +198,7 @@ using System.Threading.Tasks;
       do
       {
         previous = current;
-        ImportLoggedHandler combined = (ImportLoggedHandler) Delegate.Remove((Delegate) previous, (Delegate) handler);
+        ImportLoggedHandler combined = (ImportLoggedHandler)Delegate.Remove(previous, handler);
         current = Interlocked.CompareExchange<ImportLoggedHandler>(ref this.logged, combined, previous);
       }
       while (current != previous);
@@ -211,7 +211,7 @@ using System.Threading.Tasks;
       do
       {
         previous = current;
-        NextItemHandler combined = (NextItemHandler) Delegate.Combine((Delegate) previous, (Delegate) handler);
+        NextItemHandler combined = (NextItemHandler)Delegate.Combine(previous, handler);
         current = Interlocked.CompareExchange<NextItemHandler>(ref this.nextItemRequested, combined, previous);
       }
       while (current != previous);
@@ -224,7 +224,7 @@ using System.Threading.Tasks;
       do
       {
         previous = current;
-        NextItemHandler combined = (NextItemHandler) Delegate.Remove((Delegate) previous, (Delegate) handler);
+        NextItemHandler combined = (NextItemHandler)Delegate.Remove(previous, handler);
         current = Interlocked.CompareExchange<NextItemHandler>(ref this.nextItemRequested, combined, previous);
       }
       while (current != previous);
@@ -237,7 +237,7 @@ using System.Threading.Tasks;
       do
       {
         previous = current;
-        SchemaHandler combined = (SchemaHandler) Delegate.Combine((Delegate) previous, (Delegate) handler);
+        SchemaHandler combined = (SchemaHandler)Delegate.Combine(previous, handler);
         current = Interlocked.CompareExchange<SchemaHandler>(ref this.schemaCreated, combined, previous);
       }
       while (current != previous);
@@ -250,7 +250,7 @@ using System.Threading.Tasks;
       do
       {
         previous = current;
-        SchemaHandler combined = (SchemaHandler) Delegate.Remove((Delegate) previous, (Delegate) handler);
+        SchemaHandler combined = (SchemaHandler)Delegate.Remove(previous, handler);
         current = Interlocked.CompareExchange<SchemaHandler>(ref this.schemaCreated, combined, previous);
       }
       while (current != previous);
@@ -287,7 +287,7 @@ using System.Threading.Tasks;
           }
           catch (Exception ex)
           {
-            this.LogError(string.Format("'{0}': {1}", (object) this.sourceName, (object) ex.Message));
+            this.LogError(string.Format("'{0}': {1}", this.sourceName, ex.Message));
             this.failed = true;
           }
           // The handler receives this worker and its Failed and WasAborted state and overwrites

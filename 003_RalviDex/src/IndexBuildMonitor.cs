@@ -138,7 +138,7 @@ internal class IndexBuildMonitor
 		long totalCount = BsonConverter.ToLongValue(total);
 		if (totalCount != 0L)
 		{
-			int percent = (int)((double)BsonConverter.ToLongValue(done) / (double)totalCount * 100.0);
+			int percent = (int)(BsonConverter.ToLongValue(done) / (double)totalCount * 100.0);
 			if (percent != this.ProgressPercent())
 			{
 				this.SetProgressPercent(percent);

@@ -85,7 +85,7 @@ public class IndexBuildTracker
 					{
 						// Example: done 250 of total 1000 gives 25; the cast truncates, so 999 of
 						// 1000 gives 99.
-						int num2 = (int)((double)BsonConverter.ToLongValue(value3) / (double)num * 100.0);
+						int num2 = (int)(BsonConverter.ToLongValue(value3) / (double)num * 100.0);
 						// ProgressChanged fires only when the whole-number percentage actually
 						// changes.
 						if (num2 != Percent)

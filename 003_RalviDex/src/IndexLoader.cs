@@ -139,7 +139,7 @@ internal class IndexLoader : IOwnedQuery
     private void LoadFromIndexDetails(IMongoStore store, List<IndexModel> indexes)
     {
         BsonValue indexDetails;
-        if (!(databaseEngine.Version.IsAtLeast3() ? databaseEngine.RunCommandWithArgs("collstats", store.Options.GetName(), new BsonDocument("indexDetails", (BsonValue)new BsonBoolean(true))) : databaseEngine.RunStringCommand("collstats", store.Options.GetName())).TryGetValue("indexDetails", out indexDetails))
+        if (!(databaseEngine.Version.IsAtLeast3() ? databaseEngine.RunCommandWithArgs("collstats", store.Options.GetName(), new BsonDocument("indexDetails", new BsonBoolean(true))) : databaseEngine.RunStringCommand("collstats", store.Options.GetName())).TryGetValue("indexDetails", out indexDetails))
         {
             return;
         }
@@ -213,12 +213,12 @@ internal class IndexLoader : IOwnedQuery
         BsonValue min;
         if (document.TryGetValue("min", out min) && min.IsInt32)
         {
-            index.GeoOptions().SetMin((double)min.AsInt32);
+            index.GeoOptions().SetMin(min.AsInt32);
         }
         BsonValue max;
         if (document.TryGetValue("max", out max) && max.IsInt32)
         {
-            index.GeoOptions().SetMax((double)max.AsInt32);
+            index.GeoOptions().SetMax(max.AsInt32);
         }
         BsonValue bits;
         if (document.TryGetValue("bits", out bits) && bits.IsInt32)

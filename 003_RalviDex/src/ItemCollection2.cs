@@ -31,12 +31,12 @@ public class ItemCollection5<T> : System.Collections.IEnumerable, IEnumerable<T>
 
     public IEnumerator<T> GetEnumerator()
     {
-        return (IEnumerator<T>)this.items.GetEnumerator();
+        return this.items.GetEnumerator();
     }
 
     System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
     {
-        return (System.Collections.IEnumerator)this.items.GetEnumerator();
+        return this.items.GetEnumerator();
     }
 
     public void Add(T item)

@@ -100,7 +100,7 @@ internal static class JsonWriterSettingsExtensions
 	{
 		if (!date.IsValidDateTime)
 		{
-			return BsonExtensionMethods.ToJson(date, (MongoDB.Bson.IO.JsonWriterSettings)settings);
+			return BsonExtensionMethods.ToJson(date, settings);
 		}
 		DateTime utc = date.ToUniversalTime();
 		string text;

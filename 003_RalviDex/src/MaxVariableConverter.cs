@@ -8,7 +8,7 @@ internal static class MaxVariableConverter {
     internal static string ToName(EncodingMode value) {
         switch (value) {
         default:
-            throw new ArgumentOutOfRangeException("value", (object)value, (string)null);
+            throw new ArgumentOutOfRangeException("value", value, null);
         case EncodingMode.None:
             return "";
         case EncodingMode.Punct:
@@ -29,7 +29,7 @@ internal static class MaxVariableConverter {
         case "space":
             return EncodingMode.Space;
         default:
-            throw new ArgumentOutOfRangeException("value", (object)value, (string)null);
+            throw new ArgumentOutOfRangeException("value", value, null);
         }
     }
     /// <summary>

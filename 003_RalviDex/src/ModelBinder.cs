@@ -73,11 +73,11 @@ public static class ModelBinder
     public static void BindInteger(this IntValue value, INumericBinding numeric)
     {
         // Converting int to decimal is exact for every int.
-        numeric.Value = (decimal)value.Value;
+        numeric.Value = value.Value;
         numeric.Enabled = value.IsEnabled;
         numeric.Visible = value.IsVisible;
         numeric.ReadOnly = value.IsReadOnly;
-        value.ValueChanged += newValue => numeric.Value = (decimal)newValue;
+        value.ValueChanged += newValue => numeric.Value = newValue;
         value.EnabledChanged += enabled => numeric.Enabled = enabled;
         value.VisibleChanged += visible => numeric.Visible = visible;
         value.ReadOnlyChanged += readOnly => numeric.ReadOnly = readOnly;

@@ -680,7 +680,7 @@ internal class CollectionLister2 : IClassRegistry
 		{
 			if (bsonValue2.IsInt32)
 			{
-				collection.SetMaxSize((long)bsonValue2.AsInt32);
+				collection.SetMaxSize(bsonValue2.AsInt32);
 			}
 			else
 			{
@@ -703,7 +703,7 @@ internal class CollectionLister2 : IClassRegistry
 		{
 			if (bsonValue3.IsInt32)
 			{
-				collection.SetMaxCount((long)bsonValue3.AsInt32);
+				collection.SetMaxCount(bsonValue3.AsInt32);
 			}
 			else
 			{

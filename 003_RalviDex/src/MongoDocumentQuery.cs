@@ -48,14 +48,14 @@ class CommandRequest : IDocumentLoader
     {
         var mongoCollection = this._collectionStore != null ? this._collectionStore.Collection() : this._collectionHandle.Collection();
         // A null filter returns every document in the collection.
-        var mongoCursor = this._filterDocument != (BsonDocument)null ? mongoCollection.Find((IMongoQuery)new QueryDocument((IEnumerable<BsonElement>)this._filterDocument)) : mongoCollection.FindAll();
-        if (this._fieldsDocument != (BsonDocument)null)
+        var mongoCursor = this._filterDocument != null ? mongoCollection.Find(new QueryDocument((IEnumerable<BsonElement>)this._filterDocument)) : mongoCollection.FindAll();
+        if (this._fieldsDocument != null)
         {
-            mongoCursor = mongoCursor.SetFields((IMongoFields)new FieldsDocument((IEnumerable<BsonElement>)this._fieldsDocument));
+            mongoCursor = mongoCursor.SetFields(new FieldsDocument((IEnumerable<BsonElement>)this._fieldsDocument));
         }
-        if (this._sortDocument != (BsonDocument)null)
+        if (this._sortDocument != null)
         {
-            mongoCursor = mongoCursor.SetSortOrder((IMongoSortBy)new SortByDocument((IEnumerable<BsonElement>)this._sortDocument));
+            mongoCursor = mongoCursor.SetSortOrder(new SortByDocument((IEnumerable<BsonElement>)this._sortDocument));
         }
         // Zero or a negative limit leaves the cursor unlimited.
         if (limit > 0)
@@ -85,7 +85,7 @@ class CommandRequest : IDocumentLoader
     {
         List<string> list1 = new List<string>();
         List<string> list2 = new List<string>();
-        if (this._fieldsDocument != (BsonDocument)null)
+        if (this._fieldsDocument != null)
         {
             foreach (BsonElement bsonElement in this._fieldsDocument)
             {
@@ -108,10 +108,10 @@ class CommandRequest : IDocumentLoader
                     // [_id, name, age].
                     list1.Insert(0, "_id");
                 }
-                return (IEnumerable<string>)list1;
+                return list1;
             }
         }
-        List<string> list3 = new List<string>((IEnumerable<string>)BsonConverter.GetFieldPaths((IEnumerable<BsonDocument>)this.ExecuteSync(1000), 3000));
+        List<string> list3 = new List<string>(BsonConverter.GetFieldPaths(this.ExecuteSync(1000), 3000));
         foreach (string str in list2)
         {
             list3.Remove(str);
@@ -124,6 +124,6 @@ class CommandRequest : IDocumentLoader
                 list3.Add(str);
             }
         }
-        return (IEnumerable<string>)list3;
+        return list3;
     }
 }

@@ -256,7 +256,7 @@ internal class OperationMonitorPresenter : ViewModelBase, IDataGridModel, IStyle
 
 	public override Color? HighlightColor()
 	{
-		return this.server == null || this.server.Properties == null ? (Color?)null : this.server.Properties.TagColor;
+		return this.server == null || this.server.Properties == null ? null : this.server.Properties.TagColor;
 	}
 
 	public override IPaintHandler Host()

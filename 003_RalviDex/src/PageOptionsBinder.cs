@@ -12,10 +12,10 @@ internal class PageOptionsBinder : PresenterBase<IDocumentSource3, ILayoutSlots>
         // Owner, Comment and Title together.
         Provider().Primary().ValueChanged += OnPrimaryChanged;
         Provider().Fallback().ValueChanged += OnFallbackChanged;
-        Provider().Secondary().AddValueChanged((ValueChangedHandler2<string>)OnSecondaryChanged);
-        Provider().Parent().AddValueChanged((ValueChangedHandler2<string>)OnParentChanged);
-        Provider().Root().AddValueChanged((ValueChangedHandler2<string>)OnRootChanged);
-        Provider().Layout().AddValueChanged((ValueChangedHandler2<string>)OnLayoutChanged);
+        Provider().Secondary().AddValueChanged(OnSecondaryChanged);
+        Provider().Parent().AddValueChanged(OnParentChanged);
+        Provider().Root().AddValueChanged(OnRootChanged);
+        Provider().Layout().AddValueChanged(OnLayoutChanged);
         BindingExtensions2.BindBoolEditor(Subject().Metadata(), Provider().Target());
     }
 

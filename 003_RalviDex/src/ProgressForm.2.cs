@@ -182,7 +182,7 @@ internal class ProgressForm : BaseDialogForm, IOperationStatus {
         this.bbStop = new DevExpress.XtraEditors.SimpleButton();
         this.bevelLine1 = new BevelLine();
         this.edMessages = new LogControl();
-        ((System.ComponentModel.ISupportInitialize)(this.paButtons)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)this.paButtons).BeginInit();
         this.paButtons.SuspendLayout();
         this.SuspendLayout();
         // 
@@ -240,12 +240,12 @@ internal class ProgressForm : BaseDialogForm, IOperationStatus {
         this.ControlBox = false;
         this.Controls.Add(this.edMessages);
         this.Controls.Add(this.paButtons);
-        this.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+        this.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 204);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
         this.Name = "ProgressForm";
         this.Text = "Please Wait...";
         this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ProgressForm_FormClosing);
-        ((System.ComponentModel.ISupportInitialize)(this.paButtons)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)this.paButtons).EndInit();
         this.paButtons.ResumeLayout(false);
         this.ResumeLayout(false);
 

@@ -68,7 +68,7 @@ internal class AttachmentHelper : IEditUserAction
 		// after Remove.
 		foreach (KeyValuePair<IUserNode, IGroupTable> entry in AttachmentHelper.userEditors)
 		{
-			if ((object)entry.Value == (object)editor)
+			if (entry.Value == editor)
 			{
 				AttachmentHelper.userEditors.Remove(entry.Key);
 				break;

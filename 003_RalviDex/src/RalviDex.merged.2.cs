@@ -66,7 +66,7 @@ internal class RoleDefinition : NamedItem, System.ICloneable {
             default:
                 throw new System.ArgumentOutOfRangeException();
             }
-            MongoDB.Bson.BsonArray actions = new MongoDB.Bson.BsonArray((System.Collections.Generic.IEnumerable<string>)privilege.GetActions());
+            MongoDB.Bson.BsonArray actions = new MongoDB.Bson.BsonArray(privilege.GetActions());
             MongoDB.Bson.BsonDocument entry = new MongoDB.Bson.BsonDocument(){{ "resource", resource }, { "actions", actions }};
             result.Add(entry);
         }

@@ -291,7 +291,7 @@ public IStyledControl Window;
 public WindowMatchFilter() {
 }
 internal bool MatchesWindow(System.Collections.DictionaryEntry entry) {
-return entry.Value == (object)Window;
+return entry.Value == Window;
 }
 }
 [System.Serializable]

@@ -93,14 +93,14 @@ public class FileConfigStore<T> : IItemProvider<T> where T : OptionsBase, new() 
         // Сериализуем данные и сохраняем в файл
         ObjectSerializer serializer = FileConfigStore<T>.CreateSerializer();
         MemoryStream buffer = new MemoryStream();
-        serializer.SerializeToStream((Stream)buffer, (IEntityWriter)config);
+        serializer.SerializeToStream(buffer, (IEntityWriter)config);
         byte[] hash = FileConfigStore<T>.ComputeHash(buffer.ToArray());
-        string hashComment = string.Format("<!--{0}-->", (object)Convert.ToBase64String(hash));
+        string hashComment = string.Format("<!--{0}-->", Convert.ToBase64String(hash));
         byte[] hashBytes = Encoding.UTF8.GetBytes(hashComment);
         buffer.Write(hashBytes, 0, hashBytes.Length);
         using (FileStream fileStream = new FileStream(path, FileMode.Create, FileAccess.Write)) {
             buffer.Position = 0L;
-            buffer.WriteTo((Stream)fileStream);
+            buffer.WriteTo(fileStream);
             fileStream.Flush();
             fileStream.Close();
         }
@@ -390,7 +390,7 @@ public class ScriptItem {
     /// Название запроса.
     /// </summary>
     public string GetDisplayName() {
-        return string.Format("Script {0}", (object)this.GetId());
+        return string.Format("Script {0}", this.GetId());
     }
 
     /// <summary>
@@ -512,7 +512,7 @@ public class ScriptRunner2 {
             }
         } catch (Exception ex) {
             this.errorCount++;
-            this.outputWriter?.WriteLine(string.Format("Statement #{0} failed.\r\nError: {1}", (object)this.statementCount, (object)ex.Message));
+            this.outputWriter?.WriteLine(string.Format("Statement #{0} failed.\r\nError: {1}", this.statementCount, ex.Message));
             if (this.abortOnError) {
                 throw new ScriptAbortedException();
             }
@@ -556,7 +556,7 @@ public class ScriptRunner2 {
     private void Execute() {
         this.statementParser.Completed += new CompletedHandler5(this.Enqueue);
         try {
-            this.outputWriter?.WriteLine(string.Format("{0}: Started", (object)System.DateTime.Now));
+            this.outputWriter?.WriteLine(string.Format("{0}: Started", System.DateTime.Now));
 
             this.statementParser.ExecuteAsync(this.scriptReader.ReadToEnd(), this.cancellationToken);
             object obj;
@@ -603,7 +603,7 @@ public class ScriptRunner2 {
                     Monitor.Exit(obj);
                 }
             }
-            this.outputWriter?.WriteLine(string.Format("{0}: Finished", (object)System.DateTime.Now));
+            this.outputWriter?.WriteLine(string.Format("{0}: Finished", System.DateTime.Now));
         } finally {
             this.queueNotFull.Set();
             this.statementParser.Completed -= new CompletedHandler5(this.Enqueue);
@@ -624,7 +624,7 @@ public class ScriptRunner2 {
             flag = task.Exception != null;
             text = (flag ? ProcessHelper.GetAggregateText(task.Exception) : "Finished");
         }
-        text += string.Format("\r\nSuccessfully executed statements: {0}", (object)(this.statementCount - this.errorCount)) + string.Format("\r\nFailed statements: {0}", (object)this.errorCount);
+        text += string.Format("\r\nSuccessfully executed statements: {0}", this.statementCount - this.errorCount) + string.Format("\r\nFailed statements: {0}", this.errorCount);
         this.finished?.Invoke(text, flag);
         this.outputWriter?.WriteLine(text);
         this.outputWriter?.Close();
@@ -921,12 +921,12 @@ internal class RegistrationViewModel : ObservableModelBase, IGroupedItems, IEdit
         StringBuilder localStringBuilder = new StringBuilder();
         localStringBuilder.Append("<size=+2><b>Thank you for your choice!</b></size><br><br>");
         if (!this.appLicense.IsEvaluationOver()) {
-            localStringBuilder.Append(string.Format("This is fully functional version of {0}.<br>", (object)this.appConsts.ProductDescription()) + "You can use this version as long as you need but the professional features" + string.Format(" will be disabled when the {0} days evalution period is over.<br><br>", (object)this.appConsts.TrialPeriodDays()));
+            localStringBuilder.Append(string.Format("This is fully functional version of {0}.<br>", this.appConsts.ProductDescription()) + "You can use this version as long as you need but the professional features" + string.Format(" will be disabled when the {0} days evalution period is over.<br><br>", this.appConsts.TrialPeriodDays()));
         } else {
-            localStringBuilder.Append(string.Format("This is freeware version of {0}.<br>", (object)this.appConsts.ProductDescription()) + string.Format("You can use this version as long as you need but your {0}", (object)this.appConsts.TrialPeriodDays()) + " days evalution period is over and the professional features are not available any more.<br><br>");
+            localStringBuilder.Append(string.Format("This is freeware version of {0}.<br>", this.appConsts.ProductDescription()) + string.Format("You can use this version as long as you need but your {0}", this.appConsts.TrialPeriodDays()) + " days evalution period is over and the professional features are not available any more.<br><br>");
         }
         localStringBuilder.Append("After the purchase you will get numerous benefits including all the professional features, priority technical support, free minor and major upgrades during the Maintenance period.<br><br>");
-        localStringBuilder.AppendFormat("To place a secure order for our product, push the Buy Professional button in this dialog or visit our order web-page at <color=blue>{0}</color>.<br>After the purchase you will receive a confirmation email with the necessary registration information.<br><br>", (object)this.appConsts.PurchaseUrl());
+        localStringBuilder.AppendFormat("To place a secure order for our product, push the Buy Professional button in this dialog or visit our order web-page at <color=blue>{0}</color>.<br>After the purchase you will receive a confirmation email with the necessary registration information.<br><br>", this.appConsts.PurchaseUrl());
         localStringBuilder.Append(PaymentInfo);
         localStringBuilder.Append("Enjoy our product!<br>");
         localStringBuilder.Append(Signature);
@@ -945,12 +945,12 @@ internal class RegistrationViewModel : ObservableModelBase, IGroupedItems, IEdit
                 localStringBuilder.Append("<size=+1><b>Your evalution period has expired!</b></size><br><br>");
             } else if (this.workareaModel.CurrentOptions().GetFirstStartOfPaidVersion()) {
                 localStringBuilder.Append("<size=+1><b>Thank you for your choice!</b></size><br><br>");
-                this.Handle.SetName(string.Format("Use {0}-days Trial", (object)this.appLicense.TrialPeriodDays()));
+                this.Handle.SetName(string.Format("Use {0}-days Trial", this.appLicense.TrialPeriodDays()));
             } else {
-                localStringBuilder.AppendFormat("<size=+1><b>Thank you for evaluating {0}!</b></size><br><br>", (object)this.appConsts.ProductDescription());
+                localStringBuilder.AppendFormat("<size=+1><b>Thank you for evaluating {0}!</b></size><br><br>", this.appConsts.ProductDescription());
             }
-            localStringBuilder.AppendFormat("This is a {0}-days trial version of {1}. To make this trial information go away, you should purchase a software license and register your software. After the purchase you will get numerous benefits including priority technical support, free minor and major upgrades during the Maintenance period.<br><br>", (object)this.appLicense.TrialPeriodDays(), (object)this.appConsts.ProductDescription());
-            localStringBuilder.AppendFormat("To place a secure order for our product, push the Buy Now button in this dialog or visit our order web-page at <color=blue>{0}</color>.<br>After the purchase you will receive a confirmation email with the necessary registration information.<br><br>", (object)this.appConsts.PurchaseUrl());
+            localStringBuilder.AppendFormat("This is a {0}-days trial version of {1}. To make this trial information go away, you should purchase a software license and register your software. After the purchase you will get numerous benefits including priority technical support, free minor and major upgrades during the Maintenance period.<br><br>", this.appLicense.TrialPeriodDays(), this.appConsts.ProductDescription());
+            localStringBuilder.AppendFormat("To place a secure order for our product, push the Buy Now button in this dialog or visit our order web-page at <color=blue>{0}</color>.<br>After the purchase you will receive a confirmation email with the necessary registration information.<br><br>", this.appConsts.PurchaseUrl());
             localStringBuilder.Append(PaymentInfo);
             localStringBuilder.Append("Enjoy our product!<br><br>");
             localStringBuilder.Append(Signature);
@@ -958,26 +958,26 @@ internal class RegistrationViewModel : ObservableModelBase, IGroupedItems, IEdit
             this.SetMaxLength(this.appLicense.TrialPeriodDays());
         } else if (this.appLicense.IsLicenseExpired()) {
             localStringBuilder.Append("<size=+1><b>Your license has expired!</b></size><br><br>");
-            localStringBuilder.AppendFormat("Your license has expired on {0}. This application was built on {1}. You can't use this version of the application.<br><br>", (object)this.appLicense.RegistrationInfo().ExpirationDate().ToShortDateString(), (object)this.appLicense.BuildDate().ToShortDateString());
+            localStringBuilder.AppendFormat("Your license has expired on {0}. This application was built on {1}. You can't use this version of the application.<br><br>", this.appLicense.RegistrationInfo().ExpirationDate().ToShortDateString(), this.appLicense.BuildDate().ToShortDateString());
             localStringBuilder.Append("To use this version of the software you need to reinitiate your maintenance. Until you reinitiate your maintenance, you will not be able to use this version of the software. Please contact us to purchase the Maintenance option to get technical support and updates.<br><br>");
-            localStringBuilder.AppendFormat("To place a secure order for our product, push the Renew Maintenance button in this dialog or visit our order web-page at <color=blue>{0}</color>.<br>After the purchase you will receive a confirmation email with the necessary registration information.<br><br>", (object)this.appConsts.MaintenanceUrl());
+            localStringBuilder.AppendFormat("To place a secure order for our product, push the Renew Maintenance button in this dialog or visit our order web-page at <color=blue>{0}</color>.<br>After the purchase you will receive a confirmation email with the necessary registration information.<br><br>", this.appConsts.MaintenanceUrl());
             localStringBuilder.Append(PaymentInfo);
             localStringBuilder.Append(Signature);
             this.isRenewal = true;
         } else if (this.appLicense.MaintenanceDaysLeft() == 0) {
             localStringBuilder.Append("<size=+1><b>Your maintenance period has expired!</b></size><br><br>");
-            localStringBuilder.AppendFormat("Your maintenance period has expired on {0}. Now you can't use any software update or upgrade. Neither are you entitled to receive technical support. To have your software up-to-date and get technical support, you need to reinitiate your maintenance.<br><br>", (object)this.appLicense.RegistrationInfo().ExpirationDate().ToShortDateString());
+            localStringBuilder.AppendFormat("Your maintenance period has expired on {0}. Now you can't use any software update or upgrade. Neither are you entitled to receive technical support. To have your software up-to-date and get technical support, you need to reinitiate your maintenance.<br><br>", this.appLicense.RegistrationInfo().ExpirationDate().ToShortDateString());
             localStringBuilder.Append("Please contact us to purchase the Maintenance option to get technical support and updates.<br><br>");
-            localStringBuilder.AppendFormat("To place a secure order for our product, push the Renew Maintenance button in this dialog or visit our order web-page at <color=blue>{0}</color>.<br>After the purchase you will receive a confirmation email with the necessary registration information.<br><br>", (object)this.appConsts.MaintenanceUrl());
+            localStringBuilder.AppendFormat("To place a secure order for our product, push the Renew Maintenance button in this dialog or visit our order web-page at <color=blue>{0}</color>.<br>After the purchase you will receive a confirmation email with the necessary registration information.<br><br>", this.appConsts.MaintenanceUrl());
             localStringBuilder.Append(PaymentInfo);
             localStringBuilder.Append("<br><br>");
             localStringBuilder.Append(Signature);
             this.isRenewal = true;
         } else {
-            localStringBuilder.AppendFormat("<size=+1><b>Your maintenance period will expire after {0} day(s).</b></size><br><br>", (object)this.appLicense.MaintenanceDaysLeft());
-            localStringBuilder.AppendFormat("Your maintenance period will expire on {0}. After your maintenance expires you will not be able to update your software or get technical support. To protect your investments and have your software up-to-date, you need to renew your maintenance.<br><br>", (object)this.appLicense.RegistrationInfo().ExpirationDate().ToShortDateString());
+            localStringBuilder.AppendFormat("<size=+1><b>Your maintenance period will expire after {0} day(s).</b></size><br><br>", this.appLicense.MaintenanceDaysLeft());
+            localStringBuilder.AppendFormat("Your maintenance period will expire on {0}. After your maintenance expires you will not be able to update your software or get technical support. To protect your investments and have your software up-to-date, you need to renew your maintenance.<br><br>", this.appLicense.RegistrationInfo().ExpirationDate().ToShortDateString());
             localStringBuilder.Append("Please contact us to renew the Maintenance option.<br><br>");
-            localStringBuilder.AppendFormat("To place a secure order for our product, push the Renew Maintenance button in this dialog or visit our order web-page at <color=blue>{0}</color>.<br>After the purchase you will receive a confirmation email with the necessary registration information.<br><br>", (object)this.appConsts.MaintenanceUrl());
+            localStringBuilder.AppendFormat("To place a secure order for our product, push the Renew Maintenance button in this dialog or visit our order web-page at <color=blue>{0}</color>.<br>After the purchase you will receive a confirmation email with the necessary registration information.<br><br>", this.appConsts.MaintenanceUrl());
             localStringBuilder.Append(PaymentInfo);
             localStringBuilder.Append("<br><br>");
             localStringBuilder.Append(Signature);

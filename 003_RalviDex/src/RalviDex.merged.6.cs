@@ -721,7 +721,7 @@ public abstract class DocumentExporterBase
 			DocumentFilterHandler value = (DocumentFilterHandler)Delegate.Combine(gDelegate2, handler);
 			gDelegate = Interlocked.CompareExchange(ref cancelHandler, value, gDelegate2);
 		}
-		while ((object)gDelegate != (object)gDelegate2);
+		while (gDelegate != (object)gDelegate2);
 	}
 
 	internal void RemoveHandler(DocumentFilterHandler handler)
@@ -736,7 +736,7 @@ public abstract class DocumentExporterBase
 			DocumentFilterHandler value = (DocumentFilterHandler)Delegate.Remove(gDelegate2, handler);
 			gDelegate = Interlocked.CompareExchange(ref cancelHandler, value, gDelegate2);
 		}
-		while ((object)gDelegate != (object)gDelegate2);
+		while (gDelegate != (object)gDelegate2);
 	}
 }
 public class JsonFileExporter : FileExporterBase

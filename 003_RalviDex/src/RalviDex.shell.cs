@@ -68,7 +68,7 @@ internal class MongoConnectionSettings : ICloneable
     this.SetAuthMechanism(other.GetAuthMechanism());
     this.SetConnectionTopology(other.GetConnectionTopology());
     this.SetPrimaryHost(new ServerConfiguration(other.GetPrimaryHost()));
-    this.hosts = new List<ServerConfiguration>((IEnumerable<ServerConfiguration>) other.GetHosts());
+    this.hosts = new List<ServerConfiguration>(other.GetHosts());
     this.SetReplicaSetName(other.GetReplicaSetName());
     this.SetReadPreference(other.GetReadPreference());
     this.SetUseSsl(other.GetUseSsl());
@@ -85,7 +85,7 @@ internal class MongoConnectionSettings : ICloneable
 
   public object Clone()
   {
-    return (object) new MongoConnectionSettings(this);
+    return new MongoConnectionSettings(this);
   }
 
   /// <summary>
@@ -144,12 +144,12 @@ internal class MongoConnectionSettings : ICloneable
         {
           if (index != 0)
             stringBuilder.Append(",");
-          stringBuilder.Append(string.Format((IFormatProvider) CultureInfo.InvariantCulture, "{0}:{1}", (object) hostNames[index], (object) ports[index]));
+          stringBuilder.Append(string.Format(CultureInfo.InvariantCulture, "{0}:{1}", hostNames[index], ports[index]));
         }
         break;
       case ClusterKind.Direct:
       case ClusterKind.Custom2:
-        stringBuilder.Append(string.Format((IFormatProvider) CultureInfo.InvariantCulture, "{0}:{1}", (object) hostNames[0], (object) ports[0]));
+        stringBuilder.Append(string.Format(CultureInfo.InvariantCulture, "{0}:{1}", hostNames[0], ports[0]));
         break;
     }
     this.AppendDatabaseAndOptions(omitCredentials, stringBuilder);
@@ -160,7 +160,7 @@ internal class MongoConnectionSettings : ICloneable
   {
     bool flag;
     if (flag = this.GetDefaultDatabase().Length != 0)
-      builder.AppendFormat("/{0}", (object) this.GetDefaultDatabase());
+      builder.AppendFormat("/{0}", this.GetDefaultDatabase());
     Dictionary<string, string> dictionary = this.GetOptions(omitCredentials);
     if (dictionary.Count == 0)
       return;
@@ -172,7 +172,7 @@ internal class MongoConnectionSettings : ICloneable
     {
       if (!flag1)
         builder.Append("&");
-      builder.AppendFormat("{0}={1}", (object) keyValuePair.Key, (object) keyValuePair.Value);
+      builder.AppendFormat("{0}={1}", keyValuePair.Key, keyValuePair.Value);
       flag1 = false;
     }
   }
@@ -181,7 +181,7 @@ internal class MongoConnectionSettings : ICloneable
   {
     if (!this.HasCredentials())
       return;
-    builder.AppendFormat("{0}:{1}@", (object) this.GetUsername(), (object) TextHelpers.EscapeSpecialChars(this.GetPassword()));
+    builder.AppendFormat("{0}:{1}@", this.GetUsername(), TextHelpers.EscapeSpecialChars(this.GetPassword()));
   }
 
   /// <summary>
@@ -201,17 +201,17 @@ internal class MongoConnectionSettings : ICloneable
         stringBuilder.Append(" --host ");
         string str = replicaSet.Length != 0 ? replicaSet : this.GetReplicaSetName();
         if (str.Length != 0)
-          stringBuilder.Append(string.Format("{0}/", (object) str));
+          stringBuilder.Append(string.Format("{0}/", str));
         for (int index = 0; index < hostNames.Length; ++index)
         {
-          stringBuilder.Append(string.Format("{0}:{1}", (object) hostNames[index], (object) ports[index]));
+          stringBuilder.Append(string.Format("{0}:{1}", hostNames[index], ports[index]));
           if (index != hostNames.Length - 1)
             stringBuilder.Append(",");
         }
         break;
       case ClusterKind.Direct:
       case ClusterKind.Custom2:
-        stringBuilder.AppendFormat(" --host {0} --port {1}", (object) hostNames[0], (object) ports[0]);
+        stringBuilder.AppendFormat(" --host {0} --port {1}", hostNames[0], ports[0]);
         break;
       case ClusterKind.Default2:
         break;
@@ -220,27 +220,27 @@ internal class MongoConnectionSettings : ICloneable
     }
     if (this.HasCredentials())
     {
-      stringBuilder.AppendFormat(" --username {0}", (object) TextUtil.DoubleQuote(this.GetUsername()));
+      stringBuilder.AppendFormat(" --username {0}", TextUtil.DoubleQuote(this.GetUsername()));
       if (this.GetPassword() != string.Empty)
-        stringBuilder.AppendFormat(" --password {0}", (object) TextUtil.DoubleQuote(this.GetPassword()));
+        stringBuilder.AppendFormat(" --password {0}", TextUtil.DoubleQuote(this.GetPassword()));
       if (this.GetAuthSource() != string.Empty)
-        stringBuilder.AppendFormat(" --authenticationDatabase {0}", (object) this.GetAuthSource());
+        stringBuilder.AppendFormat(" --authenticationDatabase {0}", this.GetAuthSource());
     }
     // This uses the same test as HasCredentials, but it is checked separately. The mechanism flag
     // is written even when the credential block above is skipped.
     if (this.GetAuthMechanism() != AuthMechanism.None && this.GetAuthMechanism() != AuthMechanism.X509)
-      stringBuilder.AppendFormat(" --authenticationMechanism {0}", (object) this.GetAuthMechanismName());
+      stringBuilder.AppendFormat(" --authenticationMechanism {0}", this.GetAuthMechanismName());
     if (this.GetUseSsl())
     {
       stringBuilder.Append(" --ssl");
       if (this.GetSslPemKeyFile().Length != 0)
       {
-        stringBuilder.AppendFormat(" --sslPEMKeyFile \"{0}\"", (object) this.GetSslPemKeyFile());
+        stringBuilder.AppendFormat(" --sslPEMKeyFile \"{0}\"", this.GetSslPemKeyFile());
         if (this.GetSslPemKeyPassword().Length != 0)
-          stringBuilder.AppendFormat(" --sslPEMKeyPassword {0}", (object) TextUtil.DoubleQuote(this.GetSslPemKeyPassword()));
+          stringBuilder.AppendFormat(" --sslPEMKeyPassword {0}", TextUtil.DoubleQuote(this.GetSslPemKeyPassword()));
       }
       if (this.GetSslCaFile().Length != 0)
-        stringBuilder.AppendFormat(" --sslCAFile \"{0}\"", (object) this.GetSslCaFile());
+        stringBuilder.AppendFormat(" --sslCAFile \"{0}\"", this.GetSslCaFile());
       if (this.GetAllowInvalidCertificates())
         stringBuilder.Append(" --sslAllowInvalidCertificates");
     }
@@ -252,8 +252,8 @@ internal class MongoConnectionSettings : ICloneable
     Dictionary<string, string> dictionary = new Dictionary<string, string>();
     // Seconds become milliseconds with invariant digits: 30 gives "30000" and 600 gives "600000".
     // In the default unchecked context, values above 2147483 seconds overflow int and wrap.
-    dictionary.Add("connectTimeoutMS", (this.GetConnectTimeoutSeconds() * 1000).ToString((IFormatProvider) CultureInfo.InvariantCulture));
-    dictionary.Add("maxIdleTimeMS", (this.GetMaxIdleTimeSeconds() * 1000).ToString((IFormatProvider) CultureInfo.InvariantCulture));
+    dictionary.Add("connectTimeoutMS", (this.GetConnectTimeoutSeconds() * 1000).ToString(CultureInfo.InvariantCulture));
+    dictionary.Add("maxIdleTimeMS", (this.GetMaxIdleTimeSeconds() * 1000).ToString(CultureInfo.InvariantCulture));
     // When omitCredentials is true, ssl, authMechanism and authSource are all dropped. Only the
     // timeouts and the Group options stay.
     if (!omitCredentials)
@@ -490,7 +490,7 @@ internal class MongoConnectionSettings : ICloneable
   /// </summary>
   internal IList<ServerConfiguration> GetHosts()
   {
-    return (IList<ServerConfiguration>) this.hosts;
+    return this.hosts;
   }
 
   internal ReadPreferenceMode GetReadPreference()
@@ -532,7 +532,7 @@ internal class MongoConnectionSettings : ICloneable
     if (this.GetConnectionTopology() == ClusterKind.Direct && this.GetPrimaryHost().UseSsl)
       return true;
     if (this.GetConnectionTopology() == ClusterKind.Group)
-      return this.GetHosts().Any<ServerConfiguration>((Func<ServerConfiguration, bool>) (host => host.UseSsl));
+      return this.GetHosts().Any<ServerConfiguration>(host => host.UseSsl);
     return false;
   }
 }
@@ -549,7 +549,7 @@ internal class ConnectionProfile : ICloneable
   internal ConnectionProfile()
   {
     this.settings = new MongoConnectionSettings();
-    this.labels = (IList<string>) new List<string>();
+    this.labels = new List<string>();
     this.SetIsEnabled(true);
     this.SetName(string.Empty);
     this.SetColor(SystemColors.WindowText);
@@ -566,13 +566,13 @@ internal class ConnectionProfile : ICloneable
     this.SetIsEnabled(other.GetIsEnabled());
     this.SetName(other.GetName());
     this.SetIsFavorite(other.GetIsFavorite());
-    this.labels = (IList<string>) new List<string>((IEnumerable<string>) other.GetLabels());
+    this.labels = new List<string>(other.GetLabels());
     this.SetColor(other.GetColor());
   }
 
   public object Clone()
   {
-    return (object) new ConnectionProfile(this);
+    return new ConnectionProfile(this);
   }
 
   internal MongoConnectionSettings GetSettings()
@@ -633,7 +633,7 @@ internal class ConnectionProfile : ICloneable
   /// </summary>
   internal void SetLabels(IList<string> value)
   {
-    this.labels = (IList<string>) new List<string>((IEnumerable<string>) value);
+    this.labels = new List<string>(value);
   }
 
   internal bool HasNoLabels()
@@ -688,8 +688,8 @@ internal class CollectionOptions : NamedItem, ICloneable
   public object Clone()
   {
     CollectionOptions copy = new CollectionOptions(this.GetName());
-    copy.CopyFrom((NamedItem) this);
-    return (object) copy;
+    copy.CopyFrom(this);
+    return copy;
   }
 
   /// <summary>
@@ -699,8 +699,8 @@ internal class CollectionOptions : NamedItem, ICloneable
   /// </summary>
   public override bool IsEqualTo(NamedItem other)
   {
-    CollectionOptions options = (CollectionOptions) other;
-    if (base.IsEqualTo(other) && this.GetIsCapped() == options.GetIsCapped() && (this.GetMaxSize() == options.GetMaxSize() && this.GetMaxCount() == options.GetMaxCount()) && this.GetIsReadOnly() == options.GetIsReadOnly() && (this.GetAllowDiskUse() == options.GetAllowDiskUse() && (this.GetValidator() == null && options.GetValidator() == null || this.GetValidator() != null && this.GetValidator().Equals((object) options.GetValidator())) && (this.GetValidationLevel() == options.GetValidationLevel() && this.GetCollation().Equals((object) options.GetCollation()) && this.GetSortOrder() == options.GetSortOrder())) && this.GetCollectionType() == options.GetCollectionType())
+    CollectionOptions options = (CollectionOptions)other;
+    if (base.IsEqualTo(other) && this.GetIsCapped() == options.GetIsCapped() && (this.GetMaxSize() == options.GetMaxSize() && this.GetMaxCount() == options.GetMaxCount()) && this.GetIsReadOnly() == options.GetIsReadOnly() && (this.GetAllowDiskUse() == options.GetAllowDiskUse() && (this.GetValidator() == null && options.GetValidator() == null || this.GetValidator() != null && this.GetValidator().Equals((object)options.GetValidator())) && (this.GetValidationLevel() == options.GetValidationLevel() && this.GetCollation().Equals((object)options.GetCollation()) && this.GetSortOrder() == options.GetSortOrder())) && this.GetCollectionType() == options.GetCollectionType())
       return this.GetEncryptionSettings().Equals(options.GetEncryptionSettings());
     return false;
   }
@@ -708,7 +708,7 @@ internal class CollectionOptions : NamedItem, ICloneable
   public override void CopyFrom(NamedItem other)
   {
     base.CopyFrom(other);
-    CollectionOptions options = (CollectionOptions) other;
+    CollectionOptions options = (CollectionOptions)other;
     this.SetIsCapped(options.GetIsCapped());
     this.SetMaxSize(options.GetMaxSize());
     this.SetMaxCount(options.GetMaxCount());
@@ -716,9 +716,9 @@ internal class CollectionOptions : NamedItem, ICloneable
     this.SetAllowDiskUse(options.GetAllowDiskUse());
     // Each document is rebuilt from the source's elements, so adding or removing elements on one
     // copy leaves the other unchanged. A null validator stays null.
-    this.SetValidator(options.GetValidator() == null ? null : new BsonDocument((IEnumerable<BsonElement>) options.GetValidator()));
+    this.SetValidator(options.GetValidator() == null ? null : new BsonDocument((IEnumerable<BsonElement>)options.GetValidator()));
     this.SetValidationLevel(options.GetValidationLevel());
-    this.SetCollation(new BsonDocument((IEnumerable<BsonElement>) options.GetCollation()));
+    this.SetCollation(new BsonDocument((IEnumerable<BsonElement>)options.GetCollation()));
     this.SetSortOrder(options.GetSortOrder());
     this.SetCollectionType(options.GetCollectionType());
     this.SetEncryptionSettings(new CollationOptions(options.GetEncryptionSettings()));

@@ -37,9 +37,9 @@ internal class ReplSetReconfigCommand : IEntityRelation
         config.Add("_id", this.server.ClusterInfo.GetReplicaSetName());
         // The new config version is the cached version plus one, e.g. 4 becomes 5; the server must
         // see a higher version than its current one.
-        config.Add("version", (int) (this.server.ClusterInfo.GetConfigVersion() + 1));
+        config.Add("version", this.server.ClusterInfo.GetConfigVersion() + 1);
         BsonArray members = new BsonArray();
-        config.Add("members", (BsonValue) members);
+        config.Add("members", members);
         foreach (IEntityNode node in this.server.Collections)
         {
             ReplicaMember member = node.GetMember();

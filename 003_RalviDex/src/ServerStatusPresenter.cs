@@ -231,7 +231,7 @@ internal class ServerStatusPresenter : ViewModelBase, IServerView2, IStyledContr
 
 	public override Color? HighlightColor()
 	{
-		return this.server == null || this.server.Properties == null ? (Color?)null : this.server.Properties.TagColor;
+		return this.server == null || this.server.Properties == null ? null : this.server.Properties.TagColor;
 	}
 
 	public override IPaintHandler Host()

@@ -16,7 +16,7 @@ internal class SettingsFormBinder : ControlBinderBase<IThemeSet, IScheduleView>,
         Provider().Status(ToSortOrder(Subject().Category()));
         // The page size is widened to decimal for the numeric editor; PushViewToModel casts it
         // back to int, dropping any fraction, so 25.7 becomes 25.
-        Provider().Range().Value = (decimal)Subject().Settings().GetTableEditorOptions().QueryDocsLimit;
+        Provider().Range().Value = Subject().Settings().GetTableEditorOptions().QueryDocsLimit;
         // Items are set before Value so the key can be found among the entries.
         Provider().Slot().SetItems(Subject().Entries());
         Provider().Slot().Value = Subject().Key();

@@ -20,7 +20,7 @@ public static class SettingsSectionNames
       case ActivePageKind.UseRecent:
         return "UseRecent";
       default:
-        throw new ArgumentOutOfRangeException(nameof (value), (object) value, (string) null);
+        throw new ArgumentOutOfRangeException(nameof (value), value, null);
     }
   }
 

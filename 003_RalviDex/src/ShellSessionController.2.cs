@@ -910,15 +910,15 @@ internal class ShellSessionController : FavoriteScriptsEditor, IDataRow, IRowWri
 	{
 		if (this.database == null)
 		{
-			return this.server == null || this.server.Properties == null ? (System.Drawing.Color?)null : this.server.Properties.TagColor;
+			return this.server == null || this.server.Properties == null ? null : this.server.Properties.TagColor;
 		}
-		return this.database.Server == null || this.database.Server.Properties == null ? (System.Drawing.Color?)null : this.database.Server.Properties.TagColor;
+		return this.database.Server == null || this.database.Server.Properties == null ? null : this.database.Server.Properties.TagColor;
 	}
 
 	[SpecialName]
 	public override IPaintHandler Host()
 	{
-		return this.database != null ? (IPaintHandler)this.database : this.server;
+		return this.database != null ? this.database : this.server;
 	}
 
 	[SpecialName]

@@ -315,7 +315,7 @@ internal class SparseMap<T> : IDisposable
                 }
                 // Entry keys are relative to the block start, key * 1024 + offset. With key 2 and
                 // offset 10 the start is 2058, so column 2100 is stored as entry key 42.
-                short entryKey = (short)(column - (((int)block.key << SparseMap<T>.BlockShift) + (int)block.offset));
+                short entryKey = (short)(column - ((block.key << SparseMap<T>.BlockShift) + block.offset));
                 LookupKey.key = entryKey;
                 int entryIndex = Array.BinarySearch<ShortKey>(block.GetEntries(), 0, block.count, LookupKey);
                 if (entryIndex < 0)
@@ -335,7 +335,7 @@ internal class SparseMap<T> : IDisposable
                 rowIndex = ~rowIndex;
                 this.InsertRow(rowIndex, row);
                 this.InsertEmptyBlock(this.Rows[rowIndex], 0, blockKey);
-                short entryKey = (short)(column - ((int)blockKey << SparseMap<T>.BlockShift));
+                short entryKey = (short)(column - (blockKey << SparseMap<T>.BlockShift));
                 this.InsertEntry(this.Rows[rowIndex], 0, 0, entryKey, value);
             }
         }
@@ -585,7 +585,7 @@ internal class SparseMap<T> : IDisposable
             step = -1;
             if (block.key - 1 == neighbour.key)
             {
-                if ((int)(block.GetStartOffset() + block.GetEntries()[block.count - 1].key - neighbour.GetStartOffset() - neighbour.GetEntries()[0].key) <= SparseMap<T>.MaxBlockSpan)
+                if (block.GetStartOffset() + block.GetEntries()[block.count - 1].key - neighbour.GetStartOffset() - neighbour.GetEntries()[0].key <= SparseMap<T>.MaxBlockSpan)
                 {
                     this.MergeBlocks(rowData, blockIndex - 1);
                 }
@@ -684,16 +684,16 @@ internal class SparseMap<T> : IDisposable
             // If the range runs past the last entry and starts exactly at the first entry, nothing
             // is removed and start is returned, so the caller drops the whole block. Otherwise the
             // tail is cut by lowering count, and the column after the old last entry is returned.
-            if (end > (int)block.GetLastOffset())
+            if (end > block.GetLastOffset())
             {
-                if (start == (int)block.GetFirstOffset())
+                if (start == block.GetFirstOffset())
                 {
                     return start;
                 }
                 int last = block.GetLastOffset();
                 int removed = block.count - firstIndex;
                 block.count -= removed;
-                return (int)last + 1;
+                return last + 1;
             }
             else
             {
@@ -787,7 +787,7 @@ internal class SparseMap<T> : IDisposable
         if (delta > BlockSize)
         {
             int blockSteps = delta >> SparseMap<T>.BlockShift;
-            int rest = delta - (int)(BlockSize * blockSteps);
+            int rest = delta - BlockSize * blockSteps;
             for (int i = blockIndex + 1; i < rowData.count; i++)
             {
                 // Carries into the key when the added remainder passes a block width, so key *
@@ -814,7 +814,7 @@ internal class SparseMap<T> : IDisposable
                     // Sets the start so the first moved entry lands exactly on column + delta.
                     // With column 3000, delta 2000 and first key 100: key is 5000 >> 10 = 4,
                     // offset is 5000 - 4096 - 100 = 804, and the entry sits at 4900 + 100.
-                    newBlock.offset = column + delta - ((int)newBlock.key * SparseMap<T>.BlockSize + (int)newBlock.GetEntries()[0].key);
+                    newBlock.offset = column + delta - (newBlock.key * SparseMap<T>.BlockSize + newBlock.GetEntries()[0].key);
                     if (newBlock.offset > SparseMap<T>.BlockSize)
                     {
                         newBlock.key += 1;
@@ -873,7 +873,7 @@ internal class SparseMap<T> : IDisposable
         int splitIndex = -1;
         for (int i = entryIndex; i < block.count; i++)
         {
-            if ((int)block.GetBlockBase() - ((int)block.GetEntries()[i].key + delta) > SparseMap<T>.BlockSize)
+            if (block.GetBlockBase() - (block.GetEntries()[i].key + delta) > SparseMap<T>.BlockSize)
             {
                 splitIndex = i;
                 break;
@@ -891,7 +891,7 @@ internal class SparseMap<T> : IDisposable
             block.GetStartOffset();
             IndexBlock newBlock = CopyBlock(block, splitIndex, splitCount);
             short newKey = (short)(block.key + blockSteps);
-            int newOffset = block.GetStartOffset() + delta - (int)newKey * SparseMap<T>.BlockSize;
+            int newOffset = block.GetStartOffset() + delta - newKey * SparseMap<T>.BlockSize;
             if (newOffset > SparseMap<T>.BlockSize)
             {
                 newKey += (short)(newOffset / SparseMap<T>.BlockSize);
@@ -917,7 +917,7 @@ internal class SparseMap<T> : IDisposable
             // Moved keys are rebased from this block's start to the next block's start. The loop
             // over later blocks in InsertShift has already moved the next block by delta, so its
             // start offset includes the shift by the time this runs.
-            entries[i].key = (short)((int)entries[i].key + block.GetStartOffset() + delta - nextBlock.GetStartOffset());
+            entries[i].key = (short)(entries[i].key + block.GetStartOffset() + delta - nextBlock.GetStartOffset());
         }
         System.Array.Copy(nextBlock.GetEntries(), 0, entries, movedCount, nextBlock.count);
         nextBlock.SetEntries(entries);
@@ -1047,7 +1047,7 @@ internal class SparseMap<T> : IDisposable
         IndexBlock upper = new IndexBlock(block, splitIndex, block.count - splitIndex, (short)(block.key + 1), block.offset);
         for (int j = 0; j < upper.count; j++)
         {
-            upper.GetEntries()[j].key -= (short)1024;
+            upper.GetEntries()[j].key -= 1024;
         }
         rowData.blocks[blockIndex] = lower;
         if (rowData.count + 1 > rowData.blocks.Length)
@@ -1070,9 +1070,9 @@ internal class SparseMap<T> : IDisposable
         // Moves the key by one block in either direction so offset and first key come back within
         // one block width. Changing the key by ±1 with offset ∓1024 keeps the start offset
         // unchanged.
-        if ((int)block.offset + (int)block.GetEntries()[0].key < 1024 && block.offset < 1024 && block.GetEntries()[0].key < 1024)
+        if (block.offset + block.GetEntries()[0].key < 1024 && block.offset < 1024 && block.GetEntries()[0].key < 1024)
         {
-            if ((int)block.offset + (int)block.GetEntries()[0].key <= -1024 || block.offset <= -1024 || block.GetEntries()[0].key <= -1024)
+            if (block.offset + block.GetEntries()[0].key <= -1024 || block.offset <= -1024 || block.GetEntries()[0].key <= -1024)
             {
                 block.key -= 1;
                 block.offset += 1024;
@@ -1102,11 +1102,11 @@ internal class SparseMap<T> : IDisposable
         if (blockIndex > 0)
         {
             IndexBlock previous = rowData.blocks[blockIndex - 1];
-            if (previous.count > 0 && (int)previous.GetEntries()[previous.count - 1].key > SparseMap<T>.BlockSize)
+            if (previous.count > 0 && previous.GetEntries()[previous.count - 1].key > SparseMap<T>.BlockSize)
             {
                 // When the previous block's last entry key reaches past 1024, the new block's
                 // offset is that excess. A last key of 1100 gives offset 76.
-                rowData.blocks[blockIndex].offset = (int)previous.GetEntries()[previous.count - 1].key - SparseMap<T>.BlockSize;
+                rowData.blocks[blockIndex].offset = previous.GetEntries()[previous.count - 1].key - SparseMap<T>.BlockSize;
             }
         }
     }
@@ -1159,7 +1159,7 @@ internal class SparseMap<T> : IDisposable
             // Column in the high 32 bits and row key in the low bits, so column 3, row 12 gives
             // 12884901900. It reads Rows[currentRowIndex], so it needs a prior successful move
             // after Reset.
-            return (ulong)this.currentColumn << 32 | (ulong)((Rows[this.currentRowIndex].key));
+            return (ulong)this.currentColumn << 32 | (ulong)(Rows[this.currentRowIndex].key);
         }
     }
 
@@ -1380,7 +1380,7 @@ internal class SparseMap<T> : IDisposable
         {
             return true;
         }
-        int offset = Rows[rowIndex].blocks[blockPositions[rowIndex]].GetStartOffset() + (int)Rows[rowIndex].blocks[blockPositions[rowIndex]].GetEntries()[entryPositions[rowIndex]].key;
+        int offset = Rows[rowIndex].blocks[blockPositions[rowIndex]].GetStartOffset() + Rows[rowIndex].blocks[blockPositions[rowIndex]].GetEntries()[entryPositions[rowIndex]].key;
         if (offset == column)
         {
             column = offset;

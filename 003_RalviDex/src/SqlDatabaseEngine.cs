@@ -32,9 +32,9 @@ using System.Data.SqlClient;
     public override string[] GetTableNames()
     {
       List<string> list = new List<string>();
-      foreach (DataRow row in (InternalDataCollectionBase) this.connection.GetSchema("Tables").Rows)
+      foreach (DataRow row in (InternalDataCollectionBase)this.connection.GetSchema("Tables").Rows)
       {
-        string name = (string) row[1] + "." + (string) row[2];
+        string name = (string)row[1] + "." + (string)row[2];
         list.Add(name);
       }
       return list.ToArray();
@@ -46,11 +46,11 @@ using System.Data.SqlClient;
     /// </summary>
     public override IDataReader ReadTable(string tableName)
     {
-      using (SqlCommand sqlCommand = new SqlCommand(string.Format("select * from {0}", (object) SqlServerInstances.QuoteQualifiedName(tableName)), this.connection))
+      using (SqlCommand sqlCommand = new SqlCommand(string.Format("select * from {0}", SqlServerInstances.QuoteQualifiedName(tableName)), this.connection))
       {
         sqlCommand.CommandTimeout = this.commandTimeout;
         // KeyInfo adds key column details to the schema table used to create the target.
-        return (IDataReader) sqlCommand.ExecuteReader(CommandBehavior.SingleResult | CommandBehavior.KeyInfo);
+        return sqlCommand.ExecuteReader(CommandBehavior.SingleResult | CommandBehavior.KeyInfo);
       }
     }
 
@@ -59,14 +59,14 @@ using System.Data.SqlClient;
     /// </summary>
     public override int CountRows(string tableName)
     {
-      using (SqlCommand sqlCommand = new SqlCommand(string.Format("select count(*) from {0}", (object) SqlServerInstances.QuoteQualifiedName(tableName)), this.connection))
+      using (SqlCommand sqlCommand = new SqlCommand(string.Format("select count(*) from {0}", SqlServerInstances.QuoteQualifiedName(tableName)), this.connection))
       {
         sqlCommand.CommandTimeout = this.commandTimeout;
         DataTable dataTable = new DataTable();
-        dataTable.Load((IDataReader) sqlCommand.ExecuteReader());
+        dataTable.Load(sqlCommand.ExecuteReader());
         // count(*) returns an int, so the cast holds; tables over int.MaxValue rows would make the
         // query itself fail.
-        return (int) dataTable.Rows[0][0];
+        return (int)dataTable.Rows[0][0];
       }
     }
   }

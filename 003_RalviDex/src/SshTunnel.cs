@@ -73,7 +73,7 @@ internal class SshTunnel : IPageSettings {
 					new PrivateKeyFile(Prefix(), Suffix())
                 }));
                 sshClient.KeepAliveInterval = TimeSpan.FromSeconds(30.0);
-                sshClient.ConnectionInfo.Timeout = TimeSpan.FromSeconds((double)ConnectTimeout());
+                sshClient.ConnectionInfo.Timeout = TimeSpan.FromSeconds(ConnectTimeout());
                 sshClient.Connect();
                 openSshClient = new OpenSshClient(sshClient);
                 openClients.Add(openSshClient);

@@ -6,7 +6,7 @@ internal class StringBindingBinder : PresenterBase<IConfigurable2, IDatabaseList
 {
     public StringBindingBinder(IConfigurable2 subject, IDatabaseListView provider) : base(subject, provider)
     {
-        Provider().DatabaseEditor.AddValueChanged((ValueChangedHandler2<string>)OnDatabaseChanged);
+        Provider().DatabaseEditor.AddValueChanged(OnDatabaseChanged);
     }
 
     protected override void UpdateView()

@@ -110,7 +110,7 @@ internal class StringHelper
 		if (size < 16384L)
 		{
 			format = "{0}";
-			num = (double)size;
+			num = size;
 		}
 		else if (size < 8388608L)
 		{

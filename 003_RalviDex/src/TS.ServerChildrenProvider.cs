@@ -196,7 +196,7 @@ internal class ServerChildrenProvider : IEventNotifier
 			LoadProgressHandler2 value = (LoadProgressHandler2)Delegate.Combine(previous, handler);
 			current = global::System.Threading.Interlocked.CompareExchange<LoadProgressHandler2>(ref progressHandler, value, previous);
 		}
-		while ((object)current != (object)previous);
+		while (current != (object)previous);
 	}
 
 	public void RemoveProgressHandler(LoadProgressHandler2 handler)
@@ -209,7 +209,7 @@ internal class ServerChildrenProvider : IEventNotifier
 			LoadProgressHandler2 value = (LoadProgressHandler2)Delegate.Remove(previous, handler);
 			current = global::System.Threading.Interlocked.CompareExchange<LoadProgressHandler2>(ref progressHandler, value, previous);
 		}
-		while ((object)current != (object)previous);
+		while (current != (object)previous);
 	}
 
 	private LoadProgressHandler2 progressHandler;

@@ -1498,7 +1498,7 @@ internal class TableEditorPresenter : ViewModelBase, IListBoxModel, ICursorReade
           do
           {
             assumed = oldHandler;
-            SelectionHandler3 newHandler = (SelectionHandler3) Delegate.Combine(assumed, handler);
+            SelectionHandler3 newHandler = (SelectionHandler3)Delegate.Combine(assumed, handler);
             oldHandler = Interlocked.CompareExchange(ref this.pageChangedHandler, newHandler, assumed);
           }
           while (oldHandler != assumed);
@@ -1516,7 +1516,7 @@ internal class TableEditorPresenter : ViewModelBase, IListBoxModel, ICursorReade
           do
           {
             assumed = oldHandler;
-            SelectionHandler3 newHandler = (SelectionHandler3) Delegate.Remove(assumed, handler);
+            SelectionHandler3 newHandler = (SelectionHandler3)Delegate.Remove(assumed, handler);
             oldHandler = Interlocked.CompareExchange(ref this.pageChangedHandler, newHandler, assumed);
           }
           while (oldHandler != assumed);
@@ -1533,7 +1533,7 @@ internal class TableEditorPresenter : ViewModelBase, IListBoxModel, ICursorReade
           do
           {
             assumed = oldHandler;
-            SortHandler newHandler = (SortHandler) Delegate.Combine(assumed, handler);
+            SortHandler newHandler = (SortHandler)Delegate.Combine(assumed, handler);
             oldHandler = Interlocked.CompareExchange(ref this.indexChangedHandler, newHandler, assumed);
           }
           while (oldHandler != assumed);
@@ -1550,7 +1550,7 @@ internal class TableEditorPresenter : ViewModelBase, IListBoxModel, ICursorReade
           do
           {
             assumed = oldHandler;
-            SortHandler newHandler = (SortHandler) Delegate.Remove(assumed, handler);
+            SortHandler newHandler = (SortHandler)Delegate.Remove(assumed, handler);
             oldHandler = Interlocked.CompareExchange(ref this.indexChangedHandler, newHandler, assumed);
           }
           while (oldHandler != assumed);
@@ -1567,7 +1567,7 @@ internal class TableEditorPresenter : ViewModelBase, IListBoxModel, ICursorReade
           do
           {
             assumed = oldHandler;
-            FilterHandler newHandler = (FilterHandler) Delegate.Combine(assumed, handler);
+            FilterHandler newHandler = (FilterHandler)Delegate.Combine(assumed, handler);
             oldHandler = Interlocked.CompareExchange(ref this.savingHandler, newHandler, assumed);
           }
           while (oldHandler != assumed);
@@ -1584,7 +1584,7 @@ internal class TableEditorPresenter : ViewModelBase, IListBoxModel, ICursorReade
           do
           {
             assumed = oldHandler;
-            FilterHandler newHandler = (FilterHandler) Delegate.Remove(assumed, handler);
+            FilterHandler newHandler = (FilterHandler)Delegate.Remove(assumed, handler);
             oldHandler = Interlocked.CompareExchange(ref this.savingHandler, newHandler, assumed);
           }
           while (oldHandler != assumed);
@@ -1601,7 +1601,7 @@ internal class TableEditorPresenter : ViewModelBase, IListBoxModel, ICursorReade
           do
           {
             assumed = oldHandler;
-            GroupHandler newHandler = (GroupHandler) Delegate.Combine(assumed, handler);
+            GroupHandler newHandler = (GroupHandler)Delegate.Combine(assumed, handler);
             oldHandler = Interlocked.CompareExchange(ref this.loadingHandler, newHandler, assumed);
           }
           while (oldHandler != assumed);
@@ -1618,7 +1618,7 @@ internal class TableEditorPresenter : ViewModelBase, IListBoxModel, ICursorReade
           do
           {
             assumed = oldHandler;
-            GroupHandler newHandler = (GroupHandler) Delegate.Remove(assumed, handler);
+            GroupHandler newHandler = (GroupHandler)Delegate.Remove(assumed, handler);
             oldHandler = Interlocked.CompareExchange(ref this.loadingHandler, newHandler, assumed);
           }
           while (oldHandler != assumed);
@@ -1635,7 +1635,7 @@ internal class TableEditorPresenter : ViewModelBase, IListBoxModel, ICursorReade
           do
           {
             assumed = oldHandler;
-            CommittedHandler newHandler = (CommittedHandler) Delegate.Combine(assumed, handler);
+            CommittedHandler newHandler = (CommittedHandler)Delegate.Combine(assumed, handler);
             oldHandler = Interlocked.CompareExchange(ref this.committedHandler, newHandler, assumed);
           }
           while (oldHandler != assumed);
@@ -1652,7 +1652,7 @@ internal class TableEditorPresenter : ViewModelBase, IListBoxModel, ICursorReade
           do
           {
             assumed = oldHandler;
-            CommittedHandler newHandler = (CommittedHandler) Delegate.Remove(assumed, handler);
+            CommittedHandler newHandler = (CommittedHandler)Delegate.Remove(assumed, handler);
             oldHandler = Interlocked.CompareExchange(ref this.committedHandler, newHandler, assumed);
           }
           while (oldHandler != assumed);
@@ -1669,7 +1669,7 @@ internal class TableEditorPresenter : ViewModelBase, IListBoxModel, ICursorReade
     {
         // Without a connection, or without the object that supplies the color, the editor has no
         // identity color.
-        return this.database.Server == null || this.database.Server.Properties == null ? (System.Drawing.Color?)null : this.database.Server.Properties.TagColor;
+        return this.database.Server == null || this.database.Server.Properties == null ? null : this.database.Server.Properties.TagColor;
     }
     /// <summary>
     /// The get database.

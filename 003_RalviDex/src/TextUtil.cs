@@ -98,17 +98,17 @@ public class TextUtil
 		if (size < 16384L)
 		{
 			format = "{0}";
-			arg = (double)size;
+			arg = size;
 		}
 		else if (size < 8388608L)
 		{
 			format = "{0:0.##}KB";
-			arg = (double)size / 1024.0;
+			arg = size / 1024.0;
 		}
 		else
 		{
 			format = "{0:0.##}MB";
-			arg = (double)size / 1024.0 / 1024.0;
+			arg = size / 1024.0 / 1024.0;
 		}
 		return string.Format(CultureInfo.InvariantCulture, format, new object[]
 		{

@@ -63,7 +63,7 @@ public class ThemeSettings : IEntityWriter
 			ThemeChangedHandler value = (ThemeChangedHandler)Delegate.Combine(delegate8, handler);
 			delegate9 = System.Threading.Interlocked.CompareExchange(ref this.themeChanged, value, delegate8);
 		}
-		while ((object)delegate9 != (object)delegate8);
+		while (delegate9 != (object)delegate8);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
@@ -77,7 +77,7 @@ public class ThemeSettings : IEntityWriter
 			ThemeChangedHandler value = (ThemeChangedHandler)Delegate.Remove(delegate8, handler);
 			delegate9 = System.Threading.Interlocked.CompareExchange(ref this.themeChanged, value, delegate8);
 		}
-		while ((object)delegate9 != (object)delegate8);
+		while (delegate9 != (object)delegate8);
 	}
 
 	private ThemeChangedHandler themeChanged;

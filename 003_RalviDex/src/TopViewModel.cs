@@ -217,10 +217,10 @@ internal class TopViewModel : ToolRunnerBase, IExtendedStyledControl, IFreewareF
       do
       {
          val2 = val;
-         System.Delegate val3 = (System.Delegate)global::System.Delegate.Combine((global::System.Delegate)val2, (global::System.Delegate)handler);
+         System.Delegate val3 = global::System.Delegate.Combine(val2, handler);
          val = global::System.Threading.Interlocked.CompareExchange<RefreshHandler4>(ref this.refreshed, (RefreshHandler4)val3, (RefreshHandler4)val2);
       }
-      while ((object)val != (object)val2);
+      while (val != (object)val2);
    }
 
    public void RemoveRefreshed(RefreshHandler4 handler)
@@ -230,10 +230,10 @@ internal class TopViewModel : ToolRunnerBase, IExtendedStyledControl, IFreewareF
       do
       {
          val2 = val;
-         System.Delegate val3 = (System.Delegate)global::System.Delegate.Remove((global::System.Delegate)val2, (global::System.Delegate)handler);
+         System.Delegate val3 = global::System.Delegate.Remove(val2, handler);
          val = global::System.Threading.Interlocked.CompareExchange<RefreshHandler4>(ref this.refreshed, (RefreshHandler4)val3, (RefreshHandler4)val2);
       }
-      while ((object)val != (object)val2);
+      while (val != (object)val2);
    }
 
    private void OnLocksEnabledChanging(bool value)

@@ -82,7 +82,7 @@ internal class UpdateChecker : CommandBase, IRequestPipeline, IRefreshable
 	{
 		// An automatic check runs only when the configured interval has passed, e.g. interval 7
 		// and last check 8 days ago.
-		if (debugMode || (DateTime.Now - workareaModel.GetOptionsData().GetLastUpdateCheckDate()).TotalDays >= (double)workareaModel.GetOptionsData().GetCheckUpdatesInterval())
+		if (debugMode || (DateTime.Now - workareaModel.GetOptionsData().GetLastUpdateCheckDate()).TotalDays >= workareaModel.GetOptionsData().GetCheckUpdatesInterval())
 		{
 			activeChecker = this;
 			isManualCheck = false;

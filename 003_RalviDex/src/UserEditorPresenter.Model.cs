@@ -276,7 +276,7 @@ internal class UserEditorPresenter : ViewModelBase, IGroupTable, IStyledControl
 
 	public override Color? HighlightColor()
 	{
-		return this.repository == null || this.repository.Server.Properties == null ? (Color?)null : this.repository.Server.Properties.TagColor;
+		return this.repository == null || this.repository.Server.Properties == null ? null : this.repository.Server.Properties.TagColor;
 	}
 
 	public override IPaintHandler Host()

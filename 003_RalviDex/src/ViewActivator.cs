@@ -67,7 +67,7 @@ class ObjectEditorHelper : IScriptItemAction
         // Reverse lookup by reference identity of the window, because the table is keyed by
         // document.
         IEntityBinding documentRef = _viewTable.Cast<DictionaryEntry>()
-            .Where(entry => entry.Value == (object)window)
+            .Where(entry => entry.Value == window)
             .Select(entry => (IEntityBinding)entry.Key)
             .FirstOrDefault();
         _viewTable.Remove(documentRef);
