@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// A run of bytes in a byte map: ByteSequence holds its bytes, FreeBlock (RalviDex.merged.8.cs)
+/// A run of bytes in a byte map: ByteSequence holds its bytes, FreeBlock (FreeBlock.cs)
 /// points at a range of the file. owner is the list the block stands in.
 /// </summary>
 internal abstract class Block
