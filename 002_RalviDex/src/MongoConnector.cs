@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net.Security;
 using System.Security.Authentication;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
@@ -540,31 +539,10 @@ internal sealed class MongoConnector : IPageDetails
 		else if (string.IsNullOrEmpty(GetCaption()) == false)
 		{
 			var caCertificate = new X509Certificate2(GetCaption());
-			sslSettings.ServerCertificateValidationCallback = (_, certificate, _, errors) => ValidateWithCaFile(caCertificate, certificate, errors);
+			sslSettings.ServerCertificateValidationCallback = (_, certificate, _, errors) => ServerInstance.IsTrusted(caCertificate, certificate, errors);
 		}
 
 		settings.SslSettings = sslSettings;
-	}
-
-	private static bool ValidateWithCaFile(X509Certificate2 caCertificate, X509Certificate certificate, SslPolicyErrors errors)
-	{
-		if (errors == SslPolicyErrors.None)
-		{
-			return true;
-		}
-
-		if ((certificate == null) || ((errors & SslPolicyErrors.RemoteCertificateNameMismatch) != 0))
-		{
-			return false;
-		}
-
-		using (var chain = new X509Chain())
-		{
-			chain.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
-			chain.ChainPolicy.VerificationFlags = X509VerificationFlags.AllowUnknownCertificateAuthority;
-			chain.ChainPolicy.ExtraStore.Add(caCertificate);
-			return chain.Build(new X509Certificate2(certificate)) && chain.ChainElements[chain.ChainElements.Count - 1].Certificate.Thumbprint == caCertificate.Thumbprint;
-		}
 	}
 
 	private void ConfigureAuthentication(MongoClientSettings settings)

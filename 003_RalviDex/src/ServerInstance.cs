@@ -185,7 +185,7 @@ internal partial class ServerInstance : IServerSession
 	}
 
 	/// <summary>A certificate that fails only for its unknown root is trusted when the chain ends at the given CA.</summary>
-	private static bool IsTrusted(X509Certificate2 ca, X509Certificate certificate, SslPolicyErrors errors)
+	internal static bool IsTrusted(X509Certificate2 ca, X509Certificate certificate, SslPolicyErrors errors)
 	{
 		if (errors == SslPolicyErrors.None)
 		{
