@@ -90,6 +90,7 @@ internal sealed class ClientOptions
                     result.Add(StringLookup.GetString(-1399440226), TokenKindTexts.KindToText(GetAuthMechanism()));
                 }
 
+                result.Add(StringLookup.GetString(-1399451423), GetEnableRetry());
                 result.Add(StringLookup.GetString(-1399440216), GetCompressed());
             }
         }
