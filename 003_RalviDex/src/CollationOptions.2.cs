@@ -31,8 +31,7 @@ internal class CollationOptions {
         SetNormalization(other.GetNormalization());
     }
     /// <summary>
-    /// Compares all nine fields by value, including normalization even though ToBsonDocument never
-    /// writes it.
+    /// Compares all nine fields by value.
     /// </summary>
     internal bool Equals(CollationOptions other) {
         if (this == other) {
@@ -49,7 +48,7 @@ internal class CollationOptions {
     /// <summary>
     /// An empty locale gives an empty document. The locale "simple" writes only the locale. Any
     /// other locale also writes the remaining options, leaving out alternate at Default and
-    /// maxVariable at None. Normalization is never written.
+    /// maxVariable at None.
     /// </summary>
     internal BsonDocument ToBsonDocument() {
         BsonDocument document = new BsonDocument();
@@ -66,6 +65,7 @@ internal class CollationOptions {
                 if (GetMaxVariable() != EncodingMode.None) {
                     document.Add("maxVariable", (BsonValue)MaxVariableConverter.ToName(GetMaxVariable()));
                 }
+                document.Add("normalization", (BsonValue)GetNormalization());
                 document.Add("backwards", (BsonValue)GetBackwards());
             }
         }

@@ -104,9 +104,13 @@ namespace RalviDex.Tests
             var view = new ViewProperties("bigOrders");
             view.ViewOn = "orders";
             view.Pipeline = new BsonArray { new BsonDocument("$match", new BsonDocument("total", new BsonDocument("$gt", 100))) };
+            view.Collation.SetLocale("fr");
+            view.Collation.SetNormalization(true);
             var viewNode = database.OpenDatabase(view);
             var info = Check("ralvitest_objects").ListCollections(new ListCollectionsOptions { Filter = new BsonDocument("name", "bigOrders") }).Single();
             Assert.Equal("orders", info["options"]["viewOn"].AsString);
+            // The collation's normalization switch goes out with the view's create command.
+            Assert.True(info["options"]["collation"]["normalization"].AsBoolean);
             database.CloseDatabase(viewNode);
             Assert.DoesNotContain("bigOrders", Collections("ralvitest_objects"));
         }
