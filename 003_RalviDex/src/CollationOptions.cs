@@ -35,8 +35,8 @@ internal class CollationOptions
 	/// <summary>
 	/// An empty locale yields an empty document, and "simple" yields only the locale. Any other
 	/// locale, such as "fr" with defaults, gives { locale: "fr", caseLevel: false, caseFirst:
-	/// "off", strength: 3, numericOrdering: false, backwards: false }. Alternate and maxVariable
-	/// are added only when they differ from const_0.
+	/// "off", strength: 3, numericOrdering: false, normalization: false, backwards: false }.
+	/// Alternate and maxVariable are added only when they differ from const_0.
 	/// </summary>
 	internal BsonDocument ToBsonDocument()
 	{
@@ -60,6 +60,7 @@ internal class CollationOptions
 			{
 				bsonDocument.Add("maxVariable", CollationMaxVariableConverter.ToName(this.MaxVariable()));
 			}
+			bsonDocument.Add("normalization", this.Normalization());
 			bsonDocument.Add("backwards", this.Backwards());
 		}
 		return bsonDocument;
