@@ -105,17 +105,17 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 
 	/// <summary>
 	/// Runs only after a connection, since details is dereferenced without a null check. The cached
-	/// stores are dropped only when details reports IsRequired. All three groups are collapsed and
-	/// emptied before UpdateState recomputes isOpen as false.
+	/// stores are dropped with the connection, so later commands reopen them on the new one. All
+	/// three groups are collapsed and emptied before UpdateState recomputes isOpen as false.
 	/// </summary>
 	void Account.Reset()
 	{
 		if (details.IsRequired())
 		{
 			details.Hide();
-			defaultStore = null;
-			adminStore = null;
 		}
+		defaultStore = null;
+		adminStore = null;
 		details = null;
 		databaseNode.Expand();
 		databases.ClearItems();
@@ -387,7 +387,7 @@ internal sealed class CollectionNode2: CachedNodeBase, IUserStore, INodeCollecti
 	}
 
 	/// <summary>
-	/// Cached until Reset clears it while connected.
+	/// Cached until Reset clears it.
 	/// </summary>
 	private IMongoStore2 GetDefaultStore()
 	{
