@@ -2,7 +2,7 @@ using System.Text.RegularExpressions;
 
 internal sealed class RegexHandler : TextPatternMatcher
 {
-    public RegexHandler() : base("Core.Resources.Connection_Manager_48x48.png", false)
+    public RegexHandler() : base(StringLookup.GetString(-1399738023), false)
     {
     }
 
