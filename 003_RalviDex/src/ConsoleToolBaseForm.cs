@@ -57,10 +57,10 @@ public partial class ConsoleToolBaseForm : BaseChildForm, ITimedOperation, IWidg
             FMessageLimit = true;
             s = "\r\nCannot display - too many messages.";
         }
-        // Off the UI thread, the call is re-queued through BeginInvoke so the editor is only
+        // Off the UI thread, only the write is queued through BeginInvoke, so the editor is only
         // touched on the UI thread. The caller does not wait for it.
         if (InvokeRequired)
-            BeginInvoke(new OutputLineHandler(AppendOutput), new object[] { s });
+            BeginInvoke(new OutputLineHandler(DoStatusMessage), new object[] { s });
         else
             DoStatusMessage(s);
     }
@@ -76,7 +76,7 @@ public partial class ConsoleToolBaseForm : BaseChildForm, ITimedOperation, IWidg
             s = "Cannot display - too many messages.";
         }
         if (InvokeRequired)
-            BeginInvoke(new OutputMessageHandler(AppendMessage), new object[] { s });
+            BeginInvoke(new OutputMessageHandler(DoStatusMessage), new object[] { s });
         else
             DoStatusMessage(s);
     }
