@@ -78,7 +78,7 @@ internal class DbSyntaxHighlighter : SyntaxHighlighter
                 style.SetStyle(this.methodNameStyle, BuildAlternation(this.methodNames));
             style.ClearFoldingMarkers();
             // Folding markers for braces; the next line adds them for block comments.
-            style.SetFoldingMarkers("\\b{\\b", "\\b}\\b", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            style.SetFoldingMarkers("{", "}", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             style.SetFoldingMarkers("/\\*", "\\*/");
         }
     }
