@@ -98,7 +98,7 @@ internal class DatabaseSyntaxHighlighter : SyntaxHighlighter
                 host.SetStyle(this.procedureStyle, DatabaseSyntaxHighlighter.BuildAlternation(this.procedureNames));
             }
             host.ClearFoldingMarkers();
-            host.SetFoldingMarkers("\\b{\\b", "\\b}\\b", RegexOptions.IgnoreCase);
+            host.SetFoldingMarkers("{", "}", RegexOptions.IgnoreCase);
             host.SetFoldingMarkers("/\\*", "\\*/");
         }
     }
