@@ -78,26 +78,26 @@ internal class IndexLoader : IOwnedQuery
                 index.TextOptions().SetWeights(weights.AsBsonDocument);
             }
             BsonValue bucketSize;
-            // IsNumeric already covers Double, so any numeric bucketSize is admitted; AsDouble
-            // then throws for Int32 or Int64 values.
+            // IsNumeric already covers Double, so any numeric bucketSize is admitted and ToDouble
+            // converts Int32 and Int64 values.
             if (item.TryGetValue("bucketSize", out bucketSize) && ((bucketSize.IsDouble || bucketSize.IsNumeric)))
             {
-                index.ExpireAfter().SetBucketSize(bucketSize.AsDouble);
+                index.ExpireAfter().SetBucketSize(bucketSize.ToDouble());
             }
             BsonValue bits;
             if (item.TryGetValue("bits", out bits) && ((bits.IsDouble || bits.IsNumeric)))
             {
-                index.GeoOptions().SetBits(bits.AsDouble);
+                index.GeoOptions().SetBits(bits.ToDouble());
             }
             BsonValue min;
             if (item.TryGetValue("min", out min) && ((min.IsDouble || min.IsNumeric)))
             {
-                index.GeoOptions().SetMin(min.AsDouble);
+                index.GeoOptions().SetMin(min.ToDouble());
             }
             BsonValue max;
             if (item.TryGetValue("max", out max) && ((max.IsDouble || max.IsNumeric)))
             {
-                index.GeoOptions().SetMax(max.AsDouble);
+                index.GeoOptions().SetMax(max.ToDouble());
             }
             BsonValue sphereVersion;
             if (item.TryGetValue("2dsphereIndexVersion", out sphereVersion) && (((sphereVersion.IsInt32 || sphereVersion.IsInt64) || sphereVersion.IsDouble) || sphereVersion.IsNumeric))

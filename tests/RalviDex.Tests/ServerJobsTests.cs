@@ -245,6 +245,12 @@ namespace RalviDex.Tests
             Assert.True(read.Sparse());
             Assert.Equal(new[] { "customer", "total" }, read.Keys().Select(k => k.GetName()).ToArray());
 
+            // A 2d index as servers before 3.0 list it in system.indexes, its geo options stored as
+            // whole numbers, is listed with them.
+            Check("ralvitest_indexes").GetCollection<BsonDocument>("system.indexes").InsertOne(new BsonDocument { { "ns", "ralvitest_indexes.orders" }, { "name", "place_2d" }, { "v", 1 }, { "key", new BsonDocument("place", "2d") }, { "bits", 26 }, { "min", -180 }, { "max", 180 } });
+            var geo = orders.Results().Select(n => n.GetProperties()).Single(i => i.Name() == "place_2d").GeoOptions();
+            Assert.Equal(new[] { 26.0, -180.0, 180.0 }, new[] { geo.Bits(), geo.Min(), geo.Max() });
+
             orders.Drop("customer_total");
             Assert.DoesNotContain("customer_total", Check("ralvitest_indexes").GetCollection<BsonDocument>("orders").Indexes.List().ToList().Select(i => i["name"].AsString));
         }
