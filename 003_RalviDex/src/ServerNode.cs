@@ -251,7 +251,7 @@ internal class ServerNode : TreeItem, ITreeNode, IProcessorController, IEventSou
 
 	public BsonDocument ApplyBsonDocument(BsonDocument command)
 	{
-		return this.GetConfigDatabase().RunCommand(command);
+		return this.GetAdminDatabase().RunCommand(command);
 	}
 
 	public IDatabase GetSubEntity(string name)
