@@ -365,6 +365,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
                         // follow run on the UI thread.
                         source = await writer.InsertDocumentsAsync(statement, cancellationSource.Token);
                         resultDocuments = source.GetDocuments();
+                        targetCollectionName = statement.GetSetting().GetDescription();
                         stopwatch.Stop();
                         WriteElapsed(stopwatch.ElapsedTicks, items.Count == 1);
                         WriteStatement(statement, i, items.Count, false);
@@ -516,6 +517,7 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
             lock (syncRoot)
             {
                 resultDocuments = documents;
+                targetCollectionName = ((BoundedSetting)state).GetSetting().GetDescription();
             }
             StringBuilder builder = new StringBuilder();
             foreach (BsonDocument document in documents)
@@ -599,8 +601,8 @@ internal sealed class BatchRunner2 : SessionBase, IDocumentView, IPageEditor, ID
             {
                 return;
             }
-            // targetCollectionName is only ever set to empty in this class, so collection is null
-            // here unless another assignment exists.
+            // The collection is the one the statement that returned the documents names; without a
+            // match the grid gets no writer and is read-only.
             IUserEditor collection = documentEntry != null && targetCollectionName != string.Empty ? documentEntry.GetDocuments().FindByName(targetCollectionName) : null;
             documentStore.SetMode(collection != null ? new AsyncCollectionWriter(this, collection) : null);
             documentStore.CreateIndex(documentEntry.GetClusterSettings(), null);
