@@ -965,21 +965,30 @@ internal sealed class TableEditor2 : TabHostControl, IIndexEditor, IWidget
 
     /// <summary>
     /// The field is stored first, so GetSelectedIndex returns the new value even if the node is not
-    /// found. Null clears the focus.
+    /// found. Null clears the focus. The counter is raised, so the focus change made here fires no
+    /// selection request.
     /// </summary>
     public void SetSelectedIndex(TableEditorIndex index)
     {
         selectedIndex = index;
-        if (index == null)
+        updateDepth++;
+        try
         {
-            indexesTreeList.SetFocusedNode(null);
-            return;
-        }
+            if (index == null)
+            {
+                indexesTreeList.SetFocusedNode(null);
+                return;
+            }
 
-        TreeListNode node = FindNode(index);
-        if (node != null)
+            TreeListNode node = FindNode(index);
+            if (node != null)
+            {
+                indexesTreeList.SetFocusedNode(node);
+            }
+        }
+        finally
         {
-            indexesTreeList.SetFocusedNode(node);
+            updateDepth--;
         }
     }
 
