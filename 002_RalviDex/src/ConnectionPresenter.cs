@@ -15,7 +15,8 @@ internal sealed class ConnectionPresenter :
         base(control, model, layout)
     {
         // These binders are created only for their side effect of binding and are not kept.
-        // Nothing here disposes them.
+        // DetachHandlers releases them through the targets' Refresh and Connect, which raise the
+        // events they detach on.
         _ = new SourceBinder(GetFirst().PrimaryTargetAccess(), model.GetCursor());
         _ = new ListSynchronizer(GetFirst().SecondaryTargetAccess(), model.GetStore());
         BindingExtensions22.BindOptions(GetFirst().StopEnabled(), GetSecond().GetThirdIndex());
@@ -109,6 +110,8 @@ internal sealed class ConnectionPresenter :
         GetSecond().RemoveHandler(new KeyCallback(___onItemAdded));
         GetSecond().RemoveStateHandler(new NotifyHandler3(___onItemRemoved));
         GetSecond().RemoveLoadHandler(new StringPairHandler(___onValueLoaded));
+        GetFirst().PrimaryTargetAccess().Refresh();
+        GetFirst().SecondaryTargetAccess().Connect();
     }
 
 
