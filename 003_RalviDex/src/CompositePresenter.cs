@@ -80,6 +80,7 @@ internal class CompositePresenter : WindowPresenterBase<IEntity, IEditableRange>
       this.Subject().RemoveLoadedHandler(new EntityLoadedHandler(this.OnLoaded));
       this.Subject().RemoveShutdownHandler(new ShutdownHandler(this.OnShutdown));
       this.Subject().Context().Open();
+      this.Subject().Session().Open();
       this.Provider().RemoveChangingHandler(new ChangingHandler(this.OnChanging));
       this.Provider().RemoveModifiedHandler(new ModifiedHandler(this.OnModified));
       this.Provider().RemoveInvalidatedHandler(new InvalidatedHandler(this.OnInvalidated));

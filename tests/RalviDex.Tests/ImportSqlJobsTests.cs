@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using MongoDB.Bson;
 using MongoDB.Driver;
@@ -112,6 +113,26 @@ namespace RalviDex.Tests
             Assert.Equal(5000000000L, line["big"].AsInt64);
             Assert.Equal(new byte[] { 1, 2 }, line["data"].AsByteArray);
             database.Server.RemoveDatabase("ralvitest_importsql");
+        }
+
+        private sealed class Windows : IBinder2
+        {
+            public void Bind(IStyledControl control, IWidget provider) { }
+
+            public void Unbind(IStyledControl control) { }
+        }
+
+        // Closing the import window releases the binders of both connection panels: neither the SQL
+        // Server nor the MySQL settings keep a handler into the closed window.
+        [Fact]
+        public void ClosingTheWindowReleasesBothConnectionPanels()
+        {
+            var container = StartTests.Registered();
+            var model = (ImportSqlPresenter)container.Get<IEntity>();
+            new CompositePresenter(model, container.Get<IEditableRange>(), new Windows());
+            model.Text();
+            Assert.Null(typeof(SqlServerConnectionProvider).GetField("connectedState", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(model.Context()));
+            Assert.Null(typeof(MySqlConnectionProvider).GetField("connected", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(model.Session()));
         }
 
         // The SQL side without a server: the connections the import window builds from its
