@@ -273,7 +273,7 @@ internal sealed class ConsoleSession
 
   /// <summary>
   /// Detaches handlers first so no callbacks arrive after exit, then wakes any WaitFor waiting on
-  /// processExited.
+  /// processExited and tells the exit handlers.
   /// </summary>
   private void OnProcessExited(int aExitCode)
   {
@@ -285,6 +285,7 @@ internal sealed class ConsoleSession
     this.commandRunning = false;
     this.processExited.Set();
     this.pipe?.Shutdown();
+    this.exitHandler?.Invoke(StringLookup.GetString(-1399405152) + aExitCode.ToString());
   }
 
   internal bool IsConnected()
