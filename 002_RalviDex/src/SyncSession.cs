@@ -293,6 +293,8 @@ sealed class SyncSession : CommandBase2, ITableView2, IDataNode
 
             FlushMessages();
 
+            _scriptBuilder?.StopRetry();
+
             _running = false;
 
             UpdateControls();
@@ -793,7 +795,8 @@ sealed class SyncSession : CommandBase2, ITableView2, IDataNode
 
     /// <summary>
     /// Runs on a pool thread. For a server that is not connected, the temporary connection kept in
-    /// _scriptBuilder stays open for the whole copy and is stopped in OnCompleted.
+    /// _scriptBuilder stays open for the whole copy and is stopped in OnCompleted, or in OnStart's
+    /// catch block when the start fails.
     /// </summary>
     private IMongoStore2 OpenTarget()
     {
