@@ -108,6 +108,12 @@ internal sealed class PageSyncJob : CommandBase2, ISortEditor, IDataNode
 
     private void Start()
     {
+        // One run at a time: the worker is set until its run has completed.
+        if (worker != null)
+        {
+            return;
+        }
+
         // Both commands are unlocked while the job runs. Only Stop is locked again in
         // Worker_RunWorkerCompleted.
         StartCommand().SetLocked(false);

@@ -490,6 +490,47 @@ namespace RalviDex.Tests
             }
         }
     
+        private sealed class ErrorMessages : IErrorLogger2
+        {
+            public readonly System.Collections.Generic.List<string> Shown = new System.Collections.Generic.List<string>();
+
+            public void ShowError(System.Exception exception) { Shown.Add(exception.Message); }
+
+            public void ShowError(string message) { Shown.Add(message); }
+
+            public void ShowError(string message, string details) { Shown.Add(message); }
+
+            public bool Confirm(string caption, string message, string details) { return false; }
+        }
+
+        // Replica set reconfiguration (the step window's job, 002) runs once at a time: Start
+        // pressed again while the run's worker is busy starts no second run, so the first step
+        // starts once and the run ends once; once it has ended, Start runs again. No set is opened:
+        // the run stops at its first hidden string, and its end, which applies the set's changes,
+        // shows an error. What the worker posts back within two seconds is run before the check.
+        [Fact]
+        public void ReplicaSetReconfigurationStartsOnceWhileRunning()
+        {
+            var errors = new ErrorMessages();
+            var job = new PageSyncJob(StartTests.Registered().Get<IStorageService>(), errors);
+            int started = 0;
+            job.AddProgressUpdated((title, status, detail) => started += status == "Запущен" ? 1 : 0);
+            bool drained = false;
+            DatabaseJobsTests.RunPosted(() =>
+            {
+                job.StartCommand().Reset();
+                job.StartCommand().Reset();
+                var window = System.Threading.SynchronizationContext.Current;
+                System.Threading.Tasks.Task.Delay(2000).ContinueWith(t => window.Post(state => drained = true, null));
+            }, () => drained);
+            Assert.Equal(1, started);
+            Assert.Single(errors.Shown);
+
+            // Once the run has ended, Start runs again.
+            DatabaseJobsTests.RunPosted(() => job.StartCommand().Reset(), () => errors.Shown.Count == 2);
+            Assert.Equal(2, started);
+        }
+    
         // The LINQ query job compiles the user's query class against the chosen class library (001's
         // LinqSample) and runs it on the database; documents come back as the result.
         [Fact]
