@@ -105,7 +105,7 @@ internal class ConnectionSettings : ICloneable
 		stringBuilder.Append("mongodb://");
 		if (this.RequiresAuthentication && !omitCredentials)
 		{
-			stringBuilder.AppendFormat("{0}:{1}@", this.Username, TextHelpers.EscapeSpecialChars(this.Password));
+			stringBuilder.AppendFormat("{0}:{1}@", Uri.EscapeDataString(this.Username), TextHelpers.EscapeSpecialChars(this.Password));
 		}
 		switch (this.ClusterType)
 		{

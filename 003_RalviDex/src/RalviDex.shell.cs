@@ -181,7 +181,7 @@ internal class MongoConnectionSettings : ICloneable
   {
     if (!this.HasCredentials())
       return;
-    builder.AppendFormat("{0}:{1}@", this.GetUsername(), TextHelpers.EscapeSpecialChars(this.GetPassword()));
+    builder.AppendFormat("{0}:{1}@", Uri.EscapeDataString(this.GetUsername()), TextHelpers.EscapeSpecialChars(this.GetPassword()));
   }
 
   /// <summary>

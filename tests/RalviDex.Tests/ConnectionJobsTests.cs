@@ -42,6 +42,27 @@ namespace RalviDex.Tests
             Assert.Equal("secret", loaded.GetPassword());
         }
 
+        // Copy / import connection string (the connection editor's copy and import commands, below
+        // their clipboard): a Kerberos user name carries its realm after an at-sign, and the copied
+        // string reads back as the same user, password and host.
+        [Fact]
+        public void CopiedConnectionStringReadsBackTheSameUserAndHost()
+        {
+            var settings = new ConnectionSettings();
+            settings.Host.Host = "db.example";
+            settings.Host.Port = 27019;
+            settings.AuthMechanism = AuthMechanism.Gssapi;
+            settings.Username = "ann@EXAMPLE.COM";
+            settings.Password = "p@ss";
+            settings.AuthDatabase = "$external";
+            var read = new ConnectionStringParser().Parse(settings.BuildConnectionString());
+            Assert.Equal("db.example", read.Host.Host);
+            Assert.Equal(27019, read.Host.Port);
+            Assert.Equal(AuthMechanism.Gssapi, read.AuthMechanism);
+            Assert.Equal("ann@EXAMPLE.COM", read.Username);
+            Assert.Equal("p@ss", read.Password);
+        }
+
         // Test connection (the dialog's model, below TestConnectionForm): connects on a worker and
         // reports the server's version, or the failure for a port where nothing listens.
         [Fact]
