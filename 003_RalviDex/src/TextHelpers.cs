@@ -123,7 +123,7 @@ public static class TextHelpers
 
     /// <summary>
     /// Each listed character becomes '%' plus two uppercase hex digits of its code, for example '@'
-    /// gives "%40". All other characters, including '%', pass through unchanged.
+    /// gives "%40". All other characters pass through unchanged.
     /// </summary>
     public static string EscapeSpecialChars(string value)
     {
@@ -133,6 +133,9 @@ public static class TextHelpers
             switch (ch)
             {
                 case '@':
+                case ':':
+                case '/':
+                case '%':
                 case '"':
                 case '&':
                 case '?':

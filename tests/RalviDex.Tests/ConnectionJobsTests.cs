@@ -53,14 +53,14 @@ namespace RalviDex.Tests
             settings.Host.Port = 27019;
             settings.AuthMechanism = AuthMechanism.Gssapi;
             settings.Username = "ann@EXAMPLE.COM";
-            settings.Password = "p@ss";
+            settings.Password = "p@ss:w/rd%1";
             settings.AuthDatabase = "$external";
             var read = new ConnectionStringParser().Parse(settings.BuildConnectionString());
             Assert.Equal("db.example", read.Host.Host);
             Assert.Equal(27019, read.Host.Port);
             Assert.Equal(AuthMechanism.Gssapi, read.AuthMechanism);
             Assert.Equal("ann@EXAMPLE.COM", read.Username);
-            Assert.Equal("p@ss", read.Password);
+            Assert.Equal("p@ss:w/rd%1", read.Password);
         }
 
         // Test connection (the dialog's model, below TestConnectionForm): connects on a worker and
