@@ -105,6 +105,7 @@ internal class CreateUserViewModel : CommandBase, IUserAccount, IRequestPipeline
             flags |= flag;
         }
         user.SetRoleFlags(flags);
+        user.SetCustomData(string.IsNullOrEmpty(StoredPasswordHash()) ? null : BsonDocument.Parse(StoredPasswordHash()));
         return user;
     }
     public void Initialize(IMongoRepository database) {

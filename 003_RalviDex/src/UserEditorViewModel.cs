@@ -280,6 +280,7 @@ internal class UserEditorViewModel : ObservableModelBase, IUserEditor, IGroupedI
 			roles |= role;
 		}
 		roleSetUser.SetRoles(roles);
+		roleSetUser.SetCustomData(string.IsNullOrEmpty(this.CustomData()) ? null : MongoDB.Bson.BsonDocument.Parse(this.CustomData()));
 		return roleSetUser;
 	}
 
